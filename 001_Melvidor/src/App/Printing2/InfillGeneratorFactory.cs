@@ -1,0 +1,22 @@
+namespace App.Printing2
+{
+    public static class InfillGeneratorFactory
+    {
+        public static Drawing.IDrawable Create(App.Slicing.Session.ISlicingSession genSupport)
+        {
+            // Only Open and Closed chamber modes have a generator; any other mode throws a
+            // localized error.
+            switch(genSupport.Printer.GetChamberMode())
+            {
+                case UbvLJsggyorXtfeo7lB.ChamberMode.Open:
+                    // The metal flag from the printing profile is passed to both generators as
+                    // their second argument.
+                    return new SupportGeneration11.SupportGenerator(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
+                case UbvLJsggyorXtfeo7lB.ChamberMode.Closed:
+                    return new Support.Generation.SupportGenerationPass(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
+                default:
+                    throw new System.ArgumentException(Melvidor.Base.TR.Get("ErrSupportGenerator"));
+            }
+        }
+    }
+}

@@ -1,0 +1,173 @@
+using Melvidor.Data;
+using System.Threading;
+using M1rUFkcK2614gQ1Ly3j;
+using BESi9LcgBcNIHGLCTyV;
+using wobxvHcmvZ6LeUe1yc4;
+using O6dKvXcEOE1B9tEAaKJ;
+using udHG0nyC2Mi6G3YqRcV;
+using System;
+using gF7w1PyDjAsEcTxxwvl;
+using GSjIL2yOeoVXZNRxleY;
+using QGkxt6cvB5lriWJ7JP4;
+
+
+namespace App.Support
+{
+    /// <summary>
+    /// Wykrywanie miejsc wymagających podpór
+    /// </summary>
+    public partial class SupportGenerator
+        {
+
+        /// <summary>
+        /// Starts at -1 so a first report of 0 still reaches the callback.
+        /// </summary>
+        int lastProgress = -1;
+        readonly Model3 inputModel;
+        readonly Action<int> progressCallback;
+        readonly MeshRepairSession repairSession;
+        readonly float allowedDownAngle;
+        readonly float defaultMaxAngle;
+        readonly float allowedUpAngle;
+
+        /// <summary>
+        /// Konstruktor
+        /// </summary>
+        /// <param name="model">Model do sprawdzenia</param>
+        /// <param name="reportProgress">Zgłaszanie postępu</param>
+        public SupportGenerator(Model3 model, Action<int> reportProgress, CancellationTokenSource token, MeshRepairFactory calcFramework, float angleAllowedDown, float angleDefaultMax, float angleAllowedUp) {
+            inputModel = model;
+            progressCallback = reportProgress;
+            TpocpK3F9b = token;
+            // One session per generator; Run calls RkM6BQfsZJ2 on it before every return.
+            repairSession = calcFramework.wtRUU0Cpqmf(false);
+            allowedDownAngle = angleAllowedDown;
+            defaultMaxAngle = angleDefaultMax;
+            allowedUpAngle = angleAllowedUp;
+        }
+
+        /// <summary>
+        /// Uruchamia selekcję
+        /// </summary>
+        /// <returns>Wynik selekcji</returns>
+        public ne9sIUyITL7gvT6o87S Run()
+        {
+            var vertices = Point3.VerticesToArray(inputModel.Vertices);
+            var triangles = TriangleIndices.IndicesToArray(inputModel.Triangles);
+            // Cancellation is checked between the long steps, and every early exit calls
+            // RkM6BQfsZJ2 first.
+            if (TpocpK3F9b.IsCancellationRequested) {
+                repairSession.RkM6BQfsZJ2();
+                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
+            }
+            var job = repairSession.RFj6Bs72s0a(vertices, triangles, inputModel.Triangles.Count);
+            job.spc6Bniw3lg(null, false);
+            job.uY66BSyLwjl(null);
+            if (TpocpK3F9b.IsCancellationRequested) {
+                repairSession.RkM6BQfsZJ2();
+                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
+            }
+            var progressHandler = new ProgressHandler(OnProgress);
+            ulong resultId;
+            try {
+                // OnProgress returns false once cancellation is requested; any exception thrown
+                // here becomes an Error result.
+                resultId = job.ywJ6y6nWT0j(progressHandler);
+            }
+            catch (Exception) {
+                repairSession.RkM6BQfsZJ2();
+                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Error);
+            }
+            if (TpocpK3F9b.IsCancellationRequested) {
+                repairSession.RkM6BQfsZJ2();
+                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
+            }
+            var meshData = repairSession.SU96BRm7l8D(resultId);
+            repairSession.RkM6BQfsZJ2();
+            var repairedModel = new Model3(){Vertices = Melvidor.Data.Point3.VerticesFromArray(meshData.ok86BK2kYP4()), Triangles = Melvidor.Data.TriangleIndices.IndicesFromArray(meshData.Dlk6BhdsEFF())};
+            // One entry per triangle corner: the loop steps by 3, and i / 3 is the triangle index.
+            var triangleSupport = new zWw2xpy62WTX1A4VyBU[meshData.FXl6BbLRxaC().Length];
+            for (var i = 0; i < triangleSupport.Length; i += 3)
+            {
+                var v1 = repairedModel.Vertices[repairedModel.Triangles[i / 3].V1];
+                var v2 = repairedModel.Vertices[repairedModel.Triangles[i / 3].V2];
+                var v3 = repairedModel.Vertices[repairedModel.Triangles[i / 3].V3];
+                // Angle between the flipped normal and up, folded into 0..90, so 120 becomes 60.
+                var angle = (int)Math.Round((Melvidor.Data.Point3.TriangleNormal(v1, v2, v3) * (-1.0)).AngleDegree(Point3.Up));
+                if (angle > 90) {
+                    angle = 180 - angle;
+                }
+                // Both limits move linearly from defaultMaxAngle at angle 0 to allowedDownAngle
+                // (obligatory) or allowedDownAngle + allowedUpAngle (mandatory) at 90. With
+                // default 45, down 10, up 20 and angle 30, obligatory is 33.3 and mandatory is 40.
+                var obligatoryLimit = angle * ((allowedDownAngle - defaultMaxAngle)/90) + defaultMaxAngle;
+                var mandatoryLimit = angle * ((allowedDownAngle + allowedUpAngle - defaultMaxAngle)/90) + defaultMaxAngle;
+                // Only the first corner's value decides the level for all three corners. Values at
+                // or below 0.0001 give None, values below obligatoryLimit give Obligatory, values
+                // from there up to mandatoryLimit give Mandatory, and anything else gives None.
+                if ((meshData.FXl6BbLRxaC()[i] > 0.0001) && 
+                    (meshData.FXl6BbLRxaC()[i] < mandatoryLimit)) {
+                    if ((meshData.FXl6BbLRxaC()[i] > 0.0001) && 
+                        (meshData.FXl6BbLRxaC()[i] < obligatoryLimit)) {
+                        triangleSupport[i] = zWw2xpy62WTX1A4VyBU.Obligatory;
+                        triangleSupport[i+1] = zWw2xpy62WTX1A4VyBU.Obligatory;
+                        triangleSupport[i+2] = zWw2xpy62WTX1A4VyBU.Obligatory;
+                    }
+                    else {
+                        triangleSupport[i] = zWw2xpy62WTX1A4VyBU.Mandatory;
+                        triangleSupport[i+1] = zWw2xpy62WTX1A4VyBU.Mandatory;
+                        triangleSupport[i+2] = zWw2xpy62WTX1A4VyBU.Mandatory;
+                    }
+                }
+                else {
+                    triangleSupport[i] = zWw2xpy62WTX1A4VyBU.None;
+                    triangleSupport[i+1] = zWw2xpy62WTX1A4VyBU.None;
+                    triangleSupport[i+2] = zWw2xpy62WTX1A4VyBU.None;
+                }
+            }
+            var vertexSupport = new zWw2xpy62WTX1A4VyBU[repairedModel.Vertices.Count];
+            for (var j = 0; j < vertexSupport.Length; j++)
+            {
+                vertexSupport[j] = zWw2xpy62WTX1A4VyBU.None;
+            }
+            // Assumes the index array has three entries per triangle, like triangleSupport. A
+            // shared vertex keeps the first non-None level met in triangle order, even if a later
+            // triangle's level differs.
+            for (var k = 0; k < triangleSupport.Length; k++)
+            {
+                if (vertexSupport[meshData.Dlk6BhdsEFF()[k]] == zWw2xpy62WTX1A4VyBU.None)
+                    vertexSupport[meshData.Dlk6BhdsEFF()[k]] = triangleSupport[k];
+            }
+            var result = new ne9sIUyITL7gvT6o87S();
+            result.JKvcXlgZsy = wx6mhNy75nk3YgoZwpr.Ok;
+            result.T21c06ZaKc = repairedModel;
+            result.GX7cjFkt1L = vertexSupport;
+            return result;
+        }
+
+        private bool OnProgress(int progress)
+        {
+            ReportProgress(progress);
+            return !TpocpK3F9b.IsCancellationRequested;
+        }
+        private void ReportProgress(int newProgress)
+        {
+            if (newProgress == lastProgress) return;
+            lastProgress = newProgress;
+            progressCallback(newProgress);
+        }
+
+        /// <summary>
+        /// Wartość zwrotna w przypadku anulowania lub błędu wykonania
+        /// </summary>
+        /// <param name="status">Rodzaj błędu</param>
+        /// <returns>Wynik z informacją o błędzie</returns>
+        private ne9sIUyITL7gvT6o87S CreateFailedResult(wx6mhNy75nk3YgoZwpr status)
+        {
+            // Only the status is set; the model and vertex supports are left unset.
+            var result = new ne9sIUyITL7gvT6o87S();
+            result.JKvcXlgZsy = status;
+            return result;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using X2k7n9j5O3OsIgEBnjI;
+
+namespace App.Telemetry.Cloud
+{
+    public class CloudUsageReporter : AApplicationReport
+    {
+        private class Data
+        {
+            public bool usingCloud { get; set; }
+        }
+
+        private readonly string _methodName;
+
+        /// <summary>
+        /// Fixed identifier for this report type; the system report uses 3.
+        /// </summary>
+        public override int Id => 4;
+
+        public override string GetRoute()
+        {
+            return _methodName;
+        }
+        
+        private string GetCloudData(bool isCloudEnabled)
+        {
+            return JsonConvert.SerializeObject(new Data()
+            {
+                usingCloud = isCloudEnabled
+            });
+        }
+        
+        public override async Task<bool> SubmitAsync(string applicationVersion, string userId, int appId, string appHash)
+        {
+            // Sends the route string as the command data, not the output of GetCloudData.
+            return await base.SubmitCommandAsync(applicationVersion, userId, appId, appHash);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using Microsoft.Extensions.Configuration;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+
+namespace AppConfiguration
+{
+    public class DefaultValuesProvider : DefaultConfiguration.DefaultSettingsProvider
+    {
+        /// <summary>
+        /// Starts from the base defaults and overrides entries by key, so any value set here
+        /// replaces the one the base class supplied.
+        /// </summary>
+        protected override IDictionary<String, String> CreateDefaultValues()
+        {
+            IDictionary<String, String> values = base.CreateDefaultValues();
+
+            values["AssemblyFileVersion"] = "3.6.2.1";
+            values["AssemblyProductVersion"] = "3.6.2.1";
+
+            values["Z_Suite_DB"] = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Melvidor");
+            values["UserFiles"] = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Melvidor", "SOLVITEC", "UserFiles");
+            // When there is no entry assembly, an empty path is passed to the version lookup
+            // instead of null.
+            values["AppVersion"] = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly()?.Location ?? String.Empty).ProductVersion;
+            values["BuildConfiguration"] = "RELEASE";
+            // Runs after the literal assignment, so whatever it writes is the value that is kept.
+            ApplyBuildConfiguration(values);
+
+            return values;
+        }
+
+        private void ApplyBuildConfiguration(IDictionary<String, String> values) => values["BuildConfiguration"] = "RELEASE";
+
+    }
+}

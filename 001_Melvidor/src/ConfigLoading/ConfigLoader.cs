@@ -1,0 +1,29 @@
+using System.Threading.Tasks;
+using ApiModels;
+using Lookup.Models;
+
+namespace ConfigLoading
+{
+    public class ConfigLoader : Core.ApiClientBase, Remote.Lookup.IRemoteLookup
+    {
+        /// <summary>
+        /// Never throws: any exception becomes a response whose Status carries a localized message
+        /// instead of a manifest.
+        /// </summary>
+        public async Task<ApiResponse<UpdateManifest>> LookupAsync(string configFile)
+        {
+            try
+            {
+                var response = await GetAsync<UpdateManifest>(configFile);
+                return response;
+            }
+            catch (System.Exception)
+            {
+                // Only Status is set here, so callers must check it before reading any payload.
+                return new ApiResponse<UpdateManifest> {
+                    Status = StringResources.StringTable.GetMessage(79676)
+                };
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace DeviceIds
+{
+    public interface IDeviceIdProvider
+    {
+		/// <summary>
+		/// GetDeviceCount gives the count without building the list.
+		/// </summary>
+		List<int> GetDeviceIds();
+		int GetDeviceCount();
+	}
+}

@@ -1,0 +1,10 @@
+namespace EmptyHolders
+{
+	
+	/// <summary>
+	/// Declares no members.
+	/// </summary>
+	public class EmptyHolder
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Flattening
+{
+    public partial class NestedListFlattener
+    {
+        #region ➤ ENUMERABLE
+        /// <summary>
+        /// The main list always comes first; further lists follow only when that collection is not
+        /// null.
+        /// </summary>
+        public IEnumerable<List<jNDLPXsaa0F9PyZilue.Point2D>> Matrix { get { yield return this.rHTMQ9FUPu(); if (this.rwGMiXInuK() != null) { foreach (List<jNDLPXsaa0F9PyZilue.Point2D> l in this.rwGMiXInuK()) { yield return l; } } } }
+        #endregion
+    }
+}

@@ -1,0 +1,316 @@
+using Geometry.Lines2;
+using Geometry.Rays;
+using System;
+using System.Linq;
+using System.Collections.Generic;
+
+namespace Geometry.Algorithms;
+
+public static partial class Geometry2D {
+    /// <summary>
+    /// Returns c2 - c1, pointing from c1 to c2.
+    /// </summary>
+    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr VectorBetween(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c1, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c2) {
+        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(c2.X - c1.X, c2.pLecodFbDV - c1.pLecodFbDV);
+    }
+
+    // Perpendicular: http://mathworld.wolfram.com/PerpendicularVector.html
+    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr LeftPerpendicular(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a) {
+        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(-a.pLecodFbDV, a.X);
+    }
+    /// <summary>
+    /// Rotates a by -90 degrees: (x, y) becomes (y, -x).
+    /// </summary>
+    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr RightPerpendicular(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a) {
+        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(a.pLecodFbDV, -a.X);
+    }
+
+    /// <summary>
+    /// Projects b onto the direction of a, giving (b·n)n with n = a normalised; a must be non-zero.
+    /// </summary>
+    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr ProjectOnto(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
+        var n = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(a).Normalize();
+        var tx = b.X;
+        var ty = b.pLecodFbDV;
+        var nx = n.X;
+        var ny = n.pLecodFbDV;
+        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(tx * nx * nx + ty * nx * ny, tx * nx * ny + ty * ny * ny);
+    }
+
+    /// <summary>
+    /// Inputs are edge normals; with acute normals it sums their left perpendiculars, otherwise it
+    /// uses n1 - n0, flipped to keep a consistent side.
+    /// </summary>
+    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Bisector(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr n0, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr n1) {
+        var p0 = LeftPerpendicular(n0);
+        var p1 = LeftPerpendicular(n1);
+        if (n0.Dot(n1) > 0) {
+            return p0 + p1;
+        } else {
+            var n = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(n0);
+            n.Negate();
+
+            n += n1;
+            if (p0.Dot(n1) < 0) {
+                n.Negate();
+            }
+            return n;
+        }
+    }
+
+    /// <summary>
+    /// Sign of the cross product of (p - r) and (q - r), cast to Orientation2 as -1, 0 or 1;
+    /// collinear points give 0.
+    /// </summary>
+    public static Orientation2 Orientation(
+        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr p,
+        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr q,
+        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr r
+        ) {
+        return (Orientation2)Math.Sign((p.X - r.X) * (q.pLecodFbDV - r.pLecodFbDV) - (p.pLecodFbDV - r.pLecodFbDV) * (q.X - r.X));
+    }
+
+    public partial class IntersectionResult {
+        public readonly H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr First;
+        public readonly H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Second;
+
+        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
+            First = a;
+            Second = b;
+        }
+    }
+
+    private static readonly IntersectionResult Empty = new();
+    /// <summary>
+    /// Treats both arguments as rays: only s &gt;= 0 and t &gt;= 0 are checked, with no upper
+    /// bound.
+    /// </summary>
+    public static IntersectionResult IntersectSegments(Ray a, Ray b) {
+        var p1 = a.Origin;
+        var p2 = a.Origin + a.Direction;
+        var p3 = b.Origin;
+        var v1 = a.Direction;
+        var v2 = b.Direction;
+        var p = p1 - p3;
+        var denominator = CrossProduct(v1, v2);
+
+        // Near-zero cross product means parallel; the 1e-6 tolerance is absolute, so it depends on
+        // direction lengths.
+        if (Math.Abs(denominator) < 0.000001) {
+            // Parallel or collinear
+            // (vA × (vA - (pB - pA)) == 0) && ((vB-pB) × (vB-pA) == 0)
+            if (Math.Abs(CrossProduct(v1, p)) > 0.000001 || Math.Abs(CrossProduct(v2, p)) > 0.000001) {
+                return Empty;
+            }
+
+            // We have to check if the rays are in the same direction
+            var len1 = DotProduct(v1, v1);
+            var len2 = DotProduct(v2, v2);
+            // Both directions are zero: the rays are points and meet only when identical.
+            if (len1 == 0 && len2 == 0) {
+                if (p1 != p3) {
+                    return Empty;
+                } else {
+                    return new(p1);
+                }
+            }
+
+            if (len1 == 0) {
+                // v1 is 0, so p1 is the intersection, but it has to be on the second ray.
+                if (!IsInDirection(p1, p3, v2)) {
+                    return Empty;
+                }
+                return new IntersectionResult(p1);
+            }
+
+            if (len2 == 0) {
+                // v2 is 0, so p3 is the intersection, but it has to be on the first ray.
+                if (!IsInDirection(p3, p1, v1)) {
+                    return Empty;
+                }
+                return new IntersectionResult(p3);
+            }
+
+            // Check if they're parallel, and at which point they do overlap.
+
+            double t0, t1;
+            // Collinear case: expresses p1 and p1 + v1 as parameters along ray b, using whichever
+            // component of v2 is non-zero.
+            H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr w = p2 - p3;
+            if (v2.X != 0.0) {
+                t0 = p.X / v2.X;
+                t1 = w.X / v2.X;
+            } else {
+                t0 = p.pLecodFbDV / v2.pLecodFbDV;
+                t1 = w.pLecodFbDV / v2.pLecodFbDV;
+            }
+
+            if (t0 > t1) {
+                var tmp = t0;
+                t0 = t1;
+                t1 = tmp;
+            }
+
+            if (t1 < 0.0f) {
+                // They go in opposite directions
+                return Empty;
+            }
+
+            // Clamped so the overlap never starts before b's origin.
+            t0 = t0 < 0 ? 0 : t0;
+
+            // Overlap collapses to one point; otherwise the overlapping span is returned as two
+            // endpoints.
+            if (t0 == t1) {
+                return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v2) * t0 + p3);
+            }
+
+            // They may have an intersection, they are overlapping, collinear and facing the same direction.
+            return new IntersectionResult(
+                new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v2) * t0 + p3,
+                new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v2) * t1 + p3
+                );
+        }
+
+        // s is the parameter along a, t along b; a negative value puts the crossing behind that
+        // ray's origin.
+        var s = CrossProduct(v2, p) / denominator;
+        if (s < 0.0f) {
+            return Empty;
+        }
+
+        var t = CrossProduct(v1, p) / denominator;
+        if (t < 0.0f) {
+            return Empty;
+        }
+
+        return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v1) * s + p1);
+    }
+    /// <summary>
+    /// True when a lies on or ahead of b in direction c.
+    /// </summary>
+    static bool IsInDirection(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c) {
+        var w2 = a - b;
+        return !(c.Dot(w2) < 0);
+    }
+    static double DotProduct(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
+        return a.Dot(b);
+    }
+    static double CrossProduct(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
+        return a.X * b.pLecodFbDV - a.pLecodFbDV * b.X;
+    }
+
+    /// <summary>
+    /// Negative shoelace area means clockwise in a y-up frame.
+    /// </summary>
+    public static bool IsClockwise(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+        return Area(polygon) < 0; 
+    }
+
+    /// <summary>
+    /// Shoelace formula: the unit square (0,0),(1,0),(1,1),(0,1) gives 1.
+    /// </summary>
+    static double Area(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+        var vertexNumber = polygon.Count;
+        double sum = 0;
+        for (int i = vertexNumber - 1, j = 0; j < vertexNumber; i = j++) {
+            sum += polygon[i].X * polygon[j].pLecodFbDV - polygon[j].X * polygon[i].pLecodFbDV;
+        }
+        return sum * 0.5;
+    }
+
+    /// <summary>
+    /// Reverses the caller's list in place and returns the same instance.
+    /// </summary>
+    public static List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> EnsureCounterClockwise(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+        if(IsClockwise(polygon)) {
+            polygon.Reverse();
+        }
+        return polygon;
+    }
+
+    /// <summary>
+    /// Even-odd crossing count along a ray toward -x; fewer than three vertices is never inside.
+    /// </summary>
+    public static bool IsPointInPolygon(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr point, List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+        int nPoints = polygon.Count;
+        if (nPoints < 3) {
+            return false;
+        }
+
+        int next = 0;
+        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr p0 = polygon[next];
+
+        bool state = false;
+        double area = 0;
+        for (int px = 0; px < nPoints; ++px) {
+            var pp = polygon[next];
+            ++next;
+            var aa = px == nPoints-1 ? p0 : polygon[next];
+
+            double px_X = point.X, px_Y = point.pLecodFbDV;
+            var p2 = aa - pp;
+
+            // Accumulates sum of dx * (y1 + y2), which is -2 times the signed area; it comes out
+            // positive for clockwise order.
+            area += p2.X * (aa.pLecodFbDV + pp.pLecodFbDV);
+
+            // Half-open y test counts a vertex on the ray once and skips horizontal edges,
+            // avoiding a zero divisor.
+            if (((pp.pLecodFbDV < px_Y
+                    && aa.pLecodFbDV >= px_Y)
+                || (aa.pLecodFbDV < px_Y
+                    && pp.pLecodFbDV >= px_Y))
+                && (pp.X + ((px_Y - pp.pLecodFbDV) / (aa.pLecodFbDV - pp.pLecodFbDV)) * p2.X < px_X)) {
+                state = !state;
+            }
+        }
+
+        // The crossing result is inverted when the accumulated sum is positive.
+        return state ^ area > 0;
+    }
+
+    /// <summary>
+    /// Distance to the infinite line through both points, not the segment; equal points divide by
+    /// zero.
+    /// </summary>
+    public static double DistanceToLine(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr point, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr lineStart, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr lineEnd) {
+        var lineStartx = lineStart.X;
+        var lineStarty = lineStart.pLecodFbDV;
+        var lineEndx = lineEnd.X;
+        var lineEndy = lineEnd.pLecodFbDV;
+
+        var tX = lineEndx - lineStartx;
+        var tY = lineEndy - lineStarty;
+
+        return Math.Abs(tY * point.X - tX * point.pLecodFbDV + lineEndx * lineStarty - lineEndy * lineStartx) / Math.Sqrt(tY * tY + tX * tX);
+    }
+
+    /// <summary>
+    /// Neighbours wrap around at both ends of the list.
+    /// </summary>
+    public static double InteriorAngleAt(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon, int index) {
+        var g = polygon[(index == 0) ? polygon.Count - 1 : index - 1];
+        var c = polygon[index];
+        var b = polygon[(index == polygon.Count-1) ? 0 : index + 1];
+
+        return AngleBetween(g, c, b);
+    }
+
+    /// <summary>
+    /// Counterclockwise angle from (a - b) to (c - b) in [0, 2π): a = (1,0), b = (0,0), c = (0,1)
+    /// gives π/2.
+    /// </summary>
+    public static double AngleBetween(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c) {
+        var dirA = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(a.X - b.X, a.pLecodFbDV - b.pLecodFbDV);
+        var dirB = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(c.X - b.X, c.pLecodFbDV - b.pLecodFbDV);
+
+        Double ang1 = Math.Atan2(dirA.pLecodFbDV, dirA.X);
+        Double ang2 = Math.Atan2(dirB.pLecodFbDV, dirB.X);
+        ang1 = ang1 < 0 ? 2 * Math.PI + ang1 : ang1;
+        ang2 = ang2 < 0 ? 2 * Math.PI + ang2 : ang2;
+
+        double deltaAlpha = ang2 - ang1;
+        return deltaAlpha < 0f ? 2 * Math.PI + deltaAlpha : deltaAlpha;
+    }
+}

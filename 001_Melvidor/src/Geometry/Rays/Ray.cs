@@ -1,0 +1,67 @@
+namespace Geometry.Rays;
+
+/// <summary>
+/// Half-line starting at Origin and running along Direction; Direction need not be unit length.
+/// </summary>
+public class Ray {
+    public static readonly Ray Empty = new Ray(
+            H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty,
+                H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty
+        );
+
+    public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Origin;
+    public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Direction;
+
+    public Ray(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr from, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr dir) {
+        Origin = from;
+        Direction = dir;
+    }
+
+    /// <summary>
+    /// Line d*x + c*y + e = 0 through Origin with normal (Direction.Y, -Direction.X); e is chosen
+    /// so Origin satisfies it.
+    /// </summary>
+    public Geometry.Lines2.Line ToLine() {
+        var a = Origin.X;
+        var b = Origin.pLecodFbDV;
+        var c = -Direction.X;
+        var d = Direction.pLecodFbDV;
+        var e = -(d * a + c * b);
+        return new Geometry.Lines2.Line(d, c, e);
+    }
+
+    /// <summary>
+    /// Point of the ray's supporting line that meets line2, kept only if it lies at least eps ahead
+    /// of the origin along Direction.
+    /// </summary>
+    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr IntersectLine(Ray ray1, Geometry.Lines2.Line line2, double eps) {
+        var point = Geometry.Lines2.Line.Intersection(ray1.ToLine(), line2);
+        if (point.EqualsVector(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty))
+            return H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty; // parallel
+
+        // (((E - S) * D) > 0): they are facing the same direction
+        // and (((X - S) * D) > 0): the point is on the ray
+        var diff = point - ray1.Origin;
+        // With eps > 0 a hit exactly at the origin is rejected; the dot product scales with
+        // Direction's length.
+        if (!(ray1.Direction.Dot(diff) < eps))
+            return point;
+
+        return H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty; // is on the side of the origin
+    }
+
+    /// <summary>
+    /// Side test against the right perpendicular of Direction; points within eps of the line count
+    /// as both behind and ahead.
+    /// </summary>
+    public bool IsBehind(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, double eps) {
+        var sa = a - Origin;
+        var n = Geometry.Algorithms.Geometry2D.RightPerpendicular(Direction);
+        return n.Dot(sa) < eps;
+    }
+    public bool IsAhead(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, double eps) {
+        var sa = a - Origin;
+        var n = Geometry.Algorithms.Geometry2D.RightPerpendicular(Direction);
+        return n.Dot(sa) > -eps;
+    }
+}

@@ -1,0 +1,13 @@
+namespace Geometry5
+{
+    /// <summary>
+    /// Edge coordinates of a rectangle.
+    /// </summary>
+    public struct Bounds2
+    {
+        public double Left;
+        public double Top;
+        public double Right;
+        public double Bottom;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Hosting;
+
+/// <summary>
+/// Adds nothing to WideNestingConfig; all behaviour comes from the base class.
+/// </summary>
+public class HostStartup : App.Nesting.Presets.WideNestingConfig
+{
+}

@@ -1,0 +1,104 @@
+using ListComparison2;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using static Geometry2;
+using static OffsetOps;
+using static QueueSlots;
+
+namespace InfillPatterns
+{
+    public partial class HoneycombInfillPattern : D2mGuPUtnkcWfYcdVBh.InfillPatternBase
+    {
+        public HoneycombInfillPattern(ICollection<List<List<Point2D>>> contoursExtruders1, ICollection<List<List<Point2D>>> contoursExtruders2, ModelSource output) : base(output)
+        {
+            if (!HpgmSV6dRfw(contoursExtruders1, contoursExtruders2))
+                throw new HoneycombInfillPattern.PatternValidationException();
+            // Must run first, since the next step reads Outline.
+            AddCentralPolygons();
+            Put_polygonDefinedOnTwoCentralExtruders();
+        }
+
+        private void AddCentralPolygons()
+        {
+            double dX = DX7rrTWh835() * 10000000;
+            double dY = cnNrr0IsRBY() * 10000000;
+            this.Outline = new List<Point2D>()
+            {
+                new Point2D(0, dY / 4),
+                new Point2D(-dX / 6, dY / 4),
+                new Point2D(-dX / 3, dY / 2),
+                new Point2D(-dX / 2, dY / 2),
+                new Point2D(-dX / 2, -dY / 2),
+                new Point2D(-dX / 3, -dY / 2),
+                new Point2D(-dX / 6, -dY / 4),
+                new Point2D(dX / 6, -dY / 4),
+                new Point2D(dX / 3, -dY / 2),
+                new Point2D(dX / 2, -dY / 2),
+                new Point2D(dX / 2, dY / 2),
+                new Point2D(dX / 3, dY / 2),
+                new Point2D(dX / 6, dY / 4)
+            };
+        }
+
+        private void Put_polygonDefinedOnTwoCentralExtruders()
+        {
+            // The outline is offset and moved before the inner copy is derived, so both paths
+            // share the final position.
+            this.Outline = dtHB32mKTgvtj2rOV8U.PolygonOffsetHelper.dwomnqpiyi2(this.Outline, 3f);
+            this.Outline = this.Outline.Select(new Func<Point2D, Point2D>(this.ShiftPoint)).ToList();
+            double dX = r8TmS22k6Di() * 10000000;
+            this.LayerPaths = new List<Point2D>[]
+            {
+                this.Outline,
+                RotateToStartPoint(PathOffsetter.BnOmphQsFVI(this.Outline, -dX, JoinKind.JoinKind.Miter)[0], this.Outline)
+            };
+        }
+
+        private List<Point2D> RotateToStartPoint(IReadOnlyList<Point2D> contor1, IReadOnlyList<Point2D> contor2)
+        {
+            int offset = PolygonListComparers.HWYmM1pVMJc(contor1, contor2[0]);
+            // Rotates without changing the point count: offset 2 on [a,b,c,d] gives [c,d,a,b], and
+            // offset 0 keeps the order.
+            return (from pt in contor1.Skip(offset).Concat(contor1.Take(offset))
+                    select pt).ToList();
+        }
+
+        /// <summary>
+        /// With an extruder given, emits only that path and marks it done. Without one, emits each
+        /// path not yet marked. The flags are never cleared here.
+        /// </summary>
+        public override IEnumerable<xoEIOtqggBamV0Xsxtx.ExtrusionSegment> GenerateToolpaths(float z, int layerIndex, int? extruderNumber, PlanCallback state)
+        {
+            if (extruderNumber != null)
+            {
+                foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[extruderNumber.Value], z))
+                    yield return l;
+
+                // Any extruder other than 0 marks the second path, but indexing only accepts 0 or
+                // 1.
+                if (extruderNumber == 0)
+                    state.IjBam3FPo7l = true;
+                else
+                    state.QGtamy0FBZs = true;
+
+                yield break;
+            }
+
+            if (!state.IjBam3FPo7l)
+            {
+                foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[0], z))
+                    yield return l;
+            }
+
+            if (!state.QGtamy0FBZs)
+            {
+                foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[1], z))
+                    yield return l;
+            }
+        }
+
+        private Point2D ShiftPoint(Point2D p) =>
+            new Point2D(p.frfmxZFKDDh + this.Boprr2tybFp() * 10000000, p.KCcmxUJrfTC + this.yTNrrU8YaeQ() * 10000000);
+    }
+}

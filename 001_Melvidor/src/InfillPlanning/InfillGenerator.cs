@@ -1,0 +1,501 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ELcJaEoqKCc3ESQC2ZE;
+using Geometry7;
+using JFHTannTnpy9YyQCf23;
+using LongGeometry;
+using PolygonGeometry;
+using Printing.Enums;
+using Printing.Extrusion;
+using q2Y498olAMdW7c1wITg;
+using YpcevDbfhentLIFD4Bo;
+using Melvidor.Data;
+
+namespace InfillPlanning;
+
+/// <summary>
+/// Plans infill chains for one layer: clipped lines are joined end to end by walking the outline
+/// between their endpoints, and each chain becomes scaled print segments.
+/// </summary>
+public class InfillGenerator
+{
+	/// <summary>
+	/// A point where a clipped line ends on an outline, ordered on its loop by arc length from the
+	/// loop's first vertex.
+	/// </summary>
+	private class IntersectionNode
+	{
+		private bool visited;
+
+		private readonly ContourLoop loop;
+
+		/// <summary>
+		/// Arc length from the start of the loop to this point, summed over the edges before it;
+		/// used only to sort nodes along the loop.
+		/// </summary>
+		private readonly double distance;
+
+		private readonly ContourEdge edge;
+
+		/// <summary>
+		/// True when this node is the first point of its line, so leaving through it travels the
+		/// line towards its last point.
+		/// </summary>
+		private readonly bool forward;
+
+		/// <summary>
+		/// Index of the outline vertex that ends the edge this point lies on; the edge runs from
+		/// the vertex before it.
+		/// </summary>
+		private readonly int index;
+
+		private readonly LongPair point;
+
+		public LongPair Point => point;
+
+		public IntersectionNode(ContourLoop loop, double distance, ContourEdge edge, bool forward, int index, LongPair point)
+		{
+			this.loop = loop;
+			this.distance = distance;
+			this.edge = edge;
+			this.forward = forward;
+			this.point = point;
+			this.index = index;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public bool IsVisited()
+		{
+			return visited;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetVisited(bool value)
+		{
+			visited = value;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal ContourLoop GetLoop()
+		{
+			return loop;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal double GetDistance()
+		{
+			return distance;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal ContourEdge GetEdge()
+		{
+			return edge;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal bool IsForward()
+		{
+			return forward;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public int GetIndex()
+		{
+			return index;
+		}
+	}
+
+	private class ContourLoop
+	{
+		private List<IntersectionNode> nodes;
+
+		private Polygon2 contour;
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal List<IntersectionNode> GetNodes()
+		{
+			return nodes;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal void SetNodes(List<IntersectionNode> value)
+		{
+			nodes = value;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public Polygon2 GetContour()
+		{
+			return contour;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetContour(Polygon2 value)
+		{
+			contour = value;
+		}
+	}
+
+	/// <summary>
+	/// Either a clipped infill line with nodes at both ends, or an outline stretch linking two
+	/// nodes (the single form, built already reversed so it is never flipped on output).
+	/// </summary>
+	private class ContourEdge
+	{
+		private readonly bool isSingle;
+
+		private readonly LongPair firstPoint;
+
+		private IntersectionNode startNode;
+
+		private readonly LongPair lastPoint;
+
+		private IntersectionNode endNode;
+
+		private readonly Polygon2 path;
+
+		private bool used;
+
+		private bool reversed;
+
+		public ContourEdge(LongPair firstPoint, LongPair lastPoint, Polygon2 path)
+		{
+			this.firstPoint = firstPoint;
+			this.lastPoint = lastPoint;
+			this.path = path;
+			isSingle = false;
+		}
+
+		public ContourEdge(Polygon2 path)
+		{
+			this.path = path;
+			SetReversed(true);
+			isSingle = true;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal bool IsSingle()
+		{
+			return isSingle;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal LongPair GetFirstPoint()
+		{
+			return firstPoint;
+		}
+
+		internal IntersectionNode StartPoint
+		{
+			get
+			{
+				return startNode;
+			}
+			set
+			{
+				startNode = value;
+			}
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal LongPair GetLastPoint()
+		{
+			return lastPoint;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal IntersectionNode GetEndNode()
+		{
+			return endNode;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal void SetEndNode(IntersectionNode value)
+		{
+			endNode = value;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal Polygon2 GetPathNode()
+		{
+			return path;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal bool IsUsed()
+		{
+			return used;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal void SetUsed(bool value)
+		{
+			used = value;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal bool IsReversed()
+		{
+			return reversed;
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal void SetReversed(bool value)
+		{
+			reversed = value;
+		}
+	}
+
+	public static List<List<PathSegment>> GenerateInfill(PolygonSet lines, PolygonSet contours, int mode)
+	{
+		// Coordinates are integers at this scale; the tolerance is 0.001 units scaled, then
+		// squared, e.g. 10000^2 = 1e8.
+		var scale = 10000000;
+		var num = 0.001 * scale;
+		num *= num;
+		if (contours == null || contours.Count == 0)
+		{
+			return new List<List<PathSegment>>();
+		}
+		List<List<Segment>> list;
+		// Mode 7 skips clipping and linking and traces each given polyline as a closed loop.
+		if (mode != 7)
+		{
+			var list2 = ClipLines(lines, contours);
+			var l = BuildLoops(contours, list2, num);
+			l.ForEach(p =>
+			{
+				// Nodes must be in arc-length order so that neighbours in the list are neighbours
+				// along the outline when chains are built.
+				p.SetNodes(p.GetNodes().OrderBy(po => po.GetDistance()).ToList());
+			});
+			list = ToSegments(BuildChains(l));
+		}
+		else
+		{
+			list = new List<List<Segment>>();
+			for (var i = 0; i < lines.Count; i++)
+			{
+				var list3 = new List<Segment>();
+				for (var j = 0; j < lines[i].Count - 1; j++)
+				{
+					list3.Add(new Segment(lines[i][j], lines[i][j + 1]));
+				}
+				// Closes the loop from the last point back to the first; a polyline with one point
+				// yields one zero-length segment.
+				list3.Add(new Segment(lines[i].Last(), lines[i].First()));
+				list.Add(list3);
+			}
+		}
+		return list.Select(snake => snake.Select(s =>
+		{
+			var segment = new PathSegment(new Point3((double)s.StartPoint().First / scale, (double)s.StartPoint().Second / scale, 0.0), new Point3((double)s.EndPoint().First / scale, (double)s.EndPoint().Second / scale, 0.0), s.Role());
+			segment.SetTool(ContourType.InvisibleInfill);
+			return segment;
+		}).ToList()).ToList();
+	}
+
+	private static List<List<Segment>> ToSegments(List<List<ContourEdge>> chains)
+	{
+		var list = new List<List<Segment>>();
+		foreach (var item in chains)
+		{
+			var list2 = new List<Segment>();
+			foreach (var item2 in item)
+			{
+				var list3 = item2.GetPathNode();
+				// The path list is shared with the edge, so this reverses it in place; a second
+				// call on the same edge would flip it back.
+				if (!item2.IsReversed())
+				{
+					list3.Reverse();
+				}
+				if (list3.Count > 1)
+				{
+					for (var i = 0; i < list3.Count - 1; i++)
+					{
+						var list4 = list2;
+						var val = new Segment(list3[i], list3[i + 1]);
+						// Single outline stretches get the Internal role and clipped lines
+						// External; the role is carried into the print segment.
+						val.Role((!item2.IsSingle()) ? ExtrusionRole.External : ExtrusionRole.Internal);
+						list4.Add(val);
+					}
+				}
+			}
+			if (list2.Any())
+			{
+				list.Add(list2);
+			}
+		}
+		return list;
+	}
+
+	private static List<List<ContourEdge>> BuildChains(List<ContourLoop> loops)
+	{
+		var list = new List<List<ContourEdge>>();
+		while (loops.Any())
+		{
+			// Stops once every node is visited; loops that have nodes but none unvisited are
+			// skipped.
+			var loop = loops.FirstOrDefault(p => p.GetNodes().Any(pt => !pt.IsVisited()));
+			if (loop == null)
+			{
+				break;
+			}
+			var list2 = new List<ContourEdge>();
+			var item = loop.GetNodes().First(pt => !pt.IsVisited());
+			while (true)
+			{
+				IntersectionNode next;
+				int num = 0;
+				// The first node of a chain is entered directly; afterwards the walk steps to the
+				// previous unvisited node on the loop, else the next one.
+				if (!item.IsVisited())
+				{
+					next = item;
+					num = 0;
+				}
+				else
+				{
+					var num2 = item.GetLoop().GetNodes().IndexOf(item);
+					var previous = item.GetLoop().GetNodes()[(num2 <= 0) ? (item.GetLoop().GetNodes().Count - 1) : (num2 - 1)];
+					var following = item.GetLoop().GetNodes()[(num2 >= item.GetLoop().GetNodes().Count - 1) ? 0 : (num2 + 1)];
+					if (!previous.IsVisited())
+					{
+						next = previous;
+						num = -1;
+					}
+					else if (!following.IsVisited())
+					{
+						next = following;
+						num = 1;
+					}
+					else
+					{
+						next = null;
+					}
+				}
+				if (next == null)
+				{
+					break;
+				}
+				// A line already taken from its other end is marked visited and the walk retries
+				// from the same node.
+				if (next.GetEdge().IsUsed())
+				{
+					next.SetVisited(true);
+					continue;
+				}
+				var path = new Polygon2(0) { item.Point };
+				var contour = item.GetLoop().GetContour();
+				// Walking backwards starts one vertex earlier because a node's index is the end
+				// vertex of its edge; Wrap keeps indices inside the contour.
+				for (var k = (num > 0) ? item.GetIndex() : Wrap(item.GetIndex() - 1, contour.Count); k != ((num > 0) ? next.GetIndex() : Wrap(next.GetIndex() - 1, contour.Count)); k = Wrap(k + num, contour.Count))
+				{
+					path.Add(contour[k]);
+				}
+				path.Add(next.Point);
+				list2.Add(new ContourEdge(path));
+				next.GetEdge().SetReversed(next.IsForward());
+				list2.Add(next.GetEdge());
+				next.GetEdge().SetUsed(true);
+				next.SetVisited(true);
+				// Continue from the opposite end of the line just taken; a null end means that end
+				// touched no outline, which ends the chain.
+				item = (next.IsForward() ? next.GetEdge().GetEndNode() : next.GetEdge().StartPoint);
+				if (item == null)
+				{
+					break;
+				}
+				item.SetVisited(true);
+			}
+			if (list2.Any())
+			{
+				list.Add(list2);
+			}
+		}
+		return list;
+	}
+
+	private static List<ContourLoop> BuildLoops(PolygonSet contours, List<ContourEdge> edges, double tolerance)
+	{
+		var list = new List<ContourLoop>();
+		foreach (var item in contours)
+		{
+			var item2 = new ContourLoop();
+			var list2 = new List<IntersectionNode>();
+			var num = 0.0;
+			// Outlines with fewer than three points get no loop and so attract no nodes.
+			if (item.Count >= 3)
+			{
+				var previousPoint = item.Last();
+				for (var i = 0; i < item.Count; i++)
+				{
+					var currentPoint = item[i];
+					var val = new Segment(previousPoint, currentPoint);
+					foreach (var edge in edges)
+					{
+						// An endpoint close to several outline edges adds a node for each, and
+						// StartPoint keeps only the last one assigned.
+						if (val.DistanceToPoint(edge.GetFirstPoint()) < tolerance)
+						{
+							edge.StartPoint = new IntersectionNode(item2, num + PolygonExtensions.DistanceTo(previousPoint, edge.GetFirstPoint()), edge, true, i, edge.GetFirstPoint());
+							list2.Add(edge.StartPoint);
+						}
+						if (val.DistanceToPoint(edge.GetLastPoint()) < tolerance)
+						{
+							edge.SetEndNode(new IntersectionNode(item2, num + PolygonExtensions.DistanceTo(previousPoint, edge.GetLastPoint()), edge, false, i, edge.GetLastPoint()));
+							list2.Add(edge.GetEndNode());
+						}
+					}
+					previousPoint = currentPoint;
+					num += val.Length();
+				}
+				item2.SetNodes(list2);
+				item2.SetContour(item);
+				list.Add(item2);
+			}
+		}
+		return list;
+	}
+
+	private static List<ContourEdge> ClipLines(PolygonSet lines, PolygonSet contours)
+	{
+		var emptyPolygon = new PolygonSet(0);
+		var builder = new PathBuilder();
+		builder.AddSubject(lines);
+		builder.AddClip(contours);
+		builder.Execute(ClipType.SettingsScope.Union, new PolygonSet(0), emptyPolygon, PolyFillType.ClipType.NonZero);
+		var list = new List<ContourEdge>();
+		foreach (var item in emptyPolygon)
+		{
+			if (item != null && item.Any())
+			{
+				var startPoint = item.First();
+				var endPoint = item.Last();
+				list.Add(new ContourEdge(startPoint, endPoint, item));
+			}
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// Folds the value back by one count only, so it holds for inputs in the range -count to
+	/// 2*count-1.
+	/// </summary>
+	private static int Wrap(int value, int count)
+	{
+		if (value < 0)
+		{
+			return value + count;
+		}
+		if (value >= count)
+		{
+			return value - count;
+		}
+		return value;
+	}
+}

@@ -1,0 +1,30 @@
+using System.Collections.Concurrent;
+
+namespace Keyframes
+{
+    /// <summary>
+    /// Null Time leaves the time unset, which differs from a time of zero.
+    /// </summary>
+    public class Keyframe
+    {
+        public double? Time;
+
+        public object Payload;
+
+        public q2Y498olAMdW7c1wITg.PolygonSet Easing;
+
+        public int Sequence;
+
+        public Geometry9.Polygon2 Start;
+
+        public Geometry9.Polygon2 End;
+
+        public float Weight;
+
+        public double Duration;
+
+        public double Delay;
+
+        public int Repeat;
+    }
+}

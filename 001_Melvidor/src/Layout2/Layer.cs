@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.Linq;
+using PolygonGeometry;
+
+namespace Layout2
+{
+    public class Layer
+    {
+        private float depth;
+        private Polygons.PolygonSet position;
+        private Polygons.PolygonSet rotation;
+        private Polygons.PolygonSet scale;
+        private List<List<Paths.PathSegment>> fill;
+        private Polygons.PolygonSet velocity;
+        private Printing.Enums.ContourType style;
+
+        /// <summary>
+        /// Only the depth is set here. The polygon sets and Fill stay null until assigned.
+        /// </summary>
+        public Layer(float depth)
+        {
+            Depth = depth;
+        }
+
+        public float Depth
+        {
+            get { return depth; }
+            set { depth = value; }
+        }
+
+        public Polygons.PolygonSet Position
+        {
+            get { return position; }
+            set { position = value; }
+        }
+
+        public Polygons.PolygonSet Rotation
+        {
+            get { return rotation; }
+            set { rotation = value; }
+        }
+
+        public Polygons.PolygonSet Scale
+        {
+            get { return scale; }
+            set { scale = value; }
+        }
+        public List<List<Paths.PathSegment>> Fill
+        {
+            get { return fill; }
+            set { fill = value; }
+        }
+        public Polygons.PolygonSet Velocity
+        {
+            get { return velocity; }
+            set { velocity = value; }
+        }
+
+        public Printing.Enums.ContourType Style
+        {
+            get { return style; }
+            set { style = value; }
+        }
+
+        /// <summary>
+        /// Every polygon set and Fill must be non-null, or this throws NullReferenceException.
+        /// </summary>
+        public Layer Clone()
+        {
+            Layer layer = new Layer(Depth);
+            layer.Position = Position.CopyPaths();
+            layer.Rotation = Rotation.CopyPaths();
+            layer.Scale = Scale.CopyPaths();
+            // Fill is copied at both list levels and each segment is cloned, so editing the copy's
+            // paths leaves the source layer untouched.
+            layer.Fill = Fill.Select(s => s.Select(ss => (Paths.PathSegment)ss.Clone()).ToList()).ToList();
+            layer.Velocity = Velocity.CopyPaths();
+            // Style is an enum, so plain assignment copies it.
+            layer.Style = Style;
+            return layer;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using jNDLPXsaa0F9PyZilue;
+
+namespace ListComparison2
+{
+    public static class PolygonListComparers 
+    {
+        public class NestedListComparer : IEqualityComparer<List<List<Point2D>>>
+        {
+            public bool Equals(List<List<Point2D>> a, List<List<Point2D>> b)
+            {
+                // Lists of different length are never equal; no null check, so a null list throws
+                // here.
+                if (a.Count != b.Count)
+                    return false;
+
+                // Compares the inner lists pairwise by index with the points' own equality, so
+                // order matters.
+                return a.Select((p, i) => p.SequenceEqual(b[i])).All(e => e);
+            }
+
+            public int GetHashCode(List<List<Point2D>> a)
+            {
+                // Hash is only the outer count, consistent with Equals because equal lists always
+                // share a count.
+                return a.Count;
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace MachineIdentity
+{
+    /// <summary>
+    /// Reports details about the host machine and operating system.
+    /// </summary>
+    public interface IMachineIdentity
+    {
+        string GetMachineId();
+        string GetHostName();
+        string GetOsVersion();
+        int GetProcessorCount();
+        string GetLocale();
+    }
+}

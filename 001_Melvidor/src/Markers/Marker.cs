@@ -1,0 +1,14 @@
+namespace Markers
+{
+	/// <summary>
+	/// Plain marker record; a new instance starts inactive with ordinal zero.
+	/// </summary>
+	public class Marker
+	{
+		public Geometry9.Polygon2 Location;
+
+		public int Ordinal;
+
+		public bool IsActive;
+	}
+}

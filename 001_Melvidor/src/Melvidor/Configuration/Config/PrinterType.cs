@@ -1,0 +1,92 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.Versioning;
+using System.Xml.Serialization;
+using System;
+
+namespace Melvidor.Configuration.Config
+{
+    [GeneratedCode("xsd", "4.8.3928.0")]
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://melvidor.com")]
+    public class PrinterType
+    {
+        private PrintingProfileType[] printingProfileField;
+
+        private string nameField;
+
+        private string idField;
+
+        private bool defaultField;
+
+        private bool defaultFieldSpecified;
+
+        [XmlElement("PrintingProfile", IsNullable = true)]
+        public PrintingProfileType[] PrintingProfile
+        {
+            get
+            {
+                return this.printingProfileField;
+            }
+            set
+            {
+                this.printingProfileField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public string name
+        {
+            get
+            {
+                return this.nameField;
+            }
+            set
+            {
+                this.nameField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public string id
+        {
+            get
+            {
+                return this.idField;
+            }
+            set
+            {
+                this.idField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public bool @default
+        {
+            get
+            {
+                return this.defaultField;
+            }
+            set
+            {
+                this.defaultField = value;
+            }
+        }
+
+        [XmlIgnore]
+        public bool defaultSpecified
+        {
+            get
+            {
+                return this.defaultFieldSpecified;
+            }
+            set
+            {
+                this.defaultFieldSpecified = value;
+            }
+        }
+    }
+}

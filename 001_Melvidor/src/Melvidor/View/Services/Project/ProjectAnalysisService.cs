@@ -1,0 +1,14 @@
+using Melvidor.Shared.Abstracts.View.Services.Project;
+
+namespace Melvidor.View.Services.Project
+{
+    public class ProjectAnalysisService : BaseProjectAnalysisService
+    {
+        /// <summary>
+        /// All behaviour comes from the base class.
+        /// </summary>
+        public ProjectAnalysisService(JsInteropProxy jsProxyAsync, System.IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Windows;
+
+using WebBridge;
+using Melvidor.Shared.Abstracts.View.Services.Update;
+using Melvidor.Shared.Interfaces.View.Services;
+
+namespace Melvidor.View.Services
+{
+    /// <summary>
+    /// Adds no members; update behaviour is inherited from BaseUpdateService.
+    /// </summary>
+    public class UpdateService : BaseUpdateService
+    {
+        public UpdateService(IWebBridge jsProxyAsync, IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using MessagePack;
+using jNDLPXsaa0F9PyZilue;
+using Vx5DPymOXC6MC7Jmbli;
+using System.Runtime.CompilerServices;
+
+namespace MessagePackModels
+{
+    [MessagePackObject]
+    public partial class MessagePackPolygonList : List<List<Point2D>>
+    {
+        [SpecialName]
+        public PolygonTypeCode GetPolygonType()
+        {
+            // Returns the stored polygon type code.
+            return MErmnFCXUpM;
+        }
+    }
+}

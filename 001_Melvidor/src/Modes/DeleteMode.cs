@@ -1,0 +1,10 @@
+namespace Modes
+{
+    /// <summary>
+    /// The numeric value of Delete is fixed at 2.
+    /// </summary>
+    public enum DeleteMode
+    {
+        Delete = 2,
+    }
+}

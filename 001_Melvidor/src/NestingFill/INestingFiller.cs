@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Paths;
+using PolygonSets;
+
+namespace NestingFill
+{
+    /// <summary>
+    /// Produces path segments that fill the polygons at the given angle.
+    /// </summary>
+    public interface INestingFiller
+    {
+        List<List<PathSegment>> Fill(PolygonSet filledPolygons, double angle);
+    }
+}

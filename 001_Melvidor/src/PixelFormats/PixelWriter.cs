@@ -1,0 +1,33 @@
+using Imaging;
+
+namespace PixelFormats
+{
+	public class PixelWriter
+	{
+		public int GetBitsPerPixel()
+		{
+			return 8;
+		}
+		/// <summary>
+		/// Writes count bytes from offset, storing only Red as the 8-bit value; the do-while always
+		/// writes at least one byte.
+		/// </summary>
+		public void FillRun(byte[] buffer, int offset, ArgbColor color, int count)
+		{
+			do
+			{
+				buffer[offset] = color.Red;
+				offset++;
+			}
+			while (--count != 0);
+		}
+
+		public void BlendPixel(byte[] buffer, int offset, ArgbColor color)
+		{
+			int num = buffer[offset];
+			// Linear blend in 8.8 fixed point; for example 100 under Red 200 at Alpha 128 gives
+			// (100*128 + 25600) >> 8 = 150.
+			buffer[offset] = (byte)((color.Red - num) * color.Alpha + (num << 8) >> 8);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace PlaceholderComponents
+{
+	
+	/// <summary>
+	/// Declares no members.
+	/// </summary>
+	public sealed class PlaceholderComponent
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Placeholders
+{
+	/// <summary>
+	/// Declares no members and holds no state.
+	/// </summary>
+	public class UnusedPlaceholder
+	{
+	}
+}

@@ -1,0 +1,31 @@
+#pragma warning disable 1591
+
+namespace PolygonGeometry
+{
+    public abstract partial class PolygonProximity
+    {
+        /// <summary>
+        /// Lazily yields one tuple per unordered pair of polygons, n*(n-1)/2 in all: 4 polygons
+        /// give 6 tuples. Fewer than two polygons yields nothing.
+        /// </summary>
+        private System.Collections.Generic.IEnumerable<System.Tuple<System.Collections.Generic.List<jNDLPXsaa0F9PyZilue.Point2D>, System.Collections.Generic.List<jNDLPXsaa0F9PyZilue.Point2D>, jNDLPXsaa0F9PyZilue.Point2D, jNDLPXsaa0F9PyZilue.Point2D, double>> GetPolygonPairDistances(System.Collections.Generic.IList<System.Collections.Generic.List<jNDLPXsaa0F9PyZilue.Point2D>> polygons)
+        {
+            int i = 0;
+            int j;
+            for (; i < polygons.Count; i++)
+            {
+                // Starting j at i + 1 skips self-pairs and never yields the same pair twice in
+                // swapped order.
+                for (j = i + 1; j < polygons.Count; j++)
+                {
+                    jNDLPXsaa0F9PyZilue.Point2D closestP1;
+                    jNDLPXsaa0F9PyZilue.Point2D closestP2;
+                    // Runs per pair only as the caller enumerates.
+                    double distance = JanmSI2yux6(polygons[i], polygons[j], out closestP1, out closestP2);
+                    yield return System.Tuple.Create(polygons[i], polygons[j], closestP1, closestP2, distance);
+                }
+            }
+        }
+
+    }
+}

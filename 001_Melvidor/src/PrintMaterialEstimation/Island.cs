@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using q2Y498olAMdW7c1wITg;
+using Slicer.Toolpath;
+using StringResources;
+using YpcevDbfhentLIFD4Bo;
+using Melvidor.Configuration;
+
+namespace PrintMaterialEstimation
+{
+    public class Island
+    {
+        public double TotalVolume()
+        {
+            // The outline in Contour is not counted; only the four toolpath sections add up. Every
+            // section must be non-null here, and an island with no paths yields 0.
+            return this.TopSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc())) +
+                   this.BottomSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc())) +
+                   this.WallSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc())) +
+                   this.InfillSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc()));
+
+        }
+
+        public PolygonSet Contour { get; set; }
+
+        public SliceLayer.ContourPaths TopSection { get; set; }
+
+        public SliceLayer.ContourPaths BottomSection { get; set; }
+
+        public SliceLayer.SupportPaths InfillSection { get; set; }
+
+        public SliceLayer.ContourPaths WallSection { get; set; }
+
+        public Island(Configuration configuration, SupportKind mode, bool isSimplified = false)
+        {
+            // Full always prints the outline and Grid never does. Semi and Bottom follow
+            // SS_PrintContour from the configuration, so the same island type can behave
+            // differently per profile.
+            switch (mode)
+            {
+                case SupportKind.Full:
+                    this.printContour = true;
+                    break;
+                case SupportKind.Semi:
+                    this.printContour = configuration.SS_PrintContour;
+                    break;
+                case SupportKind.Bottom:
+                    this.printContour = configuration.SS_PrintContour;
+                    break;
+                case SupportKind.Grid:
+                    this.printContour = false;
+                    break;
+                default:
+                    // An unlisted mode throws here, before any field is assigned.
+                    throw new ArgumentOutOfRangeException(StringTable.GetMessage(32916), mode, null);
+            }
+            this.isSimplified = isSimplified;
+            this.mode = mode;
+            // Sections start empty rather than null so TotalVolume works before any paths are
+            // added.
+            this.TopSection = new SliceLayer.ContourPaths();
+            this.BottomSection = new SliceLayer.ContourPaths();
+            this.WallSection = new SliceLayer.ContourPaths();
+            this.InfillSection = new SliceLayer.SupportPaths();
+        }
+
+        public bool PrintContour
+        {
+            get { return this.printContour; }
+        }
+
+        public bool IsSimplified
+        {
+            get { return this.isSimplified; }
+        }
+
+        public SupportKind Mode
+        {
+            get { return this.mode; }
+        }
+
+        public enum SupportKind
+        {
+            Full = 0,
+
+            Semi = 1,
+
+            Grid = 2,
+
+            Bottom = 3
+        }
+
+        private readonly bool printContour;
+
+        private readonly bool isSimplified;
+
+        private readonly SupportKind mode;
+    }
+}

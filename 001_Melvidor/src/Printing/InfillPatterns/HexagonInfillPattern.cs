@@ -1,0 +1,241 @@
+using jNDLPXsaa0F9PyZilue;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using wQ4h7my0yNI3p5Ku4Xf;
+using Melvidor.Classic.Configuration;
+
+
+namespace Printing.InfillPatterns
+{
+  /// <summary>
+  /// Builds hexagon-style infill as zig-zag strokes between two corner points held by the base
+  /// class; each stroke is a list of points.
+  /// </summary>
+  public class HexagonInfillPattern : ExtruderSettings
+  {
+    public HexagonInfillPattern(Configuration configuration)
+    {
+      // The infill increment is scaled by 10,000,000 and divided by 1.7, so an increment of 0.17
+      // gives a step length of 1,000,000.
+      this.lineSpacing = 10000000f * configuration.IV_InfillIncrement / 1.7;
+    }
+
+    /// <summary>
+    /// Walks from the corner d5OmBZd51qr toward the corner ihamB9LUpGB, alternating forward and
+    /// backward strokes. If the step length is zero or the corners leave no room, the loop
+    /// condition may never become false.
+    /// </summary>
+    public override List<List<Point2D>> GenerateZigZagPaths()
+    {
+      List<List<Point2D>> list = new List<List<Point2D>>();
+      // The three step vectors have the same length and point at -15, -75 and -135 degrees,
+      // measured with sine for the first field and cosine for the second. So stepA and stepB are
+      // 60 degrees apart, which gives the hexagon edges.
+      Point2D stepA = new Point2D(this.lineSpacing * Math.Sin(-0.2617993877991494), this.lineSpacing * Math.Cos(-0.2617993877991494));
+      Point2D stepB = new Point2D(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
+      Point2D stepC = new Point2D(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
+      // The walk starts exactly on the first corner, and that point is not added to any stroke.
+      Point2D current = new Point2D(this.d5OmBZd51qr.frfmxZFKDDh, this.d5OmBZd51qr.KCcmxUJrfTC);
+      bool flag = false;
+      List<Point2D> list2 = new List<Point2D>();
+      do
+      {
+        // The flag picks the direction of travel. While it is set, points step backward by
+        // subtracting stepB and then stepA.
+        if (flag)
+        {
+          current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+          list2.Add(current);
+          current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+          list2.Add(current);
+          // A backward stroke ends when it drops below the first corner's second coordinate or
+          // passes the far corner's first coordinate.
+          bool flag2 = current.KCcmxUJrfTC < this.d5OmBZd51qr.KCcmxUJrfTC || current.frfmxZFKDDh > this.ihamB9LUpGB.frfmxZFKDDh;
+          if (flag2)
+          {
+            // Three overshoot points let the stroke run past the boundary. The stepC move that
+            // follows is not recorded; it only shifts the start of the next stroke.
+            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            list2.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+            list2.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            list2.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            list.Add(list2);
+            flag = false;
+            list2 = new List<Point2D>();
+          }
+        }
+        else
+        {
+          // Forward travel adds stepA and then stepB, the mirror of the backward branch.
+          current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+          list2.Add(current);
+          current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+          list2.Add(current);
+          // A forward stroke ends when it falls below the first corner's first coordinate or
+          // passes the far corner's second coordinate.
+          bool flag3 = current.frfmxZFKDDh < this.d5OmBZd51qr.frfmxZFKDDh || current.KCcmxUJrfTC > this.ihamB9LUpGB.KCcmxUJrfTC;
+          if (flag3)
+          {
+            flag = true;
+            // Unlike the backward turn, this turn records its stepC offset as the last point of
+            // the stroke.
+            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            list2.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            list2.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            list2.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            list2.Add(current);
+            list.Add(list2);
+            list2 = new List<Point2D>();
+          }
+        }
+      }
+      while (current.frfmxZFKDDh < this.ihamB9LUpGB.frfmxZFKDDh || current.KCcmxUJrfTC < this.ihamB9LUpGB.KCcmxUJrfTC);
+      return list;
+    }
+
+    /// <summary>
+    /// Builds the second family of strokes in two sweeps that start from a shared point, then
+    /// returns the second sweep's strokes before the first's.
+    /// </summary>
+    public override List<List<Point2D>> GenerateDiamondPaths()
+    {
+      Point2D stepA = new Point2D(this.lineSpacing * Math.Sin(-0.2617993877991494), this.lineSpacing * Math.Cos(-0.2617993877991494));
+      Point2D stepB = new Point2D(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
+      Point2D stepC = new Point2D(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
+      // Starts one stepB back from the first corner so the first sweep begins on the hexagon
+      // lattice.
+      Point2D current = new Point2D(this.d5OmBZd51qr.frfmxZFKDDh - stepB.frfmxZFKDDh, this.d5OmBZd51qr.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+      bool flag = false;
+      List<Point2D> list = new List<Point2D>();
+      // This pre-walk only moves the start point past the boundary. Its points are kept in a list
+      // so the second sweep can restart from the last one.
+      do
+      {
+        current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+        list.Add(current);
+        current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+        list.Add(current);
+      }
+      while (current.KCcmxUJrfTC > this.ihamB9LUpGB.KCcmxUJrfTC || current.frfmxZFKDDh < this.d5OmBZd51qr.frfmxZFKDDh);
+      List<List<Point2D>> list2 = new List<List<Point2D>>();
+      List<Point2D> list3 = new List<Point2D>();
+      do
+      {
+        // First sweep: the flag is false on entry, so it begins by stepping back along stepC and
+        // stepB.
+        if (flag)
+        {
+          current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+          list3.Add(current);
+          current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+          list3.Add(current);
+          bool flag2 = current.frfmxZFKDDh < this.d5OmBZd51qr.frfmxZFKDDh;
+          if (flag2)
+          {
+            flag = false;
+            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            // When the stroke closes, the final stepA move is not recorded; it only sets the start
+            // of the next stroke.
+            list2.Add(list3);
+            list3 = new List<Point2D>();
+          }
+        }
+        else
+        {
+          current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+          list3.Add(current);
+          current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+          list3.Add(current);
+          bool flag3 = current.KCcmxUJrfTC > this.ihamB9LUpGB.KCcmxUJrfTC || current.frfmxZFKDDh > this.ihamB9LUpGB.frfmxZFKDDh;
+          if (flag3)
+          {
+            flag = true;
+            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            list2.Add(list3);
+            list3 = new List<Point2D>();
+          }
+        }
+      }
+      while (current.frfmxZFKDDh > this.d5OmBZd51qr.frfmxZFKDDh || current.KCcmxUJrfTC < this.ihamB9LUpGB.KCcmxUJrfTC);
+      List<List<Point2D>> list4 = new List<List<Point2D>>();
+      // The second sweep restarts from the end of the pre-walk and offsets by -stepA, so it covers
+      // the other side of the start. It reuses flag and list3 as the first sweep left them.
+      current = list.Last();
+      current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+      do
+      {
+        if (flag)
+        {
+          current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+          list3.Add(current);
+          current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+          list3.Add(current);
+          // In this sweep, a stroke closes on the second coordinate of the first corner instead of
+          // on the first coordinate.
+          bool flag4 = current.KCcmxUJrfTC < this.d5OmBZd51qr.KCcmxUJrfTC;
+          if (flag4)
+          {
+            flag = false;
+            current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+            list3.Add(current);
+            list4.Add(list3);
+            list3 = new List<Point2D>();
+          }
+        }
+        else
+        {
+          current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+          list3.Add(current);
+          current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+          list3.Add(current);
+          bool flag5 = current.frfmxZFKDDh > this.ihamB9LUpGB.frfmxZFKDDh;
+          if (flag5)
+          {
+            flag = true;
+            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            list3.Add(current);
+            current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+            list3.Add(current);
+            list4.Add(list3);
+            list3 = new List<Point2D>();
+          }
+        }
+      }
+      while (current.KCcmxUJrfTC > this.d5OmBZd51qr.KCcmxUJrfTC || current.frfmxZFKDDh < this.ihamB9LUpGB.frfmxZFKDDh);
+      // Strokes from the second sweep come first in the result.
+      List<List<Point2D>> list5 = new List<List<Point2D>>();
+      list5.AddRange(list4);
+      list5.AddRange(list2);
+      return list5;
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using FirmwareVersions;
+using Melvidor.Configuration.Interfaces.Configurations;
+
+namespace ProfileHandlers2;
+
+/// <summary>
+/// Both apply hooks are empty, so applying a printing profile or quality never changes anything.
+/// </summary>
+internal class NoOpProfileHandler : ProfileVersionTracker
+{
+    protected override void ApplyPrintingProfile(IPrintingProfile pp)
+    {
+    }
+
+    protected override void ApplyQuality(IQuality q)
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using gc8GkTulo4suRKUckag;
+using StringResources;
+
+namespace ReaderFactories
+{
+	
+	/// <summary>
+	/// Picks a transform by exact, case sensitive name. Any other name, including null, gets a
+	/// no-op transform.
+	/// </summary>
+	public sealed class ModelReaderFactory : IDeviceLookup
+	{
+		
+		public Processing.Transforms.ITransform FindDevice(string name)
+		{
+			
+			if (name == StringTable.GetMessage(38944))
+			{
+				
+				return new CaQOcK4Gsr82r3nhDNu.CommandTokenReader();
+			}
+			
+			if (name == StringTable.GetMessage(38960))
+			{
+				
+				return new PvIWxX4kwWErukSflxp.ScalingLayerBuilder();
+			}
+			
+			return new UVGQ7W4TVyGP1DEsImo.NoOpTransform();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace ReservedHelpers
+{
+	
+	/// <summary>
+	/// Declares no members.
+	/// </summary>
+	public class PlaceholderHelper
+	{
+	}
+}

@@ -1,0 +1,87 @@
+namespace ServiceRegistration
+{
+    using Microsoft.Extensions.Configuration;
+    using Microsoft.Extensions.DependencyInjection;
+    using ServiceLocation;
+    using eBoDPkUCab9HdJZkJDa;
+    using Reporting.Named;
+    using Melvidor.View.Implementations;
+    using RegistrySettings;
+    using FOyWTSVfcLasm4KM4o;
+    using SystemInformation;
+    using DbsR8xcwNMeKb3RJdl;
+    using Reminders;
+    using Melvidor.View.Abstracts;
+    using App.Files.Contracts;
+    using MachineIdentity;
+    using Account.Sessions;
+    using aChbbugcQOHqv2W1cTO;
+    using amcHdifNY9xl9H58vX;
+    using DragDrop;
+    using SupportIds.Empty;
+    using ColorProvider;
+    using Palettes.Alternate;
+    using CancelableOperations;
+    using Cancellation;
+    using CustomPrinterCatalog2;
+    using Melvidor.SolviTecWinWpf.Implementations;
+    using PdVhpQ4AZQOn9ghjP19;
+    using App.Resin.Printing;
+    using ByteTransforms;
+    using Imaging;
+    using l9tVTlgWgJNFLeufaJf;
+    using PrinterFactories;
+    using PrinterCatalog;
+    using CustomPrinterCatalog;
+    using CefSharp;
+    using DownloadHandling;
+    using Data.Sequences;
+    using App.Printers.Serialization;
+
+    public static class ServiceCollectionExtensions
+    {
+        public static IServiceCollection AddAppServices(this IServiceCollection services)
+        {
+            // Scoped, so each scope gets its own resolver, while the singletons below are shared
+            // across scopes.
+            services.AddScoped<IServiceLocator, ServiceResolver>();
+            services.AddSingleton<INamedItem, FileStorage>();
+            services.AddSingleton<IMachineIdentity, SystemInfo2>();
+            services.AddSingleton<IFileLocator, RegistryStore>();
+            // A factory is used because the constructor needs literal arguments besides injected
+            // services; the file locator is resolved first from the same provider.
+            services.AddSingleton<ISettingsSaver>(sp =>
+            {
+                var fileLocator = sp.GetRequiredService<IFileLocator>();
+                return new CommandQueue
+                (
+                    sp.GetRequiredService<IConfiguration>(),
+                    fileLocator,
+                    2,
+                    "SerialPort",
+                    false
+                );
+            });
+            services.AddSingleton<ISession, TokenManager>();
+            services.AddSingleton<IResinFileFormats, StandardResinProfile>();
+            services.AddSingleton<IVideoStreamHandler, FfplayStreamHandler>();
+            services.AddSingleton<ICancelableOperations, CancellationRegistry>();
+            services.AddSingleton<IByteTransform, GrayscalePngConverter>();
+            services.AddSingleton<IPrinterFactory, PrinterFactory>();
+            // Registered under the abstract base type, so consumers ask for the base class, not an
+            // interface.
+            services.AddSingleton<ProfileSourceBase, CustomPrinterRepository>();
+            // The browser handlers are scoped, so each scope gets its own instances instead of one
+            // shared by every browser.
+            services.AddScoped<IDownloadHandler, DownloadHandler>();
+            services.AddScoped<IDragHandler, DragHandler>();
+            services.AddScoped<IContextMenuHandler, ContextMenuHandler>();
+            services.AddSingleton<IColorProvider, AlternateColorTheme>();
+            services.AddSingleton<IJsLibrary, JsLibrary>();
+            services.AddSingleton<IIndexSource, EmptySupportIdSets>();
+            services.AddSingleton<IPrinterSerializer, CustomPrinterStore>();
+
+            return services;
+        }
+    }
+}

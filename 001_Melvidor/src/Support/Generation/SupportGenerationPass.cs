@@ -1,0 +1,181 @@
+using App.Infill2;
+using Geometry;
+using Geometry.Extensions2;
+using Geometry.Paths;
+using Geometry.Polygons;
+using Layering;
+using PolygonGeometry;
+using Printing.Plates;
+using Support.Islands;
+using Configuration = Melvidor.Configuration.Configuration;
+using System.Collections.Generic;
+using System.Linq;
+using System;
+
+namespace Support.Generation
+{
+    /// <summary>
+    /// Builds the grid-support and base-support islands for one layer; Select replaces any islands
+    /// the layer already holds.
+    /// </summary>
+    public class SupportGenerationPass : SupportInfillGenerator
+    {
+        public override bool IsVisible => true;
+
+        public SupportGenerationPass(Configuration configuration, bool option)
+            : base(configuration, option)
+        {
+        }
+
+        public override void Select(Layer layer)
+        {
+            // Starts from an empty island list so islands from an earlier pass never stay
+            // alongside the new ones.
+            layer.SetSegments(new List<Island>());
+
+            PolygonSet linesBoundary = layer.GetOuterExtent();
+            // The offset result is written back to the layer, so both builders below read the
+            // offset outer extent, not the raw one; a null extent stays null.
+            linesBoundary = linesBoundary?.OffsetBy(SupportSettings.SimplifyPolygonSupport * 10000000, SupportSettings.SL_ContourOffset, false);
+            layer.SetOuterExtent(linesBoundary);
+
+            PolygonSet supportGridPolygons;
+            // Grid islands are built first because the base islands clip against the grid polygons
+            // produced here.
+            IEnumerable<Island> parts = CreateBoundaryParts(
+                layer,
+                out supportGridPolygons);
+            layer.GetSegments().AddRange(parts);
+
+            IEnumerable<Island> gridBoundaryParts = CreateGridBoundariesParts(
+                layer,
+                supportGridPolygons);
+            layer.GetSegments().AddRange(gridBoundaryParts);
+        }
+
+        private IEnumerable<Island> CreateBoundaryParts(
+            Layer layer,
+            out PolygonSet supportGridPolygons)
+        {
+            PolygonSet boundaryPolygons = layer.GetOuterExtent();
+            // Despite the Intersect name, the clip type is union, so this joins the infill and
+            // travel extents.
+            PolygonSet interfacePolygons = layer.GetInfillExtent().Intersect(layer.GetTravelExtent(), PolyFillType.ClipType.ctUnion);
+            PolygonSet gridPolygons = layer.GetSupportExtent();
+            PolygonSet bottomPolygons = layer.GetSkinExtent();
+            // Setting values are scaled by 10000000 into the integer units the polygon operations
+            // work in; a null interface set leaves this null.
+            PolygonSet supportGridBoundsEaten = interfacePolygons?.Buffer(
+                SupportSettings.SS_EatSupportGrid * 10000000,
+                PlateShape.etClosedPolygon);
+            PolygonSet allBoundary = boundaryPolygons
+                .SymmetricDifferenceAll(new PolygonSet[]
+                {
+                    gridPolygons.Buffer(ClipperScale, PlateShape.etClosedPolygon),
+                    interfacePolygons.Buffer(ClipperScale * 2f, PlateShape.etClosedPolygon)
+                })
+                .Union(gridPolygons.Buffer(ClipperScale * 2f, PlateShape.etClosedPolygon), PolyFillType.ClipType.ctUnion);
+
+            supportGridPolygons = gridPolygons;
+            // With an empty combined boundary the raw support extent is kept as the grid polygons.
+            if (allBoundary.Any())
+            {
+                supportGridPolygons = InfillPattern.Flatten(allBoundary);
+                supportGridPolygons = supportGridPolygons
+                    .Intersect(gridPolygons, PolyFillType.ClipType.ctUnion)
+                    .Union(boundaryPolygons, PolyFillType.ClipType.ctUnion);
+                // Keeps only islands whose union with the support extent is non-empty, then
+                // flattens them back into one set.
+                supportGridPolygons = supportGridPolygons.SplitIslands()
+                    .Where(p => p.Union(gridPolygons, PolyFillType.ClipType.ctUnion).Any())
+                    .SelectMany(p => p)
+                    .ToPolygonSet();
+            }
+            PathBuilder pathBuilder = new PathBuilder();
+            pathBuilder.AddSubject(supportGridPolygons);
+            pathBuilder.AddClip(supportGridBoundsEaten);
+            // The skin extent is optional; when present it is widened by the same eat distance as
+            // the interface before clipping.
+            if (bottomPolygons != null)
+                pathBuilder.AddClip(bottomPolygons.Buffer(SupportSettings.SS_EatSupportGrid * 10000000, PlateShape.etClosedPolygon));
+            // The result is written into supportGridPolygons, overwriting the set passed in as
+            // subject.
+            pathBuilder.Execute(ClipType.SettingsScope.Xor, supportGridPolygons, PolyFillType.ClipType.ctUnion);
+            supportGridPolygons = supportGridPolygons.Union(boundaryPolygons, PolyFillType.ClipType.ctUnion);
+            // Each connected island becomes its own grid island, with its boundary and grid layer
+            // set to the same polygons.
+            return supportGridPolygons.SplitIslands().Select(polygons =>
+            {
+                Island gridData = new Island(PrintConfig, SupportKind.Grid, false);
+                gridData.WithBoundaryPolygons(polygons);
+                gridData.GridLayer.SetPolygons(polygons);
+                return gridData;
+            });
+        }
+
+        private IEnumerable<Island> CreateGridBoundariesParts(
+            Layer layer,
+            PolygonSet newGridPolygons)
+        {
+            PolygonSet boundaryPolygons = layer.GetOuterExtent();
+
+            PolygonSet interfacePolygons;
+            PolygonSet supportInterfaceOffsetedToBase;
+            PolygonSet supportBottomOffsetedToBase;
+            PolygonSet bottomPolygons;
+
+            interfacePolygons = layer.GetInfillExtent();
+            bottomPolygons = layer.GetSkinExtent();
+            // Travel extent minus infill extent; used to trim the interface and also to build the
+            // second group of islands.
+            PolygonSet gridAllBoundary = layer.GetTravelExtent().Difference(interfacePolygons, PolyFillType.ClipType.ctUnion);
+            float simplifyDistance = SupportSettings.SimplifyPolygonModel * 10000000;
+            supportInterfaceOffsetedToBase = interfacePolygons
+                ?.Intersect(gridAllBoundary, PolyFillType.ClipType.ctUnion)
+                .Buffer(
+                    SupportSettings.SS_EatSupportBase * 10000000,
+                    PlateShape.etClosedPolygon);
+            supportBottomOffsetedToBase = bottomPolygons?.Buffer(
+                   SupportSettings.SS_EatSupportBase * 10000000,
+                   PlateShape.etClosedPolygon);
+            // One base island per piece of the outer extent; its infill is the piece clipped
+            // against the widened skin, widened interface and the grid polygons.
+            IEnumerable<Island> boundaryBoundsPolygonsParts = boundaryPolygons.SplitIslands().Select(polygons =>
+            {
+                PathBuilder pathBuilder = new PathBuilder();
+                pathBuilder.AddSubject(polygons);
+                if (supportBottomOffsetedToBase != null)
+                    pathBuilder.AddClip(supportBottomOffsetedToBase);
+                pathBuilder.AddClip(supportInterfaceOffsetedToBase);
+                pathBuilder.AddClip(newGridPolygons);
+                PolygonSet infillPolygons = new PolygonSet(0);
+                pathBuilder.Execute(ClipType.SettingsScope.Xor, infillPolygons, PolyFillType.ClipType.ctUnion);
+
+                // Stays null when the layer has no skin extent, so the metal layer then receives
+                // null.
+                PolygonSet bottomSlicePolygons = (bottomPolygons is null) ? null : polygons.Union(bottomPolygons, PolyFillType.ClipType.ctUnion).Difference(interfacePolygons, PolyFillType.ClipType.ctUnion);
+                PolygonSet interfaceSlicePolygons = polygons.Union(interfacePolygons, PolyFillType.ClipType.ctUnion);
+                Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
+                infillData.WithBoundaryPolygons(polygons);
+                infillData.InfillPolygonsLayer.SetPolygons(infillPolygons.Smooth(simplifyDistance));
+                infillData.MetalLayer.SetPolygons(bottomSlicePolygons);
+                infillData.PolishLayer.SetPolygons(interfaceSlicePolygons);
+                return infillData;
+            });
+
+            IEnumerable<Island> interfacePolygonsParts = gridAllBoundary.SplitIslands().Select(polygons =>
+            {
+                Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
+                infillData.WithBoundaryPolygons(polygons);
+                infillData.PolishLayer.SetPolygons(polygons);
+                // These islands reuse their boundary as the polish layer with FlipFill set, unlike
+                // the base islands above.
+                infillData.PolishLayer.FlipFill = true;
+                return infillData;
+            });
+
+            // Base islands come before the travel-derived islands in the returned order.
+            return boundaryBoundsPolygonsParts.Concat(interfacePolygonsParts);
+        }
+    }
+}

@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace SupportGeneration5
+{
+	public partial class SupportGenerator : Cdb5aW3n7ndnQTTWBxx.SupportGeneratorBase
+	{
+		public SupportGenerator(Melvidor.Classic.Configuration.Configuration configuration, Melvidor.Classic.Configuration.PrintSettings printSettings, List<XXXYbayM1awsGLFqG6i.Layer> autoSupports,
+			List<XXXYbayM1awsGLFqG6i.Layer> pointSupports, List<Geometry2.Point2D> contour, kOSGAI31Npfj98V6Mbu.SupportJobContext reportProgress) : base(configuration, printSettings, reportProgress)
+		{
+			baseOutline = contour;
+			pointSupportLayers = pointSupports;
+			autoSupportLayers = autoSupports;
+			this.printSettings = printSettings;
+
+			// Coordinates are scaled by 1e7 elsewhere; the extra 0.1 makes this a tenth of that.
+			// For example, 0.5 gives 500000.
+			cleaningOffset = SupportConfig.SimplifyDistanceSupport * 1e7f * 0.1f;
+
+			sliceOffset = f1eZVlLglF((float) printSettings.Angle, SupportConfig.SliceThickness);
+		}
+
+		public override List<T7hRJUyyggHKuFCM5k3.LayerHeightSource> GenerateSupports(List<XXXYbayM1awsGLFqG6i.Layer> models, IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> slices, out List<XvTHnkyWfk2SQHR7vMB.PrintLayer> supportInterfaceResult,
+			out List<XvTHnkyWfk2SQHR7vMB.PrintLayer> supportPeeling, out List<XvTHnkyWfk2SQHR7vMB.PrintLayer> supportBridging)
+		{
+			var smallInterfaceRemovalOffset = (long) 1200000;
+			var supportBaseCleaningOffset = 1e7;
+			var optimizeSupport = SupportConfig.OPTIMIZE_SUPPORT;
+
+			var progressTotal = 12 * slices.Count;
+			ProgressReporter.ReportProgress(0, new kvR1X230Hp31yrLqINj.ProgressArgs()
+			{
+				State = StringLookup.StringTable.gjoazyZf1pX(29260),
+				Current = 0,
+				Total = progressTotal,
+				Progress = 0
+			});
+			var progressCounter = new Mq3hfc3gqtLETcRidhL.ProgressCounter()
+			{
+				XVnQnOqThF = 0,
+				nilQiq9j2n = 0,
+				gN3QOuLdMn = 0,
+				bUYQ9DS2ck = progressTotal,
+				JdYQGaScne = StringLookup.StringTable.gjoazyZf1pX(29260)
+			};
+
+			var autoSupportsList = eZOTvXAnMggruZgm8Zc.ParallelHelper.xV7puJv64g(slices, false)
+				.Select(sl => sl.IdFmaF3m3ug())
+				.ToArray();
+
+			var slicedAutoSupports = SliceSupportModels(models, autoSupportLayers);
+			var slicedPointSupports = SliceSupportModels(models, pointSupportLayers);
+
+			supportPeeling = new List<XvTHnkyWfk2SQHR7vMB.PrintLayer>();
+			var supportInterface = new List<XvTHnkyWfk2SQHR7vMB.PrintLayer>();
+			supportBridging = new List<XvTHnkyWfk2SQHR7vMB.PrintLayer>();
+			var bridgeMask = new List<List<List<Geometry2.Point2D>>>();
+
+			for (int i = 0; i < slices.Count; i++)
+			{
+				supportPeeling.Add(new XvTHnkyWfk2SQHR7vMB.PrintLayer(new List<MK827AAuVP5bW64obBg.Edge>(), 0, SupportConfig, printSettings));
+				supportInterface.Add(new XvTHnkyWfk2SQHR7vMB.PrintLayer(new List<MK827AAuVP5bW64obBg.Edge>(), 0, SupportConfig, printSettings));
+				supportBridging.Add(new XvTHnkyWfk2SQHR7vMB.PrintLayer(new List<MK827AAuVP5bW64obBg.Edge>(), 0, SupportConfig, printSettings));
+
+				bridgeMask.Add(new List<List<Geometry2.Point2D>>());
+				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+			}
+
+			IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> support = new T7hRJUyyggHKuFCM5k3.LayerHeightSource[slices.Count];
+
+			// Model outlines are grown by the horizontal spacing and kept per layer, so every
+			// later pass can clip support against them by index.
+			var modelOffsetSupportSpace = eZOTvXAnMggruZgm8Zc.ParallelHelper.xV7puJv64g(autoSupportsList, true)
+				.Select(sl => ContourOffsetter.PolygonOffsetter
+					.Yc2ccU1Kpp(PolygonOps.IntersectionHelper
+							.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.wqQbLuEbFUl),
+						cleaningOffset, SupportConfig.SL_ContourOffset, false))
+				.ToArray();
+
+			// Each iteration writes only its own index, so the layers can be built in parallel
+			// without locking.
+			Parallel.For(0, slices.Count, i =>
+			{
+				var layer = new T7hRJUyyggHKuFCM5k3.LayerHeightSource(slices[i].Z, SupportConfig);
+				layer.tgLmaBM6JW7(new List<List<Geometry2.Point2D>>());
+				support[i] = layer;
+
+				foreach (var s in slicedAutoSupports)
+				{
+					if (s.Count > i)
+						support[i].IdFmaF3m3ug().AddRange(s[i].IdFmaF3m3ug());
+				}
+
+				support[i]
+					.tgLmaBM6JW7(PolygonOps.IntersectionHelper
+						.aJ5CPSBP0o(support[i].IdFmaF3m3ug(),
+							support[i].IdFmaF3m3ug(),
+							FillKind.ClipFillType.jJQBuGxN2MZ,
+							FillKind.ClipFillType.jJQBuGxN2MZ));
+				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+			});
+
+			var tmpSupport = new T7hRJUyyggHKuFCM5k3.LayerHeightSource[slices.Count];
+
+			Parallel.For(0, slices.Count, i =>
+			{
+				var layer = new T7hRJUyyggHKuFCM5k3.LayerHeightSource(slices[i].Z, SupportConfig);
+				layer.tgLmaBM6JW7(new List<List<Geometry2.Point2D>>());
+				tmpSupport[i] = layer;
+
+				foreach (var s in slicedPointSupports)
+				{
+					if (s.Count > i)
+						tmpSupport[i].IdFmaF3m3ug().AddRange(s[i].IdFmaF3m3ug());
+				}
+
+				support[i]
+					.tgLmaBM6JW7(PolygonOps.IntersectionHelper
+						.aJ5CPSBP0o(support[i].IdFmaF3m3ug(),
+							tmpSupport[i].IdFmaF3m3ug(),
+							FillKind.ClipFillType.jJQBuGxN2MZ,
+							FillKind.ClipFillType.jJQBuGxN2MZ));
+				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+			});
+
+			// Each layer's bridge mask is built from the mask of the layer above, so this loop
+			// must run from the top down. The top layer's mask is never written and stays empty.
+			for (int i = slices.Count - 2; i >= 0; i--)
+			{
+				var bridgeClipper = new o5ckdusVaGWVYGxFhpm.PolygonClipper(0);
+				bridgeClipper.xpFmgRU3xKB(bridgeMask[i + 1], PolyKind.PolyType.gm9d7e5bFp6, true);
+				bridgeClipper.xpFmgRU3xKB(slices[i].IdFmaF3m3ug(), PolyKind.PolyType.jYBnxAOK94x, true);
+				bridgeClipper.oWNmHbHS1Ah(ClipKind.ClipOperation.gANl0rGemEU, bridgeMask[i],
+					FillKind.ClipFillType.jJQBuGxN2MZ, FillKind.ClipFillType.jJQBuGxN2MZ);
+
+				var maskClipper = new o5ckdusVaGWVYGxFhpm.PolygonClipper(0);
+				maskClipper.xpFmgRU3xKB(bridgeMask[i], PolyKind.PolyType.gm9d7e5bFp6, true);
+				maskClipper.xpFmgRU3xKB(
+					PolygonOps.IntersectionHelper.OffsetPaths(slices[i]
+						.GiRmafxr1Jk()
+						.SelectMany(r => r)
+						.ToList(), 4f * SupportConfig.SL_ContourOffset * 1e7f, JoinKind.JoinKind.wqQbLuEbFUl),
+					PolyKind.PolyType.jYBnxAOK94x, true);
+				maskClipper.oWNmHbHS1Ah(ClipKind.ClipOperation.gDN16erheUF, bridgeMask[i],
+					FillKind.ClipFillType.jJQBuGxN2MZ,
+					FillKind.ClipFillType.jJQBuGxN2MZ);
+				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+			}
+
+			Parallel.For(0, slices.Count, i =>
+			{
+				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.f0WCgMEfes(support[i].IdFmaF3m3ug(),
+						bridgeMask[i],
+						FillKind.ClipFillType.YQhNwfkDYqu,
+						FillKind.ClipFillType.YQhNwfkDYqu));
+
+				// Growing and then shrinking by 1e7 closes gaps narrower than about 2e7 between
+				// support pieces.
+				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.OffsetPaths(PolygonOps.IntersectionHelper
+							.OffsetPaths(support[i].IdFmaF3m3ug(),
+								supportBaseCleaningOffset,
+								JoinKind.JoinKind.wqQbLuEbFUl),
+						-supportBaseCleaningOffset,
+						JoinKind.JoinKind.wqQbLuEbFUl));
+				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i],
+						FillKind.ClipFillType.YQhNwfkDYqu,
+						FillKind.ClipFillType.YQhNwfkDYqu));
+
+				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.aJ5CPSBP0o(PolygonOps.IntersectionHelper.taECxlUrWO(support[i].IdFmaF3m3ug(),
+						new List<List<Geometry2.Point2D>>
+						{
+							baseOutline
+						}, FillKind.ClipFillType.YQhNwfkDYqu,
+						FillKind.ClipFillType.YQhNwfkDYqu), null,
+						FillKind.ClipFillType.jJQBuGxN2MZ,
+						FillKind.ClipFillType.jJQBuGxN2MZ));
+
+				if (optimizeSupport)
+				{
+					support[i].tgLmaBM6JW7(
+						o5ckdusVaGWVYGxFhpm.PolygonClipper
+							.HIdmhGcXN94(ContourOffsetter.PolygonOffsetter
+									.Yc2ccU1Kpp(
+										PolygonOps.IntersectionHelper.f0WCgMEfes(support[i].IdFmaF3m3ug(),
+											modelOffsetSupportSpace[i],
+											FillKind.ClipFillType.YQhNwfkDYqu,
+											FillKind.ClipFillType.YQhNwfkDYqu),
+										cleaningOffset,  SupportConfig.SL_ContourOffset, false),
+							1.415)
+					);
+				}
+			});
+
+			// Runs top down so support[i + 1] is final before layer i derives its interface from
+			// it. The top layer never enters this loop, so it gets no bottom spacing and no
+			// interface.
+			for (int i = slices.Count - 2; i >= 0; i--)
+			{
+				support = ApplyBottomSpacing(support, autoSupportsList, i);
+
+				// Keeps support at layer i away from the model in the SB_VerticalSpaceTop layers
+				// above it. Indexes past the top are skipped.
+				for (int n = 1; n <= SupportConfig.SB_VerticalSpaceTop; n++)
+				{
+					if (i + n < slices.Count)
+						support[i].tgLmaBM6JW7(
+							PolygonOps.IntersectionHelper
+								.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i + n],
+									FillKind.ClipFillType.YQhNwfkDYqu,
+									FillKind.ClipFillType.YQhNwfkDYqu));
+				}
+
+				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.aJ5CPSBP0o(support[i].IdFmaF3m3ug(), null,
+						FillKind.ClipFillType.jJQBuGxN2MZ,
+						FillKind.ClipFillType.jJQBuGxN2MZ));
+				// The interface is taken against the layer above grown by 100000, so it depends on
+				// support[i + 1] having already been spaced and cleaned in an earlier iteration.
+				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOps.IntersectionHelper
+						.OffsetPaths(support[i + 1].IdFmaF3m3ug(), 100000,
+							JoinKind.JoinKind.wqQbLuEbFUl), FillKind.ClipFillType.YQhNwfkDYqu,
+						FillKind.ClipFillType.YQhNwfkDYqu));
+				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+			}
+
+			Parallel.For(0, slices.Count, i =>
+			{
+				// Shrinking and then regrowing by 1200000 drops interface parts narrower than
+				// about 2400000 and keeps the rest at its size.
+				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.OffsetPaths(PolygonOps.IntersectionHelper
+							.OffsetPaths(ContourOffsetter.PolygonOffsetter
+								.Yc2ccU1Kpp(supportInterface[i].IdFmaF3m3ug(), cleaningOffset,  SupportConfig.SL_ContourOffset, false),
+								-smallInterfaceRemovalOffset,
+								JoinKind.JoinKind.wqQbLuEbFUl),
+						smallInterfaceRemovalOffset,
+						JoinKind.JoinKind.wqQbLuEbFUl));
+			});
+
+			// Stops two layers short so that modelOffsetSupportSpace[i + 1] below and
+			// supportInterface[i + 1] in the peeling pass stay in range.
+			for (int i = 0; i < slices.Count - 2; i++)
+			{
+				for (int n = 1; n <= SupportConfig.SS_Quantity; n++)
+				{
+					if (supportInterface.Count > i + n)
+						supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+							.aJ5CPSBP0o(supportInterface[i].IdFmaF3m3ug(), supportInterface[i + n].IdFmaF3m3ug(),
+								FillKind.ClipFillType.YQhNwfkDYqu,
+								FillKind.ClipFillType.YQhNwfkDYqu));
+				}
+
+				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.f0WCgMEfes(PolygonOps.IntersectionHelper
+							.f0WCgMEfes(PolygonOps.IntersectionHelper
+									.OffsetPaths(supportInterface[i].IdFmaF3m3ug(), SupportConfig.SS_Enlarge * 1e7f,
+										JoinKind.JoinKind.wqQbLuEbFUl),
+								modelOffsetSupportSpace[i],
+								FillKind.ClipFillType.YQhNwfkDYqu,
+								FillKind.ClipFillType.YQhNwfkDYqu),
+						modelOffsetSupportSpace[i + 1],
+						FillKind.ClipFillType.YQhNwfkDYqu,
+						FillKind.ClipFillType.YQhNwfkDYqu));
+				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+			}
+
+			Parallel.For(0, slices.Count, i =>
+			{
+				// The interface is clipped against support before support itself is changed on the
+				// next step, so these two steps must stay in this order.
+				supportInterface[i]
+					.tgLmaBM6JW7(ContourOffsetter.PolygonOffsetter
+						.Yc2ccU1Kpp(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].IdFmaF3m3ug(),
+								support[i].IdFmaF3m3ug(),
+								FillKind.ClipFillType.YQhNwfkDYqu,
+								FillKind.ClipFillType.YQhNwfkDYqu), cleaningOffset,  SupportConfig.SL_ContourOffset,
+							false));
+				support[i]
+					.tgLmaBM6JW7(
+						PolygonOps.IntersectionHelper
+							.f0WCgMEfes(support[i].IdFmaF3m3ug(), supportInterface[i].IdFmaF3m3ug(),
+								FillKind.ClipFillType.YQhNwfkDYqu,
+								FillKind.ClipFillType.YQhNwfkDYqu));
+			});
+
+			for (int i = 0; i < slices.Count - 2; i++)
+			{
+				supportPeeling[i].tgLmaBM6JW7(
+					PolygonOps.IntersectionHelper
+						.taECxlUrWO(supportInterface[i + 1].IdFmaF3m3ug(),
+							support[i].IdFmaF3m3ug(),
+							FillKind.ClipFillType.YQhNwfkDYqu,
+							FillKind.ClipFillType.YQhNwfkDYqu));
+			}
+
+			supportInterfaceResult = supportInterface;
+
+			return support.ToList();
+		}
+
+
+
+		private List<List<T7hRJUyyggHKuFCM5k3.LayerHeightSource>> SliceSupportModels(List<XXXYbayM1awsGLFqG6i.Layer> models, List<XXXYbayM1awsGLFqG6i.Layer> supportModels)
+		{
+			var bundlesLayers = supportModels.Select(s => new ContourGeneration.ContourBuilder(s, SupportConfig)).ToArray();
+
+			var deltaZ = SupportConfig.FL_ModelSpace + SupportConfig.SliceThickness - SupportConfig.FL_SecondLayerLower;
+			// Layer count is the largest gHkmFvt8xtY over the models, less deltaZ, in slice steps.
+			// For example, 10.15 less 0.15 over 0.05 gives 200 layers. A negative result is
+			// clamped to 0 below, and an empty models list makes Max throw.
+			var maxTotalLayers =
+				(short) (models.Max(m => Math.Round(Math.Round(m.gHkmFvt8xtY() - deltaZ, 4) / SupportConfig.SliceThickness)));
+			maxTotalLayers = Math.Max(maxTotalLayers, (short) 0);
+			var tmpResult = new List<List<T7hRJUyyggHKuFCM5k3.LayerHeightSource>>();
+
+			// Lists are added in completion order, not model order. Callers only merge all lists
+			// per layer, so order does not matter. A list may be shorter than slices, hence the
+			// Count checks at the call sites.
+			Parallel.ForEach(bundlesLayers, slice =>
+			{
+				var resultList = new List<T7hRJUyyggHKuFCM5k3.LayerHeightSource>();
+
+				int i;
+				for (i = 0; i < maxTotalLayers; i++)
+				{
+					float z;
+
+					// Layer 0 is centred on half of the first span; later layers are one slice
+					// apart. With deltaZ 0.15 and thickness 0.05, layer 0 is sampled at 0.075 and
+					// layer 1 at 0.175.
+					if (i == 0)
+						z = (SupportConfig.SliceThickness + deltaZ) / 2;
+					else
+						z = deltaZ + (float)i * SupportConfig.SliceThickness;
+
+					resultList.Add(slice.krEmau1QJUD(z - SupportConfig.SliceThickness / 2, false));
+				}
+
+				lock (tmpResult)
+				{
+					tmpResult.Add(resultList);
+				}
+			});
+
+			return tmpResult;
+		}
+
+		private IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> ApplyBottomSpacing(IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> support, IReadOnlyList<List<List<Geometry2.Point2D>>> modelContours, int i)
+		{
+			// Works on the support list in place and returns it. Layers below index 0 are skipped,
+			// so low layers get less bottom spacing.
+			for (int n = 1; n <= SupportConfig.SB_VerticalSpaceBottom; n++)
+			{
+				int index = i - n;
+				if (index >= 0)
+				{
+					support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+						.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOps.IntersectionHelper
+							.OffsetPaths(modelContours[index],
+								1e7,
+								JoinKind.JoinKind.wqQbLuEbFUl),
+							FillKind.ClipFillType.YQhNwfkDYqu,
+							FillKind.ClipFillType.YQhNwfkDYqu));
+				}
+			}
+
+			return support;
+		}
+	}
+}

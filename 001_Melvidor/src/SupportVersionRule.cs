@@ -1,0 +1,19 @@
+using Melvidor.Classic.Configuration.Interfaces.Configurations;
+using System;
+
+internal class SupportVersionRule : ProfileRuleBase
+{
+	/// <summary>
+	/// A Version is added to n7CzjGeUXP only when SupportId matches this one value.
+	/// </summary>
+	protected override void ApplyPrintingProfile(IPrintingProfile profile)
+	{
+		if (profile.SupportId == GCodeResources.GCodeTemplates.zp76GhknG1a(21416))
+		{
+			// The Version constructor throws if the string is not a valid version.
+			n7CzjGeUXP.Add(new Version(GCodeResources.GCodeTemplates.zp76GhknG1a(30766)));
+		}
+	}
+
+	protected override void ApplyQuality(IQuality quality) { }
+}

@@ -1,0 +1,26 @@
+using Melvidor.Data;
+
+namespace Toolpath2
+{
+    /// <summary>
+    /// Represents a helper class for segmenting material contours.
+    /// </summary>
+    public class ToolpathSegment : YpcevDbfhentLIFD4Bo.PathSegment
+    {
+        /// <summary>
+        /// This adds a per-segment feedrate and layer number on top of the base segment, for G-code
+        /// output.
+        /// </summary>
+        public double GetFeedrate()
+        { return feedrate; }
+        public void SetFeedrate(double a)
+        { feedrate = a; }
+        private double feedrate;
+
+        public int GetLayer()
+        { return layer; }
+        public void SetLayer(int a)
+        { layer = a; }
+        private int layer;
+    }
+}

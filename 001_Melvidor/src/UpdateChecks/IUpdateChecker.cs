@@ -1,0 +1,27 @@
+using FirmwareUpdates;
+using Models2;
+using Melvidor.API.Enums;
+
+namespace UpdateChecks
+{
+    /// <summary>
+    /// Queries and starts updates, one UpdateType at a time.
+    /// </summary>
+    public interface IUpdateChecker
+    {
+        bool IsUpdateAvailable(UpdateType updateType);
+
+        void Update(UpdateType updaterType);
+
+        FirmwareUpdateStartInfo GetUpdateInfo(UpdateType updateType);
+
+        UpdateRelease GetLatestRelease(UpdateType updateType);
+
+        /// <summary>
+        /// Compares two version strings; the sign of the result gives their order.
+        /// </summary>
+        int CompareVersions(string first, string second);
+
+        void CheckNow();
+    }
+}

@@ -1,0 +1,25 @@
+using System.Threading.Tasks;
+using App.Telemetry.Core;
+
+namespace X2k7n9j5O3OsIgEBnjI
+{
+    /// <summary>
+    /// Classe base per l'invocazione dei metodi di reporting API Web
+    /// sottoforma di rami command.
+    /// </summary>
+    public abstract class AApplicationReport : ReportClientBase
+    {
+        public abstract string GetRoute();
+
+        public abstract Task<bool> SubmitAsync(string applicationVersion, string userId, int appId, string appHash);
+
+        /// <summary>
+        /// Passes GetRoute as the command data, so every subclass sends its route as the command
+        /// part of the body.
+        /// </summary>
+        protected async Task<bool> SubmitCommandAsync(string applicationVersion, string userId, int appId, string appHash)
+        {
+            return await base.SubmitAsync(applicationVersion, userId, appId, appHash, GetRoute());
+        }
+    }
+}

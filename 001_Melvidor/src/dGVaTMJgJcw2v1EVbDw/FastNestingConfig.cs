@@ -1,0 +1,10 @@
+using nCihVGJJUsie44BqO6N;
+
+namespace dGVaTMJgJcw2v1EVbDw;
+
+/// <summary>
+/// Inherits every DraftNestingConfig value unchanged.
+/// </summary>
+public class FastNestingConfig : DraftNestingConfig
+{
+}

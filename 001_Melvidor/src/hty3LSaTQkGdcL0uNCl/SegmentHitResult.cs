@@ -1,0 +1,26 @@
+using System.Drawing;
+using Melvidor.Data;
+using Geometry.Segments;
+using H0Bfj0mVdayEkMqUYOd;
+
+namespace hty3LSaTQkGdcL0uNCl
+{
+    public class SegmentHitResult
+    {
+        public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Point;
+        public gPtoiumliE44TNMiarr? NearestPoint;
+        public double Distance;
+        public bool IsHit;
+        public Segment Source;
+
+        /// <summary>
+        /// Distance starts at double.MaxValue so that any real distance compares smaller, and IsHit
+        /// stays false until a hit is set.
+        /// </summary>
+        public SegmentHitResult()
+        {
+            Point = gPtoiumliE44TNMiarr.Empty;
+            Distance = double.MaxValue;
+        }
+    }
+}
