@@ -12,11 +12,11 @@ public static class UpdaterHelper
 {
     public static string GetSolvitecUpdateUrl()
     {
-        return GetUpdateUrl(ApplicationType.SolviTec);
+        return GetUpdateUrl(ApplicationType.Solvitec);
     }
     public static string GetDentlabUpdateUrl()
     {
-        return GetUpdateUrl(ApplicationType.DentLab);
+        return GetUpdateUrl(ApplicationType.ClinicalSuite);
     }
 
     public static void SelfDestruction(string path)
@@ -66,15 +66,25 @@ public static class UpdaterHelper
         return result;
     }
 
+    /// <summary>
+    /// The setting MELVIDOR_UPDATES_URL (an environment variable) takes the place of the update
+    /// server's address, so that runs and tests reach a server on this machine.
+    /// </summary>
+    public static string ServerAddress(string url)
+    {
+        var server = Environment.GetEnvironmentVariable("MELVIDOR_UPDATES_URL");
+        return string.IsNullOrWhiteSpace(server) ? url : url.Replace("https://updates.example", server.TrimEnd('/'));
+    }
+
     private static string GetUpdateUrl(ApplicationType appVersion)
     {
         string configUrl;
         switch (appVersion)
         {
-            case ApplicationType.SolviTec:
+            case ApplicationType.Solvitec:
                 configUrl = "https://updates.example/SolviTecConfig.json";
                 break;
-            case ApplicationType.DentLab:
+            case ApplicationType.ClinicalSuite:
                 configUrl = "https://updates.example/DentLabConfig.json";
                 break;
             default:
@@ -82,10 +92,10 @@ public static class UpdaterHelper
         }
 
         using var webClient = new WebClient();
-        var jsonString = webClient.DownloadString(configUrl);
-        // Throws if the payload lacks Data or has no Global entry in Updates.
+        var jsonString = webClient.DownloadString(ServerAddress(configUrl));
+        // Throws if the payload lacks Data or has no Stable entry in Updates.
         return JsonConvert
             .DeserializeObject<ApiBaseResponse<MelvidorStaticFilesSolvitecConfig>>(jsonString).Data
-            .Updates[UpdateType.Global].WindowsInstallerLink;
+            .Updates[UpdateType.Stable].WindowsInstallerLink;
     }
 }
