@@ -7,7 +7,7 @@ using Pt = Point2D;
 
 namespace ListComparison
 {
-    public static class ListComparers
+    public static partial class ListComparers
     {
         public static List<Pt> ConvexHullOfPaths(this List<List<Pt>> a)
         {

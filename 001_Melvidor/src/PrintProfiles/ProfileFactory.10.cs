@@ -7,7 +7,7 @@ namespace PrintProfiles;
 /// derived from another, so a shared value such as TempExtruder = 270 or R_Back = 1.8 must be
 /// changed in all three methods to keep the presets consistent.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
 	/// <summary>
 	/// Builds the 0.2 mm layer preset for a 0.4 mm nozzle. A new Configuration is created on every

@@ -6,7 +6,7 @@ namespace PrintProfiles
     /// the other presets. The three object initializers repeat most values literally instead of
     /// sharing them. A change meant for all presets therefore has to be made in every method.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Default preset. The leading zero in TempBed = 080 and TempChamber = 080 has no effect,

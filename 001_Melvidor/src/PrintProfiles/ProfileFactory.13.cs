@@ -6,7 +6,7 @@ namespace PrintProfiles
     /// initializers are independent copies of nearly the same list, so a setting meant to change
     /// for every preset must be edited in each method.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Fine-layer preset at SliceThickness 0.15 with a 0.4 nozzle. Several values are tied to

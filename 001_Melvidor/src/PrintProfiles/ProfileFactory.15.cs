@@ -8,7 +8,7 @@ namespace PrintProfiles
     /// by line. A property added to Configuration keeps whatever default Configuration gives it
     /// unless it is also assigned in each body.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Standard-quality preset with SliceThickness 0.2 and NozzleDiameter 0.4.

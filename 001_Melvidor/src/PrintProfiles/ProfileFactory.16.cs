@@ -8,7 +8,7 @@ namespace PrintProfiles
 	/// spell out every value separately rather than sharing a base, so a change to a common setting
 	/// has to be made in all three.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Builds the standard-layer preset with SliceThickness 0.15 and a 0.4 nozzle. Every value

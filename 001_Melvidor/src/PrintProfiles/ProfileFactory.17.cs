@@ -5,7 +5,7 @@ namespace PrintProfiles
     /// Configuration on every call, so no caller shares an instance with another. Nothing here
     /// validates the values; they are passed through as written.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
    {
       /// <summary>
       /// This builds the fine profile, the only one at SliceThickness 0.2. Some values are the same

@@ -7,7 +7,7 @@ namespace PrintProfiles
     /// builds a new Configuration, so a caller can change the returned object without affecting
     /// later calls or the other presets.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the fast preset. Compared with the other two, it uses 0.2 slices instead of 0.3,

@@ -8,7 +8,7 @@ namespace PrintProfiles
     /// derived from another. A value meant to be shared by all presets must therefore be edited in
     /// each method separately.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Thin-layer preset at SliceThickness 0.15. Several values here keep a fixed arithmetic

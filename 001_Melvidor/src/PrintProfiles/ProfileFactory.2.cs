@@ -7,7 +7,7 @@ namespace PrintProfiles
     /// every setting is written out in each one. A value meant to be common to all three profiles
     /// must be edited in all three methods.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Base set for a 0.15 slice thickness with a 0.4 nozzle. CreateRevisedProfile repeats it

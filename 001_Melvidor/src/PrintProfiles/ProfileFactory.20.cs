@@ -12,7 +12,7 @@ namespace PrintProfiles
     /// SupportTempExtruder is also 0 in all three, as are R_BackSupport, R_ForwardSupport and their
     /// speeds.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset with SliceThickness 0.2, against 0.3 in the other two

@@ -5,7 +5,7 @@ namespace PrintProfiles
     /// Contains presets that are neccessary just for the configuration in the Optimizer 3DP. 
     /// No other preset are included.   
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the fine profile with a slice thickness of 0.15 and a 0.4 nozzle. Each call

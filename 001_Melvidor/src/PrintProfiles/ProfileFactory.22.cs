@@ -5,7 +5,7 @@ namespace PrintProfiles {
 	/// Configuration on every call and keeps no reference to it, so the caller can change the
 	/// result without affecting later calls.
 	/// </summary>
-	public class ProfileFactory {
+	public partial class ProfileFactory {
 		/// <summary>
 		/// Builds the fine-layer preset with a SliceThickness of 0.2. Temperatures, retraction and
 		/// tool-change values match the other two presets. Feeds, speeds, fan settings and several

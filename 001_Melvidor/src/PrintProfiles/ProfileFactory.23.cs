@@ -6,7 +6,7 @@ namespace PrintProfiles
     /// Holds the fixed slicing profiles for the dual-extruder printer, one static factory method
     /// per profile.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the profile for 0.15 layers with a 0.4 nozzle.

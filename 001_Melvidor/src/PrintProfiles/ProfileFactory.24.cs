@@ -7,7 +7,7 @@ namespace PrintProfiles
     /// keeps the Configuration default. The three profiles share most values, so a change meant for
     /// all of them has to be made in each method.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the 0.2 layer profile for a 0.4 nozzle; the other two profiles use 0.3. Feeds are

@@ -9,7 +9,7 @@ namespace PrintProfiles
     /// a setting that should stay common has to be edited in every initializer. Any Configuration
     /// property not named in an initializer keeps whatever default the Configuration type gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 		/// <summary>
 		/// Standard 0.15 mm preset. Several values here are tied together by plain arithmetic, and

@@ -12,7 +12,7 @@ namespace PrintProfiles {
     /// Configuration has to be assigned in each of the three methods, or each preset keeps its
     /// default.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Builds the 0.2 slice-thickness preset. Against the two 0.3 presets it uses smaller feeds
         /// throughout and higher speeds for model infill and contour, for example VD_InfillSpeed

@@ -13,7 +13,7 @@ namespace PrintProfiles
     /// presets differ in more than their stated purpose: layer height for CreateThickLayerProfile3
     /// and IV_ContourOffset for CreateAlternateProfile11.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 		/// <summary>
 		/// Standard preset: 0.15 layer on a 0.4 nozzle, with a raft and a waste tower. The model

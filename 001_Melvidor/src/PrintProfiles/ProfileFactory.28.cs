@@ -6,7 +6,7 @@ namespace PrintProfiles {
   /// fan-speed value in the three profiles lies between 0 and 100. Extruder numbers are only ever 0
   /// for the model and 1 for support and raft.
   /// </summary>
-  public class ProfileFactory {
+  public partial class ProfileFactory {
     /// <summary>
     /// This returns a new Configuration on every call. A caller may therefore change the result
     /// without affecting later calls or the other two profiles. Properties not named in the

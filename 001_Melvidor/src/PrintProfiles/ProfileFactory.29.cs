@@ -6,7 +6,7 @@ namespace PrintProfiles {
     /// presets share most values by repetition rather than from a common base. A change to a shared
     /// value has to be copied into every method, or the presets will drift apart without any error.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Each call constructs and returns a new Configuration and keeps no reference to it, so a
         /// caller may change the result without affecting later calls. Members not named in the

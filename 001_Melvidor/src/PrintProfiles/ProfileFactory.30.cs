@@ -5,7 +5,7 @@ namespace PrintProfiles {
     /// the profiles to stay in step. Examples are TempExtruder 210, SupportTempExtruder 220,
     /// TempBed 40 and the waste tower size and centre.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Builds the 0.15 mm layer profile for a 0.4 mm nozzle. It differs from the two 0.2 mm
         /// profiles in several rules, not only in layer height. MinSpeedLimit is 600 against 300,

@@ -9,7 +9,7 @@ namespace PrintProfiles
     /// change meant for all presets has to be repeated in every method. Every method constructs a
     /// new object, so no two callers ever share the same Configuration instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the 0.3 mm layer set with a 0.4 NozzleDiameter, so the layer is 75 percent of the

@@ -9,7 +9,7 @@ namespace PrintProfiles
     /// independent, but a value common to all of them, such as TempExtruder 225, TempBed 60 or
     /// NozzleDiameter 0.4, lives in three places and must be changed in all three.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// This is the standard preset. The alternate preset matches it in every value except

@@ -9,7 +9,7 @@ namespace PrintProfiles
     /// each method, or the sets drift apart. The extruder-switch and waste-tower amounts are filled
     /// in even though ES_SwitchExtruder and ES_WasteTowerEnable are false in all three sets.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the 0.15 mm layer set for a 0.40 mm NozzleDiameter. Each call returns a new

@@ -8,7 +8,7 @@ namespace PrintProfiles
     /// later calls or other callers. The three methods repeat most literals instead of sharing a
     /// base, so a value meant to stay common to all profiles must be edited in each method.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
         /// <summary>

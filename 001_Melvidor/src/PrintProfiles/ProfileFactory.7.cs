@@ -4,7 +4,7 @@ namespace PrintProfiles
     /// Holds no state. Each static method hands back its own hard-coded preset, so the three can be
     /// called in any order and from any thread without affecting one another.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the preset with SliceThickness 0.15 and NozzleDiameter 0.4 for a single extruder.

@@ -7,7 +7,7 @@ namespace PrintProfiles
     /// object initializer, so any property not listed keeps the Configuration type's own default.
     /// Nothing is cached or shared between calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateFineProfile9() =>
         new Configuration

@@ -8,7 +8,7 @@ namespace PrintProfiles
     /// assignments each and most values are identical, so a shared setting has to be edited in
     /// every method that should carry it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Baseline preset at 0.15 slice thickness and 0.4 nozzle diameter, the values the other

@@ -4,7 +4,7 @@ namespace PrintProfiles
     /// This class holds three static factory methods and keeps no state. Each call builds a new
     /// Configuration in an object initializer instead of returning a shared instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// Returns a Melvidor.Configuration.Configuration with all properties explicitly set.
         public static Melvidor.Configuration.Configuration CreateStandardProfile6()

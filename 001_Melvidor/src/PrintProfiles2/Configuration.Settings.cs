@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// the presets drift apart. The only differences are listed on the autofan and reduced-quantity
     /// methods.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset, which the other two presets are described against. Each call

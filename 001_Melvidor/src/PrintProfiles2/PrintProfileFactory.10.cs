@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// in one method must be changed the same way in the other, or the two presets will drift apart
     /// in ways that are hard to spot.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds a fresh Configuration on every call, so a caller can change the returned object

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// are kept identical except for IV_InfillIncrement. Nothing here checks the values against
     /// each other, so any relation between them holds only because of the literals chosen.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// In this profile IV_InfillIncrement is 1.0f. Compare it against CreateAlternateProfile4,

@@ -8,7 +8,7 @@ namespace PrintProfiles2;
 /// sets on a fresh Configuration. Any property not assigned here keeps whatever default the
 /// Configuration constructor gives it.
 /// </summary>
-public class PrintProfileFactory
+public partial class PrintProfileFactory
 {
     /// <summary>
     /// Returns a new instance on every call, so a caller can change the result without affecting

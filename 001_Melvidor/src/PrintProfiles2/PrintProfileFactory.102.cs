@@ -9,7 +9,7 @@ namespace PrintProfiles2
 		/// one another. Any value changed in one method has to be changed in the other too, or the
 		/// two sets will drift apart in more than infill.
 		/// </summary>
-		public class PrintProfileFactory
+		public partial class PrintProfileFactory
 			{
 
 			/// <summary>

@@ -8,7 +8,7 @@ namespace PrintProfiles2;
 /// to be added to the other as well. Otherwise the profiles differ in more than that one member,
 /// and the missing member keeps whatever the Configuration type gives it by default.
 /// </summary>
-public class PrintProfileFactory {
+public partial class PrintProfileFactory {
     public static Melvidor.Configuration.Configuration CreateDefaultProfile30() {
         // The initializer sets every member explicitly, including those set to zero or false. This
         // keeps the profile complete even if the type's own defaults change. Several pairs and

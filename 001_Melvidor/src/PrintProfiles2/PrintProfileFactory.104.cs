@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// Holds no state; both factory methods are static and build a complete profile from literals,
     /// so nothing here reads files, settings or any other shared input.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the default profile. Every property is set from a literal, so NozzleDiameter

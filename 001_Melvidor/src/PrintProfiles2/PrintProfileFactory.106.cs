@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// alternate one. Any other change to one preset has to be copied to the other, or the two will
     /// differ in more than that one field.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so callers can change the result without

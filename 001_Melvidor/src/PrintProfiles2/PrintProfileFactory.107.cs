@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Stateless factory with only static members. It holds no cache, so profiles are never shared
     /// between callers.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the standard material profile as one object initializer. Each property is set

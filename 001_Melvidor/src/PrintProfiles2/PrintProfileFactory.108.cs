@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds factory methods only and keeps no state. Both methods are static and independent of
     /// each other, so calling one has no effect on what the other returns.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 		/// <summary>
 		/// Returns the base profile for a 0.6 nozzle with 0.3 layers (NozzleDiameter and

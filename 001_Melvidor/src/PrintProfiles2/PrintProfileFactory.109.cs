@@ -13,7 +13,7 @@ namespace PrintProfiles2
     /// setting without any warning. Before relying on the two sets being near twins, compare them
     /// side by side, because nothing in the code checks that they stay in step.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may change the returned object

@@ -7,7 +7,7 @@ namespace PrintProfiles2 {
     /// A property added to Configuration later therefore stays at its default in both profiles
     /// unless it is added to both initializers.
     /// </summary>
-    public class PrintProfileFactory {
+    public partial class PrintProfileFactory {
         public static Melvidor.Configuration.Configuration CreateStandardProfile17() {
             return new Melvidor.Configuration.Configuration() {
                 InfillMinimalSegmentLength = 0.05f,

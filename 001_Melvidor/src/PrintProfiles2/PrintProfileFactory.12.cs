@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds only static factory methods and no state, so both profiles can be built at any time in
     /// any order.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard profile. Each call returns a new object, so callers own it and may

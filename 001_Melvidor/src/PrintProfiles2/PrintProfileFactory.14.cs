@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Supplies two preset slicing configurations built entirely from literal values; nothing here
     /// reads files, user settings or other state.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may change the result without

@@ -7,7 +7,7 @@ namespace PrintProfiles2
 	/// differs between them, so any other value changed in one method must be changed in the other,
 	/// or the presets will drift apart beyond their one intended difference.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 		/// <summary>
 		/// Returns the default preset, with vertical infill spacing set by IV_InfillIncrement =

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// from IV_InfillIncrement, so any other value changed in one method has to be changed in the
     /// other as well, or the presets will drift apart.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard preset, which sets IV_InfillIncrement to 1. Every call returns a new

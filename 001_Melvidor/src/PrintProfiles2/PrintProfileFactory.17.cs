@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// in one method must also be changed in the other, or the presets will differ in more than
     /// that one property.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the standard profile. Every property is set to a fixed value, so the result

@@ -8,7 +8,7 @@ namespace PrintProfiles2 {
     /// affecting later calls or the other profile. The class holds no state, and both methods can
     /// be called any number of times.
     /// </summary>
-    public class PrintProfileFactory {
+    public partial class PrintProfileFactory {
 		public static Melvidor.Configuration.Configuration GetDefaultProfile() {
 			return new Melvidor.Configuration.Configuration() {
 				// Common Parameters

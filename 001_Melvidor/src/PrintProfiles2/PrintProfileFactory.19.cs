@@ -11,7 +11,7 @@ namespace PrintProfiles2
     /// no input and keep no state, so every call constructs and returns a new Configuration. A
     /// caller can change the returned object without affecting later calls or the other set.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         // create and returns new Configuration.
         public static Melvidor.Configuration.Configuration BuildDefaultProfile3()

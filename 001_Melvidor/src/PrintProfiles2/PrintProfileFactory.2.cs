@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// each call, so this class holds no state. Its members are safe to call in any order and as
     /// often as needed.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the first preset. BuildAlternateProfile repeats every assignment listed here,

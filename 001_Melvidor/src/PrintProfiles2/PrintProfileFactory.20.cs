@@ -5,7 +5,7 @@ namespace PrintProfiles2
   /// <summary>
   /// Zbiór różnych definicji konfiguracji "zahardkodowany" do wbudowywania w kod
   /// </summary>
-  public class PrintProfileFactory
+  public partial class PrintProfileFactory
   {
     /// <summary>
     /// Profil filamentu na domyśne elementy modeli

@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Holds two built-in presets. Each factory method builds a fresh Configuration on every call,
     /// so a caller can edit the returned object without changing the other preset or later calls.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the standard preset. Every property is set explicitly in one object initializer,

@@ -1,6 +1,6 @@
 namespace PrintProfiles2
 {
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateStandardProfile()
         {

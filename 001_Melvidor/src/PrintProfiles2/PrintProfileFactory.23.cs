@@ -6,7 +6,7 @@ namespace PrintProfiles2
 	/// value changed in one must be changed in the other unless the difference is intended. Today
 	/// the only difference is IV_InfillIncrement.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 		/// <summary>
 		/// Returns a fresh Configuration on every call, so a caller can change the result without

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// 0.22. SL_InnerContourOffset, FL_InnerContourOffset and FLNR_InnerContourOffset are all 0.44,
     /// twice 0.22. NozzleDiameter is 0.4 and SliceThickness is 0.1.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Each call returns a new Configuration, so a caller can

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Factory for two built-in slicing profiles. Each call builds a fresh Configuration, so a
     /// caller may edit the result without touching later calls.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 		/// <summary>
 		/// Builds the full default profile by assigning every setting explicitly, so the result

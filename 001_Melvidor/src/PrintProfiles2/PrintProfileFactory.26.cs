@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// default changes, it has to be edited in both initializers, or the two profiles will drift
     /// apart silently.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 
         /// <summary>

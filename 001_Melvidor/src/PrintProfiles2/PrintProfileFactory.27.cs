@@ -7,7 +7,7 @@ namespace PrintProfiles2
   /// separate literal lists rather than one derived from the other. Each list therefore has to be
   /// maintained by hand against its twin.
   /// </summary>
-  public class PrintProfileFactory
+  public partial class PrintProfileFactory
   {
     public static Melvidor.Configuration.Configuration CreateDefaultConfiguration()
     {

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Builds preset print profiles as fresh Configuration objects. Nothing is cached or shared, so
     /// a caller may change the returned object without affecting later calls or the other preset.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the standard high-speed profile, with every setting given explicitly. The values

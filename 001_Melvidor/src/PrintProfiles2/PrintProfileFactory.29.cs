@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// validate them, so any range rules on the values are left to whatever consumes the
     /// Configuration.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateDefaultProfile()
         {

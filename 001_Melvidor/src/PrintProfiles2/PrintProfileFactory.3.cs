@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// in one method has to be changed in the other too, or the two sets will drift apart in more
     /// than the infill increment.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 		/// <summary>
 		/// Returns a newly created configuration on every call, so a caller can change its copy

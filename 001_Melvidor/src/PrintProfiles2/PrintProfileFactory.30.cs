@@ -7,7 +7,7 @@ namespace PrintProfiles2 {
 	/// callers never share an instance, and changing one returned object does not affect later
 	/// calls.
 	/// </summary>
-	public class PrintProfileFactory {
+	public partial class PrintProfileFactory {
 		/// <summary>
 		/// Standard profile. Every value is a literal, so the result is the same on every call.
 		/// Apart from IV_InfillIncrement, each line must stay in step with the matching line in

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// retuned in one method must be mirrored in the other. The only intended difference is
     /// IV_InfillIncrement.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard default set, with IV_InfillIncrement = 1. A new instance is returned

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// same values except IV_InfillIncrement, so a new setting added to one preset should be added
     /// to both with the same value.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// This builds the default preset. Its IV_InfillIncrement is 1.0f, the only value that sets

@@ -6,7 +6,7 @@ namespace PrintProfiles2;
 /// Builds the default slicing profile. Each call returns a new Configuration, so a caller may
 /// modify its copy without affecting later calls.
 /// </summary>
-public class PrintProfileFactory { 
+public partial class PrintProfileFactory { 
        
     /// <summary>
     /// Returns a fully populated default profile. Every listed property is assigned explicitly, so

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Supplies two ready-made Configuration presets. Each call builds a fresh instance, so a
     /// caller may change the returned object without affecting later calls or the other preset.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a full preset whose values match CreateBaseProfile field for field. Any change

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// shared value has to be made in both methods, or the presets stop differing only in inner
     /// infill spacing.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can change the result without

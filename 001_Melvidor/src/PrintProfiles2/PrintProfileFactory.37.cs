@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Static factory for the two built-in presets. Both share one long list of settings and differ
     /// in a single value, so the lists are kept in the same order to make them easy to compare.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the default preset, with IV_InfillIncrement set to 1f. A new Configuration is

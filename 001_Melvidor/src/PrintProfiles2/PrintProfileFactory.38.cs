@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds two factory methods that build fixed slicing profiles. The class keeps no state, so
     /// both methods are static and can be called from any thread without setup.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the baseline profile, with internal infill spacing (IV_InfillIncrement) set to 1.

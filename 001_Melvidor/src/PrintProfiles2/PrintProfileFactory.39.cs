@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// same method always yields the same values, and calls from different threads do not interfere
     /// with each other.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {   
         /// <summary>
         /// Returns the factory default slicing profile, built from the constant values below.

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// spacing off". A side-by-side diff of the two methods is the quickest check that only that
     /// one line differs.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateDefaultProfile44()
         {

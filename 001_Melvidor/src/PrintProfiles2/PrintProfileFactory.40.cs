@@ -8,7 +8,7 @@ namespace PrintProfiles2;
 /// no state between calls. The two profiles are meant to differ solely in IV_InfillIncrement, so
 /// any new shared setting belongs in both initializers with the same value.
 /// </summary>
-public class PrintProfileFactory
+public partial class PrintProfileFactory
 {
     /// <summary>
     /// Builds the reference profile that CreateZeroInfillIncrementProfile mirrors, with

@@ -9,7 +9,7 @@ namespace PrintProfiles2;
 /// changed in one method must be changed in the other as well, or the profiles will differ in more
 /// than that one setting.
 /// </summary>
-public class PrintProfileFactory
+public partial class PrintProfileFactory
 {
     /// <summary>
     /// Builds the first profile, with IV_InfillIncrement set to 1. Each call returns a new

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// needs an instance. The two presets are written out in full rather than derived from one
     /// another. Because of that, a shared value has to be edited in both methods.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard preset for a 0.2 mm layer and a 0.4 mm nozzle. Several widths are

@@ -3,7 +3,7 @@ namespace PrintProfiles2
     /// <summary>
     /// Holds static factories only; no state is kept between calls.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default parameter set on a new Configuration for each call, so callers can

@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// without locking. The two profiles must be kept in step by hand, since the values are written
     /// out twice rather than shared.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default parameter set for a 0.4 nozzle with 0.3 slices. The method is static

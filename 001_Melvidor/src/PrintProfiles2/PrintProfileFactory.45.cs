@@ -2,7 +2,7 @@ using Melvidor.Configuration;
 
 namespace PrintProfiles2;
 
-public class PrintProfileFactory {
+public partial class PrintProfileFactory {
     /// <summary>
     /// Builds a new Configuration on each call, so callers may change the result without affecting
     /// later calls. The values are set one by one and none is derived from another at run time. A

@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// differ in IV_InfillIncrement alone. A third profile would need to repeat the whole
     /// initializer, because neither method builds on the other.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateDefaultProfile()
         {

@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// than one deriving from the other. Any value changed in one must be changed in the other by
     /// hand, or the sets will drift apart in more than the one intended setting.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard default settings set. It differs from CreateAlternateProfile13 only

@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// <summary>
     /// Creates default slicer configurations.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Creates configuration object with default values.

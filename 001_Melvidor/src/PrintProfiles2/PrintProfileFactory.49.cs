@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds the two ready-made presets as static factory methods. It has no state of its own, so
     /// the presets never depend on each other or on the order in which they are created.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the first preset. Each call returns a new Configuration, so callers may change it

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// differ only in IV_InfillIncrement, 1 versus 0. Keep every other value identical in both
     /// methods when editing.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateDefaultProfile24() => new Melvidor.Configuration.Configuration()
         {

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Factory for fixed default slicing configurations. Each call builds a new Configuration, so
     /// callers may change the result without affecting later calls or the other profile.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a fully populated default profile in a single object initializer. Every call

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// settings list on purpose. They differ in a single field, IV_InfillIncrement, so any shared
     /// tuning has to be applied to both lists.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// properties to the same values, except for IV_InfillIncrement. Any change to one list has to
     /// be copied into the other, or the profiles will differ in more ways than that one setting.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the first preset. Here IV_InfillIncrement is 1, and every other property matches

@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Holds the two built-in parameter sets as static factory methods. The class has no state, so
     /// any call can be made from anywhere without setup.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds a new default parameter set on every call, so a caller can change the returned

@@ -4,7 +4,7 @@ namespace PrintProfiles2
 	/// A stateless holder for two fixed settings sets. It has no fields, so calls never share or
 	/// change data between callers.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 		/// <summary>
 		/// Returns a new settings object on every call. A caller can change the result without

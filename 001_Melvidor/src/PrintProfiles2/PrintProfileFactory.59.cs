@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds the two default slicing parameter sets as static factories. Neither method reads
     /// state, so calls can happen in any order and as often as needed.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default set, with IV_InfillIncrement set to 1f. The other values are tied to

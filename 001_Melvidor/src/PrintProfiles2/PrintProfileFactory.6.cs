@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// printer setup. Both use a 0.2 slice thickness and a 0.4 nozzle. Keeping both lists in the
     /// same field order makes them easy to compare line by line.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// This builds the baseline profile. Its IV_InfillIncrement is 1, while

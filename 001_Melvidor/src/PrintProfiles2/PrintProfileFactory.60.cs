@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// with the same values, except for IV_InfillIncrement. A change to any other shared value has
     /// to be made in both methods, or the two profiles will differ in more than that one setting.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default profile, with IV_InfillIncrement set to 1. Each call returns a new

@@ -2,7 +2,7 @@ using Melvidor.Configuration;
 
 namespace PrintProfiles2
 {
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace PrintProfiles2
 	/// analyzer.
 	/// </summary>
 	[SuppressMessage("ReSharper", "ClassNeverInstantiated.Global")]
-	public class PrintProfileFactory 
+	public partial class PrintProfileFactory 
 	{
 		/// <summary>
 		/// Returns a fresh Configuration filled with the baseline preset. The "40" belongs to the

@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Holds only static factory methods and no state. Each method builds a complete profile from
     /// constants, so the results never depend on call order or on earlier calls.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a fresh Configuration on every call because the object initializer runs each

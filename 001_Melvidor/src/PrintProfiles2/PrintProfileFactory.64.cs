@@ -8,7 +8,7 @@ namespace PrintProfiles2
 	/// assign the same value to every property they set. A change made to one set is therefore not
 	/// carried into the other, and has to be made in both if they are to stay alike.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 		/// <summary>
 		/// Returns the default set: 270 extruder, 60 bed, 0.3 slice thickness and a 0.4 nozzle,

@@ -5,7 +5,7 @@ namespace PrintProfiles2 {
     /// Holds only static factory methods, so no instance state is kept between calls and each
     /// method yields an independent profile.
     /// </summary>
-    public class PrintProfileFactory {
+    public partial class PrintProfileFactory {
         /// <summary>
         /// Returns the standard profile as a freshly constructed Configuration.
         /// CreateAlternateProfile33 depends on receiving a new instance here.

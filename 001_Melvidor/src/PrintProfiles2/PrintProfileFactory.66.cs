@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// are meant to match except for one entry. Any edit to a shared value must be made in both
     /// methods, or the second profile stops being "the default with zero inner infill spacing".
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard profile. Each call creates a new Configuration, so a caller can

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// places, or the sets will drift apart in more than the one property that separates them
     /// today.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds a new Configuration on every call, so callers get their own object and can edit

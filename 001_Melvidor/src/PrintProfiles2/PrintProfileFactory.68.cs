@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Supplies two fixed slicing profiles as new Configuration objects. It holds no state, so the
     /// methods can be called in any order and any number of times.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the baseline profile. Several values are tied to SliceThickness (0.15) or to each

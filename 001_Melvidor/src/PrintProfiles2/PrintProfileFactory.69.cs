@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds the ready-made parameter sets as static factory methods. The class keeps no state and
     /// is never instantiated here; all its members are static.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the baseline profile, with SliceThickness 0.20F and NozzleDiameter 0.40F. The

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// written out twice, so a change to any shared setting has to be made in both initializers, or
     /// the two profiles will start to differ in more than inner infill spacing.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the first default profile, with IV_InfillIncrement set to 1. Each call returns a

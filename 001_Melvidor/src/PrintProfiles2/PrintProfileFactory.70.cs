@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// setting changed in one method has to be changed in the other by hand, or the profiles will
     /// drift apart beyond their single intended difference.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the base profile from scratch on every call, so each caller gets its own

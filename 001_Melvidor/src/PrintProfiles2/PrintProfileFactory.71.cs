@@ -8,7 +8,7 @@ namespace PrintProfiles2
 	/// are static and keep no state, so they can be called any number of times and from any thread.
 	/// Each call returns an independent object.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 		/// <summary>
 		/// Returns the default profile. Its IV_InfillIncrement is 1f, while the alternate profile

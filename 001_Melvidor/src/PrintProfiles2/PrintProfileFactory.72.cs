@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Groups the hard-coded profiles in one place; each method is static and returns an
     /// independent instance, so the class itself never needs to be constructed.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds a new Configuration on every call, so callers may modify the returned object

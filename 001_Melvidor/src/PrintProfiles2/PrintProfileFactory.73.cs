@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// initializer keeps whatever default Configuration gives it, so both profiles depend on that
     /// type's defaults for anything not listed.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the profile whose IV_InfillIncrement is 1. All other values match

@@ -4,7 +4,7 @@ namespace PrintProfiles2
   /// Holds the two built-in profiles as fixed literal values. Nothing is read from files or
   /// settings, so the printer defaults change only when this code changes.
   /// </summary>
-  public class PrintProfileFactory
+  public partial class PrintProfileFactory
   {
     /// <summary>
     /// Builds the standard profile. It is the reference for CreateAlternateProfile11, which copies

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Supplies fixed slicing profiles as static factory methods. The class holds no state, so the
     /// methods can be called from any thread and in any order.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard profile: a new Configuration filled entirely through an object

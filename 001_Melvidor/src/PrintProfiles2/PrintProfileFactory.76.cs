@@ -7,7 +7,7 @@ namespace PrintProfiles2;
 /// rely on. The class itself is never needed as an instance; callers use the static methods
 /// directly.
 /// </summary>
-public class PrintProfileFactory
+public partial class PrintProfileFactory
 {
     /// <summary>
     /// Builds the standard profile. Several values are linked in the listing and should move

@@ -9,7 +9,7 @@ namespace PrintProfiles2
    /// changed in one method is not carried into the other, so shared settings have to be edited in
    /// both places or the presets drift apart.
    /// </summary>
-   public class PrintProfileFactory
+   public partial class PrintProfileFactory
    {
       /// <summary>
       /// Builds the alternate preset. It matches CreateDefaultProfile18 member for member except

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// the same order. This keeps the two methods easy to compare line by line. A property added to
     /// one method should be added to the other, or the two profiles will silently diverge.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may change the result without

@@ -5,7 +5,7 @@ namespace PrintProfiles2 {
     /// Holds two static factory methods and no state. Every profile is rebuilt on each call rather
     /// than cached, so editing a returned object never leaks into later calls.
     /// </summary>
-    public class PrintProfileFactory {
+    public partial class PrintProfileFactory {
         /// <summary>
         /// Builds the complete default profile, with SliceThickness 0.3 and NozzleDiameter 0.4.
         /// Several values are tied to each other by simple ratios, and those ties are easy to break

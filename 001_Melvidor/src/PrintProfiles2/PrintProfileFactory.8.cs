@@ -7,7 +7,7 @@ namespace PrintProfiles2
 	/// Builds complete Configuration objects from fixed literal values. The class holds no state,
 	/// so both methods can be called any number of times.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 		/// <summary>
 		/// Returns a new Configuration on every call, so a caller that changes the result does not

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Hands out fixed, ready-made slicing profiles. Both factory methods are static and hold no
     /// state, and each call returns a separate object.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default-20 profile as a fresh Configuration on every call, so callers can

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// construct and return a Configuration, so they can be called repeatedly and from any thread
     /// without shared data between results.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard default profile. A new Configuration is created on every call, so

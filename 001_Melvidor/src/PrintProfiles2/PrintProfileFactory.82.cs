@@ -9,7 +9,7 @@ namespace PrintProfiles2
 	/// means editing both lists. Otherwise the two drift apart and stop differing only in the
 	/// infill spacing.
 	/// </summary>
-	public class PrintProfileFactory
+	public partial class PrintProfileFactory
 	{
 
 

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// 0.42) and SS_SmallMaxWidth (0.41 versus 0.42). When one setting changes in one profile,
     /// compare it with the same line in the other profile so that only intended differences remain.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default parameter set. Any property not listed keeps the value given by

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// Holds the two presets as separate full copies rather than one shared builder. Every property
     /// is therefore listed twice, and the two lists have to be edited together.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds a new Configuration on every call, so callers can change the result without

@@ -4,7 +4,7 @@ namespace PrintProfiles2 {
     /// Configuration, so a caller may edit the returned profile without changing later results from
     /// either method.
     /// </summary>
-    public class PrintProfileFactory {
+    public partial class PrintProfileFactory {
         /// <summary>
         /// Builds the base profile. Every value is set explicitly rather than left to the
         /// Configuration defaults, so changing a default in Configuration does not change this

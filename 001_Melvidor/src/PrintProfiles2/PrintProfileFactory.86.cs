@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// defined by its initializer. The two methods repeat the full list of settings; keep them
     /// aligned whenever a setting is added or changed.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns the standard profile for a 0.4 mm nozzle at 0.3 mm layers, with every group of

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// that one setting. The class keeps no state and reads no input, so the results depend only on
     /// these literals.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateStandardProfile12()
         {

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// setting changed in one method has to be changed in the other as well, or the variant stops
     /// being "standard except for volume-area infill spacing".
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateStandardProfile11()
         {

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// input or shared state, so each call builds an independent object, and a change to one
     /// returned profile never reaches another call's result.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard profile that includes inner-volume infill (IV_InfillIncrement = 1).

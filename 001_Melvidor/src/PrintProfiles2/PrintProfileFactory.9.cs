@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// Holds two static factories that each return a fully populated Configuration. Nothing in this
     /// class keeps state between calls.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard profile. Every call returns a new Configuration, so a caller can

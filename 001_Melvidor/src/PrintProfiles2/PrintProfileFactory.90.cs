@@ -4,7 +4,7 @@ namespace PrintProfiles2 {
 	/// builds a fresh Configuration on every call. A caller can therefore edit the returned profile
 	/// without affecting later calls or other callers.
 	/// </summary>
-	public class PrintProfileFactory {
+	public partial class PrintProfileFactory {
 		/// <summary>
 		/// Returns the standard default profile, with IV_InfillIncrement set to 1. The second
 		/// profile is a copy of this one, so any edit made here usually needs to be made there too.

@@ -11,7 +11,7 @@ namespace PrintProfiles2
     /// member the other methods set, since anything left out falls back to the Configuration
     /// default rather than to a value from a sibling profile.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a fully populated Configuration for SliceThickness 0.3f and NozzleDiameter 0.4f,

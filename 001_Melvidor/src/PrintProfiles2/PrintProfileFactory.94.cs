@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// CreateDefaultProfile14 and 0 in CreateVariantProfile10. When a shared value changes, change
     /// it in both methods, or the profiles will differ in more than that one field.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default profile, with an inner infill spacing of 1. Each call returns a new

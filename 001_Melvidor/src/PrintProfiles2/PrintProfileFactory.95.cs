@@ -11,7 +11,7 @@ namespace PrintProfiles2
     /// the same extruder index. SupportTempExtruder and the support retraction values
     /// R_BackSupport, R_ForwardSupport and their speeds are 0 in both profiles.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
 
        /// <summary>

@@ -4,7 +4,7 @@ namespace PrintProfiles2;
 /// and returns a new Configuration on every call. A caller can therefore change the returned object
 /// without affecting later calls or the other profile.
 /// </summary>
-public class PrintProfileFactory
+public partial class PrintProfileFactory
 {
     /// <summary>
     /// Returns the default profile, with every property set explicitly rather than left to the

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// both profiles has to be made in both methods, or the two sets will drift apart without any
     /// error.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so callers can change the result without

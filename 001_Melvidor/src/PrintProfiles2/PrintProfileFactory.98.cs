@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// keep whatever default the configuration type gives them. Adding a property to only one
     /// method is therefore a second, silent difference between the profiles.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the standard profile as a fresh instance on every call. Callers can change the

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// derived from it leaves them out of step. The class keeps no state, and both factory methods
     /// are static and have no inputs, so they always return the same values.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Many values are tied to the nozzle and layer sizes, and they

@@ -11,7 +11,7 @@ namespace PrintProfiles2
 	/// machine code. All three map model, support and raft to extruders 0, 1 and 2 with
 	/// SwitchExtruder on.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Baseline preset that the other two are expressed against. It uses a 0.3 slice thickness

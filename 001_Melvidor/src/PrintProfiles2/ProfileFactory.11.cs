@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// initializer keeps the type's own default in every profile. A new property added to
     /// Configuration therefore reaches all three profiles unchanged unless it is set here.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may modify the result without

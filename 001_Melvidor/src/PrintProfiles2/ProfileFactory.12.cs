@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// be shared must be edited in every method. Any Configuration member not assigned here keeps
     /// whatever the Configuration constructor gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 	    /// <summary>
 	    /// Baseline preset that the other two copy: TempExtruder 254, TempBed 30, raft and support

@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// every call returns a fresh Configuration. A caller that edits the result never changes what
     /// the next call returns.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// The slowest of the three presets. Apart from the values listed below, it matches

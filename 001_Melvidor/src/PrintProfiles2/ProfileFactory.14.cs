@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// 30, raft and support enabled, fixed fan speed 0.9, start and end code, extruder indices, all
     /// feeds, offsets and retraction lengths. The class keeps no state.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Standard profile. BR_MaxLenght is written as 4.5f*2f, which folds to the constant 9.

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// fan, layer height (0.2), nozzle (0.4), retraction lengths, seam and extruder numbering are
     /// identical across the three. The presets differ only in speeds and in IV_InfillIncrement.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a fresh Configuration on every call, so a caller can change the result without

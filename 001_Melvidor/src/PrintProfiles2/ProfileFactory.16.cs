@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// <summary>
     /// Class storing default configuration (factory settings)
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// FACTORY DEFAULT configuration

@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// SliceThickness 0.2 with NozzleDiameter 0.4, raft and support both on, the retraction block,
     /// and extruder numbers 0 for model, 1 for support and 2 for raft with SwitchExtruder on.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Baseline profile that the two faster ones are compared against. Its slowest moves are

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// Configuration on every call, so a caller that edits the returned object changes neither
     /// later results nor what other callers received.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the baseline preset. R_Back is 1.5 and R_Forward is 1.6, so each

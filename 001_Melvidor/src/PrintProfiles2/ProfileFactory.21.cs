@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// in all three methods. A property left out of an initializer keeps whatever default
     /// Configuration itself gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may edit the result without

@@ -11,7 +11,7 @@ namespace PrintProfiles2
     /// diameter, extruder numbers and the start and end G-code are the same in all three. Mostly
     /// speeds and a few raft offsets differ.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 	/// <summary>
 	/// Baseline preset that the slow and fast presets are measured against. Slice thickness 0.2 is

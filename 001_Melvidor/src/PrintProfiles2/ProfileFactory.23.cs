@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// added to one preset usually needs adding to the other two. Warning 1591, for missing XML
     /// documentation on public members, is switched off around the class.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset. Each call creates a new Configuration, so a caller can

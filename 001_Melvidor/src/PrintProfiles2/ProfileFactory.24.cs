@@ -13,7 +13,7 @@ namespace PrintProfiles2
     /// (0.015625) is ten times SimplifyDistanceContour (0.0015625). SL_MinSegmentLength,
     /// SL_MinSnakeLength, VS_MinSegmentLength and VS_MinSnakeLength all reuse the contour value.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the fine parameter set. Every call creates a separate Configuration from literals

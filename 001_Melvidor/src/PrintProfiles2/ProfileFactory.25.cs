@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// to be added to each method that should set it. Otherwise that profile silently keeps the
     /// constructor default.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         #region _f1
         /// <summary>

@@ -6,7 +6,7 @@ namespace PrintProfiles2
 	/// Holds no state and only static factories. Each factory builds its object from scratch, so
 	/// the three sets share nothing at run time.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Returns a new Configuration on every call. A caller may change the returned object

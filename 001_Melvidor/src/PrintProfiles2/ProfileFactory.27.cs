@@ -11,7 +11,7 @@ namespace PrintProfiles2
     /// member. StartGCode and EndGCode are produced by the same GCodeTemplates call with the same
     /// arguments in every profile, so all three share one start and end sequence.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard profile at 0.2 slice thickness, with raft and support both enabled

@@ -6,7 +6,7 @@ namespace PrintProfiles2 {
     /// returns. The presets share no common base and each one repeats every field. Any value meant
     /// to stay common to all three has to be changed in each method.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Low-speed preset. It uses the slowest values of the three for SL_ContourSpeed (1000),
         /// VD_InfillSpeed (1600), VT_InfillSpeed (1800), VS_Speed (1600), FL_ContourSpeed (900),

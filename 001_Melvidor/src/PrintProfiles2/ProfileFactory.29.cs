@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// order in which they are called does not matter. The three profiles share one property list,
     /// which keeps them comparable line by line when they are edited.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard default set: model, support and raft printing enabled, extruder at

@@ -4,7 +4,7 @@ namespace PrintProfiles2
     /// Holds only static factory methods and no state. Each method returns a newly constructed
     /// Configuration filled in for one preset.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default preset. None of the three factory methods derives from another; each

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// Holds only static factory methods. Each one returns a separately built Configuration and
     /// keeps no state between calls.
     /// </summary>
-    public  class ProfileFactory
+    public  partial class ProfileFactory
     {
         /// <summary>
         /// Fine-layer profile with SliceThickness 0.1. Every call builds a new Configuration, so a

@@ -7,7 +7,7 @@ namespace PrintProfiles2
    /// full rather than derived from another, so values that should agree across profiles have to be
    /// kept in step by hand.
    /// </summary>
-   public class ProfileFactory
+   public partial class ProfileFactory
     {
        
         /// <summary>

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// not carried into the others. If they are meant to stay alike, every method has to be
     /// changed.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Takes no input and has no branches; it always returns a fully populated profile.

@@ -7,7 +7,7 @@ namespace PrintProfiles2
     /// section headings inside each initializer group fields by name prefix. They do not change how
     /// the values are applied.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard parameter set. Several literals are repeated across sections rather

@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// three profiles share no code. Every value is a literal repeated in each initializer, so a
     /// setting meant to change everywhere has to be edited three times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the thick-layer profile. SliceThickness is 0.3, matching the 300 in the name,

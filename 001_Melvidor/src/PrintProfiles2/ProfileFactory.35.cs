@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// and end code. A change meant to apply to every profile has to be made in all three
     /// initializers.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// This method and CreateAlternateProfile2 currently assign every property the same value.

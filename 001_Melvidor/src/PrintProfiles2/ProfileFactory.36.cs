@@ -6,7 +6,7 @@ namespace PrintProfiles2
 	/// affecting later results. Any setting not assigned here keeps the value the Configuration
 	/// constructor gives it.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Fine preset with 0.2 layer height. Unlike both coarse presets, it never assigns

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// without one call affecting another. All three methods list the same properties in the same
     /// order, which makes a side-by-side comparison the quickest way to see how the presets differ.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// This default preset uses thick layers. SliceThickness is 0.39, only 0.01 below the 0.4

@@ -8,7 +8,7 @@ namespace PrintProfiles2
 	/// for word in all three methods, so a change meant for every preset has to be made in each
 	/// one.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// This is the baseline preset with SliceThickness 0.15. The alternate profile copies it

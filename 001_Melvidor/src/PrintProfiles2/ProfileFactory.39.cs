@@ -11,7 +11,7 @@ namespace PrintProfiles2
 	/// should be added to the other two. Otherwise that preset keeps whatever default Configuration
 	/// itself supplies, with no error.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Fine preset. Its layer height is 0.2 with a 0.4 nozzle, half the nozzle width, against

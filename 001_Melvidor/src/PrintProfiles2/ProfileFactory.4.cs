@@ -11,7 +11,7 @@ namespace PrintProfiles2
 	/// common to every preset has to be edited in all three methods, or the presets silently
 	/// diverge.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Builds the slow preset. Its field list is the full set used by every preset in this

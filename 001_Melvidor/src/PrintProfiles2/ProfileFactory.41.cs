@@ -12,7 +12,7 @@ namespace PrintProfiles2
  /// arguments, 21964 and 22766, to GCodeTemplates.zp76GhknG1a for start and end code. Changing
  /// either argument in one method alone gives that profile different machine code from the others.
  /// </summary>
- public class ProfileFactory
+ public partial class ProfileFactory
  {
   /// <summary>
   /// The faster of the three profiles. SliceThickness 0.2 is half of the 0.4 nozzle diameter,

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// Static factory for the three built-in slicing profiles. Every method spells out the full set
     /// of values as literals, with no shared base or inheritance between profiles.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the 0.2 layer profile with raft and support enabled. The model, support and raft

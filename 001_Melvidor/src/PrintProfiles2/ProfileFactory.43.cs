@@ -5,7 +5,7 @@ namespace PrintProfiles2
 	/// <summary>
 	/// Builds predefined printer configurations.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Preset for 0.15 layers. Each call returns a new Configuration, so a caller may change

@@ -8,7 +8,7 @@ namespace PrintProfiles2
 	/// later calls or the other presets. All three presets print the model with extruder 0, support
 	/// with extruder 1 and the raft with extruder 2, with SwitchExtruder on.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
     {
        /// <summary>
        /// Preset with 0.2 mm layers on a 0.4 mm nozzle. Several values are tied and must change

@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// removing a line in one method changes only that preset, so check the other two when a
     /// property is meant to apply to all of them.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         #region Methods
 

@@ -6,7 +6,7 @@ namespace PrintProfiles2 {
 	/// drift apart. Examples are TempExtruder 207, TempBed 30, ExtruderNrModel, ExtruderNrSupport
 	/// and ExtruderNrRaft (0, 1 and 2), and the StartGCode and EndGCode text.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
   {
     
     /// <summary>

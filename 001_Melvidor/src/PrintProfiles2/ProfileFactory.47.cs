@@ -6,7 +6,7 @@ namespace PrintProfiles2
     /// affect another through it. The three profiles repeat most values literally instead of
     /// deriving one from another.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile: slice thickness 0.3, extruder at 207 and bed at 30, raft,

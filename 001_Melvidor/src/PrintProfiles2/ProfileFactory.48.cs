@@ -8,7 +8,7 @@ namespace PrintProfiles2 {
     /// is not set by any preset until it is added to each block here, and a value changed in one
     /// block is not copied to the others.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Standard preset with a 0.1 slice thickness. It is the only one of the three with
         /// AutofanEnable true and the only one that sets VD_UseFanMaxSpeed. It does not assign

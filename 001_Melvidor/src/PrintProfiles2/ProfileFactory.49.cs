@@ -2,7 +2,7 @@ using Melvidor.Classic.Configuration;
 
 namespace PrintProfiles2
 {
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		public static Configuration CreateStandardProfile4()
 		{

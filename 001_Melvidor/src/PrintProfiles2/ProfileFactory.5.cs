@@ -11,7 +11,7 @@ namespace PrintProfiles2
     /// template ids 24986 and 25628. The section markers in brackets inside the initializers only
     /// group the assignments. They carry no meaning for the compiler.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset that the other two are defined against. The high-speed preset

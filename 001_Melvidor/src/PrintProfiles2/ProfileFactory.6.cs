@@ -9,7 +9,7 @@ namespace PrintProfiles2
     /// put it in the same position in all three methods. Otherwise one preset silently keeps the
     /// Configuration type's own default for that setting while the others set it explicitly.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the balanced preset. The standard and high-speed presets are described here as

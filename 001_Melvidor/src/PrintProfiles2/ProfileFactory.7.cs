@@ -12,7 +12,7 @@ namespace PrintProfiles2
     /// retraction, extruder numbering and every offset, increment and quantity are identical across
     /// all three.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
         /// <summary>

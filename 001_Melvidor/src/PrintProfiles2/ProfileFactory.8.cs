@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// Configuration. No instance of the class is needed to obtain a preset, and calls in any order
     /// give equal results.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// This is the base preset. CreateSlowProfile and CreateFastProfile repeat this whole list

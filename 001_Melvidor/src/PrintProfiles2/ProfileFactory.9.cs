@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// mapping: ExtruderNrModel 0, ExtruderNrSupport 1 and ExtruderNrRaft 2, with SwitchExtruder
     /// on. CheapestTravelComputationsLimit is -1 in all of them.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// This is the baseline that the other two methods differ from. It is the only profile with

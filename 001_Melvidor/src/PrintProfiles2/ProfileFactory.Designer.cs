@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace PrintProfiles2
 {
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         public static Melvidor.Classic.Configuration.Configuration CreateDefaultProfile7()
         {

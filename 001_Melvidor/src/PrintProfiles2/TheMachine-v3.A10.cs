@@ -5,7 +5,7 @@ namespace PrintProfiles2
     /// Holds static factories only and keeps no state between calls. Each preset method builds its
     /// Configuration from scratch, or from the other factory.
     /// </summary>
-    public class PrintProfileFactory
+    public partial class PrintProfileFactory
     {
         /// <summary>
         /// Returns a fresh Configuration on every call. Nothing is cached or shared, so a caller

@@ -10,7 +10,7 @@ namespace PrintProfiles2
     /// <summary>
     /// Provides the built-in print configuration profiles.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Creates the standard print configuration profile.

@@ -6,7 +6,7 @@ namespace PrintProfiles3
     /// Holds static factory methods that build complete Configuration objects for slicing. The
     /// class keeps no state, so the methods can be called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the full default profile. Its values are consistent with one another in several

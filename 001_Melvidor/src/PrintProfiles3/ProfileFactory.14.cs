@@ -6,7 +6,7 @@ namespace PrintProfiles3 {
     /// nothing here shares them. A change meant for both profiles has to be made in both
     /// initializers, or they will silently drift apart.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Returns the standard profile. All values are literals, so the result is the same on
         /// every call. Related numbers are kept in step by hand. SL_ContourOffset and

@@ -5,7 +5,7 @@ namespace PrintProfiles3
     /// with no shared state, so callers may change the returned object without affecting later
     /// calls or the other profile.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard default profile. A new instance is created on every call, so edits

@@ -4,7 +4,7 @@ namespace PrintProfiles3
     /// Holds the two built-in profiles for the dual-extruder printer. The factory methods share no
     /// state, and each call builds its settings from literals.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can edit the result without

@@ -24,7 +24,7 @@ namespace PrintProfiles3
     /// <summary>
     /// Provides predefined slicing configurations.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Creates the standard preset configuration.

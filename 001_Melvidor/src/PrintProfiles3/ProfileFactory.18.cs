@@ -1,5 +1,5 @@
 namespace PrintProfiles3{
-    public class ProfileFactory{
+    public partial class ProfileFactory{
         public static Melvidor.Configuration.Configuration CreateStandardConfiguration2(){
             return new Melvidor.Configuration.Configuration{
                 InfillMinimalSegmentLength = 0.05f,

@@ -6,7 +6,7 @@ namespace PrintProfiles3
     /// Holds the two built-in parameter sets as static factory methods. The class keeps no state,
     /// so the methods can be called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the first built-in parameter set. Each call returns a new Configuration, so one

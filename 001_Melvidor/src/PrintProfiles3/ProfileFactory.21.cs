@@ -14,7 +14,7 @@ namespace PrintProfiles3
     /// profiles will drift apart without any error. Comparing the two lists after an edit is the
     /// simplest way to confirm that only the intended difference remains.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, because the expression body runs a fresh

@@ -7,7 +7,7 @@ namespace PrintProfiles3
     /// value in full rather than sharing a common base, so a shared setting must be edited in both
     /// places.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset. It uses 0.25 slices for a 0.4 nozzle, model on extruder 0,

@@ -4,7 +4,7 @@ namespace PrintProfiles3
     /// Holds the two built-in profiles as static factory methods. There is no shared base, so both
     /// methods carry a full copy of the settings and must be kept in step by hand.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new standard profile on every call, so callers can change it freely without

@@ -5,7 +5,7 @@ namespace PrintProfiles3 {
     /// Factory for two slicing profiles. Each call builds a new Configuration, so a caller can
     /// change what it gets back without affecting later calls.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Builds the default profile. CreateAlternateProfile7 sets every property to the same
         /// value except IV_InfillIncrement, which is 1 here and 0 there. A value changed in one

@@ -7,7 +7,7 @@ namespace PrintProfiles3
     /// unless the difference is intended. Otherwise the two profiles drift apart and stop being
     /// interchangeable.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. A new Configuration instance is created on every call, so a

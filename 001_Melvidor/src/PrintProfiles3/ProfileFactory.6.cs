@@ -11,7 +11,7 @@ namespace PrintProfiles3;
 /// set the same properties to the same values, so a change meant for both has to be made in both
 /// places or the profiles will silently diverge.
 /// </summary>
-public class ProfileFactory {
+public partial class ProfileFactory {
     /// <summary>
     /// Builds the standard profile as a single object initializer, one property per line, each
     /// followed by the slicer option it maps to. Assignments run top to bottom, and the profile

@@ -12,7 +12,7 @@ namespace PrintProfiles3
     /// value except IV_InfillIncrement. A value changed in one method is not picked up by the
     /// other, so edit both unless the profiles are meant to differ.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Standard profile: 0.25 mm layers, a 0.4 mm nozzle, raft, first-layer handling, bridging

@@ -7,7 +7,7 @@ namespace PrintProfiles3
     /// hard-coded lists, and each call builds its own instance rather than handing out a cached
     /// one.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a newly constructed Configuration on every call. The initializer assigns only

@@ -8,7 +8,7 @@ namespace PrintProfiles3
     /// so the methods can be called from anywhere, in any order and any number of times, with the
     /// same result.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default preset, with every listed property set explicitly. Each call

@@ -4,7 +4,7 @@ namespace PrintProfiles5;
 /// Holds two static methods that each return a fully populated Configuration. No state is kept
 /// between calls, so the methods can be called in any order and as often as needed.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Returns the baseline parameter set. Each call builds a new Configuration, so a caller that

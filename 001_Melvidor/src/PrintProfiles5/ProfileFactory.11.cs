@@ -6,7 +6,7 @@ namespace PrintProfiles5;
 /// Holds two built-in profiles. They set the same properties in the same order, so any value
 /// changed in one profile must be changed in the other unless the two are meant to diverge.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds a new Configuration on every call, so callers never share one instance and can edit

@@ -6,7 +6,7 @@ using Melvidor.Configuration;
 /// object initializer, so any property not listed keeps whatever default the Configuration type
 /// gives it. The profiles are stateless static methods; nothing is cached or shared between calls.
 /// </summary>
-public class ProfileFactory {
+public partial class ProfileFactory {
 
     /// <summary>
     /// Returns a fresh Configuration on every call, so a caller may edit the result without

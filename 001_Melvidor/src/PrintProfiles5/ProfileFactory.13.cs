@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds two static factories that build default slicing profiles. It has no instance state, so
     /// both methods can be called without creating a ProfileFactory.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on each call, so a caller can change the result without

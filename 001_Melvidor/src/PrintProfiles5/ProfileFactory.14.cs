@@ -6,7 +6,7 @@ namespace PrintProfiles5
   /// value for value. Any edit to one list has to be copied into the other, or the default and
   /// backup profiles will quietly diverge.
   /// </summary>
-  public class ProfileFactory
+  public partial class ProfileFactory
   {
     /// <summary>
     /// Builds the default slicing profile. Every call returns a new Configuration, so a caller may

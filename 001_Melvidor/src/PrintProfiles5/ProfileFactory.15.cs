@@ -7,7 +7,7 @@ namespace PrintProfiles5;
 /// through an object initializer. Any property not listed keeps whatever the Configuration
 /// constructor or its field initializers set.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Every call builds and returns a new Configuration. A caller can edit the result without

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     
     
 
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns default basic configuration for rapid printing - not connected with Layer Thiskness.

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Factory for the two built-in slicing profiles. Each call builds a new Configuration, so a
     /// caller can change the one it gets without touching later results from either method.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard profile by setting every field in a single object initializer. Any

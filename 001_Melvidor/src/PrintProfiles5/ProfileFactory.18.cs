@@ -8,7 +8,7 @@ namespace PrintProfiles5
     /// class keeps no state and has no instance members. It is not marked static, but nothing here
     /// needs an instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     { 
         /// <summary>
         /// Builds the primary default profile. A new Configuration is created on every call, so a

@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds the built-in slicing defaults as two static factory methods. The class has no state,
     /// so it is never necessary to create an instance of it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds a complete default profile. Every call returns a new Configuration, so a caller

@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// ProfileFactory instance is needed to call them. Neither method reads outside state, so
     /// repeated calls give configurations with equal values.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard profile as a new Configuration on every call, so callers never share

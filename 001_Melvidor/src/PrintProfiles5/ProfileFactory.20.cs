@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// Static factory for two full print configurations. It holds no state, so both methods can be
     /// called from any thread and in any order.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
         public static Configuration CreateStandardProfile11()

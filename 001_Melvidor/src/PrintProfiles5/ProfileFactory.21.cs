@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Holds the built-in slicing presets. Each method builds and returns a fresh Configuration, so
     /// a caller can change its copy without affecting later calls or the other preset.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Default preset for a 0.4 nozzle at 0.15 layer thickness. Every call allocates a new

@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Static factory for the two default slicing profiles. It holds no state, so calls from any
     /// thread or in any order return the same values.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a fresh Configuration on every call, so a caller can edit its copy without

@@ -7,7 +7,7 @@ namespace PrintProfiles5 {
     /// Holds static factory methods that each return a complete preset Configuration. There is no
     /// instance state, so the methods can be called from anywhere without setup.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Builds a new Configuration on every call, so a caller may change the returned object
         /// without affecting later calls or the other preset. Nothing here is cached or shared

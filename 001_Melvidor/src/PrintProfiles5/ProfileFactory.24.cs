@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// order, and the only value that differs is IV_InfillIncrement. Any change to a shared value
     /// has to be made in both methods, or the presets will drift apart.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Default preset. It matches CreateVariantProfile except for IV_InfillIncrement, which is

@@ -6,7 +6,7 @@ namespace PrintProfiles5
 	/// Every value is a literal, and none is computed from another at run time. If you change one
 	/// setting, the settings that happen to match it or be a multiple of it stay as they are.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Default set. It differs from CreateAlternateProfile6 in one assignment only:

@@ -6,7 +6,7 @@ namespace PrintProfiles5 {
     /// called from any thread and in any order. Each call builds its result from scratch inside an
     /// object initializer and reads nothing else.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Builds a complete starting profile on every call. Each call returns a new Configuration,
         /// so a caller can change the result for one print without affecting later calls or the

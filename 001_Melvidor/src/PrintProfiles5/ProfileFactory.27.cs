@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// should list the same full set of properties in the same order. That keeps the presets
     /// comparable line by line and makes their differences easy to see.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the baseline preset. The temperatures are TempExtruder 260 and TempBed 90, with

@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Both factory methods build a fresh Configuration on every call and return it to the caller.
     /// A caller can therefore change the result without affecting later calls or the other profile.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Assignments are independent: no line reads a value set earlier, so the order of the

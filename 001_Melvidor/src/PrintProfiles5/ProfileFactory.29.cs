@@ -1,6 +1,6 @@
 namespace PrintProfiles5;
 
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Every call builds and returns a new Configuration. A caller can modify the result without

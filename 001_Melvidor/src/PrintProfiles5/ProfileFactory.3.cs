@@ -7,7 +7,7 @@ namespace PrintProfiles5 {
     /// mind when editing: a change meant for both sets has to be made in both initializers, or the
     /// profiles will drift apart in ways that are hard to spot in a long listing.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Every call builds a new Configuration instance, so a caller can change the returned
         /// object without affecting later calls or the other profile. Temperatures are 275 for the

@@ -13,7 +13,7 @@ namespace PrintProfiles5;
 /// here, such as SBT_Enabled, SS_AntiWarpingRing_Enable and ES_CoolingTower, still carry values in
 /// their groups. Those values only take effect if the matching flag is switched on.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds the default baseline profile as a fresh object each time it is called. Callers own

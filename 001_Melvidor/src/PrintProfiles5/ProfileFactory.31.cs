@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Holds only static factory methods that return independent, fully populated Configuration
     /// objects. There is no shared or cached state between calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a fresh default profile on every call. The object initializer runs the

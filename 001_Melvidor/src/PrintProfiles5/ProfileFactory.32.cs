@@ -7,7 +7,7 @@ namespace PrintProfiles5;
 /// The two methods copy the same long list of settings. Keeping them in step is up to whoever edits
 /// the file, because nothing in the code checks that they stay aligned.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds the main profile as a new Configuration on every call. Callers can change the result

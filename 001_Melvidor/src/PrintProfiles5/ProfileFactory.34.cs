@@ -9,7 +9,7 @@ namespace PrintProfiles5
     /// presets will drift apart in ways that the description of them as differing only in interior
     /// infill spacing no longer covers.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default preset, with an interior infill spacing (IV_InfillIncrement) of 1.

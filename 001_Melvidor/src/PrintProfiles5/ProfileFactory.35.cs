@@ -5,7 +5,7 @@ namespace PrintProfiles5
 	/// to the same values, so any edit to one must be repeated in the other, or the two will
 	/// silently drift apart.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
         /// <summary>
         /// Builds a new configuration on every call, so a caller can change the returned object

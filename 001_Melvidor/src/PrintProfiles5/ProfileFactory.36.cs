@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// <summary>
     /// Builds default slicing configurations.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Creates the primary default configuration.

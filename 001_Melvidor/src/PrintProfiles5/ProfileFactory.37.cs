@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// IV_InfillIncrement. If you change any other setting in one method, copy the change to the
     /// other, or the profiles will silently differ in more than that one increment.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile, with IV_InfillIncrement set to 1. Every call returns a new

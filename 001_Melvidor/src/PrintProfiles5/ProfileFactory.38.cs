@@ -7,7 +7,7 @@ namespace PrintProfiles5 {
     /// in the other as well, or the two presets will drift apart in more than that one setting. The
     /// class has no state, so both methods can be called from anywhere and in any order.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard preset with IV_InfillIncrement set to 1. Every call builds a new

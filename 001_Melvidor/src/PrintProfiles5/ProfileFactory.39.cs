@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds two static factory methods that each return a fully populated Configuration preset.
     /// The class keeps no state, so the methods can be called from any thread and in any order.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset. Its only difference from CreateAlternateProfile11 is

@@ -3,7 +3,7 @@ namespace PrintProfiles5 {
     /// Static factory for fixed configuration presets used as test data. It has no state; each
     /// method only builds and returns a new Configuration.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the baseline preset. Every value is a fixed literal and nothing is read from disk

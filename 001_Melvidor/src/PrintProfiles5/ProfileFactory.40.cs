@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// build the object with an object initializer, so any property of Configuration that is not
     /// listed keeps whatever default the Configuration constructor gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default parameter set for 0.3 mm layers and a 0.6 mm nozzle, with

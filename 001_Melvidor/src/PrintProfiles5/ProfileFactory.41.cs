@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// to every property, so a change made to one set leaves the two profiles out of step unless it
     /// is repeated in the other.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Each call runs a fresh object initializer and returns a new

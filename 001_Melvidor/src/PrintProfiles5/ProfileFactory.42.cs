@@ -8,7 +8,7 @@ namespace PrintProfiles5
     /// added to both methods. If it is left out of one, that profile silently keeps whatever
     /// default the type gives, and the two profiles no longer differ in that one value only.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard starting profile. This is the version with IV_InfillIncrement set to

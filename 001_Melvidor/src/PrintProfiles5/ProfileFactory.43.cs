@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Static factory for the built-in profile sets. It holds no state, and each method returns a
     /// new, independent Configuration instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default built-in slicing profile and returns it fully populated through one

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Builds the two stock parameter sets for a 0.3 mm layer and a 0.6 mm nozzle. Each call
     /// returns a new Configuration, so a caller can edit its copy without touching later results.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard profile. Every value is written out in full here and again in

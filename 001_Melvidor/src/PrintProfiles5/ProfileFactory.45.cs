@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// one being built from the other, which keeps each method independent but means any shared
     /// value has to be changed in both places.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds a new Configuration on every call, so a caller can change the returned object

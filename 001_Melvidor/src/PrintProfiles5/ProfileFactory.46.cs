@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// state, so both methods can be called from any thread and in any order, and repeated calls
     /// always give equal results.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Every call creates a new Configuration, so a caller can

@@ -8,7 +8,7 @@ namespace PrintProfiles5
     /// only one method makes the profiles differ in more than interior infill spacing, so any such
     /// edit has to go into both.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Its only difference from CreateAlternateProfile22 is

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Static holder for the two default profiles. It has no state of its own, so both factory
     /// methods can be called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard default profile. Each call returns a new Configuration, so a caller

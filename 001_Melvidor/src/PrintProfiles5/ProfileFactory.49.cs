@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Holds the two built-in profiles as static factory methods. It keeps no state, so the methods
     /// may be called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the built-in profile whose IV_InfillIncrement is 1. Every other value is the

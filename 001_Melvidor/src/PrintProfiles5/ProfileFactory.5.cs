@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// you change a shared setting, make the same edit in both methods or the profiles will drift
     /// apart.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default profile with IV_InfillIncrement set to 1. Every call builds a new

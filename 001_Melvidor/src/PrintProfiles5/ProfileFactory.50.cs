@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds preset slicer profiles. It keeps no state, and both factory methods are static and set
     /// every value inline. Callers use them without creating an instance of this class.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         static public Melvidor.Configuration.Configuration CreateStandardProfile14() => new Melvidor.Configuration.Configuration()
         {

@@ -6,7 +6,7 @@ namespace PrintProfiles5
 	/// full copies of each other, not one derived from the other. A default changed in one method
 	/// must be changed in the other too, or the profiles will drift apart without any warning.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Returns a new Configuration on every call, so a caller can edit the result without

@@ -2,7 +2,7 @@ using Melvidor.Configuration;
 
 namespace PrintProfiles5
 {
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the full parameter set from scratch in a single object initializer, so every call

@@ -7,7 +7,7 @@ namespace PrintProfiles5
     /// files, so changing a number here changes what every caller gets. The class has no fields and
     /// both factories are static, so calls do not affect each other.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard profile. Each call creates a new Configuration, so a caller can

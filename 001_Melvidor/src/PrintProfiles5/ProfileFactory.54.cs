@@ -5,7 +5,7 @@ namespace PrintProfiles5
 	/// <summary>
 	/// Profile configuration slicer
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Returns a fresh Configuration on every call, so a caller may change its copy without

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// and on the defaults inside Configuration. Any property not named in an initializer keeps
     /// whatever default Configuration gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 		/// <summary>
 		/// Returns a new Configuration on every call, so a caller can change the result without

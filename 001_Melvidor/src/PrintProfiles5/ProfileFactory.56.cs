@@ -4,7 +4,7 @@ namespace PrintProfiles5
 /// Static factory for the default slicing settings. Each method builds a complete Configuration
 /// from literals and reads no input or state, so every call returns the same values.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
 /// <summary>
 /// Returns a new Configuration on every call. A caller may edit its copy without changing what

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Holds the factory methods that build the built-in slicing profiles. It has no state, so its
     /// methods can be called from anywhere without setup.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the starting profile. Each call returns a new Configuration, so a caller can edit

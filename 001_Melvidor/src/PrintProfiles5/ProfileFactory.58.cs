@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds no state and only hands out ready-made settings, so any number of callers can use it
     /// at once without affecting each other.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Every call builds a new Configuration, so a caller may change the returned profile

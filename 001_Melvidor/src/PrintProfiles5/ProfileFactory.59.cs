@@ -5,7 +5,7 @@ namespace PrintProfiles5 {
     /// Holds the two built-in slicing presets. Both are built from the same literal values, and
     /// nothing is cached between calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard built-in preset as a new Configuration on every call. No instance

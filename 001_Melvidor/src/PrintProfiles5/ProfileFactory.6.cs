@@ -7,7 +7,7 @@ namespace PrintProfiles5
     /// lists, so any other value changed in one method must be changed in the other by hand.
     /// Otherwise the profiles will differ in more than the inner infill spacing.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may edit the result without

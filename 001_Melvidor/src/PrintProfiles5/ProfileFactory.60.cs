@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds only static factory methods and no state, so calls never affect one another and need
     /// no instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds a fresh Configuration on every call, so a caller can change the result without

@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// members are static factories. Callers can take either set and change the returned object
     /// freely.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds a new Configuration on every call. Each caller gets its own instance and can

@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// from literal values. Nothing here is cached or shared, so the class carries no state and
     /// both methods can be called from any thread.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 		
 		/// <summary>

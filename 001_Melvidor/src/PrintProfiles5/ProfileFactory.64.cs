@@ -7,7 +7,7 @@ namespace PrintProfiles5
     /// than one built from the other. Because of that, the single difference between them is
     /// visible only by comparing the two blocks line by line.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a newly built Configuration on every call, so a caller that edits the returned

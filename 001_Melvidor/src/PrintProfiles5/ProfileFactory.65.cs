@@ -4,7 +4,7 @@ namespace PrintProfiles5
     /// Holds only static factory methods and no state, so any caller can use it without creating an
     /// instance. Every profile it returns is a fresh object that no other caller shares.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard default profile. Each call creates a new Configuration, so a caller

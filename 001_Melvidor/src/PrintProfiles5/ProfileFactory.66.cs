@@ -7,7 +7,7 @@ namespace PrintProfiles5
     /// Every Configuration property is set explicitly in both, so neither result depends on the
     /// defaults of the Configuration type.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard profile. It differs from CreateZeroIvIncrementConfiguration only in

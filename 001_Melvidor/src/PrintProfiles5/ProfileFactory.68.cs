@@ -7,7 +7,7 @@ namespace PrintProfiles5
     /// explicitly. Any property of Configuration not listed keeps whatever default Configuration
     /// itself gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         public static Configuration CreateDefaultProfile14() => new Configuration()
         {

@@ -7,7 +7,7 @@ namespace PrintProfiles5
     /// keeps no state between calls. Both methods are static, so an instance of this class is never
     /// needed.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile for a 0.3 mm layer and a 0.4 mm nozzle. A new Configuration

@@ -11,7 +11,7 @@ namespace PrintProfiles5
     /// increment. Both lists name the members in the same order, so a side-by-side comparison shows
     /// such a drift at once.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
         /// <summary>

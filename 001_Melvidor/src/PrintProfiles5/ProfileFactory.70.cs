@@ -2,7 +2,7 @@ using Melvidor.Configuration;
 
 namespace PrintProfiles5;
 
-public class ProfileFactory
+public partial class ProfileFactory
 {
     public static Melvidor.Configuration.Configuration CreateStandardProfile2()
     {

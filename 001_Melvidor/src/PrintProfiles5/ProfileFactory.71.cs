@@ -7,7 +7,7 @@ namespace PrintProfiles5 {
     /// caller. Both entry points must stay value-for-value identical. An edit made to only one of
     /// them makes the two presets silently diverge, and nothing here checks that they match.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Returns a new Configuration on every call, so no instance is shared. The object
         /// initializer runs after the Configuration constructor, so every value listed here

@@ -6,7 +6,7 @@ namespace PrintProfiles5
     /// Static factory for two preset Configuration objects. The class keeps no state, so both
     /// methods can be called in any order and from any thread.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds a fresh Configuration on every call, so a caller can change the result without

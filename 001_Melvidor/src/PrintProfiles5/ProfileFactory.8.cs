@@ -9,7 +9,7 @@ namespace PrintProfiles5
     /// other, or the profiles will differ in more than that one value. A shared base builder would
     /// keep them in step, but as written nothing enforces it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, because the expression body runs object

@@ -5,7 +5,7 @@ namespace PrintProfiles5
     /// settings object in one object initializer, so no step depends on another, and there is no
     /// ordering rule between the assignments.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller may change the result without

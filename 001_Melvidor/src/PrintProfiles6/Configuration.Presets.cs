@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// both methods or the presets will drift apart. Comparing the two bodies side by side should
     /// show exactly one differing line.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the preset whose IV_InfillIncrement is 1. Every call allocates a new

@@ -5,7 +5,7 @@ namespace PrintProfiles6;
 /// same order, and every value matches except IV_InfillIncrement. A change to any shared value has
 /// to be made in both methods, or the two profiles will drift apart by more than that one setting.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds a new Configuration on every call, so a caller can edit the returned object without

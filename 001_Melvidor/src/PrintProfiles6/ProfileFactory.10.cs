@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// so each call returns an instance the caller owns and may change without affecting later
     /// calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard profile. Every value is set explicitly here, so the profile does

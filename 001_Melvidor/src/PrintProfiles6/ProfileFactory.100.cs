@@ -7,7 +7,7 @@ namespace PrintProfiles6;
 /// lists match value for value except IV_InfillIncrement. A change meant for both profiles must be
 /// made in both methods, or the profiles will drift apart without any warning.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Returns a new Configuration object on every call, so a caller can change the result without

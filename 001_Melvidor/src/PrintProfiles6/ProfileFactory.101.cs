@@ -10,7 +10,7 @@ namespace PrintProfiles6
     /// property added to one list and not the other makes the two profiles drift apart without any
     /// error, because object initializers do not require every property to be set.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call. A caller that edits the result does not

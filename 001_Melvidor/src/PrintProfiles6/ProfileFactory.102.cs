@@ -8,7 +8,7 @@ namespace PrintProfiles6
     /// copies of every value, and nothing ties them together. Keep them in step by hand wherever
     /// the sets are meant to agree.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the first ready-made parameter set. Each call returns a new Configuration, so a

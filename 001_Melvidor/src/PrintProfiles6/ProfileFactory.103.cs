@@ -9,7 +9,7 @@ namespace PrintProfiles6
     /// and each call returns a new Configuration, so a caller can change the profile it receives
     /// without affecting later calls or the other profile.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile, with the inner infill increment (IV_InfillIncrement) set to

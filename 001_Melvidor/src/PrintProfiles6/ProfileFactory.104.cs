@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// method builds its profile from literals alone and reads nothing from files, settings or
     /// other profiles.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default profile. A new Configuration object is created on every call, so a

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// except IV_InfillIncrement, so any other edit made to one list has to be copied into the
     /// other or the two profiles will drift apart without notice.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the main default profile, with IV_InfillIncrement set to 1. Every call creates a

@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// literal 0.6. Moving to another nozzle means rewriting every such factor, not only the last
     /// property.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
 

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// infill spacing (IV_InfillIncrement), so any other value changed in one method must be copied
     /// to the other to keep that rule.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default profile, with middle-of-model infill at an increment of 1.0. Every

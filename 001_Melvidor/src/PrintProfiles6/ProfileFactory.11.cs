@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// one list must be copied to the other. Otherwise the two profiles stop differing only in
     /// IV_InfillIncrement.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default settings set, with IV_InfillIncrement = 1. Each call returns a new

@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// complete literal list instead of being derived from a shared base. Comparing the two
     /// therefore means comparing them line by line.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration with one built-in profile's full value set. The only

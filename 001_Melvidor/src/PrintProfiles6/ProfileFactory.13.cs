@@ -4,7 +4,7 @@ namespace PrintProfiles6;
 /// Supplies the two default slicing profiles through static methods. Nothing is cached: every call
 /// allocates and fills a new Configuration.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds the standard default profile. Each call creates a fresh Configuration, so a caller

@@ -5,7 +5,7 @@ namespace PrintProfiles6
 	/// region's temperatures, fans, extrusion, speeds, supports, raft, bridges, retraction and
 	/// waste tower spelled out. The class holds no state, and both methods are static.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Returns a new Configuration on every call, so a caller can change the result without

@@ -6,7 +6,7 @@ namespace PrintProfiles6;
 /// state between calls, so the methods can be called in any order and from any thread without
 /// affecting each other. Each method returns an instance that belongs to the caller alone.
 /// </summary>
-public class ProfileFactory {
+public partial class ProfileFactory {
 	/// <summary>
 	/// Each call returns a fresh Configuration filled from literal values only. Nothing is read
 	/// from a file, passed in or cached, so the result is the same on every call and never null.

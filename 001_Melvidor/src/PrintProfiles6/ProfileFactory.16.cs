@@ -7,7 +7,7 @@ namespace PrintProfiles6 {
     /// the same properties to the same values except IV_InfillIncrement, so a change to any other
     /// value must be made in both to keep them differing by that one setting.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Standard profile. Slice thickness is 0.15 and nozzle diameter 0.4, and several values
         /// below line up with those two numbers.

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Supplies ready-made Configuration profiles through static methods. The class has no state,
     /// so the methods can be called from any thread, and each call returns its own object.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard profile. Each call returns a new Configuration, so a caller may

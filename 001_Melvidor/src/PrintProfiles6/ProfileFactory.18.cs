@@ -2,7 +2,7 @@ using Melvidor.Configuration;
 
 namespace PrintProfiles6
 {
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
 

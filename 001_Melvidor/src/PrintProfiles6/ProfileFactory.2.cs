@@ -5,7 +5,7 @@ namespace PrintProfiles6;
 /// Holds the built-in slicing defaults as two static factory methods. The class has no state, so it
 /// never needs to be instantiated.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds the standard profile. Each call returns a new Configuration, so a caller can change

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Factory for two preset slicing configurations. Each call returns a new instance, so callers
     /// may change the result without affecting later calls or the other preset.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateDefaultConfiguration4() => new Melvidor.Configuration.Configuration
         {

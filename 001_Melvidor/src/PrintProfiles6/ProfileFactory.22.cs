@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// changed in the other too, or the profiles will drift apart in ways the method names do not
     /// show. The methods are static and read no state, so the class never needs an instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can change the returned profile

@@ -8,7 +8,7 @@ namespace PrintProfiles6
     /// and differ in only one value. Any change to a shared value has to be made in both bodies, or
     /// the alternative set will drift from the standard one in more than its infill increment.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard parameter set. Each call returns a new Configuration, so a caller

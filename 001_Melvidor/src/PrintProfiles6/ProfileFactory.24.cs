@@ -7,7 +7,7 @@ namespace PrintProfiles6 {
     /// differ only in IV_InfillIncrement, so any other default changed in one method has to be
     /// changed in the other, or the two profiles will drift apart.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can edit the result without
         /// affecting later calls or the other profile. The values are in the same units as the

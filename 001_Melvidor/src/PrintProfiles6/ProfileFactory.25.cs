@@ -4,7 +4,7 @@ namespace PrintProfiles6 {
 	/// populated parameter set, and the two sets are listed property by property in the same order.
 	/// Keeping that order makes a side-by-side comparison show only the intended difference.
 	/// </summary>
-	public class ProfileFactory {
+	public partial class ProfileFactory {
 		/// <summary>
 		/// This builds the standard reference set. It is identical to CreateVariantConfiguration
 		/// except that IV_InfillIncrement is 1 here and 0 there. When a value is edited, check

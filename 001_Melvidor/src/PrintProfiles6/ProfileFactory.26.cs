@@ -10,7 +10,7 @@ namespace PrintProfiles6
     /// or the two profiles will drift apart without notice. A property missing from both
     /// initializers keeps whatever default the Configuration constructor gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         public static Configuration CreateStandardProfile24()
         {

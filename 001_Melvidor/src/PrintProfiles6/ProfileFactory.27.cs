@@ -8,7 +8,7 @@ namespace PrintProfiles6
     /// Builds the two slicing profiles. Each call returns a new Configuration, so a caller may
     /// change its copy without touching the other profile or later calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Standard profile. It differs from BuildZeroInfillIncrementSettings only in

@@ -9,7 +9,7 @@ namespace PrintProfiles6
     /// initializers, or the alternate preset will quietly drift from the default in more than that
     /// one field.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         public static Melvidor.Configuration.Configuration CreateDefaultProfile()
         {

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Builds two complete settings objects in code. Neither reads a file or shared state. The two
     /// methods assign the same properties in the same order, so they can be compared line by line.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can change the result without

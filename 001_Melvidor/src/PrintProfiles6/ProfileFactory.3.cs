@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// must be changed in the other too, or the presets will drift apart in more than that one
     /// value.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 		/// <summary>
 		/// Builds the standard preset. Each call returns a new Configuration object, so a caller

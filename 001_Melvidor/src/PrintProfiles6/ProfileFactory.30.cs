@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Holds two fixed slicing profiles built for a 0.4 nozzle and a 0.3 layer height. Nothing else
     /// in the class has state; both methods are static and read no input.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Every call returns a new Configuration, so a caller can edit

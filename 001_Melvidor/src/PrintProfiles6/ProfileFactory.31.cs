@@ -3,7 +3,7 @@ namespace PrintProfiles6
     /// <summary>
     /// Builds complete slicing profiles. Each call returns its own new configuration object.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 		/// <summary>
 		/// Get default configuration

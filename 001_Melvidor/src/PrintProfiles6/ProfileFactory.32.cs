@@ -7,7 +7,7 @@ namespace PrintProfiles6;
 /// not copy from the other method, so the two value lists are separate code that only has matching
 /// contents.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
   {
     /// <summary>
     /// Builds the default profile. Each call returns a new Configuration, so a caller can edit its

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Builds the fixed slicing profiles. Every call returns a new Configuration instance, so a
     /// caller can change the object it gets without affecting any other caller or any later call.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default profile. Nothing is read from files or settings, so the result

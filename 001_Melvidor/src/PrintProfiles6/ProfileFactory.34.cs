@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// fresh Configuration, so a caller can change the returned object without affecting other
     /// profiles or later calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Any Configuration property not set in this initializer keeps

@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// of properties, and they differ only in the inner infill spacing, so the two stay in step
     /// only as long as both are edited together.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the main built-in profile. Each call creates a new Configuration through an

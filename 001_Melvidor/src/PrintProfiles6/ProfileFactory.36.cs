@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Holds no state. Both factory methods are static and return a freshly built, fully listed
     /// settings object on every call, so nothing here needs an instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the first stock profile, with IV_InfillIncrement set to 1. It shares every other

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Holds the two built-in presets as static factory methods. The class keeps no state, so the
     /// methods can be called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the first preset. Each call creates a new Configuration, so a caller can change

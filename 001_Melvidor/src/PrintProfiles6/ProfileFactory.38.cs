@@ -10,7 +10,7 @@ namespace PrintProfiles6
 	/// Static factory that hands out two preset Configuration profiles. It holds no state, so calls
 	/// never affect each other.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
         /// <summary>
         /// Builds a new Configuration on every call, so a caller may edit the returned profile

@@ -7,7 +7,7 @@ namespace PrintProfiles6 {
     /// allocates a new Configuration, so a caller can change the returned object without affecting
     /// later calls or the other preset.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the first preset. Any value changed here must be changed in GetAlternatePreset

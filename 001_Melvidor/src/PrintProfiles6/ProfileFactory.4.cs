@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// IV_InfillIncrement. An edit to any other value must be made in both methods, or the two
     /// profiles will drift apart.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard parameter set. It returns a new Configuration on every call, so a

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// not derived from each other. A default changed in one method is not picked up by the other.
     /// Keep the two lists in step so that the only difference stays the one in IV_InfillIncrement.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Each call returns a new Configuration object, so a caller

@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// Configuration object, so a caller can edit the result without changing what later calls
     /// return.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset. Every value is set explicitly in the initializer, so this

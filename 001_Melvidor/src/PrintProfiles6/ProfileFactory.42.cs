@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Supplies two preset slicing configurations. Each call builds a new Configuration, so a
     /// caller that edits the result does not alter later results from either method.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default preset. Several values are tied to SliceThickness = 0.2 and

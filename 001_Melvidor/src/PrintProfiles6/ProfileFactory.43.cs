@@ -9,7 +9,7 @@ namespace PrintProfiles6
 	/// any shared setting has to be made in both methods, or the profiles will drift apart in more
 	/// than the two intended fields.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// Builds the default profile. Every call creates a fresh object, so a caller that edits

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Factory for the two predefined profiles. It holds no state, and both methods are static and
     /// return independent instances.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard profile with a fixed set of literal settings. It takes no input and

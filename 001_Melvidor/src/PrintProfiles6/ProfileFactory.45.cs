@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// two methods do not share any values. Each one spells out the full parameter list on its own,
     /// so a setting that should hold in both profiles must be edited in both places.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard starting profile. IV_InfillIncrement is 1 here, which is the one

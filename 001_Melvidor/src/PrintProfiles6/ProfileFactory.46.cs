@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Builds the two fixed default setting sets. The methods share no code, so the two lists must
     /// be kept in step by hand, and only the IV_InfillIncrement line should differ between them.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard default profile. A new Configuration is created on every call, so a

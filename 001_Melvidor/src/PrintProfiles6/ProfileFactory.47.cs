@@ -9,7 +9,7 @@ namespace PrintProfiles6
     /// Supplies the two built-in default print profiles. Both are built by CreateBaseProfile, so
     /// shared defaults need changing in one place only.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 #pragma warning disable CS1591
 

@@ -2,7 +2,7 @@ using Melvidor.Configuration;
 
 namespace PrintProfiles6;
 
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds the standard default profile as a new Configuration on every call. Callers can change

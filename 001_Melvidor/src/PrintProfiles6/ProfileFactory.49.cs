@@ -9,7 +9,7 @@ namespace PrintProfiles6
     /// change to any other setting has to be made in both methods, or the presets will drift apart.
     /// The class holds no state, so the methods can be called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard preset, with an internal volume infill increment of 1. Each call

@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// derived from the other. A change to any shared value must be made in both methods, or the
     /// profiles will drift apart without any error.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Each call constructs a new Configuration, so a caller that

@@ -6,7 +6,7 @@ namespace PrintProfiles6;
 /// Builds the built-in print profiles; each call returns a new Configuration instance, so a caller
 /// may edit the result without touching any other profile.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Fills in every slicing, cooling, support, raft, retraction and tool setting from fixed

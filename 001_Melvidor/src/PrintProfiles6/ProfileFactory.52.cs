@@ -6,7 +6,7 @@ namespace PrintProfiles6
   /// Stateless factory with only static methods. Each method returns a complete, independent print
   /// profile, so callers never share a Configuration instance.
   /// </summary>
-  public class ProfileFactory
+  public partial class ProfileFactory
   {
     /// <summary>
     /// Builds the standard default profile: temperatures, fan speeds, wall, infill, support,

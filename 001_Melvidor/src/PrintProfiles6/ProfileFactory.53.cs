@@ -10,7 +10,7 @@ namespace PrintProfiles6
     /// fill the same fields in the same grouped order, so the two lists can be compared line by
     /// line. No state is kept between calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard default profile with every field listed under its section heading.

@@ -12,7 +12,7 @@ namespace PrintProfiles6
 /// nozzle or layer height alone therefore leaves those widths and offsets at values chosen
 /// alongside 0.6 and 0.4.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Returns a new Configuration holding the standard parameter set. It is the reference profile,

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// compared line by line. When one value is changed, check whether the other method should get
     /// the same change. Otherwise the two profiles will drift apart in ways that are not meant.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration filled in with one object initializer, so every call gives

@@ -8,7 +8,7 @@ namespace PrintProfiles6 {
     /// IV_InfillIncrement. Any other value changed in one method must also be changed in the other,
     /// or the profiles will differ in more than that one field.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Each call returns a new Configuration instance, so a caller can change the result
         /// without affecting later calls or the other profile. IV_InfillIncrement is 1 here and 0

@@ -9,7 +9,7 @@ namespace PrintProfiles6
     /// initializers, because nothing shares values between them. Keeping the two lists in the same
     /// order makes that single difference easy to see when comparing them.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds a fresh Configuration on every call, so a caller may change the result without

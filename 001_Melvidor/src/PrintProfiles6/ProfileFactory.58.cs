@@ -8,7 +8,7 @@ namespace PrintProfiles6
 	/// generation enabled. Both use a waste tower of 40 by 16 centred at (175, 187). The two
 	/// profiles differ only in the inner-volume infill step.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 		/// <summary>
 		/// This method builds the reference profile. The inner-volume infill step is 1 here, and

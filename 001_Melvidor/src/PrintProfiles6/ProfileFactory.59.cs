@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// slicing. The class keeps no state, so the methods can be called in any order and any number
     /// of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile as a single object initializer. Properties not listed keep

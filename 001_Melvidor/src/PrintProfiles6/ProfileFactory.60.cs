@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Holds no state. Each factory method builds a full Configuration in a single object
     /// initializer, so the two profiles are independent values with no shared base object.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can edit the result without

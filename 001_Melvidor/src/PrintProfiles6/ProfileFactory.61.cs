@@ -5,7 +5,7 @@ namespace PrintProfiles6
  /// <summary>
  /// Provides configuration methods for the SOLVITEC.Slicer application.
  /// </summary>
- public class ProfileFactory
+ public partial class ProfileFactory
  {
  /// <summary>
  /// Returns a new Configuration on every call, so a caller can edit the result without changing

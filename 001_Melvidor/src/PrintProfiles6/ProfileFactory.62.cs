@@ -1,6 +1,6 @@
 namespace PrintProfiles6
 {
-    public class ProfileFactory 
+    public partial class ProfileFactory 
     {
         public static Melvidor.Configuration.Configuration CreateDefaultProfile3()
             {

@@ -8,7 +8,7 @@ namespace PrintProfiles6
     /// profile does not change another. The two methods differ in only one setting,
     /// IV_InfillIncrement (1 versus 0), so a change to any other value normally belongs in both.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
         public static Melvidor.Configuration.Configuration CreateDefaultProfile17()

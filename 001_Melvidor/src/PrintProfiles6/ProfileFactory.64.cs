@@ -5,7 +5,7 @@ namespace PrintProfiles6;
 /// (SliceThickness). The two factory methods carry identical values except IV_InfillIncrement, so
 /// any other change made to one set must be copied to the other or they drift apart.
 /// </summary>
-public class ProfileFactory {
+public partial class ProfileFactory {
     /// <summary>
     /// Builds the standard set, with IV_InfillIncrement = 1. Every call returns a new Configuration
     /// instance, so a caller can edit the result without affecting later calls or the variant set.

@@ -8,7 +8,7 @@ namespace PrintProfiles6
     /// IV_InfillIncrement. When one shared value changes in one method, change it in the other too,
     /// or the two profiles will differ in more than internal-void infill spacing.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Every call creates and returns a new Configuration instance,

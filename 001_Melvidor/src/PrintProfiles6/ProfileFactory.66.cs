@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// a fully populated object built with an object initializer, so any property not listed keeps
     /// whatever default the Configuration type gives it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the standard preset. A new object is returned on every call, so callers each own

@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// tuned in one profile, copy the change into the other, or they will drift apart in ways
     /// beyond the one intended difference.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         #region A22_Default  
 

@@ -18,7 +18,7 @@ namespace PrintProfiles6
     /// 2.2 × 0.4. If NozzleDiameter or SliceThickness changes, review these derived widths along
     /// with it.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// every call, so a caller can change the returned object without affecting later calls or the
     /// other preset.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default preset. Every property here is set to the same value in

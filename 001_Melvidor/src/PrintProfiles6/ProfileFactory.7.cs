@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// methods are static, so it never needs an instance. Each profile is built fully inline, not
     /// derived from the other.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile as a new Configuration on every call. Callers can change the

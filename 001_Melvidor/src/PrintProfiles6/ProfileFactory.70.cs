@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Builds the two fixed print profiles. Both methods return a new Configuration on every call,
     /// so a caller may change the result without affecting the other profile or a later call.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Standard profile. Every parameter is set explicitly here, so this profile does not

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// two factories assign the same properties with the same values, except IV_InfillIncrement.
     /// Any value changed in one must be changed in the other unless the difference is intended.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a full standard set: a 260 extruder and 70 bed temperature, 0.1 slices with a

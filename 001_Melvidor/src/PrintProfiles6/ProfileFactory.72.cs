@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Static factory for the two built-in profiles. Each method fills every property in one object
     /// initializer and keeps no shared instance.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile as a new Configuration on every call. Callers may change the

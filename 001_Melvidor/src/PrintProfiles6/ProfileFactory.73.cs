@@ -6,7 +6,7 @@ namespace PrintProfiles6;
 /// Holds two fixed slicing profiles as static factory methods. Nothing is cached in fields, so the
 /// class keeps no state between calls.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
     /// <summary>
     /// Builds a new Configuration on every call. A caller can change the returned object without

@@ -7,7 +7,7 @@ namespace PrintProfiles6
   /// builds a new Configuration, so a caller can edit the returned object without affecting any
   /// later call or the other preset.
   /// </summary>
-  public class ProfileFactory
+  public partial class ProfileFactory
   {
     /// <summary>
     /// Returns a new Configuration with every property set from the literals below. Only the

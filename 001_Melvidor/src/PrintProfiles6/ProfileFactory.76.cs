@@ -1,6 +1,6 @@
 namespace PrintProfiles6;
 
-public class ProfileFactory
+public partial class ProfileFactory
 {
 	/// <summary>
 	/// Builds a new configuration on every call, so the caller owns the result and may change it

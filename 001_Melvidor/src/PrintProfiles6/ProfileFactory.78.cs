@@ -8,7 +8,7 @@ namespace PrintProfiles6
     /// in both methods, or the two will drift apart in settings other than the one they are meant
     /// to differ in.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so callers can modify the result without

@@ -10,7 +10,7 @@ namespace PrintProfiles6
     /// Holds the two built-in slicing profiles. Both are static factories with no shared state, so
     /// each can be called on its own and in any order.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default profile. Each call returns a new Configuration, so a caller can

@@ -6,7 +6,7 @@ namespace PrintProfiles6
 	/// to the same values, except IV_InfillIncrement. Edit a shared value in both methods, or the
 	/// profiles will differ in more than that one setting.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 
 		/// <summary>

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// <summary>
     /// Auto generated class to setup the configuration parameters
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Gets the default configuration.

@@ -4,7 +4,7 @@ namespace PrintProfiles6 {
     /// instance, so a caller can change the result without affecting later calls or the other
     /// factory method.
     /// </summary>
-    public class ProfileFactory {
+    public partial class ProfileFactory {
         /// <summary>
         /// Returns the full default profile as one object initializer. Any Configuration property
         /// not set here keeps the default its own declaration gives it, so leaving a line out

@@ -7,7 +7,7 @@ namespace PrintProfiles6
 	/// surface increment and maximum small width; any other value changed in one should be changed
 	/// in the other.
 	/// </summary>
-	public class ProfileFactory
+	public partial class ProfileFactory
 	{
 
 		/// <summary>

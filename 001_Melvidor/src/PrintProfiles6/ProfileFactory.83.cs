@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// settings. Any value changed in one must be changed in the other as well, unless it is meant
     /// to be the single setting that tells them apart, IV_InfillIncrement.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default profile, with IV_InfillIncrement set to 1. Every call makes a new

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// <summary>
     /// Provides preset <see cref="Melvidor.Configuration.Configuration">printing configurations</see>.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         #region Defaults
         /// <summary>

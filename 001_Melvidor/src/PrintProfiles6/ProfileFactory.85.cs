@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// rather than one deriving from the other, so any value changed in one must be changed in the
     /// other too, or the sets will differ in more than the inner infill spacing.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default parameter set. Each call returns a new Configuration, so a caller can

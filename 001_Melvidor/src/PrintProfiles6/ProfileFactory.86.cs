@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// below are multiples or fractions of those two numbers. Changing the nozzle or layer height
     /// without reviewing them leaves the preset inconsistent.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default preset. Within it, several values equal or scale one another.

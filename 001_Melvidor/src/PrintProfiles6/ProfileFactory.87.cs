@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Factory for the two fixed slicing presets. It holds no state; both methods are static and
     /// each call returns a separate object.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the standard preset for a 0.4 nozzle (NozzleDiameter) at 0.2 slices

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// member in the same order, so comparing them line by line shows their one difference,
     /// IV_InfillIncrement.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the profile whose IV_InfillIncrement is 1. Every other value matches

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Holds no state. Each factory method builds a complete parameter set in a single object
     /// initializer, so the two sets can be compared property by property.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can change the result without

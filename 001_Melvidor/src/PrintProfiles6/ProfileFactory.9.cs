@@ -9,7 +9,7 @@ namespace PrintProfiles6
     /// IV_InfillIncrement. Any other change has to be made in both lists, or the sets will drift
     /// apart without notice.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the default parameter set. Every call returns a new Configuration, so a caller

@@ -5,7 +5,7 @@ namespace PrintProfiles6
     /// property, so they are meant to be read together. Keep their initializer lists in the same
     /// order so a line-by-line diff shows only that one difference.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new, fully populated Configuration on every call, with no caching and no

@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Static factory for two fixed parameter sets. It holds no state, so both methods can be
     /// called in any order and any number of times.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the default parameter set, with IV_InfillIncrement set to 1. Each call builds a

@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Holds two fixed slicing profiles. Neither reads input or shared state, so each call gives
     /// the same settings.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can change the result without

@@ -3,7 +3,7 @@ namespace PrintProfiles6 {
 	/// Factory for the two built-in presets. Each call builds a new Configuration, so a caller can
 	/// change the one it gets without touching any other instance or the other preset.
 	/// </summary>
-	public class ProfileFactory {
+	public partial class ProfileFactory {
 		/// <summary>
 		/// Standard preset for a 0.4 mm nozzle at 0.2 mm layers, as set by NozzleDiameter and
 		/// SliceThickness. Its raft, first-layer, support and retraction settings are all enabled,

@@ -7,7 +7,7 @@ namespace PrintProfiles6
     /// same properties in the same order, and the only value that differs between them is
     /// IV_InfillIncrement.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns a new Configuration on every call, so a caller can edit its copy without

@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Holds only static factory methods and no state. Both methods return a fresh object on every
     /// call, and neither one depends on the other, on call order or on any input.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Builds the baseline parameter set with IV_InfillIncrement at 1.0f. Every value is a

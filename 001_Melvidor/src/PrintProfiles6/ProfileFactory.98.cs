@@ -7,7 +7,7 @@ using Melvidor.Configuration;
 /// from any thread and in any order. The two presets share every setting except the internal-infill
 /// spacing.
 /// </summary>
-public class ProfileFactory
+public partial class ProfileFactory
 {
 	/// <summary>
 	/// Returns the preset with IV_InfillIncrement at 1.0f and a 0.3 mm nozzle at 0.15 mm layers. A

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// kept as full copies rather than one built from the other, so every shared value appears
     /// twice in this file.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Returns the main built-in profile as a new Configuration each time it is called. Because

@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Builds the two slicing presets. Each factory call allocates and returns a new Configuration,
     /// so callers can change the result without affecting later calls.
     /// </summary>
-    public class ProfileFactory
+    public partial class ProfileFactory
     {
         /// <summary>
         /// Standard preset. CreateAlternatePreset4 repeats every assignment here and differs only

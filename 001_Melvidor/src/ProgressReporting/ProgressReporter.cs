@@ -4,7 +4,7 @@ using Slicer.Config;
 
 namespace ProgressReporting
 {
-    public class ProgressReporter
+    public partial class ProgressReporter
     {
         private BackgroundWorker _worker;
         public ProgressReporter(BackgroundWorker worker) 

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using System.IO;
-using Configuration.Persistence;
+using ConfigurationPersistence;
 using System.Security.Cryptography;
 using Melvidor.Configuration;
 using j2LEAoPdFZYPra0JsSf;

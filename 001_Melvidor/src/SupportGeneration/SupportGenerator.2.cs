@@ -15,7 +15,7 @@ using Parallelism;
 
 namespace SupportGeneration
 {
-	public class SupportGenerator : SupportGeneratorBase
+	public partial class SupportGenerator : SupportGeneratorBase
 	{
 		public SupportGenerator(Melvidor.Classic.Configuration.Configuration a, Melvidor.Classic.Configuration.PrintSettings b, List<Point2D> c, SupportJobContext d) : base(a, b, d)
 		{

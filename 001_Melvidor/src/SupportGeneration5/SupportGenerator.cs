@@ -22,7 +22,7 @@ namespace SupportGeneration5
     /// Emits the first-layer base as rings offset outward from the merged model and support
     /// footprint, drawn at the platform layer height.
     /// </summary>
-    public class SupportGenerator : RaftGenerator
+    public partial class SupportGenerator : RaftGenerator
     {
         private Configuration _conf;
         private SliceLayer _bplatform;

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
 
-namespace Configuration.Persistence
+namespace ConfigurationPersistence
 {
     /// <summary>
     /// Writes the configuration as AES-encrypted JSON whose key and IV are each sealed with an RSA

@@ -169,7 +169,7 @@ namespace Validation.Models
 
             var ms = new MemoryStream();
 
-            var store = new Configuration.Persistence.EncryptedConfigurationStore(this.GetConfiguration());
+            var store = new ConfigurationPersistence.EncryptedConfigurationStore(this.GetConfiguration());
             store.WriteEncrypted(ms);
 
             var arr = ms.ToArray();
