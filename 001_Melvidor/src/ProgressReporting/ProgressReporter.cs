@@ -4,7 +4,7 @@ using Slicer.Config;
 
 namespace ProgressReporting
 {
-    public partial class ProgressReporter
+    public class ProgressReporter
     {
         private BackgroundWorker _worker;
         public ProgressReporter(BackgroundWorker worker) 
