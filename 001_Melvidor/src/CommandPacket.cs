@@ -1,5 +1,6 @@
 using System;
 using Melvidor.Wifi.Enums;
+using Melvidor.Wifi.Commands;
 
 /// <summary>
 /// The wire format is a 2-byte big-endian total length, then a 2-byte big-endian command code, then

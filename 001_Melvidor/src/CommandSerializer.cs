@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Melvidor.Wifi.Implementations.JsonClasses;
+using Melvidor.Wifi.Commands;
 
 public static class CommandSerializer
 {

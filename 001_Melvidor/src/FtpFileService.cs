@@ -33,7 +33,7 @@ public static class FtpFileService
                 ftpClient.ReadTimeout = 15000;
                 
                 // The local file is overwritten, and the transfer is not verified after download.
-                return ftpClient.DownloadFile(@localFilePath, @remoteFilePath, true, FtpVerify.None, progress);
+                return ftpClient.DownloadFile(@localFilePath, @remoteFilePath, FtpLocalExists.Overwrite, FtpVerify.None, progress == null ? null : p => progress.Report(p.Progress)) == FtpStatus.Success;
             }
         }
         catch
@@ -65,9 +65,9 @@ public static class FtpFileService
 
                 // An existing remote file is overwritten, and missing remote directories are
                 // created.
-                return await ftpClient.UploadFileAsync(@localFilePath, @remoteFilePath, FtpExists.Overwrite, true,
-                    FtpVerify.None, cancellationTokenSource.Token,
-                    progress);
+                return await ftpClient.UploadFileAsync(@localFilePath, @remoteFilePath, FtpRemoteExists.Overwrite, true,
+                    FtpVerify.None, progress == null ? null : new Progress<FtpProgress>(p => progress.Report(p.Progress)),
+                    cancellationTokenSource.Token) == FtpStatus.Success;
             }
         }
         catch 

@@ -12,7 +12,7 @@ namespace DeviceStorage
     /// <summary>
     /// Keeps saved printers in SavedPrinters.dat and writes the whole list back after every change.
     /// </summary>
-    public class SavedDeviceStore : HALqjxgyiowjB74VOpo.ISavedPrinterStore
+    public class SavedDeviceStore : HALqjxgyiowjB74VOpo.IPrinterList
     {
         private readonly string _filePath;
 
@@ -30,6 +30,24 @@ namespace DeviceStorage
             get
             {
                 return _printers.FirstOrDefault(x => x.SerialNumber == serialNumber);
+            }
+        }
+
+        public IPrinterInfo GetBySerialNumber(string serialNumber)
+        {
+            return this[serialNumber];
+        }
+
+        /// <summary>
+        /// Puts the given entry in the place of the saved one with its serial number and saves.
+        /// </summary>
+        public void Update(IPrinterInfo printer)
+        {
+            int index = _printers.FindIndex(x => x.SerialNumber == printer.SerialNumber);
+            if (index >= 0)
+            {
+                _printers[index] = printer;
+                Save();
             }
         }
 

@@ -8,10 +8,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using LvtAyh2DB5Mucf2k2bX;
-using M8Je6N2d4W5i9T9Jgi8;
 using PrinterConnections;
-using QIJ2582oXZpkKENMr4k;
+using Melvidor.Wifi.Commands;
 using Melvidor.Printers.Enums;
 using Melvidor.Wifi.Enums;
 using Melvidor.Wifi.Implementations.JsonClasses;
@@ -181,7 +179,7 @@ namespace Networking
 		/// </summary>
 		public bool SendCommands(string serialNumber, params Command[] commands)
 		{
-			var data = JsonHelper.SerializeCommands(commands);
+			var data = CommandSerializer.SerializeCommands(commands);
 
 			_tcpClient.Client.ReceiveTimeout = 5000;
 			_tcpClient.Client.SendTimeout = 5000;
@@ -193,7 +191,7 @@ namespace Networking
 			}
 
 			//get response
-			var response = JsonHelper.DeserializeResponse(Receiv());
+			var response = CommandSerializer.DeserializeResponse(Receiv());
 			if (response == null)
 			{
 				return false;
@@ -289,6 +287,15 @@ namespace Networking
 				return;
 			}
 			var addresses = args[0] as Collection<Tuple<IPAddress, byte[]>>;
+			// The setting MELVIDOR_PRINTER_ADDRESS (an environment variable) names the one address
+			// that is greeted in place of every adapter's broadcast address: a printer stand-in on
+			// this machine, for tests and runs.
+			string printerAddress = Environment.GetEnvironmentVariable("MELVIDOR_PRINTER_ADDRESS");
+			if (!string.IsNullOrEmpty(printerAddress))
+			{
+				GetPrinterList(new IPEndPoint(IPAddress.Parse(printerAddress), 8001), null, ref addresses);
+				return;
+			}
 			// Retrieve the network interface cards
 			foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces().Where(x => x.OperationalStatus == OperationalStatus.Up).ToArray())
 			{
@@ -320,17 +327,22 @@ namespace Networking
 					break;
 				}
 			}
-			// Instantiate a DatagramSocket to send/receive broadcast messages and responses
-			Socket udpSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-
 			var idx = communicationNetworkInterface.GetIPProperties()?.GetIPv4Properties();
 			if (idx == null)
 			{
 				return;
 			}
+			GetPrinterList(broadcastIpEndPoint, idx, ref addresses);
+		}
+
+		private static void GetPrinterList(IPEndPoint broadcastIpEndPoint, IPv4InterfaceProperties idx, ref Collection<Tuple<IPAddress, byte[]>> addresses)
+		{
+			// Instantiate a DatagramSocket to send/receive broadcast messages and responses
+			Socket udpSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
 			// Ties outgoing traffic to this adapter so each interface is probed separately; the
 			// option expects the index in network byte order.
+			if (idx != null)
 			udpSocket.SetSocketOption(
 				SocketOptionLevel.IP,
 				SocketOptionName.MulticastInterface,

@@ -1,5 +1,5 @@
 using System.Net;
-using Commands;
+using Melvidor.Wifi.Commands;
 
 namespace PrinterConnections
 {

@@ -21,4 +21,12 @@ public enum VersionType : byte
     /// hardware change version
     /// </summary>
     hardware,
+    /// <summary>
+    /// printer name
+    /// </summary>
+    name,
+    /// <summary>
+    /// printer model
+    /// </summary>
+    model,
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Melvidor.Wifi.Commands;
 
 namespace Melvidor.Wifi.Implementations.JsonClasses
 {
