@@ -8,6 +8,16 @@ using App.Auth;
 using Base64Helpers;
 using Core;
 using UserAccounts;
+using Devices;
+using Dialogs;
+using Licensing;
+using Microsoft.Extensions.Options;
+using Models3;
+using Profile;
+using Sessions;
+using Updates;
+using UserModels;
+using Users;
 
 namespace AuthClient
 {
@@ -18,6 +28,14 @@ namespace AuthClient
         /// sign-in state at once.
         /// </summary>
         private readonly BehaviorSubject<bool> loginState;
+
+        /// <summary>
+        /// The sign-in server's address and the session cookie's domain come from the options.
+        /// </summary>
+        public AuthService(IOptions<TextPair> options) : base(options.Value.GetFirstText(), options.Value.GetSecondText())
+        {
+            this.loginState = new BehaviorSubject<bool>(false);
+        }
 
         public BehaviorSubject<bool> LoginState
         {
@@ -46,7 +64,7 @@ namespace AuthClient
                 Password = password,
             };
 
-            var result = await SendRequestAsync<TokenInfo, LoginRequest>("API/Account/Login", request, cancelToken.Token, null);
+            var result = await PostAsync<TokenInfo, LoginRequest>("API/Account/Login", request, cancelToken.Token, null);
             // The request may already have completed, but cancellation still wins: the status
             // becomes "Cancelled" and the token source is disposed here, so the caller must not
             // reuse or dispose it again.
@@ -57,7 +75,7 @@ namespace AuthClient
                 return result;
             }
 
-            if (result.IsSuccess())
+            if (result.HasSucceeded())
             {
                 // A successful response without a non-blank token leaves the session and
                 // LoginState unchanged.
@@ -78,8 +96,8 @@ namespace AuthClient
                 Token2fa = token2FA,
             };
 
-            var result = await SendRequestAsync<TokenInfo, TwoFactorResponse>("API/Account/EnableToken", request, CancellationToken.None, null);
-            if (result.IsSuccess())
+            var result = await PostAsync<TokenInfo, TwoFactorResponse>("API/Account/EnableToken", request, CancellationToken.None, null);
+            if (result.HasSucceeded())
             {
                 if (!string.IsNullOrWhiteSpace(result.Data?.Token))
                 {
@@ -96,8 +114,8 @@ namespace AuthClient
                 Token = token
             };
 
-            var result = await SendRequestAsync<TokenSubjectReader, TokenResponse>("API/Auth/ValidateToken", request, CancellationToken.None, null);
-            if (result.IsSuccess())
+            var result = await PostAsync<TokenSubjectReader, TokenResponse>("API/Auth/ValidateToken", request, CancellationToken.None, null);
+            if (result.HasSucceeded())
             {
                 // A non-blank token returned by validation replaces the stored session and
                 // republishes true, even if it was already signed in.
@@ -143,12 +161,12 @@ namespace AuthClient
             };
             // The email goes in the query string as Base64, so characters such as '@' and '+' do
             // not need URL escaping.
-            return await SendRequestAsync<bool, SessionTokenRequest>("UpgradeAccount", request, CancellationToken.None, new[] { new KeyValuePair<string, string>("email", Base64Codec.Encode(email)) });
+            return await PostAsync<bool, SessionTokenRequest>("UpgradeAccount", request, CancellationToken.None, new[] { new KeyValuePair<string, string>("email", Base64Codec.Encode(email)) });
         }
 
         public async Task<ApiResponse<AccessTokenRequest>> Register(RegistrationRequest request, CancellationTokenSource cancelToken)
         {
-            var result = await SendRequestAsync<AccessTokenRequest, RegistrationRequest>("API/Account/Create", request, cancelToken.Token, null);
+            var result = await PostAsync<AccessTokenRequest, RegistrationRequest>("API/Account/Create", request, cancelToken.Token, null);
             // As in Login, the result is marked "Cancelled" and the caller's token source is
             // disposed.
             if (cancelToken.IsCancellationRequested)
@@ -162,14 +180,14 @@ namespace AuthClient
 
         public async Task<ApiResponse<bool>> RestorePassword(string email)
         {
-            var result = await SendRequestAsync<bool, EmptyApiResponse>("Account/RecoveryAccount", new EmptyApiResponse { Email = email }, CancellationToken.None, null);
+            var result = await PostAsync<bool, EmptyApiResponse>("Account/RecoveryAccount", new EmptyApiResponse { Email = email }, CancellationToken.None, null);
 
             return result;
         }
 
         public async Task<ApiResponse<bool>> ResendConfirmationEmail(string email)
         {
-            var result = await SendRequestAsync<bool, EmptyApiRequest>("API/Account/ResendEmail", new EmptyApiRequest { Email = email }, CancellationToken.None, null);
+            var result = await PostAsync<bool, EmptyApiRequest>("API/Account/ResendEmail", new EmptyApiRequest { Email = email }, CancellationToken.None, null);
 
             return result;
         }
@@ -197,7 +215,7 @@ namespace AuthClient
 
         public async Task<ApiResponse<object>> UpdateAccount(string email, string systemName, string machineId, CancellationTokenSource cancelToken)
         {
-            var result = await SendRequestAsync<object, DeviceDto>("API/Account/RegisterDevice", new DeviceDto {
+            var result = await PostAsync<object, DeviceDto>("API/Account/RegisterDevice", new DeviceDto {
                 Id = machineId,
                 Name = systemName + ":" + Environment.UserName + @"\",
             }, cancelToken.Token, new[] { new KeyValuePair<string, string>("email", Base64Codec.Encode(email)) });

@@ -18,8 +18,10 @@ namespace CookieHelpers
                 Expires = DateTime.UtcNow.AddDays(1)
             };
 
+            // The setting MELVIDOR_COOKIE_DOMAIN (an environment variable) names the domain of the
+            // servers when they are stand-ins on this machine.
             if (isPermanent)
-                cookie.Domain = "melvidor.com";
+                cookie.Domain = Environment.GetEnvironmentVariable("MELVIDOR_COOKIE_DOMAIN") ?? "melvidor.com";
 
             return cookie;
         }

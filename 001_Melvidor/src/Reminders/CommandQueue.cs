@@ -44,7 +44,7 @@ namespace Reminders
             if (string.IsNullOrEmpty(userId))
             {
                 userId = Guid.NewGuid().ToString();
-                mcssConfig.SetValue(nameof(_userId), userId, null);
+                mcssConfig.SetString(nameof(_userId), userId, null);
             }
 
             // With isUded set, the configured token gets a leading "0"; both forms are read from

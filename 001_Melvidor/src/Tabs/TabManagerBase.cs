@@ -1471,16 +1471,16 @@ namespace Tabs
             if (isDental)
             {
                 ApiResponse<VersionInfo> settingsResponse = await cloudService.GetSettingsAsync();
-                return settingsResponse.IsSuccess() ? settingsResponse.Data : null;
+                return settingsResponse.HasSucceeded() ? settingsResponse.Data : null;
             }
             ApiResponse<VersionInfo> profileResponse = await cloudService.GetProfileAsync();
-            return profileResponse.IsSuccess() ? profileResponse.Data : null;
+            return profileResponse.HasSucceeded() ? profileResponse.Data : null;
         }
 
         public async Task<PrivacyPolicyStatus> GetUserByEmailAsync(string email)
         {
             ApiResponse<PrivacyPolicyStatus> response = await cloudService.GetPrinterAsync(email);
-            return response.IsSuccess() ? response.Data : null;
+            return response.HasSucceeded() ? response.Data : null;
         }
 
         public async Task ReconnectCloudAsync()
@@ -1491,7 +1491,7 @@ namespace Tabs
         public async Task<MessagePayload> GetTranslationsAsync(string language = "en")
         {
             ApiResponse<MessagePayload> response = await cloudService.GetUserAsync(language);
-            return response.IsSuccess() ? response.Data : null;
+            return response.HasSucceeded() ? response.Data : null;
         }
 
         /// <summary>
@@ -1532,7 +1532,7 @@ namespace Tabs
         public async Task<ApiResponse<TokenInfo>> Login(string login, string password, bool rememberMe)
         {
             ApiResponse<TokenInfo> response = await authService.Login(login, password, appState.GetCurrentWindow().GetArchive().GetTokenSource(SolviTecTasks.InCloudLogin));
-            if (!response.IsSuccess() || string.IsNullOrWhiteSpace(response.Data?.Token))
+            if (!response.HasSucceeded() || string.IsNullOrWhiteSpace(response.Data?.Token))
             {
                 return response;
             }
@@ -1544,7 +1544,7 @@ namespace Tabs
             if (rememberMe)
             {
                 string value = tokenStore.GetToken();
-                await authService.ValidateAccount(response.Data.GetTokenSubject().Email, response.Data.GetRefreshToken(), value);
+                await authService.ValidateAccount(response.Data.GetTokenSubject().Email, response.Data.GetClaimValue(), value);
             }
             ApplyToken(response.Data.Token);
             OnCloudLoggedIn(response.Data.Token);
@@ -1569,7 +1569,7 @@ namespace Tabs
         public async Task<ApiResponse<TokenInfo>> Verify2faAsync(string sessionId, string token2fa, bool rememberMe)
         {
             ApiResponse<TokenInfo> response = await authService.ChangePassword(sessionId, token2fa);
-            if (!response.IsSuccess() || string.IsNullOrWhiteSpace(response.Data?.Token))
+            if (!response.HasSucceeded() || string.IsNullOrWhiteSpace(response.Data?.Token))
             {
                 return response;
             }
@@ -1579,7 +1579,7 @@ namespace Tabs
             if (rememberMe)
             {
                 string value = tokenStore.GetToken();
-                await authService.ValidateAccount(response.Data.GetTokenSubject().Email, response.Data.GetRefreshToken(), value);
+                await authService.ValidateAccount(response.Data.GetTokenSubject().Email, response.Data.GetClaimValue(), value);
             }
             ApplyToken(response.Data.Token);
             OnCloudLoggedIn(response.Data.Token);
@@ -1603,7 +1603,7 @@ namespace Tabs
                 return false;
             }
             var response = await authService.GetProfile(userName);
-            if (response.IsSuccess())
+            if (response.HasSucceeded())
             {
                 SetCloudToken(response.Data.Token);
                 if (appState.IsDentalEdition())
@@ -1622,7 +1622,7 @@ namespace Tabs
                         ApplyToken(response.Data.Token);
                         OnCloudLoggedIn(response.Data.Token);
                         appState.SetFontSize(response.Data.GetSubject().Id);
-                        ((SubjectBase<bool>)authService.LoginState).OnNext(response.IsSuccess());
+                        ((SubjectBase<bool>)authService.LoginState).OnNext(response.HasSucceeded());
                         return true;
                     }
                 }
@@ -1631,11 +1631,11 @@ namespace Tabs
                     ApplyToken(response.Data.Token);
                     OnCloudLoggedIn(response.Data.Token);
                     appState.SetFontSize(response.Data.GetSubject().Id);
-                    ((SubjectBase<bool>)authService.LoginState).OnNext(response.IsSuccess());
+                    ((SubjectBase<bool>)authService.LoginState).OnNext(response.HasSucceeded());
                     return true;
                 }
             }
-            ((SubjectBase<bool>)authService.LoginState).OnNext(response.IsSuccess());
+            ((SubjectBase<bool>)authService.LoginState).OnNext(response.HasSucceeded());
             tokenStore.Reset();
             return false;
         }
@@ -1656,19 +1656,19 @@ namespace Tabs
         public async Task<ResponseStatus2> Register(RegistrationRequest registerData)
         {
             var response = await authService.Register(registerData, appState.GetCurrentWindow().GetArchive().GetTokenSource(SolviTecTasks.InCloudRegister));
-            return new ResponseStatus2(response.IsSuccess(), response.Code, response.Status);
+            return new ResponseStatus2(response.HasSucceeded(), response.Code, response.Status);
         }
 
         public async Task<ResponseStatus2> ResendConfirmationEmail(string email)
         {
             ApiResponse<bool> response = await authService.ResendConfirmationEmail(email);
-            return new ResponseStatus2(response.IsSuccess(), response.Code, response.Status);
+            return new ResponseStatus2(response.HasSucceeded(), response.Code, response.Status);
         }
 
         public async Task<ResponseStatus2> RestorePassword(string email)
         {
             ApiResponse<bool> response = await authService.RestorePassword(email);
-            return new ResponseStatus2(response.IsSuccess(), response.Code, response.Status);
+            return new ResponseStatus2(response.HasSucceeded(), response.Code, response.Status);
         }
 
         /// <summary>
@@ -1713,7 +1713,7 @@ namespace Tabs
         {
             List<string> languages = new List<string> { "pl-PL", "en", "ru-RU" };
             ApiResponse<string> response = await projectService.GetLocalized(languages.Contains(appState.AppSettings.Language) ? appState.AppSettings.Language : "en");
-            if (!response.IsSuccess())
+            if (!response.HasSucceeded())
             {
                 return;
             }

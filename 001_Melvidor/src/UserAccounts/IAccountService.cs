@@ -1,13 +1,12 @@
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
-using AccessTokens;
 using ApiModels;
 using Licensing;
 using Models3;
-using Registration;
-using SessionDevices;
-using TokenReaders;
+using Profile;
+using Sessions;
+using Users;
 using UserModels;
 
 namespace UserAccounts
@@ -18,7 +17,7 @@ namespace UserAccounts
     /// </summary>
     public interface IAccountService
     {
-        void SetAccessToken(string token);
+        void SetSession(string token);
 
         void ClearSession();
 

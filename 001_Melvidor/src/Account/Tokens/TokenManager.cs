@@ -22,7 +22,7 @@ namespace Account.Tokens
 			// must use the same message id.
 			string key = _fileLocator.Locate(StringResources.StringTable.GetMessage(554), null, null);
 			string value = fLInkdgHTRQTZcrIKrr.AesCipher.Encrypt(text, key);
-			_fileLocator.seanwNgfI45(StringResources.StringTable.GetMessage(55646), value, null);
+			_fileLocator.SetString(StringResources.StringTable.GetMessage(55646), value, null);
 			return text;
 		}
 

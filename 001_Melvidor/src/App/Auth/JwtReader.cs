@@ -1,7 +1,7 @@
 using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
 using Newtonsoft.Json;
-using pjJqTMLecN441gDCKPs;
+using Profile;
 using Melvidor.Wifi.Infrastructure.ApiClients.MelvidorId.Models;
 
 namespace App.Auth;

@@ -1,0 +1,58 @@
+// Stand-in host for the sign-in, cloud, notification, telemetry and update servers: one web server
+// on 127.0.0.1 (a free port, or the one given), each server under its own path (/auth/, /cloud/,
+// /notifications/, /telemetry/, /updates/). The program reaches each through its base-address
+// setting. Every answer is made from what the request carries and what earlier requests stored.
+using System;
+using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+
+namespace Stubs.CloudServers
+{
+    public sealed class Hosts : IDisposable
+    {
+        private readonly WebApplication _app;
+        public readonly SignInServer SignIn = new SignInServer();
+        public string Url { get; }
+
+        public Hosts(int port = 0)
+        {
+            var builder = WebApplication.CreateSlimBuilder();
+            builder.Logging.ClearProviders();
+            builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
+            _app = builder.Build();
+            SignIn.Map(_app, "/auth");
+            _app.StartAsync().GetAwaiter().GetResult();
+            Url = _app.Urls.First();
+        }
+
+        /// <summary>The reply shape of every server: {status, code, error, data}.</summary>
+        public static IResult Reply(string status, int code, object data = null, string error = null)
+        {
+            return Results.Json(new JsonObject
+            {
+                ["status"] = status,
+                ["code"] = code,
+                ["error"] = error,
+                ["data"] = data == null ? null : JsonSerializer.SerializeToNode(data),
+            });
+        }
+
+        public static async Task<JsonNode> Body(HttpRequest request)
+        {
+            return await JsonNode.ParseAsync(request.Body);
+        }
+
+        public void Dispose()
+        {
+            _app.StopAsync().GetAwaiter().GetResult();
+            _app.DisposeAsync().AsTask().GetAwaiter().GetResult();
+        }
+    }
+}
