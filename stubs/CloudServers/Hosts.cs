@@ -19,15 +19,20 @@ namespace Stubs.CloudServers
     {
         private readonly WebApplication _app;
         public readonly SignInServer SignIn = new SignInServer();
+        public readonly NotificationServer Notifications = new NotificationServer();
         public string Url { get; }
 
-        public Hosts(int port = 0)
+        /// <param name="notificationHub">The path of the notification hub under /notifications/, as the program names it.</param>
+        public Hosts(int port = 0, string notificationHub = "hub")
         {
             var builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
+            builder.Services.AddSignalR();
             _app = builder.Build();
+            _app.UseWebSockets();
             SignIn.Map(_app, "/auth");
+            Notifications.Map(_app, "/notifications", notificationHub);
             _app.StartAsync().GetAwaiter().GetResult();
             Url = _app.Urls.First();
         }

@@ -10,7 +10,7 @@ namespace Notifications2
     /// </summary>
     public interface INotificationService2
     {
-        void SetAccessToken(string token);
+        void SetSession(string token);
         void ClearSession();
         /// <summary>
         /// Pages of notifications, 10 items per page unless told otherwise.

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ApiModels;
 using Notifications3;
-using WifiDevices;
+using DeviceEvents;
+using Microsoft.Extensions.Options;
+using SessionModels;
 using ItemRanges;
 using Core;
 using Notifications2;
@@ -14,6 +16,15 @@ namespace Notifications4
     public class NotificationsClient : ApiClientBase, INotificationService2
     {
         readonly IWifiDeviceEvents deviceEvents;
+
+        /// <summary>
+        /// The notification server's address and the session cookie's name come from the options;
+        /// the device events are the notification hub's.
+        /// </summary>
+        public NotificationsClient(IOptions<ClientCredentials> options, IWifiDeviceEvents deviceEvents) : base(options.Value.GetFirstValue(), options.Value.GetSecondValue())
+        {
+            this.deviceEvents = deviceEvents;
+        }
 
         public void SetSession(string cookieString)
         {

@@ -12,7 +12,7 @@ using System.Text;
 
 using System.Threading.Tasks;
 
-using awGXaYILBbq0LS63AD9;
+using DeviceEvents;
 
 using EventPayloads;
 

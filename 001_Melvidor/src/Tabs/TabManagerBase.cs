@@ -1650,7 +1650,7 @@ namespace Tabs
             {
                 cloudService.SetToken(token);
             }
-            projectService.SetToken(token);
+            projectService.SetSession(token);
         }
 
         public async Task<ResponseStatus2> Register(RegistrationRequest registerData)

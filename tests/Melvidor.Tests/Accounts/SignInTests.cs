@@ -20,7 +20,7 @@ namespace Melvidor.Tests.Accounts
         public ServersFixture()
         {
             Environment.SetEnvironmentVariable("MELVIDOR_COOKIE_DOMAIN", "127.0.0.1");
-            Hosts = new Hosts();
+            Hosts = new Hosts(0, StringResources.StringTable.GetMessage(80166));
         }
 
         /// <summary>AuthService as the program builds it: its options name the sign-in server and the session cookie.</summary>
