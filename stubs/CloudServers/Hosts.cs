@@ -1,6 +1,6 @@
 // Stand-in host for the sign-in, cloud, notification, telemetry and update servers: one web server
-// on 127.0.0.1 (a free port, or the one given), each server under its own path (/auth/, /cloud/,
-// /notifications/, /telemetry/, /updates/). The program reaches each through its base-address
+// on 127.0.0.1 (a free port, or the one given), each server under its own path (/auth/, /notifications/,
+// /files/). The program reaches each through its base-address
 // setting. Every answer is made from what the request carries and what earlier requests stored.
 using System;
 using System.Linq;
@@ -20,6 +20,7 @@ namespace Stubs.CloudServers
         private readonly WebApplication _app;
         public readonly SignInServer SignIn = new SignInServer();
         public readonly NotificationServer Notifications = new NotificationServer();
+        public readonly System.Collections.Concurrent.ConcurrentDictionary<string, byte[]> Files = new System.Collections.Concurrent.ConcurrentDictionary<string, byte[]>();
         public string Url { get; }
 
         /// <param name="notificationHub">The path of the notification hub under /notifications/, as the program names it.</param>
@@ -33,6 +34,17 @@ namespace Stubs.CloudServers
             _app.UseWebSockets();
             SignIn.Map(_app, "/auth");
             Notifications.Map(_app, "/notifications", notificationHub);
+            // The file store (library files, update manifests and installers): a PUT keeps what it
+            // carries under its path, a GET or HEAD gives it back.
+            _app.MapPut("/files/{**path}", async (HttpRequest request, string path) =>
+            {
+                var copy = new System.IO.MemoryStream();
+                await request.Body.CopyToAsync(copy);
+                Files[path] = copy.ToArray();
+                return Results.Ok();
+            });
+            _app.MapMethods("/files/{**path}", new[] { "GET", "HEAD" }, (string path) =>
+                Files.TryGetValue(path, out var bytes) ? Results.Bytes(bytes) : Results.NotFound());
             _app.StartAsync().GetAwaiter().GetResult();
             Url = _app.Urls.First();
         }

@@ -12,10 +12,19 @@ using Core;
 
 using FileDownloads;
 
+using Microsoft.Extensions.Options;
+
 namespace FileDownloads2
 {
     public class FileDownloader : ApiClientBase, IFileDownloader
     {
+        /// <summary>
+        /// Files are fetched from the home page's site, with its session cookie.
+        /// </summary>
+        public FileDownloader(IOptions<Settings.AppSettings3> options) : base(options.Value.ThirdValue, options.Value.FirstValue)
+        {
+        }
+
         /// <summary>
         /// Failure statuses come back as a response without Data instead of an exception; network
         /// errors from SendAsync still throw.
