@@ -10,7 +10,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Notifications2;
 using Notifications4;
-using PZ5PWEMLDu6rrdcy1j1;
+using Dialogs;
 using Remote.Lookup;
 using SessionModels;
 using StringResources;
