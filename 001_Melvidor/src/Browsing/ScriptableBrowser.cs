@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using CefSharp;
 using CefSharp.WinForms;
 using App.Browser;
