@@ -20,21 +20,24 @@ namespace Melvidor.View.Implementations
         }
 
         /// <summary>
-        /// The name gets "Controller" appended, so "Print" resolves to a class named
-        /// PrintController. A cached controller is returned even when a different bridge is passed
-        /// later.
+        /// The page names the service class itself, so "HomeService" resolves to the class named
+        /// HomeService. A cached service is returned even when a different bridge is passed later.
         /// </summary>
         public IScriptInvoker GetService(string name, IWebBridge jsProxyAsync)
         {
-            var fullControllerName = name + "Controller";
+            var fullControllerName = name;
             if (_services.ContainsKey(fullControllerName))
             {
                 return _services[fullControllerName];
             }
 
             // Matches by simple type name only, ignoring namespace. The first concrete
-            // IScriptInvoker class with that name wins.
-            var type = Assembly.GetExecutingAssembly().GetTypes().FirstOrDefault(t => typeof(IScriptInvoker).IsAssignableFrom(t)
+            // IScriptInvoker class with that name wins. Types that cannot load where no desktop
+            // framework is present (the tests on Linux) are skipped.
+            Type[] types;
+            try { types = Assembly.GetExecutingAssembly().GetTypes(); }
+            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            var type = types.FirstOrDefault(t => typeof(IScriptInvoker).IsAssignableFrom(t)
                                                                                    && !t.IsAbstract
                                                                                    && t.IsClass
                                                                                    && t.Name == fullControllerName);

@@ -7,7 +7,7 @@ namespace Melvidor.View.Services.Project
         /// <summary>
         /// All behaviour comes from the base class.
         /// </summary>
-        public ProjectAnalysisService(JsInteropProxy jsProxyAsync, System.IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider)
+        public ProjectAnalysisService(WebBridge.IWebBridge jsProxyAsync, System.IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider)
         {
         }
     }

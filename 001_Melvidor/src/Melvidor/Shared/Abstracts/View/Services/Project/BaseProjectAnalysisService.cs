@@ -17,7 +17,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         /// </summary>
         /// <param name="jsProxyAsync">Asynchronous javascript proxy</param>
         /// <param name="serviceProvider">Service provider</param>
-        protected BaseProjectAnalysisService(JsInteropProxy jsProxyAsync, IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider) { }
+        protected BaseProjectAnalysisService(WebBridge.IWebBridge jsProxyAsync, IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider) { }
 
         /// <summary>
         /// Detect thin walls
