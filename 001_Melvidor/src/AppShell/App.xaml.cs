@@ -81,7 +81,7 @@ public class StartupApplication : Application
 
     private void OnDispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs args)
     {
-        this._mainWindow?.ViewModel?.LogService.LogMessage(new ErrorReportTelemetry(args.Exception.GetType().Name, args.Exception.Message, args.Exception.StackTrace));
+        this._mainWindow?.ViewModel?.GetSettingsSaver().Save(new ErrorReportTelemetry(args.Exception.GetType().Name, args.Exception.Message, args.Exception.StackTrace));
         args.Handled = true;
         Environment.Exit(1);
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using Events2;
 using Tabs;
 
 namespace BrowserBridge2

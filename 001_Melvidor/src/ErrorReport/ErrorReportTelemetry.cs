@@ -4,9 +4,11 @@ using Newtonsoft.Json;
 
 namespace ErrorReport
 {
-    public class ErrorReportTelemetry : MRRmIajGUFQP4MAQUSE
+    public class ErrorReportTelemetry : AApplicationReport
     {
         private readonly string _route;
+
+        public ErrorReportTelemetry(string type, string message, string stackTrace) => _route = BuildPayload(type, message, stackTrace);
 
         /// <summary>
         /// Type id 5 marks error reports, unique among the report classes.

@@ -6,6 +6,7 @@ using App.Project.Commands;
 using App.Slicing.Session;
 using App.State;
 using Controls;
+using Labels;
 using Tabs;
 using Melvidor.Shared.Abstracts.Files;
 using Melvidor.Shared.Implementations.Helpers;

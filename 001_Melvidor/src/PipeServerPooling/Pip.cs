@@ -148,11 +148,12 @@ namespace PipeIpc
             Connected += (_, _) => { };
 
             // Every instance uses the same name, and the sum of instances across the pool must
-            // stay within maxNumberOfServerInstances.
+            // stay within maxNumberOfServerInstances. Messages are read as lines, so the byte mode
+            // used where message mode is missing (off Windows) carries them the same way.
             pipeStream = new NamedPipeServerStream(pipeName: PipeName, 
                                                    direction: PipeDirection.InOut, 
                                                    maxNumberOfServerInstances: buffersSize, 
-                                                   transmissionMode: PipeTransmissionMode.Message, 
+                                                   transmissionMode: OperatingSystem.IsWindows() ? PipeTransmissionMode.Message : PipeTransmissionMode.Byte, 
                                                    options: PipeOptions.Asynchronous);
 
             try

@@ -29,7 +29,7 @@ using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
-using vie5nsUWje7ldoiWpoC;
+using Labels;
 using Wifi.Responses;
 using Melvidor.Printers.Enums;
 using Melvidor.Printers.JsonSerializationClasses;

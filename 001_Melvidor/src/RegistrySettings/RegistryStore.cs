@@ -7,10 +7,13 @@ namespace RegistrySettings
     public class RegistryStore : IFileLocator
     {
         /// <summary>
-        /// CreateSubKey opens the key or creates it if absent, and returns it writable.
+        /// CreateSubKey opens the key or creates it if absent, and returns it writable. Without a
+        /// registry (off Windows) there is no key: null, which every caller already allows for.
         /// </summary>
         public static RegistryKey OpenSettingsKey()
         {
+            if (!OperatingSystem.IsWindows())
+                return null;
             return Registry.CurrentUser.CreateSubKey("Software\\Melvidor\\SOLVITEC\\UserSettings");
         }
 
@@ -36,7 +39,7 @@ namespace RegistrySettings
             return Default;
         }
 
-        public void SetString(string name, string val, string section = null)
+        public void Register(string name, string val, string section = null)
         {
             var key = OpenSettingsKey();
 

@@ -13,6 +13,7 @@ namespace Tabs
     using Cloud.Profiles;
     using Cloud.Services;
     using Cloud.Users;
+    using Events2;
     using Fc28EFUbhH4BEBNdMqc;
     using Files.Queue;
     using htbgbvA0XuOaiZgtGau;
@@ -43,7 +44,7 @@ namespace Tabs
     using UpdateChecks;
     using UpdateChecks2;
     using UserAccounts;
-    using vie5nsUWje7ldoiWpoC;
+    using Labels;
     using WebServices;
     using wfIrxkMFQtPQ6twLpTX;
     using z5pR4NMi2I9CvPqoj3i;

@@ -26,7 +26,7 @@ using Settings;
 using TabControls;
 using Tabs;
 using Tabs.Models;
-using vie5nsUWje7ldoiWpoC;
+using Labels;
 using Melvidor.SharedWin.Enums;
 using Melvidor.View.Abstracts;
 using Melvidor.View.Implementations;

@@ -125,9 +125,9 @@ namespace Launcher.Shell
 				while (!send && repeat < 3)
 					{
 
-					if (toDlHHCfoRugv5N2nF.PipeClient.IsPipeAvailable())
+					if (PipeIpc.PipeClient.IsPipeAvailable())
 					{
-						toDlHHCfoRugv5N2nF.PipeClient.SendAll(FilesToOpen);
+						PipeIpc.PipeClient.SendAll(FilesToOpen);
 						send = true;
 					}
 					repeat++;

@@ -12,7 +12,7 @@ namespace Melvidor.Notifications.Abstract
 	{
 		event EventHandler<int> OnDeleteNotification;
 
-		event EventHandler<BrowserBridge.BridgeEventArgs> OnGoToUrl;
+		event EventHandler<Events2.BridgeEventArgs> OnGoToUrl;
 
 		event EventHandler<NotificationModels.NotificationItem> OnAddNewNotification;
 

@@ -210,7 +210,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
                     // Any failure while logging or sending is swallowed, so the page is still told
                     // about the original error.
-                    ApplicationState.GetSettingsSaver().Send(new ErrorReportTelemetry(args.Error.GetType().Name, errorText, args.Error.StackTrace));
+                    ApplicationState.GetSettingsSaver().Save(new ErrorReportTelemetry(args.Error.GetType().Name, errorText, args.Error.StackTrace));
                 }
                 catch (Exception)
                 {
