@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows;
@@ -9,11 +10,10 @@ using System.Windows.Shapes;
 using App.Resources;
 using ImageConversion;
 using StringResources;
-using UDfAfs2POtf5AP7IaFq;
 using Melvidor.View.Implementations;
 using Window = System.Windows.Window;
 
-namespace Shell;
+namespace Launcher;
 
 /// <summary>
 /// Borderless shell window that draws its own chrome: resizing, dragging and menus are wired to
@@ -39,7 +39,7 @@ public class ShellWindow : Window
 
         // Tiles the background image in 72x73 cells, mirrored on both axes so that neighbouring
         // tiles meet edge to edge.
-        Background = new ImageBrush((ImageSource) ImageConverter.ToImageSource(_resourceRepository.GetResourceBy(StringTable.GetMessage(13552))))
+        Background = new ImageBrush((ImageSource) ImageConverter.ToBitmapImage(_resourceRepository.GetResourceBy(StringTable.GetMessage(13552))))
         {
             Viewport = new Rect(0, 0, 72, 73),
             TileMode = TileMode.FlipXY
@@ -105,7 +105,7 @@ public class ShellWindow : Window
         if (GetTemplateChild(StringTable.GetMessage(13696)) is Image logo2)
         {
             logo2.Source =
-                (ImageSource) ImageConverter.ToImageSource(_resourceRepository.GetResourceBy(StringTable.GetMessage(3388)));
+                (ImageSource) ImageConverter.ToBitmapImage(_resourceRepository.GetResourceBy(StringTable.GetMessage(3388)));
         }
 
         // These stay null until the template is applied, so callers must check them for null.

@@ -45,7 +45,7 @@ using Files.Queue;
 using MainMenu;
 using Models3;
 using PipeServerPooling;
-using Shell;
+using Launcher;
 using StringResources;
 using UpdateChecks;
 using WebServices;

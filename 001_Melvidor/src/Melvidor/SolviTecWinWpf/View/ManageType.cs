@@ -23,7 +23,7 @@ namespace Melvidor.SolviTecWinWpf.View
             KeyDown += WelcomeScreen_KeyDown;
 
             // set images
-            logo.Source = global::ImageConversion.ImageConverter.JailkIBYLf(new Melvidor.View.Implementations.ResourceRepository()
+            logo.Source = global::ImageConversion.ImageConverter.ToBitmapImage(new Melvidor.View.Implementations.ResourceRepository()
                 .GetResourceBy(global::StringResources.StringTable.GetMessage(3388)));
         }
 
@@ -52,9 +52,9 @@ namespace Melvidor.SolviTecWinWpf.View
 
         public void LoadModel()
         {
-            var whiteMelvidorLogo = global::ImageConversion.ImageConverter.JailkIBYLf(new Melvidor.View.Implementations.ResourceRepository()
+            var whiteMelvidorLogo = global::ImageConversion.ImageConverter.ToBitmapImage(new Melvidor.View.Implementations.ResourceRepository()
                 .GetResourceBy(global::StringResources.StringTable.GetMessage(3448)));
-            var blackMelvidorLogo = global::ImageConversion.ImageConverter.JailkIBYLf(new Melvidor.View.Implementations.ResourceRepository()
+            var blackMelvidorLogo = global::ImageConversion.ImageConverter.ToBitmapImage(new Melvidor.View.Implementations.ResourceRepository()
                 .GetResourceBy(global::StringResources.StringTable.GetMessage(3526)));
 
             DataContext = new global::App.Welcome.ViewModels.WelcomeViewModel(whiteMelvidorLogo, blackMelvidorLogo, WelcomeScreen);

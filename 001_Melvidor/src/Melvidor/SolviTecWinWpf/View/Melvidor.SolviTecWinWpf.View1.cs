@@ -82,7 +82,7 @@ namespace Melvidor.SolviTecWinWpf.View
 					args.Handled = true;
 				}
 			};
-			Ico.Source = (ImageSource)ImageConversion.ImageConverter.ToImageSource(new ResourceRepository().GetResourceBy(StringResources.StringTable.GetMessage(2256)));
+			Ico.Source = (ImageSource)ImageConversion.ImageConverter.ToBitmapImage(new ResourceRepository().GetResourceBy(StringResources.StringTable.GetMessage(2256)));
 		}
 
 		public void SetContext()

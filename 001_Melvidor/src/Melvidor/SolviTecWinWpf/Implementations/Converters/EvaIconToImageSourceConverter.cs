@@ -1,4 +1,5 @@
 using System.Globalization;
+using System;
 using System.Windows.Data;
 
 using ImageConversion;
@@ -20,7 +21,7 @@ public sealed class EvaIconToImageSourceConverter : IValueConverter
 	/// matches, it shows "Eva_Close" instead.
 	/// </summary>
 	public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture) =>
-		ImageConverter.ToImageSource(_resources.GetResourceBy($"Eva_{value}") ?? _resources.GetResourceBy("Eva_Close"));
+		ImageConverter.ToBitmapImage(_resources.GetResourceBy($"Eva_{value}") ?? _resources.GetResourceBy("Eva_Close"));
 
 	/// <summary>
 	/// This converter is one-way, so a binding that writes back will throw.
