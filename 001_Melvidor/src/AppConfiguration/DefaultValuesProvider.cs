@@ -26,6 +26,18 @@ namespace AppConfiguration
             // instead of null.
             values["AppVersion"] = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly()?.Location ?? String.Empty).ProductVersion;
             values["BuildConfiguration"] = "RELEASE";
+
+            // Read at start-up and by the tabs, the settings and the reports; no other source gives them.
+            string appData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Melvidor", "SOLVITEC");
+            values["AppSettings:AppDataPath"] = appData;
+            values["SETTINGS_DIR"] = appData;
+            values["Directories:Data"] = appData;
+            // The page each project tab opens: the program's web page is not in the tree, so tabs
+            // open an empty page.
+            values["CurrentEnvironment"] = "about:blank";
+            // The fewest tabs the strip keeps (a closed tab below it is replaced by a new one): the
+            // home, printer and hub tabs plus one project tab.
+            values["FreeApp:MaxTabs"] = "4";
             // Runs after the literal assignment, so whatever it writes is the value that is kept.
             ApplyBuildConfiguration(values);
 
