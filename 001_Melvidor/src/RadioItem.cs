@@ -4,6 +4,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 
+namespace kZBo2uaMKQYspyC0X95;
+
 /// <summary>
 /// Tile button that acts as a radio choice when IsRadio is true and as a toggle otherwise;
 /// selection is driven by a left-button press on the template's root border, not by the Button

@@ -109,6 +109,11 @@ namespace CefSharp
     {
     }
 
+    /// <summary>The browser's own context menu, unchanged (the program registers it as is).</summary>
+    public class ContextMenuHandler : IContextMenuHandler
+    {
+    }
+
     public interface IResourceRequestHandler
     {
     }

@@ -101,7 +101,7 @@ namespace HomeMenu
             this.mainWindow.AddTabClosedHandler(UpdateRecentFilesMenuState);
 
             _recentFiles.CollectionChanged += OnRecentFilesChanged;
-            projectService.GetLocalization().AddLanguageChangedHandler(OnLanguageChanged);
+            projectService.GetLocalization().AddLanguageChanged(OnLanguageChanged);
 
             #endregion
         }

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using HomeMenu;
 using Launcher.Shell;
+using sMSuWjPNmgf1nAGe3F;
 using StringResources;
 using Melvidor.SolviTecWinWpf.CustomUIElements.NotificationMenu;
 using Melvidor.SolviTecWinWpf.CustomUIElements.UserMenu;
@@ -29,7 +30,7 @@ namespace MainMenu
             this.serviceProvider = serviceProvider;
         }
 
-        protected sealed override void OnBuildView()
+        protected sealed override void OnMenusBuilt()
         {
             var layerItem = BuildItem(FileMenu);
             var modifyItem = BuildItem(ModelMenu);

@@ -45,7 +45,7 @@ namespace ServiceRegistration
             // Scoped, so each scope gets its own resolver, while the singletons below are shared
             // across scopes.
             services.AddScoped<IServiceLocator, ServiceResolver>();
-            services.AddSingleton<INamedItem, FileStorage>();
+            services.AddSingleton<INamedItem, SystemInfo.OsVersionInfo>();
             services.AddSingleton<IMachineIdentity, SystemInfo2>();
             services.AddSingleton<IFileLocator, RegistryStore>();
             // A factory is used because the constructor needs literal arguments besides injected

@@ -61,7 +61,7 @@ namespace ServiceRegistration2
                 options.Primary = configuration.GetValue<string>(StringTable.GetMessage(57364));
             });
 
-            return services.AddSingletonService<IRemoteLookup, rvqrng3gvDf0riXActc>();
+            return services.AddSingletonService<IRemoteLookup, ConfigLoader>();
         }
 
         public static IServiceCollection AddQuinaryServices(this IServiceCollection services, IConfiguration configuration)

@@ -28,7 +28,7 @@ namespace Tabs
     using PrintJobs2;
     using Printing.Models;
     using ProfileStorage;
-    using s9pY31Ly7jfsHiiJZnN;
+    using Users;
     using Settings.Storage;
     using SmexGQAujOuupZGJra0;
     using System;
@@ -158,7 +158,7 @@ namespace Tabs
 
         public abstract IBrowserControl GetActiveBrowser();
 
-        public abstract void UpdateTabsView();
+        public abstract void RefreshTabLayout();
 
         protected abstract void OnCloudLoggedIn(string token);
 
@@ -656,7 +656,7 @@ namespace Tabs
                 TryRunActiveScript("HomeController", "showMessageBox", "OpenFolder", JsonConvert.SerializeObject(new MessageBoxDetails
                 {
                     type = "info",
-                    title = appState.T("explorerNoFolderSelected"),
+                    title = appState.Translate("explorerNoFolderSelected"),
                     methods = "select_folder",
                     decay = false
                 }));
@@ -1274,11 +1274,11 @@ namespace Tabs
             {
                 // The fallback picks the first tab whose header is not one of the translated new,
                 // home or cloud labels. It can return null, which leaves nothing selected.
-                tabItem = tabs.FirstOrDefault((IGridColumn i) => i.Header != null && (string)i.Header != appState.T("newTabLabel") && (string)i.Header != appState.T("homeTabLabel") && (string)i.Header != appState.T("cloudTabLabel"));
+                tabItem = tabs.FirstOrDefault((IGridColumn i) => i.Header != null && (string)i.Header != appState.Translate("newTabLabel") && (string)i.Header != appState.Translate("homeTabLabel") && (string)i.Header != appState.Translate("cloudTabLabel"));
             }
             SetCurrentTab(tabItem);
             session.Dispose();
-            UpdateTabsView();
+            RefreshTabLayout();
             OnTabsUpdated();
         }
 
@@ -1315,9 +1315,9 @@ namespace Tabs
             }
             if (appState.GetLocalization().GetTranslations().ContainsKey(title))
             {
-                tab.Header = appState.GetLocalization().T(title);
+                tab.Header = appState.GetLocalization().Translate(title);
                 tab.HederTranslationKey = title;
-                tab.SetTooltip(appState.GetLocalization().T(title));
+                tab.SetTooltip(appState.GetLocalization().Translate(title));
             }
             else
             {
@@ -1725,7 +1725,7 @@ namespace Tabs
                 string value = item.Value;
                 // Color tags in the translations are rewritten into HTML span tags for the browser
                 // page. A null value would throw here.
-                appState.GetLocalization().SetTranslation(key, value.Replace("<color=", "<span style=\"color:").Replace("</color>", "</span>"));
+                appState.GetLocalization().AddTranslation(key, value.Replace("<color=", "<span style=\"color:").Replace("</color>", "</span>"));
             }
         }
 
@@ -1816,7 +1816,7 @@ namespace Tabs
                     TryRunActiveScript("HomeController", "showMessageBox", "OpenFolder", JsonConvert.SerializeObject(new MessageBoxDetails
                     {
                         type = "info",
-                        title = appState.T("explorerNoFolderSelected"),
+                        title = appState.Translate("explorerNoFolderSelected"),
                         methods = "select_folder",
                         decay = false
                     }));

@@ -16,9 +16,9 @@ namespace WelcomeDialogs
         public DialogTexts(WelcomeScreen screen)
         {
             // A fixed suffix is appended to the looked-up heading.
-            this.Heading = screen.T("UEFHRTI2X0gx") + "IA==";
-            this.Subheading = screen.T("UEFHRTI3X0gz");
-            this.CancelButton = screen.T("UEFHRTI2Nw==");
+            this.Heading = screen.Translate("UEFHRTI2X0gx") + "IA==";
+            this.Subheading = screen.Translate("UEFHRTI3X0gz");
+            this.CancelButton = screen.Translate("UEFHRTI2Nw==");
         }
     }
 }

@@ -30,19 +30,19 @@ namespace WelcomeTexts
         public WelcomeScreenTexts() { }
         public WelcomeScreenTexts(BitmapImage manageInCloudImage, BitmapImage manageLocalImage, WelcomeScreen screen)
         {
-            this.Heading = screen.T("UEFHRTM0");
-            this.Subheading = screen.T("UEFHRTM5");
+            this.Heading = screen.Translate("UEFHRTM0");
+            this.Subheading = screen.Translate("UEFHRTM5");
 
-            this.DoNotShow = screen.T("UEFHRTM2MQ==");
-            this.StartNow = screen.T("UEFHRTMzNQ==");
-            this.InCloudH1 = screen.T("UEFHRTM0Ng==");
+            this.DoNotShow = screen.Translate("UEFHRTM2MQ==");
+            this.StartNow = screen.Translate("UEFHRTMzNQ==");
+            this.InCloudH1 = screen.Translate("UEFHRTM0Ng==");
             // Both cloud headings use the same lookup key, so they always show identical text.
-            this.InCloudH2 = screen.T("UEFHRTM0Ng==");
-            this.LocalH1 = screen.T("UEFHRTM0OQ==");
-            this.LocalH2 = screen.T("UEFHRTMzNw==");
+            this.InCloudH2 = screen.Translate("UEFHRTM0Ng==");
+            this.LocalH1 = screen.Translate("UEFHRTM0OQ==");
+            this.LocalH2 = screen.Translate("UEFHRTMzNw==");
 
             // The badge text is uppercased with the current culture's rules.
-            this.New = screen.T("UEFHRTM0Mg==").ToUpper();
+            this.New = screen.Translate("UEFHRTM0Mg==").ToUpper();
 
             this.ManageInCloudImage = manageInCloudImage;
             this.ManageLocalImage = manageLocalImage;

@@ -394,9 +394,9 @@ namespace sMSuWjPNmgf1nAGe3F
 
         protected sealed override IBrowserControl GetBrowser(int index)
         {
-            // Tabs are named "NewTab" plus the counter at creation, so the index here is that
+            // Tabs are named "SOLVITEC" plus the counter at creation, so the index here is that
             // counter value, not the position in the list.
-            var tab = tabs.FirstOrDefault(x => x.Name == "NewTab" + index.ToString());
+            var tab = tabs.FirstOrDefault(x => x.Name == "SOLVITEC" + index.ToString());
             if (tab == null || tab.Content == null)
                 return null;
 
@@ -456,7 +456,7 @@ namespace sMSuWjPNmgf1nAGe3F
             {
                 Header = appState.Translate(headingLocKey),
                 HederTranslationKey = headingLocKey,
-                Name = $"NewTab{tabCounter}",
+                Name = $"SOLVITEC{tabCounter}",
                 HeaderTemplate = tabHeader.FindResource("TabHeaderView") as DataTemplate,
                 Content = GetBorder(GetChromeView(url, page, additionalHeading))
             };
@@ -577,7 +577,7 @@ namespace sMSuWjPNmgf1nAGe3F
 
             // The frame-load hook is added only if a welcome window is open when this browser is
             // created. It then closes that window after the first frame loads.
-            if (GetWelcomeWindow().ActiveWindow() != null)
+            if (GetWelcomeWindow().ActiveWindow != null)
             {
                 browser.FrameLoadEnd += BrowserOnFrameLoadEnd;
             }
@@ -620,13 +620,13 @@ namespace sMSuWjPNmgf1nAGe3F
         private void BrowserOnFrameLoadEnd(object sender, FrameLoadEndEventArgs e)
         {
             // Later frame loads find no window, because the first one clears it.
-            if (GetWelcomeWindow().ActiveWindow() == null)
+            if (GetWelcomeWindow().ActiveWindow == null)
                 return;
 
             InvokeOnMainThread(() =>
             {
-                GetWelcomeWindow().ActiveWindow().Close();
-                GetWelcomeWindow().SetActiveWindow(null);
+                GetWelcomeWindow().ActiveWindow.Close();
+                GetWelcomeWindow().ActiveWindow = null;
             });
         }
 
@@ -839,7 +839,7 @@ namespace sMSuWjPNmgf1nAGe3F
         {
             if (HasCloudToken() && IsInternetAvailable())
             {
-                if (GetWelcomeWindow().NeedsUpdate())
+                if (GetWelcomeWindow().IsUpdateAvailable())
                 {
                     _ = GetWelcomeWindow().ShowWelcomeScreenAsync(WelcomeScreenViews.InCloudNeedSolviTecUpdate);
                     return;

@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Resources;
 using System.Threading;
-using eqsg1SJmthMd5JHKWOT;
+using ILocalizationService = Localization.ILocalizationService;
 using StringResources;
 
 namespace App.Localization;

@@ -8,7 +8,7 @@ using GBma8E0ziaJZO2U1A8y;
 using DeviceRealtime;
 using App.Localization;
 using esPpc20iCfTQCcxDxUE;
-using eqsg1SJmthMd5JHKWOT;
+using Localization;
 using PrinterClient;
 using StateProviders;
 using SignalRClient;
@@ -42,7 +42,7 @@ namespace App.ServiceRegistration
             // PrinterManager serves as the application context, so code asking for
             // IApplicationContext receives the printer manager instance.
             services.AddSingleton<IApplicationContext, PrinterManager>();
-            services.AddSingleton<IUpdateChecker, X3DZ8y0wp8eq3WkWqe3>();
+            services.AddSingleton<IUpdateChecker, UpdateChecking.UpdateChecker>();
             services.AddSingleton<IRecentFiles, SolviTecRecentFiles>();
             // Device hub and device events are two separate singletons of different classes.
             services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
@@ -52,7 +52,7 @@ namespace App.ServiceRegistration
             services.AddSingleton<IModelSync, RequestFactory>();
             services.AddSingleton<IAutoArranger, ModelArranger>();
             services.AddSingleton<IClipboardService, ClipboardHost>();
-            services.AddSingleton<IFileQueue, oDc2t80fijYEKpd59WH>();
+            services.AddSingleton<IFileQueue, CommandLineFiles.CommandLineFilesProvider>();
             // Calling this twice adds duplicate registrations, and the last one wins for single
             // resolution.
             return services;

@@ -174,7 +174,7 @@ namespace Launcher.Shell
 			Title = Assembly.GetEntryAssembly().GetName().Name;
 			this.Closing += OnWindowClosing;
 			this.SizeChanged += OnWindowSizeChanged;
-			ViewModel.GetLocalization().Wn7nCmYLunt(Translations_OnTranslationsChanged);
+			ViewModel.GetLocalization().AddLanguageChanged(Translations_OnTranslationsChanged);
 			ViewModel.SetLoadedHandler(ViewModel.GetLoadedHandler() + NotificationMenu_OnFirstLanguageEvent);
 			Deactivated += MainWindow_OnDeactivated;
 			Activated += MainWindow_OnActivated;
@@ -230,7 +230,7 @@ namespace Launcher.Shell
 			base.OnApplyTemplate();
 			ShortcutHandler.Initialize();
 			ShellController.RaiseStateChanged();
-			GetCloseButton().Content = ViewModel.GetLocalization().T("RegisterButton");
+			GetCloseButton().Content = ViewModel.GetLocalization().Translate("RegisterButton");
 			GetCloseButton().Click += OnRegisterViewOpened;
 			// The button width follows the localized text: measured in Arial 9.7 plus 35 pixels,
 			// e.g. 80 px of text gives a 115 px button.
@@ -482,7 +482,7 @@ namespace Launcher.Shell
 			return await ShellController.Verify2faAsync(sessionId, token2fa, rememberMe);
 		}
 
-		public async Task<ResponseStatus2> RegisterAsync(s9pY31Ly7jfsHiiJZnN.RegistrationRequest registerData)
+		public async Task<ResponseStatus2> RegisterAsync(Users.RegistrationRequest registerData)
 		{
 			return await ShellController.Register(registerData);
 		}
@@ -523,7 +523,7 @@ namespace Launcher.Shell
 
 		public string T(string key)
 		{
-			return ViewModel?.T(key) ?? string.Empty;
+			return ViewModel?.Translate(key) ?? string.Empty;
 		}
 		public bool IsUpdateAvailable()
 		{
@@ -584,14 +584,14 @@ namespace Launcher.Shell
 				Dispatcher.Invoke(() =>
 				{
 					ShellController.LoadFile(args);
-					ShellController.q0inwoI2USN();
+					ShellController.RefreshTabLayout();
 				});
 			}
 		}
 
 		private void OnWindowSizeChanged(object sender, SizeChangedEventArgs e)
 		{
-			ShellController.q0inwoI2USN();
+			ShellController.RefreshTabLayout();
 			ShellController.OnTabsUpdated();
 			(NotificationMenu.Items[0] as NotificationMenuButton).MUrTMynNVw(e.NewSize.Height);
 		}
@@ -633,7 +633,7 @@ namespace Launcher.Shell
 		/// </summary>
 		private async void ReloadTranslations()
 		{
-			GetCloseButton().Content = ViewModel.GetLocalization().T("RegisterButton");
+			GetCloseButton().Content = ViewModel.GetLocalization().Translate("RegisterButton");
 			ShellController.RefreshTabTitles();
 			ShellController.CallServiceOnAllBrowsers("GoToVendorConferenceLink", "https://conference.example?utm_source=solvitec&utm_medium=app&utm_campaign=");
 			ShellController.CallServiceOnAllBrowsers("WhatsNewButtonLink", "https://solvitec.example/whats-new/?utm_source=solvitec&utm_medium=win&utm_campaign=solvitec&utm_content=whtsNw");

@@ -86,7 +86,7 @@ public partial class LogIn : Border, IWidthAwareModel
     private void StartNow()
     {
         ResetPage();
-        WelcomeScreen!.NavigatePreviousScreen();
+        WelcomeScreen!.ShowWelcomeScreen();
     }
 
     private async void OnKeyDown(object sender, KeyEventArgs e)
@@ -247,8 +247,8 @@ public partial class LogIn : Border, IWidthAwareModel
         // start another sign-in.
         LogInButton.IsEnabled = false;
         this.WelcomeScreen!.SetSessionActive(false);
-        this.WelcomeScreen!.GetUserSession().GetContext().GetTaskManager().AddTask(Melvidor.Threading.Enums.SolviTecTasks.InCloudLogin);
-        this.WelcomeScreen!.UpdateScreenAndAlert(Melvidor.Threading.Enums.SolviTecTasks.InCloudLogin);
+        this.WelcomeScreen!.GetUserSession().GetCurrentWindow().GetArchive().Stop(Melvidor.Threading.Enums.SolviTecTasks.InCloudLogin);
+        this.WelcomeScreen!.BeginTask(Melvidor.Threading.Enums.SolviTecTasks.InCloudLogin);
         var response = await this.WelcomeScreen!.LogInAsync(this.Login.Text, this.Password.Password, this.RememberMe.IsChecked);
         this.WelcomeScreen!.SetSessionActive(true);
 

@@ -161,7 +161,7 @@ namespace Melvidor.SolviTecWinWpf.View
                 return;
             }
 
-            WelcomeScreen.oRatcW0Qom();
+            WelcomeScreen.ShowWelcomeScreen();
         }
 
         private async Task<bool> ShouldShowTermsOfUse()

@@ -110,8 +110,8 @@ namespace Melvidor.SolviTecWinWpf.View
 		private void Cancel()
 		{
 			// Cancels the task set through SetTask, then closes the screen, in that order.
-			WelcomeScreen.GetUserSession().GetCloudService().GetTaskQueue().CancelTask(GetTask());
-			WelcomeScreen.CloseScreen();
+			WelcomeScreen.GetUserSession().GetCurrentWindow().GetArchive().Stop(GetTask());
+			WelcomeScreen.ShowWelcomeScreen();
 		}
 
 		private void ToCancel()

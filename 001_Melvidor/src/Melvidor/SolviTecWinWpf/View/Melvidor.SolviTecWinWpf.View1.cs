@@ -180,7 +180,7 @@ namespace Melvidor.SolviTecWinWpf.View
 
 		private void SkipUpdate()
 		{
-			WelcomeScreen.CloseScreen();
+			WelcomeScreen.ShowWelcomeScreen();
 		}
 	}
 }

@@ -95,7 +95,7 @@ namespace Melvidor.SolviTecWinWpf.View
         private void StartNow()
         {
             // Both Enter and a mouse click close this page through the WelcomeScreen.
-            WelcomeScreen.HideNoInternet();
+            WelcomeScreen.ShowWelcomeScreen();
         }
     }
 }

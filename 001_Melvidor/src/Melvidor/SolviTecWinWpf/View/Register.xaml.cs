@@ -208,8 +208,8 @@ namespace Melvidor.SolviTecWinWpf.View
             if (WelcomeScreen != null)
             {
                 LoadModel();
-                txtPasswordLengthError = WelcomeScreen.T("WS_Password_Length_Error");
-                txtPasswordError = WelcomeScreen.T("WS_Password_Mismatch");
+                txtPasswordLengthError = WelcomeScreen.Translate("WS_Password_Length_Error");
+                txtPasswordError = WelcomeScreen.Translate("WS_Password_Mismatch");
                 // Each load starts the Tab cycle fresh, so the first Tab goes to FirstName.
                 WelcomeScreen.SetKeyPressCount((int)FocusedItems.Default);
                 // Deferring to ContextIdle lets the focus change run after the pending layout and
@@ -253,7 +253,7 @@ namespace Melvidor.SolviTecWinWpf.View
         private void StartNow()
         {
             CleanupFields();
-            WelcomeScreen.ShowGetStartedView();
+            WelcomeScreen.ShowWelcomeScreen();
         }
 
         private void LoginToSolvitec()
@@ -281,8 +281,8 @@ namespace Melvidor.SolviTecWinWpf.View
         private async Task RegisterIntoSolvitec()
         {
             WelcomeScreen.SetSessionActive(false);
-            WelcomeScreen.GetUserSession().GetCloudThreadControl().GetBroadcastManager().ConsoleWriteLine(SolviTecTasks.InCloudRegister);
-            WelcomeScreen.ConsoleWriteLine(SolviTecTasks.InCloudRegister);
+            WelcomeScreen.GetUserSession().GetCurrentWindow().GetArchive().Stop(SolviTecTasks.InCloudRegister);
+            WelcomeScreen.BeginTask(SolviTecTasks.InCloudRegister);
             var response = await WelcomeScreen.RegisterAsync(Email.Text, FirstName.Text, LastName.Text, PrivacyPolicy.IsChecked, Password.Password, ConfirmPassword.Password);
             WelcomeScreen.SetSessionActive(true);
             // A Connected message only clears the form and leaves the current view as it is.
@@ -308,7 +308,7 @@ namespace Melvidor.SolviTecWinWpf.View
                         case 206:
                             emailState = false;
                             Email.IsError = !emailState;
-                            Email.ErrorLabel = WelcomeScreen.T("WS_Email_Taken_Error");
+                            Email.ErrorLabel = WelcomeScreen.Translate("WS_Email_Taken_Error");
                             break;
                         case 502:
                             WelcomeScreen.ShowView(WelcomeScreenViews.NoInternetConnection);
@@ -369,7 +369,7 @@ namespace Melvidor.SolviTecWinWpf.View
             {
                 // The error text is set here but only shown once IsError is set, either when the
                 // field loses focus or after a failed registration.
-                Email.ErrorLabel = WelcomeScreen.T("WS_Login_Error_Message");
+                Email.ErrorLabel = WelcomeScreen.Translate("WS_Login_Error_Message");
             }
             SetRegisterButtonState();
         }

@@ -115,7 +115,7 @@ namespace Melvidor.SolviTecWinWpf.View
 
         private void StartNow()
         {
-            WelcomeScreen.StartNow();
+            WelcomeScreen.ShowWelcomeScreen();
         }
 
         private void LogInButton_Click(object sender, RoutedEventArgs e)

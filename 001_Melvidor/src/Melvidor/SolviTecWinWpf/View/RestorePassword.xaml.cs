@@ -141,7 +141,7 @@ public partial class RestorePassword : Border, IWidthAwareModel
 
   private void StartNow()
   {
-    WelcomeScreen.SetPasswordForStartNow();
+    WelcomeScreen.ShowWelcomeScreen();
 
     Refresh();
   }
@@ -196,7 +196,7 @@ public partial class RestorePassword : Border, IWidthAwareModel
     // first so only one runs.
     WelcomeScreen.SetSessionActive(false);
 
-    WelcomeScreen.GetUserSession().GetTaskScheduler().GetTaskRegistry().CancelTask(SolviTecTasks.InCloudRestorePassword);
+    WelcomeScreen.GetUserSession().GetCurrentWindow().GetArchive().Stop(SolviTecTasks.InCloudRestorePassword);
     WelcomeScreen.BeginTask(SolviTecTasks.InCloudRestorePassword);
     var c = await WelcomeScreen.ValidateEmailAsync(Login.Text);
 

@@ -225,7 +225,7 @@ namespace Melvidor.SolviTecWinWpf.View
         {
             await this.WelcomeScreen.LoadAppSettingsAsync();
 
-            this.WelcomeScreen.LoadApplicationView();
+            this.WelcomeScreen.ShowWelcomeScreen();
         }
 
         private void Read_Check(object s, EventArgs e)

@@ -118,11 +118,11 @@ namespace Melvidor.SolviTecWinWpf.View
       // Cancel any earlier in-cloud 2FA task before verifying, so only the newest request's result
       // is acted on.
       WelcomeScreen.GetUserSession()
-                   .GetBussinessLogicModule()
-                   .GetThreadCanceler()
-                   .CancelTasks(SolviTecTasks.InCloud2fa);
+                   .GetCurrentWindow()
+                   .GetArchive()
+                   .Stop(SolviTecTasks.InCloud2fa);
 
-      WelcomeScreen.RemoveAllThreadTasks(SolviTecTasks.InCloud2fa);
+      WelcomeScreen.BeginTask(SolviTecTasks.InCloud2fa);
 
       var response = await WelcomeScreen.VerifyTwoFactorAsync(GetUserEmail(), Code.Text, RememberMe);
 
@@ -202,7 +202,7 @@ namespace Melvidor.SolviTecWinWpf.View
     }
     private void StartNow()
     {
-      WelcomeScreen.StartNow();
+      WelcomeScreen.ShowWelcomeScreen();
       ClearErrorMessages();
     }
 

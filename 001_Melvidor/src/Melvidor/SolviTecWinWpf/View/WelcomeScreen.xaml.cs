@@ -4,12 +4,12 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using ApiModels;
-using App.Settings;
+using SettingsStorage;
 using App.State;
 using App.Telemetry.Cloud;
 using AppResources;
-using Cloud.Auth;
-using Cloud.Registration;
+using Models3;
+using Users;
 using Cloud.Users;
 using Launcher.Shell;
 using ViewContracts;
@@ -77,7 +77,7 @@ public partial class WelcomeScreen
     {
         // The view is reset to None after the window switches, so GetCurrentView never reports a
         // stale panel.
-        CoreFlow!.ShowWelcomeScreen();
+        CoreFlow!.HideWelcomeScreen();
         SetCurrentView(Melvidor.SharedWin.Enums.WelcomeScreenViews.None);
     }
 
@@ -191,7 +191,7 @@ public partial class WelcomeScreen
     #region Public methods for WelcomeScreen
 
     public string Translate(string key)
-        => CoreFlow!.ViewModel.GetLocalization().T(key);
+        => CoreFlow!.ViewModel.GetLocalization().Translate(key);
 
     /// <summary>
     /// The cloud-or-offline choice is shown unless the user opted out via the checkbox in
@@ -255,7 +255,7 @@ public partial class WelcomeScreen
         => await CoreFlow!.IsPrivacyPolicyAcceptedAsync();
 
     public bool HasStoredCredentials()
-        => CoreFlow!.IsUseOfflineFromLoginWelcome();
+        => CoreFlow!.IsUpdateAvailable();
 
     public void ClearStoredLogin()
         => CoreFlow!.OpenSettings();
@@ -279,7 +279,7 @@ public partial class WelcomeScreen
     /// </summary>
     public async void RunStartupFlowAsync(int id = 0)
     {
-        CoreFlow!.IdCloudChecker(id);
+        CoreFlow!.TabIndex = id;
         CoreFlow.ShellController.SetUseCloud(CoreFlow.ViewModel.GetUserSettings().UseCloud, CoreFlow.ViewModel.GetUserSettings().DoNotShowManageType);
 
         if (ShouldShowManageType())
@@ -303,6 +303,15 @@ public partial class WelcomeScreen
 
     public void ClearAppSettings()
         => CoreFlow!.UpdateToStable();
+
+    /// <summary>
+    /// Shows the connecting view for a cloud request; its cancel button stops that task.
+    /// </summary>
+    public void BeginTask(Melvidor.Threading.Enums.SolviTecTasks task)
+    {
+        ConnectingToCloud.SetTask(task);
+        ShowView(Melvidor.SharedWin.Enums.WelcomeScreenViews.ConnectingToCloud);
+    }
 
     #endregion Public methods for WelcomeScreen
 

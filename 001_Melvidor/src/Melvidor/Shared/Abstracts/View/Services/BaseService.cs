@@ -64,7 +64,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
         protected string Translate(string key)
         {
-            return ApplicationState.GetLocalization().T(key);
+            return ApplicationState.GetLocalization().Translate(key);
         }
 
         /// <summary>
