@@ -6,6 +6,7 @@ using App.Project.Commands;
 using App.Slicing.Session;
 using App.State;
 using Controls;
+using Labels;
 using Tabs;
 using Melvidor.Shared.Abstracts.Files;
 using Melvidor.Shared.Implementations.Helpers;
@@ -100,7 +101,7 @@ namespace HomeMenu
             this.mainWindow.AddTabClosedHandler(UpdateRecentFilesMenuState);
 
             _recentFiles.CollectionChanged += OnRecentFilesChanged;
-            projectService.GetLocalization().AddLanguageChangedHandler(OnLanguageChanged);
+            projectService.GetLocalization().AddLanguageChanged(OnLanguageChanged);
 
             #endregion
         }

@@ -64,7 +64,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
         protected string Translate(string key)
         {
-            return ApplicationState.GetLocalization().T(key);
+            return ApplicationState.GetLocalization().Translate(key);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
                     // Any failure while logging or sending is swallowed, so the page is still told
                     // about the original error.
-                    ApplicationState.GetSettingsSaver().Send(new ErrorReportTelemetry(args.Error.GetType().Name, errorText, args.Error.StackTrace));
+                    ApplicationState.GetSettingsSaver().Save(new ErrorReportTelemetry(args.Error.GetType().Name, errorText, args.Error.StackTrace));
                 }
                 catch (Exception)
                 {
