@@ -5,7 +5,7 @@ using Geometry.Extensions2;
 using Geometry.Polygons;
 using ParallelLinqExtensions;
 using PathBuilding;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 
 namespace AntiWarpingRings

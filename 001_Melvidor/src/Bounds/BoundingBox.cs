@@ -1,4 +1,4 @@
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 
 namespace Bounds
 {

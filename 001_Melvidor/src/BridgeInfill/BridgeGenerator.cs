@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +10,7 @@ using LongGeometry;
 using PathBuilding;
 using PolygonBridging;
 using Polygons;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 using Rendering.Viewports;
 using Slicer.Toolpath;

@@ -10,7 +10,7 @@ using f6BekQP6ByMnFS3VJF7;
 using GCodeGeneration;
 using Melvidor.Data;
 using Melvidor.Configuration;
-using IntPoint = Geometry2.IntPoint;
+using IntPoint = LongGeometry.LongPair;
 using ExtrusionType = Printing2.ExtrusionType;
 using JobContext = Context.JobContext;
 using ChainJoinMode = FillRule.ChainJoinMode;

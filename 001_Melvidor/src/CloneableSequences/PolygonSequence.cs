@@ -1,27 +1,27 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 
 namespace CloneableSequences
 {
     public partial class PolygonSequence : ICloneable
     {
-        private sealed class PolygonIterator : IEnumerable<List<Point2D>>, IEnumerator<List<Point2D>>
+        private sealed class PolygonIterator : IEnumerable<List<LongPair>>, IEnumerator<List<LongPair>>
         {
             /// <summary>
             /// 0 means ready, 1 after yielding the first polygon, 2 inside the stored list, -3
             /// while the list enumerator is open, -1 finished, -2 an enumerable not yet handed out.
             /// </summary>
             public int state;
-            public List<Point2D> current;
+            public List<LongPair> current;
             /// <summary>
             /// Records the creating thread so only that thread may reuse this instance as its
             /// enumerator.
             /// </summary>
             public int threadId;
             public PolygonSequence source;
-            public List<List<Point2D>>.Enumerator enumerator;
+            public List<List<LongPair>>.Enumerator enumerator;
 
             public PolygonIterator(int state)
             {
@@ -93,7 +93,7 @@ namespace CloneableSequences
                 enumerator.Dispose();
             }
 
-            List<Point2D> IEnumerator<List<Point2D>>.Current
+            List<LongPair> IEnumerator<List<LongPair>>.Current
             {
                 get { return current; }
             }
@@ -109,7 +109,7 @@ namespace CloneableSequences
                 get { return current; }
             }
 
-            IEnumerator<List<Point2D>> IEnumerable<List<Point2D>>.GetEnumerator()
+            IEnumerator<List<LongPair>> IEnumerable<List<LongPair>>.GetEnumerator()
             {
                 PolygonIterator iterator;
                 // Reuse this object only on first use from its creating thread; otherwise hand out
@@ -129,7 +129,7 @@ namespace CloneableSequences
 
             IEnumerator IEnumerable.GetEnumerator()
             {
-                return ((IEnumerable<List<Point2D>>)this).GetEnumerator();
+                return ((IEnumerable<List<LongPair>>)this).GetEnumerator();
             }
         }
     }

@@ -1,7 +1,8 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using Contours;
 using Geometry7;
 using LongGeometry;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 
 namespace Collision
 {

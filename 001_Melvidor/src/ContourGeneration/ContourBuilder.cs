@@ -1,7 +1,8 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 using ListComparison;
 namespace ContourGeneration
 {
@@ -33,7 +34,7 @@ namespace ContourGeneration
         public LayerHeightSource Slice(float z,bool noHoles = true)
         {
             LayerHeightSource sliceContext = new LayerHeightSource(z,Config);
-            List<List<Point2D>> ret = Slice(z);
+            List<List<LongPair>> ret = Slice(z);
             
             PolyTree plyg = new PolyTree();
             PolygonClipper clip = new PolygonClipper(0);
@@ -47,7 +48,7 @@ namespace ContourGeneration
             clip.AddPaths(ret, PolyType.Subject, true);
             if (noHoles) clip.Execute(ClipOperation.Difference, plyg, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
             else  clip.Execute(ClipOperation.Union, plyg, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
-            List<List<Point2D>> fill_result = ListComparers.PolyTreeToPaths(plyg);
+            List<List<LongPair>> fill_result = ListComparers.PolyTreeToPaths(plyg);
             if (noHoles)
             {
                 fill_result = OffsetCleaner.SimplifyPaths(fill_result, Config.SimplifyDistanceContour*10000000, Config.SL_ContourOffset, false);
@@ -66,12 +67,12 @@ namespace ContourGeneration
             return sliceContext;
         }
         
-        public List<List<Point2D>> BuildPaths(float z, bool outsideToInside)
+        public List<List<LongPair>> BuildPaths(float z, bool outsideToInside)
         {
-            List<List<Point2D>> ret  = Slice(z);
+            List<List<LongPair>> ret  = Slice(z);
             if(outsideToInside)
             {
-                foreach(List<Point2D> poly in ret)
+                foreach(List<LongPair> poly in ret)
                 {
                     if(PolygonClipper.Orientation(poly))
                     {
@@ -90,7 +91,7 @@ namespace ContourGeneration
 
         public ShellLayer BuildContourPlan(float z)
         {
-            List<List<Point2D>> ret = Slice(z);
+            List<List<LongPair>> ret = Slice(z);
 
             PolyTree plyg = new PolyTree();
             PolygonClipper clip = new PolygonClipper(0);
@@ -130,10 +131,10 @@ namespace ContourGeneration
             }
         }
 
-        private List<List<Point2D>> ReorderEdgesAndCreatePolygons(HashSet<int> _unprocessedEdges, float z)
+        private List<List<LongPair>> ReorderEdgesAndCreatePolygons(HashSet<int> _unprocessedEdges, float z)
         {
             int eNext;
-            List<List<Point2D>> polygons = new List<List<Point2D>>(); 
+            List<List<LongPair>> polygons = new List<List<LongPair>>(); 
             // Every starting edge is queued once. Edges already used by an earlier outline are
             // still dequeued but skipped by the Contains check.
             Queue<int> queue_unrpc = new Queue<int>(_unprocessedEdges) ;
@@ -201,14 +202,14 @@ namespace ContourGeneration
                     {
                         // Rounds to 5 decimals, then scales by 10000000 to integer units. For
                         // example, 2.000004 becomes 2.0 and then 20000000.
-                        List<Point2D> tmp = points.Select(point => new Point2D((long)(Math.Round(point.X, 5) * 10000000), (long)(Math.Round(point.Y, 5) * 10000000))).ToList();
+                        List<LongPair> tmp = points.Select(point => new LongPair((long)(Math.Round(point.X, 5) * 10000000), (long)(Math.Round(point.Y, 5) * 10000000))).ToList();
                         polygons.Add(tmp);
                     }
                 }
             }
             return polygons;
         }
-        private List<List<Point2D>> Slice(float z)
+        private List<List<LongPair>> Slice(float z)
         {
             HashSet<int> unprocessedEdges = new HashSet<int>();
             int end = 0, actual = end;
@@ -260,7 +261,7 @@ namespace ContourGeneration
         
         #endregion // Slice
         // Ax + By + C = 0 Line Equation
-        public static int IsPoly64Intersect(List<Point2D> poly)
+        public static int IsPoly64Intersect(List<LongPair> poly)
         {
             // Returns 1 if two non-adjacent edges of the closed polygon cross, -1 if none do, and
             // 0 for fewer than 3 points.
@@ -268,7 +269,7 @@ namespace ContourGeneration
                 return 0;
             
             int count = poly.Count - 1;
-            Point2D poly64 = default(Point2D);
+            LongPair poly64 = default(LongPair);
             for (int i = 0;i < count; ++i)
             {
                 for(int j = i + 2; j < count; ++j)
@@ -294,7 +295,7 @@ namespace ContourGeneration
         /// either segment, and 1 when it lies on both. The bounds are inclusive, so touching
         /// endpoints count. The crossing is computed in float and truncated to long.
         /// </summary>
-        static int IsLineIntersection(Point2D A, Point2D B, Point2D C, Point2D D, ref Point2D intersect)
+        static int IsLineIntersection(LongPair A, LongPair B, LongPair C, LongPair D, ref LongPair intersect)
         {
             float a1 = B.Y -A.Y;
             float b1 = A.X - B.X;

@@ -1,3 +1,4 @@
+using LongGeometry;
 using Geometry2;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,11 +14,11 @@ namespace ContourSlicing
     {
         public int ContourIndex { get; set; }
 
-        public List<List<List<Point2D>>> ShellLayers { get; set; }
+        public List<List<List<LongPair>>> ShellLayers { get; set; }
 
-        public List<List<Point2D>> FinalContours { get; set; }
+        public List<List<LongPair>> FinalContours { get; set; }
 
-        public ShellContourSlicer(List<List<Point2D>> a, float b, Melvidor.Configuration.Configuration c)
+        public ShellContourSlicer(List<List<LongPair>> a, float b, Melvidor.Configuration.Configuration c)
             : base(b, c)
         {
             SetPolygons(a);
@@ -25,7 +26,7 @@ namespace ContourSlicing
 
         public void GenerateContours()
         {
-            ShellLayers = new List<List<List<Point2D>>>();
+            ShellLayers = new List<List<List<LongPair>>>();
             // Configured lengths are multiplied by 10,000,000 before use; for example, 0.04
             // becomes 400,000.
             float a = GetConfiguration().SL_ContourOffset * 10000000f;
@@ -38,7 +39,7 @@ namespace ContourSlicing
 
             // A negative offset moves inward, so the first shell sits one SL offset inside the
             // edge.
-            List<List<Point2D>> list = SpatialListExtensions.PolylineExtensions.TransformPolylines(OffsetOps.PathOffsetter.Offset(GetPolygons(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> list = SpatialListExtensions.PolylineExtensions.TransformPolylines(OffsetOps.PathOffsetter.Offset(GetPolygons(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
             ShellLayers.Add(list);
 
             // Each further shell is inset from the previous one by the IV offset. A perimeter
@@ -49,7 +50,7 @@ namespace ContourSlicing
             }
 
 
-            List<List<Point2D>> list2 = SpatialListExtensions.PolylineExtensions.TransformPolylines(OffsetOps.PathOffsetter.Offset(ShellLayers.Last(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> list2 = SpatialListExtensions.PolylineExtensions.TransformPolylines(OffsetOps.PathOffsetter.Offset(ShellLayers.Last(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
             // The original polygons minus the last inset leave the region that the shells cover.
             FinalContours = SpatialListExtensions.PolylineExtensions.TransformPolylines(OffsetOps.PathOffsetter.Difference(GetPolygons(), list2, FillKind.ClipFillType.NonZero, FillKind.ClipFillType.NonZero), c, GetConfiguration().SL_ContourOffset, false);
         }

@@ -1,3 +1,4 @@
+using q2Y498olAMdW7c1wITg;
 namespace DsbWtN1bJx92Hwe8p6T
 {
     internal static class PrinterProfileFactory

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using Melvidor.Configuration;
@@ -221,7 +222,7 @@ namespace DualPrinterProfiles
         /// Returns four points as an open rectangle reaching from the back edge of the platform
         /// outward, in platform units scaled by 1e7.
         /// </summary>
-        public override List<Point2D> GetWasteTowerOutline(Configuration config)
+        public override List<LongPair> GetWasteTowerOutline(Configuration config)
         {
             // Half the tower width plus the enlarge margin on each side, e.g. size 20 and enlarge
             // 1 give 11.
@@ -231,15 +232,15 @@ namespace DualPrinterProfiles
             float startPlusOffsetX = (config.ES_WasteTowerCenterX - halfSizeX) * 1e7f;
             float endPlusOffsetX = (config.ES_WasteTowerCenterX + halfSizeX) * 1e7f;
 
-            var location = new List<Point2D>();
+            var location = new List<LongPair>();
             // Starts at Y = platform depth, 265 * 1e7 = 2.65e9, so the outline sits beyond the
             // printable Y range.
-            location.Add(new Point2D(startPlusOffsetX, PlatformSize.Y * 1e7));
+            location.Add(new LongPair(startPlusOffsetX, PlatformSize.Y * 1e7));
             // Both far corners share the fixed Y of 2.86e9, 0.21e9 past the platform edge at these
             // scaled units.
-            location.Add(new Point2D(startPlusOffsetX, 2.86e9));
-            location.Add(new Point2D(endPlusOffsetX, 2.86e9));
-            location.Add(new Point2D(endPlusOffsetX, PlatformSize.Y * 1e7));
+            location.Add(new LongPair(startPlusOffsetX, 2.86e9));
+            location.Add(new LongPair(endPlusOffsetX, 2.86e9));
+            location.Add(new LongPair(endPlusOffsetX, PlatformSize.Y * 1e7));
 
             return location;
         }

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using DualPrinterProfiles;
@@ -85,9 +86,9 @@ namespace EndurealDevice
 		/// <summary>
 		/// Returns the outline of the Inkspire2 Endureal Waste Tower presented as a list of points
 		/// </summary>
-		public override List<Point2D> GetWasteTowerOutline(Melvidor.Configuration.Configuration a)
+		public override List<LongPair> GetWasteTowerOutline(Melvidor.Configuration.Configuration a)
         {
-            // Converts millimetres into the fixed-point units used by Point2D, at 10,000,000 units
+            // Converts millimetres into the fixed-point units used by LongPair, at 10,000,000 units
             // per millimetre. For example, 300 mm becomes 3,000,000,000. That is larger than
             // int.MaxValue, which is why the products are computed in float.
             const int conversionMultipier = 10000000;
@@ -105,11 +106,11 @@ namespace EndurealDevice
 			// There are four corners in order: left at the platform edge, left at the margin,
 			// right at the margin, then right at the platform edge. Consumers relying on the
 			// winding depend on this order.
-			var wasteTowerSize = new List<Point2D>();
-			wasteTowerSize.Add(new Point2D(wasteTowerLeftBottomCornerPositionX, PlatformSize.YSizeMM * conversionMultipier));
-			wasteTowerSize.Add(new Point2D(wasteTowerLeftBottomCornerPositionX, (PlatformSize.YSizeMM + wasteTowerMarginFromLamp) * conversionMultipier));
-			wasteTowerSize.Add(new Point2D(wasteTowerRightBottomCornerPositionX, (PlatformSize.YSizeMM + wasteTowerMarginFromLamp) * conversionMultipier));
-			wasteTowerSize.Add(new Point2D(wasteTowerRightBottomCornerPositionX, PlatformSize.YSizeMM * conversionMultipier));
+			var wasteTowerSize = new List<LongPair>();
+			wasteTowerSize.Add(new LongPair(wasteTowerLeftBottomCornerPositionX, PlatformSize.YSizeMM * conversionMultipier));
+			wasteTowerSize.Add(new LongPair(wasteTowerLeftBottomCornerPositionX, (PlatformSize.YSizeMM + wasteTowerMarginFromLamp) * conversionMultipier));
+			wasteTowerSize.Add(new LongPair(wasteTowerRightBottomCornerPositionX, (PlatformSize.YSizeMM + wasteTowerMarginFromLamp) * conversionMultipier));
+			wasteTowerSize.Add(new LongPair(wasteTowerRightBottomCornerPositionX, PlatformSize.YSizeMM * conversionMultipier));
 
 			return wasteTowerSize;
 		}

@@ -1,3 +1,4 @@
+using System;
 using System.Numerics;
 using Bounds2;
 
@@ -68,6 +69,17 @@ internal class Facet
         // Bounds are computed once here from the three vertices; the fields are readonly, so the
         // box cannot drift out of step with the vertices.
         bounds = new BoundingBox(vertexA, vertexB, vertexC);
+    }
+
+    /// <summary>
+    /// From the vertices alone: the normal and the area come from the cross product of the edges
+    /// B - A and C - A, the angle is that between the reversed normal and +Z in whole degrees.
+    /// </summary>
+    internal Facet(Vector3 vertexA, Vector3 vertexB, Vector3 vertexC)
+        : this(vertexA, vertexB, vertexC, Vector3.Normalize(Vector3.Cross(vertexB - vertexA, vertexC - vertexA)),
+            (int)Math.Round(Math.Acos(Math.Clamp(-Vector3.Normalize(Vector3.Cross(vertexB - vertexA, vertexC - vertexA)).Z, -1f, 1f)) * 180 / Math.PI),
+            Vector3.Cross(vertexB - vertexA, vertexC - vertexA).Length() / 2)
+    {
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -10,7 +11,7 @@ namespace Flattening
         /// The main list always comes first; further lists follow only when that collection is not
         /// null.
         /// </summary>
-        public IEnumerable<List<jNDLPXsaa0F9PyZilue.Point2D>> Matrix { get { yield return this.rHTMQ9FUPu(); if (this.rwGMiXInuK() != null) { foreach (List<jNDLPXsaa0F9PyZilue.Point2D> l in this.rwGMiXInuK()) { yield return l; } } } }
+        public IEnumerable<List<LongPair>> Matrix { get { yield return this.rHTMQ9FUPu(); if (this.rwGMiXInuK() != null) { foreach (List<LongPair> l in this.rwGMiXInuK()) { yield return l; } } } }
         #endregion
     }
 }

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using Melvidor.Data;
@@ -51,11 +52,11 @@ namespace GCodeGeneration
             get { return commandList; }
         }
 
-        public IntPoint GetPosition()
+        public LongPair GetPosition()
         {
             // Millimetres are scaled by 1e7 and truncated toward zero. For example, X 12.5 becomes
             // 125000000.
-            return new IntPoint((long)(Cursor.X * 1e7), (long)(Cursor.Y * 1e7));
+            return new LongPair((long)(Cursor.X * 1e7), (long)(Cursor.Y * 1e7));
         }
 
         public SwitchState GetSwitch()
@@ -185,7 +186,7 @@ namespace GCodeGeneration
             return commandFactory.RetractionBegin();
         }
 
-        internal void UpdateExtruder(double speed, List<List<IntPoint>> points, Point3 eValues = null)
+        internal void UpdateExtruder(double speed, List<List<LongPair>> points, Point3 eValues = null)
         {
             PathTranslatorFactory.GetTranslator(this).AddPathCommands(speed, points, eValues);
         }

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using PolygonTypes;
 using LongGeometry;
 using PolygonGeometry;

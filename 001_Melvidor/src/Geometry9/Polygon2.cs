@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using Geometry4;
 using Geometry5;
 using System;

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +21,7 @@ namespace GridSlicing
 
         public GridSliceGenerator(PrintLayer[][] matrix, float? infillDensity, ModelSource printJob, bool raft)
         {
-            _liningLoops = new List<List<Point2D>>();
+            _liningLoops = new List<List<LongPair>>();
             _matrix = matrix;
             _raft = raft;
             _zCode = printJob.ZCode;
@@ -62,7 +63,7 @@ namespace GridSlicing
         {
             throw new NotSupportedException();
         }
-        protected override List<List<Point2D>> GetClipResult()
+        protected override List<List<LongPair>> GetClipResult()
         {
             return _liningLoops;
         }
@@ -96,7 +97,7 @@ namespace GridSlicing
                     var emptyIsland = islands.FirstOrDefault(l => l.Outline.PointCount() == 0);
                     if (emptyIsland == null)
                     {
-                        return new List<List<Point2D>>();
+                        return new List<List<LongPair>>();
                     }
 
                     var regionPaths = emptyIsland.Regions.Where(r => !r.IsHidden && !r.IsExcluded).Select(r => GetRegionLoops(r.Paths, r.Offset, r.State));
@@ -106,7 +107,7 @@ namespace GridSlicing
                         regionClipper.AddPaths(paths, PolyType.Clip, true);
                     }
 
-                    var result = new List<List<Point2D>>();
+                    var result = new List<List<LongPair>>();
                     regionClipper.Execute(ClipOperation.Union, result, ClipFillType.EvenOdd);
                     return result;
                 });

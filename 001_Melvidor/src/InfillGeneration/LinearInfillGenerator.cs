@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using IntPoint = Geometry2.IntPoint;
+using IntPoint = LongGeometry.LongPair;
 
 namespace InfillGeneration
 {

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +9,7 @@ using Geometry2;
 using OffsetJoinType;
 using PolygonOperations;
 using Melvidor.Classic.Configuration;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 
 namespace InfillLayers
 {
@@ -36,7 +37,7 @@ namespace InfillLayers
 
 		private List<InfillIsland> bridgeInfill;
 
-		private List<List<IntPoint>> visiblePolygonSums;
+		private List<List<LongPair>> visiblePolygonSums;
 
 		public List<InfillIsland> GetLayers()
 		{
@@ -108,12 +109,12 @@ namespace InfillLayers
 			this.invisibleInfill = value;
 		}
 
-		public List<List<IntPoint>> GetVisiblePolygonSums()
+		public List<List<LongPair>> GetVisiblePolygonSums()
 		{
 			return this.visiblePolygonSums;
 		}
 
-		public void SetVisiblePolygonSums(List<List<IntPoint>> value)
+		public void SetVisiblePolygonSums(List<List<LongPair>> value)
 		{
 			this.visiblePolygonSums = value;
 		}
@@ -121,7 +122,7 @@ namespace InfillLayers
 		public LayerInfillBuilder(List<ExtrusionLine> lines, float layerHeight, Configuration configuration, PrintSettings printSettings) : base(lines, layerHeight, configuration)
 		{
 			this.printSettings = printSettings;
-			// Config lengths are multiplied by 10,000,000 to reach integer IntPoint units. For
+			// Config lengths are multiplied by 10,000,000 to reach integer LongPair units. For
 			// example, 0.05 becomes 500,000.
 			this.simplifyDistance = (double)(this.GetConfiguration().SimplifyDistanceContour * 10000000f);
 			this.contourOffset = (double)this.GetConfiguration().SL_ContourOffset;
@@ -147,7 +148,7 @@ namespace InfillLayers
 			this.skinBottomPolygons = ((source.GetSkinBottomPolygons() != null) ? GeometryHelper.ClonePaths(source.GetSkinBottomPolygons()) : null);
 			this.fillBoundary = ((source.GetFillBoundary() != null) ? GeometryHelper.ClonePaths(source.GetFillBoundary()) : null);
 			this.bridgePolygonsList = ((source.GetBridgePolygonsList() != null) ? (from p in source.GetBridgePolygonsList()
-																				   select GeometryHelper.ClonePaths(p)).ToList<List<List<IntPoint>>>() : null);
+																				   select GeometryHelper.ClonePaths(p)).ToList<List<List<LongPair>>>() : null);
 			this.bridgeRotations = ((source.bridgeRotations != null) ? (from r in source.bridgeRotations
 																		 select r).ToList<double>() : null);
 		}
@@ -167,9 +168,9 @@ namespace InfillLayers
 			}
 		}
 
-		public List<List<IntPoint>> ApplySecondContour(List<List<IntPoint>> paths, bool printSecondContour = false, float secondContourOffset = 0f)
+		public List<List<LongPair>> ApplySecondContour(List<List<LongPair>> paths, bool printSecondContour = false, float secondContourOffset = 0f)
 		{
-			List<List<IntPoint>> list = this.fillBoundary;
+			List<List<LongPair>> list = this.fillBoundary;
 			float num = this.GetConfiguration().SL_ContourOffset + this.GetConfiguration().VD_ContourOffset;
 			list = PolygonCleaner.Clean(list, this.simplifyDistance, this.contourOffset, false);
 			paths = PolygonCleaner.Clean(paths, this.simplifyDistance, this.contourOffset, false);
@@ -185,16 +186,16 @@ namespace InfillLayers
 			return paths;
 		}
 
-		public List<List<IntPoint>> ShrinkContour(List<List<IntPoint>> paths)
+		public List<List<LongPair>> ShrinkContour(List<List<LongPair>> paths)
 		{
 			paths = PolygonExtensions.OffsetPaths(paths, (double)(10000000f * -this.GetConfiguration().VD_ContourOffset), ClipJoinType.Miter);
 			paths = PolygonCleaner.Clean(paths, this.simplifyDistance, this.contourOffset, false);
 			return paths;
 		}
 
-		public List<List<IntPoint>> BuildInvisibleInfill(List<List<IntPoint>> paths)
+		public List<List<LongPair>> BuildInvisibleInfill(List<List<LongPair>> paths)
 		{
-			List<List<IntPoint>> list = new List<List<IntPoint>>();
+			List<List<LongPair>> list = new List<List<LongPair>>();
 			// Within GenerateLayer, visiblePolygonSums has just been assigned, so the fill
 			// boundary is only the fallback.
 			if (this.visiblePolygonSums != null)
@@ -206,7 +207,7 @@ namespace InfillLayers
 				list = this.fillBoundary;
 			}
 			list = PolygonCleaner.Clean(list, this.simplifyDistance, this.contourOffset, false);
-			List<List<IntPoint>> list2 = new List<List<IntPoint>>(list);
+			List<List<LongPair>> list2 = new List<List<LongPair>>(list);
 			paths = PolygonCleaner.Clean(paths, this.simplifyDistance, this.contourOffset, false);
 			paths = PolygonExtensions.Difference(list, paths, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			paths = PolygonCleaner.Clean(paths, this.simplifyDistance, this.contourOffset, false);
@@ -215,20 +216,20 @@ namespace InfillLayers
 			return PolygonExtensions.Intersect(list2, paths, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 		}
 
-		public void GenerateLayer(int layerIndex, List<List<IntPoint>> infillPattern)
+		public void GenerateLayer(int layerIndex, List<List<LongPair>> infillPattern)
 		{
-			List<List<IntPoint>> visiblePolygons = PolygonCleaner.Clean(this.skinPolygons, this.simplifyDistance, this.contourOffset, false);
-			List<List<IntPoint>> visibleTopPolygons = PolygonCleaner.Clean(this.skinTopPolygons, this.simplifyDistance, this.contourOffset, false);
-			List<List<IntPoint>> visibleBottomPolygons = PolygonCleaner.Clean(this.skinBottomPolygons, this.simplifyDistance, this.contourOffset, false);
+			List<List<LongPair>> visiblePolygons = PolygonCleaner.Clean(this.skinPolygons, this.simplifyDistance, this.contourOffset, false);
+			List<List<LongPair>> visibleTopPolygons = PolygonCleaner.Clean(this.skinTopPolygons, this.simplifyDistance, this.contourOffset, false);
+			List<List<LongPair>> visibleBottomPolygons = PolygonCleaner.Clean(this.skinBottomPolygons, this.simplifyDistance, this.contourOffset, false);
 			// bridgePolygonsList must be non-null here; the LINQ query throws on a null source.
-			List<List<List<IntPoint>>> bridgePolygons = (from pt in this.bridgePolygonsList
-														 select PolygonCleaner.Clean(pt, this.simplifyDistance, this.contourOffset, false)).ToList<List<List<IntPoint>>>();
-			List<List<IntPoint>> visiblePolygonsSum = PolygonExtensions.UnionAll(visiblePolygons, new List<List<IntPoint>>[]
+			List<List<List<LongPair>>> bridgePolygons = (from pt in this.bridgePolygonsList
+														 select PolygonCleaner.Clean(pt, this.simplifyDistance, this.contourOffset, false)).ToList<List<List<LongPair>>>();
+			List<List<LongPair>> visiblePolygonsSum = PolygonExtensions.UnionAll(visiblePolygons, new List<List<LongPair>>[]
 			{
 				visibleTopPolygons,
 				visibleBottomPolygons
 			});
-			foreach (List<List<IntPoint>> bridgePolygon in bridgePolygons)
+			foreach (List<List<LongPair>> bridgePolygon in bridgePolygons)
 			{
 				visiblePolygonsSum = PolygonExtensions.Union(visiblePolygonsSum, PolygonExtensions.OffsetPaths(bridgePolygon, (double)(this.GetConfiguration().BR_EnlargeOffset * 10000000f), ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			}
@@ -236,19 +237,19 @@ namespace InfillLayers
 			// Arguments go in as (sum, bottom, top, bridges) but come back as (visible, bottom,
 			// top, sum). The call also stores an interim area in visiblePolygonSums, which is
 			// overwritten a few steps later.
-			Tuple<List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>> tuple = this.SplitVisibleRegions(visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
+			Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> tuple = this.SplitVisibleRegions(visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
 			visiblePolygons = tuple.Item1;
 			visibleBottomPolygons = tuple.Item2;
 			visibleTopPolygons = tuple.Item3;
 			visiblePolygonsSum = tuple.Item4;
-			List<List<IntPoint>> visibleSmall = new List<List<IntPoint>>();
-			List<List<IntPoint>> smallTop = new List<List<IntPoint>>();
+			List<List<LongPair>> visibleSmall = new List<List<LongPair>>();
+			List<List<LongPair>> smallTop = new List<List<LongPair>>();
 			if (this.GetConfiguration().VS_Enable)
 			{
 				// Arguments are (visible, sum, bottom, top, bridges). Results are (small, visible,
 				// sum, top, smallTop). Bottom is not returned, so it is never reduced by small
 				// regions. With VS_Enable off, both small lists stay empty.
-				Tuple<List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>> tuple2 = this.SplitSmallRegions(visiblePolygons, visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
+				Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> tuple2 = this.SplitSmallRegions(visiblePolygons, visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
 				visibleSmall = tuple2.Item1;
 				visiblePolygons = tuple2.Item2;
 				visiblePolygonsSum = tuple2.Item3;
@@ -270,13 +271,13 @@ namespace InfillLayers
 			// -5,000,000 is 0.5 unit at the 1e7 scale. Top and bottom give up only what lies more
 			// than 0.5 unit inside a visible region, so a band of overlap stays with them. Top
 			// also yields to bottom here.
-			List<List<IntPoint>> shrunkVisible = PolygonExtensions.OffsetPaths(visiblePolygons, -5000000.0, ClipJoinType.Square);
-			visibleTopPolygons = PolygonExtensions.DifferenceAll(visibleTopPolygons, new List<List<IntPoint>>[]
+			List<List<LongPair>> shrunkVisible = PolygonExtensions.OffsetPaths(visiblePolygons, -5000000.0, ClipJoinType.Square);
+			visibleTopPolygons = PolygonExtensions.DifferenceAll(visibleTopPolygons, new List<List<LongPair>>[]
 			{
 				shrunkVisible,
 				visibleBottomPolygons
 			});
-			List<List<IntPoint>> visibleTop = new List<List<IntPoint>>();
+			List<List<LongPair>> visibleTop = new List<List<LongPair>>();
 			// The lambdas capture these local variables, not their values. visibleTopPolygons,
 			// visibleBottomPolygons, visiblePolygons and visiblePolygonsSum must not be reassigned
 			// until the WaitAll below. Each task writes only its own result variable, and
@@ -292,17 +293,17 @@ namespace InfillLayers
 			{
 				visibleBottomPolygons = PolygonExtensions.Intersect(PolygonExtensions.OffsetPaths(visibleBottomPolygons, (double)(this.GetConfiguration().VB_EatVisible * 10000000f), ClipJoinType.Miter), PolygonExtensions.Union(visiblePolygons, visibleBottomPolygons, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			}
-			List<List<IntPoint>> visibleBottom = new List<List<IntPoint>>();
+			List<List<LongPair>> visibleBottom = new List<List<LongPair>>();
 			Task task2 = Task.Factory.StartNew(delegate()
 			{
 				visibleBottom = this.ApplySecondContour(visibleBottomPolygons, this.GetConfiguration().VB_PrintSecondContour, this.GetConfiguration().VB_SeceondContourOffset);
 			});
-			List<List<IntPoint>> visible = new List<List<IntPoint>>();
+			List<List<LongPair>> visible = new List<List<LongPair>>();
 			Task task3 = Task.Factory.StartNew(delegate()
 			{
 				visible = this.ApplySecondContour(visiblePolygons, this.GetConfiguration().VD_PrintSecondContour, this.GetConfiguration().VD_SeceondContourOffset);
 			});
-			List<List<IntPoint>> invisible = new List<List<IntPoint>>();
+			List<List<LongPair>> invisible = new List<List<LongPair>>();
 			Task task4 = Task.Factory.StartNew(delegate()
 			{
 				invisible = this.BuildInvisibleInfill(visiblePolygonsSum);
@@ -318,12 +319,12 @@ namespace InfillLayers
 			// here: top beats bottom, and both beat plain visible. This way no area is filled
 			// twice.
 			visibleBottom = PolygonExtensions.Difference(visibleBottom, visibleTop, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
-			visible = PolygonExtensions.DifferenceAll(visible, new List<List<IntPoint>>[]
+			visible = PolygonExtensions.DifferenceAll(visible, new List<List<LongPair>>[]
 			{
 				visibleTop,
 				visibleBottom
 			});
-			List<List<List<IntPoint>>> bridge = new List<List<List<IntPoint>>>();
+			List<List<List<LongPair>>> bridge = new List<List<List<LongPair>>>();
 			Task.WaitAll(new Task[]
 			{
 				Task.Factory.StartNew(delegate()
@@ -341,15 +342,15 @@ namespace InfillLayers
 				Task.Factory.StartNew(delegate()
 				{
 					bridge = (from pt in bridgePolygons
-							  select this.ShrinkContour(this.ApplySecondContour(pt, this.GetConfiguration().BR_PrintSecondContour, this.GetConfiguration().BR_SecondContourOffset))).ToList<List<List<IntPoint>>>();
+							  select this.ShrinkContour(this.ApplySecondContour(pt, this.GetConfiguration().BR_PrintSecondContour, this.GetConfiguration().BR_SecondContourOffset))).ToList<List<List<LongPair>>>();
 				})
 			});
 			// Bridges are removed only after the other regions were shrunk, and they are enlarged
 			// by BR_EnlargeOffset first. This keeps a gap between bridge infill and its
 			// neighbours.
-			foreach (List<List<IntPoint>> list in bridge)
+			foreach (List<List<LongPair>> list in bridge)
 			{
-				List<List<IntPoint>> enlargedBridge = PolygonExtensions.OffsetPaths(list, (double)(this.GetConfiguration().BR_EnlargeOffset * 10000000f), ClipJoinType.Miter);
+				List<List<LongPair>> enlargedBridge = PolygonExtensions.OffsetPaths(list, (double)(this.GetConfiguration().BR_EnlargeOffset * 10000000f), ClipJoinType.Miter);
 				visibleTop = PolygonExtensions.Difference(visibleTop, enlargedBridge, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				visibleBottom = PolygonExtensions.Difference(visibleBottom, enlargedBridge, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				visible = PolygonExtensions.Difference(visible, enlargedBridge, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
@@ -490,33 +491,33 @@ namespace InfillLayers
 			});
 		}
 
-		private Tuple<List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>> SplitSmallRegions(List<List<IntPoint>> a, List<List<IntPoint>> b, List<List<IntPoint>> c, List<List<IntPoint>> d, List<List<List<IntPoint>>> e)
+		private Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> SplitSmallRegions(List<List<LongPair>> a, List<List<LongPair>> b, List<List<LongPair>> c, List<List<LongPair>> d, List<List<List<LongPair>>> e)
 		{
 			bool flag = this.GetConfiguration().VT_SmallFeed > 0f;
 			// This is an opening by VS_NarrowSpaceRemovalOffset, growing back 0.01 more than it
 			// shrank. Only groups above VS_NarrowSpaceMinimalArea are kept, so these are the large
 			// parts of the boundary.
-			List<List<IntPoint>> list = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(this.fillBoundary, (double)(-this.GetConfiguration().VS_NarrowSpaceRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VS_NarrowSpaceRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
+			List<List<LongPair>> list = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(this.fillBoundary, (double)(-this.GetConfiguration().VS_NarrowSpaceRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VS_NarrowSpaceRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
 															  where this.IsLargeVisibleArea(pt)
-															  select pt).SelectMany((List<List<IntPoint>> s) => s).ToList<List<IntPoint>>(), this.simplifyDistance, this.contourOffset, false);
+															  select pt).SelectMany((List<List<LongPair>> s) => s).ToList<List<LongPair>>(), this.simplifyDistance, this.contourOffset, false);
 			// Small regions are whatever the large parts do not cover.
-			List<List<IntPoint>> visible = PolygonCleaner.Clean(PolygonExtensions.Difference(this.fillBoundary, list, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+			List<List<LongPair>> visible = PolygonCleaner.Clean(PolygonExtensions.Difference(this.fillBoundary, list, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			a = PolygonCleaner.Clean(PolygonExtensions.Difference(a, PolygonExtensions.OffsetPaths(visible, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			// Top and bottom, grown by 0.01 unit (100,000), take priority over small regions.
 			visible = PolygonCleaner.Clean(PolygonExtensions.Difference(visible, PolygonExtensions.OffsetPaths(c, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			visible = PolygonCleaner.Clean(PolygonExtensions.Difference(visible, PolygonExtensions.OffsetPaths(d, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
-			List<List<IntPoint>> list2 = new List<List<IntPoint>>();
+			List<List<LongPair>> list2 = new List<List<LongPair>>();
 			if (flag)
 			{
 				// Small top regions are found by the same opening with VT_SmallRemovalOffset. The
 				// area test uses the same minimal-area setting as visible regions.
-				List<List<IntPoint>> src = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(d, (double)(-this.GetConfiguration().VT_SmallRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VT_SmallRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
+				List<List<LongPair>> src = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(d, (double)(-this.GetConfiguration().VT_SmallRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VT_SmallRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
 																 where this.IsLargeTopArea(pt)
-																 select pt).SelectMany((List<List<IntPoint>> s) => s).ToList<List<IntPoint>>(), this.simplifyDistance, this.contourOffset, false);
+																 select pt).SelectMany((List<List<LongPair>> s) => s).ToList<List<LongPair>>(), this.simplifyDistance, this.contourOffset, false);
 				list2 = PolygonCleaner.Clean(PolygonExtensions.Difference(d, src, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 				d = PolygonCleaner.Clean(PolygonExtensions.Difference(d, list2, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			}
-			foreach (List<List<IntPoint>> bridgePolygon in e)
+			foreach (List<List<LongPair>> bridgePolygon in e)
 			{
 				visible = PolygonCleaner.Clean(PolygonExtensions.Difference(visible, PolygonExtensions.OffsetPaths(bridgePolygon, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 				if (flag)
@@ -529,12 +530,12 @@ namespace InfillLayers
 			b = PolygonCleaner.Clean(PolygonExtensions.Union(PolygonExtensions.Union(b, visible, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), list2, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			visible = PolygonCleaner.Clean(PolygonExtensions.OffsetPaths(visible, (double)(-this.GetConfiguration().VS_Offset * 10000000f), ClipJoinType.Miter), this.simplifyDistance, this.contourOffset, false);
 			list2 = PolygonCleaner.Clean(PolygonExtensions.OffsetPaths(list2, (double)(-this.GetConfiguration().VS_Offset * 10000000f), ClipJoinType.Miter), this.simplifyDistance, this.contourOffset, false);
-			return new Tuple<List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>>(visible, a, b, d, list2);
+			return new Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>>(visible, a, b, d, list2);
 		}
 
-		private Tuple<List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>> SplitVisibleRegions(List<List<IntPoint>> a, List<List<IntPoint>> b, List<List<IntPoint>> c, List<List<List<IntPoint>>> d)
+		private Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> SplitVisibleRegions(List<List<LongPair>> a, List<List<LongPair>> b, List<List<LongPair>> c, List<List<List<LongPair>>> d)
 		{
-			List<List<IntPoint>> list = this.fillBoundary;
+			List<List<LongPair>> list = this.fillBoundary;
 			list = PolygonExtensions.Difference(list, PolygonExtensions.OffsetPaths(a, (double)(this.GetConfiguration().OffsetVisibleFirst * 10000000f), ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			// Shrinking by Narrow+IV and growing by Narrow leaves a net IV_ContourOffset inset
 			// with narrow necks cut off. For example, 0.3 and 0.1 give -4,000,000 then +3,000,000.
@@ -544,16 +545,16 @@ namespace InfillLayers
 			{
 				list = PolygonCleaner.Clean((from z in GeometryHelper.ToIslands(GeometryHelper.BuildPolyTree(list))
 											 where this.IsLargeIsland(z)
-											 select z).SelectMany((InfillIsland s) => s.GetPolygons()).ToList<List<IntPoint>>(), this.simplifyDistance, this.contourOffset, false);
+											 select z).SelectMany((InfillIsland s) => s.GetPolygons()).ToList<List<LongPair>>(), this.simplifyDistance, this.contourOffset, false);
 			}
 			this.visiblePolygonSums = list;
 			// The extra 0.01 unit keeps this remainder from touching the invisible area. The
 			// remainder holds everything not left to invisible infill, including the removed
 			// narrow spaces.
-			List<List<IntPoint>> list2 = PolygonExtensions.Difference(this.fillBoundary, PolygonExtensions.OffsetPaths(list, (this.GetConfiguration().IV_ContourOffset + 0.01) * 10000000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
-			foreach (List<List<IntPoint>> p in d)
+			List<List<LongPair>> list2 = PolygonExtensions.Difference(this.fillBoundary, PolygonExtensions.OffsetPaths(list, (this.GetConfiguration().IV_ContourOffset + 0.01) * 10000000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
+			foreach (List<List<LongPair>> p in d)
 			{
-				List<List<IntPoint>> enlargedBridge = PolygonExtensions.OffsetPaths(p, (double)(this.GetConfiguration().BR_EnlargeOffset * 10000000f), ClipJoinType.Miter);
+				List<List<LongPair>> enlargedBridge = PolygonExtensions.OffsetPaths(p, (double)(this.GetConfiguration().BR_EnlargeOffset * 10000000f), ClipJoinType.Miter);
 				c = PolygonExtensions.Difference(c, enlargedBridge, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				b = PolygonExtensions.Difference(b, enlargedBridge, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				// The remainder loses the bridge itself, while top and bottom lose the enlarged
@@ -561,7 +562,7 @@ namespace InfillLayers
 				list2 = PolygonExtensions.Difference(list2, p, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				PolygonExtensions.RemoveSmallPolygons(p, 100000.0);
 			}
-			list2 = PolygonExtensions.DifferenceAll(list2, new List<List<IntPoint>>[]
+			list2 = PolygonExtensions.DifferenceAll(list2, new List<List<LongPair>>[]
 			{
 				c,
 				b
@@ -572,7 +573,7 @@ namespace InfillLayers
 			// The sum gains the remainder, so narrow spaces count as visible in later
 			// invisible-area calculations.
 			a = PolygonCleaner.Clean(PolygonExtensions.Union(a, list2, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
-			return new Tuple<List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>, List<List<IntPoint>>>(list2, b, c, a);
+			return new Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>>(list2, b, c, a);
 		}
 
 		public void AssignLayerPolygons(bool skipInnerContour = false)
@@ -624,9 +625,9 @@ namespace InfillLayers
 				if (zp.Fill != null && zp.Fill.Any<ExtrusionLine>())
 				{
 					bool flag = false;
-					if (b.GetHoles() != null && b.GetHoles().Any<List<IntPoint>>())
+					if (b.GetHoles() != null && b.GetHoles().Any<List<LongPair>>())
 					{
-						foreach (List<IntPoint> list3 in b.GetHoles())
+						foreach (List<LongPair> list3 in b.GetHoles())
 						{
 							if (LayerInfillBuilder.IsPointInPolygon(zp.Fill.First<ExtrusionLine>().StartPoint, list3))
 							{
@@ -654,19 +655,19 @@ namespace InfillLayers
 				{
 					Task.Factory.StartNew(delegate()
 					{
-						b.SetVisiblePaths(LayerInfillBuilder.MergeContours(b.GetVisiblePaths(), zp.GetVisiblePaths(), new Predicate<IntPoint>(b.ContainsPoint)));
+						b.SetVisiblePaths(LayerInfillBuilder.MergeContours(b.GetVisiblePaths(), zp.GetVisiblePaths(), new Predicate<LongPair>(b.ContainsPoint)));
 					}),
 					Task.Factory.StartNew(delegate()
 					{
-						b.SetTopPaths(LayerInfillBuilder.MergeContours(b.GetTopPaths(), zp.GetTopPaths(), new Predicate<IntPoint>(b.ContainsPoint)));
+						b.SetTopPaths(LayerInfillBuilder.MergeContours(b.GetTopPaths(), zp.GetTopPaths(), new Predicate<LongPair>(b.ContainsPoint)));
 					}),
 					Task.Factory.StartNew(delegate()
 					{
-						b.SetBottomPaths(LayerInfillBuilder.MergeContours(b.GetBottomPaths(), zp.GetBottomPaths(), new Predicate<IntPoint>(b.ContainsPoint)));
+						b.SetBottomPaths(LayerInfillBuilder.MergeContours(b.GetBottomPaths(), zp.GetBottomPaths(), new Predicate<LongPair>(b.ContainsPoint)));
 					}),
 					Task.Factory.StartNew(delegate()
 					{
-						b.SetInvisiblePaths(LayerInfillBuilder.MergeContours(b.GetInvisiblePaths(), zp.GetInvisiblePaths(), new Predicate<IntPoint>(b.ContainsPoint)));
+						b.SetInvisiblePaths(LayerInfillBuilder.MergeContours(b.GetInvisiblePaths(), zp.GetInvisiblePaths(), new Predicate<LongPair>(b.ContainsPoint)));
 					})
 				});
 			}
@@ -679,22 +680,22 @@ namespace InfillLayers
 			return list;
 		}
 
-		private static List<List<IntPoint>> MergeContours(List<List<IntPoint>> a, List<List<IntPoint>> b, Predicate<IntPoint> c)
+		private static List<List<LongPair>> MergeContours(List<List<LongPair>> a, List<List<LongPair>> b, Predicate<LongPair> c)
 		{
 			// When b is null or holds only empty paths, a is returned as is, even if it is null.
-			if (b == null || !b.Any((List<IntPoint> s) => s.Count > 0))
+			if (b == null || !b.Any((List<LongPair> s) => s.Count > 0))
 			{
 				return a;
 			}
 			if (a == null)
 			{
-				a = new List<List<IntPoint>>();
+				a = new List<List<LongPair>>();
 			}
-			foreach (List<IntPoint> list in b)
+			foreach (List<LongPair> list in b)
 			{
 				// Membership is judged by a path's first point only. Matching paths are appended
 				// to a in place.
-				if (list.Count > 0 && c(list.First<IntPoint>()))
+				if (list.Count > 0 && c(list.First<LongPair>()))
 				{
 					a.Add(list);
 				}
@@ -706,7 +707,7 @@ namespace InfillLayers
 		/// Even-odd ray casting to the right. The point is scaled by 1e7 and truncated toward zero.
 		/// An empty polygon gives false, and points on an edge may land either way.
 		/// </summary>
-		public static bool IsPointInPolygon(Point3 point, List<IntPoint> polygon)
+		public static bool IsPointInPolygon(Point3 point, List<LongPair> polygon)
 		{
 			bool flag = false;
 			int count = polygon.Count;
@@ -716,8 +717,8 @@ namespace InfillLayers
 			int index = count - 1;
 			while (i < count)
 			{
-				IntPoint current = polygon[i];
-				IntPoint previous = polygon[index];
+				LongPair current = polygon[i];
+				LongPair previous = polygon[index];
 				// The division is reached only when the edge straddles the ray, so horizontal
 				// edges never divide by zero.
 				if (current.Y >= num2 != previous.Y >= num2 && num <= (previous.X - current.X) * (num2 - current.Y) / (previous.Y - current.Y) + current.X)
@@ -729,12 +730,12 @@ namespace InfillLayers
 			return flag;
 		}
 
-		private bool IsLargeVisibleArea(List<List<IntPoint>> a)
+		private bool IsLargeVisibleArea(List<List<LongPair>> a)
 		{
 			return GeometryHelper.Area(a) > this.GetConfiguration().VS_NarrowSpaceMinimalArea * 10000000f * 10000000f;
 		}
 
-		private bool IsLargeTopArea(List<List<IntPoint>> a)
+		private bool IsLargeTopArea(List<List<LongPair>> a)
 		{
 			return GeometryHelper.Area(a) > this.GetConfiguration().VS_NarrowSpaceMinimalArea * 10000000f * 10000000f;
 		}

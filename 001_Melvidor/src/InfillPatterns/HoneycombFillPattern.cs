@@ -2,6 +2,7 @@
 
 namespace InfillPatterns
 {
+    using ELcJaEoqKCc3ESQC2ZE;
     using System;
 
     using App.Slicing.Session;
@@ -10,7 +11,7 @@ namespace InfillPatterns
     using Infill.Base;
     using LongGeometry;
     using Polygons;
-    using PolygonSets;
+    using q2Y498olAMdW7c1wITg;
 
     internal class HoneycombFillPattern: InfillPatternBase
     {

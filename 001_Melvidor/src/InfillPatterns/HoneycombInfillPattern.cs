@@ -1,3 +1,4 @@
+using LongGeometry;
 using ListComparison2;
 using System;
 using System.Collections.Generic;
@@ -10,7 +11,7 @@ namespace InfillPatterns
 {
     public partial class HoneycombInfillPattern : D2mGuPUtnkcWfYcdVBh.InfillPatternBase
     {
-        public HoneycombInfillPattern(ICollection<List<List<Point2D>>> contoursExtruders1, ICollection<List<List<Point2D>>> contoursExtruders2, ModelSource output) : base(output)
+        public HoneycombInfillPattern(ICollection<List<List<LongPair>>> contoursExtruders1, ICollection<List<List<LongPair>>> contoursExtruders2, ModelSource output) : base(output)
         {
             if (!HpgmSV6dRfw(contoursExtruders1, contoursExtruders2))
                 throw new HoneycombInfillPattern.PatternValidationException();
@@ -23,21 +24,21 @@ namespace InfillPatterns
         {
             double dX = DX7rrTWh835() * 10000000;
             double dY = cnNrr0IsRBY() * 10000000;
-            this.Outline = new List<Point2D>()
+            this.Outline = new List<LongPair>()
             {
-                new Point2D(0, dY / 4),
-                new Point2D(-dX / 6, dY / 4),
-                new Point2D(-dX / 3, dY / 2),
-                new Point2D(-dX / 2, dY / 2),
-                new Point2D(-dX / 2, -dY / 2),
-                new Point2D(-dX / 3, -dY / 2),
-                new Point2D(-dX / 6, -dY / 4),
-                new Point2D(dX / 6, -dY / 4),
-                new Point2D(dX / 3, -dY / 2),
-                new Point2D(dX / 2, -dY / 2),
-                new Point2D(dX / 2, dY / 2),
-                new Point2D(dX / 3, dY / 2),
-                new Point2D(dX / 6, dY / 4)
+                new LongPair(0, dY / 4),
+                new LongPair(-dX / 6, dY / 4),
+                new LongPair(-dX / 3, dY / 2),
+                new LongPair(-dX / 2, dY / 2),
+                new LongPair(-dX / 2, -dY / 2),
+                new LongPair(-dX / 3, -dY / 2),
+                new LongPair(-dX / 6, -dY / 4),
+                new LongPair(dX / 6, -dY / 4),
+                new LongPair(dX / 3, -dY / 2),
+                new LongPair(dX / 2, -dY / 2),
+                new LongPair(dX / 2, dY / 2),
+                new LongPair(dX / 3, dY / 2),
+                new LongPair(dX / 6, dY / 4)
             };
         }
 
@@ -46,16 +47,16 @@ namespace InfillPatterns
             // The outline is offset and moved before the inner copy is derived, so both paths
             // share the final position.
             this.Outline = dtHB32mKTgvtj2rOV8U.PolygonOffsetHelper.dwomnqpiyi2(this.Outline, 3f);
-            this.Outline = this.Outline.Select(new Func<Point2D, Point2D>(this.ShiftPoint)).ToList();
+            this.Outline = this.Outline.Select(new Func<LongPair, LongPair>(this.ShiftPoint)).ToList();
             double dX = r8TmS22k6Di() * 10000000;
-            this.LayerPaths = new List<Point2D>[]
+            this.LayerPaths = new List<LongPair>[]
             {
                 this.Outline,
                 RotateToStartPoint(PathOffsetter.BnOmphQsFVI(this.Outline, -dX, JoinKind.JoinKind.Miter)[0], this.Outline)
             };
         }
 
-        private List<Point2D> RotateToStartPoint(IReadOnlyList<Point2D> contor1, IReadOnlyList<Point2D> contor2)
+        private List<LongPair> RotateToStartPoint(IReadOnlyList<LongPair> contor1, IReadOnlyList<LongPair> contor2)
         {
             int offset = PolygonListComparers.HWYmM1pVMJc(contor1, contor2[0]);
             // Rotates without changing the point count: offset 2 on [a,b,c,d] gives [c,d,a,b], and
@@ -98,7 +99,7 @@ namespace InfillPatterns
             }
         }
 
-        private Point2D ShiftPoint(Point2D p) =>
-            new Point2D(p.frfmxZFKDDh + this.Boprr2tybFp() * 10000000, p.KCcmxUJrfTC + this.yTNrrU8YaeQ() * 10000000);
+        private LongPair ShiftPoint(LongPair p) =>
+            new LongPair(p.X + this.Boprr2tybFp() * 10000000, p.Y + this.yTNrrU8YaeQ() * 10000000);
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Classic.Configuration;
-using IntPoint = Geometry2.IntPoint;
+using IntPoint = LongGeometry.LongPair;
 using ChainJoinMode = FillRule.ChainJoinMode;
 
 namespace InfillPlanning

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 
 namespace LayerMerging
 {

@@ -3,7 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Printing.PathTypes;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 
 namespace LayerPlanning
 {

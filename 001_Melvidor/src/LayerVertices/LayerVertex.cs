@@ -6,10 +6,10 @@ namespace LayerVertices
     public struct LayerVertex
     {
 	    public float Elevation;
-	    public PolygonSets.PolygonSet Position;
+	    public q2Y498olAMdW7c1wITg.PolygonSet Position;
 	    public int Index;
 	    public PolygonBridging.BridgeBuilder Material;
-	    public PolygonSets.PolygonSet Normal;
+	    public q2Y498olAMdW7c1wITg.PolygonSet Normal;
 	    public bool IsSupport;
 	    public bool IsVisible;
 	}

@@ -7,11 +7,11 @@ namespace Layout2
     public class Layer
     {
         private float depth;
-        private Polygons.PolygonSet position;
-        private Polygons.PolygonSet rotation;
-        private Polygons.PolygonSet scale;
+        private q2Y498olAMdW7c1wITg.PolygonSet position;
+        private q2Y498olAMdW7c1wITg.PolygonSet rotation;
+        private q2Y498olAMdW7c1wITg.PolygonSet scale;
         private List<List<Paths.PathSegment>> fill;
-        private Polygons.PolygonSet velocity;
+        private q2Y498olAMdW7c1wITg.PolygonSet velocity;
         private Printing.Enums.ContourType style;
 
         /// <summary>
@@ -28,19 +28,19 @@ namespace Layout2
             set { depth = value; }
         }
 
-        public Polygons.PolygonSet Position
+        public q2Y498olAMdW7c1wITg.PolygonSet Position
         {
             get { return position; }
             set { position = value; }
         }
 
-        public Polygons.PolygonSet Rotation
+        public q2Y498olAMdW7c1wITg.PolygonSet Rotation
         {
             get { return rotation; }
             set { rotation = value; }
         }
 
-        public Polygons.PolygonSet Scale
+        public q2Y498olAMdW7c1wITg.PolygonSet Scale
         {
             get { return scale; }
             set { scale = value; }
@@ -50,7 +50,7 @@ namespace Layout2
             get { return fill; }
             set { fill = value; }
         }
-        public Polygons.PolygonSet Velocity
+        public q2Y498olAMdW7c1wITg.PolygonSet Velocity
         {
             get { return velocity; }
             set { velocity = value; }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 
 namespace ListComparison
 {
@@ -13,10 +13,10 @@ namespace ListComparison
         /// Two outer lists are equal when they have the same count and each inner list matches its
         /// counterpart element by element, in order.
         /// </summary>
-        public class NestedListComparer : IEqualityComparer<List<List<Point2D>>>
+        public class NestedListComparer : IEqualityComparer<List<List<LongPair>>>
         {
             #region ➤ Custom equalityComparer
-            public bool Equals(List<List<Point2D>> a, List<List<Point2D>> b)
+            public bool Equals(List<List<LongPair>> a, List<List<LongPair>> b)
             {
                 if (a.Count == b.Count)
                 {
@@ -29,7 +29,7 @@ namespace ListComparison
             /// Hash uses only the outer count, so lists that compare equal always hash alike;
             /// unequal lists of the same length collide.
             /// </summary>
-            public int GetHashCode(List<List<Point2D>> a) => a.Count;
+            public int GetHashCode(List<List<LongPair>> a) => a.Count;
             #endregion
         }
     }

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Flattening;
-using Melvidor.Classic.Data;
-using Pt = Point2D;
+using Melvidor.Data;
+using Pt = LongGeometry.LongPair;
 
 namespace ListComparison
 {
@@ -31,7 +31,7 @@ namespace ListComparison
             // Distinct is needed because the dictionary below throws on duplicate keys, and the
             // ordering puts the point with the smallest first coordinate (and then the smallest
             // second) at the front as the pivot.
-            var pts = a.Distinct().OrderBy(p => p.KCcmxUJrfTC).ThenBy(p => p.frfmxZFKDDh).ToList();
+            var pts = a.Distinct().OrderBy(p => p.Y).ThenBy(p => p.X).ToList();
 
             var p1 = pts.First();
 
@@ -88,11 +88,11 @@ namespace ListComparison
         /// </summary>
         public static double DiamondAngle(Pt a, Pt b)
         {
-            double diff = a.frfmxZFKDDh + a.KCcmxUJrfTC;
-            if (a.frfmxZFKDDh > b.frfmxZFKDDh)
-                return a.KCcmxUJrfTC / diff;
+            double diff = a.X + a.Y;
+            if (a.X > b.X)
+                return a.Y / diff;
 
-            return 2 - a.KCcmxUJrfTC / diff;
+            return 2 - a.Y / diff;
         }
         /// <summary>
         /// Twice the signed area of triangle a, b, c in double; the sign gives the turn direction
@@ -100,8 +100,8 @@ namespace ListComparison
         /// </summary>
         public static double CrossProduct(Pt a, Pt b, Pt c)
         {
-            double pos = a.frfmxZFKDDh * b.KCcmxUJrfTC + a.KCcmxUJrfTC * c.frfmxZFKDDh + b.frfmxZFKDDh * c.KCcmxUJrfTC;
-            double neg = c.frfmxZFKDDh * b.KCcmxUJrfTC + a.frfmxZFKDDh * c.KCcmxUJrfTC + a.KCcmxUJrfTC * b.frfmxZFKDDh;
+            double pos = a.X * b.Y + a.Y * c.X + b.X * c.Y;
+            double neg = c.X * b.Y + a.X * c.Y + a.Y * b.X;
 
             return pos - neg;
         }
@@ -123,13 +123,13 @@ namespace ListComparison
             {
                 // One end is taken as strictly below and the other as at or above, so a vertex
                 // that lies on the ray is counted only once.
-                if ((a[i].KCcmxUJrfTC < b.KCcmxUJrfTC && a[j].KCcmxUJrfTC >= b.KCcmxUJrfTC) ||
-                    (a[j].KCcmxUJrfTC < b.KCcmxUJrfTC && a[i].KCcmxUJrfTC >= b.KCcmxUJrfTC))
+                if ((a[i].Y < b.Y && a[j].Y >= b.Y) ||
+                    (a[j].Y < b.Y && a[i].Y >= b.Y))
                 {
-                    if (a[i].frfmxZFKDDh +
-                             (double)(b.KCcmxUJrfTC - a[i].KCcmxUJrfTC) /
-                             (double)(a[j].KCcmxUJrfTC - a[i].KCcmxUJrfTC) *
-                             (a[j].frfmxZFKDDh - a[i].frfmxZFKDDh) < b.frfmxZFKDDh)
+                    if (a[i].X +
+                             (double)(b.Y - a[i].Y) /
+                             (double)(a[j].Y - a[i].Y) *
+                             (a[j].X - a[i].X) < b.X)
                     {
                         out_result = !out_result;
                     }
@@ -165,7 +165,7 @@ namespace ListComparison
                 var p1 = a[i];
                 var p2 = a[(i + 1) % a.Count];
 
-                sum += (p2.frfmxZFKDDh - p1.frfmxZFKDDh) * (p2.KCcmxUJrfTC + p1.KCcmxUJrfTC);
+                sum += (p2.X - p1.X) * (p2.Y + p1.Y);
             }
 
             return sum > 0;
@@ -205,10 +205,10 @@ namespace ListComparison
             // The bounding box of each edge is computed once, so most edge pairs can be rejected
             // before the exact intersection test.
             var bounds = a.Select((p, i) => new EdgeBounds<long, long, long, long>(
-                Math.Min(p.frfmxZFKDDh, a[(i + 1) % a.Count].frfmxZFKDDh),
-                Math.Max(p.frfmxZFKDDh, a[(i + 1) % a.Count].frfmxZFKDDh),
-                Math.Min(p.KCcmxUJrfTC, a[(i + 1) % a.Count].KCcmxUJrfTC),
-                Math.Max(p.KCcmxUJrfTC, a[(i + 1) % a.Count].KCcmxUJrfTC))).ToArray();
+                Math.Min(p.X, a[(i + 1) % a.Count].X),
+                Math.Max(p.X, a[(i + 1) % a.Count].X),
+                Math.Min(p.Y, a[(i + 1) % a.Count].Y),
+                Math.Max(p.Y, a[(i + 1) % a.Count].Y))).ToArray();
 
             for (int i = 0; i < a.Count; ++i)
             {
@@ -294,7 +294,7 @@ namespace ListComparison
 
         public static Pt SwapXY(this Pt a)
         {
-            return new Pt(a.KCcmxUJrfTC, a.frfmxZFKDDh);
+            return new Pt(a.Y, a.X);
         }
 
         public static double Distance(this Pt a, Pt b)
@@ -304,8 +304,8 @@ namespace ListComparison
 
         public static double SquaredDistance(this Pt a, Pt b)
         {
-            double dx = a.frfmxZFKDDh - b.frfmxZFKDDh;
-            double dy = a.KCcmxUJrfTC - b.KCcmxUJrfTC;
+            double dx = a.X - b.X;
+            double dy = a.Y - b.Y;
             return dx * dx + dy * dy;
         }
 
@@ -316,16 +316,16 @@ namespace ListComparison
 
             // The rotated coordinates are truncated toward zero, so repeated rotations can drift
             // by up to one unit each time.
-            long x = (long)(instance.frfmxZFKDDh * cos - instance.KCcmxUJrfTC * sin);
-            long y = (long)(instance.frfmxZFKDDh * sin + instance.KCcmxUJrfTC * cos);
+            long x = (long)(instance.X * cos - instance.Y * sin);
+            long y = (long)(instance.X * sin + instance.Y * cos);
 
             return new Pt(x, y);
         }
 
         public static bool SegmentsIntersect(Pt a, Pt b, Pt c, Pt d)
         {
-            return DoSegmentsIntersect(a.frfmxZFKDDh, a.KCcmxUJrfTC, b.frfmxZFKDDh, b.KCcmxUJrfTC,
-                                       c.frfmxZFKDDh, c.KCcmxUJrfTC, d.frfmxZFKDDh, d.KCcmxUJrfTC);
+            return DoSegmentsIntersect(a.X, a.Y, b.X, b.Y,
+                                       c.X, c.Y, d.X, d.Y);
         }
 
         /// <summary>
@@ -521,11 +521,11 @@ namespace ListComparison
             var current = a[index];
             var next = a[(index + 1) % a.Count];
 
-            var v1 = new Pt(prev.frfmxZFKDDh - current.frfmxZFKDDh, prev.KCcmxUJrfTC - current.KCcmxUJrfTC);
-            var v2 = new Pt(next.frfmxZFKDDh - current.frfmxZFKDDh, next.KCcmxUJrfTC - current.KCcmxUJrfTC);
+            var v1 = new Pt(prev.X - current.X, prev.Y - current.Y);
+            var v2 = new Pt(next.X - current.X, next.Y - current.Y);
 
-            double angle1 = Math.Atan2(v1.KCcmxUJrfTC, v1.frfmxZFKDDh);
-            double angle2 = Math.Atan2(v2.KCcmxUJrfTC, v2.frfmxZFKDDh);
+            double angle1 = Math.Atan2(v1.Y, v1.X);
+            double angle2 = Math.Atan2(v2.Y, v2.X);
 
             angle1 = angle1 < 0 ? 2 * Math.PI + angle1 : angle1;
             angle2 = angle2 < 0 ? 2 * Math.PI + angle2 : angle2;
@@ -568,8 +568,8 @@ namespace ListComparison
                 forward = p;
             }
 
-            var v1 = new Point3(back.frfmxZFKDDh - origin.frfmxZFKDDh, back.KCcmxUJrfTC - origin.KCcmxUJrfTC, 0);
-            var v2 = new Point3(forward.frfmxZFKDDh - origin.frfmxZFKDDh, forward.KCcmxUJrfTC - origin.KCcmxUJrfTC, 0);
+            var v1 = new Point3(back.X - origin.X, back.Y - origin.Y, 0);
+            var v2 = new Point3(forward.X - origin.X, forward.Y - origin.Y, 0);
 
             double angle = Math.Atan2(v1.Y, v1.X);
             v2 = v2.RotateZ(-angle);
@@ -614,13 +614,13 @@ namespace ListComparison
         /// </summary>
         public static bool SegmentsCross(Pt a, Pt b, Pt c, Pt d)
         {
-            float denom = (b.frfmxZFKDDh - a.frfmxZFKDDh) * (d.KCcmxUJrfTC - c.KCcmxUJrfTC) - (b.KCcmxUJrfTC - a.KCcmxUJrfTC) * (d.frfmxZFKDDh - c.frfmxZFKDDh);
+            float denom = (b.X - a.X) * (d.Y - c.Y) - (b.Y - a.Y) * (d.X - c.X);
 
             if (denom == 0)
                 return false;
 
-            float ua = (a.KCcmxUJrfTC - c.KCcmxUJrfTC) * (d.frfmxZFKDDh - c.frfmxZFKDDh) - (a.frfmxZFKDDh - c.frfmxZFKDDh) * (d.KCcmxUJrfTC - c.KCcmxUJrfTC);
-            float ub = (a.KCcmxUJrfTC - c.KCcmxUJrfTC) * (b.frfmxZFKDDh - a.frfmxZFKDDh) - (a.frfmxZFKDDh - c.frfmxZFKDDh) * (b.KCcmxUJrfTC - a.KCcmxUJrfTC);
+            float ua = (a.Y - c.Y) * (d.X - c.X) - (a.X - c.X) * (d.Y - c.Y);
+            float ub = (a.Y - c.Y) * (b.X - a.X) - (a.X - c.X) * (b.Y - a.Y);
 
             if (ua == 0 || ub == 0)
                 return false;
@@ -637,16 +637,16 @@ namespace ListComparison
         /// </summary>
         public static Pt? SegmentIntersection(Pt a, Pt b, Pt c, Pt d)
         {
-            float denom = (b.frfmxZFKDDh - a.frfmxZFKDDh) * (d.KCcmxUJrfTC - c.KCcmxUJrfTC) - (b.KCcmxUJrfTC - a.KCcmxUJrfTC) * (d.frfmxZFKDDh - c.frfmxZFKDDh);
+            float denom = (b.X - a.X) * (d.Y - c.Y) - (b.Y - a.Y) * (d.X - c.X);
 
             if (denom == 0)
                 return null;
 
-            float ua = (a.KCcmxUJrfTC - c.KCcmxUJrfTC) * (d.frfmxZFKDDh - c.frfmxZFKDDh) - (a.frfmxZFKDDh - c.frfmxZFKDDh) * (d.KCcmxUJrfTC - c.KCcmxUJrfTC);
+            float ua = (a.Y - c.Y) * (d.X - c.X) - (a.X - c.X) * (d.Y - c.Y);
             if (ua == 0)
                 return null;
 
-            float ub = (a.KCcmxUJrfTC - c.KCcmxUJrfTC) * (b.frfmxZFKDDh - a.frfmxZFKDDh) - (a.frfmxZFKDDh - c.frfmxZFKDDh) * (b.KCcmxUJrfTC - a.KCcmxUJrfTC);
+            float ub = (a.Y - c.Y) * (b.X - a.X) - (a.X - c.X) * (b.Y - a.Y);
             if (ub == 0)
                 return null;
 
@@ -655,8 +655,8 @@ namespace ListComparison
 
             if (t > 0 && t < 1 && u > 0 && u < 1)
             {
-                var x = a.frfmxZFKDDh + (long)((b.frfmxZFKDDh - a.frfmxZFKDDh) * t);
-                var y = a.KCcmxUJrfTC + (long)((b.KCcmxUJrfTC - a.KCcmxUJrfTC) * t);
+                var x = a.X + (long)((b.X - a.X) * t);
+                var y = a.Y + (long)((b.Y - a.Y) * t);
 
                 return new Pt(x, y);
             }
@@ -854,9 +854,9 @@ namespace ListComparison
 
             foreach (var p in a)
             {
-                if (p.frfmxZFKDDh > maxX)
+                if (p.X > maxX)
                 {
-                    maxX = p.frfmxZFKDDh;
+                    maxX = p.X;
                     output = p;
                 }
             }
@@ -875,9 +875,9 @@ namespace ListComparison
 
             foreach (var p in a)
             {
-                if (p.KCcmxUJrfTC > maxX)
+                if (p.Y > maxX)
                 {
-                    maxX = p.KCcmxUJrfTC;
+                    maxX = p.Y;
                     output = p;
                 }
             }
@@ -896,9 +896,9 @@ namespace ListComparison
 
             foreach (var p in a)
             {
-                if (p.frfmxZFKDDh < minX)
+                if (p.X < minX)
                 {
-                    minX = p.frfmxZFKDDh;
+                    minX = p.X;
                     output = p;
                 }
             }
@@ -917,9 +917,9 @@ namespace ListComparison
 
             foreach (var p in a)
             {
-                if (p.KCcmxUJrfTC < minX)
+                if (p.Y < minX)
                 {
-                    minX = p.KCcmxUJrfTC;
+                    minX = p.Y;
                     output = p;
                 }
             }
@@ -940,11 +940,11 @@ namespace ListComparison
 
             foreach (var p in a)
             {
-                if (p.frfmxZFKDDh < minX)
-                    minX = p.frfmxZFKDDh;
+                if (p.X < minX)
+                    minX = p.X;
 
-                if (p.frfmxZFKDDh > maxX)
-                    maxX = p.frfmxZFKDDh;
+                if (p.X > maxX)
+                    maxX = p.X;
             }
 
             return maxX - minX;
@@ -962,11 +962,11 @@ namespace ListComparison
 
             foreach (var p in a)
             {
-                if (p.KCcmxUJrfTC < minY)
-                    minY = p.KCcmxUJrfTC;
+                if (p.Y < minY)
+                    minY = p.Y;
 
-                if (p.KCcmxUJrfTC > maxY)
-                    maxY = p.KCcmxUJrfTC;
+                if (p.Y > maxY)
+                    maxY = p.Y;
             }
 
             return maxY - minY;
@@ -989,11 +989,11 @@ namespace ListComparison
 
                 foreach (var p in points)
                 {
-                    if (p.frfmxZFKDDh < minX)
-                        minX = p.frfmxZFKDDh;
+                    if (p.X < minX)
+                        minX = p.X;
 
-                    if (p.frfmxZFKDDh > maxX)
-                        maxX = p.frfmxZFKDDh;
+                    if (p.X > maxX)
+                        maxX = p.X;
                 }
             }
 
@@ -1016,11 +1016,11 @@ namespace ListComparison
 
                 foreach (var p in points)
                 {
-                    if (p.KCcmxUJrfTC < minY)
-                        minY = p.KCcmxUJrfTC;
+                    if (p.Y < minY)
+                        minY = p.Y;
 
-                    if (p.KCcmxUJrfTC > maxY)
-                        maxY = p.KCcmxUJrfTC;
+                    if (p.Y > maxY)
+                        maxY = p.Y;
                 }
             }
 
@@ -1061,7 +1061,7 @@ namespace ListComparison
                 foreach (var p in a)
                 {
                     // Each projection is truncated to long, so the width can be off by one unit.
-                    var cs = (long)(p.frfmxZFKDDh * Math.Sin(theta) + p.KCcmxUJrfTC * Math.Cos(theta));
+                    var cs = (long)(p.X * Math.Sin(theta) + p.Y * Math.Cos(theta));
 
                     if (cs < cMin)
                         cMin = cs;
@@ -1102,7 +1102,7 @@ namespace ListComparison
 
                     foreach (var p in points)
                     {
-                        var cs = (long)(p.frfmxZFKDDh * Math.Sin(theta) + p.KCcmxUJrfTC * Math.Cos(theta));
+                        var cs = (long)(p.X * Math.Sin(theta) + p.Y * Math.Cos(theta));
 
                         if (cs < cMin)
 
@@ -1249,38 +1249,38 @@ namespace ListComparison
 
             for (int i = 1; i < a.Count; ++i)
             {
-                if (a[i - 1].frfmxZFKDDh < a[i].frfmxZFKDDh)
+                if (a[i - 1].X < a[i].X)
                 {
-                    if (a[i - 1].frfmxZFKDDh < minBounds.frfmxZFKDDh)
-                        minBounds.frfmxZFKDDh = a[i - 1].frfmxZFKDDh;
+                    if (a[i - 1].X < minBounds.X)
+                        minBounds.X = a[i - 1].X;
 
-                    if (maxBounds.frfmxZFKDDh < a[i].frfmxZFKDDh)
-                        maxBounds.frfmxZFKDDh = a[i].frfmxZFKDDh;
+                    if (maxBounds.X < a[i].X)
+                        maxBounds.X = a[i].X;
                 }
                 else
                 {
-                    if (a[i].frfmxZFKDDh < minBounds.frfmxZFKDDh)
-                        minBounds.frfmxZFKDDh = a[i].frfmxZFKDDh;
+                    if (a[i].X < minBounds.X)
+                        minBounds.X = a[i].X;
 
-                    if (maxBounds.frfmxZFKDDh < a[i - 1].frfmxZFKDDh)
-                        maxBounds.frfmxZFKDDh = a[i - 1].frfmxZFKDDh;
+                    if (maxBounds.X < a[i - 1].X)
+                        maxBounds.X = a[i - 1].X;
                 }
 
-                if (a[i - 1].KCcmxUJrfTC < a[i].KCcmxUJrfTC)
+                if (a[i - 1].Y < a[i].Y)
                 {
-                    if (a[i - 1].KCcmxUJrfTC < minBounds.KCcmxUJrfTC)
-                        minBounds.KCcmxUJrfTC = a[i - 1].KCcmxUJrfTC;
+                    if (a[i - 1].Y < minBounds.Y)
+                        minBounds.Y = a[i - 1].Y;
 
-                    if (maxBounds.KCcmxUJrfTC < a[i].KCcmxUJrfTC)
-                        maxBounds.KCcmxUJrfTC = a[i].KCcmxUJrfTC;
+                    if (maxBounds.Y < a[i].Y)
+                        maxBounds.Y = a[i].Y;
                 }
                 else
                 {
-                    if (a[i].KCcmxUJrfTC < minBounds.KCcmxUJrfTC)
-                        minBounds.KCcmxUJrfTC = a[i].KCcmxUJrfTC;
+                    if (a[i].Y < minBounds.Y)
+                        minBounds.Y = a[i].Y;
 
-                    if (maxBounds.KCcmxUJrfTC < a[i - 1].KCcmxUJrfTC)
-                        maxBounds.KCcmxUJrfTC = a[i - 1].KCcmxUJrfTC;
+                    if (maxBounds.Y < a[i - 1].Y)
+                        maxBounds.Y = a[i - 1].Y;
                 }
             }
 
@@ -1301,17 +1301,17 @@ namespace ListComparison
 
             foreach (var item in temp)
             {
-                if (item.Item1.frfmxZFKDDh < minBounds.frfmxZFKDDh)
-                    minBounds.frfmxZFKDDh = item.Item1.frfmxZFKDDh;
+                if (item.Item1.X < minBounds.X)
+                    minBounds.X = item.Item1.X;
 
-                if (item.Item1.KCcmxUJrfTC < minBounds.KCcmxUJrfTC)
-                    minBounds.KCcmxUJrfTC = item.Item1.KCcmxUJrfTC;
+                if (item.Item1.Y < minBounds.Y)
+                    minBounds.Y = item.Item1.Y;
 
-                if (item.Item2.frfmxZFKDDh > maxBounds.frfmxZFKDDh)
-                    maxBounds.frfmxZFKDDh = item.Item2.frfmxZFKDDh;
+                if (item.Item2.X > maxBounds.X)
+                    maxBounds.X = item.Item2.X;
 
-                if (item.Item2.KCcmxUJrfTC > maxBounds.KCcmxUJrfTC)
-                    maxBounds.KCcmxUJrfTC = item.Item2.KCcmxUJrfTC;
+                if (item.Item2.Y > maxBounds.Y)
+                    maxBounds.Y = item.Item2.Y;
             }
 
             return new Tuple<Pt, Pt>(minBounds, maxBounds);
@@ -1322,18 +1322,18 @@ namespace ListComparison
             var bounds = a.BoundingBoxOfPaths();
             // The midpoint uses integer division, so it is rounded toward zero. Very large
             // coordinates can overflow the sum.
-            return new Pt((bounds.Item1.frfmxZFKDDh + bounds.Item2.frfmxZFKDDh) / 2, (bounds.Item1.KCcmxUJrfTC + bounds.Item2.KCcmxUJrfTC) / 2);
+            return new Pt((bounds.Item1.X + bounds.Item2.X) / 2, (bounds.Item1.Y + bounds.Item2.Y) / 2);
         }
 
         public static List<List<Pt>> Move(this List<List<Pt>> polygons, Pt moveVector)
         {
-            return polygons.Select((pt) => pt.Select((p) => new Pt(p.frfmxZFKDDh + moveVector.frfmxZFKDDh, p.KCcmxUJrfTC + moveVector.KCcmxUJrfTC)).ToList()).ToList();
+            return polygons.Select((pt) => pt.Select((p) => new Pt(p.X + moveVector.X, p.Y + moveVector.Y)).ToList()).ToList();
         }
 
         static bool IsInsideBounds(this Pt a, Pt size)
         {
-            return a.frfmxZFKDDh >= 0 && a.frfmxZFKDDh <= size.frfmxZFKDDh &&
-                   a.KCcmxUJrfTC >= 0 && a.KCcmxUJrfTC <= size.KCcmxUJrfTC;
+            return a.X >= 0 && a.X <= size.X &&
+                   a.Y >= 0 && a.Y <= size.Y;
         }
 
         /// <summary>
@@ -1345,8 +1345,8 @@ namespace ListComparison
         {
             var bedSize = new Pt()
             {
-                frfmxZFKDDh = bounds.Max(p => p.frfmxZFKDDh),
-                KCcmxUJrfTC = bounds.Max(p => p.KCcmxUJrfTC)
+                X = bounds.Max(p => p.X),
+                Y = bounds.Max(p => p.Y)
             };
 
             var output = new List<List<Pt>>();

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 
 namespace ListComparison2
 {
     public static class PolygonListComparers 
     {
-        public class NestedListComparer : IEqualityComparer<List<List<Point2D>>>
+        public class NestedListComparer : IEqualityComparer<List<List<LongPair>>>
         {
-            public bool Equals(List<List<Point2D>> a, List<List<Point2D>> b)
+            public bool Equals(List<List<LongPair>> a, List<List<LongPair>> b)
             {
                 // Lists of different length are never equal; no null check, so a null list throws
                 // here.
@@ -22,7 +22,7 @@ namespace ListComparison2
                 return a.Select((p, i) => p.SequenceEqual(b[i])).All(e => e);
             }
 
-            public int GetHashCode(List<List<Point2D>> a)
+            public int GetHashCode(List<List<LongPair>> a)
             {
                 // Hash is only the outer count, consistent with Equals because equal lists always
                 // share a count.

@@ -11,6 +11,9 @@ namespace LongGeometry
         [Key(0)] public long First;
         [Key(1)] public long Second;
 
+        [IgnoreMember] public long X { get => First; set => First = value; }
+        [IgnoreMember] public long Y { get => Second; set => Second = value; }
+
         public LongPair(LongPair rhs)
         {
             First = rhs.First;

@@ -1,3 +1,5 @@
+using FacetModel;
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,9 +38,9 @@ namespace MeshBase
         List<Point3> ModelPoints;
         List<TriangleIndices> ModelTriangles;
         List<Melvidor.Data.Point3> hollowPoints;
-        List<ModelTriangle> modelTriangles;
-        List<Tuple<BoundSector, List<ModelTriangle>>> boundSectors;
-        List<List<Geometry2.IntPoint>> hollowPolygons;
+        List<Facet> modelTriangles;
+        List<Tuple<BoundSector, List<Facet>>> boundSectors;
+        List<List<LongPair>> hollowPolygons;
 
         double minZ;
         double xStart;
@@ -54,14 +56,14 @@ namespace MeshBase
             // Floor level. For example, a model minimum of 1.5 and baseHeight 3 give minZ −1.5.
             minZ = ModelPoints.Min(v => v.Z) - baseHeight;
             cadPoints = new List<Melvidor.Data.Point3>(Triangulation.GetContourPoints().Count);
-            var boundary = new List<Geometry2.IntPoint>(Triangulation.GetContourPoints().Count);
+            var boundary = new List<LongPair>(Triangulation.GetContourPoints().Count);
 
             foreach (var p in Triangulation.GetContourPoints())
             {
                 cadPoints.Add(p.GetPosition());
                 // Scales to integer units of 1e-7 for the polygon routines. For example, X 12.5
                 // becomes 125000000.
-                boundary.Add(new Geometry2.IntPoint((long)(p.GetPosition().X * 1e7),
+                boundary.Add(new LongPair((long)(p.GetPosition().X * 1e7),
                     (long)(p.GetPosition().Y * 1e7)));
             }
 
@@ -72,7 +74,7 @@ namespace MeshBase
             // Circular moving average over 2t + 1 = 7 points. Integer division truncates.
             int t = 3;
             int m = 2 * t + 1;
-            var sm = new List<Geometry2.IntPoint>(boundary.Count);
+            var sm = new List<LongPair>(boundary.Count);
             for (int i = 0; i < boundary.Count; i++)
             {
                 long sx = 0, sy = 0;
@@ -90,7 +92,7 @@ namespace MeshBase
                     sx += boundary[k].X;
                     sy += boundary[k].Y;
                 }
-                sm.Add(new Geometry2.IntPoint(sx / m, sy / m));
+                sm.Add(new LongPair(sx / m, sy / m));
             }
             boundary = sm;
             // Shrinks by 1.9 units after smoothing, so the outline ends up close to, but not
@@ -185,11 +187,11 @@ namespace MeshBase
             if (hollow)
             {
 
-                modelTriangles = new List<ModelTriangle>(ModelTriangles.Count);
+                modelTriangles = new List<Facet>(ModelTriangles.Count);
 
                 foreach (var tri in ModelTriangles)
                 {
-                    modelTriangles.Add(new ModelTriangle(
+                    modelTriangles.Add(new Facet(
                         VectorConverter.ToVector3(ModelPoints[tri.V1]),
                         VectorConverter.ToVector3(ModelPoints[tri.V2]),
                         VectorConverter.ToVector3(ModelPoints[tri.V3])));
@@ -200,7 +202,7 @@ namespace MeshBase
                 var bb = new BoundingBox(ModelPoints.ToArray());
                 double dx = bb.Width() / 20;
                 double dy = bb.Height() / 20;
-                boundSectors = new List<Tuple<BoundSector, List<ModelTriangle>>>(400);
+                boundSectors = new List<Tuple<BoundSector, List<Facet>>>(400);
 
                 for (int i = 0; i < 20; i++)
                 {
@@ -208,8 +210,8 @@ namespace MeshBase
                     {
                         var min = new System.Numerics.Vector3((float)(bb.MinX + i * dx), (float)(bb.MinY + j * dy), float.MinValue);
                         var max = new System.Numerics.Vector3((float)(bb.MinX + (i + 1) * dx), (float)(bb.MinY + (j + 1) * dy), float.MaxValue);
-                        boundSectors.Add(new Tuple<BoundSector, List<ModelTriangle>>(
-                            new BoundSector(min, max), new List<ModelTriangle>()));
+                        boundSectors.Add(new Tuple<BoundSector, List<Facet>>(
+                            new BoundSector(min, max), new List<Facet>()));
                     }
                 }
                 var parallelOptions = ParallelOptionsProvider.GetParallelOptions(CancellationToken.None);
@@ -492,7 +494,7 @@ namespace MeshBase
                 {
                     var gp = gridPoints[gridPoint.Item1, gridPoint.Item2];
                     if (!GeometryHelper.IsPointInside(hollowPolygons,
-                        new Geometry2.IntPoint((long)(gp.Value.X * 1e7f), (long)(gp.Value.Y * 1e7f))))
+                        new LongPair((long)(gp.Value.X * 1e7f), (long)(gp.Value.Y * 1e7f))))
                     {
                         gridPoints[gridPoint.Item1, gridPoint.Item2] = null;
                     }

@@ -1,3 +1,4 @@
+using FacetModel;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -53,7 +54,7 @@ namespace MeshTriangulation
                     return null;
                 }
 
-                var triangles = new ModelTriangle[model.Triangles.Count];
+                var triangles = new Facet[model.Triangles.Count];
 
                 // The index i writes each result to its own slot, so triangle order matches the
                 // source mesh. The lock covers only the shared counter and the callback.
@@ -78,11 +79,11 @@ namespace MeshTriangulation
                     }
                 });
 
-                var processedTriangles = new List<ModelTriangle>();
+                var processedTriangles = new List<Facet>();
 
                 var edgeWeightMap = new Dictionary<Vector3, EdgeWeight>(model.Triangles.Count);
 
-                var overhangTriangles = new List<ModelTriangle>();
+                var overhangTriangles = new List<Facet>();
 
                 foreach (var triangle in triangles)
                 {
@@ -101,7 +102,7 @@ namespace MeshTriangulation
                         {
                             // Triangles whose three vertices are all at Z 0.2 or below count as
                             // resting on the bed, not as overhangs.
-                            if(!(triangle.V1().Z <= 0.2f && triangle.V2().Z <= 0.2f && triangle.V3().Z <= 0.2f))
+                            if(!(triangle.GetVertexA().Z <= 0.2f && triangle.GetVertexB().Z <= 0.2f && triangle.GetVertexC().Z <= 0.2f))
                             {
                                 overhangTriangles.Add(triangle);
                             }
@@ -128,7 +129,7 @@ namespace MeshTriangulation
             return extractedModels;
         }
 
-        internal ModelTriangle CreateTriangle(Vector3 v1, Vector3 v2, Vector3 v3)
+        internal Facet CreateTriangle(Vector3 v1, Vector3 v2, Vector3 v3)
         {
             var triangleNormal = PointConverter.GetSurfaceNormal(v1, v2, v3);
             // The angle is taken from the reversed normal to Up and rounded to whole degrees. A
@@ -140,7 +141,7 @@ namespace MeshTriangulation
             {
                 return null;
             }
-            return new ModelTriangle(v1, v2, v3, triangleNormal, triangleAngle, triangleArea);
+            return new Facet(v1, v2, v3, triangleNormal, triangleAngle, triangleArea);
         }
 
         /// <summary>
@@ -148,45 +149,45 @@ namespace MeshTriangulation
         /// as neighbours, and the HashSet keeps shared edges from being counted twice. The weight
         /// is Normal.Z times Area, summed over every triangle using the vertex.
         /// </summary>
-        internal void AccumulateEdges(ModelTriangle triangle, Dictionary<Vector3, EdgeWeight> edgeDictionary)
+        internal void AccumulateEdges(Facet triangle, Dictionary<Vector3, EdgeWeight> edgeDictionary)
         {
             float w = triangle.Normal.Z * triangle.Area;
             EdgeWeight ew;
 
-            if (edgeDictionary.TryGetValue(triangle.V1(), out ew))
+            if (edgeDictionary.TryGetValue(triangle.GetVertexA(), out ew))
             {
-                ew.Neighbours().Add(triangle.V2());
-                ew.Neighbours().Add(triangle.V3());
+                ew.Neighbours().Add(triangle.GetVertexB());
+                ew.Neighbours().Add(triangle.GetVertexC());
 
                 ew.WeightSum(ew.EdgeSum() + w);
             }
             else
             {
-                edgeDictionary.Add(triangle.V1(), new EdgeWeight(new HashSet<Vector3>() { triangle.V2(), triangle.V3() }, w));
+                edgeDictionary.Add(triangle.GetVertexA(), new EdgeWeight(new HashSet<Vector3>() { triangle.GetVertexB(), triangle.GetVertexC() }, w));
             }
 
-            if (edgeDictionary.TryGetValue(triangle.V2(), out ew))
+            if (edgeDictionary.TryGetValue(triangle.GetVertexB(), out ew))
             {
-                ew.Neighbours().Add(triangle.V1());
-                ew.Neighbours().Add(triangle.V3());
-
-                ew.WeightSum(ew.EdgeSum() + w);
-            }
-            else
-            {
-                edgeDictionary.Add(triangle.V2(), new EdgeWeight(new HashSet<Vector3>() { triangle.V1(), triangle.V3() }, w));
-            }
-
-            if (edgeDictionary.TryGetValue(triangle.V3(), out ew))
-            {
-                ew.Neighbours().Add(triangle.V1());
-                ew.Neighbours().Add(triangle.V2());
+                ew.Neighbours().Add(triangle.GetVertexA());
+                ew.Neighbours().Add(triangle.GetVertexC());
 
                 ew.WeightSum(ew.EdgeSum() + w);
             }
             else
             {
-                edgeDictionary.Add(triangle.V3(), new EdgeWeight(new HashSet<Vector3>() { triangle.V1(), triangle.V2() }, w));
+                edgeDictionary.Add(triangle.GetVertexB(), new EdgeWeight(new HashSet<Vector3>() { triangle.GetVertexA(), triangle.GetVertexC() }, w));
+            }
+
+            if (edgeDictionary.TryGetValue(triangle.GetVertexC(), out ew))
+            {
+                ew.Neighbours().Add(triangle.GetVertexA());
+                ew.Neighbours().Add(triangle.GetVertexB());
+
+                ew.WeightSum(ew.EdgeSum() + w);
+            }
+            else
+            {
+                edgeDictionary.Add(triangle.GetVertexC(), new EdgeWeight(new HashSet<Vector3>() { triangle.GetVertexA(), triangle.GetVertexB() }, w));
             }
         }
 

@@ -4,7 +4,7 @@ using System.Linq;
 using MessagePack;
 using MessagePack.Formatters;
 using MessagePackModels;
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 using Vx5DPymOXC6MC7Jmbli;
 
 namespace MessagePackFormatters
@@ -19,7 +19,7 @@ namespace MessagePackFormatters
             // bits are written.
             writer.Write((int)(byte)value.GetPolygonType());
             // Nested polygons go through the resolver's standard list formatter.
-            options.Resolver.GetFormatter<List<List<Point2D>>>().Serialize(ref writer, value, options);
+            options.Resolver.GetFormatter<List<List<LongPair>>>().Serialize(ref writer, value, options);
             writer.Write(value.Capacity);
             writer.Write(value.Count);
         }
@@ -28,7 +28,7 @@ namespace MessagePackFormatters
         {
             reader.ReadArrayHeader();
             var type = reader.ReadInt32();
-            var data = options.Resolver.GetFormatter<List<List<Point2D>>>().Deserialize(ref reader, options);
+            var data = options.Resolver.GetFormatter<List<List<LongPair>>>().Deserialize(ref reader, options);
             // Capacity and count are consumed only to advance the reader; the list is rebuilt from
             // the polygon data.
             reader.ReadInt32();

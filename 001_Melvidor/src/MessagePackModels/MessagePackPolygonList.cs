@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using MessagePack;
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 using Vx5DPymOXC6MC7Jmbli;
 using System.Runtime.CompilerServices;
 
 namespace MessagePackModels
 {
     [MessagePackObject]
-    public partial class MessagePackPolygonList : List<List<Point2D>>
+    public partial class MessagePackPolygonList : List<List<LongPair>>
     {
         [SpecialName]
         public PolygonTypeCode GetPolygonType()

@@ -11,7 +11,7 @@ using LayerSerialization;
 using Layers;
 using Layout;
 using LongGeometry;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Printing.Models;
 using Melvidor.Data;
 

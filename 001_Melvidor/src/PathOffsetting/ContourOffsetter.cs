@@ -53,7 +53,7 @@ namespace PathOffsetting
                     // axis. A second failure is not caught here and propagates to the caller.
                     var random = new Random(DateTime.Now.Millisecond);
                     var polygonFix = path.Select(pp => pp.Select(hh =>
-                                 new Point3(hh.First + (random.NextDouble() - 0.5) / 1000.0, hh.Second + (random.NextDouble() - 0.5) / 1000.0)).ToList()).ToList();
+                                 new Vector2D(hh.First + (random.NextDouble() - 0.5) / 1000.0, hh.Second + (random.NextDouble() - 0.5) / 1000.0)).ToList()).ToList();
 
                     voronoi = new PolygonBuilder(GetSpacing()).Build(polygonFix);
                 }
@@ -116,7 +116,7 @@ namespace PathOffsetting
             return false;
         }
 
-        protected override void AddBoundaryPaths(ItemBatch lines, List<List<Point3>> polygon, List<List<TimedPoint>> res)
+        protected override void AddBoundaryPaths(ItemBatch lines, List<List<Vector2D>> polygon, List<List<TimedPoint>> res)
         {
             // Requests with near-zero width, hidden requests and pinned requests are dropped.
             var alignRes = lines.Requests.Where(v =>
@@ -338,10 +338,10 @@ namespace PathOffsetting
             return BuildSegments(subPath.Select((v, i) =>
             {
                 // On a closed path the neighbour wraps to the second-to-last point, because the
-                // last point equals the first. On an open path, Point3.Empty marks the missing
+                // last point equals the first. On an open path, Vector2D.Empty marks the missing
                 // neighbour.
-                Point3 prev = i == 0 ? closedPath ? subPath[subPath.Count - 2].Point : Point3.Empty : subPath[i - 1].Point;
-                Point3 next = i != subPath.Count - 1 ? subPath[i + 1].Point : closedPath ? subPath[1].Point : Point3.Empty;
+                Vector2D prev = i == 0 ? closedPath ? subPath[subPath.Count - 2].Point : Vector2D.Empty : subPath[i - 1].Point;
+                Vector2D next = i != subPath.Count - 1 ? subPath[i + 1].Point : closedPath ? subPath[1].Point : Vector2D.Empty;
                 var pv = ComputeJoinNormal(prev, v.Point, next);
                 // The point is shifted by half its width along the join normal, and the width is
                 // halved. For example, Time 1.0 gives a shift of 0.5 and a new value of 0.5.
@@ -391,13 +391,13 @@ namespace PathOffsetting
             }
         }
 
-        protected static Point3 ComputeJoinNormal(Point3 p0, Point3 p1, Point3 p2)
+        protected static Vector2D ComputeJoinNormal(Vector2D p0, Vector2D p1, Vector2D p2)
         {
-            Point3 v10, v12, v02;
+            Vector2D v10, v12, v02;
 
-            // Point3.Empty means there is no previous point. In that case the perpendicular of the
+            // Vector2D.Empty means there is no previous point. In that case the perpendicular of the
             // outgoing edge is used.
-            if (p0 == Point3.Empty)
+            if (p0 == Vector2D.Empty)
             {
                 v12 = Geometry2D.VectorBetween(p1, p2);
                 v12 = v12.Normalize();
@@ -405,7 +405,7 @@ namespace PathOffsetting
                 return v12.Perpendicular(true);
             }
 
-            if (p2 == Point3.Empty)
+            if (p2 == Vector2D.Empty)
             {
                 v02 = Geometry2D.VectorBetween(p0, p1);
                 v02 = v02.Normalize();
@@ -424,7 +424,7 @@ namespace PathOffsetting
 
             // When the two edges point in opposite directions, their unit vectors cancel and there
             // is no bisector. The perpendicular of the outgoing edge is used instead.
-            if (vc == Point3.Origin)
+            if (vc == Vector2D.Origin)
             {
                 return n12.Perpendicular(true);
             }

@@ -1,10 +1,11 @@
+using LongGeometry;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 
 namespace PathSegmentation
 {
@@ -446,7 +447,7 @@ namespace PathSegmentation
         /// <param name="closest1">One of the points calculated as shortest distance from anothet collection</param>
         /// <param name="closest2">Another of the points calculated as shortest distance from anothet collection</param>
         /// <returns>The distance between two points.</returns>
-        public static double ParallelClosestPairDistance(List<Geometry2.IntPoint> points1, List<Geometry2.IntPoint> points2, out Geometry2.IntPoint closest1, out Geometry2.IntPoint closest2)
+        public static double ParallelClosestPairDistance(List<LongPair> points1, List<LongPair> points2, out LongPair closest1, out LongPair closest2)
         {
             if (points1 == null || points2 == null)
                 throw new ArgumentNullException();
@@ -455,15 +456,15 @@ namespace PathSegmentation
 
             double minDist = double.MaxValue;
             object sync = new object();
-            Geometry2.IntPoint closest1Result = default(Geometry2.IntPoint);
-            Geometry2.IntPoint closest2Result = default(Geometry2.IntPoint);
+            LongPair closest1Result = default(LongPair);
+            LongPair closest2Result = default(LongPair);
             // Each i1 searches points2 using locals, with no shared state. The lock is taken once
             // per i1 to merge the results. When several pairs tie, which one wins depends on
             // thread scheduling.
             Parallel.For(0, points1.Count, (i1) =>
             {
-                Geometry2.IntPoint localClosest1 = default(Geometry2.IntPoint);
-                Geometry2.IntPoint localClosest2 = default(Geometry2.IntPoint);
+                LongPair localClosest1 = default(LongPair);
+                LongPair localClosest2 = default(LongPair);
                 double localMinDist = double.MaxValue;
                 double tempDist;
                 for (int j = 0; j < points2.Count; j++)

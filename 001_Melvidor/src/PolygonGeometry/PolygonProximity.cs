@@ -1,3 +1,4 @@
+using LongGeometry;
 #pragma warning disable 1591
 
 namespace PolygonGeometry
@@ -8,7 +9,7 @@ namespace PolygonGeometry
         /// Lazily yields one tuple per unordered pair of polygons, n*(n-1)/2 in all: 4 polygons
         /// give 6 tuples. Fewer than two polygons yields nothing.
         /// </summary>
-        private System.Collections.Generic.IEnumerable<System.Tuple<System.Collections.Generic.List<jNDLPXsaa0F9PyZilue.Point2D>, System.Collections.Generic.List<jNDLPXsaa0F9PyZilue.Point2D>, jNDLPXsaa0F9PyZilue.Point2D, jNDLPXsaa0F9PyZilue.Point2D, double>> GetPolygonPairDistances(System.Collections.Generic.IList<System.Collections.Generic.List<jNDLPXsaa0F9PyZilue.Point2D>> polygons)
+        private System.Collections.Generic.IEnumerable<System.Tuple<System.Collections.Generic.List<LongPair>, System.Collections.Generic.List<LongPair>, LongPair, LongPair, double>> GetPolygonPairDistances(System.Collections.Generic.IList<System.Collections.Generic.List<LongPair>> polygons)
         {
             int i = 0;
             int j;
@@ -18,8 +19,8 @@ namespace PolygonGeometry
                 // swapped order.
                 for (j = i + 1; j < polygons.Count; j++)
                 {
-                    jNDLPXsaa0F9PyZilue.Point2D closestP1;
-                    jNDLPXsaa0F9PyZilue.Point2D closestP2;
+                    LongPair closestP1;
+                    LongPair closestP2;
                     // Runs per pair only as the caller enumerates.
                     double distance = JanmSI2yux6(polygons[i], polygons[j], out closestP1, out closestP2);
                     yield return System.Tuple.Create(polygons[i], polygons[j], closestP1, closestP2, distance);

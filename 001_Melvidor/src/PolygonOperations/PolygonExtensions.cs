@@ -1,3 +1,4 @@
+using LongGeometry;
 using FillRule;
 using OffsetJoinType;
 using System;
@@ -7,8 +8,8 @@ using Geometry2;
 
 namespace PolygonOperations {
 	public static class PolygonExtensions {
-		public static List<List<IntPoint>> Union(this List<List<IntPoint>> subject, List<List<IntPoint>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
-			List<List<IntPoint>> solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> Union(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
+			List<List<LongPair>> solution = new List<List<LongPair>>();
 			var clipper = new ChainCombiner(0);
 			clipper.AddPaths(subject, ChainDirection.Subject, true);
 			// A null clip is skipped, so the result is the subject merged with itself under
@@ -19,8 +20,8 @@ namespace PolygonOperations {
 			return solution;
 		}
 		
-		public static List<List<IntPoint>> UnionAll(this List<List<IntPoint>> subject, params List<List<IntPoint>>[] other) {
-			List<List<IntPoint>> solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> UnionAll(this List<List<LongPair>> subject, params List<List<LongPair>>[] other) {
+			List<List<LongPair>> solution = new List<List<LongPair>>();
 			var clipper = new ChainCombiner(0);
 			clipper.AddPaths(subject, ChainDirection.Subject, true);
 			foreach (var polygon in other) {
@@ -30,8 +31,8 @@ namespace PolygonOperations {
 			return solution;
 		}
 
-		public static List<List<IntPoint>> Intersect(this List<List<IntPoint>> subject, List<List<IntPoint>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
-			List<List<IntPoint>> solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> Intersect(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
+			List<List<LongPair>> solution = new List<List<LongPair>>();
 			var clipper = new ChainCombiner(0);
 			clipper.AddPaths(subject, ChainDirection.Subject, true);
 			clipper.AddPaths(clip, ChainDirection.Clip, true);
@@ -39,8 +40,8 @@ namespace PolygonOperations {
 			return solution;
 		}
 
-		public static List<List<IntPoint>> Difference(this List<List<IntPoint>> subject, List<List<IntPoint>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
-			List<List<IntPoint>> solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> Difference(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
+			List<List<LongPair>> solution = new List<List<LongPair>>();
 			var clipper = new ChainCombiner(0);
 			clipper.AddPaths(subject, ChainDirection.Subject, true);
 			clipper.AddPaths(clip, ChainDirection.Clip, true);
@@ -52,8 +53,8 @@ namespace PolygonOperations {
 		/// Every set in other goes in as clip, so the subject loses the area covered by any of
 		/// them.
 		/// </summary>
-		public static List<List<IntPoint>> DifferenceAll(this List<List<IntPoint>> subject, params List<List<IntPoint>>[] other) {
-			List<List<IntPoint>> solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> DifferenceAll(this List<List<LongPair>> subject, params List<List<LongPair>>[] other) {
+			List<List<LongPair>> solution = new List<List<LongPair>>();
 			var clipper = new ChainCombiner(0);
 			clipper.AddPaths(subject, ChainDirection.Subject, true);
 			foreach (var polygon in other) {
@@ -63,8 +64,8 @@ namespace PolygonOperations {
 			return solution;
 		}
 
-		public static List<List<IntPoint>> Xor(this List<List<IntPoint>> subject, List<List<IntPoint>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
-			List<List<IntPoint>> solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> Xor(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
+			List<List<LongPair>> solution = new List<List<LongPair>>();
 			var clipper = new ChainCombiner(0);
 			clipper.AddPaths(subject, ChainDirection.Subject, true);
 			clipper.AddPaths(clip, ChainDirection.Clip, true);
@@ -75,12 +76,12 @@ namespace PolygonOperations {
 		/// <summary>
 		/// Offset
 		/// </summary>
-		public static List<List<IntPoint>> OffsetPaths(this List<List<IntPoint>> paths, double delta, ClipJoinType joinType = ClipJoinType.RoundStepping) {
-			var solution = new List<List<IntPoint>>();
+		public static List<List<LongPair>> OffsetPaths(this List<List<LongPair>> paths, double delta, ClipJoinType joinType = ClipJoinType.RoundStepping) {
+			var solution = new List<List<LongPair>>();
 			if (!paths.Any()) return solution;
 			// A zero offset returns new lists rather than the input lists, so callers can edit the
 			// result without touching the paths passed in.
-			if (delta == 0) return paths.Select(cp => new List<IntPoint>(cp)).ToList();
+			if (delta == 0) return paths.Select(cp => new List<LongPair>(cp)).ToList();
 			var clipperOffset = new OffsetEngine(0, 0);
 			clipperOffset.AddPaths(paths, joinType, PathFlag.ClosedPolygon);
 			clipperOffset.Execute(ref solution, delta);
@@ -90,22 +91,22 @@ namespace PolygonOperations {
 		/// <summary>
 		/// Offset
 		/// </summary>
-		public static List<List<IntPoint>> InflatePaths(this List<List<IntPoint>> paths, double delta, double miterLimit) {
-			if (!paths.Any()) return new List<List<IntPoint>>(paths.Count);
-			if (delta == 0) return paths.Select(cp => new List<IntPoint>(cp)).ToList();
-			var solution = new List<List<IntPoint>>(paths.Count);
+		public static List<List<LongPair>> InflatePaths(this List<List<LongPair>> paths, double delta, double miterLimit) {
+			if (!paths.Any()) return new List<List<LongPair>>(paths.Count);
+			if (delta == 0) return paths.Select(cp => new List<LongPair>(cp)).ToList();
+			var solution = new List<List<LongPair>>(paths.Count);
 			var clipperOffset = new OffsetEngine(2, miterLimit);
 			clipperOffset.AddPaths(paths, ClipJoinType.Miter, PathFlag.ClosedPolygon);
 			clipperOffset.Execute(ref solution, delta);
 			return solution;
 		}
 
-		public static List<List<IntPoint>> ShiftPaths(this List<List<IntPoint>> paths, double offset) {
+		public static List<List<LongPair>> ShiftPaths(this List<List<LongPair>> paths, double offset) {
 			return paths.Select(p => p.SmoothPath(offset)).ToList();
 		}
 
-		public static List<IntPoint> SmoothPath(this List<IntPoint> path, double offset) {
-			List<IntPoint> solution = new List<IntPoint>();
+		public static List<LongPair> SmoothPath(this List<LongPair> path, double offset) {
+			List<LongPair> solution = new List<LongPair>();
 			if (!path.Any()) return solution;
 
 			// The loop wraps at both ends. For a 4-vertex path it starts at prev=3, curr=0,
@@ -132,7 +133,7 @@ namespace PolygonOperations {
 			return solution;
 		}
 
-        private static void AddVertex(List<IntPoint> vertices, IntPoint p, double angle, PathSegment prevOffset, PathSegment currOffset) {
+        private static void AddVertex(List<LongPair> vertices, LongPair p, double angle, PathSegment prevOffset, PathSegment currOffset) {
 			// Each vertex adds one to three points. If either offset edge is shorter than 1e7,
 			// both edge ends are added and no intersection is tried.
 			if (prevOffset.Length() < 1e7 || currOffset.Length() < 1e7) {
@@ -141,7 +142,7 @@ namespace PolygonOperations {
 				return;
 			}
 
-			IntPoint? inter = null;
+			LongPair? inter = null;
 			// An intersection is only tried when the angle is below PI; otherwise the code falls
 			// through to the distance test.
 			if (angle < Math.PI) {
@@ -159,7 +160,7 @@ namespace PolygonOperations {
 			if (distance < 1e7) {
                 var x = (prevOffset.GetStart().X + currOffset.GetEnd().X) / 2;
                 var y = (prevOffset.GetStart().Y + currOffset.GetEnd().Y) / 2;
-				vertices.Add(new IntPoint(x, y));
+				vertices.Add(new LongPair(x, y));
 				return;
 			}
 
@@ -168,9 +169,9 @@ namespace PolygonOperations {
 			vertices.Add(currOffset.GetEnd());
 		}
 		
-		public static List<List<IntPoint>> OffsetPath(this List<IntPoint> path, double delta, ClipJoinType joinType = ClipJoinType.RoundStepping) {
-			var result = new List<List<IntPoint>>() {
-				new List<IntPoint>(path)
+		public static List<List<LongPair>> OffsetPath(this List<LongPair> path, double delta, ClipJoinType joinType = ClipJoinType.RoundStepping) {
+			var result = new List<List<LongPair>>() {
+				new List<LongPair>(path)
 			};
 			if (delta == 0) return result;
 			
@@ -180,16 +181,16 @@ namespace PolygonOperations {
 			return result;
 		}
 		
-		public static List<List<IntPoint>> OffsetTree(this List<List<IntPoint>> paths, double stepChistiny, double stepVstavki, ClipJoinType joinType = ClipJoinType.RoundStepping) {
+		public static List<List<LongPair>> OffsetTree(this List<List<LongPair>> paths, double stepChistiny, double stepVstavki, ClipJoinType joinType = ClipJoinType.RoundStepping) {
 			//groupBy Hole
-			var dict = new Dictionary<List<IntPoint>, List<List<IntPoint>>>();
+			var dict = new Dictionary<List<LongPair>, List<List<LongPair>>>();
 			// Each outer contour is keyed by its list with its holes as the value. A hole's parent
 			// must already be in dict, or the indexer throws.
 			for (var node = GeometryHelper.BuildPolyTree(paths).GetFirst(); node != null; node = node.GetNext()) {
 				if (node.IsHole()) {
 					dict[node.GetParent().GetContour()].Add(node.GetContour());
 				} else {
-					dict.Add(node.GetContour(), new List<List<IntPoint>> { });
+					dict.Add(node.GetContour(), new List<List<LongPair>> { });
 				}
 			}
 			
@@ -205,25 +206,25 @@ namespace PolygonOperations {
 				clipper.AddPaths(outerVstavka, ChainDirection.Subject, true);
 			}
 			
-			var solution = new List<List<IntPoint>>();
+			var solution = new List<List<LongPair>>();
 			clipper.Execute(ChainEnd.Union, solution, default(ChainJoinMode));
 			return solution;
 		}
 
-		public static void RemoveSmallPolygons(this List<List<IntPoint>> paths, double minimalArea) {
+		public static void RemoveSmallPolygons(this List<List<LongPair>> paths, double minimalArea) {
 			// The absolute area is used, so holes are tested like outers, and an area exactly
 			// equal to minimalArea is removed too.
 			paths.RemoveAll(cp => Math.Abs(ChainCombiner.Area(cp)) <= minimalArea);
 		}
 		
-		public static void RemoveTinyNodes(this List<List<IntPoint>> paths, double minimalArea) {
+		public static void RemoveTinyNodes(this List<List<LongPair>> paths, double minimalArea) {
 			// Every contour of a small island goes, both its outer and its holes. Here the test is
 			// strict, unlike RemoveSmallPolygons.
 			foreach (var contour in GeometryHelper.GetIslands(GeometryHelper.BuildPolyTree(paths)).Where(island => island.Area() < minimalArea).SelectMany(island => island.GetContours()))
 				paths.Remove(contour);
 		}
 
-		public static void RemoveNegligibleHoles(this List<List<IntPoint>> paths, double opacity) {
+		public static void RemoveNegligibleHoles(this List<List<LongPair>> paths, double opacity) {
 			for (var i = 0; i < paths.Count; i++) {
 				var cp = paths[i];
 				if (GeometryHelper.IsHole(cp))

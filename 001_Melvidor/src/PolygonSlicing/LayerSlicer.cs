@@ -7,7 +7,7 @@ using LongGeometry;
 using Meshing;
 using PathBuilding;
 using PolygonGeometry;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Segments;
 using System;
 using System.Collections.Generic;

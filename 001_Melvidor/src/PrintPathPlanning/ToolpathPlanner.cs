@@ -1,8 +1,9 @@
+using LongGeometry;
 using System;
 using System.Linq;
 using Melvidor.Data;
-using IntPolygon = System.Collections.Generic.List<Point2D>;
-using IntPolygons = System.Collections.Generic.List<System.Collections.Generic.List<Point2D>>;
+using IntPolygon = System.Collections.Generic.List<LongGeometry.LongPair>;
+using IntPolygons = System.Collections.Generic.List<System.Collections.Generic.List<LongGeometry.LongPair>>;
 using System.Collections.Generic;
 
 namespace PrintPathPlanning
@@ -17,7 +18,7 @@ namespace PrintPathPlanning
         private readonly PlannerContext _resp;
         private readonly Melvidor.Configuration.Configuration dgf;
 
-        public override void ExtrudePaths(double z, List<List<Point2D>> segments, Point3 cendroid)
+        public override void ExtrudePaths(double z, List<List<LongPair>> segments, Point3 cendroid)
         {
             // Scale between integer polygon coordinates and real units: 1e7 integer units per
             // unit, so 2.5 units becomes 25000000.
@@ -26,7 +27,7 @@ namespace PrintPathPlanning
 
             _resp.WriteComment(StringLookup.StringTable.Get(29504));
 
-            Point2D lastpoint = cendroid?.ToIntPoint() ?? new Point2D(0L, 0L);
+            LongPair lastpoint = cendroid?.ToIntPoint() ?? new LongPair(0L, 0L);
             // Outlines are pushed out by 2e7 integer units, which is 2 units at this scale; each
             // non-empty result is closed by repeating its first point.
             IntPolygons ColsePolygons = PathOffsetter.Offset(segments, 2e7, JoinKind.Miter);
@@ -49,7 +50,7 @@ namespace PrintPathPlanning
             mostUp = ColsePolygons.First();
 
             double distance = double.MaxValue;
-            Point2D walkPoint = default;
+            LongPair walkPoint = default;
             // Picks the outline whose FarestPoint distance from the last position is smallest, and
             // that point becomes the start.
             foreach (var walk in ColsePolygons)
@@ -104,7 +105,7 @@ namespace PrintPathPlanning
             }
 
             double lng = 0;
-            Stack<Point2D> stack = new Stack<Point2D>();
+            Stack<LongPair> stack = new Stack<LongPair>();
             stack.Push(mostUp[startIndex]);
 
             double fr = (double)far;
@@ -122,7 +123,7 @@ namespace PrintPathPlanning
                 {
                     // Trims the last segment so the total length equals minimalPath exactly.
                     seg.Cut(seg.Length() - (lng - minimalPath));
-                    Point2D last = new Point2D((long)(seg.Point2.X * fr), (long)(seg.Point2.Y * fr));
+                    LongPair last = new LongPair((long)(seg.Point2.X * fr), (long)(seg.Point2.Y * fr));
                     stack.Push(last);
                     break;
                 }

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,7 +6,7 @@ using App.Printing.Rendering;
 using LongGeometry;
 using PathSegments;
 using PolygonGeometry;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Polygons;
 using PrinterControl;
 using PrinterModelMapping;

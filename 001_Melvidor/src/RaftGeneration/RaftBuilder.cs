@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +22,7 @@ namespace RaftGeneration
 {
   public partial class RaftBuilder
   {
-    private List<IntPoint> printArea;
+    private List<LongPair> printArea;
 
     private LayerInfillBuilder raftInterface;
 
@@ -39,7 +40,7 @@ namespace RaftGeneration
 
     public LayerInfillBuilder GetRaftBaseOutline() => raftBaseOutline;
 
-    public RaftBuilder(Configuration config, List<IntPoint> area, PrintSettings settings)
+    public RaftBuilder(Configuration config, List<LongPair> area, PrintSettings settings)
     {
       configuration = config;
       printArea = area;
@@ -50,17 +51,17 @@ namespace RaftGeneration
     /// Grows the outlines by contourOffset, simplifies the result and clips it to the print area.
     /// It returns that area as an unfilled layer at the given height.
     /// </summary>
-    private LayerInfillBuilder CreateSeedLayer(List<List<IntPoint>> outlines, double contourOffset, float height, ClipJoinType joinType = ClipJoinType.Round) {
+    private LayerInfillBuilder CreateSeedLayer(List<List<LongPair>> outlines, double contourOffset, float height, ClipJoinType joinType = ClipJoinType.Round) {
       double limit = 2e6;
-      List<List<IntPoint>> offsetPaths = new List<List<IntPoint>>();
+      List<List<LongPair>> offsetPaths = new List<List<LongPair>>();
       OffsetEngine offsetter = new OffsetEngine(limit, limit);
       offsetter.VmqreblOWv5(outlines, joinType, PathFlag.ClosedPolygon);
       // Config lengths are scaled by 1e7 to integer coordinates, so an offset of 0.5 becomes
       // 5,000,000.
       offsetter.cJlreJuKdNJ(ref offsetPaths, contourOffset * 1e7);
       PolygonCleaner.xnuYf0pM3U(offsetPaths, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
-      List<List<IntPoint>> subject = offsetPaths;
-      List<List<IntPoint>> clip = new List<List<IntPoint>>();
+      List<List<LongPair>> subject = offsetPaths;
+      List<List<LongPair>> clip = new List<List<LongPair>>();
       clip.Add(printArea);
       // Clipping keeps the grown seed from reaching past the printable area.
       offsetPaths = PolygonExtensions.Intersect(subject, clip, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
@@ -105,9 +106,9 @@ namespace RaftGeneration
         (configuration.RaftBaseDoubleContour ? configuration.RB_InfillOffset : 0), true);
     }
 
-    private List<List<IntPoint>> MergeOutlines(IList<LayerBuilderBase> layers, List<LayerBuilderBase> extraLayers, int count, List<IntPoint> extraPath = null) {
+    private List<List<LongPair>> MergeOutlines(IList<LayerBuilderBase> layers, List<LayerBuilderBase> extraLayers, int count, List<LongPair> extraPath = null) {
       ChainCombiner combiner = new ChainCombiner(0);
-      List<List<IntPoint>> merged = new List<List<IntPoint>>();
+      List<List<LongPair>> merged = new List<List<LongPair>>();
       // Clamping lets callers ask for more layers than exist without going out of range.
       count = Math.Min(count, layers.Count);
       for (int index = 0; index < count; index++) {

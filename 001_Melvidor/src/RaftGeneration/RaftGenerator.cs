@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -487,7 +488,7 @@ namespace RaftGeneration
 
             // Outlines of layer 0 are passed with the first fill segment's start as start point,
             // null when there is no fill.
-            var list = new List<List<Geometry2.Point2D>>();
+            var list = new List<List<LongPair>>();
 
             list.AddRange(hvvmd8Bej41[0].Y0AagCgLsh2()!);
 

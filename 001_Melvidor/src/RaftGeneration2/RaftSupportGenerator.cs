@@ -9,7 +9,7 @@ using vliQ61In8h05EuDWFS1;
 using XvTHnkyWfk2SQHR7vMB;
 using Xun8ZU3b7C2HC9qZaln;
 using Melvidor.Classic.Configuration;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 
 namespace RaftGeneration2;
 

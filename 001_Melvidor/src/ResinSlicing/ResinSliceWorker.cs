@@ -1,5 +1,6 @@
 namespace ResinSlicing
 {
+	using LongGeometry;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;
@@ -229,7 +230,7 @@ namespace ResinSlicing
 			var modelSlicers=sourceModels.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
 			// Each parallel iteration writes only its own index, so the lock guards only the
 			// shared progress fields.
-			var modelSlices=new List<List<Point2D>>[maxLayerIndex];
+			var modelSlices=new List<List<LongPair>>[maxLayerIndex];
 			if(CancellationPending)
 				throw new OperationCanceledException();
 			Parallel.For(0,maxLayerIndex,parallelOptions,sliceNr=>
@@ -238,7 +239,7 @@ namespace ResinSlicing
 					throw new OperationCanceledException();
 				// Each layer is sliced at its WsVmG5NJXoD plus half its thickness.
 				var layerSlices=modelSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,false)).ToArray();
-				var slices=new List<List<Point2D>>();
+				var slices=new List<List<LongPair>>();
 				var clipper=new PolygonClipper(0);
 				foreach(var layerSlice in layerSlices)
 					clipper.xpFmgRU3xKB(layerSlice,PolyType.Subject,true);
@@ -278,16 +279,16 @@ namespace ResinSlicing
 				// groups of 8 give 125 groups. The last group may be partial, which the sliceNr
 				// guard covers.
 				int topBottomLayersQuantity=(int)Math.Ceiling((double)maxLayerIndex/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
-				var tops=new List<List<Point2D>>[topBottomLayersQuantity];
-				var bottoms=new List<List<Point2D>>[topBottomLayersQuantity];
+				var tops=new List<List<LongPair>>[topBottomLayersQuantity];
+				var bottoms=new List<List<LongPair>>[topBottomLayersQuantity];
 				Parallel.For(0,topBottomLayersQuantity,parallelOptions,i=>
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						var topClipper=new PolygonClipper(0);
 						var bottomClipper=new PolygonClipper(0);
-						var topUnion=new List<List<Point2D>>();
-						var bottomUnion=new List<List<Point2D>>();
+						var topUnion=new List<List<LongPair>>();
+						var bottomUnion=new List<List<LongPair>>();
 
 						for(int z=0; z<modelSource.ResinConfiguration.HollowLayersSimplifyQuantity; z++)
 						{
@@ -330,7 +331,7 @@ namespace ResinSlicing
 				// thinnest layer). With density 20, thickness 1 and 0.05, this gives 170, and the
 				// pattern repeats over 340 slots.
 				int infillLayersQuantity=(int)Math.Round(((100-modelSource.ResinConfiguration.InfillDensity)/10d+modelSource.ResinConfiguration.InfillThickness/2f)/lowestLayerThickness);
-				var infills=new List<List<Point2D>>[2*infillLayersQuantity];
+				var infills=new List<List<LongPair>>[2*infillLayersQuantity];
 				if(modelSource.ResinConfiguration.InfillDensity>0)
 				{
 					// The gap between bars is scaled before doubling. Density 20 gives (int)(8e7)
@@ -345,7 +346,7 @@ namespace ResinSlicing
 					var infillPartsPatternHeight=infillYQuantity*(infillDensity+infillThickness)-infillDensity;
 					int startXOffset=(int)((modelSource.Printer.PlatformSize.LoCaef8NpZP*10000000d-infillPartsPatternWidth)/2d);
 					int startYOffset=(int)((modelSource.Printer.PlatformSize.GOZae5mud8S*10000000d-infillPartsPatternHeight)/2d);
-					var platform=new List<List<Point2D>>();
+					var platform=new List<List<LongPair>>();
 					platform.Add(modelSource.Printer.oa0rSE4koti(modelSource.Settings.PrintingProfile));
 					if(CancellationPending)
 						throw new OperationCanceledException();
@@ -360,8 +361,8 @@ namespace ResinSlicing
 						int layerOffset=i*((infillDensity+infillThickness)/(infillLayersQuantity*2));
 						var evenClipper=new PolygonClipper(0);
 						var oddClipper=new PolygonClipper(0);
-						var infillEven=new List<List<Point2D>>();
-						var infillOdd=new List<List<Point2D>>();
+						var infillEven=new List<List<LongPair>>();
+						var infillOdd=new List<List<LongPair>>();
 						for(int x=0;x<=infillXQuantity;x++)
 						{
 							var infillPositionWidth=x*(infillDensity+infillThickness);
@@ -376,33 +377,33 @@ namespace ResinSlicing
 										var shift=eo*(infillDensity+infillThickness)/2;
 										int left=startXOffset+infillPositionWidth-shift;
 										int bottom=startYOffset+infillPositionHeight-shift;
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
 										{
-											new Point2D(left-layerOffset,bottom-layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom-layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom-layerOffset+infillThickness),
-											new Point2D(left-layerOffset,bottom-layerOffset+infillThickness)
+											new LongPair(left-layerOffset,bottom-layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom-layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom-layerOffset+infillThickness),
+											new LongPair(left-layerOffset,bottom-layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
 										{
-											new Point2D(left+layerOffset,bottom-layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom-layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom-layerOffset+infillThickness),
-											new Point2D(left+layerOffset,bottom-layerOffset+infillThickness)
+											new LongPair(left+layerOffset,bottom-layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom-layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom-layerOffset+infillThickness),
+											new LongPair(left+layerOffset,bottom-layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
 										{
-											new Point2D(left+layerOffset,bottom+layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom+layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom+layerOffset+infillThickness),
-											new Point2D(left+layerOffset,bottom+layerOffset+infillThickness)
+											new LongPair(left+layerOffset,bottom+layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom+layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom+layerOffset+infillThickness),
+											new LongPair(left+layerOffset,bottom+layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
 										{
-											new Point2D(left-layerOffset,bottom+layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom+layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom+layerOffset+infillThickness),
-											new Point2D(left-layerOffset,bottom+layerOffset+infillThickness)
+											new LongPair(left-layerOffset,bottom+layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom+layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom+layerOffset+infillThickness),
+											new LongPair(left-layerOffset,bottom+layerOffset+infillThickness)
 										},PolyType.Subject,true);
 									}
 								}
@@ -420,7 +421,7 @@ namespace ResinSlicing
 					.Select(h=>new SourceLayer(h.BPymMQGxF49.ConvertAll(p=>p.Clone()),h.BSJmMnL53gh,modelSource.Models.FirstOrDefault(m=>m.Id==h.cYDmMO3g38O)?.ResinLift))
 					.ToList();
 				var hollowHolesSlicers=hollowHoles.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
-				var hollowHolesSlices=new List<List<Point2D>>[maxLayerIndex];
+				var hollowHolesSlices=new List<List<LongPair>>[maxLayerIndex];
 				if(CancellationPending)
 					throw new OperationCanceledException();
 				Parallel.For(0,maxLayerIndex,parallelOptions,sliceNr=>
@@ -430,7 +431,7 @@ namespace ResinSlicing
 						var holeSlices=
 						hollowHolesSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true))
 							.ToArray();
-						var slices=new List<List<Point2D>>();
+						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var holeSlice in holeSlices)
 							clipper.xpFmgRU3xKB(holeSlice,PolyType.Subject,true);
@@ -450,7 +451,7 @@ namespace ResinSlicing
 							throw new OperationCanceledException();
 						var modelSlice=modelSlices[i];
 						var clipper=new PolygonClipper(0);
-						var finalModel=new List<List<Point2D>>();
+						var finalModel=new List<List<LongPair>>();
 						// topsMinH is the group of layer i. The loops add tops of groups whose
 						// first layer starts below this layer's Z + HollowThickness, and bottoms
 						// of groups above Z − HollowThickness. HollowThickness is unscaled here
@@ -513,12 +514,12 @@ namespace ResinSlicing
 				throw new OperationCanceledException();
 			if(modelSource.APWrnrQZaug().vc6a4GkNgtc.Any())
 			{
-				var supportPlatform=new List<List<Point2D>>();
+				var supportPlatform=new List<List<LongPair>>();
 				supportPlatform.Add(modelSource.Printer.oa0rSE4koti(modelSource.Settings.PrintingProfile));
 				expiredPercent=0.6f;
 				targetPercent=0.7f;
 				counterProgress=0;
-				var supportCrosses=new List<List<Point2D>[]>();
+				var supportCrosses=new List<List<LongPair>[]>();
 				if(modelSource.ResinConfiguration.EnableCrossSupport)
 				{
 					var supportNodes=new List<SupportNode>(modelSource.APWrnrQZaug().vc6a4GkNgtc.Count);
@@ -615,7 +616,7 @@ namespace ResinSlicing
 				if(CancellationPending)
 					throw new OperationCanceledException();
 				var supporterSlicers=modelSource.APWrnrQZaug().vc6a4GkNgtc.Select(s=>new LayerSlicer(new SourceLayer(s.RTKaE3oK7oi,s.QhbaEyxBiIQ,null),modelSource.Configuration)).ToArray();
-				var supportSlices=new List<List<Point2D>>[maxLayerIndex];
+				var supportSlices=new List<List<LongPair>>[maxLayerIndex];
 				int partsCount=Environment.ProcessorCount;
 				// Work is interleaved: each part takes every ProcessorCount-th layer starting at
 				// its own index, so every slot is written by one worker only.
@@ -627,7 +628,7 @@ namespace ResinSlicing
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						var layerSlices=supporterSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true)).ToArray();
-						var slices=new List<List<Point2D>>();
+						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var layerSlice in layerSlices)
 							clipper.xpFmgRU3xKB(layerSlice,PolyType.Subject,true);
@@ -685,7 +686,7 @@ namespace ResinSlicing
 					firstRaftPolygons.RemoveAll(p=>{
 						double area=PolygonListComparers.Area(p);
 						return area<0d && area>raftHoleMinArea;});
-					var raftModelOffset=new List<List<Point2D>>();
+					var raftModelOffset=new List<List<LongPair>>();
 					var raftClipper=new PolygonClipper(0);
 					for(int i = 0;i<raftLayerIndex;i++)
 					{
@@ -709,12 +710,12 @@ namespace ResinSlicing
 						// Only tree parts for which aWnmp8MmH1S with the first support layer is
 						// non-empty are kept, each together with its holes.
 						var airyPartsCollection=PolygonListComparers.TRsmpucPZBG(raftParts).nLcmxf3Y3WR();
-						raftParts=new List<List<Point2D>>();
+						raftParts=new List<List<LongPair>>();
 						while(airyPartsCollection!=null)
 						{
 							if(!airyPartsCollection.z0tmxlCVB5Y())
 							{
-								var raftPart=new List<List<Point2D>>()
+								var raftPart=new List<List<LongPair>>()
 								{
 									airyPartsCollection.YpemxERrFbQ()
 								};
@@ -837,7 +838,7 @@ namespace ResinSlicing
 		/// unblocked leg also adds its start and end point, with their Z values, to the exclusion
 		/// zone.
 		/// </summary>
-		private List<Point2D>[] BuildCrossSupport(SupportPair pair, ResinLayer[] layers, List<List<Point2D>>[] modelSlices,out ExclusionZone exclusionZone)
+		private List<LongPair>[] BuildCrossSupport(SupportPair pair, ResinLayer[] layers, List<List<LongPair>>[] modelSlices,out ExclusionZone exclusionZone)
 		{
 			var firstSupport=pair.First.Support;
 			var lastSupport=pair.Second.Support;
@@ -884,9 +885,9 @@ namespace ResinSlicing
 				reversed=true;
 			}
 			exclusionZone=new ExclusionZone(radius);
-			var result=new List<List<Point2D>>();
-			var segment=new List<List<Point2D>>();
-			var segmentStart=default(Point2D);
+			var result=new List<List<LongPair>>();
+			var segment=new List<List<LongPair>>();
+			var segmentStart=default(LongPair);
 			float segmentStartZ=0f;
 			bool blocked=false;
 			for(int i = 0;i<layers.Length;i++)
@@ -894,7 +895,7 @@ namespace ResinSlicing
 				// Layers below StartZ get empty entries so the result stays aligned with layer
 				// indices.
 				if(layers[i].WsVmG5NJXoD-pair.StartZ<-0.001)
-					result.Add(new List<Point2D>());
+					result.Add(new List<LongPair>());
 				else
 				{
 					if(turns>=forwardTurns)
@@ -914,7 +915,7 @@ namespace ResinSlicing
 						// If any circle of the leg touched the model, the whole leg is replaced by
 						// empty entries of the same count. This keeps layer indexing intact, and
 						// blocked legs record no exclusion zone.
-						result.AddRange(blocked ? Enumerable.Repeat(new List<Point2D>(),segment.Count) : segment);
+						result.AddRange(blocked ? Enumerable.Repeat(new List<LongPair>(),segment.Count) : segment);
 						if(!blocked)
 						{
 							exclusionZone.jRXas5v1O55.Add(segmentStart);
@@ -922,7 +923,7 @@ namespace ResinSlicing
 							exclusionZone.jRXas5v1O55.Add(PointConverter.SCxmOuWdJdu(current));
 							exclusionZone.saqasbdeELL.Add(layers[i].WsVmG5NJXoD);
 						}
-						segment=new List<List<Point2D>>();
+						segment=new List<List<LongPair>>();
 						blocked=false;
 					}
 					if(!blocked)
@@ -938,11 +939,11 @@ namespace ResinSlicing
 							// at the Z of the layer where the turn happens.
 							segmentStartZ=layers[i].WsVmG5NJXoD+layers[i].LayerThickness;
 						}
-						segment.Add(!blocked ? circle[0] : new List<Point2D>());
+						segment.Add(!blocked ? circle[0] : new List<LongPair>());
 					}
 					else
 					{
-						segment.Add(new List<Point2D>());
+						segment.Add(new List<LongPair>());
 					}
 					// The brace moves sideways by the layer's own thickness per layer, so it rises
 					// at 45 degrees. A gap of pair.Distance is crossed over about pair.Distance of

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +11,7 @@ using LongGeometry;
 using PathGeometry;
 using PathSegments;
 using PolyFillType;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using PolygonShapes;
 using Printing3;
 using Melvidor.PrintFeatures;

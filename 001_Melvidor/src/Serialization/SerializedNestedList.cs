@@ -2,13 +2,13 @@ using System.Collections.Generic;
 
 using MessagePack;
 
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 using H0gCbPAyXAntPPOPNGY;
 
 namespace Serialization
 {
     [MessagePackObject(keyAsPropertyName:false)]
-    public partial class SerializedNestedList : List<List<Point2D>>
+    public partial class SerializedNestedList : List<List<LongPair>>
     {
         #region ➤ MessagePack Serialization
         [Key(0)]
@@ -19,7 +19,7 @@ namespace Serialization
         /// header.
         /// </summary>
         [Key(1)]
-        public List<List<Point2D>> Items => this;
+        public List<List<LongPair>> Items => this;
        
         /// <summary>
         /// Hides the base members so Capacity and Count are serialized under keys 2 and 3.

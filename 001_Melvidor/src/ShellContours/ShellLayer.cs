@@ -1,3 +1,4 @@
+using LongGeometry;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Classic.Configuration;
@@ -31,42 +32,42 @@ namespace ShellContours
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public List<List<Geometry2.Point2D>> GetContours()
+        public List<List<LongPair>> GetContours()
         {
             return _contours;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetContours(List<List<Geometry2.Point2D>> contours)
+        public void SetContours(List<List<LongPair>> contours)
         {
             _contours = contours;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public List<List<List<Geometry2.Point2D>>> GetShellContours()
+        public List<List<List<LongPair>>> GetShellContours()
         {
             return _shellContours;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetShellContours(List<List<List<Geometry2.Point2D>>> shellContours)
+        public void SetShellContours(List<List<List<LongPair>>> shellContours)
         {
             _shellContours = shellContours;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public List<List<Geometry2.Point2D>> GetInfillContours()
+        public List<List<LongPair>> GetInfillContours()
         {
             return _infillContours;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetInfillContours(List<List<Geometry2.Point2D>> infillContours)
+        public void SetInfillContours(List<List<LongPair>> infillContours)
         {
             _infillContours = infillContours;
         }
 
-        public ShellLayer(List<List<Geometry2.Point2D>> contours, float height, Configuration configuration)
+        public ShellLayer(List<List<LongPair>> contours, float height, Configuration configuration)
             : base(height, configuration)
         {
             _contours = contours;
@@ -80,7 +81,7 @@ namespace ShellContours
         {
             // A fresh list is created on each call, so rebuilding replaces the shells rather than
             // appending to them.
-            _shellContours = new List<List<List<Geometry2.Point2D>>>();
+            _shellContours = new List<List<List<LongPair>>>();
             // Settings are scaled by 10,000,000 before being passed to the offset helpers. For
             // example, 0.04 becomes 400,000.
             float contourOffset = GetConfiguration().SL_ContourOffset * 10000000f;
@@ -89,7 +90,7 @@ namespace ShellContours
             // This overwrites the stored outline with its simplified, cleaned form, so each call
             // to BuildShells works from the previous result.
             _contours = ContourOffsetter.PolygonOffsetter.Clean(ListComparison.ListComparers.Simplify(_contours), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
-            List<List<Geometry2.Point2D>> item = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_contours, -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> item = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_contours, -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
             _shellContours.Add(item);
             // The loop starts at 1 because the outermost shell is already added. A perimeter count
             // of 0 or 1 still yields one shell.
@@ -100,7 +101,7 @@ namespace ShellContours
                 _shellContours.Add(ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_shellContours[i - 1], -innerOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false));
             }
             // Last() cannot throw here because at least one shell always exists.
-            List<List<Geometry2.Point2D>> item2 = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_shellContours.Last(), -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> item2 = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_shellContours.Last(), -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
             _infillContours = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.Difference(_contours, item2, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
         }
 

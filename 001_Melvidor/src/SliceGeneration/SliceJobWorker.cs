@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -32,7 +33,7 @@ using SliceRunning;
 using Slicing.Layers;
 using Workers;
 using Melvidor.Classic.Configuration;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 
 namespace SliceGeneration
 {
@@ -107,8 +108,8 @@ namespace SliceGeneration
                 // bed. Example: 0.2 gives 0.2 and 0.4.
                 float z = (sliceNr + 1) * this.settings.SliceThickness;
                 ShellLayer[] modelSlices = slicer.Select((ContourBuilder s) => s.BuildContourPlan(z)).ToArray<ShellLayer>();
-                ShellLayer slice = new ShellLayer(new List<List<Point2D>>(), z, this.settings);
-                slice.SetContours(new List<List<Point2D>>());
+                ShellLayer slice = new ShellLayer(new List<List<LongPair>>(), z, this.settings);
+                slice.SetContours(new List<List<LongPair>>());
                 PolygonClipper clipper = new PolygonClipper(0);
                 foreach (ShellLayer modelSlice in modelSlices)
                 {
@@ -228,13 +229,13 @@ namespace SliceGeneration
                 ShellLayer firstSlice = this.slices?[0];
                 ((ILayerRunner)new SliceRunner(firstSlice, null, null, this.printer, this.settings, this.printSettings, this.printJob, true)).GenerateRaft();
             }
-            this.previousContour = new List<Point2D>();
-            this.currentContour = new List<Point2D>();
+            this.previousContour = new List<LongPair>();
+            this.currentContour = new List<LongPair>();
             this.printer.SetFanSpeed(51);
             float num3 = 1f;
             // Spiral printing is allowed only when every slice has exactly one contour group
             // containing one contour.
-            bool flag = this.settings.SHELL_SPIRAL && !ParallelHelper.AsParallelQuery<ShellLayer>(this.slices, false).Any((ShellLayer slice) => slice.GetShellContours().Count > 1 || Enumerable.First<List<List<Point2D>>>(slice.GetShellContours()).Count > 1);
+            bool flag = this.settings.SHELL_SPIRAL && !ParallelHelper.AsParallelQuery<ShellLayer>(this.slices, false).Any((ShellLayer slice) => slice.GetShellContours().Count > 1 || Enumerable.First<List<List<LongPair>>>(slice.GetShellContours()).Count > 1);
             if (FanSpeedRule.IsDualExtrusion(this.printJob.GetExtruderMode()))
             {
                 if (this.settings.SwitchExtruder)
@@ -251,7 +252,7 @@ namespace SliceGeneration
             }
             for (int x = 0; x < this.sliceCount; x++)
             {
-                this.currentContour = new List<Point2D>();
+                this.currentContour = new List<LongPair>();
                 // The first SHELL_BOTTOM_LAYERS layers are printed as solid bottoms, not outlines.
                 if (this.settings.SHELL_BOTTOM && x < this.settings.SHELL_BOTTOM_LAYERS)
                 {
@@ -288,19 +289,19 @@ namespace SliceGeneration
         /// Moves point the given percentage of the way toward target in integer units, truncating.
         /// Example: (0,0) toward (100,200) at 25 gives (25,50).
         /// </summary>
-        private Point2D FixLineOrder(Point2D point, Point2D target, int percentage)
+        private LongPair FixLineOrder(LongPair point, LongPair target, int percentage)
         {
             long num = target.X - point.X;
             long num2 = target.Y - point.Y;
-            return new Point2D(point.X + num * (long)percentage / 100L, point.Y + num2 * (long)percentage / 100L);
+            return new LongPair(point.X + num * (long)percentage / 100L, point.Y + num2 * (long)percentage / 100L);
         }
 
-        private double PrintSeam(List<Point2D> polygon, double Z, bool isShellBottomLayer)
+        private double PrintSeam(List<LongPair> polygon, double Z, bool isShellBottomLayer)
         {
             // At most 5 leading points are blended with the previous path, and never more than
             // either outline holds.
             int num = Math.Min(5, Math.Min(polygon.Count, (this.previousPath != null) ? this.previousPath.Count : int.MaxValue));
-            Point2D[] array = new Point2D[num];
+            LongPair[] array = new LongPair[num];
             Dictionary<int, int> dictionary = new Dictionary<int, int>();
             if (this.previousPath != null)
             {
@@ -315,8 +316,8 @@ namespace SliceGeneration
             List<LineSegment> distances = new List<LineSegment>(count2);
             for (int j = 0; j < count2 - 1; j++)
             {
-                Point2D start = polygon[j];
-                Point2D end = polygon[j + 1];
+                LongPair start = polygon[j];
+                LongPair end = polygon[j + 1];
                 LineSegment segment = new LineSegment(start, end);
                 distances.Add(segment);
                 num4 += segment.Length();
@@ -325,11 +326,11 @@ namespace SliceGeneration
             // Z climbs linearly from one slice below Z up to Z over the full perimeter length,
             // giving a continuous spiral. Z is scaled by 1e7 so it shares the integer units of the
             // XY path.
-            zSegment.SetStart(new Point2D(0L, (long)((Z - this.settings.SliceThickness) * 10000000.0)));
-            zSegment.SetEnd(new Point2D((long)num4, (long)(Z * 10000000.0)));
+            zSegment.SetStart(new LongPair(0L, (long)((Z - this.settings.SliceThickness) * 10000000.0)));
+            zSegment.SetEnd(new LongPair((long)num4, (long)(Z * 10000000.0)));
             if (isShellBottomLayer)
             {
-                Point3 point = new Point3(Enumerable.First<Point2D>(polygon), 10000000.0, Z - this.settings.SliceThickness);
+                Point3 point = new Point3(Enumerable.First<LongPair>(polygon), 10000000.0, Z - this.settings.SliceThickness);
                 this.printer.SetFanSpeed(200);
                 this.PrintJump(point, false, null, this.settings.SHELL_BOTTOM);
             }
@@ -369,7 +370,7 @@ namespace SliceGeneration
             return num4 * 60.0 / 10000000.0 / this.settings.SL_ContourSpeed;
         }
 
-        private double PrintBackwardsCompatibleDistances(LineSegment zSegment, Point2D startPoint, double length, long processed, double realTime)
+        private double PrintBackwardsCompatibleDistances(LineSegment zSegment, LongPair startPoint, double length, long processed, double realTime)
         {
             Point3 point = new Point3(startPoint, 10000000.0, 0.0)
             {
@@ -389,7 +390,7 @@ namespace SliceGeneration
         /// that cannot be matched. lastSeam receives the untouched points so PrintSeam can restore
         /// them afterwards.
         /// </summary>
-        private void FindClosestPoint(List<Point2D> polygon, double maxFill, int count, Point2D[] lastSeam, Dictionary<int, int> points)
+        private void FindClosestPoint(List<LongPair> polygon, double maxFill, int count, LongPair[] lastSeam, Dictionary<int, int> points)
         {
             int num2 = 0;
             for (int i = 0; i < count && num2 < count; i++, num2++)
@@ -473,12 +474,12 @@ namespace SliceGeneration
                 // Layer 1 takes layer 0's outline as its lower paths. Deeper layers keep only the
                 // overlap with the layer below.
                 slice.SetLowerPaths(this.slices[layer - 1].GetOutline());
-                slice.SetFillPaths(new List<List<Point2D>>());
+                slice.SetFillPaths(new List<List<LongPair>>());
             }
             else
             {
                 slice.IntersectLowerPaths(this.slices[layer - 1].GetOutline());
-                slice.SetFillPaths(new List<List<Point2D>>());
+                slice.SetFillPaths(new List<List<LongPair>>());
             }
             LayerPlanner layerPlanner = new LayerPlanner(this.printer, slice, null, null, null, null, null, null, this.settings, layer, null, this.printJob, this.printSettings);
             layerPlanner.GenerateLayer();
@@ -491,7 +492,7 @@ namespace SliceGeneration
         /// polygon's children are printed next, nearest to the cursor first. When it has none left,
         /// the walk pops back to the parent.
         /// </summary>
-        public double PrintNestedContours(List<List<List<Point2D>>> allPoints, double Z, int layerIndex, float radius = 1f, bool linkStartEnd = false)
+        public double PrintNestedContours(List<List<List<LongPair>>> allPoints, double Z, int layerIndex, float radius = 1f, bool linkStartEnd = false)
         {
             List<List<NestedListFlattener>> list = (from contours in allPoints
             select ListComparers.ToPolygonsWithHoles(ListComparers.UnionToPolyTree(contours))).ToList<List<NestedListFlattener>>();
@@ -558,11 +559,11 @@ namespace SliceGeneration
             num2 += this.printPolygonToZ(polygon.GetOuter(), Z, contourFeed, num, layerIndex, layerStart, linkStartEnd);
             if (polygon.GetHoles() != null)
             {
-                using (List<List<Point2D>>.Enumerator enumerator = polygon.GetHoles().GetEnumerator())
+                using (List<List<LongPair>>.Enumerator enumerator = polygon.GetHoles().GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
-                        List<Point2D> polygon2 = enumerator.Current;
+                        List<LongPair> polygon2 = enumerator.Current;
                         // Holes never use the spiral link. They are always printed as separate
                         // loops.
                         num2 += this.printPolygonToZ(polygon2, Z, contourFeed, num, layerIndex, layerStart, false);
@@ -576,7 +577,7 @@ namespace SliceGeneration
         /// Chooses the seam, rotates the loop to begin there, trims the ends and prints it.
         /// linkStartEnd selects the spiral path through PrintSeam.
         /// </summary>
-        private double printPolygonToZ(List<Point2D> polygon, double Z, float contourFeed, int printSpeed, int layerIndex, bool layerStart = true, bool linkStartEnd = false)
+        private double printPolygonToZ(List<LongPair> polygon, double Z, float contourFeed, int printSpeed, int layerIndex, bool layerStart = true, bool linkStartEnd = false)
         {
             if (polygon == null || polygon.Count == 0)
             {
@@ -593,30 +594,30 @@ namespace SliceGeneration
                 {
                     this.previousContour.Clear();
                 }
-                Point2D seamPoint = this.GetNearestLine(polygon);
+                LongPair seamPoint = this.GetNearestLine(polygon);
                 this.FixLineOrder(polygon, seamPoint);
                 this.currentContour.Add(seamPoint);
-                List<Point2D> polygon2 = this.CreateConcaveRemoveTipPolygon(polygon, num2, num);
+                List<LongPair> polygon2 = this.CreateConcaveRemoveTipPolygon(polygon, num2, num);
                 return this.PrintSeam(polygon2, Z, isFirstLayer);
             }
             // Candidate seam points are the sharp corners. Without corners the seam comes from the
             // previous layer or from a random vertex.
-            List<Point2D> list = this.GetShortestDistanceBetweenPolygonsVectors(polygon);
-            Point2D startPoint;
-            if (list.Any<Point2D>())
+            List<LongPair> list = this.GetShortestDistanceBetweenPolygonsVectors(polygon);
+            LongPair startPoint;
+            if (list.Any<LongPair>())
             {
-                startPoint = list.First<Point2D>();
+                startPoint = list.First<LongPair>();
                 if (this.settings.VERTICAL_SEAM)
                 {
                     if (this.previousContour != null && this.previousContour.Count > 0)
                     {
-                        Point2D previousPoint;
+                        LongPair previousPoint;
                         double num3;
                         // Only the previous seam point is used here. The distance is reset for the
                         // search over the candidates.
                         this.getClosestLine(list, out previousPoint, out num3);
                         num3 = double.MaxValue;
-                        foreach (Point2D candidate in list)
+                        foreach (LongPair candidate in list)
                         {
                             double num4 = ListComparers.SquaredDistance(previousPoint, candidate);
                             if (num4 < num3)
@@ -641,7 +642,7 @@ namespace SliceGeneration
                 startPoint = polygon[this.rand.Next() % polygon.Count];
             }
             this.FixLineOrder(polygon, startPoint);
-            if (this.settings.VERTICAL_SEAM && !list.Any<Point2D>())
+            if (this.settings.VERTICAL_SEAM && !list.Any<LongPair>())
             {
                 // Without corners the vertical seam shifts back and forth along the perimeter by
                 // SeamZigZag, flipping direction on every other layer. Example: SeamZigZag 0.5
@@ -654,7 +655,7 @@ namespace SliceGeneration
             {
                 this.currentContour.Add(startPoint);
             }
-            List<Point2D> polygon3 = this.CreateConcaveRemoveTipPolygon(polygon, num2, num);
+            List<LongPair> polygon3 = this.CreateConcaveRemoveTipPolygon(polygon, num2, num);
             return this.printPolygon(polygon3, contourFeed, printSpeed, false);
         }
 
@@ -663,17 +664,17 @@ namespace SliceGeneration
         /// returns that vertex. Otherwise it takes the higher index of the nearest and the
         /// previously nearest vertex, or index 0 when one of them is 0 and neither is 1.
         /// </summary>
-        private Point2D GetNearestLine(List<Point2D> polygon)
+        private LongPair GetNearestLine(List<LongPair> polygon)
         {
             if (this.previousContour == null || this.previousContour.Count <= 0)
             {
                 return ListComparers.TopmostPoint(polygon);
             }
-            Point2D line = Enumerable.First<Point2D>(polygon);
-            Point2D previousLine = Enumerable.First<Point2D>(polygon);
-            Point2D first = Enumerable.First<Point2D>(this.previousContour);
+            LongPair line = Enumerable.First<LongPair>(polygon);
+            LongPair previousLine = Enumerable.First<LongPair>(polygon);
+            LongPair first = Enumerable.First<LongPair>(this.previousContour);
             double num = double.MaxValue;
-            foreach (Point2D point in polygon)
+            foreach (LongPair point in polygon)
             {
                 double num2 = ListComparers.SquaredDistance(first, point);
                 if (num2 < num)
@@ -703,13 +704,13 @@ namespace SliceGeneration
         /// Falls back to the topmost point when there is no previous seam, or when the closest
         /// previous seam point lies 1e7 or more from the outline.
         /// </summary>
-        private Point2D GetNearestLines(List<Point2D> polygon)
+        private LongPair GetNearestLines(List<LongPair> polygon)
         {
             if (this.previousContour == null || this.previousContour.Count <= 0)
             {
                 return ListComparers.TopmostPoint(polygon);
             }
-            Point2D nearestPoint;
+            LongPair nearestPoint;
             double num;
             this.getClosestLine(polygon, out nearestPoint, out num);
             if (num < 10000000.0)
@@ -719,15 +720,15 @@ namespace SliceGeneration
             return ListComparers.TopmostPoint(polygon);
         }
 
-        private void getClosestLine(List<Point2D> polygon, out Point2D nearestPoint, out double distance)
+        private void getClosestLine(List<LongPair> polygon, out LongPair nearestPoint, out double distance)
         {
-            nearestPoint = default(Point2D);
+            nearestPoint = default(LongPair);
             distance = double.MaxValue;
-            using (List<Point2D>.Enumerator enumerator = this.previousContour.GetEnumerator())
+            using (List<LongPair>.Enumerator enumerator = this.previousContour.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
-                    Point2D other = enumerator.Current;
+                    LongPair other = enumerator.Current;
                     double num;
                     ListComparers.NearestEdgeIndex(polygon, other, out num);
                     if (num < distance)
@@ -745,19 +746,19 @@ namespace SliceGeneration
         /// inner minimum, vertices at or below 2π minus the outer minimum are used instead,
         /// smallest angle first.
         /// </summary>
-        private List<Point2D> GetShortestDistanceBetweenPolygonsVectors(List<Point2D> polygon)
+        private List<LongPair> GetShortestDistanceBetweenPolygonsVectors(List<LongPair> polygon)
         {
             if (!ListComparers.IsClockwise(polygon))
             {
-                polygon = Enumerable.ToList<Point2D>(Enumerable.Reverse<Point2D>(Enumerable.AsEnumerable<Point2D>(polygon)));
+                polygon = Enumerable.ToList<LongPair>(Enumerable.Reverse<LongPair>(Enumerable.AsEnumerable<LongPair>(polygon)));
             }
-            IOrderedEnumerable<Tuple<Point2D, double>> source = from p in Enumerable.Select<Point2D, Tuple<Point2D, double>>(polygon, (Point2D p, int i) => new Tuple<Point2D, double>(p, ListComparers.VertexAngle(polygon, i)))
+            IOrderedEnumerable<Tuple<LongPair, double>> source = from p in Enumerable.Select<LongPair, Tuple<LongPair, double>>(polygon, (LongPair p, int i) => new Tuple<LongPair, double>(p, ListComparers.VertexAngle(polygon, i)))
             orderby p.Item2 descending
             select p;
-            List<Point2D> list = Enumerable.ToList<Point2D>(Enumerable.Select<Tuple<Point2D, double>, Point2D>(Enumerable.Where<Tuple<Point2D, double>>(source, (Tuple<Point2D, double> p) => p.Item2 >= this.settings.SHELL_SEAM_MIN_ANGLE_INNER), (Tuple<Point2D, double> p) => p.Item1));
-            if (!Enumerable.Any<Point2D>(list))
+            List<LongPair> list = Enumerable.ToList<LongPair>(Enumerable.Select<Tuple<LongPair, double>, LongPair>(Enumerable.Where<Tuple<LongPair, double>>(source, (Tuple<LongPair, double> p) => p.Item2 >= this.settings.SHELL_SEAM_MIN_ANGLE_INNER), (Tuple<LongPair, double> p) => p.Item1));
+            if (!Enumerable.Any<LongPair>(list))
             {
-                list = Enumerable.ToList<Point2D>(Enumerable.Reverse<Point2D>(Enumerable.Select<Tuple<Point2D, double>, Point2D>(Enumerable.Where<Tuple<Point2D, double>>(source, (Tuple<Point2D, double> p) => 6.283185307179586 - this.settings.SHELL_SEAM_MIN_ANGLE_OUTER >= p.Item2), (Tuple<Point2D, double> p) => p.Item1)));
+                list = Enumerable.ToList<LongPair>(Enumerable.Reverse<LongPair>(Enumerable.Select<Tuple<LongPair, double>, LongPair>(Enumerable.Where<Tuple<LongPair, double>>(source, (Tuple<LongPair, double> p) => 6.283185307179586 - this.settings.SHELL_SEAM_MIN_ANGLE_OUTER >= p.Item2), (Tuple<LongPair, double> p) => p.Item1)));
             }
             return list;
         }
@@ -768,16 +769,16 @@ namespace SliceGeneration
         /// seam. Loops shorter than both cuts together come back empty and print nothing. Example:
         /// perimeter 100, start cut 2, end cut 3 prints from 2 to 97.
         /// </summary>
-        private List<Point2D> CreateConcaveRemoveTipPolygon(List<Point2D> polygon, double printContourCutOff, double skippingFitToPolyLineCutOff)
+        private List<LongPair> CreateConcaveRemoveTipPolygon(List<LongPair> polygon, double printContourCutOff, double skippingFitToPolyLineCutOff)
         {
             double num = 0.0;
-            List<Point2D> list = new List<Point2D>();
+            List<LongPair> list = new List<LongPair>();
             for (int i = 0; i < polygon.Count; i++)
             {
                 int index = i % polygon.Count;
                 int index2 = (i + 1) % polygon.Count;
-                Point2D start = polygon[index];
-                Point2D end = polygon[index2];
+                LongPair start = polygon[index];
+                LongPair end = polygon[index2];
                 double num2 = new LineSegment(start, end).Length();
                 num += num2;
             }
@@ -792,8 +793,8 @@ namespace SliceGeneration
             {
                 int index3 = j % polygon.Count;
                 int index4 = (j + 1) % polygon.Count;
-                Point2D start = polygon[index3];
-                Point2D end = polygon[index4];
+                LongPair start = polygon[index3];
+                LongPair end = polygon[index4];
                 LineSegment segment = new LineSegment(start, end);
                 double num4 = segment.Length();
                 num3 += num4;
@@ -826,22 +827,22 @@ namespace SliceGeneration
         /// gives [C,D,A,B]. If line is not a vertex, its nearest point on the outline is inserted
         /// after the closest edge's start and used instead. This changes the caller's list.
         /// </summary>
-        private void FixLineOrder(List<Point2D> polygon, Point2D line)
+        private void FixLineOrder(List<LongPair> polygon, LongPair line)
         {
             int num = polygon.IndexOf(line);
             if (num == -1)
             {
                 double num2 = double.MaxValue;
                 int num3 = -1;
-                Point2D nearest = line;
+                LongPair nearest = line;
                 for (int i = 0; i < polygon.Count; i++)
                 {
                     int index = i;
                     int index2 = (i + 1) % polygon.Count;
-                    Point2D start = polygon[index];
-                    Point2D end = polygon[index2];
+                    LongPair start = polygon[index];
+                    LongPair end = polygon[index2];
                     LineSegment segment = new LineSegment(start, end);
-                    Point2D candidate = segment.GetNearestPoint(line, true).Value;
+                    LongPair candidate = segment.GetNearestPoint(line, true).Value;
                     double num4 = ListComparers.SquaredDistance(line, candidate);
                     if (num4 < num2)
                     {
@@ -860,9 +861,9 @@ namespace SliceGeneration
                     num = num3 + 1;
                 }
             }
-            List<Point2D> list = new List<Point2D>(polygon.Count);
-            list.AddRange(Enumerable.Skip<Point2D>(polygon, num));
-            list.AddRange(Enumerable.Take<Point2D>(polygon, num));
+            List<LongPair> list = new List<LongPair>(polygon.Count);
+            list.AddRange(Enumerable.Skip<LongPair>(polygon, num));
+            list.AddRange(Enumerable.Take<LongPair>(polygon, num));
             polygon.Clear();
             polygon.AddRange(list);
         }
@@ -871,18 +872,18 @@ namespace SliceGeneration
         /// The first point is reached by a travel move. When relative is set, the approach also
         /// passes a point 5,000,000 units, or 0.5 printer units, to the side of the first edge.
         /// </summary>
-        private double printPolygon(List<Point2D> polygon, float speedFeedForward, int printSpeed, bool relative = false)
+        private double printPolygon(List<LongPair> polygon, float speedFeedForward, int printSpeed, bool relative = false)
         {
             bool flag = true;
             double num = 0.0;
-            foreach (Point2D startPoint in polygon)
+            foreach (LongPair startPoint in polygon)
             {
                 if (flag & relative && polygon.Count > 1)
                 {
                     Point3 point = Point3.CrossProduct(new Point3((double)(polygon[1].X - polygon[0].X), (double)(polygon[1].Y - polygon[0].Y), 0.0), new Point3(0.0, 0.0, 1.0));
                     point.Normalize();
                     point *= -5000000.0;
-                    Point2D offsetPoint = new Point2D(polygon[0].X + (long)point.X, polygon[0].Y + (long)point.Y);
+                    LongPair offsetPoint = new LongPair(polygon[0].X + (long)point.X, polygon[0].Y + (long)point.Y);
                     this.PrintJump(new Point3(polygon[0].X / 10000000.0, polygon[0].Y / 10000000.0, this.printer.Cursor.Z), false, new Point3(offsetPoint.X / 10000000.0, offsetPoint.Y / 10000000.0, this.printer.Cursor.Z), false);
                     flag = false;
                 }
@@ -936,7 +937,7 @@ namespace SliceGeneration
             return num / this.settings.IdleMoveSpeed + this.settings.R_Back / this.settings.R_BackSpeed + this.settings.R_Forward / this.settings.R_ForwardSpeed;
         }
 
-        private double PrintPoint(Point2D point, float speedFeedForward, int printSpeed, bool relative = false)
+        private double PrintPoint(LongPair point, float speedFeedForward, int printSpeed, bool relative = false)
         {
             Point3 point2 = new Point3(point.X / 10000000.0, point.Y / 10000000.0, 0.0);
             return this.CursorToOrigin(point2, speedFeedForward, printSpeed, relative, false);
@@ -977,7 +978,7 @@ namespace SliceGeneration
         /// Ranks candidates by the nearest edge of any of their loops, outer or hole, to the
         /// cursor.
         /// </summary>
-        private NestedListFlattener calculateNearestPointToLastPolygon(List<NestedListFlattener> polygon, Point2D point)
+        private NestedListFlattener calculateNearestPointToLastPolygon(List<NestedListFlattener> polygon, LongPair point)
         {
             if (polygon == null || polygon.Count == 0)
             {
@@ -987,7 +988,7 @@ namespace SliceGeneration
             {
                 return polygon[0];
             }
-            return Enumerable.First<NestedListFlattener>(Enumerable.OrderBy<NestedListFlattener, double>(polygon, (NestedListFlattener p) => Enumerable.Min<List<Point2D>>(p.GetPolygons(), delegate(List<Point2D> pol)
+            return Enumerable.First<NestedListFlattener>(Enumerable.OrderBy<NestedListFlattener, double>(polygon, (NestedListFlattener p) => Enumerable.Min<List<LongPair>>(p.GetPolygons(), delegate(List<LongPair> pol)
             {
                 double num;
                 ListComparers.NearestEdgeIndex(pol, point, out num);
@@ -1091,10 +1092,10 @@ namespace SliceGeneration
 
         private int currentFeedrate;
 
-        private List<Point2D> previousContour;
+        private List<LongPair> previousContour;
 
-        private List<Point2D> currentContour;
+        private List<LongPair> currentContour;
 
-        private List<Point2D> previousPath;
+        private List<LongPair> previousPath;
     }
 }

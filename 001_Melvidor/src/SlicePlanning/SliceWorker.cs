@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -65,8 +66,8 @@ namespace SlicePlanning
             double maxY = Models.Select(s => s.UpperLimitY()).ToList().Max() * 10000000;
             double minX = Models.Select(s => s.LowerLimitX()).ToList().Min() * 10000000;
             double minY = Models.Select(s => s.LowerLimitY()).ToList().Min() * 10000000;
-            var max = new Point2D(maxX, maxY);
-            var min = new Point2D(minX, minY);
+            var max = new LongPair(maxX, maxY);
+            var min = new LongPair(minX, minY);
 
             // Writes into the caller's settings object, not a copy.
             if (General.IV_InfillIncrement == 0)
@@ -173,7 +174,7 @@ namespace SlicePlanning
                 // Stored Z is (n+1)·thickness regardless of the cut height, and it is shifted by
                 // ReadZIncrease later.
                 var slice = new LayerHeightSource((sliceNr + 1) * General.SliceThickness, General);
-                slice.SetPolygons(new List<List<Point2D>>());
+                slice.SetPolygons(new List<List<LongPair>>());
                 var clipper = new PolygonClipper(0);
                 foreach (var sl in tempSlices)
                 {
@@ -191,7 +192,7 @@ namespace SlicePlanning
             // maxTotalLayers. calculatedVisible and every later per-layer list are sized after
             // this insert.
             Slices.Insert(1, Slices[0].Copy());
-            var calculatedVisible = Slices.Select(s => new List<List<List<Point2D>>>()).ToList();
+            var calculatedVisible = Slices.Select(s => new List<List<List<LongPair>>>()).ToList();
 
             Parallel.For(0, Slices.Count, ParallelHelper.CreateOptions(default(CancellationToken)), i =>
             {
@@ -205,7 +206,7 @@ namespace SlicePlanning
                     var freslice = new LayerHeightSource(0f, General);
                     slice.SetOwnChain(slice.ComputeOwnChain(freslice.GetPolygons(), true));
                 }
-                slice.SetVisibleBottom(new List<List<Point2D>>());
+                slice.SetVisibleBottom(new List<List<LongPair>>());
             });
 
             // Kept sequential: iteration i writes the visible bottom of layers i to
@@ -229,7 +230,7 @@ namespace SlicePlanning
                     if (i + k < Slices.Count)
                         calculatedVisible[i + k].Add(Slices[i].GetOwnChain());
                 }
-                Slices[i].SetVisible(new List<List<Point2D>>());
+                Slices[i].SetVisible(new List<List<LongPair>>());
             }
 
             // The indexed Select relies on ordered output so that visibleTops[i] belongs to
@@ -256,7 +257,7 @@ namespace SlicePlanning
                 for (int i = Slices.Count - 1; i > 0; i--)
                 {
                     if (Slices[i].GetVisibleTop() == null)
-                        Slices[i].SetVisibleTop(new List<List<Point2D>>());
+                        Slices[i].SetVisibleTop(new List<List<LongPair>>());
                     Slices[i].SetVisibleTop(visibleTops[i]);
 
                     ReportProgress(0, new ProgressArgs
@@ -275,7 +276,7 @@ namespace SlicePlanning
                 for (int i = Slices.Count - 1; i > 0; i--)
                 {
                     if (Slices[i].GetVisibleTop() == null)
-                        Slices[i].SetVisibleTop(new List<List<Point2D>>());
+                        Slices[i].SetVisibleTop(new List<List<LongPair>>());
                     // Spreads layer i's top down to the VT_SurfaceQuantity layers ending at i,
                     // stopping above layer 0.
                     for (int k = 0; k < General.VT_SurfaceQuantity && i - k > 0; k++)
@@ -322,7 +323,7 @@ namespace SlicePlanning
                         {
                             clipper.AddPaths(paths, PolyType.ptClip, true);
                         }
-                        var visibleUnion = new List<List<Point2D>>();
+                        var visibleUnion = new List<List<LongPair>>();
                         clipper.Execute(ClipOperation.ctUnion, visibleUnion, ClipFillType.pftNonZero, ClipFillType.pftNonZero);
                         var inner = Slices[i].GetInnerArea();
                         var visible = IntersectionHelper.Difference(visibleUnion, inner, ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
@@ -401,7 +402,7 @@ namespace SlicePlanning
                     var detector = new BridgeDetector(General);
                     if (Slices[i].GetVisibleBottom().Count > 0)
                     {
-                        Slices[i].SetBridgeAreas(new List<List<List<Point2D>>>());
+                        Slices[i].SetBridgeAreas(new List<List<List<LongPair>>>());
                         Slices[i].BridgeAngles = new List<double>();
                         detector.Detect(Slices, i);
                         if (detector.HasBridges())
@@ -413,7 +414,7 @@ namespace SlicePlanning
                                 // gives -180 and then -90.
                                 float angle = (float)(bridge.Value * 180d / Math.PI);
                                 angle = (angle + 90f) % 360f;
-                                var area = new List<List<Point2D>>();
+                                var area = new List<List<LongPair>>();
                                 var clipper = new PolygonClipper(0);
                                 clipper.AddPath(bridge.Key, PolyType.ptSubject, true);
                                 clipper.Execute(ClipOperation.ctDifference, area, ClipFillType.pftEvenOdd);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Melvidor.Configuration;
-using IntPoint = Geometry2.IntPoint;
+using IntPoint = LongGeometry.LongPair;
 using ChainJoinMode = FillRule.ChainJoinMode;
 using ClipJoinType = OffsetJoinType.ClipJoinType;
 using JobContext = Context.JobContext;

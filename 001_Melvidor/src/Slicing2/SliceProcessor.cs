@@ -6,7 +6,7 @@ namespace Slicing2
     using Geometry.Extensions2;
     using Geometry.Paths;
     using Geometry.Polygons;
-    using Geometry.PolygonSets;
+    using q2Y498olAMdW7c1wITg;
     using Geometry.Segments;
     using LayerPaths;
     using LongGeometry;

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +19,7 @@ using Layering;
 using LongGeometry;
 using Meshing;
 using ParallelLinqExtensions;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using PreheatFactories;
 using PrintInfill;
 using PrinterControl;

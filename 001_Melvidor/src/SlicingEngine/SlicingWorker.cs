@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -56,8 +57,8 @@ namespace SlicingEngine
             patternSliceSupports = new List<SupportSlice>();
             // Model bounds scaled by 1e7 to match integer path units. Example: 12.5 becomes
             // 125,000,000. Mval is the max corner, Mon the min corner.
-            var Mval = new Point2D(Triangulations.Select(t => t.GetMaxX()).ToList().Max() * 1e+07, Triangulations.Select(t => t.GetMaxY()).ToList().Max() * 1e+07);
-            var Mon = new Point2D(Triangulations.Select(t => t.GetMinX()).ToList().Min() * 1e+07, Triangulations.Select(t => t.GetMinY()).ToList().Min() * 1e+07);
+            var Mval = new LongPair(Triangulations.Select(t => t.GetMaxX()).ToList().Max() * 1e+07, Triangulations.Select(t => t.GetMaxY()).ToList().Max() * 1e+07);
+            var Mon = new LongPair(Triangulations.Select(t => t.GetMinX()).ToList().Min() * 1e+07, Triangulations.Select(t => t.GetMinY()).ToList().Min() * 1e+07);
             // A non-positive infill increment replaces the configured pattern before the factory
             // below sees it.
             if (setts.Configuration.IV_InfillIncrement <= 0)
@@ -267,11 +268,11 @@ namespace SlicingEngine
                 var loopEmitter = generators[i];
                 if (loopEmitter != null)
                 {
-                    loopEmitter.SetPreviousTravelPoints(i > 0 ? generators[i - 1].TravelPoints : new HashSet<Point2D>());
+                    loopEmitter.SetPreviousTravelPoints(i > 0 ? generators[i - 1].TravelPoints : new HashSet<LongPair>());
                 }
                 AdvanceProgress();
             }
-            Point2D? prevEm;
+            LongPair? prevEm;
             for (var i = 0; i < _PrintSlices.Count; ++i)
             {
                 prevEm = null;
@@ -285,7 +286,7 @@ namespace SlicingEngine
                     }
                 }
                 // Without a previous end point the layer starts from the origin.
-                generators[i]?.SetPreviousLayer(i > 0 ? generators[i - 1].Sequences : null, prevEm ?? new Point2D(0L, 0L));
+                generators[i]?.SetPreviousLayer(i > 0 ? generators[i - 1].Sequences : null, prevEm ?? new LongPair(0L, 0L));
                 AdvanceProgress();
             }
             // Layers generate independently in parallel once all cross-layer links exist.
@@ -376,7 +377,7 @@ namespace SlicingEngine
             }
             // The first layer's footprint is the NonZero union of outlines, bridge, pillar and
             // brim areas. Null outlines or brim areas count as empty.
-            patternSliceSupports[0].SetFirstLayerOutlines(PathOffsetter.Union(PathOffsetter.Union(PathOffsetter.Union(patternSliceSupports[0].GetOutlines() ?? new List<List<Point2D>>(), patternSliceSupports[0].GetBridgeAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetPillarAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetBrimAreas() ?? new List<List<Point2D>>(), ClipFillType.NonZero, ClipFillType.NonZero));
+            patternSliceSupports[0].SetFirstLayerOutlines(PathOffsetter.Union(PathOffsetter.Union(PathOffsetter.Union(patternSliceSupports[0].GetOutlines() ?? new List<List<LongPair>>(), patternSliceSupports[0].GetBridgeAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetPillarAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetBrimAreas() ?? new List<List<LongPair>>(), ClipFillType.NonZero, ClipFillType.NonZero));
             if (CancellationPending)
             {
                 return;

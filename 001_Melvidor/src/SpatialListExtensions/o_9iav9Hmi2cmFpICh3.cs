@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 using rSaSsOq3EoF9oufu7KC;
 using MessagePack;
 
@@ -14,24 +14,24 @@ namespace SpatialListExtensions
         /// <summary>
         /// The option parameter defaults to false when a caller leaves it out.
         /// </summary>
-        public static List<List<Point2D>> TransformPolylines(
-            this List<List<Point2D>> polylines, double first, double second, bool option = false)
+        public static List<List<LongPair>> TransformPolylines(
+            this List<List<LongPair>> polylines, double first, double second, bool option = false)
         {
             return PathOperations.h32mnriqAdp(polylines, first, second, option);
         }
 
-        public static List<Point2D> TransformPolyline(
-            this List<Point2D> polyline, double first, double second, bool option = false)
+        public static List<LongPair> TransformPolyline(
+            this List<LongPair> polyline, double first, double second, bool option = false)
         {
             return PathOperations.I3amnplmC3K(polyline, first, second, option);
         }
 
-        public static List<List<Point2D>> ScalePolylines(this List<List<Point2D>> polylines, double factor)
+        public static List<List<LongPair>> ScalePolylines(this List<List<LongPair>> polylines, double factor)
         {
             return PathOperations.ngvmnM9oj9Q(polylines, factor);
         }
 
-        public static List<Point2D> ScalePolyline(this List<Point2D> polyline, double factor)
+        public static List<LongPair> ScalePolyline(this List<LongPair> polyline, double factor)
         {
             return PathOperations.SGKmnD2BUVw(polyline, factor);
         }

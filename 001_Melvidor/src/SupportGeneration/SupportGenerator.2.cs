@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -17,7 +18,7 @@ namespace SupportGeneration
 {
 	public partial class SupportGenerator : SupportGeneratorBase
 	{
-		public SupportGenerator(Melvidor.Classic.Configuration.Configuration a, Melvidor.Classic.Configuration.PrintSettings b, List<Point2D> c, SupportJobContext d) : base(a, b, d)
+		public SupportGenerator(Melvidor.Classic.Configuration.Configuration a, Melvidor.Classic.Configuration.PrintSettings b, List<LongPair> c, SupportJobContext d) : base(a, b, d)
 		{
 			BaseLayer = c;
 		}
@@ -38,7 +39,7 @@ namespace SupportGeneration
 			// 1e14 scaled units.
 			double minArea = SupportConfig.SB_MinimalSupportArea * 1e7f * 1e7f;
 			double supportPyramidAngleOffset = coeffForOffset(SupportConfig.SB_SupportPyramidAngle, SupportConfig.SliceThickness);
-			List<List<Point2D>> platform = new List<List<Point2D>>();
+			List<List<LongPair>> platform = new List<List<LongPair>>();
 			platform.Add(BaseLayer);
 			Progress = new ProgressCounter
 			{
@@ -48,29 +49,29 @@ namespace SupportGeneration
 				totalCount = totalIterations,
 				iterationSend = StringLookup.StringTable.GetString(29260)
 			};
-			List<List<Point2D>>[] model = b.Select((LayerHeightSource sl) => sl.GetPolygons()).ToArray();
+			List<List<LongPair>>[] model = b.Select((LayerHeightSource sl) => sl.GetPolygons()).ToArray();
 			// The arrays start as empty per-layer lists, so the ring and output steps also work
 			// when support is disabled.
-			List<List<Point2D>>[] supportInterfaceArray = b.Select((LayerHeightSource sl) => new List<List<Point2D>>()).ToArray();
-			List<List<Point2D>>[] supportBottomArray = b.Select((LayerHeightSource sl) => new List<List<Point2D>>()).ToArray();
-			List<List<Point2D>>[] supportAll = b.Select((LayerHeightSource sl) => new List<List<Point2D>>()).ToArray();
-			List<List<Point2D>>[] modelOffsetSupportSpace = ParallelHelper.AsParallelQuery(model, true).Select((List<List<Point2D>> sl) =>
+			List<List<LongPair>>[] supportInterfaceArray = b.Select((LayerHeightSource sl) => new List<List<LongPair>>()).ToArray();
+			List<List<LongPair>>[] supportBottomArray = b.Select((LayerHeightSource sl) => new List<List<LongPair>>()).ToArray();
+			List<List<LongPair>>[] supportAll = b.Select((LayerHeightSource sl) => new List<List<LongPair>>()).ToArray();
+			List<List<LongPair>>[] modelOffsetSupportSpace = ParallelHelper.AsParallelQuery(model, true).Select((List<List<LongPair>> sl) =>
 			{
-				List<List<Point2D>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				ProgressReporter.Increment(Progress, 1);
 				return result;
 			}).ToArray();
 			if (SupportConfig.EnableSupport)
 			{
-				List<List<Point2D>>[] modelOffsetForSupportAngle = ParallelHelper.AsParallelQuery(model, true).Select((List<List<Point2D>> sl) =>
+				List<List<LongPair>>[] modelOffsetForSupportAngle = ParallelHelper.AsParallelQuery(model, true).Select((List<List<LongPair>> sl) =>
 				{
-					List<List<Point2D>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportAngleOffset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportAngleOffset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
-				List<List<Point2D>>[] newOverhangs = ParallelHelper.AsParallelQuery(model, true).Select((List<List<Point2D>> m, int i) =>
+				List<List<LongPair>>[] newOverhangs = ParallelHelper.AsParallelQuery(model, true).Select((List<List<LongPair>> m, int i) =>
 				{
-					List<List<Point2D>> result;
+					List<List<LongPair>> result;
 					if (i < modelOffsetForSupportAngle.Length - 1)
 					{
 						// Overhang stored at i is the part of layer i + 1 that reaches beyond
@@ -80,14 +81,14 @@ namespace SupportGeneration
 					}
 					else
 					{
-						result = new List<List<Point2D>>(0);
+						result = new List<List<LongPair>>(0);
 					}
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
-				List<List<Point2D>>[] supportNewOnLayerEnlarge = ParallelHelper.AsParallelQuery(newOverhangs, true).Select((List<List<Point2D>> sl, int i) =>
+				List<List<LongPair>>[] supportNewOnLayerEnlarge = ParallelHelper.AsParallelQuery(newOverhangs, true).Select((List<List<LongPair>> sl, int i) =>
 				{
-					List<List<Point2D>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(sl, SupportConfig.SS_Enlarge * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(sl, SupportConfig.SS_Enlarge * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
@@ -97,7 +98,7 @@ namespace SupportGeneration
 				// plate. With fewer than two slices the loop does not run.
 				for (int i = supportAll.Length - 2; i >= 0; i += -1)
 				{
-					List<List<Point2D>> cp = supportAll[i];
+					List<List<LongPair>> cp = supportAll[i];
 					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(cp, supportAll[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					// Grows and then shrinks by SB_ContourOffset. This merges islands closer than
 					// about twice that offset and fills narrow notches. For example, an offset of
@@ -106,7 +107,7 @@ namespace SupportGeneration
 					ParallelQuery<NestedListFlattener> gs = ParallelHelper.AsParallelQuery(ListComparers.ToPolygonsWithHoles(ListComparers.UnionToPolyTree(cp)), true);
 					cp = gs.Select((NestedListFlattener zp) =>
 					{
-						List<List<Point2D>> poly = zp.Flatten();
+						List<List<LongPair>> poly = zp.Flatten();
 						// Islands below the minimum area are grown by the pyramid offset on every
 						// layer they pass through. They therefore widen toward the plate, and the
 						// growth is clipped to the platform.
@@ -115,25 +116,25 @@ namespace SupportGeneration
 							poly = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(poly, supportPyramidAngleOffset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 						}
 						return poly;
-					}).SelectMany((List<List<Point2D>> cps) => cps).ToList();
+					}).SelectMany((List<List<LongPair>> cps) => cps).ToList();
 					// Subtracting the model grown by SB_HorizontalSpace keeps the horizontal gap
 					// between support and model.
 					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(cp, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportAll[i] = cp;
 					ProgressReporter.Increment(Progress, 1);
 				}
-				supportNewOnLayerEnlarge = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<Point2D>> sl, int i) =>
+				supportNewOnLayerEnlarge = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<LongPair>> sl, int i) =>
 				{
 					// A layer's support minus the grown support above it leaves the tops, where
 					// the model rests on the support. The fixed 1,500,000-unit grow keeps a thin
 					// rim that only slightly exceeds the layer above from counting as a top. The
 					// top slice has nothing above it, so all of it counts.
-					List<List<Point2D>> above = (i < supportAll.Length - 1) ? PolygonOps.IntersectionHelper.Offset(supportAll[i + 1], 1.5 * 1000000.0, simplifyDist) : new List<List<Point2D>>();
+					List<List<LongPair>> above = (i < supportAll.Length - 1) ? PolygonOps.IntersectionHelper.Offset(supportAll[i + 1], 1.5 * 1000000.0, simplifyDist) : new List<List<LongPair>>();
 					return PolygonOps.IntersectionHelper.Difference(sl, above, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
 				}).ToArray();
-				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportNewOnLayerEnlarge, true).Select((List<List<Point2D>> sl, int i) =>
+				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportNewOnLayerEnlarge, true).Select((List<List<LongPair>> sl, int i) =>
 				{
-					List<List<Point2D>> interfaceLayer = new List<List<Point2D>>();
+					List<List<LongPair>> interfaceLayer = new List<List<LongPair>>();
 					// Layer i collects the tops of layers i through i + SS_Quantity - 1, but never
 					// the top slice. For example, with SS_Quantity 3, layer 10 takes the tops of
 					// 10, 11 and 12. Zero or less gives no interface.
@@ -147,9 +148,9 @@ namespace SupportGeneration
 					ProgressReporter.Increment(Progress, 1);
 					return interfaceLayer;
 				}).ToArray();
-				supportBottomArray = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<Point2D>> sl, int i) =>
+				supportBottomArray = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<LongPair>> sl, int i) =>
 				{
-					List<List<Point2D>> bottom;
+					List<List<LongPair>> bottom;
 					if (i > 0)
 					{
 						// Where support on layer i lies over model on layer i - 1, it rests on the
@@ -160,23 +161,23 @@ namespace SupportGeneration
 					}
 					else
 					{
-						bottom = new List<List<Point2D>>();
+						bottom = new List<List<LongPair>>();
 					}
 					ProgressReporter.Increment(Progress, 1);
 					return bottom;
 				}).ToArray();
-				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportInterfaceArray, true).Select((List<List<Point2D>> sl, int i) =>
+				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportInterfaceArray, true).Select((List<List<LongPair>> sl, int i) =>
 				{
 					// The interface is grown by SS_Offset but clipped to this layer's support and
 					// the platform, so growth never leaves the support outline.
-					List<List<Point2D>> grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportConfig.SS_Offset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportConfig.SS_Offset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(sl, grown, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return grown;
 				}).ToArray();
-				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportInterfaceArray, true).Select((List<List<Point2D>> sl, int i) =>
+				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportInterfaceArray, true).Select((List<List<LongPair>> sl, int i) =>
 				{
-					List<List<Point2D>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
@@ -191,8 +192,8 @@ namespace SupportGeneration
 				// the slice count never indexes past the model.
 				for (int i = Math.Min(num10 - 1, model.Length - 1); i >= 0; i += -1)
 				{
-					List<List<Point2D>> list4 = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<Point2D>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(list4, num9, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), list4, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> list4 = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(list4, num9, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), list4, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
 				int num12 = Math.Min(num10 - 2, model.Length - 2);
@@ -201,29 +202,29 @@ namespace SupportGeneration
 				// ring its offset away from the model. A negative start index skips the loop.
 				for (int i = num12; i >= 0; i += -1)
 				{
-					List<List<Point2D>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(supportInterfaceArray[i + 1], modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(supportInterfaceArray[i + 1], modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(supportInterfaceArray[i], SupportConfig.SS_Offset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SS_Offset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<Point2D>> tum = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> tum = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(supportInterfaceArray[i], tum, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
-				supportAll = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<Point2D>> s, int i) => ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false)).ToArray();
+				supportAll = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<LongPair>> s, int i) => ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false)).ToArray();
 			}
 			d = CreateSupportLayers(b, supportAll, supportInterfaceArray, Progress);
-			c = supportInterfaceArray.Select((List<List<Point2D>> cp, int i) =>
+			c = supportInterfaceArray.Select((List<List<LongPair>> cp, int i) =>
 			{
 				PrintLayer layer = new PrintLayer(b[i].Z, SupportConfig, JobContext);
 				// Output layers use the coarser end tolerance of 1,000,000 instead of 10,000.
 				layer.SetPolygons(ContourOffsetter.PolygonOffsetter.Simplify(cp, simplifyDist, simplifyDistEnd, false));
 				return layer;
 			}).ToList();
-			e = supportBottomArray.Select((List<List<Point2D>> cp, int i) =>
+			e = supportBottomArray.Select((List<List<LongPair>> cp, int i) =>
 			{
 				PrintLayer layer = new PrintLayer(b[i].Z, SupportConfig, JobContext);
 				layer.SetPolygons(ContourOffsetter.PolygonOffsetter.Simplify(cp, simplifyDist, simplifyDistEnd, false));
 				return layer;
 			}).ToList();
-			return ParallelHelper.AsParallelQuery(supportAll, true).Select(delegate (List<List<Point2D>> cp, int i)
+			return ParallelHelper.AsParallelQuery(supportAll, true).Select(delegate (List<List<LongPair>> cp, int i)
 			{
 				cp = PolygonOps.IntersectionHelper.Union(PolygonOps.IntersectionHelper.Union(ConnectPolygons(cp), supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), supportBottomArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
 				LayerHeightSource layer = new LayerHeightSource(SupportConfig);
@@ -232,11 +233,11 @@ namespace SupportGeneration
 			}).ToList();
 		}
 
-		private List<List<Point2D>> CreateConnector(Point2D a, Point2D b)
+		private List<List<LongPair>> CreateConnector(LongPair a, LongPair b)
 		{
-			List<List<Point2D>> poly = new List<List<Point2D>>(1);
-			poly.Add(new List<Point2D>(2) { a, b });
-			List<List<Point2D>> outResult = new List<List<Point2D>>();
+			List<List<LongPair>> poly = new List<List<LongPair>>(1);
+			poly.Add(new List<LongPair>(2) { a, b });
+			List<List<LongPair>> outResult = new List<List<LongPair>>();
 			Offsetting.ContourOffsetter clipperOffset = new Offsetting.ContourOffsetter(20000000.0, 2500000.0);
 			clipperOffset.AddPaths(poly, JoinKind.JoinKind.Round, OffsetOptions.OffsetQuality.OpenSquare);
 			// The two-point open path is widened by half of SB_ContourOffset on each side, so the
@@ -253,14 +254,14 @@ namespace SupportGeneration
 		/// it. If both lists are empty, the result stays double.MaxValue and the points stay
 		/// default.
 		/// </summary>
-		private double GetClosestPoints(List<Point2D> a, List<Point2D> b, out Point2D outA, out Point2D outB)
+		private double GetClosestPoints(List<LongPair> a, List<LongPair> b, out LongPair outA, out LongPair outB)
 		{
 			double num = double.MaxValue;
-			outA = default(Point2D);
-			outB = default(Point2D);
+			outA = default(LongPair);
+			outB = default(LongPair);
 			for (int i = 0; i < a.Count; i++)
 			{
-				Point2D sp = ListComparers.NearestPointOnPolygon(b, a[i]);
+				LongPair sp = ListComparers.NearestPointOnPolygon(b, a[i]);
 				double num2 = ListComparers.SquaredDistance(sp, a[i]);
 				if (num2 < num)
 				{
@@ -271,7 +272,7 @@ namespace SupportGeneration
 			}
 			for (int j = 0; j < b.Count; j++)
 			{
-				Point2D sp2 = ListComparers.NearestPointOnPolygon(a, b[j]);
+				LongPair sp2 = ListComparers.NearestPointOnPolygon(a, b[j]);
 				double num3 = ListComparers.SquaredDistance(sp2, b[j]);
 				if (num3 < num)
 				{
@@ -283,21 +284,21 @@ namespace SupportGeneration
 			return num;
 		}
 
-		private IEnumerable<Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double>> GetPolygonPairs(List<List<Point2D>> polygons)
+		private IEnumerable<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> GetPolygonPairs(List<List<LongPair>> polygons)
 		{
 			for (int i = 0; i < polygons.Count; i++)
 			{
 				for (int j = i + 1; j < polygons.Count; j++)
 				{
-					double num = GetClosestPoints(polygons[i], polygons[j], out Point2D outA, out Point2D outB);
-					yield return new Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double>(polygons[i], polygons[j], outA, outB, num);
+					double num = GetClosestPoints(polygons[i], polygons[j], out LongPair outA, out LongPair outB);
+					yield return new Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>(polygons[i], polygons[j], outA, outB, num);
 				}
 			}
 		}
 
-		private List<List<Point2D>> ConnectIslands(NestedListFlattener a)
+		private List<List<LongPair>> ConnectIslands(NestedListFlattener a)
 		{
-			List<List<Point2D>> list4 = a.Flatten();
+			List<List<LongPair>> list4 = a.Flatten();
 			// An island with no holes needs no connectors.
 			if (list4.Count <= 1)
 			{
@@ -305,15 +306,15 @@ namespace SupportGeneration
 			}
 			// The coarser simplification only serves the pair search. Connector end points may
 			// therefore sit slightly off the original contours.
-			List<List<Point2D>> list = ContourOffsetter.PolygonOffsetter.Simplify(list4, 500000.0, 500000.0, false);
-			List<List<Point2D>> list2 = new List<List<Point2D>>();
-			List<List<Point2D>> list3 = new List<List<Point2D>>(list);
-			List<List<Point2D>> connectors = new List<List<Point2D>>();
+			List<List<LongPair>> list = ContourOffsetter.PolygonOffsetter.Simplify(list4, 500000.0, 500000.0, false);
+			List<List<LongPair>> list2 = new List<List<LongPair>>();
+			List<List<LongPair>> list3 = new List<List<LongPair>>(list);
+			List<List<LongPair>> connectors = new List<List<LongPair>>();
 			// Every contour pair is measured, which is quadratic in the contour count, and sorted
 			// by distance. The island then grows like a minimum spanning tree: it starts with the
 			// closest pair, and each round adds the shortest pair with one end connected and one
 			// not.
-			List<Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double>> list5 = (from p in GetPolygonPairs(list)
+			List<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> list5 = (from p in GetPolygonPairs(list)
 														 orderby p.Item5
 														 select p).ToList();
 			list2.Add(list5[0].Item1);
@@ -323,7 +324,7 @@ namespace SupportGeneration
 			connectors.AddRange(CreateConnector(list5[0].Item3, list5[0].Item4));
 			while (Enumerable.Any(list3))
 			{
-				foreach (Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double> item in list5)
+				foreach (Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double> item in list5)
 				{
 					// Contains and Remove compare list references, so contours are tracked by
 					// identity, not by their points. Because every pair is in list5, each round
@@ -350,9 +351,9 @@ namespace SupportGeneration
 			return ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(list4, connectors, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000.0, 500000.0, false);
 		}
 
-		private List<List<Point2D>> ConnectPolygons(List<List<Point2D>> a)
+		private List<List<LongPair>> ConnectPolygons(List<List<LongPair>> a)
 		{
-			List<List<Point2D>> list = new List<List<Point2D>>();
+			List<List<LongPair>> list = new List<List<LongPair>>();
 			// Null or a single contour is returned as the same reference, not a copy.
 			if (a == null || a.Count < 2)
 			{
@@ -365,11 +366,11 @@ namespace SupportGeneration
 			return list;
 		}
 
-		private List<PrintLayer> CreateSupportLayers(IList<LayerHeightSource> slices, List<List<Point2D>>[] supportAll, List<List<Point2D>>[] supportAA, ProgressCounter progressCounter)
+		private List<PrintLayer> CreateSupportLayers(IList<LayerHeightSource> slices, List<List<LongPair>>[] supportAll, List<List<LongPair>>[] supportAA, ProgressCounter progressCounter)
 		{
-			return ParallelHelper.AsParallelQuery(supportAll, false).Select(delegate (List<List<Point2D>> s, int i)
+			return ParallelHelper.AsParallelQuery(supportAll, false).Select(delegate (List<List<LongPair>> s, int i)
 			{
-				List<List<Point2D>> cp = s;
+				List<List<LongPair>> cp = s;
 				// Every layer but the top keeps only the part that lies under the next layer's
 				// interface and outside its own. The top layer passes through unchanged.
 				if (i + 1 < supportAA.Length)

@@ -6,7 +6,7 @@ using Geometry.Extensions2;
 using Geometry.Polygons;
 using Islands;
 using Layering;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 using Melvidor.Configuration;
 

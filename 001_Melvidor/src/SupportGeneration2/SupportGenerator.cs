@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +17,7 @@ namespace SupportGeneration2
         /// <summary>
         /// Anti warping rings
         /// </summary>
-        public List<List<Geometry2.IntPoint>>[] AntiWarpingRing { get; private set; }
+        public List<List<LongPair>>[] AntiWarpingRing { get; private set; }
 
         /// <summary>
         /// Supports stored in the viewport
@@ -64,7 +65,7 @@ namespace SupportGeneration2
         /// Sets the current engine to a <see cref="SupportEngineBuilder"/>.
         /// </summary>
         /// <param name="configuration"><see cref="Melvidor.Configuration.Configuration"/> object with the supports construction info.</param>
-        public void Initialize(Melvidor.Configuration.Configuration configuration, List<Geometry2.IntPoint> slices, bool bottomPlateSupportRequest)
+        public void Initialize(Melvidor.Configuration.Configuration configuration, List<LongPair> slices, bool bottomPlateSupportRequest)
         {
             this._bottomPlateSupportRequest = bottomPlateSupportRequest;
             // A new engine replaces the old one, but supports already in SupportStructures are
@@ -108,7 +109,7 @@ namespace SupportGeneration2
             // stored, so SupportStructures and AntiWarpingRing keep their previous values.
             try
             {
-                var aw = Engine.AutomaticSupport(_bottomPlateSupportRequest, supportAngleThreshold, pyramidSupport, antiWarpingRingEnabled, progressChanged, cancellationToken, out List<List<Geometry2.IntPoint>>[] awr, supportFromPlate);
+                var aw = Engine.AutomaticSupport(_bottomPlateSupportRequest, supportAngleThreshold, pyramidSupport, antiWarpingRingEnabled, progressChanged, cancellationToken, out List<List<LongPair>>[] awr, supportFromPlate);
                 // New supports are appended, not swapped in; call ClearSupports first to
                 // regenerate from scratch.
                 if (aw != null)
@@ -244,7 +245,7 @@ bool allowWiderWall, CancellationToken cancellationToken, Action updatePoint)
                 return null;
 
             // Scales model units to integer coordinates by 1e7, e.g. X = 12.3 becomes 123,000,000.
-            var point = new Geometry2.IntPoint(p.X * 1.0E7, p.Y * 1.0E7);
+            var point = new LongPair(p.X * 1.0E7, p.Y * 1.0E7);
 
             for (int layer = layerIndex.Value; layer < Engine.Slices.Length; ++layer)
             {

@@ -1,3 +1,4 @@
+using FacetModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -145,7 +146,7 @@ namespace SupportGeneration2
 
         private PillarSupport CreatePillarSupport(Vector3 position, float length, float angle, float diameter, float shift, float height, int endLayer, float rotationAngle, BuildPlatform platformSize)
         {
-            List<Tuple<Vector3, ModelTriangle, Guid>> intersections = FindIntersections(position);
+            List<Tuple<Vector3, Facet, Guid>> intersections = FindIntersections(position);
             if (intersections.Any())
             {
                 Tuple<Vector3, Vector3, Guid> intersection = FindLowestIntersection(intersections);
@@ -170,7 +171,7 @@ namespace SupportGeneration2
 
             foreach (Vector3 y in ys)
             {
-                List<Tuple<Vector3, ModelTriangle, Guid>> intersectionsAndNormals = FindIntersections(y);
+                List<Tuple<Vector3, Facet, Guid>> intersectionsAndNormals = FindIntersections(y);
 
                 if (intersectionsAndNormals.Any())
                 {
@@ -242,9 +243,9 @@ namespace SupportGeneration2
             supports.RemoveAll(m => ids.Contains(m.Id));
         }
 
-        private List<Tuple<Vector3, ModelTriangle, Guid>> FindIntersections(Vector3 position)
+        private List<Tuple<Vector3, Facet, Guid>> FindIntersections(Vector3 position)
         {
-            List<Tuple<Vector3, ModelTriangle, Guid>> intersections = new List<Tuple<Vector3, ModelTriangle, Guid>>();
+            List<Tuple<Vector3, Facet, Guid>> intersections = new List<Tuple<Vector3, Facet, Guid>>();
             // Five rays per query: one directly below the point and four offset 0.1 along both X
             // and Y, all starting 0.2 below it. Several hits per surface let
             // FindLowestIntersection average out a single noisy triangle.
@@ -261,16 +262,16 @@ namespace SupportGeneration2
             {
                 if (modelData.GetBoundingBox().Contains(position))
                 {
-                    foreach (ModelTriangle modelTriangle in modelData.GetTriangles())
+                    foreach (Facet modelTriangle in modelData.GetTriangles())
                     {
                         // Both box tests use the unshifted position, not the lowered ray origins,
                         // so a triangle is only tried when its own bounding box contains the
                         // queried point.
-                        if (modelTriangle.GetBoundingBox().Contains(position))
+                        if (modelTriangle.GetBounds().Contains(position))
                         {
                             List<Vector3> triangleIntersections = new List<Vector3>();
                             TriangleIntersector.IntersectRays(modelTriangle, targetPositions, PointConverter.GetRayDirection(), triangleIntersections);
-                            intersections.AddRange(triangleIntersections.Select(triangleIntersection => new Tuple<Vector3, ModelTriangle, Guid>(triangleIntersection, modelTriangle, modelData.GetId())));
+                            intersections.AddRange(triangleIntersections.Select(triangleIntersection => new Tuple<Vector3, Facet, Guid>(triangleIntersection, modelTriangle, modelData.GetId())));
                         }
                     }
                 }
@@ -279,11 +280,11 @@ namespace SupportGeneration2
             return intersections;
         }
 
-        private Tuple<Vector3, Vector3, Guid> FindLowestIntersection(List<Tuple<Vector3, ModelTriangle, Guid>> intersections)
+        private Tuple<Vector3, Vector3, Guid> FindLowestIntersection(List<Tuple<Vector3, Facet, Guid>> intersections)
         {
              // Callers only pass non-empty lists, so First() below cannot throw. Ties in Z keep
              // their input order because OrderBy is stable.
-             List<Tuple<Vector3, ModelTriangle, Guid>> sorted = intersections.OrderBy(t => t.Item1.Z).ToList(); 
+             List<Tuple<Vector3, Facet, Guid>> sorted = intersections.OrderBy(t => t.Item1.Z).ToList(); 
              
             Vector3 lowestIntersectionPoint = sorted.First().Item1;
             
@@ -300,7 +301,7 @@ namespace SupportGeneration2
             // Every hit within 0.3 above the lowest one counts as the same surface patch. For
             // example, hits at Z 5.0, 5.1 and 5.4 keep only 5.0 and 5.1, and their positions and
             // triangle normals are averaged.
-            foreach ((Vector3 intersectionPoint, ModelTriangle triangle, Guid _) in sorted.Where(intersection => intersection.Item1.Z < lowestIntersectionPoint.Z + 0.3f))
+            foreach ((Vector3 intersectionPoint, Facet triangle, Guid _) in sorted.Where(intersection => intersection.Item1.Z < lowestIntersectionPoint.Z + 0.3f))
             {
                 normalSum += triangle.Normal;
                 intersectionPointSum += intersectionPoint; 
@@ -359,7 +360,7 @@ namespace SupportGeneration2
 
         public Point3 PickSupportPoint(Vector3 position)
         {
-            List<Tuple<Vector3, ModelTriangle, Guid>> intersections = FindIntersections(position);
+            List<Tuple<Vector3, Facet, Guid>> intersections = FindIntersections(position);
             if (!intersections.Any())
             {
                 return null;

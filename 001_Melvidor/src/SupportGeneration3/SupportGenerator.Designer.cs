@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +20,7 @@ using XXXYbayM1awsGLFqG6i;
 
 namespace SupportGeneration3 {
     public class SupportGenerator : SupportGeneratorBase {
-        public SupportGenerator(Melvidor.Classic.Configuration.Configuration configuration, Melvidor.Classic.Configuration.PrintSettings printSettings, List<Point2D> platformOutline, SupportJobContext jobContext) : base(configuration, printSettings, jobContext)
+        public SupportGenerator(Melvidor.Classic.Configuration.Configuration configuration, Melvidor.Classic.Configuration.PrintSettings printSettings, List<LongPair> platformOutline, SupportJobContext jobContext) : base(configuration, printSettings, jobContext)
 		{
             PlatformOutline = platformOutline;
         }
@@ -33,7 +34,7 @@ namespace SupportGeneration3 {
 			ctx.simplifyDist = 100000d;
 			ctx.minArea = (double)(SupportConfig.SB_MinimalSupportArea * 1E+07f * 1E+07f);
 			ctx.supportPyramidAngleOffset = GetAngleOffset(SupportConfig.SB_SupportPyramidAngle, SupportConfig.SliceThickness);
-			ctx.platform = new List<List<Point2D>>(){ PlatformOutline };
+			ctx.platform = new List<List<LongPair>>(){ PlatformOutline };
 			CurrentProgress = new ProgressCounter
 			{
 				Value = 0,
@@ -43,9 +44,9 @@ namespace SupportGeneration3 {
 				Message = StringTable.GetString(29260)
 			};
 			ctx.model = ctx.slices.Select(slice => slice.GetContours()).ToArray();
-			ctx.supportInterfaceArray = new List<List<Point2D>>[ctx.slices.Count];
-			ctx.supportBottomArray = new List<List<Point2D>>[ctx.slices.Count];
-			ctx.supportAll = new List<List<Point2D>>[ctx.slices.Count];
+			ctx.supportInterfaceArray = new List<List<LongPair>>[ctx.slices.Count];
+			ctx.supportBottomArray = new List<List<LongPair>>[ctx.slices.Count];
+			ctx.supportAll = new List<List<LongPair>>[ctx.slices.Count];
 			ctx.modelOffsetSupportSpace = ParallelHelper.ToParallel(ctx.model, true).Select(ctx.ExpandHorizontal).ToArray();
 
 			if (SupportConfig.EnableSupport) {
@@ -80,16 +81,16 @@ namespace SupportGeneration3 {
 				int ringLayers = SupportConfig.SS_AntiWarpingRing_Layers;
 				for(int q = Math.Min(ringLayers - 1, ctx.model.Length - 1); q >= 0; q--)
 				{
-					List<List<Point2D>> ringInner = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<Point2D>> ring = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(ringInner, ringWidth, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ringInner, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ctx.platform, ClipFillType.NonZero, ClipFillType.NonZero), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> ringInner = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> ring = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(ringInner, ringWidth, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ringInner, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ctx.platform, ClipFillType.NonZero, ClipFillType.NonZero), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ctx.supportInterfaceArray[q] = ((ctx.supportInterfaceArray[q] != null) ? PolygonOffsetter.CleanPaths(IntersectionHelper.Union(ctx.supportInterfaceArray[q], ring, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false) : ring);
 				}
 				for(int q = Math.Min(ringLayers - 2, ctx.model.Length - 2); q >= 0; q--)
 				{
-					List<List<Point2D>> next = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(ctx.supportInterfaceArray[q + 1], ctx.modelOffsetSupportSpace[q], ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> next = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(ctx.supportInterfaceArray[q + 1], ctx.modelOffsetSupportSpace[q], ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(ctx.supportInterfaceArray[q], next, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(ctx.supportInterfaceArray[q], SupportConfig.SS_Offset * 1E+07f, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SS_Offset * 1E+07f, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<Point2D>> modelRing = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> modelRing = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(ctx.supportInterfaceArray[q], modelRing, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
 				ctx.supportAll = ParallelHelper.ToParallel(ctx.supportAll, true).Select(ctx.UnionInterfaceLayer).ToArray();
@@ -100,22 +101,22 @@ namespace SupportGeneration3 {
 			return ParallelHelper.ToParallel(ctx.supportAll, true).Select(ctx.CreateFinalSlice).ToList();
 		}
 
-		private List<List<Point2D>> CreateBridge(Point2D start, Point2D end)
+		private List<List<LongPair>> CreateBridge(LongPair start, LongPair end)
 		{
-			List<List<Point2D>> result = new List<List<Point2D>>(1);
-			result.Add(new List<Point2D>(2) { start, end });
-			List<List<Point2D>> bridge = new List<List<Point2D>>();
+			List<List<LongPair>> result = new List<List<LongPair>>(1);
+			result.Add(new List<LongPair>(2) { start, end });
+			List<List<LongPair>> bridge = new List<List<LongPair>>();
 			oxk4fds6cyyG4ZewVJI.ContourOffsetter offsetter = new oxk4fds6cyyG4ZewVJI.ContourOffsetter(2E+07, 2.5E+06);
 			offsetter.AddPaths(result, JoinKind.JoinKind.Round, OffsetQuality.OpenSquare);
 			offsetter.Execute(ref bridge, SupportConfig.SB_ContourOffset * 0.5 * 1E+07);
 			return bridge;
 		}
 		
-		private double FindNearestPoints(List<Point2D> first, List<Point2D> second, out Point2D firstPoint, out Point2D secondPoint)
+		private double FindNearestPoints(List<LongPair> first, List<LongPair> second, out LongPair firstPoint, out LongPair secondPoint)
 		{
 			double nearestDist = double.MaxValue;
-			firstPoint = default(Point2D);
-			secondPoint = default(Point2D);
+			firstPoint = default(LongPair);
+			secondPoint = default(LongPair);
 			double dist;
 			for (int i = 0; i < first.Count; i++)
 			{
@@ -142,30 +143,30 @@ namespace SupportGeneration3 {
 			return nearestDist;
 		}
 
-		private IEnumerable<Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double>> EnumeratePolygonPairs(List<List<Point2D>> polygons)
+		private IEnumerable<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> EnumeratePolygonPairs(List<List<LongPair>> polygons)
 		{
 			for (int first = 0; first < polygons.Count; first++)
 			{
 				for (int second = first + 1; second < polygons.Count; second++)
 				{
-					double distance = FindNearestPoints(polygons[first], polygons[second], out Point2D firstPoint, out Point2D secondPoint);
-					yield return new Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double>(polygons[first], polygons[second], firstPoint, secondPoint, distance);
+					double distance = FindNearestPoints(polygons[first], polygons[second], out LongPair firstPoint, out LongPair secondPoint);
+					yield return new Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>(polygons[first], polygons[second], firstPoint, secondPoint, distance);
 				}
 			}
 		}
 
-		private List<List<Point2D>> ApplyIslandBridges(NestedListFlattener polygonTree)
+		private List<List<LongPair>> ApplyIslandBridges(NestedListFlattener polygonTree)
 		{
-			List<List<Point2D>> input = polygonTree.GetPolygons();
+			List<List<LongPair>> input = polygonTree.GetPolygons();
 			if (input.Count <= 1)
 			{
 				return input;
 			}
-			List<List<Point2D>> cleanedPolygons = PolygonOffsetter.CleanPaths(input, 500000d, 500000d, false);
-			List<List<Point2D>> bridges = new List<List<Point2D>>();
-			List<List<Point2D>> polygons = new List<List<Point2D>>(cleanedPolygons);
-			List<List<Point2D>> newConnectedPoints = new List<List<Point2D>>();
-			List<Tuple<List<Point2D>, List<Point2D>, Point2D, Point2D, double>> sortedDists = EnumeratePolygonPairs(cleanedPolygons).OrderBy(cx => cx.Item5).ToList();
+			List<List<LongPair>> cleanedPolygons = PolygonOffsetter.CleanPaths(input, 500000d, 500000d, false);
+			List<List<LongPair>> bridges = new List<List<LongPair>>();
+			List<List<LongPair>> polygons = new List<List<LongPair>>(cleanedPolygons);
+			List<List<LongPair>> newConnectedPoints = new List<List<LongPair>>();
+			List<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> sortedDists = EnumeratePolygonPairs(cleanedPolygons).OrderBy(cx => cx.Item5).ToList();
 			newConnectedPoints.Add(sortedDists[0].Item1);
 			newConnectedPoints.Add(sortedDists[0].Item2);
 			polygons.Remove(sortedDists[0].Item1);
@@ -194,9 +195,9 @@ namespace SupportGeneration3 {
 			return PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(input, bridges, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000d, 500000d, false);
 		}
 		
-		private List<List<Point2D>> ApplyBridges(List<List<Point2D>> polygons)
+		private List<List<LongPair>> ApplyBridges(List<List<LongPair>> polygons)
 		{
-			List<List<Point2D>> result = new List<List<Point2D>>();
+			List<List<LongPair>> result = new List<List<LongPair>>();
 			if (polygons == null || polygons.Count < 2)
 			{
 				return polygons;
@@ -208,7 +209,7 @@ namespace SupportGeneration3 {
 			return result;
 		}
 
-		private List<PrintLayer> CreateSupportSlices(IList<LayerHeightSource> slices, List<List<Point2D>>[] supportAll, List<List<Point2D>>[] supportInterfaceArr, ProgressCounter progressCounter)
+		private List<PrintLayer> CreateSupportSlices(IList<LayerHeightSource> slices, List<List<LongPair>>[] supportAll, List<List<LongPair>>[] supportInterfaceArr, ProgressCounter progressCounter)
 		{
 			SliceContext e = new SliceContext();
 			e.supportInterfaceArr = supportInterfaceArr;
@@ -225,37 +226,37 @@ namespace SupportGeneration3 {
 			internal double simplifyDist;
 			internal double minArea;
 			internal double supportPyramidAngleOffset;
-			internal List<List<Point2D>> platform;
-			internal List<List<Point2D>>[] model;
-			internal List<List<Point2D>>[] supportInterfaceArray;
-			internal List<List<Point2D>>[] supportBottomArray;
-			internal List<List<Point2D>>[] supportAll;
-			internal List<List<Point2D>>[] modelOffsetSupportSpace;
+			internal List<List<LongPair>> platform;
+			internal List<List<LongPair>>[] model;
+			internal List<List<LongPair>>[] supportInterfaceArray;
+			internal List<List<LongPair>>[] supportBottomArray;
+			internal List<List<LongPair>>[] supportAll;
+			internal List<List<LongPair>>[] modelOffsetSupportSpace;
 
-			internal List<List<Point2D>> ExpandHorizontal(List<List<Point2D>> sl)
+			internal List<List<LongPair>> ExpandHorizontal(List<List<LongPair>> sl)
 			{
-				List<List<Point2D>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportConfig.SB_HorizontalSpace * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportConfig.SB_HorizontalSpace * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
 				this.generator.ProgressReporter.Increment(this.generator.CurrentProgress, 1);
 				return result;
 			}
 
-			internal List<List<Point2D>> ExpandTopSpace(List<List<Point2D>> sl)
+			internal List<List<LongPair>> ExpandTopSpace(List<List<LongPair>> sl)
 			{
-				List<List<Point2D>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportAngleOffset * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportAngleOffset * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
 				this.generator.ProgressReporter.Increment(this.generator.CurrentProgress, 1);
 				return result;
 			}
 
-			internal List<List<Point2D>> EnlargeLayer(List<List<Point2D>> sl, int i)
+			internal List<List<LongPair>> EnlargeLayer(List<List<LongPair>> sl, int i)
 			{
-				List<List<Point2D>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(sl, generator.SupportConfig.SS_Enlarge * 1E+07f, simplifyDist), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(sl, generator.SupportConfig.SS_Enlarge * 1E+07f, simplifyDist), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return result;
 			}
 
-			internal List<List<Point2D>> FillSmallArea(NestedListFlattener zp)
+			internal List<List<LongPair>> FillSmallArea(NestedListFlattener zp)
 			{
-				List<List<Point2D>> polygons = zp.GetPolygons();
+				List<List<LongPair>> polygons = zp.GetPolygons();
 				if ((double)ListComparers.Area(polygons) < minArea)
 				{
 					polygons = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(polygons, this.supportPyramidAngleOffset * 1E+07f, JoinKind.JoinKind.Square), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
@@ -263,62 +264,62 @@ namespace SupportGeneration3 {
 				return polygons;
 			}
 
-			internal List<List<Point2D>> SubtractNextSupport(List<List<Point2D>> sl, int i)
+			internal List<List<LongPair>> SubtractNextSupport(List<List<LongPair>> sl, int i)
 			{
-				List<List<Point2D>> rightMap = (i < this.supportAll.Length - 1) ? IntersectionHelper.OffsetPaths(this.supportAll[i + 1], 1.5E+06, JoinKind.JoinKind.Miter) : new List<List<Point2D>>();
+				List<List<LongPair>> rightMap = (i < this.supportAll.Length - 1) ? IntersectionHelper.OffsetPaths(this.supportAll[i + 1], 1.5E+06, JoinKind.JoinKind.Miter) : new List<List<LongPair>>();
 				return IntersectionHelper.Difference(sl, rightMap, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
 			}
 
-			internal List<List<Point2D>> ApplyFloodOffset(List<List<Point2D>> sl, int i)
+			internal List<List<LongPair>> ApplyFloodOffset(List<List<LongPair>> sl, int i)
 			{
-				List<List<Point2D>> a;
+				List<List<LongPair>> a;
 				if (i > 0)
 				{
 					a = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(sl, this.model[i - 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), this.generator.SupportConfig.SBT_FloodOffset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), sl, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				}
 				else
 				{
-					a = new List<List<Point2D>>();
+					a = new List<List<LongPair>>();
 				}
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return a;
 			}
 
-			internal List<List<Point2D>> MergeWithSupportLayer(List<List<Point2D>> sl, int i)
+			internal List<List<LongPair>> MergeWithSupportLayer(List<List<LongPair>> sl, int i)
 			{
-				List<List<Point2D>> a = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportConfig.SS_Offset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> a = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportConfig.SS_Offset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				a = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(sl, a, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return a;
 			}
 
-			internal List<List<Point2D>> SubtractModelOffset(List<List<Point2D>> sl, int i)
+			internal List<List<LongPair>> SubtractModelOffset(List<List<LongPair>> sl, int i)
 			{
-				List<List<Point2D>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return result;
 			}
 
-			internal List<List<Point2D>> UnionInterfaceLayer(List<List<Point2D>> s, int i)
+			internal List<List<LongPair>> UnionInterfaceLayer(List<List<LongPair>> s, int i)
 			{
 				return (s != null) ? PolygonOffsetter.CleanPaths(IntersectionHelper.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false) : supportInterfaceArray[i];
 			}
 
-			internal PrintLayer CreateSupportSlice(List<List<Point2D>> cp, int i)
+			internal PrintLayer CreateSupportSlice(List<List<LongPair>> cp, int i)
 			{
 				PrintLayer result = new PrintLayer(this.slices[i].Z, generator.SupportConfig, this.generator.Settings);
 				result.SetContours((cp != null) ? PolygonOffsetter.Simplify(cp, simplifyDist) : null);
 				return result;
 			}
 
-			internal PrintLayer CreateBottomSlice(List<List<Point2D>> cp, int i)
+			internal PrintLayer CreateBottomSlice(List<List<LongPair>> cp, int i)
 			{
 				PrintLayer result = new PrintLayer(this.slices[i].Z, generator.SupportConfig, this.generator.Settings);
 				result.SetContours((cp != null) ? PolygonOffsetter.Simplify(cp, simplifyDist) : null);
 				return result;
 			}
 
-			internal LayerHeightSource CreateFinalSlice(List<List<Point2D>> cp, int i)
+			internal LayerHeightSource CreateFinalSlice(List<List<LongPair>> cp, int i)
 			{
                 cp = generator.ApplyBridges(cp);
 				cp = ((cp != null) ? IntersectionHelper.Union(cp, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd) : supportInterfaceArray[i]);
@@ -332,27 +333,27 @@ namespace SupportGeneration3 {
 		private sealed class EnlargeContext
 		{
 			internal SupportContext context;
-			internal List<List<Point2D>>[] modelOffsetForSupportAngle;
-			internal List<List<Point2D>>[] supportNewOnLayerEnlarge;
+			internal List<List<LongPair>>[] modelOffsetForSupportAngle;
+			internal List<List<LongPair>>[] supportNewOnLayerEnlarge;
 
-			internal List<List<Point2D>> ComputeAngleSupport(List<List<Point2D>> m, int i)
+			internal List<List<LongPair>> ComputeAngleSupport(List<List<LongPair>> m, int i)
 			{
-				List<List<Point2D>> result;
+				List<List<LongPair>> result;
 				if (i < this.modelOffsetForSupportAngle.Length - 1)
 				{
 					result = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(this.context.model[i + 1], this.modelOffsetForSupportAngle[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.context.simplifyDist, this.context.generator.SupportConfig.SL_ContourOffset, false);
 				}
 				else
 				{
-					result = new List<List<Point2D>>(0);
+					result = new List<List<LongPair>>(0);
 				}
 				this.context.generator.ProgressReporter.Increment(this.context.generator.CurrentProgress, 1);
 				return result;
 			}
 
-			internal List<List<Point2D>> EnlargeOverQuantity(List<List<Point2D>> sl, int i)
+			internal List<List<LongPair>> EnlargeOverQuantity(List<List<LongPair>> sl, int i)
 			{
-				List<List<Point2D>> result = new List<List<Point2D>>();
+				List<List<LongPair>> result = new List<List<LongPair>>();
                 for (int j = 0; j< this.context.generator.SupportConfig.SS_Quantity; j++){
                     if(i+j < this.supportNewOnLayerEnlarge.Length-1){
                         result = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(result, this.supportNewOnLayerEnlarge[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.context.simplifyDist, this.context.generator.SupportConfig.SL_ContourOffset, false);
@@ -366,12 +367,12 @@ namespace SupportGeneration3 {
 
 		private sealed class SliceContext
 		{
-			internal List<List<Point2D>>[] supportInterfaceArr;
+			internal List<List<LongPair>>[] supportInterfaceArr;
 			internal SupportGenerator generator;
 			internal ProgressCounter progressCounter;
 			internal IList<LayerHeightSource> slices;
 
-			internal PrintLayer CreateSliceWithInterface(List<List<Point2D>> s, int i)
+			internal PrintLayer CreateSliceWithInterface(List<List<LongPair>> s, int i)
 			{
 				var cp = s;
 				if(i+1 < supportInterfaceArr.Length && cp!=null&&supportInterfaceArr[i+1]!=null) {

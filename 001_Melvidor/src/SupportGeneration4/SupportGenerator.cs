@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +24,7 @@ using Melvidor.Classic.Configuration;
 
 namespace SupportGeneration4 {
     public partial class SupportGenerator : SupportGeneratorBase {
-        public SupportGenerator(Configuration configuration, PrintSettings printSettings, List<Geometry2.Point2D> basePolygons, SupportJobContext jobContext) : base(configuration, printSettings, jobContext) {
+        public SupportGenerator(Configuration configuration, PrintSettings printSettings, List<LongPair> basePolygons, SupportJobContext jobContext) : base(configuration, printSettings, jobContext) {
             BasePolygons = basePolygons;
             // 1e+07 * 0.1 scales the setting by 1e6; for example, 0.05 gives 50,000.
             SupportDistance = configuration.SimplifyDistanceSupport * 1e+07f * 0.1f;
@@ -72,14 +73,14 @@ namespace SupportGeneration4 {
         }
 
         #region Support pattern
-        private List<List<Geometry2.Point2D>>[] FindNewOnLayer(IList<LayerHeightSource> slices, ProgressCounter progressCounter, List<List<Geometry2.Point2D>>[] model, List<List<Geometry2.Point2D>>[] modelOffsetSupportSpace) {
+        private List<List<LongPair>>[] FindNewOnLayer(IList<LayerHeightSource> slices, ProgressCounter progressCounter, List<List<LongPair>>[] model, List<List<LongPair>>[] modelOffsetSupportSpace) {
             var newOnLayer = ParallelHelper.ToParallel(model, true).Select((m, i) => {
                 // The overhang of layer l + 1 is stored at index i, so support for it ends
                 // SB_VerticalSpaceTop + 1 layers below that layer. Where l + 1 would run past the
                 // top, the result is empty.
                 var l = i + SupportConfig.SB_VerticalSpaceTop;
                 if (l >= model.Length - 1)
-                    return new List<List<Geometry2.Point2D>>();
+                    return new List<List<LongPair>>();
 
                 var overhang = PolygonClipper.CleanPolygons(IntersectionHelper.Difference(IntersectionHelper.OffsetPaths(model[l + 1], AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), model[l], ClipFillType.EvenOdd, ClipFillType.EvenOdd), 1.415);
                 // Shrinking by AngleSpacingFactor and intersecting back with the overhang drops
@@ -108,7 +109,7 @@ namespace SupportGeneration4 {
 
             newOnLayer = ParallelHelper.ToParallel(newOnLayer, true).Select((layer, i) => {
                 var enlarged = PolygonOffsetter.Simplify(IntersectionHelper.Expand(layer, SupportConfig.SS_Enlarge * 1e+07f), SupportDistance, SupportConfig.SL_ContourOffset, false);
-                var basePolygons = new List<List<Geometry2.Point2D>> { BasePolygons };
+                var basePolygons = new List<List<LongPair>> { BasePolygons };
                 var support = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(enlarged, basePolygons, ClipFillType.NonZero, ClipFillType.NonZero), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 // Removes the offset model of the layers between the support top and the overhang,
@@ -144,10 +145,10 @@ namespace SupportGeneration4 {
             }).ToArray();
             return newOnLayer;
         }
-        private List<List<Geometry2.Point2D>>[] PropagateSupport(ProgressCounter progressCounter, IReadOnlyCollection<List<List<Geometry2.Point2D>>> model, IReadOnlyList<List<List<Geometry2.Point2D>>> newOnLayer, IReadOnlyList<List<List<Geometry2.Point2D>>> modelOffset) {
-            var supportOffseted = new List<List<Geometry2.Point2D>>[model.Count];
+        private List<List<LongPair>>[] PropagateSupport(ProgressCounter progressCounter, IReadOnlyCollection<List<List<LongPair>>> model, IReadOnlyList<List<List<LongPair>>> newOnLayer, IReadOnlyList<List<List<LongPair>>> modelOffset) {
+            var supportOffseted = new List<List<LongPair>>[model.Count];
 
-            if (model.Count > 0) supportOffseted[model.Count - 1] = new List<List<Geometry2.Point2D>>();
+            if (model.Count > 0) supportOffseted[model.Count - 1] = new List<List<LongPair>>();
             // Runs top-down and in order, because each layer unions the finished layer above it.
             // Area cut at a layer stays cut below unless newOnLayer adds it back. With no layers,
             // nothing is filled.
@@ -161,7 +162,7 @@ namespace SupportGeneration4 {
 
             return supportOffseted;
         }
-        private List<List<Geometry2.Point2D>>[] BuildSupportInterface(ProgressCounter progressCounter, List<List<Geometry2.Point2D>>[] newOnLayer, List<List<Geometry2.Point2D>>[] supportAll) {
+        private List<List<LongPair>>[] BuildSupportInterface(ProgressCounter progressCounter, List<List<LongPair>>[] newOnLayer, List<List<LongPair>>[] supportAll) {
             var supportInterfaceLayers = SupportConfig.SS_Quantity;
             var supportInterfaceWithOffset = ParallelHelper.ToParallel(newOnLayer, true).Select((layer, i)
                 => IntersectionHelper.OffsetPaths(layer, SupportConfig.SS_Offset * 1e+07f, JoinKind.JoinKind.Miter)).ToArray();
@@ -184,7 +185,7 @@ namespace SupportGeneration4 {
                 return support;
             }).ToArray();
         }
-        private List<List<Geometry2.Point2D>> ApplyBottomSpace(List<List<Geometry2.Point2D>> support, IReadOnlyList<List<List<Geometry2.Point2D>>> modelOffset, int layerIndex) {
+        private List<List<LongPair>> ApplyBottomSpace(List<List<LongPair>> support, IReadOnlyList<List<List<LongPair>>> modelOffset, int layerIndex) {
             for (int i = 1; i <= SupportConfig.SB_VerticalSpaceBottom; i++) {
                 int below = layerIndex - i;
                 // Layers below the first one are skipped.
@@ -193,8 +194,8 @@ namespace SupportGeneration4 {
             }
             return support;
         }
-        private List<List<Geometry2.Point2D>> KeepConnectedRegions(List<List<Geometry2.Point2D>> polygon, List<List<Geometry2.Point2D>> newOnLayer, List<List<Geometry2.Point2D>> modelOffseted) {
-            var result = new List<List<List<Geometry2.Point2D>>>();
+        private List<List<LongPair>> KeepConnectedRegions(List<List<LongPair>> polygon, List<List<LongPair>> newOnLayer, List<List<LongPair>> modelOffseted) {
+            var result = new List<List<List<LongPair>>>();
 
             // Breadth-first walk of the tree. Each outer contour is grouped with its holes, and
             // islands inside holes are queued as new outer contours.
@@ -223,12 +224,12 @@ namespace SupportGeneration4 {
 
                 var touching = tree.GetChildren().FirstOrDefault(node => IntersectionHelper.Intersection(newOnLayer, PolygonClipper.NodeToPaths(node), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any());
                 if (touching == null)
-                    return new List<List<Geometry2.Point2D>>();
+                    return new List<List<LongPair>>();
 
                 return PolygonClipper.NodeToPaths(touching);
             }).Where(p => p != null).ToList();
         }
-        private List<List<Geometry2.Point2D>> ChamferSharpCorners(List<List<Geometry2.Point2D>> polygon) {
+        private List<List<LongPair>> ChamferSharpCorners(List<List<LongPair>> polygon) {
             // Half of SS_Enlarge, in the same 1e+07 coordinate scale as the other offsets.
             var enlarge = SupportConfig.SS_Enlarge / 2f * 1e+07f;
             int minAngleTreshold = 120;
@@ -293,8 +294,8 @@ namespace SupportGeneration4 {
             }
             return polygon;
         }
-        private static List<List<Geometry2.Point2D>> CollectNodeContours(PolyNode node, out List<PolyNode> newNode) {
-            var result = new List<List<Geometry2.Point2D>>() { node.GetContour() };
+        private static List<List<LongPair>> CollectNodeContours(PolyNode node, out List<PolyNode> newNode) {
+            var result = new List<List<LongPair>>() { node.GetContour() };
 
             newNode = new List<PolyNode>();
             if (node.GetChildCount() > 0) {
@@ -307,7 +308,7 @@ namespace SupportGeneration4 {
             }
             return result;
         }
-        private List<PrintLayer> BuildSupportLayers(IList<LayerHeightSource> slices, List<List<Geometry2.Point2D>>[] supportAll, List<List<Geometry2.Point2D>>[] supportInterfaceArr, ProgressCounter progressCounter) {
+        private List<PrintLayer> BuildSupportLayers(IList<LayerHeightSource> slices, List<List<LongPair>>[] supportAll, List<List<LongPair>>[] supportInterfaceArr, ProgressCounter progressCounter) {
             return ParallelHelper.ToParallel(supportAll, false).Select((s, i) => {
 
                 // The topmost layer has no layer above, so its support passes through unchanged.

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,7 @@ namespace SupportGeneration5
 	public partial class SupportGenerator : Cdb5aW3n7ndnQTTWBxx.SupportGeneratorBase
 	{
 		public SupportGenerator(Melvidor.Classic.Configuration.Configuration configuration, Melvidor.Classic.Configuration.PrintSettings printSettings, List<XXXYbayM1awsGLFqG6i.Layer> autoSupports,
-			List<XXXYbayM1awsGLFqG6i.Layer> pointSupports, List<Geometry2.Point2D> contour, kOSGAI31Npfj98V6Mbu.SupportJobContext reportProgress) : base(configuration, printSettings, reportProgress)
+			List<XXXYbayM1awsGLFqG6i.Layer> pointSupports, List<LongPair> contour, kOSGAI31Npfj98V6Mbu.SupportJobContext reportProgress) : base(configuration, printSettings, reportProgress)
 		{
 			baseOutline = contour;
 			pointSupportLayers = pointSupports;
@@ -56,7 +57,7 @@ namespace SupportGeneration5
 			supportPeeling = new List<XvTHnkyWfk2SQHR7vMB.PrintLayer>();
 			var supportInterface = new List<XvTHnkyWfk2SQHR7vMB.PrintLayer>();
 			supportBridging = new List<XvTHnkyWfk2SQHR7vMB.PrintLayer>();
-			var bridgeMask = new List<List<List<Geometry2.Point2D>>>();
+			var bridgeMask = new List<List<List<LongPair>>>();
 
 			for (int i = 0; i < slices.Count; i++)
 			{
@@ -64,7 +65,7 @@ namespace SupportGeneration5
 				supportInterface.Add(new XvTHnkyWfk2SQHR7vMB.PrintLayer(new List<MK827AAuVP5bW64obBg.Edge>(), 0, SupportConfig, printSettings));
 				supportBridging.Add(new XvTHnkyWfk2SQHR7vMB.PrintLayer(new List<MK827AAuVP5bW64obBg.Edge>(), 0, SupportConfig, printSettings));
 
-				bridgeMask.Add(new List<List<Geometry2.Point2D>>());
+				bridgeMask.Add(new List<List<LongPair>>());
 				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
 			}
 
@@ -84,7 +85,7 @@ namespace SupportGeneration5
 			Parallel.For(0, slices.Count, i =>
 			{
 				var layer = new T7hRJUyyggHKuFCM5k3.LayerHeightSource(slices[i].Z, SupportConfig);
-				layer.tgLmaBM6JW7(new List<List<Geometry2.Point2D>>());
+				layer.tgLmaBM6JW7(new List<List<LongPair>>());
 				support[i] = layer;
 
 				foreach (var s in slicedAutoSupports)
@@ -107,7 +108,7 @@ namespace SupportGeneration5
 			Parallel.For(0, slices.Count, i =>
 			{
 				var layer = new T7hRJUyyggHKuFCM5k3.LayerHeightSource(slices[i].Z, SupportConfig);
-				layer.tgLmaBM6JW7(new List<List<Geometry2.Point2D>>());
+				layer.tgLmaBM6JW7(new List<List<LongPair>>());
 				tmpSupport[i] = layer;
 
 				foreach (var s in slicedPointSupports)
@@ -173,7 +174,7 @@ namespace SupportGeneration5
 
 				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
 					.aJ5CPSBP0o(PolygonOps.IntersectionHelper.taECxlUrWO(support[i].IdFmaF3m3ug(),
-						new List<List<Geometry2.Point2D>>
+						new List<List<LongPair>>
 						{
 							baseOutline
 						}, FillKind.ClipFillType.YQhNwfkDYqu,
@@ -352,7 +353,7 @@ namespace SupportGeneration5
 			return tmpResult;
 		}
 
-		private IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> ApplyBottomSpacing(IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> support, IReadOnlyList<List<List<Geometry2.Point2D>>> modelContours, int i)
+		private IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> ApplyBottomSpacing(IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> support, IReadOnlyList<List<List<LongPair>>> modelContours, int i)
 		{
 			// Works on the support list in place and returns it. Layers below index 0 are skipped,
 			// so low layers get less bottom spacing.

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +15,7 @@ using Meshing;
 using ParallelLinqExtensions;
 using PathBuilding;
 using PolygonGeometry;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 using ShapeKinds;
 using Slicer.Config;

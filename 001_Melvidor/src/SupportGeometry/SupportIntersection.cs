@@ -1,3 +1,4 @@
+using LongGeometry;
 using System.Collections.Generic;
 
 namespace SupportGeometry
@@ -16,8 +17,8 @@ namespace SupportGeometry
         /// Cheap bounding-box test first; the per-point distance scan only runs when the boxes
         /// overlap.
         /// </summary>
-        public static bool IsIntersecting(Point2D p1, Point2D p2,
-            Point2D p3, Point2D p4, List<List<Point2D>> cpl, List<List<Point2D>> pcl)
+        public static bool IsIntersecting(LongPair p1, LongPair p2,
+            LongPair p3, LongPair p4, List<List<LongPair>> cpl, List<List<LongPair>> pcl)
         {
             return BoundsOverlap(p1, p2, p3, p4) && PathSetsIntersect(pcl, cpl);
         }
@@ -26,7 +27,7 @@ namespace SupportGeometry
         /// Checks both directions, since a point of either set may lie near the other set's edges
         /// even when the reverse does not hold.
         /// </summary>
-        public static bool PathSetsIntersect(List<List<Point2D>> p1, List<List<Point2D>> p2)
+        public static bool PathSetsIntersect(List<List<LongPair>> p1, List<List<LongPair>> p2)
         {
             foreach (var pp2 in p2)
             {
@@ -41,7 +42,7 @@ namespace SupportGeometry
             return false;
         }
 
-        public static bool PathNearAnyPolyline(List<Point2D> p, List<List<Point2D>> l)
+        public static bool PathNearAnyPolyline(List<LongPair> p, List<List<LongPair>> l)
         {
             foreach (var lp in l)
             {
@@ -55,7 +56,7 @@ namespace SupportGeometry
         /// Treats b as a closed polygon: the segment from its last point back to its first is also
         /// tested. An empty b throws on the closing segment.
         /// </summary>
-        public static bool AnyPointNearPolyline(List<Point2D> a, List<Point2D> b)
+        public static bool AnyPointNearPolyline(List<LongPair> a, List<LongPair> b)
         {
             foreach (var p in a)
             {
@@ -72,8 +73,8 @@ namespace SupportGeometry
             return false;
         }
 
-        public static bool BoundsOverlap(Point2D p1, Point2D p2,
-            Point2D p3, Point2D p4)
+        public static bool BoundsOverlap(LongPair p1, LongPair p2,
+            LongPair p3, LongPair p4)
         {
             // Boxes are given as min/max corners (p1,p2) and (p3,p4); a gap wider than the
             // tolerance on either axis means no overlap.

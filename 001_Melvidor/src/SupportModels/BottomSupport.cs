@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,7 +58,7 @@ namespace SupportModels
                 return null;
             }
             // Coordinates are scaled by 1e7 to match the contour units, so 0.5 becomes 5,000,000.
-            Point2D point = new Point2D(SupportPoint.X * 10000000.0, SupportPoint.Y * 10000000.0);
+            LongPair point = new LongPair(SupportPoint.X * 10000000.0, SupportPoint.Y * 10000000.0);
             ReferencePoint = SupportPoint;
             float num2 = Thickness / 2f;
             float num3 = point.X - num2 * 1.0E+07f;
@@ -69,12 +70,12 @@ namespace SupportModels
             int start = Math.Max(z_index - (int)(num2 / za),
                 generator.GetSettings().SB_VerticalSpaceTop + 1);
             int end = z_index + (int)(num2 / za);
-            List<Point2D> polygon = new List<Point2D>
+            List<LongPair> polygon = new List<LongPair>
             {
-                new Point2D(num3, num5),
-                new Point2D(num3, num6),
-                new Point2D(num4, num6),
-                new Point2D(num4, num5)
+                new LongPair(num3, num5),
+                new LongPair(num3, num6),
+                new LongPair(num4, num6),
+                new LongPair(num4, num5)
             };
             SupportRegion result = new SupportRegion();
             // Both clamps keep the window inside the bottom layer array; the end layer itself is
@@ -85,7 +86,7 @@ namespace SupportModels
                 {
                     // A bottom is kept only when its bounds overlap the square and its contours
                     // actually intersect it; the bounds checks skip the costlier clip.
-                    if (!(bot.BoundsMin.X > num4 || bot.BoundsMin.Y > num6 || bot.BoundsMax.X < num3 || bot.BoundsMax.Y < num5 || bot.BoundsMin.X > num4 && bot.BoundsMax.X < num3 || bot.BoundsMin.Y > num6 && bot.BoundsMax.Y < num5 || !PathOffsetter.Intersect(bot.Contours, new List<List<Point2D>> { polygon }, ClipFillType.NonZero, ClipFillType.NonZero).Any()))
+                    if (!(bot.BoundsMin.X > num4 || bot.BoundsMin.Y > num6 || bot.BoundsMax.X < num3 || bot.BoundsMax.Y < num5 || bot.BoundsMin.X > num4 && bot.BoundsMax.X < num3 || bot.BoundsMin.Y > num6 && bot.BoundsMax.Y < num5 || !PathOffsetter.Intersect(bot.Contours, new List<List<LongPair>> { polygon }, ClipFillType.NonZero, ClipFillType.NonZero).Any()))
                     {
                         result.Bottoms.Add(bot);
                     }

@@ -5,8 +5,8 @@ namespace Timeline
 {
     public class TimedPoint
     {
-        public Point2d Point { get { return point; } }
-        private readonly Point2d point;
+        public Vector2D Point { get { return point; } }
+        private readonly Vector2D point;
 
         public List<Geometry.Segments2.Segment> Entries { get { return entries; } set { entries = value; } }
         private List<Geometry.Segments2.Segment> entries;
@@ -24,7 +24,7 @@ namespace Timeline
         private bool isPinned;
 
 
-        public TimedPoint(Point2d point, double alpha)
+        public TimedPoint(Vector2D point, double alpha)
         {
             this.point = point;
             time = alpha;

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using ClipOperations;
 using Geometry.Extensions2;
 using PathBuilding;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 
 namespace ToolPathLib
 {

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -87,8 +88,8 @@ namespace ToolpathSlicing
                 }
                 float z = (float)sliceNr * Model.Configuration.SliceThickness;
                 ShellContourSlicer[] slices = slicer.Select(s => s.SliceAt(z)).ToArray();
-                ShellContourSlicer slice = new ShellContourSlicer(new List<List<Point2D>>(), z, Model.Configuration);
-                slice.SetOutlines(new List<List<Point2D>>());
+                ShellContourSlicer slice = new ShellContourSlicer(new List<List<LongPair>>(), z, Model.Configuration);
+                slice.SetOutlines(new List<List<LongPair>>());
                 ShellContourSlicer mergedSlice = slice;
                 PolygonClipper clipper = new PolygonClipper(0);
                 foreach (ShellContourSlicer sliceToMaterialize in slices)
@@ -205,7 +206,7 @@ namespace ToolpathSlicing
             List<LayerModel> list = GetBottomSlices(Model.Configuration.SHELL_BOTTOM);
             // Built after GetBottomSlices, so support layers line up with the shifted, one-longer
             // slice list.
-            Support = SupportFactory.Create(_slices.Select(s => s.GetOutlines()).ToArray(), new List<List<List<Point2D>>>(), Model);
+            Support = SupportFactory.Create(_slices.Select(s => s.GetOutlines()).ToArray(), new List<List<List<LongPair>>>(), Model);
             _fillMaker.Generate(list, new List<FillRegion>(), Support?.GetSupportLayer(0L), Support?.GetSupportSettings());
         }
 
@@ -244,19 +245,19 @@ namespace ToolpathSlicing
         /// Integer interpolation, truncated: percent 0 gives from and 100 gives to. From (0,0) to
         /// (100,50) at 30 gives (30,15). The difference times percent must fit in a long.
         /// </summary>
-        private Point2D Interpolate(Point2D from, Point2D to, int percent)
+        private LongPair Interpolate(LongPair from, LongPair to, int percent)
         {
             long num = to.X - from.X;
             long num2 = to.Y - from.Y;
-            return new Point2D(from.X + num * (long)percent / 100L, from.Y + num2 * (long)percent / 100L);
+            return new LongPair(from.X + num * (long)percent / 100L, from.Y + num2 * (long)percent / 100L);
         }
 
-        private double PrintSpiralContour(List<Point2D> contour, double z, bool firstLayer)
+        private double PrintSpiralContour(List<LongPair> contour, double z, bool firstLayer)
         {
             // At most 5 points are blended, and never more than either contour holds. Without a
             // previous loop this only sizes the backup array.
             int num = Math.Min(5, Math.Min(contour.Count, PreviousSpiralContour?.Count ?? int.MaxValue));
-            Point2D[] array = new Point2D[num];
+            LongPair[] array = new LongPair[num];
             Dictionary<int, int> dictionary = new Dictionary<int, int>();
             if (PreviousSpiralContour != null)
             {
@@ -267,8 +268,8 @@ namespace ToolpathSlicing
             List<PolylineSegment> list = new List<PolylineSegment>(count);
             for (int i = 0; i < count - 1; i++)
             {
-                Point2D start = contour[i];
-                Point2D end = contour[i + 1];
+                LongPair start = contour[i];
+                LongPair end = contour[i + 1];
                 PolylineSegment item = new PolylineSegment(start, end);
                 list.Add(item);
                 num2 += (double)item.Length();
@@ -278,12 +279,12 @@ namespace ToolpathSlicing
             // SliceThickness below z, and at the full length num2 it reaches z. With
             // SliceThickness 0.2 and z 1.0, halfway round gives 0.9. Both axes are scaled by
             // 10000000.
-            heightSegment.SetStart(new Point2D(0L, (long)((z - Model.Configuration.SliceThickness) * 10000000.0)));
-            heightSegment.SetEnd(new Point2D((long)num2, (long)(z * 10000000.0)));
+            heightSegment.SetStart(new LongPair(0L, (long)((z - Model.Configuration.SliceThickness) * 10000000.0)));
+            heightSegment.SetEnd(new LongPair((long)num2, (long)(z * 10000000.0)));
             PolylineSegment heightProfile = heightSegment;
             if (firstLayer)
             {
-                Point3 point = new Point3(contour.First<Point2D>(), 10000000.0, z - Model.Configuration.SliceThickness);
+                Point3 point = new Point3(contour.First<LongPair>(), 10000000.0, z - Model.Configuration.SliceThickness);
                 Planner.SetFanSpeed(200, true);
                 PrintJump(point, false, null, Model.Configuration.SHELL_BOTTOM);
             }
@@ -324,7 +325,7 @@ namespace ToolpathSlicing
             return num2 * 60.0 / 10000000.0 / (double)Model.Configuration.SL_ContourSpeed;
         }
 
-        private double PrintSpiralSegment(PolylineSegment heightProfile, Point2D target, double length, long distanceSoFar, double extrusion)
+        private double PrintSpiralSegment(PolylineSegment heightProfile, LongPair target, double length, long distanceSoFar, double extrusion)
         {
             // Z is taken at distanceSoFar, the start of this segment, while XY goes to the
             // segment's end.
@@ -344,7 +345,7 @@ namespace ToolpathSlicing
         /// realigns them. Otherwise pairing stops there. backup keeps the unblended points so the
         /// caller can put them back.
         /// </summary>
-        private void BlendWithPreviousContour(List<Point2D> contour, int count, Point2D[] backup, Dictionary<int, int> matches)
+        private void BlendWithPreviousContour(List<LongPair> contour, int count, LongPair[] backup, Dictionary<int, int> matches)
         {
             int previousIndex = 0;
             for (int index = 0; index < count && previousIndex < count; index++, previousIndex++)
@@ -424,11 +425,11 @@ namespace ToolpathSlicing
                     continue;
                 case 1:
                     region.SecondLayerFill().SetPolygons(region.GetFillArea());
-                    region.FirstLayerFill().SetPolygons(new List<List<Point2D>>());
+                    region.FirstLayerFill().SetPolygons(new List<List<LongPair>>());
                     continue;
                 }
                 region.SolidFill().SetPolygons(region.GetFillArea());
-                region.FirstLayerFill().SetPolygons(new List<List<Point2D>>());
+                region.FirstLayerFill().SetPolygons(new List<List<LongPair>>());
             }
             layer.GenerateInfill(layerIndex, null, Model);
             if (_firstPrintedLayer == -1 && layer.GetRegions().Count > 0)
@@ -458,10 +459,10 @@ namespace ToolpathSlicing
             // Tool -1 is used when there is no previous layer, and used extruders default to All.
             slicingContext.GetExtruderPlanner().Initialize(extruders, previous?.GetPlanner().GetCurrentTool() ?? -1, false, false);
             // The same set instance is passed on, so used points accumulate across layers.
-            HashSet<Point2D> hashSet = ((previous != null) ? previous.UsedPoints : null);
+            HashSet<LongPair> hashSet = ((previous != null) ? previous.UsedPoints : null);
             if (hashSet == null)
             {
-                hashSet = new HashSet<Point2D>();
+                hashSet = new HashSet<LongPair>();
             }
             slicingContext.SetUsedPoints(hashSet);
             slicingContext.SetPreviousState((previous != null) ? previous.LastState : null, Planner.GetCursorPoint());
@@ -487,7 +488,7 @@ namespace ToolpathSlicing
             return slicingContext;
         }
 
-        public double PlanContourPrintTime(List<List<List<Point2D>>> shellLayers, double z, int layerIndex, float speedFactor = 1f, bool printZ = false)
+        public double PlanContourPrintTime(List<List<List<LongPair>>> shellLayers, double z, int layerIndex, float speedFactor = 1f, bool printZ = false)
         {
             bool flag = true;
             // Builds one hierarchy per shell layer. list[0] must exist, so an empty shellLayers
@@ -564,7 +565,7 @@ namespace ToolpathSlicing
             num += PrintContour(contour.GetOuter(), z, feedRate, speed, layerIndex, firstMove, outerWall, spiral);
             if (contour.GetHoles() != null)
             {
-                foreach (List<Point2D> polygon in contour.GetHoles())
+                foreach (List<LongPair> polygon in contour.GetHoles())
                 {
                     // Holes are never printed as spirals.
                     num += PrintContour(polygon, z, feedRate, speed, layerIndex, firstMove, outerWall, false);
@@ -573,7 +574,7 @@ namespace ToolpathSlicing
             return num;
         }
 
-        private double PrintContour(List<Point2D> polygon, double z, float feedRate, int speed, int layerIndex, bool firstMove, bool outerWall = true, bool spiral = false)
+        private double PrintContour(List<LongPair> polygon, double z, float feedRate, int speed, int layerIndex, bool firstMove, bool outerWall = true, bool spiral = false)
         {
             if (polygon == null || polygon.Count == 0)
             {
@@ -591,29 +592,29 @@ namespace ToolpathSlicing
                 {
                     PreviousSeams.Clear();
                 }
-                Point2D seam = FindSpiralSeam(polygon);
+                LongPair seam = FindSpiralSeam(polygon);
                 RotateToStart(polygon, seam);
                 CurrentSeams.Add(seam);
-                List<Point2D> list = CutContour(polygon, num2, num);
+                List<LongPair> list = CutContour(polygon, num2, num);
                 return PrintSpiralContour(list, z, contourSpeedFix);
             }
-            List<Point2D> list2 = GetSeamCandidates(polygon);
-            Point2D item;
-            if (list2.Any<Point2D>())
+            List<LongPair> list2 = GetSeamCandidates(polygon);
+            LongPair item;
+            if (list2.Any<LongPair>())
             {
-                item = list2.First<Point2D>();
+                item = list2.First<LongPair>();
                 if (Model.Configuration.VERTICAL_SEAM)
                 {
                     if (PreviousSeams != null && PreviousSeams.Count > 0)
                     {
-                        Point2D previousSeam;
+                        LongPair previousSeam;
                         double num3;
                         // Finds the previous seam nearest to the candidates, then takes the
                         // candidate closest to that seam. num3 is reset because it held the
                         // polygon distance.
                         FindNearestPreviousSeam(list2, out previousSeam, out num3);
                         num3 = double.MaxValue;
-                        foreach (Point2D point in list2)
+                        foreach (LongPair point in list2)
                         {
                             double num4 = PolygonListComparers.DistanceSquared(previousSeam, point);
                             if (num4 < num3)
@@ -635,7 +636,7 @@ namespace ToolpathSlicing
                 item = (Model.Configuration.VERTICAL_SEAM ? FindVerticalSeam(polygon) : polygon[_random.Next() % polygon.Count]);
             }
             RotateToStart(polygon, item);
-            if (Model.Configuration.VERTICAL_SEAM && !list2.Any<Point2D>())
+            if (Model.Configuration.VERTICAL_SEAM && !list2.Any<LongPair>())
             {
                 // Shifts the seam by SeamZigZag forward on even layers and backward on odd ones.
                 item = PolygonListComparers.MoveAlongPolygon(polygon, item, ((layerIndex % 2 == 0) ? Model.Configuration.SeamZigZag : (-Model.Configuration.SeamZigZag)) * 10000000f, true);
@@ -645,19 +646,19 @@ namespace ToolpathSlicing
             {
                 CurrentSeams.Add(item);
             }
-            List<Point2D> cutPolygon = CutContour(polygon, num2, num);
+            List<LongPair> cutPolygon = CutContour(polygon, num2, num);
             return PrintPolyline(cutPolygon, z, feedRate, speed, firstMove, false);
         }
 
-        private Point2D FindSpiralSeam(List<Point2D> polygon)
+        private LongPair FindSpiralSeam(List<LongPair> polygon)
         {
             if (PreviousSeams != null && PreviousSeams.Count > 0)
             {
-                Point2D nearest = polygon.First<Point2D>();
-                Point2D previousNearest = polygon.First<Point2D>();
-                Point2D point = PreviousSeams.First<Point2D>();
+                LongPair nearest = polygon.First<LongPair>();
+                LongPair previousNearest = polygon.First<LongPair>();
+                LongPair point = PreviousSeams.First<LongPair>();
                 double num = double.MaxValue;
-                foreach (Point2D row in polygon)
+                foreach (LongPair row in polygon)
                 {
                     double num2 = PolygonListComparers.DistanceSquared(point, row);
                     if (num2 < num)
@@ -688,11 +689,11 @@ namespace ToolpathSlicing
             return PolygonListComparers.FindSeamPoint(polygon);
         }
 
-        private Point2D FindVerticalSeam(List<Point2D> polygon)
+        private LongPair FindVerticalSeam(List<LongPair> polygon)
         {
             if (PreviousSeams != null && PreviousSeams.Count > 0)
             {
-                Point2D result;
+                LongPair result;
                 double num;
                 FindNearestPreviousSeam(polygon, out result, out num);
                 // A previous seam is reused only when it lies within 10000000 of the polygon. The
@@ -705,11 +706,11 @@ namespace ToolpathSlicing
             return PolygonListComparers.FindSeamPoint(polygon);
         }
 
-        private void FindNearestPreviousSeam(List<Point2D> polygon, out Point2D point, out double distance)
+        private void FindNearestPreviousSeam(List<LongPair> polygon, out LongPair point, out double distance)
         {
-            point = default(Point2D);
+            point = default(LongPair);
             distance = double.MaxValue;
-            foreach (Point2D row in PreviousSeams)
+            foreach (LongPair row in PreviousSeams)
             {
                 double num;
                 PolygonListComparers.DistanceToPolygon(polygon, row, out num);
@@ -721,40 +722,40 @@ namespace ToolpathSlicing
             }
         }
 
-        private List<Point2D> GetSeamCandidates(List<Point2D> points)
+        private List<LongPair> GetSeamCandidates(List<LongPair> points)
         {
-            List<Point2D> polygon = points;
+            List<LongPair> polygon = points;
             // Angles are measured in clockwise order. The reversed copy holds the same point
             // values, so they still match the caller's polygon.
             if (!PolygonListComparers.IsClockwise(polygon))
             {
-                polygon = Enumerable.Reverse<Point2D>(Enumerable.AsEnumerable<Point2D>(polygon)).ToList<Point2D>();
+                polygon = Enumerable.Reverse<LongPair>(Enumerable.AsEnumerable<LongPair>(polygon)).ToList<LongPair>();
             }
-            List<Tuple<Point2D, double>> list = polygon.Select((p, i) => new Tuple<Point2D, double>(p, PolygonListComparers.GetAngleAt(polygon, i))).OrderByDescending(p => p.Item2).ToList<Tuple<Point2D, double>>();
-            List<Point2D> list2 = (from p in list
+            List<Tuple<LongPair, double>> list = polygon.Select((p, i) => new Tuple<LongPair, double>(p, PolygonListComparers.GetAngleAt(polygon, i))).OrderByDescending(p => p.Item2).ToList<Tuple<LongPair, double>>();
+            List<LongPair> list2 = (from p in list
             where p.Item2 >= Model.Configuration.SHELL_SEAM_MIN_ANGLE_INNER
-            select p.Item1).ToList<Point2D>();
-            if (!list2.Any<Point2D>())
+            select p.Item1).ToList<LongPair>();
+            if (!list2.Any<LongPair>())
             {
                 // Fallback when no corner reaches the inner limit. It takes angles of at most 2π
                 // minus the outer limit, reversed so the smallest angle comes first.
                 list2 = (from p in list
                 where 6.283185307179586 - Model.Configuration.SHELL_SEAM_MIN_ANGLE_OUTER >= p.Item2
-                select p.Item1).Reverse<Point2D>().ToList<Point2D>();
+                select p.Item1).Reverse<LongPair>().ToList<LongPair>();
             }
             return list2;
         }
 
-        private List<Point2D> CutContour(List<Point2D> polygon, double cutStart, double cutEnd)
+        private List<LongPair> CutContour(List<LongPair> polygon, double cutStart, double cutEnd)
         {
             double num = 0.0;
-            List<Point2D> list = new List<Point2D>();
+            List<LongPair> list = new List<LongPair>();
             for (int i = 0; i < polygon.Count; i++)
             {
                 int index = i % polygon.Count;
                 int index2 = (i + 1) % polygon.Count;
-                Point2D start = polygon[index];
-                Point2D end = polygon[index2];
+                LongPair start = polygon[index];
+                LongPair end = polygon[index2];
                 PolylineSegment segment = new PolylineSegment(start, end);
                 num += segment.Length();
             }
@@ -771,8 +772,8 @@ namespace ToolpathSlicing
             {
                 int index3 = j % polygon.Count;
                 int index4 = (j + 1) % polygon.Count;
-                Point2D start2 = polygon[index3];
-                Point2D end2 = polygon[index4];
+                LongPair start2 = polygon[index3];
+                LongPair end2 = polygon[index4];
                 PolylineSegment segment2 = new PolylineSegment(start2, end2);
                 num2 += segment2.Length();
                 if (num2 > cutStart)
@@ -810,22 +811,22 @@ namespace ToolpathSlicing
         /// Rotates in place so callers keep the same list. A start point that is not a vertex is
         /// projected onto the nearest edge and inserted, so the polygon gains a vertex.
         /// </summary>
-        private void RotateToStart(List<Point2D> polygon, Point2D start)
+        private void RotateToStart(List<LongPair> polygon, LongPair start)
         {
             int num = polygon.IndexOf(start);
             if (num == -1)
             {
                 double num2 = double.MaxValue;
                 int index = -1;
-                Point2D closest = start;
+                LongPair closest = start;
                 for (int i = 0; i < polygon.Count; i++)
                 {
                     int index2 = i;
                     int index3 = (i + 1) % polygon.Count;
-                    Point2D segmentStart = polygon[index2];
-                    Point2D segmentEnd = polygon[index3];
+                    LongPair segmentStart = polygon[index2];
+                    LongPair segmentEnd = polygon[index3];
                     PolylineSegment segment = new PolylineSegment(segmentStart, segmentEnd);
-                    Point2D candidate = segment.ClosestPoint(start, true).Value;
+                    LongPair candidate = segment.ClosestPoint(start, true).Value;
                     double num3 = PolygonListComparers.DistanceSquared(start, candidate);
                     if (num3 < num2)
                     {
@@ -844,18 +845,18 @@ namespace ToolpathSlicing
                     num = index + 1;
                 }
             }
-            List<Point2D> list = new List<Point2D>(polygon.Count);
+            List<LongPair> list = new List<LongPair>(polygon.Count);
             list.AddRange(polygon.Skip(num));
             list.AddRange(polygon.Take(num));
             polygon.Clear();
             polygon.AddRange(list);
         }
 
-        private double PrintPolyline(List<Point2D> points, double z, float feedRate, int speed, bool firstMove, bool approachFromSide = false)
+        private double PrintPolyline(List<LongPair> points, double z, float feedRate, int speed, bool firstMove, bool approachFromSide = false)
         {
             bool flag = true;
             double num = 0.0;
-            foreach (Point2D current in points)
+            foreach (LongPair current in points)
             {
                 if (flag && approachFromSide && points.Count > 1)
                 {
@@ -864,7 +865,7 @@ namespace ToolpathSlicing
                     // Offsets the side approach by 5000000 scaled (0.5) perpendicular to the first
                     // edge. The cross product with +Z gives that perpendicular.
                     point *= -5000000.0;
-                    Point2D approach = new Point2D(points[0].X + (long)point.X, points[0].Y + (long)point.Y);
+                    LongPair approach = new LongPair(points[0].X + (long)point.X, points[0].Y + (long)point.Y);
                     PrintJump(new Point3((double)points[0].X / 10000000.0, (double)points[0].Y / 10000000.0, Planner.Cursor.Z), false, new Point3((double)approach.X / 10000000.0, (double)approach.Y / 10000000.0, Planner.Cursor.Z), false);
                     flag = false;
                 }
@@ -975,7 +976,7 @@ namespace ToolpathSlicing
             return num / (double)speed;
         }
 
-        private PolygonSequence FindNearestContour(List<PolygonSequence> contours, Point2D point)
+        private PolygonSequence FindNearestContour(List<PolygonSequence> contours, LongPair point)
         {
             if (contours == null || contours.Count == 0)
             {
@@ -986,7 +987,7 @@ namespace ToolpathSlicing
                 return contours[0];
             }
             // Distance to a sequence is the least distance over all its polygons, holes included.
-            return Enumerable.First<PolygonSequence>(Enumerable.OrderBy<PolygonSequence, double>(contours, p => Enumerable.Min<List<Point2D>>(p.GetAllPolygons(), pol =>
+            return Enumerable.First<PolygonSequence>(Enumerable.OrderBy<PolygonSequence, double>(contours, p => Enumerable.Min<List<LongPair>>(p.GetAllPolygons(), pol =>
             {
                 double result;
                 PolygonListComparers.DistanceToPolygon(pol, point, out result);

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using Polygons;
 using WasteTowerPlanning;
 using Melvidor.Configuration;

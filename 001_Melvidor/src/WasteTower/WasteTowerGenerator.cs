@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Classic.Configuration;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 using ChainJoinMode = FillRule.ChainJoinMode;
 using ExtrusionLine = mrygT80p9uAOSmnmTKk.ExtrusionLine;
 using ExtrusionRole = OotZoJ0yEWtbbpjjWqO.ExtrusionRole;
 using FlowCalculator = LkdObCXFh2MTJOIUiSd.FlowCalculator;
 using GCodeWriter = bu6jbN098DmhiMHFPWM.GCodeWriter;
-using IntPoint = Geometry2.IntPoint;
+using IntPoint = LongGeometry.LongPair;
 using PathFeatureType = Printing.PathTypes.PathFeatureType;
 using PlatformInfo = seo0giHZuIWKWgO5gTH.PlatformInfo;
 

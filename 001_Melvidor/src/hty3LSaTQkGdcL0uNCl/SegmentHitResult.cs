@@ -7,8 +7,8 @@ namespace hty3LSaTQkGdcL0uNCl
 {
     public class SegmentHitResult
     {
-        public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Point;
-        public gPtoiumliE44TNMiarr? NearestPoint;
+        public H0Bfj0mVdayEkMqUYOd.Vector2D Point;
+        public Vector2D? NearestPoint;
         public double Distance;
         public bool IsHit;
         public Segment Source;
@@ -19,7 +19,7 @@ namespace hty3LSaTQkGdcL0uNCl
         /// </summary>
         public SegmentHitResult()
         {
-            Point = gPtoiumliE44TNMiarr.Empty;
+            Point = Vector2D.Empty;
             Distance = double.MaxValue;
         }
     }

@@ -2,11 +2,11 @@ namespace App.Geometry
 {
     public class BoundingBox
     {
-        private global::Melvidor.Classic.Data.Point3 minimum;
+        private global::Melvidor.Data.Point3 minimum;
 
-        private global::Melvidor.Classic.Data.Point3 maximum;
+        private global::Melvidor.Data.Point3 maximum;
 
-        public global::Melvidor.Classic.Data.Point3 Minimum
+        public global::Melvidor.Data.Point3 Minimum
         {
             get
             {
@@ -18,7 +18,7 @@ namespace App.Geometry
             }
         }
 
-        public global::Melvidor.Classic.Data.Point3 Maximum
+        public global::Melvidor.Data.Point3 Maximum
         {
             get
             {
@@ -37,8 +37,8 @@ namespace App.Geometry
         {
             // This is float.MaxValue on each axis. A min comparison against it with any finite
             // point takes that point's value.
-            Minimum = new global::Melvidor.Classic.Data.Point3(3.4028234663852886E+38f, 3.4028234663852886E+38f, 3.4028234663852886E+38f);
-            Maximum = new global::Melvidor.Classic.Data.Point3(-3.4028234663852886E+38f, -3.4028234663852886E+38f, -3.4028234663852886E+38f);
+            Minimum = new global::Melvidor.Data.Point3(3.4028234663852886E+38f, 3.4028234663852886E+38f, 3.4028234663852886E+38f);
+            Maximum = new global::Melvidor.Data.Point3(-3.4028234663852886E+38f, -3.4028234663852886E+38f, -3.4028234663852886E+38f);
         }
     }
 }

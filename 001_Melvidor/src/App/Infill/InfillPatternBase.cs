@@ -1,3 +1,4 @@
+using LongGeometry;
 using System.Collections.Generic;
 using System.Linq;
 using Flattening;
@@ -35,7 +36,7 @@ namespace App.Infill
 
         protected InfillPatternBase(Melvidor.Classic.Configuration.Configuration configuration)
         {
-            fillRegions = new List<List<Point2D>>();
+            fillRegions = new List<List<LongPair>>();
             ScaleFactor = 1e+06f;
             Configuration = configuration;
             Rotator = new InfillRotator(Configuration.SG_InfillRotate, Configuration.SG_InfillIncrement, Configuration.SB_InfillRotate, Configuration.SB_Increment);
@@ -53,7 +54,7 @@ namespace App.Infill
                 return null;
             }
             PolygonClipper clipper = new PolygonClipper(0);
-            List<List<Point2D>> list = new List<List<Point2D>>();
+            List<List<LongPair>> list = new List<List<LongPair>>();
             clipper.AddPaths(IntersectionHelper.OffsetPaths(outlinePolygons, ScaleFactor, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper.AddPaths(innerPolygons, PolyKind.PolyType.Subject, true);
             clipper.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
@@ -73,7 +74,7 @@ namespace App.Infill
             clipper4.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             // When nothing is left after the interface subtractions, the fallback below fills the
             // outline minus the offset interface areas, reusing fillRegions as output.
-            if (list.Any<List<Point2D>>())
+            if (list.Any<List<LongPair>>())
             {
                 // The regions are rotated first, so every later clip works on rotated coordinates.
                 fillRegions = Rotator.Rotate(list);
@@ -118,7 +119,7 @@ namespace App.Infill
         /// Returns null when edges is null; otherwise yields edges whose midpoint lies inside
         /// polygons. Order is not preserved because the query runs in parallel.
         /// </summary>
-        protected IEnumerable<Edge> FilterPolygonsInside(List<List<Point2D>> polygons, IEnumerable<Edge> edges)
+        protected IEnumerable<Edge> FilterPolygonsInside(List<List<LongPair>> polygons, IEnumerable<Edge> edges)
         {
             if (edges == null)
             {
@@ -127,7 +128,7 @@ namespace App.Infill
             // Edge coordinates are scaled by 1E+07 at the midpoint, e.g. endpoints X 1.0 and 3.0
             // give 2.0 * 1E+07 = 20,000,000.
             return from edge in edges.AsParallel()
-                   where ListComparers.IsPointInsideNested(polygons, new Point2D((edge.Start.X + edge.End.X) / 2.0 * 1E+07, (edge.Start.Y + edge.End.Y) / 2.0 * 1E+07))
+                   where ListComparers.IsPointInsideNested(polygons, new LongPair((edge.Start.X + edge.End.X) / 2.0 * 1E+07, (edge.Start.Y + edge.End.Y) / 2.0 * 1E+07))
                    select edge;
         }
     }

@@ -13,7 +13,7 @@ class WindowPropagator {
 public readonly OffsetVertex Source;
 public readonly OffsetVertex Target;
 
-public readonly gPtoiumliE44TNMiarr Direction;
+public readonly Vector2D Direction;
 
 public readonly Segment Chord;
 public VRVFTcacH6IcexMVKmf LeftWindow;
@@ -26,17 +26,17 @@ Target = b;
 Chord = new Segment(Source.Point, Target.Point);
 
 double x = Target.Point.X - Source.Point.X;
-double y = Target.Point.pLecodFbDV - Source.Point.pLecodFbDV;
+double y = Target.Point.Y - Source.Point.Y;
 // Source and Target must be distinct points, or this divides by zero.
 double d = 1 / Math.Sqrt(x * x + y * y);
 x *= d;
 y *= d;
 // This turns the unit chord direction clockwise by 90 degrees: a chord of (3,4) gives (0.6,0.8),
 // so Direction is (0.8,-0.6).
-Direction = new gPtoiumliE44TNMiarr(y, -x);
+Direction = new Vector2D(y, -x);
 }
 
-public void Propagate(List<List<gPtoiumliE44TNMiarr>> a, double b) {
+public void Propagate(List<List<Vector2D>> a, double b) {
 // Windows are collected against the squared limit, and their distances are square-rooted only
 // after collection.
 var c = b * b;
@@ -50,7 +50,7 @@ f.Distance = Math.Sqrt(f.Distance);
 }
 }
 
-void CollectWindows(List<List<gPtoiumliE44TNMiarr>> a, double b) {
+void CollectWindows(List<List<Vector2D>> a, double b) {
 // cos 30° is about 0.866, so a direction must lie within 30 degrees of the reference to pass.
 var c = Math.Cos(Math.PI / 6);
 var d = b;
@@ -71,8 +71,8 @@ var l = Direction.tMYcYPIM4F(true);
 if (!(i.Normal.Dot(l) > c)) {
 continue;
 }
-double m = i.DistanceTo(Source.Point, out gPtoiumliE44TNMiarr n);
-double o = i.DistanceTo(Target.Point, out gPtoiumliE44TNMiarr p);
+double m = i.DistanceTo(Source.Point, out Vector2D n);
+double o = i.DistanceTo(Target.Point, out Vector2D p);
 bool dc = true;
 if (!(m < 0.0001)) {
 m0 = n - Source.Point;
@@ -86,8 +86,8 @@ m0 = m0.Normalize();
 di = m0.Dot(Direction) > c;
 }
 bool q = di;
-double r = Chord.DistanceTo(i.Start, out gPtoiumliE44TNMiarr s);
-double t = Chord.DistanceTo(i.End, out gPtoiumliE44TNMiarr u);
+double r = Chord.DistanceTo(i.Start, out Vector2D s);
+double t = Chord.DistanceTo(i.End, out Vector2D u);
 double v = s.DistanceSquared(Source.Point);
 double w = u.DistanceSquared(Target.Point);
 bool x = false;
@@ -187,7 +187,7 @@ return;
 }
 // 0.99 means the segment normal is almost parallel to the rotated Direction.
 if (a.Source.Normal.Dot(Direction.tMYcYPIM4F(true)) >= 0.99) {
-double c = a.Point.ProjectOntoLine(a.Source.Line, out gPtoiumliE44TNMiarr d);
+double c = a.Point.ProjectOntoLine(a.Source.Line, out Vector2D d);
 if (a.Distance > c) {
 a.Distance = c;
 a.NearestPoint = d;

@@ -10,44 +10,44 @@ public static partial class Geometry2D {
     /// <summary>
     /// Returns c2 - c1, pointing from c1 to c2.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr VectorBetween(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c1, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c2) {
-        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(c2.X - c1.X, c2.pLecodFbDV - c1.pLecodFbDV);
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D VectorBetween(H0Bfj0mVdayEkMqUYOd.Vector2D c1, H0Bfj0mVdayEkMqUYOd.Vector2D c2) {
+        return new H0Bfj0mVdayEkMqUYOd.Vector2D(c2.X - c1.X, c2.Y - c1.Y);
     }
 
     // Perpendicular: http://mathworld.wolfram.com/PerpendicularVector.html
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr LeftPerpendicular(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a) {
-        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(-a.pLecodFbDV, a.X);
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D LeftPerpendicular(H0Bfj0mVdayEkMqUYOd.Vector2D a) {
+        return new H0Bfj0mVdayEkMqUYOd.Vector2D(-a.Y, a.X);
     }
     /// <summary>
     /// Rotates a by -90 degrees: (x, y) becomes (y, -x).
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr RightPerpendicular(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a) {
-        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(a.pLecodFbDV, -a.X);
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D RightPerpendicular(H0Bfj0mVdayEkMqUYOd.Vector2D a) {
+        return new H0Bfj0mVdayEkMqUYOd.Vector2D(a.Y, -a.X);
     }
 
     /// <summary>
     /// Projects b onto the direction of a, giving (b·n)n with n = a normalised; a must be non-zero.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr ProjectOnto(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
-        var n = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(a).Normalize();
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D ProjectOnto(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
+        var n = new H0Bfj0mVdayEkMqUYOd.Vector2D(a).Normalize();
         var tx = b.X;
-        var ty = b.pLecodFbDV;
+        var ty = b.Y;
         var nx = n.X;
-        var ny = n.pLecodFbDV;
-        return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(tx * nx * nx + ty * nx * ny, tx * nx * ny + ty * ny * ny);
+        var ny = n.Y;
+        return new H0Bfj0mVdayEkMqUYOd.Vector2D(tx * nx * nx + ty * nx * ny, tx * nx * ny + ty * ny * ny);
     }
 
     /// <summary>
     /// Inputs are edge normals; with acute normals it sums their left perpendiculars, otherwise it
     /// uses n1 - n0, flipped to keep a consistent side.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Bisector(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr n0, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr n1) {
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D Bisector(H0Bfj0mVdayEkMqUYOd.Vector2D n0, H0Bfj0mVdayEkMqUYOd.Vector2D n1) {
         var p0 = LeftPerpendicular(n0);
         var p1 = LeftPerpendicular(n1);
         if (n0.Dot(n1) > 0) {
             return p0 + p1;
         } else {
-            var n = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(n0);
+            var n = new H0Bfj0mVdayEkMqUYOd.Vector2D(n0);
             n.Negate();
 
             n += n1;
@@ -63,18 +63,18 @@ public static partial class Geometry2D {
     /// collinear points give 0.
     /// </summary>
     public static Orientation2 Orientation(
-        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr p,
-        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr q,
-        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr r
+        H0Bfj0mVdayEkMqUYOd.Vector2D p,
+        H0Bfj0mVdayEkMqUYOd.Vector2D q,
+        H0Bfj0mVdayEkMqUYOd.Vector2D r
         ) {
-        return (Orientation2)Math.Sign((p.X - r.X) * (q.pLecodFbDV - r.pLecodFbDV) - (p.pLecodFbDV - r.pLecodFbDV) * (q.X - r.X));
+        return (Orientation2)Math.Sign((p.X - r.X) * (q.Y - r.Y) - (p.Y - r.Y) * (q.X - r.X));
     }
 
     public partial class IntersectionResult {
-        public readonly H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr First;
-        public readonly H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Second;
+        public readonly H0Bfj0mVdayEkMqUYOd.Vector2D First;
+        public readonly H0Bfj0mVdayEkMqUYOd.Vector2D Second;
 
-        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
+        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
             First = a;
             Second = b;
         }
@@ -136,13 +136,13 @@ public static partial class Geometry2D {
             double t0, t1;
             // Collinear case: expresses p1 and p1 + v1 as parameters along ray b, using whichever
             // component of v2 is non-zero.
-            H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr w = p2 - p3;
+            H0Bfj0mVdayEkMqUYOd.Vector2D w = p2 - p3;
             if (v2.X != 0.0) {
                 t0 = p.X / v2.X;
                 t1 = w.X / v2.X;
             } else {
-                t0 = p.pLecodFbDV / v2.pLecodFbDV;
-                t1 = w.pLecodFbDV / v2.pLecodFbDV;
+                t0 = p.Y / v2.Y;
+                t1 = w.Y / v2.Y;
             }
 
             if (t0 > t1) {
@@ -162,13 +162,13 @@ public static partial class Geometry2D {
             // Overlap collapses to one point; otherwise the overlapping span is returned as two
             // endpoints.
             if (t0 == t1) {
-                return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v2) * t0 + p3);
+                return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.Vector2D(v2) * t0 + p3);
             }
 
             // They may have an intersection, they are overlapping, collinear and facing the same direction.
             return new IntersectionResult(
-                new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v2) * t0 + p3,
-                new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v2) * t1 + p3
+                new H0Bfj0mVdayEkMqUYOd.Vector2D(v2) * t0 + p3,
+                new H0Bfj0mVdayEkMqUYOd.Vector2D(v2) * t1 + p3
                 );
         }
 
@@ -184,37 +184,37 @@ public static partial class Geometry2D {
             return Empty;
         }
 
-        return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(v1) * s + p1);
+        return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.Vector2D(v1) * s + p1);
     }
     /// <summary>
     /// True when a lies on or ahead of b in direction c.
     /// </summary>
-    static bool IsInDirection(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c) {
+    static bool IsInDirection(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b, H0Bfj0mVdayEkMqUYOd.Vector2D c) {
         var w2 = a - b;
         return !(c.Dot(w2) < 0);
     }
-    static double DotProduct(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
+    static double DotProduct(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
         return a.Dot(b);
     }
-    static double CrossProduct(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b) {
-        return a.X * b.pLecodFbDV - a.pLecodFbDV * b.X;
+    static double CrossProduct(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
+        return a.X * b.Y - a.Y * b.X;
     }
 
     /// <summary>
     /// Negative shoelace area means clockwise in a y-up frame.
     /// </summary>
-    public static bool IsClockwise(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+    public static bool IsClockwise(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
         return Area(polygon) < 0; 
     }
 
     /// <summary>
     /// Shoelace formula: the unit square (0,0),(1,0),(1,1),(0,1) gives 1.
     /// </summary>
-    static double Area(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+    static double Area(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
         var vertexNumber = polygon.Count;
         double sum = 0;
         for (int i = vertexNumber - 1, j = 0; j < vertexNumber; i = j++) {
-            sum += polygon[i].X * polygon[j].pLecodFbDV - polygon[j].X * polygon[i].pLecodFbDV;
+            sum += polygon[i].X * polygon[j].Y - polygon[j].X * polygon[i].Y;
         }
         return sum * 0.5;
     }
@@ -222,7 +222,7 @@ public static partial class Geometry2D {
     /// <summary>
     /// Reverses the caller's list in place and returns the same instance.
     /// </summary>
-    public static List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> EnsureCounterClockwise(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+    public static List<H0Bfj0mVdayEkMqUYOd.Vector2D> EnsureCounterClockwise(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
         if(IsClockwise(polygon)) {
             polygon.Reverse();
         }
@@ -232,14 +232,14 @@ public static partial class Geometry2D {
     /// <summary>
     /// Even-odd crossing count along a ray toward -x; fewer than three vertices is never inside.
     /// </summary>
-    public static bool IsPointInPolygon(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr point, List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon) {
+    public static bool IsPointInPolygon(H0Bfj0mVdayEkMqUYOd.Vector2D point, List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
         int nPoints = polygon.Count;
         if (nPoints < 3) {
             return false;
         }
 
         int next = 0;
-        H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr p0 = polygon[next];
+        H0Bfj0mVdayEkMqUYOd.Vector2D p0 = polygon[next];
 
         bool state = false;
         double area = 0;
@@ -248,20 +248,20 @@ public static partial class Geometry2D {
             ++next;
             var aa = px == nPoints-1 ? p0 : polygon[next];
 
-            double px_X = point.X, px_Y = point.pLecodFbDV;
+            double px_X = point.X, px_Y = point.Y;
             var p2 = aa - pp;
 
             // Accumulates sum of dx * (y1 + y2), which is -2 times the signed area; it comes out
             // positive for clockwise order.
-            area += p2.X * (aa.pLecodFbDV + pp.pLecodFbDV);
+            area += p2.X * (aa.Y + pp.Y);
 
             // Half-open y test counts a vertex on the ray once and skips horizontal edges,
             // avoiding a zero divisor.
-            if (((pp.pLecodFbDV < px_Y
-                    && aa.pLecodFbDV >= px_Y)
-                || (aa.pLecodFbDV < px_Y
-                    && pp.pLecodFbDV >= px_Y))
-                && (pp.X + ((px_Y - pp.pLecodFbDV) / (aa.pLecodFbDV - pp.pLecodFbDV)) * p2.X < px_X)) {
+            if (((pp.Y < px_Y
+                    && aa.Y >= px_Y)
+                || (aa.Y < px_Y
+                    && pp.Y >= px_Y))
+                && (pp.X + ((px_Y - pp.Y) / (aa.Y - pp.Y)) * p2.X < px_X)) {
                 state = !state;
             }
         }
@@ -274,22 +274,22 @@ public static partial class Geometry2D {
     /// Distance to the infinite line through both points, not the segment; equal points divide by
     /// zero.
     /// </summary>
-    public static double DistanceToLine(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr point, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr lineStart, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr lineEnd) {
+    public static double DistanceToLine(H0Bfj0mVdayEkMqUYOd.Vector2D point, H0Bfj0mVdayEkMqUYOd.Vector2D lineStart, H0Bfj0mVdayEkMqUYOd.Vector2D lineEnd) {
         var lineStartx = lineStart.X;
-        var lineStarty = lineStart.pLecodFbDV;
+        var lineStarty = lineStart.Y;
         var lineEndx = lineEnd.X;
-        var lineEndy = lineEnd.pLecodFbDV;
+        var lineEndy = lineEnd.Y;
 
         var tX = lineEndx - lineStartx;
         var tY = lineEndy - lineStarty;
 
-        return Math.Abs(tY * point.X - tX * point.pLecodFbDV + lineEndx * lineStarty - lineEndy * lineStartx) / Math.Sqrt(tY * tY + tX * tX);
+        return Math.Abs(tY * point.X - tX * point.Y + lineEndx * lineStarty - lineEndy * lineStartx) / Math.Sqrt(tY * tY + tX * tX);
     }
 
     /// <summary>
     /// Neighbours wrap around at both ends of the list.
     /// </summary>
-    public static double InteriorAngleAt(List<H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr> polygon, int index) {
+    public static double InteriorAngleAt(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon, int index) {
         var g = polygon[(index == 0) ? polygon.Count - 1 : index - 1];
         var c = polygon[index];
         var b = polygon[(index == polygon.Count-1) ? 0 : index + 1];
@@ -301,12 +301,12 @@ public static partial class Geometry2D {
     /// Counterclockwise angle from (a - b) to (c - b) in [0, 2π): a = (1,0), b = (0,0), c = (0,1)
     /// gives π/2.
     /// </summary>
-    public static double AngleBetween(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr b, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr c) {
-        var dirA = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(a.X - b.X, a.pLecodFbDV - b.pLecodFbDV);
-        var dirB = new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(c.X - b.X, c.pLecodFbDV - b.pLecodFbDV);
+    public static double AngleBetween(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b, H0Bfj0mVdayEkMqUYOd.Vector2D c) {
+        var dirA = new H0Bfj0mVdayEkMqUYOd.Vector2D(a.X - b.X, a.Y - b.Y);
+        var dirB = new H0Bfj0mVdayEkMqUYOd.Vector2D(c.X - b.X, c.Y - b.Y);
 
-        Double ang1 = Math.Atan2(dirA.pLecodFbDV, dirA.X);
-        Double ang2 = Math.Atan2(dirB.pLecodFbDV, dirB.X);
+        Double ang1 = Math.Atan2(dirA.Y, dirA.X);
+        Double ang2 = Math.Atan2(dirB.Y, dirB.X);
         ang1 = ang1 < 0 ? 2 * Math.PI + ang1 : ang1;
         ang2 = ang2 < 0 ? 2 * Math.PI + ang2 : ang2;
 

@@ -14,10 +14,10 @@ public struct Line {
     /// Built from two points: (0,0) and (1,1) give A = -1, B = 1, C = 0, i.e. y = x. Equal points
     /// give an all-zero line.
     /// </summary>
-    public Line(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr p1, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr p2) {
-        A = p1.pLecodFbDV - p2.pLecodFbDV;
+    public Line(H0Bfj0mVdayEkMqUYOd.Vector2D p1, H0Bfj0mVdayEkMqUYOd.Vector2D p2) {
+        A = p1.Y - p2.Y;
         B = p2.X - p1.X;
-        C = p1.X * p2.pLecodFbDV - p2.X * p1.pLecodFbDV;
+        C = p1.X * p2.Y - p2.X * p1.Y;
     }
 
     public Line(double a, double b, double c) {
@@ -26,29 +26,29 @@ public struct Line {
         C = c;
     }
 
-    public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr IntersectWith(Line that) =>
+    public H0Bfj0mVdayEkMqUYOd.Vector2D IntersectWith(Line that) =>
         Intersection(this, that);
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Intersection(Line line1, Line line2) =>
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D Intersection(Line line1, Line line2) =>
         SolveIntersection(line1.A, line1.B, line1.C, line2.A, line2.B, line2.C);
     /// <summary>
     /// Cramer's rule on the two line equations; dx is the determinant, and zero means parallel or
     /// coincident lines.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr SolveIntersection(double a1, double b1, double c1, double a2, double b2, double c2) {
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D SolveIntersection(double a1, double b1, double c1, double a2, double b2, double c2) {
         var dx = a1 * b2 - a2 * b1;
         var dy = b1 * c2 - b2 * c1;
         var dz = c1 * a2 - c2 * a1;
 
         if (dx != 0) {
-            return new H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr(dy / dx, dz / dx);
+            return new H0Bfj0mVdayEkMqUYOd.Vector2D(dy / dx, dz / dx);
         } // else parallel
 
         // Parallel and coincident lines both give Empty, so callers cannot tell them apart.
-        return H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty;
+        return H0Bfj0mVdayEkMqUYOd.Vector2D.Empty;
     }
 
-    public bool Contains(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr that) =>
-        Math.Abs(that.X * A + that.pLecodFbDV * B + C) < Double.Epsilon;
+    public bool Contains(H0Bfj0mVdayEkMqUYOd.Vector2D that) =>
+        Math.Abs(that.X * A + that.Y * B + C) < Double.Epsilon;
 
     /// <summary>
     /// Scales each line by the length of its (A, B) normal before subtracting. A line with A = B =

@@ -10,8 +10,8 @@ namespace Geometry.Outlines
 {
     public class MapData
     {
-        public System.Collections.Generic.List<Shapes.Polygon2> Strokes; // geometry chunks
-        public System.Collections.Generic.List<Shapes.Polygon2> SecondaryStrokes;
+        public System.Collections.Generic.List<global::Shapes.Polygon2> Strokes; // geometry chunks
+        public System.Collections.Generic.List<global::Shapes.Polygon2> SecondaryStrokes;
         private string name;
         private System.Guid id;
         /// <summary>

@@ -1,7 +1,8 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using Clipping;
 using ClippingSettings;
 using PolygonModel;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using System;
 using System.Linq;
 using System.Numerics;

@@ -5,14 +5,14 @@ namespace Geometry.Rays;
 /// </summary>
 public class Ray {
     public static readonly Ray Empty = new Ray(
-            H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty,
-                H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty
+            H0Bfj0mVdayEkMqUYOd.Vector2D.Empty,
+                H0Bfj0mVdayEkMqUYOd.Vector2D.Empty
         );
 
-    public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Origin;
-    public H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr Direction;
+    public H0Bfj0mVdayEkMqUYOd.Vector2D Origin;
+    public H0Bfj0mVdayEkMqUYOd.Vector2D Direction;
 
-    public Ray(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr from, H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr dir) {
+    public Ray(H0Bfj0mVdayEkMqUYOd.Vector2D from, H0Bfj0mVdayEkMqUYOd.Vector2D dir) {
         Origin = from;
         Direction = dir;
     }
@@ -23,9 +23,9 @@ public class Ray {
     /// </summary>
     public Geometry.Lines2.Line ToLine() {
         var a = Origin.X;
-        var b = Origin.pLecodFbDV;
+        var b = Origin.Y;
         var c = -Direction.X;
-        var d = Direction.pLecodFbDV;
+        var d = Direction.Y;
         var e = -(d * a + c * b);
         return new Geometry.Lines2.Line(d, c, e);
     }
@@ -34,10 +34,10 @@ public class Ray {
     /// Point of the ray's supporting line that meets line2, kept only if it lies at least eps ahead
     /// of the origin along Direction.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr IntersectLine(Ray ray1, Geometry.Lines2.Line line2, double eps) {
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D IntersectLine(Ray ray1, Geometry.Lines2.Line line2, double eps) {
         var point = Geometry.Lines2.Line.Intersection(ray1.ToLine(), line2);
-        if (point.EqualsVector(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty))
-            return H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty; // parallel
+        if (point.EqualsVector(H0Bfj0mVdayEkMqUYOd.Vector2D.Empty))
+            return H0Bfj0mVdayEkMqUYOd.Vector2D.Empty; // parallel
 
         // (((E - S) * D) > 0): they are facing the same direction
         // and (((X - S) * D) > 0): the point is on the ray
@@ -47,19 +47,19 @@ public class Ray {
         if (!(ray1.Direction.Dot(diff) < eps))
             return point;
 
-        return H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr.Empty; // is on the side of the origin
+        return H0Bfj0mVdayEkMqUYOd.Vector2D.Empty; // is on the side of the origin
     }
 
     /// <summary>
     /// Side test against the right perpendicular of Direction; points within eps of the line count
     /// as both behind and ahead.
     /// </summary>
-    public bool IsBehind(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, double eps) {
+    public bool IsBehind(H0Bfj0mVdayEkMqUYOd.Vector2D a, double eps) {
         var sa = a - Origin;
         var n = Geometry.Algorithms.Geometry2D.RightPerpendicular(Direction);
         return n.Dot(sa) < eps;
     }
-    public bool IsAhead(H0Bfj0mVdayEkMqUYOd.gPtoiumliE44TNMiarr a, double eps) {
+    public bool IsAhead(H0Bfj0mVdayEkMqUYOd.Vector2D a, double eps) {
         var sa = a - Origin;
         var n = Geometry.Algorithms.Geometry2D.RightPerpendicular(Direction);
         return n.Dot(sa) > -eps;

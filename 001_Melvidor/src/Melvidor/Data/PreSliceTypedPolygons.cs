@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 using kRIaLLmZnoy3IFx4avw;
 
 namespace Melvidor.Data
 {
     [Serializable]
-    public partial class PreSliceTypedPolygons : List<List<Point2D>>
+    public partial class PreSliceTypedPolygons : List<List<LongPair>>
     {
         /// <summary>
         /// Exposes the slice type held in a backing field.

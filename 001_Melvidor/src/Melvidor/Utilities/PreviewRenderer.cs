@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Buffers;
 using System.Collections.Generic;
@@ -55,7 +56,7 @@ namespace Melvidor.Utilities
 
             // Project starts a new ring at the first point and the rest extend it. Each point list
             // must hold at least one point.
-            void AddPoints(List<IntPoint> currentLayer, Func<IntPoint, double> coordinate1, Func<IntPoint, double> coordinate2)
+            void AddPoints(List<LongPair> currentLayer, Func<LongPair, double> coordinate1, Func<LongPair, double> coordinate2)
             {
                 polygon.Project(coordinate1(currentLayer[0]), coordinate2(currentLayer[0]));
                 for (int j = 1; j < currentLayer.Count; j++)
@@ -72,7 +73,7 @@ namespace Melvidor.Utilities
                 {
                     if (!upper || contour.GetContourType() != ContourType.Model)
                     {
-                        foreach (List<IntPoint> currentLayer in contour)
+                        foreach (List<LongPair> currentLayer in contour)
                         {
                             AddPoints(currentLayer, x => resinPrinter.GetDisplay().Width - x.Y * ratioX, x => x.X * ratioY);
                         }
@@ -85,7 +86,7 @@ namespace Melvidor.Utilities
                 {
                     if (!upper || contour.GetContourType() != ContourType.Model)
                     {
-                        foreach (List<IntPoint> currentLayer in contour)
+                        foreach (List<LongPair> currentLayer in contour)
                         {
                             AddPoints(currentLayer, x => resinPrinter.GetDisplay().Width - x.X * ratioX, x => resinPrinter.GetDisplay().Height - x.Y * ratioY);
                         }

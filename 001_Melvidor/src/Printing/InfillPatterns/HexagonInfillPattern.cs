@@ -1,4 +1,4 @@
-using jNDLPXsaa0F9PyZilue;
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,77 +26,77 @@ namespace Printing.InfillPatterns
     /// backward strokes. If the step length is zero or the corners leave no room, the loop
     /// condition may never become false.
     /// </summary>
-    public override List<List<Point2D>> GenerateZigZagPaths()
+    public override List<List<LongPair>> GenerateZigZagPaths()
     {
-      List<List<Point2D>> list = new List<List<Point2D>>();
+      List<List<LongPair>> list = new List<List<LongPair>>();
       // The three step vectors have the same length and point at -15, -75 and -135 degrees,
       // measured with sine for the first field and cosine for the second. So stepA and stepB are
       // 60 degrees apart, which gives the hexagon edges.
-      Point2D stepA = new Point2D(this.lineSpacing * Math.Sin(-0.2617993877991494), this.lineSpacing * Math.Cos(-0.2617993877991494));
-      Point2D stepB = new Point2D(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
-      Point2D stepC = new Point2D(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
+      LongPair stepA = new LongPair(this.lineSpacing * Math.Sin(-0.2617993877991494), this.lineSpacing * Math.Cos(-0.2617993877991494));
+      LongPair stepB = new LongPair(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
+      LongPair stepC = new LongPair(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
       // The walk starts exactly on the first corner, and that point is not added to any stroke.
-      Point2D current = new Point2D(this.d5OmBZd51qr.frfmxZFKDDh, this.d5OmBZd51qr.KCcmxUJrfTC);
+      LongPair current = new LongPair(this.d5OmBZd51qr.X, this.d5OmBZd51qr.Y);
       bool flag = false;
-      List<Point2D> list2 = new List<Point2D>();
+      List<LongPair> list2 = new List<LongPair>();
       do
       {
         // The flag picks the direction of travel. While it is set, points step backward by
         // subtracting stepB and then stepA.
         if (flag)
         {
-          current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+          current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
           list2.Add(current);
-          current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+          current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
           list2.Add(current);
           // A backward stroke ends when it drops below the first corner's second coordinate or
           // passes the far corner's first coordinate.
-          bool flag2 = current.KCcmxUJrfTC < this.d5OmBZd51qr.KCcmxUJrfTC || current.frfmxZFKDDh > this.ihamB9LUpGB.frfmxZFKDDh;
+          bool flag2 = current.Y < this.d5OmBZd51qr.Y || current.X > this.ihamB9LUpGB.X;
           if (flag2)
           {
             // Three overshoot points let the stroke run past the boundary. The stepC move that
             // follows is not recorded; it only shifts the start of the next stroke.
-            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
             list2.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
             list2.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
             list2.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
             list.Add(list2);
             flag = false;
-            list2 = new List<Point2D>();
+            list2 = new List<LongPair>();
           }
         }
         else
         {
           // Forward travel adds stepA and then stepB, the mirror of the backward branch.
-          current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+          current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
           list2.Add(current);
-          current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+          current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
           list2.Add(current);
           // A forward stroke ends when it falls below the first corner's first coordinate or
           // passes the far corner's second coordinate.
-          bool flag3 = current.frfmxZFKDDh < this.d5OmBZd51qr.frfmxZFKDDh || current.KCcmxUJrfTC > this.ihamB9LUpGB.KCcmxUJrfTC;
+          bool flag3 = current.X < this.d5OmBZd51qr.X || current.Y > this.ihamB9LUpGB.Y;
           if (flag3)
           {
             flag = true;
             // Unlike the backward turn, this turn records its stepC offset as the last point of
             // the stroke.
-            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
             list2.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
             list2.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
             list2.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
             list2.Add(current);
             list.Add(list2);
-            list2 = new List<Point2D>();
+            list2 = new List<LongPair>();
           }
         }
       }
-      while (current.frfmxZFKDDh < this.ihamB9LUpGB.frfmxZFKDDh || current.KCcmxUJrfTC < this.ihamB9LUpGB.KCcmxUJrfTC);
+      while (current.X < this.ihamB9LUpGB.X || current.Y < this.ihamB9LUpGB.Y);
       return list;
     }
 
@@ -104,135 +104,135 @@ namespace Printing.InfillPatterns
     /// Builds the second family of strokes in two sweeps that start from a shared point, then
     /// returns the second sweep's strokes before the first's.
     /// </summary>
-    public override List<List<Point2D>> GenerateDiamondPaths()
+    public override List<List<LongPair>> GenerateDiamondPaths()
     {
-      Point2D stepA = new Point2D(this.lineSpacing * Math.Sin(-0.2617993877991494), this.lineSpacing * Math.Cos(-0.2617993877991494));
-      Point2D stepB = new Point2D(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
-      Point2D stepC = new Point2D(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
+      LongPair stepA = new LongPair(this.lineSpacing * Math.Sin(-0.2617993877991494), this.lineSpacing * Math.Cos(-0.2617993877991494));
+      LongPair stepB = new LongPair(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
+      LongPair stepC = new LongPair(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
       // Starts one stepB back from the first corner so the first sweep begins on the hexagon
       // lattice.
-      Point2D current = new Point2D(this.d5OmBZd51qr.frfmxZFKDDh - stepB.frfmxZFKDDh, this.d5OmBZd51qr.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+      LongPair current = new LongPair(this.d5OmBZd51qr.X - stepB.X, this.d5OmBZd51qr.Y - stepB.Y);
       bool flag = false;
-      List<Point2D> list = new List<Point2D>();
+      List<LongPair> list = new List<LongPair>();
       // This pre-walk only moves the start point past the boundary. Its points are kept in a list
       // so the second sweep can restart from the last one.
       do
       {
-        current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+        current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
         list.Add(current);
-        current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+        current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
         list.Add(current);
       }
-      while (current.KCcmxUJrfTC > this.ihamB9LUpGB.KCcmxUJrfTC || current.frfmxZFKDDh < this.d5OmBZd51qr.frfmxZFKDDh);
-      List<List<Point2D>> list2 = new List<List<Point2D>>();
-      List<Point2D> list3 = new List<Point2D>();
+      while (current.Y > this.ihamB9LUpGB.Y || current.X < this.d5OmBZd51qr.X);
+      List<List<LongPair>> list2 = new List<List<LongPair>>();
+      List<LongPair> list3 = new List<LongPair>();
       do
       {
         // First sweep: the flag is false on entry, so it begins by stepping back along stepC and
         // stepB.
         if (flag)
         {
-          current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+          current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
           list3.Add(current);
-          current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+          current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
           list3.Add(current);
-          bool flag2 = current.frfmxZFKDDh < this.d5OmBZd51qr.frfmxZFKDDh;
+          bool flag2 = current.X < this.d5OmBZd51qr.X;
           if (flag2)
           {
             flag = false;
-            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
             // When the stroke closes, the final stepA move is not recorded; it only sets the start
             // of the next stroke.
             list2.Add(list3);
-            list3 = new List<Point2D>();
+            list3 = new List<LongPair>();
           }
         }
         else
         {
-          current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+          current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
           list3.Add(current);
-          current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+          current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
           list3.Add(current);
-          bool flag3 = current.KCcmxUJrfTC > this.ihamB9LUpGB.KCcmxUJrfTC || current.frfmxZFKDDh > this.ihamB9LUpGB.frfmxZFKDDh;
+          bool flag3 = current.Y > this.ihamB9LUpGB.Y || current.X > this.ihamB9LUpGB.X;
           if (flag3)
           {
             flag = true;
-            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepA.frfmxZFKDDh, current.KCcmxUJrfTC + stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
             list2.Add(list3);
-            list3 = new List<Point2D>();
+            list3 = new List<LongPair>();
           }
         }
       }
-      while (current.frfmxZFKDDh > this.d5OmBZd51qr.frfmxZFKDDh || current.KCcmxUJrfTC < this.ihamB9LUpGB.KCcmxUJrfTC);
-      List<List<Point2D>> list4 = new List<List<Point2D>>();
+      while (current.X > this.d5OmBZd51qr.X || current.Y < this.ihamB9LUpGB.Y);
+      List<List<LongPair>> list4 = new List<List<LongPair>>();
       // The second sweep restarts from the end of the pre-walk and offsets by -stepA, so it covers
       // the other side of the start. It reuses flag and list3 as the first sweep left them.
       current = list.Last();
-      current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+      current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
       do
       {
         if (flag)
         {
-          current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+          current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
           list3.Add(current);
-          current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+          current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
           list3.Add(current);
           // In this sweep, a stroke closes on the second coordinate of the first corner instead of
           // on the first coordinate.
-          bool flag4 = current.KCcmxUJrfTC < this.d5OmBZd51qr.KCcmxUJrfTC;
+          bool flag4 = current.Y < this.d5OmBZd51qr.Y;
           if (flag4)
           {
             flag = false;
-            current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepB.frfmxZFKDDh, current.KCcmxUJrfTC + stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh + stepC.frfmxZFKDDh, current.KCcmxUJrfTC + stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
             list3.Add(current);
             list4.Add(list3);
-            list3 = new List<Point2D>();
+            list3 = new List<LongPair>();
           }
         }
         else
         {
-          current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+          current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
           list3.Add(current);
-          current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+          current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
           list3.Add(current);
-          bool flag5 = current.frfmxZFKDDh > this.ihamB9LUpGB.frfmxZFKDDh;
+          bool flag5 = current.X > this.ihamB9LUpGB.X;
           if (flag5)
           {
             flag = true;
-            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepC.frfmxZFKDDh, current.KCcmxUJrfTC - stepC.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepB.frfmxZFKDDh, current.KCcmxUJrfTC - stepB.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
             list3.Add(current);
-            current = new Point2D(current.frfmxZFKDDh - stepA.frfmxZFKDDh, current.KCcmxUJrfTC - stepA.KCcmxUJrfTC);
+            current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
             list3.Add(current);
             list4.Add(list3);
-            list3 = new List<Point2D>();
+            list3 = new List<LongPair>();
           }
         }
       }
-      while (current.KCcmxUJrfTC > this.d5OmBZd51qr.KCcmxUJrfTC || current.frfmxZFKDDh < this.ihamB9LUpGB.frfmxZFKDDh);
+      while (current.Y > this.d5OmBZd51qr.Y || current.X < this.ihamB9LUpGB.X);
       // Strokes from the second sweep come first in the result.
-      List<List<Point2D>> list5 = new List<List<Point2D>>();
+      List<List<LongPair>> list5 = new List<List<LongPair>>();
       list5.AddRange(list4);
       list5.AddRange(list2);
       return list5;

@@ -1,3 +1,4 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Linq;
 using App.Geometry;

@@ -3,6 +3,6 @@ namespace Shared.Foundation
     public class DataHolder
     {
         public int Priority;
-        public PolygonCollections.PolygonSet Items;
+        public q2Y498olAMdW7c1wITg.PolygonSet Items;
     }
 }

@@ -105,7 +105,7 @@ namespace Slicing.Infill2
 		/// <param name="polygon">Outlines of the filled area</param>
 		/// <param name="minSnakeLength">Minimal length of snake</param>
 		/// <returns>List of snakes</returns>
-		protected List<List<TimedPoint>> GenerateSnakes(ItemBatch cornerPoints, List<List<gPtoiumliE44TNMiarr>> polygon, double minSnakeLength)
+		protected List<List<TimedPoint>> GenerateSnakes(ItemBatch cornerPoints, List<List<Vector2D>> polygon, double minSnakeLength)
 		{
 			var paths = new List<List<TimedPoint>>();
 			var snake = BuildSnake(cornerPoints);
@@ -131,7 +131,7 @@ namespace Slicing.Infill2
 
 		protected virtual void AddBoundaryPaths(
 			ItemBatch cornerPoints,
-			List<List<gPtoiumliE44TNMiarr>> polygon,
+			List<List<Vector2D>> polygon,
 			List<List<TimedPoint>> paths
 		)
 		{
@@ -202,7 +202,7 @@ namespace Slicing.Infill2
 			}
 		}
 
-		protected void CloseLoop(List<TimedPoint> snake, List<List<gPtoiumliE44TNMiarr>> polygon)
+		protected void CloseLoop(List<TimedPoint> snake, List<List<Vector2D>> polygon)
 		{
 			// Runs when the ends are different points, or for a single point, which is trivially
 			// first and last. A snake that already ends where it started skips the closing step
@@ -470,8 +470,8 @@ namespace Slicing.Infill2
 			{
 				var current = path[i];
 				var next = path[i + 1];
-				var start = new Point3(current.Point.X, current.Point.pLecodFbDV, 0.0);
-				var end = new Point3(next.Point.X, next.Point.pLecodFbDV, 0.0);
+				var start = new Point3(current.Point.X, current.Point.Y, 0.0);
+				var end = new Point3(next.Point.X, next.Point.Y, 0.0);
 
 				var segment = new ValuedSegment(start, end, current.Time, next.Time);
 				segment.SetTool(contourType);
@@ -594,7 +594,7 @@ namespace Slicing.Infill2
 			return Math.Min(max, Math.Max(min, ratio * (2.0 * value - offset) + min));
 		}
 
-		private TimedPoint FindClosingPoint(List<TimedPoint> snake, out int removedCount, List<List<gPtoiumliE44TNMiarr>> polygon)
+		private TimedPoint FindClosingPoint(List<TimedPoint> snake, out int removedCount, List<List<Vector2D>> polygon)
 		{
 			removedCount = 0;
 			var pointToIgnore = snake.Last();
@@ -626,7 +626,7 @@ namespace Slicing.Infill2
 				{
 					// With exactly two reachable points the closing point is their midpoint, and
 					// its Time is its distance from the start node.
-					var middle = new gPtoiumliE44TNMiarr((bestPath[0].Point.X + bestPath[1].Point.X) / 2.0, (bestPath[0].Point.pLecodFbDV + bestPath[1].Point.pLecodFbDV) / 2.0);
+					var middle = new Vector2D((bestPath[0].Point.X + bestPath[1].Point.X) / 2.0, (bestPath[0].Point.Y + bestPath[1].Point.Y) / 2.0);
 					return new TimedPoint(middle, middle.DistanceTo(startNode.Point));
 				}
 
@@ -640,7 +640,7 @@ namespace Slicing.Infill2
 					throw new InvalidOperationException();
 				}
 
-				var closingPoint = new gPtoiumliE44TNMiarr((endPoint.Point.X + nextEndPoint.Point.X) / 2.0, (endPoint.Point.pLecodFbDV + nextEndPoint.Point.pLecodFbDV) / 2.0);
+				var closingPoint = new Vector2D((endPoint.Point.X + nextEndPoint.Point.X) / 2.0, (endPoint.Point.Y + nextEndPoint.Point.Y) / 2.0);
 				return new TimedPoint(closingPoint, closingPoint.DistanceTo(startNode.Point));
 			}
 
@@ -691,7 +691,7 @@ namespace Slicing.Infill2
 			return result;
 		}
 
-		private static void FindNeighbourPoints(List<List<gPtoiumliE44TNMiarr>> polygon, List<TimedPoint> candidates, TimedPoint origin, gPtoiumliE44TNMiarr direction, out TimedPoint endPoint, out TimedPoint nextEndPoint)
+		private static void FindNeighbourPoints(List<List<Vector2D>> polygon, List<TimedPoint> candidates, TimedPoint origin, Vector2D direction, out TimedPoint endPoint, out TimedPoint nextEndPoint)
 		{
 			var positive = new List<Tuple<double, TimedPoint, int, int>>();
 			var negative = new List<Tuple<double, TimedPoint, int, int>>();
@@ -704,7 +704,7 @@ namespace Slicing.Infill2
 					var offset = (edgePoint.Point - origin.Point).Normalize();
 					// Angle relative to the direction, wrapped into (-pi, pi], so the sign tells
 					// which side of the direction the point lies on.
-					var angle = Math.Atan2(offset.pLecodFbDV, offset.X) - Math.Atan2(direction.pLecodFbDV, direction.X);
+					var angle = Math.Atan2(offset.Y, offset.X) - Math.Atan2(direction.Y, direction.X);
 
 					if (angle > 3.1415926535897931)
 					{
@@ -786,14 +786,14 @@ namespace Slicing.Infill2
 			nextEndPoint ??= negative[0].Item2;
 		}
 
-		private static gPtoiumliE44TNMiarr AverageDirection(List<TimedPoint> points, TimedPoint origin)
+		private static Vector2D AverageDirection(List<TimedPoint> points, TimedPoint origin)
 		{
-			var sum = new gPtoiumliE44TNMiarr(0.0, 0.0);
+			var sum = new Vector2D(0.0, 0.0);
 
 			foreach (var point in points.Where(e => !e.IsLocked))
 			{
 				var offset = point.Point - origin.Point;
-				sum += new gPtoiumliE44TNMiarr(offset.X, offset.pLecodFbDV);
+				sum += new Vector2D(offset.X, offset.Y);
 			}
 
 			return sum.Normalize();
@@ -901,18 +901,18 @@ namespace Slicing.Infill2
 			return list;
 		}
 
-		protected static IEnumerable<List<List<gPtoiumliE44TNMiarr>>> SelectPolygonGroups(List<PolygonSet> polygonSets)
+		protected static IEnumerable<List<List<Vector2D>>> SelectPolygonGroups(List<PolygonSet> polygonSets)
 		{
 			return from cps in polygonSets select Geometry.Polygons.PolygonExtensions.UnionAll(cps).Select(pp => pp.Select(InfillGenerator.ToPoint).ToList()).ToList() into s where s.Any() select s;
 		}
 
-		private static gPtoiumliE44TNMiarr ToPoint(LongPair pair)
+		private static Vector2D ToPoint(LongPair pair)
 		{
 			// Integer coordinates are scaled by 1e7 into floating units, so 25000000 becomes 2.5.
 			var x = pair.First / 10000000d;
 			var y = pair.Second / 10000000d;
 
-			return new gPtoiumliE44TNMiarr(x, y);
+			return new Vector2D(x, y);
 		}
 
 		protected virtual void OnError(Exception exception)

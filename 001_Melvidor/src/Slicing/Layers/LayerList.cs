@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melvidor.Classic.Data;
+using Melvidor.Data;
 using LayerPlanning;
 using App.Geometry;
 using EF3qB1W2DtoNv6hHA0k;

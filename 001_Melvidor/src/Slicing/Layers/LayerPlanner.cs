@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -8,8 +9,8 @@ using Flattening;
 using ListComparison;
 using t8gm47AIXcAOZUCfRXJ;
 using Melvidor.Classic.Configuration;
-using Melvidor.Classic.Data;
-using Point3 = Melvidor.Classic.Data.Point3;
+using Melvidor.Data;
+using Point3 = Melvidor.Data.Point3;
 
 namespace Slicing.Layers
 {
@@ -67,9 +68,9 @@ namespace Slicing.Layers
         private bool temperatureRequested;
         private ProgressSink progressSink;
         private InfillComponent infillComponent;
-        private HashSet<Point2D> seamPointsState;
-        private HashSet<Point2D> currentSeamPoints;
-        private HashSet<Point2D> previousSeamPoints;
+        private HashSet<LongPair> seamPointsState;
+        private HashSet<LongPair> currentSeamPoints;
+        private HashSet<LongPair> previousSeamPoints;
         private readonly double infillJumpDistance;
         private readonly double infillJumpDistanceSquared;
         private readonly float minTravelDistanceSquared;
@@ -122,11 +123,11 @@ namespace Slicing.Layers
         {
             this.speedMultipler = 1f;
             this.penMultipler = 1f;
-            contourStartPoints = new Dictionary<List<Point2D>, Point2D>();
-            currentLayerPolygons = new List<List<List<Point2D>>>();
-            currentSeamPoints = new HashSet<Point2D>();
-            previousSeamPoints = new HashSet<Point2D>();
-            previousLayerPolygons = new List<List<List<Point2D>>>();
+            contourStartPoints = new Dictionary<List<LongPair>, LongPair>();
+            currentLayerPolygons = new List<List<List<LongPair>>>();
+            currentSeamPoints = new HashSet<LongPair>();
+            previousSeamPoints = new HashSet<LongPair>();
+            previousLayerPolygons = new List<List<List<LongPair>>>();
             data = ws;
             infillJumpDistance = data.R_MinLenght + 1.5 * data.IV_InfillIncrement;
             infillJumpDistanceSquared = infillJumpDistance * infillJumpDistance;
@@ -269,10 +270,10 @@ namespace Slicing.Layers
                 bool crossing = false;
                 if (restart && data.R_LiftZEnable)
                 {
-                    Point2D start = machine.GetCursorPoint();
+                    LongPair start = machine.GetCursorPoint();
                     // Edge coordinates are in model units; multiplying by 1e+07 gives the integer
-                    // Point2D scale used by the polygon helpers.
-                    Point2D end = new Point2D((long)(current.Start.X * 1e+07), (long)(current.Start.Y * 1e+07));
+                    // LongPair scale used by the polygon helpers.
+                    LongPair end = new LongPair((long)(current.Start.X * 1e+07), (long)(current.Start.Y * 1e+07));
                     // The first crossing is skipped; a lift counts as crossing only when the
                     // travel to the next island meets the model outline more than once.
                     if (ListComparers.SegmentIntersectionsWithPolygons(visibleHulls.GetPolygons(), start, end).Skip(1).Any())
@@ -306,7 +307,7 @@ namespace Slicing.Layers
             target.AddRange(edges);
         }
 
-        private bool TryFindHoleDetour(NestedListFlattener polygonNode, Edge connect, out List<Point2D> intersectingPath)
+        private bool TryFindHoleDetour(NestedListFlattener polygonNode, Edge connect, out List<LongPair> intersectingPath)
         {
             intersectingPath = null;
             // A detour is looked for only when hole avoidance is on and the travel is longer than
@@ -317,9 +318,9 @@ namespace Slicing.Layers
                 return false;
 
             var startPoint = machine.GetCursorPoint();
-            var endPoint = new Point2D((long)(connect.Start.X * 1e+07), (long)(connect.Start.Y * 1e+07));
+            var endPoint = new LongPair((long)(connect.Start.X * 1e+07), (long)(connect.Start.Y * 1e+07));
 
-            List<Point2D> toFill = ListComparers.SegmentIntersectionsWithPolygons(polygonNode.GetOffsetPolygons(), startPoint, endPoint)
+            List<LongPair> toFill = ListComparers.SegmentIntersectionsWithPolygons(polygonNode.GetOffsetPolygons(), startPoint, endPoint)
                 .OrderBy(p => ListComparers.SquaredDistance(p, startPoint))
                 .ToList();
             double distance = 0;
@@ -346,12 +347,12 @@ namespace Slicing.Layers
         /// <param name="polygonNode">Część warstwy.</param>
         /// <param name="hull">Flaga pominięcia.</param>
         /// <param name="startOnB1X">Punkt, w pobliżu którego wybierane są kontury.</param>
-        private void HandlePolygonContour(NestedListFlattener polygonNode, bool hull, Point2D? startOnB1X)
+        private void HandlePolygonContour(NestedListFlattener polygonNode, bool hull, LongPair? startOnB1X)
         {
             if (hull)
                 return;
-            Dictionary<List<Point2D>, InfillCategory> polygonsToDraw =
-                new Dictionary<List<Point2D>, InfillCategory>();
+            Dictionary<List<LongPair>, InfillCategory> polygonsToDraw =
+                new Dictionary<List<LongPair>, InfillCategory>();
             ProcessPolygonNode(polygonNode.GetVisibleSecondContours(), startOnB1X, polygonsToDraw,
                 InfillCategory.Visible, data.VD_PrintSecondContour);
             ProcessPolygonNode(polygonNode.GetTopSecondContours(), startOnB1X, polygonsToDraw,
@@ -363,10 +364,10 @@ namespace Slicing.Layers
                 InfillCategory.Bottom, data.PRINT_BRIDGE);
             ProcessPolygonNode(polygonNode.GetInvisibleSecondContours(), startOnB1X, polygonsToDraw,
                 InfillCategory.Invisible, data.IV_PrintSecondContour);
-            List<List<Point2D>> list = polygonsToDraw.Keys.ToList();
+            List<List<LongPair>> list = polygonsToDraw.Keys.ToList();
             while (list.Count > 0)
             {
-                Point2D pt = machine.GetCursorPoint();
+                LongPair pt = machine.GetCursorPoint();
                 var closest = FindClosestContour(list, pt);
                 list.Remove(closest);
 
@@ -392,8 +393,8 @@ namespace Slicing.Layers
             }
         }
 
-        private static void ProcessPolygonNode(List<List<Point2D>> polygonNode,
-            Point2D? startOnB1X, IDictionary<List<Point2D>, InfillCategory> onB1XB1, InfillCategory type,
+        private static void ProcessPolygonNode(List<List<LongPair>> polygonNode,
+            LongPair? startOnB1X, IDictionary<List<LongPair>, InfillCategory> onB1XB1, InfillCategory type,
             bool t10PlayAround2)
         {
             if (polygonNode == null || !polygonNode.Any() || !t10PlayAround2)
@@ -410,7 +411,7 @@ namespace Slicing.Layers
                 if (startOnB1X.HasValue)
                 {
                     SeamPathPlanner.FindClosestPoint(startOnB1X.Value,
-                        polygonNode[index], out distance, out Point2D _);
+                        polygonNode[index], out distance, out LongPair _);
                 }
 
                 // Second contours farther than 1.5e+07 from startOnB1X are left for a later call;
@@ -435,7 +436,7 @@ namespace Slicing.Layers
         /// <param name="last">Flaga wysuwu w biegu jałowym.</param>
         /// <param name="polygonNode">Część warstwy.</param>
         /// <param name="support">Flaga podpory.</param>
-        public void PrintContours(List<Point2D> polygons, List<List<Point2D>> innerContours, FeedType visibleType, FeedType visibleType1, bool shift = true, bool hole = false, bool last = false, NestedListFlattener polygonNode = null, bool support = false)
+        public void PrintContours(List<LongPair> polygons, List<List<LongPair>> innerContours, FeedType visibleType, FeedType visibleType1, bool shift = true, bool hole = false, bool last = false, NestedListFlattener polygonNode = null, bool support = false)
         {
             bool extrude = false;
             var contourExists = innerContours != null && innerContours.Count > 0;
@@ -451,9 +452,9 @@ namespace Slicing.Layers
                 extrude = data.R_ForceBetweenContours;
             }
 
-            List<List<Point2D>> polygons1 = FindNestedContours(polygons, innerContours) ?? new List<List<Point2D>>(0);
+            List<List<LongPair>> polygons1 = FindNestedContours(polygons, innerContours) ?? new List<List<LongPair>>(0);
 
-            List<Point2D> secondFirstStart = null;
+            List<LongPair> secondFirstStart = null;
             if (polygons1.Count > 0 && data.IsSecondContourFirst)
             {
                 // When the second contour is printed first, the one nearest the outer seam is held
@@ -492,7 +493,7 @@ namespace Slicing.Layers
         /// <summary>
         /// Funkcja zwraca kwadrat najmniejszej odległości odcinka od konturu.
         /// </summary>
-        public double ContourDistance(LineSegment segment, List<Point2D> contour)
+        public double ContourDistance(LineSegment segment, List<LongPair> contour)
         {
             // An empty contour counts as distance 0, so it always matches as nested.
             if (contour.Count == 0)
@@ -527,16 +528,16 @@ namespace Slicing.Layers
         /// <summary>
         /// Funkcja wybiera kontury wewnętrzne leżące przy danym konturze.
         /// </summary>
-        public List<List<Point2D>> FindNestedContours(List<Point2D> contour, List<List<Point2D>> candidates)
+        public List<List<LongPair>> FindNestedContours(List<LongPair> contour, List<List<LongPair>> candidates)
         {
             if (candidates == null)
                 return null;
 
-            List<List<Point2D>> nested = new List<List<Point2D>>();
+            List<List<LongPair>> nested = new List<List<LongPair>>();
             for (int index = 0; index < contour.Count; index++)
             {
                 LineSegment segment = new LineSegment(contour[index], contour[(index + 1) % contour.Count]);
-                foreach (List<Point2D> candidate in candidates)
+                foreach (List<LongPair> candidate in candidates)
                 {
                     // An inner contour belongs to this contour when it lies within
                     // IV_ContourOffset (plus 1 unit) of any edge; each match is taken out of the
@@ -548,7 +549,7 @@ namespace Slicing.Layers
                     }
                 }
 
-                foreach (List<Point2D> found in nested)
+                foreach (List<LongPair> found in nested)
                 {
                     candidates.Remove(found);
                 }
@@ -561,7 +562,7 @@ namespace Slicing.Layers
         /// Funkcja generuje warstwę.
         /// </summary>
         /// <returns>Zwraca punkty szwu i wielokąty warstwy dla następnej warstwy.</returns>
-        public Tuple<HashSet<Point2D>, List<List<List<Point2D>>>> GenerateLayer()
+        public Tuple<HashSet<LongPair>, List<List<List<LongPair>>>> GenerateLayer()
         {
             // The state from the previous layer becomes the reference for seams and part order; at
             // the end this layer's results become the new state.
@@ -597,7 +598,7 @@ namespace Slicing.Layers
             infillStrategy.CreateGenerator(this, data).Generate(firstMaterial, machine.GetTool());
             seamPointsState = currentSeamPoints;
             layerPolygonsState = currentLayerPolygons;
-            return new Tuple<HashSet<Point2D>, List<List<List<Point2D>>>>(seamPointsState, layerPolygonsState);
+            return new Tuple<HashSet<LongPair>, List<List<List<LongPair>>>>(seamPointsState, layerPolygonsState);
         }
 
         /// <summary>
@@ -904,7 +905,7 @@ namespace Slicing.Layers
             while (edges.Count > 0)
             {
                 Edge edge = edges.First();
-                if (TryFindHoleDetour(polygonNode, edge, out List<Point2D> detour))
+                if (TryFindHoleDetour(polygonNode, edge, out List<LongPair> detour))
                     TravelAlongPath(detour, true);
 
                 InfillCategory category = edge.GetCategory();
@@ -941,8 +942,8 @@ namespace Slicing.Layers
 
         public void ResetLayerState()
         {
-            layerPolygonsState = new List<List<List<Point2D>>>();
-            seamPointsState = new HashSet<Point2D>();
+            layerPolygonsState = new List<List<List<LongPair>>>();
+            seamPointsState = new HashSet<LongPair>();
         }
 
         private void UpdateAutofan(float layerTime)
@@ -1034,21 +1035,21 @@ namespace Slicing.Layers
         /// <param name="forwardIdle">Flaga wysuwu w biegu jałowym.</param>
         /// <param name="newPolygon">Część warstwy.</param>
         /// <param name="support">Flaga podpory.</param>
-        private void PrintContour(List<Point2D> polygons, FeedType type, bool shift = true,
+        private void PrintContour(List<LongPair> polygons, FeedType type, bool shift = true,
             bool extrude = false, bool hole = false, bool primary = true, bool contourExists = true, bool forwardIdle = false,
             NestedListFlattener newPolygon = null, bool support = false)
         {
             if (polygons.Count == 0)
                 return;
             machine.Log(StringLookup.StringTable.Get(19622));
-            Point2D start;
+            LongPair start;
             if (contourStartPoints.ContainsKey(polygons))
             {
                 start = contourStartPoints[polygons];
             }
             else
             {
-                int closestIndex = SeamPathPlanner.FindClosestPoint(machine.GetCursorPoint(), polygons, out double _, out Point2D closest);
+                int closestIndex = SeamPathPlanner.FindClosestPoint(machine.GetCursorPoint(), polygons, out double _, out LongPair closest);
                 start = closest;
                 // The nearest point on the contour is inserted into the list so that IndexOf below
                 // finds it and printing starts exactly there; this changes the caller's contour
@@ -1062,9 +1063,9 @@ namespace Slicing.Layers
 
             if (newPolygon != null)
             {
-                Point2D origin = machine.GetCursorPoint();
-                Point2D target = start;
-                List<Point2D> crossings = ListComparers.SegmentIntersectionsWithPolygons(newPolygon.GetOffsetPolygons(), origin, target)
+                LongPair origin = machine.GetCursorPoint();
+                LongPair target = start;
+                List<LongPair> crossings = ListComparers.SegmentIntersectionsWithPolygons(newPolygon.GetOffsetPolygons(), origin, target)
                     .OrderBy(p => ListComparers.SquaredDistance(p, origin)).ToList();
                 double crossingLength = 0d;
                 if (crossings.Count > 1)
@@ -1080,8 +1081,8 @@ namespace Slicing.Layers
                     segment.Reverse();
                     segmentLength += 2e+06;
                     segment.SetLength(segmentLength);
-                    Point2D enlargedStart = new Point2D((long)segment.Start.X, (long)segment.Start.Y);
-                    Point2D enlargedEnd = new Point2D((long)segment.End.X, (long)segment.End.Y);
+                    LongPair enlargedStart = new LongPair((long)segment.Start.X, (long)segment.Start.Y);
+                    LongPair enlargedEnd = new LongPair((long)segment.End.X, (long)segment.End.Y);
                     crossings = ListComparers.SegmentIntersectionsWithPolygons(newPolygon.GetOffsetPolygons(), enlargedStart, enlargedEnd)
                         .OrderBy(p => ListComparers.SquaredDistance(p, enlargedStart)).ToList();
                     if (crossings.Count > 1)
@@ -1095,7 +1096,7 @@ namespace Slicing.Layers
                 {
                     if (newPolygon.GetAvoidanceArea() == null)
                         newPolygon.SetAvoidanceArea(new HoleAvoidanceArea(newPolygon.GetOffsetPolygons(), 5f, data.AvoidHolesOffset * 1e+07f));
-                    List<Point2D> detour = newPolygon.GetAvoidanceArea().FindPath(origin, target);
+                    List<LongPair> detour = newPolygon.GetAvoidanceArea().FindPath(origin, target);
                     if (detour != null)
                         TravelAlongPath(detour, true);
                 }
@@ -1117,7 +1118,7 @@ namespace Slicing.Layers
                 cursorRun = (primary ? data.CutContourStart : data.CutContourSecondStart) * 1e+07f;
             }
 
-            var points = new List<Point2D>(polygons.Count);
+            var points = new List<LongPair>(polygons.Count);
             points.AddRange(polygons.Skip(index2));
             points.AddRange(polygons.Take(index2));
             int endCount = points.Count;
@@ -1204,7 +1205,7 @@ namespace Slicing.Layers
                     var lengthNormal = (pt.Length - contourExits) / pt.Length;
                     pt.X *= lengthNormal;
                     pt.Y *= lengthNormal;
-                    var exit = new Point2D((long)(pt01.X + pt.X), (long)(pt01.Y + pt.Y));
+                    var exit = new LongPair((long)(pt01.X + pt.X), (long)(pt01.Y + pt.Y));
                     SetPathpntValues(exit, type, currentDepositionHeight);
                 }
 
@@ -1213,8 +1214,8 @@ namespace Slicing.Layers
             }
         }
 
-        private bool IntersectionWithThread(FeedType type, bool forwardIdle, List<Point2D> points, int ptIndex2,
-            Point3 pt, double cutStartLength, Point2D pt01, bool shift, ref bool startCounting)
+        private bool IntersectionWithThread(FeedType type, bool forwardIdle, List<LongPair> points, int ptIndex2,
+            Point3 pt, double cutStartLength, LongPair pt01, bool shift, ref bool startCounting)
         {
             if (!startCounting || type != FeedType.ModelContour)
                 return shift;
@@ -1244,7 +1245,7 @@ namespace Slicing.Layers
             return shift;
         }
 
-        private void ContourPathExitGenerate(FeedType visibleType, Point3 direction, List<Point2D> points, int position, bool hull)
+        private void ContourPathExitGenerate(FeedType visibleType, Point3 direction, List<LongPair> points, int position, bool hull)
         {
             if (data.ContourExitLength <= 0f || visibleType != FeedType.ModelContour)
                 return;
@@ -1279,7 +1280,7 @@ namespace Slicing.Layers
             SeamPathPlanner supportGenerator = new SeamPathPlanner(data, layerIndex);
             supportGenerator.SetPreviousSeamPoints(previousSeamPoints.ToList());
             SeamPathPlanner supportGenerator1 = supportGenerator;
-            var foundSupport = new List<KeyValuePair<List<Point2D>, Point2D>>();
+            var foundSupport = new List<KeyValuePair<List<LongPair>, LongPair>>();
             foreach (var item in polygonNodes)
             {
                 foundSupport.AddRange(supportGenerator1.PlanVerticalSeams(item, ref currentSeamPoints));
@@ -1303,7 +1304,7 @@ namespace Slicing.Layers
             SeamPathPlanner supportGenerator = new SeamPathPlanner(data, layerIndex);
             supportGenerator.SetPreviousSeamPoints(previousSeamPoints.ToList());
             SeamPathPlanner supportGenerator1 = supportGenerator;
-            var foundSupport = new List<KeyValuePair<List<Point2D>, Point2D>>();
+            var foundSupport = new List<KeyValuePair<List<LongPair>, LongPair>>();
             foreach (var item in polygonNodes)
             {
                 foundSupport.AddRange(supportGenerator1.PlanNearestSeams(item, ref currentSeamPoints));
@@ -1338,8 +1339,8 @@ namespace Slicing.Layers
                     visibleHulls.GetParts().SelectMany(n => n.GetAllContours()).ToList(), 500000d, 500000d, false)).ToList();
             if (!supportingLines.Any())
                 return;
-            ConcurrentDictionary<Point2D, double> firstPointCache1 = new ConcurrentDictionary<Point2D, double>();
-            var foundSupport = new List<KeyValuePair<List<Point2D>, Point2D>>();
+            ConcurrentDictionary<LongPair, double> firstPointCache1 = new ConcurrentDictionary<LongPair, double>();
+            var foundSupport = new List<KeyValuePair<List<LongPair>, LongPair>>();
 
             foreach (var item in polygonNodes)
             {
@@ -1379,7 +1380,7 @@ namespace Slicing.Layers
                 if (distance > 0.01f)
                 {
                     var start = machine.GetCursorPoint();
-                    var end = new Point2D((long)(connect.Start.X * 1e+07), (long)(connect.Start.Y * 1e+07));
+                    var end = new LongPair((long)(connect.Start.X * 1e+07), (long)(connect.Start.Y * 1e+07));
                     if (HasIntersectionWithPolylines(start, end))
                     {
                         lifting = true;
@@ -1492,7 +1493,7 @@ namespace Slicing.Layers
         /// </summary>
         /// <param name="visiblePolygon">Punkty ścieżki.</param>
         /// <param name="lifting">Flaga unoszenia głowicy.</param>
-        private void TravelAlongPath(List<Point2D> visiblePolygon,
+        private void TravelAlongPath(List<LongPair> visiblePolygon,
             bool lifting = true)
         {
             if (visiblePolygon == null || visiblePolygon.Count == 0)
@@ -1505,7 +1506,7 @@ namespace Slicing.Layers
 
             if (machine.ShouldJumpOver())
             {
-                // Point3 built from Point2D with 1e+07 divides integer coordinates back into model
+                // Point3 built from LongPair with 1e+07 divides integer coordinates back into model
                 // units.
                 pos = new Point3(visiblePolygon.Last(), 1e+07, currentDepositionHeight);
                 JumpOverTopInfill(pos);
@@ -1550,7 +1551,7 @@ namespace Slicing.Layers
             machine.Cursor = pos;
         }
 
-        private void SetPathpntValues(Point2D pnt, FeedType visibleType, double? height)
+        private void SetPathpntValues(LongPair pnt, FeedType visibleType, double? height)
         {
             var point = new Point3(pnt, 1e+07, height ?? currentDepositionHeight);
             SetPathDataDependingOnType2(point, visibleType, false);
@@ -1848,11 +1849,11 @@ namespace Slicing.Layers
             return found;
         }
 
-        private List<Point2D> FindClosestContour(List<List<Point2D>> contours, Point2D point)
+        private List<LongPair> FindClosestContour(List<List<LongPair>> contours, LongPair point)
         {
             double minDistance = double.MaxValue;
             double distance;
-            List<Point2D> found = null;
+            List<LongPair> found = null;
             foreach (var item in contours.Where(p => p != null))
             {
                 distance = item.Min(p => ListComparers.SquaredDistance(p, point));
@@ -1873,7 +1874,7 @@ namespace Slicing.Layers
         {
             if (part.GetOuterContour() != null)
             {
-                Point2D pt = new Point2D(point.X * 1e+07, point.Y * 1e+07);
+                LongPair pt = new LongPair(point.X * 1e+07, point.Y * 1e+07);
                 return part.GetOuterContour().Min(p => ListComparers.SquaredDistance(p, pt));
             }
 
@@ -1886,7 +1887,7 @@ namespace Slicing.Layers
             return double.MaxValue;
         }
 
-        private bool IsPointOnPolyLine(Point2D lineStart, Point2D lineEnd, List<Point2D> polyLine)
+        private bool IsPointOnPolyLine(LongPair lineStart, LongPair lineEnd, List<LongPair> polyLine)
         {
             if (polyLine == null)
                 return false;
@@ -1909,7 +1910,7 @@ namespace Slicing.Layers
             return false;
         }
 
-        private bool HasIntersectionWithPolylines(Point2D firstEndPoint, Point2D secondEndPoint)
+        private bool HasIntersectionWithPolylines(LongPair firstEndPoint, LongPair secondEndPoint)
         {
             // The obstacle contours are built once on first use and kept, so the model and support
             // parts must not change after the first travel check.
@@ -1920,7 +1921,7 @@ namespace Slicing.Layers
                 IsPointOnPolyLine(firstEndPoint, secondEndPoint, polygon));
         }
 
-        private List<List<Point2D>> CollectContours()
+        private List<List<LongPair>> CollectContours()
         {
             List<NestedListFlattener> polygonNodes = new List<NestedListFlattener>();
 
@@ -1933,7 +1934,7 @@ namespace Slicing.Layers
             if (interfaceHulls?.GetParts() != null)
                 polygonNodes.AddRange(interfaceHulls.GetParts());
 
-            List<List<Point2D>> hulls = new List<List<Point2D>>();
+            List<List<LongPair>> hulls = new List<List<LongPair>>();
             foreach (var node in polygonNodes)
             {
                 if (node.GetOuterContour() != null)
@@ -2008,7 +2009,7 @@ namespace Slicing.Layers
             {
                 while (part.GetHoleContours().Any(h => h != null))
                 {
-                    List<Point2D> hole = FindClosestContour(part.GetHoleContours(), machine.GetCursorPoint());
+                    List<LongPair> hole = FindClosestContour(part.GetHoleContours(), machine.GetCursorPoint());
                     if (hole != null)
                     {
                         PrintContours(hole, part.GetInnerContours(), type, type, true, false, false, null, true);
@@ -2018,7 +2019,7 @@ namespace Slicing.Layers
             }
         }
 
-        private static bool TryMatchPreviousOrder(List<NestedListFlattener> currentLayer, List<List<List<Point2D>>> previousLayer, out List<NestedListFlattener> result)
+        private static bool TryMatchPreviousOrder(List<NestedListFlattener> currentLayer, List<List<List<LongPair>>> previousLayer, out List<NestedListFlattener> result)
         {
             // A fast path: when every earlier part has an exactly equal part now, the earlier
             // order is reused. Stop() on any part without a match makes IsCompleted false.
@@ -2026,7 +2027,7 @@ namespace Slicing.Layers
             {
                 int[] indexes = new int[previousLayer.Count];
                 var comparer = new ListComparers.NestedListComparer();
-                List<List<List<Point2D>>> currentPolygons = ParallelHelper.ToParallel(currentLayer, true).Select(c => c.GetPolygons()).ToList();
+                List<List<List<LongPair>>> currentPolygons = ParallelHelper.ToParallel(currentLayer, true).Select(c => c.GetPolygons()).ToList();
                 if (Parallel.For(0, previousLayer.Count, ParallelHelper.CreateOptions(default(CancellationToken)), (i, state) =>
                     {
                         indexes[i] = -1;
@@ -2057,7 +2058,7 @@ namespace Slicing.Layers
         /// <summary>
         /// Funkcja ustala kolejność części warstwy na podstawie poprzedniej warstwy.
         /// </summary>
-        public static List<NestedListFlattener> OrderLayerParts(List<NestedListFlattener> parts, List<List<List<Point2D>>> previousLayer)
+        public static List<NestedListFlattener> OrderLayerParts(List<NestedListFlattener> parts, List<List<List<LongPair>>> previousLayer)
         {
             // A copy is returned so the caller can remove items without touching the input list.
             if (parts.Count == 1)
@@ -2068,7 +2069,7 @@ namespace Slicing.Layers
             List<NestedListFlattener> result = new List<NestedListFlattener>();
             for (int i = 0; i < previousLayer.Count; i++)
             {
-                List<List<Point2D>> previousPolygons = previousLayer[i];
+                List<List<LongPair>> previousPolygons = previousLayer[i];
                 ConcurrentBag<NestedListFlattener> intersectingConcurrent = new ConcurrentBag<NestedListFlattener>();
                 Parallel.ForEach(parts, ParallelHelper.CreateOptions(default(CancellationToken)), current =>
                 {
@@ -2076,7 +2077,7 @@ namespace Slicing.Layers
                     // the concurrent reads see a fixed list.
                     if (!result.Contains(current))
                     {
-                        List<List<Point2D>> polygons = current.GetPolygons();
+                        List<List<LongPair>> polygons = current.GetPolygons();
                         if (IntersectionHelper.Intersect(previousPolygons, polygons, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd).Any())
                             intersectingConcurrent.Add(current);
                     }
@@ -2168,10 +2169,10 @@ namespace Slicing.Layers
         /// <summary>
         /// Funkcja ustawia stan przekazany z poprzedniej warstwy.
         /// </summary>
-        public void SetState(Tuple<HashSet<Point2D>, List<List<List<Point2D>>>> state)
+        public void SetState(Tuple<HashSet<LongPair>, List<List<List<LongPair>>>> state)
         {
-            seamPointsState = state != null ? state.Item1 : new HashSet<Point2D>();
-            layerPolygonsState = state != null ? state.Item2 : new List<List<List<Point2D>>>();
+            seamPointsState = state != null ? state.Item1 : new HashSet<LongPair>();
+            layerPolygonsState = state != null ? state.Item2 : new List<List<List<LongPair>>>();
         }
         #endregion
     }

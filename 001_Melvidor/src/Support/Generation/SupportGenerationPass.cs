@@ -1,3 +1,4 @@
+using q2Y498olAMdW7c1wITg;
 using App.Infill2;
 using Geometry;
 using Geometry.Extensions2;

@@ -1,5 +1,6 @@
 namespace App.Geometry.Simplification;
 
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;

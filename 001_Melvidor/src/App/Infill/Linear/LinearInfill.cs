@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 
@@ -20,36 +21,36 @@ namespace App.Infill.Linear
             lineSpacing = 1E+07 * configuration.IV_InfillIncrement;
         }
 
-        public override List<List<Point2D>> GenerateVerticalLines()
+        public override List<List<LongPair>> GenerateVerticalLines()
         {
             spacingX = lineSpacing;
             spacingY = lineSpacing;
-            List<List<Point2D>> list = new List<List<Point2D>>();
+            List<List<LongPair>> list = new List<List<LongPair>>();
             for (int i = 0; i < areaWidth / lineSpacing; i++)
             {
-                List<Point2D> lineToAdd = new List<Point2D>
+                List<LongPair> lineToAdd = new List<LongPair>
                 {
-                    new Point2D(spacingX * (double)i, 0.0),
-                    new Point2D(spacingX * (double)i, areaHeight)
+                    new LongPair(spacingX * (double)i, 0.0),
+                    new LongPair(spacingX * (double)i, areaHeight)
                 };
                 list.Add(lineToAdd);
             }
             return RotateLines(list);
         }
 
-        public override List<List<Point2D>> GenerateHorizontalLines()
+        public override List<List<LongPair>> GenerateHorizontalLines()
         {
             spacingX = lineSpacing;
             spacingY = lineSpacing;
-            List<List<Point2D>> list = new List<List<Point2D>>();
+            List<List<LongPair>> list = new List<List<LongPair>>();
             // The line count uses areaWidth even for horizontal lines, so the area's height is not
             // used here. With width 200 doubled to 400 and spacing 2, there are 200 lines.
             for (int i = 0; i < areaWidth / lineSpacing; i++)
             {
-                List<Point2D> lineToAdd = new List<Point2D>
+                List<LongPair> lineToAdd = new List<LongPair>
                 {
-                    new Point2D(0.0, spacingY * (double)i),
-                    new Point2D(areaWidth, spacingY * (double)i)
+                    new LongPair(0.0, spacingY * (double)i),
+                    new LongPair(areaWidth, spacingY * (double)i)
                 };
                 list.Add(lineToAdd);
             }

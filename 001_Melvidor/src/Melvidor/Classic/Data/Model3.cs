@@ -3,10 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Melvidor.Classic.Configuration.Printers;
-using Melvidor.Classic.Helpers;
 
-namespace Melvidor.Classic.Data
+namespace Melvidor.Data
 {
     [ProtoContract]
     [Serializable]
@@ -158,8 +156,8 @@ namespace Melvidor.Classic.Data
         public void UpdateBoundingBox()
         {
             var points = Point3.GetMinMax(Vertices);
-            MeshMaxPoint = points.max();
-            MeshMinPoint = points.min();
+            MeshMaxPoint = points.Max;
+            MeshMinPoint = points.Min;
         }
 
         public void Land()
@@ -332,9 +330,10 @@ namespace Melvidor.Classic.Data
         }
 
         /// <summary>
-        /// Works on a deep copy so this model's own vertices stay untransformed.
+        /// Works on a deep copy so this model's own vertices stay untransformed. mesh bakes the
+        /// matrices and the mirror into the vertices; center grounds and centres the copy.
         /// </summary>
-        public Model3 GetTransformedModel(bool withPosition = false)
+        public Model3 GetTransformedModel(bool withPosition = false, bool mesh = true, bool center = true)
         {
 
             Model3 copy = DeepCopy(false);
@@ -345,13 +344,13 @@ namespace Melvidor.Classic.Data
                 // when the result is identity.
                 endMatrix = endMatrix.MultiplyMatrix(matrix);
             }
-            if(!endMatrix.IsIdentity())
+            if(mesh && !endMatrix.IsIdentity())
             {
                 Parallel.ForEach(copy.Vertices, x => { x.ApplyMatrix4(endMatrix.elements); });
             }
             // Swapping V1 and V3 reverses winding, keeping normals outward after a mirrored
             // transform.
-            if (MirrorFlip)
+            if (mesh && MirrorFlip)
                 copy.Triangles.ForEach(x => { int buf = x.V1; x.V1 = x.V3; x.V3 = buf; });
             
 
@@ -359,14 +358,15 @@ namespace Melvidor.Classic.Data
             copy.UpdateBoundingBox();
 
             // Grounds the copy so its lowest point sits at Z zero.
-            if(copy.MeshMinPoint.Z != 0.0)
+            if(center && copy.MeshMinPoint.Z != 0.0)
             {
               
                 Parallel.ForEach(copy.Vertices, x => { x.Z -= copy.MeshMinPoint.Z; });
             }
             // CenterMesh centres on all three axes, so Z is centred too and the grounding step
             // above is undone unless the box was already centred.
-            copy.CenterMesh();
+            if (center)
+                copy.CenterMesh();
             if (withPosition)
             {
                 // Translation-only matrix built from Move, applied after centring so the copy

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace Melvidor.Classic.Data
+namespace Melvidor.Data
 {
     
 
@@ -165,6 +165,10 @@ namespace Melvidor.Classic.Data
             return new Point3(point._x * scale, point._y * scale, point._z * scale);
         }
     }
+}
+
+namespace Melvidor.Classic.Data
+{
 
     [Serializable]
     [ProtoBuf.ProtoContract]

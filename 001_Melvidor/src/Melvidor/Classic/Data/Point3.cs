@@ -1,10 +1,12 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Geometry.Bounds;
 
-namespace Melvidor.Classic.Data
+namespace Melvidor.Data
 {
     /// <summary>
     ///     Defines a Point3
@@ -15,7 +17,7 @@ namespace Melvidor.Classic.Data
         /// Inverse of ToIntPoint when scale is 10000000. For example, X = 15000000 with that scale
         /// gives 1.5.
         /// </summary>
-        public Point3(Point2D intPt, double scale, double z=0)
+        public Point3(LongPair intPt, double scale, double z=0)
         {
             _x = intPt.X / scale;
             _y = intPt.Y / scale;
@@ -189,6 +191,16 @@ namespace Melvidor.Classic.Data
         public double AngleDegree(Point3 other)
         {
             return Angle(other) * 180 / Math.PI;
+        }
+
+        /// <summary>
+        /// Angle at b from the direction to a to the direction to c, counter-clockwise in the XY
+        /// plane, in [0, 2π).
+        /// </summary>
+        public static double AngleAtPoint(Point3 a, Point3 b, Point3 c)
+        {
+            double angle = Math.Atan2(c.Y - b.Y, c.X - b.X) - Math.Atan2(a.Y - b.Y, a.X - b.X);
+            return angle < 0 ? angle + 2 * Math.PI : angle;
         }
 
         /// <summary>
@@ -390,8 +402,8 @@ namespace Melvidor.Classic.Data
                 if (item.Z > Max_Z)
                     Max_Z = item.Z;
             }
-            MinMax.setMin(new Point3(Min_X, Min_Y, Min_Z));
-            MinMax.setMax(new Point3(Max_X, Max_Y, Max_Z));
+            MinMax.Min = new Point3(Min_X, Min_Y, Min_Z);
+            MinMax.Max = new Point3(Max_X, Max_Y, Max_Z);
             return MinMax;
         }
 
@@ -426,8 +438,8 @@ namespace Melvidor.Classic.Data
                 if (z > Max_Z)
                     Max_Z = z;
             }
-            MinMax.setMin(new Point3(Min_X, Min_Y, Min_Z));
-            MinMax.setMax(new Point3(Max_X, Max_Y, Max_Z));
+            MinMax.Min = new Point3(Min_X, Min_Y, Min_Z);
+            MinMax.Max = new Point3(Max_X, Max_Y, Max_Z);
             return MinMax;
         }
         public Point3 ApplyMatrix4(List<double> e)
@@ -584,11 +596,11 @@ namespace Melvidor.Classic.Data
             return vertices;
         }
 
-        public Point2D ToIntPoint()
+        public LongPair ToIntPoint()
         {
-            // Scales by 10^7 into the Point2D space. Passing 10000000 to the Point2D constructor
+            // Scales by 10^7 into the LongPair space. Passing 10000000 to the LongPair constructor
             // reverses it. Z is dropped.
-            return new Point2D(X * 10000000, Y * 10000000);
+            return new LongPair(X * 10000000, Y * 10000000);
         }
     }
 

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using ELcJaEoqKCc3ESQC2ZE;
+
+namespace q2Y498olAMdW7c1wITg
+{
+    /// <summary>
+    /// A set of paths of the clipping engine, such as the outlines and holes of one layer.
+    /// </summary>
+    public class PolygonSet : List<Polygon2>
+    {
+        public PolygonSet()
+        {
+        }
+
+        public PolygonSet(int capacity) : base(capacity)
+        {
+        }
+
+        public PolygonSet(IEnumerable<Polygon2> paths) : base(paths)
+        {
+        }
+    }
+}
