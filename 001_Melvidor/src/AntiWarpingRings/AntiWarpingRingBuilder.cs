@@ -4,7 +4,7 @@ using ClipOperations;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using ParallelLinqExtensions;
-using PathBuilding;
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 
@@ -90,7 +90,7 @@ namespace AntiWarpingRings
                     var emptySolution = new PolygonSet(0);
                     // With EvenOdd, areas covered by an even number of subjects drop out, so this
                     // is not a plain union where the inputs overlap.
-                    workingModel.Execute(SettingsScope.Union, emptySolution, FillRules.ClipType.EvenOdd);
+                    workingModel.Execute(SettingsScope.Union, emptySolution, PolyFillType.ClipType.EvenOdd);
 
                     var outerRingExtruding = GeometryExtensions.OffsetBy(
                         PolygonExtensions.Buffer(newOnLayer[i - indexDelta], offset, PlateShape.Round),
@@ -107,7 +107,7 @@ namespace AntiWarpingRings
 
                     var clipedRing = new PolygonSet(0);
 
-                    workingModel.Execute(SettingsScope.Difference, clipedRing, FillRules.ClipType.EvenOdd);
+                    workingModel.Execute(SettingsScope.Difference, clipedRing, PolyFillType.ClipType.EvenOdd);
 
                     // The raft is merged into every ring layer. Re-offsetting before and after the
                     // union keeps the contour offset consistent.
@@ -115,7 +115,7 @@ namespace AntiWarpingRings
                         PolygonExtensions.Union(
                             GeometryExtensions.OffsetBy(clipedRing, mClipperOffset, mConfig.SL_ContourOffset, false),
                             mSupportRaft,
-                            FillRules.ClipType.NonZero),
+                            PolyFillType.ClipType.NonZero),
                         mClipperOffset, mConfig.SL_ContourOffset, false);
                 })
                 .ToArray();
@@ -134,7 +134,7 @@ namespace AntiWarpingRings
                             workingModel.AddSubject(resultRing[i - layerIdx]);
                     }
 
-                    workingModel.Execute(SettingsScope.Union, _supportRing, FillRules.ClipType.EvenOdd);
+                    workingModel.Execute(SettingsScope.Union, _supportRing, PolyFillType.ClipType.EvenOdd);
 
                     return _supportRing;
                 })
@@ -169,7 +169,7 @@ namespace AntiWarpingRings
                     PolygonExtensions.Intersect(
                         PolygonExtensions.BufferRound(offsetedModel, width, mClipperOffset),
                         i + 1 < result.Length ? result[i + 1] : null,
-                        FillRules.ClipType.NonZero),
+                        PolyFillType.ClipType.NonZero),
                     mClipperOffset, mConfig.SL_ContourOffset, false);
 
                 // Growing and then shrinking by SS_Flood closes gaps and notches narrower than
@@ -184,11 +184,11 @@ namespace AntiWarpingRings
 
                 // Removes the offset model footprint so the ring never covers the part itself.
                 var supportRing = GeometryExtensions.OffsetBy(
-                    PolygonExtensions.Difference(floodedRing, offsetedModel, FillRules.ClipType.NonZero),
+                    PolygonExtensions.Difference(floodedRing, offsetedModel, PolyFillType.ClipType.NonZero),
                     mClipperOffset, mConfig.SL_ContourOffset, false);
 
                 result[i] = GeometryExtensions.OffsetBy(
-                    PolygonExtensions.Union(supportRing, mSupportRaft, FillRules.ClipType.NonZero),
+                    PolygonExtensions.Union(supportRing, mSupportRaft, PolyFillType.ClipType.NonZero),
                     mClipperOffset, mConfig.SL_ContourOffset, false);
 
             }

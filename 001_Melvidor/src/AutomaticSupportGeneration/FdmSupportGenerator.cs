@@ -1,3 +1,4 @@
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using System;
@@ -84,7 +85,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		PolygonSet[] layerPolys2 = automaticSupportGenerator.MergeLayers(GetOverhangAreas(), bridgesPolys, increaseProgress, cancellationToken, out ring, supportFromPlate);
 		int lastIdx = layerPolys2.Length - 1;
 		// Stacks are seeded from the topmost layer, one stack per disconnected part.
-		List<LayerMerging.LayerStack> supportStructures = layerPolys2[lastIdx].SplitIntoParts().Select((PolygonSet p) => new LayerMerging.LayerStack(new List<LayerData>
+		List<LayerMerging.LayerStack> supportStructures = layerPolys2[lastIdx].SplitIntoPolygons().Select((PolygonSet p) => new LayerMerging.LayerStack(new List<LayerData>
 		{
 			new LayerData(GetLayers()[lastIdx].LayerIndex, GetLayers()[lastIdx].Height, p)
 		})).ToList();
@@ -93,7 +94,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		// outline at layer i+1, and those stacks are folded into one new stack.
 		for (int i = layerPolys2.Length - 2; i >= 0; i--)
 		{
-			foreach (PolygonSet polygon in layerPolys2[i].SplitIntoParts())
+			foreach (PolygonSet polygon in layerPolys2[i].SplitIntoPolygons())
 			{
 				List<LayerMerging.LayerStack> list = supportStructures.Where((LayerMerging.LayerStack s) => s.Polygons.Where((LayerData l) => l.LayerIndex == i + 1).Any((LayerData l) => l.Outline.Union(polygon.Buffer(10000000, PlateShape.Round), PolyFillType.ClipType.NonZero).Any())).ToList();
 				LayerMerging.LayerStack supportStructure = new LayerMerging.LayerStack(new List<LayerData>());
@@ -201,14 +202,14 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 				bottomIndex--;
 			}
 			PolygonSet layerPolygon = new PolygonSet(0);
-			supportBuilder.Execute(ClipType.SettingsScope.Difference, layerPolygon, PolyFillType.ClipType.NonZero);
+			supportBuilder.Execute(Clipping.SettingsScope.Difference, layerPolygon, PolyFillType.ClipType.NonZero);
 			// The model outline is removed so the support does not overlap the part.
 			layerPolygon = layerPolygon.Difference(GetLayers()[layerIndex].Outline, PolyFillType.ClipType.NonZero);
 			layerPolygon = ProcessSupportLayer(layerIndex, ref emptyPolygon, layerPolygon, progress);
 			supportLayers[layerIndex] = new LayerData(layerIndex, GetLayers()[layerIndex].Height, layerPolygon);
 			// Supports holds only the bottoms that start at this layer, not the outline inherited
 			// from above.
-			bottomBuilder.Execute(ClipType.SettingsScope.Difference, supportLayers[layerIndex].Supports, PolyFillType.ClipType.NonZero);
+			bottomBuilder.Execute(Clipping.SettingsScope.Difference, supportLayers[layerIndex].Supports, PolyFillType.ClipType.NonZero);
 			if (cancellationToken.IsCancellationRequested)
 			{
 				throw new OperationCanceledException();
@@ -269,7 +270,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		SetBottomSupports(new List<Melvidor.Support.Fdm.Bottom>[GetOffsetLayers().Length]);
 		for (int i = 0; i < GetOffsetLayers().Length; i++)
 		{
-			GetBottomSupports()[i] = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetOffsetLayers()[i].Outline.SplitIntoParts(), (PolygonSet b) => new Melvidor.Support.Fdm.Bottom(b, GetOffsetLayers()[i].LayerIndex)
+			GetBottomSupports()[i] = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(GetOffsetLayers()[i].Outline.SplitIntoPolygons(), (PolygonSet b) => new Melvidor.Support.Fdm.Bottom(b, GetOffsetLayers()[i].LayerIndex)
 			{
 				IsSelected = false
 			}));

@@ -7,7 +7,6 @@ using Geometry2;
 using Geometry7;
 using LayerVertices;
 using LongGeometry;
-using PathBuilding;
 using PolygonBridging;
 using Polygons;
 using q2Y498olAMdW7c1wITg;
@@ -209,7 +208,7 @@ namespace BridgeInfill{
 			builder.AddOpenPaths(lines);
 			builder.AddClipPaths(area);
 			var clippedLines=new PolygonSet(0);
-			builder.Execute(ClipType.SettingsScope.Intersection,new PolygonSet(0),clippedLines,PolyFillType.ClipType.NonZero);
+			builder.Execute(Clipping.SettingsScope.Intersection,new PolygonSet(0),clippedLines,PolyFillType.ClipType.NonZero);
 			// Sorting clipped pieces by Y keeps neighbouring scan lines consecutive, so gaps
 			// between groups can be detected.
 			var segments=(from clipped in clippedLines select new Segment(clipped.First(),clipped.Last()) into segment orderby segment.StartPoint().Second select segment).ToList();

@@ -13,8 +13,8 @@ using Melvidor.Configuration;
 using IntPoint = LongGeometry.LongPair;
 using ExtrusionType = Printing2.ExtrusionType;
 using JobContext = Context.JobContext;
-using ChainJoinMode = FillRule.ChainJoinMode;
-using ClipJoinType = OffsetJoinType.ClipJoinType;
+using ChainJoinMode = FillKind.ClipFillType;
+using ClipJoinType = JoinKind.JoinKind;
 
 namespace BrimGeneration
 {
@@ -76,13 +76,13 @@ namespace BrimGeneration
 			if (modelPaths != null)
 			{
 				// A NonZero union merges overlapping model and support outlines into one outline.
-				combined_paths = PolygonOffsetter.Union(combined_paths, modelPaths, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
+				combined_paths = PolygonOperations.PolygonExtensions.Union(combined_paths, modelPaths, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
 			}
 			if (supportPaths != null)
 			{
-				combined_paths = PolygonOffsetter.Union(combined_paths, supportPaths, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
+				combined_paths = PolygonOperations.PolygonExtensions.Union(combined_paths, supportPaths, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
 			}
-			PolygonSimplifier.Simplify(PolygonOffsetter.Offset(PolygonOffsetter.Offset(combined_paths, 1e7, ClipJoinType.Miter), -1e7, ClipJoinType.Miter), config.SimplifyPolygonModel * 1e7);
+			PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(combined_paths, 1e7, ClipJoinType.Miter), -1e7, ClipJoinType.Miter), config.SimplifyPolygonModel * 1e7);
 			toolhead.CanExtrude(config.ES_ExtruderNrSupport);
 			// With no loops requested, only the merged outline is written.
 			if (config.BRM_Quantity <= 0)
@@ -95,7 +95,7 @@ namespace BrimGeneration
 			// The first loop sits half an increment further out, e.g. 1 + 0 + 0.4/2 = 1.2 mm, or
 			// 12000000 units.
 			float offset = config.BRM_Offset + GetSettings().ShrinkageCompensation + GetSettings().BRM_Increment / 2f;
-			var starting_paths = PolygonSimplifier.Simplify(PolygonOffsetter.Offset(combined_paths, offset * 1e7, ClipJoinType.Miter), config.SimplifyPolygonModel * 1e7);
+			var starting_paths = PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(combined_paths, offset * 1e7, ClipJoinType.Miter), config.SimplifyPolygonModel * 1e7);
 			brim_paths.Add(starting_paths);
 			// Starts at 1 because the first loop is already added; each loop grows from the
 			// previous one.

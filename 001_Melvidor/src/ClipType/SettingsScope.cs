@@ -1,13 +1,17 @@
-namespace ClipType
+namespace Clipping
 {
     /// <summary>
-    /// It defines how long the previous information should be displayed
+    /// The boolean operation a clipping run performs on its subject and clip paths.
     /// </summary>
     public enum SettingsScope
     {
         /// <summary>
-        /// Next new information will replace the last
+        /// No operation; the run gives no paths.
         /// </summary>
         None = 0x0,
+        Intersection = 0x1,
+        Union = 0x2,
+        Difference = 0x3,
+        Xor = 0x4,
     }
 }

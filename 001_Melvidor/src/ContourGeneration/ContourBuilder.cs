@@ -54,7 +54,7 @@ namespace ContourGeneration
                 fill_result = OffsetCleaner.SimplifyPaths(fill_result, Config.SimplifyDistanceContour*10000000, Config.SL_ContourOffset, false);
                 // Negative deltas shrink the merged outlines by the contour offset plus the nozzle
                 // addition, with a separate amount for holes.
-                fill_result = IntersectionHelper.OffsetPolygons(fill_result, -(Config.SL_ContourOffset + Config.PRINT_NOOZLE_OFFSET_ADD)*10000000, -Config.NozzleOffsetHoleAdd*10000000, JoinKind.Miter);
+                fill_result = IntersectionHelper.OffsetPolygons(fill_result, -(Config.SL_ContourOffset + Config.PRINT_NOOZLE_OFFSET_ADD)*10000000, -Config.NozzleOffsetHoleAdd*10000000, JoinKind.JoinKind.Miter);
                 fill_result = OffsetCleaner.SimplifyPaths(fill_result, Config.SimplifyDistanceContour*10000000, Config.SL_ContourOffset, false);
             }
             // The clipper still holds the earlier subject paths; clearing it keeps them out of the

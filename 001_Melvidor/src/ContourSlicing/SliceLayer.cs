@@ -347,13 +347,13 @@ namespace ContourSlicing
                             -GetLayerSettings().SL_ContourOffset * 1e+07f,
                             PlateShape.Miter
                         ),
-                        ClipType.Union
+                        ClipType.NonZero
                     );
                 }
 
                 tempPolygon = GeometryExtensions.Smooth(tempPolygon, GetLayerSettings().SimplifyPolygonModel * 1e+07f);
                 // The buffer region is the smoothed area minus the cut wedges.
-                region.SetBufferRegion(PolygonOps.Difference(tempPolygon, region.GetTrimRegion(), ClipType.Union));
+                region.SetBufferRegion(PolygonOps.Difference(tempPolygon, region.GetTrimRegion(), ClipType.NonZero));
 
                 PolygonSet outerLineContourCopy = PolygonTools.CopyPaths(region.GetTrimRegion());
 
@@ -379,7 +379,7 @@ namespace ContourSlicing
                     outerLineContourCopy = PolygonOps.Buffer(outerLineContourCopy, contourOffset, PlateShape.Miter);
                     contourOffset = microMeter;
 
-                    PolygonSet polygon = GeometryExtensions.Smooth(PolygonOps.SmoothCorners(PolygonOps.Difference(PolygonTools.SmoothOffset(tempPolygon, halfLineWidth), outerLineContourCopy, ClipType.Union), 0.001), GetLayerSettings().SimplifyPolygonModel * 1e+07f);
+                    PolygonSet polygon = GeometryExtensions.Smooth(PolygonOps.SmoothCorners(PolygonOps.Difference(PolygonTools.SmoothOffset(tempPolygon, halfLineWidth), outerLineContourCopy, ClipType.NonZero), 0.001), GetLayerSettings().SimplifyPolygonModel * 1e+07f);
                     // Only the first inner contour is kept in polygonTemp for the bridge extension
                     // below.
                     if (polygonTemp == null)
@@ -411,23 +411,23 @@ namespace ContourSlicing
 
                 // This ring lies between the contour-offset outline and the first inner contour.
                 // It is added to every active bridge area further down.
-                PolygonSet translatedPolygon = PolygonOps.Difference(PolygonOps.Buffer(region.GetAllContourPoints(), -GetLayerSettings().SL_ContourOffset * 1e+07f, PlateShape.Miter), PolygonOps.Buffer(polygonTemp, -GetLayerSettings().SL_InnerContourOffset / 2.0 * 10000000, PlateShape.Miter), ClipType.Union);
+                PolygonSet translatedPolygon = PolygonOps.Difference(PolygonOps.Buffer(region.GetAllContourPoints(), -GetLayerSettings().SL_ContourOffset * 1e+07f, PlateShape.Miter), PolygonOps.Buffer(polygonTemp, -GetLayerSettings().SL_InnerContourOffset / 2.0 * 10000000, PlateShape.Miter), ClipType.NonZero);
 
                 foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.MVURmRo5F0))
                 {
                     PolygonSet expolygonFill = PolygonTools.OffsetAndSimplify(
-                        PolygonOps.Difference(tempPolygon, bridgeData.rK6RYa1OUp, ClipType.Union),
+                        PolygonOps.Difference(tempPolygon, bridgeData.rK6RYa1OUp, ClipType.NonZero),
                         GetLayerSettings().BR_InfillIncrement,
                         GetLayerSettings().SimplifyPolygonModel * 1e+07f);
 
                     PolygonOps.Union(PolygonOps.Buffer(bridgeData.rK6RYa1OUp,
                         GetLayerSettings().BR_InfillIncrement * 1e+07f, PlateShape.Miter),
                         expolygonFill,
-                        ClipType.Union
+                        ClipType.NonZero
                     );
 
                     bridgeData.rK6RYa1OUp = PolygonOps.Union(
-                        bridgeData.rK6RYa1OUp, translatedPolygon, ClipType.Union
+                        bridgeData.rK6RYa1OUp, translatedPolygon, ClipType.NonZero
                         );
                 }
             }

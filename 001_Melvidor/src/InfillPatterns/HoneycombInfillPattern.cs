@@ -3,8 +3,7 @@ using ListComparison2;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Geometry2;
-using static OffsetOps;
+using Geometry2;
 using static QueueSlots;
 
 namespace InfillPatterns
@@ -52,7 +51,7 @@ namespace InfillPatterns
             this.LayerPaths = new List<LongPair>[]
             {
                 this.Outline,
-                RotateToStartPoint(PathOffsetter.BnOmphQsFVI(this.Outline, -dX, JoinKind.JoinKind.Miter)[0], this.Outline)
+                RotateToStartPoint(PolygonOperations.PolygonExtensions.OffsetPath(this.Outline, -dX, JoinKind.JoinKind.Miter)[0], this.Outline)
             };
         }
 

@@ -1,3 +1,4 @@
+using Clipping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -468,7 +469,7 @@ public class InfillGenerator
 		var builder = new PathBuilder();
 		builder.AddSubject(lines);
 		builder.AddClip(contours);
-		builder.Execute(ClipType.SettingsScope.Union, new PolygonSet(0), emptyPolygon, PolyFillType.ClipType.NonZero);
+		builder.Execute(Clipping.SettingsScope.Union, new PolygonSet(0), emptyPolygon, PolyFillType.ClipType.NonZero);
 		var list = new List<ContourEdge>();
 		foreach (var item in emptyPolygon)
 		{

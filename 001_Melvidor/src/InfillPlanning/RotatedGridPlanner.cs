@@ -1,9 +1,12 @@
+using Geometry2;
+using ClipKind;
+using PolyKind;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Classic.Configuration;
 using IntPoint = LongGeometry.LongPair;
-using ChainJoinMode = FillRule.ChainJoinMode;
+using ChainJoinMode = FillKind.ClipFillType;
 
 namespace InfillPlanning
 {
@@ -88,11 +91,11 @@ namespace InfillPlanning
 
             // Cells repeat where segments share them. The non-zero union merges repeated and
             // neighbouring cells into solid regions.
-            var clipper = new ChainCombiner(0);
+            var clipper = new PolygonClipper(0);
             foreach (List<IntPoint> triangle in lines)
-                clipper.AddPath(triangle, ChainDirection.ptClip, true);
+                clipper.AddPath(triangle, PolyType.Clip, true);
 
-            clipper.Execute(ChainEnd.ctUnion, output, ChainJoinMode.pftNonZero, ChainJoinMode.pftNonZero);
+            clipper.Execute(ClipOperation.Union, output, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
 
             return output;
         }

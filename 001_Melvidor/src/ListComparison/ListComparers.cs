@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Flattening;
 using Melvidor.Data;
+using Geometry2;
 using Pt = LongGeometry.LongPair;
 
 namespace ListComparison
@@ -204,11 +205,11 @@ namespace ListComparison
 
             // The bounding box of each edge is computed once, so most edge pairs can be rejected
             // before the exact intersection test.
-            var bounds = a.Select((p, i) => new EdgeBounds<long, long, long, long>(
-                Math.Min(p.X, a[(i + 1) % a.Count].X),
-                Math.Max(p.X, a[(i + 1) % a.Count].X),
-                Math.Min(p.Y, a[(i + 1) % a.Count].Y),
-                Math.Max(p.Y, a[(i + 1) % a.Count].Y))).ToArray();
+            var bounds = a.Select((p, i) => new {
+                MinX = Math.Min(p.X, a[(i + 1) % a.Count].X),
+                MaxX = Math.Max(p.X, a[(i + 1) % a.Count].X),
+                MinY = Math.Min(p.Y, a[(i + 1) % a.Count].Y),
+                MaxY = Math.Max(p.Y, a[(i + 1) % a.Count].Y) }).ToArray();
 
             for (int i = 0; i < a.Count; ++i)
             {
@@ -281,8 +282,8 @@ namespace ListComparison
         public static void UnionPolygonsInto(this List<List<Pt>> a, PolyTree polyTree)
         {
             var clipper = new PolygonClipper(0);
-            clipper.xpFmgRU3xKB(a, PolyKind.PolyType.ptSubject, true);
-            clipper.HNjmHTae5DG(ClipKind.ClipOperation.ctDifference, polyTree, FillKind.ClipFillType.pftEvenOdd);
+            clipper.AddPaths(a, PolyKind.PolyType.Subject, true);
+            clipper.HNjmHTae5DG(ClipKind.ClipOperation.Difference, polyTree, FillKind.ClipFillType.EvenOdd);
         }
 
         public static PolyTree UnionToPolyTree(this List<List<Pt>> a)
@@ -370,7 +371,7 @@ namespace ListComparison
 
         public static List<List<Pt>> ToPaths(this PolyTree a)
         {
-            return PolygonClipper.YX2mhUyh2lv(a);
+            return PolygonClipper.PolyTreeToPaths(a);
         }
 
         /// <summary>
@@ -382,12 +383,12 @@ namespace ListComparison
             var output = new List<List<List<Pt>>>();
             var groups = new Dictionary<List<Pt>, List<List<Pt>>>();
 
-            for (var node = a.nLcmxf3Y3WR(); node != null; node = node.sdJmxwMb73n())
+            for (var node = a.GetFirst(); node != null; node = node.GetNext())
             {
                 if (node.z0tmxlCVB5Y())
-                    groups[node.biBmx01K07o().YpemxERrFbQ()].Add(node.YpemxERrFbQ());
+                    groups[node.biBmx01K07o().GetContour()].Add(node.GetContour());
                 else
-                    groups.Add(node.YpemxERrFbQ(), new List<List<Pt>>());
+                    groups.Add(node.GetContour(), new List<List<Pt>>());
             }
 
             foreach (var group in groups)
@@ -410,21 +411,21 @@ namespace ListComparison
         {
             var groups = new Dictionary<List<Pt>, List<List<Pt>>>();
 
-            for (var node = a.nLcmxf3Y3WR(); node != null; node = node.sdJmxwMb73n())
+            for (var node = a.GetFirst(); node != null; node = node.GetNext())
             {
                 if (node.z0tmxlCVB5Y())
                 {
-                    if (PolygonClipper.Orientation(node.YpemxERrFbQ()))
-                        node.YpemxERrFbQ().Reverse();
+                    if (PolygonClipper.Orientation(node.GetContour()))
+                        node.GetContour().Reverse();
 
-                    groups[node.biBmx01K07o().YpemxERrFbQ()].Add(node.YpemxERrFbQ());
+                    groups[node.biBmx01K07o().GetContour()].Add(node.GetContour());
                 }
                 else
                 {
-                    if (!PolygonClipper.Orientation(node.YpemxERrFbQ()))
-                        node.YpemxERrFbQ().Reverse();
+                    if (!PolygonClipper.Orientation(node.GetContour()))
+                        node.GetContour().Reverse();
 
-                    groups.Add(node.YpemxERrFbQ(), new List<List<Pt>>());
+                    groups.Add(node.GetContour(), new List<List<Pt>>());
                 }
             }
 
@@ -439,7 +440,7 @@ namespace ListComparison
 
         public static List<List<Pt>> Simplify(this List<List<Pt>> a)
         {
-            return PolygonClipper.V4Hmh3VjYlG(a, FillKind.ClipFillType.pftEvenOdd);
+            return PolygonClipper.SimplifyPolygons(a, FillKind.ClipFillType.EvenOdd);
         }
 
         public static double Area(this List<List<Pt>> instance)
@@ -688,11 +689,11 @@ namespace ListComparison
 
         public static IEnumerable<PolyNode> EnumeratePolyNodes(this PolyTree polyTree)
         {
-            var node = polyTree.nLcmxf3Y3WR();
+            var node = polyTree.GetFirst();
             while (node != null)
             {
                 yield return node;
-                node = node.sdJmxwMb73n();
+                node = node.GetNext();
             }
         }
 

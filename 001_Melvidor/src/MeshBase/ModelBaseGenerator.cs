@@ -69,7 +69,7 @@ namespace MeshBase
 
             // Grows the outline by 2 units (2e7 scaled) and keeps only the first polygon returned;
             // any others are dropped.
-            boundary = PolygonOffsetter.Offset(boundary, 2e7, 5000.0).First();
+            boundary = PolygonOperations.PolygonExtensions.OffsetPaths(boundary, 2e7, 5000.0).First();
             boundary = PolygonSimplifier.SmoothContour(boundary, 100000.0, 100000.0, false);
             // Circular moving average over 2t + 1 = 7 points. Integer division truncates.
             int t = 3;
@@ -486,7 +486,7 @@ namespace MeshBase
                     }
                 }
 
-                hollowPolygons = PolygonOffsetter.Offset(boundary, -wallThickness * 1e7, 500000.0);
+                hollowPolygons = PolygonOperations.PolygonExtensions.OffsetPaths(boundary, -wallThickness * 1e7, 500000.0);
 
                 // Clears cells outside the hollow polygons. Each cell appears once in grids, so
                 // the writes don't overlap.

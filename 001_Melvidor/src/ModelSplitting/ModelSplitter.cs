@@ -1,3 +1,4 @@
+using Clipping;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -337,16 +338,16 @@ namespace ModelSplitting
                     value2 = list.First()[0].Z;
                 }
                 PathBuilder pathBuilder = new PathBuilder();
-                pathBuilder.lKU4tUnFryQ(true);
+                pathBuilder.SetPreserveCollinear(true);
                 foreach (List<Point3> item in list)
                 {
                     Polygon2 path = ToPolygon(item, axis);
-                    pathBuilder.mU44AFVwKE9(path);
+                    pathBuilder.AddSubject(path);
                 }
                 ClipResultTree solution = new ClipResultTree();
                 // Xor with even-odd filling makes nested loops into holes. A loop inside an outer
                 // outline is subtracted, so a hollow section gets a ring-shaped cap.
-                pathBuilder.BJC4ZC85Rft(ClipType.SettingsScope.Xor, solution, PolyFillType.ClipType.EvenOdd);
+                pathBuilder.Execute(Clipping.SettingsScope.Xor, solution, PolyFillType.ClipType.EvenOdd);
                 foreach (PolygonSet item2 in PolygonExtensions.FlattenTree(solution))
                 {
                     Polygon2 firstOrDefault = item2?.FirstOrDefault();

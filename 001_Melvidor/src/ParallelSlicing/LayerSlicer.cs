@@ -110,7 +110,7 @@ public class LayerSlicer : LayoutCalculatorBase, IJobCancellation
                 PolygonSet temp = new PolygonSet(0);
                 PathBuilder builder = new PathBuilder();
                 builder.AddPaths(platform3);
-                builder.Execute(ClipType.SettingsScope.Difference, temp, PolyFillType.ClipType.NonZero);
+                builder.Execute(Clipping.SettingsScope.Difference, temp, PolyFillType.ClipType.NonZero);
                 temp = Geometry.Polygons.PolygonExtensions.Union(temp, platform, PolyFillType.ClipType.NonZero);
 
                 tempList.Remove(platform3);

@@ -1,3 +1,4 @@
+using Clipping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -236,13 +237,13 @@ namespace PathOffset
                 clippedRegion = new PolygonSet(0);
                 // Positive fill keeps only areas with positive winding, so overlapping pieces of
                 // one island merge into a single outline.
-                contour.Execute(ClipType.SettingsScope.Union, clippedRegion, PolyFillType.ClipType.Positive);
+                contour.Execute(Clipping.SettingsScope.Union, clippedRegion, PolyFillType.ClipType.Positive);
                 clippedRegion = PolygonGeometry.PolygonExtensions.RemoveClosePointsFromPaths(clippedRegion, 1e12);
                 allContours.AddPaths(clippedRegion);
             }
             var buffer = new PolygonSet(0);
 
-            allContours.Execute(ClipType.SettingsScope.Union, buffer, PolyFillType.ClipType.Positive);
+            allContours.Execute(Clipping.SettingsScope.Union, buffer, PolyFillType.ClipType.Positive);
 
             // The random-offset margin added during propagation is removed here with a round
             // inward buffer of the same scaled amount.

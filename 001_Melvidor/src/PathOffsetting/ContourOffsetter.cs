@@ -4,7 +4,7 @@ using Geometry.Algorithms;
 using Geometry.Polygons;
 using Geometry.Rays;
 using H0Bfj0mVdayEkMqUYOd;
-using Mb3AZenB50T02tuYViP;
+using PolyFillType;
 using MicDnmBWjGOxYiBxdCm;
 using PathOffsetting2;
 using Printing.Enums;
@@ -35,7 +35,7 @@ namespace PathOffsetting
             var originalAlignmentPaths = PrepareSnakePolygons(PolygonExtensions.Union(PolygonExtensions.Buffer(userPath1,
                         1.5e+07, PlateShape.Miter),
                          highPath2,
-                         ClipType.Union));
+                         ClipType.NonZero));
             var thickWidthAlignmentPaths = new List<List<ValuedSegment>>();
             foreach (var path in originalAlignmentPaths)
             {

@@ -1,3 +1,4 @@
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using System;

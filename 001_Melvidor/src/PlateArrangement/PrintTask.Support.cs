@@ -1,3 +1,4 @@
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using System;
 using System.Collections.Generic;
@@ -130,7 +131,7 @@ namespace PlateArrangement
                 areas.ToList().ForEach(area => clipper.AddPath(area));
                 // Fills raftArea, which CreateRaftLayer returns, from the first-layer areas of all
                 // plates.
-                clipper.Execute(ClipType.SettingsScope.Difference, raftArea, PolyFillType.ClipType.EvenOdd);
+                clipper.Execute(Clipping.SettingsScope.Difference, raftArea, PolyFillType.ClipType.EvenOdd);
 
                 // One slice thickness in machine Z units. It is both the first bucket top and the
                 // step between buckets.
@@ -307,7 +308,7 @@ namespace PlateArrangement
             foreach (PolygonSet area in areas)
                 builder.AddPath(area);
             var result = new PolygonSet(0);
-            builder.Execute(ClipType.SettingsScope.Difference, result, PolyFillType.ClipType.EvenOdd);
+            builder.Execute(Clipping.SettingsScope.Difference, result, PolyFillType.ClipType.EvenOdd);
             return result;
         }
 

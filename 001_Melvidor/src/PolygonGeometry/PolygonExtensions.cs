@@ -1,3 +1,5 @@
+using PolyFillType;
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using System;
@@ -5,6 +7,7 @@ using System.Linq;
 using System.Collections.Generic;
 using LibTessDotNet.Double;
 using LongGeometry;
+using StringResources;
 using Melvidor.Data;
 
 namespace PolygonGeometry
@@ -161,7 +164,7 @@ namespace PolygonGeometry
 
             // Each edge's bounding box is built once, so the inner loop can skip pairs that cannot
             // touch before running the costly intersection.
-            BoundingBox<long, long, long, long>[] rectangles = polygon.Select((p, i) => new BoundingBox<long, long, long, long>(Math.Min(p.First, polygon[(i + 1) % polygon.Count].First), Math.Max(p.First, polygon[(i + 1) % polygon.Count].First), Math.Min(p.Second, polygon[(i + 1) % polygon.Count].Second), Math.Max(p.Second, polygon[(i + 1) % polygon.Count].Second))).ToArray();
+            var rectangles = polygon.Select((p, i) => new { MinX = Math.Min(p.First, polygon[(i + 1) % polygon.Count].First), MaxX = Math.Max(p.First, polygon[(i + 1) % polygon.Count].First), MinY = Math.Min(p.Second, polygon[(i + 1) % polygon.Count].Second), MaxY = Math.Max(p.Second, polygon[(i + 1) % polygon.Count].Second) }).ToArray();
 
             for (int i = 0; i < polygon.Count; i++)
             {
@@ -558,7 +561,7 @@ namespace PolygonGeometry
                 {
                     Geometry7.Segment seg = new Geometry7.Segment(midPoint, point);
                     seg.SetLength(distance - sum);
-                    midPoint = seg.EndPoint();
+                    midPoint = seg.EndPoint;
                 }
                 else
                     midPoint = point;
@@ -573,7 +576,7 @@ namespace PolygonGeometry
                 {
                     Geometry7.Segment seg2 = new Geometry7.Segment(upperBound, point2);
                     seg2.SetLength(distance - sum);
-                    upperBound = seg2.EndPoint();
+                    upperBound = seg2.EndPoint;
                 }
                 else
                     upperBound = point2;
@@ -906,10 +909,10 @@ namespace PolygonGeometry
                         // Cuts the edge that passes the target. For example, with edges of 10 and
                         // 10 and a target of 15, the second edge is cut to 5.
                         segment.SetLength(distance - (currentDistance - howFarToGo));
-                        if (add && !polygon.Contains(segment.EndPoint()))
-                            polygon.Insert((i + 1) % polygon.Count, segment.EndPoint());
+                        if (add && !polygon.Contains(segment.EndPoint))
+                            polygon.Insert((i + 1) % polygon.Count, segment.EndPoint);
 
-                        return segment.EndPoint();
+                        return segment.EndPoint;
                     }
                 }
             }
@@ -932,9 +935,9 @@ namespace PolygonGeometry
                     if (currentDistance < howFarToGo)
                     {
                         segment.SetLength(distance - (howFarToGo - currentDistance));
-                            if (add && !polygon.Contains(segment.EndPoint()))
-                                polygon.Insert(i, segment.EndPoint());
-                        return segment.EndPoint();
+                            if (add && !polygon.Contains(segment.EndPoint))
+                                polygon.Insert(i, segment.EndPoint);
+                        return segment.EndPoint;
                     }
                 }
             }
@@ -1307,10 +1310,10 @@ namespace PolygonGeometry
                         List<double> distanceCandidates = new List<double>()
                         {
                             ((checkIntersections && segment.Intersect(segmentOther, 10000) != null) ? 0 : double.MaxValue),
-                            segment.DistanceToPoint(segmentOther.StartPoint()),
-                            segment.DistanceToPoint(segmentOther.EndPoint()),
-                            segmentOther.DistanceToPoint(segment.StartPoint()),
-                            segmentOther.DistanceToPoint(segment.EndPoint())
+                            segment.DistanceToPoint(segmentOther.StartPoint),
+                            segment.DistanceToPoint(segmentOther.EndPoint),
+                            segmentOther.DistanceToPoint(segment.StartPoint),
+                            segmentOther.DistanceToPoint(segment.EndPoint)
                         };
                         return distanceCandidates.Min();
                         })).Min();
@@ -1321,7 +1324,7 @@ namespace PolygonGeometry
             var minValue = ParallelLinqExtensions.ParallelQueryExtensions.AsParallelWithOptionalOrdering(a.AllSegments(true), false).Select(segment => 
             {
                 LongPair intPoint;
-                return new DistancePoint<double, LongPair>(segment.DistanceToPointWithClosest(b, out intPoint), intPoint);
+                return new { Distance = segment.DistanceToPointWithClosest(b, out intPoint), Point = intPoint };
             }).MinBy(d => d.Distance);
             c = minValue.Point;
             return minValue.Distance;

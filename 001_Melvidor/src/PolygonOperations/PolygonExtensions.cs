@@ -1,6 +1,8 @@
+using ClipKind;
+using PolyKind;
 using LongGeometry;
-using FillRule;
-using OffsetJoinType;
+using ChainJoinMode = FillKind.ClipFillType;
+using ClipJoinType = JoinKind.JoinKind;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,42 +12,42 @@ namespace PolygonOperations {
 	public static class PolygonExtensions {
 		public static List<List<LongPair>> Union(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();
-			var clipper = new ChainCombiner(0);
-			clipper.AddPaths(subject, ChainDirection.Subject, true);
+			var clipper = new PolygonClipper(0);
+			clipper.AddPaths(subject, PolyType.Subject, true);
 			// A null clip is skipped, so the result is the subject merged with itself under
 			// subjectFill.
 			if(clip!=null )
-				clipper.AddPaths(clip, ChainDirection.Clip, true);
-			clipper.Execute(ChainEnd.Union, solution, subjectFill, clipFill);
+				clipper.AddPaths(clip, PolyType.Clip, true);
+			clipper.Execute(ClipOperation.Union, solution, subjectFill, clipFill);
 			return solution;
 		}
 		
 		public static List<List<LongPair>> UnionAll(this List<List<LongPair>> subject, params List<List<LongPair>>[] other) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();
-			var clipper = new ChainCombiner(0);
-			clipper.AddPaths(subject, ChainDirection.Subject, true);
+			var clipper = new PolygonClipper(0);
+			clipper.AddPaths(subject, PolyType.Subject, true);
 			foreach (var polygon in other) {
-				clipper.AddPaths(polygon, ChainDirection.Clip, true);
+				clipper.AddPaths(polygon, PolyType.Clip, true);
 			}
-			clipper.Execute(ChainEnd.Union, solution, default(ChainJoinMode), default(ChainJoinMode));
+			clipper.Execute(ClipOperation.Union, solution, default(ChainJoinMode), default(ChainJoinMode));
 			return solution;
 		}
 
 		public static List<List<LongPair>> Intersect(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();
-			var clipper = new ChainCombiner(0);
-			clipper.AddPaths(subject, ChainDirection.Subject, true);
-			clipper.AddPaths(clip, ChainDirection.Clip, true);
-			clipper.Execute(ChainEnd.Intersection, solution, subjectFill, clipFill);
+			var clipper = new PolygonClipper(0);
+			clipper.AddPaths(subject, PolyType.Subject, true);
+			clipper.AddPaths(clip, PolyType.Clip, true);
+			clipper.Execute(ClipOperation.Intersection, solution, subjectFill, clipFill);
 			return solution;
 		}
 
 		public static List<List<LongPair>> Difference(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();
-			var clipper = new ChainCombiner(0);
-			clipper.AddPaths(subject, ChainDirection.Subject, true);
-			clipper.AddPaths(clip, ChainDirection.Clip, true);
-			clipper.Execute(ChainEnd.Difference, solution, subjectFill, clipFill);
+			var clipper = new PolygonClipper(0);
+			clipper.AddPaths(subject, PolyType.Subject, true);
+			clipper.AddPaths(clip, PolyType.Clip, true);
+			clipper.Execute(ClipOperation.Difference, solution, subjectFill, clipFill);
 			return solution;
 		}
 
@@ -55,28 +57,28 @@ namespace PolygonOperations {
 		/// </summary>
 		public static List<List<LongPair>> DifferenceAll(this List<List<LongPair>> subject, params List<List<LongPair>>[] other) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();
-			var clipper = new ChainCombiner(0);
-			clipper.AddPaths(subject, ChainDirection.Subject, true);
+			var clipper = new PolygonClipper(0);
+			clipper.AddPaths(subject, PolyType.Subject, true);
 			foreach (var polygon in other) {
-				clipper.AddPaths(polygon, ChainDirection.Clip, true);
+				clipper.AddPaths(polygon, PolyType.Clip, true);
 			}
-			clipper.Execute(ChainEnd.Difference, solution, default(ChainJoinMode), default(ChainJoinMode));
+			clipper.Execute(ClipOperation.Difference, solution, default(ChainJoinMode), default(ChainJoinMode));
 			return solution;
 		}
 
 		public static List<List<LongPair>> Xor(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();
-			var clipper = new ChainCombiner(0);
-			clipper.AddPaths(subject, ChainDirection.Subject, true);
-			clipper.AddPaths(clip, ChainDirection.Clip, true);
-			clipper.Execute(ChainEnd.Xor, solution, subjectFill, clipFill);
+			var clipper = new PolygonClipper(0);
+			clipper.AddPaths(subject, PolyType.Subject, true);
+			clipper.AddPaths(clip, PolyType.Clip, true);
+			clipper.Execute(ClipOperation.Xor, solution, subjectFill, clipFill);
 			return solution;
 		}
 
 		/// <summary>
 		/// Offset
 		/// </summary>
-		public static List<List<LongPair>> OffsetPaths(this List<List<LongPair>> paths, double delta, ClipJoinType joinType = ClipJoinType.RoundStepping) {
+		public static List<List<LongPair>> OffsetPaths(this List<List<LongPair>> paths, double delta, ClipJoinType joinType = ClipJoinType.Round) {
 			var solution = new List<List<LongPair>>();
 			if (!paths.Any()) return solution;
 			// A zero offset returns new lists rather than the input lists, so callers can edit the
@@ -169,7 +171,7 @@ namespace PolygonOperations {
 			vertices.Add(currOffset.GetEnd());
 		}
 		
-		public static List<List<LongPair>> OffsetPath(this List<LongPair> path, double delta, ClipJoinType joinType = ClipJoinType.RoundStepping) {
+		public static List<List<LongPair>> OffsetPath(this List<LongPair> path, double delta, ClipJoinType joinType = ClipJoinType.Round) {
 			var result = new List<List<LongPair>>() {
 				new List<LongPair>(path)
 			};
@@ -181,7 +183,7 @@ namespace PolygonOperations {
 			return result;
 		}
 		
-		public static List<List<LongPair>> OffsetTree(this List<List<LongPair>> paths, double stepChistiny, double stepVstavki, ClipJoinType joinType = ClipJoinType.RoundStepping) {
+		public static List<List<LongPair>> OffsetTree(this List<List<LongPair>> paths, double stepChistiny, double stepVstavki, ClipJoinType joinType = ClipJoinType.Round) {
 			//groupBy Hole
 			var dict = new Dictionary<List<LongPair>, List<List<LongPair>>>();
 			// Each outer contour is keyed by its list with its holes as the value. A hole's parent
@@ -194,7 +196,7 @@ namespace PolygonOperations {
 				}
 			}
 			
-			var clipper = new ChainCombiner(0);
+			var clipper = new PolygonClipper(0);
 			foreach (var hole in dict) {
 				// The outer contour is grown by stepChistiny and its holes are shrunk by
 				// stepVstavki. The shrunk holes are cut out, and the final union merges pieces
@@ -203,18 +205,18 @@ namespace PolygonOperations {
 				var contentVstavka = hole.Value.OffsetPaths(-stepVstavki, joinType); //InnerPolyTree
 				
 				var outerVstavka = polyTreeShistina.Difference(contentVstavka); //OuterPoly reduced by Vstavka
-				clipper.AddPaths(outerVstavka, ChainDirection.Subject, true);
+				clipper.AddPaths(outerVstavka, PolyType.Subject, true);
 			}
 			
 			var solution = new List<List<LongPair>>();
-			clipper.Execute(ChainEnd.Union, solution, default(ChainJoinMode));
+			clipper.Execute(ClipOperation.Union, solution, default(ChainJoinMode));
 			return solution;
 		}
 
 		public static void RemoveSmallPolygons(this List<List<LongPair>> paths, double minimalArea) {
 			// The absolute area is used, so holes are tested like outers, and an area exactly
 			// equal to minimalArea is removed too.
-			paths.RemoveAll(cp => Math.Abs(ChainCombiner.Area(cp)) <= minimalArea);
+			paths.RemoveAll(cp => Math.Abs(PolygonClipper.Area(cp)) <= minimalArea);
 		}
 		
 		public static void RemoveTinyNodes(this List<List<LongPair>> paths, double minimalArea) {

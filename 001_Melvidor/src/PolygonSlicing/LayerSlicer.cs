@@ -1,11 +1,9 @@
-using ClipType;
 using Clipping;
 using Coordinates;
 using Geometry.Extensions2;
 using LayerModel;
 using LongGeometry;
 using Meshing;
-using PathBuilding;
 using PolygonGeometry;
 using q2Y498olAMdW7c1wITg;
 using Segments;
@@ -54,17 +52,17 @@ namespace PolygonSlicing
             var simpleLayer = new PolygonSet(0);
             if (topLayer)
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.ClosedLine, simpleLayer, PolyFillType.ClipType.EvenOdd);
+                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, simpleLayer, PolyFillType.ClipType.EvenOdd);
             }
             else
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.ClosedPolygon, simpleLayer, PolyFillType.ClipType.EvenOdd);
+                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, simpleLayer, PolyFillType.ClipType.EvenOdd);
             }
             simplifiedLayer.Clear();
             simplifiedLayer.Add(simpleLayer);
             // A second EvenOdd pass over the first result always runs as closed polygons,
             // whichever mode the first pass used.
-            simplifiedLayer.GenerateXYOffset(SettingsScope.ClosedPolygon, simpleLayer, PolyFillType.ClipType.EvenOdd);
+            simplifiedLayer.GenerateXYOffset(SettingsScope.Union, simpleLayer, PolyFillType.ClipType.EvenOdd);
 
             return new LayerData(layerNumber, z, simpleLayer);
         }
@@ -88,11 +86,11 @@ namespace PolygonSlicing
 			simplifiedLayer.Add(layer);
             if (!reverseOrientation)
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.ClosedLine, layer, PolyFillType.ClipType.EvenOdd);
+                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, layer, PolyFillType.ClipType.EvenOdd);
             }
             else
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.ClosedPolygon, layer, PolyFillType.ClipType.NonZero);
+                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, layer, PolyFillType.ClipType.NonZero);
             }
 			return layer;
         }

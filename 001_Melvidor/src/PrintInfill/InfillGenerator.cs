@@ -225,7 +225,7 @@ namespace PrintInfill
 				// On any failure the area is shrunk by VS_Old_Offset (scaled by 1e7) and filled
 				// with the error role. The result is appended to the perimeter groups, and
 				// paths.Fill keeps its earlier value.
-				paths.GetPerimeterGroups().AddRange(filter.Fill(Geometry.Polygons.PolygonExtensions.Buffer(paths.GetSecondaryPaths(), -GetLayerSettings().VS_Old_Offset * 1e+07f, Printing.Plates.PlateShape.Difference), angle));
+				paths.GetPerimeterGroups().AddRange(filter.Fill(Geometry.Polygons.PolygonExtensions.Buffer(paths.GetSecondaryPaths(), -GetLayerSettings().VS_Old_Offset * 1e+07f, Printing.Plates.PlateShape.Miter), angle));
 			}
 		}
 
@@ -351,7 +351,7 @@ namespace PrintInfill
 						// Each new rectangle is unioned into the dead zone, so overlapping bridge
 						// pieces merge instead of stacking duplicate polygons; deadZone is
 						// reassigned, hence the ref parameter.
-						deadZone = Geometry.Polygons.PolygonExtensions.Intersect(deadZone, new PolygonSet(0) { hole }, PolyFillType.ClipType.Union);
+						deadZone = Geometry.Polygons.PolygonExtensions.Intersect(deadZone, new PolygonSet(0) { hole }, PolyFillType.ClipType.NonZero);
 					}
 				}
 			}

@@ -30,7 +30,7 @@ namespace PrintPathPlanning
             LongPair lastpoint = cendroid?.ToIntPoint() ?? new LongPair(0L, 0L);
             // Outlines are pushed out by 2e7 integer units, which is 2 units at this scale; each
             // non-empty result is closed by repeating its first point.
-            IntPolygons ColsePolygons = PathOffsetter.Offset(segments, 2e7, JoinKind.Miter);
+            IntPolygons ColsePolygons = PolygonOperations.PolygonExtensions.OffsetPaths(segments, 2e7, JoinKind.JoinKind.Miter);
             foreach (var poly in ColsePolygons.Where(p => p != null && p.Any()))
             {
                 poly.Add(poly.First());

@@ -1,3 +1,5 @@
+using ClipKind;
+using PolyKind;
 using LongGeometry;
 using System;
 using System.Collections.Generic;
@@ -6,13 +8,13 @@ using Am3lfQFmFe7otaQdMTZ;
 using BjMbgwFBLoGJagnSdkB;
 using DQsPYmXQE37lksIWcyY;
 using fyBTA3HSDZ6rDuQwSVV;
-using FillRule;
+using ChainJoinMode = FillKind.ClipFillType;
 using Geometry2;
 using gTyERfHfY8rOV7FOPPs;
 using InfillLayers;
 using LdLcGA0BgiPa3y8Nhog;
 using LR33xURfNL2Eg9gnmSg;
-using OffsetJoinType;
+using ClipJoinType = JoinKind.JoinKind;
 using PolygonOperations;
 using Melvidor.Classic.Configuration;
 using ugBKFmXaYdWwo62frqS;
@@ -55,10 +57,10 @@ namespace RaftGeneration
       double limit = 2e6;
       List<List<LongPair>> offsetPaths = new List<List<LongPair>>();
       OffsetEngine offsetter = new OffsetEngine(limit, limit);
-      offsetter.VmqreblOWv5(outlines, joinType, PathFlag.ClosedPolygon);
+      offsetter.AddPaths(outlines, joinType, PathFlag.ClosedPolygon);
       // Config lengths are scaled by 1e7 to integer coordinates, so an offset of 0.5 becomes
       // 5,000,000.
-      offsetter.cJlreJuKdNJ(ref offsetPaths, contourOffset * 1e7);
+      offsetter.Execute(ref offsetPaths, contourOffset * 1e7);
       PolygonCleaner.xnuYf0pM3U(offsetPaths, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
       List<List<LongPair>> subject = offsetPaths;
       List<List<LongPair>> clip = new List<List<LongPair>>();
@@ -107,24 +109,24 @@ namespace RaftGeneration
     }
 
     private List<List<LongPair>> MergeOutlines(IList<LayerBuilderBase> layers, List<LayerBuilderBase> extraLayers, int count, List<LongPair> extraPath = null) {
-      ChainCombiner combiner = new ChainCombiner(0);
+      PolygonClipper combiner = new PolygonClipper(0);
       List<List<LongPair>> merged = new List<List<LongPair>>();
       // Clamping lets callers ask for more layers than exist without going out of range.
       count = Math.Min(count, layers.Count);
       for (int index = 0; index < count; index++) {
-        combiner.DpyrWBw2xve(layers[index].WSLrrmngyjy(), ChainDirection.Clip, true);
+        combiner.AddPaths(layers[index].WSLrrmngyjy(), PolyType.Clip, true);
       }
       foreach (LayerBuilderBase layer in extraLayers) {
         if (layer.WSLrrmngyjy() != null) {
-          combiner.DpyrWBw2xve(layer.WSLrrmngyjy(), ChainDirection.Clip, true);
+          combiner.AddPaths(layer.WSLrrmngyjy(), PolyType.Clip, true);
         }
       }
       if (extraPath != null) {
-        combiner.s3GrW6GQXNb(extraPath, ChainDirection.Clip, true);
+        combiner.AddPath(extraPath, PolyType.Clip, true);
       }
       // The NonZero union merges overlapping outlines from different layers instead of cancelling
       // them.
-      combiner.cHRrWUSDQXD(ChainEnd.Union, merged, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
+      combiner.Execute(ClipOperation.Union, merged, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
       merged = PolygonCleaner.xnuYf0pM3U(merged, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
       return merged;
     }

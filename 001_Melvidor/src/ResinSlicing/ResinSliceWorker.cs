@@ -21,7 +21,6 @@ namespace ResinSlicing
 	using FillKind;
 	using PolyKind;
 	using ClipKind;
-	using o5ckdusVaGWVYGxFhpm;
 	using Vx5DPymOXC6MC7Jmbli;
 	using MessagePackModels;
 	using WluwbqmmpahHiw5T3bL;
@@ -242,8 +241,8 @@ namespace ResinSlicing
 				var slices=new List<List<LongPair>>();
 				var clipper=new PolygonClipper(0);
 				foreach(var layerSlice in layerSlices)
-					clipper.xpFmgRU3xKB(layerSlice,PolyType.Subject,true);
-				clipper.oWNmHbHS1Ah(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
+					clipper.AddPaths(layerSlice,PolyType.Subject,true);
+				clipper.Execute(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
 				if(slices.Any())
 					slices=PolylineExtensions.TransformPolylines(slices,modelSimplifyDistance,simplifyOffset,false);
 				modelSlices[sliceNr]=slices;
@@ -298,21 +297,21 @@ namespace ResinSlicing
 								// The top surface comes from each layer combined with the layer
 								// above. The topmost layer has no layer above and uses its whole
 								// slice. Bottoms mirror this with the layer below.
-								topClipper.xpFmgRU3xKB(
+								topClipper.AddPaths(
 									sliceNr<maxLayerIndex-1 
-										? PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(PathOffsetter.XQYmpKdHDXa(modelSlices[sliceNr],modelSlices[sliceNr+1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
-										: PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										? PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.Difference(modelSlices[sliceNr],modelSlices[sliceNr+1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										: PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
 								,PolyType.Subject,true);
-								bottomClipper.xpFmgRU3xKB(
+								bottomClipper.AddPaths(
 									sliceNr>0
-										? PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(PathOffsetter.XQYmpKdHDXa(modelSlices[sliceNr],modelSlices[sliceNr-1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
-										: PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										? PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.Difference(modelSlices[sliceNr],modelSlices[sliceNr-1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										: PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
 								,PolyType.Subject,true);
 							}
 						}
-						topClipper.XpJmH5bo8Eo(ClipOperation.Union,topUnion,ClipFillType.NonZero);
+						topClipper.Execute(ClipOperation.Union,topUnion,ClipFillType.NonZero);
 						tops[i]=PolylineExtensions.TransformPolylines(topUnion,hollowSimplifyDistance,simplifyOffset,false);
-						bottomClipper.XpJmH5bo8Eo(ClipOperation.Union,bottomUnion,ClipFillType.NonZero);
+						bottomClipper.Execute(ClipOperation.Union,bottomUnion,ClipFillType.NonZero);
 						bottoms[i]=PolylineExtensions.TransformPolylines(bottomUnion,hollowSimplifyDistance,simplifyOffset,false);
 						lock(locker)
 						{
@@ -377,28 +376,28 @@ namespace ResinSlicing
 										var shift=eo*(infillDensity+infillThickness)/2;
 										int left=startXOffset+infillPositionWidth-shift;
 										int bottom=startYOffset+infillPositionHeight-shift;
-										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
 											new LongPair(left-layerOffset,bottom-layerOffset),
 											new LongPair(left-layerOffset+infillThickness,bottom-layerOffset),
 											new LongPair(left-layerOffset+infillThickness,bottom-layerOffset+infillThickness),
 											new LongPair(left-layerOffset,bottom-layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
 											new LongPair(left+layerOffset,bottom-layerOffset),
 											new LongPair(left+layerOffset+infillThickness,bottom-layerOffset),
 											new LongPair(left+layerOffset+infillThickness,bottom-layerOffset+infillThickness),
 											new LongPair(left+layerOffset,bottom-layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
 											new LongPair(left+layerOffset,bottom+layerOffset),
 											new LongPair(left+layerOffset+infillThickness,bottom+layerOffset),
 											new LongPair(left+layerOffset+infillThickness,bottom+layerOffset+infillThickness),
 											new LongPair(left+layerOffset,bottom+layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<LongPair>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
 											new LongPair(left-layerOffset,bottom+layerOffset),
 											new LongPair(left-layerOffset+infillThickness,bottom+layerOffset),
@@ -409,10 +408,10 @@ namespace ResinSlicing
 								}
 							}
 						}
-						evenClipper.XpJmH5bo8Eo(ClipOperation.Union,infillEven,ClipFillType.NonZero);
-						infills[i]=PolylineExtensions.TransformPolylines(PathOffsetter.aWnmp8MmH1S(infillEven,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-						oddClipper.XpJmH5bo8Eo(ClipOperation.Union,infillOdd,ClipFillType.NonZero);
-						infills[i+infillLayersQuantity]=PolylineExtensions.TransformPolylines(PathOffsetter.aWnmp8MmH1S(infillOdd,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+						evenClipper.Execute(ClipOperation.Union,infillEven,ClipFillType.NonZero);
+						infills[i]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(infillEven,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+						oddClipper.Execute(ClipOperation.Union,infillOdd,ClipFillType.NonZero);
+						infills[i+infillLayersQuantity]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(infillOdd,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 					});
 				}
 				// ResinLift comes from the model with the matching id, or null when no model
@@ -434,8 +433,8 @@ namespace ResinSlicing
 						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var holeSlice in holeSlices)
-							clipper.xpFmgRU3xKB(holeSlice,PolyType.Subject,true);
-						clipper.oWNmHbHS1Ah(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
+							clipper.AddPaths(holeSlice,PolyType.Subject,true);
+						clipper.Execute(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
 						if(slices.Any())
 							slices=PolylineExtensions.TransformPolylines(slices,otherSimplifyDistance,simplifyOffset,false);
 						hollowHolesSlices[sliceNr]=slices;
@@ -457,34 +456,34 @@ namespace ResinSlicing
 						// of groups above Z − HollowThickness. HollowThickness is unscaled here
 						// because it is compared with Z values.
 						var topsMinH = (int)Math.Floor((double)i/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
-						clipper.xpFmgRU3xKB(
+						clipper.AddPaths(
 							PolylineExtensions.TransformPolylines(
-								PathOffsetter.mgXmpv0peQH(modelSlice,-hollowThickness,JoinKind.JoinKind.Miter),
+								PolygonOperations.PolygonExtensions.OffsetPaths(modelSlice,-hollowThickness,JoinKind.JoinKind.Miter),
 								hollowSimplifyDistance,simplifyOffset,false)
 						,PolyType.Subject,true);
 						for(int z=0;
 							(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity<maxLayerIndex && modelSource.ResinLayers[(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].WsVmG5NJXoD-modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].WsVmG5NJXoD <-0.001;
 							z++)
 						{
-							clipper.xpFmgRU3xKB(tops[topsMinH+z],PolyType.Clip,true);
+							clipper.AddPaths(tops[topsMinH+z],PolyType.Clip,true);
 						}
 						for(int z=0;
 							topsMinH-z>=0 && modelSource.ResinLayers[(topsMinH-z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].WsVmG5NJXoD+modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].WsVmG5NJXoD >0.001;
 							z++)
 						{
-							clipper.xpFmgRU3xKB(bottoms[topsMinH-z],PolyType.Clip,true);
+							clipper.AddPaths(bottoms[topsMinH-z],PolyType.Clip,true);
 						}
-						clipper.XpJmH5bo8Eo(ClipOperation.Difference,finalModel,ClipFillType.NonZero);
+						clipper.Execute(ClipOperation.Difference,finalModel,ClipFillType.NonZero);
 						finalModel=PolylineExtensions.TransformPolylines(finalModel,hollowSimplifyDistance,simplifyOffset,false);
 						if(modelSource.ResinConfiguration.InfillDensity>0)
 						{
 							// The infill slot comes from height, not layer index, so layers of
 							// different thickness line up with the same pattern.
 							int infillLayerNo=(int)Math.Round((double)(modelSource.ResinLayers[i].WsVmG5NJXoD/lowestLayerThickness));
-							finalModel=PathOffsetter.XQYmpKdHDXa(finalModel,infills[infillLayerNo%(2*infillLayersQuantity)],ClipFillType.NonZero,ClipFillType.NonZero);
+							finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,infills[infillLayerNo%(2*infillLayersQuantity)],ClipFillType.NonZero,ClipFillType.NonZero);
 						}
-						finalModel=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(modelSlice,finalModel,ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
-						finalModel=PathOffsetter.XQYmpKdHDXa(finalModel,hollowHolesSlices[i],ClipFillType.NonZero,ClipFillType.NonZero);
+						finalModel=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(modelSlice,finalModel,ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
+						finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,hollowHolesSlices[i],ClipFillType.NonZero,ClipFillType.NonZero);
 						if(finalModel.Any())
 							modelSource.ResinLayers[i].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Model,finalModel));
 							
@@ -631,19 +630,19 @@ namespace ResinSlicing
 						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var layerSlice in layerSlices)
-							clipper.xpFmgRU3xKB(layerSlice,PolyType.Subject,true);
+							clipper.AddPaths(layerSlice,PolyType.Subject,true);
 						foreach(var cross in supportCrosses)
 						{
 							if(cross.Length>sliceNr)
-								clipper.VZWmgjIhlDP(cross[sliceNr],PolyType.Subject,true);
+								clipper.AddPath(cross[sliceNr],PolyType.Subject,true);
 						}
-						clipper.oWNmHbHS1Ah(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
+						clipper.Execute(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
 						clipper.Clear();
 						if(slices.Any())
 						{
 							slices=PolylineExtensions.TransformPolylines(slices,otherSimplifyDistance,simplifyOffset,false);
-							slices=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(slices,modelSlices[sliceNr],ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-							slices=PathOffsetter.aWnmp8MmH1S(slices,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
+							slices=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(slices,modelSlices[sliceNr],ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+							slices=PolygonOperations.PolygonExtensions.Intersect(slices,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 							if(slices.Any())
 								modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Support,slices));
 						}
@@ -675,8 +674,8 @@ namespace ResinSlicing
 					// Growing by (1+m)·RaftOffset and then shrinking by m·RaftOffset closes gaps
 					// while leaving a net growth of RaftOffset. For example, m = 2 and offset 1
 					// give out 3, in 2.
-					var firstRaftPolygons=PathOffsetter.mgXmpv0peQH(
-						PathOffsetter.mgXmpv0peQH(firstSupportSlices,(1f+modelSource.ResinConfiguration.RaftCloseHolesMultiplier)*modelSource.ResinConfiguration.RaftOffset*10000000f,JoinKind.JoinKind.Miter),
+					var firstRaftPolygons=PolygonOperations.PolygonExtensions.OffsetPaths(
+						PolygonOperations.PolygonExtensions.OffsetPaths(firstSupportSlices,(1f+modelSource.ResinConfiguration.RaftCloseHolesMultiplier)*modelSource.ResinConfiguration.RaftOffset*10000000f,JoinKind.JoinKind.Miter),
 						-modelSource.ResinConfiguration.RaftCloseHolesMultiplier*modelSource.ResinConfiguration.RaftOffset*10000000f,JoinKind.JoinKind.Miter);
 					// Holes have negative area. Those smaller than a (2L)² square are dropped,
 					// with L = max(RaftOffset, 2·RaftHeight). For example, L = 1 removes holes
@@ -690,26 +689,26 @@ namespace ResinSlicing
 					var raftClipper=new PolygonClipper(0);
 					for(int i = 0;i<raftLayerIndex;i++)
 					{
-						raftClipper.xpFmgRU3xKB(modelSlices[i],PolyType.Subject,true);
+						raftClipper.AddPaths(modelSlices[i],PolyType.Subject,true);
 					}
-					raftClipper.oWNmHbHS1Ah(ClipOperation.Union,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero);
+					raftClipper.Execute(ClipOperation.Union,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero);
 					raftModelOffset=PolylineExtensions.TransformPolylines(raftModelOffset,otherSimplifyDistance,simplifyOffset,false);
 					// The raft-layer model outline is grown by 2× and shrunk by 1×
 					// RaftModelOffset, for a net growth of one RaftModelOffset with small gaps
 					// closed.
-					raftModelOffset=PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(PathOffsetter.mgXmpv0peQH(raftModelOffset,2f*modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),-modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
+					raftModelOffset=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(raftModelOffset,2f*modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),-modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
 					Parallel.For(0,raftLayerIndex,parallelOptions,sliceNr=>
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						// The offset grows with the layer's WsVmG5NJXoD, so upper raft layers
 						// spread wider.
-						var raftParts=PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(firstRaftPolygons,modelSource.ResinLayers[sliceNr].WsVmG5NJXoD*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
-						raftParts=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-						raftParts=PathOffsetter.aWnmp8MmH1S(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
+						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].WsVmG5NJXoD*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
+						raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+						raftParts=PolygonOperations.PolygonExtensions.Intersect(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 						// Only tree parts for which aWnmp8MmH1S with the first support layer is
 						// non-empty are kept, each together with its holes.
-						var airyPartsCollection=PolygonListComparers.TRsmpucPZBG(raftParts).nLcmxf3Y3WR();
+						var airyPartsCollection=PolygonListComparers.TRsmpucPZBG(raftParts).GetFirst();
 						raftParts=new List<List<LongPair>>();
 						while(airyPartsCollection!=null)
 						{
@@ -717,19 +716,19 @@ namespace ResinSlicing
 							{
 								var raftPart=new List<List<LongPair>>()
 								{
-									airyPartsCollection.YpemxERrFbQ()
+									airyPartsCollection.GetContour()
 								};
 								if(airyPartsCollection.FoNmxN0JQhU()>0)
 								{
 									foreach(var hole in airyPartsCollection.rJtmx7Yuh3K())
 									{
-										raftPart.Add(hole.YpemxERrFbQ());
+										raftPart.Add(hole.GetContour());
 									}
 								}
-								if(PathOffsetter.aWnmp8MmH1S(raftPart,firstSupportSlices,ClipFillType.NonZero,ClipFillType.NonZero).Any())
+								if(PolygonOperations.PolygonExtensions.Intersect(raftPart,firstSupportSlices,ClipFillType.NonZero,ClipFillType.NonZero).Any())
 									raftParts.AddRange(raftPart);
 							}
-							airyPartsCollection=airyPartsCollection.sdJmxwMb73n();
+							airyPartsCollection=airyPartsCollection.GetNext();
 						}
 						if(raftParts.Any())
 						{
@@ -739,7 +738,7 @@ namespace ResinSlicing
 							var supportLayerPartsInfo=modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.FirstOrDefault(dp=>dp.GetPolygonType()==PolygonTypeCode.Support);
 							if(supportLayerPartsInfo!=null)
 							{
-								var trimmedSupport=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(supportLayerPartsInfo,raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+								var trimmedSupport=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(supportLayerPartsInfo,raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 								modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Remove(supportLayerPartsInfo);
 								if(trimmedSupport.Any())
 									modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Support,trimmedSupport));
@@ -931,7 +930,7 @@ namespace ResinSlicing
 						var circle=OffsetPolygons.jxEmZJTNmgI(PointConverter.SCxmOuWdJdu(current),radius,16);
 						// Once blocked, the rest of the leg adds only empty layers until the next
 						// turn resets the flag.
-						blocked=PathOffsetter.aWnmp8MmH1S(circle,modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
+						blocked=PolygonOperations.PolygonExtensions.Intersect(circle,modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
 						if(!segment.Any())
 						{
 							segmentStart=PointConverter.SCxmOuWdJdu(current);

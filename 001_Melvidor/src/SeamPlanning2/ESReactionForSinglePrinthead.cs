@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Data = Melvidor.Data;
-using CoordinateScale;
+using Printing.Plates;
 using Geometry2;
 using LayerPaths;
 using LongGeometry;
@@ -214,7 +214,7 @@ namespace SeamPlanning2
                 OffsetPaths = Geometry.Polygons.PolygonExtensions.Union(
                     Geometry.Polygons.PolygonExtensions.BufferRingWithStyle(outline, offset * 1e7f, PlateShape.Miter),
                     seamOrigin ?? new PolygonSet(0),
-                    ClipType.Union);
+                    ClipType.NonZero);
 
                 boundingBoxes = new List<BoundingBox>();
                 foreach (Polygon2 polygon in OffsetPaths)

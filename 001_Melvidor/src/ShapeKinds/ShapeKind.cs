@@ -5,6 +5,8 @@ namespace ShapeKinds
     /// </summary>
     public enum ShapeKind
     {
+        ClosedPolygon = 0,
+        OpenButt = 2,
         Square = 3,
     }
 }

@@ -90,7 +90,7 @@ namespace ShellContours
             // This overwrites the stored outline with its simplified, cleaned form, so each call
             // to BuildShells works from the previous result.
             _contours = ContourOffsetter.PolygonOffsetter.Clean(ListComparison.ListComparers.Simplify(_contours), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
-            List<List<LongPair>> item = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_contours, -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> item = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_contours, -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
             _shellContours.Add(item);
             // The loop starts at 1 because the outermost shell is already added. A perimeter count
             // of 0 or 1 still yields one shell.
@@ -98,11 +98,11 @@ namespace ShellContours
             {
                 // Each inner shell is inset from the shell before it by the inner offset, not from
                 // the outline.
-                _shellContours.Add(ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_shellContours[i - 1], -innerOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false));
+                _shellContours.Add(ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_shellContours[i - 1], -innerOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false));
             }
             // Last() cannot throw here because at least one shell always exists.
-            List<List<LongPair>> item2 = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.OffsetPaths(_shellContours.Last(), -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
-            _infillContours = ContourOffsetter.PolygonOffsetter.Clean(PolygonOps.IntersectionHelper.Difference(_contours, item2, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> item2 = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_shellContours.Last(), -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            _infillContours = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.Difference(_contours, item2, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
         }
 
         /// <summary>

@@ -19,7 +19,6 @@ using LayerSources;
 using ListComparison;
 using Models;
 using Parallelism;
-using PolygonOps;
 using PolyKind;
 using PrintLayers;
 using RaftBuilding;
@@ -463,7 +462,7 @@ namespace SliceGeneration
             // itself.
             LayerHeightSource slice = this.slices[layer];
             // The outline is shrunk by SL_ContourOffset, scaled by 1e7 into path units.
-            slice.SetPaths(IntersectionHelper.OffsetPaths(this.slices[layer].GetContours(), -this.settings.SL_ContourOffset * 1E+07f, JoinKind.JoinKind.Miter));
+            slice.SetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(this.slices[layer].GetContours(), -this.settings.SL_ContourOffset * 1E+07f, JoinKind.JoinKind.Miter));
             slice.Z = this.slices[layer].LayerHeight;
             if (layer == 0)
             {

@@ -178,10 +178,10 @@ namespace SlicePlanning
                 var clipper = new PolygonClipper(0);
                 foreach (var sl in tempSlices)
                 {
-                    clipper.AddPaths(sl.GetPolygons(), PolyType.ptSubject, true);
+                    clipper.AddPaths(sl.GetPolygons(), PolyType.Subject, true);
                 }
                 // A NonZero union merges overlapping models into one outline per layer.
-                clipper.Execute(ClipOperation.ctUnion, slice.GetPolygons(), ClipFillType.pftNonZero, ClipFillType.pftNonZero);
+                clipper.Execute(ClipOperation.Union, slice.GetPolygons(), ClipFillType.NonZero, ClipFillType.NonZero);
                 // Each iteration writes only its own index, into a list sized before the loop.
                 Slices[sliceNr] = slice;
             });
@@ -216,7 +216,7 @@ namespace SlicePlanning
             {
                 for (int k = 0; k < General.VB_SurfaceQuantity && i + k < Slices.Count; k++)
                 {
-                    Slices[i + k].SetVisibleBottom(IntersectionHelper.Union(Slices[i + k].GetVisibleBottom(), Slices[i].GetOwnChain(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd));
+                    Slices[i + k].SetVisibleBottom(PolygonOperations.PolygonExtensions.Union(Slices[i + k].GetVisibleBottom(), Slices[i].GetOwnChain(), ClipFillType.EvenOdd, ClipFillType.EvenOdd));
                 }
             }
             slicer = null;
@@ -281,7 +281,7 @@ namespace SlicePlanning
                     // stopping above layer 0.
                     for (int k = 0; k < General.VT_SurfaceQuantity && i - k > 0; k++)
                     {
-                        Slices[i - k].SetVisibleTop(IntersectionHelper.Union(Slices[i - k].GetVisibleTop(), visibleTops[i], ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd));
+                        Slices[i - k].SetVisibleTop(PolygonOperations.PolygonExtensions.Union(Slices[i - k].GetVisibleTop(), visibleTops[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd));
                     }
 
                     ReportProgress(0, new ProgressArgs
@@ -321,13 +321,13 @@ namespace SlicePlanning
                         var clipper = new PolygonClipper(0);
                         foreach (var paths in calculatedVisible[i])
                         {
-                            clipper.AddPaths(paths, PolyType.ptClip, true);
+                            clipper.AddPaths(paths, PolyType.Clip, true);
                         }
                         var visibleUnion = new List<List<LongPair>>();
-                        clipper.Execute(ClipOperation.ctUnion, visibleUnion, ClipFillType.pftNonZero, ClipFillType.pftNonZero);
+                        clipper.Execute(ClipOperation.Union, visibleUnion, ClipFillType.NonZero, ClipFillType.NonZero);
                         var inner = Slices[i].GetInnerArea();
-                        var visible = IntersectionHelper.Difference(visibleUnion, inner, ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
-                        Slices[i].SetVisible(IntersectionHelper.OffsetPaths(visible, General.OffsetVisibleSecond * 1e7f, JoinKind.jtMiter));
+                        var visible = PolygonOperations.PolygonExtensions.Difference(visibleUnion, inner, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                        Slices[i].SetVisible(PolygonOperations.PolygonExtensions.OffsetPaths(visible, General.OffsetVisibleSecond * 1e7f, JoinKind.JoinKind.Miter));
 
                         // A failed progress report must not abort the visible computation.
                         try
@@ -369,15 +369,15 @@ namespace SlicePlanning
                     // Stops one short because layer i+1 is read.
                     Parallel.For(0, Slices.Count - 1, i =>
                     {
-                        var grownTop = IntersectionHelper.OffsetPaths(Slices[i].GetVisibleTop(), General.VT_VisibleTopEatInvisible * 1e7f, JoinKind.jtMiter);
-                        var inside = IntersectionHelper.Intersection(grownTop, Slices[i].GetPolygons(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
-                        var uncovered = IntersectionHelper.Difference(inside, Slices[i + 1].GetInnerArea(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
-                        var shrunk = IntersectionHelper.OffsetPaths(uncovered, -General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.jtMiter);
-                        var eaten = IntersectionHelper.OffsetPaths(shrunk, General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.jtMiter);
+                        var grownTop = PolygonOperations.PolygonExtensions.OffsetPaths(Slices[i].GetVisibleTop(), General.VT_VisibleTopEatInvisible * 1e7f, JoinKind.JoinKind.Miter);
+                        var inside = PolygonOperations.PolygonExtensions.Intersect(grownTop, Slices[i].GetPolygons(), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                        var uncovered = PolygonOperations.PolygonExtensions.Difference(inside, Slices[i + 1].GetInnerArea(), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                        var shrunk = PolygonOperations.PolygonExtensions.OffsetPaths(uncovered, -General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.JoinKind.Miter);
+                        var eaten = PolygonOperations.PolygonExtensions.OffsetPaths(shrunk, General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.JoinKind.Miter);
 
-                        var groups = ListComparers.GroupOuterWithHoles(ListComparers.UnionToPolyTree(IntersectionHelper.Union(Slices[i].GetVisibleTop(), eaten, ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd)));
+                        var groups = ListComparers.GroupOuterWithHoles(ListComparers.UnionToPolyTree(PolygonOperations.PolygonExtensions.Union(Slices[i].GetVisibleTop(), eaten, ClipFillType.EvenOdd, ClipFillType.EvenOdd)));
                         Slices[i].SetVisibleTop(groups
-                            .Where(p => IntersectionHelper.Intersection(p, Slices[i].GetVisibleTop(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd).Any())
+                            .Where(p => PolygonOperations.PolygonExtensions.Intersect(p, Slices[i].GetVisibleTop(), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any())
                             .SelectMany(p => p)
                             .ToList());
                     });
@@ -416,8 +416,8 @@ namespace SlicePlanning
                                 angle = (angle + 90f) % 360f;
                                 var area = new List<List<LongPair>>();
                                 var clipper = new PolygonClipper(0);
-                                clipper.AddPath(bridge.Key, PolyType.ptSubject, true);
-                                clipper.Execute(ClipOperation.ctDifference, area, ClipFillType.pftEvenOdd);
+                                clipper.AddPath(bridge.Key, PolyType.Subject, true);
+                                clipper.Execute(ClipOperation.Difference, area, ClipFillType.EvenOdd);
                                 // Areas and angles are appended in pairs, so index n of both lists
                                 // describes the same bridge.
                                 Slices[i].GetBridgeAreas().Add(area);

@@ -58,9 +58,9 @@ namespace SliceRendering {
                     if (!supportsOnly || xContour.Type() != ItemKind.ContourKind.Model) {
                         PolygonDrawer xScan = xContour.Type() == ItemKind.ContourKind.Cutout ? xCutoutDrawer : xDrawer;
                         foreach (Polygon2 xPolygon in xContour) {
-                            xScan.kViKxacO3iC(printer.ResinExposure().Width - xPolygon[0].fiX4uhIDYkb * xScaleX, xPolygon[0].bAU4uEKunwK * xScaleY);
+                            xScan.kViKxacO3iC(printer.ResinExposure().Width - xPolygon[0].X * xScaleX, xPolygon[0].Y * xScaleY);
                             for (Int32 xIndex = 1; xIndex < xPolygon.Count; ++xIndex) {
-                                xScan.JORKx5aSgI5(printer.ResinExposure().Width - xPolygon[xIndex].fiX4uhIDYkb * xScaleX, xPolygon[xIndex].bAU4uEKunwK * xScaleY);
+                                xScan.JORKx5aSgI5(printer.ResinExposure().Width - xPolygon[xIndex].X * xScaleX, xPolygon[xIndex].Y * xScaleY);
                             }
                         }
                     }
@@ -71,9 +71,9 @@ namespace SliceRendering {
                     if (!supportsOnly || xContour.Type() != ItemKind.ContourKind.Model) {
                         PolygonDrawer xScan = xContour.Type() == ItemKind.ContourKind.Cutout ? xCutoutDrawer : xDrawer;
                         foreach (Polygon2 xPolygon in xContour) {
-                            xScan.kViKxacO3iC(printer.ResinExposure().Width - xPolygon[0].bAU4uEKunwK * xScaleX, printer.ResinExposure().Height - xPolygon[0].fiX4uhIDYkb * xScaleY);
+                            xScan.kViKxacO3iC(printer.ResinExposure().Width - xPolygon[0].Y * xScaleX, printer.ResinExposure().Height - xPolygon[0].X * xScaleY);
                             for (Int32 xIndex = 1; xIndex < xPolygon.Count; ++xIndex) {
-                                xScan.JORKx5aSgI5(printer.ResinExposure().Width - xPolygon[xIndex].bAU4uEKunwK * xScaleX, printer.ResinExposure().Height - xPolygon[xIndex].fiX4uhIDYkb * xScaleY);
+                                xScan.JORKx5aSgI5(printer.ResinExposure().Width - xPolygon[xIndex].Y * xScaleX, printer.ResinExposure().Height - xPolygon[xIndex].X * xScaleY);
                             }
                         }
                     }

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Melvidor.Configuration;
 using IntPoint = LongGeometry.LongPair;
-using ChainJoinMode = FillRule.ChainJoinMode;
-using ClipJoinType = OffsetJoinType.ClipJoinType;
+using ChainJoinMode = FillKind.ClipFillType;
+using ClipJoinType = JoinKind.JoinKind;
 using JobContext = Context.JobContext;
 
 namespace Slicing2
@@ -69,7 +69,7 @@ namespace Slicing2
 					{
 						if (layer.Bridges.Bridges[j].Used)
 						{
-							layer.BottomSkin().SetPolygon(PolygonOffsetter.Difference(layer.BottomSkin().GetPolygon(), layer.Bridges.Bridges[j].Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+							layer.BottomSkin().SetPolygon(PolygonOperations.PolygonExtensions.Difference(layer.BottomSkin().GetPolygon(), layer.Bridges.Bridges[j].Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 							anyBridges = true;
 						}
 					}
@@ -81,7 +81,7 @@ namespace Slicing2
 						// Shrinking and then growing by 1500000 (0.15 units) removes slivers
 						// narrower than about 0.3 units that are left after subtracting the
 						// bridges.
-						layer.BottomSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.InflatePaths(PolygonOffsetter.InflatePaths(layer.BottomSkin().GetPolygon(), -1500000, ClipJoinType.Round), 1500000, ClipJoinType.Round), SimplifyModel, SLContourOffset, false));
+						layer.BottomSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(layer.BottomSkin().GetPolygon(), -1500000, ClipJoinType.Round), 1500000, ClipJoinType.Round), SimplifyModel, SLContourOffset, false));
 					}
 				}
 			}
@@ -99,13 +99,13 @@ namespace Slicing2
 			if (allBridges.Count > 0)
 			{
 				float distinctionOffset = config.BR_InfillIncrement * 2;
-				allBridges = PolygonOffsetter.InflatePaths(allBridges, distinctionOffset * 10000000, ClipJoinType.Round);
+				allBridges = PolygonOperations.PolygonExtensions.OffsetPaths(allBridges, distinctionOffset * 10000000, ClipJoinType.Round);
 				List<List<List<IntPoint>>> grouped = GeometryHelper.ProcessIntoGroups(GeometryHelper.NonIntersectingArea(layer.BottomSkin().GetPolygon()));
 
 				for(int j=0; j<grouped.Count; ++j)
 				{
 					double areaa = GeometryHelper.Area(grouped[j]);
-					double bridged = GeometryHelper.Area(PolygonOffsetter.Intersect(grouped[j], allBridges, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+					double bridged = GeometryHelper.Area(PolygonOperations.PolygonExtensions.Intersect(grouped[j], allBridges, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 					// For example, an island of area 100 with 95 of it bridged is dropped, and one
 					// with 94 bridged is kept.
 					if (areaa * 0.95 <= bridged)
@@ -119,7 +119,7 @@ namespace Slicing2
 				var somearea = layer.BottomSkin().GetPolygon();
 				layer.BottomSkin().SetPolygon(grouped.SelectMany(p => p).ToList());
 				// This is the area of the dropped islands: the old skin minus what was kept.
-				var StillBridgingArea = PolygonOffsetter.Difference(somearea, layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero);
+				var StillBridgingArea = PolygonOperations.PolygonExtensions.Difference(somearea, layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero);
 
 
 				if (StillBridgingArea.Count > 0)
@@ -127,7 +127,7 @@ namespace Slicing2
 					// Calculate bridged area
 					foreach (var v in layer.Bridges.Bridges)
 					{
-						v.Area = PolygonOffsetter.Union(v.Area, StillBridgingArea, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
+						v.Area = PolygonOperations.PolygonExtensions.Union(v.Area, StillBridgingArea, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
 					}
 				}
 			}
@@ -141,49 +141,49 @@ namespace Slicing2
 			{
 				if (config.VB_Enlarge > 0)
 				{
-					layer.BottomSkin().SetPolygon(PolygonOffsetter.InflatePaths(layer.BottomSkin().GetPolygon(), config.VB_Enlarge * 10000000, ClipJoinType.Round));
+					layer.BottomSkin().SetPolygon(PolygonOperations.PolygonExtensions.OffsetPaths(layer.BottomSkin().GetPolygon(), config.VB_Enlarge * 10000000, ClipJoinType.Round));
 				}
 				// Clipping after the enlargement keeps the grown skin inside the region outline.
-				layer.BottomSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Intersect(layer.BottomSkin().GetPolygon(), layer.GetOutline(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.BottomSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Intersect(layer.BottomSkin().GetPolygon(), layer.GetOutline(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 				foreach (var bridge in layer.Bridges.Bridges)
 				{
 					if (bridge.Used)
 					{
-						layer.BottomSkin().SetPolygon(PolygonOffsetter.Difference(layer.BottomSkin().GetPolygon(), bridge.Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+						layer.BottomSkin().SetPolygon(PolygonOperations.PolygonExtensions.Difference(layer.BottomSkin().GetPolygon(), bridge.Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 					}
 				}
 				// Bottom skin gives up the area the top skin held before enlargement. The enlarged
 				// top skin then loses its overlap with bottom skin at the end of the next block.
-				layer.BottomSkin().SetPolygon(PolygonOffsetter.Difference(layer.BottomSkin().GetPolygon(), layer.TopSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+				layer.BottomSkin().SetPolygon(PolygonOperations.PolygonExtensions.Difference(layer.BottomSkin().GetPolygon(), layer.TopSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 
 				if (config.VT_Enlarge > 0)
 				{
-					layer.TopSkin().SetPolygon(PolygonOffsetter.InflatePaths(layer.TopSkin().GetPolygon(), config.VT_Enlarge * 10000000, ClipJoinType.Round));
+					layer.TopSkin().SetPolygon(PolygonOperations.PolygonExtensions.OffsetPaths(layer.TopSkin().GetPolygon(), config.VT_Enlarge * 10000000, ClipJoinType.Round));
 				}
-				layer.TopSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Intersect(layer.TopSkin().GetPolygon(), layer.GetOutline(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.TopSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Intersect(layer.TopSkin().GetPolygon(), layer.GetOutline(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 				foreach (var bridge in layer.Bridges.Bridges)
 				{
 					if (bridge.Used)
 					{
-						layer.TopSkin().SetPolygon(PolygonOffsetter.Difference(layer.TopSkin().GetPolygon(), bridge.Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+						layer.TopSkin().SetPolygon(PolygonOperations.PolygonExtensions.Difference(layer.TopSkin().GetPolygon(), bridge.Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 					}
 				}
-				layer.TopSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Difference(layer.TopSkin().GetPolygon(), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.TopSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(layer.TopSkin().GetPolygon(), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 
 				if (config.VD_Enlarge > 0)
 				{
-					layer.Walls().SetPolygon(PolygonOffsetter.InflatePaths(layer.Walls().GetPolygon(), config.VD_Enlarge * 10000000, ClipJoinType.Round));
+					layer.Walls().SetPolygon(PolygonOperations.PolygonExtensions.OffsetPaths(layer.Walls().GetPolygon(), config.VD_Enlarge * 10000000, ClipJoinType.Round));
 				}
-				layer.Walls().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Intersect(layer.Walls().GetPolygon(), layer.GetOutline(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.Walls().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Intersect(layer.Walls().GetPolygon(), layer.GetOutline(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 				foreach (var bridge in layer.Bridges.Bridges)
 				{
 					if (bridge.Used)
 					{
-						layer.Walls().SetPolygon(PolygonOffsetter.Difference(layer.Walls().GetPolygon(), bridge.Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+						layer.Walls().SetPolygon(PolygonOperations.PolygonExtensions.Difference(layer.Walls().GetPolygon(), bridge.Area, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 					}
 				}
 				// Walls keep only what neither skin claims.
-				layer.Walls().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Difference(PolygonOffsetter.Difference(layer.Walls().GetPolygon(), layer.TopSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.Walls().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(PolygonOperations.PolygonExtensions.Difference(layer.Walls().GetPolygon(), layer.TopSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 			}
 		}
 
@@ -195,8 +195,8 @@ namespace Slicing2
 				{
 					// Sparse infill is the outline minus every other feature, grown by 100000
 					// (0.01 units) to leave a gap.
-					var areas = PolygonSimplifier.Clean(PolygonOffsetter.InflatePaths(PolygonOffsetter.Union(PolygonOffsetter.Union(PolygonOffsetter.Union(layer.Walls().GetPolygon(), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.TopSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.Bridges.Bridges.Where(p => p.Used).SelectMany(p => p.Area).ToList(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), 100000, ClipJoinType.Round), SimplifyModel);
-					layer.Infill().SetPolygon(PolygonSimplifier.Clean(PolygonOffsetter.Difference(layer.GetOutline(), areas, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel));
+					var areas = PolygonSimplifier.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.Union(PolygonOperations.PolygonExtensions.Union(PolygonOperations.PolygonExtensions.Union(layer.Walls().GetPolygon(), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.TopSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.Bridges.Bridges.Where(p => p.Used).SelectMany(p => p.Area).ToList(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), 100000, ClipJoinType.Round), SimplifyModel);
+					layer.Infill().SetPolygon(PolygonSimplifier.Clean(PolygonOperations.PolygonExtensions.Difference(layer.GetOutline(), areas, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel));
 				}
 			}
 			else
@@ -205,8 +205,8 @@ namespace Slicing2
 				{
 					// At full density nothing is sparse: whatever is left of the outline joins the
 					// top skin as solid fill.
-					var areas = PolygonSimplifier.Clean(PolygonOffsetter.InflatePaths(PolygonOffsetter.Union(PolygonOffsetter.Union(layer.Walls().GetPolygon(), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.Bridges.Bridges.Where(p => p.Used).SelectMany(p => p.Paths).ToList(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), 100000, ClipJoinType.Round), SimplifyModel);
-					layer.TopSkin().SetPolygon(PolygonSimplifier.Clean(PolygonOffsetter.Union(layer.TopSkin().GetPolygon(), PolygonOffsetter.Difference(layer.GetOutline(), areas, ChainJoinMode.NonZero, ChainJoinMode.NonZero), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel));
+					var areas = PolygonSimplifier.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.Union(PolygonOperations.PolygonExtensions.Union(layer.Walls().GetPolygon(), layer.BottomSkin().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), layer.Bridges.Bridges.Where(p => p.Used).SelectMany(p => p.Paths).ToList(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), 100000, ClipJoinType.Round), SimplifyModel);
+					layer.TopSkin().SetPolygon(PolygonSimplifier.Clean(PolygonOperations.PolygonExtensions.Union(layer.TopSkin().GetPolygon(), PolygonOperations.PolygonExtensions.Difference(layer.GetOutline(), areas, ChainJoinMode.NonZero, ChainJoinMode.NonZero), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel));
 				}
 			}
 		}
@@ -225,19 +225,19 @@ namespace Slicing2
 
 			foreach(var layer in layers[i].GetRegions())
 			{
-				var innerWallsMap = PolygonSimplifier.Simplify(PolygonOffsetter.Union(layer.Walls().GetPolygon(), layer.Infill().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false);
+				var innerWallsMap = PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Union(layer.Walls().GetPolygon(), layer.Infill().GetPolygon(), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false);
 				var innerWalls = ProcessInnerVase(innerWallsMap, vsoffset);
 
 
 				// Thin walls are cut out of walls and infill with a 0.01 unit clearance.
-				layer.Walls().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Difference(layer.Walls().GetPolygon(), PolygonOffsetter.InflatePaths(innerWalls, 100000, ClipJoinType.Round), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
-				layer.Infill().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Difference(layer.Infill().GetPolygon(), PolygonOffsetter.InflatePaths(innerWalls, 100000, ClipJoinType.Round), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.Walls().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(layer.Walls().GetPolygon(), PolygonOperations.PolygonExtensions.OffsetPaths(innerWalls, 100000, ClipJoinType.Round), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+				layer.Infill().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(layer.Infill().GetPolygon(), PolygonOperations.PolygonExtensions.OffsetPaths(innerWalls, 100000, ClipJoinType.Round), ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 				List<List<IntPoint>> infillingBottomIntersect = new List<List<IntPoint>>();
 
 				if (hasfeed)
 				{
 					infillingBottomIntersect = ProcessInnerVase(layer.TopSkin().GetPolygon(), vtsoffset);
-					layer.TopSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Difference(layer.TopSkin().GetPolygon(), infillingBottomIntersect, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+					layer.TopSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(layer.TopSkin().GetPolygon(), infillingBottomIntersect, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 				}
 
 				List<List<IntPoint>> infillingTopIntersect = new List<List<IntPoint>>();
@@ -247,9 +247,9 @@ namespace Slicing2
 				if (hasfeed && !settings.PrintingProfile.IsDual)
 				{
 					infillingTopIntersect = ProcessInnerVase(layer.BottomSkin().GetPolygon(), vtsoffset);
-					layer.BottomSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOffsetter.Difference(layer.BottomSkin().GetPolygon(), infillingTopIntersect, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
+					layer.BottomSkin().SetPolygon(PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(layer.BottomSkin().GetPolygon(), infillingTopIntersect, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false));
 				}
-				layer.VaseWalls().SetPolygon(PolygonOffsetter.Union(innerWalls, infillingTopIntersect, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
+				layer.VaseWalls().SetPolygon(PolygonOperations.PolygonExtensions.Union(innerWalls, infillingTopIntersect, ChainJoinMode.NonZero, ChainJoinMode.NonZero));
 				layer.VaseFeed().SetPolygon(infillingBottomIntersect);
 			}
 		}
@@ -260,8 +260,8 @@ namespace Slicing2
 		/// </summary>
 		private List<List<IntPoint>> ProcessInnerVase(List<List<IntPoint>> preset, float offset)
 		{
-			var cutter = PolygonSimplifier.Simplify(PolygonOffsetter.InflatePaths(PolygonOffsetter.InflatePaths(preset, -offset * 10000000, ClipJoinType.Round), (offset + 0.01) * 10000000, ClipJoinType.Round), SimplifyModel, SLContourOffset, false);
-			return PolygonSimplifier.Simplify(PolygonOffsetter.Difference(preset, cutter, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false);
+			var cutter = PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(preset, -offset * 10000000, ClipJoinType.Round), (offset + 0.01) * 10000000, ClipJoinType.Round), SimplifyModel, SLContourOffset, false);
+			return PolygonSimplifier.Simplify(PolygonOperations.PolygonExtensions.Difference(preset, cutter, ChainJoinMode.NonZero, ChainJoinMode.NonZero), SimplifyModel, SLContourOffset, false);
 		}
 
 		private void ProgressUpdate(int upd = 1)

@@ -2,7 +2,7 @@ namespace Slicing2
 {
     using App.Slicing.Session;
     using ContourSlicing;
-    using CoordinateScale;
+    using Printing.Plates;
     using Geometry.Extensions2;
     using Geometry.Paths;
     using Geometry.Polygons;

@@ -1,3 +1,4 @@
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using System;
 using System.Collections.Generic;
@@ -16,7 +17,7 @@ using StringResources;
 namespace Slicing4
 {
     using ClipType = PolyFillType.ClipType;
-    using SettingsScope = global::ClipType.SettingsScope;
+    using SettingsScope = global::Clipping.SettingsScope;
     using PolygonClipping = Geometry.Polygons.PolygonExtensions;
     using PolygonMeasure = PolygonGeometry.PolygonExtensions;
 

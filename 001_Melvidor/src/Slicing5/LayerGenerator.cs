@@ -1,3 +1,4 @@
+using Clipping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -481,14 +482,14 @@ namespace Slicing5 {
                 clipper.AddPaths(supportArea);
             }
             PolygonSet firstLayerArea = new PolygonSet(0);
-            clipper.Execute(ClipType.SettingsScope.Union, firstLayerArea, PolyFillType.ClipType.EvenOdd);
+            clipper.Execute(Clipping.SettingsScope.Union, firstLayerArea, PolyFillType.ClipType.EvenOdd);
             // The single-copy union is shifted to each copy position and merged again, so
             // overlapping copies share one raft.
             IEnumerable<PolygonSet> shiftedAreas = copyPositions.Select(position => ShiftPaths(firstLayerArea, position));
             clipper.Clear();
             shiftedAreas.ToList().ForEach(shiftedArea => clipper.AddPaths(shiftedArea));
             result = new PolygonSet(0);
-            clipper.Execute(ClipType.SettingsScope.Union, result, PolyFillType.ClipType.EvenOdd);
+            clipper.Execute(Clipping.SettingsScope.Union, result, PolyFillType.ClipType.EvenOdd);
             return result;
         }
 
@@ -544,7 +545,7 @@ namespace Slicing5 {
                 paths.Add(path);
             }
             SupportBuilder offset = new SupportBuilder(2d, 0.25, false, false);
-            offset.AddPaths(paths, CoordinateScale.PlateShape.Round, ShapeKind.Square);
+            offset.AddPaths(paths, Printing.Plates.PlateShape.Round, ShapeKind.Square);
             // The paths are widened into areas. Coordinates are scaled by 1e7 units per
             // millimetre.
             paths = offset.Execute(1e+07);

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using App.Printing2;
 using App.Slicing.Session;
 using ContourPlanning;
-using CoordinateScale;
+using Printing.Plates;
 using Drawing;
 using DsbWtN1bJx92Hwe8p6T;
 using Geometry.Extensions2;

@@ -17,7 +17,6 @@ using LayerSlicing;
 using ListComparison2;
 using MeshData;
 using MeshSlicing;
-using OffsetOps;
 using ParallelSupport;
 using PathFinishing;
 using Planning;
@@ -377,7 +376,7 @@ namespace SlicingEngine
             }
             // The first layer's footprint is the NonZero union of outlines, bridge, pillar and
             // brim areas. Null outlines or brim areas count as empty.
-            patternSliceSupports[0].SetFirstLayerOutlines(PathOffsetter.Union(PathOffsetter.Union(PathOffsetter.Union(patternSliceSupports[0].GetOutlines() ?? new List<List<LongPair>>(), patternSliceSupports[0].GetBridgeAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetPillarAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetBrimAreas() ?? new List<List<LongPair>>(), ClipFillType.NonZero, ClipFillType.NonZero));
+            patternSliceSupports[0].SetFirstLayerOutlines(PolygonOperations.PolygonExtensions.Union(PolygonOperations.PolygonExtensions.Union(PolygonOperations.PolygonExtensions.Union(patternSliceSupports[0].GetOutlines() ?? new List<List<LongPair>>(), patternSliceSupports[0].GetBridgeAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetPillarAreas(), ClipFillType.NonZero, ClipFillType.NonZero), patternSliceSupports[0].GetBrimAreas() ?? new List<List<LongPair>>(), ClipFillType.NonZero, ClipFillType.NonZero));
             if (CancellationPending)
             {
                 return;
@@ -437,8 +436,8 @@ namespace SlicingEngine
                 // Example: offset 1 + compensation 0.5 + 3 × 0.4 = 2.7 mm, which is 27,000,000
                 // scaled units.
                 float accum = settings.Configuration.BRM_Offset + settings.Configuration.ShrinkageCompensation + settings.Configuration.BRM_Quantity * settings.Configuration.BRM_Increment;
-                modelFirstLayer = PolylineExtensions.ScalePolylines(PathOffsetter.Offset(modelFirstLayer, accum * 1e+07f, JoinKind.JoinKind.Miter), settings.Configuration.SimplifyPolygonModel * 1e+07f);
-                supportFirstLayer = PolylineExtensions.ScalePolylines(PathOffsetter.Offset(supportFirstLayer, accum * 1e+07f, JoinKind.JoinKind.Miter), settings.Configuration.SimplifyPolygonModel * 1e+07f);
+                modelFirstLayer = PolylineExtensions.ScalePolylines(PolygonOperations.PolygonExtensions.OffsetPaths(modelFirstLayer, accum * 1e+07f, JoinKind.JoinKind.Miter), settings.Configuration.SimplifyPolygonModel * 1e+07f);
+                supportFirstLayer = PolylineExtensions.ScalePolylines(PolygonOperations.PolygonExtensions.OffsetPaths(supportFirstLayer, accum * 1e+07f, JoinKind.JoinKind.Miter), settings.Configuration.SimplifyPolygonModel * 1e+07f);
             }
             _supportStructure = SupportFactory.Create(_PrintSlices.Select((s, i) => i == 0 ? modelFirstLayer : s.GetOutlines()).ToArray(), patternSliceSupports?.Select((p, i) => i == 0 ? supportFirstLayer : p.GetOutlines()).ToArray(), settings);
             TopographicMapA.ApplySupportStructure(_PrintSlices, patternSliceSupports, _supportStructure?.GetLayer(0L), _supportStructure?.GetLayers());

@@ -57,7 +57,7 @@ namespace SupportGeneration
 			List<List<LongPair>>[] supportAll = b.Select((LayerHeightSource sl) => new List<List<LongPair>>()).ToArray();
 			List<List<LongPair>>[] modelOffsetSupportSpace = ParallelHelper.AsParallelQuery(model, true).Select((List<List<LongPair>> sl) =>
 			{
-				List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				ProgressReporter.Increment(Progress, 1);
 				return result;
 			}).ToArray();
@@ -65,7 +65,7 @@ namespace SupportGeneration
 			{
 				List<List<LongPair>>[] modelOffsetForSupportAngle = ParallelHelper.AsParallelQuery(model, true).Select((List<List<LongPair>> sl) =>
 				{
-					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportAngleOffset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportAngleOffset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
@@ -77,7 +77,7 @@ namespace SupportGeneration
 						// Overhang stored at i is the part of layer i + 1 that reaches beyond
 						// layer i grown by the support-angle offset. The top slice has nothing
 						// above it and gets no overhang.
-						result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(model[i + 1], modelOffsetForSupportAngle[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+						result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(model[i + 1], modelOffsetForSupportAngle[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					}
 					else
 					{
@@ -88,7 +88,7 @@ namespace SupportGeneration
 				}).ToArray();
 				List<List<LongPair>>[] supportNewOnLayerEnlarge = ParallelHelper.AsParallelQuery(newOverhangs, true).Select((List<List<LongPair>> sl, int i) =>
 				{
-					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(sl, SupportConfig.SS_Enlarge * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(sl, SupportConfig.SS_Enlarge * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
@@ -99,7 +99,7 @@ namespace SupportGeneration
 				for (int i = supportAll.Length - 2; i >= 0; i += -1)
 				{
 					List<List<LongPair>> cp = supportAll[i];
-					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(cp, supportAll[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(cp, supportAll[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					// Grows and then shrinks by SB_ContourOffset. This merges islands closer than
 					// about twice that offset and fills narrow notches. For example, an offset of
 					// 1 closes gaps under 2 (20,000,000 scaled units).
@@ -113,13 +113,13 @@ namespace SupportGeneration
 						// growth is clipped to the platform.
 						if (ListComparers.Area(poly) < minArea)
 						{
-							poly = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(poly, supportPyramidAngleOffset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+							poly = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(poly, supportPyramidAngleOffset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 						}
 						return poly;
 					}).SelectMany((List<List<LongPair>> cps) => cps).ToList();
 					// Subtracting the model grown by SB_HorizontalSpace keeps the horizontal gap
 					// between support and model.
-					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(cp, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(cp, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportAll[i] = cp;
 					ProgressReporter.Increment(Progress, 1);
 				}
@@ -130,7 +130,7 @@ namespace SupportGeneration
 					// rim that only slightly exceeds the layer above from counting as a top. The
 					// top slice has nothing above it, so all of it counts.
 					List<List<LongPair>> above = (i < supportAll.Length - 1) ? PolygonOps.IntersectionHelper.Offset(supportAll[i + 1], 1.5 * 1000000.0, simplifyDist) : new List<List<LongPair>>();
-					return PolygonOps.IntersectionHelper.Difference(sl, above, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+					return PolygonOperations.PolygonExtensions.Difference(sl, above, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
 				}).ToArray();
 				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportNewOnLayerEnlarge, true).Select((List<List<LongPair>> sl, int i) =>
 				{
@@ -142,7 +142,7 @@ namespace SupportGeneration
 					{
 						if (i + j < supportNewOnLayerEnlarge.Length - 1)
 						{
-							interfaceLayer = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(interfaceLayer, supportNewOnLayerEnlarge[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+							interfaceLayer = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(interfaceLayer, supportNewOnLayerEnlarge[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 						}
 					}
 					ProgressReporter.Increment(Progress, 1);
@@ -157,7 +157,7 @@ namespace SupportGeneration
 						// model. That part, minus the interface, is flooded by SBT_FloodOffset and
 						// clipped back to the support. Layer 0 stands on the plate and gets no
 						// bottom.
-						bottom = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(sl, model[i - 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), SupportConfig.SBT_FloodOffset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false), sl, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+						bottom = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(sl, model[i - 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), SupportConfig.SBT_FloodOffset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false), sl, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					}
 					else
 					{
@@ -170,14 +170,14 @@ namespace SupportGeneration
 				{
 					// The interface is grown by SS_Offset but clipped to this layer's support and
 					// the platform, so growth never leaves the support outline.
-					List<List<LongPair>> grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(sl, SupportConfig.SS_Offset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(sl, grown, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportConfig.SS_Offset * 1e7f, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					grown = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(sl, grown, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return grown;
 				}).ToArray();
 				supportInterfaceArray = ParallelHelper.AsParallelQuery(supportInterfaceArray, true).Select((List<List<LongPair>> sl, int i) =>
 				{
-					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> result = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ProgressReporter.Increment(Progress, 1);
 					return result;
 				}).ToArray();
@@ -192,9 +192,9 @@ namespace SupportGeneration
 				// the slice count never indexes past the model.
 				for (int i = Math.Min(num10 - 1, model.Length - 1); i >= 0; i += -1)
 				{
-					List<List<LongPair>> list4 = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(list4, num9, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), list4, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> list4 = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(list4, num9, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), list4, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
 				int num12 = Math.Min(num10 - 2, model.Length - 2);
 				// Top-down again, so each ring layer passes down through all lower layers. The
@@ -202,13 +202,13 @@ namespace SupportGeneration
 				// ring its offset away from the model. A negative start index skips the loop.
 				for (int i = num12; i >= 0; i += -1)
 				{
-					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(supportInterfaceArray[i + 1], modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(supportInterfaceArray[i + 1], modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(supportInterfaceArray[i], SupportConfig.SS_Offset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SS_Offset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<LongPair>> tum = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(supportInterfaceArray[i], tum, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> tum = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(supportInterfaceArray[i], tum, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
-				supportAll = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<LongPair>> s, int i) => ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false)).ToArray();
+				supportAll = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<LongPair>> s, int i) => ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false)).ToArray();
 			}
 			d = CreateSupportLayers(b, supportAll, supportInterfaceArray, Progress);
 			c = supportInterfaceArray.Select((List<List<LongPair>> cp, int i) =>
@@ -226,7 +226,7 @@ namespace SupportGeneration
 			}).ToList();
 			return ParallelHelper.AsParallelQuery(supportAll, true).Select(delegate (List<List<LongPair>> cp, int i)
 			{
-				cp = PolygonOps.IntersectionHelper.Union(PolygonOps.IntersectionHelper.Union(ConnectPolygons(cp), supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), supportBottomArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+				cp = PolygonOperations.PolygonExtensions.Union(PolygonOperations.PolygonExtensions.Union(ConnectPolygons(cp), supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), supportBottomArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
 				LayerHeightSource layer = new LayerHeightSource(SupportConfig);
 				layer.SetPolygons(ContourOffsetter.PolygonOffsetter.Simplify(cp, simplifyDist, simplifyDist, false));
 				return layer;
@@ -348,7 +348,7 @@ namespace SupportGeneration
 			// Subtracting the connector strips from the island cuts a channel through its material
 			// along each connector. Every hole is thereby opened toward the outer contour or a
 			// neighbouring hole. The original, unsimplified contours are the ones cut.
-			return ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(list4, connectors, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000.0, 500000.0, false);
+			return ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(list4, connectors, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000.0, 500000.0, false);
 		}
 
 		private List<List<LongPair>> ConnectPolygons(List<List<LongPair>> a)
@@ -375,7 +375,7 @@ namespace SupportGeneration
 				// interface and outside its own. The top layer passes through unchanged.
 				if (i + 1 < supportAA.Length)
 				{
-					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Intersection(cp, supportAA[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SimplifyDistance, SupportConfig.SL_ContourOffset, false), supportAA[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SimplifyDistance, SupportConfig.SL_ContourOffset, false);
+					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(cp, supportAA[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SimplifyDistance, SupportConfig.SL_ContourOffset, false), supportAA[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SimplifyDistance, SupportConfig.SL_ContourOffset, false);
 				}
 				ProgressReporter.Increment(progressCounter, 1);
 				PrintLayer yVQBmGyLD7fFUNBAjV8Item3 = new PrintLayer(slices[i].Z, SupportConfig, JobContext);

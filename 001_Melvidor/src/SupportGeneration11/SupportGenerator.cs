@@ -49,7 +49,7 @@ namespace SupportGeneration11{
             // they are grown.
             var machzBuilder = new PathBuilder();
             machzBuilder.AddSubject(holes);
-            machzBuilder.Execute(ClipType.SettingsScope.Union, holes, PolyFillType.ClipType.NonZero);
+            machzBuilder.Execute(Clipping.SettingsScope.Union, holes, PolyFillType.ClipType.NonZero);
             
             // The holes are only subtracted when the grid produced any, which avoids a clip
             // against an empty set.
@@ -57,7 +57,7 @@ namespace SupportGeneration11{
                 solidsupportFinal = PolygonExtensions.Difference(solidsupportFinal, PolygonExtensions.Buffer(holes, PrintConfig.SG_EatSupportBase*1e7f, PlateShape.Miter), PolyFillType.ClipType.NonZero);
             }
             
-            return PolygonGeometry.PolygonExtensions.SplitIslands(solidsupportFinal).Select(polygon => {
+            return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(solidsupportFinal).Select(polygon => {
                 var island = new Island(PrintConfig, Island.SupportKind.Contour, IsVisible);
                 island.SetPolygons(polygon);
                 island.GetContour().AddPolygons(polygon);
@@ -89,23 +89,23 @@ namespace SupportGeneration11{
             // lies between one and two ClipperScale units outside the grown base.
             unionBuilder.AddClip(PolygonExtensions.Buffer(solidsupportBase, ClipperScale, PlateShape.Miter));
             unionBuilder.AddSubject(solidsupportFinal);
-            unionBuilder.Execute(ClipType.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             unionBuilder.AddClip(PolygonExtensions.Buffer(solidsupportBase, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(ClipType.SettingsScope.Intersection, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Intersection, holesClaims, PolyFillType.ClipType.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             // The band is also kept off the grown infill and skin areas.
             unionBuilder.AddClip(PolygonExtensions.Buffer(basediff, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(ClipType.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             unionBuilder.AddClip(PolygonExtensions.Buffer(baseUnion, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(ClipType.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
 
             // When a band survives, the holes are the flattened band plus the base. The result is
             // clipped to the outline, infill∩travel and skin, all of which are passed as clip
@@ -115,24 +115,24 @@ namespace SupportGeneration11{
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(basediff);
-                unionBuilder.Execute(ClipType.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(baseUnion);
-                unionBuilder.Execute(ClipType.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(solidsupportBase);
-                unionBuilder.Execute(ClipType.SettingsScope.Union, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Union, holes, PolyFillType.ClipType.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(solidsupportFinal);
                 unionBuilder.AddClip(basediff);
                 unionBuilder.AddClip(baseUnion);
-                unionBuilder.Execute(ClipType.SettingsScope.Intersection, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Intersection, holes, PolyFillType.ClipType.NonZero);
             }
             else{
                 // When there is no band, the holes are just the base. The infill∩travel and skin
@@ -140,15 +140,15 @@ namespace SupportGeneration11{
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(solidsupportBase);
                 unionBuilder.AddClip(PolygonExtensions.Buffer(basediff, PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter));
-                unionBuilder.Execute(ClipType.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
                 unionBuilder.Clear();
                 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(PolygonExtensions.Buffer(baseUnion, PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter));
-                unionBuilder.Execute(ClipType.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
             }
             
-            return PolygonGeometry.PolygonExtensions.SplitIslands(holes).Select(polygon => {
+            return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(holes).Select(polygon => {
                 // Grid islands are always created with visibility false.
                 var island = new Island(PrintConfig, Island.SupportKind.Grid, false);
                 island.SetPolygons(polygon);
@@ -161,13 +161,13 @@ namespace SupportGeneration11{
             // Travel area outside the infill becomes dense solid. The infill area itself becomes
             // normal solid.
             var solidUnion2 = PolygonExtensions.Difference(data.GetTravelExtent(), data.GetInfillExtent(), PolyFillType.ClipType.NonZero);
-            return PolygonGeometry.PolygonExtensions.SplitIslands(data.GetInfillExtent()).Select(polygon => {
+            return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(data.GetInfillExtent()).Select(polygon => {
                         var island = new Island(PrintConfig, Island.SupportKind.Solid, true);
                         island.SetPolygons(polygon);
                         island.GetSolid().AddPolygons(polygon);
                         return island;
                     })
-                    .Concat(PolygonGeometry.PolygonExtensions.SplitIslands(solidUnion2).Select(polygon => {
+                    .Concat(PolygonGeometry.PolygonExtensions.SplitIntoPolygons(solidUnion2).Select(polygon => {
                         var island = new Island(PrintConfig, Island.SupportKind.Solid, true);
                         island.SetPolygons(polygon);
                         island.GetSolid().AddPolygons(polygon);
@@ -183,7 +183,7 @@ namespace SupportGeneration11{
                 return new List<Island>();
             }
 
-            return PolygonGeometry.PolygonExtensions.SplitIslands(data.GetSkinExtent()).Select(polygon => {
+            return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(data.GetSkinExtent()).Select(polygon => {
                 var island = new Island(PrintConfig, Island.SupportKind.Bottom, true);
                 island.SetPolygons(polygon);
                 island.GetBottom().AddPolygons(polygon);

@@ -7,11 +7,11 @@ using AntiWarpingRings;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;
 using Geometry.Polygons;
-using j5TICUnKyRthHFfVxCE;
+using Clipping;
 using JFHTannTnpy9YyQCf23;
 using Layering;
 using LongGeometry;
-using Mb3AZenB50T02tuYViP;
+using PolyFillType;
 using Meshing;
 using ParallelLinqExtensions;
 using PolygonGeometry;
@@ -225,7 +225,7 @@ public class SupportGenerator : SupportGeneratorBase {
                                 .Select(sl => sl.SmoothCorners(5d))
                                 .ToArray());
 
-                            var polygons = supportAll[i].SplitIntoParts()
+                            var polygons = supportAll[i].SplitIntoPolygons()
                                 .Where(p => !p.Union(excludedArea, ClipType.NonZero).Any())
                                 .SelectMany(p => p)
                                 .ToPolygonSet();

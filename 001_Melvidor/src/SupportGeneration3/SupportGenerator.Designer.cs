@@ -59,12 +59,12 @@ namespace SupportGeneration3 {
 				enlarge.context.supportAll = enlarge.supportNewOnLayerEnlarge.ToArray();
 				for(int k = enlarge.context.supportAll.Length-2 ; k >= 0; k--){
 					var layer = enlarge.context.supportAll[k];
-					layer = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(layer, enlarge.context.supportAll[k + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					layer = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(layer, SupportConfig.SB_ContourOffset * 1E+07f, JoinKind.JoinKind.Square), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SB_ContourOffset * 1E+07f, JoinKind.JoinKind.Square), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					layer = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Union(layer, enlarge.context.supportAll[k + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					layer = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(layer, SupportConfig.SB_ContourOffset * 1E+07f, JoinKind.JoinKind.Square), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SB_ContourOffset * 1E+07f, JoinKind.JoinKind.Square), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					var islands = ParallelHelper.ToParallel(ListComparers.ToPolygonsWithHoles(ListComparers.UnionToPolyTree(layer)), true);
 					var filled = islands.Select(enlarge.context.FillSmallArea);
 					layer = filled.SelectMany(polygons => polygons).ToList();
-					layer = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(layer, enlarge.context.modelOffsetSupportSpace[k], ClipFillType.EvenOdd, ClipFillType.EvenOdd), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					layer = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(layer, enlarge.context.modelOffsetSupportSpace[k], ClipFillType.EvenOdd, ClipFillType.EvenOdd), enlarge.context.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					enlarge.context.supportAll[k] = layer;
 					ProgressReporter.Increment(CurrentProgress, 1);
 				}
@@ -81,17 +81,17 @@ namespace SupportGeneration3 {
 				int ringLayers = SupportConfig.SS_AntiWarpingRing_Layers;
 				for(int q = Math.Min(ringLayers - 1, ctx.model.Length - 1); q >= 0; q--)
 				{
-					List<List<LongPair>> ringInner = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<LongPair>> ring = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(ringInner, ringWidth, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ringInner, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ctx.platform, ClipFillType.NonZero, ClipFillType.NonZero), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					ctx.supportInterfaceArray[q] = ((ctx.supportInterfaceArray[q] != null) ? PolygonOffsetter.CleanPaths(IntersectionHelper.Union(ctx.supportInterfaceArray[q], ring, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false) : ring);
+					List<List<LongPair>> ringInner = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> ring = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(ringInner, ringWidth, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ringInner, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), ctx.platform, ClipFillType.NonZero, ClipFillType.NonZero), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					ctx.supportInterfaceArray[q] = ((ctx.supportInterfaceArray[q] != null) ? PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Union(ctx.supportInterfaceArray[q], ring, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false) : ring);
 				}
 				for(int q = Math.Min(ringLayers - 2, ctx.model.Length - 2); q >= 0; q--)
 				{
-					List<List<LongPair>> next = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(ctx.supportInterfaceArray[q + 1], ctx.modelOffsetSupportSpace[q], ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(ctx.supportInterfaceArray[q], next, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> next = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(ctx.supportInterfaceArray[q + 1], ctx.modelOffsetSupportSpace[q], ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Union(ctx.supportInterfaceArray[q], next, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(ctx.supportInterfaceArray[q], SupportConfig.SS_Offset * 1E+07f, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SS_Offset * 1E+07f, ctx.simplifyDist), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<LongPair>> modelRing = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
-					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(ctx.supportInterfaceArray[q], modelRing, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> modelRing = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(ctx.model[q], ringOffset, JoinKind.JoinKind.Miter), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
+					ctx.supportInterfaceArray[q] = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(ctx.supportInterfaceArray[q], modelRing, ClipFillType.EvenOdd, ClipFillType.EvenOdd), ctx.simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
 				ctx.supportAll = ParallelHelper.ToParallel(ctx.supportAll, true).Select(ctx.UnionInterfaceLayer).ToArray();
 			}
@@ -192,7 +192,7 @@ namespace SupportGeneration3 {
 					}
 				}
 			}
-			return PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(input, bridges, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000d, 500000d, false);
+			return PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(input, bridges, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000d, 500000d, false);
 		}
 		
 		private List<List<LongPair>> ApplyBridges(List<List<LongPair>> polygons)
@@ -235,21 +235,21 @@ namespace SupportGeneration3 {
 
 			internal List<List<LongPair>> ExpandHorizontal(List<List<LongPair>> sl)
 			{
-				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportConfig.SB_HorizontalSpace * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(sl, this.generator.SupportConfig.SB_HorizontalSpace * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
 				this.generator.ProgressReporter.Increment(this.generator.CurrentProgress, 1);
 				return result;
 			}
 
 			internal List<List<LongPair>> ExpandTopSpace(List<List<LongPair>> sl)
 			{
-				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportAngleOffset * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(sl, this.generator.SupportAngleOffset * 1E+07f, JoinKind.JoinKind.Miter), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
 				this.generator.ProgressReporter.Increment(this.generator.CurrentProgress, 1);
 				return result;
 			}
 
 			internal List<List<LongPair>> EnlargeLayer(List<List<LongPair>> sl, int i)
 			{
-				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(sl, generator.SupportConfig.SS_Enlarge * 1E+07f, simplifyDist), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(PolygonOffsetter.CleanPaths(IntersectionHelper.Offset(sl, generator.SupportConfig.SS_Enlarge * 1E+07f, simplifyDist), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return result;
 			}
@@ -259,15 +259,15 @@ namespace SupportGeneration3 {
 				List<List<LongPair>> polygons = zp.GetPolygons();
 				if ((double)ListComparers.Area(polygons) < minArea)
 				{
-					polygons = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(polygons, this.supportPyramidAngleOffset * 1E+07f, JoinKind.JoinKind.Square), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
+					polygons = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(polygons, this.supportPyramidAngleOffset * 1E+07f, JoinKind.JoinKind.Square), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), this.simplifyDist, this.generator.SupportConfig.SL_ContourOffset, false);
 				}
 				return polygons;
 			}
 
 			internal List<List<LongPair>> SubtractNextSupport(List<List<LongPair>> sl, int i)
 			{
-				List<List<LongPair>> rightMap = (i < this.supportAll.Length - 1) ? IntersectionHelper.OffsetPaths(this.supportAll[i + 1], 1.5E+06, JoinKind.JoinKind.Miter) : new List<List<LongPair>>();
-				return IntersectionHelper.Difference(sl, rightMap, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+				List<List<LongPair>> rightMap = (i < this.supportAll.Length - 1) ? PolygonOperations.PolygonExtensions.OffsetPaths(this.supportAll[i + 1], 1.5E+06, JoinKind.JoinKind.Miter) : new List<List<LongPair>>();
+				return PolygonOperations.PolygonExtensions.Difference(sl, rightMap, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
 			}
 
 			internal List<List<LongPair>> ApplyFloodOffset(List<List<LongPair>> sl, int i)
@@ -275,7 +275,7 @@ namespace SupportGeneration3 {
 				List<List<LongPair>> a;
 				if (i > 0)
 				{
-					a = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(sl, this.model[i - 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), this.generator.SupportConfig.SBT_FloodOffset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), sl, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+					a = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(sl, this.model[i - 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), this.generator.SupportConfig.SBT_FloodOffset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), sl, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				}
 				else
 				{
@@ -287,22 +287,22 @@ namespace SupportGeneration3 {
 
 			internal List<List<LongPair>> MergeWithSupportLayer(List<List<LongPair>> sl, int i)
 			{
-				List<List<LongPair>> a = PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(PolygonOffsetter.CleanPaths(IntersectionHelper.OffsetPaths(sl, this.generator.SupportConfig.SS_Offset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
-				a = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(sl, a, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> a = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.OffsetPaths(sl, this.generator.SupportConfig.SS_Offset * 1E+07f, JoinKind.JoinKind.Miter), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				a = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Union(sl, a, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return a;
 			}
 
 			internal List<List<LongPair>> SubtractModelOffset(List<List<LongPair>> sl, int i)
 			{
-				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
+				List<List<LongPair>> result = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(sl, modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false);
 				generator.ProgressReporter.Increment(generator.CurrentProgress, 1);
 				return result;
 			}
 
 			internal List<List<LongPair>> UnionInterfaceLayer(List<List<LongPair>> s, int i)
 			{
-				return (s != null) ? PolygonOffsetter.CleanPaths(IntersectionHelper.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false) : supportInterfaceArray[i];
+				return (s != null) ? PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.simplifyDist, generator.SupportConfig.SL_ContourOffset, false) : supportInterfaceArray[i];
 			}
 
 			internal PrintLayer CreateSupportSlice(List<List<LongPair>> cp, int i)
@@ -322,8 +322,8 @@ namespace SupportGeneration3 {
 			internal LayerHeightSource CreateFinalSlice(List<List<LongPair>> cp, int i)
 			{
                 cp = generator.ApplyBridges(cp);
-				cp = ((cp != null) ? IntersectionHelper.Union(cp, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd) : supportInterfaceArray[i]);
-				cp = ((cp != null) ? IntersectionHelper.Union(cp, supportBottomArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd) : supportBottomArray[i]);
+				cp = ((cp != null) ? PolygonOperations.PolygonExtensions.Union(cp, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd) : supportInterfaceArray[i]);
+				cp = ((cp != null) ? PolygonOperations.PolygonExtensions.Union(cp, supportBottomArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd) : supportBottomArray[i]);
 				LayerHeightSource result = new LayerHeightSource(this.generator.SupportConfig);
 				result.SetContours((cp != null) ? PolygonOffsetter.Simplify(cp, simplifyDist) : null);
 				return result;
@@ -341,7 +341,7 @@ namespace SupportGeneration3 {
 				List<List<LongPair>> result;
 				if (i < this.modelOffsetForSupportAngle.Length - 1)
 				{
-					result = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(this.context.model[i + 1], this.modelOffsetForSupportAngle[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.context.simplifyDist, this.context.generator.SupportConfig.SL_ContourOffset, false);
+					result = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(this.context.model[i + 1], this.modelOffsetForSupportAngle[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.context.simplifyDist, this.context.generator.SupportConfig.SL_ContourOffset, false);
 				}
 				else
 				{
@@ -356,7 +356,7 @@ namespace SupportGeneration3 {
 				List<List<LongPair>> result = new List<List<LongPair>>();
                 for (int j = 0; j< this.context.generator.SupportConfig.SS_Quantity; j++){
                     if(i+j < this.supportNewOnLayerEnlarge.Length-1){
-                        result = PolygonOffsetter.CleanPaths(IntersectionHelper.Union(result, this.supportNewOnLayerEnlarge[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.context.simplifyDist, this.context.generator.SupportConfig.SL_ContourOffset, false);
+                        result = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Union(result, this.supportNewOnLayerEnlarge[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.context.simplifyDist, this.context.generator.SupportConfig.SL_ContourOffset, false);
                     }
                 }
 
@@ -376,7 +376,7 @@ namespace SupportGeneration3 {
 			{
 				var cp = s;
 				if(i+1 < supportInterfaceArr.Length && cp!=null&&supportInterfaceArr[i+1]!=null) {
-					cp = PolygonOffsetter.CleanPaths(IntersectionHelper.Difference(PolygonOffsetter.CleanPaths(IntersectionHelper.Intersection(cp, supportInterfaceArr[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.generator.SimplifyDistance, this.generator.SupportConfig.SL_ContourOffset, false), supportInterfaceArr[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.generator.SimplifyDistance, this.generator.SupportConfig.SL_ContourOffset, false);
+					cp = PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Difference(PolygonOffsetter.CleanPaths(PolygonOperations.PolygonExtensions.Intersect(cp, supportInterfaceArr[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.generator.SimplifyDistance, this.generator.SupportConfig.SL_ContourOffset, false), supportInterfaceArr[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), this.generator.SimplifyDistance, this.generator.SupportConfig.SL_ContourOffset, false);
 				}
 				this.generator.ProgressReporter.Increment(this.progressCounter, 1);
 				PrintLayer layer = new PrintLayer(this.slices[i].Z, this.generator.SupportConfig, this.generator.Settings);

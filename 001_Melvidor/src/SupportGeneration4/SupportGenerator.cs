@@ -12,7 +12,7 @@ using kvR1X230Hp31yrLqINj;
 using l8OIpMsPP8A1g2w5ClG;
 using ListComparison;
 using Mq3hfc3gqtLETcRidhL;
-using o5ckdusVaGWVYGxFhpm;
+using Geometry2;
 using PolygonOps;
 using PolyKind;
 using StringLookup;
@@ -43,7 +43,7 @@ namespace SupportGeneration4 {
             var modelOffset = ParallelHelper.ToParallel(model, true).Select(sl => {
                 // The model grown by SB_HorizontalSpace is cut out of support below, which keeps
                 // the side gap.
-                var offset = PolygonOffsetter.Simplify(IntersectionHelper.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                var offset = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 ProgressReporter.Increment(Counter, 1);
                 return offset;
             }).ToArray();
@@ -82,10 +82,10 @@ namespace SupportGeneration4 {
                 if (l >= model.Length - 1)
                     return new List<List<LongPair>>();
 
-                var overhang = PolygonClipper.CleanPolygons(IntersectionHelper.Difference(IntersectionHelper.OffsetPaths(model[l + 1], AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), model[l], ClipFillType.EvenOdd, ClipFillType.EvenOdd), 1.415);
+                var overhang = PolygonClipper.CleanPolygons(PolygonOperations.PolygonExtensions.Difference(PolygonOperations.PolygonExtensions.OffsetPaths(model[l + 1], AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), model[l], ClipFillType.EvenOdd, ClipFillType.EvenOdd), 1.415);
                 // Shrinking by AngleSpacingFactor and intersecting back with the overhang drops
                 // slivers narrower than about twice that factor.
-                var support = PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(IntersectionHelper.Intersection(PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(IntersectionHelper.OffsetPaths(overhang, -AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415), overhang, ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415);
+                var support = PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(overhang, -AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415), overhang, ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415);
 
                 ProgressReporter.Increment(progressCounter, 1);
                 return support;
@@ -101,7 +101,7 @@ namespace SupportGeneration4 {
                         var si = i - SupportConfig.SB_VerticalSpaceTop - 1;
 
                         if (si >= 0 && si < newOnLayer.Length)
-                            newOnLayer[si] = IntersectionHelper.Difference(newOnLayer[si], IntersectionHelper.OffsetPaths(bridges, 1e+07, JoinKind.JoinKind.Miter), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                            newOnLayer[si] = PolygonOperations.PolygonExtensions.Difference(newOnLayer[si], PolygonOperations.PolygonExtensions.OffsetPaths(bridges, 1e+07, JoinKind.JoinKind.Miter), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
                     }
                     ProgressReporter.Increment(progressCounter, 1);
                 }
@@ -110,22 +110,22 @@ namespace SupportGeneration4 {
             newOnLayer = ParallelHelper.ToParallel(newOnLayer, true).Select((layer, i) => {
                 var enlarged = PolygonOffsetter.Simplify(IntersectionHelper.Expand(layer, SupportConfig.SS_Enlarge * 1e+07f), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 var basePolygons = new List<List<LongPair>> { BasePolygons };
-                var support = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(enlarged, basePolygons, ClipFillType.NonZero, ClipFillType.NonZero), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                var support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(enlarged, basePolygons, ClipFillType.NonZero, ClipFillType.NonZero), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 // Removes the offset model of the layers between the support top and the overhang,
                 // so the gap holds across every layer it spans.
                 for (int j = 0; j <= SupportConfig.SB_VerticalSpaceTop; j++) {
                     if (i + j >= modelOffsetSupportSpace.Length)
                         break;
-                    support = PolygonOffsetter.Simplify(IntersectionHelper.Difference(support, modelOffsetSupportSpace[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                    support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(support, modelOffsetSupportSpace[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 }
                 for (int j = 1; j <= SupportConfig.SB_MinimalHeight; j++) {
                     if (i - j < 0)
                         break;
-                    support = PolygonOffsetter.Simplify(IntersectionHelper.Difference(support, model[i - j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                    support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(support, model[i - j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 }
 
-                var nearNew = PolygonOffsetter.Simplify(IntersectionHelper.OffsetPaths(layer, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Square), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                var nearNew = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(layer, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Square), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 // Only parts (outer contour plus holes) that reach the expanded new region are
                 // kept. This drops islands that enlargement and base clipping leave away from the
                 // overhang.
@@ -133,7 +133,7 @@ namespace SupportGeneration4 {
                 support.Clear();
                 foreach (var part in parts) {
                     var polygons = part.Flatten();
-                    if (IntersectionHelper.Intersection(polygons, nearNew, ClipFillType.EvenOdd, ClipFillType.EvenOdd).Count > 0)
+                    if (PolygonOperations.PolygonExtensions.Intersect(polygons, nearNew, ClipFillType.EvenOdd, ClipFillType.EvenOdd).Count > 0)
                         support.AddRange(polygons);
                 }
 
@@ -153,7 +153,7 @@ namespace SupportGeneration4 {
             // Area cut at a layer stays cut below unless newOnLayer adds it back. With no layers,
             // nothing is filled.
             for (int i = model.Count - 2; i >= 0; i--) {
-                supportOffseted[i] = PolygonOffsetter.Simplify(IntersectionHelper.Difference(IntersectionHelper.Union(supportOffseted[i + 1], newOnLayer[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), modelOffset[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                supportOffseted[i] = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(PolygonOperations.PolygonExtensions.Union(supportOffseted[i + 1], newOnLayer[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), modelOffset[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 // Runs after the horizontal gap is cut, so the result also stays
                 // SB_VerticalSpaceBottom layers above model surfaces below it.
                 supportOffseted[i] = ApplyBottomSpace(supportOffseted[i], modelOffset, i);
@@ -165,7 +165,7 @@ namespace SupportGeneration4 {
         private List<List<LongPair>>[] BuildSupportInterface(ProgressCounter progressCounter, List<List<LongPair>>[] newOnLayer, List<List<LongPair>>[] supportAll) {
             var supportInterfaceLayers = SupportConfig.SS_Quantity;
             var supportInterfaceWithOffset = ParallelHelper.ToParallel(newOnLayer, true).Select((layer, i)
-                => IntersectionHelper.OffsetPaths(layer, SupportConfig.SS_Offset * 1e+07f, JoinKind.JoinKind.Miter)).ToArray();
+                => PolygonOperations.PolygonExtensions.OffsetPaths(layer, SupportConfig.SS_Offset * 1e+07f, JoinKind.JoinKind.Miter)).ToArray();
 
             return ParallelHelper.ToParallel(supportInterfaceWithOffset, true).Select((s, i) => {
                 var support = s;
@@ -174,11 +174,11 @@ namespace SupportGeneration4 {
                 // used.
                 for (int j = 1; j < supportInterfaceLayers; j++) {
                     if (i + j < supportInterfaceWithOffset.Length - 1)
-                        support = PolygonOffsetter.Simplify(IntersectionHelper.Union(support, supportInterfaceWithOffset[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                        support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(support, supportInterfaceWithOffset[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 }
                 // Clipping to the full support keeps the interface inside the support that was
                 // actually built.
-                support = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(support, supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(support, supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 ProgressReporter.Increment(progressCounter, 2);
 
@@ -190,7 +190,7 @@ namespace SupportGeneration4 {
                 int below = layerIndex - i;
                 // Layers below the first one are skipped.
                 if (below >= 0)
-                    support = IntersectionHelper.Difference(support, modelOffset[below], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                    support = PolygonOperations.PolygonExtensions.Difference(support, modelOffset[below], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
             }
             return support;
         }
@@ -219,10 +219,10 @@ namespace SupportGeneration4 {
                 // If subtracting the model leaves one piece, the whole unclipped part is kept.
                 // Otherwise only the first piece touching the new region survives. If no piece
                 // touches it, or none is left at all, the part is dropped.
-                if (tree.GetChildCount() == 1)
+                if (tree.ChildCount() == 1)
                     return part;
 
-                var touching = tree.GetChildren().FirstOrDefault(node => IntersectionHelper.Intersection(newOnLayer, PolygonClipper.NodeToPaths(node), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any());
+                var touching = tree.GetChildren().FirstOrDefault(node => PolygonOperations.PolygonExtensions.Intersect(newOnLayer, PolygonClipper.NodeToPaths(node), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any());
                 if (touching == null)
                     return new List<List<LongPair>>();
 
@@ -298,9 +298,9 @@ namespace SupportGeneration4 {
             var result = new List<List<LongPair>>() { node.GetContour() };
 
             newNode = new List<PolyNode>();
-            if (node.GetChildCount() > 0) {
+            if (node.ChildCount() > 0) {
                 foreach (PolyNode n in node.GetChildren()) {
-                    if (n.GetChildCount() > 0)
+                    if (n.ChildCount() > 0)
                         newNode.AddRange(n.GetChildren());
 
                     result.Add(n.GetContour());
@@ -313,7 +313,7 @@ namespace SupportGeneration4 {
 
                 // The topmost layer has no layer above, so its support passes through unchanged.
                 if (i + 1 < supportInterfaceArr.Length)
-                    s = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(s, supportInterfaceArr[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                    s = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(s, supportInterfaceArr[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 ProgressReporter.Increment(progressCounter, 1);
 

@@ -75,8 +75,7 @@ namespace SupportGeneration5
 			// later pass can clip support against them by index.
 			var modelOffsetSupportSpace = eZOTvXAnMggruZgm8Zc.ParallelHelper.xV7puJv64g(autoSupportsList, true)
 				.Select(sl => ContourOffsetter.PolygonOffsetter
-					.Yc2ccU1Kpp(PolygonOps.IntersectionHelper
-							.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.wqQbLuEbFUl),
+					.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.Miter),
 						cleaningOffset, SupportConfig.SL_ContourOffset, false))
 				.ToArray();
 
@@ -130,21 +129,21 @@ namespace SupportGeneration5
 			// must run from the top down. The top layer's mask is never written and stays empty.
 			for (int i = slices.Count - 2; i >= 0; i--)
 			{
-				var bridgeClipper = new o5ckdusVaGWVYGxFhpm.PolygonClipper(0);
-				bridgeClipper.xpFmgRU3xKB(bridgeMask[i + 1], PolyKind.PolyType.gm9d7e5bFp6, true);
-				bridgeClipper.xpFmgRU3xKB(slices[i].IdFmaF3m3ug(), PolyKind.PolyType.jYBnxAOK94x, true);
-				bridgeClipper.oWNmHbHS1Ah(ClipKind.ClipOperation.gANl0rGemEU, bridgeMask[i],
+				var bridgeClipper = new Geometry2.PolygonClipper(0);
+				bridgeClipper.AddPaths(bridgeMask[i + 1], PolyKind.PolyType.Subject, true);
+				bridgeClipper.AddPaths(slices[i].IdFmaF3m3ug(), PolyKind.PolyType.Clip, true);
+				bridgeClipper.Execute(ClipKind.ClipOperation.gANl0rGemEU, bridgeMask[i],
 					FillKind.ClipFillType.jJQBuGxN2MZ, FillKind.ClipFillType.jJQBuGxN2MZ);
 
-				var maskClipper = new o5ckdusVaGWVYGxFhpm.PolygonClipper(0);
-				maskClipper.xpFmgRU3xKB(bridgeMask[i], PolyKind.PolyType.gm9d7e5bFp6, true);
-				maskClipper.xpFmgRU3xKB(
-					PolygonOps.IntersectionHelper.OffsetPaths(slices[i]
+				var maskClipper = new Geometry2.PolygonClipper(0);
+				maskClipper.AddPaths(bridgeMask[i], PolyKind.PolyType.Subject, true);
+				maskClipper.AddPaths(
+					PolygonOperations.PolygonExtensions.OffsetPaths(slices[i]
 						.GiRmafxr1Jk()
 						.SelectMany(r => r)
-						.ToList(), 4f * SupportConfig.SL_ContourOffset * 1e7f, JoinKind.JoinKind.wqQbLuEbFUl),
-					PolyKind.PolyType.jYBnxAOK94x, true);
-				maskClipper.oWNmHbHS1Ah(ClipKind.ClipOperation.gDN16erheUF, bridgeMask[i],
+						.ToList(), 4f * SupportConfig.SL_ContourOffset * 1e7f, JoinKind.JoinKind.Miter),
+					PolyKind.PolyType.Clip, true);
+				maskClipper.Execute(ClipKind.ClipOperation.gDN16erheUF, bridgeMask[i],
 					FillKind.ClipFillType.jJQBuGxN2MZ,
 					FillKind.ClipFillType.jJQBuGxN2MZ);
 				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
@@ -160,13 +159,11 @@ namespace SupportGeneration5
 
 				// Growing and then shrinking by 1e7 closes gaps narrower than about 2e7 between
 				// support pieces.
-				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.OffsetPaths(PolygonOps.IntersectionHelper
-							.OffsetPaths(support[i].IdFmaF3m3ug(),
+				support[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(support[i].IdFmaF3m3ug(),
 								supportBaseCleaningOffset,
-								JoinKind.JoinKind.wqQbLuEbFUl),
+								JoinKind.JoinKind.Miter),
 						-supportBaseCleaningOffset,
-						JoinKind.JoinKind.wqQbLuEbFUl));
+						JoinKind.JoinKind.Miter));
 				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
 					.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i],
 						FillKind.ClipFillType.YQhNwfkDYqu,
@@ -185,9 +182,9 @@ namespace SupportGeneration5
 				if (optimizeSupport)
 				{
 					support[i].tgLmaBM6JW7(
-						o5ckdusVaGWVYGxFhpm.PolygonClipper
-							.HIdmhGcXN94(ContourOffsetter.PolygonOffsetter
-									.Yc2ccU1Kpp(
+						Geometry2.PolygonClipper
+							.CleanPolygons(ContourOffsetter.PolygonOffsetter
+									.Simplify(
 										PolygonOps.IntersectionHelper.f0WCgMEfes(support[i].IdFmaF3m3ug(),
 											modelOffsetSupportSpace[i],
 											FillKind.ClipFillType.YQhNwfkDYqu,
@@ -224,9 +221,8 @@ namespace SupportGeneration5
 				// The interface is taken against the layer above grown by 100000, so it depends on
 				// support[i + 1] having already been spaced and cleaned in an earlier iteration.
 				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOps.IntersectionHelper
-						.OffsetPaths(support[i + 1].IdFmaF3m3ug(), 100000,
-							JoinKind.JoinKind.wqQbLuEbFUl), FillKind.ClipFillType.YQhNwfkDYqu,
+					.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOperations.PolygonExtensions.OffsetPaths(support[i + 1].IdFmaF3m3ug(), 100000,
+							JoinKind.JoinKind.Miter), FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
 				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
 			}
@@ -235,14 +231,12 @@ namespace SupportGeneration5
 			{
 				// Shrinking and then regrowing by 1200000 drops interface parts narrower than
 				// about 2400000 and keeps the rest at its size.
-				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.OffsetPaths(PolygonOps.IntersectionHelper
-							.OffsetPaths(ContourOffsetter.PolygonOffsetter
-								.Yc2ccU1Kpp(supportInterface[i].IdFmaF3m3ug(), cleaningOffset,  SupportConfig.SL_ContourOffset, false),
+				supportInterface[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(ContourOffsetter.PolygonOffsetter
+								.Simplify(supportInterface[i].IdFmaF3m3ug(), cleaningOffset,  SupportConfig.SL_ContourOffset, false),
 								-smallInterfaceRemovalOffset,
-								JoinKind.JoinKind.wqQbLuEbFUl),
+								JoinKind.JoinKind.Miter),
 						smallInterfaceRemovalOffset,
-						JoinKind.JoinKind.wqQbLuEbFUl));
+						JoinKind.JoinKind.Miter));
 			});
 
 			// Stops two layers short so that modelOffsetSupportSpace[i + 1] below and
@@ -260,9 +254,8 @@ namespace SupportGeneration5
 
 				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
 					.f0WCgMEfes(PolygonOps.IntersectionHelper
-							.f0WCgMEfes(PolygonOps.IntersectionHelper
-									.OffsetPaths(supportInterface[i].IdFmaF3m3ug(), SupportConfig.SS_Enlarge * 1e7f,
-										JoinKind.JoinKind.wqQbLuEbFUl),
+							.f0WCgMEfes(PolygonOperations.PolygonExtensions.OffsetPaths(supportInterface[i].IdFmaF3m3ug(), SupportConfig.SS_Enlarge * 1e7f,
+										JoinKind.JoinKind.Miter),
 								modelOffsetSupportSpace[i],
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu),
@@ -278,7 +271,7 @@ namespace SupportGeneration5
 				// next step, so these two steps must stay in this order.
 				supportInterface[i]
 					.tgLmaBM6JW7(ContourOffsetter.PolygonOffsetter
-						.Yc2ccU1Kpp(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].IdFmaF3m3ug(),
+						.Simplify(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].IdFmaF3m3ug(),
 								support[i].IdFmaF3m3ug(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu), cleaningOffset,  SupportConfig.SL_ContourOffset,
@@ -363,10 +356,9 @@ namespace SupportGeneration5
 				if (index >= 0)
 				{
 					support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-						.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOps.IntersectionHelper
-							.OffsetPaths(modelContours[index],
+						.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOperations.PolygonExtensions.OffsetPaths(modelContours[index],
 								1e7,
-								JoinKind.JoinKind.wqQbLuEbFUl),
+								JoinKind.JoinKind.Miter),
 							FillKind.ClipFillType.YQhNwfkDYqu,
 							FillKind.ClipFillType.YQhNwfkDYqu));
 				}

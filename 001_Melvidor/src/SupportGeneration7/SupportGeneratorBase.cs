@@ -3,10 +3,10 @@ using ELcJaEoqKCc3ESQC2ZE;
 using EwiqC2nzL8KsUcyEOOY;
 using Geometry.Extensions2;
 using Geometry.Polygons;
-using j5TICUnKyRthHFfVxCE;
+using Clipping;
 using JFHTannTnpy9YyQCf23;
 using LongGeometry;
-using Mb3AZenB50T02tuYViP;
+using PolyFillType;
 using PolygonGeometry;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
@@ -45,7 +45,7 @@ namespace SupportGeneration7 {
                 return polygons;
             }
 
-            foreach (PolygonSet group in polygons.GroupPolygons()) {
+            foreach (PolygonSet group in polygons.SplitIntoPolygons()) {
                 combined.AddRange(ConnectPolygons(group));
             }
 
@@ -68,7 +68,7 @@ namespace SupportGeneration7 {
                     supportStructuresLayers[layerLoop.LayerIndex].Add(layerLoop.Outline);
                     // The per-layer union is built serially; the arrays are indexed by
                     // LayerData.LayerIndex, so that index must lie in 0..layers.Count-1.
-                    supportUnion[layerLoop.LayerIndex] = supportUnion[layerLoop.LayerIndex].Intersect(layerLoop.Supports, ClipType.Union);
+                    supportUnion[layerLoop.LayerIndex] = supportUnion[layerLoop.LayerIndex].Intersect(layerLoop.Supports, ClipType.NonZero);
                 }
             }
 
@@ -82,7 +82,7 @@ namespace SupportGeneration7 {
                 }
 
                 PolygonSet supportJoin = new PolygonSet(0);
-                clipper.Execute(SettingsScope.Positive, supportJoin, ClipType.Union);
+                clipper.Execute(SettingsScope.Union, supportJoin, ClipType.NonZero);
 
                 // Growing by joinOffset, unioning, then shrinking by the same amount closes gaps
                 // narrower than about twice joinOffset (6e6 units) while keeping the outer size
@@ -191,7 +191,7 @@ namespace SupportGeneration7 {
                 }
             }
 
-            return polygons.Difference(bridges, ClipType.Union).OffsetBy(500000, 500000);
+            return polygons.Difference(bridges, ClipType.NonZero).OffsetBy(500000, 500000);
         }
 
         public static PolygonSet[] ApplyShellOffsets(PolygonSet[] models, Configuration settings) {

@@ -86,7 +86,7 @@ namespace SupportModels
                 {
                     // A bottom is kept only when its bounds overlap the square and its contours
                     // actually intersect it; the bounds checks skip the costlier clip.
-                    if (!(bot.BoundsMin.X > num4 || bot.BoundsMin.Y > num6 || bot.BoundsMax.X < num3 || bot.BoundsMax.Y < num5 || bot.BoundsMin.X > num4 && bot.BoundsMax.X < num3 || bot.BoundsMin.Y > num6 && bot.BoundsMax.Y < num5 || !PathOffsetter.Intersect(bot.Contours, new List<List<LongPair>> { polygon }, ClipFillType.NonZero, ClipFillType.NonZero).Any()))
+                    if (!(bot.BoundsMin.X > num4 || bot.BoundsMin.Y > num6 || bot.BoundsMax.X < num3 || bot.BoundsMax.Y < num5 || bot.BoundsMin.X > num4 && bot.BoundsMax.X < num3 || bot.BoundsMin.Y > num6 && bot.BoundsMax.Y < num5 || !PolygonOperations.PolygonExtensions.Intersect(bot.Contours, new List<List<LongPair>> { polygon }, ClipFillType.NonZero, ClipFillType.NonZero).Any()))
                     {
                         result.Bottoms.Add(bot);
                     }

@@ -113,7 +113,7 @@ namespace SupportRegions
                         continue;
                     // Only bottoms whose slices actually overlap the square are kept; touching the
                     // bounding box alone is not enough.
-                    if (!PolygonExtensions.Union(item.Slices, new PolygonSet { supportsArea }, ClipType.Intersection).Any())
+                    if (!PolygonExtensions.Union(item.Slices, new PolygonSet { supportsArea }, ClipType.EvenOdd).Any())
                         continue;
                     area.Bottoms.Add(item);
                 }

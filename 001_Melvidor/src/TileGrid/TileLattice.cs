@@ -1,3 +1,4 @@
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using System;
@@ -125,7 +126,7 @@ namespace TileGrid
             // merge into the returned set.
             builder.Execute
             (
-                ClipType.SettingsScope.Difference,
+                Clipping.SettingsScope.Difference,
                 iCurr,
                 PolyFillType.ClipType.NonZero
             );

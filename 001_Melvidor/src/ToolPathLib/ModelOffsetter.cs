@@ -2,7 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ClipOperations;
 using Geometry.Extensions2;
-using PathBuilding;
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 
 namespace ToolPathLib
@@ -39,7 +39,7 @@ namespace ToolPathLib
                 var emptySolution = new PolygonSet(0);
                 // NonZero keeps the result a plain union even where the added outlines overlap or
                 // nest.
-                model.Execute(SettingsScope.Union, emptySolution, FillRules.ClipType.NonZero);
+                model.Execute(SettingsScope.Union, emptySolution, PolyFillType.ClipType.NonZero);
 
                 // simplifyDistance is scaled by 1e7 into integer coordinates, e.g. 0.01 becomes
                 // 100000.

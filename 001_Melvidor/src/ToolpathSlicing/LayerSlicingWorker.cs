@@ -12,7 +12,6 @@ using Core;
 using FillKind;
 using Geometry2;
 using ListComparison2;
-using OffsetOps;
 using PolyKind;
 using QueueSlots;
 using StringLookup;
@@ -411,7 +410,7 @@ namespace ToolpathSlicing
             }
             // Offsets inward by SL_ContourOffset and writes the result back into _slices. Running
             // this twice for one layer offsets it twice.
-            _slices[layerIndex].SetOutlines(PathOffsetter.Offset(_slices[layerIndex].GetOutlines(), -Model.Configuration.SL_ContourOffset * 10000000f, JoinKind.JoinKind.Miter));
+            _slices[layerIndex].SetOutlines(PolygonOperations.PolygonExtensions.OffsetPaths(_slices[layerIndex].GetOutlines(), -Model.Configuration.SL_ContourOffset * 10000000f, JoinKind.JoinKind.Miter));
             LayerModel layer = new LayerModel(_slices[layerIndex].GetLayerIndex(), _slices[layerIndex].Z, _slices[layerIndex].GetOutlines(), _slices[layerIndex].GetConfiguration());
             layer.BuildRegions();
             foreach (PolygonSequence region in layer.GetRegions())

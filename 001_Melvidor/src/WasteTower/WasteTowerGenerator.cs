@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Classic.Configuration;
 using Melvidor.Data;
-using ChainJoinMode = FillRule.ChainJoinMode;
+using ChainJoinMode = FillKind.ClipFillType;
 using ExtrusionLine = mrygT80p9uAOSmnmTKk.ExtrusionLine;
 using ExtrusionRole = OotZoJ0yEWtbbpjjWqO.ExtrusionRole;
 using FlowCalculator = LkdObCXFh2MTJOIUiSd.FlowCalculator;
@@ -49,8 +49,8 @@ namespace WasteTower
             var xydata = FindStartPoint(firstSlices, secondSlices);
             // Integer division by 10000000L drops the fraction before the float is stored, so the
             // centre is always in whole units: 1234567890 / 10000000 = 123.
-            xStart = xydata.qQwrDk1VSUM / 10000000L;
-            yStart = xydata.fPfrDr9jJhv / 10000000L;
+            xStart = xydata.X / 10000000L;
+            yStart = xydata.Y / 10000000L;
             BuildOffsetRectangle(0);
 
             /// CALC PATHS
@@ -108,15 +108,15 @@ namespace WasteTower
                 {
                     foreach (var point in wall)
                     {
-                        min.qQwrDk1VSUM = Math.Min(min.qQwrDk1VSUM, point.qQwrDk1VSUM);
-                        min.fPfrDr9jJhv = Math.Min(min.fPfrDr9jJhv, point.fPfrDr9jJhv);
-                        max.qQwrDk1VSUM = Math.Max(max.qQwrDk1VSUM, point.qQwrDk1VSUM);
+                        min.X = Math.Min(min.X, point.X);
+                        min.Y = Math.Min(min.Y, point.Y);
+                        max.X = Math.Max(max.X, point.X);
                         // The strict comparison keeps the X of the first point found at the
                         // largest Y. Min and max carry over between the two calls.
-                        if (point.fPfrDr9jJhv > max.fPfrDr9jJhv)
+                        if (point.Y > max.Y)
                         {
-                            max.fPfrDr9jJhv = point.fPfrDr9jJhv;
-                            midYHeightX = point.qQwrDk1VSUM;
+                            max.Y = point.Y;
+                            midYHeightX = point.X;
                         }
                     }
                 }
@@ -153,7 +153,7 @@ namespace WasteTower
                     // points.
                     for (int j = 0; j < emptyQuad[0].Count; j++)
                     {
-                        emptyQuad[0][j] = new IntPoint(wasteTower[j].qQwrDk1VSUM + xPos, wasteTower[j].fPfrDr9jJhv + startY);
+                        emptyQuad[0][j] = new IntPoint(wasteTower[j].X + xPos, wasteTower[j].Y + startY);
                     }
                     var sliced = PolygonOperations.PolygonExtensions.Intersect(emptyQuad, first, DefaultMode, DefaultMode);
                     // A candidate is kept only if it touches the grown first-layer outline and
@@ -184,7 +184,7 @@ namespace WasteTower
 
             // When every slice ends far enough from the back edge, the tower goes straight behind
             // the point with the largest Y, with two offsets of gap.
-            if (max.fPfrDr9jJhv < (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7)
+            if (max.Y < (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7)
             {
                 // These limits are truncated to whole units before scaling. With width 200, offset
                 // 2 and size 20: x = 186e7 and x2 = 14e7.
@@ -196,12 +196,12 @@ namespace WasteTower
                 else if (midYHeightX < x2)
                     midYHeightX = x2;
 
-                result.qQwrDk1VSUM = midYHeightX;
-                result.fPfrDr9jJhv = max.fPfrDr9jJhv + (long)((TowerSizeY() * 1e7) / 2) + (long)(TowerOffset() * 2 * 1e7);
+                result.X = midYHeightX;
+                result.Y = max.Y + (long)((TowerSizeY() * 1e7) / 2) + (long)(TowerOffset() * 2 * 1e7);
                 // This second clamp keeps half a unit between the tower and the platform edge. It
                 // only bites when twice the offset is smaller than that.
-                result.qQwrDk1VSUM = Math.Max(result.qQwrDk1VSUM, (long)(((TowerSizeX() / 2) + 0.5) * 1e7));
-                result.qQwrDk1VSUM = Math.Min(result.qQwrDk1VSUM, (long)((platformInfo.PlatformSize.DLXozcAraw - (TowerSizeX() / 2) - 0.5) * 1e7));
+                result.X = Math.Max(result.X, (long)(((TowerSizeX() / 2) + 0.5) * 1e7));
+                result.X = Math.Min(result.X, (long)((platformInfo.PlatformSize.DLXozcAraw - (TowerSizeX() / 2) - 0.5) * 1e7));
 
                 return result;
             }
@@ -288,8 +288,8 @@ namespace WasteTower
             if (loc != null)
                 return loc.Value;
 
-            result.qQwrDk1VSUM = (long)(configuration.ES_WasteTowerCenterX * 1e7f);
-            result.fPfrDr9jJhv = (long)(configuration.ES_WasteTowerCenterY * 1e7f);
+            result.X = (long)(configuration.ES_WasteTowerCenterX * 1e7f);
+            result.Y = (long)(configuration.ES_WasteTowerCenterY * 1e7f);
             return result;
         }
 

@@ -207,12 +207,12 @@ namespace WasteTowerPlanning
 					// support polygon may empty
 					if (supportPolygon != null)
 					{
-						bool supportIntersect = PolygonExtensions.Union(checkpoint, supportPolygon, PolyFillType.ClipType.ctUnion).Any(cp => cp.Any());
+						bool supportIntersect = PolygonExtensions.Union(checkpoint, supportPolygon, PolyFillType.ClipType.NonZero).Any(cp => cp.Any());
 
 						if (!supportIntersect) continue;
 					}
 
-					if (!PolygonExtensions.Union(checkpoint, ZigZagPolygon, PolyFillType.ClipType.ctUnion).Any(cp => cp.Any()))
+					if (!PolygonExtensions.Union(checkpoint, ZigZagPolygon, PolyFillType.ClipType.NonZero).Any(cp => cp.Any()))
 					{
 						var maxMinPoint = new LongPair()
 						{
@@ -307,11 +307,11 @@ namespace WasteTowerPlanning
 			var WasteTowerPatchCollection = new PolygonSet(0);
 			if (WasteTowerPatch != null && WasteTowerPatch.Any())
 			{
-				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, WasteTowerPatch.First(), PolyFillType.ClipType.ctUnion);
+				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, WasteTowerPatch.First(), PolyFillType.ClipType.NonZero);
 			}
 			if (wastetowerSupportPatch != null && wastetowerSupportPatch.Any())
 			{
-				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, wastetowerSupportPatch.First(), PolyFillType.ClipType.ctUnion);
+				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, wastetowerSupportPatch.First(), PolyFillType.ClipType.NonZero);
 			}
 
 			var coolingTowerEmptyCount = 0;
@@ -346,7 +346,7 @@ namespace WasteTowerPlanning
 				if (NormalWasteTowerPatch[i] != null)
 				{
 					WasteTowerPatchForWasteTowerSize = PolygonExtensions.Intersect(WasteTowerPatchForWasteTowerSize,
-						PolygonExtensions.Union(NormalWasteTowerPatch[i], WasteTowerPatchPolygon, PolyFillType.ClipType.ctUnion), PolyFillType.ClipType.ctUnion);
+						PolygonExtensions.Union(NormalWasteTowerPatch[i], WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero), PolyFillType.ClipType.NonZero);
 
 				}
 			}
@@ -356,14 +356,14 @@ namespace WasteTowerPlanning
 				if (supportWasteTower[i] != null)
 				{
 					WasteTowerPatchForWasteTowerSize = PolygonExtensions.Intersect(WasteTowerPatchForWasteTowerSize,
-						PolygonExtensions.Union(supportWasteTower[i], WasteTowerPatchPolygon, PolyFillType.ClipType.ctUnion), PolyFillType.ClipType.ctUnion);
+						PolygonExtensions.Union(supportWasteTower[i], WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero), PolyFillType.ClipType.NonZero);
 				}
 			}
 
 			// The occupied area is grown by LineSpacing, so the tower keeps that gap from the
 			// models.
 			WasteTowerPatchForWasteTowerSize = GeometryExtensions.OffsetBy(
-				PolygonExtensions.Union(PolygonExtensions.BufferRound(WasteTowerPatchForWasteTowerSize, LineSpacing * 1e7, 2e6), WasteTowerPatchPolygon, PolyFillType.ClipType.ctUnion),
+				PolygonExtensions.Union(PolygonExtensions.BufferRound(WasteTowerPatchForWasteTowerSize, LineSpacing * 1e7, 2e6), WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero),
 				2e6, 2e6, false);
 
 
@@ -378,7 +378,7 @@ namespace WasteTowerPlanning
 			// grown by RS_Enlarge, then near support grown by RB_RG_Enlarge, then with no support
 			// condition at all.
 			var outlineTower = PolygonExtensions.BufferRound(WasteTowerPatchCollection, printerContext.Configuration.RS_Enlarge * 0.95 * 1e7, 2e6);
-			outlineTower = PolygonExtensions.Union(outlineTower, WasteTowerPatchPolygon, PolyFillType.ClipType.ctUnion);
+			outlineTower = PolygonExtensions.Union(outlineTower, WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero);
 
 			var intersectionMax = FindTowerPosition(WasteTowerPatchForWasteTowerSize, outlineTower, towerBasePolygonPositiveDirection);
 
@@ -388,7 +388,7 @@ namespace WasteTowerPlanning
 			}
 
 			var outlineTower2 = PolygonExtensions.BufferRound(WasteTowerPatchCollection, printerContext.Configuration.RB_RG_Enlarge * 0.95 * 1e7, 2e6);
-			outlineTower2 = PolygonExtensions.Union(outlineTower2, WasteTowerPatchPolygon, PolyFillType.ClipType.ctUnion);
+			outlineTower2 = PolygonExtensions.Union(outlineTower2, WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero);
 
 			intersectionMax = FindTowerPosition(WasteTowerPatchForWasteTowerSize, outlineTower2, towerBasePolygonPositiveDirection);
 
@@ -430,7 +430,7 @@ namespace WasteTowerPlanning
 			var decWasteTowerPatchPolygon = PolygonExtensions.Union(new PolygonSet(0)
 			{
 				towerBasePolygonPositiveDirection
-			}, WasteTowerPatchForWasteTowerSize, PolyFillType.ClipType.ctUnion);
+			}, WasteTowerPatchForWasteTowerSize, PolyFillType.ClipType.NonZero);
 
 			if (!decWasteTowerPatchPolygon.Any(cp => cp.Any()))
 			{

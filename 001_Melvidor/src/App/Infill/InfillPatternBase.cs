@@ -55,22 +55,22 @@ namespace App.Infill
             }
             PolygonClipper clipper = new PolygonClipper(0);
             List<List<LongPair>> list = new List<List<LongPair>>();
-            clipper.AddPaths(IntersectionHelper.OffsetPaths(outlinePolygons, ScaleFactor, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(outlinePolygons, ScaleFactor, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper.AddPaths(innerPolygons, PolyKind.PolyType.Subject, true);
             clipper.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper2 = new PolygonClipper(0);
             clipper2.AddPaths(list, PolyKind.PolyType.Subject, true);
-            clipper2.AddPaths(IntersectionHelper.OffsetPaths(outlinePolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper2.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(outlinePolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             // Intersecting with an outline grown by twice ScaleFactor trims the difference result
             // back to a band around the outline.
             clipper2.Execute(ClipKind.ClipOperation.Intersection, list, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper3 = new PolygonClipper(0);
             clipper3.AddPaths(list, PolyKind.PolyType.Subject, true);
-            clipper3.AddPaths(IntersectionHelper.OffsetPaths(exclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper3.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(exclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper3.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper4 = new PolygonClipper(0);
             clipper4.AddPaths(list, PolyKind.PolyType.Subject, true);
-            clipper4.AddPaths(IntersectionHelper.OffsetPaths(secondaryExclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper4.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(secondaryExclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper4.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             // When nothing is left after the interface subtractions, the fallback below fills the
             // outline minus the offset interface areas, reusing fillRegions as output.
@@ -94,7 +94,7 @@ namespace App.Infill
                 clipper7.Execute(ClipKind.ClipOperation.Union, fillRegions, FillKind.ClipFillType.EvenOdd);
                 PolygonClipper clipper8 = new PolygonClipper(0);
                 clipper8.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
-                clipper8.AddPaths(IntersectionHelper.OffsetPaths(innerPolygons, infillOffset, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+                clipper8.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(innerPolygons, infillOffset, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
                 clipper8.AddPaths(exclusionPolygons, PolyKind.PolyType.Clip, true);
                 clipper8.AddPaths(secondaryExclusionPolygons, PolyKind.PolyType.Clip, true);
                 // With EvenOdd fill, a point covered by an even number of clip polygons counts as
@@ -106,11 +106,11 @@ namespace App.Infill
             clipper9.AddPaths(outlinePolygons, PolyKind.PolyType.Subject, true);
             // The interface offset is scaled by 1E+07, so a setting of 0.1 gives an offset of
             // 1,000,000.
-            clipper9.AddPaths(IntersectionHelper.OffsetPaths(exclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper9.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(exclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper9.Execute(ClipKind.ClipOperation.Difference, fillRegions, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper10 = new PolygonClipper(0);
             clipper10.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
-            clipper10.AddPaths(IntersectionHelper.OffsetPaths(secondaryExclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper10.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(secondaryExclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper10.Execute(ClipKind.ClipOperation.Difference, fillRegions, FillKind.ClipFillType.EvenOdd);
             return InfillFiller.Fill(fillRegions, infillIncrement, true, sg_InfillRotate, 0f, 0f, Configuration, false, false);
         }

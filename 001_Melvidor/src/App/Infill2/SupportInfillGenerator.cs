@@ -177,9 +177,9 @@ namespace App.Infill2
                             PolygonSet second = island.pSurface().contourIC()[i];
                             // The extra 100000 units widen the grown ring a little beyond the
                             // spacing plus twice the infill offset.
-                            PolygonSet tmptmp = PolygonExtensions.Difference(first, PolygonExtensions.Buffer(second, offset+100000, PlateShape.Miter), PolyFillType.ClipType.Union);
+                            PolygonSet tmptmp = PolygonExtensions.Difference(first, PolygonExtensions.Buffer(second, offset+100000, PlateShape.Miter), PolyFillType.ClipType.NonZero);
 
-                            polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, PolygonExtensions.Buffer(tmptmp, -offset*0.5, PlateShape.Miter), PolyFillType.ClipType.Union);
+                            polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, PolygonExtensions.Buffer(tmptmp, -offset*0.5, PlateShape.Miter), PolyFillType.ClipType.NonZero);
                             first = island.pSurface().contourIC()[i];
                         }
                     }
@@ -192,7 +192,7 @@ namespace App.Infill2
                     PolygonSet supportContact = PolygonGeometry.PolygonExtensions.OffsetAndSimplify(island.pSurface().surface(), actExpand / 2.0f, simplDistance);
 
                     // 合并扩展后的多边形和支撑接触区域
-                    polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, supportContact, PolyFillType.ClipType.Union);
+                    polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, supportContact, PolyFillType.ClipType.NonZero);
 
 
                     polygonsUnion =  // 简化多边形,移除小于最小宽度的特征
@@ -208,7 +208,7 @@ namespace App.Infill2
                     // do not overlap.
                     island.pSurface().contour(
                         GeometryExtensions.Smooth(
-                            PolygonExtensions.Difference(island.pSurface().surface(), polygonsUnion, PolyFillType.ClipType.Union),
+                            PolygonExtensions.Difference(island.pSurface().surface(), polygonsUnion, PolyFillType.ClipType.NonZero),
                             simplDistance
                         )
                     );

@@ -258,11 +258,13 @@ namespace Printing.Toolchange
 namespace Printing.Plates
 {
     /// <summary>
-    /// Square is the only member and takes value 0, so it is also the default.
+    /// How offsetting joins two edges at a corner. Square takes value 0, so it is also the default.
     /// </summary>
     public enum PlateShape : int
     {
         Square,
+        Round,
+        Miter,
     }
 }
 namespace Rendering.Frames

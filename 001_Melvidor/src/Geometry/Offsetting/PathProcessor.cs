@@ -13,7 +13,7 @@ namespace Geometry.Offsetting
         public static PolygonSet CleanPaths(PolygonSet a, long tolerance)
         {
             // Each polygon is cleaned independently with the same squared tolerance.
-            return PolygonExtensions.ToPolygons(a.Select(p => ClearUp(p, tolerance)));
+            return PolygonExtensions.ToPaths(a.Select(p => ClearUp(p, tolerance)));
         }
 
         public static PolygonSet OffsetPathsRepaired(PolygonSet a, double distance, double checkDistance, bool CheckDist = false)

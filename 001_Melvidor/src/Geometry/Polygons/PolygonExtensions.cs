@@ -1,7 +1,6 @@
 using ELcJaEoqKCc3ESQC2ZE;
 using Clipping;
-using ClippingSettings;
-using PolygonModel;
+using PolyFillType;
 using q2Y498olAMdW7c1wITg;
 using System;
 using System.Linq;
@@ -13,7 +12,7 @@ namespace Geometry.Polygons
     public static class PolygonExtensions
     {
         public static PolygonSet Intersect(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
-            ClippingEngine.ClipEngine.Intersect(a, b, c);
+            ClipEngine.Intersect(a, b, c);
 
         /// <summary>
         /// The first set is the subject and every other set is a clip. All of them are merged in
@@ -22,7 +21,7 @@ namespace Geometry.Polygons
         public static PolygonSet UnionAll(this PolygonSet a, params PolygonSet[] other)
         {
             var result = new PolygonSet();
-            var clpr = new PathBuilding.PathBuilder();
+            var clpr = new PathBuilder();
 
             clpr.AddSubject(a);
             foreach (var cp in other)
@@ -38,10 +37,10 @@ namespace Geometry.Polygons
 
 
         public static PolygonSet Union(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
-            ClippingEngine.ClipEngine.Union(a, b, c);
+            ClipEngine.Union(a, b, c);
 
         public static PolygonSet Difference(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
-            ClippingEngine.ClipEngine.Difference(a, b, c);
+            ClipEngine.Difference(a, b, c);
 
         public static PolygonSet SymmetricDifferenceAll(this PolygonSet a, params PolygonSet[] other)
         {
@@ -51,14 +50,14 @@ namespace Geometry.Polygons
             if (!a.Any())
                 return result;
 
-            var clpr = new PathBuilding.PathBuilder();
+            var clpr = new PathBuilder();
 
             clpr.AddSubject(a);
             foreach (var cp in other)
                 clpr.AddClip(cp);
 
             clpr.Execute(
-                SettingsScope.SymmetricDifference,
+                SettingsScope.Xor,
                 result,
                 ClipType.NonZero);
 
@@ -67,7 +66,7 @@ namespace Geometry.Polygons
 
 
         public static PolygonSet ApplyOperation(this PolygonSet a, PolygonSet b, ClipType c) =>
-            ClippingEngine.ClipEngine.ApplyOperation(a, b, c);
+            ClipEngine.ApplyOperation(a, b, c);
 
         public static PolygonSet Buffer(
             this PolygonSet a,
@@ -83,9 +82,9 @@ namespace Geometry.Polygons
             // Offsets within 0.0001 of zero count as no offset, and the method returns a copy of
             // the input unbuffered.
             if (Math.Abs(b) <= 0.0001)
-                return PolygonGeometry.PolygonExtensions.ToPolygonSet(a);
+                return PolygonGeometry.PolygonExtensions.ToPaths(a);
 
-            var cpo = new SupportGeneration.SupportBuilder(2.5, 0.0, false, false);
+            var cpo = new SupportBuilder(2.5, 0.0, false, false);
 
             cpo.AddPaths(a, c, ShapeKinds.ShapeKind.ClosedPolygon);
             return cpo.Execute(b);
@@ -98,9 +97,9 @@ namespace Geometry.Polygons
 
             // Only an exact zero skips the offset here, unlike the tolerance used in Buffer.
             if (b == 0)
-                return PolygonGeometry.PolygonExtensions.ToPolygonSet(a);
+                return PolygonGeometry.PolygonExtensions.ToPaths(a);
 
-            var cpo = new SupportGeneration.SupportBuilder(2.0, c, false, false);
+            var cpo = new SupportBuilder(2.0, c, false, false);
 
             cpo.AddPaths(a, Printing.Plates.PlateShape.Round, ShapeKinds.ShapeKind.ClosedPolygon);
             return cpo.Execute(b);
@@ -119,7 +118,7 @@ namespace Geometry.Polygons
                 };
             }
 
-            var cpo = new SupportGeneration.SupportBuilder(2.0, c, false, false);
+            var cpo = new SupportBuilder(2.0, c, false, false);
 
             cpo.AddPath(a, Printing.Plates.PlateShape.Round, ShapeKinds.ShapeKind.ClosedPolygon);
             return cpo.Execute(b);
@@ -138,7 +137,7 @@ namespace Geometry.Polygons
                 };
             }
 
-            var cpo = new SupportGeneration.SupportBuilder(0.0, 0.0, false, false);
+            var cpo = new SupportBuilder(0.0, 0.0, false, false);
             cpo.AddPath(a, c, ShapeKinds.ShapeKind.ClosedPolygon);
             return cpo.Execute(b);
         }
@@ -155,11 +154,11 @@ namespace Geometry.Polygons
             double d,
             PlateShape e = PlateShape.Miter)
         {
-            var clpr = new PathBuilding.PathBuilder();
+            var clpr = new PathBuilder();
 
             // The first path of each island is its outer ring and the paths after it are its
             // holes.
-            foreach (var cp in PolygonGeometry.PolygonExtensions.SplitIntoIslands(a))
+            foreach (var cp in PolygonGeometry.PolygonExtensions.SplitIntoPolygons(a))
             {
                 var a1 = cp.First().BufferRingWithStyle(b, e);
 
@@ -177,7 +176,7 @@ namespace Geometry.Polygons
                     }
                 }
                 else
-                    colinner = PolygonGeometry.PolygonExtensions.ToPolygonSet(cp.Skip(1));
+                    colinner = PolygonGeometry.PolygonExtensions.ToPaths(cp.Skip(1));
 
                 var a3 = colinner.Buffer(-c, e);
                 var a4 = colcenter.Buffer(-b, e);
@@ -190,7 +189,7 @@ namespace Geometry.Polygons
             var bvc = new PolygonSet();
 
             clpr.Execute(
-                SettingsScope.SymmetricDifference,
+                SettingsScope.Xor,
                 bvc,
                 ClipType.NonZero);
 
@@ -201,13 +200,13 @@ namespace Geometry.Polygons
 
         public static PolygonSet RemoveSmallAreas(this PolygonSet a, double minimalArea)
         {
-            var paths = PolygonGeometry.PolygonExtensions.SplitIntoIslands(a);
+            var paths = PolygonGeometry.PolygonExtensions.SplitIntoPolygons(a);
 
             // Whole islands are dropped when their absolute area is below minimalArea, so their
             // holes go with them.
             paths.RemoveAll(cp => Math.Abs(PolygonGeometry.PolygonExtensions.Area(cp)) < minimalArea);
 
-            return PolygonGeometry.PolygonExtensions.ToPolygonSet(paths.SelectMany(cp => cp));
+            return PolygonGeometry.PolygonExtensions.ToPaths(paths.SelectMany(cp => cp));
         }
 
         /// <summary>

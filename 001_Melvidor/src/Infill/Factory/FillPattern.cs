@@ -1,3 +1,4 @@
+using Clipping;
 using System.Runtime.CompilerServices;
 using App.Slicing.Session;
 using ContourSlicing;
@@ -114,11 +115,11 @@ namespace Infill.Base
             }
             PathBuilder pathBuilder = new PathBuilder();
             polygonSet2 = new PolygonSet(0);
-            pathBuilder.IHR4ZnS6hda(polygonSet1);
-            pathBuilder.QVC4AyLADgT(this.Boundary);
+            pathBuilder.AddOpenSubject(polygonSet1);
+            pathBuilder.AddClip(this.Boundary);
             // Keeps only the parts of the rotated lines inside the boundary rectangle; the result
             // lands in polygonSet2.
-            pathBuilder.PkS4ZTEUVGh(global::ClipType.SettingsScope.Intersection, new PolygonSet(0), polygonSet2, global::PolyFillType.ClipType.NonZero);
+            pathBuilder.Execute(global::Clipping.SettingsScope.Intersection, new PolygonSet(0), polygonSet2, global::PolyFillType.ClipType.NonZero);
             return polygonSet2;
         }
 

@@ -1,3 +1,4 @@
+using Clipping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -295,7 +296,7 @@ namespace Raft.Generation
 
             PolygonSet baseSurface = new PolygonSet(0);
             // Unify
-            baseSurfacePart.Execute(ClipType.SettingsScope.Union, baseSurface, PolyFillType.ClipType.NonZero);
+            baseSurfacePart.Execute(Clipping.SettingsScope.Union, baseSurface, PolyFillType.ClipType.NonZero);
 
             // Union original overall support base and union areas by using only positive tolerance + cleaning cut inaccuracies
             baseSurface = GeometryExtensions.OffsetBy(baseSurface, Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);

@@ -1,8 +1,9 @@
+using Clipping;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using LongGeometry;
-using Mb3AZenB50T02tuYViP;
+using PolyFillType;
 using MessagePack;
 using Pathfinding;
 using PolygonGeometry;

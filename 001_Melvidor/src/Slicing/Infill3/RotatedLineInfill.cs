@@ -1,3 +1,4 @@
+using Clipping;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -66,11 +67,11 @@ namespace Slicing.Infill3
                 // narrower than about one cross spacing while mostly keeping the outer shape, so
                 // nearby islands become one primary region.
                 long margin = crossSpacing / 2 + 100000;
-                a.SetPrimaryPaths(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), margin, Printing.Plates.PlateShape.Miter), -margin, Printing.Plates.PlateShape.Miter), cutPoint, Mb3AZenB50T02tuYViP.ClipType.NonZero));
+                a.SetPrimaryPaths(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), margin, Printing.Plates.PlateShape.Miter), -margin, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero));
                 // The cut region is widened by two cross spacings around the merged primary paths,
                 // so lines reach past the region and are trimmed by the later intersection instead
                 // of ending short.
-                cutPoint = Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), 2 * crossSpacing, Printing.Plates.PlateShape.Miter), cutPoint, Mb3AZenB50T02tuYViP.ClipType.NonZero);
+                cutPoint = Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), 2 * crossSpacing, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero);
             }
 
             // The closing buffer can shrink small regions away entirely, so the check for an empty
@@ -99,16 +100,16 @@ namespace Slicing.Infill3
                                                                               });
             var cutPointSegments = new PolygonSet(0);
             PathBuilder clipper = new PathBuilder();
-            clipper.IHR4ZnS6hda(leftPathPoints);
-            clipper.JRI4ZrBAot8(spirrOutline);
+            clipper.AddOpenSubject(leftPathPoints);
+            clipper.AddClip(spirrOutline);
             // Clipping the primary lines against the rotated primary outline leaves the parts that
             // are really printed; the unclipped lines in inputSegments stay available as the Right
             // events below.
-            clipper.PkS4ZTEUVGh(
-                j5TICUnKyRthHFfVxCE.SettingsScope.Intersection,
+            clipper.Execute(
+                Clipping.SettingsScope.Intersection,
                 new PolygonSet(0),
                 cutPointSegments,
-                Mb3AZenB50T02tuYViP.ClipType.NonZero);
+                PolyFillType.ClipType.NonZero);
             // Segments are grouped by their constant column coordinate. Any line whose two ends
             // differ in First would be keyed by its start only.
             var yPos = cutPointSegments
@@ -146,13 +147,13 @@ namespace Slicing.Infill3
                 PathBuilder msw = new PathBuilder();
 
                 rightPointSegments = new PolygonSet(0);
-                msw.IHR4ZnS6hda(sidePath1);
-                msw.JRI4ZrBAot8(leftPath);
-                msw.PkS4ZTEUVGh(
-                    j5TICUnKyRthHFfVxCE.SettingsScope.Intersection,
+                msw.AddOpenSubject(sidePath1);
+                msw.AddClip(leftPath);
+                msw.Execute(
+                    Clipping.SettingsScope.Intersection,
                     new PolygonSet(0),
                     rightPointSegments,
-                    Mb3AZenB50T02tuYViP.ClipType.NonZero);
+                    PolyFillType.ClipType.NonZero);
                 rl = PolygonGeometry.PolygonExtensions.HrliOV9RSK(rightPointSegments, false).ToList();
             }
 
@@ -177,11 +178,11 @@ namespace Slicing.Infill3
 
             // Connector paths are rotated back to part space and joined with the cut region to
             // give the secondary paths.
-            a.SetSecondaryPaths(Geometry.Polygons.PolygonExtensions.Union(PolygonGeometry.PolygonExtensions.Rotate(leftPointSegments, -angle), cutPoint, Mb3AZenB50T02tuYViP.ClipType.NonZero));
+            a.SetSecondaryPaths(Geometry.Polygons.PolygonExtensions.Union(PolygonGeometry.PolygonExtensions.Rotate(leftPointSegments, -angle), cutPoint, PolyFillType.ClipType.NonZero));
 
             // The secondary region is grown back by inset, reversing the earlier shrink, and
             // joined with the original boundary b.
-            a.SetPrimaryPaths(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(a.GetSecondaryPaths(), inset * 1e7f, Printing.Plates.PlateShape.Miter), b, Mb3AZenB50T02tuYViP.ClipType.NonZero));
+            a.SetPrimaryPaths(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(a.GetSecondaryPaths(), inset * 1e7f, Printing.Plates.PlateShape.Miter), b, PolyFillType.ClipType.NonZero));
 
             // The scale 1e7 turns MinSegmentLength, and IsLongEnough turns MinPathLength, from
             // millimetres into internal units; chains at or under the minimum are dropped.
@@ -467,24 +468,24 @@ namespace Slicing.Infill3
 
                 PathBuilder clipper = new PathBuilder();
                 PolygonSet cutOut = new PolygonSet(0);
-                clipper.IHR4ZnS6hda(PolygonGeometry.PolygonExtensions.CloseRings(rightPath));
-                clipper.QVC4AyLADgT(defLine);
-                clipper.PkS4ZTEUVGh(
-                    j5TICUnKyRthHFfVxCE.SettingsScope.Intersection,
+                clipper.AddOpenSubject(PolygonGeometry.PolygonExtensions.CloseRings(rightPath));
+                clipper.AddClip(defLine);
+                clipper.Execute(
+                    Clipping.SettingsScope.Intersection,
                     new PolygonSet(0),
                     cutOut,
-                    Mb3AZenB50T02tuYViP.ClipType.NonZero);
+                    PolyFillType.ClipType.NonZero);
                 // The clipper is cleared before the second clip so the outline does not carry over
                 // into the cross-line result.
-                clipper.baw4A7ytRje();
+                clipper.Clear();
                 PolygonSet crossCut = new PolygonSet(0);
-                clipper.IHR4ZnS6hda(rightPointSegments);
-                clipper.QVC4AyLADgT(defLine);
-                clipper.PkS4ZTEUVGh(
-                    j5TICUnKyRthHFfVxCE.SettingsScope.Intersection,
+                clipper.AddOpenSubject(rightPointSegments);
+                clipper.AddClip(defLine);
+                clipper.Execute(
+                    Clipping.SettingsScope.Intersection,
                     new PolygonSet(0),
                     crossCut,
-                    Mb3AZenB50T02tuYViP.ClipType.NonZero);
+                    PolyFillType.ClipType.NonZero);
 
                 foreach (var segment in nnewSegs)
                 {

@@ -655,7 +655,7 @@ namespace Slicing.Layers
                     penMultipler = 1;
 
                 if (polygon.GetOffsetPolygons() == null)
-                    polygon.SetOffsetPolygons(PolygonOffsetter.Offset(polygon.GetPolygons(), 1e+06,
+                    polygon.SetOffsetPolygons(PolygonOperations.PolygonExtensions.OffsetPaths(polygon.GetPolygons(), 1e+06,
                         data.SL_ContourOffset, false));
 
                 HandlePolygonContour(polygon, firstExecution, null);
@@ -1335,7 +1335,7 @@ namespace Slicing.Layers
             // Support seams are planned against model outlines grown by 500000 (0.05 units); with
             // no model outlines the support seams are not added.
             List<LineSegment> supportingLines =
-                ListComparers.SegmentsOfPaths(PolygonOffsetter.Offset(
+                ListComparers.SegmentsOfPaths(PolygonOperations.PolygonExtensions.OffsetPaths(
                     visibleHulls.GetParts().SelectMany(n => n.GetAllContours()).ToList(), 500000d, 500000d, false)).ToList();
             if (!supportingLines.Any())
                 return;
@@ -2078,7 +2078,7 @@ namespace Slicing.Layers
                     if (!result.Contains(current))
                     {
                         List<List<LongPair>> polygons = current.GetPolygons();
-                        if (IntersectionHelper.Intersect(previousPolygons, polygons, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd).Any())
+                        if (PolygonOperations.PolygonExtensions.Intersect(previousPolygons, polygons, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd).Any())
                             intersectingConcurrent.Add(current);
                     }
                 });

@@ -1,3 +1,4 @@
+using Clipping;
 using q2Y498olAMdW7c1wITg;
 using App.Infill2;
 using Geometry;
@@ -61,21 +62,21 @@ namespace Support.Generation
             PolygonSet boundaryPolygons = layer.GetOuterExtent();
             // Despite the Intersect name, the clip type is union, so this joins the infill and
             // travel extents.
-            PolygonSet interfacePolygons = layer.GetInfillExtent().Intersect(layer.GetTravelExtent(), PolyFillType.ClipType.ctUnion);
+            PolygonSet interfacePolygons = layer.GetInfillExtent().Intersect(layer.GetTravelExtent(), PolyFillType.ClipType.NonZero);
             PolygonSet gridPolygons = layer.GetSupportExtent();
             PolygonSet bottomPolygons = layer.GetSkinExtent();
             // Setting values are scaled by 10000000 into the integer units the polygon operations
             // work in; a null interface set leaves this null.
             PolygonSet supportGridBoundsEaten = interfacePolygons?.Buffer(
                 SupportSettings.SS_EatSupportGrid * 10000000,
-                PlateShape.etClosedPolygon);
+                PlateShape.Square);
             PolygonSet allBoundary = boundaryPolygons
                 .SymmetricDifferenceAll(new PolygonSet[]
                 {
-                    gridPolygons.Buffer(ClipperScale, PlateShape.etClosedPolygon),
-                    interfacePolygons.Buffer(ClipperScale * 2f, PlateShape.etClosedPolygon)
+                    gridPolygons.Buffer(ClipperScale, PlateShape.Square),
+                    interfacePolygons.Buffer(ClipperScale * 2f, PlateShape.Square)
                 })
-                .Union(gridPolygons.Buffer(ClipperScale * 2f, PlateShape.etClosedPolygon), PolyFillType.ClipType.ctUnion);
+                .Union(gridPolygons.Buffer(ClipperScale * 2f, PlateShape.Square), PolyFillType.ClipType.NonZero);
 
             supportGridPolygons = gridPolygons;
             // With an empty combined boundary the raw support extent is kept as the grid polygons.
@@ -83,12 +84,12 @@ namespace Support.Generation
             {
                 supportGridPolygons = InfillPattern.Flatten(allBoundary);
                 supportGridPolygons = supportGridPolygons
-                    .Intersect(gridPolygons, PolyFillType.ClipType.ctUnion)
-                    .Union(boundaryPolygons, PolyFillType.ClipType.ctUnion);
+                    .Intersect(gridPolygons, PolyFillType.ClipType.NonZero)
+                    .Union(boundaryPolygons, PolyFillType.ClipType.NonZero);
                 // Keeps only islands whose union with the support extent is non-empty, then
                 // flattens them back into one set.
-                supportGridPolygons = supportGridPolygons.SplitIslands()
-                    .Where(p => p.Union(gridPolygons, PolyFillType.ClipType.ctUnion).Any())
+                supportGridPolygons = supportGridPolygons.SplitIntoPolygons()
+                    .Where(p => p.Union(gridPolygons, PolyFillType.ClipType.NonZero).Any())
                     .SelectMany(p => p)
                     .ToPolygonSet();
             }
@@ -98,14 +99,14 @@ namespace Support.Generation
             // The skin extent is optional; when present it is widened by the same eat distance as
             // the interface before clipping.
             if (bottomPolygons != null)
-                pathBuilder.AddClip(bottomPolygons.Buffer(SupportSettings.SS_EatSupportGrid * 10000000, PlateShape.etClosedPolygon));
+                pathBuilder.AddClip(bottomPolygons.Buffer(SupportSettings.SS_EatSupportGrid * 10000000, PlateShape.Square));
             // The result is written into supportGridPolygons, overwriting the set passed in as
             // subject.
-            pathBuilder.Execute(ClipType.SettingsScope.Xor, supportGridPolygons, PolyFillType.ClipType.ctUnion);
-            supportGridPolygons = supportGridPolygons.Union(boundaryPolygons, PolyFillType.ClipType.ctUnion);
+            pathBuilder.Execute(Clipping.SettingsScope.Xor, supportGridPolygons, PolyFillType.ClipType.NonZero);
+            supportGridPolygons = supportGridPolygons.Union(boundaryPolygons, PolyFillType.ClipType.NonZero);
             // Each connected island becomes its own grid island, with its boundary and grid layer
             // set to the same polygons.
-            return supportGridPolygons.SplitIslands().Select(polygons =>
+            return supportGridPolygons.SplitIntoPolygons().Select(polygons =>
             {
                 Island gridData = new Island(PrintConfig, SupportKind.Grid, false);
                 gridData.WithBoundaryPolygons(polygons);
@@ -129,19 +130,19 @@ namespace Support.Generation
             bottomPolygons = layer.GetSkinExtent();
             // Travel extent minus infill extent; used to trim the interface and also to build the
             // second group of islands.
-            PolygonSet gridAllBoundary = layer.GetTravelExtent().Difference(interfacePolygons, PolyFillType.ClipType.ctUnion);
+            PolygonSet gridAllBoundary = layer.GetTravelExtent().Difference(interfacePolygons, PolyFillType.ClipType.NonZero);
             float simplifyDistance = SupportSettings.SimplifyPolygonModel * 10000000;
             supportInterfaceOffsetedToBase = interfacePolygons
-                ?.Intersect(gridAllBoundary, PolyFillType.ClipType.ctUnion)
+                ?.Intersect(gridAllBoundary, PolyFillType.ClipType.NonZero)
                 .Buffer(
                     SupportSettings.SS_EatSupportBase * 10000000,
-                    PlateShape.etClosedPolygon);
+                    PlateShape.Square);
             supportBottomOffsetedToBase = bottomPolygons?.Buffer(
                    SupportSettings.SS_EatSupportBase * 10000000,
-                   PlateShape.etClosedPolygon);
+                   PlateShape.Square);
             // One base island per piece of the outer extent; its infill is the piece clipped
             // against the widened skin, widened interface and the grid polygons.
-            IEnumerable<Island> boundaryBoundsPolygonsParts = boundaryPolygons.SplitIslands().Select(polygons =>
+            IEnumerable<Island> boundaryBoundsPolygonsParts = boundaryPolygons.SplitIntoPolygons().Select(polygons =>
             {
                 PathBuilder pathBuilder = new PathBuilder();
                 pathBuilder.AddSubject(polygons);
@@ -150,12 +151,12 @@ namespace Support.Generation
                 pathBuilder.AddClip(supportInterfaceOffsetedToBase);
                 pathBuilder.AddClip(newGridPolygons);
                 PolygonSet infillPolygons = new PolygonSet(0);
-                pathBuilder.Execute(ClipType.SettingsScope.Xor, infillPolygons, PolyFillType.ClipType.ctUnion);
+                pathBuilder.Execute(Clipping.SettingsScope.Xor, infillPolygons, PolyFillType.ClipType.NonZero);
 
                 // Stays null when the layer has no skin extent, so the metal layer then receives
                 // null.
-                PolygonSet bottomSlicePolygons = (bottomPolygons is null) ? null : polygons.Union(bottomPolygons, PolyFillType.ClipType.ctUnion).Difference(interfacePolygons, PolyFillType.ClipType.ctUnion);
-                PolygonSet interfaceSlicePolygons = polygons.Union(interfacePolygons, PolyFillType.ClipType.ctUnion);
+                PolygonSet bottomSlicePolygons = (bottomPolygons is null) ? null : polygons.Union(bottomPolygons, PolyFillType.ClipType.NonZero).Difference(interfacePolygons, PolyFillType.ClipType.NonZero);
+                PolygonSet interfaceSlicePolygons = polygons.Union(interfacePolygons, PolyFillType.ClipType.NonZero);
                 Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
                 infillData.WithBoundaryPolygons(polygons);
                 infillData.InfillPolygonsLayer.SetPolygons(infillPolygons.Smooth(simplifyDistance));
@@ -164,7 +165,7 @@ namespace Support.Generation
                 return infillData;
             });
 
-            IEnumerable<Island> interfacePolygonsParts = gridAllBoundary.SplitIslands().Select(polygons =>
+            IEnumerable<Island> interfacePolygonsParts = gridAllBoundary.SplitIntoPolygons().Select(polygons =>
             {
                 Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
                 infillData.WithBoundaryPolygons(polygons);

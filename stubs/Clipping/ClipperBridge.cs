@@ -1,0 +1,89 @@
+// Stand-in for the clipping library the program calls under its own names (the Clipper 6 API as
+// PolygonClipper/PolyTree/OffsetEngine, and the Clipper2 API as PathBuilder/ClipEngine/
+// SupportBuilder/ClipResultTree): the conversions between the program's LongPair paths and the
+// served Clipper2 package, which does the clipping and offsetting.
+using System.Collections.Generic;
+using Clipper2Lib;
+using LongGeometry;
+
+namespace Clipping
+{
+    internal static class ClipperBridge
+    {
+        internal static Path64 ToPath(IEnumerable<LongPair> path)
+        {
+            Path64 result = new Path64();
+            if (path != null)
+                foreach (LongPair point in path)
+                    result.Add(new Point64(point.First, point.Second));
+            return result;
+        }
+
+        internal static Paths64 ToPaths(IEnumerable<IEnumerable<LongPair>> paths)
+        {
+            Paths64 result = new Paths64();
+            if (paths != null)
+                foreach (IEnumerable<LongPair> path in paths)
+                    result.Add(ToPath(path));
+            return result;
+        }
+
+        internal static List<LongPair> ToPoints(Path64 path)
+        {
+            List<LongPair> result = new List<LongPair>(path.Count);
+            foreach (Point64 point in path)
+                result.Add(new LongPair(point.X, point.Y));
+            return result;
+        }
+
+        internal static ELcJaEoqKCc3ESQC2ZE.Polygon2 ToPolygon(Path64 path) => new ELcJaEoqKCc3ESQC2ZE.Polygon2(ToPoints(path));
+
+        internal static q2Y498olAMdW7c1wITg.PolygonSet ToPolygonSet(Paths64 paths)
+        {
+            q2Y498olAMdW7c1wITg.PolygonSet result = new q2Y498olAMdW7c1wITg.PolygonSet(paths.Count);
+            foreach (Path64 path in paths)
+                result.Add(ToPolygon(path));
+            return result;
+        }
+
+        internal static void Fill(q2Y498olAMdW7c1wITg.PolygonSet target, Paths64 paths)
+        {
+            target.Clear();
+            foreach (Path64 path in paths)
+                target.Add(ToPolygon(path));
+        }
+
+        internal static void Fill(List<List<LongPair>> target, Paths64 paths)
+        {
+            target.Clear();
+            foreach (Path64 path in paths)
+                target.Add(ToPoints(path));
+        }
+
+        /// <summary>
+        /// Runs one boolean operation. Subject and clip may use different fill rules, as Clipper 6
+        /// allows: each side is then first resolved on its own (a union under its rule), after which
+        /// both are plain non-overlapping areas and the operation runs with non-zero filling.
+        /// </summary>
+        internal static bool Execute(ClipType clipType, Paths64 subjects, Paths64 openSubjects, Paths64 clips,
+            FillRule subjectFill, FillRule clipFill, Paths64 closedSolution, Paths64 openSolution,
+            PolyTree64 tree, bool preserveCollinear = false, bool reverseSolution = false)
+        {
+            FillRule fill = subjectFill;
+            if (subjectFill != clipFill)
+            {
+                subjects = Clipper.Union(subjects, subjectFill);
+                clips = Clipper.Union(clips, clipFill);
+                fill = FillRule.NonZero;
+            }
+            Clipper64 clipper = new Clipper64 { PreserveCollinear = preserveCollinear, ReverseSolution = reverseSolution };
+            clipper.AddSubject(subjects);
+            clipper.AddOpenSubject(openSubjects);
+            clipper.AddClip(clips);
+            Paths64 open = openSolution ?? new Paths64();
+            return tree != null
+                ? clipper.Execute(clipType, fill, tree, open)
+                : clipper.Execute(clipType, fill, closedSolution, open);
+        }
+    }
+}

@@ -1,0 +1,94 @@
+// Stand-in for the clipping library's clipper in its Clipper2 form (Clipper64), under the name the
+// program calls it by: subject, open-subject and clip paths are collected, and Execute hands them
+// to the served Clipper2 package.
+using System.Collections.Generic;
+using Clipper2Lib;
+using LongGeometry;
+using q2Y498olAMdW7c1wITg;
+using FillType = PolyFillType.ClipType;
+
+namespace Clipping
+{
+    public class PathBuilder
+    {
+        private readonly Paths64 subjects = new Paths64();
+        private readonly Paths64 openSubjects = new Paths64();
+        private readonly Paths64 clips = new Paths64();
+        private bool preserveCollinear;
+
+        public void SetPreserveCollinear(bool value) => preserveCollinear = value;
+
+        public void AddSubject(IEnumerable<LongPair> path) => subjects.Add(ClipperBridge.ToPath(path));
+
+        public void AddSubject(IEnumerable<IEnumerable<LongPair>> paths) => subjects.AddRange(ClipperBridge.ToPaths(paths));
+
+        public void AddOpenSubject(IEnumerable<LongPair> path) => openSubjects.Add(ClipperBridge.ToPath(path));
+
+        public void AddOpenSubject(IEnumerable<IEnumerable<LongPair>> paths) => openSubjects.AddRange(ClipperBridge.ToPaths(paths));
+
+        public void AddClip(IEnumerable<LongPair> path) => clips.Add(ClipperBridge.ToPath(path));
+
+        public void AddClip(IEnumerable<IEnumerable<LongPair>> paths) => clips.AddRange(ClipperBridge.ToPaths(paths));
+
+        public void Add(IEnumerable<IEnumerable<LongPair>> paths) => AddSubject(paths);
+
+        public void AddPath(IEnumerable<LongPair> path) => AddSubject(path);
+
+        public void AddPaths(IEnumerable<IEnumerable<LongPair>> paths) => AddSubject(paths);
+
+        public void AddPolygon(IEnumerable<IEnumerable<LongPair>> paths) => AddSubject(paths);
+
+        public void AddSubjectPaths(IEnumerable<IEnumerable<LongPair>> paths) => AddSubject(paths);
+
+        public void AddOpenPaths(IEnumerable<IEnumerable<LongPair>> paths) => AddOpenSubject(paths);
+
+        public void AddClipPaths(IEnumerable<IEnumerable<LongPair>> paths) => AddClip(paths);
+
+        public void Clear()
+        {
+            subjects.Clear();
+            openSubjects.Clear();
+            clips.Clear();
+        }
+
+        /// <summary>
+        /// Closed results only; open subject paths are clipped but their pieces are dropped.
+        /// </summary>
+        public bool Execute(SettingsScope clipType, PolygonSet solution, FillType fill = FillType.EvenOdd)
+            => Execute(clipType, solution, null, fill);
+
+        public bool Execute(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillType fill = FillType.EvenOdd)
+        {
+            Paths64 closed = new Paths64(), open = new Paths64();
+            bool done = Run(clipType, fill, closed, open, null);
+            ClipperBridge.Fill(closedSolution, closed);
+            if (openSolution != null)
+                ClipperBridge.Fill(openSolution, open);
+            return done;
+        }
+
+        /// <summary>
+        /// The closed results as a tree of outers and holes; open pieces go in as leaves of the root.
+        /// </summary>
+        public bool Execute(SettingsScope clipType, ClipResultTree tree, FillType fill = FillType.EvenOdd)
+        {
+            PolyTree64 result = new PolyTree64();
+            Paths64 open = new Paths64();
+            bool done = Run(clipType, fill, null, open, result);
+            tree.Load(result, open);
+            return done;
+        }
+
+        public bool ExecuteOpen(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillType fill = FillType.EvenOdd)
+            => Execute(clipType, closedSolution, openSolution, fill);
+
+        public bool GenerateXYOffset(SettingsScope clipType, PolygonSet solution, FillType fill = FillType.EvenOdd)
+            => Execute(clipType, solution, fill);
+
+        private bool Run(SettingsScope clipType, FillType fill, Paths64 closed, Paths64 open, PolyTree64 tree)
+        {
+            FillRule rule = (FillRule)(int)fill;
+            return ClipperBridge.Execute((ClipType)(int)clipType, subjects, openSubjects, clips, rule, rule, closed, open, tree, preserveCollinear);
+        }
+    }
+}
