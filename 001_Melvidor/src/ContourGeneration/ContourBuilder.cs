@@ -1,3 +1,7 @@
+using PolyKind;
+using ClipKind;
+using FillKind;
+using Geometry2;
 using LongGeometry;
 using System;
 using System.Collections.Generic;

@@ -101,7 +101,7 @@ namespace ContourPlanning
             {
                 // Shell layers are printed as one reversed, ramped lap instead of flat contours.
                 // Entrance, nested contours and exit are all skipped.
-                PrintRampedPath(segments.Select(i => new PathSegment{StartPoint = i.EndPoint.Copy(),EndPoint = i.StartPoint.Copy()})
+                PrintRampedPath(segments.Select(i => new PathSegment{StartPoint = i.EndPoint.Clone(),EndPoint = i.StartPoint.Clone()})
                         .ToList(), GetConfiguration());
                 return;
             }

@@ -1,3 +1,4 @@
+using Geometry2;
 using LongGeometry;
 using System;
 using System.Collections.Generic;

@@ -283,7 +283,7 @@ namespace ListComparison
         {
             var clipper = new PolygonClipper(0);
             clipper.AddPaths(a, PolyKind.PolyType.Subject, true);
-            clipper.HNjmHTae5DG(ClipKind.ClipOperation.Difference, polyTree, FillKind.ClipFillType.EvenOdd);
+            clipper.Execute(ClipKind.ClipOperation.Difference, polyTree, FillKind.ClipFillType.EvenOdd);
         }
 
         public static PolyTree UnionToPolyTree(this List<List<Pt>> a)
@@ -385,8 +385,8 @@ namespace ListComparison
 
             for (var node = a.GetFirst(); node != null; node = node.GetNext())
             {
-                if (node.z0tmxlCVB5Y())
-                    groups[node.biBmx01K07o().GetContour()].Add(node.GetContour());
+                if (node.IsHole())
+                    groups[node.GetParent().GetContour()].Add(node.GetContour());
                 else
                     groups.Add(node.GetContour(), new List<List<Pt>>());
             }
@@ -413,12 +413,12 @@ namespace ListComparison
 
             for (var node = a.GetFirst(); node != null; node = node.GetNext())
             {
-                if (node.z0tmxlCVB5Y())
+                if (node.IsHole())
                 {
                     if (PolygonClipper.Orientation(node.GetContour()))
                         node.GetContour().Reverse();
 
-                    groups[node.biBmx01K07o().GetContour()].Add(node.GetContour());
+                    groups[node.GetParent().GetContour()].Add(node.GetContour());
                 }
                 else
                 {

@@ -67,7 +67,7 @@ var k = m0.Normalize();
 if (j.Dot(Direction) < -0.01 && k.Dot(Direction) < -0.01) {
 continue;
 }
-var l = Direction.tMYcYPIM4F(true);
+var l = Direction.Perpendicular(true);
 if (!(i.Normal.Dot(l) > c)) {
 continue;
 }
@@ -186,7 +186,7 @@ a.NearestPoint = null;
 return;
 }
 // 0.99 means the segment normal is almost parallel to the rotated Direction.
-if (a.Source.Normal.Dot(Direction.tMYcYPIM4F(true)) >= 0.99) {
+if (a.Source.Normal.Dot(Direction.Perpendicular(true)) >= 0.99) {
 double c = a.Point.ProjectOntoLine(a.Source.Line, out Vector2D d);
 if (a.Distance > c) {
 a.Distance = c;

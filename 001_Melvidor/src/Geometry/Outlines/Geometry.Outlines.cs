@@ -73,8 +73,8 @@ namespace Geometry.Outlines
             return outline;
         }
         public MapData() {
-            Strokes = new System.Collections.Generic.List<Shapes.Polygon2>();
-            SecondaryStrokes = new System.Collections.Generic.List<Shapes.Polygon2>();
+            Strokes = new System.Collections.Generic.List<global::Shapes.Polygon2>();
+            SecondaryStrokes = new System.Collections.Generic.List<global::Shapes.Polygon2>();
         }
     }
 }
