@@ -2,6 +2,7 @@
 
 namespace InfillPatterns
 {
+    using ELcJaEoqKCc3ESQC2ZE;
     using System;
 
     using App.Slicing.Session;
@@ -10,7 +11,7 @@ namespace InfillPatterns
     using Infill.Base;
     using LongGeometry;
     using Polygons;
-    using PolygonSets;
+    using q2Y498olAMdW7c1wITg;
 
     internal class HoneycombFillPattern: InfillPatternBase
     {
@@ -96,7 +97,7 @@ namespace InfillPatterns
             builder.AddClipPaths(Boundary);
             // Only the parts inside Boundary are kept. NonZero makes any region Boundary winds
             // around count as inside.
-            builder.Execute(ClipType.SettingsScope.Intersection, new PolygonSet(0), result, PolyFillType.ClipType.NonZero);
+            builder.Execute(Clipping.SettingsScope.Intersection, new PolygonSet(0), result, PolyFillType.ClipType.NonZero);
             return result;
         }
     }

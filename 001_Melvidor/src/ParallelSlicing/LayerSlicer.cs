@@ -11,7 +11,7 @@ using LayerSerialization;
 using Layers;
 using Layout;
 using LongGeometry;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using Printing.Models;
 using Melvidor.Data;
 
@@ -110,7 +110,7 @@ public class LayerSlicer : LayoutCalculatorBase, IJobCancellation
                 PolygonSet temp = new PolygonSet(0);
                 PathBuilder builder = new PathBuilder();
                 builder.AddPaths(platform3);
-                builder.Execute(ClipType.SettingsScope.Difference, temp, PolyFillType.ClipType.NonZero);
+                builder.Execute(Clipping.SettingsScope.Difference, temp, PolyFillType.ClipType.NonZero);
                 temp = Geometry.Polygons.PolygonExtensions.Union(temp, platform, PolyFillType.ClipType.NonZero);
 
                 tempList.Remove(platform3);

@@ -1,5 +1,6 @@
 namespace ResinSlicing
 {
+	using LongGeometry;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;
@@ -20,7 +21,6 @@ namespace ResinSlicing
 	using FillKind;
 	using PolyKind;
 	using ClipKind;
-	using o5ckdusVaGWVYGxFhpm;
 	using Vx5DPymOXC6MC7Jmbli;
 	using MessagePackModels;
 	using WluwbqmmpahHiw5T3bL;
@@ -229,7 +229,7 @@ namespace ResinSlicing
 			var modelSlicers=sourceModels.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
 			// Each parallel iteration writes only its own index, so the lock guards only the
 			// shared progress fields.
-			var modelSlices=new List<List<Point2D>>[maxLayerIndex];
+			var modelSlices=new List<List<LongPair>>[maxLayerIndex];
 			if(CancellationPending)
 				throw new OperationCanceledException();
 			Parallel.For(0,maxLayerIndex,parallelOptions,sliceNr=>
@@ -238,11 +238,11 @@ namespace ResinSlicing
 					throw new OperationCanceledException();
 				// Each layer is sliced at its WsVmG5NJXoD plus half its thickness.
 				var layerSlices=modelSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,false)).ToArray();
-				var slices=new List<List<Point2D>>();
+				var slices=new List<List<LongPair>>();
 				var clipper=new PolygonClipper(0);
 				foreach(var layerSlice in layerSlices)
-					clipper.xpFmgRU3xKB(layerSlice,PolyType.Subject,true);
-				clipper.oWNmHbHS1Ah(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
+					clipper.AddPaths(layerSlice,PolyType.Subject,true);
+				clipper.Execute(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
 				if(slices.Any())
 					slices=PolylineExtensions.TransformPolylines(slices,modelSimplifyDistance,simplifyOffset,false);
 				modelSlices[sliceNr]=slices;
@@ -278,16 +278,16 @@ namespace ResinSlicing
 				// groups of 8 give 125 groups. The last group may be partial, which the sliceNr
 				// guard covers.
 				int topBottomLayersQuantity=(int)Math.Ceiling((double)maxLayerIndex/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
-				var tops=new List<List<Point2D>>[topBottomLayersQuantity];
-				var bottoms=new List<List<Point2D>>[topBottomLayersQuantity];
+				var tops=new List<List<LongPair>>[topBottomLayersQuantity];
+				var bottoms=new List<List<LongPair>>[topBottomLayersQuantity];
 				Parallel.For(0,topBottomLayersQuantity,parallelOptions,i=>
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						var topClipper=new PolygonClipper(0);
 						var bottomClipper=new PolygonClipper(0);
-						var topUnion=new List<List<Point2D>>();
-						var bottomUnion=new List<List<Point2D>>();
+						var topUnion=new List<List<LongPair>>();
+						var bottomUnion=new List<List<LongPair>>();
 
 						for(int z=0; z<modelSource.ResinConfiguration.HollowLayersSimplifyQuantity; z++)
 						{
@@ -297,21 +297,21 @@ namespace ResinSlicing
 								// The top surface comes from each layer combined with the layer
 								// above. The topmost layer has no layer above and uses its whole
 								// slice. Bottoms mirror this with the layer below.
-								topClipper.xpFmgRU3xKB(
+								topClipper.AddPaths(
 									sliceNr<maxLayerIndex-1 
-										? PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(PathOffsetter.XQYmpKdHDXa(modelSlices[sliceNr],modelSlices[sliceNr+1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
-										: PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										? PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.Difference(modelSlices[sliceNr],modelSlices[sliceNr+1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										: PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
 								,PolyType.Subject,true);
-								bottomClipper.xpFmgRU3xKB(
+								bottomClipper.AddPaths(
 									sliceNr>0
-										? PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(PathOffsetter.XQYmpKdHDXa(modelSlices[sliceNr],modelSlices[sliceNr-1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
-										: PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										? PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.Difference(modelSlices[sliceNr],modelSlices[sliceNr-1],ClipFillType.NonZero,ClipFillType.NonZero),hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
+										: PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(modelSlices[sliceNr],hollowThickness,JoinKind.JoinKind.Miter),hollowSimplifyDistance,simplifyOffset,false)
 								,PolyType.Subject,true);
 							}
 						}
-						topClipper.XpJmH5bo8Eo(ClipOperation.Union,topUnion,ClipFillType.NonZero);
+						topClipper.Execute(ClipOperation.Union,topUnion,ClipFillType.NonZero);
 						tops[i]=PolylineExtensions.TransformPolylines(topUnion,hollowSimplifyDistance,simplifyOffset,false);
-						bottomClipper.XpJmH5bo8Eo(ClipOperation.Union,bottomUnion,ClipFillType.NonZero);
+						bottomClipper.Execute(ClipOperation.Union,bottomUnion,ClipFillType.NonZero);
 						bottoms[i]=PolylineExtensions.TransformPolylines(bottomUnion,hollowSimplifyDistance,simplifyOffset,false);
 						lock(locker)
 						{
@@ -330,7 +330,7 @@ namespace ResinSlicing
 				// thinnest layer). With density 20, thickness 1 and 0.05, this gives 170, and the
 				// pattern repeats over 340 slots.
 				int infillLayersQuantity=(int)Math.Round(((100-modelSource.ResinConfiguration.InfillDensity)/10d+modelSource.ResinConfiguration.InfillThickness/2f)/lowestLayerThickness);
-				var infills=new List<List<Point2D>>[2*infillLayersQuantity];
+				var infills=new List<List<LongPair>>[2*infillLayersQuantity];
 				if(modelSource.ResinConfiguration.InfillDensity>0)
 				{
 					// The gap between bars is scaled before doubling. Density 20 gives (int)(8e7)
@@ -345,7 +345,7 @@ namespace ResinSlicing
 					var infillPartsPatternHeight=infillYQuantity*(infillDensity+infillThickness)-infillDensity;
 					int startXOffset=(int)((modelSource.Printer.PlatformSize.LoCaef8NpZP*10000000d-infillPartsPatternWidth)/2d);
 					int startYOffset=(int)((modelSource.Printer.PlatformSize.GOZae5mud8S*10000000d-infillPartsPatternHeight)/2d);
-					var platform=new List<List<Point2D>>();
+					var platform=new List<List<LongPair>>();
 					platform.Add(modelSource.Printer.oa0rSE4koti(modelSource.Settings.PrintingProfile));
 					if(CancellationPending)
 						throw new OperationCanceledException();
@@ -360,8 +360,8 @@ namespace ResinSlicing
 						int layerOffset=i*((infillDensity+infillThickness)/(infillLayersQuantity*2));
 						var evenClipper=new PolygonClipper(0);
 						var oddClipper=new PolygonClipper(0);
-						var infillEven=new List<List<Point2D>>();
-						var infillOdd=new List<List<Point2D>>();
+						var infillEven=new List<List<LongPair>>();
+						var infillOdd=new List<List<LongPair>>();
 						for(int x=0;x<=infillXQuantity;x++)
 						{
 							var infillPositionWidth=x*(infillDensity+infillThickness);
@@ -376,42 +376,42 @@ namespace ResinSlicing
 										var shift=eo*(infillDensity+infillThickness)/2;
 										int left=startXOffset+infillPositionWidth-shift;
 										int bottom=startYOffset+infillPositionHeight-shift;
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
-											new Point2D(left-layerOffset,bottom-layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom-layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom-layerOffset+infillThickness),
-											new Point2D(left-layerOffset,bottom-layerOffset+infillThickness)
+											new LongPair(left-layerOffset,bottom-layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom-layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom-layerOffset+infillThickness),
+											new LongPair(left-layerOffset,bottom-layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
-											new Point2D(left+layerOffset,bottom-layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom-layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom-layerOffset+infillThickness),
-											new Point2D(left+layerOffset,bottom-layerOffset+infillThickness)
+											new LongPair(left+layerOffset,bottom-layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom-layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom-layerOffset+infillThickness),
+											new LongPair(left+layerOffset,bottom-layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
-											new Point2D(left+layerOffset,bottom+layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom+layerOffset),
-											new Point2D(left+layerOffset+infillThickness,bottom+layerOffset+infillThickness),
-											new Point2D(left+layerOffset,bottom+layerOffset+infillThickness)
+											new LongPair(left+layerOffset,bottom+layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom+layerOffset),
+											new LongPair(left+layerOffset+infillThickness,bottom+layerOffset+infillThickness),
+											new LongPair(left+layerOffset,bottom+layerOffset+infillThickness)
 										},PolyType.Subject,true);
-										oddEvenClipper.VZWmgjIhlDP(new List<Point2D>
+										oddEvenClipper.AddPath(new List<LongPair>
 										{
-											new Point2D(left-layerOffset,bottom+layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom+layerOffset),
-											new Point2D(left-layerOffset+infillThickness,bottom+layerOffset+infillThickness),
-											new Point2D(left-layerOffset,bottom+layerOffset+infillThickness)
+											new LongPair(left-layerOffset,bottom+layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom+layerOffset),
+											new LongPair(left-layerOffset+infillThickness,bottom+layerOffset+infillThickness),
+											new LongPair(left-layerOffset,bottom+layerOffset+infillThickness)
 										},PolyType.Subject,true);
 									}
 								}
 							}
 						}
-						evenClipper.XpJmH5bo8Eo(ClipOperation.Union,infillEven,ClipFillType.NonZero);
-						infills[i]=PolylineExtensions.TransformPolylines(PathOffsetter.aWnmp8MmH1S(infillEven,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-						oddClipper.XpJmH5bo8Eo(ClipOperation.Union,infillOdd,ClipFillType.NonZero);
-						infills[i+infillLayersQuantity]=PolylineExtensions.TransformPolylines(PathOffsetter.aWnmp8MmH1S(infillOdd,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+						evenClipper.Execute(ClipOperation.Union,infillEven,ClipFillType.NonZero);
+						infills[i]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(infillEven,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+						oddClipper.Execute(ClipOperation.Union,infillOdd,ClipFillType.NonZero);
+						infills[i+infillLayersQuantity]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(infillOdd,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 					});
 				}
 				// ResinLift comes from the model with the matching id, or null when no model
@@ -420,7 +420,7 @@ namespace ResinSlicing
 					.Select(h=>new SourceLayer(h.BPymMQGxF49.ConvertAll(p=>p.Clone()),h.BSJmMnL53gh,modelSource.Models.FirstOrDefault(m=>m.Id==h.cYDmMO3g38O)?.ResinLift))
 					.ToList();
 				var hollowHolesSlicers=hollowHoles.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
-				var hollowHolesSlices=new List<List<Point2D>>[maxLayerIndex];
+				var hollowHolesSlices=new List<List<LongPair>>[maxLayerIndex];
 				if(CancellationPending)
 					throw new OperationCanceledException();
 				Parallel.For(0,maxLayerIndex,parallelOptions,sliceNr=>
@@ -430,11 +430,11 @@ namespace ResinSlicing
 						var holeSlices=
 						hollowHolesSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true))
 							.ToArray();
-						var slices=new List<List<Point2D>>();
+						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var holeSlice in holeSlices)
-							clipper.xpFmgRU3xKB(holeSlice,PolyType.Subject,true);
-						clipper.oWNmHbHS1Ah(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
+							clipper.AddPaths(holeSlice,PolyType.Subject,true);
+						clipper.Execute(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
 						if(slices.Any())
 							slices=PolylineExtensions.TransformPolylines(slices,otherSimplifyDistance,simplifyOffset,false);
 						hollowHolesSlices[sliceNr]=slices;
@@ -450,40 +450,40 @@ namespace ResinSlicing
 							throw new OperationCanceledException();
 						var modelSlice=modelSlices[i];
 						var clipper=new PolygonClipper(0);
-						var finalModel=new List<List<Point2D>>();
+						var finalModel=new List<List<LongPair>>();
 						// topsMinH is the group of layer i. The loops add tops of groups whose
 						// first layer starts below this layer's Z + HollowThickness, and bottoms
 						// of groups above Z − HollowThickness. HollowThickness is unscaled here
 						// because it is compared with Z values.
 						var topsMinH = (int)Math.Floor((double)i/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
-						clipper.xpFmgRU3xKB(
+						clipper.AddPaths(
 							PolylineExtensions.TransformPolylines(
-								PathOffsetter.mgXmpv0peQH(modelSlice,-hollowThickness,JoinKind.JoinKind.Miter),
+								PolygonOperations.PolygonExtensions.OffsetPaths(modelSlice,-hollowThickness,JoinKind.JoinKind.Miter),
 								hollowSimplifyDistance,simplifyOffset,false)
 						,PolyType.Subject,true);
 						for(int z=0;
 							(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity<maxLayerIndex && modelSource.ResinLayers[(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].WsVmG5NJXoD-modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].WsVmG5NJXoD <-0.001;
 							z++)
 						{
-							clipper.xpFmgRU3xKB(tops[topsMinH+z],PolyType.Clip,true);
+							clipper.AddPaths(tops[topsMinH+z],PolyType.Clip,true);
 						}
 						for(int z=0;
 							topsMinH-z>=0 && modelSource.ResinLayers[(topsMinH-z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].WsVmG5NJXoD+modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].WsVmG5NJXoD >0.001;
 							z++)
 						{
-							clipper.xpFmgRU3xKB(bottoms[topsMinH-z],PolyType.Clip,true);
+							clipper.AddPaths(bottoms[topsMinH-z],PolyType.Clip,true);
 						}
-						clipper.XpJmH5bo8Eo(ClipOperation.Difference,finalModel,ClipFillType.NonZero);
+						clipper.Execute(ClipOperation.Difference,finalModel,ClipFillType.NonZero);
 						finalModel=PolylineExtensions.TransformPolylines(finalModel,hollowSimplifyDistance,simplifyOffset,false);
 						if(modelSource.ResinConfiguration.InfillDensity>0)
 						{
 							// The infill slot comes from height, not layer index, so layers of
 							// different thickness line up with the same pattern.
 							int infillLayerNo=(int)Math.Round((double)(modelSource.ResinLayers[i].WsVmG5NJXoD/lowestLayerThickness));
-							finalModel=PathOffsetter.XQYmpKdHDXa(finalModel,infills[infillLayerNo%(2*infillLayersQuantity)],ClipFillType.NonZero,ClipFillType.NonZero);
+							finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,infills[infillLayerNo%(2*infillLayersQuantity)],ClipFillType.NonZero,ClipFillType.NonZero);
 						}
-						finalModel=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(modelSlice,finalModel,ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
-						finalModel=PathOffsetter.XQYmpKdHDXa(finalModel,hollowHolesSlices[i],ClipFillType.NonZero,ClipFillType.NonZero);
+						finalModel=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(modelSlice,finalModel,ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
+						finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,hollowHolesSlices[i],ClipFillType.NonZero,ClipFillType.NonZero);
 						if(finalModel.Any())
 							modelSource.ResinLayers[i].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Model,finalModel));
 							
@@ -513,12 +513,12 @@ namespace ResinSlicing
 				throw new OperationCanceledException();
 			if(modelSource.APWrnrQZaug().vc6a4GkNgtc.Any())
 			{
-				var supportPlatform=new List<List<Point2D>>();
+				var supportPlatform=new List<List<LongPair>>();
 				supportPlatform.Add(modelSource.Printer.oa0rSE4koti(modelSource.Settings.PrintingProfile));
 				expiredPercent=0.6f;
 				targetPercent=0.7f;
 				counterProgress=0;
-				var supportCrosses=new List<List<Point2D>[]>();
+				var supportCrosses=new List<List<LongPair>[]>();
 				if(modelSource.ResinConfiguration.EnableCrossSupport)
 				{
 					var supportNodes=new List<SupportNode>(modelSource.APWrnrQZaug().vc6a4GkNgtc.Count);
@@ -615,7 +615,7 @@ namespace ResinSlicing
 				if(CancellationPending)
 					throw new OperationCanceledException();
 				var supporterSlicers=modelSource.APWrnrQZaug().vc6a4GkNgtc.Select(s=>new LayerSlicer(new SourceLayer(s.RTKaE3oK7oi,s.QhbaEyxBiIQ,null),modelSource.Configuration)).ToArray();
-				var supportSlices=new List<List<Point2D>>[maxLayerIndex];
+				var supportSlices=new List<List<LongPair>>[maxLayerIndex];
 				int partsCount=Environment.ProcessorCount;
 				// Work is interleaved: each part takes every ProcessorCount-th layer starting at
 				// its own index, so every slot is written by one worker only.
@@ -627,22 +627,22 @@ namespace ResinSlicing
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						var layerSlices=supporterSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true)).ToArray();
-						var slices=new List<List<Point2D>>();
+						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var layerSlice in layerSlices)
-							clipper.xpFmgRU3xKB(layerSlice,PolyType.Subject,true);
+							clipper.AddPaths(layerSlice,PolyType.Subject,true);
 						foreach(var cross in supportCrosses)
 						{
 							if(cross.Length>sliceNr)
-								clipper.VZWmgjIhlDP(cross[sliceNr],PolyType.Subject,true);
+								clipper.AddPath(cross[sliceNr],PolyType.Subject,true);
 						}
-						clipper.oWNmHbHS1Ah(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
+						clipper.Execute(ClipOperation.Union,slices,ClipFillType.NonZero,ClipFillType.NonZero);
 						clipper.Clear();
 						if(slices.Any())
 						{
 							slices=PolylineExtensions.TransformPolylines(slices,otherSimplifyDistance,simplifyOffset,false);
-							slices=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(slices,modelSlices[sliceNr],ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-							slices=PathOffsetter.aWnmp8MmH1S(slices,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
+							slices=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(slices,modelSlices[sliceNr],ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+							slices=PolygonOperations.PolygonExtensions.Intersect(slices,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 							if(slices.Any())
 								modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Support,slices));
 						}
@@ -674,8 +674,8 @@ namespace ResinSlicing
 					// Growing by (1+m)·RaftOffset and then shrinking by m·RaftOffset closes gaps
 					// while leaving a net growth of RaftOffset. For example, m = 2 and offset 1
 					// give out 3, in 2.
-					var firstRaftPolygons=PathOffsetter.mgXmpv0peQH(
-						PathOffsetter.mgXmpv0peQH(firstSupportSlices,(1f+modelSource.ResinConfiguration.RaftCloseHolesMultiplier)*modelSource.ResinConfiguration.RaftOffset*10000000f,JoinKind.JoinKind.Miter),
+					var firstRaftPolygons=PolygonOperations.PolygonExtensions.OffsetPaths(
+						PolygonOperations.PolygonExtensions.OffsetPaths(firstSupportSlices,(1f+modelSource.ResinConfiguration.RaftCloseHolesMultiplier)*modelSource.ResinConfiguration.RaftOffset*10000000f,JoinKind.JoinKind.Miter),
 						-modelSource.ResinConfiguration.RaftCloseHolesMultiplier*modelSource.ResinConfiguration.RaftOffset*10000000f,JoinKind.JoinKind.Miter);
 					// Holes have negative area. Those smaller than a (2L)² square are dropped,
 					// with L = max(RaftOffset, 2·RaftHeight). For example, L = 1 removes holes
@@ -685,50 +685,50 @@ namespace ResinSlicing
 					firstRaftPolygons.RemoveAll(p=>{
 						double area=PolygonListComparers.Area(p);
 						return area<0d && area>raftHoleMinArea;});
-					var raftModelOffset=new List<List<Point2D>>();
+					var raftModelOffset=new List<List<LongPair>>();
 					var raftClipper=new PolygonClipper(0);
 					for(int i = 0;i<raftLayerIndex;i++)
 					{
-						raftClipper.xpFmgRU3xKB(modelSlices[i],PolyType.Subject,true);
+						raftClipper.AddPaths(modelSlices[i],PolyType.Subject,true);
 					}
-					raftClipper.oWNmHbHS1Ah(ClipOperation.Union,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero);
+					raftClipper.Execute(ClipOperation.Union,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero);
 					raftModelOffset=PolylineExtensions.TransformPolylines(raftModelOffset,otherSimplifyDistance,simplifyOffset,false);
 					// The raft-layer model outline is grown by 2× and shrunk by 1×
 					// RaftModelOffset, for a net growth of one RaftModelOffset with small gaps
 					// closed.
-					raftModelOffset=PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(PathOffsetter.mgXmpv0peQH(raftModelOffset,2f*modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),-modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
+					raftModelOffset=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(raftModelOffset,2f*modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),-modelSource.ResinConfiguration.RaftModelOffset*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
 					Parallel.For(0,raftLayerIndex,parallelOptions,sliceNr=>
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						// The offset grows with the layer's WsVmG5NJXoD, so upper raft layers
 						// spread wider.
-						var raftParts=PolylineExtensions.TransformPolylines(PathOffsetter.mgXmpv0peQH(firstRaftPolygons,modelSource.ResinLayers[sliceNr].WsVmG5NJXoD*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
-						raftParts=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-						raftParts=PathOffsetter.aWnmp8MmH1S(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
+						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].WsVmG5NJXoD*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
+						raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+						raftParts=PolygonOperations.PolygonExtensions.Intersect(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 						// Only tree parts for which aWnmp8MmH1S with the first support layer is
 						// non-empty are kept, each together with its holes.
-						var airyPartsCollection=PolygonListComparers.TRsmpucPZBG(raftParts).nLcmxf3Y3WR();
-						raftParts=new List<List<Point2D>>();
+						var airyPartsCollection=PolygonListComparers.TRsmpucPZBG(raftParts).GetFirst();
+						raftParts=new List<List<LongPair>>();
 						while(airyPartsCollection!=null)
 						{
 							if(!airyPartsCollection.z0tmxlCVB5Y())
 							{
-								var raftPart=new List<List<Point2D>>()
+								var raftPart=new List<List<LongPair>>()
 								{
-									airyPartsCollection.YpemxERrFbQ()
+									airyPartsCollection.GetContour()
 								};
 								if(airyPartsCollection.FoNmxN0JQhU()>0)
 								{
 									foreach(var hole in airyPartsCollection.rJtmx7Yuh3K())
 									{
-										raftPart.Add(hole.YpemxERrFbQ());
+										raftPart.Add(hole.GetContour());
 									}
 								}
-								if(PathOffsetter.aWnmp8MmH1S(raftPart,firstSupportSlices,ClipFillType.NonZero,ClipFillType.NonZero).Any())
+								if(PolygonOperations.PolygonExtensions.Intersect(raftPart,firstSupportSlices,ClipFillType.NonZero,ClipFillType.NonZero).Any())
 									raftParts.AddRange(raftPart);
 							}
-							airyPartsCollection=airyPartsCollection.sdJmxwMb73n();
+							airyPartsCollection=airyPartsCollection.GetNext();
 						}
 						if(raftParts.Any())
 						{
@@ -738,7 +738,7 @@ namespace ResinSlicing
 							var supportLayerPartsInfo=modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.FirstOrDefault(dp=>dp.GetPolygonType()==PolygonTypeCode.Support);
 							if(supportLayerPartsInfo!=null)
 							{
-								var trimmedSupport=PolylineExtensions.TransformPolylines(PathOffsetter.XQYmpKdHDXa(supportLayerPartsInfo,raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+								var trimmedSupport=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(supportLayerPartsInfo,raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 								modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Remove(supportLayerPartsInfo);
 								if(trimmedSupport.Any())
 									modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Support,trimmedSupport));
@@ -837,7 +837,7 @@ namespace ResinSlicing
 		/// unblocked leg also adds its start and end point, with their Z values, to the exclusion
 		/// zone.
 		/// </summary>
-		private List<Point2D>[] BuildCrossSupport(SupportPair pair, ResinLayer[] layers, List<List<Point2D>>[] modelSlices,out ExclusionZone exclusionZone)
+		private List<LongPair>[] BuildCrossSupport(SupportPair pair, ResinLayer[] layers, List<List<LongPair>>[] modelSlices,out ExclusionZone exclusionZone)
 		{
 			var firstSupport=pair.First.Support;
 			var lastSupport=pair.Second.Support;
@@ -884,9 +884,9 @@ namespace ResinSlicing
 				reversed=true;
 			}
 			exclusionZone=new ExclusionZone(radius);
-			var result=new List<List<Point2D>>();
-			var segment=new List<List<Point2D>>();
-			var segmentStart=default(Point2D);
+			var result=new List<List<LongPair>>();
+			var segment=new List<List<LongPair>>();
+			var segmentStart=default(LongPair);
 			float segmentStartZ=0f;
 			bool blocked=false;
 			for(int i = 0;i<layers.Length;i++)
@@ -894,7 +894,7 @@ namespace ResinSlicing
 				// Layers below StartZ get empty entries so the result stays aligned with layer
 				// indices.
 				if(layers[i].WsVmG5NJXoD-pair.StartZ<-0.001)
-					result.Add(new List<Point2D>());
+					result.Add(new List<LongPair>());
 				else
 				{
 					if(turns>=forwardTurns)
@@ -914,7 +914,7 @@ namespace ResinSlicing
 						// If any circle of the leg touched the model, the whole leg is replaced by
 						// empty entries of the same count. This keeps layer indexing intact, and
 						// blocked legs record no exclusion zone.
-						result.AddRange(blocked ? Enumerable.Repeat(new List<Point2D>(),segment.Count) : segment);
+						result.AddRange(blocked ? Enumerable.Repeat(new List<LongPair>(),segment.Count) : segment);
 						if(!blocked)
 						{
 							exclusionZone.jRXas5v1O55.Add(segmentStart);
@@ -922,7 +922,7 @@ namespace ResinSlicing
 							exclusionZone.jRXas5v1O55.Add(PointConverter.SCxmOuWdJdu(current));
 							exclusionZone.saqasbdeELL.Add(layers[i].WsVmG5NJXoD);
 						}
-						segment=new List<List<Point2D>>();
+						segment=new List<List<LongPair>>();
 						blocked=false;
 					}
 					if(!blocked)
@@ -930,7 +930,7 @@ namespace ResinSlicing
 						var circle=OffsetPolygons.jxEmZJTNmgI(PointConverter.SCxmOuWdJdu(current),radius,16);
 						// Once blocked, the rest of the leg adds only empty layers until the next
 						// turn resets the flag.
-						blocked=PathOffsetter.aWnmp8MmH1S(circle,modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
+						blocked=PolygonOperations.PolygonExtensions.Intersect(circle,modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
 						if(!segment.Any())
 						{
 							segmentStart=PointConverter.SCxmOuWdJdu(current);
@@ -938,11 +938,11 @@ namespace ResinSlicing
 							// at the Z of the layer where the turn happens.
 							segmentStartZ=layers[i].WsVmG5NJXoD+layers[i].LayerThickness;
 						}
-						segment.Add(!blocked ? circle[0] : new List<Point2D>());
+						segment.Add(!blocked ? circle[0] : new List<LongPair>());
 					}
 					else
 					{
-						segment.Add(new List<Point2D>());
+						segment.Add(new List<LongPair>());
 					}
 					// The brace moves sideways by the layer's own thickness per layer, so it rises
 					// at 45 degrees. A gap of pair.Distance is crossed over about pair.Distance of

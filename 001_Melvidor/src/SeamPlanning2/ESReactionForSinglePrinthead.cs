@@ -1,16 +1,17 @@
+using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 using Data = Melvidor.Data;
-using CoordinateScale;
+using Printing.Plates;
 using Geometry2;
 using LayerPaths;
 using LongGeometry;
 using PathGeometry;
 using PathSegments;
 using PolyFillType;
-using PolygonSets;
+using q2Y498olAMdW7c1wITg;
 using PolygonShapes;
 using Printing3;
 using Melvidor.PrintFeatures;
@@ -213,7 +214,7 @@ namespace SeamPlanning2
                 OffsetPaths = Geometry.Polygons.PolygonExtensions.Union(
                     Geometry.Polygons.PolygonExtensions.BufferRingWithStyle(outline, offset * 1e7f, PlateShape.Miter),
                     seamOrigin ?? new PolygonSet(0),
-                    ClipType.Union);
+                    ClipType.NonZero);
 
                 boundingBoxes = new List<BoundingBox>();
                 foreach (Polygon2 polygon in OffsetPaths)

@@ -1,3 +1,8 @@
+using PolyKind;
+using ClipKind;
+using FillKind;
+using Geometry2;
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -65,8 +70,8 @@ namespace SlicePlanning
             double maxY = Models.Select(s => s.UpperLimitY()).ToList().Max() * 10000000;
             double minX = Models.Select(s => s.LowerLimitX()).ToList().Min() * 10000000;
             double minY = Models.Select(s => s.LowerLimitY()).ToList().Min() * 10000000;
-            var max = new Point2D(maxX, maxY);
-            var min = new Point2D(minX, minY);
+            var max = new LongPair(maxX, maxY);
+            var min = new LongPair(minX, minY);
 
             // Writes into the caller's settings object, not a copy.
             if (General.IV_InfillIncrement == 0)
@@ -173,14 +178,14 @@ namespace SlicePlanning
                 // Stored Z is (n+1)·thickness regardless of the cut height, and it is shifted by
                 // ReadZIncrease later.
                 var slice = new LayerHeightSource((sliceNr + 1) * General.SliceThickness, General);
-                slice.SetPolygons(new List<List<Point2D>>());
+                slice.SetPolygons(new List<List<LongPair>>());
                 var clipper = new PolygonClipper(0);
                 foreach (var sl in tempSlices)
                 {
-                    clipper.AddPaths(sl.GetPolygons(), PolyType.ptSubject, true);
+                    clipper.AddPaths(sl.GetPolygons(), PolyType.Subject, true);
                 }
                 // A NonZero union merges overlapping models into one outline per layer.
-                clipper.Execute(ClipOperation.ctUnion, slice.GetPolygons(), ClipFillType.pftNonZero, ClipFillType.pftNonZero);
+                clipper.Execute(ClipOperation.Union, slice.GetPolygons(), ClipFillType.NonZero, ClipFillType.NonZero);
                 // Each iteration writes only its own index, into a list sized before the loop.
                 Slices[sliceNr] = slice;
             });
@@ -191,7 +196,7 @@ namespace SlicePlanning
             // maxTotalLayers. calculatedVisible and every later per-layer list are sized after
             // this insert.
             Slices.Insert(1, Slices[0].Copy());
-            var calculatedVisible = Slices.Select(s => new List<List<List<Point2D>>>()).ToList();
+            var calculatedVisible = Slices.Select(s => new List<List<List<LongPair>>>()).ToList();
 
             Parallel.For(0, Slices.Count, ParallelHelper.CreateOptions(default(CancellationToken)), i =>
             {
@@ -205,7 +210,7 @@ namespace SlicePlanning
                     var freslice = new LayerHeightSource(0f, General);
                     slice.SetOwnChain(slice.ComputeOwnChain(freslice.GetPolygons(), true));
                 }
-                slice.SetVisibleBottom(new List<List<Point2D>>());
+                slice.SetVisibleBottom(new List<List<LongPair>>());
             });
 
             // Kept sequential: iteration i writes the visible bottom of layers i to
@@ -215,7 +220,7 @@ namespace SlicePlanning
             {
                 for (int k = 0; k < General.VB_SurfaceQuantity && i + k < Slices.Count; k++)
                 {
-                    Slices[i + k].SetVisibleBottom(IntersectionHelper.Union(Slices[i + k].GetVisibleBottom(), Slices[i].GetOwnChain(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd));
+                    Slices[i + k].SetVisibleBottom(PolygonOperations.PolygonExtensions.Union(Slices[i + k].GetVisibleBottom(), Slices[i].GetOwnChain(), ClipFillType.EvenOdd, ClipFillType.EvenOdd));
                 }
             }
             slicer = null;
@@ -229,7 +234,7 @@ namespace SlicePlanning
                     if (i + k < Slices.Count)
                         calculatedVisible[i + k].Add(Slices[i].GetOwnChain());
                 }
-                Slices[i].SetVisible(new List<List<Point2D>>());
+                Slices[i].SetVisible(new List<List<LongPair>>());
             }
 
             // The indexed Select relies on ordered output so that visibleTops[i] belongs to
@@ -256,7 +261,7 @@ namespace SlicePlanning
                 for (int i = Slices.Count - 1; i > 0; i--)
                 {
                     if (Slices[i].GetVisibleTop() == null)
-                        Slices[i].SetVisibleTop(new List<List<Point2D>>());
+                        Slices[i].SetVisibleTop(new List<List<LongPair>>());
                     Slices[i].SetVisibleTop(visibleTops[i]);
 
                     ReportProgress(0, new ProgressArgs
@@ -275,12 +280,12 @@ namespace SlicePlanning
                 for (int i = Slices.Count - 1; i > 0; i--)
                 {
                     if (Slices[i].GetVisibleTop() == null)
-                        Slices[i].SetVisibleTop(new List<List<Point2D>>());
+                        Slices[i].SetVisibleTop(new List<List<LongPair>>());
                     // Spreads layer i's top down to the VT_SurfaceQuantity layers ending at i,
                     // stopping above layer 0.
                     for (int k = 0; k < General.VT_SurfaceQuantity && i - k > 0; k++)
                     {
-                        Slices[i - k].SetVisibleTop(IntersectionHelper.Union(Slices[i - k].GetVisibleTop(), visibleTops[i], ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd));
+                        Slices[i - k].SetVisibleTop(PolygonOperations.PolygonExtensions.Union(Slices[i - k].GetVisibleTop(), visibleTops[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd));
                     }
 
                     ReportProgress(0, new ProgressArgs
@@ -320,13 +325,13 @@ namespace SlicePlanning
                         var clipper = new PolygonClipper(0);
                         foreach (var paths in calculatedVisible[i])
                         {
-                            clipper.AddPaths(paths, PolyType.ptClip, true);
+                            clipper.AddPaths(paths, PolyType.Clip, true);
                         }
-                        var visibleUnion = new List<List<Point2D>>();
-                        clipper.Execute(ClipOperation.ctUnion, visibleUnion, ClipFillType.pftNonZero, ClipFillType.pftNonZero);
+                        var visibleUnion = new List<List<LongPair>>();
+                        clipper.Execute(ClipOperation.Union, visibleUnion, ClipFillType.NonZero, ClipFillType.NonZero);
                         var inner = Slices[i].GetInnerArea();
-                        var visible = IntersectionHelper.Difference(visibleUnion, inner, ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
-                        Slices[i].SetVisible(IntersectionHelper.OffsetPaths(visible, General.OffsetVisibleSecond * 1e7f, JoinKind.jtMiter));
+                        var visible = PolygonOperations.PolygonExtensions.Difference(visibleUnion, inner, ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                        Slices[i].SetVisible(PolygonOperations.PolygonExtensions.OffsetPaths(visible, General.OffsetVisibleSecond * 1e7f, JoinKind.JoinKind.Miter));
 
                         // A failed progress report must not abort the visible computation.
                         try
@@ -368,15 +373,15 @@ namespace SlicePlanning
                     // Stops one short because layer i+1 is read.
                     Parallel.For(0, Slices.Count - 1, i =>
                     {
-                        var grownTop = IntersectionHelper.OffsetPaths(Slices[i].GetVisibleTop(), General.VT_VisibleTopEatInvisible * 1e7f, JoinKind.jtMiter);
-                        var inside = IntersectionHelper.Intersection(grownTop, Slices[i].GetPolygons(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
-                        var uncovered = IntersectionHelper.Difference(inside, Slices[i + 1].GetInnerArea(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd);
-                        var shrunk = IntersectionHelper.OffsetPaths(uncovered, -General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.jtMiter);
-                        var eaten = IntersectionHelper.OffsetPaths(shrunk, General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.jtMiter);
+                        var grownTop = PolygonOperations.PolygonExtensions.OffsetPaths(Slices[i].GetVisibleTop(), General.VT_VisibleTopEatInvisible * 1e7f, JoinKind.JoinKind.Miter);
+                        var inside = PolygonOperations.PolygonExtensions.Intersect(grownTop, Slices[i].GetPolygons(), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                        var uncovered = PolygonOperations.PolygonExtensions.Difference(inside, Slices[i + 1].GetInnerArea(), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                        var shrunk = PolygonOperations.PolygonExtensions.OffsetPaths(uncovered, -General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.JoinKind.Miter);
+                        var eaten = PolygonOperations.PolygonExtensions.OffsetPaths(shrunk, General.NarrowSpaceRemovalOffset * 1e7f, JoinKind.JoinKind.Miter);
 
-                        var groups = ListComparers.GroupOuterWithHoles(ListComparers.UnionToPolyTree(IntersectionHelper.Union(Slices[i].GetVisibleTop(), eaten, ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd)));
+                        var groups = ListComparers.GroupOuterWithHoles(ListComparers.UnionToPolyTree(PolygonOperations.PolygonExtensions.Union(Slices[i].GetVisibleTop(), eaten, ClipFillType.EvenOdd, ClipFillType.EvenOdd)));
                         Slices[i].SetVisibleTop(groups
-                            .Where(p => IntersectionHelper.Intersection(p, Slices[i].GetVisibleTop(), ClipFillType.pftEvenOdd, ClipFillType.pftEvenOdd).Any())
+                            .Where(p => PolygonOperations.PolygonExtensions.Intersect(p, Slices[i].GetVisibleTop(), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any())
                             .SelectMany(p => p)
                             .ToList());
                     });
@@ -401,7 +406,7 @@ namespace SlicePlanning
                     var detector = new BridgeDetector(General);
                     if (Slices[i].GetVisibleBottom().Count > 0)
                     {
-                        Slices[i].SetBridgeAreas(new List<List<List<Point2D>>>());
+                        Slices[i].SetBridgeAreas(new List<List<List<LongPair>>>());
                         Slices[i].BridgeAngles = new List<double>();
                         detector.Detect(Slices, i);
                         if (detector.HasBridges())
@@ -413,10 +418,10 @@ namespace SlicePlanning
                                 // gives -180 and then -90.
                                 float angle = (float)(bridge.Value * 180d / Math.PI);
                                 angle = (angle + 90f) % 360f;
-                                var area = new List<List<Point2D>>();
+                                var area = new List<List<LongPair>>();
                                 var clipper = new PolygonClipper(0);
-                                clipper.AddPath(bridge.Key, PolyType.ptSubject, true);
-                                clipper.Execute(ClipOperation.ctDifference, area, ClipFillType.pftEvenOdd);
+                                clipper.AddPath(bridge.Key, PolyType.Subject, true);
+                                clipper.Execute(ClipOperation.Difference, area, ClipFillType.EvenOdd);
                                 // Areas and angles are appended in pairs, so index n of both lists
                                 // describes the same bridge.
                                 Slices[i].GetBridgeAreas().Add(area);

@@ -2,11 +2,11 @@ namespace Slicing2
 {
     using App.Slicing.Session;
     using ContourSlicing;
-    using CoordinateScale;
+    using Printing.Plates;
     using Geometry.Extensions2;
     using Geometry.Paths;
     using Geometry.Polygons;
-    using Geometry.PolygonSets;
+    using q2Y498olAMdW7c1wITg;
     using Geometry.Segments;
     using LayerPaths;
     using LongGeometry;

@@ -1,3 +1,4 @@
+using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +12,7 @@ using kvR1X230Hp31yrLqINj;
 using l8OIpMsPP8A1g2w5ClG;
 using ListComparison;
 using Mq3hfc3gqtLETcRidhL;
-using o5ckdusVaGWVYGxFhpm;
+using Geometry2;
 using PolygonOps;
 using PolyKind;
 using StringLookup;
@@ -23,7 +24,7 @@ using Melvidor.Classic.Configuration;
 
 namespace SupportGeneration4 {
     public partial class SupportGenerator : SupportGeneratorBase {
-        public SupportGenerator(Configuration configuration, PrintSettings printSettings, List<Geometry2.Point2D> basePolygons, SupportJobContext jobContext) : base(configuration, printSettings, jobContext) {
+        public SupportGenerator(Configuration configuration, PrintSettings printSettings, List<LongPair> basePolygons, SupportJobContext jobContext) : base(configuration, printSettings, jobContext) {
             BasePolygons = basePolygons;
             // 1e+07 * 0.1 scales the setting by 1e6; for example, 0.05 gives 50,000.
             SupportDistance = configuration.SimplifyDistanceSupport * 1e+07f * 0.1f;
@@ -42,7 +43,7 @@ namespace SupportGeneration4 {
             var modelOffset = ParallelHelper.ToParallel(model, true).Select(sl => {
                 // The model grown by SB_HorizontalSpace is cut out of support below, which keeps
                 // the side gap.
-                var offset = PolygonOffsetter.Simplify(IntersectionHelper.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                var offset = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 ProgressReporter.Increment(Counter, 1);
                 return offset;
             }).ToArray();
@@ -72,19 +73,19 @@ namespace SupportGeneration4 {
         }
 
         #region Support pattern
-        private List<List<Geometry2.Point2D>>[] FindNewOnLayer(IList<LayerHeightSource> slices, ProgressCounter progressCounter, List<List<Geometry2.Point2D>>[] model, List<List<Geometry2.Point2D>>[] modelOffsetSupportSpace) {
+        private List<List<LongPair>>[] FindNewOnLayer(IList<LayerHeightSource> slices, ProgressCounter progressCounter, List<List<LongPair>>[] model, List<List<LongPair>>[] modelOffsetSupportSpace) {
             var newOnLayer = ParallelHelper.ToParallel(model, true).Select((m, i) => {
                 // The overhang of layer l + 1 is stored at index i, so support for it ends
                 // SB_VerticalSpaceTop + 1 layers below that layer. Where l + 1 would run past the
                 // top, the result is empty.
                 var l = i + SupportConfig.SB_VerticalSpaceTop;
                 if (l >= model.Length - 1)
-                    return new List<List<Geometry2.Point2D>>();
+                    return new List<List<LongPair>>();
 
-                var overhang = PolygonClipper.CleanPolygons(IntersectionHelper.Difference(IntersectionHelper.OffsetPaths(model[l + 1], AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), model[l], ClipFillType.EvenOdd, ClipFillType.EvenOdd), 1.415);
+                var overhang = PolygonClipper.CleanPolygons(PolygonOperations.PolygonExtensions.Difference(PolygonOperations.PolygonExtensions.OffsetPaths(model[l + 1], AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), model[l], ClipFillType.EvenOdd, ClipFillType.EvenOdd), 1.415);
                 // Shrinking by AngleSpacingFactor and intersecting back with the overhang drops
                 // slivers narrower than about twice that factor.
-                var support = PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(IntersectionHelper.Intersection(PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(IntersectionHelper.OffsetPaths(overhang, -AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415), overhang, ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415);
+                var support = PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(PolygonClipper.CleanPolygons(PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(overhang, -AngleSpacingFactor * 1e+07f, JoinKind.JoinKind.Miter), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415), overhang, ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false), 1.415);
 
                 ProgressReporter.Increment(progressCounter, 1);
                 return support;
@@ -100,7 +101,7 @@ namespace SupportGeneration4 {
                         var si = i - SupportConfig.SB_VerticalSpaceTop - 1;
 
                         if (si >= 0 && si < newOnLayer.Length)
-                            newOnLayer[si] = IntersectionHelper.Difference(newOnLayer[si], IntersectionHelper.OffsetPaths(bridges, 1e+07, JoinKind.JoinKind.Miter), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                            newOnLayer[si] = PolygonOperations.PolygonExtensions.Difference(newOnLayer[si], PolygonOperations.PolygonExtensions.OffsetPaths(bridges, 1e+07, JoinKind.JoinKind.Miter), ClipFillType.EvenOdd, ClipFillType.EvenOdd);
                     }
                     ProgressReporter.Increment(progressCounter, 1);
                 }
@@ -108,23 +109,23 @@ namespace SupportGeneration4 {
 
             newOnLayer = ParallelHelper.ToParallel(newOnLayer, true).Select((layer, i) => {
                 var enlarged = PolygonOffsetter.Simplify(IntersectionHelper.Expand(layer, SupportConfig.SS_Enlarge * 1e+07f), SupportDistance, SupportConfig.SL_ContourOffset, false);
-                var basePolygons = new List<List<Geometry2.Point2D>> { BasePolygons };
-                var support = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(enlarged, basePolygons, ClipFillType.NonZero, ClipFillType.NonZero), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                var basePolygons = new List<List<LongPair>> { BasePolygons };
+                var support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(enlarged, basePolygons, ClipFillType.NonZero, ClipFillType.NonZero), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 // Removes the offset model of the layers between the support top and the overhang,
                 // so the gap holds across every layer it spans.
                 for (int j = 0; j <= SupportConfig.SB_VerticalSpaceTop; j++) {
                     if (i + j >= modelOffsetSupportSpace.Length)
                         break;
-                    support = PolygonOffsetter.Simplify(IntersectionHelper.Difference(support, modelOffsetSupportSpace[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                    support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(support, modelOffsetSupportSpace[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 }
                 for (int j = 1; j <= SupportConfig.SB_MinimalHeight; j++) {
                     if (i - j < 0)
                         break;
-                    support = PolygonOffsetter.Simplify(IntersectionHelper.Difference(support, model[i - j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                    support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(support, model[i - j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 }
 
-                var nearNew = PolygonOffsetter.Simplify(IntersectionHelper.OffsetPaths(layer, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Square), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                var nearNew = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(layer, SupportConfig.SB_HorizontalSpace * 1e+07f, JoinKind.JoinKind.Square), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 // Only parts (outer contour plus holes) that reach the expanded new region are
                 // kept. This drops islands that enlargement and base clipping leave away from the
                 // overhang.
@@ -132,7 +133,7 @@ namespace SupportGeneration4 {
                 support.Clear();
                 foreach (var part in parts) {
                     var polygons = part.Flatten();
-                    if (IntersectionHelper.Intersection(polygons, nearNew, ClipFillType.EvenOdd, ClipFillType.EvenOdd).Count > 0)
+                    if (PolygonOperations.PolygonExtensions.Intersect(polygons, nearNew, ClipFillType.EvenOdd, ClipFillType.EvenOdd).Count > 0)
                         support.AddRange(polygons);
                 }
 
@@ -144,15 +145,15 @@ namespace SupportGeneration4 {
             }).ToArray();
             return newOnLayer;
         }
-        private List<List<Geometry2.Point2D>>[] PropagateSupport(ProgressCounter progressCounter, IReadOnlyCollection<List<List<Geometry2.Point2D>>> model, IReadOnlyList<List<List<Geometry2.Point2D>>> newOnLayer, IReadOnlyList<List<List<Geometry2.Point2D>>> modelOffset) {
-            var supportOffseted = new List<List<Geometry2.Point2D>>[model.Count];
+        private List<List<LongPair>>[] PropagateSupport(ProgressCounter progressCounter, IReadOnlyCollection<List<List<LongPair>>> model, IReadOnlyList<List<List<LongPair>>> newOnLayer, IReadOnlyList<List<List<LongPair>>> modelOffset) {
+            var supportOffseted = new List<List<LongPair>>[model.Count];
 
-            if (model.Count > 0) supportOffseted[model.Count - 1] = new List<List<Geometry2.Point2D>>();
+            if (model.Count > 0) supportOffseted[model.Count - 1] = new List<List<LongPair>>();
             // Runs top-down and in order, because each layer unions the finished layer above it.
             // Area cut at a layer stays cut below unless newOnLayer adds it back. With no layers,
             // nothing is filled.
             for (int i = model.Count - 2; i >= 0; i--) {
-                supportOffseted[i] = PolygonOffsetter.Simplify(IntersectionHelper.Difference(IntersectionHelper.Union(supportOffseted[i + 1], newOnLayer[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), modelOffset[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                supportOffseted[i] = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(PolygonOperations.PolygonExtensions.Union(supportOffseted[i + 1], newOnLayer[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), modelOffset[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 // Runs after the horizontal gap is cut, so the result also stays
                 // SB_VerticalSpaceBottom layers above model surfaces below it.
                 supportOffseted[i] = ApplyBottomSpace(supportOffseted[i], modelOffset, i);
@@ -161,10 +162,10 @@ namespace SupportGeneration4 {
 
             return supportOffseted;
         }
-        private List<List<Geometry2.Point2D>>[] BuildSupportInterface(ProgressCounter progressCounter, List<List<Geometry2.Point2D>>[] newOnLayer, List<List<Geometry2.Point2D>>[] supportAll) {
+        private List<List<LongPair>>[] BuildSupportInterface(ProgressCounter progressCounter, List<List<LongPair>>[] newOnLayer, List<List<LongPair>>[] supportAll) {
             var supportInterfaceLayers = SupportConfig.SS_Quantity;
             var supportInterfaceWithOffset = ParallelHelper.ToParallel(newOnLayer, true).Select((layer, i)
-                => IntersectionHelper.OffsetPaths(layer, SupportConfig.SS_Offset * 1e+07f, JoinKind.JoinKind.Miter)).ToArray();
+                => PolygonOperations.PolygonExtensions.OffsetPaths(layer, SupportConfig.SS_Offset * 1e+07f, JoinKind.JoinKind.Miter)).ToArray();
 
             return ParallelHelper.ToParallel(supportInterfaceWithOffset, true).Select((s, i) => {
                 var support = s;
@@ -173,28 +174,28 @@ namespace SupportGeneration4 {
                 // used.
                 for (int j = 1; j < supportInterfaceLayers; j++) {
                     if (i + j < supportInterfaceWithOffset.Length - 1)
-                        support = PolygonOffsetter.Simplify(IntersectionHelper.Union(support, supportInterfaceWithOffset[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                        support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(support, supportInterfaceWithOffset[i + j], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
                 }
                 // Clipping to the full support keeps the interface inside the support that was
                 // actually built.
-                support = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(support, supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                support = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(support, supportAll[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 ProgressReporter.Increment(progressCounter, 2);
 
                 return support;
             }).ToArray();
         }
-        private List<List<Geometry2.Point2D>> ApplyBottomSpace(List<List<Geometry2.Point2D>> support, IReadOnlyList<List<List<Geometry2.Point2D>>> modelOffset, int layerIndex) {
+        private List<List<LongPair>> ApplyBottomSpace(List<List<LongPair>> support, IReadOnlyList<List<List<LongPair>>> modelOffset, int layerIndex) {
             for (int i = 1; i <= SupportConfig.SB_VerticalSpaceBottom; i++) {
                 int below = layerIndex - i;
                 // Layers below the first one are skipped.
                 if (below >= 0)
-                    support = IntersectionHelper.Difference(support, modelOffset[below], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
+                    support = PolygonOperations.PolygonExtensions.Difference(support, modelOffset[below], ClipFillType.EvenOdd, ClipFillType.EvenOdd);
             }
             return support;
         }
-        private List<List<Geometry2.Point2D>> KeepConnectedRegions(List<List<Geometry2.Point2D>> polygon, List<List<Geometry2.Point2D>> newOnLayer, List<List<Geometry2.Point2D>> modelOffseted) {
-            var result = new List<List<List<Geometry2.Point2D>>>();
+        private List<List<LongPair>> KeepConnectedRegions(List<List<LongPair>> polygon, List<List<LongPair>> newOnLayer, List<List<LongPair>> modelOffseted) {
+            var result = new List<List<List<LongPair>>>();
 
             // Breadth-first walk of the tree. Each outer contour is grouped with its holes, and
             // islands inside holes are queued as new outer contours.
@@ -218,17 +219,17 @@ namespace SupportGeneration4 {
                 // If subtracting the model leaves one piece, the whole unclipped part is kept.
                 // Otherwise only the first piece touching the new region survives. If no piece
                 // touches it, or none is left at all, the part is dropped.
-                if (tree.GetChildCount() == 1)
+                if (tree.ChildCount() == 1)
                     return part;
 
-                var touching = tree.GetChildren().FirstOrDefault(node => IntersectionHelper.Intersection(newOnLayer, PolygonClipper.NodeToPaths(node), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any());
+                var touching = tree.GetChildren().FirstOrDefault(node => PolygonOperations.PolygonExtensions.Intersect(newOnLayer, PolygonClipper.NodeToPaths(node), ClipFillType.EvenOdd, ClipFillType.EvenOdd).Any());
                 if (touching == null)
-                    return new List<List<Geometry2.Point2D>>();
+                    return new List<List<LongPair>>();
 
                 return PolygonClipper.NodeToPaths(touching);
             }).Where(p => p != null).ToList();
         }
-        private List<List<Geometry2.Point2D>> ChamferSharpCorners(List<List<Geometry2.Point2D>> polygon) {
+        private List<List<LongPair>> ChamferSharpCorners(List<List<LongPair>> polygon) {
             // Half of SS_Enlarge, in the same 1e+07 coordinate scale as the other offsets.
             var enlarge = SupportConfig.SS_Enlarge / 2f * 1e+07f;
             int minAngleTreshold = 120;
@@ -293,13 +294,13 @@ namespace SupportGeneration4 {
             }
             return polygon;
         }
-        private static List<List<Geometry2.Point2D>> CollectNodeContours(PolyNode node, out List<PolyNode> newNode) {
-            var result = new List<List<Geometry2.Point2D>>() { node.GetContour() };
+        private static List<List<LongPair>> CollectNodeContours(PolyNode node, out List<PolyNode> newNode) {
+            var result = new List<List<LongPair>>() { node.GetContour() };
 
             newNode = new List<PolyNode>();
-            if (node.GetChildCount() > 0) {
+            if (node.ChildCount() > 0) {
                 foreach (PolyNode n in node.GetChildren()) {
-                    if (n.GetChildCount() > 0)
+                    if (n.ChildCount() > 0)
                         newNode.AddRange(n.GetChildren());
 
                     result.Add(n.GetContour());
@@ -307,12 +308,12 @@ namespace SupportGeneration4 {
             }
             return result;
         }
-        private List<PrintLayer> BuildSupportLayers(IList<LayerHeightSource> slices, List<List<Geometry2.Point2D>>[] supportAll, List<List<Geometry2.Point2D>>[] supportInterfaceArr, ProgressCounter progressCounter) {
+        private List<PrintLayer> BuildSupportLayers(IList<LayerHeightSource> slices, List<List<LongPair>>[] supportAll, List<List<LongPair>>[] supportInterfaceArr, ProgressCounter progressCounter) {
             return ParallelHelper.ToParallel(supportAll, false).Select((s, i) => {
 
                 // The topmost layer has no layer above, so its support passes through unchanged.
                 if (i + 1 < supportInterfaceArr.Length)
-                    s = PolygonOffsetter.Simplify(IntersectionHelper.Intersection(s, supportInterfaceArr[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
+                    s = PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(s, supportInterfaceArr[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SupportDistance, SupportConfig.SL_ContourOffset, false);
 
                 ProgressReporter.Increment(progressCounter, 1);
 

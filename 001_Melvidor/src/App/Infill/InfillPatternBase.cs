@@ -1,3 +1,5 @@
+using Geometry2;
+using LongGeometry;
 using System.Collections.Generic;
 using System.Linq;
 using Flattening;
@@ -35,7 +37,7 @@ namespace App.Infill
 
         protected InfillPatternBase(Melvidor.Classic.Configuration.Configuration configuration)
         {
-            fillRegions = new List<List<Point2D>>();
+            fillRegions = new List<List<LongPair>>();
             ScaleFactor = 1e+06f;
             Configuration = configuration;
             Rotator = new InfillRotator(Configuration.SG_InfillRotate, Configuration.SG_InfillIncrement, Configuration.SB_InfillRotate, Configuration.SB_Increment);
@@ -53,27 +55,27 @@ namespace App.Infill
                 return null;
             }
             PolygonClipper clipper = new PolygonClipper(0);
-            List<List<Point2D>> list = new List<List<Point2D>>();
-            clipper.AddPaths(IntersectionHelper.OffsetPaths(outlinePolygons, ScaleFactor, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            List<List<LongPair>> list = new List<List<LongPair>>();
+            clipper.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(outlinePolygons, ScaleFactor, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper.AddPaths(innerPolygons, PolyKind.PolyType.Subject, true);
             clipper.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper2 = new PolygonClipper(0);
             clipper2.AddPaths(list, PolyKind.PolyType.Subject, true);
-            clipper2.AddPaths(IntersectionHelper.OffsetPaths(outlinePolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper2.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(outlinePolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             // Intersecting with an outline grown by twice ScaleFactor trims the difference result
             // back to a band around the outline.
             clipper2.Execute(ClipKind.ClipOperation.Intersection, list, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper3 = new PolygonClipper(0);
             clipper3.AddPaths(list, PolyKind.PolyType.Subject, true);
-            clipper3.AddPaths(IntersectionHelper.OffsetPaths(exclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper3.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(exclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper3.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper4 = new PolygonClipper(0);
             clipper4.AddPaths(list, PolyKind.PolyType.Subject, true);
-            clipper4.AddPaths(IntersectionHelper.OffsetPaths(secondaryExclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper4.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(secondaryExclusionPolygons, ScaleFactor * 2f, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper4.Execute(ClipKind.ClipOperation.Difference, list, FillKind.ClipFillType.EvenOdd);
             // When nothing is left after the interface subtractions, the fallback below fills the
             // outline minus the offset interface areas, reusing fillRegions as output.
-            if (list.Any<List<Point2D>>())
+            if (list.Any<List<LongPair>>())
             {
                 // The regions are rotated first, so every later clip works on rotated coordinates.
                 fillRegions = Rotator.Rotate(list);
@@ -93,7 +95,7 @@ namespace App.Infill
                 clipper7.Execute(ClipKind.ClipOperation.Union, fillRegions, FillKind.ClipFillType.EvenOdd);
                 PolygonClipper clipper8 = new PolygonClipper(0);
                 clipper8.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
-                clipper8.AddPaths(IntersectionHelper.OffsetPaths(innerPolygons, infillOffset, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+                clipper8.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(innerPolygons, infillOffset, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
                 clipper8.AddPaths(exclusionPolygons, PolyKind.PolyType.Clip, true);
                 clipper8.AddPaths(secondaryExclusionPolygons, PolyKind.PolyType.Clip, true);
                 // With EvenOdd fill, a point covered by an even number of clip polygons counts as
@@ -105,11 +107,11 @@ namespace App.Infill
             clipper9.AddPaths(outlinePolygons, PolyKind.PolyType.Subject, true);
             // The interface offset is scaled by 1E+07, so a setting of 0.1 gives an offset of
             // 1,000,000.
-            clipper9.AddPaths(IntersectionHelper.OffsetPaths(exclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper9.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(exclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper9.Execute(ClipKind.ClipOperation.Difference, fillRegions, FillKind.ClipFillType.EvenOdd);
             PolygonClipper clipper10 = new PolygonClipper(0);
             clipper10.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
-            clipper10.AddPaths(IntersectionHelper.OffsetPaths(secondaryExclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
+            clipper10.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(secondaryExclusionPolygons, (double)Configuration.SO_SupportSmallOffsetToSupportInterface * 1E+07, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
             clipper10.Execute(ClipKind.ClipOperation.Difference, fillRegions, FillKind.ClipFillType.EvenOdd);
             return InfillFiller.Fill(fillRegions, infillIncrement, true, sg_InfillRotate, 0f, 0f, Configuration, false, false);
         }
@@ -118,7 +120,7 @@ namespace App.Infill
         /// Returns null when edges is null; otherwise yields edges whose midpoint lies inside
         /// polygons. Order is not preserved because the query runs in parallel.
         /// </summary>
-        protected IEnumerable<Edge> FilterPolygonsInside(List<List<Point2D>> polygons, IEnumerable<Edge> edges)
+        protected IEnumerable<Edge> FilterPolygonsInside(List<List<LongPair>> polygons, IEnumerable<Edge> edges)
         {
             if (edges == null)
             {
@@ -127,7 +129,7 @@ namespace App.Infill
             // Edge coordinates are scaled by 1E+07 at the midpoint, e.g. endpoints X 1.0 and 3.0
             // give 2.0 * 1E+07 = 20,000,000.
             return from edge in edges.AsParallel()
-                   where ListComparers.IsPointInsideNested(polygons, new Point2D((edge.Start.X + edge.End.X) / 2.0 * 1E+07, (edge.Start.Y + edge.End.Y) / 2.0 * 1E+07))
+                   where ListComparers.IsPointInsideNested(polygons, new LongPair((edge.Start.X + edge.End.X) / 2.0 * 1E+07, (edge.Start.Y + edge.End.Y) / 2.0 * 1E+07))
                    select edge;
         }
     }
