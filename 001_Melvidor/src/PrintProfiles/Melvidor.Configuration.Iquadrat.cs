@@ -8,7 +8,7 @@ namespace PrintProfiles
         /// 0.075 of 0.3. If the layer height changes, that ratio holds only if FL_SecondLayerLower
         /// is scaled with it.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateFineProfile()
+        public static Melvidor.Configuration.Configuration CreateAlternateProfile13()
         {
             // ES_PurgeAfterChangeToModel is 21.51, which is ES_RetractionBeforeChangeToModel (20)
             // plus R_Forward (1.51). R_ForwardWasteTower repeats the same 1.51. Changing R_Forward

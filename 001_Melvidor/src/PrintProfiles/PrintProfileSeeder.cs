@@ -1,6 +1,8 @@
 using StringResources;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Legacy;
+using IPrinter = Melvidor.Configuration.Legacy.IPrinter;
+using PrintingProfile = Melvidor.Configuration.Legacy.PrintingProfile;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
 

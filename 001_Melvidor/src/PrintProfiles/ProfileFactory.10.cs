@@ -13,7 +13,7 @@ public partial class ProfileFactory
 	/// Builds the 0.2 mm layer preset for a 0.4 mm nozzle. A new Configuration is created on every
 	/// call, so a caller may adjust the returned object without affecting later calls.
 	/// </summary>
-	public static Configuration CreateFineProfile()
+	public static Configuration CreateFineProfile14()
 	{
 		// Compared with the two 0.3 mm presets, this one uses smaller feed amounts for the same
 		// features: VD_InfillFeed is 0.0503 against 0.073 and VT_InfillFeed is 0.0301 against

@@ -304,7 +304,7 @@ namespace PrintProfiles
         /// CreateFineProfile5 except the two inner-contour settings named at the initializer below.
         /// Like the other factories, each call returns a newly constructed Configuration.
         /// </summary>
-        public static Configuration CreateFineProfileAlternative()
+        public static Configuration CreateVariantProfile5()
         {
             // This initializer matches CreateFineProfile5 value for value except in two settings:
             // IV_ContourOffset is 0.5 here and 0.26 there, and IV_InfillIncrement is 0.0 here and

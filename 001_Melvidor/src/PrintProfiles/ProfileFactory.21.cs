@@ -15,7 +15,7 @@ namespace PrintProfiles
         /// written out in full in each of the three methods, so a value shared by all profiles has
         /// to be changed in three places.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateFineProfile()
+        public static Melvidor.Configuration.Configuration CreateStandardProfile22()
         {
             // Several values here are tied together by plain arithmetic, and the ties hold in all
             // three profiles. ES_PurgeAfterChangeToModel 22.05 equals

@@ -258,7 +258,7 @@ namespace PrintProfiles
             NozzleDiameter = 0.4f,
         };
 
-        public static Melvidor.Configuration.Configuration CreateStandardProfile() =>
+        public static Melvidor.Configuration.Configuration CreateDefaultProfile7() =>
         new Configuration
         {
             InfillMinimalSegmentLength = 0.05f,

@@ -2,7 +2,7 @@ namespace PrintProfiles2
 {
 	public partial class PrintProfileFactory
 	{
-		public static Melvidor.Configuration.Configuration CreateDefaultProfile()
+		public static Melvidor.Configuration.Configuration CreateAdditionalProfile16()
 		{
 			return new Melvidor.Configuration.Configuration
 			{
@@ -288,7 +288,7 @@ namespace PrintProfiles2
 		/// "identical except for the inner infill spacing". The zero is a real value passed to the
 		/// slicer. It is not a missing setting, so nothing here checks it or swaps in a fallback.
 		/// </summary>
-		public static Melvidor.Configuration.Configuration CreateZeroInnerInfillIncrementProfile()
+		public static Melvidor.Configuration.Configuration CreateAdditionalProfile17()
 		{
 			// Like the default profile, this builds a fresh Configuration on every call. A caller
 			// may change the returned object without affecting the next profile this factory

@@ -301,7 +301,7 @@ namespace PrintProfiles2
         /// and SS_SmallMaxWidth is 0.51 instead of 0.5. Any other edit to one profile has to be
         /// copied into the other by hand, or they will differ in more than these values.
         /// </summary>
-        public static Configuration GetReferenceConfiguration()
+        public static Configuration CreateAdditionalProfile22()
         {
             // In both profiles SS_SmallMaxWidth equals SS_InfillIncrement (0.5/0.5 here, 0.51/0.51
             // in the default) and SS_SmallMaxFeed equals SS_InfillFeed (0.0388). BR_Enlarge

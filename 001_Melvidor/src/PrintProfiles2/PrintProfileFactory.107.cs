@@ -10,7 +10,7 @@ namespace PrintProfiles2
         /// Returns the standard material profile as one object initializer. Each property is set
         /// once, and the order of assignment has no effect on the result.
         /// </summary>
-        public static Melvidor.Configuration.Configuration GetDefaultConfiguration()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile23()
         {
             // Each call builds a new Configuration, so a caller can change the result without
             // affecting other callers or later calls. The alternate profile depends on this.
@@ -298,7 +298,7 @@ namespace PrintProfiles2
         public static Melvidor.Configuration.Configuration GetAlternateConfiguration()
         {
             // Same settings as the default profile, without inner infill spacing.
-            Melvidor.Configuration.Configuration configuration = GetDefaultConfiguration();
+            Melvidor.Configuration.Configuration configuration = CreateAdditionalProfile23();
             // This runs on the fresh copy from GetDefaultConfiguration, so the default profile
             // keeps its own IV_InfillIncrement of 1. Every other setting stays identical, so this
             // assignment is the only difference between the two profiles.

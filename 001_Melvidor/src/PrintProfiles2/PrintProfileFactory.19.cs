@@ -337,7 +337,7 @@ namespace PrintProfiles2
 
 
         // returns new Configuration.
-        public static Melvidor.Configuration.Configuration BuildAlternateProfile()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile3()
         {
             // we are using object initializer to create configuration.
             // we do not need wrappers with SetProperty() here,

@@ -9,7 +9,7 @@ namespace PrintProfiles2
   /// </summary>
   public partial class PrintProfileFactory
   {
-    public static Melvidor.Configuration.Configuration CreateDefaultConfiguration()
+    public static Melvidor.Configuration.Configuration CreateAdditionalProfile4()
     {
       // Nullable fan speeds are set with new int?(n), so each one holds a value rather than null.
       // VDB_FanSpeed and Raft_FanSpeed are explicitly 0, which is a set value, not an absent one.
@@ -307,7 +307,7 @@ namespace PrintProfiles2
     /// line by line. The only intended divergence is the IV_InfillIncrement entry. Any other
     /// difference makes this profile stop being the default profile with that single change.
     /// </summary>
-    public static Melvidor.Configuration.Configuration CreateConfigurationWithoutInnerInfill()
+    public static Melvidor.Configuration.Configuration CreateAdditionalProfile5()
     {
       // Each call builds a new Configuration, so callers may modify the result without affecting
       // later calls or the default profile. IV_InfillIncrement is 0 here, against 1 in the default

@@ -8,7 +8,7 @@ namespace PrintProfiles2
     /// </summary>
     public partial class PrintProfileFactory
     {
-        public static Melvidor.Configuration.Configuration CreateDefaultProfile()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile6()
         {
             return new Melvidor.Configuration.Configuration
             {

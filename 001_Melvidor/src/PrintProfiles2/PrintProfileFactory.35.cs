@@ -303,7 +303,7 @@ namespace PrintProfiles2
         /// so an edit to one does not carry over to the other. Callers get a new Configuration each
         /// time.
         /// </summary>
-        public static Configuration CreateBaseProfile()
+        public static Configuration CreateAdditionalProfile7()
         {
             return new Configuration
             {

@@ -307,7 +307,7 @@ namespace PrintProfiles2
         /// instead of 1.00. Every other assignment must stay equal to the standard preset for that
         /// to remain true. Like the standard preset, it builds a fresh instance on every call.
         /// </summary>
-        public static Configuration CreateZeroInfillIncrementProfile()
+        public static Configuration CreateAdditionalProfile8()
         {
             // Same field order as the standard preset, so the one differing line,
             // IV_InfillIncrement, can be found by comparing the two blocks side by side.

@@ -15,7 +15,7 @@ namespace PrintProfiles2
         /// CreateWithZeroInfillIncrement. Any setting added or changed here must be copied there
         /// too, or the two profiles will differ in more than infill spacing.
         /// </summary>
-        public static Configuration CreateDefault()
+        public static Configuration CreateAdditionalProfile9()
         {
             // Every property is assigned explicitly rather than left at the Configuration
             // defaults. The profile therefore does not depend on whatever those defaults are.
@@ -305,7 +305,7 @@ namespace PrintProfiles2
         /// 1. No other line differs. A change to any other shared value has to be made in both
         /// methods to keep this single difference.
         /// </summary>
-        public static Configuration CreateWithZeroInfillIncrement()
+        public static Configuration CreateAdditionalProfile10()
         {
             // A fresh instance is built on each call instead of copying and editing the result of
             // CreateDefault. This keeps the two profiles independent, but every shared value is

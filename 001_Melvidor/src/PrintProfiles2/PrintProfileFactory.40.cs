@@ -315,7 +315,7 @@ public partial class PrintProfileFactory
     /// setting must be made in both methods. Otherwise the profiles will differ in more than infill
     /// spacing, and tests or callers that compare them will no longer isolate that one setting.
     /// </summary>
-    public static Configuration CreateZeroInfillIncrementProfile()
+    public static Configuration CreateAdditionalProfile11()
     {
         // A new Configuration is built on every call, so callers can change the returned object
         // without affecting later calls or the other profile. No instance is cached or shared.

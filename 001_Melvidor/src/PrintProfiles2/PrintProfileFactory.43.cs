@@ -11,7 +11,7 @@ namespace PrintProfiles2
         /// every assignment here. Keep the two lists in step, because the only intended difference
         /// between them is IV_InfillIncrement.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateStandardProfile()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile12()
         {
             Melvidor.Configuration.Configuration configuration = new Melvidor.Configuration.Configuration();
             configuration.InfillMinimalSegmentLength = 0.05f;

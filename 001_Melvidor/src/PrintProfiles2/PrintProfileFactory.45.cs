@@ -345,7 +345,7 @@ public partial class PrintProfileFactory {
     /// value changed in one method has to be changed in the other too, or the two presets stop
     /// differing in just that one field.
     /// </summary>
-    public static Configuration CreateAlternativeProfile() {
+    public static Configuration CreateAdditionalProfile13() {
         Configuration configuration = new Configuration();
         configuration.InfillMinimalSegmentLength = 0.05f;
         configuration.InfillMinimalSnakeLength = 0.2f;

@@ -12,7 +12,7 @@ namespace PrintProfiles2
     /// </summary>
     public partial class PrintProfileFactory
     {
-        public static Melvidor.Configuration.Configuration CreateDefaultProfile()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile14()
         {
             // Several values are chained to the same base number. If you change that base, for
             // example 0.165 or 0.0034, you must edit each product that uses it, in this method and

@@ -1,5 +1,4 @@
 using Melvidor.Configuration;
-using MaterialKeys = Melvidor.DataPreparation.MaterialKeys;
 
 
 namespace PrintProfiles2

@@ -292,7 +292,7 @@ namespace PrintProfiles2
         /// Creates configuration object with default values and no inner infill increment.
         /// </summary>
         /// <returns>newly created configuration</returns>
-        public static Melvidor.Configuration.Configuration CreateZeroInfillIncrementProfile()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile15()
         {
             // Same defaults as CreateDefaultProfile17, except that IV_InfillIncrement is 0.0
             // instead of 1.0, as the summary above states. The rest of the IV_ settings keep their

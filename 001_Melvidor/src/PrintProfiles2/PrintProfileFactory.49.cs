@@ -16,7 +16,7 @@ namespace PrintProfiles2
         /// FL_SecondLayerLower (0.0375) is a quarter of SliceThickness: 0.15 / 4 = 0.0375. The
         /// contour feeds for the inner and outer walls and the waste tower share 0.0274.
         /// </summary>
-        public static Configuration CreateDefaultProfile()
+        public static Configuration CreateAdditionalProfile18()
         {
             // The pairs of feed and speed settings for each region come in step. For example, VDB
             // infill and VDB contour both use feed 0.042 and speed 3600, and SS infill and SS

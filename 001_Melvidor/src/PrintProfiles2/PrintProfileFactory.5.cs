@@ -295,7 +295,7 @@ namespace PrintProfiles2
         /// only one of the two methods creates a second difference that callers of this method
         /// won't expect.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateDefaultProfileNoInfill() => new Melvidor.Configuration.Configuration()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile1() => new Melvidor.Configuration.Configuration()
         {
             InfillMinimalSegmentLength = 0.05F,
             InfillMinimalSnakeLength = 0.2F,

@@ -361,7 +361,7 @@ namespace PrintProfiles2
         /// IV_InfillIncrement is 0 instead of 1. Each call returns a separate instance, so callers
         /// can change their copy freely.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateAlternateDefaultProfile()
+        public static Melvidor.Configuration.Configuration CreateAdditionalProfile2()
         {
             // This initializer mirrors the one in CreateDefaultProfile52 entry for entry; only
             // IV_InfillIncrement differs. Unnamed properties keep the Configuration constructor's

@@ -64,7 +64,7 @@ namespace PrintProfiles2
         /// instead of 1. Every other initializer carries the same value, so a change meant for both
         /// profiles has to be made in both methods, or they will quietly drift apart.
         /// </summary>
-        public static Configuration CreateStandardProfileWithoutInnerInfill()
+        public static Configuration CreateAdditionalProfile20()
         {
             // The only deliberate difference from the other profile is IV_InfillIncrement = 0. If
             // zero spacing is read as "no inner-volume infill", any code that divides by this

@@ -22,7 +22,7 @@ namespace PrintProfiles2
         /// value the type itself gives it. This method does not touch such members, so adding a
         /// property to Configuration does not add it to this profile.
         /// </summary>
-        public static Configuration General015mm()
+        public static Configuration CreateAdditionalProfile21()
         {
             // SimplifyPolygonModel is 9.375 / 1000 = 0.009375, one tenth of SimplifyPolygonSupport
             // (0.09375). ShiftToGenerateBottom is 0.8 / 10 = 0.08, against 0.3 for both

@@ -1,5 +1,4 @@
 using Melvidor.Classic.Configuration;
-using Melvidor.Modules.Print.Configuration.Pyramid_Part;
 
 namespace PrintProfiles2
 {

@@ -254,7 +254,7 @@ namespace PrintProfiles2
         /// Builds the standard parameter set as a new Configuration on each call. The values are
         /// fixed literals, so repeated calls return equal but independent objects.
         /// </summary>
-        public static Configuration CreateStandardProfile()
+        public static Configuration CreateStandardProfile32()
         {
             // Standard and draft share SliceThickness 0.15, RB_Height 0.32, R_LiftZHeight 0.5, the
             // whole first-layer block and the entrance and exit values. A change meant for both

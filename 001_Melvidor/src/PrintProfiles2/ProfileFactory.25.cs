@@ -280,7 +280,7 @@ namespace PrintProfiles2
         /// Returns a new Configuration on every call, built from literals only. Callers may change
         /// the returned object without affecting later calls or the other profiles.
         /// </summary>
-        public static Melvidor.Classic.Configuration.Configuration CreateSlowRaftProfile()
+        public static Melvidor.Classic.Configuration.Configuration CreateAlternateProfile19()
         {
             // Same base as CreateStandardProfile20, with slower raft speeds: RB_Speed 900 instead
             // of 1000, R2_Speed and RG_Speed 1600 instead of 3000 and 3500, and RS_Speed 2000

@@ -1,4 +1,3 @@
-using Melvidor.Classic.ToolpathSlice.Infill;
 
 namespace PrintProfiles2
 {

@@ -1,5 +1,5 @@
 using Melvidor.Classic.Configuration;
-using static GCodeResources;
+using GCodeResources;
 
 namespace PrintProfiles2
 {

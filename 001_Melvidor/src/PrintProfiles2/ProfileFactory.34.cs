@@ -15,7 +15,7 @@ namespace PrintProfiles2
         /// true, times 10 to 60). It is also the only one that assigns RB_FanSpeed and
         /// VT_SmallRemovalOffset.
         /// </summary>
-        public static Melvidor.Classic.Configuration.Configuration CreateProfile300Micron()
+        public static Melvidor.Classic.Configuration.Configuration CreateAlternateProfile20()
         {
             // The divisions are constant float expressions, evaluated at compile time. 5f / 3200f
             // gives 0.0015625 for SL_MinSegmentLength, SL_MinSnakeLength and
@@ -294,7 +294,7 @@ namespace PrintProfiles2
         /// here. They keep whatever value Configuration gives them on construction, not the 0 and
         /// 0.65 set in the 300 micron profile.
         /// </summary>
-        public static Melvidor.Classic.Configuration.Configuration CreateProfile100Micron()
+        public static Melvidor.Classic.Configuration.Configuration CreateStandardProfile33()
         {
             // Compared with the 300 micron profile, more than the layer height differs.
             // ContourExitFeed and CutContourStart are 0.000. CutContour is 0.3 against 0.16,
@@ -563,7 +563,7 @@ namespace PrintProfiles2
         /// the two properties left unassigned. Nothing ties the two methods together, so an edit to
         /// either leaves the other unchanged and the two then differ.
         /// </summary>
-        public static Melvidor.Classic.Configuration.Configuration CreateProfile100MicronAlternate()
+        public static Melvidor.Classic.Configuration.Configuration CreateAlternateProfile21()
         {
             // The 0.1 thickness, 275 extruder and 80 bed are the same literals as in
             // CreateProfile100Micron. Every other setting below is also restated here rather than

@@ -514,7 +514,7 @@ namespace PrintProfiles2
         /// across presets, compare the matching lines, because many of these values differ from the
         /// defaults.
         /// </summary>
-        public static Melvidor.Classic.Configuration.Configuration CreateFineProfile()
+        public static Melvidor.Classic.Configuration.Configuration CreateStandardProfile34()
         {
             // Retraction is symmetric here: R_Back and R_Forward are both 0.9, and R_BackSpeed and
             // R_ForwardSpeed are both 1800. The other presets keep the same pairing at 0.8 and

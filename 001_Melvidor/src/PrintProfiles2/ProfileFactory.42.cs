@@ -1,4 +1,3 @@
-using Melvidor.Base;
 using Melvidor.Classic.Configuration;
 
 

@@ -160,7 +160,7 @@ namespace PrintProfiles2
 		/// 1.08 and FL_InfillIncrement is 0.39. IV_SecondContourFeed is 0.025 with
 		/// IV_SeceondContourOffset 0, and R_Forward is 0.8075.
 		/// </summary>
-		public static Configuration CreateStandardProfile20()
+		public static Configuration CreateAlternateProfile22()
 		{
 			// The same relations as in the 0.15 presets hold with the 0.2 values.
 			// ContourEntranceFeed and ContourExitFeed (0.01983699) are half of SL_ContourFeed

@@ -16,7 +16,7 @@ namespace PrintProfiles2
        /// / 2 = 0.01983699). VT_SecondContourFeed, IV_ContourFeed, BR_InfillFeed and FL_SupportFeed
        /// all share 0.03801078. FL_SecondLayerLower is a quarter of SliceThickness (0.05 of 0.2).
        /// </summary>
-       public static Configuration CreateFineProfile()
+       public static Configuration CreateStandardProfile35()
         {
 			// Property names bind to Configuration members at compile time, so they must stay
 			// exactly as written even where they read oddly. Any member left out keeps the default

@@ -266,7 +266,7 @@ namespace PrintProfiles2
         /// settings the other two share. That makes it clear whether a change belongs in one preset
         /// or in all of them.
         /// </summary>
-        public static Melvidor.Classic.Configuration.Configuration CreateStandardProfile()
+        public static Melvidor.Classic.Configuration.Configuration CreateAlternateProfile18()
         {
             // Property names bind at compile time, so they must be written exactly as the
             // Configuration type spells them, for example VD_SeceondContourOffset and

@@ -330,7 +330,7 @@ namespace PrintProfiles2
         /// Returns a separate Configuration each time, so callers may change it freely without
         /// touching the default preset or each other.
         /// </summary>
-        public static Configuration CreatePresetWithoutInnerInfillIncrement()
+        public static Configuration CreateAdditionalProfile19()
         {
             // The derived preset is built by calling the default factory rather than copying its
             // values. Any change made to CreateDefaultPreset2 therefore reaches this preset too,

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using Melvidor.Classic.Configuration;
 using Microsoft.Win32;
-using Melvidor.Barframe.Helper;
 
 namespace PrintProfiles2
 {

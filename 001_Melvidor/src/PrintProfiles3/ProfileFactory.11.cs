@@ -455,7 +455,7 @@ namespace PrintProfiles3
         /// settings. Changing a value there changes it here too; to make this variant differ, copy
         /// the body instead of editing the shared one.
         /// </summary>
-        public static Configuration CreateStandardProfile3Variant()
+        public static Configuration CreateAlternateProfile9()
         {
             return CreateStandardProfile3();
         }

@@ -1,23 +1,6 @@
 using System.Linq;
 using System.Windows.Media.Media3D;
-using Melvidor.BaseFunctions;
-using Melvidor.BaseFunctions.PointFunctions;
 using Melvidor.Configuration;
-using Melvidor.Configuration.Utilites;
-using Melvidor.Resources;
-using Melvidor.Resources.Language;
-using Melvidor.Resources.MethodExtensions;
-using Melvidor.Resources.Models.Dialogs;
-using Melvidor.Resources.NLog;
-using Melvidor.Services.Licences.Enums;
-using Melvidor.Services.Licences.Resctrictions;
-using Melvidor.Slicer;
-using Melvidor.Slicer.FileFormats;
-using Melvidor.Slicer.FileFormats.Reader;
-using Melvidor.Slicer.PolygonFunctions;
-using Melvidor.Slicer.Processing.Contours;
-using Melvidor.Slicer.Resources;
-using Melvidor.Slicer.Translator;
 
 namespace PrintProfiles3
 {

@@ -9,7 +9,7 @@ namespace PrintProfiles3
         /// same order in both factory methods. Keeping the two lists in step makes any intended
         /// difference easy to find when the two are compared.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateStandardProfile()
+        public static Melvidor.Configuration.Configuration CreateDefaultProfile12()
         {
             Melvidor.Configuration.Configuration res = new Melvidor.Configuration.Configuration()
             {

@@ -329,7 +329,7 @@ namespace PrintProfiles3
         /// in one method has to be copied into the other by hand, or the two presets will start to
         /// differ in ways their callers do not expect.
         /// </summary>
-        public static Configuration CreateAlternativeProfile()
+        public static Configuration CreateAlternateProfile10()
         {
             // A new Configuration is built on every call, so callers never share one instance
             // between calls. Properties not listed here keep whatever default the Configuration

@@ -16,7 +16,7 @@ namespace PrintProfiles3
         /// any one of them. NozzleDiameter is 0.40 and SliceThickness is 0.20, half the nozzle
         /// diameter.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateDefaultProfile()
+        public static Melvidor.Configuration.Configuration CreateDefaultProfile11()
         {
             // The fan settings come in two groups. AutofanMinTime 15 pairs with speed 100, and
             // AutofanMaxTime 45 pairs with speed 50. AutofanFixedSpeed 100 is set, but

@@ -373,7 +373,7 @@ namespace PrintProfiles3
         /// a copy of the standard list, so a change to a shared setting must be made in both
         /// methods to keep this difference the only one.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateZeroInfillIncrementConfiguration() =>
+        public static Melvidor.Configuration.Configuration CreateAlternateProfile8() =>
         new Melvidor.Configuration.Configuration
         {
             InfillMinimalSegmentLength = 0.050000f,  // if infill contain segment shorter than this value, then will be removed

@@ -432,7 +432,7 @@ namespace PrintProfiles5
         /// 0.3 slice thickness and a 0.4 nozzle. Many offsets, widths and feeds below are tied to
         /// those two numbers. Retune them together if SliceThickness or NozzleDiameter is changed.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateSupportTiltFillPreset()
+        public static Melvidor.Configuration.Configuration CreateAlternateProfile29()
         {
             // Every call returns a new Configuration, so a caller can edit the result without
             // touching later presets. Properties not named here keep whatever the Configuration

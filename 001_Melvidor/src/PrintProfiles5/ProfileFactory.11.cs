@@ -13,7 +13,7 @@ public partial class ProfileFactory
     /// the result freely. Every property set here must also be set in CreateAlternateProfile10 to
     /// keep the two profiles aligned.
     /// </summary>
-    public static Configuration CreateProfile10()
+    public static Configuration CreateStandardProfile19()
     {
         Configuration configuration = new Configuration();
         // The infill minimum segment length (0.05) is a quarter of the minimum snake length (0.2).

@@ -323,7 +323,7 @@ namespace PrintProfiles5
         /// one does not reach the other, so both must be edited if they are meant to stay equal.
         /// Like the default, each call returns a new instance that the caller may modify freely.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateAlternateProfile()
+        public static Melvidor.Configuration.Configuration CreateAlternateProfile30()
         {
             // Keep this list in step with the one in CreateDefaultProfile when the profiles should
             // match. The same type rules apply here: ES_SupportOffsetZ takes a double literal and

@@ -327,7 +327,7 @@ namespace PrintProfiles5
         /// them is edited. If this one is tuned alone, the other stays as it was. Properties not
         /// listed keep the defaults of Configuration.
         /// </summary>
-        public static Melvidor.Configuration.Configuration BuildSecondaryProfile()
+        public static Melvidor.Configuration.Configuration CreateAlternateProfile31()
         {
             // The same ratios hold as in BuildPrimaryProfile. SL_InnerContourOffset 0.44 is twice
             // SL_ContourOffset 0.22. R_Forward 1.56 is 0.06 above R_Back 1.5. The waste tower

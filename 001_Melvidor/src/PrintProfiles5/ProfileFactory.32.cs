@@ -16,7 +16,7 @@ public partial class ProfileFactory
     /// is 1 here. To compare the two methods, diff them. A second differing line means one copy was
     /// edited and the other was not.
     /// </summary>
-    public static Configuration CreateProfile()
+    public static Configuration CreateDefaultProfile30()
     {
         // Every property the profile depends on is set here explicitly. Properties left out keep
         // whatever default the Configuration type gives them. Many values appear in matching

@@ -10,7 +10,7 @@ namespace PrintProfiles5
         /// <summary>
         /// Creates the primary default configuration.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreatePrimaryProfile()
+        public static Melvidor.Configuration.Configuration CreateDefaultProfile31()
         {
             // Each call builds a new Configuration, so a caller can change the returned object
             // without affecting later calls or the secondary profile. Any property not set here

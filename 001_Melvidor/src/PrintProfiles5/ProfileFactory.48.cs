@@ -322,7 +322,7 @@ namespace PrintProfiles5
         /// 0.0F instead of 1F. Like CreateDefaultProfile25, it returns a fresh Configuration on
         /// every call, so callers own the returned object.
         /// </summary>
-        public static Configuration CreateZeroInfillIncrementProfile()
+        public static Configuration CreateAlternateProfile32()
         {
             // This list is a line-for-line duplicate of the one in CreateDefaultProfile25, with
             // one exception: IV_InfillIncrement is 0.0F here. Keep the two lists in step when

@@ -17,7 +17,7 @@ namespace PrintProfiles5
 		/// the model, and 2.02 against 2 for support. That is a surplus of 0.03 and 0.02 per cycle.
 		/// The waste-tower forward values reuse these same figures.
 		/// </summary>
-		public static Melvidor.Configuration.Configuration CreateDefaultProfile()
+		public static Melvidor.Configuration.Configuration CreateDefaultProfile32()
 		{
 			// The waste tower is centred at (120, 278) with a size of 40 by 16. If size means full
 			// width and depth, it spans X 100 to 140 and Y 270 to 286. Moving the centre or

@@ -332,7 +332,7 @@ namespace PrintProfiles5
         /// minus inner infill". As in that method, each call creates a new instance, and properties
         /// not listed keep the Configuration defaults.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateStandardProfileNoInnerInfill()
+        public static Melvidor.Configuration.Configuration CreateAlternateProfile33()
         {
             // Only IV_InfillIncrement differs from CreateStandardProfile17. The other IV_ values,
             // such as feed 0.0473, speed 5000, offset 0.23 and rotate 45, are still set to the

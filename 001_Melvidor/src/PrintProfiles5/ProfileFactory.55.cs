@@ -16,7 +16,7 @@ namespace PrintProfiles5
 		/// equal 0.22. RB_Height 0.45 is three times SliceThickness 0.15. If you change one of
 		/// these, check the values that follow from it.
 		/// </summary>
-		public static Melvidor.Configuration.Configuration CreateProfile()
+		public static Melvidor.Configuration.Configuration CreateDefaultProfile33()
         {
             // The literals with an f suffix set float properties. The ones without a suffix are
             // whole numbers, which convert implicitly to float or go to integer properties. Moving

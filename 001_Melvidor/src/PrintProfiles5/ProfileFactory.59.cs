@@ -364,7 +364,7 @@ namespace PrintProfiles5 {
         /// call builds a fresh Configuration, so a caller may change the result without touching
         /// what any other caller gets.
         /// </summary>
-        public static Configuration CreateDefaultProfile()
+        public static Configuration CreateAlternateProfile34()
         {
             // This initializer must stay identical, property by property, to the one in
             // CreateStandardProfile. Both presets promise the same starting point, and an edit

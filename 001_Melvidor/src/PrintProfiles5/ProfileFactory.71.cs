@@ -22,7 +22,7 @@ namespace PrintProfiles5 {
         /// assign the model and the raft base to extruder 0, and support and the raft surface to
         /// extruder 1.
         /// </summary>
-        public static Configuration BuildDefaultConfiguration() => new Configuration() {
+        public static Configuration CreateDefaultProfile34() => new Configuration() {
             InfillMinimalSegmentLength = 0.05f,
             InfillMinimalSnakeLength = 0.2f,
             SimplifyPolygonModel = 0.0062f,

@@ -359,7 +359,7 @@ namespace PrintProfiles6
         /// CreateStandardProfile14 as well, or the two presets will no longer differ in that single
         /// setting alone.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateStandardProfile15()
+        public static Melvidor.Configuration.Configuration CreateProfileSettings5()
         {
             // The settings here match CreateStandardProfile14 line for line, apart from
             // IV_InfillIncrement. The initializer order follows the same groups as the other

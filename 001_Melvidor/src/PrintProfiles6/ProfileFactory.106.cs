@@ -1,5 +1,4 @@
 using Melvidor.Configuration;
-using Melvidor.Utils.Attributes;
 
 namespace PrintProfiles6
 {

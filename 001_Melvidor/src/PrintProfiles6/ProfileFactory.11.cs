@@ -14,7 +14,7 @@ namespace PrintProfiles6
         /// Configuration, so a caller can change the result without affecting later calls or the
         /// other profile.
         /// </summary>
-        public static Configuration CreateDefaultProfile6()
+        public static Configuration CreateProfileSettings1()
         {
             // The object initializer sets only the members listed here. Any other Configuration
             // member keeps the value its own type gives it. Adding or dropping a line here

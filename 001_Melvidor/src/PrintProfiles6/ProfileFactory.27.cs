@@ -347,7 +347,7 @@ namespace PrintProfiles6
         /// Same as BuildStandardSettings except that IV_InfillIncrement is 0. Keep every other line
         /// identical to that method.
         /// </summary>
-        public static Melvidor.Configuration.Configuration BuildZeroInfillIncrementSettings()
+        public static Melvidor.Configuration.Configuration CreateProfileSettings2()
         {
             // A fresh object per call, so this profile never aliases the standard one.
             Melvidor.Configuration.Configuration configuration = new Melvidor.Configuration.Configuration();

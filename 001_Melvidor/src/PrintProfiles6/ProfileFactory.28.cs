@@ -11,7 +11,7 @@ namespace PrintProfiles6
     /// </summary>
     public partial class ProfileFactory
     {
-        public static Melvidor.Configuration.Configuration CreateDefaultProfile()
+        public static Melvidor.Configuration.Configuration CreateProfileSettings3()
         {
             return new Melvidor.Configuration.Configuration()
             {

@@ -12,7 +12,7 @@ namespace PrintProfiles6
         /// that edits the result does not change what the next call returns or what
         /// CreateAltInfillProfile returns.
         /// </summary>
-        public static  Melvidor.Configuration.Configuration CreateDefaultProfile()
+        public static  Melvidor.Configuration.Configuration CreateProfileSettings4()
         {
             // Only the properties listed here are set. Any Configuration property left out keeps
             // whatever its own initializer gives, so adding a property to Configuration does not

@@ -1,8 +1,5 @@
 using System;
 using Melvidor.Configuration;
-using ShapeTools;
-using ShapeTools.ExtensionsMethods;
-using ShapeTools.Extensions;
 
 namespace PrintProfiles6
 {

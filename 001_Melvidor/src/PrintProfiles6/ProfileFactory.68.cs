@@ -1,8 +1,6 @@
-using Melvidor.Process;
 using Melvidor.Configuration;
 
 using System.Diagnostics.CodeAnalysis;
-using Melvidor.Utility;
 
 namespace PrintProfiles6
 {

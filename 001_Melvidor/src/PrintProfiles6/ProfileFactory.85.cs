@@ -19,7 +19,7 @@ namespace PrintProfiles6
         /// methods; if it is edited, copy the exact digits into the other method so the two
         /// profiles stay equal.
         /// </summary>
-        public static Configuration CreateDefaultProfile()
+        public static Configuration CreateProfileSettings7()
         {
             // Target-typed new: the type comes from the method's Configuration return type.
             // Properties left out of this initializer keep whatever defaults Configuration itself
@@ -308,7 +308,7 @@ namespace PrintProfiles6
         /// SS_ContourOffsetOverhang, is kept equal to the default profile, and a change to either
         /// method should be mirrored here. Each call returns a new Configuration.
         /// </summary>
-        public static Configuration CreateProfileWithoutInnerInfillIncrement()
+        public static Configuration CreateProfileSettings8()
         {
             // Initializer in the same order as the default profile, which makes the two easier to
             // compare line by line. The one value that must stay different is IV_InfillIncrement.

@@ -364,7 +364,7 @@ public partial class ProfileFactory
     /// assignment identical to the other method, so that IV_InfillIncrement stays the one setting
     /// that separates the two profiles.
     /// </summary>
-    public static Melvidor.Configuration.Configuration CreateStandardProfileWithoutInnerInfillIncrement()
+    public static Melvidor.Configuration.Configuration CreateProfileSettings10()
     {
         // The waste tower values are written as integers here (40, 16, 175, 187) but as floats in
         // the other method. They convert implicitly to the same values, so the only real

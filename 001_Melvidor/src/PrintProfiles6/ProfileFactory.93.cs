@@ -12,7 +12,7 @@ namespace PrintProfiles6
         /// with no checks for range or consistency, so any constraint between fields must be kept
         /// by hand when a number is changed.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateDefaultProfile6()
+        public static Melvidor.Configuration.Configuration CreateProfileSettings11()
         {
             // Several offsets are whole multiples of SL_ContourOffset (0.22).
             // SL_InnerContourOffset, FL_InnerContourOffset, FLNR_InnerContourOffset and

@@ -2,7 +2,7 @@ namespace PrintProfiles6
 {
     public partial class ProfileFactory
     {
-        public static Melvidor.Configuration.Configuration CreateDefaultConfiguration()
+        public static Melvidor.Configuration.Configuration CreateProfileSettings6()
         {
             return new Melvidor.Configuration.Configuration
             {

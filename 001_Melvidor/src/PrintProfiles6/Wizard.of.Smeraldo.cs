@@ -12,7 +12,7 @@ namespace PrintProfiles6
         /// must also be changed there, or the two presets will differ in more than that one
         /// setting.
         /// </summary>
-        public static Melvidor.Configuration.Configuration CreateStandardPreset4()
+        public static Melvidor.Configuration.Configuration CreateProfileSettings9()
         {
             // A fresh object on every call. Any property this method does not assign keeps
             // whatever default the Configuration constructor gives it.

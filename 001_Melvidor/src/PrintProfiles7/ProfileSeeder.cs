@@ -1,4 +1,7 @@
 using Melvidor.Configuration.Legacy;
+using IPrinter = Melvidor.Configuration.Legacy.IPrinter;
+using IPrintingProfile = Melvidor.Configuration.Legacy.IPrintingProfile;
+using PrintingProfile = Melvidor.Configuration.Legacy.PrintingProfile;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Configuration.Implementations.Configurations;
 

@@ -2,6 +2,9 @@ using Melvidor.Configuration;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Configuration.Legacy;
+using IPrinter = Melvidor.Configuration.Legacy.IPrinter;
+using IPrintingProfile = Melvidor.Configuration.Legacy.IPrintingProfile;
+using PrintingProfile = Melvidor.Configuration.Legacy.PrintingProfile;
 
 namespace PrinterProfiles
 {

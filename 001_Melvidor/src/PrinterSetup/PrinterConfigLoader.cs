@@ -39,7 +39,7 @@ namespace PrinterSetup
 
             printer = new Printer(StringTable.GetMessage(27358), StringTable.GetMessage(27358), false);
             printer.IsLoadedFromXml = true;
-            PrintProfiles5.ProfileFactory.PopulatePrinterProfiles(printer);
+            PrintProfiles5.ProfileFactory.AddDefaultProfiles(printer);
             m_config.Elements.Add(printer);
 
             printer = new Printer(StringTable.GetMessage(27378), StringTable.GetMessage(27378), false);
@@ -52,7 +52,7 @@ namespace PrinterSetup
             m_config.Elements.Add(printer);
 
             printer = new Printer(StringTable.GetMessage(27424), StringTable.GetMessage(27424), false);
-            PrinterProfiles.ProfileCatalog.PopulatePrinterProfiles(printer);
+            ProfileCatalog.PopulatePrinterProfiles(printer);
             m_config.Elements.Add(printer);
 
             printer = new Printer(StringTable.GetMessage(27450), StringTable.GetMessage(27450), false);

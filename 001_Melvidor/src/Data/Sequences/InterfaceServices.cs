@@ -163,13 +163,6 @@ namespace Devices.Identity
         string SerialNumber { get; }
     }
 }
-namespace Loading.Contracts
-{
-    public interface ILoader
-    {
-        void Load(PrintSettings3 settings);
-    }
-}
 namespace Remote.Lookup
 {
     public interface IRemoteLookup

@@ -5,9 +5,8 @@ using System.Reflection;
 using LegacyMaterials;
 using Melvidor.Classic.Configuration.Implementations.Configurations;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
-using Melvidor.Classic.Configuration.Utilities;
-using Melvidor.Utility.Configurations;
-using Melvidor.Utility.Tools.Extensions;
+using Slicing2;
+using ExposedSettingAttribute = Annotations.PropertyMarkerAttribute;
 
 namespace Melvidor.Classic.Configuration
 {

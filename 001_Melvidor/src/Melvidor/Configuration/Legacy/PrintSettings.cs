@@ -7,7 +7,6 @@ using Materials;
 using Surfaces;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
-using Melvidor.Configuration.Private;
 
 namespace Melvidor.Configuration.Legacy
 {

@@ -11,7 +11,7 @@ namespace Melvidor.Configuration.Implementations.Configurations
     [Serializable]
     public class Infill : GuiElement, IInfill
     {
-        public Configuration Configuration { get; internal set; }
+        public Melvidor.Configuration.Configuration Configuration { get; internal set; }
 
         public ResinConfiguration ResinConfiguration { get; internal set; }
 
@@ -33,7 +33,7 @@ namespace Melvidor.Configuration.Implementations.Configurations
         {
         }
 
-        public Infill(string id, string name, bool isDefault, Configuration configuration)
+        public Infill(string id, string name, bool isDefault, Melvidor.Configuration.Configuration configuration)
             : base(id, name, isDefault)
         {
             this.Configuration = configuration;
@@ -44,7 +44,7 @@ namespace Melvidor.Configuration.Implementations.Configurations
             : base(id, name, isDefault)
         {
             this.ResinConfiguration = resinConfiguration;
-            this.Configuration = new Configuration();
+            this.Configuration = new Melvidor.Configuration.Configuration();
         }
 
         /// <summary>

@@ -2,11 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
-using Melvidor.Base;
 using Melvidor.Configuration.Interfaces.Configurations;
-using Melvidor.Model.DAO;
-using Melvidor.Model.Interfaces.Models;
-using Melvidor.Services.Interfaces.Services;
 
 namespace Melvidor.Configuration.Legacy.Printers
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Diagnostics;
-using Contracts;
-using Melvidor.Classic.Configuration.Implementations.References;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
-using Melvidor.Classic.Configuration.Interfaces.References;
 using Melvidor.Classic.Core.Logger;
 
 namespace Melvidor.Classic.Configuration.Implementations.Configurations

@@ -5,8 +5,6 @@ using System.Reflection;
 using LegacyMaterials;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
 using Melvidor.Classic.Configuration.Implementations.Configurations;
-using Melvidor.Classic.Core;
-using Melvidor.Classic.Core.Configurations;
 
 namespace Melvidor.Classic.Printers.Implementation.Printers.M120
 {
