@@ -26,13 +26,13 @@ namespace PrintProfiles2
             // is the nearest float, not the exact decimal. For example, 0.00625f does not become
             // exactly 0.00625 as a double. To get exact decimal values, write double literals
             // without the f suffix; that would slightly change what is stored now.
-            configuration.SimplifyPolygonModel = (double)0.00625f;
+            configuration.SimplifyPolygonModel = (float)0.00625f;
             // This value is ten times the model value above (0.0625 against 0.00625). Keep that in
             // mind if one of them is tuned.
-            configuration.SimplifyPolygonSupport = (double)0.0625f;
+            configuration.SimplifyPolygonSupport = (float)0.0625f;
             configuration.LayerMinTimeInfillSlow = 10;
-            configuration.PolygonMinTimeContourSlow = (double)3.0f;
-            configuration.PolygonContourSlowRatio = (double)0.8f;
+            configuration.PolygonMinTimeContourSlow = (float)3.0f;
+            configuration.PolygonContourSlowRatio = (float)0.8f;
             configuration.MinSpeedLimit = 300;
             configuration.ShiftToGenerateTop = (float)0.3f;
             configuration.ShiftToGenerateBottom = (float)0.08f;
@@ -42,27 +42,27 @@ namespace PrintProfiles2
             configuration.LinearAdvanceKFactorModel = 0f;
             configuration.LinearAdvanceKFactorSupport = 0f;
             configuration.MinContoursSegmentLength = 0.3f;
-            configuration.MinContoursSegmentFeedRatio = (double)1.05f;
+            configuration.MinContoursSegmentFeedRatio = (float)1.05f;
             // All three axes get the same factor of 100, so the model keeps its proportions.
             // Changing just one axis would stretch the model along that axis.
-            configuration.ModelAutoScaleFactorX = (double)100.0f;
-            configuration.ModelAutoScaleFactorY = (double)100.0f;
-            configuration.ModelAutoScaleFactorZ = (double)100.0f;
+            configuration.ModelAutoScaleFactorX = (float)100.0f;
+            configuration.ModelAutoScaleFactorY = (float)100.0f;
+            configuration.ModelAutoScaleFactorZ = (float)100.0f;
             configuration.TempExtruder = 260;
             configuration.SupportTempExtruder = 0;
             configuration.TempBed = 80;
-            configuration.AutofanMinTime = (double)10.0f;
+            configuration.AutofanMinTime = (float)10.0f;
             // The fan speeds are nullable ints, set here with explicit new int?(…). Every fan
             // property in this list gets a concrete value, so none is left null.
             configuration.AutofanMinTimeSpeed = new int?(100);
             // The speed at the minimum time is 100 and at the maximum time is 0. Swapping the
             // times or the speeds reverses which end gets full speed.
-            configuration.AutofanMaxTime = (double)60.0f;
+            configuration.AutofanMaxTime = (float)60.0f;
             configuration.AutofanMaxTimeSpeed = new int?(0);
             configuration.AutofanFixedEnabled = false;
             // A fixed speed of 70 is stored even though AutofanFixedEnabled is false on the line
             // above. The value only matters once that flag is turned on.
-            configuration.AutofanFixedSpeed = (double)70f;
+            configuration.AutofanFixedSpeed = (float)70f;
             configuration.FiltrationFanSpeed = 0f;
             configuration.VDB_FanSpeed = new int?(0);
             configuration.VDT_FanSpeed = new int?(100);
@@ -76,42 +76,42 @@ namespace PrintProfiles2
             // the outer one is 0.22 and the inner one is 0.44, a step of 0.22.
             configuration.SL_ContourQuantity = 3;
             configuration.SL_PrintContoursFromOutside = true;
-            configuration.SL_ContourFeed = (double)0.0548f;
+            configuration.SL_ContourFeed = (float)0.0548f;
             configuration.SL_ContourSpeed = 1200;
             // 0.22 is also the ShrinkageCompensation value on the next line and half of
             // SL_InnerContourOffset (0.44). Changing one of these breaks that match unless the
             // others change too.
             configuration.SL_ContourOffset = 0.22f;
             configuration.ShrinkageCompensation = 0.22f;
-            configuration.SL_InnerContourFeed = (double)0.0528f;
+            configuration.SL_InnerContourFeed = (float)0.0528f;
             configuration.SL_InnerContourSpeed = 1200;
             // 0.44 is also used for FL_InnerContourOffset, FLNR_InnerContourOffset,
             // SS_SmallMaxWidth, SS_ContourOffsetOverhang and ES_WasteTowerOffset. Change them
             // together if they are meant to stay equal.
-            configuration.SL_InnerContourOffset = (double)0.44f;
+            configuration.SL_InnerContourOffset = (float)0.44f;
             configuration.SL_OverhangingContourShift = (float)0.22f;
-            configuration.SL_OverhangingContoursFeedRatio = (double)1.09f;
+            configuration.SL_OverhangingContoursFeedRatio = (float)1.09f;
             configuration.SL_BottomContourShift = (float)0.88f;
-            configuration.SL_BottomContourFeedRatio = (double)1.25f;
+            configuration.SL_BottomContourFeedRatio = (float)1.25f;
             configuration.NozzleOffsetHole = 0.28f;
-            configuration.VDB_InfillFeed = (double)0.0828f;
+            configuration.VDB_InfillFeed = (float)0.0828f;
             configuration.VDB_InfillSpeed = 3600;
             configuration.VDB_InfillIncrement = 0.63f;
             configuration.VDB_InfillOffset = 0.4f;
             configuration.VDB_InfillRotate = (float)45.0f;
             configuration.VDB_InfillConnectors = true;
             configuration.VDB_PrintContour = true;
-            configuration.VDB_ContourFeed = (double)0.0828f;
+            configuration.VDB_ContourFeed = (float)0.0828f;
             configuration.VDB_ContourSpeed = 3600;
             configuration.VDB_ContourOffset = 0.2f;
             configuration.VDB_Enlarge = 2f;
-            configuration.VDT_InfillFeed = (double)0.0818f;
+            configuration.VDT_InfillFeed = (float)0.0818f;
             configuration.VDT_InfillSpeed = 3600;
             configuration.VDT_InfillIncrement = 0.8f;
             configuration.VDT_InfillOffset = 0.17f;
             configuration.VDT_InfillRotate = (float)45.0f;
             configuration.VDT_InfillConnectors = true;
-            configuration.VT_InfillFeed = (double)0.0469f;
+            configuration.VT_InfillFeed = (float)0.0469f;
             configuration.VT_InfillSpeed = 2000;
             configuration.VT_InfillIncrement = 0.4f;
             configuration.VT_InfillOffset = 0.088f;
@@ -121,10 +121,10 @@ namespace PrintProfiles2
             configuration.VT_Quantity = 6;
             // The SurfaceQuantity properties are uint, so the cast is required. A negative value
             // would not compile here.
-            configuration.VT_SurfaceQuantity = (uint)3;
+            configuration.VT_SurfaceQuantity = (int)3;
             configuration.VT_InfillSmallMinWidth = (float)0.099f;
             configuration.VT_InfillSmallMinLength = (float)1f;
-            configuration.VB_InfillFeed = (double)0.0618f;
+            configuration.VB_InfillFeed = (float)0.0618f;
             configuration.VB_InfillSpeed = 1800;
             configuration.VB_InfillIncrement = 0.7f;
             configuration.VB_InfillOffset = 0f;
@@ -144,9 +144,9 @@ namespace PrintProfiles2
             configuration.VS_MinOneLineWidth = (float)0.3f;
             configuration.VS_MinSnakeLength = (float)0.6f;
             configuration.VS_Old_Increment = 0.4f;
-            configuration.VS_Old_Offset = (double)0.18f;
+            configuration.VS_Old_Offset = (float)0.18f;
             configuration.VS_Old_MinSegmentLength = 0.2f;
-            configuration.VS_Old_Feed = (double)0.0417f;
+            configuration.VS_Old_Feed = (float)0.0417f;
             configuration.VBS_MinSmallWidth = (float)0.099f;
             configuration.VBS_MinSmallFeed = 0.06f;
             configuration.VBS_MaxSmallWidth = (float)0.88f;
@@ -155,72 +155,72 @@ namespace PrintProfiles2
             configuration.VTS_MinSmallFeed = 0.01f;
             configuration.VTS_MaxSmallWidth = (float)0.88f;
             configuration.VTS_MaxSmallFeed = 0.1017f;
-            configuration.IV_InfillFeed = (double)0.0718f;
+            configuration.IV_InfillFeed = (float)0.0718f;
             configuration.IV_InfillSpeed = 4200;
             // This is the single setting where the two presets differ. Here it is 1;
             // CreateAlternateProfile22 sets it to 0 and leaves the rest the same.
             configuration.IV_InfillIncrement = 1f;
-            configuration.IV_InfillOffset = (double)0.17f;
+            configuration.IV_InfillOffset = (float)0.17f;
             configuration.IV_InfillRotate = (float)45.0f;
             configuration.IV_InfillConnectors = true;
             configuration.IV_InfillStartAdd = 0f;
             configuration.IV_InfillEndAdd = 0.0f;
             configuration.EnableFirstLayer = true;
-            configuration.FL_ContourFeed = (double)0.0533f;
+            configuration.FL_ContourFeed = (float)0.0533f;
             configuration.FL_ContourSpeed = 900;
-            configuration.FL_InnerContourOffset = (double)0.44f;
-            configuration.FL_InfillFeed = (double)0.0508f;
+            configuration.FL_InnerContourOffset = (float)0.44f;
+            configuration.FL_InfillFeed = (float)0.0508f;
             configuration.FL_InfillSpeed = 1200;
             configuration.FL_InfillIncrement = 0.65f;
-            configuration.FL_InfillOffset = (double)0.0f;
+            configuration.FL_InfillOffset = (float)0.0f;
             configuration.FL_SecondLayerLower = 0.075f;
-            configuration.FL_SupportFeed = (double)0.0469f;
+            configuration.FL_SupportFeed = (float)0.0469f;
             // The value 1.5 is stored next to FL_InfillIncrement 0.65. If the ratio scales that
             // increment, the support increment is 0.65 × 1.5 = 0.975.
-            configuration.FL_InfillIncrementSupportRatio = (double)1.5f;
+            configuration.FL_InfillIncrementSupportRatio = (float)1.5f;
             configuration.FL_ModelSpace = 0.16f;
             configuration.EnableFirstLayerNoRaft = true;
-            configuration.FLNR_ContourFeed = (double)0.0427f;
+            configuration.FLNR_ContourFeed = (float)0.0427f;
             configuration.FLNR_ContourSpeed = 900;
-            configuration.FLNR_InnerContourOffset = (double)0.44f;
-            configuration.FLNR_InfillFeed = (double)0.0407f;
+            configuration.FLNR_InnerContourOffset = (float)0.44f;
+            configuration.FLNR_InfillFeed = (float)0.0407f;
             configuration.FLNR_InfillSpeed = 1200;
             configuration.FLNR_InfillIncrement = 0.65f;
             configuration.FLNR_InfillOffset = 0.2f;
-            configuration.FLNR_SupportFeed = (double)0.0281f;
-            configuration.SB_Feed = (double)0.0359f;
+            configuration.FLNR_SupportFeed = (float)0.0281f;
+            configuration.SB_Feed = (float)0.0359f;
             configuration.SB_Speed = 4800;
             // 3.5 is far larger than the other infill increments in this list, which range from
             // about 0.38 to 1.
-            configuration.SB_InfillIncrement = (double)3.5f;
-            configuration.SB_InfillOffset = (double)0.5f;
+            configuration.SB_InfillIncrement = (float)3.5f;
+            configuration.SB_InfillOffset = (float)0.5f;
             configuration.SB_InfillRotate = (float)165.0f;
             configuration.SB_PyramidArea = 20f;
             configuration.SB_PyramidAngle = 60f;
-            configuration.SB_HorizontalSpace = (double)0.7f;
+            configuration.SB_HorizontalSpace = (float)0.7f;
             configuration.SB_HorizontalSpaceOverhang = 0.21f;
             configuration.SB_VerticalSpaceTop = 1;
             configuration.SB_VerticalSpaceBottom = 0;
             configuration.SB_DefaultAngle = (float)45.0f;
             configuration.SB_MinWidth = 0.8f;
             configuration.SB_MinArea = 1f;
-            configuration.SB_MaxUnsupportedOverhangShift = (double)0.59f;
-            configuration.SG_InfillFeed = (double)0.0653f;
+            configuration.SB_MaxUnsupportedOverhangShift = (float)0.59f;
+            configuration.SG_InfillFeed = (float)0.0653f;
             configuration.SG_InfillSpeed = 4800;
             // 0.7056 is stored as a float literal widened to double, so the stored value is the
             // nearest float to 0.7056.
-            configuration.SG_InfillIncrement = (double)0.7056f;
-            configuration.SG_InfillOffset = (double)0.2f;
+            configuration.SG_InfillIncrement = (float)0.7056f;
+            configuration.SG_InfillOffset = (float)0.2f;
             configuration.SG_InfillRotate = (float)75.0f;
             configuration.SG_EatSupportBase = 0.2f;
             configuration.SG_Quantity = 2;
-            configuration.SS_InfillFeed = (double)0.0518f;
+            configuration.SS_InfillFeed = (float)0.0518f;
             configuration.SS_InfillSpeed = 2400;
-            configuration.SS_InfillIncrement = (double)0.44f;
-            configuration.SS_InfillOffset = (double)0.0f;
+            configuration.SS_InfillIncrement = (float)0.44f;
+            configuration.SS_InfillOffset = (float)0.0f;
             configuration.SS_InfillRotate = (float)30.0f;
             configuration.SS_PrintContour = true;
-            configuration.SS_ContourFeed = (double)0.0518f;
+            configuration.SS_ContourFeed = (float)0.0518f;
             configuration.SS_ContourSpeed = 2400;
             configuration.SS_ContourOffset = 0.2f;
             configuration.SS_ContourQuantity = 1;
@@ -228,15 +228,15 @@ namespace PrintProfiles2
             // stores the same number as (double)0.44f. Writing 0.44 as a double literal would
             // change it slightly.
             configuration.SS_ContourOffsetOverhang = (double)0.4399999976158142f;
-            configuration.SS_Enlarge = (double)2f;
-            configuration.SS_Flood = (double)0.8f;
+            configuration.SS_Enlarge = (float)2f;
+            configuration.SS_Flood = (float)0.8f;
             configuration.SS_Quantity = 3;
             // As with the VS ranges, the small min feed (0.01) is below the max feed (0.0518), and
             // the min width (0.149) is below the max width (0.44).
             configuration.SS_SmallMinFeed = 0.01f;
             configuration.SS_SmallMaxFeed = 0.0518f;
             configuration.SS_SmallMinWidth = 0.149f;
-            configuration.SS_SmallMaxWidth = (double)0.44f;
+            configuration.SS_SmallMaxWidth = (float)0.44f;
             // SG_EatSupportBase, SS_EatSupportBase and SS_EatSupportGrid are all 0.2.
             configuration.SS_EatSupportBase = 0.2f;
             configuration.SS_EatSupportGrid = 0.2f;
@@ -244,42 +244,42 @@ namespace PrintProfiles2
             configuration.SBT_Enabled = false;
             configuration.EnableBridge = true;
             configuration.BR_MaxLength = 31f;
-            configuration.BR_InfillFeed = (double)0.0528f;
+            configuration.BR_InfillFeed = (float)0.0528f;
             configuration.BR_InfillSpeed = 600;
-            configuration.BR_InfillIncrement = (double)0.38f;
-            configuration.BR_Offset = (double)0.244f;
+            configuration.BR_InfillIncrement = (float)0.38f;
+            configuration.BR_Offset = (float)0.244f;
             // 0.3904 is exactly 1.6 × BR_Offset (0.244).
             configuration.BR_Enlarge = 0.3904f;
-            configuration.BR_BridgeContourFeedRatio = (double)1.0f;
+            configuration.BR_BridgeContourFeedRatio = (float)1.0f;
             configuration.BR_BridgeContourSpeed = 1200;
-            configuration.BR_BridgeSmallFeedRatio = (double)1.0f;
+            configuration.BR_BridgeSmallFeedRatio = (float)1.0f;
             configuration.BR_BridgeSmallSpeed = 2400;
             configuration.EnableRaft = true;
             configuration.RaftBaseDoubleContour = true;
-            configuration.RB_Feed = (double)0.3f;
+            configuration.RB_Feed = (float)0.3f;
             configuration.RB_Speed = 900;
             configuration.RB_Increment = 4f;
-            configuration.RB_Offsets = (double)1.3f;
+            configuration.RB_Offsets = (float)1.3f;
             configuration.RB_InfillRotate = (float)0.0f;
-            configuration.RB_RG_Enlarge = (double)9f;
+            configuration.RB_RG_Enlarge = (float)9f;
             configuration.RB_Height = 0.27f;
             configuration.RB_CleaningLineLength = 60f;
-            configuration.RB_RaftDefaultHeight = (double)0.2f;
-            configuration.R2_Feed = (double)0.07f;
+            configuration.RB_RaftDefaultHeight = (float)0.2f;
+            configuration.R2_Feed = (float)0.07f;
             configuration.R2_Speed = 4200;
             configuration.R2_Quantity = 1;
-            configuration.RG_Feed = (double)0.05f;
+            configuration.RG_Feed = (float)0.05f;
             configuration.RG_Speed = 3600;
             configuration.RG_Increment = 1f;
             configuration.RG_InfillRotate = (float)90.0f;
             configuration.RG_Quantity = 2;
-            configuration.RS_Feed = (double)0.034f;
+            configuration.RS_Feed = (float)0.034f;
             configuration.RS_Speed = 4800;
-            configuration.RS_Increment = (double)0.4f;
+            configuration.RS_Increment = (float)0.4f;
             configuration.RS_InfillRotate = (float)10.0f;
             configuration.RS_Enlarge = 5f;
             configuration.RS_Quantity = 3;
-            configuration.BRM_Feed = (double)0.05f;
+            configuration.BRM_Feed = (float)0.05f;
             configuration.BRM_Speed = 3600;
             configuration.BRM_Increment = 0.4f;
             configuration.BRM_Offset = 0.25f;
@@ -291,40 +291,40 @@ namespace PrintProfiles2
             configuration.R_BackSpeed = 2400;
             // The forward amount (1.03) is 0.03 more than R_Back (1). R_ForwardWasteTower uses the
             // same 1.03.
-            configuration.R_Forward = (double)1.03f;
+            configuration.R_Forward = (float)1.03f;
             configuration.R_ForwardSpeed = 2400;
             // All four support values are 0, unlike the model values of 1 and 1.03 and speeds of
             // 2400 above.
-            configuration.R_BackSupport = (double)0f;
+            configuration.R_BackSupport = (float)0f;
             configuration.R_BackSupportSpeed = 0;
-            configuration.R_ForwardSupport = (double)0f;
+            configuration.R_ForwardSupport = (float)0f;
             configuration.R_ForwardSupportSpeed = 0;
-            configuration.R_ForwardWasteTower = (double)1.03f;
-            configuration.R_ForwardSupportWasteTower = (double)0f;
+            configuration.R_ForwardWasteTower = (float)1.03f;
+            configuration.R_ForwardSupportWasteTower = (float)0f;
             configuration.R_LongJump = 0f;
             configuration.R_LongJumpAdd = 0f;
             configuration.R_ForwardIdle = 0f;
             configuration.R_LiftZEnable = true;
             // R_MinLength is also 2, so both thresholds are the same.
             configuration.R_LiftZMinLength = 2f;
-            configuration.R_LiftZHeight = (double)0.2f;
-            configuration.R_JumpLiftZ = (double)0.0f;
-            configuration.SeamZigZag = (double)0.25f;
+            configuration.R_LiftZHeight = (float)0.2f;
+            configuration.R_JumpLiftZ = (float)0.0f;
+            configuration.SeamZigZag = (float)0.25f;
             configuration.ContourEntranceLength = 0.3f;
-            configuration.ContourEntranceFeed = (double)0.0f;
+            configuration.ContourEntranceFeed = (float)0.0f;
             configuration.ContourExitLength = 0.3f;
-            configuration.ContourExitFeed = (double)0.0f;
+            configuration.ContourExitFeed = (float)0.0f;
 
             // The plain cut and the support cut (start and end) are all 0.08. The second cut uses
             // 0.24, which is three times 0.08.
             configuration.CutContour = 0.08f;
             configuration.CutContourStart = 0.08f;
-            configuration.CutContourSecond = (double)0.24f;
-            configuration.CutContourSecondStart = (double)0.24f;
-            configuration.CutContourSupport = (double)0.08f;
-            configuration.CutContourSupportStart = (double)0.08f;
+            configuration.CutContourSecond = (float)0.24f;
+            configuration.CutContourSecondStart = (float)0.24f;
+            configuration.CutContourSupport = (float)0.08f;
+            configuration.CutContourSupportStart = (float)0.08f;
 
-            configuration.SeamAvoidOverhangsShift = (double)0.085f;
+            configuration.SeamAvoidOverhangsShift = (float)0.085f;
 
             configuration.CutInfillPushContoursEnabled = false;
 
@@ -341,8 +341,8 @@ namespace PrintProfiles2
             // The waste tower center and size are in the same units as the other lengths. Moving
             // the center without checking the size against the print area can push part of the
             // tower out of bounds.
-            configuration.ES_WasteTowerCenterX = (double)275f;
-            configuration.ES_WasteTowerCenterY = (double)287f;
+            configuration.ES_WasteTowerCenterX = (float)275f;
+            configuration.ES_WasteTowerCenterY = (float)287f;
             configuration.ES_WasteTowerOffset = 0.44f;
             configuration.ES_WasteTowerSpeedModel = 2000;
             configuration.ES_WasteTowerSpeedSupport = 2000;
@@ -367,11 +367,11 @@ namespace PrintProfiles2
             // Float literals cast to double store the nearest float value, as in the first preset.
             // Keep the literals identical in both methods so the presets stay equal apart from the
             // intended difference.
-            configuration.SimplifyPolygonModel = (double)0.00625f;
-            configuration.SimplifyPolygonSupport = (double)0.0625f;
+            configuration.SimplifyPolygonModel = (float)0.00625f;
+            configuration.SimplifyPolygonSupport = (float)0.0625f;
             configuration.LayerMinTimeInfillSlow = 10;
-            configuration.PolygonMinTimeContourSlow = (double)3.0f;
-            configuration.PolygonContourSlowRatio = (double)0.8f;
+            configuration.PolygonMinTimeContourSlow = (float)3.0f;
+            configuration.PolygonContourSlowRatio = (float)0.8f;
             configuration.MinSpeedLimit = 300;
             configuration.ShiftToGenerateTop = (float)0.3f;
             configuration.ShiftToGenerateBottom = (float)0.08f;
@@ -381,19 +381,19 @@ namespace PrintProfiles2
             configuration.LinearAdvanceKFactorModel = 0f;
             configuration.LinearAdvanceKFactorSupport = 0f;
             configuration.MinContoursSegmentLength = 0.3f;
-            configuration.MinContoursSegmentFeedRatio = (double)1.05f;
-            configuration.ModelAutoScaleFactorX = (double)100.0f;
-            configuration.ModelAutoScaleFactorY = (double)100.0f;
-            configuration.ModelAutoScaleFactorZ = (double)100.0f;
+            configuration.MinContoursSegmentFeedRatio = (float)1.05f;
+            configuration.ModelAutoScaleFactorX = (float)100.0f;
+            configuration.ModelAutoScaleFactorY = (float)100.0f;
+            configuration.ModelAutoScaleFactorZ = (float)100.0f;
             configuration.TempExtruder = 260;
             configuration.SupportTempExtruder = 0;
             configuration.TempBed = 80;
-            configuration.AutofanMinTime = (double)10.0f;
+            configuration.AutofanMinTime = (float)10.0f;
             configuration.AutofanMinTimeSpeed = new int?(100);
-            configuration.AutofanMaxTime = (double)60.0f;
+            configuration.AutofanMaxTime = (float)60.0f;
             configuration.AutofanMaxTimeSpeed = new int?(0);
             configuration.AutofanFixedEnabled = false;
-            configuration.AutofanFixedSpeed = (double)70f;
+            configuration.AutofanFixedSpeed = (float)70f;
             configuration.FiltrationFanSpeed = 0f;
             configuration.VDB_FanSpeed = new int?(0);
             configuration.VDT_FanSpeed = new int?(100);
@@ -405,36 +405,36 @@ namespace PrintProfiles2
             configuration.Raft_FanSpeed = new int?(0);
             configuration.SL_ContourQuantity = 3;
             configuration.SL_PrintContoursFromOutside = true;
-            configuration.SL_ContourFeed = (double)0.0548f;
+            configuration.SL_ContourFeed = (float)0.0548f;
             configuration.SL_ContourSpeed = 1200;
             configuration.SL_ContourOffset = 0.22f;
             configuration.ShrinkageCompensation = 0.22f;
-            configuration.SL_InnerContourFeed = (double)0.0528f;
+            configuration.SL_InnerContourFeed = (float)0.0528f;
             configuration.SL_InnerContourSpeed = 1200;
-            configuration.SL_InnerContourOffset = (double)0.44f;
+            configuration.SL_InnerContourOffset = (float)0.44f;
             configuration.SL_OverhangingContourShift = (float)0.22f;
-            configuration.SL_OverhangingContoursFeedRatio = (double)1.09f;
+            configuration.SL_OverhangingContoursFeedRatio = (float)1.09f;
             configuration.SL_BottomContourShift = (float)0.88f;
-            configuration.SL_BottomContourFeedRatio = (double)1.25f;
+            configuration.SL_BottomContourFeedRatio = (float)1.25f;
             configuration.NozzleOffsetHole = 0.28f;
-            configuration.VDB_InfillFeed = (double)0.0828f;
+            configuration.VDB_InfillFeed = (float)0.0828f;
             configuration.VDB_InfillSpeed = 3600;
             configuration.VDB_InfillIncrement = 0.63f;
             configuration.VDB_InfillOffset = 0.4f;
             configuration.VDB_InfillRotate = (float)45.0f;
             configuration.VDB_InfillConnectors = true;
             configuration.VDB_PrintContour = true;
-            configuration.VDB_ContourFeed = (double)0.0828f;
+            configuration.VDB_ContourFeed = (float)0.0828f;
             configuration.VDB_ContourSpeed = 3600;
             configuration.VDB_ContourOffset = 0.2f;
             configuration.VDB_Enlarge = 2f;
-            configuration.VDT_InfillFeed = (double)0.0818f;
+            configuration.VDT_InfillFeed = (float)0.0818f;
             configuration.VDT_InfillSpeed = 3600;
             configuration.VDT_InfillIncrement = 0.8f;
             configuration.VDT_InfillOffset = 0.17f;
             configuration.VDT_InfillRotate = (float)45.0f;
             configuration.VDT_InfillConnectors = true;
-            configuration.VT_InfillFeed = (double)0.0469f;
+            configuration.VT_InfillFeed = (float)0.0469f;
             configuration.VT_InfillSpeed = 2000;
             configuration.VT_InfillIncrement = 0.4f;
             configuration.VT_InfillOffset = 0.088f;
@@ -442,10 +442,10 @@ namespace PrintProfiles2
             configuration.VT_InfillConnectors = true;
             configuration.VT_Enlarge = 2f;
             configuration.VT_Quantity = 6;
-            configuration.VT_SurfaceQuantity = (uint)3;
+            configuration.VT_SurfaceQuantity = (int)3;
             configuration.VT_InfillSmallMinWidth = (float)0.099f;
             configuration.VT_InfillSmallMinLength = (float)1f;
-            configuration.VB_InfillFeed = (double)0.0618f;
+            configuration.VB_InfillFeed = (float)0.0618f;
             configuration.VB_InfillSpeed = 1800;
             configuration.VB_InfillIncrement = 0.7f;
             configuration.VB_InfillOffset = 0f;
@@ -462,9 +462,9 @@ namespace PrintProfiles2
             configuration.VS_MinOneLineWidth = (float)0.3f;
             configuration.VS_MinSnakeLength = (float)0.6f;
             configuration.VS_Old_Increment = 0.4f;
-            configuration.VS_Old_Offset = (double)0.18f;
+            configuration.VS_Old_Offset = (float)0.18f;
             configuration.VS_Old_MinSegmentLength = 0.2f;
-            configuration.VS_Old_Feed = (double)0.0417f;
+            configuration.VS_Old_Feed = (float)0.0417f;
             configuration.VBS_MinSmallWidth = (float)0.099f;
             configuration.VBS_MinSmallFeed = 0.06f;
             configuration.VBS_MaxSmallWidth = (float)0.88f;
@@ -473,120 +473,120 @@ namespace PrintProfiles2
             configuration.VTS_MinSmallFeed = 0.01f;
             configuration.VTS_MaxSmallWidth = (float)0.88f;
             configuration.VTS_MaxSmallFeed = 0.1017f;
-            configuration.IV_InfillFeed = (double)0.0718f;
+            configuration.IV_InfillFeed = (float)0.0718f;
             configuration.IV_InfillSpeed = 4200;
             // This is the only difference from CreateDefaultProfile13, where the value is 1. Zero
             // increment is what turns off the inner infill spacing in this preset.
             configuration.IV_InfillIncrement = 0f;
-            configuration.IV_InfillOffset = (double)0.17f;
+            configuration.IV_InfillOffset = (float)0.17f;
             configuration.IV_InfillRotate = (float)45.0f;
             configuration.IV_InfillConnectors = true;
             configuration.IV_InfillStartAdd = 0f;
             configuration.IV_InfillEndAdd = 0.0f;
             configuration.EnableFirstLayer = true;
-            configuration.FL_ContourFeed = (double)0.0533f;
+            configuration.FL_ContourFeed = (float)0.0533f;
             configuration.FL_ContourSpeed = 900;
-            configuration.FL_InnerContourOffset = (double)0.44f;
-            configuration.FL_InfillFeed = (double)0.0508f;
+            configuration.FL_InnerContourOffset = (float)0.44f;
+            configuration.FL_InfillFeed = (float)0.0508f;
             configuration.FL_InfillSpeed = 1200;
             configuration.FL_InfillIncrement = 0.65f;
-            configuration.FL_InfillOffset = (double)0.0f;
+            configuration.FL_InfillOffset = (float)0.0f;
             configuration.FL_SecondLayerLower = 0.075f;
-            configuration.FL_SupportFeed = (double)0.0469f;
-            configuration.FL_InfillIncrementSupportRatio = (double)1.5f;
+            configuration.FL_SupportFeed = (float)0.0469f;
+            configuration.FL_InfillIncrementSupportRatio = (float)1.5f;
             configuration.FL_ModelSpace = 0.16f;
             configuration.EnableFirstLayerNoRaft = true;
-            configuration.FLNR_ContourFeed = (double)0.0427f;
+            configuration.FLNR_ContourFeed = (float)0.0427f;
             configuration.FLNR_ContourSpeed = 900;
-            configuration.FLNR_InnerContourOffset = (double)0.44f;
-            configuration.FLNR_InfillFeed = (double)0.0407f;
+            configuration.FLNR_InnerContourOffset = (float)0.44f;
+            configuration.FLNR_InfillFeed = (float)0.0407f;
             configuration.FLNR_InfillSpeed = 1200;
             configuration.FLNR_InfillIncrement = 0.65f;
             configuration.FLNR_InfillOffset = 0.2f;
-            configuration.FLNR_SupportFeed = (double)0.0281f;
-            configuration.SB_Feed = (double)0.0359f;
+            configuration.FLNR_SupportFeed = (float)0.0281f;
+            configuration.SB_Feed = (float)0.0359f;
             configuration.SB_Speed = 4800;
-            configuration.SB_InfillIncrement = (double)3.5f;
-            configuration.SB_InfillOffset = (double)0.5f;
+            configuration.SB_InfillIncrement = (float)3.5f;
+            configuration.SB_InfillOffset = (float)0.5f;
             configuration.SB_InfillRotate = (float)165.0f;
             configuration.SB_PyramidArea = 20f;
             configuration.SB_PyramidAngle = 60f;
-            configuration.SB_HorizontalSpace = (double)0.7f;
+            configuration.SB_HorizontalSpace = (float)0.7f;
             configuration.SB_HorizontalSpaceOverhang = 0.21f;
             configuration.SB_VerticalSpaceTop = 1;
             configuration.SB_VerticalSpaceBottom = 0;
             configuration.SB_DefaultAngle = (float)45.0f;
             configuration.SB_MinWidth = 0.8f;
             configuration.SB_MinArea = 1f;
-            configuration.SB_MaxUnsupportedOverhangShift = (double)0.59f;
-            configuration.SG_InfillFeed = (double)0.0653f;
+            configuration.SB_MaxUnsupportedOverhangShift = (float)0.59f;
+            configuration.SG_InfillFeed = (float)0.0653f;
             configuration.SG_InfillSpeed = 4800;
-            configuration.SG_InfillIncrement = (double)0.7056f;
-            configuration.SG_InfillOffset = (double)0.2f;
+            configuration.SG_InfillIncrement = (float)0.7056f;
+            configuration.SG_InfillOffset = (float)0.2f;
             configuration.SG_InfillRotate = (float)75.0f;
             configuration.SG_EatSupportBase = 0.2f;
             configuration.SG_Quantity = 2;
-            configuration.SS_InfillFeed = (double)0.0518f;
+            configuration.SS_InfillFeed = (float)0.0518f;
             configuration.SS_InfillSpeed = 2400;
-            configuration.SS_InfillIncrement = (double)0.44f;
-            configuration.SS_InfillOffset = (double)0.0f;
+            configuration.SS_InfillIncrement = (float)0.44f;
+            configuration.SS_InfillOffset = (float)0.0f;
             configuration.SS_InfillRotate = (float)30.0f;
             configuration.SS_PrintContour = true;
-            configuration.SS_ContourFeed = (double)0.0518f;
+            configuration.SS_ContourFeed = (float)0.0518f;
             configuration.SS_ContourSpeed = 2400;
             configuration.SS_ContourOffset = 0.2f;
             configuration.SS_ContourQuantity = 1;
             // Same widened-float literal as in the first preset. Keep it identical so this line
             // does not become a second difference between the presets.
             configuration.SS_ContourOffsetOverhang = (double)0.4399999976158142f;
-            configuration.SS_Enlarge = (double)2f;
-            configuration.SS_Flood = (double)0.8f;
+            configuration.SS_Enlarge = (float)2f;
+            configuration.SS_Flood = (float)0.8f;
             configuration.SS_Quantity = 3;
             configuration.SS_SmallMinFeed = 0.01f;
             configuration.SS_SmallMaxFeed = 0.0518f;
             configuration.SS_SmallMinWidth = 0.149f;
-            configuration.SS_SmallMaxWidth = (double)0.44f;
+            configuration.SS_SmallMaxWidth = (float)0.44f;
             configuration.SS_EatSupportBase = 0.2f;
             configuration.SS_EatSupportGrid = 0.2f;
             configuration.SS_AntiWarpingRing_Enable = false;
             configuration.SBT_Enabled = false;
             configuration.EnableBridge = true;
             configuration.BR_MaxLength = 31f;
-            configuration.BR_InfillFeed = (double)0.0528f;
+            configuration.BR_InfillFeed = (float)0.0528f;
             configuration.BR_InfillSpeed = 600;
-            configuration.BR_InfillIncrement = (double)0.38f;
-            configuration.BR_Offset = (double)0.244f;
+            configuration.BR_InfillIncrement = (float)0.38f;
+            configuration.BR_Offset = (float)0.244f;
             configuration.BR_Enlarge = 0.3904f;
-            configuration.BR_BridgeContourFeedRatio = (double)1.0f;
+            configuration.BR_BridgeContourFeedRatio = (float)1.0f;
             configuration.BR_BridgeContourSpeed = 1200;
-            configuration.BR_BridgeSmallFeedRatio = (double)1.0f;
+            configuration.BR_BridgeSmallFeedRatio = (float)1.0f;
             configuration.BR_BridgeSmallSpeed = 2400;
             configuration.EnableRaft = true;
             configuration.RaftBaseDoubleContour = true;
-            configuration.RB_Feed = (double)0.3f;
+            configuration.RB_Feed = (float)0.3f;
             configuration.RB_Speed = 900;
             configuration.RB_Increment = 4f;
-            configuration.RB_Offsets = (double)1.3f;
+            configuration.RB_Offsets = (float)1.3f;
             configuration.RB_InfillRotate = (float)0.0f;
-            configuration.RB_RG_Enlarge = (double)9f;
+            configuration.RB_RG_Enlarge = (float)9f;
             configuration.RB_Height = 0.27f;
             configuration.RB_CleaningLineLength = 60f;
-            configuration.RB_RaftDefaultHeight = (double)0.2f;
-            configuration.R2_Feed = (double)0.07f;
+            configuration.RB_RaftDefaultHeight = (float)0.2f;
+            configuration.R2_Feed = (float)0.07f;
             configuration.R2_Speed = 4200;
             configuration.R2_Quantity = 1;
-            configuration.RG_Feed = (double)0.05f;
+            configuration.RG_Feed = (float)0.05f;
             configuration.RG_Speed = 3600;
             configuration.RG_Increment = 1f;
             configuration.RG_InfillRotate = (float)90.0f;
             configuration.RG_Quantity = 2;
-            configuration.RS_Feed = (double)0.034f;
+            configuration.RS_Feed = (float)0.034f;
             configuration.RS_Speed = 4800;
-            configuration.RS_Increment = (double)0.4f;
+            configuration.RS_Increment = (float)0.4f;
             configuration.RS_InfillRotate = (float)10.0f;
             configuration.RS_Enlarge = 5f;
             configuration.RS_Quantity = 3;
-            configuration.BRM_Feed = (double)0.05f;
+            configuration.BRM_Feed = (float)0.05f;
             configuration.BRM_Speed = 3600;
             configuration.BRM_Increment = 0.4f;
             configuration.BRM_Offset = 0.25f;
@@ -596,35 +596,35 @@ namespace PrintProfiles2
             configuration.R_ForceRetractionOnLayerChange = true;
             configuration.R_Back = 1f;
             configuration.R_BackSpeed = 2400;
-            configuration.R_Forward = (double)1.03f;
+            configuration.R_Forward = (float)1.03f;
             configuration.R_ForwardSpeed = 2400;
-            configuration.R_BackSupport = (double)0f;
+            configuration.R_BackSupport = (float)0f;
             configuration.R_BackSupportSpeed = 0;
-            configuration.R_ForwardSupport = (double)0f;
+            configuration.R_ForwardSupport = (float)0f;
             configuration.R_ForwardSupportSpeed = 0;
-            configuration.R_ForwardWasteTower = (double)1.03f;
-            configuration.R_ForwardSupportWasteTower = (double)0f;
+            configuration.R_ForwardWasteTower = (float)1.03f;
+            configuration.R_ForwardSupportWasteTower = (float)0f;
             configuration.R_LongJump = 0f;
             configuration.R_LongJumpAdd = 0f;
             configuration.R_ForwardIdle = 0f;
             configuration.R_LiftZEnable = true;
             configuration.R_LiftZMinLength = 2f;
-            configuration.R_LiftZHeight = (double)0.2f;
-            configuration.R_JumpLiftZ = (double)0.0f;
-            configuration.SeamZigZag = (double)0.25f;
+            configuration.R_LiftZHeight = (float)0.2f;
+            configuration.R_JumpLiftZ = (float)0.0f;
+            configuration.SeamZigZag = (float)0.25f;
             configuration.ContourEntranceLength = 0.3f;
-            configuration.ContourEntranceFeed = (double)0.0f;
+            configuration.ContourEntranceFeed = (float)0.0f;
             configuration.ContourExitLength = 0.3f;
-            configuration.ContourExitFeed = (double)0.0f;
+            configuration.ContourExitFeed = (float)0.0f;
 
             configuration.CutContour = 0.08f;
             configuration.CutContourStart = 0.08f;
-            configuration.CutContourSecond = (double)0.24f;
-            configuration.CutContourSecondStart = (double)0.24f;
-            configuration.CutContourSupport = (double)0.08f;
-            configuration.CutContourSupportStart = (double)0.08f;
+            configuration.CutContourSecond = (float)0.24f;
+            configuration.CutContourSecondStart = (float)0.24f;
+            configuration.CutContourSupport = (float)0.08f;
+            configuration.CutContourSupportStart = (float)0.08f;
 
-            configuration.SeamAvoidOverhangsShift = (double)0.085f;
+            configuration.SeamAvoidOverhangsShift = (float)0.085f;
 
             configuration.CutInfillPushContoursEnabled = false;
 
@@ -637,8 +637,8 @@ namespace PrintProfiles2
             configuration.ES_CoolingTower = false;
             configuration.ES_WasteTowerSizeX = 40f;
             configuration.ES_WasteTowerSizeY = 16f;
-            configuration.ES_WasteTowerCenterX = (double)275f;
-            configuration.ES_WasteTowerCenterY = (double)287f;
+            configuration.ES_WasteTowerCenterX = (float)275f;
+            configuration.ES_WasteTowerCenterY = (float)287f;
             configuration.ES_WasteTowerOffset = 0.44f;
             configuration.ES_WasteTowerSpeedModel = 2000;
             configuration.ES_WasteTowerSpeedSupport = 2000;

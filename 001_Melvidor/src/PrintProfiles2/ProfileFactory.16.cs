@@ -239,8 +239,8 @@ namespace PrintProfiles2
             // Both templates are read from Statics when this line runs, so all three profiles
             // carry the same start and end code. A change to those members reaches every profile
             // without any edit to this class.
-            configuration.StartGCode = Statics.DefaultStartGCode;
-            configuration.EndGCode = Statics.DefaultEndGCode;
+            configuration.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
+            configuration.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
             configuration.PolygonLenght = 20;
             configuration.PolygonPercentage = 50;
             configuration.CheapestTravelComputationsLimit = -1;
@@ -501,8 +501,8 @@ namespace PrintProfiles2
             configuration.RaftBaseDoubleContour = true;
             configuration.IdleMoveSpeed = 5400;
             configuration.NozzleOffsetHole = 0.22f;
-            configuration.StartGCode = Statics.DefaultStartGCode;
-            configuration.EndGCode = Statics.DefaultEndGCode;
+            configuration.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
+            configuration.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
             configuration.PolygonLenght = 20;
             configuration.PolygonPercentage = 50;
             configuration.CheapestTravelComputationsLimit = -1;
@@ -775,8 +775,8 @@ namespace PrintProfiles2
             // 7200 against 5400 in the base profile, about 1.33 times.
             configuration.IdleMoveSpeed = 7200;
             configuration.NozzleOffsetHole = 0.22f;
-            configuration.StartGCode = Statics.DefaultStartGCode;
-            configuration.EndGCode = Statics.DefaultEndGCode;
+            configuration.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
+            configuration.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
             configuration.PolygonLenght = 20;
             configuration.PolygonPercentage = 50;
             configuration.CheapestTravelComputationsLimit = -1;

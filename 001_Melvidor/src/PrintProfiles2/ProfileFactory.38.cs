@@ -62,7 +62,7 @@ namespace PrintProfiles2
 			obj.VT_EatVisible = 2f;
 			obj.VT_VisibleTopEatInvisible = 3f;
 			obj.VT_Quantity = 8;
-			obj.VT_SurfaceQuantity = 2u;
+			obj.VT_SurfaceQuantity = 2;
 			obj.VT_UseFanMaxSpeed = false;
 			obj.VT_SmallFeed = 0f;
 			obj.VB_InfillFeed = 0.0215f;
@@ -117,8 +117,8 @@ namespace PrintProfiles2
 			obj.SB_MinimalSupportArea = 0f;
 			obj.SB_SupportPyramidAngle = 0f;
 			obj.SB_HorizontalSpace = 0.8f;
-			obj.SB_VerticalSpaceTop = 1u;
-			obj.SB_VerticalSpaceBottom = 0u;
+			obj.SB_VerticalSpaceTop = 1;
+			obj.SB_VerticalSpaceBottom = 0;
 			obj.SB_Angle = 20f;
 			obj.SB_ContourOffset = 0.75f;
 			obj.SG_InfillFeed = 0.08f;
@@ -133,7 +133,7 @@ namespace PrintProfiles2
 			obj.SS_InfillRotate = 10f;
 			obj.SS_Enlarge = 2f;
 			obj.SS_Offset = 0f;
-			obj.SS_Quantity = 4u;
+			obj.SS_Quantity = 4;
 			obj.SO_SupportSmallOffsetToSupportInterface = 0.2f;
 			obj.SO_SupportSmallOffsetToSupport = 0.2f;
 			obj.SO_SupportOffsetToSuportInterface = 0.2f;
@@ -157,18 +157,18 @@ namespace PrintProfiles2
 			obj.RB_RaftDefaultHeight = 0.2f;
 			obj.R2_Feed = 0.04f;
 			obj.R2_Speed = 1800;
-			obj.R2_Quantity = 1u;
+			obj.R2_Quantity = 1;
 			obj.RG_Feed = 0.053f;
 			obj.RG_Speed = 3000;
 			obj.RG_Increment = 1f;
 			obj.RG_InfillRotate = 90f;
-			obj.RG_Quantity = 2u;
+			obj.RG_Quantity = 2;
 			obj.RS_ContourOffset = 5f;
 			obj.RS_Feed = 0.033f;
 			obj.RS_Speed = 3000;
 			obj.RS_Increment = 0.4f;
 			obj.RS_InfillRotate = 10f;
-			obj.RS_Quantity = 3u;
+			obj.RS_Quantity = 3;
 			obj.R_Back = 0.5f;
 			obj.R_Forward = 0.5f;
 			obj.R_BackSupport = 0f;
@@ -307,7 +307,7 @@ namespace PrintProfiles2
 			obj.VT_EatVisible = 2f;
 			obj.VT_VisibleTopEatInvisible = 3f;
 			obj.VT_Quantity = 8;
-			obj.VT_SurfaceQuantity = 2u;
+			obj.VT_SurfaceQuantity = 2;
 			obj.VT_UseFanMaxSpeed = false;
 			obj.VT_SmallFeed = 0f;
 			obj.VB_InfillFeed = 0.0215f;
@@ -361,8 +361,8 @@ namespace PrintProfiles2
 			obj.SB_MinimalSupportArea = 0f;
 			obj.SB_SupportPyramidAngle = 0f;
 			obj.SB_HorizontalSpace = 0.8f;
-			obj.SB_VerticalSpaceTop = 1u;
-			obj.SB_VerticalSpaceBottom = 0u;
+			obj.SB_VerticalSpaceTop = 1;
+			obj.SB_VerticalSpaceBottom = 0;
 			obj.SB_Angle = 20f;
 			obj.SB_ContourOffset = 0.75f;
 			obj.SG_InfillFeed = 0.08f;
@@ -377,7 +377,7 @@ namespace PrintProfiles2
 			obj.SS_InfillRotate = 10f;
 			obj.SS_Enlarge = 2f;
 			obj.SS_Offset = 0f;
-			obj.SS_Quantity = 4u;
+			obj.SS_Quantity = 4;
 			obj.SO_SupportSmallOffsetToSupportInterface = 0.2f;
 			obj.SO_SupportSmallOffsetToSupport = 0.2f;
 			obj.SO_SupportOffsetToSuportInterface = 0.2f;
@@ -401,18 +401,18 @@ namespace PrintProfiles2
 			obj.RB_RaftDefaultHeight = 0.2f;
 			obj.R2_Feed = 0.04f;
 			obj.R2_Speed = 1800;
-			obj.R2_Quantity = 1u;
+			obj.R2_Quantity = 1;
 			obj.RG_Feed = 0.053f;
 			obj.RG_Speed = 3000;
 			obj.RG_Increment = 1f;
 			obj.RG_InfillRotate = 90f;
-			obj.RG_Quantity = 2u;
+			obj.RG_Quantity = 2;
 			obj.RS_ContourOffset = 5f;
 			obj.RS_Feed = 0.033f;
 			obj.RS_Speed = 3000;
 			obj.RS_Increment = 0.4f;
 			obj.RS_InfillRotate = 10f;
-			obj.RS_Quantity = 3u;
+			obj.RS_Quantity = 3;
 			obj.R_Back = 0.5f;
 			obj.R_Forward = 0.5f;
 			obj.R_BackSupport = 0f;
@@ -547,7 +547,7 @@ namespace PrintProfiles2
 			// VT_Quantity times SliceThickness therefore matches across presets, and changing
 			// either value here breaks that match.
 			obj.VT_Quantity = 6;
-			obj.VT_SurfaceQuantity = 3u;
+			obj.VT_SurfaceQuantity = 3;
 			obj.VT_UseFanMaxSpeed = false;
 			obj.VT_SmallFeed = 0f;
 			obj.VB_InfillFeed = 0.035f;
@@ -605,8 +605,8 @@ namespace PrintProfiles2
 			obj.SB_MinimalSupportArea = 0f;
 			obj.SB_SupportPyramidAngle = 0f;
 			obj.SB_HorizontalSpace = 0.75f;
-			obj.SB_VerticalSpaceTop = 1u;
-			obj.SB_VerticalSpaceBottom = 0u;
+			obj.SB_VerticalSpaceTop = 1;
+			obj.SB_VerticalSpaceBottom = 0;
 			obj.SB_Angle = 20f;
 			obj.SB_ContourOffset = 0.5f;
 			obj.SG_InfillFeed = 0.05f;
@@ -623,7 +623,7 @@ namespace PrintProfiles2
 			obj.SS_Offset = 0f;
 			// 3 × 0.2 and 4 × 0.15 both give 0.6, so SS_Quantity times SliceThickness matches the
 			// other profiles.
-			obj.SS_Quantity = 3u;
+			obj.SS_Quantity = 3;
 			obj.SO_SupportSmallOffsetToSupportInterface = 0.2f;
 			obj.SO_SupportSmallOffsetToSupport = 0.2f;
 			obj.SO_SupportOffsetToSuportInterface = 0.2f;
@@ -647,18 +647,18 @@ namespace PrintProfiles2
 			obj.RB_RaftDefaultHeight = 0.2f;
 			obj.R2_Feed = 0.04f;
 			obj.R2_Speed = 1800;
-			obj.R2_Quantity = 1u;
+			obj.R2_Quantity = 1;
 			obj.RG_Feed = 0.053f;
 			obj.RG_Speed = 3000;
 			obj.RG_Increment = 1f;
 			obj.RG_InfillRotate = 90f;
-			obj.RG_Quantity = 2u;
+			obj.RG_Quantity = 2;
 			obj.RS_ContourOffset = 5f;
 			obj.RS_Feed = 0.033f;
 			obj.RS_Speed = 3000;
 			obj.RS_Increment = 0.4f;
 			obj.RS_InfillRotate = 10f;
-			obj.RS_Quantity = 3u;
+			obj.RS_Quantity = 3;
 			obj.R_Back = 0.5f;
 			obj.R_Forward = 0.5f;
 			obj.R_BackSupport = 0f;

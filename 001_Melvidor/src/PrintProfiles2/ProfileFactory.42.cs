@@ -221,11 +221,11 @@ namespace PrintProfiles2
                 AvoidHoles = 10f,
                 AvoidHolesOffset = 0.4f,
                 RaftBaseDoubleContour = true,
-                IdleMoveSpeed = 4800.0f,
+                IdleMoveSpeed = 4800,
                 NozzleOffsetHole = 0.22f,
 
-                StartGCode = GCodes.StartGCodeDefaultZS3,
-                EndGCode = GCodes.EndGCodeDefaultZS3,
+                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
+                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
                 PolygonLenght = 20.0f,
                 PolygonPercentage = 50.0f,
 
@@ -488,11 +488,11 @@ namespace PrintProfiles2
                 AvoidHoles = 10f,
                 AvoidHolesOffset = 0.4f,
                 RaftBaseDoubleContour = true,
-                IdleMoveSpeed = 4800.0f,
+                IdleMoveSpeed = 4800,
                 NozzleOffsetHole = 0.22f,
 
-                StartGCode = GCodes.StartGCodeDefaultZS3,
-                EndGCode = GCodes.EndGCodeDefaultZS3,
+                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
+                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
                 PolygonLenght = 20.0f,
                 PolygonPercentage = 50.0f,
 
@@ -758,11 +758,11 @@ namespace PrintProfiles2
                 AvoidHoles = 10f,
                 AvoidHolesOffset = 0.4f,
                 RaftBaseDoubleContour = true,
-                IdleMoveSpeed = 8000.0f,
+                IdleMoveSpeed = 8000,
                 NozzleOffsetHole = 0.22f,
 
-                StartGCode = GCodes.StartGCodeDefaultZS3,
-                EndGCode = GCodes.EndGCodeDefaultZS3,
+                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
+                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
                 PolygonLenght = 20.0f,
                 PolygonPercentage = 50.0f,
 

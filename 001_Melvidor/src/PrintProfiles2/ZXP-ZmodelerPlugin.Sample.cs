@@ -503,10 +503,10 @@ namespace PrintProfiles2
                 NozzleOffsetHole = 0.22f,
 
                 // StartGCode - start GCode
-                StartGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_StartGCode"),
+                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
 
                 // EndGCode - end GCode
-                EndGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_EndGCode"),
+                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
 
                 // PolygonLenght - length of poly-lines
                 PolygonLenght = 20f,
@@ -1070,10 +1070,10 @@ namespace PrintProfiles2
                 NozzleOffsetHole = 0.22f,
 
                 // StartGCode - start GCode
-                StartGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_StartGCode"),
+                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
 
                 // EndGCode - end GCode
-                EndGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_EndGCode"),
+                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
 
                 // PolygonLenght - length of poly-lines
                 PolygonLenght = 20f,
@@ -1669,10 +1669,10 @@ namespace PrintProfiles2
                 NozzleOffsetHole = 0.22f,
 
                 // StartGCode - start GCode
-                StartGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_StartGCode"),
+                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
 
                 // EndGCode - end GCode
-                EndGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_EndGCode"),
+                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
 
                 // PolygonLenght - length of poly-lines
                 PolygonLenght = 20f,

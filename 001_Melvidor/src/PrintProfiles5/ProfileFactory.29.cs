@@ -108,7 +108,7 @@ public partial class ProfileFactory
         val.VT_Quantity = 7;
         // The u suffix is needed because these properties take unsigned values. A plain int
         // literal would not compile against them.
-        val.VT_SurfaceQuantity = 4u;
+        val.VT_SurfaceQuantity = 4;
         val.VT_InfillSmallMinWidth = 0.099f;
         val.VT_InfillSmallMinLength = 1f;
         val.VB_InfillFeed = 0.0304f;
@@ -450,7 +450,7 @@ public partial class ProfileFactory
         val.VT_InfillConnectors = true;
         val.VT_Enlarge = 2f;
         val.VT_Quantity = 7;
-        val.VT_SurfaceQuantity = 4u;
+        val.VT_SurfaceQuantity = 4;
         val.VT_InfillSmallMinWidth = 0.099f;
         val.VT_InfillSmallMinLength = 1f;
         val.VB_InfillFeed = 0.0304f;

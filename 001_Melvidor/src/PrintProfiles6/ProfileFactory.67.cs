@@ -35,7 +35,7 @@ namespace PrintProfiles6
             InfillMinimalSnakeLength = 0.20F,//0.5 Min. snake length					//274 prevents open contours
             SimplifyPolygonModel = 0.00625F,//Model left open shape improvement			//276 prevents open contours
             SimplifyPolygonSupport = 0.0625F,//Support left open shape improvement		//277 prevents open contours
-            LayerMinTimeInfillSlow = 10.0F,//Minimum layer time for slow printing  		//37
+            LayerMinTimeInfillSlow = 10,//Minimum layer time for slow printing  		//37
             PolygonMinTimeContourSlow = 3.0F,//Minimum loop time for temperature stabilisation	//497
             PolygonContourSlowRatio = 1.25F,//Scaling contour speed		//parallel to SpeedModifierLowerThanSafe
             MinSpeedLimit = 300,//Slow Down speed limit 				//288
@@ -386,7 +386,7 @@ namespace PrintProfiles6
             InfillMinimalSnakeLength = 0.20F,//0.5 Min. snake length					//274 prevents open contours
             SimplifyPolygonModel = 0.00625F,//Model left open shape improvement			//276 prevents open contours
             SimplifyPolygonSupport = 0.0625F,//Support left open shape improvement		//277 prevents open contours
-            LayerMinTimeInfillSlow = 10.0F,//Minimum layer time for slow printing  		//37
+            LayerMinTimeInfillSlow = 10,//Minimum layer time for slow printing  		//37
             PolygonMinTimeContourSlow = 3.0F,//Minimum loop time for temperature stabilisation	//497
             PolygonContourSlowRatio = 1.25F,//Scaling contour speed		//parallel to SpeedModifierLowerThanSafe
             MinSpeedLimit = 300,//Slow Down speed limit 				//288

@@ -41,7 +41,7 @@ namespace PrintProfiles6
                 SimplifyPolygonSupport = 0.0625f,
 
                 /* Layer printing time for infill slower if this condition is met */
-                LayerMinTimeInfillSlow = 10.0f,
+                LayerMinTimeInfillSlow = 10,
 
                 /* Polygon minimum printing time to trigger polygon slowing */
                 PolygonMinTimeContourSlow = 3f,
@@ -462,7 +462,7 @@ namespace PrintProfiles6
                 SimplifyPolygonSupport = 0.0625f,
 
                 /* Layer printing time for infill slower if this condition is met */
-                LayerMinTimeInfillSlow = 10.0f,
+                LayerMinTimeInfillSlow = 10,
 
                 /* Polygon minimum printing time to trigger polygon slowing */
                 PolygonMinTimeContourSlow = 3f,

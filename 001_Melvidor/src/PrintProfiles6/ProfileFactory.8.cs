@@ -111,7 +111,7 @@ namespace PrintProfiles6
 			// layers with one surface layer, and the surface counts are unsigned values (the u
 			// suffix).
 			obj.VT_Quantity = 4;
-			obj.VT_SurfaceQuantity = 2u;
+			obj.VT_SurfaceQuantity = 2;
 			obj.VT_InfillSmallMinWidth = 0.099f;
 			obj.VT_InfillSmallMinLength = 1f;
 			obj.VB_InfillFeed = 0.0543f;
@@ -423,7 +423,7 @@ namespace PrintProfiles6
 			obj.VT_InfillConnectors = true;
 			obj.VT_Enlarge = 2f;
 			obj.VT_Quantity = 4;
-			obj.VT_SurfaceQuantity = 2u;
+			obj.VT_SurfaceQuantity = 2;
 			obj.VT_InfillSmallMinWidth = 0.099f;
 			obj.VT_InfillSmallMinLength = 1f;
 			obj.VB_InfillFeed = 0.0543f;

@@ -103,7 +103,7 @@ namespace PrintProfiles6
                 VT_InfillConnectors = true,
                 VT_Enlarge = 2F,
                 VT_Quantity = 4,
-                VT_SurfaceQuantity = 2U,
+                VT_SurfaceQuantity = 2,
                 VT_InfillSmallMinWidth = 0.099F,
                 VT_InfillSmallMinLength = 1F,
                 VB_InfillFeed = 0.0768F,
