@@ -1,0 +1,23 @@
+using System;
+using Loading.Contracts;
+using Loading.Data;
+using PrinterSetup;
+using PrinterSetup2;
+using PrintProfiles4;
+
+namespace Melvidor.Tests.Configuration
+{
+    /// <summary>The three catalogs are process-wide singletons: loads them once, as StartupApplication.LoadFormats does.</summary>
+    public static class Catalogs
+    {
+        private static readonly Lazy<bool> Loaded = new Lazy<bool>(() =>
+        {
+            ((ILoader)new PrinterConfigLoader()).Load(new PrintSettings3());
+            ((ILoader)new DefaultPrinterLoader()).Load(new PrintSettings3());
+            ((ILoader)new PrintingProfileLoader()).Load(new PrintSettings3());
+            return true;
+        });
+
+        public static void Load() => _ = Loaded.Value;
+    }
+}
