@@ -8,7 +8,7 @@ namespace ConfigFileFormat
   /// <summary>
   /// File holding the machine configuration as JSON.
   /// </summary>
-  public class ConfigDataFile : j2LEAoPdFZYPra0JsSf.IChunk
+  public class ConfigDataFile : Chunks.IChunk
   {
     private ConfigData _configData;
 

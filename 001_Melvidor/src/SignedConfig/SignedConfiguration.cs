@@ -3,7 +3,7 @@ using System.IO;
 using ConfigurationPersistence;
 using System.Security.Cryptography;
 using Melvidor.Configuration;
-using j2LEAoPdFZYPra0JsSf;
+using Chunks;
 
 namespace SignedConfig
 {
@@ -36,6 +36,14 @@ namespace SignedConfig
         public void SetRsaParameters(RSAParameters parameters)
         {
             this.parameters = parameters;
+        }
+
+        /// <summary>
+        /// For writing only: ToBytes seals with the built-in public key and needs no RSA parameters.
+        /// </summary>
+        public SignedConfiguration(Melvidor.Configuration.Configuration Config)
+        {
+            SetConfiguration(Config);
         }
 
         public SignedConfiguration(Melvidor.Configuration.Configuration Config, RSAParameters Parameters)

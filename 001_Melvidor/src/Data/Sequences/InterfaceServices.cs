@@ -44,21 +44,6 @@ namespace Data.Sequences
         List<int> NozzleIndexes();
     }
 }
-namespace Settings.Storage
-{
-    /// <summary>
-    /// Deserialize and Serialize both work on the AppSettings type, which CurrentSettings also
-    /// returns.
-    /// </summary>
-    public interface ISettingsStore
-    {
-        [global::System.Runtime.CompilerServices.SpecialName]
-        bool IsConfigured();
-        AppSettings Deserialize();
-        void Serialize(AppSettings appSettings);
-        AppSettings CurrentSettings();
-    }
-}
 namespace Geometry.Extents
 {
     /// <summary>
