@@ -56,7 +56,7 @@ namespace Melvidor.Printers.Implementation.Printers.M200Plus
         {
             // BrimType is removed from the exposed properties, so reflection-driven consumers
             // never see it for this model.
-            return base.GetPropertiesInfo().Where(p => p.Name != nameof(BrimType)).ToArray();
+            return base.GetPropertiesInfo().Where(p => p.Name != "BrimType").ToArray();
         }
         protected override bool CheckSupport()
         {
