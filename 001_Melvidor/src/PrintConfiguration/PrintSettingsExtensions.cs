@@ -70,7 +70,7 @@ namespace PrintConfiguration
             newSettings.FirstLayerDensity = oldSettings.FirstLayerDensity;
             newSettings.FirstLayerPrintSpeed = oldSettings.FirstLayerPrintSpeed;
             newSettings.FirstLayerFlowRatio = oldSettings.FirstLayerFlowRatio;
-            newSettings.PerimeterCount = oldSettings.PerimeterCount;
+            newSettings.PerimeterCount = oldSettings.OuterWallsNumber;
             newSettings.ShellSpiral = oldSettings.ShellSpiral;
             newSettings.PrintBottom = oldSettings.PrintBottom;
 

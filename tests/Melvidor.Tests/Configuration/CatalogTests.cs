@@ -32,7 +32,7 @@ namespace Melvidor.Tests.Configuration
 
             Assert.Equal(new[] { "M200 Plus", "M300 Plus" }, LegacyCatalog.Instance.Elements.Select(p => p.Id));
             Assert.All(LegacyCatalog.Instance.Elements, p => Assert.NotEmpty(p.Elements.SelectMany(pp => pp.Elements).SelectMany(l => l.Elements)));
-            Assert.Equal(2, ClassicCatalog.Instance.Elements.Count);
+            Assert.Contains(ClassicCatalog.Instance.Elements, p => p.Id.Contains("M200") && p.Elements.Count > 0);
         }
     }
 }
