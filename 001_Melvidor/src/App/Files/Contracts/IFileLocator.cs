@@ -7,10 +7,10 @@ namespace App.Files.Contracts
 	{
 		string Locate(string name, string directory = null, string extension = null);
 
-		void SetString(string name, string val, string section = null);
+		void Register(string name, string path, string directory = null);
 
 		/// <summary>
-		/// Takes a full path, unlike Locate and SetString, which take a name.
+		/// Takes a full path, unlike Locate and Register, which take a name.
 		/// </summary>
 		void DeleteFile(string path);
 	}
