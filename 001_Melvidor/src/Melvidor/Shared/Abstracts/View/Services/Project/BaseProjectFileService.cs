@@ -96,7 +96,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
             // The export runs in the background, and true is returned before the file has been
             // written.
-            Task.Factory.StartNew(() => TabState.ExportSettingsFile(path));
+            Task.Factory.StartNew(() => TabState.SaveSettings(path));
             return true;
         }
 
@@ -168,7 +168,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             // Profile names are lowercased here and in LoadSettings and DeleteProfile, so all
             // three resolve to the same file whatever the input's letter case.
             var path = Path.Combine(folderPath, $"{profile.ToLower()}.printing.regula");
-            Task.Factory.StartNew(() => TabState.ExportSettingsFile(path));
+            Task.Factory.StartNew(() => TabState.SaveSettings(path));
         }
 
         public void LoadSettings(string profile)
@@ -177,7 +177,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             if (!File.Exists(path)) 
                 return;
 
-            Task.Factory.StartNew(() => TabState.ImportSettingsFile(path));
+            Task.Factory.StartNew(() => TabState.LoadSettings(path));
         }
 
         public object GetDefaultProfiles()
