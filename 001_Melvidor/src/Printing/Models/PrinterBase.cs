@@ -10,6 +10,11 @@ using SettingGeneration;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
+using DYdLUvNDpTK24H3uELM;
+using mwJZYZg4ElLcsKPj0r6;
+using UbvLJsggyorXtfeo7lB;
+using PrinterState;
+using PrintLayout;
 using PlatformSize = Melvidor.Data.Structs.PlatformSize;
 using PrinterConfigurations = Melvidor.Configuration.Implementations.Configurations.Configuration;
 
@@ -31,15 +36,15 @@ namespace Printing.Models
 
         #region IPRINTER PROPERTIES
 
-        public abstract string ModelName { get; }
-        public abstract PrintDimensions PrinterKind { get; }
-        public abstract PlatformSize BuildPlatform { get; }
-        public abstract double Resolution { get; }
-        public abstract PrintSettings CurrentSettings { get; }
-        public abstract ProfileKind Mode { get; }
-        public abstract ChamberMode Variant { get; }
+        public abstract string ModelName();
+        public abstract PrintDimensions PrinterKind();
+        public abstract PlatformSize BuildPlatform();
+        public abstract double Resolution();
+        public abstract PrintSettings CurrentSettings();
+        public abstract ProfileKind Mode();
+        public abstract ChamberMode Variant();
         public abstract SettingsGenerator CreateSettingsGenerator(IDeviceControls deviceControls, Configuration configuration);
-        public abstract StringTable Encoder { get; }
+        public abstract StringTable Encoder();
         public abstract ZCodeType ZCodeType { get; }
 
         public virtual Guid Id
@@ -48,7 +53,7 @@ namespace Printing.Models
             protected set => id = value;
         }
 
-        public virtual string FormatVolume => BuildPlatform.X + "x" + BuildPlatform.Y + "x" + BuildPlatform.Z;
+        public virtual string FormatVolume => BuildPlatform().X + "x" + BuildPlatform().Y + "x" + BuildPlatform().Z;
 
         public string BuildVolume => FormatVolume;
 
@@ -61,7 +66,7 @@ namespace Printing.Models
         /// matches; int.Parse throws if an Id prefix is not numeric.
         /// </summary>
         public virtual string Materials => string.Join(" ", 
-            PrinterConfigurations.Instance.Elements.FirstOrDefault(x => x.Name == CurrentSettings.GetRegKey())?.Elements
+            PrinterConfigurations.Instance.Elements.FirstOrDefault(x => x.Name == CurrentSettings().GetRegKey())?.Elements
                 .Where(m => int.Parse(m.Id.Split('_')[0]) < 100).GroupBy(e => e.Name.Split('_')[0]).Select(x => x.First().Name.Split('_')[0]) ?? Array.Empty<string>());
 
         /// <summary>
@@ -69,7 +74,7 @@ namespace Printing.Models
         /// element, with duplicate names removed across elements.
         /// </summary>
         public virtual string NozzleDiameters => string.Join(" ", 
-            PrinterConfigurations.Instance.Elements.FirstOrDefault(x => x.Name == CurrentSettings.GetRegKey())?.Elements
+            PrinterConfigurations.Instance.Elements.FirstOrDefault(x => x.Name == CurrentSettings().GetRegKey())?.Elements
                 .Where(m => int.Parse(m.Id.Split('_')[0]) < 100)
                 .SelectMany(m => m.Elements.GroupBy(nd => nd.Id)).Select(x => x.First().Name).Distinct() ?? Array.Empty<string>());
 
@@ -92,10 +97,10 @@ namespace Printing.Models
             if (DualPlatformWidth != null && printingProfile.IsDual)
             {
                 // SecondaryOffsetY replaces the platform depth only when forHatching is false;
-                // hatching always uses BuildPlatform.Y.
+                // hatching always uses BuildPlatform().Y.
                 var photoWorkarea = !forHatching && SecondaryOffsetY != null
                     ? SecondaryOffsetY!.Value
-                    : BuildPlatform.Y;
+                    : BuildPlatform().Y;
                 var workareaY = photoWorkarea * 1e7;
 
                 return new Polygon2(0)
@@ -110,31 +115,31 @@ namespace Printing.Models
             return new Polygon2(0)
             {
                 new LongPair(0, 0),
-                new LongPair(BuildPlatform.X * 1e7, 0),
-                new LongPair(BuildPlatform.X * 1e7, BuildPlatform.Y * 1e7),
-                new LongPair(0, BuildPlatform.Y * 1e7),
+                new LongPair(BuildPlatform().X * 1e7, 0),
+                new LongPair(BuildPlatform().X * 1e7, BuildPlatform().Y * 1e7),
+                new LongPair(0, BuildPlatform().Y * 1e7),
             };
         }
 
         /// <summary>
         /// Width and depth are swapped independently: a dual profile may take the dual width, the
         /// secondary depth, both or neither, depending on which values the subclass supplies.
-        /// Height always stays BuildPlatform.Z.
+        /// Height always stays BuildPlatform().Z.
         /// </summary>
         public PlatformSize GetEffectivePlatform(IPrintingProfile printingProfile)
         {
             var cW = DualPlatformWidth != null && printingProfile.IsDual
                 ? DualPlatformWidth!.Value
-                : BuildPlatform.X;
+                : BuildPlatform().X;
             var cH = SecondaryOffsetY != null && printingProfile.IsDual
                 ? SecondaryOffsetY!.Value
-                : BuildPlatform.Y;
+                : BuildPlatform().Y;
 
             return new PlatformSize
             {
                 X = cW,
                 Y = cH,
-                Z = BuildPlatform.Z
+                Z = BuildPlatform().Z
             };
         }
         public virtual bool HasSupportMode => true;
@@ -144,28 +149,28 @@ namespace Printing.Models
         
         public virtual bool IsResin => false;
 
-        public virtual Dimensions ResinResolution => resinFileData;
+        public virtual Dimensions ResinResolution() => resinFileData;
 
-        public virtual ResinFileFormat ResinFormat => ResinFileFormat.None;
+        public virtual ResinFileFormat ResinFormat() => ResinFileFormat.None;
         #endregion
 
         #region IFFF
 
-        public virtual FrameInfo ResinExposure => platformHeight;
+        public virtual FrameInfo ResinExposure() => platformHeight;
         
-        public virtual PrinterFlags ResinOptions => unitsData;
+        public virtual PrinterFlags ResinOptions() => unitsData;
 
-        public virtual bool IsCalibrated => supportsExposureTime;
+        public virtual bool IsCalibrated() => supportsExposureTime;
 
-        public virtual bool IsLegacy => supportsCountedLayers;
+        public virtual bool IsLegacy() => supportsCountedLayers;
 
         /// <summary>
         /// True for a Standard profile kind, or for any SingleHeadPrinter whatever its Mode.
         /// </summary>
-        public virtual bool IsSingleExtruder => Mode == ProfileKind.Standard || this is pRdsq1gbo8v3bcEuFCM.SingleHeadPrinter;
+        public virtual bool IsSingleExtruder => Mode() == ProfileKind.Standard || this is pRdsq1gbo8v3bcEuFCM.SingleHeadPrinter;
         #endregion
         
-        public override DeviceKind GetPrinterSettings => DeviceKind.NEW_ARCH;
+        public override DeviceKind GetPrinterSettings() => DeviceKind.NEW_ARCH;
 
         public virtual bool SupportsWifi => false;
 
@@ -211,7 +216,7 @@ namespace Printing.Models
         /// </summary>
         public virtual Configuration GetPrinterConfiguration(PrintSettings settings)
         {
-            var finalPrintSettings = CurrentSettings;
+            var finalPrintSettings = CurrentSettings();
             // Two material groups are redirected to others in the printer's own list; if the
             // target Id is absent the group becomes null.
             switch(settings.MaterialGroup.Id)

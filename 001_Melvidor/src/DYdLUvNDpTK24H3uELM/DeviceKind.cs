@@ -1,0 +1,12 @@
+namespace DYdLUvNDpTK24H3uELM
+{
+    /// <summary>
+    /// What a device definition describes: a printer of the current architecture or a
+    /// post-processing device.
+    /// </summary>
+    public enum DeviceKind
+    {
+        NEW_ARCH,
+        PostProcessing
+    }
+}
