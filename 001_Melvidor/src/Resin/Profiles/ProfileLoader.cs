@@ -1,6 +1,5 @@
 using Melvidor.Configuration;
 using Melvidor.Configuration.Implementations.Configurations;
-using Melvidor.Configuration.Implementations.Identifications;
 using Melvidor.Configuration.Interfaces.Configurations;
 
 namespace Resin.Profiles

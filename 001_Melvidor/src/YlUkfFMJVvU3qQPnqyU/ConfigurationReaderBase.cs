@@ -1,0 +1,10 @@
+namespace YlUkfFMJVvU3qQPnqyU
+{
+    /// <summary>
+    /// Base of the readers that take settings from outside the profile files, such as the
+    /// command line.
+    /// </summary>
+    public abstract class ConfigurationReaderBase
+    {
+    }
+}
