@@ -1,14 +1,10 @@
 using Melvidor.Configuration;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
-using Melvidor.Printers.Configurations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Melvidor.Configuration.Defaults.Resin;
-using Melvidor.System.Utilities;
-using Melvidor.Plate.Implementations.Managers;
 
 namespace Melvidor.Printers.Implementation.Printers.Inkspire
 {
@@ -26,7 +22,7 @@ namespace Melvidor.Printers.Implementation.Printers.Inkspire
             InfillPattern = 0;
             OffsetsInnerContours = 0f;
             OffsetsOuterContours = 0f;
-            PerimeterCount = 1;
+            OuterWallsNumber = 1;
             PrintingProfile = Printer.Elements.FirstOrDefault(pp => pp.IsDefault) ?? Printer.Elements.First();
             RandomSeam = false;
             Quality = Qualities.FirstOrDefault(q => q.IsDefault) ?? Qualities.First();
@@ -118,7 +114,7 @@ namespace Melvidor.Printers.Implementation.Printers.Inkspire
             return new InkspirePrintingSettings();
         }
         public override string GetRegKey() => "Printing/Inkspire";
-        public override PropertyInfo[] GetPropertiesInfo() => base.GetPropertiesInfo().Where(p => p.Name != PROPERTY_NAME_RANDOMSEAM).ToArray();
+        public override PropertyInfo[] GetPropertiesInfo() => base.GetPropertiesInfo().Where(p => p.Name != nameof(RandomSeam)).ToArray();
         protected override bool CheckSupport()
         {
             return false;

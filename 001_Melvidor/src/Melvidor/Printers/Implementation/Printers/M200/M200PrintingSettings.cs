@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using LegacySettingsLoader;
-using SurfaceLayerModels;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
@@ -72,7 +70,7 @@ namespace Melvidor.Printers.Implementation.Printers.M200
             // A fresh classic configuration is built on every call and then pinned to the same
             // printer, material group and profile selections as these settings, so the copied
             // values match the current choices.
-            var legacyConfig = new ClassicSettingsFactory().mZvrSiaoyad();
+            var legacyConfig = new Melvidor.Classic.Printers.Implementation.Printers.M200.M200PrintingSettings();
             // Single throws if the printer name matches no classic printer or several; the
             // profile, nozzle, layer, quality and infill lookups below throw the same way.
             legacyConfig.Printer = legacyConfig.Printers.Single(p => p.Name == Printer.Name);
@@ -292,9 +290,9 @@ namespace Melvidor.Printers.Implementation.Printers.M200
             FirstLayerGap = defPs.FL_ModelSpace;
         }
 
-        public override void ResetAdvancedParams(bool leaveSupportAngle = false, bool leaveRaftEnabledSetting = false)
+        public override void ResetAdvancedParams(bool leaveSupportAngle = false, bool leaveRaftEnabledSetting = false, bool reloadConfig = false)
         {
-            base.ResetAdvancedParams(leaveSupportAngle, leaveRaftEnabledSetting);
+            base.ResetAdvancedParams(leaveSupportAngle, leaveRaftEnabledSetting, reloadConfig);
 
             var defPs = GetLegacyConfig();
             PerimeterCount = defPs.SHELL_PERIMETER_COUNT;
