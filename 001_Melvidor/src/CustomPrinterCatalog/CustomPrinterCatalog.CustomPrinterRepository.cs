@@ -19,7 +19,7 @@ namespace CustomPrinterCatalog
 
         private List<PrinterBase> CustomPrinters => customPrinters;
 
-        public CustomPrinterRepository(l9tVTlgWgJNFLeufaJf.IPrinterFactory factory, IPrinterSerializer printerSerializer)
+        public CustomPrinterRepository(PrinterFactories.IPrinterFactory factory, IPrinterSerializer printerSerializer)
             : base(factory)
         {
             serializer = printerSerializer;

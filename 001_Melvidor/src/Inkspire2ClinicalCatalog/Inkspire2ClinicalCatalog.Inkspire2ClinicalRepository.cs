@@ -10,7 +10,7 @@ namespace Inkspire2ClinicalCatalog
 {
     public sealed class Inkspire2ClinicalRepository : ProfileSourceBase
     {
-        public Inkspire2ClinicalRepository(l9tVTlgWgJNFLeufaJf.IPrinterFactory factory)
+        public Inkspire2ClinicalRepository(PrinterFactories.IPrinterFactory factory)
             : base(factory)
         {
             // Profiles are registered once at construction, so the factory must already be able to

@@ -1,4 +1,4 @@
-using l9tVTlgWgJNFLeufaJf;
+using PrinterFactories;
 using PrinterDefinitions;
 using Printing.Models;
 using System;

@@ -14,7 +14,7 @@ using CustomResinPrinters;
 
 namespace PrinterFactories
 {
-    public class PrinterFactory : l9tVTlgWgJNFLeufaJf.IPrinterFactory
+    public class PrinterFactory : IPrinterFactory
     {
         /// <summary>
         /// Apoller and CustomResin have hardware-version cases but no model case here, so they

@@ -10,7 +10,7 @@ namespace PrinterFactories2
     /// <summary>
     /// Builds only the clinical model; every other model or hardware version throws.
     /// </summary>
-    public class PrinterFactory : l9tVTlgWgJNFLeufaJf.IPrinterFactory
+    public class PrinterFactory : PrinterFactories.IPrinterFactory
     {
         public PrinterBase CreateFromPrinterModel(PrinterModel model)
         {
