@@ -7,17 +7,9 @@ using pRdsq1gbo8v3bcEuFCM;
 using PrintSettingsStorage;
 using WebBridge;
 using Melvidor.Configuration;
-using Melvidor.Configuration.Interfaces.Repositories;
-using Melvidor.Configuration.Interfaces.Services.Application;
-using Melvidor.Configuration.Interfaces.State;
-using Melvidor.Configuration.Repositories.Serialization;
 using Melvidor.Data;
-using Melvidor.Data.Additional;
-using Melvidor.Data.Interfaces.DirectIO;
-using Melvidor.Data.Interfaces.Services.Bridges;
 using Melvidor.Printers.Enums;
 using Melvidor.Printers.JsonSerializationClasses;
-using Melvidor.Printers.Printer;
 using Melvidor.Shared.Helpers;
 
 namespace Melvidor.Shared.Abstracts.View.Services.Project
