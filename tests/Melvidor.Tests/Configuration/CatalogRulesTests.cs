@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Melvidor.Tests.Configuration
 {
+    [Collection(nameof(Catalogs))]
     public class CatalogRulesTests
     {
         [Theory]

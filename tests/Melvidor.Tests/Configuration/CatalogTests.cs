@@ -7,6 +7,7 @@ using ClassicCatalog = Melvidor.Classic.Configuration.Implementations.Configurat
 
 namespace Melvidor.Tests.Configuration
 {
+    [Collection(nameof(Catalogs))]
     public class CatalogTests
     {
         [Fact]

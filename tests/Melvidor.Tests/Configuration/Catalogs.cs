@@ -7,7 +7,8 @@ using PrintProfiles4;
 
 namespace Melvidor.Tests.Configuration
 {
-    /// <summary>The three catalogs are process-wide singletons: loads them once, as StartupApplication.LoadFormats does.</summary>
+    /// <summary>The three catalogs are process-wide singletons: loads them once, as StartupApplication.LoadFormats does.
+    /// Tests that read them share one collection, so none adds to a catalog while another enumerates it.</summary>
     public static class Catalogs
     {
         private static readonly Lazy<bool> Loaded = new Lazy<bool>(() =>

@@ -7,6 +7,7 @@ using ClassicSettings = Melvidor.Classic.Configuration.PrintSettings;
 
 namespace Melvidor.Tests.Configuration
 {
+    [Collection(nameof(Catalogs))]
     public class CopyPrintSettingsTests
     {
         /// <summary>

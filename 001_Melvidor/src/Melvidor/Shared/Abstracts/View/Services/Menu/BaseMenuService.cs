@@ -488,7 +488,7 @@ public abstract class BaseMenuService : BaseService
     /// </summary>
     public bool DataFromAppSettingsFileWasSuccessfullyLoaded()
     {
-        return AppSettingsSerializer.IsConfigured();
+        return AppSettingsSerializer.IsConfigured;
     }
 
     public void ResetAppSettings()
