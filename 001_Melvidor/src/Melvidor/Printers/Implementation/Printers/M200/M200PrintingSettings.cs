@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using LegacySettingsLoader;
+using SurfaceLayerModels;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
@@ -70,7 +72,7 @@ namespace Melvidor.Printers.Implementation.Printers.M200
             // A fresh classic configuration is built on every call and then pinned to the same
             // printer, material group and profile selections as these settings, so the copied
             // values match the current choices.
-            var legacyConfig = new Melvidor.Classic.Printers.Implementation.Printers.M200.M200PrintingSettings();
+            var legacyConfig = new ClassicSettingsFactory().mZvrSiaoyad();
             // Single throws if the printer name matches no classic printer or several; the
             // profile, nozzle, layer, quality and infill lookups below throw the same way.
             legacyConfig.Printer = legacyConfig.Printers.Single(p => p.Name == Printer.Name);
@@ -290,9 +292,9 @@ namespace Melvidor.Printers.Implementation.Printers.M200
             FirstLayerGap = defPs.FL_ModelSpace;
         }
 
-        public override void ResetAdvancedParams(bool leaveSupportAngle = false, bool leaveRaftEnabledSetting = false, bool reloadConfig = false)
+        public override void ResetAdvancedParams(bool leaveSupportAngle = false, bool leaveRaftEnabledSetting = false)
         {
-            base.ResetAdvancedParams(leaveSupportAngle, leaveRaftEnabledSetting, reloadConfig);
+            base.ResetAdvancedParams(leaveSupportAngle, leaveRaftEnabledSetting);
 
             var defPs = GetLegacyConfig();
             PerimeterCount = defPs.SHELL_PERIMETER_COUNT;

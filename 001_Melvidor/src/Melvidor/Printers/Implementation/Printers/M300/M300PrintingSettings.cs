@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
+using LegacySerialization = Melvidor.Classic.Configuration.Serialization;
 
 namespace Melvidor.Printers.Implementation.Printers.M300
 {
@@ -85,7 +86,7 @@ namespace Melvidor.Printers.Implementation.Printers.M300
         /// </summary>
         private Melvidor.Configuration.Configuration GetLegacyConfig()
         {
-            var printSettings = new Melvidor.Classic.Printers.Implementation.Printers.M300.M300PrintingSettings();
+            var printSettings = new LegacySerialization.Modules.ModuleManager().LoadData();
             printSettings.Printer = printSettings.Printers.Single(p => p.Name == Printer.Name);
             printSettings.MaterialGroup =
                 printSettings.MaterialGroups.FirstOrDefault(m => m.Id == MaterialGroup.Id);
@@ -305,9 +306,9 @@ namespace Melvidor.Printers.Implementation.Printers.M300
         }
 
         public override void ResetAdvancedParams(bool leaveSupportAngle = false,
-            bool leaveRaftEnabledSetting = false, bool reloadConfig = false)
+            bool leaveRaftEnabledSetting = false)
         {
-            base.ResetAdvancedParams(leaveSupportAngle, leaveRaftEnabledSetting, reloadConfig);
+            base.ResetAdvancedParams(leaveSupportAngle, leaveRaftEnabledSetting);
             var config = GetLegacyConfig();
             PerimeterCount = config.SHELL_PERIMETER_COUNT;
             PrintBottom = config.SHELL_BOTTOM;

@@ -1,0 +1,13 @@
+namespace App.PrintSettings2
+{
+    /// <summary>
+    /// Seam types by name, as LayerPathFactory.CreatePath reads the number.
+    /// </summary>
+    public static class SeamPositionMode
+    {
+        /// <summary>
+        /// Every layer's seam starts at the same chosen point (FixedStartSeamGenerator).
+        /// </summary>
+        public const int Aligned = 2;
+    }
+}
