@@ -53,6 +53,7 @@ namespace Melvidor.Tests.Configuration
             Assert.Equal(2, next.RefreshParamsMode);
             Assert.True(next.HistoryDisabled);
             Assert.Equal(new List<int> { 1 }, next.Tools.ModelTools);
+            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -69,6 +70,7 @@ namespace Melvidor.Tests.Configuration
 
             Assert.Equal(70, next.HistoryMemoryLimit);
             Assert.Equal(0.1, next.SimplifyDistance);
+            Directory.Delete(dir, true);
         }
     }
 }
