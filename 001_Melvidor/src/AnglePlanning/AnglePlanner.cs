@@ -1,7 +1,6 @@
 using PathGeometry;
 using Printing3;
 using SeamPlanning2;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System;

@@ -1,12 +1,5 @@
-using J7ABWaguNCgMI1RR7PK;
-using kePvr6s7XVhOCNVfWUe;
-using LEQK7OsI0ejNOrePUvF;
 using System.Collections.Generic;
 using System.Linq;
-using fLZQr457s9gurxjQV6A;
-using oFQvogBGMbgOZC0VgLL;
-using I1t74cs6bgcdUbbOU76;
-using f6BekQP6ByMnFS3VJF7;
 using GCodeGeneration;
 using Melvidor.Data;
 using Melvidor.Configuration;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using awXxEfbOOWnjmfCDxs4;
 using Naming.Models;
 using Pipelines.Chains;
 using PrinterModelMapping;

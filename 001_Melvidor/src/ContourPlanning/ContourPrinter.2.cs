@@ -10,7 +10,6 @@ using Printing.Enums;
 using Printing3;
 using Slicer.Toolpath;
 using Slicing.Layers;
-using YpcevDbfhentLIFD4Bo;
 
 namespace ContourPlanning
 {

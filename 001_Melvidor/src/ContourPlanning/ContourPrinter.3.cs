@@ -6,7 +6,6 @@ using Printing.Enums;
 using Slicer.Toolpath;
 using Slicing.Layers;
 using StringResources;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 using System;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;
-using Hp6fS8bC09Qj8qs2Lch;
 using Layering;
 using LongGeometry;
 using ParallelLinqExtensions;

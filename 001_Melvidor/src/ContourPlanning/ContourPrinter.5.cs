@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 
 namespace ContourPlanning;
 
-using Hp6fS8bC09Qj8qs2Lch;
 using ParallelLinqExtensions;
 using Printing.Enums;
 using Slicing.Layers;
@@ -19,11 +18,6 @@ using q2Y498olAMdW7c1wITg;
 using Core2;
 using Melvidor.PrintFeatures;
 using Printing3;
-using s3MnpybXJcrmPacUGMi;
-using XFmcnSb547ejYGYg79R;
-using vsW3QrbZPHyaOENf2rl;
-using YpcevDbfhentLIFD4Bo;
-using B46cW5bENpbH5Hs0nXe;
 using PrintInfill;
 using LongGeometry;
 

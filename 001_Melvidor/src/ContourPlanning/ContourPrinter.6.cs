@@ -7,15 +7,12 @@ using Core2;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Polygons;
-using Hp6fS8bC09Qj8qs2Lch;
 using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;
 using q2Y498olAMdW7c1wITg;
 using Slicer.Toolpath;
 using Slicing.Layers;
-using vsW3QrbZPHyaOENf2rl;
-using YpcevDbfhentLIFD4Bo;
 using PrintObject = Printing3.PrintObject;
 
 namespace ContourPlanning;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Printing.Enums;
-using vsW3QrbZPHyaOENf2rl;
 using LongGeometry;
 using Toolpath2;
 using Printing.Extrusion;
@@ -11,7 +10,6 @@ using Devices.Controls;
 using Slicing.Infill2;
 using ELcJaEoqKCc3ESQC2ZE;
 using PathOffsetting;
-using YpcevDbfhentLIFD4Bo;
 
 namespace ContourPlanning
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Melvidor.Data;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
-using YpcevDbfhentLIFD4Bo;
 using PrintObject = Printing3.PrintObject;
 using ClipType = PolyFillType.ClipType;
 using PlateShape = Printing.Plates.PlateShape;

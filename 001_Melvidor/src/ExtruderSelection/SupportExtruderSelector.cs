@@ -122,7 +122,7 @@ namespace ExtruderSelection
             {
                 if (Printer.IsPrinting() || Printer.IsHomed())
                 {
-                    if (Printer.IsLeftExtruderHas() || Printer.IsPaused())
+                    if (Printer.HasBottomSupport() || Printer.IsPaused())
                     {
                         // The separator goes last when the previous step already belonged to the
                         // model group.
@@ -155,7 +155,7 @@ namespace ExtruderSelection
 
                 // This runs after the model block, so when both conditions hold the selection ends
                 // on the support extruder.
-                if (Printer.IsLeftExtruderHas() || Printer.IsConnected())
+                if (Printer.HasBottomSupport() || Printer.IsConnected())
                 {
                     list_i.Add(SettingStep.SupportSeparator);
                     list_i.Add(SettingStep.Left);
@@ -166,7 +166,7 @@ namespace ExtruderSelection
             }
             else
             {
-                if (Printer.IsLeftExtruderHas() || Printer.IsConnected())
+                if (Printer.HasBottomSupport() || Printer.IsConnected())
                 {
                     if ((new[]
                             {SettingStep.Left, SettingStep.Right})
@@ -198,7 +198,7 @@ namespace ExtruderSelection
                 }
             }
 
-            if (isMultimaterial || Printer.IsLeftExtruderHas() || Printer.IsPaused())
+            if (isMultimaterial || Printer.HasBottomSupport() || Printer.IsPaused())
             {
                 if (!list_i.Contains(SettingStep.ModelSeparator) || !list_i.Contains(SettingStep.SupportSeparator))
                 {

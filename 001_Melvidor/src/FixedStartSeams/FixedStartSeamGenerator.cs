@@ -1,7 +1,6 @@
 using LayerPaths;
 using PathGeometry;
 using Printing3;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System.Collections.Generic;

@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry7;
-using JFHTannTnpy9YyQCf23;
 using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;
 using Printing.Extrusion;
 using q2Y498olAMdW7c1wITg;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 
 namespace InfillPlanning;

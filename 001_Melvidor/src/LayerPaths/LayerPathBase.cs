@@ -6,7 +6,6 @@ using PathGeometry;
 using PolygonGeometry;
 using SeamPlanning;
 using Slicer.Toolpath;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Configuration;
 using Melvidor.Data;
 using Melvidor.Model.VectorOperations;

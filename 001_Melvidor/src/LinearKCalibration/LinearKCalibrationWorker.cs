@@ -91,6 +91,14 @@ namespace LinearKCalibration
             };
         }
 
+        public override void PrepareSlicesAndGenerateGCode(IPrintCommands commands)
+        {
+            this.commands = commands;
+            DoWork += OnDoWork;
+            RunWorkerCompleted += OnRunWorkerCompleted;
+            RunWorkerAsync();
+        }
+
         private void OnDoWork(object sender, DoWorkEventArgs args)
         {
             try

@@ -1,7 +1,6 @@
 using MessagePack;
 using System.Collections.Generic;
 using System.IO;
-using j2LEAoPdFZYPra0JsSf;
 using LayerSerialization;
 
 namespace MessagePackLayers

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Toolpath2;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 
 namespace PathGeometry

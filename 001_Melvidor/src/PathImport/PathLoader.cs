@@ -12,10 +12,6 @@ using Processing.Transforms;
 using ReaderFactories;
 using StringResources;
 using Melvidor.Data;
-using aVJDgluQWqx1BT8Y4K9;
-using gc8GkTulo4suRKUckag;
-using gWvHWMui6CXQRF7OsDv;
-using nomvJCusia5omwyfMOL;
 
 namespace PathImport
 {

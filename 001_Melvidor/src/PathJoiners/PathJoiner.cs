@@ -1,4 +1,3 @@
-using gWvHWMui6CXQRF7OsDv;
 
 namespace PathJoiners
 {

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Numerics;
 using Shapes;
 using Geometry.Lines;
-using Qe4NQmvV7i5lhhyFYs9;
 using Geometry.Extensions;
-using lferQMWvxBq6fkIJP8q;
 using Polygons;
 
 namespace PathMerging

@@ -8,7 +8,6 @@ using Geometry.Rays;
 using Geometry.Segments;
 using H0Bfj0mVdayEkMqUYOd;
 using hty3LSaTQkGdcL0uNCl;
-using JFHTannTnpy9YyQCf23;
 using LongGeometry;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;

@@ -1,5 +1,4 @@
 using App.Models;
-using FhKu8jalsmpEcKDlI9S;
 using Geometry.Algorithms;
 using Geometry.Polygons;
 using Geometry.Rays;
@@ -16,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Timeline;
-using vsW3QrbZPHyaOENf2rl;
 
 namespace PathOffsetting
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Printing.Enums;
 using q2Y498olAMdW7c1wITg;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 

@@ -430,7 +430,7 @@ namespace PlateArrangement
                 return hasSupport;
             }
 
-            public bool IsBusy()
+            public bool HasBottomSupport()
             {
                 return false;
             }

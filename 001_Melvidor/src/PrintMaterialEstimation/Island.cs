@@ -4,7 +4,6 @@ using System.Linq;
 using q2Y498olAMdW7c1wITg;
 using Slicer.Toolpath;
 using StringResources;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Configuration;
 
 namespace PrintMaterialEstimation

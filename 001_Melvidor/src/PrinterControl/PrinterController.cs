@@ -20,7 +20,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using Melvidor.Data;
 using Melvidor.Printers.Enums;
-using zu1OMMFwFcW2VSOHDMp;
 
 namespace PrinterControl
 {

@@ -4,21 +4,13 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Am3lfQFmFe7otaQdMTZ;
 using BjMbgwFBLoGJagnSdkB;
-using DQsPYmXQE37lksIWcyY;
-using fyBTA3HSDZ6rDuQwSVV;
 using ChainJoinMode = FillKind.ClipFillType;
 using Geometry2;
-using gTyERfHfY8rOV7FOPPs;
 using InfillLayers;
-using LdLcGA0BgiPa3y8Nhog;
-using LR33xURfNL2Eg9gnmSg;
 using ClipJoinType = JoinKind.JoinKind;
 using PolygonOperations;
 using Melvidor.Classic.Configuration;
-using ugBKFmXaYdWwo62frqS;
-using wmdQu2XGrVyJapIB53N;
 
 namespace RaftGeneration
 {

@@ -2,10 +2,7 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FoBRA21sCucFBm6EjFf;
 using ListComparison2;
-using wYga7BePBX0XcTClouK;
-using xoEIOtqggBamV0Xsxtx;
 using Melvidor.Data;
 using Melvidor.Printers.Enums;
 

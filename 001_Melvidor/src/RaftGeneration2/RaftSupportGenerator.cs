@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cg1vxBJFyx2IieNx7Ry;
 using Flattening;
-using MK827AAuVP5bW64obBg;
-using Q7nrX33hWGNlwRK1OVu;
-using vliQ61In8h05EuDWFS1;
-using XvTHnkyWfk2SQHR7vMB;
-using Xun8ZU3b7C2HC9qZaln;
 using Melvidor.Classic.Configuration;
 using Melvidor.Data;
 

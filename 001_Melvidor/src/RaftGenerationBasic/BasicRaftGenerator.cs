@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Printers.Enums;
-using FoBRA21sCucFBm6EjFf;
 using RaftGenerationLayered;
 using RaftGeneration;
-using wYga7BePBX0XcTClouK;
-using xePjPQUS7WG29jVDVKC;
 namespace RaftGenerationBasic
 {
     public class BasicRaftGenerator: LayeredRaftGenerator, udbcG9UMGhPrYfcwVDh.ISliceGenerator

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Printers;
 using Melvidor.Printers.Enums;
-using FoBRA21sCucFBm6EjFf;
 using SliceRegions;
-using wYga7BePBX0XcTClouK;
-using xoEIOtqggBamV0Xsxtx;
-using xePjPQUS7WG29jVDVKC;
 namespace RaftGenerationLayered
 {
     public class LayeredRaftGenerator: RaftGeneration.RaftGenerator, udbcG9UMGhPrYfcwVDh.ISliceGenerator

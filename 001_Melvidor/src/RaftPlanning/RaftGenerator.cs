@@ -4,7 +4,6 @@ using System.Linq;
 using App.Slicing.Session;
 using Layout2;
 using Printing.Enums;
-using YpcevDbfhentLIFD4Bo;
 using PrinterControl;
 using Lifecycle.Disposal;
 using PolygonGeometry;

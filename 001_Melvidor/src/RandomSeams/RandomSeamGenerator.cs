@@ -1,6 +1,5 @@
 using LayerPaths;
 using Printing3;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System.Collections.Generic;

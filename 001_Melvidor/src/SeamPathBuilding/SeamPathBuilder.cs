@@ -13,7 +13,6 @@ using vBra6W15l0GcDf92GVy;
 using Geometry.Extensions2;
 using Melvidor.Data;
 using Layering;
-using Hp6fS8bC09Qj8qs2Lch;
 
 namespace SeamPathBuilding
 {

@@ -230,7 +230,7 @@ namespace SlicerControl
                         // The calibration data comes from the JSON stored by SetCalibrationJson,
                         // so that must be set before slicing in this mode.
                         LinearKData kFactorCalibration = JsonConvert.DeserializeObject<LinearKData>(this.GetCalibrationJson());
-                        slicer = new RetractAdvanceSliceJob(this._session, kFactorCalibration);
+                        slicer = new LinearKCalibrationSlicer(this._session, kFactorCalibration);
                         break;
                     }
                 default:

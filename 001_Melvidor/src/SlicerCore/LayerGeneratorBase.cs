@@ -1,6 +1,5 @@
 using Melvidor.Classic.Configuration;
 using Geometry;
-using nni6XyHqQCXtGDUlfQN;
 
 namespace SlicerCore
 {

@@ -1,10 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using c8hGtMe3x4wAAuQUvhO;
-using EH1eMvER8omXOCymQsk;
-using K3bDsuEEX4mRtnPrXdm;
-using wYga7BePBX0XcTClouK;
 using Melvidor.Data;
 using Melvidor.ZCode.Implementation.Calculators;
 

@@ -8,8 +8,6 @@ using BinaryPacking;
 using ByteEnumMessages;
 using dMdcXRan2i4PlhLuout;
 using ELcJaEoqKCc3ESQC2ZE;
-using EwiqC2nzL8KsUcyEOOY;
-using JFHTannTnpy9YyQCf23;
 using LayerSlicing;
 using LongGeometry;
 using Messages.ByteInt;

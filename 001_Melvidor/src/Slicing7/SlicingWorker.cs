@@ -111,6 +111,14 @@ namespace Slicing7
             this.taskState = new PrintSettings3();
         }
 
+        public override void PrepareSlicesAndGenerateGCode(IPrintCommands commands)
+        {
+            this.helper = commands;
+            DoWork += SlicerWorker_DoWork;
+            RunWorkerCompleted += SlicerWorker_RunWorkerCompleted;
+            RunWorkerAsync();
+        }
+
         private void SlicerWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
@@ -287,7 +295,7 @@ namespace Slicing7
                 if (!isRelease)
                 {
                     generator.GetWriter().GetState().IsFinished = true;
-                    if ((generator.IsHomed() && !printer.Settings.HybridSupport) || generator.HasRelease())
+                    if ((generator.IsHomed() && !printer.Settings.HybridSupport) || generator.HasBottomSupport())
                     {
                         isRelease = true;
                     }

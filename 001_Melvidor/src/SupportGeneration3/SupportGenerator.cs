@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using AntiWarpingRings;
 using App.CircleGeometry;
-using cQPHtc9cxbDgbC8BZUf;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;
 using Geometry7;

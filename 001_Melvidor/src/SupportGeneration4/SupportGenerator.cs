@@ -2,24 +2,14 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cdb5aW3n7ndnQTTWBxx;
 using ClipKind;
 using ContourOffsetter;
-using eZOTvXAnMggruZgm8Zc;
 using FillKind;
-using kOSGAI31Npfj98V6Mbu;
-using kvR1X230Hp31yrLqINj;
-using l8OIpMsPP8A1g2w5ClG;
 using ListComparison;
-using Mq3hfc3gqtLETcRidhL;
 using Geometry2;
 using PolygonOps;
 using PolyKind;
 using StringLookup;
-using T7hRJUyyggHKuFCM5k3;
-using WuG9rls32JSnxMnxcCm;
-using XvTHnkyWfk2SQHR7vMB;
-using XXXYbayM1awsGLFqG6i;
 using Melvidor.Classic.Configuration;
 
 namespace SupportGeneration4 {

@@ -1,10 +1,7 @@
-using a92B5WbA9DpQDIbDJ6n;
 using ELcJaEoqKCc3ESQC2ZE;
-using EwiqC2nzL8KsUcyEOOY;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using Clipping;
-using JFHTannTnpy9YyQCf23;
 using LongGeometry;
 using PolyFillType;
 using PolygonGeometry;
@@ -15,7 +12,6 @@ using Slicer.Toolpath;
 using SupportCore;
 using SupportStructures.Connected;
 using System.Linq;
-using uDoO4G7hucKpibqJLjx;
 using Melvidor.Configuration;
 
 namespace SupportGeneration7 {

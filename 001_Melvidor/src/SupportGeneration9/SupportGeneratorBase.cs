@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using System.Threading.Tasks;
-using ANOZcgUfaADZpmei9A9;
 using MeshGeometry;
 using MessagePack;
 using ParallelLinqExtensions;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using System.Text;
-using ANOZcgUfaADZpmei9A9;
 using MessagePack;
 using NullableVector3Formatters;
 using StringResources;

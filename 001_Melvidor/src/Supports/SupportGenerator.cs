@@ -6,7 +6,6 @@ using System.Linq;
 using System.Numerics;
 using System.Threading;
 using System.Threading.Tasks;
-using ANOZcgUfaADZpmei9A9;
 using Bounds2;
 using FacetModel;
 using Grouping;

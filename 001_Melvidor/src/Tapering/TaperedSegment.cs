@@ -1,8 +1,6 @@
 using Geometry7;
-using vsW3QrbZPHyaOENf2rl;
 using Printing.Enums;
 using Printing.Extrusion;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 
 namespace Tapering

@@ -10,7 +10,6 @@ namespace WasteTowerPatterns
 	using Printing.Plates;
 	using q2Y498olAMdW7c1wITg;
 	using WasteTowerPlanning;
-	using YpcevDbfhentLIFD4Bo;
 
 	public class WasteTowerPattern : WasteTowerGenerator
 	{

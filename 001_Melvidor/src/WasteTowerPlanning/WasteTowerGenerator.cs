@@ -11,7 +11,6 @@ using Printing.Extrusion;
 using Printing.Sections;
 using q2Y498olAMdW7c1wITg;
 using ViewportSettings;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 

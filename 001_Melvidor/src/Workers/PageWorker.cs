@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System;
-using nlUws73B7BTxAoFVbyU;
 using System.Collections.Generic;
-using ChhQCY3TPjYkFkaapXN;
 
 namespace Workers
 {

@@ -155,7 +155,7 @@ namespace ecOcGfXPnDpg3Otnt1E {
             // error handlers via OnUnhandledError.
             _worker.AddUnhandledError(new System.EventHandler<System.UnhandledExceptionEventArgs>(OnUnhandledError));
             String outputPath = null;
-            _recorder = new CommandRecording.CommandRecorder(_session.Printer.w8KnCsy9r7a(), header, _session.Printer.HardwareVersion, outputPath);
+            _recorder = new CommandRecording.CommandRecorder(_session.Printer.GetDefinition(), header, _session.Printer.HardwareVersion, outputPath);
             _worker.PrepareSlicesAndGenerateGCode(_recorder);
         }
 
@@ -196,7 +196,7 @@ namespace ecOcGfXPnDpg3Otnt1E {
             if (_session.GetIsInitialized()) return;
             // Temperature changes are inserted only when the printer flag converts to true and
             // extruder switching is configured.
-            if (Printing.Extensions.EnumExtensions.ToBoolean(_session.Printer.J3xnCThnvyc()) && _session.Configuration.ES_SwitchExtruder)
+            if (Printing.Extensions.EnumExtensions.ToBoolean(_session.Printer.GetExtruderSwitching()) && _session.Configuration.ES_SwitchExtruder)
             {
                 printFile.InsertTemperatureChanges(_session.Configuration);
             }

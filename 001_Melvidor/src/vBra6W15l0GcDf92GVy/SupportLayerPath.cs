@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
-using Hp6fS8bC09Qj8qs2Lch;
 using q2Y498olAMdW7c1wITg;
 using LongGeometry;
 using Melvidor.Configuration;

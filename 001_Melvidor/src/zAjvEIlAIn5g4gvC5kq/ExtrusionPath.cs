@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using hrWnC6qT2YosZvrRLfV;
 using SliceRegions;
-using xoEIOtqggBamV0Xsxtx;
 using Melvidor.Data;
 
 namespace zAjvEIlAIn5g4gvC5kq

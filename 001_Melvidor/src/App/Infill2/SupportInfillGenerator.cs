@@ -5,7 +5,6 @@ using App.Slicing.Session;
 using Drawing;
 using Geometry.Extensions2;
 using Geometry.Polygons;
-using Hp6fS8bC09Qj8qs2Lch;
 using Layering;
 using LongGeometry;
 using NestingFill;
@@ -14,7 +13,6 @@ using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
 using Slicing.Infill2;
 using TileGrid;
-using YpcevDbfhentLIFD4Bo;
 
 namespace App.Infill2
 {

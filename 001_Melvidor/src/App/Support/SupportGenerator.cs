@@ -1,14 +1,6 @@
 using Melvidor.Data;
 using System.Threading;
-using M1rUFkcK2614gQ1Ly3j;
-using BESi9LcgBcNIHGLCTyV;
-using wobxvHcmvZ6LeUe1yc4;
-using O6dKvXcEOE1B9tEAaKJ;
-using udHG0nyC2Mi6G3YqRcV;
 using System;
-using gF7w1PyDjAsEcTxxwvl;
-using GSjIL2yOeoVXZNRxleY;
-using QGkxt6cvB5lriWJ7JP4;
 
 
 namespace App.Support

@@ -374,7 +374,7 @@ namespace Devices.Controls
         [global::System.Runtime.CompilerServices.SpecialName]
         bool IsHomed();
         [global::System.Runtime.CompilerServices.SpecialName]
-        bool IsIdle();
+        bool HasBottomSupport();
         [global::System.Runtime.CompilerServices.SpecialName]
         bool IsConnected();
         [global::System.Runtime.CompilerServices.SpecialName]

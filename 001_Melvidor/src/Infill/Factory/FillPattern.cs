@@ -8,7 +8,6 @@ using Infill.Base;
 using Infill.Grid;
 using Infill.Rotated;
 using InfillPatterns;
-using JFHTannTnpy9YyQCf23;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;
 using TriangularInfillPatterns;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LongGeometry;
-using kRIaLLmZnoy3IFx4avw;
 
 namespace Melvidor.Data
 {

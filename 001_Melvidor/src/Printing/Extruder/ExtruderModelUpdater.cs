@@ -1,5 +1,4 @@
 using KOtreplMLndCAwqrBkr;
-using xePjPQUS7WG29jVDVKC;
 
 namespace Printing.Extruder
 {

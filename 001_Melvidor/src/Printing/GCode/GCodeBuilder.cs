@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
-using bNVJsmHpCxEx4Mot1Gd;
-using dLvk3KEBQYy3p9xyHPx;
 using GCodeResources;
-using oFlGJMEHYL4WWMeQyOk;
 using Printing.PathTypes;
-using SBygpWXgHovcw7BErEx;
-using v3Ju4fXw0H3tpdDELw6;
-using X3UWtyE1b9lc4eupOuG;
-using y20fCuERiqRrVLugOtI;
-using yAqtLKpwbovoogYrQ1R;
 
 namespace Printing.GCode
 {

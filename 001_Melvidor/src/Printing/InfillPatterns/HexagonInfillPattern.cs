@@ -2,7 +2,6 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using wQ4h7my0yNI3p5Ku4Xf;
 using Melvidor.Classic.Configuration;
 
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.ComponentModel;
 using App.Slicing.Session;
 using PrinterControl;

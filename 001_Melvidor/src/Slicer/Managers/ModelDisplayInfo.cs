@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 using LayerToolpath;

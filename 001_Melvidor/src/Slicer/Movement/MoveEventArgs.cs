@@ -1,3 +1,4 @@
+using System;
 using q2Y498olAMdW7c1wITg;
 
 namespace Slicer.Movement;

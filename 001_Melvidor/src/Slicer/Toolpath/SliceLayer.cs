@@ -9,15 +9,11 @@ using Pathfinding;
 using PolygonGeometry;
 using Printing.Enums;
 using Printing.Plates;
-using QjL7rxnNvNRC3Vi2KZm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Configuration;
-using a92B5WbA9DpQDIbDJ6n;
 using q2Y498olAMdW7c1wITg;
-using vsW3QrbZPHyaOENf2rl;
 namespace Slicer.Toolpath
 {
 	public class SliceLayer : ICloneable

@@ -4,17 +4,14 @@ using System.Linq;
 using NestingFill;
 using q2Y498olAMdW7c1wITg;
 using App.Models;
-using YpcevDbfhentLIFD4Bo;
 using Toolpath2;
 using Geometry.Segments2;
 using Melvidor.Data;
 using LongGeometry;
-using vsW3QrbZPHyaOENf2rl;
 using Timeline;
 using Printing.Enums;
 using Printing.Plates;
 using H0Bfj0mVdayEkMqUYOd;
-using FhKu8jalsmpEcKDlI9S;
 
 namespace Slicing.Infill2
 {

@@ -6,12 +6,10 @@ using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;
 using Geometry7;
 using Infill.Base;
-using JFHTannTnpy9YyQCf23;
 using LongGeometry;
 using Printing.Enums;
 using Printing.Extrusion;
 using q2Y498olAMdW7c1wITg;
-using YpcevDbfhentLIFD4Bo;
 
 namespace Slicing.Infill3
 {

@@ -4,9 +4,6 @@ using System.Linq;
 using Melvidor.Data;
 using LayerPlanning;
 using App.Geometry;
-using EF3qB1W2DtoNv6hHA0k;
-using REEpiNWaI4UBXVFAx3Q;
-using y20fCuERiqRrVLugOtI;
 using PathFeatureType = Printing.PathTypes.PathFeatureType;
 
 namespace Slicing.Layers

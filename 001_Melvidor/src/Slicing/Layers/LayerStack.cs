@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using YpcevDbfhentLIFD4Bo;
 
 namespace Slicing.Layers;
 

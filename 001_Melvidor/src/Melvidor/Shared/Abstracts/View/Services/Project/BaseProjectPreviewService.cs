@@ -188,9 +188,9 @@ public abstract class BaseProjectPreviewService : BaseService
             ;
             // Dual mode is chosen only when the material string equals the Dual interface string.
             // Every other value slices in Normal mode.
-            SlicingController.SlicingMode mode = material == Strings.Interface_Settings_Dual
-                ? SlicingController.SlicingMode.Dual
-                : SlicingController.SlicingMode.Normal;
+            SlicingController.SlicerMode mode = material == Strings.Interface_Settings_Dual
+                ? SlicingController.SlicerMode.RETRACT_ADVANCE
+                : SlicingController.SlicerMode.NORMAL;
             try
             {
                 SlicingController mySlicer = new(TabState, null)
