@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ClipOperations;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using ParallelLinqExtensions;

@@ -13,8 +13,6 @@ using Collision;
 using Geometry.Clipping;
 using Geometry.Extensions2;
 using Geometry.Polygons;
-using Geometry.Primitives;
-using Geometry.Sets;
 using LayerMerging;
 using LayerModel;
 using ParallelLinqExtensions;

@@ -1,3 +1,5 @@
+using PrintLayout;
+using SliceData;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -7,7 +9,6 @@ using PrinterModelMapping;
 using Printing.Commands;
 using Printing.Enums;
 using PrintTimeEstimationFactory;
-using SliceData;
 using Validation.Models;
 using Melvidor.Printers.Enums;
 

@@ -1,3 +1,4 @@
+using PrintMaterialEstimation;
 using System.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using PrintMaterialEstimation;
 using ELcJaEoqKCc3ESQC2ZE;
 using Printing.Enums;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ namespace ExtruderSelection
     /// </summary>
     public abstract class SupportExtruderSelector : SettingsGenerator
     {
-        public override bool IsEnabled => true;
+        public override bool IsEnabled() => true;
 
         public SupportExtruderSelector(IDeviceControls printer, Melvidor.Configuration.Configuration preset) : base(printer, preset)
         {

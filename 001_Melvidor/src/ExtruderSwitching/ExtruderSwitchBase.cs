@@ -1,10 +1,8 @@
 using ExtruderStates;
-using PrimaryExtruder;
 using PrinterControl;
 using Printing.Enums;
 using Printing.Extensions;
 using Printing.Sections;
-using SecondaryExtruder;
 
 namespace ExtruderSwitching
 {

@@ -2,21 +2,10 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using Melvidor.Data;
-using Melvidor.Helpers;
 using Melvidor.Printers;
 using Melvidor.Printers.Enums;
-using GCode2;
-using Data2;
-using Printing2;
-using Context;
-using Common;
 using Extruders;
 using Geometry2;
-using Moves;
-using Flow;
-using PrinterModels;
-using PrinterFeatures;
-using PathTranslation;
 
 namespace GCodeGeneration
 {

@@ -1,12 +1,10 @@
 using ELcJaEoqKCc3ESQC2ZE;
-using PolygonTypes;
 using LongGeometry;
 using PolygonGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Data;
-using Toolpaths;
 
 namespace Geometry3
 {

@@ -1,6 +1,6 @@
+using ItemKind;
 using MessagePack;
 using MessagePack.Formatters;
-using ItemKind;
 using Layers;
 using q2Y498olAMdW7c1wITg;
 

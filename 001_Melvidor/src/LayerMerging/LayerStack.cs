@@ -15,10 +15,7 @@ namespace LayerMerging
     [MessagePackObject(keyAsPropertyName: false)]
     public class LayerStack : SupportBase
     {
-        protected override PrimitiveKind ydunExix2aM()
-        {
-            return PrimitiveKind.Manual;
-        }
+        protected override PrimitiveKind Kind => PrimitiveKind.Manual;
 
         [SerializationConstructor]
         public LayerStack(List<LayerData> layers, Guid id, float thickness, bool isDotted, bool isLineSupports, List<Point3> points, List<TriangleIndices> triangles)

@@ -8,7 +8,6 @@ using SeamPlanning;
 using Slicer.Toolpath;
 using Melvidor.Configuration;
 using Melvidor.Data;
-using Melvidor.Model.VectorOperations;
 
 namespace LayerPaths {
     /// <summary>

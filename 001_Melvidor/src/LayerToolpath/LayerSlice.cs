@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Collections;
 using System.Collections.Concurrent;
-using FlowShape;
 using Melvidor.ZCode;
 using Melvidor.Data;
-using Melvidor.L10n;
-using Melvidor.Utils;
 using Melvidor.ZCode.Implementation.Calculators;
-using Melvidor.ZCode.Implementation.Utils;
 using System.Linq;
 
 namespace LayerToolpath;

@@ -18,7 +18,7 @@ namespace Layering
 		/// </summary>
 		private readonly int layerIndex;
 
-		private List<Hp6fS8bC09Qj8qs2Lch.Island> segments;
+		private List<PrintMaterialEstimation.Island> segments;
 
 		private q2Y498olAMdW7c1wITg.PolygonSet outerExtent;
 
@@ -54,13 +54,13 @@ namespace Layering
 		}
 
 		[CompilerGenerated]
-		public List<Hp6fS8bC09Qj8qs2Lch.Island> GetSegments()
+		public List<PrintMaterialEstimation.Island> GetSegments()
 		{
 			return this.segments;
 		}
 
 		[CompilerGenerated]
-		public void SetSegments(List<Hp6fS8bC09Qj8qs2Lch.Island> a)
+		public void SetSegments(List<PrintMaterialEstimation.Island> a)
 		{
 			this.segments = a;
 		}

@@ -1,3 +1,4 @@
+using dMdcXRan2i4PlhLuout;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -27,6 +28,15 @@ namespace Layout
         public abstract void AddProgressListener(Action<object, int> eventHandler);
 
         public abstract void RemoveProgressListener(Action<object, int> eventHandler);
+
+        /// <summary>
+        /// Re-runs the sliced print for the given layers; a calculator that only lays out copies
+        /// returns its print unchanged.
+        /// </summary>
+        public virtual object ComputeResult(List<int> transformedLines)
+        {
+            return Project;
+        }
 
         public System.Threading.CancellationTokenSource GetCancellationSource()
         {

@@ -1,3 +1,4 @@
+using Chunks;
 using MessagePack;
 using System.Collections.Generic;
 using System.IO;

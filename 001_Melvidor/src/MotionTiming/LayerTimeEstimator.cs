@@ -1,3 +1,4 @@
+using SliceData;
 using System;
 using System.Collections.Generic;
 using BinaryPacking;
@@ -5,7 +6,6 @@ using Messages.Numeric;
 using Messages.Status2;
 using Messaging.Integers;
 using Messaging.Optional;
-using SliceData;
 using Validation.Models;
 
 namespace MotionTiming

@@ -1,11 +1,11 @@
+using ItemKind;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Bounds;
+using dMdcXRan2i4PlhLuout;
 using Clipping;
-using ItemKind;
 using Jobs.Cancellation;
 using LayerSerialization;
 using Layers;

@@ -1,3 +1,4 @@
+using Point = H0Bfj0mVdayEkMqUYOd.Vector2D;
 using Clipping;
 using System;
 using System.Collections.Generic;

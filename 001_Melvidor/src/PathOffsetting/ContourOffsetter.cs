@@ -1,10 +1,10 @@
+using Toolpath2;
 using App.Models;
 using Geometry.Algorithms;
 using Geometry.Polygons;
 using Geometry.Rays;
 using H0Bfj0mVdayEkMqUYOd;
 using PolyFillType;
-using MicDnmBWjGOxYiBxdCm;
 using PathOffsetting2;
 using Printing.Enums;
 using Printing.Extrusion;

@@ -223,7 +223,7 @@ namespace PathOffsetting2
         /// <summary>
         /// wymyśla poprawną ekstruzję na nowy segment statyczny lub dynamiczny
         /// </summary>
-        private static YpcevDbfhentLIFD4Bo.PathSegment SplitSegment<T>(IList<T> segments, int actual, Melvidor.Data.Point3 lastSegmentEnd, double startValue, double lastLenght, double slope, Melvidor.Data.Point3 lastSegmentNormal, ContourType fixedColorData, double endValue) where T : PathSegment
+        private static PathSegment SplitSegment<T>(IList<T> segments, int actual, Melvidor.Data.Point3 lastSegmentEnd, double startValue, double lastLenght, double slope, Melvidor.Data.Point3 lastSegmentNormal, ContourType fixedColorData, double endValue) where T : PathSegment
         {
             segments[actual].EndPoint = lastSegmentEnd;
             if (segments[actual] is vsW3QrbZPHyaOENf2rl.ValuedSegment dyn)
@@ -236,7 +236,7 @@ namespace PathOffsetting2
             }
             else
             {
-                return new YpcevDbfhentLIFD4Bo.PathSegment(lastSegmentEnd, lastSegmentNormal, fixedColorData);
+                return new PathSegment(lastSegmentEnd, lastSegmentNormal, fixedColorData);
             }
         }
 

@@ -1,4 +1,3 @@
-using Toolpaths;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Data;

@@ -1,7 +1,7 @@
+using SliceData;
 using System;
 using System.Globalization;
 using App.Slicing.Session;
-using SliceData;
 
 namespace PrintRequests
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Geometry.Extents;
 using NestingLayout;
 using Geometry9;
-using Maps;
 using NestingSvgData;
 
 namespace PrinterControl

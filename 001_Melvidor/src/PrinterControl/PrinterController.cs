@@ -1,3 +1,4 @@
+using PackedFlags;
 using App.Slicing.Session;
 using ExtruderStates;
 using ExtruderSwitching;

@@ -4,7 +4,6 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BjMbgwFBLoGJagnSdkB;
 using ChainJoinMode = FillKind.ClipFillType;
 using Geometry2;
 using InfillLayers;

@@ -1,10 +1,12 @@
+using ProgressTracking;
+using ModelDisplay;
+using ItemKind;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using App.PrinterProfiles;
 using ELcJaEoqKCc3ESQC2ZE;
-using ItemKind;
 using LayerGeometry;
 using LayerSerialization;
 using LayerSettings;
@@ -64,19 +66,19 @@ namespace ResinPlanning
 			this.printJob = job;
 			double elapsedTime = 0.0;
 			this.printerProfile = PrinterProfileFactory.CreateProfile(this.printJob.GetHardwareVersion());
-			this.printerProfile.SetLayerCount(this.printJob.ResinLayers.Length);
+			this.printerProfile.Initialize(this.printJob.ResinLayers.Length);
 			this.displayInfo = new ModelDisplayInfo();
 			// Index -1 is a base slice one thickness below zero with no time. It takes its
 			// thickness from layer 0, so an empty ResinLayers array throws here.
-			LayerSlice slice = this.displayInfo.AddSlice();
+			LayerSlice slice = this.displayInfo.AddLayer();
 			slice.SetLayerIndex(-1);
 			slice.LayerThickness = this.printJob.ResinLayers[0].LayerThickness;
 			slice.SetFeedRate(0.0);
 			slice.ZHeight = new double?(-(double)slice.LayerThickness);
-			slice.SetFilamentSettings(this.printerProfile.GetMaterialUsage());
+			slice.SetFilamentSettings(this.printerProfile.GetResults());
 			for (int i = 0; i < this.printJob.ResinLayers.Length; i++)
 			{
-				slice = this.displayInfo.AddSlice();
+				slice = this.displayInfo.AddLayer();
 				slice.SetLayerIndex(i);
 				slice.LayerThickness = this.printJob.ResinLayers[i].LayerThickness;
 				// Time adds up, and each slice stores its running total in FeedRate. Only the last
@@ -92,11 +94,11 @@ namespace ResinPlanning
 					{
 						foreach (Polygon2 polygon in contourLayer)
 						{
-							this.printerProfile.AddMaterial(PolygonExtensions.Area(polygon), slice.LayerThickness);
+							this.printerProfile.ApplyCorrection(PolygonExtensions.Area(polygon), slice.LayerThickness);
 						}
 					}
 				}
-				slice.SetFilamentSettings(this.printerProfile.GetMaterialUsage());
+				slice.SetFilamentSettings(this.printerProfile.GetResults());
 				if (this.printJob.GetPauseLayers() != null && Enumerable.Any<int>(this.printJob.GetPauseLayers()) && this.printJob.GetPauseLayers().Contains(i))
 				{
 					slice.Pause = true;
@@ -196,7 +198,7 @@ namespace ResinPlanning
 		{
 			try
 			{
-				foreach (LayerSlice slice in this.displayInfo.GetSlices())
+				foreach (LayerSlice slice in this.displayInfo.GetLayers())
 				{
 					this.BeginSlice(slice);
 					// The base slice (-1) has no layer record and produces no items.

@@ -9,10 +9,8 @@ namespace ResinSlicing
 	using System.Threading.Tasks;
 	using App.Printing;
 	using StringLookup;
-	using QueueSlots;
 	using Geometry2;
 	using SpatialListExtensions;
-	using OffsetOps;
 	using FillKind;
 	using PolyKind;
 	using ClipKind;

@@ -3,16 +3,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Data = Melvidor.Data;
+using Point3 = Melvidor.Data.Point3;
 using Printing.Plates;
 using Geometry2;
 using LayerPaths;
 using LongGeometry;
 using PathGeometry;
-using PathSegments;
 using PolyFillType;
 using q2Y498olAMdW7c1wITg;
-using PolygonShapes;
 using Printing3;
 using Melvidor.PrintFeatures;
 
@@ -67,9 +65,9 @@ namespace SeamPlanning2
         /// Returns null when no remembered seam point lies within twice the shrinkage compensation,
         /// so the caller falls back to a corner.
         /// </summary>
-        protected SeamCandidate FindSeamCandidate(IEnumerable<Data.Point3> seamPoints, List<PathSegment> segments, OffsetRegion region)
+        protected SeamCandidate FindSeamCandidate(IEnumerable<Point3> seamPoints, List<PathSegment> segments, OffsetRegion region)
         {
-            Data.Point3 point = FindNearestPoint(seamPoints, segments, out double distance, out int index);
+            Point3 point = FindNearestPoint(seamPoints, segments, out double distance, out int index);
             if (distance > 2 * GetConfiguration().ShrinkageCompensation)
             {
                 return null;
@@ -152,7 +150,7 @@ namespace SeamPlanning2
             return fallback ?? candidates.First();
         }
 
-        protected bool IsSeamAllowed(PathSegment segment, Data.Point3 point, OffsetRegion region)
+        protected bool IsSeamAllowed(PathSegment segment, Point3 point, OffsetRegion region)
         {
             // For counter-clockwise paths every point is allowed.
             if (!GetClockwise())
@@ -232,7 +230,7 @@ namespace SeamPlanning2
             public PathSegment Segment;
             public int SegmentIndex;
             public bool IsFallback;
-            public Data.Point3 Point;
+            public Point3 Point;
             public double Distance;
         }
     }
@@ -257,7 +255,7 @@ namespace ZigZagSeams
         {
         }
 
-        protected override Data.Point3 ComputeSeamPoint(PrintObject printObject)
+        protected override Point3 ComputeSeamPoint(PrintObject printObject)
         {
             OffsetRegion region = CreateOffsetRegion(printObject);
             SeamCandidate seam = null;
@@ -328,8 +326,8 @@ namespace ZigZagSeams
 
                     // Only the first segment is measured from the seam point; the ones after it
                     // are measured in full.
-                    Data.Point3 from = index == start.SegmentIndex ? start.Point : new Data.Point3(segments[index].StartPoint);
-                    Data.Point3 to = new Data.Point3(segments[index].EndPoint);
+                    Point3 from = index == start.SegmentIndex ? start.Point : new Point3(segments[index].StartPoint);
+                    Point3 to = new Point3(segments[index].EndPoint);
                     PathSegment segment = new PathSegment(from, to);
                     travelled += segment.Length();
                     if (travelled >= distance)
@@ -355,8 +353,8 @@ namespace ZigZagSeams
                 }
 
                 // Walking backward, each segment runs from its end to its start.
-                Data.Point3 from = backIndex == start.SegmentIndex ? start.Point : new Data.Point3(segments[backIndex].EndPoint);
-                Data.Point3 to = new Data.Point3(segments[backIndex].StartPoint);
+                Point3 from = backIndex == start.SegmentIndex ? start.Point : new Point3(segments[backIndex].EndPoint);
+                Point3 to = new Point3(segments[backIndex].StartPoint);
                 PathSegment segment = new PathSegment(from, to);
                 travelled += segment.Length();
                 if (travelled >= distance)

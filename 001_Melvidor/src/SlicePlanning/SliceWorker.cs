@@ -10,8 +10,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Melvidor.Classic.Configuration;
-using messages;
-using ExtensionMethods;
 using ContourGeneration;
 using Workers;
 using ListComparison;

@@ -4,7 +4,6 @@ namespace Slicing2
     using ContourSlicing;
     using Printing.Plates;
     using Geometry.Extensions2;
-    using Geometry.Paths;
     using Geometry.Polygons;
     using q2Y498olAMdW7c1wITg;
     using Geometry.Segments;

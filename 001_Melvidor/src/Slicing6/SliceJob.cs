@@ -1,3 +1,4 @@
+using SliceData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,9 +17,7 @@ using Printing.Enums;
 using Printing.Extensions;
 using ResinSlicing;
 using Slicer.Generation;
-using SliceData;
 using Slicing7;
-using SlicingErrors;
 using Transfers.Progress;
 using Validation.Models;
 using Melvidor.Data;

@@ -11,8 +11,6 @@ using Layers;
 using Slicing;
 using Printing;
 using Jobs;
-using Progression;
-using Parallelism;
 
 namespace SupportGeneration
 {

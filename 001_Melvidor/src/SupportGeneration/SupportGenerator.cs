@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Melvidor.Data;
-using Melvidor.Event.Object;
 using Melvidor.Support.Classic;
 using Melvidor.Support.Meshing;
 

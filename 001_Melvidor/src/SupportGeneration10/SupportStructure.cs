@@ -10,7 +10,6 @@ using Melvidor.Support;
 using SupportGeneration;
 using SupportGeneration9;
 using SupportModels;
-using PartKinds;
 using Printing.Primitives;
 using Slicing.Model;
 using VectorMath;

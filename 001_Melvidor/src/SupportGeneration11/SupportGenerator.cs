@@ -4,7 +4,7 @@ using App.Infill2;
 using Clipping;
 using Geometry.Extensions2;
 using Geometry.Polygons;
-using Islands;
+using PrintMaterialEstimation;
 using Layering;
 using q2Y498olAMdW7c1wITg;
 using Printing.Plates;

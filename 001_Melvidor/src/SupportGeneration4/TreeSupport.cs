@@ -17,7 +17,6 @@ using SupportGeneration;
 using SupportGeneration10;
 using SupportGeneration9;
 using SupportModels;
-using SupportParts;
 using VectorMath;
 using Melvidor.Data;
 using Melvidor.Data.Structs;
@@ -32,7 +31,7 @@ public class TreeSupport : SupportGeneratorBase
 {
 	private Vector3 anchorPoint = Vector3.Zero;
 
-	protected override PrimitiveKind Kind => PrimitiveKind.Tree;
+	protected override PrimitiveKind GetPrimitiveKind() => PrimitiveKind.Tree;
 
 	public override SupportModel GetSupportModel()
 	{

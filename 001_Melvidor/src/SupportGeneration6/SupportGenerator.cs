@@ -9,7 +9,6 @@ using App.Slicing.Session;
 using Clipping;
 using Geometry.Extensions2;
 using Geometry.Polygons;
-using GeometryPrimitives;
 using Meshing;
 using ParallelLinqExtensions;
 using PolygonGeometry;

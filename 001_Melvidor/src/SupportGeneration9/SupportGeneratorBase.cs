@@ -14,7 +14,6 @@ using VectorMath;
 using Melvidor.Data;
 using Melvidor.Data.Structs;
 using Melvidor.Support;
-using Melvidor.Support.SupportPattern;
 
 namespace SupportGeneration9
 {

@@ -37,10 +37,7 @@ namespace SupportRegions
             this.AnchorPoint = sourceMarker;
         }
 
-        protected override PrimitiveKind ydunExix2aM()
-        {
-            return PrimitiveKind.Island;
-        }
+        protected override PrimitiveKind Kind => PrimitiveKind.Island;
 
         public SupportRegion(Point3 sourceMarker, float supportsSize)
         {

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Threading.Tasks;
-using ClipOperations;
 using Geometry.Extensions2;
 using Clipping;
 using q2Y498olAMdW7c1wITg;

@@ -5,7 +5,7 @@ namespace Toolpath2
     /// <summary>
     /// Represents a helper class for segmenting material contours.
     /// </summary>
-    public class ToolpathSegment : YpcevDbfhentLIFD4Bo.PathSegment
+    public class ToolpathSegment : PathSegment
     {
         /// <summary>
         /// This adds a per-segment feedrate and layer number on top of the base segment, for G-code

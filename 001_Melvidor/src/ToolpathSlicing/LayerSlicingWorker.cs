@@ -13,7 +13,6 @@ using FillKind;
 using Geometry2;
 using ListComparison2;
 using PolyKind;
-using QueueSlots;
 using StringLookup;
 using Melvidor.Data;
 

@@ -1,8 +1,8 @@
+using ItemKind;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using LayerSerialization;
-using ItemKind;
 using LongGeometry;
 using PolygonGeometry;
 

@@ -1,3 +1,4 @@
+using PrintMaterialEstimation;
 using PolygonGeometry;
 using System;
 using System.Collections.Generic;

@@ -269,6 +269,16 @@ namespace Printing.Primitives
     public enum PrimitiveKind : int
     {
         Point = 1,
+        Custom,
+        SupportsBuildUp,
+        Supports,
+        Manual,
+        Island,
+        Cone,
+        RectangularPrism,
+        Pillar,
+        Tree,
+        Support,
     }
 }
 namespace Cloud.Services

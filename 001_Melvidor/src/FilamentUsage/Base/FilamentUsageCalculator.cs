@@ -1,3 +1,4 @@
+using SliceData;
 using System.Linq;
 using Melvidor.ZCode.Implementation.Calculators;
 using App.FilamentProfiles;
@@ -5,7 +6,6 @@ using BinaryPacking;
 using Messages.Byte;
 using Messages.Numeric;
 using Messaging.Optional;
-using SliceData;
 using Validation.Models;
 
 namespace FilamentUsage.Base
@@ -52,6 +52,16 @@ namespace FilamentUsage.Base
         }
 
         protected virtual FilamentType GetActiveFilamentType() => FilamentType.Material;
+
+        protected virtual double GetTg(FilamentType filamentType) => 0;
+
+        /// <summary>
+        /// Adds material measured outside the command stream (resin: a contour area times the layer
+        /// thickness); the filament calculators count it from the moves instead.
+        /// </summary>
+        public virtual void ApplyCorrection(double length, double extrusion)
+        {
+        }
 
         protected System.Collections.Generic.Dictionary<FilamentType, double> GetAmountByFilament()
         {

@@ -1,6 +1,6 @@
+using SliceData;
 using System.Collections.Generic;
 using Melvidor.ZCode.Implementation.Calculators;
-using SliceData;
 
 namespace FilamentUsage.Support
 {

@@ -1,7 +1,7 @@
+using VertexModel;
 using H0Bfj0mVdayEkMqUYOd;
 using hty3LSaTQkGdcL0uNCl;
 using Geometry.Segments;
-using nPaxrIaQlQj6WkosmT0;
 using PathOffset;
 using System;
 using System.Collections.Generic;
@@ -16,9 +16,9 @@ public readonly OffsetVertex Target;
 public readonly Vector2D Direction;
 
 public readonly Segment Chord;
-public VRVFTcacH6IcexMVKmf LeftWindow;
-public List<VRVFTcacH6IcexMVKmf> PendingWindows = new List<VRVFTcacH6IcexMVKmf>();
-public VRVFTcacH6IcexMVKmf RightWindow;
+public SegmentHitResult LeftWindow;
+public List<SegmentHitResult> PendingWindows = new List<SegmentHitResult>();
+public SegmentHitResult RightWindow;
 
 public WindowPropagator(OffsetVertex a, OffsetVertex b) {
 Source = a;
@@ -40,8 +40,8 @@ public void Propagate(List<List<Vector2D>> a, double b) {
 // Windows are collected against the squared limit, and their distances are square-rooted only
 // after collection.
 var c = b * b;
-LeftWindow = new VRVFTcacH6IcexMVKmf();
-RightWindow = new VRVFTcacH6IcexMVKmf();
+LeftWindow = new SegmentHitResult();
+RightWindow = new SegmentHitResult();
 CollectWindows(a, c);
 LeftWindow.Distance = Math.Sqrt(LeftWindow.Distance);
 RightWindow.Distance = Math.Sqrt(RightWindow.Distance);
@@ -98,7 +98,7 @@ bool @as = false;
 // within 0.0001.
 if (dc && m < d + 0.0001) {
 f = false;
-LeftWindow = new VRVFTcacH6IcexMVKmf() {
+LeftWindow = new SegmentHitResult() {
 Point = Source.Point,
 NearestPoint = n,
 Distance = m,
@@ -106,7 +106,7 @@ Source = i
 };
 if (v < g - 0.0001) {
 y = true;
-PendingWindows.Add(new VRVFTcacH6IcexMVKmf() {
+PendingWindows.Add(new SegmentHitResult() {
 Point = s,
 NearestPoint = i.Start,
 Distance = r,
@@ -120,7 +120,7 @@ d = m;
 }
 if (q && o < e + 0.0001) {
 f = false;
-RightWindow = new VRVFTcacH6IcexMVKmf() {
+RightWindow = new SegmentHitResult() {
 Point = Target.Point,
 NearestPoint = p,
 Distance = o,
@@ -128,7 +128,7 @@ Source = i
 };
 if (w < g - 0.0001) {
 @as = true;
-PendingWindows.Add(new VRVFTcacH6IcexMVKmf() {
+PendingWindows.Add(new SegmentHitResult() {
 Point = u,
 NearestPoint = i.End,
 Distance = t,
@@ -156,7 +156,7 @@ if (fp >= bb) {
 continue;
 }
 if (!@as && w > 0.0001 && w < g - 0.0001 && t < b) {
-PendingWindows.Add(new VRVFTcacH6IcexMVKmf() {
+PendingWindows.Add(new SegmentHitResult() {
 Point = s,
 NearestPoint = i.Start,
 Distance = t,
@@ -165,7 +165,7 @@ Source = i
 });
 }
 if (!y && v > 0.0001 && v < g - 0.0001 && r < b) {
-PendingWindows.Add(new VRVFTcacH6IcexMVKmf() {
+PendingWindows.Add(new SegmentHitResult() {
 Point = u,
 NearestPoint = i.End,
 Distance = r,
@@ -178,7 +178,7 @@ ClampToLimit(LeftWindow, b);
 ClampToLimit(RightWindow, b);
 }
 
-void ClampToLimit(VRVFTcacH6IcexMVKmf a, double b) {
+void ClampToLimit(SegmentHitResult a, double b) {
 // A hit at or beyond the limit is set to exactly the limit and keeps no nearest point.
 if (a.Distance > b - 0.0001) {
 a.Distance = b;

@@ -1,3 +1,4 @@
+using Vector2 = H0Bfj0mVdayEkMqUYOd.Vector2D;
 using Collections.Intrusive.Nodes;
 using Geometry.Algorithms;
 using Geometry.Rays;

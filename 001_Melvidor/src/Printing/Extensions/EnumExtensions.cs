@@ -1,3 +1,4 @@
+using mwJZYZg4ElLcsKPj0r6;
 using System;
 
 namespace Printing.Extensions

@@ -1,4 +1,3 @@
-using KOtreplMLndCAwqrBkr;
 
 namespace Printing.Extruder
 {

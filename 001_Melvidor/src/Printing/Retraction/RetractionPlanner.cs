@@ -1,13 +1,12 @@
+using Naming.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Messaging.Optional;
 using NullableMessages;
-using GCodeCommands;
 using Messaging.Integers;
 using Messages.Byte;
 using Messages.Numeric;
-using Telemetry.Readings;
 using ByteEnumMessages;
 using Printing.Sections;
 using BinaryPacking;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using App.Configuration.Scaling;
 using EmptyGeometry;
-using Geometry.Merging;
 using Geometry.Mesh;
 using Models.Scalable;
 using NodeFactories;

@@ -10,7 +10,7 @@ using Messages.Index;
 using Messages.Size;
 using Geometry.Bounds;
 
-namespace Slicer.Managers;
+namespace ModelDisplay;
 
 public class ModelDisplayInfo
 {

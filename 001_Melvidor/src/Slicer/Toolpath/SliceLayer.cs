@@ -1,3 +1,4 @@
+using Printing3;
 using Clipping;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;

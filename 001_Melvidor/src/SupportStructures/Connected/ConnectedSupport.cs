@@ -21,7 +21,7 @@ namespace SupportStructures.Connected
     [MessagePackObject]
     public class ConnectedSupport : SupportBase
     {
-        protected override PrimitiveKind Type => PrimitiveKind.SupportsBuildUp;
+        protected override PrimitiveKind Kind => PrimitiveKind.SupportsBuildUp;
 
         /// <summary>
         /// Parameters map by position onto the serialized members; the parameter names do not match

@@ -19,7 +19,7 @@ namespace SupportStructures.Point
     [MessagePackObject]
     public class PointSupport : SupportBase
     {
-        protected override PrimitiveKind Type => PrimitiveKind.Point;
+        protected override PrimitiveKind Kind => PrimitiveKind.Point;
 
         [SerializationConstructor]
         public PointSupport(List<LayerData> contours, Guid id, float height, bool dirty, bool modified, List<Point3> cPoints, List<TriangleIndices> cLines, Point3 tipPos)
