@@ -1,4 +1,4 @@
-using Dimensions;
+using PrintLayout;
 using Naming.Models;
 
 namespace BinaryPacking

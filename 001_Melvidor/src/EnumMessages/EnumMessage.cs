@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using zu1OMMFwFcW2VSOHDMp;
+using PackedFlags;
 
 namespace EnumMessages;
 
@@ -69,7 +69,7 @@ public class EnumMessage : GCodeCommands.GCodeCommand
             {
                 byte[] array2 = new byte[array.Length + 1];
                 array.CopyTo(array2, 0);
-                array2[array.Length] = uXwqyJFCNi3FaVDF5O8.Checksum.Compute(array);
+                array2[array.Length] = Crc8Checksum.Checksum.Compute(array);
                 array = array2;
             }
         }

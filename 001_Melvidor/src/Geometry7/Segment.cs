@@ -232,9 +232,9 @@ namespace Geometry7
         /// <summary>
         /// Places the segment at Z = 0 and sets the tool from the given contour type.
         /// </summary>
-        public virtual YpcevDbfhentLIFD4Bo.PathSegment BuildGeometry(Printing.Enums.ContourType a)
+        public virtual PathSegment BuildGeometry(Printing.Enums.ContourType a)
         {
-            YpcevDbfhentLIFD4Bo.PathSegment pathSegment = new YpcevDbfhentLIFD4Bo.PathSegment(new Point3(StartPoint, 0.0), new Point3(EndPoint, 0.0), Role);
+            PathSegment pathSegment = new PathSegment(new Point3(StartPoint, 0.0), new Point3(EndPoint, 0.0), Role);
             pathSegment.SetTool(a);
             return pathSegment;
         }

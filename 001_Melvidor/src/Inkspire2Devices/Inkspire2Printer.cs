@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using App.Geometry;
-using awXxEfbOOWnjmfCDxs4;
+using PrintLayout;
 using DefaultStrings;
 using Devices.Controls;
 using FirmwareVersions;

@@ -61,7 +61,7 @@ public class IntMessage : GCodeCommands.GCodeCommand
             {
                 byte[] array2 = new byte[array.Length + 1];
                 array.CopyTo(array2, 0);
-                array2[array.Length] = uXwqyJFCNi3FaVDF5O8.Checksum.Compute(array);
+                array2[array.Length] = Crc8Checksum.Checksum.Compute(array);
                 array = array2;
             }
         }

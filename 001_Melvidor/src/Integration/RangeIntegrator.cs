@@ -19,9 +19,9 @@ public class RangeIntegrator
 
 	private uint _step;
 
-	private Rates.IRateFunction _rateFunction;
+	private Sampling.IRateFunction _rateFunction;
 
-	public RangeIntegrator(Rates.IRateFunction rateFunction)
+	public RangeIntegrator(Sampling.IRateFunction rateFunction)
 	{
 		_rateFunction = rateFunction;
 	}

@@ -1,6 +1,6 @@
 using System;
 using App.PrintSettings2;
-using awXxEfbOOWnjmfCDxs4;
+using PrintLayout;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using FirmwareVersions;

@@ -12,6 +12,14 @@ namespace Planning {
         public int tickOffset;
         public int tickPeriod;
 
+        /// <summary>
+        /// The commanded position, feedrate and tool that the print-time estimator carries from one
+        /// record to the next and hands to PlanStep.
+        /// </summary>
+        public int X, Y, Z, E;
+        public uint Feedrate;
+        public byte Tool;
+
         public uint ReplanIntervalMs = 1500;
         public byte Priority;
 

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Catalog;
 using Crc8Checksum;
-using PrintDimensionModels;
+using PrintLayout;
 using PrinterDefinitions;
 using StringResources;
 using Melvidor.Configuration;
@@ -12,7 +12,7 @@ using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
 
-namespace PrintProfileStore
+namespace SliceData
 {
 	/// <summary>
 	/// Settings header of a print job file, kept as a fixed 127-byte block. SerializeToBytes and
@@ -456,7 +456,7 @@ namespace PrintProfileStore
 				HardwareVersion.M200Plus_V01,
 				HardwareVersion.M300Plus_V01
 			};
-			configuration = Configuration.Instance;
+			configuration = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance;
 			PrintingProfile = new PrintingProfile(string.Empty);
 			NozzleDiameter = new NozzleDiameter(string.Empty);
 			LayerThickness = new LayerThickness(string.Empty);
@@ -702,6 +702,36 @@ namespace PrintProfileStore
 		public void CopyFrom(DocumentHeader machineConfiguration, bool save)
 		{
 			DeserializeFromBytes(machineConfiguration.SerializeToBytes(save: true), save);
+		}
+
+		/// <summary>
+		/// The Z-code file's own values live in the 40 reserved bytes at the end of the block, so
+		/// they are written and read with it: the command count at 0, the print time in seconds at 4
+		/// and the start-offset flag at 8.
+		/// </summary>
+		public int GetCommandCount()
+		{
+			return BitConverter.ToInt32(padding, 0);
+		}
+
+		public void SetCommandCount(int value)
+		{
+			BitConverter.GetBytes(value).CopyTo(padding, 0);
+		}
+
+		public int GetPrintTime()
+		{
+			return BitConverter.ToInt32(padding, 4);
+		}
+
+		public void SetPrintTime(int value)
+		{
+			BitConverter.GetBytes(value).CopyTo(padding, 4);
+		}
+
+		public bool HasStartOffset()
+		{
+			return padding[8] != 0;
 		}
 	}
 }

@@ -3,9 +3,9 @@ using BinaryPacking;
 using Integration;
 using ParallelLinqExtensions;
 using App.Nesting.Settings;
-using App.Nesting.Wide;
+using WhhG0nJ1A49nTEacSP9;
 using Hosting;
-using App.Nesting.Draft;
+using nCihVGJJUsie44BqO6N;
 using Messaging.Optional;
 using Messaging.Integers;
 using Messaging.Flags;
@@ -17,7 +17,7 @@ using App.Nesting;
 using Rates.Scaled;
 using Rates.Legacy;
 using Rates.Inverse;
-using App.Nesting.Fast;
+using dGVaTMJgJcw2v1EVbDw;
 using Printing.Toolchange;
 using Messages.Mode;
 using Planning;
@@ -113,7 +113,7 @@ public class PrintTimeEstimator : IChain
 	/// Hardware versions outside these cases get null, and the planner then receives no nesting
 	/// config.
 	/// </summary>
-	private INestingConfig CreateNestingConfig()
+	private PlanningContracts.PlannerSettings CreateNestingConfig()
 	{
 		return hardwareVersion switch
 		{
@@ -125,7 +125,7 @@ public class PrintTimeEstimator : IChain
 		};
 	}
 
-	private IRateFunction CreateRateFunction()
+	private Sampling.IRateFunction CreateRateFunction()
 	{
 		return hardwareVersion switch
 		{
@@ -164,7 +164,7 @@ public class PrintTimeEstimator : IChain
 				while (index < end)
 				{
 					// Draining one block before queuing keeps the planner buffer from overflowing.
-					if (planner.IsBufferFull())
+					if (planner.HasPending())
 					{
 						ProcessNextBlock(planner, blockCalc, ref t);
 					}
@@ -216,12 +216,12 @@ public class PrintTimeEstimator : IChain
 
 	private NestingParameters ProcessNextBlock(MotionPlanner planner, RangeIntegrator integrator, ref uint time)
 	{
-		NestingParameters result = planner.PeekBlock();
+		NestingParameters result = planner.DequeueNode();
 		if (null == result)
 		{
 			return null;
 		}
-		planner.DiscardBlock();
+		planner.AdvanceRing();
 		time += integrator.Integrate(result);
 		// The block's Seed is the index of the layer that queued it, so that layer gets the
 		// running time reached when the block finished.
@@ -248,8 +248,8 @@ public class PrintTimeEstimator : IChain
 	/// </summary>
 	private bool MoveToToolchangePosition(MotionPlanner planner, ModeMessage message, int index)
 	{
-		float scaleX = planner.GetConfig().GetSheetWidth();
-		float scaleY = planner.GetConfig().GetSheetHeight();
+		float scaleX = planner.Config().StepsPerUnitX();
+		float scaleY = planner.Config().StepsPerUnitY();
 		bool flag = false;
 		switch (message.GetMode())
 		{
@@ -320,14 +320,14 @@ public class PrintTimeEstimator : IChain
 		}
 		if (flag)
 		{
-			planner.Stop();
+			planner.RequestReset();
 		}
 		// The stored coordinates are passed back in so the move is planned to the position just
 		// set.
-		bool result = planner.PlanMove(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
+		bool result = planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 		if (flag)
 		{
-			planner.Stop();
+			planner.RequestReset();
 		}
 		return result;
 	}
@@ -347,14 +347,14 @@ public class PrintTimeEstimator : IChain
 			planner.Y = move.Secondary ?? planner.Y;
 			planner.Z = move.Tertiary ?? planner.Z;
 			planner.E = move.Quaternary ?? planner.E;
-			planner.PlanMove(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
+			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
 		case 2:
 		{
 			IntegerMessage feedrate = (IntegerMessage)layer;
 			planner.Feedrate = (uint)feedrate.Value;
-			planner.PlanMove(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
+			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
 		case 3:
@@ -364,7 +364,7 @@ public class PrintTimeEstimator : IChain
 			planner.Y = (reset.GetFlags2().ResetY ? 0 : planner.Y);
 			planner.Z = (reset.GetFlags2().ResetZ ? 0 : planner.Z);
 			planner.E = (reset.GetFlags2().ResetE ? 0 : planner.E);
-			planner.PlanMove(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
+			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
 		case 4:
@@ -374,13 +374,13 @@ public class PrintTimeEstimator : IChain
 			planner.Y = move.SecondValue ?? planner.Y;
 			planner.Z = move.ThirdValue ?? planner.Z;
 			planner.E = move.FourthValue ?? planner.E;
-			planner.PlanMove(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
+			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
 		case 5:
 		{
 			// Stops the planner without draining blocks. Queued blocks are still counted later.
-			planner.Stop();
+			planner.RequestReset();
 			break;
 		}
 		case 7:
@@ -393,7 +393,7 @@ public class PrintTimeEstimator : IChain
 		{
 			// A dwell must follow all earlier motion. The queue is stopped and drained first, and
 			// then the dwell is added directly to the running time.
-			planner.Stop();
+			planner.RequestReset();
 			FlushBlocks(planner, integrator, ref time);
 			SequenceMessage dwell = (SequenceMessage)layer;
 			time += dwell.GetSequence();
@@ -413,7 +413,7 @@ public class PrintTimeEstimator : IChain
 			planner.Z = move.ThirdValue ?? planner.Z;
 			// This move ignores the current feedrate and the extruder position, and uses the
 			// estimator's default feedrate.
-			planner.PlanMove(planner.X, planner.Y, planner.Z, planner.E, defaultFeedrate, planner.Tool, index);
+			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, defaultFeedrate, planner.Tool, index);
 			break;
 		}
 		// Unknown versions abort the estimate. Versions listed below are accepted but add no time.

@@ -18,10 +18,10 @@ public abstract class PrinterBase {
     public abstract int GetLayerCount();
     public abstract ToolchangeStage GetPrintSpeed();
     public abstract ToolchangeStage GetChamberTemperature();
-    public abstract ToolchangeStage GetNozzleCurrentTemperature();
+    public abstract ToolchangeStage GetOtherGarbageSideStage();
     public abstract ToolchangeStage GetMotorState();
     public abstract float GetLayerHeight();
-    public abstract float GetLineWidth();
+    public abstract float GetPurgeLength();
     public abstract float GetRetractDistance();
     public abstract ContourType GetPrintBounds();
     public abstract ContourType GetHomePosition();

@@ -1,5 +1,5 @@
 using System;
-using awXxEfbOOWnjmfCDxs4;
+using PrintLayout;
 using DefaultStrings;
 using Devices.Controls;
 using FirmwareVersions;

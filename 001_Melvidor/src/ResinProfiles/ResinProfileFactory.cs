@@ -1,10 +1,10 @@
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Configuration.Implementations.Configurations;
 
-using Messages = StringResources.StringTable;
-
 namespace ResinProfiles
 {
+	using Messages = StringResources.StringTable;
+
 	public partial class ResinProfileFactory
 	{
 		/// <summary>

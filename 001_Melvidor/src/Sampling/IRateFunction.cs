@@ -3,6 +3,6 @@ namespace Sampling {
     /// Maps one unsigned value to another. Subclasses define the mapping.
     /// </summary>
     public abstract class IRateFunction {
-        public abstract uint Evaluate(uint value);
+        public abstract uint GetRate(uint value);
     }
 }

@@ -4,11 +4,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using BinaryPacking;
-using RbFdDYFdGHP5sNI7Mg9;
+using ByteTransforms2;
 using StringResources;
 using Transformers;
 using U6TqbXF5s098AmNphxf;
-using uXwqyJFCNi3FaVDF5O8;
+using Crc8Checksum;
 
 namespace App.Licensing
 {
@@ -90,7 +90,7 @@ namespace App.Licensing
 				// byte.
 				byte[] array2 = new byte[array.Length + 1];
 				array.CopyTo(array2, 0);
-				array2[array.Length] = Checksum.T5ZKoZVqZoE(array);
+				array2[array.Length] = Checksum.Compute(array);
 				array = array2;
 			}
 			return array;
@@ -104,9 +104,9 @@ namespace App.Licensing
 			}
 			set
 			{
-				// Exactly nine characters keep the payload at 49 bytes; this assumes ASCII input,
-				// one byte per character.
-				if (value.Length != 9)
+				// Nine characters fill the 49-byte payload; a longer one would not fit it, a shorter
+				// one leaves zero bytes. This assumes ASCII input, one byte per character.
+				if (value.Length > 9)
 				{
 					throw new ArgumentException(StringTable.GetMessage(82846));
 				}

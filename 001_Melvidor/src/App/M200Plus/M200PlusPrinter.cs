@@ -1,7 +1,7 @@
 using Printing.Models;
 using System;
 using System.Text;
-using awXxEfbOOWnjmfCDxs4;
+using PrintLayout;
 using Melvidor.Configuration;
 using Melvidor.Printers.Enums;
 using iwfwS1bDDiHASLeEeXZ;

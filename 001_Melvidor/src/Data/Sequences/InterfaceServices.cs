@@ -171,7 +171,7 @@ namespace Pipelines.Chains
         /// </summary>
         IChain Append(PrintFile extents);
         [global::System.Runtime.CompilerServices.SpecialName]
-        uint Capacity();
+        uint Capacity { get; }
     }
 }
 namespace Processing.Transforms
@@ -248,17 +248,17 @@ namespace Printing.Plates
 namespace Rendering.Frames
 {
     /// <summary>
-    /// In a default FrameInfo every field is zero and IsReady is false, so readers can check
-    /// IsReady before using the offsets or the size.
+    /// A resin printer's exposure frame: the platform size it covers (sizex, sizey, sizez), the
+    /// image size in pixels, and whether the image is mirrored. A default FrameInfo is all zero.
     /// </summary>
     public struct FrameInfo
     {
-        public double OffsetX;
-        public double OffsetY;
-        public double Scale;
+        public double sizex;
+        public double sizey;
+        public double sizez;
         public int Width;
         public int Height;
-        public bool IsReady;
+        public bool mirror;
     }
 }
 namespace Printing.Primitives

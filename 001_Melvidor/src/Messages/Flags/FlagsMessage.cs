@@ -1,3 +1,4 @@
+using Crc8Checksum;
 namespace Messages.Flags
 {
     /// <summary>

@@ -84,7 +84,7 @@ namespace Messaging.Integers
 
                         dataArray.CopyTo(crcDataArray, 0);
 
-                        crcDataArray[dataArray.Length] = Integrity.Checksum.Compute(dataArray);
+                        crcDataArray[dataArray.Length] = Crc8Checksum.Checksum.Compute(dataArray);
 
                         dataArray = crcDataArray;
                     }

@@ -267,7 +267,7 @@ namespace Messaging.Optional
 
                 dataArray.CopyTo(crcDataArray, 0);
 
-                crcDataArray[dataArray.Length] = Integrity.Checksum.Compute(dataArray);
+                crcDataArray[dataArray.Length] = Crc8Checksum.Checksum.Compute(dataArray);
 
                 dataArray = crcDataArray;
             }

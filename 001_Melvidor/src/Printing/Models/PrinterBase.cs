@@ -193,12 +193,12 @@ namespace Printing.Models
             
             platformHeight = new FrameInfo()
             {
-                imageX = 0,
-                imageY = 0,
-                imageZ = 0,
+                sizex = 0,
+                sizey = 0,
+                sizez = 0,
                 Width = 0,
                 Height = 0,
-                redraw = false
+                mirror = false
             };
 
             unitsData = new PrinterFlags()

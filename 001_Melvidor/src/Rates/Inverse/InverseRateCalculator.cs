@@ -1,6 +1,6 @@
 namespace Rates.Inverse;
 
-public class InverseRateCalculator : Rates.IRateFunction
+public class InverseRateCalculator : Sampling.IRateFunction
 {
 	public override uint GetRate(uint a)
 	{

@@ -1,6 +1,6 @@
 namespace Rates.Scaled;
 
-public class ScaledRateCalculator : Rates.IRateFunction
+public class ScaledRateCalculator : Sampling.IRateFunction
 {
 	public override uint GetRate(uint a)
 	{

@@ -113,13 +113,13 @@ namespace Validation.Models
             this.chain = chain;
         }
 
-        public PrintFile(awXxEfbOOWnjmfCDxs4.PrintDimensions dimensions, Pipelines.Chains.IChain chain = null)
+        public PrintFile(PrintLayout.PrintDimensions dimensions, Pipelines.Chains.IChain chain = null)
             : this(chain)
         {
             this.Header = new SliceData.DocumentHeader(dimensions);
         }
 
-        public PrintFile(IEnumerable<Naming.Models.GCodeCommand> models, awXxEfbOOWnjmfCDxs4.PrintDimensions dimensions, Pipelines.Chains.IChain chain = null)
+        public PrintFile(IEnumerable<Naming.Models.GCodeCommand> models, PrintLayout.PrintDimensions dimensions, Pipelines.Chains.IChain chain = null)
             : this(dimensions, chain)
         {
             foreach (var poly in models)
@@ -128,7 +128,7 @@ namespace Validation.Models
             }
         }
 
-        public PrintFile(IEnumerable<string> filePaths, awXxEfbOOWnjmfCDxs4.PrintDimensions dimensions, Pipelines.Chains.IChain chain = null)
+        public PrintFile(IEnumerable<string> filePaths, PrintLayout.PrintDimensions dimensions, Pipelines.Chains.IChain chain = null)
             : this(dimensions, chain)
         {
             foreach (var poly in filePaths.Select(this.CreateModel))
@@ -150,10 +150,10 @@ namespace Validation.Models
 
             ReportProgress(0);
 
-            if (!this.activationRequest.IsDisabled())
+            if (!this.activationRequest.IsPrebuilt())
             {
-                this.activationRequest.Initialize();
-                this.activationRequest.SetFileType(StringResources.StringTable.GetMessage(82526));
+                this.activationRequest.Reset();
+                this.activationRequest.Identifier = StringResources.StringTable.GetMessage(82526);
             }
 
             // The command count is written before the settings payload is appended, so it excludes
@@ -161,7 +161,7 @@ namespace Validation.Models
             // records for closures.
             Header.SetCommandCount(this.GetLayers().Count);
 
-            var headerData = Header.ToBytes(true);
+            var headerData = Header.SerializeToBytes(true);
             outputStream.Write(headerData, 0, headerData.Length);
 
             var count = 0;
@@ -196,11 +196,11 @@ namespace Validation.Models
             foreach (var cmd in GetLayers())
             {
                 headerData = cmd.ToBytes(true);
-                if (!this.activationRequest.IsDisabled())
+                if (!this.activationRequest.IsPrebuilt())
                 {
                     // The activation request receives the last byte of each record before any XOR,
                     // and this must happen in write order.
-                    this.activationRequest.Update(headerData[headerData.Length - 1], cmd);
+                    this.activationRequest.Add(headerData[headerData.Length - 1], cmd);
                 }
 
                 if (obfuscateOutput)
@@ -253,7 +253,7 @@ namespace Validation.Models
 
             // The checksum covers bytes 0 to 126 and is stored in byte 127; it is checked before
             // any upgrade, against the bytes exactly as read.
-            if (uXwqyJFCNi3FaVDF5O8.Checksum.Calculate(headerData.Take(127).ToArray()) != headerData[127])
+            if (Crc8Checksum.Checksum.Compute(headerData.Take(127).ToArray()) != headerData[127])
             {
                 throw new IOException("Wrong header CRC");
             }
@@ -263,11 +263,11 @@ namespace Validation.Models
             // disk.
             bool ambient = this.GetVersionType(headerData, out string updatedFlowTypemV, out string updatedImageModelTypemV);
 
-            Header.Read(headerData, isDental, settings != null ? settings.GetRegKey() : null, ambient, updatedFlowTypemV, updatedImageModelTypemV);
+            Header.DeserializeFromBytes(headerData, isDental, settings != null ? settings.GetRegKey() : null, ambient, updatedFlowTypemV, updatedImageModelTypemV);
 
             // A bad signature or a hardware version of 0 raises the same message as a checksum
             // failure, so callers cannot tell these two cases apart.
-            if (Header.GetSignature() != "STG_MF," || Header.GetHardwareVersion() == 0)
+            if (Header.GetProfileName() != "STG_MF," || Header.GetHardwareVersion() == 0)
             {
                 throw new IOException("Wrong header CRC");
             }
@@ -462,16 +462,16 @@ namespace Validation.Models
             byte[] headerData = new byte[128];
             inputStream.Read(headerData, 0, 128);
 
-            if (uXwqyJFCNi3FaVDF5O8.Checksum.Calculate(headerData.Take(127).ToArray()) != headerData[127])
+            if (Crc8Checksum.Checksum.Compute(headerData.Take(127).ToArray()) != headerData[127])
             {
                 throw new IOException("Wrong header CRC");
             }
 
             bool ambient = this.GetVersionType(headerData, out string updatedFlowTypemV, out string updatedImageModelTypemV);
 
-            Header.Read(headerData, isDental, settings.GetRegKey(), ambient, updatedFlowTypemV, updatedImageModelTypemV);
+            Header.DeserializeFromBytes(headerData, isDental, settings.GetRegKey(), ambient, updatedFlowTypemV, updatedImageModelTypemV);
 
-            if (Header.GetSignature() != "STG_MF," || Header.GetHardwareVersion() == 0)
+            if (Header.GetProfileName() != "STG_MF," || Header.GetHardwareVersion() == 0)
             {
                 throw new IOException("Wrong header CRC");
             }
@@ -492,7 +492,7 @@ namespace Validation.Models
 
             // The total time is read after the start marker is inserted, once the chain has
             // processed this file.
-            SetTotalTime(chain.Capacity());
+            SetTotalTime(chain.Capacity);
 
             // A last Length of 0 is replaced by 1 to avoid dividing by zero in the percentage
             // below.
@@ -534,8 +534,8 @@ namespace Validation.Models
 
         public void InsertTemperatureChanges(Melvidor.Configuration.Configuration configuration)
         {
-            PrinterCore.PrinterBase inChamberTemperature = new mqDUC8FDbBgu4VsVtaR.PrintSettingsDataMatrix(configuration);
-            PrinterCore.PrinterBase outChamberTemperature = new L822XsFHcWNiTMkA11g.PrintInSettingsDataMatrix(configuration);
+            PrinterCore.PrinterBase inChamberTemperature = new ModelExtruderConfig.ModelExtruderSettings(configuration);
+            PrinterCore.PrinterBase outChamberTemperature = new SupportExtruderConfig.SupportExtruderSettings(configuration);
 
             if (inChamberTemperature.GetStepCount() <= 0 && outChamberTemperature.GetStepCount() <= 0)
             {
@@ -739,7 +739,7 @@ namespace Validation.Models
 
             // The total is in machine units and is divided by units per millimetre; a value of 0
             // there would give infinity or NaN.
-            return (double)sumFilament / (double)this.Header.GetUnitsPerMillimeter();
+            return (double)sumFilament / (double)this.Header.GetTravelSpeed();
         }
 
         private void AttachToChain()
@@ -752,7 +752,7 @@ namespace Validation.Models
             }
 
             this.chain.Append(this);
-            this.Header.SetPrintTime((int)this.chain.Capacity());
+            this.Header.SetPrintTime((int)this.chain.Capacity);
         }
 
         protected void ReportProgress(int percent)
@@ -852,7 +852,7 @@ namespace Validation.Models
             // the header consistent with its own check.
             if (ambient)
             {
-                headerData[127] = uXwqyJFCNi3FaVDF5O8.Checksum.Calculate(headerData.Take(127).ToArray());
+                headerData[127] = Crc8Checksum.Checksum.Compute(headerData.Take(127).ToArray());
             }
 
             return ambient;
@@ -924,17 +924,18 @@ namespace Validation.Models
 
                 foreach (var x in list)
                 {
-                    // OK and DontShow sections raise the depth, and Reject and Abort lower it;
-                    // only commands at depth 0 or below are kept for the bounds.
+                    // Extruder-change and waste-tower sections raise the depth at their start and
+                    // lower it at their end; only commands at depth 0 or below are kept for the
+                    // bounds.
                     var key8 = (Printing.Sections.SectionKind)((x as ByteEnumMessages.ByteEnumMessage)?.GetKind()).GetValueOrDefault();
                     switch (key8)
                     {
-                        case Printing.Sections.SectionKind.OK:
-                        case Printing.Sections.SectionKind.DontShow:
+                        case Printing.Sections.SectionKind.ExtruderChangeStart:
+                        case Printing.Sections.SectionKind.WasteTowerStart:
                             curr += 1;
                             continue;
-                        case Printing.Sections.SectionKind.Reject:
-                        case Printing.Sections.SectionKind.Abort:
+                        case Printing.Sections.SectionKind.ExtruderChangeEnd:
+                        case Printing.Sections.SectionKind.WasteTowerEnd:
                             curr -= 1;
                             continue;
                     }

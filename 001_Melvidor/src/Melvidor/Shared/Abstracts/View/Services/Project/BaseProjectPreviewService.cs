@@ -33,7 +33,7 @@ using PolygonGeometry;
 using PrintEvents;
 using Printing.Enums;
 using PrintJobs;
-using PrintProfileStore;
+using SliceData;
 using ResinPlanning;
 using Settings.Storage;
 using SlicerControl;

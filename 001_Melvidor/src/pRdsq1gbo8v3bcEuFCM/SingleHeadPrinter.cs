@@ -1,0 +1,10 @@
+namespace pRdsq1gbo8v3bcEuFCM
+{
+    /// <summary>
+    /// Marks a printer with a single print head, which PrinterBase.IsSingleExtruder counts as single
+    /// extruder whatever its profile kind.
+    /// </summary>
+    public interface SingleHeadPrinter
+    {
+    }
+}
