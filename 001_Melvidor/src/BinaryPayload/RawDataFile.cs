@@ -5,7 +5,7 @@ namespace BinaryPayload
   /// <summary>
   /// File holding raw binary data as it is.
   /// </summary>
-  public class RawDataFile : j2LEAoPdFZYPra0JsSf.IChunk
+  public class RawDataFile : Chunks.IChunk
   {
     private byte[] _data;
 

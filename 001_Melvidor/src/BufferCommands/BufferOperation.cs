@@ -10,7 +10,7 @@ namespace BufferCommands
     {
         private readonly byte[][] _payload;
 
-        public override LayerKind Kind() => LayerKind.Buffer;
+        public override LayerKind Kind() => LayerKind.Support;
 
         public byte[][] Payload() => _payload;
 

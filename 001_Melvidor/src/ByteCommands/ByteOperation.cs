@@ -10,7 +10,7 @@ namespace ByteCommands
     {
         private readonly byte[][] _data;
 
-        public override LayerKind Kind() => LayerKind.Byte;
+        public override LayerKind Kind() => LayerKind.Model;
 
         public byte[][] Data() => _data;
 

@@ -8,7 +8,7 @@ namespace ChromaKeyImages
     /// Section holding a PNG built from an image: pure magenta becomes fully transparent, every
     /// other pixel becomes gray, and a text label is drawn when power is above 1.
     /// </summary>
-    public class ChromaKeyImage : j2LEAoPdFZYPra0JsSf.IChunk
+    public class ChromaKeyImage : Chunks.IChunk
     {
         byte[] _image;
         public string Name { get { return StringResources.StringTable.GetMessage(87148); } }

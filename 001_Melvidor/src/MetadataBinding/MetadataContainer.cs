@@ -3,8 +3,8 @@ using System.Text;
 using Melvidor.ZCode.Implementation;
 using Melvidor.ZCode.Implementation.ZCodex;
 using Melvidor.Printers.Enums;
-using j2LEAoPdFZYPra0JsSf;
-using bEg6U6tWJbcbraXdQjd;
+using Chunks;
+using PrintHeaders;
 
 namespace MetadataBinding
 {

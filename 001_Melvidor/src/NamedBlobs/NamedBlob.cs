@@ -1,4 +1,4 @@
-using j2LEAoPdFZYPra0JsSf;
+using Chunks;
 
 namespace NamedBlobs
 {

@@ -12,7 +12,7 @@ namespace PairCommands
         private int _cursor;
         private readonly byte[][] _secondData;
 
-        public override LayerKind Kind() => LayerKind.Pair;
+        public override LayerKind Kind() => LayerKind.ModelAndSupport;
 
         public byte[][] FirstData() => _firstData;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Threading;
-using j2LEAoPdFZYPra0JsSf;
+using Chunks;
 using Persistence;
 
 
@@ -27,11 +27,11 @@ public abstract class SerializableStore : IPersistable {
     public abstract bool Save(Stream fileStream);
     public abstract bool Load(Stream p0);
 
-    public void SetItem(IChunk a) {
+    public void AddItem(IChunk a) {
         Entries[a.Name] = a.ToBytes();
     }
 
-    public void SetItem(string a, byte[] b) {
+    public void AddItem(string a, byte[] b) {
         Entries[a] = b;
     }
 

@@ -12,7 +12,7 @@ using App.State;
 using BackgroundTasks;
 using Jobs.Cancellation;
 using LayerSerialization;
-using LQtwsOFZ9nPEBUb7IFM;
+using ModelDisplay;
 using Meshing.Primitives;
 using ModelStorage;
 using Operations;
@@ -24,7 +24,7 @@ using SupportStatus;
 using SupportStructures.Generation;
 using TaskCancellation;
 using TaskCancellation2;
-using utYBksyXiRB3X9wBUsP;
+using ProgressTracking;
 using Validation.Models;
 
 namespace PrintJobs2
@@ -585,10 +585,7 @@ namespace PrintJobs2
 			}
 		}
 
-		public SupportGenerator GetSupportGenerator()
-		{
-			return supportGenerator;
-		}
+		public SupportGenerator DataManager => supportGenerator;
 
 		private void SetSupportGenerator(SupportGenerator value)
 		{
@@ -619,10 +616,7 @@ namespace PrintJobs2
 			}
 		}
 
-		public SupportManager GetProjectMetadata()
-		{
-			return projectMetadata;
-		}
+		public SupportManager ResinSupports => projectMetadata;
 
 		private void SetProjectMetadata(SupportManager value)
 		{
@@ -870,6 +864,17 @@ namespace PrintJobs2
 			validationReport = value;
 		}
 
+		private bool unknownPrinter;
+
+		public void SetUnknownPrinter(bool value)
+		{
+			unknownPrinter = value;
+		}
+
+		public bool AreMaterialSettingsVisible { get; set; }
+
+		public bool IsTaskCanceled { get; set; }
+
 		public bool GetIsExportReady()
 		{
 			return isExportReady;
@@ -938,7 +943,7 @@ namespace PrintJobs2
 		{
 			if (!Settings.AutomaticSupport)
 			{
-				return GetSupportGenerator().SupportStructures.Any();
+				return DataManager.SupportStructures.Any();
 			}
 			return false;
 		}

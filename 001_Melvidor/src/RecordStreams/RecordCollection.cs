@@ -1,7 +1,7 @@
 using System.Linq;
 using System.IO;
 using System.Collections.Generic;
-using j2LEAoPdFZYPra0JsSf;
+using Chunks;
 using BinaryPacking;
 using ByteExtensions;
 

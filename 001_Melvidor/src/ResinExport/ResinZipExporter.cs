@@ -71,13 +71,13 @@ namespace ResinExport
                                 // an error.
                                 switch (resinLayersBitmap.Kind())
                                 {
-                                    case LayerKind.Rasterized:
+                                    case LayerKind.Model:
                                         stream.Write(((ByteOperation) resinLayersBitmap).Data()[0], 0, ((ByteOperation) resinLayersBitmap).Data()[0].Length);
                                         break;
-                                    case LayerKind.ColMajor:
+                                    case LayerKind.ModelAndSupport:
                                         stream.Write(((PairOperation) resinLayersBitmap).FirstData()[0], 0, ((PairOperation) resinLayersBitmap).FirstData()[0].Length);
                                         break;
-                                    case LayerKind.Numeric:
+                                    case LayerKind.Support:
                                         stream.Write(((BufferOperation) resinLayersBitmap).Payload()[0], 0, ((BufferOperation) resinLayersBitmap).Payload()[0].Length);
                                         break;
                                 }

@@ -68,13 +68,13 @@ namespace ResinExport2
                         // it.
                         switch (layerBitmap.Kind())
                         {
-                            case LayerFormat.LayerKind.Monochrome8BPP:
+                            case LayerFormat.LayerKind.Model:
                                 layerStream.Write(((ByteOperation)layerBitmap).Data()[0], 0, ((ByteOperation)layerBitmap).Data()[0].Length);
                                 break;
-                            case LayerFormat.LayerKind.RGB888:
+                            case LayerFormat.LayerKind.ModelAndSupport:
                                 layerStream.Write(((PairOperation)layerBitmap).FirstData()[0], 0, ((PairOperation)layerBitmap).FirstData()[0].Length);
                                 break;
-                            case LayerFormat.LayerKind.Monochrome4BPP:
+                            case LayerFormat.LayerKind.Support:
                                 layerStream.Write(((BufferOperation)layerBitmap).Payload()[0], 0, ((BufferOperation)layerBitmap).Payload()[0].Length);
                                 break;
                         }

@@ -1,6 +1,6 @@
 using System.Text;
 using Newtonsoft.Json;
-using j2LEAoPdFZYPra0JsSf;
+using Chunks;
 using Melvidor.ZCode.Implementation.ZCodex;
 
 namespace ResinJson

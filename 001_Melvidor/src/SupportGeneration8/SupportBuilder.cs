@@ -6,12 +6,12 @@ namespace SupportGeneration8 {
     public static class SupportBuilder {
         public static SupportGeneration7.SupportGeneratorBase CreateSupportGenerator(App.Slicing.Session.ISlicingSession session, System.ComponentModel.BackgroundWorker worker) {
             SupportGeneration7.SupportGeneratorBase generator = null;
-            if(session.Settings.AutomaticSupport == false && !System.Linq.Enumerable.Any(session.GetModel().SupportStructures)) {
+            if(session.Settings.AutomaticSupport == false && !System.Linq.Enumerable.Any(session.DataManager.SupportStructures)) {
                 session.Configuration.EnableSupport = false;
             } else {
                 // Support is also turned off when the angle is zero and nothing was placed by
                 // hand, but the printer kind is still checked.
-                if(session.Settings.Angle == 0f && !System.Linq.Enumerable.Any(session.GetModel().SupportStructures)) {
+                if(session.Settings.Angle == 0f && !System.Linq.Enumerable.Any(session.DataManager.SupportStructures)) {
                     session.Configuration.EnableSupport = false;
                 }
                 switch(session.Printer.GetProfileKind()) {

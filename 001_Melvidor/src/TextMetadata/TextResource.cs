@@ -5,7 +5,7 @@ namespace TextMetadata
     /// Section whose content is a single string, stored as UTF-8 with no length prefix or
     /// terminator.
     /// </summary>
-    public class TextResource : j2LEAoPdFZYPra0JsSf.IChunk
+    public class TextResource : Chunks.IChunk
     {
         string _name;
         public string Name { get { return StringResources.StringTable.GetMessage(87174); } }

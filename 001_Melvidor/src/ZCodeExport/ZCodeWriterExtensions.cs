@@ -404,13 +404,13 @@ namespace ZCodeExport
             // The && binds tighter than ||. The source commands are written when a source file
             // exists and there are several copies, or when there are no copies at all. A null
             // source file yields a record collection built from null.
-            if (session.GetSourcePrintFile() != null && session.ReplicateMoveVectors.Length > 1 || session.ReplicateMoveVectors.Length == 0)
+            if (session.GetZCodeDocument() != null && session.ReplicateMoveVectors.Length > 1 || session.ReplicateMoveVectors.Length == 0)
             {
                 // Nothing is written when the source is the very document being saved, because it
                 // is already stored as the main records.
-                if (session.GetSourcePrintFile() != zCode)
+                if (session.GetZCodeDocument() != zCode)
                 {
-                    var slcHeader = new ZCodeXRecordCollection(session.GetSourcePrintFile()?.GetLayers());
+                    var slcHeader = new ZCodeXRecordCollection(session.GetZCodeDocument()?.GetLayers());
                     archive.AddItem(slcHeader);
                 }
             }
@@ -775,12 +775,12 @@ namespace ZCodeExport
             {
                 switch (result.Kind())
                 {
-                    case LayerKind.AntiAliased1Bit:
+                    case LayerKind.Model:
                         layerImages.Add(new NamedBlob(
                             $"layer{((ByteOperation)result).Position()}.1bit", ((ByteOperation)result).Data()[0]
                                 .ToArray()));
                         break;
-                    case LayerKind.AntiAliased2Bit:
+                    case LayerKind.ModelAndSupport:
                         // A two-bit layer becomes two one-bit images. The second image is named by
                         // Cursor rather than Position.
                         layerImages.Add(new NamedBlob(
@@ -791,7 +791,7 @@ namespace ZCodeExport
                             $"layer{((PairOperation)result).Cursor()}.1bit", ((PairOperation)result).SecondData()[0]
                                 .ToArray()));
                         break;
-                    case LayerKind.AntiAliased4Bit:
+                    case LayerKind.Support:
                         layerImages.Add(new NamedBlob(
                             $"layer{((BufferOperation)result).Position()}.1bit", ((BufferOperation)result).Payload()[0].ToArray()));
                         break;
@@ -917,12 +917,12 @@ namespace ZCodeExport
             {
                 switch (result.Kind())
                 {
-                    case LayerKind.AntiAliased1Bit:
+                    case LayerKind.Model:
                         layerImages.Add(new NamedBlob(
                             $"layer{((ByteOperation)result).Position()}.1bit", ((ByteOperation)result).Data()
                                 [0]));
                         break;
-                    case LayerKind.AntiAliased2Bit:
+                    case LayerKind.ModelAndSupport:
                         layerImages.Add(new NamedBlob(
                             $"layer{((PairOperation)result).Position()}.1bit", ((PairOperation)result).FirstData()
                                 [0]));
@@ -930,7 +930,7 @@ namespace ZCodeExport
                             $"layer{((PairOperation)result).Cursor()}.1bit", ((PairOperation)result).SecondData()[0])
                         );
                         break;
-                    case LayerKind.AntiAliased4Bit:
+                    case LayerKind.Support:
                         layerImages.Add(new NamedBlob(
                             $"layer{((BufferOperation)result).Position()}.1bit", ((BufferOperation)result).Payload()[0]));
                         break;

@@ -39,7 +39,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 		GetStore().SetValue<ResinPrintSettingsToJson>("PS", PrintSettingsManager.ToResinSettingsJson(GetProfileSettings().Settings), null);
 		if (GetProfileSettings().GetProgressTracker().SupportCompleted)
 		{
-			GetStore().SetValue<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().GetProjectMetadata().Supports, null);
+			GetStore().SetValue<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().ResinSupports.Supports, null);
 			GetStore().SetValue<bool>("SP", true, null);
 		}
 		if (GetProfileSettings().GetProgressTracker().HollowingCompleted())
@@ -89,7 +89,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 				{
 					GetStore().SetValue<LayerRecord[]>(StringTable.GetMessage(36452), GetProfileSettings().OriginalResinLayers ?? GetProfileSettings().ResinLayers, null);
 				}
-				GetStore().SetValue<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().GetProjectMetadata().SupportSpecs, null);
+				GetStore().SetValue<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().ResinSupports.SupportSpecs, null);
 			}
 			GetStore().SetValue<Point3[]>(StringTable.GetMessage(36526), GetProfileSettings().ReplicateMoveVectors, null);
 		}

@@ -12,7 +12,7 @@ namespace App.Background
 		/// <summary>
 		/// Nullable id: null means no job was started.
 		/// </summary>
-		int? TryStartBackgroundJob(DoWorkEventHandler work, object[] arguments = null, params RunWorkerCompletedEventHandler[] fn);
+		int? RunWorkerAsync(DoWorkEventHandler work, object[] arguments = null, params RunWorkerCompletedEventHandler[] fn);
 
 		/// <summary>
 		/// Returns a plain int id where TryStartBackgroundJob can return null.

@@ -231,15 +231,15 @@ namespace App.ResinBinaryExport
                                 // nothing below, so its table entry stays consistent.
                                 switch (layer.Kind())
                                 {
-                                    case LayerKind.Byte:
+                                    case LayerKind.Model:
                                         layerDataLength = ((ByteOperation)layer).Data()[a].Length;
                                         break;
 
-                                    case LayerKind.Pair:
+                                    case LayerKind.ModelAndSupport:
                                         layerDataLength = ((PairOperation) layer).FirstData()[a].Length;
                                         break;
 
-                                    case LayerKind.Buffer:
+                                    case LayerKind.Support:
                                         layerDataLength = ((BufferOperation) layer).Payload()[a].Length;
                                         break;
                                 }
@@ -277,16 +277,16 @@ namespace App.ResinBinaryExport
                             {
                                 switch (layer.Kind())
                                 {
-                                    case LayerKind.Byte:
+                                    case LayerKind.Model:
                                         fs.Write(((ByteOperation)layer).Data()[a], 0, ((ByteOperation)layer).Data()[a].Length);
                                         break;
 
-                                    case LayerKind.Pair:
+                                    case LayerKind.ModelAndSupport:
                                         fs.Write(((PairOperation)layer).FirstData()[a], 0,
                                             ((PairOperation)layer).FirstData()[a].Length);
                                         break;
 
-                                    case LayerKind.Buffer:
+                                    case LayerKind.Support:
                                         fs.Write(((BufferOperation) layer).Payload()[a], 0,
                                             ((BufferOperation) layer).Payload()[a].Length);
                                         break;

@@ -60,15 +60,15 @@ namespace App.ResinZipExport
                                 // layer of any other kind produces an empty entry.
                                 switch (layer.Kind())
                                 {
-                                    case LayerKind.Byte:
+                                    case LayerKind.Model:
                                         es.Write(((ByteOperation)layer).Data()[0], 0, ((ByteOperation)layer).Data()[0].Length);
                                         break;
 
-                                    case LayerKind.Pair:
+                                    case LayerKind.ModelAndSupport:
                                         es.Write(((PairOperation)layer).FirstData()[0], 0, ((PairOperation)layer).FirstData()[0].Length);
                                         break;
 
-                                    case LayerKind.Buffer:
+                                    case LayerKind.Support:
                                         es.Write(((BufferOperation) layer).Payload()[0], 0,
                                             ((BufferOperation) layer).Payload()[0].Length);
                                         break;

@@ -87,7 +87,7 @@ namespace FilamentUsage.Base
             Reset();
             weightFactors.Add(FilamentType.Material, header.PrintingProfile.Weight);
             // The header supplies the divisor that turns raw extrusion counts into scaled units.
-            amountScale = header.bZYKEVWpg50();
+            amountScale = header.GetTravelSpeed();
             foreach (FilamentType item in GetFilamentTypes())
             {
                 extrudedAmounts.Add(item, 0.0);

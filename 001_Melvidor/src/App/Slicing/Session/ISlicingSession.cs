@@ -140,7 +140,10 @@ namespace App.Slicing.Session
 			set;
 		}
 
-		SupportStructures.Generation.SupportGenerator GetSupportGenerator();
+		SupportStructures.Generation.SupportGenerator DataManager
+		{
+			get;
+		}
 
 		List<Meshing.Primitives.CylinderMesh> HollowHoles
 		{
@@ -154,7 +157,10 @@ namespace App.Slicing.Session
 			set;
 		}
 
-		SupportGeneration.SupportManager GetProjectMetadata();
+		SupportGeneration.SupportManager ResinSupports
+		{
+			get;
+		}
 
 		Validation.Models.PrintFile ZCode
 		{
@@ -258,6 +264,23 @@ namespace App.Slicing.Session
 		ProgressTracking.ProgressTask GetValidationReport();
 
 		void SetValidationReport(ProgressTracking.ProgressTask value);
+
+		/// <summary>
+		/// Set when a loaded Z-code names a printer model the catalog does not hold.
+		/// </summary>
+		void SetUnknownPrinter(bool value);
+
+		bool AreMaterialSettingsVisible
+		{
+			get;
+			set;
+		}
+
+		bool IsTaskCanceled
+		{
+			get;
+			set;
+		}
 
 		bool GetIsExportReady();
 

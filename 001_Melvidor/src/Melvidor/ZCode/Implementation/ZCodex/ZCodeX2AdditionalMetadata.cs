@@ -6,7 +6,7 @@ namespace Melvidor.ZCode.Implementation.ZCodex
     /// <summary>
     /// Section that stores layers, material usages and pauses as one JSON document.
     /// </summary>
-    public class ZCodeX2AdditionalMetadata : j2LEAoPdFZYPra0JsSf.IChunk
+    public class ZCodeX2AdditionalMetadata : Chunks.IChunk
     {
         private readonly string _name;
 

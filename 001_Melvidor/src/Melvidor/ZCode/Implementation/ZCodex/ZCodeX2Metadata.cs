@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Melvidor.Printers.Enums;
-using ZCodeCore;
+using PrintHeaders;
 
 #endregion
 

@@ -128,7 +128,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                 return null;
             }
 
-            return TabState.GetSliceSession().Start(dw, parameters, HandleException);
+            return TabState.GetSliceSession().RunWorkerAsync(dw, parameters, HandleException);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         {
             if (!TabState.GetIsInitialized())
             {
-                TabState.GetSliceSession().StartNew(dw, parameters, HandleException);
+                TabState.GetSliceSession().StartBackgroundJob(dw, parameters, HandleException);
             }
         }
 
@@ -475,7 +475,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         /// </summary>
         protected bool GenerateResinZCodexImages(Func<byte[], int, byte[][]> imageFormatConverter = null)
         {
-            var pOptions = ParallelQueryExtensions.CreateParallelOptions(TabState.GetArchive().GetGlobalCancellationToken(SolviTecTasks.GenerateResinZCodexImages).Token);
+            var pOptions = ParallelQueryExtensions.CreateParallelOptions(TabState.GetArchive().CreateTokenSource(SolviTecTasks.GenerateResinZCodexImages).Token);
 
             try
             {
@@ -505,7 +505,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                     // Each thread handles a different subset of the layers.
                     for (int j = i; j < TabState.ResinLayers.Length; j += partsCount)
                     {
-                        if (TabState.GetArchive().WasCanceled(SolviTecTasks.GenerateResinZCodexImages))
+                        if (TabState.GetArchive().IsCancelled(SolviTecTasks.GenerateResinZCodexImages))
                         {
                             break;
                         }
@@ -550,7 +550,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
             {
                 // Runs on success, failure and cancellation, so the task is always stopped and the
                 // flag reset.
-                TabState.GetArchive().StopTask(SolviTecTasks.GenerateResinZCodexImages);
+                TabState.GetArchive().Resume(SolviTecTasks.GenerateResinZCodexImages);
                 ResinImagesAreGenerated.OnNext(false);
             }
         }
@@ -640,7 +640,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         /// </summary>
         public void StopGenerateResinZCodexImages()
         {
-            TabState.GetArchive().CancelIfPossible(SolviTecTasks.GenerateResinZCodexImages);
+            TabState.GetArchive().Stop(SolviTecTasks.GenerateResinZCodexImages);
         }
 
         /// <summary>

@@ -139,7 +139,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public bool Save(string saveOptions)
         {
-            var savePath = TabState.FilePath;
+            var savePath = TabState.GetSettingsFilePath();
             // If the tab has no saved location, or its folder has been removed, the user is asked
             // for a path instead. The existence of the file itself is not checked.
             if (!Directory.Exists(Path.GetDirectoryName(savePath)))
@@ -425,7 +425,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             // return false.
             if (TabState.IsZProject) return null;
 
-            var path = TabState.FilePath;
+            var path = TabState.GetSettingsFilePath();
             var filePicker = ServiceProvider.GetRequiredService<IProjectCommands>();
 
             JsProxyAsync.InvokeOnMainThread(() => path = filePicker.SaveProjectPicker(path));
@@ -438,7 +438,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public string GetZCodeSavePath(string extension, bool json = false)
         {
-            var path = TabState.FilePath;
+            var path = TabState.GetSettingsFilePath();
             var filePicker = ServiceProvider.GetRequiredService<IProjectCommands>();
 
             JsProxyAsync.InvokeOnMainThread(() => path = filePicker.ResolveProjectName(extension, path));
@@ -493,7 +493,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public object GetTabName()
         {
-            return JsonConvert.SerializeObject(Path.GetFileNameWithoutExtension(TabState.FilePath));
+            return JsonConvert.SerializeObject(Path.GetFileNameWithoutExtension(TabState.GetSettingsFilePath()));
         }
         protected abstract void SaveZCode(object sender, DoWorkEventArgs dw);
 
@@ -567,7 +567,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 if (fileService.LastError == null &&
                     !TabState.Task.HasTask(SolviTecTasks.ZProjFile))
                 {
-                    TabState.FilePath = path;
+                    TabState.GetSettingsFilePath() = path;
                     TabState.UnsavedChanges = false;
                     JsProxyAsync.SetTabTitleEdited(false);
                     JsProxyAsync.SetTabTitleAsync(Path.GetFileName(path));

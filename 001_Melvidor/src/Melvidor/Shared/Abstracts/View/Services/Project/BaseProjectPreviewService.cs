@@ -622,7 +622,7 @@ public abstract class BaseProjectPreviewService : BaseService
             ShowModel(Strings.AngularController_Progress_, vertices, triangles, modelColor);
             mColor = PathColorPalette.GetOutlineColor(ContourType.SupportContour, false);
             string sColor = PathColorPalette.ColorToString(mColor ?? PathColorPalette.SecondaryColor);
-            foreach (SupportGeneratorBase manualSupport in TabState.GetProjectMetadata().Supports)
+            foreach (SupportGeneratorBase manualSupport in TabState.ResinSupports.Supports)
             {
                 List<Point3> points = manualSupport.Points;
                 if (Math.Abs(scaleX - 1.0) > 0.001 || Math.Abs(scaleY - 1.0) > 0.001 ||
@@ -654,7 +654,7 @@ public abstract class BaseProjectPreviewService : BaseService
                 ShowSupports(Strings.AngularController_Progress_, points, manualSupport.TriangleIndices, supportModel);
             }
 
-            foreach (SupportSpec manualSupportBlend in TabState.GetProjectMetadata().Blends)
+            foreach (SupportSpec manualSupportBlend in TabState.ResinSupports.Blends)
             {
                 Extruder blend = new Extruder();
                 MeshData2 model = blend.SweepAlongPath(manualSupportBlend);

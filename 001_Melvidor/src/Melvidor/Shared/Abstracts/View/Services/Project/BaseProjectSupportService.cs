@@ -243,7 +243,7 @@ public abstract class BaseProjectSupportService : BaseService
                        "This process may take a while. In the meantime, you can rotate your model or view its supports");
         try
         {
-            IsSupportGenerated = TabState.ResinSupports.PrepareSupportData(modelsToPrepare, PrepareSupportDataProgressResin, TabState.CancellationTaskManager.GetToken(SolviTecTasks.SupportServicePrepareSupportData));
+            IsSupportGenerated = TabState.ResinSupports.PrepareSupportData(modelsToPrepare, PrepareSupportDataProgressResin, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServicePrepareSupportData));
         }
         catch (OperationCanceledException)
         {
@@ -256,7 +256,7 @@ public abstract class BaseProjectSupportService : BaseService
     /// </summary>
     protected void PrepareSupportStrategyFdm()
     {
-        var token = TabState.CancellationTaskManager.GetToken(SolviTecTasks.SupportServicePrepareSupportData).Token;
+        var token = TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServicePrepareSupportData).Token;
         try
         {
             var previousProgress = -1;
@@ -349,7 +349,7 @@ public abstract class BaseProjectSupportService : BaseService
     {
         // Cancels the token given to both prepare strategies, which catch the resulting
         // OperationCanceledException.
-        TabState.CancellationTaskManager.AbortTasks(SolviTecTasks.SupportServicePrepareSupportData);
+        TabState.GetArchive().Stop(SolviTecTasks.SupportServicePrepareSupportData);
     }
 
     #endregion
@@ -495,11 +495,11 @@ public abstract class BaseProjectSupportService : BaseService
             }
             supports = TabState.ResinSupports.AutomaticSupport(modelsIds, angle, supportFromPlate,
                 pillarDensity, ballSize, tipDepth, tipSize, tipLength, pillarSize, branchSize, numberBottomTips,
-                tipLengthDown, useTrees, presetId, TabState.Printer.GetPathPrinter(), AutomaticSupportProgress, TabState.CancellationTaskManager.GetToken(SolviTecTasks.SupportServiceAutomaticSupport));
+                tipLengthDown, useTrees, presetId, TabState.Printer.GetPathPrinter(), AutomaticSupportProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceAutomaticSupport));
         }
         else
         {
-            var token = TabState.CancellationTaskManager.GetToken(SolviTecTasks.SupportServiceAutomaticSupport).Token;
+            var token = TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceAutomaticSupport).Token;
             // fdm calculation
             var fdmSupports = TabState.DataManager.AutomaticSupport(angle, TabState.Settings.SupportPyramid, TabState.Settings.AntiWarpingRing, AutomaticSupportProgress, token, supportFromPlate);
             // A null result from FDM generation falls through as null supports and takes the
@@ -565,7 +565,7 @@ public abstract class BaseProjectSupportService : BaseService
     public void StopGenerateSupport()
     {
         // Cancels the token passed to both automatic generators.
-        TabState.CancellationTaskManager.AbortTasks(SolviTecTasks.SupportServiceAutomaticSupport);
+        TabState.GetArchive().Stop(SolviTecTasks.SupportServiceAutomaticSupport);
     }
 
     #endregion
@@ -623,7 +623,7 @@ public abstract class BaseProjectSupportService : BaseService
             else
             {
                 // FDM updates that return null are left out of the result.
-                var support = TabState.DataManager.UpdateSupport(gs[i], size, supportOffset, TabState.CancellationTaskManager.GetToken(SolviTecTasks.SupportServiceResize));
+                var support = TabState.DataManager.UpdateSupport(gs[i], size, supportOffset, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceResize));
                 if (support != null)
                 {
                     // Each updated FDM support is re-extruded into a mesh one at a time, unlike
@@ -924,7 +924,7 @@ public abstract class BaseProjectSupportService : BaseService
         }
         else
         {
-            var token = TabState.CancellationTaskManager.GetToken(SolviTecTasks.SupportServiceAddSupportStructure).Token;
+            var token = TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceAddSupportStructure).Token;
             try
             {
                 // The FDM path uses only the first clicked point. The callback notifies the UI
@@ -1051,7 +1051,7 @@ public abstract class BaseProjectSupportService : BaseService
     public void StopAddSupport()
     {
         // Cancels the token used by the FDM add path, which reports failure on cancel.
-        TabState.CancellationTaskManager.AbortTasks(SolviTecTasks.SupportServiceAddSupportStructure);
+        TabState.GetArchive().Stop(SolviTecTasks.SupportServiceAddSupportStructure);
     }
 
     #endregion
