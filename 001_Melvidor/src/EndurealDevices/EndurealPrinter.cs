@@ -37,7 +37,7 @@ namespace EndurealDevices
         /// The waste-tower flag in the configuration decides which job generator is created, and it
         /// is read on each call.
         /// </summary>
-        public override SettingsGenerator CreatePartsOptimizer(IDeviceControls controls,
+        public override SettingsGenerator CreateSettingsGenerator(IDeviceControls controls,
             Configuration configuration)
         {
             if (configuration.ES_WasteTowerEnable)
@@ -50,14 +50,14 @@ namespace EndurealDevices
         public override ProfileVersionTracker GetFirmware() => _versionTracker;
         public override PrintSettings CurrentSettings() => new EndurealPrintingSettings();
         public override bool IsCalibrated() => _calibrationShouldPr;
-        public override bool HasResin() => true;
+        public override bool HasSupportMode() => true;
         public override ZCodeType ZCodeType => ZCodeType.ZCodeX2;
         
         /// <summary>
         /// The second head is offset 390 in X and 290 in Y, in the same units as the platform size.
         /// </summary>
-        public override double? SecondaryOffsetX() => 390;
-        public override double? SecondaryOffsetY() => 290;
+        public override double? DualPlatformWidth => 390;
+        public override double? SecondaryOffsetY => 290;
         
         /// <summary>
         /// Builds the waste-tower area used for cost estimates, in units 10,000,000 times the
@@ -66,7 +66,7 @@ namespace EndurealDevices
         /// size 10, enlarge 1 gives X from 194 to 206 (1,940,000,000 to 2,060,000,000), and Y from
         /// 300 to 307.
         /// </summary>
-        public override Polygon2 CalculatePageWithWasteTowerForCostCalculation(Configuration configuration)
+        public override Polygon2 GetPlatformSizeLabelData(Configuration configuration)
         {
             var wasteTowerXStart = configuration.ES_WasteTowerSizeX/2f + configuration.RB_RG_Enlarge;
             var xStart = (configuration.ES_WasteTowerCenterX - wasteTowerXStart)*10_000_000;

@@ -16,6 +16,14 @@ namespace FirmwareVersions
         protected Version BaseVersion;
         protected List<Version> Versions;
 
+        /// <summary>
+        /// Trackers that name no base version start from 0.0, so only the versions they collect
+        /// count.
+        /// </summary>
+        protected ProfileVersionTracker() : this(new Version())
+        {
+        }
+
         protected ProfileVersionTracker(Version version)
         {
             Versions = new List<Version>();

@@ -90,10 +90,10 @@ namespace Inkspire2Devices
         /// </summary>
         public override FrameInfo ResinExposure() => new()
         {
-            sizex = BuildPlatform().X, sizey = BuildPlatform().Y, sizez = BuildPlatform().Z, mirror = false,
+            PlatformWidth = BuildPlatform().X, PlatformDepth = BuildPlatform().Y, PlatformHeight = BuildPlatform().Z, IsRotated = false,
             Width = ResinResolution().Width, Height = ResinResolution().Height
         };
-        public override SettingsGenerator PrinterPrintable(IDeviceControls controls, Melvidor.Configuration.Configuration Config) => new Inkspire2Session(controls, Config);
+        public override SettingsGenerator CreateSettingsGenerator(IDeviceControls controls, Melvidor.Configuration.Configuration Config) => new Inkspire2Session(controls, Config);
         private readonly Localization.StringTable _stringTable = new DefaultStringTable();
         public override Localization.StringTable Encoder() => _stringTable;
         private readonly bool _isLegacy = true;

@@ -4,7 +4,7 @@ using PrintLayout;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using FirmwareVersions;
-using iwfwS1bDDiHASLeEeXZ;
+using PrinterState;
 using Localization;
 using LongGeometry;
 using mwJZYZg4ElLcsKPj0r6;
@@ -26,7 +26,7 @@ namespace M300Dual
     /// Dual-extruder printer description that can be toggled between dual and single profile
     /// through IToggleable.
     /// </summary>
-    public class M300DualPrinter : PrinterBase, IToggleable
+    public class M300DualPrinter : PrinterBase, ISwitchable
     {
         private Guid id;
 
@@ -247,7 +247,7 @@ namespace M300Dual
             return false;
         }
 
-        public override Polygon2 GetWasteTowerZone(Melvidor.Configuration.Configuration configuration)
+        public override Polygon2 GetPlatformSizeLabelData(Melvidor.Configuration.Configuration configuration)
         {
             // Half the tower width plus the enlargement margin gives the distance from the centre
             // to each side of the reserved zone.

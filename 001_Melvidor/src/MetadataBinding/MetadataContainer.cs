@@ -44,8 +44,8 @@ namespace MetadataBinding
                     SetMetadata(new ZCodeMetadata());
                     break;
                 case ZCodeType.ZCodeX2:
-                case ZCodeType.ZCodeX2_H:
-                case ZCodeType.ZCodeX2_HT:
+                case ZCodeType.Zcs3d:
+                case ZCodeType.AmCoe:
                     SetMetadata(new ZCodeX2Metadata());
                     break;
             }

@@ -706,8 +706,9 @@ namespace SliceData
 
 		/// <summary>
 		/// The Z-code file's own values live in the 40 reserved bytes at the end of the block, so
-		/// they are written and read with it: the command count at 0, the print time in seconds at 4
-		/// and the start-offset flag at 8.
+		/// they are written and read with it: the command count at 0, the print time in seconds at 4,
+		/// the start-offset flag at 8, the minimum firmware version (major, minor, patch) at 9 to 11,
+		/// and the material and support usage (thousandths) at 12 and 16.
 		/// </summary>
 		public int GetCommandCount()
 		{
@@ -732,6 +733,56 @@ namespace SliceData
 		public bool HasStartOffset()
 		{
 			return padding[8] != 0;
+		}
+
+		public byte GetMinFirmwareMajor()
+		{
+			return padding[9];
+		}
+
+		public void SetMinFirmwareMajor(byte value)
+		{
+			padding[9] = value;
+		}
+
+		public byte GetMinFirmwareMinor()
+		{
+			return padding[10];
+		}
+
+		public void SetMinFirmwareMinor(byte value)
+		{
+			padding[10] = value;
+		}
+
+		public byte GetMinFirmwarePatch()
+		{
+			return padding[11];
+		}
+
+		public void SetMinFirmwarePatch(byte value)
+		{
+			padding[11] = value;
+		}
+
+		public int GetMaterialUsage()
+		{
+			return BitConverter.ToInt32(padding, 12);
+		}
+
+		public void SetMaterialUsage(int value)
+		{
+			BitConverter.GetBytes(value).CopyTo(padding, 12);
+		}
+
+		public int GetSupportUsage()
+		{
+			return BitConverter.ToInt32(padding, 16);
+		}
+
+		public void SetSupportUsage(int value)
+		{
+			BitConverter.GetBytes(value).CopyTo(padding, 16);
 		}
 	}
 }

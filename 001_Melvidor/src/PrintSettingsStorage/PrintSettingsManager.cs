@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using Melvidor.Printers.JsonSerializationClasses;
-using Melvidor.Utilities;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Materials;

@@ -3,7 +3,7 @@ using PrintLayout;
 using DefaultStrings;
 using Devices.Controls;
 using FirmwareVersions;
-using iwfwS1bDDiHASLeEeXZ;
+using PrinterState;
 using Localization;
 using mwJZYZg4ElLcsKPj0r6;
 using PrinterSettingsContexts;

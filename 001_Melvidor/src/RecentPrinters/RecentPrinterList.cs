@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PrinterCatalog;
-using Slicing;
+using SliceExport;
 
 namespace RecentPrinters
 {
@@ -63,7 +63,7 @@ namespace RecentPrinters
             return _persistPrintersIps.Where(pId => printers.Any(p => p.Id.ToString() == pId)).ToList();
         }
 
-        public void Add(string printerIp)
+        public void AddRecent(string printerIp)
         {
             // Removing the entry first moves a known printer to the front without duplicating it.
             if(_persistPrintersIps.Contains(printerIp))

@@ -26,6 +26,13 @@ namespace RecordStreams
             this._connectors = records;
         }
         
+        /// <summary>
+        /// An empty collection, for reading a stored one into.
+        /// </summary>
+        public RecordCollection() : this(new List<IBinaryPacked>())
+        {
+        }
+
         public RecordCollection(IList<IBinaryPacked> Connectors)
         {
             SetRecords(Connectors);

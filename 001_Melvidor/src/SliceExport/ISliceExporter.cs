@@ -6,6 +6,6 @@ namespace SliceExport
 		/// Builds the slice list from the given profile.
 		/// </summary>
 		System.Collections.Generic.List<string> ExtractSlices(PrinterCatalog.ProfileSourceBase profile);
-		void Export(string path);
+		void AddRecent(string printerIp);
 	}
 }

@@ -4,6 +4,7 @@ using System;
 using System.Buffers;
 using System.Linq;
 using ByteTransforms;
+using PixelValues;
 using ELcJaEoqKCc3ESQC2ZE;
 using PixelBuffers;
 using Operations;
@@ -42,21 +43,21 @@ namespace SliceRendering {
         static Byte[][] RenderImages(this LayerRecord layer, Boolean supportsOnly, ResinConfiguration configuration, PrinterBase printer, ArrayPool<PixelValue> pool, PixelCanvas canvas, IByteTransform transform, Func<Byte[], Int32, Byte[][]> imageSplitter) {
             // Ratio of exposure width to the member, then divided by 10000000.0, to turn contour
             // coordinates into pixels. The same applies to Y on the next line.
-            Double xScaleX = printer.ResinExposure().Width / printer.ResinExposure().fB2WAwVYL3 / 10000000.0;
-            Double xScaleY = printer.ResinExposure().Height / printer.ResinExposure().IO6WtJuRtT / 10000000.0;
+            Double xScaleX = printer.ResinExposure().Width / printer.ResinExposure().PlatformWidth / 10000000.0;
+            Double xScaleY = printer.ResinExposure().Height / printer.ResinExposure().PlatformDepth / 10000000.0;
             PolygonDrawer xDrawer = new PolygonDrawer(pool);
             PolygonDrawer xCutoutDrawer = new PolygonDrawer(pool);
             // With this flag set, contour X maps to the horizontal axis mirrored as Width - x, and
             // Y is used as is. Otherwise the axes are swapped and both are mirrored against Width
             // and Height.
-            if (printer.ResinExposure().DSyWlB7KXB) {
+            if (printer.ResinExposure().IsRotated) {
                 foreach (ContourLayer xContour in layer.Contours) {
                     if (!supportsOnly || xContour.Type() != ItemKind.ContourKind.Model) {
                         PolygonDrawer xScan = xContour.Type() == ItemKind.ContourKind.Cutout ? xCutoutDrawer : xDrawer;
                         foreach (Polygon2 xPolygon in xContour) {
-                            xScan.kViKxacO3iC(printer.ResinExposure().Width - xPolygon[0].X * xScaleX, xPolygon[0].Y * xScaleY);
+                            xScan.MoveTo(printer.ResinExposure().Width - xPolygon[0].X * xScaleX, xPolygon[0].Y * xScaleY);
                             for (Int32 xIndex = 1; xIndex < xPolygon.Count; ++xIndex) {
-                                xScan.JORKx5aSgI5(printer.ResinExposure().Width - xPolygon[xIndex].X * xScaleX, xPolygon[xIndex].Y * xScaleY);
+                                xScan.LineTo(printer.ResinExposure().Width - xPolygon[xIndex].X * xScaleX, xPolygon[xIndex].Y * xScaleY);
                             }
                         }
                     }
@@ -67,9 +68,9 @@ namespace SliceRendering {
                     if (!supportsOnly || xContour.Type() != ItemKind.ContourKind.Model) {
                         PolygonDrawer xScan = xContour.Type() == ItemKind.ContourKind.Cutout ? xCutoutDrawer : xDrawer;
                         foreach (Polygon2 xPolygon in xContour) {
-                            xScan.kViKxacO3iC(printer.ResinExposure().Width - xPolygon[0].Y * xScaleX, printer.ResinExposure().Height - xPolygon[0].X * xScaleY);
+                            xScan.MoveTo(printer.ResinExposure().Width - xPolygon[0].Y * xScaleX, printer.ResinExposure().Height - xPolygon[0].X * xScaleY);
                             for (Int32 xIndex = 1; xIndex < xPolygon.Count; ++xIndex) {
-                                xScan.JORKx5aSgI5(printer.ResinExposure().Width - xPolygon[xIndex].Y * xScaleX, printer.ResinExposure().Height - xPolygon[xIndex].X * xScaleY);
+                                xScan.LineTo(printer.ResinExposure().Width - xPolygon[xIndex].Y * xScaleX, printer.ResinExposure().Height - xPolygon[xIndex].X * xScaleY);
                             }
                         }
                     }
@@ -80,15 +81,15 @@ namespace SliceRendering {
             if (layer.Contours.Any()) {
                 FillOptions xRasterizer = new FillOptions();
                 PolygonFiller xAliasing = new PolygonFiller();
-                xAliasing.WiOKbtXCkg8(canvas, xDrawer, xRasterizer, 255, false);
-                xDrawer.LFRKxcFsmQx();
+                xAliasing.Fill(canvas, xDrawer, xRasterizer, 255, false);
+                xDrawer.Reset();
             }
             Byte[] xPixels = canvas.GetPixels();
             Int32 xStride = canvas.GetStride();
             // The corrections swap under the same flag as the axis mapping, so each correction
             // still acts on the part's own X or Y.
-            Int32 xHorizontal = printer.ResinExposure().DSyWlB7KXB ? configuration.YCorrection : configuration.XCorrection;
-            Int32 xVertical = printer.ResinExposure().DSyWlB7KXB ? configuration.XCorrection : configuration.YCorrection;
+            Int32 xHorizontal = printer.ResinExposure().IsRotated ? configuration.YCorrection : configuration.XCorrection;
+            Int32 xVertical = printer.ResinExposure().IsRotated ? configuration.XCorrection : configuration.YCorrection;
             // Negative values shrink the part (erode) and positive values grow it (dilate). When
             // both are zero no copy is made.
             if (xHorizontal != 0 || xVertical != 0) {
@@ -125,11 +126,11 @@ namespace SliceRendering {
             }
             // Cutouts are filled only if any were drawn. The last argument is true here, unlike
             // the model fill, and this runs after thresholding.
-            if (xCutoutDrawer.HqgKxOmAcBg != 0) {
+            if (xCutoutDrawer.EdgeCount != 0) {
                 FillOptions xRasterizer = new FillOptions();
                 PolygonFiller xAliasing = new PolygonFiller();
-                xAliasing.WiOKbtXCkg8(canvas, xCutoutDrawer, xRasterizer, 255, true);
-                xCutoutDrawer.LFRKxcFsmQx();
+                xAliasing.Fill(canvas, xCutoutDrawer, xRasterizer, 255, true);
+                xCutoutDrawer.Reset();
             }
             // Without a splitter, one transformed full-size image is returned. The splitter
             // receives the anti-aliasing level, or 1 when anti-aliasing is off.

@@ -20,6 +20,10 @@ namespace TextMetadata
             _name = name;
         }
 
+        public TextResource()
+        {
+        }
+
         public TextResource(string name)
         {
 

@@ -149,7 +149,7 @@ namespace ZCodeExport
                 if (string.IsNullOrWhiteSpace(tabState.GetResinReportJson()
                         .MaterialId))
                 {
-                    tabState.GetResinReportJson().MaterialId = Configuration.Instance
+                    tabState.GetResinReportJson().MaterialId = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance
                         .Elements.FirstOrDefault(pm =>
                             string.Equals(pm.Name, tabState.Printer.Model.Replace("Melvidor", string.Empty),
                                 StringComparison.OrdinalIgnoreCase))
@@ -175,7 +175,7 @@ namespace ZCodeExport
                     internalHeader = archive.GetItem2222(resinHeader).ResinMetadata;
                 }
 
-                var printingProfile = Configuration.Instance.Elements.FirstOrDefault(
+                var printingProfile = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance.Elements.FirstOrDefault(
                         pm => string.Equals(pm.Name, tabState.Printer.Model.Replace("Melvidor", string.Empty),
                             StringComparison.OrdinalIgnoreCase))
                     ?.Elements.FirstOrDefault(m => m.Id == tabState.GetResinReportJson().MaterialId);
@@ -244,7 +244,7 @@ namespace ZCodeExport
 
             if (string.IsNullOrWhiteSpace(tabState.GetReportJson().MaterialId))
             {
-                tabState.GetReportJson().MaterialId = Configuration.Instance.Elements.FirstOrDefault(pm =>
+                tabState.GetReportJson().MaterialId = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance.Elements.FirstOrDefault(pm =>
                         string.Equals(pm.Name, tabState.Printer.Model.Replace("Melvidor", string.Empty),
                             StringComparison.OrdinalIgnoreCase))
                     ?.Elements.FirstOrDefault(m => m.Name == tabState.GetReportJson().MaterialType)?.Id;
@@ -258,7 +258,7 @@ namespace ZCodeExport
             // restored from the report.
             LoadFilamentCommands(archive, tabState, tabState.Settings.PrintingProfile, zcHeader);
 
-            if (tabState.Printer is SolubleSupportPrinter printerModel)
+            if (tabState.Printer is pRdsq1gbo8v3bcEuFCM.ISwitchable printerModel)
             {
                 printerModel.SetEnabled(tabState.Settings.SolubleSupportEnabled());
             }
@@ -338,7 +338,7 @@ namespace ZCodeExport
                             SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                             MinFirmwareVersion =
                                 $"{session.ZCode.Header.GetMinFirmwareMajor()}.{session.ZCode.Header.GetMinFirmwareMinor()}.{session.ZCode.Header.GetMinFirmwarePatch()}",
-                            PrinterModelEnumId = session.ZCode.Header.GetPrinterModel(),
+                            PrinterModelEnumId = session.ZCode.Header.GetHardwareVersion(),
                             PrinterName = session.Printer.Model,
                             PrintTime = session.ZCode.Header.GetPrintTime(),
                             Materials = GetMaterials(session),
@@ -361,7 +361,7 @@ namespace ZCodeExport
                             SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                             MinFirmwareVersion =
                                 $"{zCode.Header.GetMinFirmwareMajor()}.{zCode.Header.GetMinFirmwareMinor()}.{zCode.Header.GetMinFirmwarePatch()}",
-                            PrinterModelEnumId = zCode.Header.GetPrinterModel(),
+                            PrinterModelEnumId = zCode.Header.GetHardwareVersion(),
                             PrinterName = session.Printer.Model,
                             PrintTime = zCode.Header.GetPrintTime(),
                             Materials = GetMaterialsX2(session),
@@ -371,7 +371,7 @@ namespace ZCodeExport
                             CommandCount = zCode.GetLayers().Count,
                             NozzleDiameter = session.Settings.Configuration.NozzleDiameter,
                             LayerThickness = float.Parse(session.Settings.LayerThickness.Name.Split(' ')[0], CultureInfo.InvariantCulture),
-                            TotalLayersCount = zCode.GetLayers().Where(c => c.get_Version() == 16)
+                            TotalLayersCount = zCode.GetLayers().Where(c => c.Version == 16)
                                 .ToList().Count,
                             Timestamp = GetTimestamp()
                         };
@@ -452,7 +452,7 @@ namespace ZCodeExport
                 var extruder1Intenalid = int.Parse(session.Settings.PrintingProfile.Id.Split('_')[0]);
                 materials.Add(new Material
                 {
-                    ExtruderType = session.Printer.Encoder().GetExtruderType(0),
+                    ExtruderType = session.Printer.Encoder()[0],
                     Id = extruder1Intenalid > 100 ? 128 : extruder1Intenalid,
                     Name = extruder1Intenalid > 100 ? "CUSTOMER" : session.Settings.PrintingProfile.Name.ToUpper().Split('_')[0],
                     Usage = session.ZCode.Header.GetMaterialUsage(),
@@ -466,7 +466,7 @@ namespace ZCodeExport
                     materials.Add(
                         new Material
                         {
-                            ExtruderType = session.Printer.Encoder().GetExtruderType(1),
+                            ExtruderType = session.Printer.Encoder()[1],
                             Id = extruder1Intenalid > 100 ? 127 : extruder2Intenalid,
                             Name = extruder1Intenalid > 100 ? "CUSTOMER" : session.Settings.SupportMaterials[extruder2Intenalid],
                             Usage = session.ZCode.Header.GetSupportUsage(),
@@ -481,7 +481,7 @@ namespace ZCodeExport
             {
                 new Material
                 {
-                    ExtruderType = session.Printer.Encoder().GetExtruderType(0),
+                    ExtruderType = session.Printer.Encoder()[0],
                     Id = int.Parse(session.Settings.PrintingProfile.Id),
                     Name = int.Parse(session.Settings.PrintingProfile.Id.Split('_')[0]) > 100
                         ? "CUSTOMER"
@@ -504,7 +504,7 @@ namespace ZCodeExport
                 var extruder1Intenalid = int.Parse(session.Settings.PrintingProfile.Id.Split('_')[0]);
                 materials.Add(new MaterialX2
                 {
-                    ExtruderType = session.Printer.Encoder().GetExtruderType(0),
+                    ExtruderType = session.Printer.Encoder()[0],
                     Id = extruder1Intenalid > 100 ? 128 : extruder1Intenalid,
                     Name = extruder1Intenalid > 100 ? "CUSTOMER" : session.Settings.PrintingProfile.Name.ToUpper().Split('_')[0],
                     Usage = session.ZCode.Header.GetMaterialUsage(),
@@ -517,7 +517,7 @@ namespace ZCodeExport
                     materials.Add(
                         new MaterialX2
                         {
-                            ExtruderType = session.Printer.Encoder().GetExtruderType(1),
+                            ExtruderType = session.Printer.Encoder()[1],
                             Id = extruder1Intenalid > 100 ? 127 : extruder2Intenalid,
                             Name = extruder1Intenalid > 100 ? "CUSTOMER" : session.Settings.SupportMaterials[extruder2Intenalid],
                             Usage = session.ZCode.Header.GetSupportUsage(),
@@ -533,7 +533,7 @@ namespace ZCodeExport
             {
                 new MaterialX2
                 {
-                    ExtruderType = session.Printer.Encoder().GetExtruderType(0),
+                    ExtruderType = session.Printer.Encoder()[0],
                     Id = int.Parse(session.Settings.PrintingProfile.Id),
                     Name = int.Parse(session.Settings.PrintingProfile.Id.Split('_')[0]) > 100
                         ? "CUSTOMER"
@@ -566,16 +566,16 @@ namespace ZCodeExport
             }
             else
             {
-                var bBox = session.GetResinProfile().GetBoundingBox();
-                bBox.get_Min().Z = 0;
+                var bBox = session.GetResinProfile().GetBounds();
+                bBox.Min.Z = 0;
                 return new PrintBoundingBox
                 {
-                    MinX = (long)(bBox.get_Min().X * 1000),
-                    MinY = (long)(bBox.get_Min().Y * 1000),
-                    MinZ = (long)(bBox.get_Min().Z * 1000),
-                    MaxX = (long)(bBox.get_Max().X * 1000),
-                    MaxY = (long)(bBox.get_Max().Y * 1000),
-                    MaxZ = (long)(bBox.get_Max().Z * 1000)
+                    MinX = (long)(bBox.Min.X * 1000),
+                    MinY = (long)(bBox.Min.Y * 1000),
+                    MinZ = (long)(bBox.Min.Z * 1000),
+                    MaxX = (long)(bBox.Max.X * 1000),
+                    MaxY = (long)(bBox.Max.Y * 1000),
+                    MaxZ = (long)(bBox.Max.Z * 1000)
                 };
             }
         }
@@ -591,7 +591,7 @@ namespace ZCodeExport
             {
                 return session.GetPauses() ?? pauses.ToArray();
             }
-            foreach (var layerNumber in session.GetResinProfile().GetPauseLayers())
+            foreach (var layerNumber in session.GetResinProfile().GetPausedLayerList())
             {
                 var progress = session.GetResinProfile().GetLayers().FirstOrDefault(l =>
                     l.GetLayerIndex() == layerNumber);
@@ -615,7 +615,7 @@ namespace ZCodeExport
         /// version 11 record is not a FilamentUsageMessage.
         /// </summary>
         private static MaterialUsage[] GetMaterialUsages(ISlicingSession session) => session.ZCode.GetLayers()
-            .Where(c => c.get_Version() == 11).Cast<FilamentUsageMessage>().ToList().ConvertAll(progress =>
+            .Where(c => c.Version == 11).Cast<FilamentUsageMessage>().ToList().ConvertAll(progress =>
                 new MaterialUsage
                 {
                     Percentage = progress.Progress,
@@ -625,7 +625,7 @@ namespace ZCodeExport
                 }).ToArray();
 
         private static MaterialUsageX2[] GetMaterialUsagesX2(ISlicingSession session) => session.ZCode.GetLayers()
-            .Where(c => c.get_Version() == 11).Cast<FilamentUsageMessage>().ToList().ConvertAll(progress =>
+            .Where(c => c.Version == 11).Cast<FilamentUsageMessage>().ToList().ConvertAll(progress =>
                 new MaterialUsageX2
                 {
                     Percentage = progress.Progress,
@@ -727,7 +727,7 @@ namespace ZCodeExport
                         new MaterialX2
                         {
                             Id = additional > 100 ? 7 : additional,
-                            ExtruderType = session.Printer.Encoder().GetExtruderType(0),
+                            ExtruderType = session.Printer.Encoder()[0],
                             Name = additional > 100 ? "CUSTOMER" : session.Settings.PrintingProfile.Name.ToUpper(),
                             ShortName = additional > 100 ? "CUSTOMER" : session.Settings.PrintingProfile.ShortName.ToUpper(),
                             Usage = (int)Math.Ceiling(session.GetResinProfile().GetLayers().Last().GetFilamentSettings().First().Value
@@ -810,7 +810,7 @@ namespace ZCodeExport
             foreach (var layerImage in layerImages)
                 archive.AddItem(layerImage);
 
-            archive.AddItem(new LayerBundle(session.ResinLayers, session.GetResinProfile().GetPauseLayers()));
+            archive.AddItem(new LayerBundle(session.ResinLayers, session.GetResinProfile().GetPausedLayerList()));
 
             if (session.GetThumbnail() != null)
             {
@@ -855,7 +855,7 @@ namespace ZCodeExport
                     {
                         new Material
                         {
-                            ExtruderType = session.Printer.Encoder().GetExtruderType(0),
+                            ExtruderType = session.Printer.Encoder()[0],
                             Name = additional > 100 ? "CUSTOMER" : session.Settings.PrintingProfile.Name.ToUpper()
                         }
                     }
@@ -938,7 +938,7 @@ namespace ZCodeExport
             }
 
             var resinInternalMetadata = new ResinMetadataJson(metadataResinData);
-            var forceAdditionalSmoothingFooter = new LayerBundle(session.ResinLayers, session.GetResinProfile().GetPauseLayers());
+            var forceAdditionalSmoothingFooter = new LayerBundle(session.ResinLayers, session.GetResinProfile().GetPausedLayerList());
             var externalSettingsJson = new TextResource(JsonConvert.SerializeObject(session.GetResinReportJson()));
 
             archive.AddItem(headerToSave);
@@ -987,7 +987,7 @@ namespace ZCodeExport
                 .Select(byte.Parse).ToArray() ?? new byte[3];
 
             var documentHeader = new DocumentHeader();
-            documentHeader.SetPrinterModel(header.GetMetadata().PrinterModelEnumId);
+            documentHeader.SetHardwareVersion(header.GetMetadata().PrinterModelEnumId);
             documentHeader.SetCommandCount(header.GetMetadata().CommandCount);
             documentHeader.SetPrintTime(header.GetMetadata().PrintTime);
             documentHeader.PrintingProfile = printingProfile;
@@ -1012,7 +1012,7 @@ namespace ZCodeExport
             {
                 archive.GetItem2222(mmu);
                 var slcPrinterModel = EstimatorFactory.Create(
-                    HardwareVersionExtensions.ToPrinterModel(zcp.Header.GetPrinterModel()));
+                    HardwareVersionExtensions.ToPrinterModel(zcp.Header.GetHardwareVersion()));
 
                 var slcCommander = new PrintFile(slcPrinterModel)
                 {

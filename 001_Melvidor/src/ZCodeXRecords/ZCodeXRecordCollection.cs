@@ -10,6 +10,7 @@ namespace ZCodeXRecords
     public class ZCodeXRecordCollection : RecordCollection
     {
         public override string Name => "JSBSPL.bin";
+        public ZCodeXRecordCollection() { }
         public ZCodeXRecordCollection(IList<IBinaryPacked> Connectors) : base(Connectors) { }
     }
 }

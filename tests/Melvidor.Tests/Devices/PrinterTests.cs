@@ -67,7 +67,7 @@ namespace Melvidor.Tests.Devices
             var updates = new List<string>();
             var connection = new PrinterConnection((type, message) => updates.Add(type + " " + message));
 
-            var status = new StatusCommand(Status.printerStatus, Status.serialNumber, Status.storageBytesFree);
+            var status = new StatusCommand(Melvidor.Wifi.Enums.Status.printerStatus, Melvidor.Wifi.Enums.Status.serialNumber, Melvidor.Wifi.Enums.Status.storageBytesFree);
             var version = new VersionCommand();
             Assert.True(connection.Connect("127.0.0.1", "M200P0042"));
             Assert.True(connection.SendCommands("M200P0042", status, version));

@@ -4,7 +4,7 @@ using System.Text;
 using PrintLayout;
 using Melvidor.Configuration;
 using Melvidor.Printers.Enums;
-using iwfwS1bDDiHASLeEeXZ;
+using PrinterState;
 using FirmwareVersions;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Printers.Implementation.Printers.M200Plus;
@@ -173,7 +173,7 @@ namespace App.M200Plus
             }
         }
 
-        public override SettingsGenerator CreateSettingsGenerator(IDeviceControls controls, Configuration configuration)
+        public override SettingsGenerator CreateSettingsGenerator(IDeviceControls controls, Melvidor.Configuration.Configuration configuration)
         {
             return new M200PlusSetupSettings(controls, configuration);
         }

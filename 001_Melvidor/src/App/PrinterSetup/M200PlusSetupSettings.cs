@@ -11,6 +11,6 @@ namespace App.PrinterSetup
         /// Always reports disabled, so setup generation is never offered for this model.
         /// </summary>
         public override bool IsEnabled() { return false; }
-        public M200PlusSetupSettings(IDeviceControls controls, Configuration configuration) : base(controls, configuration) { }
+        public M200PlusSetupSettings(IDeviceControls controls, Melvidor.Configuration.Configuration configuration) : base(controls, configuration) { }
     }
 }

@@ -248,17 +248,17 @@ namespace Printing.Plates
 namespace Rendering.Frames
 {
     /// <summary>
-    /// A resin printer's exposure frame: the platform size it covers (sizex, sizey, sizez), the
-    /// image size in pixels, and whether the image is mirrored. A default FrameInfo is all zero.
+    /// A resin printer's exposure frame: the platform size it covers, the image size in pixels,
+    /// and whether the image is rotated against the platform. A default FrameInfo is all zero.
     /// </summary>
     public struct FrameInfo
     {
-        public double sizex;
-        public double sizey;
-        public double sizez;
+        public double PlatformWidth;
+        public double PlatformDepth;
+        public double PlatformHeight;
         public int Width;
         public int Height;
-        public bool mirror;
+        public bool IsRotated;
     }
 }
 namespace Printing.Primitives

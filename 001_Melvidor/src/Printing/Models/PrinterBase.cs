@@ -54,9 +54,9 @@ namespace Printing.Models
             protected set => id = value;
         }
 
-        public virtual string FormatVolume => BuildPlatform().X + "x" + BuildPlatform().Y + "x" + BuildPlatform().Z;
+        public virtual string FormatVolume() => BuildPlatform().X + "x" + BuildPlatform().Y + "x" + BuildPlatform().Z;
 
-        public string BuildVolume => FormatVolume;
+        public string BuildVolume => FormatVolume();
 
         public virtual string NozzleDiameter => "0";
 
@@ -143,7 +143,7 @@ namespace Printing.Models
                 Z = BuildPlatform().Z
             };
         }
-        public virtual bool HasSupportMode => true;
+        public virtual bool HasSupportMode() => true;
         #endregion
 
         #region IRESIN
@@ -173,11 +173,11 @@ namespace Printing.Models
         
         public override DeviceKind GetPrinterSettings() => DeviceKind.NEW_ARCH;
 
-        public virtual bool SupportsWifi => false;
+        public virtual bool SupportsWifi() => false;
 
-        public virtual bool HasExtendedFeatures => false;
+        public virtual bool HasExtendedFeatures() => false;
 
-        public virtual bool CanPrint => true;
+        public virtual bool CanPrint() => true;
         
         /// <summary>
         /// Subclasses that don't override the resin and legacy members get these zeroed, disabled
@@ -193,12 +193,12 @@ namespace Printing.Models
             
             platformHeight = new FrameInfo()
             {
-                sizex = 0,
-                sizey = 0,
-                sizez = 0,
+                PlatformWidth = 0,
+                PlatformDepth = 0,
+                PlatformHeight = 0,
                 Width = 0,
                 Height = 0,
-                mirror = false
+                IsRotated = false
             };
 
             unitsData = new PrinterFlags()

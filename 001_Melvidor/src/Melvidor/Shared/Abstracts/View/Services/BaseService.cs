@@ -500,7 +500,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                     // Each part has its own pool and canvas, because both are reused from layer to
                     // layer.
                     var bufferPool = ArrayPool<PixelValue>.Create();
-                    var canvas = new PixelCanvas(TabState.Printer.GetResolution().Width, TabState.Printer.GetResolution().Height, 8);
+                    var canvas = new PixelCanvas(TabState.Printer.ResinResolution().Width, TabState.Printer.ResinResolution().Height, 8);
 
                     // Each thread handles a different subset of the layers.
                     for (int j = i; j < TabState.ResinLayers.Length; j += partsCount)
@@ -564,13 +564,13 @@ namespace Melvidor.Shared.Abstracts.View.Services
             if (TabState.ZCode != null)
             {
                 var zCode = TabState.ZCode;
-                var weights = PrinterProfileFactory.CreateProfile(zCode.Header.ExtruderCode()).Calculate(zCode, TabState.ZCode.Header.GetLayerHeight());
+                var weights = PrinterProfileFactory.CreateProfile(zCode.Header.GetHardwareVersion()).Calculate(zCode, TabState.ZCode.Header.HasStartOffset());
 
                 // Scaled by 1000 and truncated, so 12.3456 becomes 12345.
-                zCode.Header.SetModelWeight((int)(weights[FilamentType.Material].GetCoefficient1() * 1000));
-                zCode.Header.SetSupportWeight(weights.TryGetValue(FilamentType.Support, out FilamentProfile supportResult) ? (int)(supportResult.GetCoefficient1() * 1000) : 0);
+                zCode.Header.SetMaterialUsage((int)(weights[FilamentType.Material].GetCoefficient1() * 1000));
+                zCode.Header.SetSupportUsage(weights.TryGetValue(FilamentType.Support, out FilamentProfile supportResult) ? (int)(supportResult.GetCoefficient1() * 1000) : 0);
 
-                TabState.GetResinProfile().Convert(ref zCode);
+                TabState.GetResinProfile().MovePauseCommands(ref zCode);
             }
         }
 
@@ -590,12 +590,12 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
             TabState.ZCode.AddProgressChanged(PrepareZCodeProgress);
 
-            // ZCodeX uses zip storage. ZCode, BCode and GCode use binary zip. Any other type
+            // ZCodeX uses zip storage. ZCodeX2, Zcs3d and AmCoe use binary zip. Any other type
             // throws.
             SerializableStore writer = TabState.Printer.ZCodeType switch
             {
                 ZCodeType.ZCodeX => new ZipFileStorage(),
-                ZCodeType.ZCode or ZCodeType.BCode or ZCodeType.GCode => new BinaryZipFileStorage(),
+                ZCodeType.ZCodeX2 or ZCodeType.Zcs3d or ZCodeType.AmCoe => new BinaryZipFileStorage(),
                 _ => throw new ArgumentOutOfRangeException()
             };
 

@@ -567,7 +567,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 if (fileService.LastError == null &&
                     !TabState.Task.HasTask(SolviTecTasks.ZProjFile))
                 {
-                    TabState.GetSettingsFilePath() = path;
+                    TabState.SetSettingsFilePath(path);
                     TabState.UnsavedChanges = false;
                     JsProxyAsync.SetTabTitleEdited(false);
                     JsProxyAsync.SetTabTitleAsync(Path.GetFileName(path));
