@@ -216,7 +216,7 @@ namespace Slicing7
 
             ContourPrinter[] lg = new ContourPrinter[this.sourceModelSlice.Count];
             int nTime = controllers[0].GetActiveExtruder();
-            IEnumerable<SettingsGenerator.SettingStep> scanlist = new List<SettingsGenerator.SettingStep> { SettingsGenerator.SettingStep.Margin };
+            IEnumerable<SettingStep> scanlist = new List<SettingStep> { SettingStep.Margin };
 
             // Spiral mode is allowed only for a single-region model with no supports, no infill,
             // no holes and no cooling tower; any of these turns it off for the whole print.
