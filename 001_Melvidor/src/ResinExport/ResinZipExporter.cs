@@ -1,6 +1,6 @@
 namespace ResinExport
 {
-    using efBhrsPoUylk8EP6gTy;
+    using ResinExport;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -21,7 +21,7 @@ namespace ResinExport
     using LayerFormat;
     using StringResources;
     using Bootstrap;
-    using LQtwsOFZ9nPEBUb7IFM;
+    using ModelDisplay;
 
     /// <summary>
     /// Writes a print job as one zip archive: a layer image entry per operation, two entries copied
@@ -118,20 +118,20 @@ namespace ResinExport
             using StreamWriter streamWriter = new StreamWriter(stream);
             streamWriter.WriteLine(StringTable.GetMessage(92344) + fileName + StringTable.GetMessage(92368));
             streamWriter.WriteLine(StringTable.GetMessage(92378) + printer.Model);
-            // The last entry returned by IHBKXMfhce2 is used. An empty list throws here, and so
-            // does an empty map in UkCKoHjSFSm on the lines that follow, because First has nothing
+            // The last layer of the display info is used. An empty list throws here, and so
+            // does an empty filament map on the lines that follow, because First has nothing
             // to return.
-            streamWriter.WriteLine(StringTable.GetMessage(92408) + modelDisplayInfo.IHBKXMfhce2()[modelDisplayInfo.IHBKXMfhce2().Count - 1].V03Ko5Fb6Jd().ToString(StringTable.GetMessage(92452)));
-            streamWriter.WriteLine(StringTable.GetMessage(92464) + modelDisplayInfo.IHBKXMfhce2()[modelDisplayInfo.IHBKXMfhce2().Count - 1].UkCKoHjSFSm().First<KeyValuePair<FilamentType, FilamentProfile>>().Value.GetCoefficient3().ToString(StringTable.GetMessage(92452)));
+            streamWriter.WriteLine(StringTable.GetMessage(92408) + modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFeedRate().ToString(StringTable.GetMessage(92452)));
+            streamWriter.WriteLine(StringTable.GetMessage(92464) + modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFilamentSettings().First<KeyValuePair<FilamentType, FilamentProfile>>().Value.GetCoefficient3().ToString(StringTable.GetMessage(92452)));
             streamWriter.WriteLine(StringTable.GetMessage(92484));
-            streamWriter.WriteLine(StringTable.GetMessage(92514) + modelDisplayInfo.IHBKXMfhce2()[modelDisplayInfo.IHBKXMfhce2().Count - 1].UkCKoHjSFSm().First<KeyValuePair<FilamentType, FilamentProfile>>().Value.GetCoefficient2().ToString(StringTable.GetMessage(92452)));
+            streamWriter.WriteLine(StringTable.GetMessage(92514) + modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFilamentSettings().First<KeyValuePair<FilamentType, FilamentProfile>>().Value.GetCoefficient2().ToString(StringTable.GetMessage(92452)));
             streamWriter.WriteLine(StringTable.GetMessage(92534));
             streamWriter.WriteLine(StringTable.GetMessage(92560) + configuration.SliceThickness.ToString(StringTable.GetMessage(92590)));
             streamWriter.WriteLine(StringTable.GetMessage(92608) + printer.ResinExposure().Width.ToString());
             streamWriter.WriteLine(StringTable.GetMessage(92638) + printer.ResinExposure().Height.ToString());
-            streamWriter.WriteLine(StringTable.GetMessage(92668) + printer.ResinExposure().fB2WAwVYL3.ToString(StringTable.GetMessage(92452)));
-            streamWriter.WriteLine(StringTable.GetMessage(92692) + printer.ResinExposure().IO6WtJuRtT.ToString(StringTable.GetMessage(92452)));
-            streamWriter.WriteLine(StringTable.GetMessage(92716) + printer.ResinExposure().DI8WZVPPwX.ToString(StringTable.GetMessage(92452)));
+            streamWriter.WriteLine(StringTable.GetMessage(92668) + printer.ResinExposure().PlatformWidth.ToString(StringTable.GetMessage(92452)));
+            streamWriter.WriteLine(StringTable.GetMessage(92692) + printer.ResinExposure().PlatformDepth.ToString(StringTable.GetMessage(92452)));
+            streamWriter.WriteLine(StringTable.GetMessage(92716) + printer.ResinExposure().PlatformHeight.ToString(StringTable.GetMessage(92452)));
             streamWriter.WriteLine(StringTable.GetMessage(92740));
             // These times are kept in milliseconds and divided as integers, so fractions of a
             // second are dropped. For example, 2500 ms is written as 2.
@@ -213,7 +213,7 @@ namespace ResinExport
             StreamWriter streamWriter6 = streamWriter;
             DefaultInterpolatedStringHandler interpolatedStringHandler1 = new DefaultInterpolatedStringHandler(9, 1);
             interpolatedStringHandler1.AppendLiteral(StringTable.GetMessage(87300));
-            interpolatedStringHandler1.AppendFormatted<double>(printer.ResinExposure().DI8WZVPPwX, StringTable.GetMessage(92452));
+            interpolatedStringHandler1.AppendFormatted<double>(printer.ResinExposure().PlatformHeight, StringTable.GetMessage(92452));
             interpolatedStringHandler1.AppendLiteral(StringTable.GetMessage(93822));
             streamWriter6.WriteLine(interpolatedStringHandler1.ToStringAndClear());
             streamWriter.WriteLine(StringTable.GetMessage(93836));

@@ -1,6 +1,6 @@
-using efBhrsPoUylk8EP6gTy;
+using ResinExport;
 using Operations;
-using LQtwsOFZ9nPEBUb7IFM;
+using ModelDisplay;
 using PairCommands;
 using ByteCommands;
 using BufferCommands;
@@ -120,8 +120,8 @@ namespace ResinExport2
             streamWriter.WriteLine("[General]");
             // Display size is the pixel count divided by a per-axis exposure factor. Integer
             // operands truncate the result.
-            streamWriter.WriteLine($"DisplaySizeX_mm={printer.ResinExposure().Width / printer.ResinExposure().fB2WAwVYL3}");
-            streamWriter.WriteLine($"DisplaySizeY_mm={printer.ResinExposure().Height / printer.ResinExposure().IO6WtJuRtT}");
+            streamWriter.WriteLine($"DisplaySizeX_mm={printer.ResinExposure().Width / printer.ResinExposure().PlatformWidth}");
+            streamWriter.WriteLine($"DisplaySizeY_mm={printer.ResinExposure().Height / printer.ResinExposure().PlatformDepth}");
             streamWriter.WriteLine($"ResolutionX=" + printer.ResinExposure().Width);
             streamWriter.WriteLine($"ResolutionY=" + printer.ResinExposure().Height);
             streamWriter.WriteLine($"SliceHeight_mm={resinConfiguration.SliceThickness}");
@@ -144,9 +144,9 @@ namespace ResinExport2
             // below and the number of PNG entries.
             streamWriter.WriteLine("NumberOfLayers=" + m_ResinLayersBitmaps.Count.ToString());
             streamWriter.WriteLine("RelativeMotion=true");
-            streamWriter.WriteLine($"PrintImageScale={printer.ResinExposure().fB2WAwVYL3}");
-            streamWriter.WriteLine($"ImageOffsetX={printer.ResinExposure().IO6WtJuRtT}");
-            streamWriter.WriteLine($"PrintImageRatio={printer.ResinExposure().DI8WZVPPwX}");
+            streamWriter.WriteLine($"PrintImageScale={printer.ResinExposure().PlatformWidth}");
+            streamWriter.WriteLine($"ImageOffsetX={printer.ResinExposure().PlatformDepth}");
+            streamWriter.WriteLine($"PrintImageRatio={printer.ResinExposure().PlatformHeight}");
             streamWriter.WriteLine("PrintImageMirror=0");
             streamWriter.WriteLine("OffTimeIsDefault=true");
             streamWriter.WriteLine("UsePosDepSliceThickness=false");

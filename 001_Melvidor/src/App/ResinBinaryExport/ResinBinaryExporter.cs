@@ -5,12 +5,12 @@ using Operations;
 using Melvidor.Configuration;
 using Melvidor.ZCode.Implementation.Calculators;
 using Printing.Models;
-using LQtwsOFZ9nPEBUb7IFM;
+using ModelDisplay;
 using StringResources;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
-using efBhrsPoUylk8EP6gTy;
+using ResinExport;
 using LayerFormat;
 using LayerSerialization;
 using ByteCommands;
@@ -134,9 +134,9 @@ namespace App.ResinBinaryExport
 
                         bw.Write(318570521u); // Magic number 0x12FD0019
                         bw.Write(2u); // File version
-                        bw.Write((float)printer.ResinExposure().ResolutionX); // Resolution X
-                        bw.Write((float)printer.ResinExposure().ResolutionY); // Resolution Y
-                        bw.Write((float)printer.ResinExposure().ResolutionZ); // Resolution Z
+                        bw.Write((float)printer.ResinExposure().PlatformWidth); // Resolution X
+                        bw.Write((float)printer.ResinExposure().PlatformDepth); // Resolution Y
+                        bw.Write((float)printer.ResinExposure().PlatformHeight); // Resolution Z
 
                         bw.Write(new byte[12]); // Reserved
 
@@ -163,7 +163,7 @@ namespace App.ResinBinaryExport
                         // The last estimate in the list supplies the print time and, further down,
                         // the resin coefficients. An empty estimate list throws, and the exporter
                         // then returns false.
-                        bw.Write((int)modelDisplayInfo.Estimates()[modelDisplayInfo.Estimates().Count-1].PrintTime()); // Print Time
+                        bw.Write((int)modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count-1].GetFeedRate()); // Print Time
                         bw.Write(1);
 
                             bw.Write(176 + previewSmallImage.Length + previewLargeImage.Length); // Print Parameters Offset
@@ -201,8 +201,8 @@ namespace App.ResinBinaryExport
                         bw.Write((float)resinConfiguration.ZLiftFeedRate); // Lift Speed Top
                         bw.Write((float)resinConfiguration.ZLiftRetractRate); // Retract Speed
 
-                        bw.Write((float)(modelDisplayInfo.Estimates()[modelDisplayInfo.Estimates().Count - 1].FilamentProfiles().First().Value.GetCoefficient3())); // Resin density - Used to calculate material used
-                        bw.Write((float)(modelDisplayInfo.Estimates()[modelDisplayInfo.Estimates().Count - 1].FilamentProfiles().First().Value.GetCoefficient2())); // Resin cost - Used to calculate cost of building model
+                        bw.Write((float)(modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFilamentSettings().First().Value.GetCoefficient3())); // Resin density - Used to calculate material used
+                        bw.Write((float)(modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFilamentSettings().First().Value.GetCoefficient2())); // Resin cost - Used to calculate cost of building model
                         bw.Write((float)(0.0)); // Volume
 
                         bw.Write((float)(resinConfiguration.LayerBlankingTime/1000f)); // Layer off time

@@ -4,12 +4,12 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using Operations;
-using LQtwsOFZ9nPEBUb7IFM;
+using ModelDisplay;
 using StringResources;
 using Printing.Models;
 using Melvidor.Configuration;
 using Melvidor.ZCode.Implementation.Calculators;
-using efBhrsPoUylk8EP6gTy;
+using ResinExport;
 using LayerFormat;
 using LayerSerialization;
 using ByteCommands;
@@ -98,7 +98,7 @@ namespace App.ResinZipExport
                                 // exporter then returns false.
                                 sw.WriteLine(
                                     StringTable.GetMessage(91870) +
-                                    modelDisplayInfo.Estimates()[modelDisplayInfo.Estimates().Count - 1].FilamentProfiles().First().Value.GetCoefficient3()
+                                    modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFilamentSettings().First().Value.GetCoefficient3()
                                         .ToString(StringTable.GetMessage(91772)));
                                 sw.WriteLine(StringTable.GetMessage(91904));
                                 sw.WriteLine(StringTable.GetMessage(91930) + resinLayersBitmaps.Count.ToString());
