@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Melvidor.Data;
-using ATuB2v4KiJc8v2D4Vf1;
+using ProgressStreams;
 using System.Xml.Serialization;
 using System.Xml;
 using System.IO;
@@ -70,9 +70,9 @@ namespace ModelImport
             s.CopyTo(ms);
             ms.Position = 0;
             ProgressStream progressStream = new ProgressStream(ms);
-            progressStream.CancellationToken = CancelToken;
+            progressStream.SetCancellationSource(CancelToken);
             ProgressStream stream = progressStream;
-            stream.ProgressChanged += OnProgressChanged;
+            stream.AddProgressChanged(OnProgressChanged);
 
             var reader = XmlReader.Create(ms);
 

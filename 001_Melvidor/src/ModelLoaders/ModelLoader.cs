@@ -109,7 +109,7 @@ namespace ModelLoaders
 			{
 				{
 					StringTable.GetMessage(7182).ToLower(),
-					() => new TMmemc42WErtTbtZB2l.StlAutoImporter()
+					() => new StlAutoImport.StlAutoImporter()
 				}
 				,
 				{

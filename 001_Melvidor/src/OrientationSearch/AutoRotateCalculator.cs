@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using aKjimmK5tOKYqv7Haye;
+using SurfaceSampling;
 using HullGeometry;
 using ParallelLinqExtensions;
 using Rendering.Frames;
@@ -94,10 +94,10 @@ namespace OrientationSearch
             cancellationToken.ThrowIfCancellationRequested();
             // Candidates skipped for not fitting the platform stay null and are filtered out here.
             // Index 0 (Point3.Down) is always scored, so First() never sees an empty sequence.
-            var orientationMinQuery = orientations.Where(o => o != null).OrderBy(o => o.gr8D2midfB()).ThenByDescending(o => o.Bottom).ThenBy(o => o.GetMixed()).ThenBy(o => o.T8UDsow936()).First().GetDirection();
-            var orientationMinQuery2 = orientations.Where(o => o != null).OrderBy(o => o.T8UDsow936()).ThenBy(o => o.gr8D2midfB()).ThenByDescending(o => o.Bottom).ThenBy(o => o.GetMixed()).First().GetDirection();
-            var orientationMaxQuery = orientations.Where(o => o != null).OrderByDescending(o => o.Bottom).ThenBy(o => o.gr8D2midfB()).ThenBy(o => o.GetMixed()).ThenBy(o => o.T8UDsow936()).First().GetDirection();
-            var orientationMinQuery3 = orientations.Where(o => o != null).OrderBy(o => 3 * o.GetMixed() + o.gr8D2midfB()).ThenByDescending(o => o.Bottom).ThenBy(o => o.T8UDsow936()).First().GetDirection();
+            var orientationMinQuery = orientations.Where(o => o != null).OrderBy(o => o.GetSupportArea()).ThenByDescending(o => o.Bottom).ThenBy(o => o.GetMixed()).ThenBy(o => o.GetSupportVolume()).First().GetDirection();
+            var orientationMinQuery2 = orientations.Where(o => o != null).OrderBy(o => o.GetSupportVolume()).ThenBy(o => o.GetSupportArea()).ThenByDescending(o => o.Bottom).ThenBy(o => o.GetMixed()).First().GetDirection();
+            var orientationMaxQuery = orientations.Where(o => o != null).OrderByDescending(o => o.Bottom).ThenBy(o => o.GetSupportArea()).ThenBy(o => o.GetMixed()).ThenBy(o => o.GetSupportVolume()).First().GetDirection();
+            var orientationMinQuery3 = orientations.Where(o => o != null).OrderBy(o => 3 * o.GetMixed() + o.GetSupportArea()).ThenByDescending(o => o.Bottom).ThenBy(o => o.GetSupportVolume()).First().GetDirection();
             cancellationToken.ThrowIfCancellationRequested();
             return new AutoRotateResult
             {
@@ -108,9 +108,9 @@ namespace OrientationSearch
             };
         }
 
-        private List<UctbeSKkurkxkK7Fer8> GetMesh(Model3 model)
+        private List<Face> GetMesh(Model3 model)
         {
-            UctbeSKkurkxkK7Fer8[] mesh = new UctbeSKkurkxkK7Fer8[model.Triangles.Count];
+            Face[] mesh = new Face[model.Triangles.Count];
             // Triangles are independent, so each worker writes only its own slot. No cancellation
             // token is passed here, so this step cannot be cancelled.
             Parallel.For(0, model.Triangles.Count, ParallelQueryExtensions.CreateParallelOptions(default(CancellationToken)), i =>
@@ -118,12 +118,12 @@ namespace OrientationSearch
                 Point3 p1 = model.Vertices[model.Triangles[i].V1];
                 Point3 p2 = model.Vertices[model.Triangles[i].V2];
                 Point3 p3 = model.Vertices[model.Triangles[i].V3];
-                mesh[i] = new UctbeSKkurkxkK7Fer8(new List<Point3>() { p1, p2, p3 }, Point3.TriangleNormal(p1, p2, p3), Point3.TriangleArea(p1, p2, p3), i);
+                mesh[i] = new Face(new List<Point3>() { p1, p2, p3 }, Point3.TriangleNormal(p1, p2, p3), Point3.TriangleArea(p1, p2, p3), i);
             });
             return mesh.ToList();
         }
 
-        private List<SurfaceSample> GenerateOrientFromMesh(List<UctbeSKkurkxkK7Fer8> mesh, int topN)
+        private List<SurfaceSample> GenerateOrientFromMesh(List<Face> mesh, int topN)
         {
             // Normals are rounded to 4 decimals so nearly parallel faces group together. The areas
             // in each group are summed, and the topN largest flat regions become candidate
@@ -200,7 +200,7 @@ namespace OrientationSearch
             return ret;
         }
 
-        private HullMesh Project(List<UctbeSKkurkxkK7Fer8> mesh, Point3 direction)
+        private HullMesh Project(List<Face> mesh, Point3 direction)
         {
             Point3 c;
             double d;
@@ -297,7 +297,7 @@ namespace OrientationSearch
             return projection.GetSecondPoint().X - projection.GetFirstPoint().X <= platformSize.X && projection.GetSecondPoint().Y - projection.GetFirstPoint().Y <= platformSize.Y && projection.GetSecondPoint().Z - projection.GetFirstPoint().Z <= platformSize.Z;
         }
 
-        private Orientation CalculateOrientation(List<UctbeSKkurkxkK7Fer8> mesh, Point3 direction, HullMesh projection, int angle, bool isResin)
+        private Orientation CalculateOrientation(List<Face> mesh, Point3 direction, HullMesh projection, int angle, bool isResin)
         {
             // Faces whose normal lies within `angle` degrees of the opposite direction count as
             // overhangs. For non-resin models, faces within 0.25 of the lowest point are left out

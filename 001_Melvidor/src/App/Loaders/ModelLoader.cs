@@ -20,9 +20,11 @@ namespace App.Loaders
 			ReportProgress(stream.Position, stream.Length);
 			int newProgress;
 
-			var header = ReadASCII(stream, 10);
+			var header = ReadASCII(stream, 12);
 			var VALID_FORMAT_HEADER = new string[] { "solid ZModel" };
 			var VALID_FORMAT_HEADER_2 = "solid MiniZBasic";
+			if (!VALID_FORMAT_HEADER.Contains(header))
+				header += ReadASCII(stream, VALID_FORMAT_HEADER_2.Length - header.Length);
 			if (!VALID_FORMAT_HEADER.Contains(header) && !header.Equals(VALID_FORMAT_HEADER_2))
 				throw new Exception();
 
