@@ -531,7 +531,7 @@ namespace MeshRepair
 
             // Loops are ordered with the largest QwFallWF2D first. FirstBoundaryLoop and
             // FillHoles(skipFirst) depend on this order.
-            SetBoundaryLoops(BoundaryLoops().OrderByDescending((Geometry6.RouteSegment h) => h.QwFallWF2D()).ToList());
+            SetBoundaryLoops(BoundaryLoops().OrderByDescending((Geometry6.RouteSegment h) => h.GetLength()).ToList());
             reportProgress.Invoke(100);
         }
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using AutoArrangement;
 using PackingGeometry;
 using Printing.Models;
@@ -179,7 +181,7 @@ public class ModelArranger : IAutoArranger
                 int actualY = 0;
 
                 // Size of the packed block, used to centre it.
-                foreach (PlacedRect r in defaultRectBin.rects)
+                foreach (PlacedRect r in defaultRectBin.PlacedRects)
                 {
                     actualX = Math.Max(actualX, r.X + r.Width);
                     actualY = Math.Max(actualY, r.Y + r.Height);
@@ -189,7 +191,7 @@ public class ModelArranger : IAutoArranger
                 double yOverflowDivided = (yTableBounds - actualY) / 2;
                 double minimumOffset = (this.spacingBetweenModels + this.exclusionZoneRadius) / 2d;
 
-                foreach (PlacedRect r in defaultRectBin.rects)
+                foreach (PlacedRect r in defaultRectBin.PlacedRects)
                 {
                     Model3 m = (Model3)r.Tag;
                     // Each model is shifted by half the spare room plus half of spacing + margin.

@@ -27,7 +27,7 @@ namespace ShapeExtrusion
 
         public ShapeExtruder(IList<Model3> models, Action<int> onUpdate, CancellationToken cancellationToken) {
             _counterProgress = -1;
-            var parallelOptions = cancellationToken.CreateParallelOptions();
+            var parallelOptions = ParallelQueryExtensions.CreateParallelOptions(cancellationToken);
             _triangles = [];
             foreach (var model in models)
             {
@@ -58,7 +58,7 @@ namespace ShapeExtrusion
             var locker = new object();
             int counterProgress = 0;
 
-            var parallelOptions = _cancellationToken.CreateParallelOptions();
+            var parallelOptions = ParallelQueryExtensions.CreateParallelOptions(_cancellationToken);
             Parallel.ForEach(shapesJson, parallelOptions, (shapeJson, state, shapeIndex) =>
             {
                 var vertices = new List<Point>();

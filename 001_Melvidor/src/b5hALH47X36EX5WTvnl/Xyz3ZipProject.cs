@@ -33,7 +33,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 		// array needs no locking.
 		Parallel.For(0, GetProfileSettings().Models.Count, i =>
 		{
-			models[i] = GetProfileSettings().Models[i].GetTransformedModel(loadMaterial: true, loadColor: true, loadAuxiliary: true);
+			models[i] = GetProfileSettings().Models[i].GetTransformedModel(true, true, true);
 		});
 		GetStore().SetValue<Model3[]>(StringTable.GetMessage(36082), models, null);
 		GetStore().SetValue<ResinPrintSettingsToJson>("PS", PrintSettingsManager.ToResinSettingsJson(GetProfileSettings().Settings), null);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melvidor.Data;
 
 namespace y17USmKCHxjZKqC0wW2;

@@ -108,15 +108,15 @@ namespace App.Storage
                 try
                 {
                     using (var stream = new MemoryStream(_dataCollection[typeName]))
-                    using (var dataStream = new EjokLh4aFovLVXmZ8yt.ProgressStream(stream))
+                    using (var dataStream = new ProgressStreams.ProgressStream(stream))
                     {
                         var length = dataStream.Length;
-                        dataStream.AddHandlerForProgressChanged((sender, args) =>
+                        dataStream.AddProgressChanged((sender, args) =>
                         {
                             ReportProgress(args.ProgressPercentage, length);
                             if (_cancellationTokenSource != null && _cancellationTokenSource.IsCancellationRequested)
                             {
-                                ((EjokLh4aFovLVXmZ8yt.ProgressStream)sender).Close();
+                                ((ProgressStreams.ProgressStream)sender).Close();
                             }
                         });
 
@@ -184,16 +184,16 @@ namespace App.Storage
             try
             {
                 using (var stream = new FileStream(_filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
-                using (var dataStream = new EjokLh4aFovLVXmZ8yt.ProgressStream(stream))
+                using (var dataStream = new ProgressStreams.ProgressStream(stream))
                 using (var cryptoStream = new GZipStream(dataStream, CompressionMode.Decompress))
                 {
                     var length = stream.Length;
-                    dataStream.AddHandlerForProgressChanged((sender, args) =>
+                    dataStream.AddProgressChanged((sender, args) =>
                     {
                         ReportProgress(args.ProgressPercentage, length);
                         if (_cancellationTokenSource != null && _cancellationTokenSource.IsCancellationRequested)
                         {
-                            ((EjokLh4aFovLVXmZ8yt.ProgressStream)sender).Close();
+                            ((ProgressStreams.ProgressStream)sender).Close();
                         }
                     });
 

@@ -12,89 +12,65 @@ namespace App.Resin.Profiles
     /// </summary>
     public class FullResinProfile : IResinFileFormats
     {
-        public ICollection<string> PrimaryFormatNames
+        public ICollection<string> PrimaryFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                    StringTable.GetMessage(38572),
-                    StringTable.GetMessage(7182),
-                    StringTable.GetMessage(38588),
-                    StringTable.GetMessage(38600),
-                    StringTable.GetMessage(38612),
-                    StringTable.GetMessage(38624)
-                };
-            }
+                StringTable.GetMessage(38572),
+                StringTable.GetMessage(7182),
+                StringTable.GetMessage(38588),
+                StringTable.GetMessage(38600),
+                StringTable.GetMessage(38612),
+                StringTable.GetMessage(38624)
+            };
         }
-        public ICollection<string> SecondaryFormatNames
+        public ICollection<string> SecondaryFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(7248)
-                };
-            }
+            StringTable.GetMessage(7248)
+            };
         }
-        public ICollection<string> ExcludedFormatNames
+        public ICollection<string> ExcludedFormatNames()
         {
-            get
-            {
-                return new List<string>();
-            }
+            return new List<string>();
         }
-        public ICollection<string> ExtraFormatNames
+        public ICollection<string> AdditionalFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(38636)
-                };
-            }
+            StringTable.GetMessage(38636)
+            };
         }
-        public ICollection<string> PrimaryAndSecondaryFormatNames
+        public ICollection<string> PrimaryAndSecondaryFormatNames()
         {
-            get
-            {
-                // Union drops repeats and keeps first-seen order, so names found in both lists
-                // appear once, primary names first.
-                return PrimaryFormatNames.Union(SecondaryFormatNames).ToList();
-            }
+            // Union drops repeats and keeps first-seen order, so names found in both lists
+            // appear once, primary names first.
+            return PrimaryFormatNames().Union(SecondaryFormatNames()).ToList();
         }
-        public ICollection<string> AllFormatNames
+        public ICollection<string> AllFormatNames()
         {
-            get
-            {
-                // Excluded names are part of this union, so with a non-empty excluded list they
-                // would count among all formats here.
-                return PrimaryFormatNames.Union(SecondaryFormatNames).Union(ExcludedFormatNames).Union(ExtraFormatNames).ToList();
-            }
+            // Excluded names are part of this union, so with a non-empty excluded list they
+            // would count among all formats here.
+            return PrimaryFormatNames().Union(SecondaryFormatNames()).Union(ExcludedFormatNames()).Union(AdditionalFormatNames()).ToList();
         }
 
-        public ICollection<string> LegacyFormatNames
+        public ICollection<string> LegacyFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                    StringTable.GetMessage(38652)
-                };
-            }
+                StringTable.GetMessage(38652)
+            };
         }
-        public ICollection<ResinFileFormat> ResinFileFormats
+        public ICollection<ResinFileFormat> ResinFileFormats()
         {
-            get
+            // This profile lists five enum formats, while LimitedResinProfile lists none.
+            return new List<ResinFileFormat>
             {
-                // This profile lists five enum formats, while LimitedResinProfile lists none.
-                return new List<ResinFileFormat>
-                {
-                    ResinFileFormat.Cws,ResinFileFormat.Zip,
-                    ResinFileFormat.Photon,ResinFileFormat.Sl1,
-                    ResinFileFormat.Cbddlp
-                };
-            }
+                ResinFileFormat.Cws,ResinFileFormat.Zip,
+                ResinFileFormat.Photon,ResinFileFormat.Sl1,
+                ResinFileFormat.Cbddlp
+            };
         }
     }
 }

@@ -12,85 +12,61 @@ namespace App.Resin.Profiles
     /// </summary>
     public class LimitedResinProfile : IResinFileFormats
     {
-        public ICollection<string> PrimaryFormatNames
+        public ICollection<string> PrimaryFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(7182),
-                StringTable.GetMessage(38588),
-                StringTable.GetMessage(38600),
-                StringTable.GetMessage(38612),
-                StringTable.GetMessage(38624)
-                };
-            }
+            StringTable.GetMessage(7182),
+            StringTable.GetMessage(38588),
+            StringTable.GetMessage(38600),
+            StringTable.GetMessage(38612),
+            StringTable.GetMessage(38624)
+            };
         }
 
-        public ICollection<string> SecondaryFormatNames
+        public ICollection<string> SecondaryFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(38664)
-                };
-            }
+            StringTable.GetMessage(38664)
+            };
         }
 
-        public ICollection<string> ExcludedFormatNames
+        public ICollection<string> ExcludedFormatNames()
         {
-            get
-            {
-                return new List<string>();
-            }
+            return new List<string>();
         }
 
-        public ICollection<string> ExtraFormatNames
+        public ICollection<string> AdditionalFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(38684)
-                };
-            }
+            StringTable.GetMessage(38684)
+            };
         }
 
-        public ICollection<string> PrimaryAndSecondaryFormatNames
+        public ICollection<string> PrimaryAndSecondaryFormatNames()
         {
-            get
-            {
-                return PrimaryFormatNames.Union(SecondaryFormatNames).ToList();
-            }
+            return PrimaryFormatNames().Union(SecondaryFormatNames()).ToList();
         }
 
-        public ICollection<string> AllFormatNames
+        public ICollection<string> AllFormatNames()
         {
-            get
-            {
-                // ExcludedFormatNames is empty here, so this union equals primary, secondary and
-                // extra names.
-                return PrimaryFormatNames.Union(SecondaryFormatNames).Union(ExcludedFormatNames).Union(ExtraFormatNames).ToList();
-            }
+            // ExcludedFormatNames is empty here, so this union equals primary, secondary and
+            // extra names.
+            return PrimaryFormatNames().Union(SecondaryFormatNames()).Union(ExcludedFormatNames()).Union(AdditionalFormatNames()).ToList();
         }
 
-        public ICollection<string> LegacyFormatNames
+        public ICollection<string> LegacyFormatNames()
         {
-            get
-            {
-                // An empty list, not null, so callers can enumerate it without a check.
-                return new List<string>();
-            }
+            // An empty list, not null, so callers can enumerate it without a check.
+            return new List<string>();
         }
 
-        public ICollection<ResinFileFormat> ResinFileFormats
+        public ICollection<ResinFileFormat> ResinFileFormats()
         {
-            get
-            {
-                // Empty, so any test against this enum list is false for every format.
-                return new List<ResinFileFormat>();
-            }
+            // Empty, so any test against this enum list is false for every format.
+            return new List<ResinFileFormat>();
         }
     }
 }

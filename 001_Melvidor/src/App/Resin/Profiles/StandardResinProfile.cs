@@ -12,85 +12,64 @@ namespace App.Resin.Profiles
     /// </summary>
     public class StandardResinProfile : IResinFileFormats
     {
-        public ICollection<string> PrimaryFormatNames
+        public ICollection<string> PrimaryFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(38572),
-                StringTable.GetMessage(7182),
-                StringTable.GetMessage(38588),
-                StringTable.GetMessage(38600),
-                StringTable.GetMessage(38612),
-                StringTable.GetMessage(38624)
-                };
-            }
+            StringTable.GetMessage(38572),
+            StringTable.GetMessage(7182),
+            StringTable.GetMessage(38588),
+            StringTable.GetMessage(38600),
+            StringTable.GetMessage(38612),
+            StringTable.GetMessage(38624)
+            };
         }
 
-        public ICollection<string> SecondaryFormatNames
+        public ICollection<string> SecondaryFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(7248)
-                };
-            }
+            StringTable.GetMessage(7248)
+            };
         }
 
-        public ICollection<string> ExtraFormatNames
+        public ICollection<string> AdditionalFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                    StringTable.GetMessage(38700),
-                    StringTable.GetMessage(7290)
-                };
-            }
+                StringTable.GetMessage(38700),
+                StringTable.GetMessage(7290)
+            };
         }
 
-        public ICollection<string> PrimaryAndSecondaryFormatNames
+        public ICollection<string> PrimaryAndSecondaryFormatNames()
         {
-            get
-            {
-                return PrimaryFormatNames.Union(SecondaryFormatNames).ToList();
-            }
+            return PrimaryFormatNames().Union(SecondaryFormatNames()).ToList();
         }
 
-        public ICollection<string> AllFormatNames
+        public ICollection<string> AllFormatNames()
         {
-            get
-            {
-                // Unlike the other profiles, this union has no excluded names, since the class
-                // defines none.
-                return PrimaryFormatNames.Union(SecondaryFormatNames).Union(ExtraFormatNames).ToList();
-            }
+            // Unlike the other profiles, this union has no excluded names, since the class
+            // defines none.
+            return PrimaryFormatNames().Union(SecondaryFormatNames()).Union(AdditionalFormatNames()).ToList();
         }
 
-        public ICollection<string> LegacyFormatNames
+        public ICollection<string> LegacyFormatNames()
         {
-            get
+            return new List<string>
             {
-                return new List<string>
-                {
-                StringTable.GetMessage(38652)
-                };
-            }
+            StringTable.GetMessage(38652)
+            };
         }
 
-        public ICollection<ResinFileFormat> ResinFileFormats
+        public ICollection<ResinFileFormat> ResinFileFormats()
         {
-            get
+            return new List<ResinFileFormat>
             {
-                return new List<ResinFileFormat>
-                {
-                    ResinFileFormat.Cws, ResinFileFormat.Zip,
-                    ResinFileFormat.Photon, ResinFileFormat.Sl1,
-                    ResinFileFormat.Cbddlp
-                };
-            }
+                ResinFileFormat.Cws, ResinFileFormat.Zip,
+                ResinFileFormat.Photon, ResinFileFormat.Sl1,
+                ResinFileFormat.Cbddlp
+            };
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Melvidor.Data;
 
 namespace Melvidor.Algorithms.AutoArrange;

@@ -133,7 +133,7 @@ namespace Melvidor.Data
         }
 
 
-        public void CenterMesh()
+        public Point3 CenterMesh()
         {
             UpdateBoundingBox();
             // Sum of min and max; halving each axis on the next line gives the box midpoint, e.g.
@@ -151,6 +151,7 @@ namespace Melvidor.Data
             // The box is refreshed so MeshMinPoint and MeshMaxPoint match the shifted vertices,
             // which Land and IntersectsWith read.
             UpdateBoundingBox();
+            return center;
         }
         
         public void UpdateBoundingBox()
@@ -330,10 +331,10 @@ namespace Melvidor.Data
         }
 
         /// <summary>
-        /// Works on a deep copy so this model's own vertices stay untransformed. mesh bakes the
-        /// matrices and the mirror into the vertices; center grounds and centres the copy.
+        /// Works on a deep copy so this model's own vertices stay untransformed. center grounds and
+        /// centres the copy; mesh reverses the triangles' winding of a mirrored model.
         /// </summary>
-        public Model3 GetTransformedModel(bool withPosition = false, bool mesh = true, bool center = true)
+        public Model3 GetTransformedModel(bool withPosition = false, bool center = true, bool mesh = true)
         {
 
             Model3 copy = DeepCopy(false);
@@ -344,7 +345,7 @@ namespace Melvidor.Data
                 // when the result is identity.
                 endMatrix = endMatrix.MultiplyMatrix(matrix);
             }
-            if(mesh && !endMatrix.IsIdentity())
+            if(!endMatrix.IsIdentity())
             {
                 Parallel.ForEach(copy.Vertices, x => { x.ApplyMatrix4(endMatrix.elements); });
             }

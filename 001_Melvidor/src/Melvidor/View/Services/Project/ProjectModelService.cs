@@ -203,7 +203,7 @@ public class ProjectModelService : BaseProjectModelService
                         ShowMessageBox(6, null, _file);
                     }
                 }
-                else if (FileExtensionService.GetModelEmbeddedFileExtensions().Contains(ext))
+                else if (FileExtensionService.AdditionalFormatNames().Contains(ext))
                 {
                     if (isDropped)
                     {
@@ -221,7 +221,7 @@ public class ProjectModelService : BaseProjectModelService
                         ShowMessageBox(7, new[] {ext}, _file);
                     }
                 }
-                else if (FileExtensionService.GetSupportedModelExtentions().Contains(ext))
+                else if (FileExtensionService.PrimaryFormatNames().Contains(ext))
                 {
                     var reader = ModelLoader.CreateLoader(ext, TabState.GetArchive().GetWorker(SolviTecTasks.ModelLoader));
                     if (reader is not null)

@@ -480,9 +480,9 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 var token = TabState.GetArchive().CreateTask(SolviTecTasks.AutoRotate).Token;
                 foreach (var id in ids)
                 {
-                    // Orientation runs on a copy with its transform applied and its offset reset
-                    // (moveNull); unknown ids are skipped but still counted.
-                    var model = TabState.Models.FirstOrDefault(m => m.Id == new Guid((string)id))?.GetTransformedModel(moveNull: true);
+                    // Orientation runs on a copy with its transform applied and without its offset
+                    // (withPosition false); unknown ids are skipped but still counted.
+                    var model = TabState.Models.FirstOrDefault(m => m.Id == new Guid((string)id))?.GetTransformedModel(withPosition: false);
 
                     if (model != null)
                     {
@@ -837,7 +837,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
                 var textGenerator = new ShapeExtruder(TabState.Models.Where(m => ids.Contains(m.Id)).ToList(), AddTextProgress, cancelToken);
                 // The matrix values are parsed with the current culture.
-                var result = textGenerator.Generate(shapes, matrix.Select(m => double.Parse(m.ToString()!)).ToList(), x, y, z, depth, out var removedModels);
+                var result = textGenerator.Rebuild(shapes, matrix.Select(m => double.Parse(m.ToString()!)).ToList(), x, y, z, depth, out var removedModels);
 
                 ReportProgress(QMLMessages.ADD_TEXT_PROGRESS_TEXT, 101, "", "", "", "");
 
