@@ -25,9 +25,9 @@ public class Xyz3ZipProject : PrinterProfileBase
 {
 	public override void Save()
 	{
-		GetStore().SetValue<string>(StringTable.GetMessage(35988), GetProfileSettings().Printer.Model, null);
-		GetStore().SetValue<string>("id", GetProfileSettings().Printer.Id.ToString(), null);
-		GetStore().SetValue<string>(StringTable.GetMessage(36040), GetProfileSettings().CurrentProjectState, null);
+		GetStore().WriteObject2<string>(StringTable.GetMessage(35988), GetProfileSettings().Printer.Model, null);
+		GetStore().WriteObject2<string>("id", GetProfileSettings().Printer.Id.ToString(), null);
+		GetStore().WriteObject2<string>(StringTable.GetMessage(36040), GetProfileSettings().CurrentProjectState, null);
 		Model3[] models = new Model3[GetProfileSettings().Models.Count];
 		// Models are transformed in parallel; each iteration writes only its own slot, so the
 		// array needs no locking.
@@ -35,18 +35,18 @@ public class Xyz3ZipProject : PrinterProfileBase
 		{
 			models[i] = GetProfileSettings().Models[i].GetTransformedModel(true, true, true);
 		});
-		GetStore().SetValue<Model3[]>(StringTable.GetMessage(36082), models, null);
-		GetStore().SetValue<ResinPrintSettingsToJson>("PS", PrintSettingsManager.ToResinSettingsJson(GetProfileSettings().Settings), null);
+		GetStore().WriteObject2<Model3[]>(StringTable.GetMessage(36082), models, null);
+		GetStore().WriteObject2<ResinPrintSettingsToJson>("PS", PrintSettingsManager.ToResinSettingsJson(GetProfileSettings().Settings), null);
 		if (GetProfileSettings().GetProgressTracker().SupportCompleted)
 		{
-			GetStore().SetValue<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().GetProjectMetadata().Supports, null);
-			GetStore().SetValue<bool>("SP", true, null);
+			GetStore().WriteObject2<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().GetProjectMetadata().Supports, null);
+			GetStore().WriteObject2<bool>("SP", true, null);
 		}
 		if (GetProfileSettings().GetProgressTracker().HollowingCompleted())
 		{
-			GetStore().SetValue<bool>(StringTable.GetMessage(36212), true, null);
-			GetStore().SetValue<List<CylinderMesh>>(StringTable.GetMessage(36242), GetProfileSettings().HollowHoles, null);
-			GetStore().SetValue<List<HeightArea>>(StringTable.GetMessage(36268), GetProfileSettings().HeightAreas, null);
+			GetStore().WriteObject2<bool>(StringTable.GetMessage(36212), true, null);
+			GetStore().WriteObject2<List<CylinderMesh>>(StringTable.GetMessage(36242), GetProfileSettings().HollowHoles, null);
+			GetStore().WriteObject2<List<HeightArea>>(StringTable.GetMessage(36268), GetProfileSettings().HeightAreas, null);
 		}
 		// Print code is saved only when slicing finished and ZCode exists; otherwise "C" and "LC"
 		// are written as empty arrays so Load skips reading them.
@@ -57,7 +57,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 			GetProfileSettings().GetResinProfile()?.ApplyTo(ref zCode);
 			zCode.SetConfiguration(GetProfileSettings().Configuration);
 			zCode.Save(memoryStream);
-			GetStore().SetValue<byte[]>("C", memoryStream.ToArray(), null);
+			GetStore().WriteObject2<byte[]>("C", memoryStream.ToArray(), null);
 			if (GetProfileSettings().GetZCodeDocument() != null)
 			{
 				using MemoryStream memoryStream2 = new MemoryStream();
@@ -71,39 +71,39 @@ public class Xyz3ZipProject : PrinterProfileBase
 				// document.
 				if (GetProfileSettings().GetZCodeDocument() != GetProfileSettings().ZCode)
 				{
-					GetStore().SetValue<byte[]>("LC", memoryStream2.ToArray(), null);
+					GetStore().WriteObject2<byte[]>("LC", memoryStream2.ToArray(), null);
 				}
 			}
 			else
 			{
-				GetStore().SetValue<byte[]>("LC", memoryStream.ToArray(), null);
+				GetStore().WriteObject2<byte[]>("LC", memoryStream.ToArray(), null);
 			}
 			if (GetProfileSettings().ResinLayers != null)
 			{
-				GetStore().SetValue<LayerRecord[]>(StringTable.GetMessage(36338), GetProfileSettings().ResinLayers, null);
-				GetStore().SetValue<double>(StringTable.GetMessage(36364), GetProfileSettings().ResinRemovedEmptyLayersHeight, null);
-				GetStore().SetValue<List<int>>(StringTable.GetMessage(36426), GetProfileSettings().GetResinProfile()?.GetSkippedLayers(), null);
+				GetStore().WriteObject2<LayerRecord[]>(StringTable.GetMessage(36338), GetProfileSettings().ResinLayers, null);
+				GetStore().WriteObject2<double>(StringTable.GetMessage(36364), GetProfileSettings().ResinRemovedEmptyLayersHeight, null);
+				GetStore().WriteObject2<List<int>>(StringTable.GetMessage(36426), GetProfileSettings().GetResinProfile()?.GetSkippedLayers(), null);
 				// The original layers are stored only when they differ by reference from the
 				// current layers, falling back to the current ones if the original is null.
 				if (GetProfileSettings().OriginalResinLayers != GetProfileSettings().ResinLayers)
 				{
-					GetStore().SetValue<LayerRecord[]>(StringTable.GetMessage(36452), GetProfileSettings().OriginalResinLayers ?? GetProfileSettings().ResinLayers, null);
+					GetStore().WriteObject2<LayerRecord[]>(StringTable.GetMessage(36452), GetProfileSettings().OriginalResinLayers ?? GetProfileSettings().ResinLayers, null);
 				}
-				GetStore().SetValue<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().GetProjectMetadata().SupportSpecs, null);
+				GetStore().WriteObject2<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().GetProjectMetadata().SupportSpecs, null);
 			}
-			GetStore().SetValue<Point3[]>(StringTable.GetMessage(36526), GetProfileSettings().ReplicateMoveVectors, null);
+			GetStore().WriteObject2<Point3[]>(StringTable.GetMessage(36526), GetProfileSettings().ReplicateMoveVectors, null);
 		}
 		else
 		{
-			GetStore().SetValue<byte[]>("C", new byte[0], null);
-			GetStore().SetValue<byte[]>("LC", new byte[0], null);
+			GetStore().WriteObject2<byte[]>("C", new byte[0], null);
+			GetStore().WriteObject2<byte[]>("LC", new byte[0], null);
 		}
 		// The thumbnail is written as an empty array when absent, and Load only applies it when it
 		// is non-empty.
-		GetStore().SetValue<byte[]>("V", GetProfileSettings().GetThumbnail() ?? new byte[0], null);
+		GetStore().WriteObject2<byte[]>("V", GetProfileSettings().GetThumbnail() ?? new byte[0], null);
 		base.Save();
 		// A cancelled save leaves a partial file, so it is deleted after the base save returns.
-		if (GetStore().GetCancellationSource() != null && GetStore().GetCancellationSource().IsCancellationRequested && System.IO.File.Exists(Path))
+		if (GetStore().CancelToken != null && GetStore().CancelToken.IsCancellationRequested && System.IO.File.Exists(Path))
 		{
 			System.IO.File.Delete(Path);
 		}
@@ -113,20 +113,20 @@ public class Xyz3ZipProject : PrinterProfileBase
 	{
 		base.Load();
 		GetProfileSettings().SetMaterialProfile(GetStore());
-		string text = GetStore().GetValue<string>("SW", null);
+		string text = GetStore().ReadObject<string>("SW", null);
 		if (text == null)
 		{
-			GetStore().ReportError(new IOException("Unsupported ZIP project file"));
+			GetStore().LastError = new IOException("Unsupported ZIP project file");
 			return;
 		}
 		// Projects written by a newer software version than this one are rejected rather than
 		// loaded.
 		if (PrintSettings.SofwareVersionStringToInt(GetPrinterName()) < PrintSettings.SofwareVersionStringToInt(text))
 		{
-			GetStore().ReportError(new NotSupportedException(text));
+			GetStore().LastError = new NotSupportedException(text);
 			return;
 		}
-		string id = GetStore().GetValue<string>("id", null);
+		string id = GetStore().ReadObject<string>("id", null);
 		try
 		{
 			// The printer is resolved from the stored id only if none is set yet; an unknown id
@@ -144,7 +144,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 		}
 		GetProfileSettings().Settings = GetProfileSettings().Printer.CurrentSettings();
 		PrintSettingsManager printSettingsManager = new PrintSettingsManager(GetProfileSettings().Settings, GetProfileSettings().GetAppEnvironment().AppDataPath);
-		ResinPrintSettingsToJson resinPrintSettingsToJson = GetStore().GetValue<ResinPrintSettingsToJson>("PS", null);
+		ResinPrintSettingsToJson resinPrintSettingsToJson = GetStore().ReadObject<ResinPrintSettingsToJson>("PS", null);
 		if (resinPrintSettingsToJson != null)
 		{
 			// The material group is recomputed from the stored printing profile so the saved group
@@ -192,9 +192,9 @@ public class Xyz3ZipProject : PrinterProfileBase
 					GetProfileSettings().Settings.ResetSupportParams(autoSupport: true);
 				}
 			}
-			if (GetStore().ContainsKey("C"))
+			if (GetStore().Exists("C"))
 			{
-				byte[] bytes = GetStore().GetValue<byte[]>("C", null);
+				byte[] bytes = GetStore().ReadObject<byte[]>("C", null);
 				// Print code is read only for non-empty data, and the config is prepared after
 				// ZCode is read.
 				if (bytes != null && bytes.Length != 0 && GetProfileSettings().Settings != null)
@@ -203,9 +203,9 @@ public class Xyz3ZipProject : PrinterProfileBase
 					GetProfileSettings().SetZCodeDocument(new PrintFile((IChain)null));
 					GetProfileSettings().ZCode.Read(new MemoryStream(bytes), GetProfileSettings().GetAppEnvironment().GetReaderContext(), GetProfileSettings().Settings);
 					GetProfileSettings().Settings.LoadAndPrepareConfig(null, null, fastastquan: false, useNewPythonRollback: false);
-					if (GetStore().ContainsKey("LC"))
+					if (GetStore().Exists("LC"))
 					{
-						GetProfileSettings().GetZCodeDocument().Read(new MemoryStream(GetStore().GetValue<byte[]>("LC", null)), GetProfileSettings().GetAppEnvironment().GetReaderContext(), GetProfileSettings().Settings);
+						GetProfileSettings().GetZCodeDocument().Read(new MemoryStream(GetStore().ReadObject<byte[]>("LC", null)), GetProfileSettings().GetAppEnvironment().GetReaderContext(), GetProfileSettings().Settings);
 					}
 					else
 					{
@@ -216,7 +216,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 				}
 			}
 		}
-		byte[] bytes2 = GetStore().GetValue<byte[]>("V", null);
+		byte[] bytes2 = GetStore().ReadObject<byte[]>("V", null);
 		if (bytes2 != null && bytes2.Length != 0)
 		{
 			GetProfileSettings().SetThumbnail(bytes2);
@@ -231,6 +231,6 @@ public class Xyz3ZipProject : PrinterProfileBase
 		{
 			return null;
 		}
-		return GetStore().GetValue<DefaultProfileToJson>(StringTable.GetMessage(36686), null);
+		return GetStore().ReadObject<DefaultProfileToJson>(StringTable.GetMessage(36686), null);
 	}
 }
