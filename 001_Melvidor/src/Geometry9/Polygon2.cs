@@ -254,12 +254,12 @@ namespace Geometry9
             return res;
         }
 
-        public Bounds2 GetBounds()
+        public Geometry5.Bounds2 GetBounds()
         {
             ComputeExtents(out var minX, out var maxY, out var minY, out var maxX);
 
             // The bounds come from the rotated and translated vertices, not the local ones.
-            return new Bounds2() { Left = maxX, Top = minX, Right = maxY, Bottom = minY };
+            return new Geometry5.Bounds2() { Left = maxX, Top = minX, Right = maxY, Bottom = minY };
         }
 
         /// <summary>

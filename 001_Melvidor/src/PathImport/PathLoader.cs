@@ -12,10 +12,9 @@ using Processing.Transforms;
 using ReaderFactories;
 using StringResources;
 using Melvidor.Data;
-using aVJDgluQWqx1BT8Y4K9;
-using gc8GkTulo4suRKUckag;
-using gWvHWMui6CXQRF7OsDv;
-using nomvJCusia5omwyfMOL;
+using DeviceLookups;
+using PointMerging;
+using ModelReading;
 
 namespace PathImport
 {
@@ -23,7 +22,7 @@ namespace PathImport
     /// Collects records into element groups, hands each complete group to a transform chosen by its
     /// kind-2 value, and accumulates the resulting paths in currentElement across all groups read.
     /// </summary>
-    public sealed class PathLoader : IProgressReporter, IOperationProgress, IModelReader
+    public sealed class PathLoader : IOperationProgress, IModelReader
     {
         private readonly LineRecord ShellStart;
         private readonly LineRecord ShellEnd;
@@ -93,7 +92,7 @@ namespace PathImport
         /// Read Zip3 All File From Stream
         /// </summary>
         /// <param name="fs"></param>
-        public void Read(Stream fs)
+        public void ReadFromStream(Stream fs)
         {
             // This overload closes the reader, which also closes the caller's stream.
             StreamReader streamReader = new StreamReader(fs);

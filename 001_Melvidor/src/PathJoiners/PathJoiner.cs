@@ -1,4 +1,4 @@
-using gWvHWMui6CXQRF7OsDv;
+using PointMerging;
 
 namespace PathJoiners
 {

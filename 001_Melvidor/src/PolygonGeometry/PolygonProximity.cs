@@ -22,7 +22,7 @@ namespace PolygonGeometry
                     LongPair closestP1;
                     LongPair closestP2;
                     // Runs per pair only as the caller enumerates.
-                    double distance = JanmSI2yux6(polygons[i], polygons[j], out closestP1, out closestP2);
+                    double distance = PathSegmentation.PathBuilder.ParallelClosestPairDistance(polygons[i], polygons[j], out closestP1, out closestP2);
                     yield return System.Tuple.Create(polygons[i], polygons[j], closestP1, closestP2, distance);
                 }
             }

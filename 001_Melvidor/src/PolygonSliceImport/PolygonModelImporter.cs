@@ -36,7 +36,7 @@ namespace PolygonSliceImport
 
             edgeParams.CancelToken = this.CancelToken;
             edgeParams.ProgressChanged += new EventHandler<ProgressChangedEventArgs>(OnChanged);
-            edgeParams.Load(stream);
+            edgeParams.ReadFromStream(stream);
 
             List<List<Point3>> polyPoint3List = edgeParams.GetLayers();
             List<List<PolygonPoint>> polyList = new List<List<PolygonPoint>>();

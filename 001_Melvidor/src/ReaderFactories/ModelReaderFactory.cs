@@ -1,4 +1,4 @@
-using gc8GkTulo4suRKUckag;
+using DeviceLookups;
 using StringResources;
 
 namespace ReaderFactories
@@ -17,16 +17,16 @@ namespace ReaderFactories
 			if (name == StringTable.GetMessage(38944))
 			{
 				
-				return new CaQOcK4Gsr82r3nhDNu.CommandTokenReader();
+				return new Processing.Transforms.CommandTokenReader();
 			}
 			
 			if (name == StringTable.GetMessage(38960))
 			{
 				
-				return new PvIWxX4kwWErukSflxp.ScalingLayerBuilder();
+				return new Processing.Transforms.ScalingLayerBuilder();
 			}
 			
-			return new UVGQ7W4TVyGP1DEsImo.NoOpTransform();
+			return new Processing.Transforms.NoOpTransform();
 		}
 	}
 }
