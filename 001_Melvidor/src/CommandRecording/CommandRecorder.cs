@@ -1,14 +1,14 @@
+using PrintLayout;
+using SliceData;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using awXxEfbOOWnjmfCDxs4;
 using Naming.Models;
 using Pipelines.Chains;
 using PrinterModelMapping;
 using Printing.Commands;
 using Printing.Enums;
 using PrintTimeEstimationFactory;
-using SliceData;
 using Validation.Models;
 using Melvidor.Printers.Enums;
 

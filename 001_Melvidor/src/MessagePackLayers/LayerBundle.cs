@@ -1,7 +1,7 @@
+using Chunks;
 using MessagePack;
 using System.Collections.Generic;
 using System.IO;
-using j2LEAoPdFZYPra0JsSf;
 using LayerSerialization;
 
 namespace MessagePackLayers

@@ -1,3 +1,4 @@
+using Point = H0Bfj0mVdayEkMqUYOd.Vector2D;
 using Clipping;
 using System;
 using System.Collections.Generic;
@@ -8,7 +9,6 @@ using Geometry.Rays;
 using Geometry.Segments;
 using H0Bfj0mVdayEkMqUYOd;
 using hty3LSaTQkGdcL0uNCl;
-using JFHTannTnpy9YyQCf23;
 using LongGeometry;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;

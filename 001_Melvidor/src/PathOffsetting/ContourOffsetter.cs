@@ -1,11 +1,10 @@
+using Toolpath2;
 using App.Models;
-using FhKu8jalsmpEcKDlI9S;
 using Geometry.Algorithms;
 using Geometry.Polygons;
 using Geometry.Rays;
 using H0Bfj0mVdayEkMqUYOd;
 using PolyFillType;
-using MicDnmBWjGOxYiBxdCm;
 using PathOffsetting2;
 using Printing.Enums;
 using Printing.Extrusion;
@@ -16,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Timeline;
-using vsW3QrbZPHyaOENf2rl;
 
 namespace PathOffsetting
 {

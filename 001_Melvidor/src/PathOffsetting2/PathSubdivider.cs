@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Printing.Enums;
 using q2Y498olAMdW7c1wITg;
-using YpcevDbfhentLIFD4Bo;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 
@@ -224,7 +223,7 @@ namespace PathOffsetting2
         /// <summary>
         /// wymyśla poprawną ekstruzję na nowy segment statyczny lub dynamiczny
         /// </summary>
-        private static YpcevDbfhentLIFD4Bo.PathSegment SplitSegment<T>(IList<T> segments, int actual, Melvidor.Data.Point3 lastSegmentEnd, double startValue, double lastLenght, double slope, Melvidor.Data.Point3 lastSegmentNormal, ContourType fixedColorData, double endValue) where T : PathSegment
+        private static PathSegment SplitSegment<T>(IList<T> segments, int actual, Melvidor.Data.Point3 lastSegmentEnd, double startValue, double lastLenght, double slope, Melvidor.Data.Point3 lastSegmentNormal, ContourType fixedColorData, double endValue) where T : PathSegment
         {
             segments[actual].EndPoint = lastSegmentEnd;
             if (segments[actual] is vsW3QrbZPHyaOENf2rl.ValuedSegment dyn)
@@ -237,7 +236,7 @@ namespace PathOffsetting2
             }
             else
             {
-                return new YpcevDbfhentLIFD4Bo.PathSegment(lastSegmentEnd, lastSegmentNormal, fixedColorData);
+                return new PathSegment(lastSegmentEnd, lastSegmentNormal, fixedColorData);
             }
         }
 

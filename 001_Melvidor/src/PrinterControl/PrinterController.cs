@@ -1,3 +1,4 @@
+using PackedFlags;
 using App.Slicing.Session;
 using ExtruderStates;
 using ExtruderSwitching;
@@ -20,7 +21,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using Melvidor.Data;
 using Melvidor.Printers.Enums;
-using zu1OMMFwFcW2VSOHDMp;
 
 namespace PrinterControl
 {

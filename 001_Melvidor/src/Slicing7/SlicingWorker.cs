@@ -111,6 +111,14 @@ namespace Slicing7
             this.taskState = new PrintSettings3();
         }
 
+        public override void PrepareSlicesAndGenerateGCode(IPrintCommands commands)
+        {
+            this.helper = commands;
+            DoWork += SlicerWorker_DoWork;
+            RunWorkerCompleted += SlicerWorker_RunWorkerCompleted;
+            RunWorkerAsync();
+        }
+
         private void SlicerWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
@@ -208,7 +216,7 @@ namespace Slicing7
 
             ContourPrinter[] lg = new ContourPrinter[this.sourceModelSlice.Count];
             int nTime = controllers[0].GetActiveExtruder();
-            IEnumerable<SettingsGenerator.SettingStep> scanlist = new List<SettingsGenerator.SettingStep> { SettingsGenerator.SettingStep.Margin };
+            IEnumerable<SettingStep> scanlist = new List<SettingStep> { SettingStep.Margin };
 
             // Spiral mode is allowed only for a single-region model with no supports, no infill,
             // no holes and no cooling tower; any of these turns it off for the whole print.
@@ -287,7 +295,7 @@ namespace Slicing7
                 if (!isRelease)
                 {
                     generator.GetWriter().GetState().IsFinished = true;
-                    if ((generator.IsHomed() && !printer.Settings.HybridSupport) || generator.HasRelease())
+                    if ((generator.IsHomed() && !printer.Settings.HybridSupport) || generator.HasBottomSupport())
                     {
                         isRelease = true;
                     }

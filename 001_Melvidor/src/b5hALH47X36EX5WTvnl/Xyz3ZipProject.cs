@@ -39,7 +39,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 		GetStore().WriteObject2<ResinPrintSettingsToJson>("PS", PrintSettingsManager.ToResinSettingsJson(GetProfileSettings().Settings), null);
 		if (GetProfileSettings().GetProgressTracker().SupportCompleted)
 		{
-			GetStore().WriteObject2<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().GetProjectMetadata().Supports, null);
+			GetStore().WriteObject2<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().ResinSupports.Supports, null);
 			GetStore().WriteObject2<bool>("SP", true, null);
 		}
 		if (GetProfileSettings().GetProgressTracker().HollowingCompleted())
@@ -89,7 +89,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 				{
 					GetStore().WriteObject2<LayerRecord[]>(StringTable.GetMessage(36452), GetProfileSettings().OriginalResinLayers ?? GetProfileSettings().ResinLayers, null);
 				}
-				GetStore().WriteObject2<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().GetProjectMetadata().SupportSpecs, null);
+				GetStore().WriteObject2<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().ResinSupports.SupportSpecs, null);
 			}
 			GetStore().WriteObject2<Point3[]>(StringTable.GetMessage(36526), GetProfileSettings().ReplicateMoveVectors, null);
 		}

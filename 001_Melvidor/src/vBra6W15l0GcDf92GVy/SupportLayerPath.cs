@@ -1,9 +1,9 @@
+using PrintMaterialEstimation;
 using PolygonGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
-using Hp6fS8bC09Qj8qs2Lch;
 using q2Y498olAMdW7c1wITg;
 using LongGeometry;
 using Melvidor.Configuration;

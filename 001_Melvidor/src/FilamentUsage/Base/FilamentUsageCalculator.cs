@@ -1,3 +1,4 @@
+using SliceData;
 using System.Linq;
 using Melvidor.ZCode.Implementation.Calculators;
 using App.FilamentProfiles;
@@ -5,7 +6,6 @@ using BinaryPacking;
 using Messages.Byte;
 using Messages.Numeric;
 using Messaging.Optional;
-using SliceData;
 using Validation.Models;
 
 namespace FilamentUsage.Base
@@ -53,6 +53,16 @@ namespace FilamentUsage.Base
 
         protected virtual FilamentType GetActiveFilamentType() => FilamentType.Material;
 
+        protected virtual double GetTg(FilamentType filamentType) => 0;
+
+        /// <summary>
+        /// Adds material measured outside the command stream (resin: a contour area times the layer
+        /// thickness); the filament calculators count it from the moves instead.
+        /// </summary>
+        public virtual void ApplyCorrection(double length, double extrusion)
+        {
+        }
+
         protected System.Collections.Generic.Dictionary<FilamentType, double> GetAmountByFilament()
         {
             // Divides every raw count by amountScale on each call. A zero scale yields infinity or
@@ -77,7 +87,7 @@ namespace FilamentUsage.Base
             Reset();
             weightFactors.Add(FilamentType.Material, header.PrintingProfile.Weight);
             // The header supplies the divisor that turns raw extrusion counts into scaled units.
-            amountScale = header.bZYKEVWpg50();
+            amountScale = header.GetTravelSpeed();
             foreach (FilamentType item in GetFilamentTypes())
             {
                 extrudedAmounts.Add(item, 0.0);

@@ -1,5 +1,3 @@
-using KOtreplMLndCAwqrBkr;
-using xePjPQUS7WG29jVDVKC;
 
 namespace Printing.Extruder
 {

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 using LayerToolpath;
@@ -7,7 +10,7 @@ using Messages.Index;
 using Messages.Size;
 using Geometry.Bounds;
 
-namespace Slicer.Managers;
+namespace ModelDisplay;
 
 public class ModelDisplayInfo
 {

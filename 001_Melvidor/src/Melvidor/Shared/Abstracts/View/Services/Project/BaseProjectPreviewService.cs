@@ -33,7 +33,7 @@ using PolygonGeometry;
 using PrintEvents;
 using Printing.Enums;
 using PrintJobs;
-using PrintProfileStore;
+using SliceData;
 using ResinPlanning;
 using Settings.Storage;
 using SlicerControl;
@@ -188,9 +188,9 @@ public abstract class BaseProjectPreviewService : BaseService
             ;
             // Dual mode is chosen only when the material string equals the Dual interface string.
             // Every other value slices in Normal mode.
-            SlicingController.SlicingMode mode = material == Strings.Interface_Settings_Dual
-                ? SlicingController.SlicingMode.Dual
-                : SlicingController.SlicingMode.Normal;
+            SlicingController.SlicerMode mode = material == Strings.Interface_Settings_Dual
+                ? SlicingController.SlicerMode.RETRACT_ADVANCE
+                : SlicingController.SlicerMode.NORMAL;
             try
             {
                 SlicingController mySlicer = new(TabState, null)
@@ -622,7 +622,7 @@ public abstract class BaseProjectPreviewService : BaseService
             ShowModel(Strings.AngularController_Progress_, vertices, triangles, modelColor);
             mColor = PathColorPalette.GetOutlineColor(ContourType.SupportContour, false);
             string sColor = PathColorPalette.ColorToString(mColor ?? PathColorPalette.SecondaryColor);
-            foreach (SupportGeneratorBase manualSupport in TabState.GetProjectMetadata().Supports)
+            foreach (SupportGeneratorBase manualSupport in TabState.ResinSupports.Supports)
             {
                 List<Point3> points = manualSupport.Points;
                 if (Math.Abs(scaleX - 1.0) > 0.001 || Math.Abs(scaleY - 1.0) > 0.001 ||
@@ -654,7 +654,7 @@ public abstract class BaseProjectPreviewService : BaseService
                 ShowSupports(Strings.AngularController_Progress_, points, manualSupport.TriangleIndices, supportModel);
             }
 
-            foreach (SupportSpec manualSupportBlend in TabState.GetProjectMetadata().Blends)
+            foreach (SupportSpec manualSupportBlend in TabState.ResinSupports.Blends)
             {
                 Extruder blend = new Extruder();
                 MeshData2 model = blend.SweepAlongPath(manualSupportBlend);
