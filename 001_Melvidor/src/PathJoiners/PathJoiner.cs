@@ -1,3 +1,4 @@
+using PointMerging;
 
 namespace PathJoiners
 {
