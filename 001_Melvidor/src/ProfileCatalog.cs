@@ -23,7 +23,7 @@ public class ProfileCatalog
 		// Each factory call returns a new ResinConfiguration, so no two infill entries share one
 		// settings object. Changing one profile's settings at run time cannot leak into another
 		// profile.
-		IInfill infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create8sLayer80sFirstConfiguration());
+		IInfill infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create8sLayer80sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -37,7 +37,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create8sLayer60sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create8sLayer60sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -47,7 +47,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer170sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer170sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -57,7 +57,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create14sLayer160sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create14sLayer160sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -67,7 +67,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer140sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer140sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -77,7 +77,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer170sFirstSixConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer170sFirstSixConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -89,7 +89,7 @@ public class ProfileCatalog
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
 		// These two blocks use factories whose values are identical field for field. Editing one
 		// does not change the other.
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create5sLayer45sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create5sLayer45sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -101,7 +101,7 @@ public class ProfileCatalog
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
 		// Kept as a separate factory from Create5sLayer45sFirstConfiguration even though the
 		// values match, so this profile's settings can diverge without touching the other.
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create5sLayer45sFirstConfigurationB());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create5sLayer45sFirstConfigurationB());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -111,7 +111,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create11sLayer85sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create11sLayer85sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -121,7 +121,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create11Point5sLayer110sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create11Point5sLayer110sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -131,7 +131,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create13sLayer95sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create13sLayer95sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);
@@ -141,7 +141,7 @@ public class ProfileCatalog
 		nozzleDiameter235 = new NozzleDiameter(StringTable.GetMessage(408), StringTable.GetMessage(25968), true);
 		layerThickness235 = new LayerThickness(StringTable.GetMessage(26282), StringTable.GetMessage(26290), true);
 		quality235 = new Quality(StringTable.GetMessage(460), StringTable.GetMessage(25154), true);
-		infill235 = new Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer120sFirstConfiguration());
+		infill235 = new Melvidor.Configuration.Implementations.Configurations.Infill(StringTable.GetMessage(460), StringTable.GetMessage(9378), true, Create10sLayer120sFirstConfiguration());
 		quality235.Elements.Add(infill235);
 		layerThickness235.Elements.Add(quality235);
 		nozzleDiameter235.Elements.Add(layerThickness235);

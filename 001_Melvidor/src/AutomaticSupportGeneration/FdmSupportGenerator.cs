@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using AntiWarpingRings;
 using BottomLists;
 using Collision;
-using Geometry.Clipping;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using LayerMerging;
@@ -79,7 +78,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		{
 			increaseProgressInt(1);
 		};
-		PolygonSet[] bridgesPolys = Bridges.Select((List<Bridge> slice) => slice.Where((Bridge p) => p.IsPlate).SelectMany((Bridge p) => p.Contours).ToPolygons()).ToArray();
+		PolygonSet[] bridgesPolys = Bridges.Select((List<Bridge> slice) => slice.Where((Bridge p) => p.IsEnabled).SelectMany((Bridge p) => p.Outline).ToPolygons()).ToArray();
 		PolygonSet[] layerPolys2 = automaticSupportGenerator.MergeLayers(GetOverhangAreas(), bridgesPolys, increaseProgress, cancellationToken, out ring, supportFromPlate);
 		int lastIdx = layerPolys2.Length - 1;
 		// Stacks are seeded from the topmost layer, one stack per disconnected part.

@@ -41,7 +41,7 @@ namespace BridgeInfill{
 			// BR_Offset and SL_ContourOffset, so the inner part of the contour also counts as
 			// support.
 			PolygonSet anchors=Geometry.Polygons.PolygonExtensions.Union(anchorRegions,Geometry.Polygons.PolygonExtensions.Buffer(layer.GetAllContourPoints(),-(configuration.BR_Offset+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),PolyFillType.ClipType.NonZero);
-			List<PolygonSet> bridgeAreas=PolygonGeometry.PolygonExtensions.SplitIntoIslands(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(bridgeRegions,anchorRegions,PolyFillType.ClipType.NonZero),-configuration.SL_ContourOffset*10000000,PlateShape.Miter));
+			List<PolygonSet> bridgeAreas=PolygonGeometry.PolygonExtensions.SplitIntoPolygons(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(bridgeRegions,anchorRegions,PolyFillType.ClipType.NonZero),-configuration.SL_ContourOffset*10000000,PlateShape.Miter));
 			PolygonSet usedArea;
 			for(int index=0;index<bridgeAreas.Count;index++){
 				// Each island is grown by the line width so its lines reach past its edge onto
@@ -89,7 +89,7 @@ namespace BridgeInfill{
 				bridgeArea=Geometry.Polygons.PolygonExtensions.Buffer(bridgeArea,halfOffset+50000,PlateShape.Miter);
 				bridgeArea=Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(bridgeArea,-halfOffset*2,PlateShape.Miter),halfOffset,PlateShape.Miter);
 			}
-			islands=PolygonGeometry.PolygonExtensions.SplitIntoIslands(bridgeArea);
+			islands=PolygonGeometry.PolygonExtensions.SplitIntoPolygons(bridgeArea);
 			result.AddRange(islands.Select(holder.ToBridgePolygon));
 			return result;
 		}
@@ -173,7 +173,7 @@ namespace BridgeInfill{
 			long spacing=(long)(configuration.BR_InfillIncrement*10000000);
 			var lines=new PolygonSet(0);
 			var startY=bounds.Min.Second;
-			List<Segment> anchorSegments=PolygonGeometry.PolygonExtensions.ToSegments(anchors,true).ToList();
+			List<Segment> anchorSegments=PolygonGeometry.PolygonExtensions.AllSegments(anchors,true).ToList();
 			var y=startY;
 			long skippedLines=0;
 			// The scan steps by AnchorOffset until a line crosses more than two anchor edges. If
@@ -211,7 +211,7 @@ namespace BridgeInfill{
 			builder.Execute(Clipping.SettingsScope.Intersection,new PolygonSet(0),clippedLines,PolyFillType.ClipType.NonZero);
 			// Sorting clipped pieces by Y keeps neighbouring scan lines consecutive, so gaps
 			// between groups can be detected.
-			var segments=(from clipped in clippedLines select new Segment(clipped.First(),clipped.Last()) into segment orderby segment.StartPoint().Second select segment).ToList();
+			var segments=(from clipped in clippedLines select new Segment(clipped.First(),clipped.Last()) into segment orderby segment.StartPoint.Second select segment).ToList();
 			var builders=new List<BridgeBuilder[]>();
 			builders.Add(new BridgeBuilder[]{new BridgeBuilder(),new BridgeBuilder()});
 			int current=0;
@@ -235,7 +235,7 @@ namespace BridgeInfill{
 					// Crossings are paired from right to left. The pairing starts at the last
 					// crossing when the piece ends inside an anchor, otherwise at the second last,
 					// so each pair spans a gap between anchors.
-					for(int crossingIndex=PolygonGeometry.PolygonExtensions.IsPointInsidePaths(anchors,segments[index].EndPoint())?crossings.Count-1:crossings.Count-2;crossingIndex>0;crossingIndex-=2){
+					for(int crossingIndex=PolygonGeometry.PolygonExtensions.IsPointInsidePaths(anchors,segments[index].EndPoint)?crossings.Count-1:crossings.Count-2;crossingIndex>0;crossingIndex-=2){
 						if(PolygonGeometry.PolygonExtensions.DistanceTo(crossings[crossingIndex],crossings[crossingIndex-1])<=maxBridgeLength){
 							// Builder 0 keeps only spans within maxBridgeLength. Builder 1 keeps
 							// every span and is marked IsSupport.

@@ -136,7 +136,7 @@ namespace CommandRecording
           if (_bufferTimeInSeconds > 1000)
           {
             _bufferTimeInSeconds = 0;
-            _linesBuffer.AppendLine(new GCodeCommand(true, 92, null, null, null, null, 0d, ContourType.None, null, null, null, null, null, null, null, null).ToString());
+            _linesBuffer.AppendLine(new GCodeCommand(true, 92, null, null, null, null, 0d, ContourType.Unknown, null, null, null, null, null, null, null, null).ToString());
           }
         }
         else

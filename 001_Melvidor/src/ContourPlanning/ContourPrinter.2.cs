@@ -280,7 +280,7 @@ namespace ContourPlanning
             AppendPathLayers(paths, layer.GetPerimeterPaths().Fill, null, false);
             AppendPathLayers(paths, layer.GetContourPaths().Fill, null, false);
             AppendPathLayers(paths, layer.GetSkinPaths().Fill, null, false);
-            AppendPathLayers(paths, layer.GetIroningPaths().Fill, ContourType.Ironing, false);
+            AppendPathLayers(paths, layer.GetIroningPaths().Fill, ContourType.VisibleDefTopInfill, false);
             AppendPathLayers(paths, layer.GetTopSurface().Fill, null, false);
             AppendPathLayers(paths, layer.GetBottomSurface().Fill, null, GetConfiguration().VisibleBottomFirst);
             AppendPathLayers(paths, layer.GetOuterPerimeters().Fill, null, false);

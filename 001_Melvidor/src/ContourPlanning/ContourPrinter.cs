@@ -147,15 +147,15 @@ namespace ContourPlanning
             List<List<PathSegment>> bestPath = [];
             if (!forceOuter)
             {
-                AppendPathLayers(bestPath, polygon.FQUkeOoWBR().Fill, ContourType.VisibleSupport);
+                AppendPathLayers(bestPath, polygon.FQUkeOoWBR().Fill, ContourType.SupportInfill);
                 AppendPathLayers(bestPath, polygon.dvukm7P455().Fill);
-                AppendPathLayers(bestPath, polygon.JcRkhHI8sS().Fill, ContourType.VisibleSupportTop);
+                AppendPathLayers(bestPath, polygon.JcRkhHI8sS().Fill, ContourType.SupportInterfaceInfill);
             }
             // Walls are added when hybrid support matches forceOuter: a normal call adds them only
             // without hybrid support, and a forced outer call adds them only with it.
             if (PrintJob.Settings.HybridSupport == forceOuter)
             {
-                AppendPathLayers(bestPath, polygon.mMGkv2ChuD().Fill, ContourType.VisibleSupportWall);
+                AppendPathLayers(bestPath, polygon.mMGkv2ChuD().Fill, ContourType.SupportContour);
             }
             // Groups are reordered from the current cursor position so the nearest group prints
             // next.
@@ -274,7 +274,7 @@ namespace ContourPlanning
                 }
                 // The modulo closes the polygon by pairing the last vertex with the first.
                 var polySegment = new Segment(polygon[i], polygon[(i + 1) % polygon.Count]);
-                dist = polySegment.DistanceToPoint(segment.StartPoint());
+                dist = polySegment.DistanceToPoint(segment.StartPoint);
                 if (dist == 0)
                 {
                     return 0;
@@ -283,7 +283,7 @@ namespace ContourPlanning
                 {
                     bestDistance = dist;
                 }
-                dist = polySegment.DistanceToPoint(segment.EndPoint());
+                dist = polySegment.DistanceToPoint(segment.EndPoint);
                 if (dist == 0)
                 {
                     return 0;
@@ -474,7 +474,7 @@ namespace ContourPlanning
                     }
                     else
                     {
-                        MoveToScaledPoint(seg, ContourType.Travel, LayerZ, null);
+                        MoveToScaledPoint(seg, ContourType.Jump, LayerZ, null);
                     }
                 }
                 else

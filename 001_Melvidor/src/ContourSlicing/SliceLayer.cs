@@ -94,7 +94,7 @@ namespace ContourSlicing
 
         public PolygonSet UnionAllRegionPaths()
         {
-            return PolygonTools.iWJUSO4B1O(GetRegions().SelectMany(p => p.GetAllContourPoints()));
+            return PolygonTools.ToPaths(GetRegions().SelectMany(p => p.GetAllContourPoints()));
         }
 
         public float LayerHeight
@@ -207,8 +207,8 @@ namespace ContourSlicing
         {
             // Empty polygons from the outline split are skipped so no region is built without
             // geometry.
-            SetRegions(PolygonTools.YobUUsch07(GetOutline()).Where(s => s.Count > 0).Select(p => new ToolpathLayer(GetLayerSettings(), p, oneLineContourEnabled)).ToList());
-            SetFillArea(PolygonTools.iWJUSO4B1O(GetRegions().SelectMany((ToolpathLayer p) => p.GetInnerRegion())));
+            SetRegions(PolygonTools.SplitIntoPolygons(GetOutline()).Where(s => s.Count > 0).Select(p => new ToolpathLayer(GetLayerSettings(), p, oneLineContourEnabled)).ToList());
+            SetFillArea(PolygonTools.ToPaths(GetRegions().SelectMany((ToolpathLayer p) => p.GetInnerRegion())));
             // hasFillArea is true only when the union of inner regions has positive area.
             SetHasFillArea(PolygonTools.Area(GetFillArea()) > 0d);
         }
@@ -335,14 +335,14 @@ namespace ContourSlicing
 
                 // Only bridges whose MVURmRo5F0 flag is set take part, both here and in the bridge
                 // loop further down.
-                foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.MVURmRo5F0))
+                foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.IsEnabled))
                 {
                     // Bridge areas, shrunk by the contour offset, are removed before insetting so
                     // inner contours go around bridges.
                     tempPolygon = PolygonOps.Difference(
                         tempPolygon,
                         PolygonOps.Buffer(
-                            bridgeData.YrARfN7uPh,
+                            bridgeData.Outline,
                             -GetLayerSettings().SL_ContourOffset * 1e+07f,
                             PlateShape.Miter
                         ),
@@ -412,21 +412,21 @@ namespace ContourSlicing
                 // It is added to every active bridge area further down.
                 PolygonSet translatedPolygon = PolygonOps.Difference(PolygonOps.Buffer(region.GetAllContourPoints(), -GetLayerSettings().SL_ContourOffset * 1e+07f, PlateShape.Miter), PolygonOps.Buffer(polygonTemp, -GetLayerSettings().SL_InnerContourOffset / 2.0 * 10000000, PlateShape.Miter), ClipType.NonZero);
 
-                foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.MVURmRo5F0))
+                foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.IsEnabled))
                 {
                     PolygonSet expolygonFill = PolygonTools.OffsetAndSimplify(
-                        PolygonOps.Difference(tempPolygon, bridgeData.rK6RYa1OUp, ClipType.NonZero),
+                        PolygonOps.Difference(tempPolygon, bridgeData.OffsetOutline, ClipType.NonZero),
                         GetLayerSettings().BR_InfillIncrement,
                         GetLayerSettings().SimplifyPolygonModel * 1e+07f);
 
-                    PolygonOps.Union(PolygonOps.Buffer(bridgeData.rK6RYa1OUp,
+                    PolygonOps.Union(PolygonOps.Buffer(bridgeData.OffsetOutline,
                         GetLayerSettings().BR_InfillIncrement * 1e+07f, PlateShape.Miter),
                         expolygonFill,
                         ClipType.NonZero
                     );
 
-                    bridgeData.rK6RYa1OUp = PolygonOps.Union(
-                        bridgeData.rK6RYa1OUp, translatedPolygon, ClipType.NonZero
+                    bridgeData.OffsetOutline = PolygonOps.Union(
+                        bridgeData.OffsetOutline, translatedPolygon, ClipType.NonZero
                         );
                 }
             }
@@ -550,49 +550,60 @@ namespace ContourSlicing
 
         public class RegionSet
         {
-            private PolygonSet perimeters;
-            private PolygonSet holes;
-            private PolygonSet skins;
-            private PolygonSet infill;
+            private PolygonSet expandedSupportArea;
+            private PolygonSet lowerLayerArea;
+            private PolygonSet overhangArea;
+            private PolygonSet bottomArea;
+            private PolygonSet bridgeArea;
 
-            public PolygonSet GetPerimeters()
+            public PolygonSet GetExpandedSupportArea()
             {
-                return perimeters;
+                return expandedSupportArea;
             }
 
-            public void SetPerimeters(PolygonSet a)
+            public void SetExpandedSupportArea(PolygonSet a)
             {
-                perimeters = a;
+                expandedSupportArea = a;
             }
 
-            public PolygonSet GetHoles()
+            public PolygonSet GetLowerLayerArea()
             {
-                return holes;
+                return lowerLayerArea;
             }
 
-            public void SetHoles(PolygonSet a)
+            public void SetLowerLayerArea(PolygonSet a)
             {
-                holes = a;
+                lowerLayerArea = a;
             }
 
-            public PolygonSet GetSkins()
+            public PolygonSet GetOverhangArea()
             {
-                return skins;
+                return overhangArea;
             }
 
-            public void SetSkins(PolygonSet a)
+            public void SetOverhangArea(PolygonSet a)
             {
-                skins = a;
+                overhangArea = a;
             }
 
-            public PolygonSet GetInfill()
+            public PolygonSet GetBottomArea()
             {
-                return infill;
+                return bottomArea;
             }
 
-            public void SetInfill(PolygonSet a)
+            public void SetBottomArea(PolygonSet a)
             {
-                infill = a;
+                bottomArea = a;
+            }
+
+            public PolygonSet GetBridgeArea()
+            {
+                return bridgeArea;
+            }
+
+            public void SetBridgeArea(PolygonSet a)
+            {
+                bridgeArea = a;
             }
         }
     }

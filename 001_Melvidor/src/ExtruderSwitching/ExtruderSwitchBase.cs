@@ -69,7 +69,7 @@ namespace ExtruderSwitching
             // Any index other than 0 selects the second extruder's settings.
             var motion = GetExtruderMotion(printer.StepCounter);
 
-            printer.EnqueueMove(Cmd: 101, Speed: printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetFanSpeed());
+            printer.EnqueueMove(Cmd: 101, Speed: printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetFanSpeed());
 
             // On resume no retract is done here; the head is reheated further down instead.
             if (!printer.GetState().IsResuming())
@@ -77,7 +77,7 @@ namespace ExtruderSwitching
                 printer.RetractWith(motion);
             }
 
-            printer.EnqueueMove(Cmd: 101, Speed: 500, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetBedCurrentTemperature());
+            printer.EnqueueMove(Cmd: 101, Speed: 500, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetBedCurrentTemperature());
             // The active extruder is switched before reheating so the temperature and wait calls
             // apply after the new head is selected.
             printer.SetActiveExtruder(printer.StepCounter);
@@ -145,7 +145,7 @@ namespace ExtruderSwitching
             // A zero or negative sleep time skips the dwell.
             if (timeBefore > 0)
             {
-                controller.EnqueueMove(Cmd: 4, ExtrUsage: ContourType.None, p: timeBefore);
+                controller.EnqueueMove(Cmd: 4, ExtrUsage: ContourType.Unknown, p: timeBefore);
             }
             var Times = controller.GetPrinterProfile().Configuration.ES_BrushingTimes;
             if (Times > 0)
@@ -156,17 +156,17 @@ namespace ExtruderSwitching
                 {
                     if (i % 2 == 0)
                     {
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetMotorState());
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetSecondBrushPosition());
+                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetMotorState());
+                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetSecondBrushPosition());
                     }
                     else
                     {
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetChamberTemperature());
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetPrintSpeed());
+                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetChamberTemperature());
+                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetPrintSpeed());
                     }
                 }
                 // The final move is only queued when at least one wipe pass ran.
-                controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Travel, ExtrFilling: (byte)motion.GetBedTargetTemperature());
+                controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetBedTargetTemperature());
             }
         }
 

@@ -201,7 +201,7 @@ namespace Infill4 {
             bool delete = false; 
             for (int i = 0; i < segs.Count; i++)
             {
-                if (segs[i].Role() == ExtrusionRole.Fill)
+                if (segs[i].Role == ExtrusionRole.Fill)
                 {
                     if (delete) {
                         // Records the whole connector run between two Fill segments as start index
@@ -219,11 +219,11 @@ namespace Infill4 {
                     }
                     // Angle of the segment from the Y axis in degrees. Below 5 it runs almost
                     // parallel to the fill lines.
-                    var arcTan = Math.Atan2(Math.Abs(segs[i].EndPoint().First - segs[i].StartPoint().First), Math.Abs(segs[i].EndPoint().Second - segs[i].StartPoint().Second)) * 180d / Math.PI;
+                    var arcTan = Math.Atan2(Math.Abs(segs[i].EndPoint.First - segs[i].StartPoint.First), Math.Abs(segs[i].EndPoint.Second - segs[i].StartPoint.Second)) * 180d / Math.PI;
                     // A connector run whose later piece returns to the X of the run's first piece
                     // (within the threshold, in coordinate units) doubles back over itself.
-                    if (Math.Abs(segs[currentConnectorStart].EndPoint().First - segs[i].EndPoint().First) < overlappingAngleTreshold || Math.Abs(segs[currentConnectorStart].StartPoint().First - segs[i].StartPoint().First) < overlappingAngleTreshold) {
-                        if (segs[i].StartPoint().First - segs[i].EndPoint().First > -100000 || arcTan < 5) {
+                    if (Math.Abs(segs[currentConnectorStart].EndPoint.First - segs[i].EndPoint.First) < overlappingAngleTreshold || Math.Abs(segs[currentConnectorStart].StartPoint.First - segs[i].StartPoint.First) < overlappingAngleTreshold) {
+                        if (segs[i].StartPoint.First - segs[i].EndPoint.First > -100000 || arcTan < 5) {
                             delete = true;
                         }
                     }
@@ -246,7 +246,7 @@ namespace Infill4 {
                 var snake = new List<Segment> { segs[i] };
                 // Chains consecutive segments only while endpoints match exactly. Any gap starts a
                 // new path.
-                while (i < segs.Count - 1 && segs[i].EndPoint() == segs[i + 1].StartPoint())
+                while (i < segs.Count - 1 && segs[i].EndPoint == segs[i + 1].StartPoint)
                 {
                     snakeLength += segs[i + 1].Length();
                     snake.Add(segs[i + 1]);
@@ -293,10 +293,10 @@ namespace Infill4 {
                 double minDist = Double.MaxValue;
                 for (int i = 0; i < snakes.Count; i++)
                 {
-                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].First().StartPoint(), cn[0].StartPoint()), true, true, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
-                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].Last().EndPoint(), cn[0].StartPoint()), false, true, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
-                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].First().StartPoint(), cn.Last().EndPoint()), true, false, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
-                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].Last().EndPoint(), cn.Last().EndPoint()), false, false, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
+                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].First().StartPoint, cn[0].StartPoint), true, true, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
+                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].Last().EndPoint, cn[0].StartPoint), false, true, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
+                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].First().StartPoint, cn.Last().EndPoint), true, false, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
+                    RecalculateMinDistance(PolygonExtensions.SquaredDistanceTo(snakes[i].Last().EndPoint, cn.Last().EndPoint), false, false, ref minDist, ref closestIdx, ref snakeBegin, ref smallSegmentBegin, i);
                 }
                 // Distances are squared. Only the nearest candidate is compared against one
                 // Spacing, and a chain farther than that stays a separate path.
@@ -315,18 +315,18 @@ namespace Infill4 {
                             }
                             // A zero-taper link closes the gap between the attached chain and the
                             // target path.
-                            cn.Add(new TaperedSegment(new Segment(cn.Last().EndPoint(), snakes[closestIdx].First().StartPoint()), 0, 0, cn.Last().Role()));
+                            cn.Add(new TaperedSegment(new Segment(cn.Last().EndPoint, snakes[closestIdx].First().StartPoint), 0, 0, cn.Last().Role));
                             snakes[closestIdx].InsertRange(0, cn);
                         }
                         else
                         {
-                            cn.Add(new TaperedSegment(new Segment(cn.Last().EndPoint(), snakes[closestIdx].First().StartPoint()), 0, 0, cn.Last().Role()));
+                            cn.Add(new TaperedSegment(new Segment(cn.Last().EndPoint, snakes[closestIdx].First().StartPoint), 0, 0, cn.Last().Role));
                             snakes[closestIdx].InsertRange(0, cn);
                         }
                     }
                     else if (smallSegmentBegin)
                     {
-                        cn.Insert(0, new TaperedSegment(new Segment(snakes[closestIdx].Last().EndPoint(), cn[0].StartPoint()), 0, 0, cn.Last().Role()));
+                        cn.Insert(0, new TaperedSegment(new Segment(snakes[closestIdx].Last().EndPoint, cn[0].StartPoint), 0, 0, cn.Last().Role));
                         snakes[closestIdx].AddRange(cn);
                     }
                     else
@@ -336,7 +336,7 @@ namespace Infill4 {
                         {
                             per.Reverse();
                         }
-                        cn.Insert(0, new TaperedSegment(new Segment(snakes[closestIdx].Last().EndPoint(), cn[0].StartPoint()), 0, 0, cn.Last().Role()));
+                        cn.Insert(0, new TaperedSegment(new Segment(snakes[closestIdx].Last().EndPoint, cn[0].StartPoint), 0, 0, cn.Last().Role));
                         snakes[closestIdx].AddRange(cn);
                     }
                 }
@@ -352,33 +352,33 @@ namespace Infill4 {
             for (var i = segs.Count - 1; i > 0; i--)
             { 
                 if (segs[i].Length() < smallSegmentLengthTheshold) {
-                    if (segs[i].StartPoint().First == segs[i - 1].EndPoint().First && segs[i].StartPoint().Second == segs[i - 1].EndPoint().Second)
+                    if (segs[i].StartPoint.First == segs[i - 1].EndPoint.First && segs[i].StartPoint.Second == segs[i - 1].EndPoint.Second)
                     {
-                        if (i < segs.Count - 1 && segs[i].EndPoint().First == segs[i + 1].StartPoint().First && segs[i].EndPoint().Second == segs[i + 1].StartPoint().Second)
+                        if (i < segs.Count - 1 && segs[i].EndPoint.First == segs[i + 1].StartPoint.First && segs[i].EndPoint.Second == segs[i + 1].StartPoint.Second)
                         {
                             // Of two connected neighbours, the shorter one is stretched over the
                             // gap. The longer one keeps its geometry.
                             if (segs[i + 1].Length() < segs[i - 1].Length())
                             {
-                                segs[i + 1].StartPoint(segs[i].StartPoint());
+                                segs[i + 1].StartPoint = segs[i].StartPoint;
                             }
                             else
                             {
-                                segs[i - 1].EndPoint(segs[i].EndPoint());
+                                segs[i - 1].EndPoint = segs[i].EndPoint;
                             }
                         }
                         else
                         {
                             // Only the previous segment is attached here, so it takes over the
                             // removed segment's end point.
-                            segs[i - 1].EndPoint(segs[i].EndPoint());
+                            segs[i - 1].EndPoint = segs[i].EndPoint;
                         }
                     }
-                    else if (i < segs.Count - 1 && segs[i].EndPoint().First == segs[i + 1].StartPoint().First && segs[i].EndPoint().Second == segs[i + 1].StartPoint().Second)
+                    else if (i < segs.Count - 1 && segs[i].EndPoint.First == segs[i + 1].StartPoint.First && segs[i].EndPoint.Second == segs[i + 1].StartPoint.Second)
                     {
                         // Only the next segment is attached here, so it takes over the removed
                         // segment's start point.
-                        segs[i + 1].StartPoint(segs[i].StartPoint());
+                        segs[i + 1].StartPoint = segs[i].StartPoint;
                     }
                     segs.RemoveAt(i);
                 }
@@ -391,11 +391,11 @@ namespace Infill4 {
             if (segments == null || segments.Count == 0) {
                 return new List<Segment>();
             }
-            var minX = segments.Min(seg => seg.StartPoint().First);
-            var maxX = segments.Max(seg => seg.StartPoint().First);
+            var minX = segments.Min(seg => seg.StartPoint.First);
+            var maxX = segments.Max(seg => seg.StartPoint.First);
             var tempSegments = segments.Select(s => s.Clone() as Segment).ToList();
-            tempSegments.ForEach(s => s.Role(ExtrusionRole.FillConnector));
-            tempSegments.ForEach(s => { if (s.StartPoint().First > s.EndPoint().First) { s.Reverse(); } });
+            tempSegments.ForEach(s => s.Role = ExtrusionRole.FillConnector);
+            tempSegments.ForEach(s => { if (s.StartPoint.First > s.EndPoint.First) { s.Reverse(); } });
             // Starts 10000 units past minX, so the first scan line sits just inside the leftmost
             // extent instead of exactly on it.
             PatternOrigin = minX + 10000;
@@ -412,14 +412,14 @@ namespace Infill4 {
             var ascInfill = !AlternateDirection || PatternOrigin / Spacing % 2 == 0;
             for (var x = PatternOrigin; x < maxX; x += Spacing)
             {
-                var pts = tempSegments.Where(seg => seg.Role() == ExtrusionRole.FillConnector && seg.MinX() > x && !(seg.MaxX() > x)).Select(seg => new Tuple<LongPair, Segment>(new LongPair(x, seg.InterpolateY(x)), seg)).OrderBy(pt => pt.Item1.Second).ToList();
+                var pts = tempSegments.Where(seg => seg.Role == ExtrusionRole.FillConnector && seg.MinX > x && !(seg.MaxX > x)).Select(seg => new Tuple<LongPair, Segment>(new LongPair(x, seg.InterpolateY(x)), seg)).OrderBy(pt => pt.Item1.Second).ToList();
                 // Crossings sorted by Y alternate between entering and leaving the outline, so
                 // each pair (0,1), (2,3) … is an inside span. With an odd count the last crossing
                 // is left unpaired.
                 for (var i = 0; i < pts.Count - 1; i += 2)
                 {
                     var seg = new Segment(pts[i].Item1, pts[i + 1].Item1);
-                    seg.Role(ExtrusionRole.Fill);
+                    seg.Role = ExtrusionRole.Fill;
                     if (ascInfill)
                     {
                         seg.Reverse();
@@ -431,12 +431,12 @@ namespace Infill4 {
                 // point equality.
                 foreach (var pt in pts)
                 {
-                    var seg = new Segment(pt.Item2.StartPoint(), pt.Item1);
-                    seg.Role(ExtrusionRole.FillConnector);
-                    seg.Reversed(pt.Item2.Reversed());
-                    var seg1 = new Segment(pt.Item1, pt.Item2.EndPoint());
-                    seg1.Role(ExtrusionRole.FillConnector);
-                    seg1.Reversed(pt.Item2.Reversed());
+                    var seg = new Segment(pt.Item2.StartPoint, pt.Item1);
+                    seg.Role = ExtrusionRole.FillConnector;
+                    seg.Reversed = pt.Item2.Reversed;
+                    var seg1 = new Segment(pt.Item1, pt.Item2.EndPoint);
+                    seg1.Role = ExtrusionRole.FillConnector;
+                    seg1.Reversed = pt.Item2.Reversed;
                     tempSegments.Remove(pt.Item2);
                     tempSegments.Add(seg);
                     tempSegments.Add(seg1);
@@ -451,25 +451,25 @@ namespace Infill4 {
             }
             // A scan line through an outline vertex leaves zero-length pieces here. They would
             // otherwise be picked as connectors that lead nowhere.
-            tempSegments.RemoveAll(s => s.StartPoint().First == s.EndPoint().First && s.StartPoint().Second == s.EndPoint().Second);
+            tempSegments.RemoveAll(s => s.StartPoint.First == s.EndPoint.First && s.StartPoint.Second == s.EndPoint.Second);
             // No Fill line fits inside the outline, which happens when the region is narrower than
             // the spacing, so there is nothing to connect.
-            if (tempSegments.All(s => s.Role() != ExtrusionRole.Fill))
+            if (tempSegments.All(s => s.Role != ExtrusionRole.Fill))
             {
                 return new List<Segment>();
             }
-            tempSegments.ForEach(s => { if (s.StartPoint().First > s.EndPoint().First) { s.Reverse(); } });
+            tempSegments.ForEach(s => { if (s.StartPoint.First > s.EndPoint.First) { s.Reverse(); } });
             // Orders segments by the sum of their X ends (twice the mid-X), then by start Y, so
             // the walk starts at the leftmost piece.
-            tempSegments = tempSegments.OrderBy(s => s.StartPoint().First + s.EndPoint().First).ThenBy(s => s.StartPoint().Second).ToList();
+            tempSegments = tempSegments.OrderBy(s => s.StartPoint.First + s.EndPoint.First).ThenBy(s => s.StartPoint.Second).ToList();
             var unusedP0XY = new Dictionary<long, Dictionary<long, List<Segment>>>();
             var unusedP1XY = new Dictionary<long, Dictionary<long, List<Segment>>>();
             // Segments are indexed twice, by start point and by end point, so the walk can find a
             // segment continuing from the current position in either direction.
             tempSegments.ForEach(s => Register2XYSegment(s, unusedP0XY, unusedP1XY));
-            var currentPos = StartFromEdge ? tempSegments.First().StartPoint() : tempSegments.First(p => p.Role() == ExtrusionRole.Fill).StartPoint();
+            var currentPos = StartFromEdge ? tempSegments.First().StartPoint : tempSegments.First(p => p.Role == ExtrusionRole.Fill).StartPoint;
             var result = new List<Segment>();
-            var unusedCount = tempSegments.Count(p => p.Role() == ExtrusionRole.Fill);
+            var unusedCount = tempSegments.Count(p => p.Role == ExtrusionRole.Fill);
             var remaining = new List<Segment>(tempSegments);
             // With StartFromEdge the walk runs until every segment is consumed, connectors
             // included. Otherwise it stops once every Fill segment is used.
@@ -481,7 +481,7 @@ namespace Infill4 {
                 {
                     // A Fill segment starting here is preferred over a connector, so the path
                     // advances onto the next line as soon as it can.
-                    found = currentYDict.FirstOrDefault(s => s.Role() == ExtrusionRole.Fill) ?? currentYDict.First();
+                    found = currentYDict.FirstOrDefault(s => s.Role == ExtrusionRole.Fill) ?? currentYDict.First();
                 }
                 else if (AllowSecondaryMatch)
                 {
@@ -502,29 +502,29 @@ namespace Infill4 {
                 {
                     if (!StartFromEdge)
                     {
-                        while (result.Count > 0 && result.Last().Role() != ExtrusionRole.Fill && (!(result.Last() is TaperedSegment) || !(Math.Abs(result.Last().StartPoint().First - result.Last().EndPoint().First) < 10000 && result.Last().Length() > MinLongSegment)))
+                        while (result.Count > 0 && result.Last().Role != ExtrusionRole.Fill && (!(result.Last() is TaperedSegment) || !(Math.Abs(result.Last().StartPoint.First - result.Last().EndPoint.First) < 10000 && result.Last().Length() > MinLongSegment)))
                         {
                             result.RemoveAt(result.Count - 1);
                         }
                     }
                     else
                     {
-                        while (result.Count > 0 && result.Last().Role() != ExtrusionRole.Fill && result.Last().EndPoint().First < result.Last().StartPoint().First && !(result.Last() is TaperedSegment && Math.Abs(result.Last().StartPoint().First - result.Last().EndPoint().First) < 10000 && result.Last().Length() > MinLongSegment))
+                        while (result.Count > 0 && result.Last().Role != ExtrusionRole.Fill && result.Last().EndPoint.First < result.Last().StartPoint.First && !(result.Last() is TaperedSegment && Math.Abs(result.Last().StartPoint.First - result.Last().EndPoint.First) < 10000 && result.Last().Length() > MinLongSegment))
                         {
                             result.RemoveAt(result.Count - 1);
                         }
                     }
                     if (StartFromEdge && unusedCount == 0)
                         break;
-                    if (currentPos.First == result.Last().EndPoint().First && currentPos.Second == result.Last().EndPoint().Second)
-                        found = tempSegments.First(p => p.Role() == ExtrusionRole.Fill);
+                    if (currentPos.First == result.Last().EndPoint.First && currentPos.Second == result.Last().EndPoint.Second)
+                        found = tempSegments.First(p => p.Role == ExtrusionRole.Fill);
                     else
                     {
-                        currentPos = result.Last().EndPoint();
+                        currentPos = result.Last().EndPoint;
                         continue;
                     }
                 }
-                if (found.Role() == ExtrusionRole.Fill)
+                if (found.Role == ExtrusionRole.Fill)
                 {
                     // Only Fill segments count toward termination when StartFromEdge is off.
                     // Connectors may remain unused.
@@ -537,7 +537,7 @@ namespace Infill4 {
                 {
                     found.Reverse();
                 }
-                currentPos = found.EndPoint();
+                currentPos = found.EndPoint;
             }
             // Connectors that were never walked still get a chance to become a standalone tapered
             // segment.
@@ -557,12 +557,12 @@ namespace Infill4 {
             {
                 RemoveTwinOverlappingConnectors(result);
                 RemoveThriceOverlappingConnectors(result);
-                RemoveOverlappingSegments(result, remaining.Where(p => p.Role() == ExtrusionRole.FillConnector).ToList(), PatternOrigin);
+                RemoveOverlappingSegments(result, remaining.Where(p => p.Role == ExtrusionRole.FillConnector).ToList(), PatternOrigin);
             }
             return result;
         }
         protected virtual List<Segment> KeepFillSegments(List<Segment> result) {
-            return result.Where(p => p.Role() == ExtrusionRole.Fill).ToList();
+            return result.Where(p => p.Role == ExtrusionRole.Fill).ToList();
         }
         private void RemoveOverlappingSegments(List<Segment> infillSegments, List<Segment> connectorSegments, long offsetX2)
         {
@@ -571,13 +571,13 @@ namespace Infill4 {
             {
                 if (!removedConnectors.Contains(connectorSegments[i]))
                 {
-                    long xOffset = (connectorSegments[i].StartPoint().First - offsetX2) % Spacing;
+                    long xOffset = (connectorSegments[i].StartPoint.First - offsetX2) % Spacing;
                     // Only connectors with one end on a grid line (offsetX2 plus a multiple of
                     // Spacing) start a chain. The chain is oriented to run away from that line.
-                    if (xOffset == 0 || (connectorSegments[i].EndPoint().First - offsetX2) % Spacing == 0)
+                    if (xOffset == 0 || (connectorSegments[i].EndPoint.First - offsetX2) % Spacing == 0)
                     {
-                        LongPair start = xOffset == 0 ? connectorSegments[i].EndPoint() : connectorSegments[i].StartPoint();
-                        LongPair end = xOffset == 0 ? connectorSegments[i].StartPoint() : connectorSegments[i].EndPoint();
+                        LongPair start = xOffset == 0 ? connectorSegments[i].EndPoint : connectorSegments[i].StartPoint;
+                        LongPair end = xOffset == 0 ? connectorSegments[i].StartPoint : connectorSegments[i].EndPoint;
                         if (xOffset != 0)
                         {
                             connectorSegments[i].Reverse();
@@ -596,16 +596,16 @@ namespace Infill4 {
                                     LongPair nextP1 = default(LongPair);
                                     // The chain extends with any unused connector touching its
                                     // free end, reversing it if needed.
-                                    if (PolygonExtensions.SquaredDistanceTo(connectorSegments[j].StartPoint(), start) == 0)
+                                    if (PolygonExtensions.SquaredDistanceTo(connectorSegments[j].StartPoint, start) == 0)
                                     {
-                                        nextP1 = connectorSegments[j].EndPoint();
-                                        start = connectorSegments[j].EndPoint();
+                                        nextP1 = connectorSegments[j].EndPoint;
+                                        start = connectorSegments[j].EndPoint;
                                         wasEqual = true;
                                     }
-                                    else if (PolygonExtensions.SquaredDistanceTo(connectorSegments[j].EndPoint(), start) == 0)
+                                    else if (PolygonExtensions.SquaredDistanceTo(connectorSegments[j].EndPoint, start) == 0)
                                     {
-                                        nextP1 = connectorSegments[j].StartPoint();
-                                        start = connectorSegments[j].StartPoint();
+                                        nextP1 = connectorSegments[j].StartPoint;
+                                        start = connectorSegments[j].StartPoint;
                                         connectorSegments[j].Reverse();
                                         wasEqual = true;
                                     }
@@ -618,18 +618,18 @@ namespace Infill4 {
                                         if (end.First == nextP1.First && offSet == 0)
                                         {
                                             removedConnectors.AddRange(connectors);
-                                            LongPair connectorB = connectors.First().StartPoint();
-                                            LongPair connectorE = connectors.Last().EndPoint();
+                                            LongPair connectorB = connectors.First().StartPoint;
+                                            LongPair connectorE = connectors.Last().EndPoint;
                                             bool cont = false;
                                             for (int jj = 0; jj < infillSegments.Count; jj++)
                                             {
                                                 // A Fill segment already spans the chain's two ends
                                                 // (squared distance under 10), so the chain is left
                                                 // as it is.
-                                                if (PolygonExtensions.SquaredDistanceTo(infillSegments[jj].StartPoint(), connectorB) < 10
-                                                    && PolygonExtensions.SquaredDistanceTo(infillSegments[jj].EndPoint(), connectorE) < 10
-                                                    || PolygonExtensions.SquaredDistanceTo(infillSegments[jj].EndPoint(), connectorB) < 10
-                                                    && PolygonExtensions.SquaredDistanceTo(infillSegments[jj].StartPoint(), connectorE) < 10)
+                                                if (PolygonExtensions.SquaredDistanceTo(infillSegments[jj].StartPoint, connectorB) < 10
+                                                    && PolygonExtensions.SquaredDistanceTo(infillSegments[jj].EndPoint, connectorE) < 10
+                                                    || PolygonExtensions.SquaredDistanceTo(infillSegments[jj].EndPoint, connectorB) < 10
+                                                    && PolygonExtensions.SquaredDistanceTo(infillSegments[jj].StartPoint, connectorE) < 10)
                                                 {
                                                     cont = true;
                                                     connectors.Clear();
@@ -688,7 +688,7 @@ namespace Infill4 {
                 // Connectors between two Fill segments that moved both left and right, or that add
                 // up to more than three spacings, are rebuilt.
                 bool bothViolation = leftViolation && rightViolation || lastXSegmentConnLen > Spacing * 3;
-                if ((lastXSegmentStart != infillSegments[i].StartPoint().First) && bothViolation && lastXSegmentIdx != -1 && infillSegments[i].Role() == ExtrusionRole.Fill)
+                if ((lastXSegmentStart != infillSegments[i].StartPoint.First) && bothViolation && lastXSegmentIdx != -1 && infillSegments[i].Role == ExtrusionRole.Fill)
                 {
                     List<Segment> connectorSegsToSplit;
                     // Without a recorded direction change, all connectors between the two Fill
@@ -699,12 +699,12 @@ namespace Infill4 {
                     }
                     else
                     {
-                        var fixFromBegin = PolygonExtensions.AngleBetween(infillSegments[lastXSegmentIdx].StartPoint(), infillSegments[lastXSegmentIdx + 1].StartPoint(), infillSegments[lastXSegmentIdx + 1].EndPoint()); 
+                        var fixFromBegin = PolygonExtensions.AngleBetween(infillSegments[lastXSegmentIdx].StartPoint, infillSegments[lastXSegmentIdx + 1].StartPoint, infillSegments[lastXSegmentIdx + 1].EndPoint); 
                         if (fixFromBegin > Math.PI)
                         {
                             fixFromBegin = 2 * Math.PI - fixFromBegin;
                         }
-                        var fixFromEnd = PolygonExtensions.AngleBetween(infillSegments[i - 1].StartPoint(), infillSegments[i - 1].EndPoint(), infillSegments[i].EndPoint());
+                        var fixFromEnd = PolygonExtensions.AngleBetween(infillSegments[i - 1].StartPoint, infillSegments[i - 1].EndPoint, infillSegments[i].EndPoint);
                         if (fixFromEnd > Math.PI)
                         {
                             fixFromEnd = 2 * Math.PI - fixFromEnd;
@@ -720,12 +720,12 @@ namespace Infill4 {
                             connectorSegsToSplit = infillSegments.GetRange(lastXSegmentIdx + 1, rightTransitionIdx - lastXSegmentIdx - 1);
                         }
                     }
-                    bool isGoingLeft = infillSegments[lastXSegmentIdx].EndPoint().Second - infillSegments[lastXSegmentIdx].StartPoint().Second > 0;
-                    double connectorsLengthLeft = connectorSegsToSplit.Where(p => p.EndPoint().Second - p.StartPoint().Second >= 0).Sum(p => p.Length());
-                    double connectorsLengthRight = connectorSegsToSplit.Where(p => p.EndPoint().Second - p.StartPoint().Second < 0).Sum(p => p.Length());
+                    bool isGoingLeft = infillSegments[lastXSegmentIdx].EndPoint.Second - infillSegments[lastXSegmentIdx].StartPoint.Second > 0;
+                    double connectorsLengthLeft = connectorSegsToSplit.Where(p => p.EndPoint.Second - p.StartPoint.Second >= 0).Sum(p => p.Length());
+                    double connectorsLengthRight = connectorSegsToSplit.Where(p => p.EndPoint.Second - p.StartPoint.Second < 0).Sum(p => p.Length());
                     // Wraps toward the current line or the next one, depending on whether the
                     // dominant Y direction matches the direction of the previous Fill segment.
-                    var newSegs = AddConnectorEnds(connectorSegsToSplit, isGoingLeft == connectorsLengthLeft > connectorsLengthRight ? infillSegments[lastXSegmentIdx].EndPoint().First : infillSegments[lastXSegmentIdx].EndPoint().First + Spacing);
+                    var newSegs = AddConnectorEnds(connectorSegsToSplit, isGoingLeft == connectorsLengthLeft > connectorsLengthRight ? infillSegments[lastXSegmentIdx].EndPoint.First : infillSegments[lastXSegmentIdx].EndPoint.First + Spacing);
                     infillSegments.RemoveRange(lastXSegmentIdx + 1, i - lastXSegmentIdx - 1);
                     infillSegments.InsertRange(lastXSegmentIdx + 1, newSegs);
                     // Moves i past the inserted segments. Clearing lastXSegmentIdx requires a new
@@ -733,19 +733,19 @@ namespace Infill4 {
                     i = lastXSegmentIdx + newSegs.Count + 1;
                     lastXSegmentIdx = -1;
                 }
-                else if (lastXSegmentIdx != -1 && infillSegments[i].Role() == ExtrusionRole.FillConnector)
+                else if (lastXSegmentIdx != -1 && infillSegments[i].Role == ExtrusionRole.FillConnector)
                 {
-                    if (infillSegments[i].StartPoint().First > infillSegments[i].EndPoint().First && transition.HasValue && !transition.Value)
+                    if (infillSegments[i].StartPoint.First > infillSegments[i].EndPoint.First && transition.HasValue && !transition.Value)
                     {
                         transition = true;
                         rightTransitionIdx = i;
                     }
-                    else if (infillSegments[i].StartPoint().First < infillSegments[i].EndPoint().First && transition.HasValue && transition.Value)
+                    else if (infillSegments[i].StartPoint.First < infillSegments[i].EndPoint.First && transition.HasValue && transition.Value)
                     {
                         transition = false;
                         rightTransitionIdx = i;
                     }
-                    if (!leftViolation && infillSegments[i].StartPoint().First > infillSegments[i].EndPoint().First)
+                    if (!leftViolation && infillSegments[i].StartPoint.First > infillSegments[i].EndPoint.First)
                     {
                         leftViolation = true;
                         transition = true;
@@ -754,7 +754,7 @@ namespace Infill4 {
                             leftTransitionIdx = i;
                         }
                     }
-                    else if (!rightViolation && infillSegments[i].StartPoint().First < infillSegments[i].EndPoint().First)
+                    else if (!rightViolation && infillSegments[i].StartPoint.First < infillSegments[i].EndPoint.First)
                     {
                         rightViolation = true;
                         transition = false;
@@ -765,12 +765,12 @@ namespace Infill4 {
                     }
                     lastXSegmentConnLen += infillSegments[i].Length();
                 }
-                else if (infillSegments[i].Role() == ExtrusionRole.Fill)
+                else if (infillSegments[i].Role == ExtrusionRole.Fill)
                 {
                     lastXSegmentIdx = i;
                     leftViolation = false;
                     rightViolation = false;
-                    lastXSegmentStart = infillSegments[i].StartPoint().First;
+                    lastXSegmentStart = infillSegments[i].StartPoint.First;
                     rightTransitionIdx = -1;
                     leftTransitionIdx = -1;
                     lastXSegmentConnLen = 0;
@@ -785,23 +785,23 @@ namespace Infill4 {
             {
                 // A Fill segment starting at the same X as the previous Fill means the connectors
                 // between them return to the same line. They are wrapped off that line.
-                if (lastXSegmentStart == infillSegments[i].StartPoint().First && infillSegments[i].Role() == ExtrusionRole.Fill)
+                if (lastXSegmentStart == infillSegments[i].StartPoint.First && infillSegments[i].Role == ExtrusionRole.Fill)
                 {
                     var part = AddConnectorEnds(infillSegments.GetRange(lastXSegmentIdx + 1, i - lastXSegmentIdx - 1), lastXSegmentStart);
                     infillSegments.RemoveRange(lastXSegmentIdx + 1, i - lastXSegmentIdx - 1); 
                     infillSegments.InsertRange(lastXSegmentIdx + 1, part);
                     // Skips past the inserted replacement, so the new segments are not rescanned.
                     i = lastXSegmentIdx + part.Count + 1;
-                    if (infillSegments[i].Role() == ExtrusionRole.Fill)
+                    if (infillSegments[i].Role == ExtrusionRole.Fill)
                     {
                         lastXSegmentIdx = i;
-                        lastXSegmentStart = infillSegments[i].StartPoint().First;
+                        lastXSegmentStart = infillSegments[i].StartPoint.First;
                     }
                 }
-                else if (infillSegments[i].Role() == ExtrusionRole.Fill)
+                else if (infillSegments[i].Role == ExtrusionRole.Fill)
                 {
                     lastXSegmentIdx = i;
-                    lastXSegmentStart = infillSegments[i].StartPoint().First;
+                    lastXSegmentStart = infillSegments[i].StartPoint.First;
                 }
             }
         }
@@ -811,23 +811,23 @@ namespace Infill4 {
             {
                 return new List<Segment> { s };
             }
-            if (s.Role() == ExtrusionRole.FillConnector && Math.Abs(s.StartPoint().First - s.EndPoint().First) < 10000 && s.Length() > MinLongSegment)
+            if (s.Role == ExtrusionRole.FillConnector && Math.Abs(s.StartPoint.First - s.EndPoint.First) < 10000 && s.Length() > MinLongSegment)
             {
                  // Chooses which neighbouring grid line the connector moves toward, from its Y
                  // direction combined with the Reversed flag.
-                 var upRight = s.StartPoint().Second > s.EndPoint().Second ^ !s.Reversed();
-                 var offsetLeft = s.StartPoint().First % Spacing; 
+                 var upRight = s.StartPoint.Second > s.EndPoint.Second ^ !s.Reversed;
+                 var offsetLeft = s.StartPoint.First % Spacing; 
                  // The C# remainder is negative for negative X. Adding Spacing keeps offsetLeft
                  // within 0..Spacing.
-                 if (s.StartPoint().First < 0)
+                 if (s.StartPoint.First < 0)
                  {
                      offsetLeft = Spacing + offsetLeft;
                  }
-                 var nextX = upRight ? s.StartPoint().First - offsetLeft : s.StartPoint().First + Spacing - offsetLeft;
+                 var nextX = upRight ? s.StartPoint.First - offsetLeft : s.StartPoint.First + Spacing - offsetLeft;
                  // The distance to the chosen grid line minus half a spacing, plus
                  // ConnectorOffset. Example: Spacing 4,000,000, x 10,500,000, going toward
                  // 8,000,000 with offset 0 gives 2,500,000 − 2,000,000 = 500,000.
-                 var distX = Math.Abs(s.StartPoint().First - nextX) - Spacing / 2 + ConnectorOffset;
+                 var distX = Math.Abs(s.StartPoint.First - nextX) - Spacing / 2 + ConnectorOffset;
                  // Too little room, so the connector is dropped entirely and the caller gets an
                  // empty list.
                  if (distX < MinConnectorLength)
@@ -839,19 +839,19 @@ namespace Infill4 {
                  dif = upRight? -dif : dif;
                  // Continuing the example, half of 500,000 is 250,000. The line shifts 250,000
                  // toward the grid line, to 10,250,000, and its taper on both ends is 250,000.
-                 var p1 = new LongPair(s.StartPoint().First + dif, s.StartPoint().Second);
-                 var p2 = new LongPair(s.EndPoint().First + dif, s.EndPoint().Second);
+                 var p1 = new LongPair(s.StartPoint.First + dif, s.StartPoint.Second);
+                 var p2 = new LongPair(s.EndPoint.First + dif, s.EndPoint.Second);
                  var newConn = new TaperedSegment(new Segment(p1, p2), distX, distX);
-                 newConn.Role(s.Role());
+                 newConn.Role = s.Role;
                  remain = newConn;
                  var conns = new List<Segment>();
                  // Zero-taper links join the original endpoints to the shifted copy, so the path
                  // stays continuous.
-                 conns.Add(new TaperedSegment(new Segment(s.StartPoint(), p1), 0, 0)); 
-                 conns.Last().Role(ExtrusionRole.FillConnector);
+                 conns.Add(new TaperedSegment(new Segment(s.StartPoint, p1), 0, 0)); 
+                 conns.Last().Role = ExtrusionRole.FillConnector;
                  conns.Add(remain);
-                 conns.Add(new TaperedSegment(new Segment(s.EndPoint(), p2), 0, 0)); 
-                 conns.Last().Role(ExtrusionRole.FillConnector);
+                 conns.Add(new TaperedSegment(new Segment(s.EndPoint, p2), 0, 0)); 
+                 conns.Last().Role = ExtrusionRole.FillConnector;
                  return conns;
             }
             return new List<Segment> { s };
@@ -866,16 +866,16 @@ namespace Infill4 {
                 // keeps the chain attached to the preceding segment.
                 if (i == 0 && s is TaperedSegment)
                 {
-                    result.Add(new TaperedSegment(new Segment(segs[0].StartPoint(), s.StartPoint()), 0, 0));
-                    result.Last().Role(ExtrusionRole.FillConnector);
+                    result.Add(new TaperedSegment(new Segment(segs[0].StartPoint, s.StartPoint), 0, 0));
+                    result.Last().Role = ExtrusionRole.FillConnector;
                 }
                 result.Add(s);
             }
             // A matching zero-taper link at the tail returns to the original end point.
             if (result.Any() && result.Last() is TaperedSegment)
             {
-                result.Add(new TaperedSegment(new Segment(result.Last().EndPoint(), segs.Last().EndPoint()), 0, 0));
-                result.Last().Role(ExtrusionRole.FillConnector);
+                result.Add(new TaperedSegment(new Segment(result.Last().EndPoint, segs.Last().EndPoint), 0, 0));
+                result.Last().Role = ExtrusionRole.FillConnector;
             }
             return result;
         }
@@ -883,14 +883,14 @@ namespace Infill4 {
         {
             // The segment counts as left of offsetX2 if either end lies left of it, and it is then
             // pushed toward the grid line one spacing to the left.
-            var segPos = s.EndPoint().First < offsetX2 || s.StartPoint().First < offsetX2;
+            var segPos = s.EndPoint.First < offsetX2 || s.StartPoint.First < offsetX2;
             var posX = segPos ? offsetX2 - Spacing : offsetX2 + Spacing;
-            var dif1 = CalculateDif(s.StartPoint().First, segPos, posX);
-            var dif2 = CalculateDif(s.EndPoint().First, segPos, posX);
-            var p1 = new LongPair(s.StartPoint().First + dif1.difX, s.StartPoint().Second);
-            var p2 = new LongPair(s.EndPoint().First + dif2.difX, s.EndPoint().Second);
+            var dif1 = CalculateDif(s.StartPoint.First, segPos, posX);
+            var dif2 = CalculateDif(s.EndPoint.First, segPos, posX);
+            var p1 = new LongPair(s.StartPoint.First + dif1.difX, s.StartPoint.Second);
+            var p2 = new LongPair(s.EndPoint.First + dif2.difX, s.EndPoint.Second);
             var conn = new TaperedSegment(new Segment(p1, p2), dif1.difOfConnector, dif2.difOfConnector);
-            conn.Role(s.Role());
+            conn.Role = s.Role;
             return conn;
         }
         private (long difX, long difOfConnector) CalculateDif(long xVal, bool lessThenOffset, long posX)
@@ -909,36 +909,36 @@ namespace Infill4 {
             return (lessThenOffset ? -pdif : pdif, dif);
         }
         private void Register2XYSegment(Segment s, Dictionary<long, Dictionary<long, List<Segment>>> unusedP0XY, Dictionary<long, Dictionary<long, List<Segment>>> unusedP1XY) {
-            if (!unusedP0XY.ContainsKey(s.StartPoint().First)) {
-                unusedP0XY.Add(s.StartPoint().First, new Dictionary<long, List<Segment>>());
-                unusedP0XY[s.StartPoint().First].Add(s.StartPoint().Second, new List<Segment>());
+            if (!unusedP0XY.ContainsKey(s.StartPoint.First)) {
+                unusedP0XY.Add(s.StartPoint.First, new Dictionary<long, List<Segment>>());
+                unusedP0XY[s.StartPoint.First].Add(s.StartPoint.Second, new List<Segment>());
             }
-            else if (!unusedP0XY[s.StartPoint().First].ContainsKey(s.StartPoint().Second)) { 
-                unusedP0XY[s.StartPoint().First].Add(s.StartPoint().Second, new List<Segment>());
+            else if (!unusedP0XY[s.StartPoint.First].ContainsKey(s.StartPoint.Second)) { 
+                unusedP0XY[s.StartPoint.First].Add(s.StartPoint.Second, new List<Segment>());
             }
-            if (!unusedP1XY.ContainsKey(s.EndPoint().First)) {
-                unusedP1XY.Add(s.EndPoint().First, new Dictionary<long, List<Segment>>());
-                unusedP1XY[s.EndPoint().First].Add(s.EndPoint().Second, new List<Segment>());
+            if (!unusedP1XY.ContainsKey(s.EndPoint.First)) {
+                unusedP1XY.Add(s.EndPoint.First, new Dictionary<long, List<Segment>>());
+                unusedP1XY[s.EndPoint.First].Add(s.EndPoint.Second, new List<Segment>());
             }
-            else if (!unusedP1XY[s.EndPoint().First].ContainsKey(s.EndPoint().Second)) {
-                unusedP1XY[s.EndPoint().First].Add(s.EndPoint().Second, new List<Segment>());
+            else if (!unusedP1XY[s.EndPoint.First].ContainsKey(s.EndPoint.Second)) {
+                unusedP1XY[s.EndPoint.First].Add(s.EndPoint.Second, new List<Segment>());
             }
-            unusedP0XY[s.StartPoint().First][s.StartPoint().Second].Add(s);
-            unusedP1XY[s.EndPoint().First][s.EndPoint().Second].Add(s);
+            unusedP0XY[s.StartPoint.First][s.StartPoint.Second].Add(s);
+            unusedP1XY[s.EndPoint.First][s.EndPoint.Second].Add(s);
         }
         private void Unregister2XYSegment(Segment s, Dictionary<long, Dictionary<long, List<Segment>>> unusedP0XY, Dictionary<long, Dictionary<long, List<Segment>>> unusedP1XY) {
-            unusedP0XY[s.StartPoint().First][s.StartPoint().Second].Remove(s);
-            if (unusedP0XY[s.StartPoint().First][s.StartPoint().Second].Count == 0) {
-                unusedP0XY[s.StartPoint().First].Remove(s.StartPoint().Second);
-                if (unusedP0XY[s.StartPoint().First].Count == 0) {
-                    unusedP0XY.Remove(s.StartPoint().First);
+            unusedP0XY[s.StartPoint.First][s.StartPoint.Second].Remove(s);
+            if (unusedP0XY[s.StartPoint.First][s.StartPoint.Second].Count == 0) {
+                unusedP0XY[s.StartPoint.First].Remove(s.StartPoint.Second);
+                if (unusedP0XY[s.StartPoint.First].Count == 0) {
+                    unusedP0XY.Remove(s.StartPoint.First);
                 }
             }
-            unusedP1XY[s.EndPoint().First][s.EndPoint().Second].Remove(s);
-            if (unusedP1XY[s.EndPoint().First][s.EndPoint().Second].Count == 0) {
-                unusedP1XY[s.EndPoint().First].Remove(s.EndPoint().Second);
-                if (unusedP1XY[s.EndPoint().First].Count == 0) {
-                    unusedP1XY.Remove(s.EndPoint().First);
+            unusedP1XY[s.EndPoint.First][s.EndPoint.Second].Remove(s);
+            if (unusedP1XY[s.EndPoint.First][s.EndPoint.Second].Count == 0) {
+                unusedP1XY[s.EndPoint.First].Remove(s.EndPoint.Second);
+                if (unusedP1XY[s.EndPoint.First].Count == 0) {
+                    unusedP1XY.Remove(s.EndPoint.First);
                 }
             }
         }

@@ -290,7 +290,7 @@ public class InfillGenerator
 		}
 		return list.Select(snake => snake.Select(s =>
 		{
-			var segment = new PathSegment(new Point3((double)s.StartPoint().First / scale, (double)s.StartPoint().Second / scale, 0.0), new Point3((double)s.EndPoint().First / scale, (double)s.EndPoint().Second / scale, 0.0), s.Role());
+			var segment = new PathSegment(new Point3((double)s.StartPoint.First / scale, (double)s.StartPoint.Second / scale, 0.0), new Point3((double)s.EndPoint.First / scale, (double)s.EndPoint.Second / scale, 0.0), s.Role);
 			segment.SetTool(ContourType.InvisibleInfill);
 			return segment;
 		}).ToList()).ToList();
@@ -319,7 +319,7 @@ public class InfillGenerator
 						var val = new Segment(list3[i], list3[i + 1]);
 						// Single outline stretches get the Internal role and clipped lines
 						// External; the role is carried into the print segment.
-						val.Role((!item2.IsSingle()) ? ExtrusionRole.External : ExtrusionRole.Internal);
+						val.Role = (!item2.IsSingle()) ? ExtrusionRole.External : ExtrusionRole.Internal;
 						list4.Add(val);
 					}
 				}

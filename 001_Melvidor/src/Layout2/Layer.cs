@@ -10,7 +10,7 @@ namespace Layout2
         private q2Y498olAMdW7c1wITg.PolygonSet position;
         private q2Y498olAMdW7c1wITg.PolygonSet rotation;
         private q2Y498olAMdW7c1wITg.PolygonSet scale;
-        private List<List<Paths.PathSegment>> fill;
+        private List<List<PathSegment>> fill;
         private q2Y498olAMdW7c1wITg.PolygonSet velocity;
         private Printing.Enums.ContourType style;
 
@@ -45,7 +45,7 @@ namespace Layout2
             get { return scale; }
             set { scale = value; }
         }
-        public List<List<Paths.PathSegment>> Fill
+        public List<List<PathSegment>> Fill
         {
             get { return fill; }
             set { fill = value; }

@@ -332,7 +332,7 @@ namespace LinearKCalibration
 
         private void BuildRaft()
         {
-            PolygonSet polygons = PolygonExtensions.ToPolygonSet(new List<Polygon2> {outline});
+            PolygonSet polygons = PolygonExtensions.ToPaths(new List<Polygon2> {outline});
             raftBuilder.BuildRaft(polygons, false, null);
         }
 

@@ -25,17 +25,17 @@ namespace MultiExtruder
             base.printer.SendExtruderStatus(SectionKind.ExtruderChangeStart);
             this.printer.SendRawCommand(StringResources.StringTable.GetMessage(35202));
             PrinterBase extruderSwitchOperations = this.GetExtruderMotion(this.printer.StepCounter);
-            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.SetPWM, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetNozzleTargetTemperature()), null);
-            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.SetPWM, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetMotorState()), null);
+            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetNozzleTargetTemperature()), null);
+            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetMotorState()), null);
             // No retraction at print start, when no filament has been pushed forward yet.
             if (!base.printer.GetState().IsStartOfPrint())
             {
                 base.printer.RetractWith(extruderSwitchOperations);
             }
-            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.SetPWM, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetFanSpeed()), null);
-            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(500), null, ContourType.SetPWM, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetBedCurrentTemperature()), null);
+            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetFanSpeed()), null);
+            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(500), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetBedCurrentTemperature()), null);
             base.printer.SetActiveExtruder(base.printer.StepCounter);
-            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.SetPWM, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetBedTargetTemperature()), null);
+            base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetBedTargetTemperature()), null);
             // At print start, nozzles are heated before priming, and the wait blocks until heating
             // ends.
             if (this.printer.GetState().IsStartOfPrint())

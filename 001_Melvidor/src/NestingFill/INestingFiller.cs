@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Paths;
 using q2Y498olAMdW7c1wITg;
 
 namespace NestingFill

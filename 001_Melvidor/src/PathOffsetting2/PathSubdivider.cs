@@ -122,7 +122,7 @@ namespace PathOffsetting2
                     if (IsStraightRun(segments, start, actual, probe) &&
                         segments.Skip(start).Take(actual - start).Any(r => PrintFeatureExtensions.IsBottom(r.GetTool())))
                     {
-                        int firstCrossings = PolygonGeometry.PolygonExtensions.GetIntersections(clipEnd, segments[start].StartPoint.ToIntPoint(), segments[actual].EndPoint.ToIntPoint(), null).Count();
+                        int firstCrossings = PolygonGeometry.PolygonExtensions.Intersections(clipEnd, segments[start].StartPoint.ToIntPoint(), segments[actual].EndPoint.ToIntPoint(), null).Count();
                         // An even, nonzero crossing count with both ends inside clipEnd means the
                         // chord leaves clipEnd and comes back in.
                         if (firstCrossings % 2 == 0 && firstCrossings > 0 && PolygonGeometry.PolygonExtensions.IsPointInsidePaths(clipEnd, segments[start].StartPoint.ToIntPoint()) && PolygonGeometry.PolygonExtensions.IsPointInsidePaths(clipEnd, segments[actual].EndPoint.ToIntPoint()))
@@ -182,7 +182,7 @@ namespace PathOffsetting2
                         tmpEnd = i;
                     }
 
-                    int secondCliping = PolygonGeometry.PolygonExtensions.GetIntersections(clipEnd, segments[tmpStart].StartPoint.ToIntPoint(), segments[tmpEnd].EndPoint.ToIntPoint(), null).Count();
+                    int secondCliping = PolygonGeometry.PolygonExtensions.Intersections(clipEnd, segments[tmpStart].StartPoint.ToIntPoint(), segments[tmpEnd].EndPoint.ToIntPoint(), null).Count();
                     if (secondCliping % 2 == 0 && secondCliping > 0 && PolygonGeometry.PolygonExtensions.IsPointInsidePaths(clipEnd, segments[tmpStart].StartPoint.ToIntPoint()) && PolygonGeometry.PolygonExtensions.IsPointInsidePaths(clipEnd, segments[tmpEnd].EndPoint.ToIntPoint()))
                         for (int i = tmpStart; i <= tmpEnd; i++)
                             segments[i].SetTool(breaks);
@@ -214,7 +214,7 @@ namespace PathOffsetting2
             // default is null for reference types, so the last segment passes no following end
             // point.
             var segmentLast = actual + 1 < segments.Count ? segments[actual + 1] : default;
-            return PolygonGeometry.PolygonExtensions.GetIntersections(clipEnd, actualSegment.StartPoint.ToIntPoint(), actualSegment.EndPoint.ToIntPoint(), segmentLast?.EndPoint.ToIntPoint())
+            return PolygonGeometry.PolygonExtensions.Intersections(clipEnd, actualSegment.StartPoint.ToIntPoint(), actualSegment.EndPoint.ToIntPoint(), segmentLast?.EndPoint.ToIntPoint())
                 .Select(p => new KeyValuePair<double, Melvidor.Data.Point3>(actualSegment.StartPoint.Distance2Squared(new Melvidor.Data.Point3(p, 0d)), new Melvidor.Data.Point3(p, 0d)))
                 .OrderBy(p => p.Key)
                 .ToArray();

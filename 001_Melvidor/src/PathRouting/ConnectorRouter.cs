@@ -26,10 +26,10 @@ namespace PathRouting
             //create additional junctions
             List<Segment> result = new List<Segment>();
             //only fill connectors matter now
-            var fillSegments = segments.Where(s => s.Role() == ExtrusionRole.Fill);
+            var fillSegments = segments.Where(s => s.Role == ExtrusionRole.Fill);
             // Keeps only connectors whose X changes by less than 100000 units and that are longer
             // than MinLongSegment. All other connectors are left to the base class below.
-            var fillConnectors = segments.Where(s => s.Role() == ExtrusionRole.FillConnector && Math.Abs(s.StartPoint().First - s.EndPoint().First) < 100000L && s.Length() > MinLongSegment).ToArray();
+            var fillConnectors = segments.Where(s => s.Role == ExtrusionRole.FillConnector && Math.Abs(s.StartPoint.First - s.EndPoint.First) < 100000L && s.Length() > MinLongSegment).ToArray();
             //moving them into group chains
             Dictionary<long, List<Segment>> layerGroups = new();
             foreach (var c in fillConnectors)
@@ -38,7 +38,7 @@ namespace PathRouting
                 // PatternOrigin 0 and Spacing 1000, x = 2500 gives row 3 and x = 0 gives row 1.
                 // Integer division truncates toward zero, so points left of the origin can share a
                 // row key with points to their right.
-                long groupID = (c.StartPoint().First - PatternOrigin + Spacing) / Spacing;
+                long groupID = (c.StartPoint.First - PatternOrigin + Spacing) / Spacing;
                 if (layerGroups.ContainsKey(groupID)) layerGroups[groupID].Add(c);
                 else layerGroups.Add(groupID, new List<Segment> { c });
             }
@@ -70,7 +70,7 @@ namespace PathRouting
             {
                 double sum = segments[windowRight].Length();
                 List<Segment> snakeSegments = new() { segments[windowRight] };
-                while (windowRight < segments.Count - 1 && PolygonExtensions.SquaredDistanceTo(segments[windowRight].EndPoint(), segments[windowRight + 1].StartPoint()) < sqrDist2)
+                while (windowRight < segments.Count - 1 && PolygonExtensions.SquaredDistanceTo(segments[windowRight].EndPoint, segments[windowRight + 1].StartPoint) < sqrDist2)
                 {
                     sum += segments[windowRight + 1].Length();
                     snakeSegments.Add(segments[windowRight + 1]);
@@ -105,30 +105,30 @@ namespace PathRouting
         {
             // The midpoint uses integer division, so odd sums truncate. It is used only to rank
             // the fill lines by distance.
-            var segmentMiddlePoint = new LongPair((connector.StartPoint().First + connector.EndPoint().First) / 2, (connector.StartPoint().Second + connector.EndPoint().Second) / 2);
+            var segmentMiddlePoint = new LongPair((connector.StartPoint.First + connector.EndPoint.First) / 2, (connector.StartPoint.Second + connector.EndPoint.Second) / 2);
             var sortedSegments = targetSegments.OrderBy(p => p.DistanceToPoint(segmentMiddlePoint));
             if (sortedSegments.Any())
             {
                 // A replacement is made only when the nearest fill line lies more than
                 // MinConnectorLength away in X. Otherwise null is returned and the caller drops
                 // the connector.
-                if (Math.Abs(sortedSegments.First().StartPoint().First - connector.StartPoint().First) > MinConnectorLength)
+                if (Math.Abs(sortedSegments.First().StartPoint.First - connector.StartPoint.First) > MinConnectorLength)
                 {
-                    long dist1 = Math.Abs(sortedSegments.First().StartPoint().First - connector.StartPoint().First);
-                    long dist2 = Math.Abs(sortedSegments.First().StartPoint().First - connector.EndPoint().First);
-                    long targetPoint = sortedSegments.First().StartPoint().First;
+                    long dist1 = Math.Abs(sortedSegments.First().StartPoint.First - connector.StartPoint.First);
+                    long dist2 = Math.Abs(sortedSegments.First().StartPoint.First - connector.EndPoint.First);
+                    long targetPoint = sortedSegments.First().StartPoint.First;
                     // The shift is (distance + Spacing) / 2. With dist1 3000 and Spacing 1000, the
                     // new end sits 2000 from the target line.
                     long replaceDist1 = (dist1 + Spacing) / 2;
                     long replaceDist2 = (dist2 + Spacing) / 2;
                     // If either end lies left of the target line, both new ends are placed on the
                     // left side of it.
-                    bool backwardDirection = connector.EndPoint().First < targetPoint || connector.StartPoint().First < targetPoint;
-                    LongPair v1 = new LongPair(targetPoint + (backwardDirection ? -replaceDist1 : replaceDist1), connector.StartPoint().Second);
-                    LongPair v2 = new LongPair(targetPoint + (backwardDirection ? -replaceDist2 : replaceDist2), connector.EndPoint().Second);
+                    bool backwardDirection = connector.EndPoint.First < targetPoint || connector.StartPoint.First < targetPoint;
+                    LongPair v1 = new LongPair(targetPoint + (backwardDirection ? -replaceDist1 : replaceDist1), connector.StartPoint.Second);
+                    LongPair v2 = new LongPair(targetPoint + (backwardDirection ? -replaceDist2 : replaceDist2), connector.EndPoint.Second);
                     // Each taper width is half the X distance from that end to the target line.
                     TaperedSegment snakeSegment = new TaperedSegment(new Segment(v1, v2), dist1 / 2, dist2 / 2);
-                    snakeSegment.Role(connector.Role());
+                    snakeSegment.Role = connector.Role;
                     return snakeSegment;
                 }
             }
@@ -157,8 +157,8 @@ namespace PathRouting
                         // Spacing 1000 and offset 200 that is 700, so 1400 is added to each X
                         // extent.
                         long resultSegmentSize = Spacing / 2 + ConnectorOffset;
-                        long v1CompactLen = raiseCandidates.Max(p => p.Item2 ? p.Item1.EndPoint().First : p.Item1.StartPoint().First) - raiseCandidates.Min(p => p.Item2 ? p.Item1.EndPoint().First : p.Item1.StartPoint().First) + resultSegmentSize * 2;
-                        long v2CompactLen = raiseCandidates.Max(p => p.Item2 ? p.Item1.StartPoint().First : p.Item1.EndPoint().First) - raiseCandidates.Min(p => p.Item2 ? p.Item1.StartPoint().First : p.Item1.EndPoint().First) + resultSegmentSize * 2;
+                        long v1CompactLen = raiseCandidates.Max(p => p.Item2 ? p.Item1.EndPoint.First : p.Item1.StartPoint.First) - raiseCandidates.Min(p => p.Item2 ? p.Item1.EndPoint.First : p.Item1.StartPoint.First) + resultSegmentSize * 2;
+                        long v2CompactLen = raiseCandidates.Max(p => p.Item2 ? p.Item1.StartPoint.First : p.Item1.EndPoint.First) - raiseCandidates.Min(p => p.Item2 ? p.Item1.StartPoint.First : p.Item1.EndPoint.First) + resultSegmentSize * 2;
                         // Only when both ends fit inside one snakeStep are the pieces merged into
                         // a single tapered segment. Otherwise they are cut into zigzag steps.
                         if (v1CompactLen < snakeStep && v2CompactLen < snakeStep)
@@ -196,8 +196,8 @@ namespace PathRouting
 
         private void SplitAndRaiseCandidates(List<Segment> originalSegments, ref int i, Segment snakeConnector, List<Tuple<Segment, bool>> raiseCandidates, long segmentMargin, long compactLength)
         {
-            long xshift1 = raiseCandidates.Min(p => p.Item2 ? p.Item1.EndPoint().First : p.Item1.StartPoint().First) - segmentMargin;
-            long xshift2 = raiseCandidates.Min(p => p.Item2 ? p.Item1.EndPoint().First : p.Item1.StartPoint().First) - segmentMargin;
+            long xshift1 = raiseCandidates.Min(p => p.Item2 ? p.Item1.EndPoint.First : p.Item1.StartPoint.First) - segmentMargin;
+            long xshift2 = raiseCandidates.Min(p => p.Item2 ? p.Item1.EndPoint.First : p.Item1.StartPoint.First) - segmentMargin;
             // snakeCount can be fractional, and the loop runs its floor. With compactLength 2500
             // and snakeStep 1000, full pieces are centred at 500 and 1500, and the 500 remainder
             // is centred at 2250.
@@ -211,12 +211,12 @@ namespace PathRouting
                 var x2Pos = xshift2 + snakeStep * (si + 0.5);
                 // The taper on each side is half a step, so neighbouring pieces together cover the
                 // whole step.
-                TaperedSegment connector = new TaperedSegment(new Segment(new LongPair(x1Pos, raiseCandidates.First().Item1.StartPoint().Second), new LongPair(x2Pos, raiseCandidates.First().Item1.EndPoint().Second)), (long)snakeStep / 2, (long)snakeStep / 2);
-                connector.Role(snakeConnector.Role());
-                connector.Reversed(snakeConnector.Reversed());
+                TaperedSegment connector = new TaperedSegment(new Segment(new LongPair(x1Pos, raiseCandidates.First().Item1.StartPoint.Second), new LongPair(x2Pos, raiseCandidates.First().Item1.EndPoint.Second)), (long)snakeStep / 2, (long)snakeStep / 2);
+                connector.Role = snakeConnector.Role;
+                connector.Reversed = snakeConnector.Reversed;
                 // Pieces alternate their Y direction so consecutive pieces form a zigzag.
-                if (backward && connector.StartPoint().Second > connector.EndPoint().Second ||
-                    !backward && connector.StartPoint().Second < connector.EndPoint().Second) connector.Reverse();
+                if (backward && connector.StartPoint.Second > connector.EndPoint.Second ||
+                    !backward && connector.StartPoint.Second < connector.EndPoint.Second) connector.Reverse();
                 originalSegments.Add(connector);
                 backward = !backward;
             }
@@ -227,11 +227,11 @@ namespace PathRouting
             // even when the remainder is zero.
             double x1Pos2 = xshift1 + snakeStep * (int)snakeCount + remainingSize / 2d;
             double x2Pos2 = xshift2 + snakeStep * (int)snakeCount + remainingSize / 2d;
-            TaperedSegment lastConnector = new TaperedSegment(new Segment(new LongPair(x1Pos2, raiseCandidates.First().Item1.StartPoint().Second), new LongPair(x2Pos2, raiseCandidates.First().Item1.EndPoint().Second)), (long)remainingSize / 2, (long)remainingSize / 2);
-            lastConnector.Role(snakeConnector.Role());
-            lastConnector.Reversed(snakeConnector.Reversed());
-            if (backward && lastConnector.StartPoint().Second > lastConnector.EndPoint().Second ||
-                    !backward && lastConnector.StartPoint().Second < lastConnector.EndPoint().Second) lastConnector.Reverse();
+            TaperedSegment lastConnector = new TaperedSegment(new Segment(new LongPair(x1Pos2, raiseCandidates.First().Item1.StartPoint.Second), new LongPair(x2Pos2, raiseCandidates.First().Item1.EndPoint.Second)), (long)remainingSize / 2, (long)remainingSize / 2);
+            lastConnector.Role = snakeConnector.Role;
+            lastConnector.Reversed = snakeConnector.Reversed;
+            if (backward && lastConnector.StartPoint.Second > lastConnector.EndPoint.Second ||
+                    !backward && lastConnector.StartPoint.Second < lastConnector.EndPoint.Second) lastConnector.Reverse();
             originalSegments.Add(lastConnector);
             //delete raised segments
             foreach (var raisedCandidate in raiseCandidates)
@@ -249,14 +249,14 @@ namespace PathRouting
         {
             //compact snake consists of 2 original segments
             //joining them up instead of processing by creating identical segment to replace 2 of them
-            double raiseCandidatesMinY = raiseCandidates.Average(p => p.Item2 ? p.Item1.EndPoint().First : p.Item1.StartPoint().First);
+            double raiseCandidatesMinY = raiseCandidates.Average(p => p.Item2 ? p.Item1.EndPoint.First : p.Item1.StartPoint.First);
             // The joined segment's X ends are the averages of the candidates' matching ends, after
             // reversed candidates have been swapped.
-            double raiseCandidatesMaxY = raiseCandidates.Average(p => p.Item2 ? p.Item1.StartPoint().First : p.Item1.EndPoint().First);
-            Segment resultSegment = new Segment(new LongPair(raiseCandidatesMinY, raiseCandidates.First().Item1.StartPoint().Second), new LongPair(raiseCandidatesMaxY, raiseCandidates.First().Item1.EndPoint().Second));
+            double raiseCandidatesMaxY = raiseCandidates.Average(p => p.Item2 ? p.Item1.StartPoint.First : p.Item1.EndPoint.First);
+            Segment resultSegment = new Segment(new LongPair(raiseCandidatesMinY, raiseCandidates.First().Item1.StartPoint.Second), new LongPair(raiseCandidatesMaxY, raiseCandidates.First().Item1.EndPoint.Second));
             TaperedSegment snakeConnector2 = new TaperedSegment(resultSegment, v1CompactLen, v2CompactLen);
-            snakeConnector2.Role(snakeConnector.Role());
-            snakeConnector2.Reversed(snakeConnector.Reversed());
+            snakeConnector2.Role = snakeConnector.Role;
+            snakeConnector2.Reversed = snakeConnector.Reversed;
             // Slot i holds the connector itself, which is the first candidate. It is overwritten
             // here, so only the remaining candidates are removed.
             originalSegments[i] = snakeConnector2;
@@ -277,11 +277,11 @@ namespace PathRouting
             {
                 var candidate = originalSegments[j];
                 //normal snake check
-                if (Math.Abs(snakeConnector.StartPoint().Second - candidate.StartPoint().Second) < raiseLimit && Math.Abs(snakeConnector.EndPoint().Second - candidate.EndPoint().Second) < raiseLimit)
+                if (Math.Abs(snakeConnector.StartPoint.Second - candidate.StartPoint.Second) < raiseLimit && Math.Abs(snakeConnector.EndPoint.Second - candidate.EndPoint.Second) < raiseLimit)
                     raiseCandidates.Add(Tuple.Create(candidate, false));
                 else
                     //backward snake check
-                    if (Math.Abs(snakeConnector.EndPoint().Second - candidate.StartPoint().Second) < raiseLimit && Math.Abs(snakeConnector.StartPoint().Second - candidate.EndPoint().Second) < raiseLimit)
+                    if (Math.Abs(snakeConnector.EndPoint.Second - candidate.StartPoint.Second) < raiseLimit && Math.Abs(snakeConnector.StartPoint.Second - candidate.EndPoint.Second) < raiseLimit)
                     raiseCandidates.Add(Tuple.Create(candidate, true));
             }
 
@@ -294,8 +294,8 @@ namespace PathRouting
         private static Segment CreateFillConnector(LongPair start, LongPair end, bool reversed)
         {
             Segment connector = new Segment(start, end);
-            connector.Role(ExtrusionRole.FillConnector);
-            connector.Reversed(reversed);
+            connector.Role = ExtrusionRole.FillConnector;
+            connector.Reversed = reversed;
             return connector;
         }
 
@@ -314,12 +314,12 @@ namespace PathRouting
                         if (i == j) continue;
                         var cand1 = layer.Value[i];
                         var cand2 = layer.Value[j];
-                        long cand1MaxY = Math.Max(cand1.StartPoint().Second, cand1.EndPoint().Second);
-                        long cand1MinY = Math.Min(cand1.StartPoint().Second, cand1.EndPoint().Second);
-                        bool cResult1 = cand1.StartPoint().Second < cand1.EndPoint().Second;
-                        long cand2MaxY = Math.Max(cand2.StartPoint().Second, cand2.EndPoint().Second);
-                        long cand2MinY = Math.Min(cand2.StartPoint().Second, cand2.EndPoint().Second);
-                        bool cResult2 = cand2.StartPoint().Second < cand2.EndPoint().Second;
+                        long cand1MaxY = Math.Max(cand1.StartPoint.Second, cand1.EndPoint.Second);
+                        long cand1MinY = Math.Min(cand1.StartPoint.Second, cand1.EndPoint.Second);
+                        bool cResult1 = cand1.StartPoint.Second < cand1.EndPoint.Second;
+                        long cand2MaxY = Math.Max(cand2.StartPoint.Second, cand2.EndPoint.Second);
+                        long cand2MinY = Math.Min(cand2.StartPoint.Second, cand2.EndPoint.Second);
+                        bool cResult2 = cand2.StartPoint.Second < cand2.EndPoint.Second;
                         //found merge candidates, create new segments
                         //first, separate small segment from snake by altering coordinates
                         if (cand2MaxY > cand1MaxY + maxShift && cand1MinY + maxShift < cand2MinY && cand1MaxY > cand2MinY + maxShift)
@@ -331,26 +331,26 @@ namespace PathRouting
                             if (cResult1)
                             {
                                 //snake begins at the right, small segment should be on the left
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand1MinY), cand1MinY), new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed()));
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand1.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed()));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand1MinY), cand1MinY), new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand1.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed));
                             }
                             else
                             {
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed()));
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand1.InterpolateX(cand1MinY), cand1MinY), cand1.Reversed()));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand1.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand1.InterpolateX(cand1MinY), cand1MinY), cand1.Reversed));
                             }
 
                             //Same as above but for second segment
                             List<Segment> toBeAdded1 = new();
                             if (cResult1)
                             {
-                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed()));
-                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), cand1.Reversed()));
+                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed));
+                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), cand1.Reversed));
                             }
                             else
                             {
-                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed()));
-                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed()));
+                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed));
+                                toBeAdded1.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed));
                             }
 
                             // The list has changed, so the scan for index i starts again. --i and
@@ -371,15 +371,15 @@ namespace PathRouting
                             if (cResult2)
                             {
                                 //snake begins at the right, small segment should be on the left
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), cand1.Reversed()));
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed()));
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), cand1.Reversed()));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), cand1.Reversed));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), cand1.Reversed));
                             }
                             else
                             {
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed()));
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), cand1.Reversed()));
-                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed()));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand2MaxY), cand2MaxY), new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), cand1.Reversed));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MaxY), cand1MaxY), new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), cand1.Reversed));
+                                toBeAdded.Add(CreateFillConnector(new LongPair(cand2.InterpolateX(cand1MinY), cand1MinY), new LongPair(cand2.InterpolateX(cand2MinY), cand2MinY), cand1.Reversed));
                             }
 
                             layer.Value.Remove(cand2);
@@ -408,14 +408,14 @@ namespace PathRouting
                     // A segment that ends at a group's start is put in front of that group, and
                     // the first matching group wins. A segment that matches no group starts a new
                     // one.
-                    if (PolygonExtensions.SquaredDistanceTo(mergeSegments[j].First().StartPoint(), s.EndPoint()) < extraSqrDist)
+                    if (PolygonExtensions.SquaredDistanceTo(mergeSegments[j].First().StartPoint, s.EndPoint) < extraSqrDist)
                     {
                         mergeSegments[j].Insert(0, s);
                         addedToGroup = true;
                         break;
                     }
 
-                    if (PolygonExtensions.SquaredDistanceTo(mergeSegments[j].Last().EndPoint(), s.StartPoint()) < extraSqrDist)
+                    if (PolygonExtensions.SquaredDistanceTo(mergeSegments[j].Last().EndPoint, s.StartPoint) < extraSqrDist)
                     {
                         mergeSegments[j].Add(s);
                         addedToGroup = true;
@@ -437,7 +437,7 @@ namespace PathRouting
                 {
                     var kmg = mergeSegments[kk];
                     //groups are close, merge
-                    if (PolygonExtensions.SquaredDistanceTo(mg.First().StartPoint(), kmg.Last().EndPoint()) < extraSqrDist)
+                    if (PolygonExtensions.SquaredDistanceTo(mg.First().StartPoint, kmg.Last().EndPoint) < extraSqrDist)
                     {
                         kmg.AddRange(mg);
                         mergeSegments.RemoveAt(k);
@@ -447,7 +447,7 @@ namespace PathRouting
                         break;
                     }
 
-                    if (PolygonExtensions.SquaredDistanceTo(mg.Last().EndPoint(), kmg.First().StartPoint()) < extraSqrDist)
+                    if (PolygonExtensions.SquaredDistanceTo(mg.Last().EndPoint, kmg.First().StartPoint) < extraSqrDist)
                     {
                         mg.AddRange(kmg);
                         mergeSegments.RemoveAt(kk);
@@ -458,7 +458,7 @@ namespace PathRouting
                     // Both chains start at the same point. The shorter chain is reversed, in its
                     // order and in each segment, then placed in front, so the longer chain keeps
                     // its direction.
-                    if (PolygonExtensions.SquaredDistanceTo(mg.First().StartPoint(), kmg.First().StartPoint()) < extraSqrDist)
+                    if (PolygonExtensions.SquaredDistanceTo(mg.First().StartPoint, kmg.First().StartPoint) < extraSqrDist)
                     {
                         double kSum = mg.Sum(p => p.Length());
                         double tkSum = kmg.Sum(p => p.Length());
@@ -484,7 +484,7 @@ namespace PathRouting
 
                     // Both chains end at the same point. The shorter chain is reversed and
                     // appended after the longer one.
-                    if (PolygonExtensions.SquaredDistanceTo(mg.Last().EndPoint(), kmg.Last().EndPoint()) < extraSqrDist)
+                    if (PolygonExtensions.SquaredDistanceTo(mg.Last().EndPoint, kmg.Last().EndPoint) < extraSqrDist)
                     {
                         double kSum = mg.Sum(p => p.Length());
                         double tkSum = kmg.Sum(p => p.Length());
@@ -525,10 +525,10 @@ namespace PathRouting
                 {
                     // Small snakes are turned only toward ordinary paths, never toward each other.
                     if (snakeSegments[i].First() is TaperedSegment) continue;
-                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].First().StartPoint(), group.First().StartPoint()), true, true);
-                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].Last().EndPoint(), group.First().StartPoint()), false, true);
-                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].First().StartPoint(), group.Last().EndPoint()), true, false);
-                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].Last().EndPoint(), group.Last().EndPoint()), false, false);
+                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].First().StartPoint, group.First().StartPoint), true, true);
+                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].Last().EndPoint, group.First().StartPoint), false, true);
+                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].First().StartPoint, group.Last().EndPoint), true, false);
+                    SetDistanceRecord(PolygonExtensions.SquaredDistanceTo(snakeSegments[i].Last().EndPoint, group.Last().EndPoint), false, false);
 
                     // The local function captures both i and dists, so each smaller distance
                     // records which path it came from and which ends were compared.

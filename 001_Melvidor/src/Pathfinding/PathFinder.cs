@@ -105,14 +105,14 @@ namespace Pathfinding
                 // the connecting segment hits an outline, no route is returned.
                 if (originalGoal.DistanceTo(goal) > contourOffset)
                 {
-                    if (PolygonExtensions.GetIntersections(polygons, goal, originalGoal).Count() > 0)
+                    if (PolygonExtensions.Intersections(polygons, goal, originalGoal).Count() > 0)
                     {
                         return null;
                     }
                 }
                 if (originalStart.DistanceTo(start) > contourOffset)
                 {
-                    if (PolygonExtensions.GetIntersections(polygons, start, originalStart).Count() > 0)
+                    if (PolygonExtensions.Intersections(polygons, start, originalStart).Count() > 0)
                     {
                         return null;
                     }
@@ -212,7 +212,7 @@ namespace Pathfinding
                 return point;
             }
             double distance;
-            var links = PolygonExtensions.FindClosestSegment(contour, point, out distance);
+            var links = PolygonExtensions.NearestEdge(contour, point, out distance);
             // double.MaxValue signals that no segment was found, so the point is left unmoved.
             if (distance == double.MaxValue)
             {

@@ -6,7 +6,6 @@ using LongGeometry;
 using Meshing;
 using PolygonGeometry;
 using q2Y498olAMdW7c1wITg;
-using Segments;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -35,7 +35,7 @@ namespace PrePrintHeating
                 // 100 gives 255. A value above 100 would overflow the byte range.
                 Writer.SendMove(
                     null, null, null,
-                    null, null, ContourType.None, null, null,
+                    null, null, ContourType.Unknown, null, null,
                     (byte)(Context.Configuration.FiltrationFanSpeed / 100f * 255f),
                     null, null, null, 1); // Filtration fan on
             }
@@ -124,7 +124,7 @@ namespace PrinterVariantPreheat
             {
                 Writer.SendMove(
                     null, null, null,
-                    null, null, ContourType.None, null, null,
+                    null, null, ContourType.Unknown, null, null,
                     (byte)(Context.Configuration.FiltrationFanSpeed / 100f * 255f),
                     null, null, null, 1); // Filtration fan on
             }

@@ -112,9 +112,9 @@ namespace PrintInfill
 				filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.BridgeInfill, session.Settings, GetLayerIndex());
 				// Only bridges passing the MVURmRo5F0 filter are filled, each at its own angle
 				// rather than the layer angle.
-				region.Bridges.Fill = region.Bridges.Bridges.Where(bridge => bridge.MVURmRo5F0).SelectMany(delegate (Slicer.Toolpath.SliceLayer.BridgeCollection.Bridge bridge)
+				region.Bridges.Fill = region.Bridges.Bridges.Where(bridge => bridge.IsEnabled).SelectMany(delegate (Slicer.Toolpath.SliceLayer.BridgeCollection.Bridge bridge)
 				{
-					return filter.Fill(bridge.mQSRpB4ECs, (float)bridge.Angle);
+					return filter.Fill(bridge.FillOutline, (float)bridge.Angle);
 				}).ToList();
 
 				// Convert to final infill format
@@ -136,8 +136,8 @@ namespace PrintInfill
 		{
 			List<Tuple<ContourType, PolygonSet>> list = new List<Tuple<ContourType, PolygonSet>>
 			{
-				new(ContourType.SmallInfillContour, region.GetTopSurface().Surface),
-				new(ContourType.SmallInfillConnector, GetSupportArea())
+				new(ContourType.VisibleSmallTopInfill, region.GetTopSurface().Surface),
+				new(ContourType.VisibleSmallConnector, GetSupportArea())
 			};
 
 			foreach (List<PathSegment> item in region.GetOuterPerimeters().Fill)
@@ -149,7 +149,7 @@ namespace PrintInfill
 				{
 					// The length limit is twice the bridge enlargement plus the maximum bridge
 					// length.
-					PathSubdivider.SubdivideSegments(item, ContourType.VisibleSmallBridgeInfill, GetInfillRegions().ITJbgVGf74(), GetInfillRegions().noRbHHSCPc(), GetLayerSettings().BR_Enlarge * 2f + GetLayerSettings().BR_MaxLength);
+					PathSubdivider.SubdivideSegments(item, ContourType.VisibleSmallBridgeInfill, GetInfillRegions().GetLowerLayerArea(), GetInfillRegions().GetBridgeArea(), GetLayerSettings().BR_Enlarge * 2f + GetLayerSettings().BR_MaxLength);
 				}
 			}
 		}
@@ -159,11 +159,11 @@ namespace PrintInfill
 		{
 			List<Tuple<ContourType, PolygonSet>> list = new()
 			{
-				new(ContourType.SmallInfillContour, region.GetTopSurface().Surface)
+				new(ContourType.VisibleSmallTopInfill, region.GetTopSurface().Surface)
 			};
 			List<Tuple<ContourType, PolygonSet>> list2 = new()
 			{
-				new(ContourType.SmallConnector, region.GetTopSurface().Surface)
+				new(ContourType.VisibleSmallTopConnector, region.GetTopSurface().Surface)
 			};
 
 			foreach (List<PathSegment> item in region.GetTopSurface().Fill)

@@ -14,6 +14,7 @@ using Melvidor.Printers.Enums;
 
 namespace SliceData
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
 	/// <summary>
 	/// Settings header of a print job file, kept as a fixed 127-byte block. SerializeToBytes and
 	/// DeserializeFromBytes must keep the same field order and widths, or every later field shifts.

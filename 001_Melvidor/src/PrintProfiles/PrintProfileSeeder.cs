@@ -8,6 +8,7 @@ using Melvidor.Configuration.Interfaces.Configurations;
 
 namespace PrintProfiles
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     /// <summary>
     /// Builds one fixed tree of built-in settings: printer, then printing profile, then layer
     /// thickness, then quality, then infill. The class holds no state and reads nothing but the

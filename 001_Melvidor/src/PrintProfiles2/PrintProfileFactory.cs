@@ -4,6 +4,7 @@ using Melvidor.Configuration.Interfaces.Configurations;
 
 namespace PrintProfiles2
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     public partial class PrintProfileFactory
     {
         /// <summary>

@@ -4,6 +4,7 @@ using Melvidor.Classic.Configuration.Implementations.Configurations;
 
 namespace PrintProfiles2
 {
+    using Infill = Melvidor.Classic.Configuration.Implementations.Configurations.Infill;
     public partial class ProfileFactory
     {
         /// <summary>

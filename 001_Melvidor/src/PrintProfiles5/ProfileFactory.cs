@@ -4,6 +4,7 @@ using Melvidor.Configuration.Implementations.Configurations;
 
 namespace PrintProfiles5
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     public partial class ProfileFactory
     {
         /// <summary>

@@ -7,6 +7,7 @@ using Melvidor.Configuration.Implementations.Configurations;
 
 namespace PrintProfiles7
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     /// <summary>
     /// Default printer configuration 
     /// </summary>

@@ -423,7 +423,7 @@ namespace PrinterControl
 		public void ExtrudeIdle()
 		{
 			ExtrusionLength += GetPrinterProfile().Configuration.R_ForwardIdle;
-			EnqueueMove(1, null, null, null, GetPrinterProfile().Configuration.R_ForwardSpeed, IsPrinterBusy() ? ((double)GetPrinterProfile().Configuration.R_ForwardIdle) : ExtrusionLength, ContourType.IdleMove);
+			EnqueueMove(1, null, null, null, GetPrinterProfile().Configuration.R_ForwardSpeed, IsPrinterBusy() ? ((double)GetPrinterProfile().Configuration.R_ForwardIdle) : ExtrusionLength, ContourType.RetractionForward);
 		}
 
 		public void MoveIdle(double? x = null, double? y = null, double? z = null)
@@ -439,11 +439,11 @@ namespace PrinterControl
 		{
 			if (GetPrinterProfile().Printer.U0LnRO7O66T())
 			{
-				EnqueueMove(0, x, y, z, null, null, ContourType.TravelMove);
+				EnqueueMove(0, x, y, z, null, null, ContourType.Jump);
 			}
 			else
 			{
-				EnqueueMove(1, x, y, z, speed, null, ContourType.TravelMove);
+				EnqueueMove(1, x, y, z, speed, null, ContourType.Jump);
 			}
 		}
 
@@ -451,11 +451,11 @@ namespace PrinterControl
 		{
 			if (GetPrinterProfile().Printer.U0LnRO7O66T())
 			{
-				EnqueueMove(0, x, y, z, null, null, ContourType.CurveMove);
+				EnqueueMove(0, x, y, z, null, null, ContourType.JumpPath);
 			}
 			else
 			{
-				EnqueueMove(1, x, y, z, GetPrinterProfile().Configuration.R_IdleMoveSpeed, null, ContourType.CurveMove);
+				EnqueueMove(1, x, y, z, GetPrinterProfile().Configuration.R_IdleMoveSpeed, null, ContourType.JumpPath);
 			}
 		}
 
@@ -507,7 +507,7 @@ namespace PrinterControl
 		/// </summary>
 		public void LiftAfterPrint()
 		{
-			EnqueueMove(1, null, null, Cursor.Z + 0.2, null, null, ContourType.TravelMove);
+			EnqueueMove(1, null, null, Cursor.Z + 0.2, null, null, ContourType.Jump);
 			SendExtruderSelection();
 			EnqueueMove(28, 0.0, 0.0, null, null, null, ContourType.Unknown);
 			SendCommand(StringResources.StringTable.GetMessage(34090));

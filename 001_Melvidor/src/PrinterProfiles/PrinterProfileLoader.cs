@@ -8,6 +8,7 @@ using PrintingProfile = Melvidor.Configuration.Legacy.PrintingProfile;
 
 namespace PrinterProfiles
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     using Con = Melvidor.Configuration.Configuration;
     /// <summary>
     /// Builds the fixed tree of built-in print profiles: printer, then profile, then layer

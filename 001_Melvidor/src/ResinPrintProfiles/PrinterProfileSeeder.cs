@@ -3,6 +3,7 @@ using Melvidor.Configuration.Interfaces.Configurations;
 
 namespace ResinPrintProfiles
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     public class PrinterProfileSeeder
     {
         /// <summary>

@@ -3,6 +3,7 @@ using Melvidor.Configuration.Implementations.Configurations;
 
 namespace ResinProfiles
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
 	using Messages = StringResources.StringTable;
 
 	public partial class ResinProfileFactory

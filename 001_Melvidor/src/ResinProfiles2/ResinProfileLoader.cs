@@ -5,6 +5,7 @@ using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
 namespace ResinProfiles2
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     /// <summary>
     /// Builds the fixed set of resin print presets and hangs them on a printer. Each Create method
     /// returns a new ResinConfiguration on every call, so no two Infill nodes share one instance.

@@ -63,7 +63,7 @@ namespace SeamPathBuilding
 
             List<Island> ef = new List<Island>(slice.GetSegments());
             // Contours are offset by 500000 before support points are searched against them.
-            var outlines = GeometryExtensions.OffsetBy(PolygonGeometry.PolygonExtensions.iWJUSO4B1O(sliceModelLayer.GetRegions().SelectMany(p => p.EnumerateContourPaths())), 500000, 500000, false);
+            var outlines = GeometryExtensions.OffsetBy(PolygonGeometry.PolygonExtensions.ToPaths(sliceModelLayer.GetRegions().SelectMany(p => p.EnumerateContourPaths())), 500000, 500000, false);
 
             List<KeyValuePair<Polygon2, LongPair>> dcsOrig = new List<KeyValuePair<Polygon2, LongPair>>();
             foreach (var e in ef)

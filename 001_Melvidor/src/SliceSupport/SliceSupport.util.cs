@@ -219,7 +219,7 @@ public abstract class SupportGenerator
         // topLayerIndex must be a valid index into Bridges and the extra regions. Near the top of
         // the model the caller has to stop early enough.
         var topLayerIndex = layerToProcessIndex + GetConfiguration().SB_VerticalSpaceTop + 1;
-        var topLayer = PolygonGeometry.PolygonExtensions.ToPolygonSet(Bridges[topLayerIndex].Where(p => p.IsBridge).SelectMany(p => p.Segments));
+        var topLayer = PolygonGeometry.PolygonExtensions.ToPaths(Bridges[topLayerIndex].Where(p => p.IsEnabled).SelectMany(p => p.Outline));
 
         // Only bridge segments are kept. Both sets are grown by 100000 scaled units before
         // intersecting, so edges that merely touch still overlap.

@@ -118,11 +118,11 @@ namespace SliceSupports
             for (int bridgeIndex = 0; bridgeIndex < a.Bridges.Bridges.Count; bridgeIndex++)
             {
                 Bridge bridge = a.Bridges.Bridges[bridgeIndex];
-                foreach (PolygonSet part in PolygonTools.SplitIntoParts(bridge.Outline))
+                foreach (PolygonSet part in PolygonTools.SplitIntoPolygons(bridge.Outline))
                 {
                     // The first path of a part is its outer boundary, and the rest are holes. Each
                     // hole is reversed to flip its winding before use as a polygon of its own.
-                    PolygonSet holes = PolygonTools.ToPolygonSet(part.Skip(1).Select(p => PolygonTools.ToPath(Enumerable.Reverse<LongPair>(p))));
+                    PolygonSet holes = PolygonTools.ToPaths(part.Skip(1).Select(p => PolygonTools.ToPath(Enumerable.Reverse<LongPair>(p))));
                     foreach (Polygon2 hole in holes)
                     {
                         BoundingBox bounds = new BoundingBox();

@@ -338,7 +338,7 @@ namespace SlicerControl
             // Cancellation is only polled here, so it takes effect at the next progress report
             // from the slicer. SliceCancelled fires on every report for which the task reads as
             // cancelled.
-            if (this._session.GetArchive().IsTaskCancelled(SolviTecTasks.Slicer))
+            if (this._session.GetArchive().IsCancelled(SolviTecTasks.Slicer))
             {
                 slicer.Cancel();
                 EventHandler<PrintErrorEventArgs> cancelled = this.SliceCancelled;

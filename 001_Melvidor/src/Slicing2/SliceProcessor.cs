@@ -36,6 +36,15 @@ namespace Slicing2
         private readonly List<MeshTopology> meshes;
         private readonly Melvidor.Configuration.Configuration config;
 
+        public SliceProcessor(List<MeshTopology> meshes, ISlicingSession session, Action<int> progressCallback) : base(session.Configuration)
+        {
+            this.meshes = meshes;
+            this.PrintObject = session;
+            this.progressCallback = progressCallback;
+            this.config = session.Configuration;
+            this.Progress = new PrintSettings3();
+        }
+
         public void ProcessSlices(CancellationToken token)
         {
             if (PrintObject.Configuration.CutContourStart >= PrintObject.Configuration.ContourEntranceLength ||
@@ -273,12 +282,12 @@ namespace Slicing2
             {
                 List<Tuple<ContourType, PolygonSet>> contourAreas = new List<Tuple<ContourType, PolygonSet>>
                 {
-                    new Tuple<ContourType, PolygonSet>(ContourType.ModelContourOverhang, slice.GetInfillRegions().GetOverhangArea()),
+                    new Tuple<ContourType, PolygonSet>(ContourType.ModelContourOut, slice.GetInfillRegions().GetOverhangArea()),
                     new Tuple<ContourType, PolygonSet>(ContourType.ModelContourBottom, slice.GetInfillRegions().GetBottomArea())
                 };
                 List<Tuple<ContourType, PolygonSet>> infillAreas = new List<Tuple<ContourType, PolygonSet>>
                 {
-                    new Tuple<ContourType, PolygonSet>(ContourType.InfillBottom, slice.GetInfillRegions().GetBottomArea())
+                    new Tuple<ContourType, PolygonSet>(ContourType.VisibleBottomInfill, slice.GetInfillRegions().GetBottomArea())
                 };
                 SubdivideObjects(region.GetOuterContours(), contourAreas);
                 SubdivideObjects(region.GetHoleContours(), contourAreas);

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Geometry;
-using Geometry.Clipping;
 using Geometry.Extensions2;
 using Infill.Base;
 using Printing.Plates;
@@ -45,6 +44,15 @@ namespace Slicing4
 
         private object lockIncProgress = new object();
         #endregion
+
+        public SliceProcessor(App.Slicing.Session.ISlicingSession session, InfillGenerator[] slices, InfillPatternBase infillPattern, Action<int> incCurrentProgress) : base(session.Configuration)
+        {
+            this.configuration = session.Configuration;
+            this.printSettings = session.Settings;
+            this.slices = slices;
+            this.infillPattern = infillPattern;
+            this.incCurrentProgress = incCurrentProgress;
+        }
 
         #region ZSliceri API
 
@@ -95,12 +103,12 @@ namespace Slicing4
                 {
                     var containsBridge = false;
                     for (int j = 0; j < polyWithOffset.Bridges.Bridges.Count; ++j)
-                        if (polyWithOffset.Bridges.Bridges[j].IsBridge)
+                        if (polyWithOffset.Bridges.Bridges[j].IsEnabled)
                         {
                             polyWithOffset.GetBottomSurface()
                                 .SetPrimaryPaths(PolygonClipping.Difference(
                                         polyWithOffset.GetBottomSurface().GetPrimaryPaths(),
-                                        polyWithOffset.Bridges.Bridges[j].Endpoints,
+                                        polyWithOffset.Bridges.Bridges[j].Outline,
                                         ClipType.NonZero));
 
                             containsBridge = true;
@@ -129,14 +137,14 @@ namespace Slicing4
         /// </summary>
         public void RemoveSmallRegions(Slicer.Toolpath.SliceLayer polyWithOffset)
         {
-            foreach (var bridge in polyWithOffset.Bridges.Bridges.Where(b => b.IsBridge))
+            foreach (var bridge in polyWithOffset.Bridges.Bridges.Where(b => b.IsEnabled))
             {
                 // The bridge segments are grown by twice the infill increment, scaled to path
                 // units. For example, an increment of 0.4 gives 0.8 * 1e7 = 8e6 units.
                 float increment = configuration.BR_InfillIncrement * 2f;
-                PolygonSet bridgesMask = PolygonClipping.Buffer(bridge.Segments, increment * 1e+07f, PlateShape.Miter);
+                PolygonSet bridgesMask = PolygonClipping.Buffer(bridge.Outline, increment * 1e+07f, PlateShape.Miter);
 
-                List<PolygonSet> islands = PolygonMeasure.SplitIslands(polyWithOffset.GetBottomSurface().GetPrimaryPaths());
+                List<PolygonSet> islands = PolygonMeasure.SplitIntoPolygons(polyWithOffset.GetBottomSurface().GetPrimaryPaths());
                 for (int k = 0; k < islands.Count; k++)
                 {
                     double islandArea = PolygonMeasure.Area(islands[k]);
@@ -150,7 +158,7 @@ namespace Slicing4
                     }
                 }
 
-                polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonMeasure.ToPolygonSet(islands.SelectMany(p => p)));
+                polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonMeasure.ToPaths(islands.SelectMany(p => p)));
             }
         }
 
@@ -266,8 +274,8 @@ namespace Slicing4
         {
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
-                PolygonSet bridgeMask = PolygonMeasure.ToPolygonSet(polyWithOffset.Bridges.Bridges
-                    .Where(b => b.IsBridge).SelectMany(b => b.Segments));
+                PolygonSet bridgeMask = PolygonMeasure.ToPaths(polyWithOffset.Bridges.Bridges
+                    .Where(b => b.IsEnabled).SelectMany(b => b.Outline));
                 PolygonSet remainder = PolygonClipping.Difference(polyWithOffset.GetOuterRegion(), bridgeMask, ClipType.NonZero);
 
                 if (configuration.VT_Enlarge > 0f)
@@ -306,7 +314,7 @@ namespace Slicing4
                 // Each thin island goes to the first of top, bottom or remainder whose measured
                 // area against the island, grown by 1e7, exceeds 40% of the island's area. If none
                 // of them qualifies, it goes to the outer perimeters.
-                foreach (PolygonSet island in PolygonMeasure.SplitIslands(thinParts))
+                foreach (PolygonSet island in PolygonMeasure.SplitIntoPolygons(thinParts))
                 {
                     double islandArea = PolygonMeasure.Area(island);
                     PolygonSet grownIsland = PolygonClipping.Buffer(island, 1e+07, PlateShape.Miter);
@@ -397,7 +405,7 @@ namespace Slicing4
             PolygonSet models = lowerSlice != null ? lowerSlice.GetFillArea() : new PolygonSet(0);
 
             var retBottomInfillAndBorder = Slicing2.SliceProcessor.ShiftPoint(
-                PolygonMeasure.ToPolygonSet(slice.GetRegions().SelectMany(p => p.GetOuterRegion())),
+                PolygonMeasure.ToPaths(slice.GetRegions().SelectMany(p => p.GetOuterRegion())),
                 models, configuration.ShiftToGenerateBottom, simplifyDistance, simplifyOffset);
 
             var retBottomBorder = Slicing2.SliceProcessor.ShiftPoint(
@@ -413,7 +421,7 @@ namespace Slicing4
         /// </summary>
         private void AssignPartitions(InfillGenerator currentSlice, PolygonSet topInfillAndBorder, PolygonSet bottomInfillAndBorder, PolygonSet bottomBorder)
         {
-            foreach (var tmp in PolygonMeasure.SplitIslands(topInfillAndBorder))
+            foreach (var tmp in PolygonMeasure.SplitIntoPolygons(topInfillAndBorder))
                 foreach (var polyWithOffset in currentSlice.GetRegions())
                     if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, ClipType.NonZero).Any())
                     {
@@ -421,7 +429,7 @@ namespace Slicing4
                         break;
                     }
 
-            foreach (var tmp in PolygonMeasure.SplitIslands(bottomInfillAndBorder))
+            foreach (var tmp in PolygonMeasure.SplitIntoPolygons(bottomInfillAndBorder))
                 foreach (var polyWithOffset in currentSlice.GetRegions())
                     if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, ClipType.NonZero).Any())
                     {
@@ -429,7 +437,7 @@ namespace Slicing4
                         break;
                     }
 
-            foreach (var tmp in PolygonMeasure.SplitIslands(bottomBorder))
+            foreach (var tmp in PolygonMeasure.SplitIntoPolygons(bottomBorder))
                 foreach (var polyWithOffset in currentSlice.GetRegions())
                     if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, ClipType.NonZero).Any())
                     {
@@ -453,7 +461,7 @@ namespace Slicing4
             {
                 // Each surface is grown by 1e6 before the union, so neighbouring pieces join
                 // across small gaps.
-                union.AddPaths(PolygonMeasure.ToPolygonSet(slices[i - j].GetRegions()
+                union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions()
                     .SelectMany(p => PolygonClipping.Buffer(p.GetBottomSurface().Surface, 1e+06, PlateShape.Miter))));
             }
             union.Execute(SettingsScope.Union, bottomSurface, ClipType.NonZero);
@@ -467,7 +475,7 @@ namespace Slicing4
             union.Clear();
             for (int j = 0; j < configuration.VT_SurfaceQuantity && i + j < slices.Length; ++j)
             {
-                union.AddPaths(PolygonMeasure.ToPolygonSet(slices[i + j].GetRegions()
+                union.AddPaths(PolygonMeasure.ToPaths(slices[i + j].GetRegions()
                     .SelectMany(p => PolygonClipping.Buffer(p.GetTopSurface().Surface, 1e+06, PlateShape.Miter))));
             }
             union.Execute(SettingsScope.Union, topSurface, ClipType.NonZero);
@@ -496,8 +504,8 @@ namespace Slicing4
             // only the contour paths. Their infill sets are included as well.
             for (int j = (int)configuration.VB_SurfaceQuantity; j < printSettings.SurfaceLayersBottom.ToInt() && i - j >= 0; ++j)
             {
-                union.AddPaths(PolygonMeasure.ToPolygonSet(slices[i - j].GetRegions().SelectMany(p => p.GetBottomSurface().Surface)));
-                union.AddPaths(PolygonMeasure.ToPolygonSet(slices[i - j].GetRegions().SelectMany(p => p.GetInfill())));
+                union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions().SelectMany(p => p.GetBottomSurface().Surface)));
+                union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions().SelectMany(p => p.GetInfill())));
             }
             union.Execute(SettingsScope.Union, lowerSurface, ClipType.NonZero);
             lowerSurface = GeometryExtensions.OffsetBy(lowerSurface, simplifyDistance, simplifyOffset, false);
@@ -515,7 +523,7 @@ namespace Slicing4
                 // the skin. This is skipped at 100% density, where skin is not used.
                 for (int j = configuration.VT_SurfaceQuantity; j < printSettings.SurfaceLayersTop.ToInt() && i + j < slices.Length; ++j)
                 {
-                    union.AddPaths(PolygonMeasure.ToPolygonSet(slices[i + j].GetRegions().SelectMany(p => p.GetTopSurface().Surface)));
+                    union.AddPaths(PolygonMeasure.ToPaths(slices[i + j].GetRegions().SelectMany(p => p.GetTopSurface().Surface)));
                 }
                 union.Execute(SettingsScope.Union, topSolidLayersPaths, ClipType.NonZero);
                 topSolidLayersPaths = GeometryExtensions.OffsetBy(topSolidLayersPaths, simplifyDistance, simplifyOffset, false);
@@ -540,10 +548,10 @@ namespace Slicing4
                 // move from top paths to contour paths.
                 PolygonSet intersection = PolygonClipping.Difference(
                     PolygonClipping.Union(topSurface,
-                        PolygonMeasure.ToPolygonSet(slices[i - 1].GetRegions()
+                        PolygonMeasure.ToPaths(slices[i - 1].GetRegions()
                             .SelectMany(p => PolygonClipping.Buffer(p.GetBottomSurface().GetPrimaryPaths(), configuration.VB_Enlarge * 1e+07f, PlateShape.Miter))),
                         ClipType.NonZero),
-                    PolygonMeasure.ToPolygonSet(slices[i].GetRegions().SelectMany(p => p.GetTopSurface().Surface)),
+                    PolygonMeasure.ToPaths(slices[i].GetRegions().SelectMany(p => p.GetTopSurface().Surface)),
                     ClipType.NonZero);
 
                 foreach (var polyWithOffset in slices[i].GetRegions())
@@ -676,15 +684,15 @@ namespace Slicing4
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
                 PolygonSet outline = PolygonClipping.Buffer(polyWithOffset.GetBufferRegion(), -configuration.SL_ContourOffset * 1e+07f, PlateShape.Miter);
-                PolygonSet bridgeEndpoints = PolygonMeasure.ToPolygonSet(polyWithOffset.Bridges.Bridges
-                    .Where(b => b.IsBridge).SelectMany(b => b.Endpoints));
+                PolygonSet bridgeEndpoints = PolygonMeasure.ToPaths(polyWithOffset.Bridges.Bridges
+                    .Where(b => b.IsEnabled).SelectMany(b => b.Outline));
 
                 // An SL_ContourQuantity of -1 means no fixed limit. The loop then stops by the
                 // break once the inner groups run out.
                 for (int m = 0; m < configuration.SL_ContourQuantity - 1 || configuration.SL_ContourQuantity == -1; m++)
                 {
                     PolygonSet ring = polyWithOffset.GetInnerGroups().Count > m
-                        ? PolygonMeasure.ToPolygonSet(polyWithOffset.GetInnerGroups()[m].Select(p => p.GetKind()))
+                        ? PolygonMeasure.ToPaths(polyWithOffset.GetInnerGroups()[m].Select(p => p.GetKind()))
                         : new PolygonSet(0);
                     PolygonSet perimeter = PolygonClipping.Difference(outline, PolygonClipping.Buffer(ring, innerOffset + 100000f, PlateShape.Miter), ClipType.NonZero);
                     if (m == 0)

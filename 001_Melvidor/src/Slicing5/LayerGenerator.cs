@@ -559,7 +559,7 @@ namespace Slicing5 {
             // The copy offset is converted to the same 1e7 units as the paths, and is subtracted
             // from every point.
             LongPair intVector = new LongPair(p.X * 1e+07 / printerContext.Printer.GetAxisScale().ScaleX, p.Y * 1e+07 / printerContext.Printer.GetAxisScale().ScaleY);
-            path = PolygonGeometry.PolygonExtensions.ToPolygonSet(path.Select(polygon =>
+            path = PolygonGeometry.PolygonExtensions.ToPaths(path.Select(polygon =>
                 PolygonGeometry.PolygonExtensions.ToPath(polygon.Select(point => new LongPair(point.First - intVector.First, point.Second - intVector.Second)))));
             return path;
         }

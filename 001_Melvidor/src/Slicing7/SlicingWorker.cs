@@ -74,7 +74,7 @@ namespace Slicing7
             {
                 // For metal profiles the raft builder is given one axis-aligned rectangle per mesh
                 // (its XY bounding box at Z 0) instead of the true outlines.
-                var polymeshes = PolygonGeometry.PolygonExtensions.ToPolygonSet(this.sourceMeshlist.Select(mesh => new Polygon2(0) { new Point3(mesh.GetMaxX(), mesh.GetMaxY(), 0d).ToIntPoint(),
+                var polymeshes = PolygonGeometry.PolygonExtensions.ToPaths(this.sourceMeshlist.Select(mesh => new Polygon2(0) { new Point3(mesh.GetMaxX(), mesh.GetMaxY(), 0d).ToIntPoint(),
                     new Point3(mesh.GetMaxX(), mesh.GetMinY(), 0d).ToIntPoint(),
                     new Point3(mesh.GetMinX(), mesh.GetMinY(), 0d).ToIntPoint(),
                     new Point3(mesh.GetMinX(), mesh.GetMaxY(), 0d).ToIntPoint()}));
@@ -393,7 +393,7 @@ namespace Slicing7
 
                     foreach (var slice in this.sourceModelSlice)
                     {
-                        Tuple<LongPair, LongPair> bounds = PolygonGeometry.PolygonExtensions.BoundsOfPaths(PolygonGeometry.PolygonExtensions.ToPolygonSet(slice.GetFillArea()));
+                        Tuple<LongPair, LongPair> bounds = PolygonGeometry.PolygonExtensions.BoundsOfPaths(PolygonGeometry.PolygonExtensions.ToPaths(slice.GetFillArea()));
                         // On dual printers any slice whose fill area reaches past the wipe head X
                         // or the support head Y is rejected with a user-facing message.
                         if ((wasWiping && bounds.Item2.First > w) || (supportWiping && bounds.Item2.Second > h))

@@ -82,8 +82,8 @@ public class SupportGenerator : SupportGeneratorBase {
 
             var bridgeAreas = planes.Select(s => s.GetRegions()
                 .SelectMany(region => region.Bridges.Bridges
-                    .Where(p => p.IsSelected)
-                    .SelectMany(p => p.Segments)
+                    .Where(p => p.IsEnabled)
+                    .SelectMany(p => p.Outline)
                     .ToPolygonSet())
                 .ToPolygonSet());
             var extraRegions = planes.Select(p => p.GetExtraRegion()).ToArray();
@@ -225,7 +225,7 @@ public class SupportGenerator : SupportGeneratorBase {
                             var polygons = supportAll[i].SplitIntoPolygons()
                                 .Where(p => !p.Union(excludedArea, ClipType.NonZero).Any())
                                 .SelectMany(p => p)
-                                .ToPolygonSet();
+                                .ToPaths();
 
                             return si.Intersect(polygons, ClipType.NonZero);
                         }).ToArray();
@@ -434,7 +434,7 @@ public class SupportGenerator : SupportGeneratorBase {
 
             // Kept strips are merged and subtracted from the layer, which splits it into separable
             // sections.
-            var dividePolygons = ClipEngine.SimplifyPolygons(usedLines.SelectMany(l => l.GetSquareArea()).ToPolygonSet(), ClipType.NonZero);
+            var dividePolygons = ClipEngine.SimplifyPolygons(usedLines.SelectMany(l => l.GetSquareArea()).ToPaths(), ClipType.NonZero);
             templates[i] = supportPolygons[i].Difference(dividePolygons, ClipType.NonZero);
         }
 

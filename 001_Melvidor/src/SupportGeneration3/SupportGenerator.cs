@@ -103,12 +103,12 @@ namespace SupportGeneration3
 					{
 						return new PolygonSet(0);
 					}
-					List<PolygonSet> islands = PolygonTools.SplitIntoIslands(GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], layerShift, PlateShape.Miter), ClipType.NonZero), simplifyEpsilon / 10f));
+					List<PolygonSet> islands = PolygonTools.SplitIntoPolygons(GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], layerShift, PlateShape.Miter), ClipType.NonZero), simplifyEpsilon / 10f));
 					PolygonSet newOnLayerSmallerAngle = GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], smallerAngleShift, PlateShape.Miter), ClipType.NonZero), simplifyEpsilon / 10f);
 					// Keep only islands from the layerShift difference that also touch the
 					// stricter smallerAngleShift difference, so an island survives only if some
 					// part of it overhangs beyond the smaller shift.
-					PolygonSet candidate = PolygonTools.ToPolygonSet(islands.Where((PolygonSet p) => PolygonOps.Union(p, newOnLayerSmallerAngle, ClipType.NonZero).Any()).SelectMany((PolygonSet p) => p));
+					PolygonSet candidate = PolygonTools.ToPaths(islands.Where((PolygonSet p) => PolygonOps.Union(p, newOnLayerSmallerAngle, ClipType.NonZero).Any()).SelectMany((PolygonSet p) => p));
 					candidate = PolygonOps.Difference(candidate, allBridgeArea, ClipType.NonZero);
 					if (useOffsetPyramides)
 					{
@@ -233,7 +233,7 @@ namespace SupportGeneration3
 				array[num] = PolygonOps.Intersect(array[num], supportPoly[num], ClipType.NonZero);
 				if (usePyramids)
 				{
-					List<PolygonSet> list = PolygonTools.SplitIntoIslands(supportPoly[num] ?? new PolygonSet(0));
+					List<PolygonSet> list = PolygonTools.SplitIntoPolygons(supportPoly[num] ?? new PolygonSet(0));
 					List<SmallAreaResult<bool, PolygonSet>> list2 = list.Select((PolygonSet cps) =>
 					{
 						// Islands under SB_PyramidArea are widened by the square root of that area
@@ -241,18 +241,18 @@ namespace SupportGeneration3
 						bool isSmallArea = PolygonTools.Area(cps) < minArea;
 						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, offsetMinArea, PlateShape.Square), simplifyEpsilon), platform, ClipType.NonZero) : cps);
 					}).ToList();
-					List<PolygonSet> list3 = PolygonTools.SplitIntoIslands(array[num]);
+					List<PolygonSet> list3 = PolygonTools.SplitIntoPolygons(array[num]);
 					List<SmallAreaResult<bool, PolygonSet>> list4 = list3.Select((PolygonSet cps) =>
 					{
 						bool isSmallArea = PolygonTools.Area(cps) < minArea;
 						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, supportPyramidAngleOffset * 10000000f, PlateShape.Square), simplifyEpsilon), platform, ClipType.NonZero) : cps);
 					}).ToList();
-					array[num] = GeometryExtensions.Smooth(PolygonTools.ToPolygonSet(list4.SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), simplifyEpsilon);
+					array[num] = GeometryExtensions.Smooth(PolygonTools.ToPaths(list4.SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), simplifyEpsilon);
 					if (useModelOffset && num > 0)
 					{
 						// current carries, to the next lower layer, the area that is small in both
 						// the support polygon and the inherited result, minus the internal offset.
-						current = GeometryExtensions.Smooth(PolygonOps.Difference(GeometryExtensions.Smooth(PolygonOps.Intersect(GeometryExtensions.Smooth(PolygonOps.Intersect(current, PolygonTools.ToPolygonSet(list2.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), ClipType.NonZero), simplifyEpsilon), PolygonTools.ToPolygonSet(list4.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), ClipType.NonZero), simplifyEpsilon), supportsInternalOffset[num], ClipType.NonZero), simplifyEpsilon);
+						current = GeometryExtensions.Smooth(PolygonOps.Difference(GeometryExtensions.Smooth(PolygonOps.Intersect(GeometryExtensions.Smooth(PolygonOps.Intersect(current, PolygonTools.ToPaths(list2.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), ClipType.NonZero), simplifyEpsilon), PolygonTools.ToPaths(list4.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), ClipType.NonZero), simplifyEpsilon), supportsInternalOffset[num], ClipType.NonZero), simplifyEpsilon);
 					}
 				}
 				progressChanged();
@@ -320,10 +320,10 @@ namespace SupportGeneration3
 					num4 = Math.Min(num4, Math.Min(length / 2.0, num3));
 					edge.SetLength(length - num4);
 					edge2.SetLength(num4);
-					item[i] = edge2.EndPoint();
+					item[i] = edge2.EndPoint;
 					// Inserting before i shifts the moved corner to i + 1, so i is advanced to
 					// skip the point just handled.
-					item.Insert(i, edge.EndPoint());
+					item.Insert(i, edge.EndPoint);
 					i++;
 				}
 			}

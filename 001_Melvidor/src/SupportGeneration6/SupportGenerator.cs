@@ -83,7 +83,7 @@ public class SupportGenerator : SupportGeneratorBase
 			SupportGeneration3.SupportGenerator supportGenerator = new SupportGeneration3.SupportGenerator(array, Printer.Configuration, Printer.Settings.Angle, plateOutline, aRING, true, true);
 			CancellationTokenSource cancellationTokenSource = new TaskCancellationRegistry().CreateTokenSource(SolviTecTasks.Slicer);
 			PolygonSet[] outlines = infillLayers.Select((PrintInfill.InfillGenerator p) => p.GetExtraRegion()).ToArray();
-			IEnumerable<PolygonSet> bridges = infillLayers.Select((PrintInfill.InfillGenerator s) => s.GetRegions().SelectMany((zp) => zp.Bridges.Bridges.Where((p) => p.Enabled).SelectMany((p) => p.Polygons).ToPolygonSet()).ToPolygonSet());
+			IEnumerable<PolygonSet> bridges = infillLayers.Select((PrintInfill.InfillGenerator s) => s.GetRegions().SelectMany((zp) => zp.Bridges.Bridges.Where((p) => p.IsEnabled).SelectMany((p) => p.Outline).ToPolygonSet()).ToPolygonSet());
 			supportInterfaceAll = supportGenerator.MergeLayers(outlines, bridges.ToArray(), new Action(ReportLayerStep), cancellationTokenSource.Token, out supportPriorityGrid, false);
 			PolygonSet[] supportBase = supportGenerator.ComputeSupportBase(supportInterfaceAll);
 			supportAll = supportGenerator.MergeLayersAsync(supportInterfaceAll, aS, supportBase, supportPriorityGrid, new Action(ReportLayerStep), cancellationTokenSource.Token);
@@ -177,7 +177,7 @@ public class SupportGenerator : SupportGeneratorBase
 			PolygonSet val3 = supportAll[i].Buffer((0.0 - c) / 2.0);
 			// Appending the first point to each ring makes the open path run all the way round, so
 			// the clip does not leave out the closing edge.
-			val3 = val3.Where((Polygon2 p) => p.Any()).Select((Polygon2 p) => p.Concat(new Polygon2 { p.First() }).ToPath()).ToPolygonSet();
+			val3 = val3.Where((Polygon2 p) => p.Any()).Select((Polygon2 p) => p.Concat(new Polygon2 { p.First() }).ToPath()).ToPaths();
 			PathBuilder pathBuilder = new PathBuilder();
 			pathBuilder.AddOpenSubject(val3);
 			pathBuilder.AddClip(val2);

@@ -10,7 +10,7 @@ namespace TaskCancellation
     public interface ITaskCanceller
     {
         CancellationTokenSource GetTokenSource(SolviTecTasks task);
-        bool IsRunning(SolviTecTasks task);
+        bool IsCancelled(SolviTecTasks task);
         void Stop(SolviTecTasks task);
         void Reset();
         void Resume(SolviTecTasks task);

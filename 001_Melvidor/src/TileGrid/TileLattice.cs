@@ -102,8 +102,8 @@ namespace TileGrid
                     // The edge tables used in the walk are laid out for that direction.
                     if
                     (
-                        seg_.StartPoint().First >
-                        seg_.EndPoint().First
+                        seg_.StartPoint.First >
+                        seg_.EndPoint.First
                     )
                     {
                         seg_.Reverse();
@@ -147,11 +147,11 @@ namespace TileGrid
         {
             var lineString_ =
                 PolygonExtensions.ToPath(
-                    GetIntCoordOP(segIn.StartPoint()));
+                    GetIntCoordOP(segIn.StartPoint));
 
             var yStringQz =
                 PolygonExtensions.ToPath(
-                    GetIntCoordOP(segIn.EndPoint()));
+                    GetIntCoordOP(segIn.EndPoint));
 
             curveProjected.AddLast(lineString_);
 
@@ -178,7 +178,7 @@ namespace TileGrid
                         // The last argument is a tolerance passed to the intersection test.
                         // Crossings within it count as hits.
                         crossed = Segment.IntersectPoints(
-                            segIn.StartPoint(), segIn.EndPoint(),
+                            segIn.StartPoint, segIn.EndPoint,
                             current[1], current[0], 10000.0).HasValue;
                         // In the new cell, the crossed edge becomes edge 23, so 23 is left out to
                         // stop the walk from stepping straight back. Each EdgesAfter table
@@ -191,7 +191,7 @@ namespace TileGrid
                     else if (edge == 12)
                     {
                         crossed = Segment.IntersectPoints(
-                            segIn.StartPoint(), segIn.EndPoint(),
+                            segIn.StartPoint, segIn.EndPoint,
                             current[1], current[2], 10000.0).HasValue;
                         if (crossed)
                         {
@@ -201,7 +201,7 @@ namespace TileGrid
                     else if (edge == 23)
                     {
                         crossed = Segment.IntersectPoints(
-                            segIn.StartPoint(), segIn.EndPoint(),
+                            segIn.StartPoint, segIn.EndPoint,
                             current[2], current[3], 10000.0).HasValue;
                         if (crossed)
                         {
@@ -211,7 +211,7 @@ namespace TileGrid
                     else if (edge == 30)
                     {
                         crossed = Segment.IntersectPoints(
-                            segIn.StartPoint(), segIn.EndPoint(),
+                            segIn.StartPoint, segIn.EndPoint,
                             current[3], current[0], 10000.0).HasValue;
                         if (crossed)
                         {

@@ -72,7 +72,7 @@ namespace WasteTowerPatterns
 
 		private Polygon2 AlignStart(Polygon2 polygon, Polygon2 reference)
 		{
-			int startIndex = PolygonExtensions.IndexOfNearest(polygon, reference[0]);
+			int startIndex = PolygonExtensions.NearestVertexIndex(polygon, reference[0]);
 			return PolygonExtensions.ToPath(polygon.Skip(startIndex).Concat(polygon.Take(startIndex)));
 		}
 

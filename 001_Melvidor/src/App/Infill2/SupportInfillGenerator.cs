@@ -123,7 +123,7 @@ namespace App.Infill2
 
                 island.SurfaceGridIn().Fill =
                     Infill4.SnakeInfill.Fill(
-                    island.SurfaceGridIn().surface(), minWidth, true, rotate, PrintConfig, false, false, false, ContourType.None, 0d
+                    island.SurfaceGridIn().surface(), minWidth, true, rotate, PrintConfig, false, false, false, ContourType.Unknown, 0d
                     );
 
                 rotate = PrintConfig.SB_InfillRotate;
@@ -144,11 +144,11 @@ namespace App.Infill2
 
                 island.SurfaceGridOut().Fill =
                     Infill4.SnakeInfill.Fill(
-                    island.SurfaceGridOut().surface(), PrintConfig.SB_InfillIncrement, true, rotate, PrintConfig, generateFlatSupport, false, false, ContourType.None, 0d
+                    island.SurfaceGridOut().surface(), PrintConfig.SB_InfillIncrement, true, rotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
                     );
                 island.SurfaceTeeth().Fill =
                     Infill4.SnakeInfill.Fill(
-                    island.SurfaceTeeth().surface(), PrintConfig.SBT_InfillIncrement, true, PrintConfig.SBT_InfillRotate, PrintConfig, generateFlatSupport, false, false, ContourType.None, 0d
+                    island.SurfaceTeeth().surface(), PrintConfig.SBT_InfillIncrement, true, PrintConfig.SBT_InfillRotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
                     );
 
                 // This inset is overwritten below when the small-feature pass runs.

@@ -55,7 +55,7 @@ internal class HoneycombInfill : InfillPatternBase
     bool isVertical;
     List<List<Point3>> waves = this.CreateWaves(cfg, scaleFactor, sizeY, sizeX, out isVertical);
     // Moves the wave points to the base corner and scales them to the 1e7 integer grid.
-    PolygonSet paths = PolygonExtensions.iWJUSO4B1O(waves.Select(wave => PolygonExtensions.ToPath(wave.Select(point => new LongPair((point.X + bbMinPoint3.X) * 1e7, (point.Y + bbMinPoint3.Y) * 1e7)))));
+    PolygonSet paths = PolygonExtensions.ToPaths(waves.Select(wave => PolygonExtensions.ToPath(wave.Select(point => new LongPair((point.X + bbMinPoint3.X) * 1e7, (point.Y + bbMinPoint3.Y) * 1e7)))));
     return TilePaths(GeometryExtensions.OffsetBy(paths, attribute1, attribute2, false), num2, sizeY, scaleFactor, num1, isVertical);
   }
 

@@ -221,10 +221,10 @@ namespace Printing.Retraction
         {
             if (!useNullableMessage)
             {
-                return new OptionalFieldsMessage(ContourType.OptimizedMoveX, x, y, z, null, null, null, null, null);
+                return new OptionalFieldsMessage(ContourType.Jump, x, y, z, null, null, null, null, null);
             }
 
-            return new NullableMessage(ContourType.OptimizedMoveX, x, y, z);
+            return new NullableMessage(ContourType.Jump, x, y, z);
         }
 
         internal static bool IsJumpCommand(IBinaryPacked a)
@@ -321,14 +321,14 @@ namespace Printing.Retraction
                     {
                         new OptionalIntsMessage(null, null, null, 0, null, null, null, null),
                         new IntegerMessage(num),
-                        new OptionalFieldsMessage(ContourType.Retract, null, null, null, -(int)(num2 * session.Printer.w8KnCsy9r7a().yOXWGcVIXA), null, null, null, null),
+                        new OptionalFieldsMessage(ContourType.RetractionBack, null, null, null, -(int)(num2 * session.Printer.w8KnCsy9r7a().yOXWGcVIXA), null, null, null, null),
                         CreateMove(session.Printer.U0LnRO7O66T(), null, null, Math.Max(state.PositionZ, target.PositionZ) + (int)(session.Configuration.R_LiftZHeight * session.Printer.w8KnCsy9r7a().moiWVjLIro)),
                         CreateMove(session.Printer.U0LnRO7O66T(), target.PositionX, target.PositionY),
                         CreateMove(session.Printer.U0LnRO7O66T(), null, null, target.PositionZ),
                         new OptionalIntsMessage(null, null, null, 0, null, null, null, null),
                         new IntegerMessage(num3)
                     };
-                    obj.Add(new OptionalFieldsMessage(ContourType.Extrude, null, null, null, (int)(num4 * session.Printer.w8KnCsy9r7a().yOXWGcVIXA), null, null, null, null));
+                    obj.Add(new OptionalFieldsMessage(ContourType.RetractionForward, null, null, null, (int)(num4 * session.Printer.w8KnCsy9r7a().yOXWGcVIXA), null, null, null, null));
                     list3.AddRange(obj);
                 }
 

@@ -196,7 +196,7 @@ namespace Raft.Generation
             a.Velocity = GeometryExtensions.OffsetBy(PolygonExtensions.Buffer(innerLoop ? a.Scale : a.Rotation, -offset * 10000000, PlateShape.Miter), Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);
 
             // Fill infill area
-            a.Fill = SnakeInfill.Fill(a.GetInfillArea(), b, WithBorders, c, Project.Configuration, true, false, doubleContours, ContourType.None, Project.Configuration.RB_Offsets);
+            a.Fill = SnakeInfill.Fill(a.GetInfillArea(), b, WithBorders, c, Project.Configuration, true, false, doubleContours, ContourType.Unknown, Project.Configuration.RB_Offsets);
         }
 
         protected virtual void FillSurfaceLayers(Layer a, int b, int c)

@@ -4,6 +4,7 @@ using Melvidor.Configuration.Interfaces.Configurations;
 
 namespace Resin.Profiles
 {
+    using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
 	/// <summary>
 	/// Registers three resin profiles on the printer, each with one nozzle entry and three layer
 	/// heights.

@@ -71,7 +71,7 @@ public class ModelDisplayInfo
                 LinkedList<LinkedList<Point3>> firstLayer = null;
                     
                 // Support is tried first; brim is padded only when the layer has no support lines.
-                if (layer.GetLayers().TryGetValue(ContourType.Support, out firstLayer) || layer.GetLayers().TryGetValue(ContourType.Brim, out firstLayer))
+                if (layer.GetLayers().TryGetValue(ContourType.SupportContour, out firstLayer) || layer.GetLayers().TryGetValue(ContourType.Brim, out firstLayer))
                 {
                     LinkedListNode<LinkedList<Point3>> firstLayerSupport = firstLayer.First;
                     // The loop stops before the last line, so the final line in each list is never

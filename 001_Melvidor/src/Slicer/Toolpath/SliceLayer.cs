@@ -281,8 +281,8 @@ namespace Slicer.Toolpath
 		public class BridgeCollection : ExtrusionPaths
 		{
 			/// <summary>
-			/// Only Region, IsEnabled and Z carry MessagePack keys. The clipped region, anchors,
-			/// working anchors, angle and Id are not serialized and come back empty or default.
+			/// Only Outline, IsEnabled and Z carry MessagePack keys. The clipped region, offset and
+			/// fill outlines, angle and group id are not serialized and come back empty or default.
 			/// </summary>
 			[MessagePackObject(false)]
 			public class Bridge : ICloneable
@@ -304,7 +304,7 @@ namespace Slicer.Toolpath
 				private Guid id;
 
 				[Key(0)]
-				public PolygonSet Region
+				public PolygonSet Outline
 				{
 					get
 					{
@@ -330,7 +330,7 @@ namespace Slicer.Toolpath
 				}
 
 				[IgnoreMember]
-				public PolygonSet Anchors
+				public PolygonSet OffsetOutline
 				{
 					get
 					{
@@ -343,7 +343,7 @@ namespace Slicer.Toolpath
 				}
 
 				[IgnoreMember]
-				public PolygonSet WorkingAnchors
+				public PolygonSet FillOutline
 				{
 					get
 					{
@@ -395,7 +395,7 @@ namespace Slicer.Toolpath
 				}
 
 				[IgnoreMember]
-				public Guid Id
+				public Guid GroupId
 				{
 					get
 					{
@@ -409,42 +409,42 @@ namespace Slicer.Toolpath
 
 				public Bridge(PolygonSet region, PolygonSet anchors, double angle, bool isEnabled, float z)
 				{
-					Region = region;
-					Anchors = anchors;
-					// Working anchors start as the same instance as Anchors, not a copy. Changing
-					// one in place also changes the other until WorkingAnchors is reassigned.
-					WorkingAnchors = anchors;
+					Outline = region;
+					OffsetOutline = anchors;
+					// The fill outline starts as the same instance as the offset outline, not a copy. Changing
+					// one in place also changes the other until FillOutline is reassigned.
+					FillOutline = anchors;
 					Angle = angle;
-					// Only this constructor assigns an Id. Bridges built with the other
+					// Only this constructor assigns a group id. Bridges built with the other
 					// constructors keep Guid.Empty.
-					Id = Guid.NewGuid();
+					GroupId = Guid.NewGuid();
 					IsEnabled = isEnabled;
 					Z = z;
 				}
 
 				public Bridge(PolygonSet region, PolygonSet anchors, bool isEnabled, float z)
 				{
-					Anchors = anchors;
-					Region = region;
+					OffsetOutline = anchors;
+					Outline = region;
 					IsEnabled = isEnabled;
 					Z = z;
 				}
 
 				public Bridge(PolygonSet region, bool isEnabled, float z)
 				{
-					Region = region;
+					Outline = region;
 					IsEnabled = isEnabled;
 					Z = z;
 				}
 
 				public object Clone()
 				{
-					// Anchors is not copied, so a clone shares its Anchors set with the source
+					// OffsetOutline is not copied, so a clone shares its OffsetOutline set with the source
 					// bridge.
 					Bridge bridge = (Bridge)MemberwiseClone();
-					bridge.Region = Region?.CopyPaths();
+					bridge.Outline = Outline?.CopyPaths();
 					bridge.ClippedRegion = ClippedRegion?.CopyPaths();
-					bridge.WorkingAnchors = WorkingAnchors?.CopyPaths();
+					bridge.FillOutline = FillOutline?.CopyPaths();
 					return bridge;
 				}
 			}
@@ -610,7 +610,7 @@ namespace Slicer.Toolpath
 		{
 			// A new set is built on each call from the outer contour polygons only; holes are not
 			// included.
-			return PolygonGeometry.PolygonExtensions.ToPolygonSet(GetOuterContours().Select(contour => contour.GetKind()));
+			return PolygonGeometry.PolygonExtensions.ToPaths(GetOuterContours().Select(contour => contour.GetKind()));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -897,7 +897,7 @@ namespace Slicer.Toolpath
 			if (!buildInfill)
 			{
 				contours = new PolygonSet(0);
-				foreach (PolygonSet island in PolygonGeometry.PolygonExtensions.SplitIntoIslands(simplified))
+				foreach (PolygonSet island in PolygonGeometry.PolygonExtensions.SplitIntoPolygons(simplified))
 				{
 					PolygonSet item = island.BufferSegments(-nozzleOffset, -holeOffset, holeArea, PlateShape.Round);
 					// If buffering this island more than doubles its path count, the inward offset
@@ -934,7 +934,7 @@ namespace Slicer.Toolpath
 			// Each island's first path becomes an outer contour and its remaining paths become
 			// holes of that island. If there are no islands, the empty lists from the field
 			// initialisers stay in place.
-			List<PolygonSet> list = PolygonGeometry.PolygonExtensions.SplitIntoIslands(contours);
+			List<PolygonSet> list = PolygonGeometry.PolygonExtensions.SplitIntoPolygons(contours);
 			if (list.Count > 0)
 			{
 				SetOuterContours(list.Select(island =>
@@ -1099,7 +1099,7 @@ namespace Slicer.Toolpath
 				{
 					// Only enabled bridges get a fresh ClippedRegion copied from Region. Disabled
 					// bridges keep whatever ClippedRegion they had.
-					Bridges.Bridges[i].ClippedRegion = Bridges.Bridges[i].Region.CopyPaths();
+					Bridges.Bridges[i].ClippedRegion = Bridges.Bridges[i].Outline.CopyPaths();
 				}
 			}
 			GetIroningPaths().SetSecondaryPaths(GetIroningPaths().GetPrimaryPaths().Buffer(-configuration.IV_InfillOffset * 1E+07f, PlateShape.Round));

@@ -852,7 +852,7 @@ namespace Slicing.Infill2
 
 			// The outline is grown, smoothed, then shrunk by a smaller amount, which rounds sharp
 			// corners and closes narrow gaps before the outline is split and smoothed again.
-			var list = PolygonGeometry.PolygonExtensions.YobUUsch07(
+			var list = PolygonGeometry.PolygonExtensions.SplitIntoPolygons(
 					Geometry.Polygons.PolygonExtensions.Buffer(
 						Geometry.Extensions2.GeometryExtensions.Smooth(
 							Geometry.Polygons.PolygonExtensions.Buffer(polygonSet, 110000d, PlateShape.Miter),

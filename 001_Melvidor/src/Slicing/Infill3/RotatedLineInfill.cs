@@ -88,13 +88,13 @@ namespace Slicing.Infill3
             // Spacing is shared base state, so it is set before each GenerateInfillLines call:
             // first to the primary spacing and later to the cross spacing.
             Spacing = lineSpacing;
-            var inputSegments = GenerateInfillLines((PolygonGeometry.PolygonExtensions.HrliOV9RSK(leftPath, true)).ToList());
-            var leftPathPoints = PolygonGeometry.PolygonExtensions.iWJUSO4B1O(from s in inputSegments
-                                                                              where s.Role() == ExtrusionRole.Fill
+            var inputSegments = GenerateInfillLines((PolygonGeometry.PolygonExtensions.Segments(leftPath, true)).ToList());
+            var leftPathPoints = PolygonGeometry.PolygonExtensions.ToPaths(from s in inputSegments
+                                                                              where s.Role == ExtrusionRole.Fill
                                                                               select new Polygon2(0)
                                                                               {
-                                                                                  s.StartPoint(),
-                                                                                  s.EndPoint()
+                                                                                  s.StartPoint,
+                                                                                  s.EndPoint
                                                                               });
             var cutPointSegments = new PolygonSet(0);
             PathBuilder clipper = new PathBuilder();
@@ -113,12 +113,12 @@ namespace Slicing.Infill3
             var yPos = cutPointSegments
                 .Select(p => new Segment(p[0], p[1]))
                 .ToList()
-                .GroupBy(s => s.StartPoint().First)
+                .GroupBy(s => s.StartPoint.First)
                 .ToDictionary(g => g.Key, g => g.ToList());
 
             var ypos2 = inputSegments
-                .Where(s => s.Role() == ExtrusionRole.Fill)
-                .GroupBy(s => s.StartPoint().First)
+                .Where(s => s.Role == ExtrusionRole.Fill)
+                .GroupBy(s => s.StartPoint.First)
                 .ToDictionary(g => g.Key, g => g.ToList());
 
             Dictionary<long, List<long>> nulllines = new Dictionary<long, List<long>>();
@@ -130,11 +130,11 @@ namespace Slicing.Infill3
                 // With no cross pattern, the cross lines are made in their own rotated frame and
                 // then turned into the primary frame by RotateToCross.
                 Spacing = crossSpacing;
-                rl = GenerateInfillLines(PolygonGeometry.PolygonExtensions.HrliOV9RSK(rightPath, true).ToList()).Where(s => s.Role() == ExtrusionRole.Fill).ToList();
+                rl = GenerateInfillLines(PolygonGeometry.PolygonExtensions.Segments(rightPath, true).ToList()).Where(s => s.Role == ExtrusionRole.Fill).ToList();
 
                 rl.ForEach(RotateToCross);
 
-                rightPointSegments = PolygonGeometry.PolygonExtensions.iWJUSO4B1O(from s in rl select new Polygon2(0) { s.StartPoint(), s.EndPoint() });
+                rightPointSegments = PolygonGeometry.PolygonExtensions.ToPaths(from s in rl select new Polygon2(0) { s.StartPoint, s.EndPoint });
             }
             else
             {
@@ -152,7 +152,7 @@ namespace Slicing.Infill3
                     new PolygonSet(0),
                     rightPointSegments,
                     PolyFillType.ClipType.NonZero);
-                rl = PolygonGeometry.PolygonExtensions.HrliOV9RSK(rightPointSegments, false).ToList();
+                rl = PolygonGeometry.PolygonExtensions.Segments(rightPointSegments, false).ToList();
             }
 
             foreach (var x in yPos.Keys)
@@ -223,11 +223,11 @@ namespace Slicing.Infill3
                 // x range and within 10000 units of the segment itself, sorted in the segment's
                 // direction of travel. The flag records whether that direction runs toward larger
                 // x.
-                return b.Where(ss => ss.Key > s.MaxX() - 10000 && ss.Key < s.MinX() + 10000)
+                return b.Where(ss => ss.Key > s.MaxX - 10000 && ss.Key < s.MinX + 10000)
                     .SelectMany(ss => ss.Value)
-                    .SelectMany(ss => new[] { ss.StartPoint(), ss.EndPoint() })
+                    .SelectMany(ss => new[] { ss.StartPoint, ss.EndPoint })
                     .Where(p => s.DistanceToPoint(p) < 1e8)
-                    .Select(p => new Tuple<LongPair, bool>(p, s.StartPoint().First <= s.EndPoint().First))
+                    .Select(p => new Tuple<LongPair, bool>(p, s.StartPoint.First <= s.EndPoint.First))
                     .OrderBy(p => p.Item2 ? p.Item1.First : -p.Item1.First);
             }
 
@@ -254,13 +254,13 @@ namespace Slicing.Infill3
             // ordered by position.
             var d = c.Select(s => new KeyValuePair<long, IEnumerable<PathNode>>(s.Key, s.Value.SelectMany(ss => new[]
                     {
-                        new PathNode(ss.Segment.StartPoint().Second, ss.StartKind, ss.StartPartner ?? FilterPathByEnd(ss.StartLeftPath, true), ss.EndPath ?? FilterPathByEnd(ss.StartRightPath, false)),
-                        new PathNode(ss.Segment.EndPoint().Second, ss.EndKind, ss.EndPartner ?? FilterPathByEnd(ss.EndLeftPath, true), ss.StartPath ?? FilterPathByEnd(ss.EndRightPath, false))
+                        new PathNode(ss.Segment.StartPoint.Second, ss.StartKind, ss.StartPartner ?? FilterPathByEnd(ss.StartLeftPath, true), ss.EndPath ?? FilterPathByEnd(ss.StartRightPath, false)),
+                        new PathNode(ss.Segment.EndPoint.Second, ss.EndKind, ss.EndPartner ?? FilterPathByEnd(ss.EndLeftPath, true), ss.StartPath ?? FilterPathByEnd(ss.EndRightPath, false))
                     })))
                 .Concat(b.Select(s => new KeyValuePair<long, IEnumerable<PathNode>>(s.Key, s.Value.SelectMany(ss => new[]
                     {
-                        new PathNode(ss.StartPoint().Second, PointKind.Def),
-                        new PathNode(ss.EndPoint().Second, PointKind.Def)
+                        new PathNode(ss.StartPoint.Second, PointKind.Def),
+                        new PathNode(ss.EndPoint.Second, PointKind.Def)
                     }))))
                 .GroupBy(p => p.Key)
                 .ToDictionary(g => g.Key, g => g.SelectMany(p => p.Value).OrderBy(p => p.Position).ToList());
@@ -331,8 +331,8 @@ namespace Slicing.Infill3
             foreach (var item in segmentsGrouped) {
                 var (key, nnewSegs, _) = (item.Key, item.Value, false);
                 for (int i = segmentsGrouped[key].Count - 1; i > 0; i--) {
-                    if (PolygonGeometry.PolygonExtensions.SquaredDistanceTo(nnewSegs[i].Segment.StartPoint(), nnewSegs[i - 1].Segment.EndPoint()) < 1e8) {
-                        nnewSegs[i - 1].Segment.EndPoint(nnewSegs[i].Segment.EndPoint());
+                    if (PolygonGeometry.PolygonExtensions.SquaredDistanceTo(nnewSegs[i].Segment.StartPoint, nnewSegs[i - 1].Segment.EndPoint) < 1e8) {
+                        nnewSegs[i - 1].Segment.EndPoint = nnewSegs[i].Segment.EndPoint;
                         nnewSegs[i - 1].EndKind = nnewSegs[i].EndKind;
                         segmentsGrouped[key].RemoveAt(i);
                     }
@@ -353,8 +353,8 @@ namespace Slicing.Infill3
             List<Segment> remaining = segmentsGrouped.Values
                 .SelectMany(s => s.Select(ss => ss.Segment))
                 .Where(s => s.Length() > MinSegmentLength * scale)
-                .OrderBy(s => s.StartPoint().First)
-                .ThenBy(s => s.StartPoint().Second)
+                .OrderBy(s => s.StartPoint.First)
+                .ThenBy(s => s.StartPoint.Second)
                 .ToList();
 
             // Keys are the first points of the connector paths, so two connectors that start at
@@ -376,18 +376,18 @@ namespace Slicing.Infill3
                 // A connector found at the segment's end is printed as FillConnector, and the next
                 // segment is searched only among starts within 10000 units in x of where the
                 // connector ends. This relies on remaining being sorted by x.
-                if ((connector = connectors.FirstOrDefault(p => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(p.Key, currentSegment.EndPoint()) < 1e8).Value) != null)
+                if ((connector = connectors.FirstOrDefault(p => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(p.Key, currentSegment.EndPoint) < 1e8).Value) != null)
                 {
                     List<Segment> connectorSegments = connector.ToList();
-                    connectorSegments.ForEach(s => s.Role(ExtrusionRole.FillConnector));
+                    connectorSegments.ForEach(s => s.Role = ExtrusionRole.FillConnector);
                     chains.Last().AddRange(connectorSegments);
-                    connectors.Remove(connectorSegments.First().StartPoint());
+                    connectors.Remove(connectorSegments.First().StartPoint);
 
-                    LongPair lastPoint = connectorSegments.Last().EndPoint();
+                    LongPair lastPoint = connectorSegments.Last().EndPoint;
                     if ((currentSegment = remaining
-                            .SkipWhile(s => s.StartPoint().First < lastPoint.First - 10000)
-                            .TakeWhile(s => s.StartPoint().First < lastPoint.First + 10000)
-                            .FirstOrDefault(s => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(s.StartPoint(), lastPoint) < 1e8)) != null)
+                            .SkipWhile(s => s.StartPoint.First < lastPoint.First - 10000)
+                            .TakeWhile(s => s.StartPoint.First < lastPoint.First + 10000)
+                            .FirstOrDefault(s => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(s.StartPoint, lastPoint) < 1e8)) != null)
                     {
                         continue;
                     }
@@ -409,10 +409,10 @@ namespace Slicing.Infill3
             // left; only then is the chain moved to result.
             while (chain != null)
             {
-                LongPair start = chain.First().StartPoint();
-                LongPair end = chain.Last().EndPoint();
-                List<Segment> next = chains.FirstOrDefault(s => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(s.First().StartPoint(), end) < 1e8);
-                List<Segment> previous = chains.FirstOrDefault(s => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(s.Last().EndPoint(), start) < 1e8);
+                LongPair start = chain.First().StartPoint;
+                LongPair end = chain.Last().EndPoint;
+                List<Segment> next = chains.FirstOrDefault(s => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(s.First().StartPoint, end) < 1e8);
+                List<Segment> previous = chains.FirstOrDefault(s => PolygonGeometry.PolygonExtensions.SquaredDistanceTo(s.Last().EndPoint, start) < 1e8);
 
                 if (previous == null && next == null)
                 {
@@ -493,10 +493,10 @@ namespace Slicing.Infill3
                     switch (segment.EndKind)
                     {
                         case PointKind.Left:
-                            segment.EndRightPath = FindPathStartingAt(crossCut, segment.Segment.EndPoint());
+                            segment.EndRightPath = FindPathStartingAt(crossCut, segment.Segment.EndPoint);
                             break;
                         case PointKind.Right:
-                            segment.EndRightPath = FindPathStartingAt(cutOut, segment.Segment.EndPoint());
+                            segment.EndRightPath = FindPathStartingAt(cutOut, segment.Segment.EndPoint);
                             break;
                         default:
                             segment.EndRightPath = null;
@@ -505,10 +505,10 @@ namespace Slicing.Infill3
                     switch (segment.StartKind)
                     {
                         case PointKind.Left:
-                            segment.StartRightPath = FindPathStartingAt(crossCut, segment.Segment.StartPoint());
+                            segment.StartRightPath = FindPathStartingAt(crossCut, segment.Segment.StartPoint);
                             break;
                         case PointKind.Right:
-                            segment.StartRightPath = FindPathStartingAt(cutOut, segment.Segment.StartPoint());
+                            segment.StartRightPath = FindPathStartingAt(cutOut, segment.Segment.StartPoint);
                             break;
                         default:
                             segment.StartRightPath = null;
@@ -520,10 +520,10 @@ namespace Slicing.Infill3
                     switch (segment.StartKind)
                     {
                         case PointKind.Left:
-                            segment.StartLeftPath = FindPathEndingAt(crossCut, segment.Segment.StartPoint());
+                            segment.StartLeftPath = FindPathEndingAt(crossCut, segment.Segment.StartPoint);
                             break;
                         case PointKind.Right:
-                            segment.StartLeftPath = FindPathEndingAt(cutOut, segment.Segment.StartPoint());
+                            segment.StartLeftPath = FindPathEndingAt(cutOut, segment.Segment.StartPoint);
                             break;
                         default:
                             segment.StartLeftPath = null;
@@ -532,10 +532,10 @@ namespace Slicing.Infill3
                     switch (segment.EndKind)
                     {
                         case PointKind.Left:
-                            segment.EndLeftPath = FindPathEndingAt(crossCut, segment.Segment.EndPoint());
+                            segment.EndLeftPath = FindPathEndingAt(crossCut, segment.Segment.EndPoint);
                             break;
                         case PointKind.Right:
-                            segment.EndLeftPath = FindPathEndingAt(cutOut, segment.Segment.EndPoint());
+                            segment.EndLeftPath = FindPathEndingAt(cutOut, segment.Segment.EndPoint);
                             break;
                         default:
                             segment.EndLeftPath = null;
@@ -563,7 +563,7 @@ namespace Slicing.Infill3
                             // A side path that reaches the neighbour's start directly is used as
                             // is; otherwise it is joined with the neighbour's own left path. Both
                             // segments share the same path object.
-                            if (PolygonGeometry.PolygonExtensions.SquaredDistanceTo(newSegX0.Segment.StartPoint(), seg.Last()) < 1e8)
+                            if (PolygonGeometry.PolygonExtensions.SquaredDistanceTo(newSegX0.Segment.StartPoint, seg.Last()) < 1e8)
                             {
                                 item.StartPath = seg;
                                 newSegX0.StartPartner = seg;
@@ -583,7 +583,7 @@ namespace Slicing.Infill3
                     {
                         foreach (var newSegX0 in newSegs0)
                         {
-                            if (PolygonGeometry.PolygonExtensions.SquaredDistanceTo(newSegX0.Segment.EndPoint(), seg.Last()) < 1e8)
+                            if (PolygonGeometry.PolygonExtensions.SquaredDistanceTo(newSegX0.Segment.EndPoint, seg.Last()) < 1e8)
                             {
                                 item.EndPath = seg;
                                 newSegX0.EndPartner = seg;
@@ -651,39 +651,39 @@ namespace Slicing.Infill3
             foreach (var item in yPos) {
                 // The first segment's direction decides the sort order for the whole column;
                 // nulllines and ypos2 must hold an entry for every key, or the lookup throws.
-                bool dir = item.Value.First().StartPoint().Second < item.Value.First().EndPoint().Second;
+                bool dir = item.Value.First().StartPoint.Second < item.Value.First().EndPoint.Second;
                 var key = item.Key;
-                var actsegs = item.Value.SelectMany(s => new[] { s.StartPoint().Second, s.EndPoint().Second }).Select(p => new EdgeEvent(p, PointKind.Def))
+                var actsegs = item.Value.SelectMany(s => new[] { s.StartPoint.Second, s.EndPoint.Second }).Select(p => new EdgeEvent(p, PointKind.Def))
                     .Concat(nulllines[key].Select(p => new EdgeEvent(p, PointKind.Left)))
-                    .Concat(ypos2[key].SelectMany(s => new[] { s.StartPoint().Second, s.EndPoint().Second }).Select(p => new EdgeEvent(p, PointKind.Right)))
+                    .Concat(ypos2[key].SelectMany(s => new[] { s.StartPoint.Second, s.EndPoint.Second }).Select(p => new EdgeEvent(p, PointKind.Right)))
                     .OrderBy(s => dir ? s.Position : -s.Position)
                     .ToList();
 
                 List<ConnectedSegment> newSegments = new List<ConnectedSegment>();
 
-                foreach (var seg in item.Value.OrderBy(s => dir ? s.StartPoint().Second : -s.StartPoint().Second)) {
+                foreach (var seg in item.Value.OrderBy(s => dir ? s.StartPoint.Second : -s.StartPoint.Second)) {
                     ConnectedSegment iris;
-                    if (!(newSegments.Any() && (dir ? newSegments.Last().Segment.EndPoint().Second > seg.StartPoint().Second : newSegments.Last().Segment.EndPoint().Second < seg.StartPoint().Second))) {
-                        var fillSegment = new Segment(seg.StartPoint(), seg.EndPoint());
-                        fillSegment.Role(ExtrusionRole.Fill);
+                    if (!(newSegments.Any() && (dir ? newSegments.Last().Segment.EndPoint.Second > seg.StartPoint.Second : newSegments.Last().Segment.EndPoint.Second < seg.StartPoint.Second))) {
+                        var fillSegment = new Segment(seg.StartPoint, seg.EndPoint);
+                        fillSegment.Role = ExtrusionRole.Fill;
                         iris = new ConnectedSegment {
                             Segment = fillSegment
                         };
                         newSegments.Add(iris);
-                        var y0 = seg.StartPoint().Second;
+                        var y0 = seg.StartPoint.Second;
                         // Scans back from the last event at or before the start; a Def event moves
                         // the start and the scan goes on, and the first non-Def event stops it. If
                         // no event lies beyond the start, FindIndex returns -1 and the start is
                         // left unchanged.
                         for (int i = actsegs.FindIndex(p => (dir ? p.Position > y0 : p.Position < y0)) - 1; i >= 0; i--) {
-                            iris.Segment.StartPoint(new LongPair(key, actsegs[i].Position));
+                            iris.Segment.StartPoint = new LongPair(key, actsegs[i].Position);
                             iris.StartKind = actsegs[i].Kind;
                             if (actsegs[i].Kind != PointKind.Def) break;
                         }
                     } else iris = newSegments.Last();
-                    var y1 = seg.EndPoint().Second;
+                    var y1 = seg.EndPoint.Second;
                     for (int i = actsegs.FindLastIndex(p => (dir ? p.Position < y1 : p.Position > y1)) + 1; i < actsegs.Count; i++) {
-                        iris.Segment.EndPoint(new LongPair(key, actsegs[i].Position));
+                        iris.Segment.EndPoint = new LongPair(key, actsegs[i].Position);
                         iris.EndKind = actsegs[i].Kind;
                         if (actsegs[i].Kind != PointKind.Def) break;
                     }
@@ -715,8 +715,8 @@ namespace Slicing.Infill3
         PathSegment ToPathSegment(Segment a)
         {
             // Rotating by -angle returns points to part space.
-            PathSegment segment = new PathSegment(PolygonGeometry.PolygonExtensions.Rotate(a.StartPoint(), -angle), PolygonGeometry.PolygonExtensions.Rotate(a.EndPoint(), -angle), 1e+7);
-            segment.SetFeature(a.Role());
+            PathSegment segment = new PathSegment(PolygonGeometry.PolygonExtensions.Rotate(a.StartPoint, -angle), PolygonGeometry.PolygonExtensions.Rotate(a.EndPoint, -angle), 1e+7);
+            segment.SetFeature(a.Role);
             segment.SetTool(PrintingArea);
             return segment;
         }

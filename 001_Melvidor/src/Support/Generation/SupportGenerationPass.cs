@@ -90,7 +90,7 @@ namespace Support.Generation
                 supportGridPolygons = supportGridPolygons.SplitIntoPolygons()
                     .Where(p => p.Union(gridPolygons, PolyFillType.ClipType.NonZero).Any())
                     .SelectMany(p => p)
-                    .ToPolygonSet();
+                    .ToPaths();
             }
             PathBuilder pathBuilder = new PathBuilder();
             pathBuilder.AddSubject(supportGridPolygons);

@@ -10,6 +10,7 @@ using ExposedSettingAttribute = Annotations.PropertyMarkerAttribute;
 
 namespace Melvidor.Classic.Configuration
 {
+    using Infill = Melvidor.Classic.Configuration.Implementations.Configurations.Infill;
     /// <summary>
     /// Base for a printer's print settings. The chosen printer, profile, nozzle, layer, quality and
     /// infill select one infill node in the shared catalog. That node's configuration is cloned
