@@ -67,7 +67,7 @@ namespace ContourPlanning
         {
             double distance = double.MaxValue;
             Island result = null;
-            foreach (var fragment in fragments.Where(p => p.GetContours() != null))
+            foreach (var fragment in fragments.Where(p => p.Contour != null))
             {
                 double d = DistanceToIsland(fragment, point3Zero);
 
@@ -113,13 +113,13 @@ namespace ContourPlanning
 
         private double DistanceToIsland(Island fragment, Point3 point3Zero)
         {
-            if (fragment.GetContours() != null)
+            if (fragment.Contour != null)
             {
                 // Print-head coordinates are scaled by 1e7 to match the integer polygon units, so
                 // 0.5 becomes 5,000,000.
                 LongPair pt0 = new LongPair(point3Zero.X * 10000000.0, point3Zero.Y * 10000000.0);
                 // Only the first contour of the island is measured.
-                return fragment.GetContours().First().Min(p => LongPair.Dot(p, pt0));
+                return fragment.Contour.First().Min(p => LongPair.Dot(p, pt0));
             }
 
             return double.MaxValue;
@@ -205,8 +205,8 @@ namespace ContourPlanning
             {
                 // Contour length is converted from integer units by dividing by 1e7, so 25,000,000
                 // adds 2.5. Infill length is added as returned.
-                result += fragment.GetContours().Sum(p => p.Length) / 10000000.0;
-                result += fragment.GetInfillLength();
+                result += fragment.Contour.Sum(p => p.Length) / 10000000.0;
+                result += fragment.TotalVolume();
             }
 
             return result;
@@ -235,12 +235,12 @@ namespace ContourPlanning
 
                 // With extrusionOnlySno set, islands whose infill has any fill get only their
                 // support pass, and their own paths are not added here.
-                if (nearestFragment.IsMoving() && (!extrusionOnlySno || nearestFragment.GetInfill().Fill.Count <= 0))
+                if (nearestFragment.PrintContour && (!extrusionOnlySno || nearestFragment.TopSection.Fill.Count <= 0))
                 {
-                    ContourType pathExtrusionType = ExtrusionRoles[nearestFragment.GetKind()];
+                    ContourType pathExtrusionType = ExtrusionRoles[nearestFragment.Mode];
                     // The contour-first flag decides only the order: island paths then support
                     // layer, or support layer then island paths.
-                    if (nearestFragment.IsContourFirst())
+                    if (nearestFragment.IsSimplified)
                     {
                         AddIslandPaths(nearestFragment, pathExtrusionType, false);
                         ProcessSupportLayer(nearestFragment, false);
@@ -261,7 +261,7 @@ namespace ContourPlanning
         private List<Island> GetIslandsToPrint(Layer polyTree, ICollection<Island.SupportKind> types = null)
         {
             // With types given, only islands of those kinds are kept. Null keeps every island.
-            return types != null ? new List<Island>(polyTree.GetSegments()).Where(p => types.Any(o => o == p.GetKind())).ToList() : new List<Island>(polyTree.GetSegments());
+            return types != null ? new List<Island>(polyTree.GetSegments()).Where(p => types.Any(o => o == p.Mode)).ToList() : new List<Island>(polyTree.GetSegments());
         }
 
         private void AddIslandPaths(Island fragment, ContourType pathExtrusionType, bool addFilaOnly = false)
@@ -273,7 +273,7 @@ namespace ContourPlanning
                 case ChamberMode.Fast:
                     if (!addFilaOnly)
                     {
-                        layersPath.AddRange(fragment?.GetInfill()?.GetPolygons() ?? new PolygonSet(0));
+                        layersPath.AddRange(fragment?.TopSection?.GetContourPoints() ?? new PolygonSet(0));
 
                         // tempQueue refers to the same set as layersPath, so support regions land
                         // after infill and before skin.
@@ -285,7 +285,7 @@ namespace ContourPlanning
                         }
                         else
                         {
-                            SliceLayer.SupportPaths supportPaths = fragment.GetSupportPaths();
+                            SliceLayer.SupportPaths supportPaths = fragment.InfillSection;
                             if (supportPaths == null)
                             {
                                 temp = null;
@@ -302,21 +302,21 @@ namespace ContourPlanning
                         }
 
                         tempQueue.AddRange(temp);
-                        layersPath.AddRange(fragment?.GetSkin()?.GetPolygons() ?? new PolygonSet(0));
+                        layersPath.AddRange(fragment?.BottomSection?.GetContourPoints() ?? new PolygonSet(0));
                     }
 
                     // Hybrid support is added in the filament-only pass when HybridSupport is on,
                     // and in the normal pass when it is off.
                     if (PrintJob.Settings.HybridSupport == addFilaOnly)
                     {
-                        layersPath.AddRange(fragment?.GetHybridSupport()?.GetPolygons() ?? new PolygonSet(0));
+                        layersPath.AddRange(fragment?.WallSection?.GetContourPoints() ?? new PolygonSet(0));
                     }
 
                     break;
                 case ChamberMode.HighQuality:
                     // In HighQuality the contours are printed directly, and the Fast-mode paths
                     // and hybrid support are ignored.
-                    layersPath = fragment?.GetContours();
+                    layersPath = fragment?.Contour;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -234,13 +234,13 @@ public partial class ContourPrinter : IDeviceControls
         time += SumFillTime(layer.GetInnerPerimeters().Fill);
         time += SumFillTime(layer.GetGapPerimeters().Fill);
         double contourLength;
-        if (layer.GetContourPaths().jy1Rnvowm0() == null)
+        if (layer.GetContourPaths().GetContourPoints() == null)
         {
             contourLength = 0.0;
         }
         else
         {
-            contourLength = layer.GetContourPaths().jy1Rnvowm0().TaNi2PHkep();
+            contourLength = layer.GetContourPaths().GetContourPoints().TaNi2PHkep();
         }
         distance = contourLength;
         time += distance / 10000000.0 / (GetConfiguration().VDB_ContourSpeed / 60.0);

@@ -24,11 +24,11 @@ public partial class ContourPrinter : IDeviceControls {
         /// Exact negation of IsBottomType; Base and Bottom are handled together everywhere.
         /// </summary>
         internal bool IsNotBottomType(Island fp) {
-            return fp.FwMkRvupSF() != Island.SupportKind.Base && !(fp.FwMkRvupSF() == Island.SupportKind.Bottom);
+            return fp.Mode != Island.SupportKind.Base && !(fp.Mode == Island.SupportKind.Bottom);
         }
 
         internal bool IsBottomType(Island fp) {
-            return fp.FwMkRvupSF() == Island.SupportKind.Base || fp.FwMkRvupSF() == Island.SupportKind.Bottom;
+            return fp.Mode == Island.SupportKind.Base || fp.Mode == Island.SupportKind.Bottom;
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ public partial class ContourPrinter : IDeviceControls {
         internal bool IsAllowedType(Island fp) {
             // Islands pass only when their support kind is in the given collection; an empty
             // collection rejects all.
-            return types.Contains(fp.FwMkRvupSF());
+            return types.Contains(fp.Mode);
         }
     }
 

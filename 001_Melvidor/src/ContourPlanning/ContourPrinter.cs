@@ -105,7 +105,7 @@ namespace ContourPlanning
         {
             if (PrintJob.Settings.HybridSupport)
             {
-                return SupportRegions?.GetSegments()?.Any(x => x.FwMkRvupSF() != Island.SupportKind.Bottom) == true;
+                return SupportRegions?.GetSegments()?.Any(x => x.Mode != Island.SupportKind.Bottom) == true;
             }
             else
             {
@@ -115,7 +115,7 @@ namespace ContourPlanning
 
         public bool HasBottomSupport()
         {
-            return SupportRegions?.GetSegments()?.Any(x => x.FwMkRvupSF() == Island.SupportKind.Bottom) == true;
+            return SupportRegions?.GetSegments()?.Any(x => x.Mode == Island.SupportKind.Bottom) == true;
         }
 
         public bool IsConnected()
@@ -147,15 +147,15 @@ namespace ContourPlanning
             List<List<PathSegment>> bestPath = [];
             if (!forceOuter)
             {
-                AppendPathLayers(bestPath, polygon.FQUkeOoWBR().Fill, ContourType.SupportInfill);
-                AppendPathLayers(bestPath, polygon.dvukm7P455().Fill);
-                AppendPathLayers(bestPath, polygon.JcRkhHI8sS().Fill, ContourType.SupportInterfaceInfill);
+                AppendPathLayers(bestPath, polygon.TopSection.Fill, ContourType.SupportInfill);
+                AppendPathLayers(bestPath, polygon.InfillSection.Fill);
+                AppendPathLayers(bestPath, polygon.BottomSection.Fill, ContourType.SupportInterfaceInfill);
             }
             // Walls are added when hybrid support matches forceOuter: a normal call adds them only
             // without hybrid support, and a forced outer call adds them only with it.
             if (PrintJob.Settings.HybridSupport == forceOuter)
             {
-                AppendPathLayers(bestPath, polygon.mMGkv2ChuD().Fill, ContourType.SupportContour);
+                AppendPathLayers(bestPath, polygon.WallSection.Fill, ContourType.SupportContour);
             }
             // Groups are reordered from the current cursor position so the nearest group prints
             // next.
@@ -388,17 +388,17 @@ namespace ContourPlanning
                 polygons.Remove(polygon);
                 // Islands that fail the check, or lite support with a visible fill, get only the
                 // support-layer pass and no island outline.
-                if (!(polygon.mNMkk9yPfr() && !(GetConfiguration().SUPPORT_LITE && polygon.FQUkeOoWBR().Fill.Count > 0)))
+                if (!(polygon.PrintContour && !(GetConfiguration().SUPPORT_LITE && polygon.TopSection.Fill.Count > 0)))
                 {
                     ProcessSupportLayer(polygon, true);
                     continue;
                 }
                 // In hybrid mode every island outline uses the bottom-support role whatever its
                 // own kind.
-                var poType = ExtrusionRoles[PrintJob.Settings.HybridSupport ? Island.SupportKind.Bottom : polygon.FwMkRvupSF()];
+                var poType = ExtrusionRoles[PrintJob.Settings.HybridSupport ? Island.SupportKind.Bottom : polygon.Mode];
                 // This flag decides whether the outline is printed before or after the island's
                 // fill.
-                if (polygon.jtdkxv7VNt())
+                if (polygon.IsSimplified)
                 {
                     AddIslandPaths(polygon, poType, true);
                     ProcessSupportLayer(polygon, true);
@@ -442,7 +442,7 @@ namespace ContourPlanning
             {
                 return;
             }
-            var contour = a.GetContourPaths().jy1Rnvowm0()?.ToList();
+            var contour = a.GetContourPaths().GetContourPoints()?.ToList();
             // Contours are printed nearest-first, each removed after printing, until none remain.
             while (contour != null && contour.Any())
             {

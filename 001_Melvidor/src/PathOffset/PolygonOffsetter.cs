@@ -76,7 +76,7 @@ namespace PathOffset
             var vertices = obstacles.Select(obstacle => obstacle.Select(ConvertToPoint).ToList()).ToList();
             PolygonSet clippedRegion;
 
-            foreach (var outerPoly in PolygonGeometry.PolygonExtensions.GetIslands(polygon))
+            foreach (var outerPoly in PolygonGeometry.PolygonExtensions.SplitIntoPolygons(polygon))
             {
                 var contour = new PathBuilder();
 

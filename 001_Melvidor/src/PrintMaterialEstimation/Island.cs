@@ -14,10 +14,10 @@ namespace PrintMaterialEstimation
         {
             // The outline in Contour is not counted; only the four toolpath sections add up. Every
             // section must be non-null here, and an island with no paths yields 0.
-            return this.TopSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc())) +
-                   this.BottomSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc())) +
-                   this.WallSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc())) +
-                   this.InfillSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.VGNxvHAcbc()));
+            return this.TopSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.Length())) +
+                   this.BottomSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.Length())) +
+                   this.WallSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.Length())) +
+                   this.InfillSection.Fill.Sum((List<PathSegment> s) => s.Sum((PathSegment ss) => ss.Length()));
 
         }
 
@@ -33,18 +33,19 @@ namespace PrintMaterialEstimation
 
         public Island(Configuration configuration, SupportKind mode, bool isSimplified = false)
         {
-            // Full always prints the outline and Grid never does. Semi and Bottom follow
+            // Contour always prints the outline and Grid never does. Solid, Bottom and Base follow
             // SS_PrintContour from the configuration, so the same island type can behave
             // differently per profile.
             switch (mode)
             {
-                case SupportKind.Full:
+                case SupportKind.Contour:
                     this.printContour = true;
                     break;
-                case SupportKind.Semi:
+                case SupportKind.Solid:
                     this.printContour = configuration.SS_PrintContour;
                     break;
                 case SupportKind.Bottom:
+                case SupportKind.Base:
                     this.printContour = configuration.SS_PrintContour;
                     break;
                 case SupportKind.Grid:
@@ -81,13 +82,17 @@ namespace PrintMaterialEstimation
 
         public enum SupportKind
         {
-            Full = 0,
+            Contour = 0,
 
-            Semi = 1,
+            Standard = Contour,
+
+            Solid = 1,
 
             Grid = 2,
 
-            Bottom = 3
+            Bottom = 3,
+
+            Base = 4
         }
 
         private readonly bool printContour;

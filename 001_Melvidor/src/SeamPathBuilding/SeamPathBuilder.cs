@@ -1,3 +1,4 @@
+using PrintMaterialEstimation;
 using ELcJaEoqKCc3ESQC2ZE;
 using PathFactories;
 using LayerPaths;

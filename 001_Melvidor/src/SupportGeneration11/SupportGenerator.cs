@@ -59,8 +59,8 @@ namespace SupportGeneration11{
             
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(solidsupportFinal).Select(polygon => {
                 var island = new Island(PrintConfig, Island.SupportKind.Contour, IsVisible);
-                island.SetPolygons(polygon);
-                island.GetContour().AddPolygons(polygon);
+                island.Contour = polygon;
+                island.InfillSection.GetPrimaryPaths().AddRange(polygon);
                 return island;
             });
         }
@@ -151,8 +151,8 @@ namespace SupportGeneration11{
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(holes).Select(polygon => {
                 // Grid islands are always created with visibility false.
                 var island = new Island(PrintConfig, Island.SupportKind.Grid, false);
-                island.SetPolygons(polygon);
-                island.GetGrid().AddPolygons(polygon);
+                island.Contour = polygon;
+                island.TopSection.GetPrimaryPaths().AddRange(polygon);
                 return island;
             });
         }
@@ -163,15 +163,15 @@ namespace SupportGeneration11{
             var solidUnion2 = PolygonExtensions.Difference(data.GetTravelExtent(), data.GetInfillExtent(), PolyFillType.ClipType.NonZero);
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(data.GetInfillExtent()).Select(polygon => {
                         var island = new Island(PrintConfig, Island.SupportKind.Solid, true);
-                        island.SetPolygons(polygon);
-                        island.GetSolid().AddPolygons(polygon);
+                        island.Contour = polygon;
+                        island.BottomSection.GetPrimaryPaths().AddRange(polygon);
                         return island;
                     })
                     .Concat(PolygonGeometry.PolygonExtensions.SplitIntoPolygons(solidUnion2).Select(polygon => {
                         var island = new Island(PrintConfig, Island.SupportKind.Solid, true);
-                        island.SetPolygons(polygon);
-                        island.GetSolid().AddPolygons(polygon);
-                        island.GetSolid().SetDense(true);
+                        island.Contour = polygon;
+                        island.BottomSection.GetPrimaryPaths().AddRange(polygon);
+                        island.BottomSection.SetIsOuter(true);
                         return island;
                     }));
         }
@@ -185,8 +185,8 @@ namespace SupportGeneration11{
 
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(data.GetSkinExtent()).Select(polygon => {
                 var island = new Island(PrintConfig, Island.SupportKind.Bottom, true);
-                island.SetPolygons(polygon);
-                island.GetBottom().AddPolygons(polygon);
+                island.Contour = polygon;
+                island.WallSection.GetPrimaryPaths().AddRange(polygon);
                 return island;
             });
         }

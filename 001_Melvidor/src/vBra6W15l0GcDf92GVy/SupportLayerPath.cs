@@ -34,11 +34,11 @@ public IEnumerable<KeyValuePair<Polygon2, LongPair>> FindSupportPoints(Island a,
                 return new List<KeyValuePair<Polygon2, LongPair>>();
             }
 
-            var supportPolygons = a.vkTkBWWGJs()
-                .Concat(a.dvukm7P455().ShVRcOkP5a().SelectMany(p => p) ?? new List<Polygon2>())
-                .Concat(a.FQUkeOoWBR().jy1Rnvowm0() ?? new List<Polygon2>())
-                .Concat(a.JcRkhHI8sS().jy1Rnvowm0() ?? new List<Polygon2>())
-                .Concat(a.mMGkv2ChuD().jy1Rnvowm0() ?? new List<Polygon2>())
+            var supportPolygons = a.Contour
+                .Concat(a.InfillSection.GetSupportRegions().SelectMany(p => p) ?? new List<Polygon2>())
+                .Concat(a.TopSection.GetContourPoints() ?? new List<Polygon2>())
+                .Concat(a.BottomSection.GetContourPoints() ?? new List<Polygon2>())
+                .Concat(a.WallSection.GetContourPoints() ?? new List<Polygon2>())
                 .Distinct();
 
             // Results come back unordered because ordering is switched off.

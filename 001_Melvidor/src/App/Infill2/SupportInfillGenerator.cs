@@ -1,3 +1,4 @@
+using PrintMaterialEstimation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +43,7 @@ namespace App.Infill2
             foreach (Island island in layer.GetSegments())
             {
                 //Contour
-                if (island.bContourPart())
+                if (island.PrintContour)
                 {
                     float minWidth =
                         (layer.GetLayerIndex() == 0) && PrintConfig.EnableFirstLayer ? 
@@ -50,8 +51,8 @@ namespace App.Infill2
                          PrintConfig.SS_InfillIncrement;
                     // Contour offsets are scaled by 1e7 to polygon units, not by ClipperScale; for
                     // example, an offset of 0.2 becomes 2,000,000.
-                    PolygonSet tmpIP1 = PolygonExtensions.Buffer(island.pSurface().ccontour(), -PrintConfig.SS_ContourOffset * 1e7f, PlateShape.Miter);
-                    island.pSurface().contourIC().Add(tmpIP1);
+                    PolygonSet tmpIP1 = PolygonExtensions.Buffer(island.InfillSection.GetPrimaryPaths(), -PrintConfig.SS_ContourOffset * 1e7f, PlateShape.Miter);
+                    island.InfillSection.GetSupportRegions().Add(tmpIP1);
                     // With SS_ContourQuantity of 3, two further rings are added inside the first,
                     // each one minWidth deeper than the last.
                     for (int i = 1; i < PrintConfig.SS_ContourQuantity; i++)
@@ -59,7 +60,7 @@ namespace App.Infill2
                         // Each new ring is stepped in from the previous ring, not from the island
                         // outline. Its corners are then rounded by 1.99 times the contour offset.
                         tmpIP1 = PolygonExtensions.SmoothCorners(PolygonExtensions.Buffer(tmpIP1, -minWidth * 1e7f, PlateShape.Miter), 1.99 * PrintConfig.SS_ContourOffset);
-                        island.pSurface().contourIC().Add(tmpIP1);
+                        island.InfillSection.GetSupportRegions().Add(tmpIP1);
                     }
 
                     // When small-feature offsets are enabled, the final inset is zero, because the
@@ -68,29 +69,29 @@ namespace App.Infill2
                     minWidth = generateSmallOffset ? 0 : minWidth * 0.5f;
                     // The inner contour is set to an empty set whenever contour rings exist. The
                     // buffered last ring is used only when hasContourIC is false.
-                    island.pSurface().contour(island.pSurface().hasContourIC() 
+                    island.InfillSection.SetSecondaryPaths(island.InfillSection.GetHasSupport() 
                         ? new PolygonSet(0) 
-                        : PolygonExtensions.Buffer(Enumerable.Last<PolygonSet>(island.pSurface().contourIC()), -minWidth * 1e7f, PlateShape.Miter));
+                        : PolygonExtensions.Buffer(Enumerable.Last<PolygonSet>(island.InfillSection.GetSupportRegions()), -minWidth * 1e7f, PlateShape.Miter));
                 }
                 else
                 {
-                    island.pSurface().contour(island.pSurface().ccontour());
+                    island.InfillSection.SetSecondaryPaths(island.InfillSection.GetPrimaryPaths());
                 }
 
                 //Surface
-                island.SurfaceGridIn().datax(island.SurfaceGridIn().ccontour());
-                island.SurfaceGridIn().contour(PolygonExtensions.Buffer(
-                    island.SurfaceGridIn().datax(), -PrintConfig.SG_InfillOffset * 1e7f, PlateShape.Miter));
-                island.SurfaceGridOut().datax(island.SurfaceGridOut().ccontour());
-                island.SurfaceGridOut().contour(PolygonExtensions.Buffer(
-                    island.SurfaceGridOut().datax(), -spacing * 1e7f, PlateShape.Miter));
+                island.TopSection.SetContourPoints(island.TopSection.GetPrimaryPaths());
+                island.TopSection.SetSecondaryPaths(PolygonExtensions.Buffer(
+                    island.TopSection.GetContourPoints(), -PrintConfig.SG_InfillOffset * 1e7f, PlateShape.Miter));
+                island.WallSection.SetContourPoints(island.WallSection.GetPrimaryPaths());
+                island.WallSection.SetSecondaryPaths(PolygonExtensions.Buffer(
+                    island.WallSection.GetContourPoints(), -spacing * 1e7f, PlateShape.Miter));
                 // Teeth on contour islands are first pulled in by the contour offset, then inset
                 // again by their own infill offset.
-                island.SurfaceTeeth().datax(island.bContourPart()
-                    ? PolygonExtensions.Buffer(island.SurfaceTeeth().ccontour(), -PrintConfig.SS_ContourOffset * 1e7f, PlateShape.Miter)
-                    : island.SurfaceTeeth().ccontour());
-                island.SurfaceTeeth().contour(PolygonExtensions.Buffer(
-                    island.SurfaceTeeth().datax(), -PrintConfig.SBT_InfillOffset * 1e7f, PlateShape.Miter));
+                island.BottomSection.SetContourPoints(island.PrintContour
+                    ? PolygonExtensions.Buffer(island.BottomSection.GetPrimaryPaths(), -PrintConfig.SS_ContourOffset * 1e7f, PlateShape.Miter)
+                    : island.BottomSection.GetPrimaryPaths());
+                island.BottomSection.SetSecondaryPaths(PolygonExtensions.Buffer(
+                    island.BottomSection.GetContourPoints(), -PrintConfig.SBT_InfillOffset * 1e7f, PlateShape.Miter));
             }
         }
         
@@ -121,9 +122,9 @@ namespace App.Infill2
                     : PrintConfig.SG_InfillIncrement;
                 float rotate = PrintConfig.SG_InfillRotate;
 
-                island.SurfaceGridIn().Fill =
+                island.TopSection.Fill =
                     Infill4.SnakeInfill.Fill(
-                    island.SurfaceGridIn().surface(), minWidth, true, rotate, PrintConfig, false, false, false, ContourType.Unknown, 0d
+                    island.TopSection.GetSecondaryPaths(), minWidth, true, rotate, PrintConfig, false, false, false, ContourType.Unknown, 0d
                     );
 
                 rotate = PrintConfig.SB_InfillRotate;
@@ -142,17 +143,17 @@ namespace App.Infill2
                     }
                 }
 
-                island.SurfaceGridOut().Fill =
+                island.WallSection.Fill =
                     Infill4.SnakeInfill.Fill(
-                    island.SurfaceGridOut().surface(), PrintConfig.SB_InfillIncrement, true, rotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
+                    island.WallSection.GetSecondaryPaths(), PrintConfig.SB_InfillIncrement, true, rotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
                     );
-                island.SurfaceTeeth().Fill =
+                island.BottomSection.Fill =
                     Infill4.SnakeInfill.Fill(
-                    island.SurfaceTeeth().surface(), PrintConfig.SBT_InfillIncrement, true, PrintConfig.SBT_InfillRotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
+                    island.BottomSection.GetSecondaryPaths(), PrintConfig.SBT_InfillIncrement, true, PrintConfig.SBT_InfillRotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
                     );
 
                 // This inset is overwritten below when the small-feature pass runs.
-                island.pSurface().contour(PolygonExtensions.Buffer(island.pSurface().surface(), -PrintConfig.SS_InfillOffset * 1e7f, PlateShape.Miter));
+                island.InfillSection.SetSecondaryPaths(PolygonExtensions.Buffer(island.InfillSection.GetSecondaryPaths(), -PrintConfig.SS_InfillOffset * 1e7f, PlateShape.Miter));
                 List<List<PathSegment>> teeth = new List<List<PathSegment>>();
 
                 if (generateSmallOffset)
@@ -166,19 +167,19 @@ namespace App.Infill2
                     float diff = SBdiff * 1e7f;
 
                     // 获取当前层的所有支撑区域并扩展offset
-                    if (island.pSurface().contourIC().Count > 0)
+                    if (island.InfillSection.GetSupportRegions().Count > 0)
                     {
-                        PolygonSet first = Enumerable.First<PolygonSet>(island.pSurface().contourIC());
+                        PolygonSet first = Enumerable.First<PolygonSet>(island.InfillSection.GetSupportRegions());
                         float offset = diff + PrintConfig.SS_InfillOffset * 1e7f * 2f;
-                        for (int i = 1; i < island.pSurface().contourIC().Count; i++)
+                        for (int i = 1; i < island.InfillSection.GetSupportRegions().Count; i++)
                         {
-                            PolygonSet second = island.pSurface().contourIC()[i];
+                            PolygonSet second = island.InfillSection.GetSupportRegions()[i];
                             // The extra 100000 units widen the grown ring a little beyond the
                             // spacing plus twice the infill offset.
                             PolygonSet tmptmp = PolygonExtensions.Difference(first, PolygonExtensions.Buffer(second, offset+100000, PlateShape.Miter), PolyFillType.ClipType.NonZero);
 
                             polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, PolygonExtensions.Buffer(tmptmp, -offset*0.5, PlateShape.Miter), PolyFillType.ClipType.NonZero);
-                            first = island.pSurface().contourIC()[i];
+                            first = island.InfillSection.GetSupportRegions()[i];
                         }
                     }
 
@@ -187,7 +188,7 @@ namespace App.Infill2
                     float simplDistance = PrintConfig.SimplifyPolygonSupport * 1e7f; // 用于简化多边形的距离阈值
 
                     // 获取支撑接触区域并扩展
-                    PolygonSet supportContact = PolygonGeometry.PolygonExtensions.OffsetAndSimplify(island.pSurface().surface(), actExpand / 2.0f, simplDistance);
+                    PolygonSet supportContact = PolygonGeometry.PolygonExtensions.OffsetAndSimplify(island.InfillSection.GetSecondaryPaths(), actExpand / 2.0f, simplDistance);
 
                     // 合并扩展后的多边形和支撑接触区域
                     polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, supportContact, PolyFillType.ClipType.NonZero);
@@ -200,13 +201,13 @@ namespace App.Infill2
                     );
 
                     // This half-spacing inset is replaced straight away by the difference below.
-                    island.pSurface().contour(PolygonExtensions.Buffer(island.pSurface().surface(), -diff * 0.5, PlateShape.Miter));
+                    island.InfillSection.SetSecondaryPaths(PolygonExtensions.Buffer(island.InfillSection.GetSecondaryPaths(), -diff * 0.5, PlateShape.Miter));
 
                     // The small-feature bands are cut out of the main interface so the two fills
                     // do not overlap.
-                    island.pSurface().contour(
+                    island.InfillSection.SetSecondaryPaths(
                         GeometryExtensions.Smooth(
-                            PolygonExtensions.Difference(island.pSurface().surface(), polygonsUnion, PolyFillType.ClipType.NonZero),
+                            PolygonExtensions.Difference(island.InfillSection.GetSecondaryPaths(), polygonsUnion, PolyFillType.ClipType.NonZero),
                             simplDistance
                         )
                     );
@@ -225,9 +226,9 @@ namespace App.Infill2
                 }
 
                 INestingFiller generator = Infill4.SnakeInfill.CreateInfillForRole(ContourType.SupportInterfaceInfill, genSupport.Settings, layer.GetLayerIndex());
-                island.pSurface().Fill = generator.Fill(island.pSurface().surface(), PrintConfig.SS_InfillRotate);
+                island.InfillSection.Fill = generator.Fill(island.InfillSection.GetSecondaryPaths(), PrintConfig.SS_InfillRotate);
                 // The small-feature snakes are appended after the regular interface fill.
-                island.pSurface().Fill.AddRange(teeth);
+                island.InfillSection.Fill.AddRange(teeth);
             }
         }
 

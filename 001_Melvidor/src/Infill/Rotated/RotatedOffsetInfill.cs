@@ -40,7 +40,7 @@ internal class RotatedOffsetInfill : InfillPatternBase
     public override PolygonSet GetPaths(SliceLayer p)
     {
         PolygonSet ps = new PolygonSet(0);
-        PolygonSet polygonSet = Geometry.Polygons.PolygonExtensions.Buffer(PolygonGeometry.PolygonExtensions.ToPaths(p.GetRegions().SelectMany(region => region.GetIroningPaths().votbqkAPPp())), -this.LineSpacing, PlateShape.Miter);
+        PolygonSet polygonSet = Geometry.Polygons.PolygonExtensions.Buffer(PolygonGeometry.PolygonExtensions.ToPaths(p.GetRegions().SelectMany(region => region.GetIroningPaths().GetPrimaryPaths())), -this.LineSpacing, PlateShape.Miter);
         // Stops once an inward offset erases every polygon; a region narrower than about twice the
         // spacing yields no rings.
         while (polygonSet.Count > 0)

@@ -108,8 +108,8 @@ namespace Support.Generation
             return supportGridPolygons.SplitIntoPolygons().Select(polygons =>
             {
                 Island gridData = new Island(PrintConfig, SupportKind.Grid, false);
-                gridData.WithBoundaryPolygons(polygons);
-                gridData.GridLayer.SetPolygons(polygons);
+                gridData.Contour = polygons;
+                gridData.TopSection.SetPrimaryPaths(polygons);
                 return gridData;
             });
         }
@@ -157,21 +157,21 @@ namespace Support.Generation
                 PolygonSet bottomSlicePolygons = (bottomPolygons is null) ? null : polygons.Union(bottomPolygons, PolyFillType.ClipType.NonZero).Difference(interfacePolygons, PolyFillType.ClipType.NonZero);
                 PolygonSet interfaceSlicePolygons = polygons.Union(interfacePolygons, PolyFillType.ClipType.NonZero);
                 Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
-                infillData.WithBoundaryPolygons(polygons);
-                infillData.InfillPolygonsLayer.SetPolygons(infillPolygons.Smooth(simplifyDistance));
-                infillData.MetalLayer.SetPolygons(bottomSlicePolygons);
-                infillData.PolishLayer.SetPolygons(interfaceSlicePolygons);
+                infillData.Contour = polygons;
+                infillData.WallSection.SetPrimaryPaths(infillPolygons.Smooth(simplifyDistance));
+                infillData.InfillSection.SetPrimaryPaths(bottomSlicePolygons);
+                infillData.BottomSection.SetPrimaryPaths(interfaceSlicePolygons);
                 return infillData;
             });
 
             IEnumerable<Island> interfacePolygonsParts = gridAllBoundary.SplitIntoPolygons().Select(polygons =>
             {
                 Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
-                infillData.WithBoundaryPolygons(polygons);
-                infillData.PolishLayer.SetPolygons(polygons);
+                infillData.Contour = polygons;
+                infillData.BottomSection.SetPrimaryPaths(polygons);
                 // These islands reuse their boundary as the polish layer with FlipFill set, unlike
                 // the base islands above.
-                infillData.PolishLayer.FlipFill = true;
+                infillData.BottomSection.SetIsOuter(true);
                 return infillData;
             });
 
