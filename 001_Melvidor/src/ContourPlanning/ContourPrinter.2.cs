@@ -27,7 +27,7 @@ namespace ContourPlanning
                     {
                         foreach (PrintObject d in layer.GetInnerGroups()[i])
                         {
-                            d.twro1o2gBm();
+                            d.Reverse();
                         }
                     }
                 }
@@ -35,19 +35,19 @@ namespace ContourPlanning
                 {
                     foreach (PrintObject d in layer.GetOuterContours())
                     {
-                        d.twro1o2gBm();
+                        d.Reverse();
                     }
 
                     foreach (PrintObject d in layer.GetHoleContours())
                     {
-                        d.twro1o2gBm();
+                        d.Reverse();
                     }
 
                     for (int i = 1; i < layer.GetInnerGroups().Count; i += 2)
                     {
                         foreach (PrintObject d in layer.GetInnerGroups()[i])
                         {
-                            d.twro1o2gBm();
+                            d.Reverse();
                         }
                     }
                 }
@@ -55,14 +55,14 @@ namespace ContourPlanning
 
             List<LayerStack> primaryStacks = new List<LayerStack>()
                 .Concat(layer.GetInfillPaths().GetInfillSegments()
-                    .Select(ToSegmentGroup))
+                    .Select(DelegateCache.Instance.ToSegmentGroup))
                 .Concat(layer.GetOuterContours()
-                    .Select(ToPathNode))
+                    .Select(DelegateCache.Instance.ToPathNode))
                 .ToList();
 
             List<LayerStack> holeStacks = new List<LayerStack>()
                 .Concat(layer.GetHoleContours()
-                    .Select(ToClosedPathNode))
+                    .Select(DelegateCache.Instance.ToClosedPathNode))
                 .ToList();
 
             // Index 0 of each list holds the top-level contours; the inner groups follow, so the
@@ -73,10 +73,10 @@ namespace ContourPlanning
                 new List<List<LayerStack>>() {primaryStacks};
 
             holeGroups.AddRange(layer.GetInnerGroups()
-                .Select(WhereValid).Select(SelectPathNodes));
+                .Select(DelegateCache.Instance.WhereValid).Select(DelegateCache.Instance.SelectPathNodes));
 
             primaryGroups.AddRange(layer.GetInnerGroups()
-                .Select(WhereInvalid).Select(SelectInvalidPathNodes));
+                .Select(DelegateCache.Instance.WhereInvalid).Select(DelegateCache.Instance.SelectInvalidPathNodes));
 
             // All hole groups print before any outer or infill groups.
             PrintContourGroups(holeGroups, layer);
@@ -87,7 +87,7 @@ namespace ContourPlanning
         {
             // Each pass of the inner loop prints at most one contour per group, so passes repeat
             // until every group is empty.
-            while (groups.Any(HasAnyPaths))
+            while (groups.Any(DelegateCache.Instance.HasAnyPaths))
             {
                 bool isFirst = true;
 
@@ -104,21 +104,21 @@ namespace ContourPlanning
 
                         // Open non-seam paths go first, then closed non-seam paths, then seam
                         // paths; only the highest-priority kind present is offered to the search.
-                        if (groups[index].Any(IsOpenNonSeamPath))
+                        if (groups[index].Any(DelegateCache.Instance.IsOpenNonSeamPath))
                         {
-                            candidates = groups[index].Where(IsOpenNonSeamSegment).ToList();
+                            candidates = groups[index].Where(DelegateCache.Instance.IsOpenNonSeamSegment).ToList();
                         }
-                        else if (groups[index].Any(IsClosedNonSeamPath))
+                        else if (groups[index].Any(DelegateCache.Instance.IsClosedNonSeamPath))
                         {
-                            candidates = groups[index].Where(IsClosedNonSeamSegment).ToList();
+                            candidates = groups[index].Where(DelegateCache.Instance.IsClosedNonSeamSegment).ToList();
                         }
                         else if (groups[index].Any())
                         {
-                            candidates = groups[index].Where(IsSeamPath).ToList();
+                            candidates = groups[index].Where(DelegateCache.Instance.IsSeamPath).ToList();
                         }
 
                         LayerStack next = FindNextContour(candidates, isFirst,
-                            GetWriter().wUSKMbYmsJK(), out LongPair startPoint);
+                            GetWriter().GetCursorInMicrons(), out LongPair startPoint);
 
                         // Nothing lies within reach of the nozzle, so this pass ends and the outer
                         // loop starts a new one with no distance limit.
@@ -245,7 +245,7 @@ namespace ContourPlanning
             // length of the chosen start replaces it, so the move can skip the Z lift.
             if (closest != null && closest.Status == default)
             {
-                List<LayerStack> seamRegions = candidates.Where(IsSeamRegion).ToList();
+                List<LayerStack> seamRegions = candidates.Where(DelegateCache.Instance.IsSeamRegion).ToList();
 
                 if (seamRegions.Any())
                 {
@@ -310,7 +310,7 @@ namespace ContourPlanning
         {
             foreach (var path in paths)
             {
-                path.RemoveAll(IsNegligibleLength);
+                path.RemoveAll(DelegateCache.Instance.IsNegligibleLength);
             }
         }
 
@@ -373,7 +373,7 @@ namespace ContourPlanning
             // A null speed skips the writer call but is still passed to the planner.
             if (speed != null)
             {
-                GetWriter().DPZKM53ZAUY(speed.Value);
+                GetWriter().SetFanSpeed((byte)speed.Value);
             }
 
             Planner.ApplyZoom(

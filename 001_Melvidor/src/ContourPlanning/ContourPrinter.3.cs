@@ -20,7 +20,7 @@ namespace ContourPlanning
         {
             if (polygon.Count == 0)
                 return;
-            GetWriter().WriteComment(StringTable.GetMessage(34498));
+            GetWriter().SendCommand(StringTable.GetMessage(34498));
             speedFactor = 1;
             int startIndex;
             // Support outlines with a stored start point begin there. Others begin at the point
@@ -32,7 +32,7 @@ namespace ContourPlanning
             }
             else
             {
-                startIndex = ContourSlicing.SliceLayer.InsertPointIndex(polygon, GetWriter().GetCurrentPoint());
+                startIndex = ContourSlicing.SliceLayer.InsertPointIndex(polygon, GetWriter().GetCursorInMicrons());
             }
             Polygon2 current = new Polygon2(polygon.Count);
             // Rotates the outline to begin at the start index, then closes it by repeating the
@@ -53,7 +53,7 @@ namespace ContourPlanning
                 MoveToScaledPoint(point, flag ? ContourType.Jump : type, LayerZ);
                 if (flag && GetConfiguration().R_ForwardIdle > 0)
                     GetWriter()
-                        .WriteForwardIdle();
+                        .ExtrudeIdle();
                 flag = false;
             }
         }
@@ -62,7 +62,7 @@ namespace ContourPlanning
         {
             if (segments.Count == 0)
                 return;
-            GetWriter().WriteComment(StringTable.GetMessage(22852));
+            GetWriter().SendCommand(StringTable.GetMessage(22852));
             LongPair entryPoint = startPoint;
             bool isLastZLayer = IsShellLayer(layerIndex);
 

@@ -180,13 +180,13 @@ namespace ContourPlanning
             {
                 if (itemLayers.GetOuterContours() != null)
                 {
-                    result.AddRange(itemLayers.GetOuterContours().Select(p => p.Polygon));
+                    result.AddRange(itemLayers.GetOuterContours().Select(p => p.GetKind()));
                 }
 
                 if (itemLayers.GetHoleContours() != null)
                 {
                     // Only the first polygon of each hole region takes part in the blocking test.
-                    result.AddRange(itemLayers.GetHoleContours().Where(p => p.Polygons != null).Select(p => p.Polygons.First()));
+                    result.AddRange(itemLayers.GetHoleContours().Where(p => p.GetKind() != null).Select(p => p.GetKind()));
                 }
             }
 
@@ -328,7 +328,7 @@ namespace ContourPlanning
                 // so the order is greedy nearest-first.
                 while (layersPath.Any(p => p != null))
                 {
-                    Polygon2 nearestPolygon = FindNearestPolygon(layersPath, GetWriter().GetStartPosition());
+                    Polygon2 nearestPolygon = FindNearestPolygon(layersPath, GetWriter().GetCursorInMicrons());
                     if (nearestPolygon != null)
                     {
                         PrintPolygon(nearestPolygon, pathExtrusionType);

@@ -62,11 +62,11 @@ public partial class ContourPrinter : IDeviceControls
                 // ties in the MinBy and MaxBy below may fall differently from run to run.
                 Parallel.ForEach(regions, ParallelQueryExtensions.CreateParallelOptions(), delegate(SliceLayer x)
                 {
-                    if (x.GetOuterClipPaths().oGgXJgtL8Q(previousCP))
+                    if (x.GetOuterClipPaths().Holds(previousCP))
                     {
                         intersectingConcurrent.Add(x);
                     }
-                    else if (previousCP.oGgXJgtL8Q(x.GetOuterClipPaths()))
+                    else if (previousCP.Holds(x.GetOuterClipPaths()))
                     {
                         intersectingConcurrent.Add(x);
                     }
@@ -87,12 +87,12 @@ public partial class ContourPrinter : IDeviceControls
                         // The reference is the seam of the last outer contour in the previous
                         // layer, matching by the predicate. If no contour matches, FindLastIndex
                         // returns -1 and the indexer throws.
-                        Point3 previousLayerOuterSeamPoint = previousLayers[i - 1].GetSeamPoints()[previousLayers[i - 1].GetOuterContours().FindLastIndex((PrintObject x) => x.BNoXObI1wZ())];
+                        Point3 previousLayerOuterSeamPoint = previousLayers[i - 1].GetSeamPoints()[previousLayers[i - 1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
                         entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint.Z).Min((Point3 y) => y.Distance2(previousLayerOuterSeamPoint)));
                     }
                     else if (previousLayers.Count > 1)
                     {
-                        Point3 previousLayerOuterSeamPoint2 = previousLayers[1].GetSeamPoints()[previousLayers[1].GetOuterContours().FindLastIndex((PrintObject x) => x.BNoXObI1wZ())];
+                        Point3 previousLayerOuterSeamPoint2 = previousLayers[1].GetSeamPoints()[previousLayers[1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
                         // Unlike the i > 0 branch, this branch takes the region whose farthest
                         // same-Z seam is farthest from layer 1's seam. Max throws when a region
                         // has no seam at that Z.
@@ -184,14 +184,14 @@ public partial class ContourPrinter : IDeviceControls
         }
         // One writer mode takes the amount for this move alone. The other takes a running total,
         // so the amount is added to skEKKa8Id1v before the write.
-        if (GetWriter().B54KMcBZyHV())
+        if (GetWriter().IsPrinterBusy())
         {
-            GetWriter().u23KMeFf2VU(point.X, point.Y, point.Z, speed, distance * flow, feature);
+            GetWriter().SendMove(point.X, point.Y, point.Z, speed, distance * flow, feature);
         }
         else
         {
-            GetWriter().skEKKa8Id1v += distance * flow;
-            GetWriter().u23KMeFf2VU(point.X, point.Y, point.Z, speed, GetWriter().skEKKa8Id1v, feature);
+            GetWriter().ExtrusionLength += distance * flow;
+            GetWriter().SendMove(point.X, point.Y, point.Z, speed, GetWriter().ExtrusionLength, feature);
         }
         GetWriter().Cursor = point;
     }
@@ -202,11 +202,11 @@ public partial class ContourPrinter : IDeviceControls
         double sum = 0.0;
         if (layer.GetOuterContours() != null)
         {
-            sum += layer.GetOuterContours().Sum((PrintObject x) => x.zeaXuzbRjP());
+            sum += layer.GetOuterContours().Sum((PrintObject x) => x.GetKind().Perimeter());
         }
         if (layer.GetHoleContours() != null)
         {
-            sum += layer.GetHoleContours().Sum((PrintObject x) => x.zeaXuzbRjP());
+            sum += layer.GetHoleContours().Sum((PrintObject x) => x.GetKind().Perimeter());
         }
         // Contour lengths are divided by 1e7 to get the length unit, and speeds are per minute,
         // divided by 60 to give per second. Infill distance on line 200 is not divided by 1e7.
@@ -240,11 +240,11 @@ public partial class ContourPrinter : IDeviceControls
         }
         else
         {
-            contourLength = layer.GetContourPaths().GetContourPoints().TaNi2PHkep();
+            contourLength = layer.GetContourPaths().GetContourPoints().PerimeterSum();
         }
         distance = contourLength;
         time += distance / 10000000.0 / (GetConfiguration().VDB_ContourSpeed / 60.0);
-        distance = layer.GetInnerGroups().SelectMany((List<PrintObject> x) => x).Sum((PrintObject x) => x.zeaXuzbRjP());
+        distance = layer.GetInnerGroups().SelectMany((List<PrintObject> x) => x).Sum((PrintObject x) => x.GetKind().Perimeter());
         time += distance / 10000000.0 / (GetConfiguration().SL_InnerContourSpeed / 60.0);
         return time;
     }

@@ -219,7 +219,7 @@ namespace ContourPlanning
             // Millimetre coordinates are scaled by 1e7 into the long-integer grid, so 1.5 mm
             // becomes 15,000,000.
             var targetPoint = new LongPair((long)(preferedPosition.X * 1e7), (long)(preferedPosition.Y * 1e7));
-            var polyPoints = polygon.GetSupportRegion().zIviKunk3K(startPoint, targetPoint).OrderBy(x => x.DistanceTo(startPoint)).ToList();
+            var polyPoints = polygon.GetSupportRegion().Intersections(startPoint, targetPoint).OrderBy(x => x.DistanceTo(startPoint)).ToList();
             double dist = 0;
             if (polyPoints.Count > 1)
             {

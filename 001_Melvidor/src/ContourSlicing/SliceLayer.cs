@@ -265,11 +265,11 @@ namespace ContourSlicing
                             // to the exit leg below.
                             if (!insideStart)
                             {
-                                b.Wbjod4B9IO(newStartPoint);
+                                b.SetPosition(newStartPoint);
                             }
                             else
                             {
-                                b.Wbjod4B9IO(new Point3(0, 0, 0));
+                                b.SetPosition(new Point3(0, 0, 0));
                             }
 
                             if (!insideEnd)
@@ -297,7 +297,7 @@ namespace ContourSlicing
                         }
                         else
                         {
-                            b.Wbjod4B9IO(new Point3(0, 0, 0));
+                            b.SetPosition(new Point3(0, 0, 0));
                             b.SetOffset(new Point3(0, 0, 0));
                         }
                     }

@@ -52,7 +52,7 @@ namespace ExtruderSwitching
         /// </summary>
         internal override bool NeedsChange()
         {
-            return printer.GetState().IsResuming() || printer.StepCounter != printer.GetActiveExtruder();
+            return printer.GetState().IsReady() || printer.StepCounter != printer.GetActiveExtruder();
         }
 
         internal override bool Perform()
@@ -72,7 +72,7 @@ namespace ExtruderSwitching
             printer.EnqueueMove(Cmd: 101, Speed: printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetFanSpeed());
 
             // On resume no retract is done here; the head is reheated further down instead.
-            if (!printer.GetState().IsResuming())
+            if (!printer.GetState().IsReady())
             {
                 printer.RetractWith(motion);
             }
@@ -81,7 +81,7 @@ namespace ExtruderSwitching
             // The active extruder is switched before reheating so the temperature and wait calls
             // apply after the new head is selected.
             printer.SetActiveExtruder(printer.StepCounter);
-            if (printer.GetState().IsResuming())
+            if (printer.GetState().IsReady())
             {
                 // The support head is heated only when the mode flag and ES_SwitchExtruder are
                 // both set; the model head is always heated.
@@ -96,8 +96,8 @@ namespace ExtruderSwitching
 
             // First use of the model head is keyed to ES_ExtruderNrModel; any other index counts
             // as the support head.
-            if (((printer.GetState().ModelExtruderFirstUse && printer.StepCounter == printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
-                || (printer.GetState().SupportExtruderFirstUse && printer.StepCounter != printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)))
+            if (((printer.GetState().IsPrepared && printer.StepCounter == printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
+                || (printer.GetState().IsFinished && printer.StepCounter != printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)))
             {
                 // On first use nothing is extruded or primed here; only the host is given the
                 // current Z, and subclasses that clear NotifyHost skip even that.
@@ -118,9 +118,9 @@ namespace ExtruderSwitching
             // Clearing the first-use flag after the end status means only the first change per
             // head takes the first-use branch.
             if (printer.StepCounter == printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
-                printer.GetState().ModelExtruderFirstUse = false;
+                printer.GetState().IsPrepared = false;
             else
-                printer.GetState().SupportExtruderFirstUse = false;
+                printer.GetState().IsFinished = false;
 
             // The cursor is set to (-1, -1, 0) after every change, so the next move starts from
             // that point and not from the old position.
@@ -133,7 +133,7 @@ namespace ExtruderSwitching
         {
             // A head on its first use extrudes by the retract distance; later uses extrude by the
             // prime distance.
-            var distance = (printer.StepCounter == printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel ? printer.GetState().ModelExtruderFirstUse : printer.GetState().SupportExtruderFirstUse)
+            var distance = (printer.StepCounter == printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel ? printer.GetState().IsPrepared : printer.GetState().IsFinished)
                 ? data.GetRetractDistance() : data.GetPrimeDistance();
 
             printer.ExtrudeBy(data.GetElapsedSeconds(), distance, data.GetHomePosition());

@@ -19,7 +19,7 @@ namespace ExtruderSwitchingVariants
         /// </summary>
         internal override bool NeedsChange()
         {
-            return printer.GetState().IsResuming();
+            return printer.GetState().IsReady();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Extruders
         /// </summary>
         internal override bool NeedsChange()
         {
-            return printer.GetState().IsResuming();
+            return printer.GetState().IsReady();
         }
     }
 }

@@ -28,7 +28,7 @@ namespace MultiExtruder
             base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetNozzleTargetTemperature()), null);
             base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetMotorState()), null);
             // No retraction at print start, when no filament has been pushed forward yet.
-            if (!base.printer.GetState().IsStartOfPrint())
+            if (!base.printer.GetState().IsReady())
             {
                 base.printer.RetractWith(extruderSwitchOperations);
             }
@@ -38,7 +38,7 @@ namespace MultiExtruder
             base.printer.EnqueueMove(new int?(101), null, null, null, new int?(this.printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed), null, ContourType.Unknown, null, null, null, null, new byte?((byte)extruderSwitchOperations.GetBedTargetTemperature()), null);
             // At print start, nozzles are heated before priming, and the wait blocks until heating
             // ends.
-            if (this.printer.GetState().IsStartOfPrint())
+            if (this.printer.GetState().IsReady())
             {
                 if (Printing.Extensions.EnumExtensions.ToBoolean(Printer.GetDualExtrusionMode()) && PrinterConfiguration.ES_SwitchExtruder)
                 {
@@ -49,7 +49,7 @@ namespace MultiExtruder
             }
             // Single-extrusion mode at print start extrudes a fixed length in place of the
             // extruder offset move.
-            if (base.printer.GetState().IsStartOfPrint() && !Printing.Extensions.EnumExtensions.ToBoolean(base.printer.GetPrinterProfile().Printer.GetDualExtrusionMode()))
+            if (base.printer.GetState().IsReady() && !Printing.Extensions.EnumExtensions.ToBoolean(base.printer.GetPrinterProfile().Printer.GetDualExtrusionMode()))
             {
                 base.printer.ExtrudeBy(4800, 20f, ContourType.RetractionForward);
             }
@@ -60,9 +60,9 @@ namespace MultiExtruder
             base.printer.Prime();
             base.RunBrushingSequence(extruderSwitchOperations, base.printer);
             // Retracts only when this is not the first use of the extruder now active.
-            if (!base.printer.GetState().ModelExtruderFirstUse || base.printer.StepCounter != base.printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
+            if (!base.printer.GetState().IsPrepared || base.printer.StepCounter != base.printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
             {
-                if (!base.printer.GetState().SupportExtruderFirstUse || base.printer.StepCounter == base.printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
+                if (!base.printer.GetState().IsFinished || base.printer.StepCounter == base.printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
                 {
                     base.printer.Retract();
                 }
@@ -72,11 +72,11 @@ namespace MultiExtruder
             // Marks the extruder now active as used, so later changes take the retract path.
             if (base.printer.StepCounter == base.printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel)
             {
-                base.printer.GetState().ModelExtruderFirstUse = false;
+                base.printer.GetState().IsPrepared = false;
             }
             else
             {
-                base.printer.GetState().SupportExtruderFirstUse = false;
+                base.printer.GetState().IsFinished = false;
             }
             // An impossible position makes the next move go to its target from scratch.
             base.printer.Cursor = new Point3(-1d, -1d, 0d);

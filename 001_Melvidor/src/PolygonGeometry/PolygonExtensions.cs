@@ -122,6 +122,14 @@ namespace PolygonGeometry
             return a.Count(polygon => polygon.IsPointInside(b)) % 2 == 1;
         }
 
+        /// <summary>
+        /// True when some vertex of b lies inside a, i.e. a holds at least part of b.
+        /// </summary>
+        public static bool Holds(this PolygonSet a, PolygonSet b)
+        {
+            return b.Any(path => path.Any(point => a.IsPointInsidePaths(point)));
+        }
+
         public static bool IsClockwise(this Polygon2 a)
         {
             double sum = 0.0;

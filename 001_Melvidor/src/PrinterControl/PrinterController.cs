@@ -154,8 +154,8 @@ namespace PrinterControl
 				StringResources.StringTable.GetMessage(33714),
 				StringResources.StringTable.GetMessage(33722)
 			};
-			BaseLine = new GCodeCommand(isCorrectCmd: true);
-			fanState = new ModeValue(glue: false, purge: false);
+			BaseLine = new GCodeCommand(relativeExtrusion: true);
+			fanState = new ModeValue(isPrimary: false, isSecondary: false);
 			commands = new List<GCodeCommand>();
 			// -1 means no command index has been set.
 			commandIndex = -1;
@@ -172,8 +172,8 @@ namespace PrinterControl
 				StringResources.StringTable.GetMessage(33714),
 				StringResources.StringTable.GetMessage(33722)
 			};
-			BaseLine = new GCodeCommand(isCorrectCmd: true);
-			fanState = new ModeValue(glue: false, purge: false);
+			BaseLine = new GCodeCommand(relativeExtrusion: true);
+			fanState = new ModeValue(isPrimary: false, isSecondary: false);
 			commands = new List<GCodeCommand>();
 			commandIndex = -1;
 			session = printer;
@@ -241,7 +241,7 @@ namespace PrinterControl
 
 		internal void QueueMove(double zOffset, PolygonSet offsetType, Point3 cursorOffset = null)
 		{
-			StrategyFactoryCore.CreateStrategy(this).iUynVyuge4k(zOffset, offsetType, cursorOffset);
+			StrategyFactoryCore.CreateStrategy(this).RenderPoint(zOffset, offsetType, cursorOffset);
 		}
 
 		public void SetExtruderTemperature(int gear, int lenght)

@@ -232,7 +232,7 @@ namespace DualHeadPrinting
         /// </summary>
         protected virtual double GetSafeZ()
         {
-            if (printer.GetState().IsFirstLayer())
+            if (printer.GetState().IsReady())
                 return configuration.RB_Height;
             else if (printer.Cursor.Z < configuration.RB_Height + 2.5)
             {
@@ -250,10 +250,10 @@ namespace DualHeadPrinting
             // one. An inactive head gets no line.
             if (printer.StepCounter == 0)
             {
-                if (!printer.GetState().SecondaryExtruderActive)
+                if (!printer.GetState().IsFinished)
                     return;
             }
-            else if (!printer.GetState().PrimaryExtruderActive)
+            else if (!printer.GetState().IsPrepared)
                 return;
 
             var xBegin = GetLeftEdgeX();
@@ -295,7 +295,7 @@ namespace DualHeadPrinting
             printer.SetFanState(currExtrusionParameters.PrimaryFan, currExtrusionParameters.SecondaryFan, false);
 
             // The head retracts after the line whenever the primary extruder is inactive.
-            if (!printer.GetState().PrimaryExtruderActive)
+            if (!printer.GetState().IsPrepared)
                 printer.Retract();
         }
     }

@@ -46,7 +46,7 @@ namespace RaftPlanning
             // and the last is -1.
             var layerNr = -slices.Count - 1;
             gcodeWriter.SetLayer(layerNr);
-            gcodeWriter.SelectExtruder(Settings().ES_ExtruderNrRaft);
+            gcodeWriter.CanSelectExtruder(Settings().ES_ExtruderNrRaft);
             gcodeWriter.IsExtruderSwitched();
             gcodeWriter.SetFanState(true, true);
 
@@ -69,7 +69,7 @@ namespace RaftPlanning
 
             ApplyFanSpeed();
 
-            gcodeWriter.SelectExtruder(Settings().ES_ExtruderNrRaftSurface);
+            gcodeWriter.CanSelectExtruder(Settings().ES_ExtruderNrRaftSurface);
 
             GenerateInterfaceLayers(i, layerNr);
         }
@@ -112,7 +112,7 @@ namespace RaftPlanning
                 Generate(layerNr, i++);
             }
 
-            gcodeWriter.SelectExtruder(Settings().ES_ExtruderNrRaftLastGrid);
+            gcodeWriter.CanSelectExtruder(Settings().ES_ExtruderNrRaftLastGrid);
 
             layerNr++;
             Generate(layerNr, i++);

@@ -152,7 +152,7 @@ namespace Slicing5 {
             else if (printerContext.Printer.HasDualExtruder())
             {
                 controller.SetLayer(0);
-                controller.SelectExtruder(printerContext.Configuration.ES_ExtruderNrRaft);
+                controller.CanSelectExtruder(printerContext.Configuration.ES_ExtruderNrRaft);
                 controller.IsExtruderSwitched();
                 controller.SetFanState(true, true, false);
             }

@@ -75,7 +75,7 @@ namespace SupportGeneration5
         public override void Release()
         {
             gcodeWriter.SetLayer(0);
-            gcodeWriter.SelectExtruder(Settings().ES_ExtruderNrSupport);
+            gcodeWriter.CanSelectExtruder(Settings().ES_ExtruderNrSupport);
             gcodeWriter.IsExtruderSwitched();
 
             Polygon2 platform = context.Printer.GetPlatformOutline(context.Settings.PrintingProfile, true);
