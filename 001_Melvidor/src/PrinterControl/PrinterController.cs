@@ -154,8 +154,8 @@ namespace PrinterControl
 				StringResources.StringTable.GetMessage(33714),
 				StringResources.StringTable.GetMessage(33722)
 			};
-			BaseLine = new GCodeCommand(isCorrectCmd: true);
-			fanState = new ModeValue(glue: false, purge: false);
+			BaseLine = new GCodeCommand(relativeExtrusion: true);
+			fanState = new ModeValue(isPrimary: false, isSecondary: false);
 			commands = new List<GCodeCommand>();
 			// -1 means no command index has been set.
 			commandIndex = -1;
@@ -172,8 +172,8 @@ namespace PrinterControl
 				StringResources.StringTable.GetMessage(33714),
 				StringResources.StringTable.GetMessage(33722)
 			};
-			BaseLine = new GCodeCommand(isCorrectCmd: true);
-			fanState = new ModeValue(glue: false, purge: false);
+			BaseLine = new GCodeCommand(relativeExtrusion: true);
+			fanState = new ModeValue(isPrimary: false, isSecondary: false);
 			commands = new List<GCodeCommand>();
 			commandIndex = -1;
 			session = printer;
@@ -241,7 +241,7 @@ namespace PrinterControl
 
 		internal void QueueMove(double zOffset, PolygonSet offsetType, Point3 cursorOffset = null)
 		{
-			StrategyFactoryCore.CreateStrategy(this).iUynVyuge4k(zOffset, offsetType, cursorOffset);
+			StrategyFactoryCore.CreateStrategy(this).RenderPoint(zOffset, offsetType, cursorOffset);
 		}
 
 		public void SetExtruderTemperature(int gear, int lenght)
@@ -423,7 +423,7 @@ namespace PrinterControl
 		public void ExtrudeIdle()
 		{
 			ExtrusionLength += GetPrinterProfile().Configuration.R_ForwardIdle;
-			EnqueueMove(1, null, null, null, GetPrinterProfile().Configuration.R_ForwardSpeed, IsPrinterBusy() ? ((double)GetPrinterProfile().Configuration.R_ForwardIdle) : ExtrusionLength, ContourType.IdleMove);
+			EnqueueMove(1, null, null, null, GetPrinterProfile().Configuration.R_ForwardSpeed, IsPrinterBusy() ? ((double)GetPrinterProfile().Configuration.R_ForwardIdle) : ExtrusionLength, ContourType.RetractionForward);
 		}
 
 		public void MoveIdle(double? x = null, double? y = null, double? z = null)
@@ -439,11 +439,11 @@ namespace PrinterControl
 		{
 			if (GetPrinterProfile().Printer.U0LnRO7O66T())
 			{
-				EnqueueMove(0, x, y, z, null, null, ContourType.TravelMove);
+				EnqueueMove(0, x, y, z, null, null, ContourType.Jump);
 			}
 			else
 			{
-				EnqueueMove(1, x, y, z, speed, null, ContourType.TravelMove);
+				EnqueueMove(1, x, y, z, speed, null, ContourType.Jump);
 			}
 		}
 
@@ -451,11 +451,11 @@ namespace PrinterControl
 		{
 			if (GetPrinterProfile().Printer.U0LnRO7O66T())
 			{
-				EnqueueMove(0, x, y, z, null, null, ContourType.CurveMove);
+				EnqueueMove(0, x, y, z, null, null, ContourType.JumpPath);
 			}
 			else
 			{
-				EnqueueMove(1, x, y, z, GetPrinterProfile().Configuration.R_IdleMoveSpeed, null, ContourType.CurveMove);
+				EnqueueMove(1, x, y, z, GetPrinterProfile().Configuration.R_IdleMoveSpeed, null, ContourType.JumpPath);
 			}
 		}
 
@@ -507,7 +507,7 @@ namespace PrinterControl
 		/// </summary>
 		public void LiftAfterPrint()
 		{
-			EnqueueMove(1, null, null, Cursor.Z + 0.2, null, null, ContourType.TravelMove);
+			EnqueueMove(1, null, null, Cursor.Z + 0.2, null, null, ContourType.Jump);
 			SendExtruderSelection();
 			EnqueueMove(28, 0.0, 0.0, null, null, null, ContourType.Unknown);
 			SendCommand(StringResources.StringTable.GetMessage(34090));
