@@ -39,7 +39,8 @@ namespace GCodeCommands
         /// X, Y and Z times the dimensions' Left, Top and Right, the extruder times Margin. G0/G1 give
         /// a feedrate record (when F is set) and a move; G4 a dwell in milliseconds; G28 a stop;
         /// G92 to zero the axis flags, otherwise the new positions; M104/M109 a temperature for a
-        /// tool; M106/M107 the fan; M73 the progress; a bare T the tool. Other commands give none.
+        /// tool; M106/M107 the part fan (FanTwo, as the fan planner writes it); M73 the progress; a
+        /// bare T the tool. Other commands give none.
         /// </summary>
         public static List<GCodeCommand> CreateCommands(Naming.Models.GCodeCommand command, PrintDimensions dimensions)
         {
@@ -86,7 +87,7 @@ namespace GCodeCommands
                     return result;
                 case 106:
                 case 107:
-                    result.Add(new Messaging.Optional.OptionalFieldsMessage(command.GetCommandType(), fanOne: command.MCodeNumber == 107 ? 0 : (int)Math.Round(command.PowerLevel ?? 255)));
+                    result.Add(new Messaging.Optional.OptionalFieldsMessage(command.GetCommandType(), fanTwo: command.MCodeNumber == 107 ? 0 : (int)Math.Round(command.PowerLevel ?? 255)));
                     return result;
                 case 73:
                     result.Add(new Messages.Filament.FilamentUsageMessage((byte)(command.PParameter ?? 0)));
@@ -107,8 +108,8 @@ namespace GCodeCommands
         {
             switch (this)
             {
-                case Messaging.Optional.OptionalFieldsMessage move when move.FanOne.HasValue:
-                    return new Naming.Models.GCodeCommand(relative, null, mCode: 106, power: move.FanOne.Value);
+                case Messaging.Optional.OptionalFieldsMessage fan when fan.FanTwo.HasValue && fan.Primary == null && fan.Secondary == null && fan.Tertiary == null && fan.Quaternary == null:
+                    return new Naming.Models.GCodeCommand(relative, null, mCode: 106, power: fan.FanTwo.Value);
                 case Messaging.Optional.OptionalFieldsMessage move:
                     return new Naming.Models.GCodeCommand(relative, 1, Unscale(move.Primary, dimensions.Left), Unscale(move.Secondary, dimensions.Top), Unscale(move.Tertiary, dimensions.Right), null, Unscale(move.Quaternary, dimensions.Margin), move.GetMessageType());
                 case Messaging.Integers.IntegerMessage feedrate:
