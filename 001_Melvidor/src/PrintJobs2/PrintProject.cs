@@ -26,6 +26,7 @@ using TaskCancellation;
 using TaskCancellation2;
 using ProgressTracking;
 using Validation.Models;
+using SupportGenerator = SupportStructures.Generation.SupportGenerator;
 
 namespace PrintJobs2
 {

@@ -14,15 +14,15 @@ namespace Tabs
     using Cloud.Services;
     using Cloud.Users;
     using Events2;
-    using Fc28EFUbhH4BEBNdMqc;
+    using Licensing;
     using Files.Queue;
-    using htbgbvA0XuOaiZgtGau;
+    using Models3;
     using Microsoft.Extensions.Configuration;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
     using ModelSync;
     using Newtonsoft.Json;
-    using nWmjDyL9eFDoqDH9k70;
+    using Models4;
     using Notifications;
     using Notifications2;
     using PrintJobs2;
@@ -30,7 +30,7 @@ namespace Tabs
     using ProfileStorage;
     using Users;
     using Settings.Storage;
-    using SmexGQAujOuupZGJra0;
+    using Sessions;
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;
@@ -46,8 +46,6 @@ namespace Tabs
     using UserAccounts;
     using Labels;
     using WebServices;
-    using wfIrxkMFQtPQ6twLpTX;
-    using z5pR4NMi2I9CvPqoj3i;
     using Melvidor.Shared.Abstracts.Files;
     using Melvidor.Shared.Implementations.Models;
     using Melvidor.Threading.Enums;
@@ -410,13 +408,13 @@ namespace Tabs
             switch (e.GetMethod())
             {
                 case MethodsFromTabsController.OpenUrlInExternalBrowser:
-                    OpenUrlInBrowser(e.GetArgs()[0].ToString());
+                    OpenUrlInBrowser(e.GetParameters()[0].ToString());
                     break;
                 case MethodsFromTabsController.OpenUrlInCloudTab:
-                    OpenCloudUrl(e.GetArgs()[0].ToString());
+                    OpenCloudUrl(e.GetParameters()[0].ToString());
                     break;
                 case MethodsFromTabsController.FocusTabById:
-                    FocusTabById((int)e.GetArgs()[0]);
+                    FocusTabById((int)e.GetParameters()[0]);
                     break;
                 case MethodsFromTabsController.AddSolviTecFolderItem:
                     AddSolviTecTab();
@@ -450,7 +448,7 @@ namespace Tabs
             if (notification != null)
             {
                 notificationService.Items.Remove(notification);
-                if (!notification.IsLocalOnly())
+                if (!notification.IsLocal())
                 {
                     projectService.Dismiss(notification.Id).ConfigureAwait(false);
                 }
@@ -1077,7 +1075,7 @@ namespace Tabs
             {
                 tabItem = LoadProjectTab(path);
             }
-            else if (fileExtensions.PrintFormatNames().Contains(Path.GetExtension(path), StringComparer.InvariantCultureIgnoreCase))
+            else if (fileExtensions.AdditionalFormatNames().Contains(Path.GetExtension(path), StringComparer.InvariantCultureIgnoreCase))
             {
                 tabItem = LoadFileTab(path);
             }
@@ -1150,7 +1148,7 @@ namespace Tabs
                 {
                     projectFiles.Add(item);
                 }
-                else if (fileExtensions.PrintFormatNames().Contains(Path.GetExtension(item), StringComparer.InvariantCultureIgnoreCase))
+                else if (fileExtensions.AdditionalFormatNames().Contains(Path.GetExtension(item), StringComparer.InvariantCultureIgnoreCase))
                 {
                     printFiles.Add(item);
                 }
@@ -1200,7 +1198,7 @@ namespace Tabs
 
         private IGridColumn CreateSolviTecTab()
         {
-            return CreateTabItem(appState.GetErrorText(LabelKey.Melvidor), appState.IsDentalEdition() ? "108.9368340609322" : "107.1728347883922", BrowserKind.Default, JsonConvert.SerializeObject(new StartFunction
+            return CreateTabItem(appState.GetErrorText(LabelKey.Melvidor), appState.IsDatabaseAccessible() ? "108.9368340609322" : "107.1728347883922", BrowserKind.Default, JsonConvert.SerializeObject(new StartFunction
             {
                 ServiceName = "refferTabController",
                 ServiceFunction = "createArtScopeTab"
@@ -1607,7 +1605,7 @@ namespace Tabs
             if (response.HasSucceeded())
             {
                 SetCloudToken(response.Data.Token);
-                if (appState.IsDentalEdition())
+                if (appState.IsDatabaseAccessible())
                 {
                     var claims = JwtReader.ReadToken(GetCloudToken());
                     ApiResponse<SessionDevice> account = await GetAccountAsync(claims.Subject.Email);
@@ -1649,7 +1647,7 @@ namespace Tabs
         {
             if (appState.GetUserSettings().UseCloud)
             {
-                cloudService.SetToken(token);
+                cloudService.Login(token);
             }
             projectService.SetSession(token);
         }
@@ -1683,7 +1681,7 @@ namespace Tabs
             settingsStore.Serialize(appState.AppSettings);
             if (useCloud && HasCloudToken())
             {
-                cloudService.SetToken(GetCloudToken());
+                cloudService.Login(GetCloudToken());
                 OnCloudEnabled(GetCloudToken());
                 if (GetCurrentTab() != null && GetCurrentTab().Equals(loginTab))
                 {
@@ -1774,7 +1772,7 @@ namespace Tabs
             }
             BridgeEventArgs args = new BridgeEventArgs();
             args.SetMethod(MethodsFromTabsController.GoToCloudUrl);
-            args.SetArgs(new List<object> { url });
+            args.SetParameters(new List<object> { url });
             handler(this, args);
         }
 

@@ -1,4 +1,4 @@
-using FirmwareUpdates;
+using UpdateModels;
 using Models2;
 using Melvidor.API.Enums;
 
@@ -13,7 +13,7 @@ namespace UpdateChecks
 
         void Update(UpdateType updaterType);
 
-        FirmwareUpdateStartInfo GetUpdateInfo(UpdateType updateType);
+        UpdateInfo GetUpdateInfo(UpdateType updateType);
 
         UpdateRelease GetLatestRelease(UpdateType updateType);
 

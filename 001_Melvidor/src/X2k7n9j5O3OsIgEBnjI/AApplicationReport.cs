@@ -9,6 +9,15 @@ namespace X2k7n9j5O3OsIgEBnjI
     /// </summary>
     public abstract class AApplicationReport : ReportClientBase
     {
+        /// <summary>
+        /// Every report posts to the same telemetry address; what it reports travels in the body
+        /// (GetRoute). The setting MELVIDOR_TELEMETRY_URL (an environment variable) names the server.
+        /// </summary>
+        protected AApplicationReport()
+            : base(string.Empty, System.Environment.GetEnvironmentVariable("MELVIDOR_TELEMETRY_URL") ?? "https://telemetry.example/", "POST")
+        {
+        }
+
         public abstract string GetRoute();
 
         public abstract Task<bool> SubmitAsync(string applicationVersion, string userId, int appId, string appHash);

@@ -99,6 +99,10 @@ namespace App.State
 		/// Check this before using the result of GetActivePrinter.
 		/// </summary>
 		bool HasActivePrinter();
+		/// <summary>
+		/// The dental edition's flag (configuration DataBase:Accessable): saved printers, bounds on the base plane.
+		/// </summary>
+		bool IsDatabaseAccessible();
 		string AppDataPath { get; }
 		void LoadSettings();
 		bool IsUpdateAvailable();

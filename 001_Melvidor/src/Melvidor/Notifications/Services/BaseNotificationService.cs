@@ -10,10 +10,9 @@ using UserAccounts;
 using Notifications2;
 using DeviceEvents;
 using Localization;
-using BridgeEvents;
-using NotificationModels;
-using ObservableCollections;
-using Sorting;
+using Events2;
+using Models4;
+using Collections;
 
 namespace Melvidor.Notifications.Services
 {

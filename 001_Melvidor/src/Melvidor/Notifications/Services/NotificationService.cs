@@ -4,6 +4,8 @@ namespace Melvidor.Notifications.Services
   using System.Collections.Generic;
   using Notifications2;
   using UserAccounts;
+  using DeviceEvents;
+  using Localization;
   using Melvidor.Notifications.Abstract;
   using Melvidor.Notifications.Enums;
 

@@ -169,7 +169,7 @@ namespace Melvidor.SharedWin.Abstracts
         {
             // Always acts on the tab this proxy was built for, not the tab that is currently
             // active.
-            TabsController.SetTabTitleText(_tabStateIndex, text);
+            TabsController.RenameTab(_tabStateIndex, text);
         }
 
         /// <summary>
