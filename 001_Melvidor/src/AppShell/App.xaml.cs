@@ -23,7 +23,6 @@ using NLog;
 using SolviTecWinWpf.Splash;
 using ErrorReport;
 using PrinterSetup2;
-using qa72uqdYfODSHIyGVH;
 using RegistrySettings;
 using Loading.Contracts;
 using PrintProfiles4;

@@ -86,13 +86,13 @@ namespace Dialogs
 		{
 			mainWindow = window;
 			formats = fileFormats;
-			OpenImport = GetOwner().Translate( StringTable.GetMessage( 1134 ) );
-			SetRecentProjectPath( GetOwner().Translate( StringTable.GetMessage( 1134 ) ) );
-			SetLastSavePath( GetOwner().Translate( StringTable.GetMessage( 7118 ) ) );
-			OpenProject = GetOwner().Translate( StringTable.GetMessage( 1046 ) );
-			SaveProject = GetOwner().Translate( StringTable.GetMessage( 7156 ) );
-			SetSaveFormat( GetOwner().Translate( StringTable.GetMessage( 1072 ) ) );
-			Save = GetOwner().Translate( StringTable.GetMessage( 1034 ) );
+			OpenImport = GetOwner().T( StringTable.GetMessage( 1134 ) );
+			SetRecentProjectPath( GetOwner().T( StringTable.GetMessage( 1134 ) ) );
+			SetLastSavePath( GetOwner().T( StringTable.GetMessage( 7118 ) ) );
+			OpenProject = GetOwner().T( StringTable.GetMessage( 1046 ) );
+			SaveProject = GetOwner().T( StringTable.GetMessage( 7156 ) );
+			SetSaveFormat( GetOwner().T( StringTable.GetMessage( 1072 ) ) );
+			Save = GetOwner().T( StringTable.GetMessage( 1034 ) );
 		}
 
 		public List<string> GetRecentFiles()
@@ -231,7 +231,7 @@ namespace Dialogs
 			return saveFileDialog2.FileName;
 		}
 
-		public string SaveFileWithExtension( string fileName = "" )
+		public string BrowseForExport( string fileName = "" )
 		{
 			string extension = Path.GetExtension( fileName );
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -317,7 +317,7 @@ namespace Dialogs
 			return saveFileDialog2.FileName;
 		}
 
-		public string BrowseForFile()
+		public string GetExportFolder()
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.DefaultExt = StringTable.GetMessage( 7622 );

@@ -16,10 +16,10 @@ public class DragHandler : IDragHandler
     private readonly IApplicationContext _applicationContext;
     private readonly IResinFileFormats _resinFileFormats;
     private readonly IOptions<AuthTokens> _authTokens;
-    private readonly IOptions<AppSettings3> _appSettings;
+    private readonly IOptions<Settings.AppSettings3> _appSettings;
 
     public DragHandler(IApplicationContext applicationContext, IResinFileFormats resinFileFormats, IOptions<AuthTokens> authTokens,
-        IOptions<AppSettings3> appSettings)
+        IOptions<Settings.AppSettings3> appSettings)
     {
         _applicationContext = applicationContext;
         _resinFileFormats = resinFileFormats;
@@ -37,7 +37,7 @@ public class DragHandler : IDragHandler
         // them; files without an extension never match.
         var allowed = dragData.FileNames.Any(x =>
             _resinFileFormats.AllFormatNames().Contains(Path.GetExtension(x)?.ToLower()));
-        var isBasePathPage = browser.MainFrame.Url.Contains(_authTokens.Value.BasePath);
+        var isBasePathPage = browser.MainFrame.Url.Contains(_authTokens.Value.GetRefreshToken());
         var isSecondPage = browser.MainFrame.Url.Contains(_appSettings.Value.SecondValue);
         // Runs for every drag, whether or not the browser accepts it, so the window's file list is
         // updated either way.
@@ -53,9 +53,9 @@ public class DragHandler : IDragHandler
     {
         // Only merges when the window already holds a list; a null list is never created here.
         // Union drops duplicates, so repeated drags of the same files add nothing.
-        if (_applicationContext.GetCurrentWindow().GetData() != null && dragData.FileNames.Any(x => !_applicationContext.GetCurrentWindow().GetData().Contains(x)))
+        if (_applicationContext.GetCurrentWindow().GetWarnings() != null && dragData.FileNames.Any(x => !_applicationContext.GetCurrentWindow().GetWarnings().Contains(x)))
         {
-            _applicationContext.GetCurrentWindow().SetData(_applicationContext.GetCurrentWindow().GetData().Union(dragData.FileNames).ToList());
+            _applicationContext.GetCurrentWindow().SetWarnings(_applicationContext.GetCurrentWindow().GetWarnings().Union(dragData.FileNames).ToList());
         }
     }
 }

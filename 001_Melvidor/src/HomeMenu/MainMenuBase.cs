@@ -7,6 +7,8 @@ using App.Slicing.Session;
 using App.State;
 using Controls;
 using Labels;
+using Localization;
+using Requests;
 using Tabs;
 using Melvidor.Shared.Abstracts.Files;
 using Melvidor.Shared.Implementations.Helpers;
@@ -163,7 +165,7 @@ namespace HomeMenu
                     _dictionary[GetMessage(64910)].IsEnabled = state == GetMessage(1120);
                     // The recent list is only enabled when it actually has entries, so an empty
                     // submenu never opens.
-                    _dictionary[GetMessage(65088)].IsEnabled = state == GetMessage(1120) && ((MenuItem)_dictionary[GetMessage(65088)]).GetItems().Count > 0;
+                    _dictionary[GetMessage(65088)].IsEnabled = state == GetMessage(1120) && ((MenuItem)_dictionary[GetMessage(65088)]).GetSubItems().Count > 0;
 
                     // With no models in the session, the model-dependent items are switched off.
                     // With one or more, they keep the enabled state EnableAllMenus or earlier code
@@ -190,9 +192,9 @@ namespace HomeMenu
                         _dictionary[GetMessage(66032)].IsEnabled = notResin;
 
                         _dictionary[GetMessage(66058)].IsEnabled = session.Printer.IsResin;
-                        _dictionary[GetMessage(66140)].IsEnabled = session.Printer.IsResin && !session.Printer.IsLegacyModel();
+                        _dictionary[GetMessage(66140)].IsEnabled = session.Printer.IsResin && !session.Printer.IsLegacy();
                         _dictionary[GetMessage(64964)].IsEnabled = session.Printer.IsResin;
-                        _dictionary[GetMessage(65688)].IsEnabled = !session.Printer.IsLegacyModel();
+                        _dictionary[GetMessage(65688)].IsEnabled = !session.Printer.IsLegacy();
                     }
                 }
                 else if (projectName == GetMessage(67420))
@@ -232,7 +234,7 @@ namespace HomeMenu
                     _dictionary[GetMessage(65278)].IsEnabled = false;
                     _dictionary[GetMessage(65436)].IsEnabled = false;
                     _dictionary[GetMessage(65448)].IsEnabled = false;
-                    _dictionary[GetMessage(65088)].IsEnabled = ((MenuItem)_dictionary[GetMessage(65088)]).GetItems().Count > 0;
+                    _dictionary[GetMessage(65088)].IsEnabled = ((MenuItem)_dictionary[GetMessage(65088)]).GetSubItems().Count > 0;
                 }
 
                 // The project and model states are recomputed after the branch above. Their
@@ -336,7 +338,7 @@ namespace HomeMenu
                 // dictionary does not exist yet at that point.
                 recentMenu = (MenuItem)_dictionary[GetMessage(65088)];
             }
-            recentMenu.GetItems().Clear();
+            recentMenu.GetSubItems().Clear();
 
             // string.Compare sorts the Date strings ascending, and Reverse then puts the greatest
             // string first. The list comes out newest first only if the Date format sorts the same
@@ -359,7 +361,7 @@ namespace HomeMenu
                         TrackEventWithParams(GetMessage(68034), GetMessage(68062), homefile.FullPath);
                     }
                 };
-                recentMenu.GetItems().Add(item);
+                recentMenu.GetSubItems().Add(item);
             }
         }
 
@@ -379,50 +381,50 @@ namespace HomeMenu
             var c = _serviceProvider.GetRequiredService<IProjectCommands>();
             // The save format depends on the edition, matching the import caption chosen in
             // BuildMenus.
-            c.SetSaveFormat(projectService.IsBasicEdition() ? _language.Translate(GetMessage(65112)) : _language.Translate(_translatorImport));
+            c.SetSaveFormat(projectService.IsDatabaseAccessible() ? _language.Translate(GetMessage(65112)) : _language.Translate(_translatorImport));
             c.OpenImport = _language.Translate(GetMessage(65138));
             c.OpenProject = _language.Translate(GetMessage(1046));
             c.Save = _language.Translate(GetMessage(1034));
             c.SaveProject = _language.Translate(GetMessage(65162));
-            foreach (var item in FileMenu.GetItems())
+            foreach (var item in FileMenu.GetSubItems())
             {
                 if (item.Name == null) continue;
                 item.Header = _language.Translate(item.Name);
             }
-            foreach (var item in EditMenu.GetItems())
+            foreach (var item in EditMenu.GetSubItems())
             {
                 if (item.Name == null) continue;
                 item.Header = _language.Translate(item.Name);
             }
-            foreach (var item in ViewMenu.GetItems())
+            foreach (var item in ViewMenu.GetSubItems())
             {
                 if (item.Name == null) continue;
                 item.Header = _language.Translate(item.Name);
             }
-            foreach (var item in HelpMenu.GetItems())
+            foreach (var item in HelpMenu.GetSubItems())
             {
                 if (item.Name == null) continue;
                 item.Header = _language.Translate(item.Name);
             }
 
-            foreach (var item in ModelMenu.GetItems())
+            foreach (var item in ModelMenu.GetSubItems())
             {
                 if (item.Name == null) continue;
                 item.Header = _language.Translate(item.Name);
                 // Only the languages submenu in ModelMenu and the options submenu in ProjectMenu
                 // have their children retranslated. Other nested items keep their current headers.
                 if (item.Name != GetMessage(65200)) continue;
-                foreach (var child in ((MenuItem)item).GetItems())
+                foreach (var child in ((MenuItem)item).GetSubItems())
                 {
                     child.Header = _language.Translate(child.Name);
                 }
             }
-            foreach (var item in ProjectMenu.GetItems())
+            foreach (var item in ProjectMenu.GetSubItems())
             {
                 if (item.Name == null) continue;
                 item.Header = _language.Translate(item.Name);
                 if (item.Name != GetMessage(65224)) continue;
-                foreach (var child in ((MenuItem)item).GetItems())
+                foreach (var child in ((MenuItem)item).GetSubItems())
                 {
                     child.Header = _language.Translate(child.Name);
                 }
@@ -485,65 +487,65 @@ namespace HomeMenu
                 {GetMessage(65260), ProjectMenu},
                 {GetMessage(65278), ViewMenu},
                 {GetMessage(65290), HelpMenu},
-                {GetMessage(65302), FileMenu.FindItem(GetMessage(1096))},
-                {GetMessage(65326), FileMenu.FindItem(GetMessage(1046))},
-                {GetMessage(65352), FileMenu.FindItem(GetMessage(65374))},
-                {GetMessage(54950), FileMenu.FindItem(GetMessage(58496))},
-                {GetMessage(65396), FileMenu.FindItem(GetMessage(65416))},
-                {GetMessage(65436), FileMenu.FindItem(GetMessage(1034))},
-                {GetMessage(65448), FileMenu.FindItem(GetMessage(65464))},
-                {GetMessage(65088), FileMenu.FindItem(GetMessage(6298))},
-                {GetMessage(65480), FileMenu.FindItem(GetMessage(55230))},
-                {GetMessage(65506), ModelMenu.FindItem(GetMessage(1134))},
-                {GetMessage(65522), ModelMenu.FindItem(GetMessage(65554))},
-                {GetMessage(64816), ModelMenu.FindItem(GetMessage(1578))},
-                {GetMessage(64828), ModelMenu.FindItem(GetMessage(1590))},
-                {GetMessage(64756), ModelMenu.FindItem(GetMessage(65586))},
-                {GetMessage(65602), ModelMenu.FindItem(GetMessage(1556))},
-                {GetMessage(64782), ModelMenu.FindItem(GetMessage(1150))},
-                {GetMessage(64842), ModelMenu.FindItem(GetMessage(1184))},
-                {GetMessage(64854), ModelMenu.FindItem(GetMessage(1196))},
-                {GetMessage(64868), ModelMenu.FindItem(GetMessage(1210))},
-                {GetMessage(65634), ModelMenu.FindItem(GetMessage(1328))},
-                {GetMessage(64884), ModelMenu.FindItem(GetMessage(1226))},
-                {GetMessage(65656), ModelMenu.FindItem(GetMessage(1314))},
-                {GetMessage(64940), ModelMenu.FindItem(GetMessage(1252))},
-                {GetMessage(65670), ModelMenu.FindItem(GetMessage(1296))},
-                {GetMessage(65688), ModelMenu.FindItem(GetMessage(1350))},
-                {GetMessage(61554), ModelMenu.FindItem(GetMessage(65200))},
-                {GetMessage(65702), ProjectMenu.FindItem(GetMessage(65738))},
-                {GetMessage(65774), ProjectMenu.FindItem(GetMessage(1556))},
-                {GetMessage(65030), ProjectMenu.FindItem(GetMessage(65586))},
-                {GetMessage(65810), ProjectMenu.FindItem(GetMessage(65832))},
-                {GetMessage(64964), ProjectMenu.FindItem(GetMessage(65854))},
-                {GetMessage(65906), ProjectMenu.FindItem(GetMessage(65224))},
-                {GetMessage(65930), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[0]},
-                {GetMessage(65958), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[1]},
-                {GetMessage(65990), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[2]},
-                {GetMessage(66032), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[3]},
-                {GetMessage(66058), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[4]},
-                {GetMessage(66088), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[5]},
-                {GetMessage(66114), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[6]},
-                {GetMessage(66140), ((MenuItem)ProjectMenu.FindItem(GetMessage(65224))).GetItems()[7]},
-                {GetMessage(13892), ViewMenu.FindItem(GetMessage(1464))},
-                {GetMessage(13918), ViewMenu.FindItem(GetMessage(1474))},
-                {GetMessage(66166), ViewMenu.FindItem(GetMessage(1486))},
-                {GetMessage(13930), ViewMenu.FindItem(GetMessage(1364))},
-                {GetMessage(13902), ViewMenu.FindItem(GetMessage(1500))},
-                {GetMessage(66180), ViewMenu.FindItem(GetMessage(66196))},
-                {GetMessage(66212), ViewMenu.FindItem(GetMessage(66230))},
-                {GetMessage(66248), ViewMenu.FindItem(GetMessage(66268))},
-                {GetMessage(66288), ViewMenu.FindItem(GetMessage(66312))},
-                {GetMessage(66336), ViewMenu.FindItem(GetMessage(1444))},
-                {GetMessage(64910), ViewMenu.FindItem(GetMessage(1414))},
-                {GetMessage(66356), ViewMenu.FindItem(GetMessage(1528))},
-                {GetMessage(66384), HelpMenu.FindItem(GetMessage(66400))},
-                {GetMessage(66416), HelpMenu.FindItem(GetMessage(6820))},
-                {GetMessage(66440), HelpMenu.FindItem(GetMessage(66472))},
-                {GetMessage(66504), HelpMenu.FindItem(GetMessage(66518))},
-                {GetMessage(66532), HelpMenu.FindItem(GetMessage(66566))},
-                {GetMessage(65060), RecentFilesMenu.GetItems()[0]},
-                {GetMessage(65074), RecentFilesMenu.GetItems()[1]}
+                {GetMessage(65302), FileMenu.FindSubItemByName(GetMessage(1096))},
+                {GetMessage(65326), FileMenu.FindSubItemByName(GetMessage(1046))},
+                {GetMessage(65352), FileMenu.FindSubItemByName(GetMessage(65374))},
+                {GetMessage(54950), FileMenu.FindSubItemByName(GetMessage(58496))},
+                {GetMessage(65396), FileMenu.FindSubItemByName(GetMessage(65416))},
+                {GetMessage(65436), FileMenu.FindSubItemByName(GetMessage(1034))},
+                {GetMessage(65448), FileMenu.FindSubItemByName(GetMessage(65464))},
+                {GetMessage(65088), FileMenu.FindSubItemByName(GetMessage(6298))},
+                {GetMessage(65480), FileMenu.FindSubItemByName(GetMessage(55230))},
+                {GetMessage(65506), ModelMenu.FindSubItemByName(GetMessage(1134))},
+                {GetMessage(65522), ModelMenu.FindSubItemByName(GetMessage(65554))},
+                {GetMessage(64816), ModelMenu.FindSubItemByName(GetMessage(1578))},
+                {GetMessage(64828), ModelMenu.FindSubItemByName(GetMessage(1590))},
+                {GetMessage(64756), ModelMenu.FindSubItemByName(GetMessage(65586))},
+                {GetMessage(65602), ModelMenu.FindSubItemByName(GetMessage(1556))},
+                {GetMessage(64782), ModelMenu.FindSubItemByName(GetMessage(1150))},
+                {GetMessage(64842), ModelMenu.FindSubItemByName(GetMessage(1184))},
+                {GetMessage(64854), ModelMenu.FindSubItemByName(GetMessage(1196))},
+                {GetMessage(64868), ModelMenu.FindSubItemByName(GetMessage(1210))},
+                {GetMessage(65634), ModelMenu.FindSubItemByName(GetMessage(1328))},
+                {GetMessage(64884), ModelMenu.FindSubItemByName(GetMessage(1226))},
+                {GetMessage(65656), ModelMenu.FindSubItemByName(GetMessage(1314))},
+                {GetMessage(64940), ModelMenu.FindSubItemByName(GetMessage(1252))},
+                {GetMessage(65670), ModelMenu.FindSubItemByName(GetMessage(1296))},
+                {GetMessage(65688), ModelMenu.FindSubItemByName(GetMessage(1350))},
+                {GetMessage(61554), ModelMenu.FindSubItemByName(GetMessage(65200))},
+                {GetMessage(65702), ProjectMenu.FindSubItemByName(GetMessage(65738))},
+                {GetMessage(65774), ProjectMenu.FindSubItemByName(GetMessage(1556))},
+                {GetMessage(65030), ProjectMenu.FindSubItemByName(GetMessage(65586))},
+                {GetMessage(65810), ProjectMenu.FindSubItemByName(GetMessage(65832))},
+                {GetMessage(64964), ProjectMenu.FindSubItemByName(GetMessage(65854))},
+                {GetMessage(65906), ProjectMenu.FindSubItemByName(GetMessage(65224))},
+                {GetMessage(65930), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[0]},
+                {GetMessage(65958), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[1]},
+                {GetMessage(65990), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[2]},
+                {GetMessage(66032), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[3]},
+                {GetMessage(66058), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[4]},
+                {GetMessage(66088), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[5]},
+                {GetMessage(66114), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[6]},
+                {GetMessage(66140), ((MenuItem)ProjectMenu.FindSubItemByName(GetMessage(65224))).GetSubItems()[7]},
+                {GetMessage(13892), ViewMenu.FindSubItemByName(GetMessage(1464))},
+                {GetMessage(13918), ViewMenu.FindSubItemByName(GetMessage(1474))},
+                {GetMessage(66166), ViewMenu.FindSubItemByName(GetMessage(1486))},
+                {GetMessage(13930), ViewMenu.FindSubItemByName(GetMessage(1364))},
+                {GetMessage(13902), ViewMenu.FindSubItemByName(GetMessage(1500))},
+                {GetMessage(66180), ViewMenu.FindSubItemByName(GetMessage(66196))},
+                {GetMessage(66212), ViewMenu.FindSubItemByName(GetMessage(66230))},
+                {GetMessage(66248), ViewMenu.FindSubItemByName(GetMessage(66268))},
+                {GetMessage(66288), ViewMenu.FindSubItemByName(GetMessage(66312))},
+                {GetMessage(66336), ViewMenu.FindSubItemByName(GetMessage(1444))},
+                {GetMessage(64910), ViewMenu.FindSubItemByName(GetMessage(1414))},
+                {GetMessage(66356), ViewMenu.FindSubItemByName(GetMessage(1528))},
+                {GetMessage(66384), HelpMenu.FindSubItemByName(GetMessage(66400))},
+                {GetMessage(66416), HelpMenu.FindSubItemByName(GetMessage(6820))},
+                {GetMessage(66440), HelpMenu.FindSubItemByName(GetMessage(66472))},
+                {GetMessage(66504), HelpMenu.FindSubItemByName(GetMessage(66518))},
+                {GetMessage(66532), HelpMenu.FindSubItemByName(GetMessage(66566))},
+                {GetMessage(65060), RecentFilesMenu.GetSubItems()[0]},
+                {GetMessage(65074), RecentFilesMenu.GetSubItems()[1]}
             };
         }
 
@@ -564,7 +566,7 @@ namespace HomeMenu
 
             // The caption depends on the edition, and ChangeLanguage applies the same choice again
             // when the language changes.
-            var import = CreateMenuItem(projectService.IsBasicEdition() ? GetMessage(65112) : _translatorImport, null, GetMessage(66632));
+            var import = CreateMenuItem(projectService.IsDatabaseAccessible() ? GetMessage(65112) : _translatorImport, null, GetMessage(66632));
             import.Clicked += (_, _) =>
             {
                 var path = _serviceProvider.GetRequiredService<IProjectCommands>().BrowseForProject();
@@ -599,28 +601,28 @@ namespace HomeMenu
             var closeProject = CreateMenuItem(GetMessage(66664));
             closeProject.Clicked += (_, _) => mainWindow.AddNewTab(true, LabelKey.None);
 
-            var print = projectService.IsBasicEdition() ? CreateMenuItem(GetMessage(55164)) : CreateMenuItem(GetMessage(55136));
+            var print = projectService.IsDatabaseAccessible() ? CreateMenuItem(GetMessage(55164)) : CreateMenuItem(GetMessage(55136));
             print.Clicked += (_, _) => mainWindow.AddSolviTecTab();
 
-            FileMenu.GetItems().Add(unloadProject);
-            FileMenu.GetItems().Add(openProject);
-            FileMenu.GetItems().Add(import);
-            FileMenu.GetItems().Add(new DefaultRequest());
-            FileMenu.GetItems().Add(saveProject);
-            FileMenu.GetItems().Add(saveAs);
-            FileMenu.GetItems().Add(openDocs);
-            FileMenu.GetItems().Add(openForum);
-            FileMenu.GetItems().Add(new DefaultRequest());
-            FileMenu.GetItems().Add(recentMenu);
-            FileMenu.GetItems().Add(closeProject);
+            FileMenu.GetSubItems().Add(unloadProject);
+            FileMenu.GetSubItems().Add(openProject);
+            FileMenu.GetSubItems().Add(import);
+            FileMenu.GetSubItems().Add(new DefaultRequest());
+            FileMenu.GetSubItems().Add(saveProject);
+            FileMenu.GetSubItems().Add(saveAs);
+            FileMenu.GetSubItems().Add(openDocs);
+            FileMenu.GetSubItems().Add(openForum);
+            FileMenu.GetSubItems().Add(new DefaultRequest());
+            FileMenu.GetSubItems().Add(recentMenu);
+            FileMenu.GetSubItems().Add(closeProject);
             // The print entry is only added while the project service is not initialized, so
             // lookups for it find nothing otherwise.
             if (!projectService.IsInitialized())
             {
-                FileMenu.GetItems().Add(print);
+                FileMenu.GetSubItems().Add(print);
             }
-            FileMenu.GetItems().Add(new DefaultRequest());
-            FileMenu.GetItems().Add(exit);
+            FileMenu.GetSubItems().Add(new DefaultRequest());
+            FileMenu.GetSubItems().Add(exit);
 
             var addModel = CreateMenuItem(GetMessage(1150), null, GetMessage(66684));
             addModel.Clicked += (_, _) => TrackEvent(GetMessage(16704), GetMessage(1150));
@@ -683,25 +685,25 @@ namespace HomeMenu
                 polish
             });
 
-            ModelMenu.GetItems().Add(openLog);
-            ModelMenu.GetItems().Add(openSettings);
-            ModelMenu.GetItems().Add(showAbout);
-            ModelMenu.GetItems().Add(modelPaste);
-            ModelMenu.GetItems().Add(selectAll);
-            ModelMenu.GetItems().Add(new DefaultRequest());
-            ModelMenu.GetItems().Add(invertSelection);
-            ModelMenu.GetItems().Add(new DefaultRequest());
-            ModelMenu.GetItems().Add(addModel);
-            ModelMenu.GetItems().Add(newItem);
-            ModelMenu.GetItems().Add(duplicate);
-            ModelMenu.GetItems().Add(rename);
-            ModelMenu.GetItems().Add(zoomIn);
-            ModelMenu.GetItems().Add(delete);
-            ModelMenu.GetItems().Add(gridToggle);
-            ModelMenu.GetItems().Add(zoomOut);
-            ModelMenu.GetItems().Add(resetZoom);
-            ModelMenu.GetItems().Add(fitToView);
-            ModelMenu.GetItems().Add(languages);
+            ModelMenu.GetSubItems().Add(openLog);
+            ModelMenu.GetSubItems().Add(openSettings);
+            ModelMenu.GetSubItems().Add(showAbout);
+            ModelMenu.GetSubItems().Add(modelPaste);
+            ModelMenu.GetSubItems().Add(selectAll);
+            ModelMenu.GetSubItems().Add(new DefaultRequest());
+            ModelMenu.GetSubItems().Add(invertSelection);
+            ModelMenu.GetSubItems().Add(new DefaultRequest());
+            ModelMenu.GetSubItems().Add(addModel);
+            ModelMenu.GetSubItems().Add(newItem);
+            ModelMenu.GetSubItems().Add(duplicate);
+            ModelMenu.GetSubItems().Add(rename);
+            ModelMenu.GetSubItems().Add(zoomIn);
+            ModelMenu.GetSubItems().Add(delete);
+            ModelMenu.GetSubItems().Add(gridToggle);
+            ModelMenu.GetSubItems().Add(zoomOut);
+            ModelMenu.GetSubItems().Add(resetZoom);
+            ModelMenu.GetSubItems().Add(fitToView);
+            ModelMenu.GetSubItems().Add(languages);
 
             var license = CreateMenuItem(GetMessage(65738));
             license.Clicked += (_, _) => TrackEvent(GetMessage(58826), GetMessage(68184));
@@ -741,14 +743,14 @@ namespace HomeMenu
                 optionE
             });
 
-            ProjectMenu.GetItems().Add(license);
-            ProjectMenu.GetItems().Add(new DefaultRequest());
-            ProjectMenu.GetItems().Add(releaseNotes);
-            ProjectMenu.GetItems().Add(tutorial);
-            ProjectMenu.GetItems().Add(samples);
-            ProjectMenu.GetItems().Add(faq);
-            ProjectMenu.GetItems().Add(new DefaultRequest());
-            ProjectMenu.GetItems().Add(projectOptions);
+            ProjectMenu.GetSubItems().Add(license);
+            ProjectMenu.GetSubItems().Add(new DefaultRequest());
+            ProjectMenu.GetSubItems().Add(releaseNotes);
+            ProjectMenu.GetSubItems().Add(tutorial);
+            ProjectMenu.GetSubItems().Add(samples);
+            ProjectMenu.GetSubItems().Add(faq);
+            ProjectMenu.GetSubItems().Add(new DefaultRequest());
+            ProjectMenu.GetSubItems().Add(projectOptions);
 
             var printerSettings = CreateMenuItem(GetMessage(1516), null, GetMessage(67134));
             printerSettings.Clicked += (_, _) => TrackEvent(GetMessage(68362), GetMessage(1516));
@@ -777,27 +779,27 @@ namespace HomeMenu
             var viewH = CreateMenuItem(GetMessage(1528), null, GetMessage(67338));
             viewH.Clicked += (_, _) => TrackEvent(GetMessage(68362), GetMessage(1528));
 
-            ViewMenu.GetItems().Add(printerSettings);
-            ViewMenu.GetItems().Add(viewA);
-            ViewMenu.GetItems().Add(viewB);
-            ViewMenu.GetItems().Add(viewC);
-            ViewMenu.GetItems().Add(viewD);
-            ViewMenu.GetItems().Add(viewE);
-            ViewMenu.GetItems().Add(new DefaultRequest());
-            ViewMenu.GetItems().Add(displayModeA);
-            ViewMenu.GetItems().Add(displayModeB);
+            ViewMenu.GetSubItems().Add(printerSettings);
+            ViewMenu.GetSubItems().Add(viewA);
+            ViewMenu.GetSubItems().Add(viewB);
+            ViewMenu.GetSubItems().Add(viewC);
+            ViewMenu.GetSubItems().Add(viewD);
+            ViewMenu.GetSubItems().Add(viewE);
+            ViewMenu.GetSubItems().Add(new DefaultRequest());
+            ViewMenu.GetSubItems().Add(displayModeA);
+            ViewMenu.GetSubItems().Add(displayModeB);
             // The two extra display modes exist only in the basic edition, so their dictionary
             // entries only resolve to items in that edition.
-            if (projectService.IsBasicEdition())
+            if (projectService.IsDatabaseAccessible())
             {
-                ViewMenu.GetItems().Add(displayModeC);
-                ViewMenu.GetItems().Add(displayModeD);
+                ViewMenu.GetSubItems().Add(displayModeC);
+                ViewMenu.GetSubItems().Add(displayModeD);
             }
-            ViewMenu.GetItems().Add(new DefaultRequest());
-            ViewMenu.GetItems().Add(viewF);
-            ViewMenu.GetItems().Add(viewG);
-            ViewMenu.GetItems().Add(new DefaultRequest());
-            ViewMenu.GetItems().Add(viewH);
+            ViewMenu.GetSubItems().Add(new DefaultRequest());
+            ViewMenu.GetSubItems().Add(viewF);
+            ViewMenu.GetSubItems().Add(viewG);
+            ViewMenu.GetSubItems().Add(new DefaultRequest());
+            ViewMenu.GetSubItems().Add(viewH);
 
             var projectLink = CreateMenuItem(GetMessage(66400));
             projectLink.Clicked += (_, _) =>
@@ -805,39 +807,39 @@ namespace HomeMenu
                 // A missing or blank URL makes the click do nothing. Otherwise UseShellExecute is
                 // required for Process.Start to open a URL on .NET Core and later, where it
                 // defaults to false.
-                if (string.IsNullOrWhiteSpace(projectService.GetActivePrinter().GetProjectUrl()))
+                if (string.IsNullOrWhiteSpace(projectService.GetActivePrinter().GetStableFeatureRequestUrl()))
                 {
                     return;
                 }
-                Process.Start(new ProcessStartInfo(projectService.GetActivePrinter().GetProjectUrl()) { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo(projectService.GetActivePrinter().GetStableFeatureRequestUrl()) { UseShellExecute = true });
             };
 
             var helpLink = CreateMenuItem(GetMessage(6820));
             helpLink.Clicked += (_, _) =>
             {
-                if (string.IsNullOrWhiteSpace(projectService.GetActivePrinter().GetHelpUrl()))
+                if (string.IsNullOrWhiteSpace(projectService.GetActivePrinter().GetStableManualUrl()))
                 {
                     return;
                 }
-                Process.Start(new ProcessStartInfo(projectService.GetActivePrinter().GetHelpUrl()) { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo(projectService.GetActivePrinter().GetStableManualUrl()) { UseShellExecute = true });
             };
 
             var supportLink = CreateMenuItem(GetMessage(66472));
             supportLink.Clicked += (_, _) =>
             {
-                if (string.IsNullOrWhiteSpace(projectService.GetActivePrinter().GetSupportUrl()))
+                if (string.IsNullOrWhiteSpace(projectService.GetActivePrinter().GetStableBugReportUrl()))
                 {
                     return;
                 }
-                Process.Start(new ProcessStartInfo(projectService.GetActivePrinter().GetSupportUrl()) { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo(projectService.GetActivePrinter().GetStableBugReportUrl()) { UseShellExecute = true });
             };
 
-            var homePage = projectService.IsBasicEdition() ? CreateMenuItem(GetMessage(67362)) : CreateMenuItem(GetMessage(66518));
+            var homePage = projectService.IsDatabaseAccessible() ? CreateMenuItem(GetMessage(67362)) : CreateMenuItem(GetMessage(66518));
             homePage.Clicked += (_, _) =>
             {
                 var language = projectService.GetLanguage();
                 // The basic edition sends an empty address instead of _homePageAddress.
-                TrackEventWithParams(GetMessage(54762), GetMessage(66518), language, projectService.IsBasicEdition() ? string.Empty : _homePageAddress);
+                TrackEventWithParams(GetMessage(54762), GetMessage(66518), language, projectService.IsDatabaseAccessible() ? string.Empty : _homePageAddress);
             };
 
             var resetLayout = CreateMenuItem(GetMessage(66566));
@@ -850,12 +852,12 @@ namespace HomeMenu
                 TrackEventWithParams(GetMessage(54560), GetMessage(68416), true);
             };
 
-            HelpMenu.GetItems().Add(projectLink);
-            HelpMenu.GetItems().Add(helpLink);
-            HelpMenu.GetItems().Add(supportLink);
-            HelpMenu.GetItems().Add(new DefaultRequest());
-            HelpMenu.GetItems().Add(resetLayout);
-            HelpMenu.GetItems().Add(homePage);
+            HelpMenu.GetSubItems().Add(projectLink);
+            HelpMenu.GetSubItems().Add(helpLink);
+            HelpMenu.GetSubItems().Add(supportLink);
+            HelpMenu.GetSubItems().Add(new DefaultRequest());
+            HelpMenu.GetSubItems().Add(resetLayout);
+            HelpMenu.GetSubItems().Add(homePage);
         }
 
         private void BuildRecentFilesMenu()
@@ -870,8 +872,8 @@ namespace HomeMenu
             second.IsEnabled = false;
             second.Clicked += (_, _) => TrackEvent(GetMessage(54638), GetMessage(1390));
 
-            RecentFilesMenu.GetItems().Add(first);
-            RecentFilesMenu.GetItems().Add(second);
+            RecentFilesMenu.GetSubItems().Add(first);
+            RecentFilesMenu.GetSubItems().Add(second);
         }
 
         /// <summary>
@@ -894,7 +896,7 @@ namespace HomeMenu
             }
             foreach (var child in children)
             {
-                item.GetItems().Add(child);
+                item.GetSubItems().Add(child);
             }
             item.Toggled += SetChildrenEnabled;
             item.Clicked += (_, _) => mainWindow.FocusActiveBrowser();
@@ -903,7 +905,7 @@ namespace HomeMenu
 
         private void SetChildrenEnabled(object menuItem, bool enabled)
         {
-            foreach (Control2 item in (menuItem as MenuItem).GetItems())
+            foreach (Control2 item in (menuItem as MenuItem).GetSubItems())
             {
                 // Separators are skipped by exact type, so a subclass of DefaultRequest would
                 // still be toggled.
@@ -953,7 +955,7 @@ namespace HomeMenu
 
             for (var i = 1; i < names.Length; i++)
             {
-                menuItem = (MenuItem)menuItem?.FindItem(names[i]);
+                menuItem = (MenuItem)menuItem?.FindSubItemByName(names[i]);
             }
         }
     }

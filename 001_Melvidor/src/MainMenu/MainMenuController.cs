@@ -56,7 +56,7 @@ namespace MainMenu
             for (int j = 0; j < settingsItem.Items.Count; j++)
             {
                 var element = (MenuItem)settingsItem.Items[j];
-                var name = RecentFilesMenu.GetItems()[i]?.Name;
+                var name = RecentFilesMenu.GetSubItems()[i]?.Name;
 
                 settingsItem.Items.Remove(element);
                 
@@ -117,7 +117,7 @@ namespace MainMenu
 
             // The recent-files entry is found by its translated header, so this lookup must use
             // the same string and language that BuildItem put into the File menu.
-            var currentName = projectService.LocalizationService().Translate(StringTable.GetMessage(6298));
+            var currentName = projectService.GetLocalization().Translate(StringTable.GetMessage(6298));
 
             int index = -1;
             for (int i = 0; i < layerItem.Items.Count; i++)
@@ -178,7 +178,7 @@ namespace MainMenu
             shared.Toggled += (sender, args) => SetMenuEnabled(item, args);
             shared.Changed += (sender, args) => SetMenuVisible(item, args);
 
-            foreach (var iem in shared.GetItems())
+            foreach (var iem in shared.GetSubItems())
             {
                 // Any entry that is not a shared MenuItem becomes a separator.
                 if (iem is Melvidor.Shared.Implementations.Menu.MenuItem _item)

@@ -222,25 +222,25 @@ namespace UserProfileMenu
 					// UseShellExecute must be true in .NET 8 to open a URL, because its default is
 					// false. With false, Process.Start tries to run the text as an executable and
 					// throws.
-					helpButton.Click += (sender, e) => Process.Start(new ProcessStartInfo(UDfAfs2POtf5AP7IaFq.ResourceStrings.Text05) { UseShellExecute = true });
+					helpButton.Click += (sender, e) => Process.Start(new ProcessStartInfo(ResourceStrings.Text05) { UseShellExecute = true });
 				}
 				Label privacyLabel = GetTemplateChild(StringResources.StringTable.GetMessage(14234)) as Label;
 				if (privacyLabel != null)
 				{
 					// Each template application adds fresh lambdas to the new template's parts.
 					// Handlers on an old template's parts go away with those parts.
-					privacyLabel.MouseLeftButtonDown += (sender, e) => Process.Start(new ProcessStartInfo(UDfAfs2POtf5AP7IaFq.ResourceStrings.Text06) { UseShellExecute = true });
+					privacyLabel.MouseLeftButtonDown += (sender, e) => Process.Start(new ProcessStartInfo(ResourceStrings.Text06) { UseShellExecute = true });
 				}
 				Label termsLabel = GetTemplateChild(StringResources.StringTable.GetMessage(14268)) as Label;
 				if (termsLabel != null)
 				{
 					// The terms label and the account label both open the page held in Text04.
-					termsLabel.MouseLeftButtonDown += (sender, e) => Process.Start(new ProcessStartInfo(UDfAfs2POtf5AP7IaFq.ResourceStrings.Text04) { UseShellExecute = true });
+					termsLabel.MouseLeftButtonDown += (sender, e) => Process.Start(new ProcessStartInfo(ResourceStrings.Text04) { UseShellExecute = true });
 				}
 				Label accountLabel = GetTemplateChild(StringResources.StringTable.GetMessage(14300)) as Label;
 				if (accountLabel != null)
 				{
-					accountLabel.MouseLeftButtonDown += (sender, e) => Process.Start(new ProcessStartInfo(UDfAfs2POtf5AP7IaFq.ResourceStrings.Text04) { UseShellExecute = true });
+					accountLabel.MouseLeftButtonDown += (sender, e) => Process.Start(new ProcessStartInfo(ResourceStrings.Text04) { UseShellExecute = true });
 				}
 			}
 			// Raised after the base template and the part lookup, so subscribers can read

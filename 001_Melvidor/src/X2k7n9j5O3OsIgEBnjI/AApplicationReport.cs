@@ -10,11 +10,10 @@ namespace X2k7n9j5O3OsIgEBnjI
     public abstract class AApplicationReport : ReportClientBase
     {
         /// <summary>
-        /// Every report posts to the same telemetry address; what it reports travels in the body
-        /// (GetRoute). The setting MELVIDOR_TELEMETRY_URL (an environment variable) names the server.
+        /// Every report is a POST to the telemetry server, whose address is the
+        /// MELVIDOR_TELEMETRY_URL setting.
         /// </summary>
-        protected AApplicationReport()
-            : base(string.Empty, System.Environment.GetEnvironmentVariable("MELVIDOR_TELEMETRY_URL") ?? "https://telemetry.example/", "POST")
+        protected AApplicationReport() : base(string.Empty, System.Environment.GetEnvironmentVariable("MELVIDOR_TELEMETRY_URL"), "POST")
         {
         }
 

@@ -15,12 +15,10 @@ using CefSharp;
 using CefSharp.ModelBinding;
 using CefSharp.WinForms;
 using CookieManagement;
-using Fc28EFUbhH4BEBNdMqc;
 using KeyboardInput;
 using Launcher.Shell;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
-using nvMZbVoGV5gIT41FK3;
 using RequestHandling;
 using Settings;
 using TabControls;
@@ -32,6 +30,8 @@ using Melvidor.View.Abstracts;
 using Melvidor.View.Implementations;
 using Melvidor.SolviTecWinWpf.Implementations;
 using Melvidor.SolviTecWinWpf.Implementations.Controls;
+using Notifications;
+using Browsing.Handlers;
 using Application = System.Windows.Application;
 using Point = System.Windows.Point;
 
@@ -64,14 +64,14 @@ namespace sMSuWjPNmgf1nAGe3F
         private ColumnDefinition hubColumn;
         private Button toggleCloudRepositoryNotificationBtn;
         private int twoBrowserTilesDisplayPadding = 0;
-        private IOptions<AppSettings3> _appSettings;
+        private IOptions<Settings.AppSettings3> _appSettings;
         private readonly MainWindow _mainWindow;
 
         public BrowserTabsControl(SharedTabControl tabControl, IApplicationContext context, MainWindow mainWindow,
             IServiceProvider serviceProvider) :
             base(context, serviceProvider)
         {
-            _appSettings = serviceProvider.GetRequiredService<IOptions<AppSettings3>>();
+            _appSettings = serviceProvider.GetRequiredService<IOptions<Settings.AppSettings3>>();
             // Several members read the main window through GetWelcomeWindow and UiDispatcher, so
             // it must be set before any tab or browser work.
             _mainWindow = mainWindow;
@@ -118,7 +118,7 @@ namespace sMSuWjPNmgf1nAGe3F
             _isDragging = true;
             // DoDragDrop blocks until the drop ends, so the flag is reset only after the drag is
             // finished.
-            DragDrop.DoDragDrop(tabItem, tabItem,
+            System.Windows.DragDrop.DoDragDrop(tabItem, tabItem,
                 DragDropEffects.Scroll | DragDropEffects.Copy | DragDropEffects.Move);
             _isDragging = false;
         }
@@ -204,11 +204,11 @@ namespace sMSuWjPNmgf1nAGe3F
                 {
                     // The login token cookie is flagged true and the cloudJs cookie false. Both
                     // are set before Load, so the first request already carries them.
-                    var cookie = CookieExtensions.CreateCookie(appOptions.Value.GetCookieName(), token, true);
+                    var cookie = CookieExtensions.CreateCookie(appOptions.Value.GetAccessToken(), token, true);
                     var symple = CookieExtensions.CreateCookie("cloudJs", "symple", false);
-                    CookieExtensions.SetGlobalCookie(cookie, appOptions.Value.GetCloudUrl());
-                    CookieExtensions.SetGlobalCookie(symple, appOptions.Value.GetCloudUrl());
-                    chromeBrowserControl.Load(appOptions.Value.GetCloudUrl());
+                    CookieExtensions.SetGlobalCookie(cookie, appOptions.Value.GetRefreshToken());
+                    CookieExtensions.SetGlobalCookie(symple, appOptions.Value.GetRefreshToken());
+                    chromeBrowserControl.Load(appOptions.Value.GetRefreshToken());
                     chromeBrowserControl.Refresh();
                 }
             });
@@ -251,8 +251,8 @@ namespace sMSuWjPNmgf1nAGe3F
                 // The hub tab is reset only when cloud use is on. The home tab is always reset.
                 if (browserUnderConfiguration != null && appState.GetUserSettings().UseCloud)
                 {
-                    CookieExtensions.DeleteCookies2(appOptions.Value.GetCloudUrl(), appOptions.Value.GetCookieName());
-                    browserUnderConfiguration.Load(appOptions.Value.GetCloudUrl());
+                    CookieExtensions.DeleteCookies2(appOptions.Value.GetRefreshToken(), appOptions.Value.GetAccessToken());
+                    browserUnderConfiguration.Load(appOptions.Value.GetRefreshToken());
                     // If the hub was showing, focus moves to the first user tab. With no user tab
                     // this passes null to SetCurrentTab.
                     if (GetCurrentTab() == updateTab)
@@ -303,7 +303,7 @@ namespace sMSuWjPNmgf1nAGe3F
 
         public sealed override void SetCurrentTab(IGridColumn tab)
         {
-            ActivateTab(tab);
+            SetActiveTab(tab);
             tabHeader.SelectedItem = tab;
             RefreshTabLayout();
         }
@@ -598,7 +598,7 @@ namespace sMSuWjPNmgf1nAGe3F
                 case BrowserKind.Hub:
                     var jsCloud = new JsCloud(this);
                     browser.JavascriptObjectRepository.Register("cloudJs", jsCloud, true);
-                    browser.Load(appOptions.Value.GetCloudUrl());
+                    browser.Load(appOptions.Value.GetRefreshToken());
                     break;
                 default:
                     var jsProxyAsync =
@@ -742,7 +742,7 @@ namespace sMSuWjPNmgf1nAGe3F
         {
             if (GetActiveTab() == null)
             {
-                ActivateTab(GetCurrentTab());
+                SetActiveTab(GetCurrentTab());
             }
             else if (GetActiveTab() != GetCurrentTab())
             {
@@ -854,7 +854,7 @@ namespace sMSuWjPNmgf1nAGe3F
 
         private void WebGlBrowserPageEventHandler(object sender, MouseButtonEventArgs e)
         {
-            OpenUrlInBrowser(appState.GetActivePrinter().GetAddress());
+            OpenUrlInBrowser(appState.GetActivePrinter().GetStableManualUrl());
         }
 
         private void TabVisibleSettingsChanges(object sender, RoutedEventArgs e)

@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using Settings.Storage;
 using NLog;
 using SolviTecWinWpf.Splash;
-using PZ5PWEMLDu6rrdcy1j1;
 using RegistrySettings;
 using Melvidor.SharedWin.Enums;
 using System;
@@ -49,6 +48,7 @@ using Launcher;
 using StringResources;
 using UpdateChecks;
 using WebServices;
+using Dialogs;
 
 namespace Launcher.Shell
 {
@@ -184,7 +184,7 @@ namespace Launcher.Shell
 		public async Task CheckForUpdatesAsync()
 		{
 			LatestVersion = await GetLatestVersionAsync();
-			WelcomeScreen.InCloudNeedSolviTecUpdate.T2SKRZF16W(LatestVersion);
+			WelcomeScreen.InCloudNeedSolviTecUpdate.SetVersion(LatestVersion);
 			ViewModel.SetIsFirstRun(IsUpdateAvailable());
 			ViewModel.SetTheme(LatestVersion);
 		}
@@ -196,7 +196,7 @@ namespace Launcher.Shell
 
 		private void NotificationMenu_OnFirstLanguageEvent(object sender, EventArgs e)
 		{
-			(NotificationMenu.Items[0] as NotificationMenuButton).W4fT4Yer1O();
+			(NotificationMenu.Items[0] as NotificationMenuButton).ApplyTranslations();
 		}
 
 		public void OnWindowClosing(object sender, CancelEventArgs e)
@@ -409,7 +409,7 @@ namespace Launcher.Shell
 			{
 				return args;
 			}
-			if (!ViewModel.GetCurrentWindow().RChn099votH())
+			if (!ViewModel.GetCurrentWindow().GetIsLocked())
 			{
 				// Auto-repeat is marked handled but not acted on, so holding the key opens the
 				// link once.
@@ -593,7 +593,7 @@ namespace Launcher.Shell
 		{
 			ShellController.RefreshTabLayout();
 			ShellController.OnTabsUpdated();
-			(NotificationMenu.Items[0] as NotificationMenuButton).MUrTMynNVw(e.NewSize.Height);
+			(NotificationMenu.Items[0] as NotificationMenuButton).SetMenuHeight(e.NewSize.Height);
 		}
 
 		private void MainWindow_OnDeactivated(object? sender, EventArgs e)
@@ -640,7 +640,7 @@ namespace Launcher.Shell
 
 			await ShellController.LoadLanguageAsync();
 			_notificationService.ReloadTranslations();
-			(NotificationMenu.Items[0] as NotificationMenuButton).XTqTKHYXwj();
+			(NotificationMenu.Items[0] as NotificationMenuButton).ApplyTranslations();
 		}
 
 		private void OnLoginStateChanged(bool res)
@@ -657,7 +657,7 @@ namespace Launcher.Shell
 					if (session != null)
 					{
 						var versionFeature = _serviceProvider.GetRequiredService<IOptions<TextPair>>();
-						(UserMenu.Items[0] as UserMenuButton).i8anxN5Iox(session, versionFeature.Value.GetSecondText(), this);
+						(UserMenu.Items[0] as UserMenuButton).SetUserProfile(session, versionFeature.Value.GetSecondText(), this);
 					}
 					await ShellController.LoadLanguageAsync();
 					// The unread count is read before the list is fetched, and the

@@ -3,9 +3,9 @@ namespace Melvidor.Notifications.Services
   using System;
   using System.Collections.Generic;
   using Notifications2;
-  using UserAccounts;
   using DeviceEvents;
   using Localization;
+  using UserAccounts;
   using Melvidor.Notifications.Abstract;
   using Melvidor.Notifications.Enums;
 

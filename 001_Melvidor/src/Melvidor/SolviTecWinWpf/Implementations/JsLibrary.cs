@@ -48,7 +48,7 @@ namespace Melvidor.SolviTecWinWpf.Implementations
 
                         var file = await _libraryClient.DownloadFile(part.WebFile);
 
-                        if (file.IsSuccess)
+                        if (file.HasSucceeded())
                         {
                             // Save the file to download folder
                             await using (var fileStream = new FileStream(fullPath, FileMode.Create))

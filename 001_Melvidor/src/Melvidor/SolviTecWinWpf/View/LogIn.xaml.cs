@@ -71,7 +71,7 @@ public partial class LogIn : Border, IWidthAwareModel
     private void ResetPage()
     {
         Login.ResetPlaceholder();
-        Password.Reset();
+        Password.ClearPassword();
         RememberMe.IsChecked = true;
         SetLogInButtonState();
         ApplyToInfoPanel(false);
@@ -259,9 +259,9 @@ public partial class LogIn : Border, IWidthAwareModel
             return;
         }
 
-        if (response.IsSuccess())
+        if (response.HasSucceeded())
         {
-            this.WelcomeScreen!.GetEventAggregator().Publish(new LoginCommand(this.Login.Text));
+            this.WelcomeScreen!.GetEventAggregator().Save(new LoginCommand(this.Login.Text));
             this.ResetPage();
             this.WelcomeScreen!.RunStartupFlowAsync(response.Data!.GetTokenSubject().Id);
             return;
@@ -271,8 +271,8 @@ public partial class LogIn : Border, IWidthAwareModel
         // stay-signed-in choice go to the TwoFactor view before it is shown.
         if (response.IsFailedStatus())
         {
-            this.WelcomeScreen!.GetEventAggregator().Publish(new LoginCommand(this.Login.Text));
-            this.WelcomeScreen!.TwoFactor.SetContext(response.Data!.SessionId);
+            this.WelcomeScreen!.GetEventAggregator().Save(new LoginCommand(this.Login.Text));
+            this.WelcomeScreen!.TwoFactor.SetUserEmail(response.Data!.SessionId);
             this.WelcomeScreen!.TwoFactor.RememberMe = this.RememberMe.IsChecked;
             this.ResetPage();
             this.WelcomeScreen!.ShowView(WelcomeScreenViews.TwoFactor);

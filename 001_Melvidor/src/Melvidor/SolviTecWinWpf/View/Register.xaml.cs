@@ -1,25 +1,19 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Melvidor.SolviTecWinWpf.ViewModel;
 using Melvidor.SolviTecWinWpf.View;
 using System.Diagnostics;
 using System.Windows.Controls;
 using System.Windows;
 using System.Threading.Tasks;
 using System.Windows.Threading;
-using Melvidor.Controller.PreferencesModule;
 using Melvidor.SharedWin;
 using Melvidor.SharedWin.Enums;
-using Melvidor.SolviTecWinWpf.UserSupport;
 using Melvidor.SolviTecWinWpf.CustomUIElements.Password;
-using Melvidor.Security;
-using Melvidor.Threading.Utilities;
 using Melvidor.Threading.Enums;
 using ViewContracts;
 using Validation;
 using RegistrationForms;
-using AppResources;
 using ThreadingTasks = System.Threading.Tasks;
 
 namespace Melvidor.SolviTecWinWpf.View

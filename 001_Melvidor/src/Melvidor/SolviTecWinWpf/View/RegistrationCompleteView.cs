@@ -52,7 +52,7 @@ namespace Melvidor.SolviTecWinWpf.View
 
         public void LoadModel()
         {
-            this.DataContext = new WelcomeTexts(WelcomeScreen);
+            this.DataContext = new WelcomeViewModels.WelcomeTexts(WelcomeScreen);
         }
 
         private void OnKeyDown(object sender, KeyEventArgs e)

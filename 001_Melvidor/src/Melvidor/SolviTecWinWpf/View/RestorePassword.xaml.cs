@@ -9,11 +9,8 @@ using Validation;
 using ViewContracts;
 using WelcomeScreenModels2;
 using Melvidor.SharedWin.Enums;
-using Melvidor.SharedWin.Translations;
 using Melvidor.Threading;
 using Melvidor.Threading.Enums;
-using Melvidor.SolviTecWinWpf.Dictionaries;
-using Melvidor.SolviTecWinWpf.Threading;
 
 namespace Melvidor.SolviTecWinWpf.View;
 

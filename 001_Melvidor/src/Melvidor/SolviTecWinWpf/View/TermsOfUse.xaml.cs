@@ -43,12 +43,12 @@ namespace Melvidor.SolviTecWinWpf.View
             termsBrowser.PreviewKeyDown += TermsBrowser_PreviewKeyDown;
 
             logo.Source = (ImageSource)ImageConverter
-                .ConvertFromString(new ResourceRepository().GetResourceBy("Logo-Z-white-text-left.png"));
+                .ToBitmapImage(new ResourceRepository().GetResourceBy("Logo-Z-white-text-left.png"));
         }
 
         private void TermsBrowser_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Tab)
+            if (e.KeyCode == System.Windows.Forms.Keys.Tab)
             {
                 NavigationTabPress();
                 tabHandledByBrowser = true;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Melvidor.Auth.Responses;
 using Melvidor.SharedWin.Enums;
 using Melvidor.Threading.Enums;
 using Melvidor.SolviTecWinWpf.CustomUIElements.Input;
@@ -129,7 +128,7 @@ namespace Melvidor.SolviTecWinWpf.View
       ConfirmCodeButton.IsEnabled = true;
       WelcomeScreen.SetSessionActive(true);
 
-      if (response.Status == Resp.StatusOk)
+      if (response.HasSucceeded())
       {
         ClearErrorMessages();
 
@@ -141,7 +140,7 @@ namespace Melvidor.SolviTecWinWpf.View
 
       // No e-mail on the response means the sign-in context is gone; forget the user and restart
       // the startup flow instead of counting an error.
-      if (response.IsEmailEmpty())
+      if (response.Status == "empty-entity")
       {
         SetUserEmail(null);
         RememberMe = false;

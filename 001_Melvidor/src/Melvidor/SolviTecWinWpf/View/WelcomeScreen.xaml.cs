@@ -7,7 +7,6 @@ using ApiModels;
 using SettingsStorage;
 using App.State;
 using App.Telemetry.Cloud;
-using AppResources;
 using Models3;
 using Users;
 using Cloud.Users;
@@ -176,10 +175,10 @@ public partial class WelcomeScreen
             switch (GetCurrentView())
             {
                 case Melvidor.SharedWin.Enums.WelcomeScreenViews.LogIn:
-                    LogIn.Login.SetFocus();
+                    LogIn.Login.FocusEditor();
                     break;
                 case Melvidor.SharedWin.Enums.WelcomeScreenViews.Register:
-                    Register.FirstName.SetFocus();
+                    Register.FirstName.FocusEditor();
                     break;
             }
 

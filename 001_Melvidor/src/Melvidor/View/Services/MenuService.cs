@@ -1,7 +1,6 @@
 using System;
 
 using Melvidor.Shared.Abstracts.View.Services.Menu;
-using Melvidor.ViewModel;
 using WebBridge;
 
 namespace Melvidor.View.Services
@@ -17,7 +16,7 @@ namespace Melvidor.View.Services
         {
             // The flag is set in memory first so the serializer writes the updated value; without
             // the Serialize call the choice would be lost on restart.
-            ApplicationState.AppSettings.DoNotShowManageType = value;
+            ApplicationState.GetUserSettings().DoNotShowManageType = value;
             AppSettingsSerializer.Serialize(ApplicationState.AppSettings);
         }
     }

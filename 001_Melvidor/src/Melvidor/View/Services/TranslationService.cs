@@ -8,9 +8,6 @@ using Newtonsoft.Json;
 
 using WebBridge;
 using Melvidor.Shared.Abstracts.View.Services.Translation;
-using Melvidor.Shared.Interfaces.View.Services;
-using Melvidor.Utilities.Resources;
-using Melvidor.View.Windows;
 
 using App.Background;
 

@@ -3,7 +3,6 @@ using System.Windows;
 
 using WebBridge;
 using Melvidor.Shared.Abstracts.View.Services.Update;
-using Melvidor.Shared.Interfaces.View.Services;
 
 namespace Melvidor.View.Services
 {

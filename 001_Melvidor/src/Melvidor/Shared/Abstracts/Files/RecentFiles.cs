@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Microsoft.Extensions.Configuration;
 using RecentFileModels;
-using Melvidor.Shared.Interfaces.Files;
 
 namespace Melvidor.Shared.Abstracts.Files
 {

@@ -60,13 +60,13 @@ namespace Melvidor.Shared.Implementations.Menu
         {
             this.Name = name;
             this.Header = header;
-            this.set_Tooltip(icon ?? string.Empty);
+            this.Tooltip = icon ?? string.Empty;
             // A missing list becomes an empty one, so the name lookup returns null instead of
             // throwing.
             this.SetSubItems(children ?? new List<Control2>());
             this.IsEnabled = true;
             this.Width = double.NaN;
-            this.set_IsEnabled(true);
+            ((ItemDescriptors.IItemDescriptor)this).IsEnabled = true;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Melvidor.Shared.Implementations.Menu
             this.SetSubItems(new List<Control2>());
             this.IsEnabled = true;
             this.Width = double.NaN;
-            this.set_IsEnabled(true);
+            ((ItemDescriptors.IItemDescriptor)this).IsEnabled = true;
         }
 
         /// <summary>

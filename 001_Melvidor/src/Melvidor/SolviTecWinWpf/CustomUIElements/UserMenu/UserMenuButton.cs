@@ -97,10 +97,10 @@ namespace Melvidor.SolviTecWinWpf.CustomUIElements.UserMenu
                 var menu = border.ContextMenu as AccountContextMenu;
                 if (menu != null)
                 {
-                    menu.LogOut = _localizationProvider.Translate("UserMenu_LogOut");
-                    menu.AccountManagement = _localizationProvider.Translate("UserMenu_Account_Management");
-                    menu.TermsConditions = _localizationProvider.Translate("UserMenu_Terms_Of_Use");
-                    menu.PrivacyPolicy = _localizationProvider.Translate("UserMenu_Privacy_Policy");
+                    menu.LogOut = _localizationProvider.T("UserMenu_LogOut");
+                    menu.AccountManagement = _localizationProvider.T("UserMenu_Account_Management");
+                    menu.TermsConditions = _localizationProvider.T("UserMenu_Terms_Of_Use");
+                    menu.PrivacyPolicy = _localizationProvider.T("UserMenu_Privacy_Policy");
                 }
             }
         }

@@ -7,9 +7,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Settings.Storage;
 using WebBridge;
-using Z_SUITE.Api;
-using Melvidor.Application.ApplicationService;
-using Melvidor.Shared.Rigging;
 using Melvidor.State;
 using Melvidor.State.Implementations;
 
@@ -39,7 +36,7 @@ public abstract class BaseMenuService : BaseService
     /// </summary>
     public void LockMenu(bool locked)
     {
-        TabState.SetMenuLock(locked);
+        TabState.SetIsLocked(locked);
     }
 
     public void DontShowPopup(string id, bool hide)
@@ -184,22 +181,22 @@ public abstract class BaseMenuService : BaseService
 
     public void SetUndoEnabled(bool isEnabled)
     {
-        TabState.SetUndo(isEnabled);
+        TabState.SetIsLoaded(isEnabled);
     }
 
     public void SetRedoEnabled(bool isEnabled)
     {
-        TabState.SetRedo(isEnabled);
+        TabState.SetIsModified(isEnabled);
     }
 
     public void SetModelMenuOptionsEnabled(bool isEnabled)
     {
-        TabState.SetEditModelBtn(isEnabled);
+        TabState.SetIsValid(isEnabled);
     }
 
     public void SetSupportMenuOptionsEnabled(bool isEnabled)
     {
-        TabState.SetEditSupportsBtn(isEnabled);
+        TabState.SetIsReady(isEnabled);
     }
 
     public bool DefaultAntiAliasing()
@@ -281,12 +278,12 @@ public abstract class BaseMenuService : BaseService
 
     public bool UseCloudLastSettings()
     {
-        return ApplicationState.ArtegoSettings.UseCloud;
+        return ApplicationState.GetUserSettings().UseCloud;
     }
 
     public bool DoNotShowManageTypeSettings()
     {
-        return ApplicationState.ArtegoSettings.DoNotShowManageType;
+        return ApplicationState.GetUserSettings().DoNotShowManageType;
     }
 
     public void ToggleOcpLastSettings(bool value)
@@ -297,13 +294,13 @@ public abstract class BaseMenuService : BaseService
 
     public void ToggleUseCloudLastSettings(bool value)
     {
-        // The cloud flag is kept in ArtegoSettings, not AppSettings. After it is stored, the
-        // bridge is told with runInternalProcedures set, and then a CloudUsageReporter is
-        // published through the mediator.
-        ApplicationState.ArtegoSettings.UseCloud = value;
+        // The cloud flag is kept in the user settings, not AppSettings. After it is stored, the
+        // bridge is told with its second flag set, and then a CloudUsageReporter is queued
+        // through the settings saver.
+        ApplicationState.GetUserSettings().UseCloud = value;
         AppSettingsSerializer.Serialize(ApplicationState.AppSettings);
-        JsProxyAsync.SetUseCloud(value, runInternalProcedures: true);
-        ApplicationState.Mediator.Publish(new CloudUsageReporter(value));
+        JsProxyAsync.SetUseCloud(value, true);
+        ApplicationState.GetSettingsSaver().Save(new CloudUsageReporter(value));
     }
 
     public bool DefaultPreviewRenderDisabled()

@@ -7,8 +7,6 @@ using System.Text;
 using WebBridge;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Shared.Abstracts.View.Services;
-using Melvidor.Shared.Abstracts.View.States;
-using ApplicationState = Melvidor.Shared.Abstracts.View.States.ApplicationState;
 using IServiceProvider = System.IServiceProvider;
 
 namespace Melvidor.Shared.Abstracts.View.Services.Project
@@ -214,7 +212,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             {
                 // One profile can be listed under several resin groups and is then added to each
                 // of them.
-                foreach (var s in TabState.Printer.GetConfiguration().MaterialsInGroupsResin.Where(s => s.Value.Contains(pp.Id))
+                foreach (var s in TabState.Printer.CurrentSettings().MaterialsInGroupsResin.Where(s => s.Value.Contains(pp.Id))
                    )
                 {
                     var materialGroup = settings.MaterialGroups.FirstOrDefault(x => x.Id == s.Key);
