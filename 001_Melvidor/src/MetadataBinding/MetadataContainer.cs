@@ -3,8 +3,8 @@ using System.Text;
 using Melvidor.ZCode.Implementation;
 using Melvidor.ZCode.Implementation.ZCodex;
 using Melvidor.Printers.Enums;
-using j2LEAoPdFZYPra0JsSf;
-using bEg6U6tWJbcbraXdQjd;
+using Chunks;
+using PrintHeaders;
 
 namespace MetadataBinding
 {
@@ -44,8 +44,8 @@ namespace MetadataBinding
                     SetMetadata(new ZCodeMetadata());
                     break;
                 case ZCodeType.ZCodeX2:
-                case ZCodeType.ZCodeX2_H:
-                case ZCodeType.ZCodeX2_HT:
+                case ZCodeType.Zcs3d:
+                case ZCodeType.AmCoe:
                     SetMetadata(new ZCodeX2Metadata());
                     break;
             }

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.IO;
 using System.Collections.Generic;
-using j2LEAoPdFZYPra0JsSf;
+using Chunks;
 using BinaryPacking;
 using ByteExtensions;
 
@@ -26,6 +26,13 @@ namespace RecordStreams
             this._connectors = records;
         }
         
+        /// <summary>
+        /// An empty collection, for reading a stored one into.
+        /// </summary>
+        public RecordCollection() : this(new List<IBinaryPacked>())
+        {
+        }
+
         public RecordCollection(IList<IBinaryPacked> Connectors)
         {
             SetRecords(Connectors);

@@ -4,12 +4,12 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using Operations;
-using LQtwsOFZ9nPEBUb7IFM;
+using ModelDisplay;
 using StringResources;
 using Printing.Models;
 using Melvidor.Configuration;
 using Melvidor.ZCode.Implementation.Calculators;
-using efBhrsPoUylk8EP6gTy;
+using ResinExport;
 using LayerFormat;
 using LayerSerialization;
 using ByteCommands;
@@ -60,15 +60,15 @@ namespace App.ResinZipExport
                                 // layer of any other kind produces an empty entry.
                                 switch (layer.Kind())
                                 {
-                                    case LayerKind.Byte:
+                                    case LayerKind.Model:
                                         es.Write(((ByteOperation)layer).Data()[0], 0, ((ByteOperation)layer).Data()[0].Length);
                                         break;
 
-                                    case LayerKind.Pair:
+                                    case LayerKind.ModelAndSupport:
                                         es.Write(((PairOperation)layer).FirstData()[0], 0, ((PairOperation)layer).FirstData()[0].Length);
                                         break;
 
-                                    case LayerKind.Buffer:
+                                    case LayerKind.Support:
                                         es.Write(((BufferOperation) layer).Payload()[0], 0,
                                             ((BufferOperation) layer).Payload()[0].Length);
                                         break;
@@ -98,7 +98,7 @@ namespace App.ResinZipExport
                                 // exporter then returns false.
                                 sw.WriteLine(
                                     StringTable.GetMessage(91870) +
-                                    modelDisplayInfo.Estimates()[modelDisplayInfo.Estimates().Count - 1].FilamentProfiles().First().Value.GetCoefficient3()
+                                    modelDisplayInfo.GetLayers()[modelDisplayInfo.GetLayers().Count - 1].GetFilamentSettings().First().Value.GetCoefficient3()
                                         .ToString(StringTable.GetMessage(91772)));
                                 sw.WriteLine(StringTable.GetMessage(91904));
                                 sw.WriteLine(StringTable.GetMessage(91930) + resinLayersBitmaps.Count.ToString());

@@ -128,7 +128,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                 return null;
             }
 
-            return TabState.GetSliceSession().Start(dw, parameters, HandleException);
+            return TabState.GetSliceSession().RunWorkerAsync(dw, parameters, HandleException);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         {
             if (!TabState.GetIsInitialized())
             {
-                TabState.GetSliceSession().StartNew(dw, parameters, HandleException);
+                TabState.GetSliceSession().StartBackgroundJob(dw, parameters, HandleException);
             }
         }
 
@@ -475,7 +475,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         /// </summary>
         protected bool GenerateResinZCodexImages(Func<byte[], int, byte[][]> imageFormatConverter = null)
         {
-            var pOptions = ParallelQueryExtensions.CreateParallelOptions(TabState.GetArchive().GetGlobalCancellationToken(SolviTecTasks.GenerateResinZCodexImages).Token);
+            var pOptions = ParallelQueryExtensions.CreateParallelOptions(TabState.GetArchive().CreateTokenSource(SolviTecTasks.GenerateResinZCodexImages).Token);
 
             try
             {
@@ -500,12 +500,12 @@ namespace Melvidor.Shared.Abstracts.View.Services
                     // Each part has its own pool and canvas, because both are reused from layer to
                     // layer.
                     var bufferPool = ArrayPool<PixelValue>.Create();
-                    var canvas = new PixelCanvas(TabState.Printer.GetResolution().Width, TabState.Printer.GetResolution().Height, 8);
+                    var canvas = new PixelCanvas(TabState.Printer.ResinResolution().Width, TabState.Printer.ResinResolution().Height, 8);
 
                     // Each thread handles a different subset of the layers.
                     for (int j = i; j < TabState.ResinLayers.Length; j += partsCount)
                     {
-                        if (TabState.GetArchive().WasCanceled(SolviTecTasks.GenerateResinZCodexImages))
+                        if (TabState.GetArchive().IsCancelled(SolviTecTasks.GenerateResinZCodexImages))
                         {
                             break;
                         }
@@ -550,7 +550,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
             {
                 // Runs on success, failure and cancellation, so the task is always stopped and the
                 // flag reset.
-                TabState.GetArchive().StopTask(SolviTecTasks.GenerateResinZCodexImages);
+                TabState.GetArchive().Resume(SolviTecTasks.GenerateResinZCodexImages);
                 ResinImagesAreGenerated.OnNext(false);
             }
         }
@@ -564,13 +564,13 @@ namespace Melvidor.Shared.Abstracts.View.Services
             if (TabState.ZCode != null)
             {
                 var zCode = TabState.ZCode;
-                var weights = PrinterProfileFactory.CreateProfile(zCode.Header.ExtruderCode()).Calculate(zCode, TabState.ZCode.Header.GetLayerHeight());
+                var weights = PrinterProfileFactory.CreateProfile(zCode.Header.GetHardwareVersion()).Calculate(zCode, TabState.ZCode.Header.HasStartOffset());
 
                 // Scaled by 1000 and truncated, so 12.3456 becomes 12345.
-                zCode.Header.SetModelWeight((int)(weights[FilamentType.Material].GetCoefficient1() * 1000));
-                zCode.Header.SetSupportWeight(weights.TryGetValue(FilamentType.Support, out FilamentProfile supportResult) ? (int)(supportResult.GetCoefficient1() * 1000) : 0);
+                zCode.Header.SetMaterialUsage((int)(weights[FilamentType.Material].GetCoefficient1() * 1000));
+                zCode.Header.SetSupportUsage(weights.TryGetValue(FilamentType.Support, out FilamentProfile supportResult) ? (int)(supportResult.GetCoefficient1() * 1000) : 0);
 
-                TabState.GetResinProfile().Convert(ref zCode);
+                TabState.GetResinProfile().MovePauseCommands(ref zCode);
             }
         }
 
@@ -590,12 +590,12 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
             TabState.ZCode.AddProgressChanged(PrepareZCodeProgress);
 
-            // ZCodeX uses zip storage. ZCode, BCode and GCode use binary zip. Any other type
+            // ZCodeX uses zip storage. ZCodeX2, Zcs3d and AmCoe use binary zip. Any other type
             // throws.
             SerializableStore writer = TabState.Printer.ZCodeType switch
             {
                 ZCodeType.ZCodeX => new ZipFileStorage(),
-                ZCodeType.ZCode or ZCodeType.BCode or ZCodeType.GCode => new BinaryZipFileStorage(),
+                ZCodeType.ZCodeX2 or ZCodeType.Zcs3d or ZCodeType.AmCoe => new BinaryZipFileStorage(),
                 _ => throw new ArgumentOutOfRangeException()
             };
 
@@ -640,7 +640,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         /// </summary>
         public void StopGenerateResinZCodexImages()
         {
-            TabState.GetArchive().CancelIfPossible(SolviTecTasks.GenerateResinZCodexImages);
+            TabState.GetArchive().Stop(SolviTecTasks.GenerateResinZCodexImages);
         }
 
         /// <summary>
