@@ -6,6 +6,10 @@ namespace ConfigLoading
 {
     public class ConfigLoader : Core.ApiClientBase, Remote.Lookup.IRemoteLookup
     {
+        public ConfigLoader(Microsoft.Extensions.Options.IOptions<AppSettings3.SettingsStore> options) : base(options.Value.Primary, options.Value.Secondary)
+        {
+        }
+
         /// <summary>
         /// Never throws: any exception becomes a response whose Status carries a localized message
         /// instead of a manifest.

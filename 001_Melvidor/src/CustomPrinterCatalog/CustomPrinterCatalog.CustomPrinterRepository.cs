@@ -181,7 +181,7 @@ namespace CustomPrinterCatalog
         {
             // Volume maps to width, depth, height and Resolution to the compWidth and compDepth
             // arguments in X, Y order.
-            return Registry.CreateFromGuid(x.Id, x.Name, x.Volume.X, x.Volume.Y, x.Volume.Z, x.Resolution.X,
+            return Registry.CreateFromStrings(x.Id, x.Name, x.Volume.X, x.Volume.Y, x.Volume.Z, x.Resolution.X,
                 x.Resolution.Y, x.Format);
         }
     }

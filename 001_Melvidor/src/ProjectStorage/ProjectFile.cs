@@ -520,7 +520,7 @@ namespace ProjectStorage
             GetInstanceData().Settings.FanSpeed = settingsOld.FanSpeed;
             GetInstanceData().Settings.InfillPattern = settingsOld.InfillPattern;
             GetInstanceData().Settings.InfillDensity = settingsOld.InfillDensity;
-            GetInstanceData().Settings.PerimeterCount = settingsOld.PerimeterCount;
+            GetInstanceData().Settings.OuterWallsNumber = settingsOld.PerimeterCount;
             
             if (settingsOld.SurfaceLayersTop != null)
             {
@@ -620,7 +620,7 @@ namespace ProjectStorage
                         type = typeof(Melvidor.Configuration.Legacy.Printers.InkspirePrintingSettings);
                         break;
                     case "nRZhsuM28P5Fj2C51IQ.EkGR3lMpq1d1bGYRRhu":
-                        type = typeof(LegacyConfigurationElement);
+                        type = typeof(Melvidor.Configuration.Legacy.LegacyConfiguration);
                         break;
                     case "Melvidor.Configuration.Interfaces.Configurations.IPrinter":
                         type = typeof(Melvidor.Configuration.Legacy.IPrinter);

@@ -29,7 +29,7 @@ namespace ServiceRegistration
     using App.Resin.Printing;
     using ByteTransforms;
     using Imaging;
-    using l9tVTlgWgJNFLeufaJf;
+    using PrinterFactories;
     using PrinterFactories;
     using PrinterCatalog;
     using CustomPrinterCatalog;
