@@ -96,10 +96,10 @@ namespace MotionTiming
             // With the default int.MaxValue, the total never exceeds the threshold, so no
             // intermediate checkpoints are produced.
             _nextNotificationPointInSeconds = resolutionInSeconds;
-            _stepsInMMX = header.GetStepsPerMillimeterX();
-            _stepsInMMY = header.GetStepsPerMillimeterY();
-            _stepsInMMZ = header.GetStepsPerMillimeterZ();
-            _stepsInMME = header.GetStepsPerMillimeterE();
+            _stepsInMMX = header.GetBedWidth();
+            _stepsInMMY = header.GetBedDepth();
+            _stepsInMMZ = header.GetBedHeight();
+            _stepsInMME = header.GetTravelSpeed();
             // Start does not clear positions, relative modes or the speed divisor. Call Reset
             // first if the estimator is reused for another file.
             _index = 0;
@@ -231,21 +231,21 @@ namespace MotionTiming
                     break;
                 case RelativeBaseBlockType:
                     var setRelativeModeCodeBlock = block as Messaging.Flags.FlagsMessage;
-                    if (setRelativeModeCodeBlock.GetFlags2().X)
+                    if (setRelativeModeCodeBlock.GetFlags2().ResetX)
                     {
                         // Makes the current position the base for later absolute moves on the
                         // flagged axes.
                         _prevX = _curX;
                     }
-                    if (setRelativeModeCodeBlock.GetFlags2().Y)
+                    if (setRelativeModeCodeBlock.GetFlags2().ResetY)
                     {
                         _prevY = _curY;
                     }
-                    if (setRelativeModeCodeBlock.GetFlags2().Z)
+                    if (setRelativeModeCodeBlock.GetFlags2().ResetZ)
                     {
                         _prevZ = _curZ;
                     }
-                    if (setRelativeModeCodeBlock.GetFlags2().E)
+                    if (setRelativeModeCodeBlock.GetFlags2().ResetE)
                     {
                         _prevE = _curE;
                     }
@@ -278,38 +278,38 @@ namespace MotionTiming
                     break;
                 case RelativeOffBlockType:
                     var filamentTypeCodeBlock = block as StatusMessage;
-                    if (filamentTypeCodeBlock.GetStatus().X)
+                    if (filamentTypeCodeBlock.GetStatus().ResetX)
                     {
                         _relXAxes = false;
                     }
-                    if (filamentTypeCodeBlock.GetStatus().Y)
+                    if (filamentTypeCodeBlock.GetStatus().ResetY)
                     {
                         _relYAxes = false;
                     }
-                    if (filamentTypeCodeBlock.GetStatus().Z)
+                    if (filamentTypeCodeBlock.GetStatus().ResetZ)
                     {
                         _relZAxes = false;
                     }
-                    if (filamentTypeCodeBlock.GetStatus().E)
+                    if (filamentTypeCodeBlock.GetStatus().ResetE)
                     {
                         _relEAxes = false;
                     }
                     break;
                 case RelativeOnBlockType:
                     var filamentTypeOutCodeBlock = block as Messages.Flags2.FlagsMessage;
-                    if (filamentTypeOutCodeBlock.GetFlags3().X)
+                    if (filamentTypeOutCodeBlock.GetFlags3().ResetX)
                     {
                         _relXAxes = true;
                     }
-                    if (filamentTypeOutCodeBlock.GetFlags3().Y)
+                    if (filamentTypeOutCodeBlock.GetFlags3().ResetY)
                     {
                         _relYAxes = true;
                     }
-                    if (filamentTypeOutCodeBlock.GetFlags3().Z)
+                    if (filamentTypeOutCodeBlock.GetFlags3().ResetZ)
                     {
                         _relZAxes = true;
                     }
-                    if (filamentTypeOutCodeBlock.GetFlags3().E)
+                    if (filamentTypeOutCodeBlock.GetFlags3().ResetE)
                     {
                         _relEAxes = true;
                     }
