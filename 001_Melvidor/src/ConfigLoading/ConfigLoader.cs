@@ -7,6 +7,13 @@ namespace ConfigLoading
     public class ConfigLoader : Core.ApiClientBase, Remote.Lookup.IRemoteLookup
     {
         /// <summary>
+        /// The update server's address and cookie domain come from the options.
+        /// </summary>
+        public ConfigLoader(Microsoft.Extensions.Options.IOptions<AppSettings3.SettingsStore> options) : base(options.Value.Primary, options.Value.Secondary)
+        {
+        }
+
+        /// <summary>
         /// Never throws: any exception becomes a response whose Status carries a localized message
         /// instead of a manifest.
         /// </summary>

@@ -7,7 +7,7 @@ namespace DeviceIds
 		/// <summary>
 		/// GetDeviceCount gives the count without building the list.
 		/// </summary>
-		List<int> GetDeviceIds();
+		List<int> GetMonths();
 		int GetDeviceCount();
 	}
 }

@@ -9,7 +9,7 @@ namespace DeviceSerial
     /// <summary>
     /// Команда проверки серийного номера
     /// </summary>
-    public class DeviceSerialCommand : Command, IDeviceIdentity
+    public class DeviceSerialCommand : AApplicationReport, IDeviceIdentity
     {
         private readonly string _iSerialNumber;
         private readonly string _url;

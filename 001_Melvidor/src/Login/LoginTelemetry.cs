@@ -4,7 +4,7 @@ using X2k7n9j5O3OsIgEBnjI;
 
 namespace Login
 {
-    public class LoginTelemetry : MRRmIajGUFQP4MAQUSE
+    public class LoginTelemetry : AApplicationReport
     {
         private readonly string _route;
 

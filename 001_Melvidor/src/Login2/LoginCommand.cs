@@ -5,9 +5,11 @@ using X2k7n9j5O3OsIgEBnjI;
 
 namespace Login2
 {
-    public class LoginCommand : Command
+    public class LoginCommand : AApplicationReport
     {
         private readonly string _url;
+
+        public LoginCommand(string idLogin) => _url = GetData(idLogin);
 
         /// <summary>
         /// This Id is the key used to find the command's entry in the queue's send file.

@@ -8,7 +8,7 @@ namespace MachineIdentity
         string GetMachineId();
         string GetHostName();
         string GetOsVersion();
-        int GetProcessorCount();
+        int GetMemorySize();
         string GetLocale();
     }
 }

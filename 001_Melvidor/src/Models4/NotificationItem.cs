@@ -100,7 +100,7 @@ namespace Models4
         var eventArgs = new BridgeEventArgs();
         // A link without "http" anywhere is treated as a SolviTec folder item. Any other link opens
         // in the external browser. Both receive the link as their single parameter.
-        eventArgs.SetMethod(!this.GetFullUrl().Contains("http") ? MethodsFromTabsController.AddSolviTecFolderItem : MethodsFromTabsController.OpenLinkInExternalBrowser);
+        eventArgs.SetMethod(!this.GetFullUrl().Contains("http") ? MethodsFromTabsController.AddSolviTecFolderItem : MethodsFromTabsController.OpenUrlInExternalBrowser);
         eventArgs.SetParameters(new List<object>()
         {
           this.GetFullUrl()

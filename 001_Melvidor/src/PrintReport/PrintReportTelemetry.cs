@@ -6,7 +6,7 @@ using X2k7n9j5O3OsIgEBnjI;
 
 namespace PrintReport
 {
-    public class PrintReportTelemetry : MRRmIajGUFQP4MAQUSE
+    public class PrintReportTelemetry : AApplicationReport
     {
         private readonly string _route;
 

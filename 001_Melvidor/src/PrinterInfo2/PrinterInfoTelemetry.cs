@@ -1,24 +1,29 @@
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using X2k7n9j5O3OsIgEBnjI;
-using ce7FfDjg7pHZZyrDTOk;
+using DeviceIds;
 using SampleValues;
 using Devices.Identity;
 using System.Collections.Generic;
 
 namespace PrinterInfo2
 {
-    public class PrinterInfoTelemetry : MRRmIajGUFQP4MAQUSE, IDeviceIdProvider, IDeviceIdentity
+    public class PrinterInfoTelemetry : AApplicationReport, IDeviceIdProvider, IDeviceIdentity
     {
         private readonly string _serialNumber;
         private readonly string _route;
 
         public string SerialNumber => _serialNumber;
+        public PrinterInfoTelemetry(string firmwareVersion, string firstMaterialId, string secondMaterialId, string nozzleDiameter, string serialNumber, int deviceId)
+        {
+            _serialNumber = serialNumber;
+            _route = BuildPayload(firmwareVersion, firstMaterialId, secondMaterialId, nozzleDiameter, serialNumber, deviceId);
+        }
         /// <summary>
         /// Both values come straight from NumberProvider; this class adds no range checks of its
         /// own.
         /// </summary>
-        public List<int> GetSampleIntervals() => NumberProvider.GetSampleIntervals();
+        public List<int> GetMonths() => NumberProvider.GetSampleIntervals();
         public int GetDeviceCount() => NumberProvider.GetDefaultLimit();
         /// <summary>
         /// Type id 1 marks printer detail reports, separate from serial-only reports (id 2).

@@ -5,12 +5,17 @@ using Devices.Identity;
 
 namespace PrinterSerial
 {
-    public class PrinterSerialTelemetry : MRRmIajGUFQP4MAQUSE, IDeviceIdentity
+    public class PrinterSerialTelemetry : AApplicationReport, IDeviceIdentity
     {
         private readonly string _serialNumber;
         private readonly string _route;
 
         public string SerialNumber => _serialNumber;
+        public PrinterSerialTelemetry(string serialNumber, int deviceId)
+        {
+            _serialNumber = serialNumber;
+            _route = BuildPayload(serialNumber, deviceId);
+        }
         /// <summary>
         /// Type id 2 marks serial-number reports, distinct from the fuller printer report (id 1).
         /// </summary>

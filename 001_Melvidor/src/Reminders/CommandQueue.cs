@@ -7,11 +7,11 @@ using System.IO;
 using Newtonsoft.Json;
 using App.Files.Contracts;
 using Devices.Identity;
-using DeviceProviders;
+using DeviceIds;
 using StatusCounters;
 using DisplayNames;
-using SettingsSavers;
-using X2k7n9j5O3OsIgEBnjI;
+using SettingsStorage;
+using Command = X2k7n9j5O3OsIgEBnjI.AApplicationReport;
 
 namespace Reminders
 {

@@ -167,7 +167,7 @@ namespace UpdateChecking
             return 0;
         }
 
-        private void SetLastDatePopUpShown() => _fileLocator.SetSettingValue("LastDatePopUpShown", DateTime.Now.ToString(("yyyy-MM-dd hh:mm:ss")), null);
+        private void SetLastDatePopUpShown() => _fileLocator.SetString("LastDatePopUpShown", DateTime.Now.ToString(("yyyy-MM-dd hh:mm:ss")), null);
 
         private DateTime GetAlertAvailableWhen()
         {

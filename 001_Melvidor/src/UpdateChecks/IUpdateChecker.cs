@@ -1,4 +1,4 @@
-using FirmwareUpdates;
+using UpdateModels;
 using Models2;
 using Melvidor.API.Enums;
 
@@ -13,9 +13,9 @@ namespace UpdateChecks
 
         void Update(UpdateType updaterType);
 
-        FirmwareUpdateStartInfo GetUpdateInfo(UpdateType updateType);
+        UpdateInfo GetUpdateInfo(UpdateType updateType);
 
-        UpdateRelease GetLatestRelease(UpdateType updateType);
+        UpdateRelease GetUpdateEntry(UpdateType updateType);
 
         /// <summary>
         /// Compares two version strings; the sign of the result gives their order.

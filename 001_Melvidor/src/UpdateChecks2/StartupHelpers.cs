@@ -50,7 +50,7 @@ namespace UpdateChecks2
             // receive a non-null manifest. Only the failure path reads the link keys from
             // configuration.
             var lookupResult = await _remoteLookup.LookupAsync(_configuration.GetValue<string>("Config_UpdateTypeRaw"));
-            return lookupResult.IsSuccess
+            return lookupResult.HasSucceeded()
                 ? lookupResult.Data
                 : new UpdateManifest
                   {

@@ -79,7 +79,7 @@ namespace Updates
 
             using (var client = new WebClient())
             {
-                var response = JsonConvert.DeserializeObject<ApiResponse<UpdateManifest>>(client.DownloadString(ReleasesUrl));
+                var response = JsonConvert.DeserializeObject<ApiResponse<UpdateManifest>>(client.DownloadString(Melvidor.Updater.UpdaterHelper.ServerAddress(ReleasesUrl)));
                 var version = response.Data.Updates[UpdateType.Stable];
                 
                 return version.WindowsInstallerLink;

@@ -9,6 +9,14 @@ namespace X2k7n9j5O3OsIgEBnjI
     /// </summary>
     public abstract class AApplicationReport : ReportClientBase
     {
+        /// <summary>
+        /// Every report is a POST to the telemetry server, whose address is the
+        /// MELVIDOR_TELEMETRY_URL setting.
+        /// </summary>
+        protected AApplicationReport() : base(string.Empty, System.Environment.GetEnvironmentVariable("MELVIDOR_TELEMETRY_URL"), "POST")
+        {
+        }
+
         public abstract string GetRoute();
 
         public abstract Task<bool> SubmitAsync(string applicationVersion, string userId, int appId, string appHash);

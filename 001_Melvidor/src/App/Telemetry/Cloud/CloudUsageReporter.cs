@@ -18,6 +18,8 @@ namespace App.Telemetry.Cloud
         /// </summary>
         public override int Id => 4;
 
+        public CloudUsageReporter(bool isCloudEnabled) => _methodName = GetCloudData(isCloudEnabled);
+
         public override string GetRoute()
         {
             return _methodName;

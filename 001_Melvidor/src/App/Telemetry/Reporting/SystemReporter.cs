@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using aYbFesjJsAhoehC66uc;
-using ce7FfDjg7pHZZyrDTOk;
+using DisplayNames;
+using DeviceIds;
 using MachineIdentity;
 using Newtonsoft.Json;
 using Reporting.Named;
@@ -47,12 +47,20 @@ namespace App.Telemetry.Reporting
         /// </summary>
         public override int Id => 3;
 
+        public SystemReporter(INamedItem operatingSystem, IMachineIdentity hardwareComponents, string displayName)
+        {
+            _operatingSystem = operatingSystem;
+            _hardwareComponents = hardwareComponents;
+            _displayName = displayName;
+            _methodName = GetHardwareData();
+        }
+
         public override string GetRoute()
         {
             return _methodName;
         }
 
-        public List<int> GetReportedFromApplications()
+        public List<int> GetMonths()
         {
             return NumberProvider.GetSampleIntervals();
         }
@@ -83,7 +91,7 @@ namespace App.Telemetry.Reporting
                 GPUName = _hardwareComponents.GetMachineId(),
                 GPUDriverVersion = _hardwareComponents.GetHostName(),
                 CPUName = _hardwareComponents.GetOsVersion(),
-                RAMCapacity = _hardwareComponents.GetRAMCapacity(),
+                RAMCapacity = _hardwareComponents.GetMemorySize(),
                 DisplayResolution = _hardwareComponents.GetLocale()
             });
         }

@@ -14,9 +14,9 @@ namespace Melvidor.Notifications.Abstract
 
 		event EventHandler<Events2.BridgeEventArgs> OnGoToUrl;
 
-		event EventHandler<NotificationModels.NotificationItem> OnAddNewNotification;
+		event EventHandler<Models4.NotificationItem> OnAddNewNotification;
 
-		ObservableCollections.ObservableList<NotificationModels.NotificationItem> Items
+		Collections.ObservableList<Models4.NotificationItem> Items
 		{
 			get;
 		}

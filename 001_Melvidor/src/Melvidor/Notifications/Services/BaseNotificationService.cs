@@ -10,10 +10,10 @@ using UserAccounts;
 using Notifications2;
 using DeviceEvents;
 using Localization;
-using BridgeEvents;
-using NotificationModels;
-using ObservableCollections;
-using Sorting;
+using Events2;
+using Models4;
+using Collections;
+using Extensions;
 
 namespace Melvidor.Notifications.Services
 {
@@ -55,7 +55,7 @@ namespace Melvidor.Notifications.Services
 
         private void SubscribeEventWithNewNotification()
         {
-            _notificationHubService.NewNotification().Subscribe(args =>
+            _notificationHubService.GetNotificationStream().Subscribe(args =>
             {
                 var notification = new NotificationItem(args.GetData(), p => OnDeleteNotification?.Invoke(this, p), a =>
                     OnGoToUrl?.Invoke(this, a));
@@ -107,7 +107,7 @@ namespace Melvidor.Notifications.Services
             {
                 // Fetches the next page of 10 items after the oldest server item held so far.
                 var notificationsResult = await _notificationClient.GetNotifications(GetLastItemId(), 10);
-                if (notificationsResult.Success)
+                if (notificationsResult.HasSucceeded())
                 {
                     // use the client to load more data
                     foreach (
@@ -122,7 +122,7 @@ namespace Melvidor.Notifications.Services
 
                     // Sorts in descending order, with b compared to a, so newer items stay first
                     // after older pages are appended.
-                    Items.Sort(
+                    Items.SortByComparison(
                         delegate(NotificationItem a, NotificationItem b)
                         {
                             return b.CompareTo(a);
@@ -136,7 +136,7 @@ namespace Melvidor.Notifications.Services
             var result = await _notificationClient.GetUnreadCount();
             // Reports zero when the call fails, so callers cannot tell a failure from having no
             // unread items.
-            return result.Success ? result.Data : 0;
+            return result.HasSucceeded() ? result.Data : 0;
         }
 
         public void MarkAsRead()
@@ -153,23 +153,23 @@ namespace Melvidor.Notifications.Services
 
         #region ProtectedMethods
 
-        protected void AddNotification(string titleKey, string contentKey, string evaIcon,
-            Dictionary<string, object> contentParameters,
-            MethodsFromTabsController methodNameFromTabsController, List<object> methodParams)
+        protected void AddNotification(string dataLink, string title, string message,
+            Dictionary<string, object> parameters,
+            MethodsFromTabsController methodsFromTabs, List<object> methodParams)
         {
             // Stores the enum member name as the item's link target, and the open action raises
             // that method with the given parameters.
-            var notification = new NotificationItem(GenerateId(), contentParameters, evaIcon,
-                titleKey, contentKey,
-                Enum.GetName(typeof(MethodsFromTabsController), methodNameFromTabsController),
+            var notification = new NotificationItem(GenerateId(), parameters, dataLink,
+                title, message,
+                Enum.GetName(typeof(MethodsFromTabsController), methodsFromTabs),
                 p => OnDeleteNotification?.Invoke(this, p),
-                () => OnGoToUrl?.Invoke(
-                    this,
-                    new BridgeEventArgs
-                    {
-                        MethodName = methodNameFromTabsController,
-                        MethodParams = methodParams
-                    }));
+                () =>
+                {
+                    var args = new BridgeEventArgs();
+                    args.SetMethod(methodsFromTabs);
+                    args.SetParameters(methodParams);
+                    OnGoToUrl?.Invoke(this, args);
+                });
 
             TranslateNotification(notification);
 
@@ -178,18 +178,19 @@ namespace Melvidor.Notifications.Services
             OnAddNewNotification?.Invoke(this, notification);
         }
 
-        protected void AddNotification(string titleKey, string contentKey, string evaIcon,
-            Dictionary<string, object> contentParameters, string url = "")
+        protected void AddNotification(string dataLink, string title, string message,
+            Dictionary<string, object> parameters, string url = "")
         {
 
-            var notification = new NotificationItem(GenerateId(), contentParameters, evaIcon,
-                titleKey, contentKey, url,
-                p => OnDeleteNotification?.Invoke(this, p), () => OnGoToUrl?.Invoke(this,
-                        new BridgeEventArgs
-                        {
-                            MethodName = string.IsNullOrWhiteSpace(url) ? MethodsFromTabsController.None : MethodsFromTabsController.OpenURL,
-                            MethodParams = new List<object> { url }
-                        }));
+            var notification = new NotificationItem(GenerateId(), parameters, dataLink,
+                title, message, url,
+                p => OnDeleteNotification?.Invoke(this, p), () =>
+                {
+                    var args = new BridgeEventArgs();
+                    args.SetMethod(string.IsNullOrWhiteSpace(url) ? MethodsFromTabsController.None : MethodsFromTabsController.OpenUrlInExternalBrowser);
+                    args.SetParameters(new List<object> { url });
+                    OnGoToUrl?.Invoke(this, args);
+                });
 
             TranslateNotification(notification);
 
@@ -203,9 +204,9 @@ namespace Melvidor.Notifications.Services
         {
             // Parameters are applied with string.Format only when there are some. A translated
             // text with placeholders but no parameters is then shown as it stands.
-            notification.ContentString = notification.ContentParameters.Count > 0? string.Format(_translationManager.Translate(notification.ContentKey),
-                notification.ContentParameters.Values.ToArray()) : _translationManager.Translate(notification.ContentKey);
-            notification.TitleString = _translationManager.Translate(notification.TitleKey);
+            notification.ContentString = notification.GetParameters().Count > 0? string.Format(_translationManager.Translate(notification.GetContent()),
+                notification.GetParameters().Values.ToArray()) : _translationManager.Translate(notification.GetContent());
+            notification.TitleString = _translationManager.Translate(notification.GetTitle());
         }
 
         private int GenerateId()

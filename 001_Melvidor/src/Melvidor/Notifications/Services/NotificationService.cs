@@ -3,6 +3,8 @@ namespace Melvidor.Notifications.Services
   using System;
   using System.Collections.Generic;
   using Notifications2;
+  using DeviceEvents;
+  using Localization;
   using UserAccounts;
   using Melvidor.Notifications.Abstract;
   using Melvidor.Notifications.Enums;
@@ -30,7 +32,7 @@ namespace Melvidor.Notifications.Services
         title: "ZTitle_NewVersionAvailable",
         message: "ZM_DownloadNewVersion",
         parameters: parameters,
-        methodsFromTabs: isBeta ? MethodsFromTabsController.NewBetaUpdate : MethodsFromTabsController.NewUpdate,
+        methodsFromTabs: isBeta ? MethodsFromTabsController.StartUpdateBeta : MethodsFromTabsController.OpenUpdateInfoPopup,
         methodParams: null
       );
     }
