@@ -4,28 +4,30 @@ namespace Models4
   using System.Windows.Input;
 
   /// <summary>
-  /// The command NotificationItem builds from a can-run test and an action (missing from the tree):
-  /// both get the command parameter.
+  /// A command made of two delegates: whether it can run, and what it runs. Both get the command
+  /// parameter.
   /// </summary>
   public class RelayCommand : ICommand
   {
-    private readonly Predicate<object> canExecute;
+    private readonly Func<object, bool> canExecute;
     private readonly Action<object> execute;
 
-    public RelayCommand(Predicate<object> canExecute, Action<object> execute)
+    public RelayCommand(Func<object, bool> canExecute, Action<object> execute)
     {
       this.canExecute = canExecute;
       this.execute = execute;
     }
 
-    public event EventHandler CanExecuteChanged
+    public event EventHandler CanExecuteChanged;
+
+    public bool CanExecute(object parameter)
     {
-      add { CommandManager.RequerySuggested += value; }
-      remove { CommandManager.RequerySuggested -= value; }
+      return this.canExecute(parameter);
     }
 
-    public bool CanExecute(object parameter) => this.canExecute(parameter);
-
-    public void Execute(object parameter) => this.execute(parameter);
+    public void Execute(object parameter)
+    {
+      this.execute(parameter);
+    }
   }
 }

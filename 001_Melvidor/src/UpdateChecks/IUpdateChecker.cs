@@ -15,7 +15,7 @@ namespace UpdateChecks
 
         UpdateInfo GetUpdateInfo(UpdateType updateType);
 
-        UpdateRelease GetLatestRelease(UpdateType updateType);
+        UpdateRelease GetUpdateEntry(UpdateType updateType);
 
         /// <summary>
         /// Compares two version strings; the sign of the result gives their order.

@@ -187,7 +187,7 @@ namespace Melvidor.Notifications.Services
                 p => OnDeleteNotification?.Invoke(this, p), () =>
                 {
                     var args = new BridgeEventArgs();
-                    args.SetMethod(string.IsNullOrWhiteSpace(url) ? MethodsFromTabsController.None : MethodsFromTabsController.OpenURL);
+                    args.SetMethod(string.IsNullOrWhiteSpace(url) ? MethodsFromTabsController.None : MethodsFromTabsController.OpenUrlInExternalBrowser);
                     args.SetParameters(new List<object> { url });
                     OnGoToUrl?.Invoke(this, args);
                 });

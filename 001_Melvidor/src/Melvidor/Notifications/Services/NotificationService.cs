@@ -32,7 +32,7 @@ namespace Melvidor.Notifications.Services
         title: "ZTitle_NewVersionAvailable",
         message: "ZM_DownloadNewVersion",
         parameters: parameters,
-        methodsFromTabs: isBeta ? MethodsFromTabsController.NewBetaUpdate : MethodsFromTabsController.NewUpdate,
+        methodsFromTabs: isBeta ? MethodsFromTabsController.StartUpdateBeta : MethodsFromTabsController.OpenUpdateInfoPopup,
         methodParams: null
       );
     }
