@@ -6,10 +6,6 @@ namespace ConfigLoading
 {
     public class ConfigLoader : Core.ApiClientBase, Remote.Lookup.IRemoteLookup
     {
-        public ConfigLoader(Microsoft.Extensions.Options.IOptions<AppSettings3.SettingsStore> options) : base(options.Value.Primary, options.Value.Secondary)
-        {
-        }
-
         /// <summary>
         /// The update server's address and cookie domain come from the options.
         /// </summary>
