@@ -12,7 +12,7 @@ using Cloud.Transfers;
 using Cloud.Uploads;
 using Cloud.Users;
 using FileModels;
-using jLm0n2INf6DBx2VHvdb;
+using DeviceHub;
 using Meta.Settings;
 using Printing.Jobs;
 using PrivacyModels;
@@ -35,6 +35,15 @@ namespace CloudClient
     public class CloudAccountService : ApiClient, ICloudService
     {
         private readonly IWifiDeviceHub _auth;
+
+        /// <summary>
+        /// The cloud's address and cookie domain come from the options; the hub is connected with
+        /// the session's cookie.
+        /// </summary>
+        public CloudAccountService(Microsoft.Extensions.Options.IOptions<AuthModels.AuthTokens> options, IWifiDeviceHub auth) : base(options.Value.GetAccessToken(), options.Value.GetRefreshToken())
+        {
+            _auth = auth;
+        }
         /// <summary>
         /// Starts false, so subscribers see signed-out until SetAccessToken pushes true; Logout
         /// pushes false again.
@@ -70,7 +79,7 @@ namespace CloudClient
             // Cookies expire first so no later request from this client carries the old token.
             ExpireCookies();
             // Not awaited, so the hub cookies may still be clearing when subscribers see false.
-            _auth.ClearCookiesAsync().ConfigureAwait(false);
+            _auth.DisconnectAsync().ConfigureAwait(false);
             IsLoggedInCloud.OnNext(false);
         }
 

@@ -1,5 +1,5 @@
 using DeviceGroups;
-using DeviceHubs;
+using DeviceHub;
 using StringResources;
 using Microsoft.AspNetCore.Http.Connections.Client;
 using Microsoft.AspNetCore.Http.Connections;

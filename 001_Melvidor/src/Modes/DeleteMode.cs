@@ -5,6 +5,8 @@ namespace Modes
     /// </summary>
     public enum DeleteMode
     {
+        Unknown,
+        Printer,
         Delete = 2,
     }
 }

@@ -254,21 +254,21 @@ namespace Tabs
             maxFreeTabs = requiredService.GetValue<int>("FreeApp:MaxTabs");
             // When the cloud session changes and a remembered login cannot be restored, the user
             // is logged out. LogoutAsync is not awaited, so its exceptions go unobserved.
-            cloudService.AddSessionChangedHandler(async delegate
+            cloudService.SessionChanged += async delegate
             {
                 if (!(await CheckCloudLoginAsync()))
                 {
                     LogoutAsync();
                 }
-            });
+            };
             // When sync changes while the user is logged in, the user is logged out.
-            cloudService.AddSyncChangedHandler(delegate
+            cloudService.SyncChanged += delegate
             {
                 if (authService.LoginState.Value)
                 {
                     LogoutAsync();
                 }
-            });
+            };
             notificationService.OnDeleteNotification += OnNotificationDeleted;
             notificationService.OnGoToUrl += OnNotificationGoToUrl;
             notificationService.OnAddNewNotification += OnNotificationAdded;
@@ -1649,7 +1649,7 @@ namespace Tabs
         {
             if (appState.GetUserSettings().UseCloud)
             {
-                cloudService.SetToken(token);
+                cloudService.SetAccessToken(token);
             }
             projectService.SetSession(token);
         }
@@ -1683,7 +1683,7 @@ namespace Tabs
             settingsStore.Serialize(appState.AppSettings);
             if (useCloud && HasCloudToken())
             {
-                cloudService.SetToken(GetCloudToken());
+                cloudService.SetAccessToken(GetCloudToken());
                 OnCloudEnabled(GetCloudToken());
                 if (GetCurrentTab() != null && GetCurrentTab().Equals(loginTab))
                 {

@@ -289,15 +289,9 @@ namespace Cloud.Services
     /// </summary>
     public interface ICloudService
     {
-        [global::System.Runtime.CompilerServices.SpecialName]
-        void AddSessionChangedHandler(EventHandler value);
-        [global::System.Runtime.CompilerServices.SpecialName]
-        void RemoveSessionChangedHandler(EventHandler value);
-        [global::System.Runtime.CompilerServices.SpecialName]
-        void AddSyncChangedHandler(EventHandler value);
-        [global::System.Runtime.CompilerServices.SpecialName]
-        void RemoveSyncChangedHandler(EventHandler value);
-        void Login(string username);
+        event EventHandler SessionChanged;
+        event EventHandler SyncChanged;
+        void SetAccessToken(string accessToken);
         void Logout();
         /// <summary>
         /// The cancellation token and the progress callback are passed through the upload call.
@@ -308,7 +302,7 @@ namespace Cloud.Services
         Task<ApiResponse<FileReference>> UploadModelAsync(byte[] bytes, string filename, string MimeType, CancellationToken cancellationToken, Action<long, long> uploadProgress);
         Task<ApiResponse<object>> CreateFolderAsync(string deviceType, string deviceSerialNumber, string claimCode);
         Task<ApiResponse<List<DeviceDetails2>>> GetFilesAsync();
-        Task<ApiResponse<List<PrinterModel2>>> GetDevicesAsync();
+        Task<ApiResponse<List<PrinterModel2>>> ListRegisteredDevicesAsync();
         Task<ApiResponse<object>> RegisterDeviceAsync(AddRegisteredDeviceRequest request);
         Task<ApiResponse<object>> UpdateDeviceAsync(CommandRequest request);
         Task<ApiResponse<StatsAndResourcesResponse>> GetStatsAsync();
