@@ -25,7 +25,7 @@ namespace OrientationSearch
                 // For resin, the frame-relative size is folded by powers of two into the range
                 // 0.0375..0.075. Example: 0.3 halves to 0.15 and then 0.075, giving a multiplier
                 // of 1.5.
-                double modelSize = (frameInfo.fB2WAwVYL3 / frameInfo.Width + frameInfo.IO6WtJuRtT / frameInfo.Height) / 2d;
+                double modelSize = (frameInfo.PlatformWidth / frameInfo.Width + frameInfo.PlatformDepth / frameInfo.Height) / 2d;
                 while (modelSize > TargetRange * 1.5)
                 {
                     modelSize /= 2d;

@@ -8,8 +8,6 @@ using Poly2Tri;
 using System.ComponentModel;
 using ModelLoaders;
 using PathImport;
-using YpcevDbfhentLIFD4Bo;
-using eBjuZxBmuaAvAbBiF5f;
 
 namespace PolygonSliceImport
 {

@@ -49,7 +49,7 @@ namespace ScaledPointFilters
 		private bool IsSetterStart(LineRecord record)
 		{
 			
-			return record.Kind() == 0 && record.Value == StringTable.GetMessage(38718);
+			return record.Kind == 0 && record.Value == StringTable.GetMessage(38718);
 		}
 		
 		private void AddOrigin(IScalableModel model)

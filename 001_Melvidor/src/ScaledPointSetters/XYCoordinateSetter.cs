@@ -27,7 +27,7 @@ namespace ScaledPointSetters
 		public override void Generate(LineRecord record)
 		{
 			
-			switch (record.Kind())
+			switch (record.Kind)
 			{
 				case 10:
 				{

@@ -27,7 +27,7 @@ namespace XYPointAssemblers
 		public override void Generate(LineRecord record)
 		{
 			
-			int kind = record.Kind();
+			int kind = record.Kind;
 			switch (kind)
 			{
 				case 10:

@@ -60,7 +60,10 @@ namespace Melvidor.Tests.Models
             w.Write(CubeFaces.Length);
             foreach (var f in CubeFaces)
             {
-                w.Write(0f); w.Write(0f); w.Write(0f);
+                // The facet normal (a unit axis, -1 on three faces) gives the bytes above 127
+                // that tell a binary file from a text one.
+                var n = Point3.TriangleNormal(points[f[0]], points[f[1]], points[f[2]]);
+                w.Write((float)n.X); w.Write((float)n.Y); w.Write((float)n.Z);
                 foreach (int i in f)
                 {
                     w.Write((float)points[i].X); w.Write((float)points[i].Y); w.Write((float)points[i].Z);
@@ -141,6 +144,34 @@ namespace Melvidor.Tests.Models
             using (var w = new StreamWriter(zip.CreateEntry("3D/3dmodel.model").Open()))
             {
                 w.Write(sb.ToString());
+            }
+            return ms.ToArray();
+        }
+
+        /// <summary>
+        /// The legacy binary project mesh: a 12-byte header, the model count, then per model its
+        /// move, rotation and scale, indexed vertices and faces with normals.
+        /// </summary>
+        internal static byte[] LegacyBinary(double size, float scale)
+        {
+            var points = CubePoints(size);
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write(Encoding.ASCII.GetBytes("solid ZModel"));
+            w.Write(1);
+            foreach (float v in new[] { 5f, 6f, 0f, 0f, 0f, 0f, scale, scale, scale })
+            {
+                w.Write(v);
+            }
+            w.Write(points.Count);
+            for (int i = 0; i < points.Count; i++)
+            {
+                w.Write(i); w.Write(points[i].X); w.Write(points[i].Y); w.Write(points[i].Z);
+            }
+            w.Write(CubeFaces.Length);
+            foreach (var f in CubeFaces)
+            {
+                w.Write(f[0]); w.Write(f[1]); w.Write(f[2]); w.Write(0.0); w.Write(0.0); w.Write(0.0);
             }
             return ms.ToArray();
         }

@@ -5,6 +5,7 @@ using Geometry.Mesh;
 using Models.Scalable;
 using NodeFactories;
 using PathJoiners;
+using PointMerging;
 using PathStore;
 using StringResources;
 

@@ -5,7 +5,7 @@ namespace App.Configuration.Scaling
 	/// </summary>
 	public interface IScalable
 	{
-		Models.Scalable.IScalableModel GetModel(string path);
+		global::Models.Scalable.IScalableModel CreateShape(string name);
 
 		double Scale
 		{
