@@ -23,7 +23,7 @@ namespace PrintReport
         private string BuildPayload(string printId, ISlicingSession session, string report) => JsonConvert.SerializeObject(new Data
         {
             printID = printId,
-            printerModel = (int)session.Printer.GetModel(),
+            printerModel = (int)session.Printer.GetPrinterModel(),
             material = session.Settings.PrintingProfile.Id,
             nozzle = session.Settings.NozzleDiameter.Id,
             layer = session.Settings.LayerThickness.Id,

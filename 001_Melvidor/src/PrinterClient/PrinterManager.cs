@@ -2,11 +2,10 @@ using App.Slicing.Session;
 using App.State;
 using App.Telemetry.Reporting;
 using DeviceStorage;
-using eBoDPkUCab9HdJZkJDa;
-using eqsg1SJmthMd5JHKWOT;
+using SettingsStorage;
+using ILocalizationService = Localization.ILocalizationService;
 using Licensing;
 using Lookup.Models;
-using LvtAyh2DB5Mucf2k2bX;
 using MachineIdentity;
 using Microsoft.Extensions.Configuration;
 using Networking;
@@ -146,6 +145,11 @@ namespace PrinterClient
         public void SetActivePrinter(UpdateManifest value)
         {
             this.activePrinter = value;
+        }
+
+        public bool HasActivePrinter()
+        {
+            return this.activePrinter != null;
         }
 
         public bool IsDatabaseAccessible()
@@ -481,6 +485,11 @@ namespace PrinterClient
         public void NavigateToPage(IPrinterInfo printer)
         {
             this.GetNavigationService().Update(printer);
+        }
+
+        public void ClosePage(IPrinterInfo printer)
+        {
+            this.GetNavigationService().Delete(printer);
         }
 
         public void NavigateToPath(string serial)

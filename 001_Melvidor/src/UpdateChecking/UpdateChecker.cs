@@ -34,8 +34,8 @@ namespace UpdateChecking
             _applicationContext = applicationContext;
             _fileLocator = fileLocator;
             _notificationService = notificationService;
-            _stableInstallerName = _applicationContext.IsDentlab() ? "Install_Dentlab_Updater.exe" : "Install_AMCOE_Updater.exe";
-            _betaInstallerName = _applicationContext.IsDentlab() ? "Install_Dentlab_Beta_Updater.exe" : "Install_AMCOE_Beta_Updater.exe";
+            _stableInstallerName = _applicationContext.IsDatabaseAccessible() ? "Install_Dentlab_Updater.exe" : "Install_AMCOE_Updater.exe";
+            _betaInstallerName = _applicationContext.IsDatabaseAccessible() ? "Install_Dentlab_Beta_Updater.exe" : "Install_AMCOE_Beta_Updater.exe";
         }
 
         public void CheckNow()
@@ -45,10 +45,10 @@ namespace UpdateChecking
             UpdateInfo betaVersion = GetUpdateInfo(UpdateType.Beta);
 
             if (!betaVersion.IsLatest && UpdateHelper.IsUrlReachable(GetUpdateEntry(UpdateType.Beta).WindowsInstallerLink))
-                _notificationService.NewVersionNotification(betaVersion.Version, beta: true, _applicationContext.IsDentlab());
+                _notificationService.NewVersionNotification(betaVersion.Version, isBeta: true, _applicationContext.IsDatabaseAccessible());
 
             if (!stableVersion.IsLatest && UpdateHelper.IsUrlReachable(GetUpdateEntry(UpdateType.Stable).WindowsInstallerLink))
-                _notificationService.NewVersionNotification(stableVersion.Version, beta: false, _applicationContext.IsDentlab());
+                _notificationService.NewVersionNotification(stableVersion.Version, isBeta: false, _applicationContext.IsDatabaseAccessible());
         }
 
         public void Update(UpdateType updaterType)
@@ -114,7 +114,7 @@ namespace UpdateChecking
             }
 
             // get the resource into a byte array
-            File.WriteAllBytes(inst, _applicationContext.IsDentlab() ? Resources.Melvidor_DENTLAB_Updater : Resources.Melvidor_SOLVITEC_Updater);
+            File.WriteAllBytes(inst, _applicationContext.IsDatabaseAccessible() ? Resources.Melvidor_DENTLAB_Updater : Resources.Melvidor_SOLVITEC_Updater);
             ZipFile.ExtractToDirectory(inst, _installationPath);
         }
 
