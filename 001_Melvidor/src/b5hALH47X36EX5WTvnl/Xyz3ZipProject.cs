@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using App.Printing;
+using App.Slicing.Session;
+using PrinterCatalog;
 using LayerSerialization;
 using Meshing.Primitives;
 using Pipelines.Chains;
@@ -23,6 +26,11 @@ namespace b5hALH47X36EX5WTvnl;
 
 public class Xyz3ZipProject : PrinterProfileBase
 {
+	public Xyz3ZipProject(string path, ISlicingSession profileSettings, EventHandler<ProgressChangedEventArgs> progressChanged, ProfileSourceBase context, string printerName)
+		: base(path, profileSettings, progressChanged, context, printerName)
+	{
+	}
+
 	public override void Save()
 	{
 		GetStore().WriteObject2<string>(StringTable.GetMessage(35988), GetProfileSettings().Printer.Model, null);

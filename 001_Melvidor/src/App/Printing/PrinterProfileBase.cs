@@ -80,7 +80,8 @@ public abstract class PrinterProfileBase : IProfileStorage
 		// state.
 		GetStore().Load();
 		printerModel = GetStore().ReadObject<string>(StringTable.GetMessage(35988), null);
-		ObservableCollection<Model3> observableCollection = GetStore().ReadObject<ObservableCollection<Model3>>(StringTable.GetMessage(36082), null);
+		// The project writers store the models as an array (Model3[]).
+		Model3[] observableCollection = GetStore().ReadObject<Model3[]>(StringTable.GetMessage(36082), null);
 		// A missing model entry yields an empty list, never null.
 		if (observableCollection != null)
 		{
