@@ -35,6 +35,7 @@ using Launcher.Shell;
 using Melvidor.SolviTecWinWpf.Enums;
 using Melvidor.View.Abstracts;
 using Loading.Data;
+using Dialogs;
 
 #pragma warning disable CS0693
 #pragma warning disable IDE0130

@@ -30,6 +30,10 @@ namespace ServiceRegistration
     using DownloadHandling;
     using Data.Sequences;
     using App.Printers.Serialization;
+    using SettingsStorage;
+    using Account.Tokens;
+    using App.Resin.Profiles;
+    using VideoStreaming;
 
     public static class ServiceCollectionExtensions
     {
