@@ -78,13 +78,13 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		{
 			increaseProgressInt(1);
 		};
-		PolygonSet[] bridgesPolys = Bridges.Select((List<Bridge> slice) => slice.Where((Bridge p) => p.IsEnabled).SelectMany((Bridge p) => p.Outline).ToPolygons()).ToArray();
-		PolygonSet[] layerPolys2 = automaticSupportGenerator.MergeLayers(GetOverhangAreas(), bridgesPolys, increaseProgress, cancellationToken, out ring, supportFromPlate);
+		PolygonSet[] bridgesPolys = Bridges.Select((List<Bridge> slice) => slice.Where((Bridge p) => p.IsEnabled).SelectMany((Bridge p) => p.Outline).ToPaths()).ToArray();
+		PolygonSet[] layerPolys2 = automaticSupportGenerator.MergeLayers(GetSupportPolygons(), bridgesPolys, increaseProgress, cancellationToken, out ring, supportFromPlate);
 		int lastIdx = layerPolys2.Length - 1;
 		// Stacks are seeded from the topmost layer, one stack per disconnected part.
 		List<LayerMerging.LayerStack> supportStructures = layerPolys2[lastIdx].SplitIntoPolygons().Select((PolygonSet p) => new LayerMerging.LayerStack(new List<LayerData>
 		{
-			new LayerData(GetLayers()[lastIdx].LayerIndex, GetLayers()[lastIdx].Height, p)
+			new LayerData(GetLayers()[lastIdx].LayerIndex, GetLayers()[lastIdx].LayerHeight, p)
 		})).ToList();
 		int counter2;
 		// The loop walks downward. Each part on layer i joins every stack that has a matching
@@ -106,7 +106,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 						supportStructures.Remove(structure);
 					}
 				}
-				supportStructure.AddNewLayer(polygon, i, GetLayers()[i].Height);
+				supportStructure.AddNewLayer(polygon, i, GetLayers()[i].LayerHeight);
 				if (cancellationToken.IsCancellationRequested)
 				{
 					throw new OperationCanceledException();
@@ -153,7 +153,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			}, cancellationToken);
 			// The rebuilt list has one entry per merged layer. Supports keeps the stack's outline
 			// for that layer as it was before merging.
-			ss.Polygons = mergedLayers.Select((PolygonSet s, int i) => new LayerData(i, GetLayers()[i].Height, s)
+			ss.Polygons = mergedLayers.Select((PolygonSet s, int i) => new LayerData(i, GetLayers()[i].LayerHeight, s)
 			{
 				Supports = structureLayers[i]
 			}).ToList();
@@ -202,8 +202,8 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			supportBuilder.Execute(Clipping.SettingsScope.Difference, layerPolygon, PolyFillType.ClipType.NonZero);
 			// The model outline is removed so the support does not overlap the part.
 			layerPolygon = layerPolygon.Difference(GetLayers()[layerIndex].Outline, PolyFillType.ClipType.NonZero);
-			layerPolygon = ProcessSupportLayer(layerIndex, ref emptyPolygon, layerPolygon, progress);
-			supportLayers[layerIndex] = new LayerData(layerIndex, GetLayers()[layerIndex].Height, layerPolygon);
+			layerPolygon = ClipLowerLayer(layerIndex, ref emptyPolygon, layerPolygon, progress);
+			supportLayers[layerIndex] = new LayerData(layerIndex, GetLayers()[layerIndex].LayerHeight, layerPolygon);
 			// Supports holds only the bottoms that start at this layer, not the outline inherited
 			// from above.
 			bottomBuilder.Execute(Clipping.SettingsScope.Difference, supportLayers[layerIndex].Supports, PolyFillType.ClipType.NonZero);

@@ -268,7 +268,7 @@ namespace ContourPlanning
         {
             PolygonSet layersPath = new PolygonSet(0);
 
-            switch (PrintJob.Printer.GetChamberMode())
+            switch (PrintJob.Printer.Variant())
             {
                 case ChamberMode.Fast:
                     if (!addFilaOnly)

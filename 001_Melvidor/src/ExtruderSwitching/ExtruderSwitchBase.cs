@@ -25,8 +25,8 @@ namespace ExtruderSwitching
             PrinterConfiguration = controller.GetPrinterProfile().Configuration;
             Printer = controller.GetPrinterProfile().Printer;
             NotifyHost = true;
-            ExtruderZeroMotion = new ExtruderASettings(controller.GetPrinterProfile().Configuration);
-            ExtruderOneMotion = new ExtruderBSettings(controller.GetPrinterProfile().Configuration);
+            ExtruderZeroMotion = new ModelExtruderConfig.ModelExtruderSettings(controller.GetPrinterProfile().Configuration);
+            ExtruderOneMotion = new SupportExtruderConfig.SupportExtruderSettings(controller.GetPrinterProfile().Configuration);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace ExtruderSwitching
             // Any index other than 0 selects the second extruder's settings.
             var motion = GetExtruderMotion(printer.StepCounter);
 
-            printer.EnqueueMove(Cmd: 101, Speed: printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetFanSpeed());
+            printer.EnqueueMove(lineType: 101, speed: printer.GetPrinterProfile().Configuration.R_IdleMoveSpeed, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetFanSpeed());
 
             // On resume no retract is done here; the head is reheated further down instead.
             if (!printer.GetState().IsReady())
@@ -77,7 +77,7 @@ namespace ExtruderSwitching
                 printer.RetractWith(motion);
             }
 
-            printer.EnqueueMove(Cmd: 101, Speed: 500, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetBedCurrentTemperature());
+            printer.EnqueueMove(lineType: 101, speed: 500, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetBedCurrentTemperature());
             // The active extruder is switched before reheating so the temperature and wait calls
             // apply after the new head is selected.
             printer.SetActiveExtruder(printer.StepCounter);
@@ -85,7 +85,7 @@ namespace ExtruderSwitching
             {
                 // The support head is heated only when the mode flag and ES_SwitchExtruder are
                 // both set; the model head is always heated.
-                if (EnumExtensions.ToBoolean(Printer.Mode()) && PrinterConfiguration.ES_SwitchExtruder)
+                if (EnumExtensions.ToBoolean(Printer.GetExtruderSwitching()) && PrinterConfiguration.ES_SwitchExtruder)
                 {
                     printer.SetExtruderTemperature(PrinterConfiguration.SupportTempExtruder, PrinterConfiguration.ES_ExtruderNrSupport);
                 }
@@ -134,7 +134,7 @@ namespace ExtruderSwitching
             // A head on its first use extrudes by the retract distance; later uses extrude by the
             // prime distance.
             var distance = (printer.StepCounter == printer.GetPrinterProfile().Configuration.ES_ExtruderNrModel ? printer.GetState().IsPrepared : printer.GetState().IsFinished)
-                ? data.GetRetractDistance() : data.GetPrimeDistance();
+                ? data.GetRetractDistance() : data.GetPurgeLength();
 
             printer.ExtrudeBy(data.GetElapsedSeconds(), distance, data.GetHomePosition());
         }
@@ -145,7 +145,7 @@ namespace ExtruderSwitching
             // A zero or negative sleep time skips the dwell.
             if (timeBefore > 0)
             {
-                controller.EnqueueMove(Cmd: 4, ExtrUsage: ContourType.Unknown, p: timeBefore);
+                controller.EnqueueMove(lineType: 4, contourType: ContourType.Unknown, pauseTime: timeBefore);
             }
             var Times = controller.GetPrinterProfile().Configuration.ES_BrushingTimes;
             if (Times > 0)
@@ -156,17 +156,17 @@ namespace ExtruderSwitching
                 {
                     if (i % 2 == 0)
                     {
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetMotorState());
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetSecondBrushPosition());
+                        controller.EnqueueMove(lineType: 101, speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetMotorState());
+                        controller.EnqueueMove(lineType: 101, speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetOtherGarbageSideStage());
                     }
                     else
                     {
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetChamberTemperature());
-                        controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetPrintSpeed());
+                        controller.EnqueueMove(lineType: 101, speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetChamberTemperature());
+                        controller.EnqueueMove(lineType: 101, speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetPrintSpeed());
                     }
                 }
                 // The final move is only queued when at least one wipe pass ran.
-                controller.EnqueueMove(Cmd: 101, Speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, ExtrUsage: ContourType.Jump, ExtrFilling: (byte)motion.GetBedTargetTemperature());
+                controller.EnqueueMove(lineType: 101, speed: controller.GetPrinterProfile().Configuration.R_IdleMoveSpeed, contourType: ContourType.Jump, turnOffBeeping: (byte)motion.GetBedTargetTemperature());
             }
         }
 

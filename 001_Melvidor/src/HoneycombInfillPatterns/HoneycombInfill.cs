@@ -18,8 +18,8 @@ namespace HoneycombInfillPatterns
 		{
 			SinRotation = Math.Sin(session.Configuration.IV_InfillRotate * 3.141592653589793 / 180d);
 			CosRotation = Math.Cos(session.Configuration.IV_InfillRotate * 3.141592653589793 / 180d);
-			SpanX = session.Printer.MtBnCSuIiqH().X * 1e+07 * 2d;
-			SpanY = session.Printer.MtBnCSuIiqH().Y * 1e+07 * 2d;
+			SpanX = session.Printer.BuildPlatform().X * 1e+07 * 2d;
+			SpanY = session.Printer.BuildPlatform().Y * 1e+07 * 2d;
 			LineSpacing = 1e+07f *
 			session.Configuration.IV_InfillIncrement;
 		}

@@ -18,8 +18,8 @@ namespace InfillPatterns
         public HoneycombFillPattern(ISlicingSession session)
         {
             Bootstrap2.Initialize();
-            SpanX=session.Printer.GetBedSize().X*1e7;
-            SpanY=session.Printer.GetBedSize().Y*1e7;
+            SpanX=session.Printer.BuildPlatform().X*1e7;
+            SpanY=session.Printer.BuildPlatform().Y*1e7;
             LineSpacing=1e7f*session.Configuration.IV_InfillIncrement*5d/3d;
         }
 

@@ -162,7 +162,7 @@ namespace LayerSlicing
             ReportProgress(this, -1);
             // Each vector is negated and divided by the printer kind's per-axis factors, with Z
             // set to 0.
-            points = vectors.Select(p => new Point3(-p.X / Printer.PrinterKind().rSsWTOyM2w, -p.Y / Printer.PrinterKind().UCbW7WwfDm, 0)).ToArray();
+            points = vectors.Select(p => new Point3(-p.X / Printer.PrinterKind().Left, -p.Y / Printer.PrinterKind().Top, 0)).ToArray();
             return resultPrintFile;
         }
 

@@ -112,7 +112,7 @@ namespace Layout
                     nx += centralizerVector.X;
                     ny += centralizerVector.Y;
 
-                    result.Add(new Point3((Grid.Min.X - nx) * Printer.PrinterKind().XDirection, (Grid.Min.Y - ny) * Printer.PrinterKind().YDirection, 0));
+                    result.Add(new Point3((Grid.Min.X - nx) * Printer.PrinterKind().Left, (Grid.Min.Y - ny) * Printer.PrinterKind().Top, 0));
 
                     //If we run out ot index - break
                     curIdx++;
@@ -215,8 +215,8 @@ namespace Layout
                     if (!modelPattern[y][x])
                         continue;
                     // Both axes use the X direction factor; resin printers always use 1.
-                    result.Add(new Point3((firstModelVector.X + x * modelWithMarginSize.X) * (Printer.IsResin ? 1 : Printer.PrinterKind().XDirection),
-                                          (firstModelVector.Y + y * modelWithMarginSize.Y) * (Printer.IsResin ? 1 : Printer.PrinterKind().XDirection),
+                    result.Add(new Point3((firstModelVector.X + x * modelWithMarginSize.X) * (Printer.IsResin ? 1 : Printer.PrinterKind().Left),
+                                          (firstModelVector.Y + y * modelWithMarginSize.Y) * (Printer.IsResin ? 1 : Printer.PrinterKind().Left),
                                           0));
                 }
             }

@@ -76,7 +76,7 @@ namespace LinearKCalibration
             // The centre is taken from max alone, which assumes min sits at the origin. With the
             // anchor frame, min is negative, so the pivot is not the true middle of the bounds.
             patternCenter = new Point3(max.X / 2, max.Y / 2, 0);
-            PlatformSize platform = printer.Printer.GetPlatformSize(printer.Settings.PrintingProfile);
+            PlatformSize platform = printer.Printer.GetEffectivePlatform(printer.Settings.PrintingProfile);
             // Rotation happens about patternCenter, and adding the centre back here places that
             // pivot in the middle of the platform.
             platformOffset = new Point3((platform.X - max.X) / 2, (platform.Y - max.Y) / 2, 0) + patternCenter;

@@ -40,7 +40,7 @@ namespace MultiExtruder
             // ends.
             if (this.printer.GetState().IsReady())
             {
-                if (Printing.Extensions.EnumExtensions.ToBoolean(Printer.GetDualExtrusionMode()) && PrinterConfiguration.ES_SwitchExtruder)
+                if (Printing.Extensions.EnumExtensions.ToBoolean(Printer.GetExtruderSwitching()) && PrinterConfiguration.ES_SwitchExtruder)
                 {
                     base.printer.SetExtruderTemperature(PrinterConfiguration.SupportTempExtruder, PrinterConfiguration.ES_ExtruderNrSupport);
                 }
@@ -49,7 +49,7 @@ namespace MultiExtruder
             }
             // Single-extrusion mode at print start extrudes a fixed length in place of the
             // extruder offset move.
-            if (base.printer.GetState().IsReady() && !Printing.Extensions.EnumExtensions.ToBoolean(base.printer.GetPrinterProfile().Printer.GetDualExtrusionMode()))
+            if (base.printer.GetState().IsReady() && !Printing.Extensions.EnumExtensions.ToBoolean(base.printer.GetPrinterProfile().Printer.GetExtruderSwitching()))
             {
                 base.printer.ExtrudeBy(4800, 20f, ContourType.RetractionForward);
             }

@@ -29,7 +29,7 @@ namespace PrePrintHeating
         /// </summary>
         public virtual void PreheatBeforePrint()
         {
-            if (Context.Printer.TypeSupportsCooling())
+            if (Context.Printer.SupportsFeature())
             {
                 // Fan speed is a percentage scaled to a byte: 50 gives 127.5, truncated to 127;
                 // 100 gives 255. A value above 100 would overflow the byte range.
@@ -44,11 +44,11 @@ namespace PrePrintHeating
 
             // Nozzle temperatures and the heating wait are sent only for printers whose extruder
             // type is not single.
-            if (!Context.Printer.IsExtruderTypeSingle())
+            if (!Context.Printer.IsSingleExtruder)
             {
                 // The support nozzle is heated only when the material flag is set and extruder
                 // switching is on; the model nozzle is always heated in this branch.
-                if (EnumExtensions.ToBoolean(Context.Printer.GetMaterial()) && Context.Configuration.ES_SwitchExtruder)
+                if (EnumExtensions.ToBoolean(Context.Printer.GetExtruderSwitching()) && Context.Configuration.ES_SwitchExtruder)
                 {
                     Writer.SetExtruderTemperature(Context.Configuration.SupportTempExtruder, Context.Configuration.ES_ExtruderNrSupport);
                 }
@@ -120,7 +120,7 @@ namespace PrinterVariantPreheat
         /// </summary>
         public override void PreheatBeforePrint()
         {
-            if (Context.Printer.TypeSupportsCooling())
+            if (Context.Printer.SupportsFeature())
             {
                 Writer.SendMove(
                     null, null, null,

@@ -10,14 +10,16 @@ namespace PrintRequests
         private static void SetFirmwareVersion(DocumentHeader header, ISlicingSession session)
         {
             // Settings are applied to the firmware before its version is read.
-            session.Printer.GetFirmware().ApplySettings(session.Settings);
+            session.Printer.GetFirmware().Apply(session.Settings);
             Version version = new Version(StringResources.StringTable.GetMessage(43094));
-            version = session.Printer.GetFirmware().GetVersion();
-            // Each version part is cast to a byte, so a part above 255 wraps. An unset Build is -1
+            version = session.Printer.GetFirmware().TakeLatestVersion();
+            // The firmware version fills the three bytes the preview service reads back as the
+            // version (GetFanSpeed, GetBedTemperature, GetInfillMode). Each version part is cast
+            // to a byte, so a part above 255 wraps. An unset Build is -1
             // and becomes 255.
-            header.SetFirmwareMajor((byte)version.Major);
-            header.SetFirmwareMinor((byte)version.Minor);
-            header.SetFirmwareBuild((byte)version.Build);
+            header.SetFanSpeed((byte)version.Major);
+            header.SetBedTemperature((byte)version.Minor);
+            header.SetInfillMode((byte)version.Build);
         }
         public static DocumentHeader BuildRequest(ISlicingSession session)
         {
@@ -31,21 +33,20 @@ namespace PrintRequests
             header.Infill = session.Settings.Infill;
             // With automatic support off, 100 is written in place of the angle. The angle text is
             // parsed invariantly into a byte, so a value outside 0–255 or with a fraction throws.
-            header.SetSupportAngle((byte)(session.Settings.AutomaticSupport ? byte.Parse(session.Settings.Angle.ToString(CultureInfo.InvariantCulture)) : 100));
+            header.SetFilamentType((byte)(session.Settings.AutomaticSupport ? byte.Parse(session.Settings.Angle.ToString(CultureInfo.InvariantCulture)) : 100));
             header.SupportLite = (byte)(session.Settings.SupportLite ? 1 : 0);
             header.SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion();
-            // The raft layer count is truncated to a byte.
-            header.SetRaftLayers((byte)session.Settings.RaftLayers);
-            header.SetPrinterParameter1(session.Printer.GetPrinterInfo().Parameter1);
-            header.SetPrinterParameter2(session.Printer.GetPrinterInfo().Parameter2);
-            header.SetPrinterParameter3(session.Printer.GetPrinterInfo().Parameter3);
-            header.SetPrinterParameter4(session.Printer.GetPrinterInfo().Parameter4);
-            header.SetPrinterParameter5(session.Printer.GetPrinterInfo().Parameter5);
+            header.SetRaftHeight(session.Settings.RaftLayers);
+            header.SetBedWidth(session.Printer.PrinterKind().Left);
+            header.SetBedDepth(session.Printer.PrinterKind().Top);
+            header.SetBedHeight(session.Printer.PrinterKind().Right);
+            header.SetFeedRate(session.Printer.PrinterKind().Bottom);
+            header.SetTravelSpeed(session.Printer.PrinterKind().Margin);
             header.SetFormatVersion(1);
-            header.SetFormatRevision(1);
+            header.SetMinorVersion(1);
             // A null or empty SupportId is written as 0; any other value must parse as a byte or
             // this throws.
-            header.SetSupportId(string.IsNullOrEmpty(session.Settings.PrintingProfile.SupportId) ? (byte)0 : byte.Parse(session.Settings.PrintingProfile.SupportId));
+            header.SetSupportFlag(string.IsNullOrEmpty(session.Settings.PrintingProfile.SupportId) ? (byte)0 : byte.Parse(session.Settings.PrintingProfile.SupportId));
             return header;
         }
     }

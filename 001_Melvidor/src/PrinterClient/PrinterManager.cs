@@ -233,6 +233,16 @@ namespace PrinterClient
             this.logFilter = value;
         }
 
+        private readonly string softwareVersion;
+
+        /// <summary>
+        /// The four-part product version from the configuration key AssemblyProductVersion.
+        /// </summary>
+        public string GetSoftwareVersion()
+        {
+            return this.softwareVersion;
+        }
+
         public INamedItem GetLogger()
         {
             return this.logger;
@@ -243,6 +253,7 @@ namespace PrinterClient
             this.updateAvailable = true;
             this.settingsStore = settingsStore;
             this.serverAddress = ConfigurationBinder.GetValue<string>(configuration, "VersionNuGet");
+            this.softwareVersion = ConfigurationBinder.GetValue<string>(configuration, "AssemblyProductVersion");
             this.logger = logger;
             this.machineIdentity = machineIdentity;
             this.DataRoot = ConfigurationBinder.GetValue<string>(configuration, "Data:DataBasePath");

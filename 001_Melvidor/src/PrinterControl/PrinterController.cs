@@ -216,7 +216,7 @@ namespace PrinterControl
 
 		public bool IsPrinterBusy()
 		{
-			return GetPrinterProfile().Printer.Ms4nR40TAda();
+			return GetPrinterProfile().Printer.IsLegacy();
 		}
 
 		internal void SwitchExtruder(int gearStartPosition)
@@ -392,7 +392,7 @@ namespace PrinterControl
 
 		public void ExtrudeWith(PrinterBase a)
 		{
-			ExtrudeBy(a.GetElapsedSeconds(), a.fmYntoxormE(), a.GetHomePosition());
+			ExtrudeBy(a.GetElapsedSeconds(), a.GetPurgeLength(), a.GetHomePosition());
 		}
 
 		/// <summary>
@@ -437,7 +437,7 @@ namespace PrinterControl
 		/// </summary>
 		public void MoveAtSpeed(int? speed, double? x = null, double? y = null, double? z = null)
 		{
-			if (GetPrinterProfile().Printer.U0LnRO7O66T())
+			if (GetPrinterProfile().Printer.IsLegacy())
 			{
 				EnqueueMove(0, x, y, z, null, null, ContourType.Jump);
 			}
@@ -449,7 +449,7 @@ namespace PrinterControl
 
 		public void MoveRapid(double? x = null, double? y = null, double? z = null)
 		{
-			if (GetPrinterProfile().Printer.U0LnRO7O66T())
+			if (GetPrinterProfile().Printer.IsLegacy())
 			{
 				EnqueueMove(0, x, y, z, null, null, ContourType.JumpPath);
 			}
@@ -490,7 +490,7 @@ namespace PrinterControl
 		/// </summary>
 		public void InitializePrinter()
 		{
-			if (GetPrinterProfile().Printer.xAnnRXqbGbt())
+			if (GetPrinterProfile().Printer.IsLegacy())
 			{
 				EnqueueMove(28, 0.0, 0.0, null, null, null, ContourType.Unknown);
 				EnqueueMove(28, null, null, 0.0, null, null, ContourType.Unknown);
@@ -525,7 +525,7 @@ namespace PrinterControl
 			defaultInterpolatedStringHandler.AppendLiteral(StringResources.StringTable.GetMessage(33744));
 			defaultInterpolatedStringHandler.AppendFormatted(GetPrinterProfile().Configuration.ES_ExtruderNrModel);
 			SendCommand(defaultInterpolatedStringHandler.ToStringAndClear());
-			if (EnumExtensions.ToBoolean(GetPrinterProfile().Printer.J3xnCThnvyc()) && GetPrinterProfile().Configuration.ES_SwitchExtruder)
+			if (EnumExtensions.ToBoolean(GetPrinterProfile().Printer.GetExtruderSwitching()) && GetPrinterProfile().Configuration.ES_SwitchExtruder)
 			{
 				DefaultInterpolatedStringHandler defaultInterpolatedStringHandler2 = new DefaultInterpolatedStringHandler(8, 2);
 				defaultInterpolatedStringHandler2.AppendLiteral(StringResources.StringTable.GetMessage(34130));

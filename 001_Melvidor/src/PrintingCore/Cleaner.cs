@@ -309,7 +309,7 @@ namespace StrategyFactory
         {
             // Only a true mode with an M300Dual model gets the dual-head front line. Every other
             // case uses the single-head outline line.
-            if (printer.GetPrinterProfile().Printer.Mode().ToBoolean())
+            if (printer.GetPrinterProfile().Printer.GetExtruderSwitching().ToBoolean())
             {
                 if (printer.GetPrinterProfile().Printer.HardwareVersion.ToPrinterModel() == PrinterModel.M300Dual)
                 {

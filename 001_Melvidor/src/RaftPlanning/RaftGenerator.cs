@@ -52,7 +52,7 @@ namespace RaftPlanning
 
             ApplyFanSpeed();
 
-            if (gcodeWriter.GetPrinterProfile().Printer.GetModel() != Melvidor.Printers.Enums.PrinterModel.Endureal)
+            if (gcodeWriter.GetPrinterProfile().Printer.GetPrinterModel() != Melvidor.Printers.Enums.PrinterModel.Endureal)
             {
                 MoveToRaftStart();
             }

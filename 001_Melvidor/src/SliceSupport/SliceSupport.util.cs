@@ -167,11 +167,11 @@ public abstract class SupportGenerator
             }
         );
 
-        SetSupportPolygons(ModelOffsetting.ModelOffsetter.OffsetModelsInParallel(modelWithOffset, modelWithOffsetOverhang, GetConfiguration().SB_VerticalSpaceBottom, GetConfiguration().SB_VerticalSpaceTop, GetConfiguration().SimplifyPolygonSupport));
+        SetSupportPolygons(ToolPathLib.ModelOffsetter.OffsetModelsInParallel(modelWithOffset, modelWithOffsetOverhang, GetConfiguration().SB_VerticalSpaceBottom, GetConfiguration().SB_VerticalSpaceTop, GetConfiguration().SimplifyPolygonSupport));
         SetOffsetLayers(new LayerModel.LayerData[GetLayers().Length]);
         // Layer 0 has no layer below it, so it gets an offset layer with no outline, and the next
         // loop starts at 1.
-        GetOffsetLayers()[0] = new LayerModel.LayerData(GetLayers()[0].LayerIndex, GetLayers()[0].Height);
+        GetOffsetLayers()[0] = new LayerModel.LayerData(GetLayers()[0].LayerIndex, GetLayers()[0].LayerHeight, new q2Y498olAMdW7c1wITg.PolygonSet(0));
 
         Parallel.For(1, GetLayers().Length, options, i =>
             {
@@ -180,7 +180,7 @@ public abstract class SupportGenerator
                 // regrowing by clearOffset drops slivers narrower than about twice that width.
                 // Wider areas keep roughly their shape.
                 var t = Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(GetLayers()[i].Outline, GetLayers()[i - 1].Outline, PolyFillType.ClipType.NonZero), -clearOffset, Printing.Plates.PlateShape.Miter), clearOffset, Printing.Plates.PlateShape.Miter);
-                GetOffsetLayers()[i] = new LayerModel.LayerData(GetLayers()[i].LayerIndex, GetLayers()[i].Height, t);
+                GetOffsetLayers()[i] = new LayerModel.LayerData(GetLayers()[i].LayerIndex, GetLayers()[i].LayerHeight, t);
                 options.CancellationToken.ThrowIfCancellationRequested();
                 reportProgress.Invoke((int)(((float)progressStep / totalProgress) * 100));
                 progressStep++;
@@ -204,11 +204,11 @@ public abstract class SupportGenerator
         // layer wins, because the comparison is strict. Aggregate without a seed throws if there
         // are no layers.
         var aggregate = GetLayers().Select((l, index) => new { ModelLayer = l, Index = index})
-            .Aggregate((l1, l2) => Math.Abs(l1.ModelLayer.Height - (point.Z - 0.0001)) < Math.Abs(l2.ModelLayer.Height - (point.Z - 0.0001)) ? l1 : l2);
+            .Aggregate((l1, l2) => Math.Abs(l1.ModelLayer.LayerHeight - (point.Z - 0.0001)) < Math.Abs(l2.ModelLayer.LayerHeight - (point.Z - 0.0001)) ? l1 : l2);
                             
         // The match only counts if it lies within one slice thickness of the point. Otherwise
         // there is no layer.
-        if (Math.Abs(aggregate.ModelLayer.Height - point.Z) < GetConfiguration().SliceThickness)
+        if (Math.Abs(aggregate.ModelLayer.LayerHeight - point.Z) < GetConfiguration().SliceThickness)
 	        return aggregate.Index;
 
         return null;

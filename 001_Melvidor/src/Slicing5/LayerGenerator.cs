@@ -81,11 +81,11 @@ namespace Slicing5 {
                 BoundingBox modelBounds = GetFirstLayerBounds(Project);
                 // Bounds are in millimetres and are converted back to printer units using the axis
                 // scale, to match the raw command coordinates.
-                transform = new Point3(modelBounds.Min.X * Printer.GetAxisScale().ScaleX, modelBounds.Min.Y * Printer.GetAxisScale().ScaleY, 0d);
+                transform = new Point3(modelBounds.Min.X * Printer.PrinterKind().Left, modelBounds.Min.Y * Printer.PrinterKind().Top, 0d);
                 scale = new Point3(viewport.OffsetX / modelBounds.Size.X, viewport.OffsetY / modelBounds.Size.Y, 0d);
                 supportStart = new Point3(
-                    modelBounds.Min.X * Printer.GetAxisScale().ScaleX - (viewport.Zoom - viewport.OffsetX / 2d) * Printer.GetAxisScale().ScaleX,
-                    modelBounds.Min.Y * Printer.GetAxisScale().ScaleY - (viewport.Rotation - viewport.OffsetY / 2d) * Printer.GetAxisScale().ScaleY,
+                    modelBounds.Min.X * Printer.PrinterKind().Left - (viewport.Zoom - viewport.OffsetX / 2d) * Printer.PrinterKind().Left,
+                    modelBounds.Min.Y * Printer.PrinterKind().Top - (viewport.Rotation - viewport.OffsetY / 2d) * Printer.PrinterKind().Top,
                     0d);
             }
             planePoints = copyPositions.ToArray();
@@ -117,7 +117,7 @@ namespace Slicing5 {
             // The layer count is taken after temperature changes are inserted. It counts every
             // entry in the command list, not only layer starts.
             result.Header.SetLayerCount(result.GetLayers().Count);
-            IDictionary<FilamentType, FilamentProfile> usage = App.PrinterProfiles.PrinterProfileFactory.CreateProfile(printerContext.Printer.HardwareVersion).CalculateFilamentUsage(result, printerContext.Printer.IsRelativeExtrusion());
+            IDictionary<FilamentType, FilamentProfile> usage = App.PrinterProfiles.PrinterProfileFactory.CreateProfile(printerContext.Printer.HardwareVersion).CalculateFilamentUsage(result, printerContext.Printer.IsLegacy());
             // Usage is stored as an integer in thousandths. For example, a coefficient of 2.5 is
             // stored as 2500. A material entry must exist in the dictionary; support falls back to
             // 0 when absent.
@@ -149,7 +149,7 @@ namespace Slicing5 {
                 new RaftGenerator(builder.Surfaces.ToList(), controller, printerContext).Release();
                 controller.SendExtruderStatus(SectionKind.RaftEnd);
             }
-            else if (printerContext.Printer.HasDualExtruder())
+            else if (!printerContext.Printer.IsSingleExtruder)
             {
                 controller.SetLayer(0);
                 controller.CanSelectExtruder(printerContext.Configuration.ES_ExtruderNrRaft);
@@ -179,8 +179,8 @@ namespace Slicing5 {
                     if (PrintFeatureExtensions.IsSpecialRange(move.GetMessageType()))
                     {
                         Point3 point = new Point3(
-                            (double)(move.Primary ?? state.PositionX) / (double)printerContext.Printer.GetAxisScale().ScaleX,
-                            (double)(move.Secondary ?? state.PositionY) / (double)printerContext.Printer.GetAxisScale().ScaleY,
+                            (double)(move.Primary ?? state.PositionX) / (double)printerContext.Printer.PrinterKind().Left,
+                            (double)(move.Secondary ?? state.PositionY) / (double)printerContext.Printer.PrinterKind().Top,
                             0d);
                         min = new Point3(Math.Min(point.X, min.X), Math.Min(point.Y, min.Y), 0d);
                         max = new Point3(Math.Max(point.X, max.X), Math.Max(point.Y, max.Y), 0d);
@@ -192,8 +192,8 @@ namespace Slicing5 {
                     if (nullableMove != null && PrintFeatureExtensions.IsSpecialRange(nullableMove.GetKind()))
                     {
                         Point3 point = new Point3(
-                            (double)(nullableMove.FirstValue ?? state.PositionX) / (double)printerContext.Printer.GetAxisScale().ScaleX,
-                            (double)(nullableMove.SecondValue ?? state.PositionY) / (double)printerContext.Printer.GetAxisScale().ScaleY,
+                            (double)(nullableMove.FirstValue ?? state.PositionX) / (double)printerContext.Printer.PrinterKind().Left,
+                            (double)(nullableMove.SecondValue ?? state.PositionY) / (double)printerContext.Printer.PrinterKind().Top,
                             0d);
                         min = new Point3(Math.Min(point.X, min.X), Math.Min(point.Y, min.Y), 0d);
                         max = new Point3(Math.Max(point.X, max.X), Math.Max(point.Y, max.Y), 0d);
@@ -274,7 +274,7 @@ namespace Slicing5 {
                                 // This avoids rewriting values over rounding jitter.
                                 if (Math.Abs(ratio - 1d) > 0.001)
                                 {
-                                    if (Printer.IsRelativeExtrusion())
+                                    if (Printer.IsLegacy())
                                     {
                                         // In relative mode the value is the per-move amount, so it
                                         // scales directly.
@@ -514,11 +514,11 @@ namespace Slicing5 {
                     {
                         // A new path starts at the current position, so the first segment is
                         // included.
-                        path.Add(new LongPair(layerState.PositionX * 10000000L / printerContext.Printer.GetAxisScale().ScaleX, layerState.PositionY * 10000000L / printerContext.Printer.GetAxisScale().ScaleY));
+                        path.Add(new LongPair(layerState.PositionX * 10000000L / printerContext.Printer.PrinterKind().Left, layerState.PositionY * 10000000L / printerContext.Printer.PrinterKind().Top));
                     }
                     path.Add(new LongPair(
-                        (move.Primary ?? layerState.PositionX) * 10000000L / printerContext.Printer.GetAxisScale().ScaleX,
-                        (move.Secondary ?? layerState.PositionY) * 10000000L / printerContext.Printer.GetAxisScale().ScaleY));
+                        (move.Primary ?? layerState.PositionX) * 10000000L / printerContext.Printer.PrinterKind().Left,
+                        (move.Secondary ?? layerState.PositionY) * 10000000L / printerContext.Printer.PrinterKind().Top));
                 }
                 NullableMessage nullableMove = command as NullableMessage;
                 if (nullableMove != null && PrintFeatureExtensions.IsStandard(nullableMove.GetKind()) && !PrintFeatureExtensions.IsRaftLike(nullableMove.GetKind()) && !PrintFeatureExtensions.IsSpecialRange(nullableMove.GetKind()))
@@ -530,11 +530,11 @@ namespace Slicing5 {
                     }
                     if (!path.Any())
                     {
-                        path.Add(new LongPair(layerState.PositionX * 10000000L / printerContext.Printer.GetAxisScale().ScaleX, layerState.PositionY * 10000000L / printerContext.Printer.GetAxisScale().ScaleY));
+                        path.Add(new LongPair(layerState.PositionX * 10000000L / printerContext.Printer.PrinterKind().Left, layerState.PositionY * 10000000L / printerContext.Printer.PrinterKind().Top));
                     }
                     path.Add(new LongPair(
-                        (nullableMove.FirstValue ?? layerState.PositionX) * 10000000L / printerContext.Printer.GetAxisScale().ScaleX,
-                        (nullableMove.SecondValue ?? layerState.PositionY) * 10000000L / printerContext.Printer.GetAxisScale().ScaleY));
+                        (nullableMove.FirstValue ?? layerState.PositionX) * 10000000L / printerContext.Printer.PrinterKind().Left,
+                        (nullableMove.SecondValue ?? layerState.PositionY) * 10000000L / printerContext.Printer.PrinterKind().Top));
                 }
                 layerState.ApplyCommand(command);
             }
@@ -558,7 +558,7 @@ namespace Slicing5 {
         {
             // The copy offset is converted to the same 1e7 units as the paths, and is subtracted
             // from every point.
-            LongPair intVector = new LongPair(p.X * 1e+07 / printerContext.Printer.GetAxisScale().ScaleX, p.Y * 1e+07 / printerContext.Printer.GetAxisScale().ScaleY);
+            LongPair intVector = new LongPair(p.X * 1e+07 / printerContext.Printer.PrinterKind().Left, p.Y * 1e+07 / printerContext.Printer.PrinterKind().Top);
             path = PolygonGeometry.PolygonExtensions.ToPaths(path.Select(polygon =>
                 PolygonGeometry.PolygonExtensions.ToPath(polygon.Select(point => new LongPair(point.First - intVector.First, point.Second - intVector.Second)))));
             return path;
@@ -566,7 +566,7 @@ namespace Slicing5 {
 
         private IEnumerable<IBinaryPacked> ToBinaryCommands(Naming.Models.GCodeCommand command)
         {
-            return GCodeCommands.GCodeCommand.CreateCommands(command, printerContext.Printer.GetAxisScale())
+            return GCodeCommands.GCodeCommand.CreateCommands(command, printerContext.Printer.PrinterKind())
                 .Select<GCodeCommands.GCodeCommand, IBinaryPacked>(created => created);
         }
         #endregion

@@ -372,8 +372,8 @@ namespace Slicing7
         {
             if (printer.Settings.PrintingProfile.IsDual)
             {
-                bool wasWiping = this.printer.Printer.GetWipeHeadPosition().HasValue;
-                bool supportWiping = this.printer.Printer.GetSupportHeadPosition().HasValue;
+                bool wasWiping = this.printer.Printer.DualPlatformWidth.HasValue;
+                bool supportWiping = this.printer.Printer.SecondaryOffsetY.HasValue;
 
                 if (wasWiping || supportWiping)
                 {
@@ -384,11 +384,11 @@ namespace Slicing7
                     const long padding = 100;
                     if (wasWiping)
                     {
-                        w = (long)(this.printer.Printer.GetWipeHeadPosition().Value * 1e7 + padding);
+                        w = (long)(this.printer.Printer.DualPlatformWidth.Value * 1e7 + padding);
                     }
                     if (supportWiping)
                     {
-                        h = (long)(this.printer.Printer.GetSupportHeadPosition().Value * 1e7 + padding);
+                        h = (long)(this.printer.Printer.SecondaryOffsetY.Value * 1e7 + padding);
                     }
 
                     foreach (var slice in this.sourceModelSlice)
@@ -408,7 +408,7 @@ namespace Slicing7
 
             // The highest shifted layer plus the Z lift must fit within the printer's build
             // height.
-            if (this.sourceModelSlice.Max(s => s.LayerHeight) + this.printer.Configuration.R_LiftZHeight > this.printer.Printer.GetMaxBuildHeight())
+            if (this.sourceModelSlice.Max(s => s.LayerHeight) + this.printer.Configuration.R_LiftZHeight > this.printer.Printer.BuildPlatform().Z)
             {
                 var message = Strings.Resources.LOC_Exception_Overflow;
                 var exc = new Exception(message);
@@ -572,7 +572,7 @@ namespace Slicing7
             // is on, the result is the highest layer that has support segments, or 0 when there
             // are none.
             int index = int.MaxValue;
-            if (EnumExtensions.ToBoolean(this.printer.Printer.GetSupportDeadzoneMode()))
+            if (EnumExtensions.ToBoolean(this.printer.Printer.GetExtruderSwitching()))
             {
                 index = 0;
                 for (int i = this.sourceModelSlice.Count - 1; i >= 0; i--)

@@ -37,7 +37,7 @@ namespace SupportGeneration10
 			return new SupportModel(
 				SupportId,
 				(int)GetPrimitiveKind(),
-				Diameter,
+				TipDiameter,
 				BaseDiameter,
 				Spacing,
 				StepLength,
@@ -63,7 +63,7 @@ namespace SupportGeneration10
 			TriangleIndices = triangleIndices;
 			SupportId = id;
 			Nodes = controlPoints;
-			Diameter = diameter;
+			TipDiameter = diameter;
 			BaseDiameter = penetratingDepth;
 			Spacing = height;
 			StepLength = attachDepth;
@@ -88,7 +88,7 @@ namespace SupportGeneration10
 				new SupportPart(PartKind.Contact, point1, -point2)
 			};
 
-			Diameter = diameter;
+			TipDiameter = diameter;
 			BaseDiameter = penetratingDepth;
 			Spacing = height;
 			StepLength = attachDepth;
@@ -118,9 +118,9 @@ namespace SupportGeneration10
 
 			var firstPoint = Nodes.First(p => p.SupportType == PartKind.Contact);
 			// Offset past the ball tip before ray hits count. For example, BaseDiameter 0.5,
-			// Diameter 1 and Spacing 0.6 give 0.5 - 0.5 + 0.4 = 0.4. The result is clamped at
+			// TipDiameter 1 and Spacing 0.6 give 0.5 - 0.5 + 0.4 = 0.4. The result is clamped at
 			// zero.
-			var heightMod = Math.Max(BaseDiameter - Diameter / 2f + (Spacing + 0.2f) / 2f, 0f);
+			var heightMod = Math.Max(BaseDiameter - TipDiameter / 2f + (Spacing + 0.2f) / 2f, 0f);
 
 			var corners = new List<Vector3>();
 			var cornerDetails = new List<Tuple<int, Vector3, Vector3, float>>();
@@ -138,7 +138,7 @@ namespace SupportGeneration10
 				// The circle sizes assume CreateCircleVectors returns 16 ring vectors with the
 				// same index order on both circles. The 0.2 widens both rings so the test stays
 				// clear of the model.
-				var circle = GeometryHelpers.CreateCircleVectors(firstPoint.Point - dist * (Diameter / 2f - BaseDiameter), (Spacing + 0.2f) / 2f, 16, firstPoint.Anchor);
+				var circle = GeometryHelpers.CreateCircleVectors(firstPoint.Point - dist * (TipDiameter / 2f - BaseDiameter), (Spacing + 0.2f) / 2f, 16, firstPoint.Anchor);
 				var vector3List = GeometryHelpers.CreateCircleVectors(point, (LayerHeight + 0.2f) / 2f, 16, null);
 
 				for (var j = 0; j < circle.Count; j++)
@@ -239,7 +239,7 @@ namespace SupportGeneration10
 		/// </summary>
 		internal override bool CanPlaceSupport(float diameter, float penetratingDepth, float height, float attachDepth, float attachFactor, float collarHeight, int detail, float diameterPrint, bool sideExpanded, PlatformSize platformsize)
 		{
-			if (Math.Abs(diameter - Diameter) < 0.001f
+			if (Math.Abs(diameter - TipDiameter) < 0.001f
 				&& Math.Abs(penetratingDepth - BaseDiameter) < 0.001f
 				&& Math.Abs(height - Spacing) < 0.001f
 				&& Math.Abs(attachDepth - StepLength) < 0.001f
@@ -252,7 +252,7 @@ namespace SupportGeneration10
 			var attachDepthDelta = Math.Abs(attachDepth - StepLength);
 			var attachFactorDelta = Math.Abs(attachFactor - LayerHeight);
 
-			Diameter = diameter;
+			TipDiameter = diameter;
 			BaseDiameter = penetratingDepth;
 			Spacing = height;
 			StepLength = attachDepth;
@@ -317,7 +317,7 @@ namespace SupportGeneration10
 		}
 
 		/// <summary>
-		/// Vertex layout must match BuildPartAddressMap: a sphere of 258 vertices when Diameter is
+		/// Vertex layout must match BuildPartAddressMap: a sphere of 258 vertices when TipDiameter is
 		/// nonzero, then rings of 17 points each, with the centre first and 16 around it.
 		/// IsPointSupported reads vertices by those offsets.
 		/// </summary>
@@ -338,11 +338,11 @@ namespace SupportGeneration10
 			if (targetPoint != null)
 			{
 				var normalizedVector = Vector3.Normalize(sourcePoint.Point - collarPoint.Point);
-				var startPoint = sourcePoint.Point - normalizedVector * (Diameter / 2f - BaseDiameter);
+				var startPoint = sourcePoint.Point - normalizedVector * (TipDiameter / 2f - BaseDiameter);
 
-				if (Math.Abs(Diameter) > 0.001f)
+				if (Math.Abs(TipDiameter) > 0.001f)
 				{
-					var pointsAndIndices = GeometryHelpers.CreateSphereMesh(startPoint, Diameter / 2f, 16, 16);
+					var pointsAndIndices = GeometryHelpers.CreateSphereMesh(startPoint, TipDiameter / 2f, 16, 16);
 					Points = pointsAndIndices.Item1;
 					TriangleIndices = pointsAndIndices.Item2;
 
@@ -418,7 +418,7 @@ namespace SupportGeneration10
 				foreach (var point in additionalCollarPoints)
 				{
 					var normalizedVector2 = Vector3.Normalize(targetPoint.Point - point.Point);
-					var startPoint2 = point.Point + normalizedVector2 * (Diameter / 2f - BaseDiameter);
+					var startPoint2 = point.Point + normalizedVector2 * (TipDiameter / 2f - BaseDiameter);
 
 					var mainPoints2 = GeometryHelpers.CreateCirclePoints(targetPoint.Point, LayerHeight / 2f, 16, normalizedVector2);
 					var backPoints2 = GeometryHelpers.CreateCirclePoints(startPoint2, Spacing / 2f, 16, point.Anchor);
@@ -485,9 +485,9 @@ namespace SupportGeneration10
 						));
 					}
 
-					if (Math.Abs(Diameter) > 0.001f)
+					if (Math.Abs(TipDiameter) > 0.001f)
 					{
-						var pointsAndIndices2 = GeometryHelpers.CreateSphereMesh(startPoint2, Diameter / 2f, 16, 16);
+						var pointsAndIndices2 = GeometryHelpers.CreateSphereMesh(startPoint2, TipDiameter / 2f, 16, 16);
 						ClampNegativeZ(pointsAndIndices2.Item1);
 						Points.AddRange(pointsAndIndices2.Item1);
 
@@ -604,7 +604,7 @@ namespace SupportGeneration10
 			}
 
 			// The same tip offset as in TryAttach, but without the 0.2 widening.
-			var heightMod = Math.Max(BaseDiameter - Diameter / 2f + Spacing / 2f, 0f);
+			var heightMod = Math.Max(BaseDiameter - TipDiameter / 2f + Spacing / 2f, 0f);
 			if (HasCollision(constraints, points, heightMod))
 			{
 				return true;
@@ -642,7 +642,7 @@ namespace SupportGeneration10
 			var offset = 0;
 			if (targetPoint != null)
 			{
-				if (Math.Abs(Diameter) > 0.001f)
+				if (Math.Abs(TipDiameter) > 0.001f)
 				{
 					partAddressDict.Add(Guid.NewGuid(), offset);
 					offset = offset + 258;
@@ -668,7 +668,7 @@ namespace SupportGeneration10
 					partAddressDict.Add(point.Id, offset);
 					offset = offset + 17;
 
-					if (Math.Abs(Diameter) > 0.001f)
+					if (Math.Abs(TipDiameter) > 0.001f)
 					{
 						partAddressDict.Add(Guid.NewGuid(), offset);
 						offset = offset + 258;

@@ -39,7 +39,7 @@ public class SupportGenerator : SupportGeneratorBase {
         // Polygon coordinates are config lengths times 1e7, so 100000 is 0.01 of a config unit. It
         // is used as the tolerance for every OffsetBy and Smooth call.
         var simplifyDist = 100000d;
-        var platform = Printer.Printer.GetPlatformOutline(Printer.Settings.PrintingProfile, false);
+        var platform = Printer.Printer.CreateDualBuildArea(Printer.Settings.PrintingProfile, false);
         var platformArea = new PolygonSet(0) { platform };
         
         infillProgress = new PrintSettings3 {

@@ -78,7 +78,7 @@ namespace SupportGeneration5
             gcodeWriter.CanSelectExtruder(Settings().ES_ExtruderNrSupport);
             gcodeWriter.IsExtruderSwitched();
 
-            Polygon2 platform = context.Printer.GetPlatformOutline(context.Settings.PrintingProfile, true);
+            Polygon2 platform = context.Printer.CreateDualBuildArea(context.Settings.PrintingProfile, true);
 
             var raft = _bplatform.GetFillArea();
             var support = _support?.GetInnerExtent();

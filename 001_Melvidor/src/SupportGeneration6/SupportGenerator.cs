@@ -78,7 +78,7 @@ public class SupportGenerator : SupportGeneratorBase
 		}
 		else
 		{
-			Polygon2 plateOutline = Printer.Printer.GetPlateOutline(Printer.Settings.PrintingProfile);
+			Polygon2 plateOutline = Printer.Printer.CreateDualBuildArea(Printer.Settings.PrintingProfile);
 			AntiWarpingRingBuilder aRING = new AntiWarpingRingBuilder(Printer.Configuration, Printer.Settings.AntiWarpingRing, new PolygonSet { plateOutline }, array);
 			SupportGeneration3.SupportGenerator supportGenerator = new SupportGeneration3.SupportGenerator(array, Printer.Configuration, Printer.Settings.Angle, plateOutline, aRING, true, true);
 			CancellationTokenSource cancellationTokenSource = new TaskCancellationRegistry().CreateTokenSource(SolviTecTasks.Slicer);

@@ -14,7 +14,7 @@ namespace SupportGeneration8 {
                 if(session.Settings.Angle == 0f && !System.Linq.Enumerable.Any(session.DataManager.SupportStructures)) {
                     session.Configuration.EnableSupport = false;
                 }
-                switch(session.Printer.GetProfileKind()) {
+                switch(session.Printer.Mode()) {
                     case mwJZYZg4ElLcsKPj0r6.ProfileKind.Standard:
                         // Standard printers only get a generator while support is still enabled,
                         // so null can come back here.

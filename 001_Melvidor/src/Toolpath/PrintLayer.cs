@@ -178,11 +178,11 @@ class PrintLayer
                 // The lift Z is StartZ plus offset times the retract speed, truncated to int. For
                 // example, offset 0.5 and speed 30 give StartZ + 15. A null StartZ makes the Z
                 // null.
-                item = new OptionalFieldsMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().RetractFilamentSpeed), null, null, null, null, null);
+                item = new OptionalFieldsMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().Right), null, null, null, null, null);
             }
             else
             {
-                item = new NullableMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().RetractFilamentSpeed));
+                item = new NullableMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().Right));
             }
             list1.Add(item);
             // The fixed feed of 8000 is added only when support mode is off.

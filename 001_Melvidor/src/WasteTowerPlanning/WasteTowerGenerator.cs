@@ -170,8 +170,8 @@ namespace WasteTowerPlanning
 		/// </summary>
 		protected LongPair? FindTowerPosition(PolygonSet ZigZagPolygon, PolygonSet supportPolygon, Polygon2 TowerBasePolygon)
 		{
-			double? printerWidth = printerContext.Printer.WiOnRtCCatm();
-			double printerSizeX = printerWidth ?? printerContext.Printer.MtBnCSuIiqH().X;
+			double? printerWidth = printerContext.Printer.DualPlatformWidth;
+			double printerSizeX = printerWidth ?? printerContext.Printer.BuildPlatform().X;
 			// This is the number of 0.25 mm steps covering half of the free width. Example: a
 			// plate 200 mm wide and a tower 10 mm wide give (190e7 / 2.5e6) / 2 = 380 steps.
 			var offsetPointModelX = (long)((printerSizeX - OffsetX) * 1e7 / 2.5e6) / 2;
@@ -191,7 +191,7 @@ namespace WasteTowerPlanning
 
 			var x = (long)(printerSizeX * 1e7) / 2;
 			// Y is fixed so the tower sits OffsetY / 2 + LineSpacing below the plate's back edge.
-			var y = (long)((printerContext.Printer.MtBnCSuIiqH().Y - OffsetY / 2 - LineSpacing) * 1e7);
+			var y = (long)((printerContext.Printer.BuildPlatform().Y - OffsetY / 2 - LineSpacing) * 1e7);
 
 			for (var i = 0; i < offsetPointModelX; i++)
 				for (var j = -1; j < 2; j += 2)
@@ -249,8 +249,8 @@ namespace WasteTowerPlanning
 			AccumulateBounds(ref minPoint, ref maxPoint, ref maxMinPointX, wastetowerSupportPatch);
 
 
-			double? printerWidth = printerContext.Printer.WiOnRtCCatm();
-			double printerSizeX = printerWidth ?? printerContext.Printer.MtBnCSuIiqH().X;
+			double? printerWidth = printerContext.Printer.DualPlatformWidth;
+			double printerSizeX = printerWidth ?? printerContext.Printer.BuildPlatform().X;
 
 			// Metal profiles keep a larger clearance, RB_RG_Enlarge + 1, between the models and
 			// the tower; other profiles use LineSpacing.
@@ -258,7 +258,7 @@ namespace WasteTowerPlanning
 
 			// When every model ends far enough from the back edge, the tower goes directly behind
 			// the rearmost point, with no polygon test.
-			if (maxPoint.Second < (printerContext.Printer.MtBnCSuIiqH().Y - OffsetY - enlarge * 2) * 1e7)
+			if (maxPoint.Second < (printerContext.Printer.BuildPlatform().Y - OffsetY - enlarge * 2) * 1e7)
 			{
 				// The casts happen before the multiplication, so these limits are whole
 				// millimetres.
@@ -296,10 +296,10 @@ namespace WasteTowerPlanning
 			{
 				new Polygon2(0)
 				{
-					new LongPair(0.0, printerContext.Printer.MtBnCSuIiqH().Y * 1e7),
-					new LongPair(printerSizeX * 1e7, printerContext.Printer.MtBnCSuIiqH().Y * 1e7),
-					new LongPair(printerSizeX * 1e7, (printerContext.Printer.MtBnCSuIiqH().Y - OffsetY - LineSpacing * 2) * 1e7),
-					new LongPair(0.0, (printerContext.Printer.MtBnCSuIiqH().Y - OffsetY - LineSpacing * 2) * 1e7)
+					new LongPair(0.0, printerContext.Printer.BuildPlatform().Y * 1e7),
+					new LongPair(printerSizeX * 1e7, printerContext.Printer.BuildPlatform().Y * 1e7),
+					new LongPair(printerSizeX * 1e7, (printerContext.Printer.BuildPlatform().Y - OffsetY - LineSpacing * 2) * 1e7),
+					new LongPair(0.0, (printerContext.Printer.BuildPlatform().Y - OffsetY - LineSpacing * 2) * 1e7)
 				}
 			};
 
@@ -408,7 +408,7 @@ namespace WasteTowerPlanning
 
 			maxMinPoint = DoubleExtruderPositionsXY();
 
-			if (printerContext.Printer.JZWnCpEo1wR() == Melvidor.Printers.Enums.PrinterModel.Endureal)
+			if (printerContext.Printer.GetPrinterModel() == Melvidor.Printers.Enums.PrinterModel.Endureal)
 			{
 				towerBasePolygonPositiveDirection = new Polygon2(0)
 				{
@@ -459,7 +459,7 @@ namespace WasteTowerPlanning
 				Second = (long)(printerContext.Configuration.ES_WasteTowerCenterY * 1e7f)
 			};
 			IsLocked = true;
-			if (printerContext.Printer.JZWnCpEo1wR() == Melvidor.Printers.Enums.PrinterModel.Endureal)
+			if (printerContext.Printer.GetPrinterModel() == Melvidor.Printers.Enums.PrinterModel.Endureal)
 			{
 				OffsetY = 16;
 			}

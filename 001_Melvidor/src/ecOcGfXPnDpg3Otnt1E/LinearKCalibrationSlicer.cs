@@ -155,7 +155,7 @@ namespace ecOcGfXPnDpg3Otnt1E {
             // error handlers via OnUnhandledError.
             _worker.AddUnhandledError(new System.EventHandler<System.UnhandledExceptionEventArgs>(OnUnhandledError));
             String outputPath = null;
-            _recorder = new CommandRecording.CommandRecorder(_session.Printer.GetDefinition(), header, _session.Printer.HardwareVersion, outputPath);
+            _recorder = new CommandRecording.CommandRecorder(_session.Printer.PrinterKind(), header, _session.Printer.HardwareVersion, outputPath);
             _worker.PrepareSlicesAndGenerateGCode(_recorder);
         }
 

@@ -6,7 +6,7 @@ namespace App.Printing2
         {
             // Only Open and Closed chamber modes have a generator; any other mode throws a
             // localized error.
-            switch(genSupport.Printer.GetChamberMode())
+            switch(genSupport.Printer.Variant())
             {
                 case UbvLJsggyorXtfeo7lB.ChamberMode.Open:
                     // The metal flag from the printing profile is passed to both generators as

@@ -32,6 +32,7 @@ namespace App.State
 		int GetLaunchStep();
 		void SetLaunchStep(int step);
 		string GetLanguage();
+		string GetSoftwareVersion();
 		EventHandler<int> GetPercentChangedHandler();
 		/// <summary>
 		/// Sets one handler that replaces the last one; it is not added to a list.

@@ -26,8 +26,8 @@ internal class HoneycombInfill : InfillPatternBase
         session.Configuration.IV_InfillRotate = 90f;
         this.SinRotation = Math.Sin(session.Configuration.IV_InfillRotate * Math.PI / 180.0);
         this.CosRotation = Math.Cos(session.Configuration.IV_InfillRotate * Math.PI / 180.0);
-        this.SpanX = session.Printer.MtBnCSuIiqH().X * 1e7 * 2.0;
-        this.SpanY = session.Printer.MtBnCSuIiqH().Y * 1e7 * 2.0;
+        this.SpanX = session.Printer.BuildPlatform().X * 1e7 * 2.0;
+        this.SpanY = session.Printer.BuildPlatform().Y * 1e7 * 2.0;
         this.LineSpacing = 1e7f * session.Configuration.IV_InfillIncrement;
     }
 

@@ -168,6 +168,12 @@ namespace Printing.Models
         /// <summary>
         /// True for a Standard profile kind, or for any SingleHeadPrinter whatever its Mode.
         /// </summary>
+        /// <summary>
+        /// Whether the second extruder is switched in, in the two-valued form EnumExtensions.ToBoolean
+        /// reads: ExtraHigh on a printer in dual mode, Standard otherwise.
+        /// </summary>
+        public virtual ProfileKind GetExtruderSwitching() => Mode() == ProfileKind.Dual ? ProfileKind.ExtraHigh : ProfileKind.Standard;
+
         public virtual bool IsSingleExtruder => Mode() == ProfileKind.Standard || this is pRdsq1gbo8v3bcEuFCM.SingleHeadPrinter;
         #endregion
         

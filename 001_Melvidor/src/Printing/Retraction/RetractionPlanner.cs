@@ -321,14 +321,14 @@ namespace Printing.Retraction
                     {
                         new OptionalIntsMessage(null, null, null, 0, null, null, null, null),
                         new IntegerMessage(num),
-                        new OptionalFieldsMessage(ContourType.RetractionBack, null, null, null, -(int)(num2 * session.Printer.w8KnCsy9r7a().yOXWGcVIXA), null, null, null, null),
-                        CreateMove(session.Printer.U0LnRO7O66T(), null, null, Math.Max(state.PositionZ, target.PositionZ) + (int)(session.Configuration.R_LiftZHeight * session.Printer.w8KnCsy9r7a().moiWVjLIro)),
-                        CreateMove(session.Printer.U0LnRO7O66T(), target.PositionX, target.PositionY),
-                        CreateMove(session.Printer.U0LnRO7O66T(), null, null, target.PositionZ),
+                        new OptionalFieldsMessage(ContourType.RetractionBack, null, null, null, -(int)(num2 * session.Printer.PrinterKind().Margin), null, null, null, null),
+                        CreateMove(session.Printer.IsLegacy(), null, null, Math.Max(state.PositionZ, target.PositionZ) + (int)(session.Configuration.R_LiftZHeight * session.Printer.PrinterKind().Right)),
+                        CreateMove(session.Printer.IsLegacy(), target.PositionX, target.PositionY),
+                        CreateMove(session.Printer.IsLegacy(), null, null, target.PositionZ),
                         new OptionalIntsMessage(null, null, null, 0, null, null, null, null),
                         new IntegerMessage(num3)
                     };
-                    obj.Add(new OptionalFieldsMessage(ContourType.RetractionForward, null, null, null, (int)(num4 * session.Printer.w8KnCsy9r7a().yOXWGcVIXA), null, null, null, null));
+                    obj.Add(new OptionalFieldsMessage(ContourType.RetractionForward, null, null, null, (int)(num4 * session.Printer.PrinterKind().Margin), null, null, null, null));
                     list3.AddRange(obj);
                 }
 
@@ -343,7 +343,7 @@ namespace Printing.Retraction
                     throw new ArgumentException();
                 }
 
-                Point3 point2 = new Point3(session.Printer.MtBnCSuIiqH().X * session.Printer.w8KnCsy9r7a().rSsWTOyM2w, session.Printer.MtBnCSuIiqH().Y * session.Printer.w8KnCsy9r7a().UCbW7WwfDm, 0.0);
+                Point3 point2 = new Point3(session.Printer.BuildPlatform().X * session.Printer.PrinterKind().Left, session.Printer.BuildPlatform().Y * session.Printer.PrinterKind().Top, 0.0);
                 list2.AddRange(ApplyOffset(point, point2));
                 // The caller's state ends at the block's last command, ready for the next block.
                 list2.ForEach(state.ApplyCommand);

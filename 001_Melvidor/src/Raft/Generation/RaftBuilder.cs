@@ -46,8 +46,8 @@ namespace Raft.Generation
             project = a;
 
             // Init validation parameters
-            printerArea = Project.Printer.GetPrintableArea(a.Settings.PrintingProfile, true);
-            combinedArea = PolygonExtensions.Intersect(new PolygonSet(0) { printerArea }, new PolygonSet(0) { Project.Printer.GetHeadArea(a.Configuration) }, PolyFillType.ClipType.NonZero);
+            printerArea = Project.Printer.CreateDualBuildArea(a.Settings.PrintingProfile, true);
+            combinedArea = PolygonExtensions.Intersect(new PolygonSet(0) { printerArea }, new PolygonSet(0) { Project.Printer.GetPlatformSizeLabelData(a.Configuration) }, PolyFillType.ClipType.NonZero);
         }
 
         public ISlicingSession Project

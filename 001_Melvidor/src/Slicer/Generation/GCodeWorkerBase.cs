@@ -104,7 +104,7 @@ public abstract class GCodeWorkerBase : BackgroundWorker
                 Data = { { "ISKNOWN", true } }
             };
         }
-        if (zVal + (double)this.GetZIncrease() > this.printer.Printer.GetPrintingHeight())
+        if (zVal + (double)this.GetZIncrease() > this.printer.Printer.BuildPlatform().Z)
         {
             throw new Exception("")
             {

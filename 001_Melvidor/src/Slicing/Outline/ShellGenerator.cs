@@ -54,12 +54,12 @@ public class ShellGenerator : Extruder
 		Tess top = CreateTessellation(layers[layers.Count - 1].Outline);
 		// The top cap sits one layer thickness above the last layer's height, matching where the
 		// walls end.
-		AppendSurface(top, layers[layers.Count - 1].Height + (float)thickness, mesh, flip: false);
+		AppendSurface(top, layers[layers.Count - 1].LayerHeight + (float)thickness, mesh, flip: false);
 		Tess bottom = CreateTessellation(layers[0].Outline);
 		// The bottom outline is emitted twice with opposite winding, so the base shows from both
 		// sides.
-		AppendSurface(bottom, layers[0].Height, mesh, flip: true);
-		AppendSurface(bottom, layers[0].Height, mesh, flip: false);
+		AppendSurface(bottom, layers[0].LayerHeight, mesh, flip: true);
+		AppendSurface(bottom, layers[0].LayerHeight, mesh, flip: false);
 		// Walks from top to bottom and compares each layer with the one beneath it; identical
 		// outlines add no surface.
 		for (int i = layers.Count - 1; i >= 1; i--)
@@ -70,11 +70,11 @@ public class ShellGenerator : Extruder
 			{
 				// Area present above but not below faces downward, so it is flipped.
 				Tess overhang = CreateTessellation(PolygonOps.Difference(upper.Outline, lower.Outline, ClipType.NonZero));
-				AppendSurface(overhang, upper.Height, mesh, flip: true);
+				AppendSurface(overhang, upper.LayerHeight, mesh, flip: true);
 				// Area present below but not above is a step facing upward at the upper layer's
 				// height.
 				Tess step = CreateTessellation(PolygonOps.Difference(lower.Outline, upper.Outline, ClipType.NonZero));
-				AppendSurface(step, upper.Height, mesh);
+				AppendSurface(step, upper.LayerHeight, mesh);
 			}
 		}
 	}
@@ -83,8 +83,8 @@ public class ShellGenerator : Extruder
 	{
 		// Passes the current vertex count so the new triangle indices point past the vertices
 		// already in the mesh.
-		MeshData2 surface = BuildSurface(tess, z, mesh.GetVertices().Count, flip);
-		mesh.GetVertices().AddRange(surface.GetVertices());
+		MeshData2 surface = BuildSurface(tess, z, mesh.GetPoints().Count, flip);
+		mesh.GetPoints().AddRange(surface.GetPoints());
 		mesh.GetTriangles().AddRange(surface.GetTriangles());
 	}
 
@@ -158,7 +158,7 @@ public class ShellGenerator : Extruder
 								// layer gap, then moves to this layer's list. Removing it from the
 								// lower list stops two edges from claiming it and stops it being
 								// emitted twice.
-								previous[m].Thickness += layers[j].Height - layers[j - 1].Height;
+								previous[m].Thickness += layers[j].LayerHeight - layers[j - 1].LayerHeight;
 								segments[j].Add(previous[m]);
 								previous.RemoveAt(m);
 								matched = true;
@@ -170,7 +170,7 @@ public class ShellGenerator : Extruder
 					{
 						LongPair next = ((l == layers[j].Outline[k].Count - 1) ? layers[j].Outline[k][0] : layers[j].Outline[k][l + 1]);
 						// A new wall starts at this layer's height with one layer thickness.
-						WallSegment segment = new WallSegment(layers[j].Outline[k][l], next, layers[j].Height, thickness);
+						WallSegment segment = new WallSegment(layers[j].Outline[k][l], next, layers[j].LayerHeight, thickness);
 						segments[j].Add(segment);
 					}
 				}
@@ -182,12 +182,12 @@ public class ShellGenerator : Extruder
 		{
 			for (int n = 0; n < item.Value.Count; n++)
 			{
-				mesh.GetVertices().Add(new Point3((double)item.Value[n].GetStart().First * unitScale, (double)item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight()));
-				mesh.GetVertices().Add(new Point3((double)item.Value[n].GetEnd().First * unitScale, (double)item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight()));
-				mesh.GetVertices().Add(new Point3((double)item.Value[n].GetStart().First * unitScale, (double)item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
-				mesh.GetVertices().Add(new Point3((double)item.Value[n].GetEnd().First * unitScale, (double)item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
-				TriangleIndices lowerTriangle = new TriangleIndices(mesh.GetVertices().Count - 4, mesh.GetVertices().Count - 3, mesh.GetVertices().Count - 2);
-				TriangleIndices upperTriangle = new TriangleIndices(mesh.GetVertices().Count - 1, mesh.GetVertices().Count - 2, mesh.GetVertices().Count - 3);
+				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetStart().First * unitScale, (double)item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight()));
+				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetEnd().First * unitScale, (double)item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight()));
+				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetStart().First * unitScale, (double)item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
+				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetEnd().First * unitScale, (double)item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
+				TriangleIndices lowerTriangle = new TriangleIndices(mesh.GetPoints().Count - 4, mesh.GetPoints().Count - 3, mesh.GetPoints().Count - 2);
+				TriangleIndices upperTriangle = new TriangleIndices(mesh.GetPoints().Count - 1, mesh.GetPoints().Count - 2, mesh.GetPoints().Count - 3);
 				mesh.GetTriangles().Add(lowerTriangle);
 				mesh.GetTriangles().Add(upperTriangle);
 			}
@@ -229,7 +229,7 @@ public class ShellGenerator : Extruder
 	/// </summary>
 	private MeshData2 MergeDuplicateVertices(MeshData2 mesh)
 	{
-		Point3[] array = mesh.GetVertices().ToArray();
+		Point3[] array = mesh.GetPoints().ToArray();
 		Dictionary<Point3, int> dictionary = new Dictionary<Point3, int>();
 		List<int> list = new List<int>();
 		int[] array2 = new int[array.Length];
@@ -262,9 +262,9 @@ public class ShellGenerator : Extruder
 			list2[k].V3 = array2[mesh.GetTriangles()[k].V3];
 		}
 		mesh.GetTriangles().Clear();
-		mesh.GetVertices().Clear();
+		mesh.GetPoints().Clear();
 		mesh.GetTriangles().AddRange(list2);
-		mesh.GetVertices().AddRange(array3);
+		mesh.GetPoints().AddRange(array3);
 		return mesh;
 	}
 

@@ -201,7 +201,7 @@ namespace SupportStructures.Generation
             {
                 if (PolygonExtensions.IsPointInsidePaths(GetPrintModel().GetOffsetLayers()[i].Outline, clPoint))
                 {
-                    return new PointSupport(new Point3(point.X, point.Y, GetPrintModel().GetOffsetLayers()[i].Height), height);
+                    return new PointSupport(new Point3(point.X, point.Y, GetPrintModel().GetOffsetLayers()[i].LayerHeight), height);
                 }
             }
             return null;

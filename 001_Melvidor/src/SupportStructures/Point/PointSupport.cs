@@ -84,7 +84,7 @@ namespace SupportStructures.Point
 
             // Index of the first layer at or above the tip; falls back to 0, which yields no
             // layers at all.
-            var levelIntersect = conf.GetLayers().FirstOrDefault(x => x.Height >= AnchorPoint.Z)?.LayerIndex ?? 0;
+            var levelIntersect = conf.GetLayers().FirstOrDefault(x => x.LayerHeight >= AnchorPoint.Z)?.LayerIndex ?? 0;
             Polygons = new LayerData[levelIntersect].ToList();
 
             PolygonSet polygon = new(0)
@@ -132,7 +132,7 @@ namespace SupportStructures.Point
                     }
                 }
 
-                prevLayer = conf.ProcessLayer(i, ref layerContour, prevLayer, onMeshGenerated);
+                prevLayer = conf.ClipLowerLayer(i, ref layerContour, prevLayer, onMeshGenerated);
                 prevLayer = conf.ApplyPolygonOffset(prevLayer);
 
                 LayerData layer = new(i, i * conf.LayerThickness, prevLayer);
