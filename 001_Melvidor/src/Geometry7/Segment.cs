@@ -234,7 +234,7 @@ namespace Geometry7
         /// </summary>
         public virtual PathSegment BuildGeometry(Printing.Enums.ContourType a)
         {
-            PathSegment pathSegment = new PathSegment(new Point3(StartPoint, 0.0), new Point3(EndPoint, 0.0), Role);
+            PathSegment pathSegment = new PathSegment(new Point3(StartPoint, 1e7), new Point3(EndPoint, 1e7), Role);
             pathSegment.SetTool(a);
             return pathSegment;
         }

@@ -39,11 +39,27 @@ namespace Tapering
             }
         }
 
+        /// <summary>
+        /// Takes the endpoints of the given segment; the role defaults to the segment's own.
+        /// </summary>
+        public TaperedSegment(Segment segment, long startWidth, long endWidth)
+            : this(segment, startWidth, endWidth, segment.Role)
+        {
+        }
+
+        public TaperedSegment(Segment segment, long startWidth, long endWidth, ExtrusionRole role)
+            : base(segment.StartPoint, segment.EndPoint)
+        {
+            Role = role;
+            StartWidth = startWidth;
+            EndWidth = endWidth;
+        }
+
         public override PathSegment BuildGeometry(ContourType a)
         {
             // Widths are divided by 10^7 when the path piece is built. Example: 4000000 becomes
             // 0.4.
-            ValuedSegment valuedSegment = new ValuedSegment(new Point3(StartPoint, 0.0), new Point3(EndPoint, 0.0), Role, (double)StartWidth / 10000000.0, (double)EndWidth / 10000000.0);
+            ValuedSegment valuedSegment = new ValuedSegment(new Point3(StartPoint, 1e7), new Point3(EndPoint, 1e7), Role, (double)StartWidth / 10000000.0, (double)EndWidth / 10000000.0);
             valuedSegment.SetTool(AdjustContourType(a, Role));
             return valuedSegment;
         }

@@ -853,13 +853,13 @@ namespace Slicing.Infill2
 			// The outline is grown, smoothed, then shrunk by a smaller amount, which rounds sharp
 			// corners and closes narrow gaps before the outline is split and smoothed again.
 			var list = PolygonGeometry.PolygonExtensions.SplitIntoPolygons(
-					Geometry.Polygons.PolygonExtensions.Buffer(
-						Geometry.Extensions2.GeometryExtensions.Smooth(
-							Geometry.Polygons.PolygonExtensions.Buffer(polygonSet, 110000d, PlateShape.Miter),
+					global::Geometry.Polygons.PolygonExtensions.Buffer(
+						global::Geometry.Extensions2.GeometryExtensions.Smooth(
+							global::Geometry.Polygons.PolygonExtensions.Buffer(polygonSet, 110000d, PlateShape.Miter),
 							100000d),
 						-100000d,
 						PlateShape.Miter))
-				.Select(x => Geometry.Extensions2.GeometryExtensions.SmoothWith(x, 50000d, true))
+				.Select(x => global::Geometry.Extensions2.GeometryExtensions.SmoothWith(x, 50000d, true))
 				.ToList();
 
 			foreach (var polygons in list)
@@ -900,7 +900,7 @@ namespace Slicing.Infill2
 
 		protected static IEnumerable<List<List<Vector2D>>> SelectPolygonGroups(List<PolygonSet> polygonSets)
 		{
-			return from cps in polygonSets select Geometry.Polygons.PolygonExtensions.UnionAll(cps).Select(pp => pp.Select(InfillGenerator.ToPoint).ToList()).ToList() into s where s.Any() select s;
+			return from cps in polygonSets select global::Geometry.Polygons.PolygonExtensions.UnionAll(cps).Select(pp => pp.Select(InfillGenerator.ToPoint).ToList()).ToList() into s where s.Any() select s;
 		}
 
 		private static Vector2D ToPoint(LongPair pair)

@@ -7,6 +7,7 @@ using Geometry.Extensions2;
 using Geometry7;
 using Infill.Base;
 using LongGeometry;
+using Melvidor.Data;
 using Printing.Enums;
 using Printing.Extrusion;
 using q2Y498olAMdW7c1wITg;
@@ -57,7 +58,7 @@ namespace Slicing.Infill3
 
             // A negative buffer shrinks the boundary b inward by inset, and the 1e7 factor puts it
             // in the same units as the rest of the geometry.
-            PolygonSet cutPoint = Geometry.Polygons.PolygonExtensions.Buffer(b, -inset * 1e7f, Printing.Plates.PlateShape.Miter);
+            PolygonSet cutPoint = global::Geometry.Polygons.PolygonExtensions.Buffer(b, -inset * 1e7f, Printing.Plates.PlateShape.Miter);
 
             if (crossSpacing > 0)
             {
@@ -65,11 +66,11 @@ namespace Slicing.Infill3
                 // narrower than about one cross spacing while mostly keeping the outer shape, so
                 // nearby islands become one primary region.
                 long margin = crossSpacing / 2 + 100000;
-                a.SetPrimaryPaths(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), margin, Printing.Plates.PlateShape.Miter), -margin, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero));
+                a.SetPrimaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), margin, Printing.Plates.PlateShape.Miter), -margin, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero));
                 // The cut region is widened by two cross spacings around the merged primary paths,
                 // so lines reach past the region and are trimmed by the later intersection instead
                 // of ending short.
-                cutPoint = Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), 2 * crossSpacing, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero);
+                cutPoint = global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), 2 * crossSpacing, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero);
             }
 
             // The closing buffer can shrink small regions away entirely, so the check for an empty
@@ -88,7 +89,7 @@ namespace Slicing.Infill3
             // Spacing is shared base state, so it is set before each GenerateInfillLines call:
             // first to the primary spacing and later to the cross spacing.
             Spacing = lineSpacing;
-            var inputSegments = GenerateInfillLines((PolygonGeometry.PolygonExtensions.Segments(leftPath, true)).ToList());
+            var inputSegments = GenerateInfillLines((PolygonGeometry.PolygonExtensions.AllSegments(leftPath, true)).ToList());
             var leftPathPoints = PolygonGeometry.PolygonExtensions.ToPaths(from s in inputSegments
                                                                               where s.Role == ExtrusionRole.Fill
                                                                               select new Polygon2(0)
@@ -130,7 +131,7 @@ namespace Slicing.Infill3
                 // With no cross pattern, the cross lines are made in their own rotated frame and
                 // then turned into the primary frame by RotateToCross.
                 Spacing = crossSpacing;
-                rl = GenerateInfillLines(PolygonGeometry.PolygonExtensions.Segments(rightPath, true).ToList()).Where(s => s.Role == ExtrusionRole.Fill).ToList();
+                rl = GenerateInfillLines(PolygonGeometry.PolygonExtensions.AllSegments(rightPath, true).ToList()).Where(s => s.Role == ExtrusionRole.Fill).ToList();
 
                 rl.ForEach(RotateToCross);
 
@@ -152,7 +153,7 @@ namespace Slicing.Infill3
                     new PolygonSet(0),
                     rightPointSegments,
                     PolyFillType.ClipType.NonZero);
-                rl = PolygonGeometry.PolygonExtensions.Segments(rightPointSegments, false).ToList();
+                rl = PolygonGeometry.PolygonExtensions.AllSegments(rightPointSegments, false).ToList();
             }
 
             foreach (var x in yPos.Keys)
@@ -176,11 +177,11 @@ namespace Slicing.Infill3
 
             // Connector paths are rotated back to part space and joined with the cut region to
             // give the secondary paths.
-            a.SetSecondaryPaths(Geometry.Polygons.PolygonExtensions.Union(PolygonGeometry.PolygonExtensions.Rotate(leftPointSegments, -angle), cutPoint, PolyFillType.ClipType.NonZero));
+            a.SetSecondaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(PolygonGeometry.PolygonExtensions.Rotate(leftPointSegments, -angle), cutPoint, PolyFillType.ClipType.NonZero));
 
             // The secondary region is grown back by inset, reversing the earlier shrink, and
             // joined with the original boundary b.
-            a.SetPrimaryPaths(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(a.GetSecondaryPaths(), inset * 1e7f, Printing.Plates.PlateShape.Miter), b, PolyFillType.ClipType.NonZero));
+            a.SetPrimaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetSecondaryPaths(), inset * 1e7f, Printing.Plates.PlateShape.Miter), b, PolyFillType.ClipType.NonZero));
 
             // The scale 1e7 turns MinSegmentLength, and IsLongEnough turns MinPathLength, from
             // millimetres into internal units; chains at or under the minimum are dropped.
@@ -715,7 +716,7 @@ namespace Slicing.Infill3
         PathSegment ToPathSegment(Segment a)
         {
             // Rotating by -angle returns points to part space.
-            PathSegment segment = new PathSegment(PolygonGeometry.PolygonExtensions.Rotate(a.StartPoint, -angle), PolygonGeometry.PolygonExtensions.Rotate(a.EndPoint, -angle), 1e+7);
+            PathSegment segment = new PathSegment(new Point3(PolygonGeometry.PolygonExtensions.Rotate(a.StartPoint, -angle), 1e+7), new Point3(PolygonGeometry.PolygonExtensions.Rotate(a.EndPoint, -angle), 1e+7));
             segment.SetFeature(a.Role);
             segment.SetTool(PrintingArea);
             return segment;
