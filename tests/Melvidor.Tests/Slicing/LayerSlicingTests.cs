@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Linq;
+using Meshing;
+using Melvidor.Data;
+using PolygonSlicing;
+using Xunit;
+
+namespace Melvidor.Tests.Slicing
+{
+    public class LayerSlicingTests
+    {
+        // A 10 mm cube standing on the platform, twelve outward-facing triangles.
+        private static MeshTopology Cube()
+        {
+            var v = new List<Point3>
+            {
+                new Point3(0, 0, 0), new Point3(10, 0, 0), new Point3(10, 10, 0), new Point3(0, 10, 0),
+                new Point3(0, 0, 10), new Point3(10, 0, 10), new Point3(10, 10, 10), new Point3(0, 10, 10),
+            };
+            int[][] f =
+            {
+                new[] { 0, 2, 1 }, new[] { 0, 3, 2 }, new[] { 4, 5, 6 }, new[] { 4, 6, 7 },
+                new[] { 0, 1, 5 }, new[] { 0, 5, 4 }, new[] { 1, 2, 6 }, new[] { 1, 6, 5 },
+                new[] { 2, 3, 7 }, new[] { 2, 7, 6 }, new[] { 3, 0, 4 }, new[] { 3, 4, 7 },
+            };
+            return new MeshTopology(v, f.Select(t => new TriangleIndices(t[0], t[1], t[2])).ToList());
+        }
+
+        [Fact]
+        public void A_layer_through_the_cube_is_one_closed_square_inside_its_outline()
+        {
+            var slicer = new LayerSlicer(Cube(), new Melvidor.Configuration.Configuration());
+
+            var layer = slicer.SliceLayer(5.1f, 25);
+
+            Assert.Equal(25, layer.LayerIndex);
+            var outline = Assert.Single(layer.Outline);
+            Assert.True(outline.Count >= 4);
+            // Grid units are 1e7 per millimetre: every corner lies on the cube's 10 mm outline.
+            Assert.All(outline, p => Assert.InRange(p.X, -1e5, 1e8 + 1e5));
+            Assert.All(outline, p => Assert.InRange(p.Y, -1e5, 1e8 + 1e5));
+            Assert.InRange(System.Math.Abs(PolygonGeometry.PolygonExtensions.Area(layer.Outline)), 0.99e16, 1.01e16);
+        }
+
+        [Fact]
+        public void A_layer_above_the_cube_is_empty()
+        {
+            var slicer = new LayerSlicer(Cube(), new Melvidor.Configuration.Configuration());
+
+            Assert.Empty(slicer.SliceLayer(10.5f, 52).Outline);
+        }
+    }
+}
