@@ -47,7 +47,7 @@ namespace CommandRecording
     public CommandRecorder(PrintDimensions dimensions, DocumentHeader header, HardwareVersion hardwareVersion, string layerSeparator = null)
     {
       _dimensions = dimensions;
-      IChain estimator = EstimatorFactory.CreateEstimator(HardwareVersionExtensions.ToPrinterModel(hardwareVersion));
+      IChain estimator = EstimatorFactory.Create(HardwareVersionExtensions.ToPrinterModel(hardwareVersion));
 
       PrintFile printFile;
       if (header != null)
@@ -61,7 +61,7 @@ namespace CommandRecording
       }
 
       Document = printFile;
-      BaseCommand = new GCodeCommand(Document.Header.IsExtendedFormat());
+      BaseCommand = new GCodeCommand(Document.Header.IsCompatibleHardware());
       // Starts the log buffer and the running time counter at zero, so WriteCommand records from
       // the first command on.
       InitializeRealTimeDataTransportation();
@@ -82,7 +82,7 @@ namespace CommandRecording
       // string records nothing.
       foreach (string line in lines.Split(_possibleLineBreaks, StringSplitOptions.RemoveEmptyEntries))
       {
-        SetLabel(new GCodeCommand(Document.Header.IsExtendedFormat(), line));
+        SetLabel(new GCodeCommand(Document.Header.IsCompatibleHardware(), line));
       }
     }
 
@@ -96,7 +96,7 @@ namespace CommandRecording
       if (command == null) { return; }
       // The line is logged before its elements are added, so the log holds the command even if
       // building the layer elements throws.
-      WriteCommand(command, Document.Header.IsExtendedFormat());
+      WriteCommand(command, Document.Header.IsCompatibleHardware());
       List<GCodeCommands.GCodeCommand> commands = GCodeCommands.GCodeCommand.CreateCommands(command, _dimensions);
       Document.AddLayerElements(commands);
     }

@@ -93,9 +93,9 @@ namespace ContourPlanning
             Polygon2 result = null;
             foreach (var polygon in polygons.Where(p => p.Count > 0))
             {
-                // The score is the smallest LongPair.Dot of any vertex with the point, compared as
+                // The score is the smallest squared distance of any vertex with the point, compared as
                 // a distance. Empty polygons are skipped.
-                double d = polygon.Min(p => LongPair.Dot(p, point));
+                double d = polygon.Min(p => p.SquaredDistanceTo(point));
                 if (d < distance)
                 {
                     distance = d;
@@ -119,7 +119,7 @@ namespace ContourPlanning
                 // 0.5 becomes 5,000,000.
                 LongPair pt0 = new LongPair(point3Zero.X * 10000000.0, point3Zero.Y * 10000000.0);
                 // Only the first contour of the island is measured.
-                return fragment.Contour.First().Min(p => LongPair.Dot(p, pt0));
+                return fragment.Contour.First().Min(p => p.SquaredDistanceTo(pt0));
             }
 
             return double.MaxValue;
@@ -205,7 +205,7 @@ namespace ContourPlanning
             {
                 // Contour length is converted from integer units by dividing by 1e7, so 25,000,000
                 // adds 2.5. Infill length is added as returned.
-                result += fragment.Contour.Sum(p => p.Length) / 10000000.0;
+                result += fragment.Contour.Sum(p => p.Perimeter()) / 10000000.0;
                 result += fragment.TotalVolume();
             }
 
@@ -346,14 +346,14 @@ namespace ContourPlanning
             {
                 int[] indexes = new int[previousLayer.Count];
                 PolygonExtensions.PolygonSetComparer comparer = new PolygonExtensions.PolygonSetComparer();
-                List<PolygonSet> currentPolygons = ParallelQueryExtensions.AsParallelWithOptionalOrdering(currentLayer, true).Select(p => p.GetSeamPolygons()).ToList();
+                List<PolygonSet> currentPolygons = ParallelQueryExtensions.AsParallelWithOptionalOrdering(currentLayer, true).Select(p => p.GetOutline()).ToList();
                 // IsCompleted is false only if the parallel loop was stopped early; then no
                 // mapping is returned.
                 if (Parallel.For(0, previousLayer.Count, ParallelQueryExtensions.CreateParallelOptions(), (index, parallelLoop) =>
                 {
                     if (!parallelLoop.ShouldExitCurrentIteration)
                     {
-                        PolygonSet line = previousLayer[index].GetSeamPolygons();
+                        PolygonSet line = previousLayer[index].GetOutline();
                         for (int j = 0; j < currentPolygons.Count; j++)
                         {
                             // The first equal current region wins, so duplicates in the current

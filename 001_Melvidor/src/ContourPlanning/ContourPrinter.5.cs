@@ -38,7 +38,7 @@ public partial class ContourPrinter : IDeviceControls
             {
                 // Greedy chain from the fixed start point: each pick uses squared distance, so no
                 // square root is taken, but the chain does not move on to the last pick's end.
-                SliceLayer closest = regions.MinBy((SliceLayer x) => x.GetStartPoint().Distance2(startPoint));
+                SliceLayer closest = regions.MinBy((SliceLayer x) => x.GetStartPoint().SquaredDistanceTo(startPoint));
                 Layers.Add(closest);
                 regions.Remove(closest);
             }
@@ -88,7 +88,7 @@ public partial class ContourPrinter : IDeviceControls
                         // layer, matching by the predicate. If no contour matches, FindLastIndex
                         // returns -1 and the indexer throws.
                         Point3 previousLayerOuterSeamPoint = previousLayers[i - 1].GetSeamPoints()[previousLayers[i - 1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
-                        entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint.Z).Min((Point3 y) => y.Distance2(previousLayerOuterSeamPoint)));
+                        entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint.Z).Min((Point3 y) => y.SquaredDistanceTo(previousLayerOuterSeamPoint)));
                     }
                     else if (previousLayers.Count > 1)
                     {
@@ -96,7 +96,7 @@ public partial class ContourPrinter : IDeviceControls
                         // Unlike the i > 0 branch, this branch takes the region whose farthest
                         // same-Z seam is farthest from layer 1's seam. Max throws when a region
                         // has no seam at that Z.
-                        entended = intersectingSeams.MaxBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint2.Z).Max((Point3 y) => y.Distance2(previousLayerOuterSeamPoint2)));
+                        entended = intersectingSeams.MaxBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint2.Z).Max((Point3 y) => y.SquaredDistanceTo(previousLayerOuterSeamPoint2)));
                     }
                     else
                     {
@@ -111,7 +111,7 @@ public partial class ContourPrinter : IDeviceControls
                         // Each next region is the one whose first seam point is nearest to the
                         // start of the region added last, a greedy nearest-neighbour chain.
                         LongPair closestLastPoint = entended.GetStartPoint();
-                        entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().FirstOrDefault().Distance2(closestLastPoint));
+                        entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().FirstOrDefault().SquaredDistanceTo(closestLastPoint));
                         Layers.Add(entended);
                         intersectingSeams.Remove(entended);
                     }
@@ -169,7 +169,7 @@ public partial class ContourPrinter : IDeviceControls
     {
         // The extrusion amount scales with this Distance2 value from the current cursor, so the
         // cursor must be updated after every move.
-        double distance = GetWriter().Cursor.Distance2(point);
+        double distance = GetWriter().Cursor.SquaredDistanceTo(point);
         ContourType feature = MapToFirstLayerRole(type);
         ContourType speedFeature = speedType ?? type;
         speedFeature = MapToFirstLayerRole(speedFeature);

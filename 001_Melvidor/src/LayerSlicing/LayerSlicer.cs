@@ -78,8 +78,8 @@ namespace LayerSlicing
         public LayerSlicer(PrintFile printFile, float percentToSimulate, bool isPreSimulation, bool isSummary = false, float delta = .5f)
         {
             Printer = (PrinterBase)(isPreSimulation
-                ? new PrinterFactories2.PrinterFactory().CreateFromPrinterModel(printFile.Header.kr4KEvFjHXL())
-                : new PrinterFactories.PrinterFactory().CreateFromPrinterModel(printFile.Header.kr4KEvFjHXL()));
+                ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion())
+                : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion()));
             Project = printFile;
             Grid = printFile.GetBounds(percentToSimulate, isSummary, true, false);
             Listener = SupportFactory.CreateSupportSettings(Printer);
