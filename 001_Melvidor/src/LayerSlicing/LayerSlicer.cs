@@ -78,8 +78,8 @@ namespace LayerSlicing
         public LayerSlicer(PrintFile printFile, float percentToSimulate, bool isPreSimulation, bool isSummary = false, float delta = .5f)
         {
             Printer = (PrinterBase)(isPreSimulation
-                ? new PrinterFactories2.PrinterFactory().CreateFromPrinterModel(printFile.Header.kr4KEvFjHXL())
-                : new PrinterFactories.PrinterFactory().CreateFromPrinterModel(printFile.Header.kr4KEvFjHXL()));
+                ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion())
+                : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion()));
             Project = printFile;
             Grid = printFile.GetBounds(percentToSimulate, isSummary, true, false);
             Listener = SupportFactory.CreateSupportSettings(Printer);
@@ -162,7 +162,7 @@ namespace LayerSlicing
             ReportProgress(this, -1);
             // Each vector is negated and divided by the printer kind's per-axis factors, with Z
             // set to 0.
-            points = vectors.Select(p => new Point3(-p.X / Printer.PrinterKind().rSsWTOyM2w, -p.Y / Printer.PrinterKind().UCbW7WwfDm, 0)).ToArray();
+            points = vectors.Select(p => new Point3(-p.X / Printer.PrinterKind().Left, -p.Y / Printer.PrinterKind().Top, 0)).ToArray();
             return resultPrintFile;
         }
 
