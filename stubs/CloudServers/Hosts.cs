@@ -1,6 +1,6 @@
 // Stand-in host for the sign-in, cloud, notification, telemetry and update servers: one web server
 // on 127.0.0.1 (a free port, or the one given), each server under its own path (/auth/, /notifications/,
-// /files/). The program reaches each through its base-address
+// /cloud/, /files/). The program reaches each through its base-address
 // setting. Every answer is made from what the request carries and what earlier requests stored.
 using System;
 using System.Linq;
@@ -20,12 +20,16 @@ namespace Stubs.CloudServers
         private readonly WebApplication _app;
         public readonly SignInServer SignIn = new SignInServer();
         public readonly NotificationServer Notifications = new NotificationServer();
+        public readonly CloudServer Cloud;
         public readonly System.Collections.Concurrent.ConcurrentDictionary<string, byte[]> Files = new System.Collections.Concurrent.ConcurrentDictionary<string, byte[]>();
         public string Url { get; }
 
         /// <param name="notificationHub">The path of the notification hub under /notifications/, as the program names it.</param>
-        public Hosts(int port = 0, string notificationHub = "hub")
+        /// <param name="cloudHub">The path of the device hub under /cloud/, as the program names it.</param>
+        /// <param name="sessionCookie">The name of the session cookie the cloud reads.</param>
+        public Hosts(int port = 0, string notificationHub = "hub", string cloudHub = "hub", string sessionCookie = "melvidor_session")
         {
+            Cloud = new CloudServer(SignIn, sessionCookie);
             var builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
@@ -34,6 +38,7 @@ namespace Stubs.CloudServers
             _app.UseWebSockets();
             SignIn.Map(_app, "/auth");
             Notifications.Map(_app, "/notifications", notificationHub);
+            Cloud.Map(_app, "/cloud", cloudHub);
             // The file store (library files, update manifests and installers): a PUT keeps what it
             // carries under its path, a GET or HEAD gives it back.
             _app.MapPut("/files/{**path}", async (HttpRequest request, string path) =>

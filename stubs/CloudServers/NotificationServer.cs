@@ -39,6 +39,7 @@ namespace Stubs.CloudServers
             public int Id;
             public string Title, Content;
             public bool Read;
+            public DateTime Date = DateTime.UtcNow;
         }
 
         public RouteNames Routes = new RouteNames();
@@ -88,7 +89,7 @@ namespace Stubs.CloudServers
             {
                 var parts = path.Substring(Routes.List.Length).Split(new[] { Routes.PageSize }, StringSplitOptions.None);
                 int lastItemId = int.Parse(parts[0]), size = int.Parse(parts[1]);
-                var page = Items.Values.Where(x => lastItemId == 0 || x.Id < lastItemId).OrderByDescending(x => x.Id).Take(size);
+                var page = Items.Values.Where(x => lastItemId <= 0 || x.Id < lastItemId).OrderByDescending(x => x.Id).Take(size);
                 return Hosts.Reply("success", 200, new JsonArray(page.Select(x => (JsonNode)Json(x)).ToArray()));
             }
             if (method == "GET" && path.StartsWith(Routes.Localized) && path.EndsWith(Routes.LocalizedEnd))
@@ -103,7 +104,7 @@ namespace Stubs.CloudServers
 
         private static JsonObject Json(Item item)
         {
-            return new JsonObject { ["id"] = item.Id, ["title"] = item.Title, ["content"] = item.Content, ["type"] = 0 };
+            return new JsonObject { ["id"] = item.Id, ["title"] = item.Title, ["content"] = item.Content, ["type"] = 0, ["date"] = item.Date, ["parameters"] = new JsonArray() };
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Stubs.CloudServers
         {
             using (var hosts = new Hosts(args.Length > 0 ? int.Parse(args[0]) : 5080))
             {
-                Console.WriteLine($"servers on {hosts.Url}: /auth/ /notifications/ /files/; Enter stops them");
+                Console.WriteLine($"servers on {hosts.Url}: /auth/ /notifications/ /cloud/ /files/; Enter stops them");
                 Console.ReadLine();
             }
         }

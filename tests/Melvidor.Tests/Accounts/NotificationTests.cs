@@ -2,12 +2,11 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft.Extensions.Options;
-using Notifications3;
-using Notifications4;
-using SessionModels;
-using SignalRClient;
+using Melvidor.Notifications.Abstract;
+using Microsoft.Extensions.DependencyInjection;
+using Notifications2;
 using Stubs.CloudServers;
+using UserAccounts;
 using Xunit;
 using static StringResources.StringTable;
 
@@ -25,31 +24,43 @@ namespace Melvidor.Tests.Accounts
             var server = _servers.Hosts.Notifications;
             server.Routes = new NotificationServer.RouteNames { List = GetMessage(79936), PageSize = GetMessage(79998), Dismiss = GetMessage(79906), ClearAll = GetMessage(79878), Count = GetMessage(80064), Localized = GetMessage(80022), LocalizedEnd = GetMessage(80050), MarkRead = GetMessage(80116), NewNotification = GetMessage(80200) };
             server.Translations["pl-PL"] = new System.Collections.Generic.Dictionary<string, string> { ["print"] = "Drukuj" };
-            var options = new ClientCredentials();
-            options.SetFirstValue(_servers.Hosts.Url + "/notifications/");
-            options.SetSecondValue("melvidor_session");
-            var events = new HubClient();
-            var client = new NotificationsClient(Options.Create(options), events);
-            var pushed = new TaskCompletionSource<Notification>();
-            using var subscription = events.GetNotificationStream().Subscribe(e => pushed.TrySetResult(e.GetData()));
+            var services = _servers.NewServices();
+            var notifications = services.GetRequiredService<INotificationService>();
+            var client = services.GetRequiredService<INotificationService2>();
+            var auth = services.GetRequiredService<IAccountService>();
+            string email = await _servers.NewConfirmedAccount((AuthClient.AuthService)auth, "notes-1");
+            var pushed = new TaskCompletionSource<bool>();
+            using var subscription = notifications.IsNewNotification.Subscribe(x => { if (x) pushed.TrySetResult(x); });
 
-            client.SetSession("session-token");
+            // Signed in, the session goes to the notification client, which connects to the hub.
+            string token = (await auth.Login(email, "notes-1", new CancellationTokenSource())).Data.Token;
+            client.SetSession(token);
             for (int i = 0; i < 100 && NotificationHub.Connections == 0; i++)
                 await Task.Delay(50);
             await Task.Delay(300);
             var item = await server.Publish("Print finished", "part.zcode");
 
-            Assert.Equal("Print finished", (await pushed.Task.WaitAsync(TimeSpan.FromSeconds(10))).Title);
-            Assert.Equal(1, (await client.GetUnreadCount()).Data);
-            Assert.Equal("part.zcode", Assert.Single((await client.GetNotifications(0)).Data).Content);
-            Assert.True((await client.MarkAsRead(item.Id, item.Id)).HasSucceeded());
-            Assert.Equal(0, (await client.GetUnreadCount()).Data);
+            await pushed.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.Equal("Print finished", Assert.Single(notifications.Items).TitleString);
+            Assert.Equal(1, await notifications.GetUnreadNotificationsCount());
+            notifications.ClearRemoteNotifications();
+            await notifications.GetNotifications();
+            Assert.Equal("part.zcode", Assert.Single(notifications.Items).ContentString);
+            notifications.MarkAsRead();
+            for (int i = 0; i < 100 && server.Items.Values.Any(x => !x.Read); i++)
+                await Task.Delay(20);
+            Assert.Equal(0, await notifications.GetUnreadNotificationsCount());
             Assert.True((await client.Dismiss(item.Id)).HasSucceeded());
-            Assert.Empty((await client.GetNotifications(0)).Data);
             Assert.False((await client.Dismiss(item.Id)).HasSucceeded());
 
             Assert.Contains("Drukuj", (await client.GetLocalized("pl-PL")).Data);
             Assert.False((await client.GetLocalized("xx")).HasSucceeded());
+
+            // Signed out, the list is not fetched.
+            await auth.Logout(token);
+            notifications.ClearRemoteNotifications();
+            await notifications.GetNotifications();
+            Assert.Empty(notifications.Items);
             client.ClearSession();
         }
     }

@@ -1,14 +1,27 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using AuthClient;
+using ConfigurationSources;
+using DeviceEvents;
+using DeviceHub;
+using DeviceRealtime;
+using Localization;
+using Melvidor.Notifications.Abstract;
+using Melvidor.Notifications.Services;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using ServiceRegistration2;
+using SignalRClient;
 using Dialogs;
 using Microsoft.Extensions.Options;
 using Stubs.CloudServers;
 using Users;
 using Xunit;
+using static StringResources.StringTable;
 
 namespace Melvidor.Tests.Accounts
 {
@@ -20,7 +33,37 @@ namespace Melvidor.Tests.Accounts
         public ServersFixture()
         {
             Environment.SetEnvironmentVariable("MELVIDOR_COOKIE_DOMAIN", "127.0.0.1");
-            Hosts = new Hosts(0, StringResources.StringTable.GetMessage(80166));
+            Hosts = new Hosts(0, StringResources.StringTable.GetMessage(80166), StringResources.StringTable.GetMessage(18102));
+        }
+
+        /// <summary>
+        /// The services as StartupApplication.LoadConfiguration registers them, over the default
+        /// configuration with every server's address pointed at the stand-ins.
+        /// </summary>
+        public ServiceProvider NewServices()
+        {
+            var addresses = new Dictionary<string, string>();
+            foreach (var (url, cookie, path) in new[] { (56328, 56408, "/auth/"), (56526, 56560, "/cloud/"), (57170, 57218, "/notifications/"), (57364, 57424, "/files/"), (56666, 56704, "/files/") })
+            {
+                addresses[GetMessage(url)] = Hosts.Url + path;
+                addresses[GetMessage(cookie)] = "melvidor_session";
+            }
+            addresses[GetMessage(56814)] = Hosts.Url + "/files/";
+            var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(addresses).Build();
+            var services = new ServiceCollection();
+            services.AddSingleton<IConfiguration>(configuration);
+            // LocalizationManager reads the program's resources, whose assembly carries WPF's
+            // ThemeInfo, which does not load here: the texts stay their keys.
+            services.AddSingleton<ILocalizationService, KeysAsTexts>();
+            services.AddSingleton<INotificationService, NotificationService>();
+            services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
+            services.AddSingleton<IWifiDeviceEvents, HubClient>();
+            services.AddPrimaryConnectionServices(configuration);
+            services.AddSecondaryConnectionServices(configuration);
+            services.AddTertiaryConnectionServices(configuration);
+            services.AddQuaternaryServices(configuration);
+            services.AddQuinaryServices(configuration);
+            return services.BuildServiceProvider();
         }
 
         /// <summary>AuthService as the program builds it: its options name the sign-in server and the session cookie.</summary>
@@ -46,6 +89,19 @@ namespace Melvidor.Tests.Accounts
         }
 
         public void Dispose() => Hosts.Dispose();
+
+        private sealed class KeysAsTexts : ILocalizationService
+        {
+            public void AddLanguageChanged(EventHandler handler) { }
+            public void RemoveLanguageChanged(EventHandler handler) { }
+            public string Translate(string key) => key;
+            public System.Globalization.CultureInfo[] GetAvailableCultures() => null;
+            public System.Globalization.CultureInfo GetCurrentCulture() => null;
+            public void SetCurrentCulture(System.Globalization.CultureInfo culture) { }
+            public Dictionary<string, string> GetTranslations() => null;
+            public void ChangeLanguage(string language) { }
+            public void AddTranslation(string key, string value) { }
+        }
     }
 
     public class SignInTests : IClassFixture<ServersFixture>
