@@ -18,7 +18,9 @@ namespace Stubs.CloudServers
 {
     public sealed class CloudHub : Hub
     {
-        public static CloudServer Server;
+        private readonly CloudServer Server;
+
+        public CloudHub(CloudServer server) => Server = server;
 
         /// <summary>Each connection joins its account's group; one without a session is dropped.</summary>
         public override async Task OnConnectedAsync()
@@ -59,7 +61,6 @@ namespace Stubs.CloudServers
         {
             _signIn = signIn;
             _cookieName = cookieName;
-            CloudHub.Server = this;
         }
 
         public void Map(WebApplication app, string prefix, string hubPath)

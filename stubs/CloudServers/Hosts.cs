@@ -34,6 +34,7 @@ namespace Stubs.CloudServers
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
             builder.Services.AddSignalR();
+            builder.Services.AddSingleton(Cloud);
             _app = builder.Build();
             _app.UseWebSockets();
             SignIn.Map(_app, "/auth");

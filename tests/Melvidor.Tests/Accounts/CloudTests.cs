@@ -34,8 +34,10 @@ namespace Melvidor.Tests.Accounts
             string token = (await auth.Login(email, "cloud-1", new CancellationTokenSource())).Data.Token;
             var cloud = services.GetRequiredService<ICloudService>();
             cloud.SetAccessToken(token);
-            for (int i = 0; i < 100 && !_servers.Hosts.Cloud.Connections.ContainsKey(email); i++)
+            for (int i = 0; i < 200 && !_servers.Hosts.Cloud.Connections.ContainsKey(email); i++)
                 await Task.Delay(50);
+            // The client takes the hub's messages once its start has returned.
+            await Task.Delay(300);
             return (cloud, services.GetRequiredService<IWifiDeviceHub>(), email, token);
         }
 
