@@ -38,6 +38,8 @@ namespace AppConfiguration
             // The fewest tabs the strip keeps (a closed tab below it is replaced by a new one): the
             // home, printer and hub tabs plus one project tab.
             values["FreeApp:MaxTabs"] = "4";
+            // The update manifest UpdateLoader asks the update lookup for, under its server's address.
+            values["Config_UpdateTypeRaw"] = "SolviTecConfig.json";
             // Runs after the literal assignment, so whatever it writes is the value that is kept.
             ApplyBuildConfiguration(values);
 
