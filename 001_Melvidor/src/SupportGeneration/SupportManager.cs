@@ -190,7 +190,7 @@ namespace SupportGeneration
                 case "treeManualTipBottomHemisphere":
                     // In single-point tree mode, the contacts saved by PickSupportPoint join this
                     // pick as extra branch tops. The saved list is read here but not cleared.
-                    foreach (var modelInfo in Controller.PillarSegments())
+                    foreach (var modelInfo in Controller.PillarSegments)
                     {
                         branchTops.Add(modelInfo.Item1);
                         branchDirections.Add(modelInfo.Item2);
@@ -203,7 +203,7 @@ namespace SupportGeneration
                 // In multi-point mode the positions already carry every contact, so the saved
                 // picks are discarded and are not added a second time.
                 case "treeManualTipBottomHemispherePillarsFix":
-                    Controller.PillarSegments().Clear();
+                    Controller.PillarSegments.Clear();
                     break;
             }
             // A tree is built only if at least one probe or saved pick gave a valid contact.
@@ -249,11 +249,11 @@ namespace SupportGeneration
             {
                 // Overhang facets are tested only for models whose settings contain the point, and
                 // only facets whose bounds contain it too.
-                if (modelData.GetSettings().Contains(spaceItem))
+                if (modelData.GetSettings().ContainsPointXY(spaceItem))
                 {
                     foreach (Facet modelTriangle in modelData.GetOverhangs())
                     {
-                        if (modelTriangle.GetBounds().Contains(spaceItem))
+                        if (modelTriangle.GetBounds().ContainsPointXY(spaceItem))
                         {
                             List<Vector3> hits = new List<Vector3>();
                             GeometryHelpers.CollectRayPointHits(modelTriangle, probePoints, VectorExtensions.UpVector(), hits);
@@ -300,40 +300,40 @@ namespace SupportGeneration
 
         public void AddSupport(SupportGeneratorBase sup)
         {
-            Controller.SupportStructures().Add(sup);
+            Controller.SupportStructures.Add(sup);
         }
 
         public void AddSupports(List<SupportGeneratorBase> sups)
         {
-            Controller.SupportStructures().AddRange(sups);
+            Controller.SupportStructures.AddRange(sups);
         }
 
         public SupportGeneratorBase FindSupport(Guid supportId)
         {
             // Looking up supports also discards any pending picks.
-            Controller.PillarSegments().Clear();
-            return Controller.SupportStructures().FirstOrDefault(s => s.SupportId == supportId);
+            Controller.PillarSegments.Clear();
+            return Controller.SupportStructures.FirstOrDefault(s => s.SupportId == supportId);
         }
 
         public List<SupportGeneratorBase> GetSupports()
         {
             // Getting supports discards pending picks, and the caller receives the controller's
             // own list, not a copy.
-            Controller.PillarSegments().Clear();
-            return Controller.SupportStructures();
+            Controller.PillarSegments.Clear();
+            return Controller.SupportStructures;
         }
 
         public void RemoveSupport(Guid supportId)
         {
-            Controller.SupportStructures().RemoveAll(s => s.SupportId == supportId);
+            Controller.SupportStructures.RemoveAll(s => s.SupportId == supportId);
         }
 
         public void ClearSupports()
         {
             // This clears the controller's structures and pending picks, but not the local
             // Supports list.
-            Controller.SupportStructures().Clear();
-            Controller.PillarSegments().Clear();
+            Controller.SupportStructures.Clear();
+            Controller.PillarSegments.Clear();
         }
 
         public Melvidor.Data.Point3 PickSupportPoint(Vector3 position)
@@ -350,16 +350,16 @@ namespace SupportGeneration
             }
             // Each valid pick is queued for a later tree support created from one point.
             // UndoLastPick removes the most recent pick.
-            Controller.PillarSegments().Add(modelInfo);
+            Controller.PillarSegments.Add(modelInfo);
             return VectorExtensions.ToPoint3(modelInfo.Item1);
         }
 
         public void UndoLastPick()
         {
             // Undo with no pending picks does nothing.
-            if (Controller.PillarSegments().Any())
+            if (Controller.PillarSegments.Any())
             {
-                var data = Controller.PillarSegments();
+                var data = Controller.PillarSegments;
                 data.RemoveAt(data.Count - 1);
             }
         }

@@ -35,7 +35,7 @@ public class TreeSupport : SupportGeneratorBase
 
 	public override SupportModel GetSupportModel()
 	{
-		return new SupportModel(SupportId, (int)Kind, TipDiameter, BaseDiameter, Spacing, StepLength, LayerHeight, OverhangAngle, SubdivisionDepth, ModelIds, SupportRadius, IsRaftEnabled);
+		return new SupportModel(SupportId, (int)GetPrimitiveKind(), TipDiameter, BaseDiameter, Spacing, StepLength, LayerHeight, OverhangAngle, SubdivisionDepth, ModelIds, SupportRadius, IsRaftEnabled);
 	}
 
 	/// <summary>
@@ -221,7 +221,7 @@ public class TreeSupport : SupportGeneratorBase
 			// ring matches the one Generate will build.
 			if (VectorExtensions.AngleBetween(VectorExtensions.UpVector(), branchDirection) > 30d)
 			{
-				coneDirection.Z = SupportManager.LimitedBranchZ;
+				coneDirection.Z = SupportManager.HalfSqrt3;
 			}
 			List<Vector3> coneRing = BuildConeVectors(otherJunction.Point, pillarDiameter + 0.2f, Vector3.Normalize(coneDirection), topPillarPoints);
 			for (int ringIndex = 0; ringIndex < branchRing.Count; ringIndex++)
@@ -256,7 +256,7 @@ public class TreeSupport : SupportGeneratorBase
 								break;
 							}
 						}
-						if (!isCollision && GeometryHelpers.IntersectsColumn(modelTriangle, topPillarPoints, VectorExtensions.DownVector(), bottomTipMinZ))
+						if (!isCollision && GeometryHelpers.HasHitWithinThickness(modelTriangle, topPillarPoints, VectorExtensions.DownVector(), bottomTipMinZ))
 						{
 							isCollision = true;
 							state.Stop();
@@ -416,7 +416,7 @@ public class TreeSupport : SupportGeneratorBase
 			Vector3 coneDirection = new Vector3(branchDirection.X, branchDirection.Y, branchDirection.Z);
 			if (VectorExtensions.AngleBetween(VectorExtensions.UpVector(), branchDirection) > 30d)
 			{
-				coneDirection.Z = SupportManager.LimitedBranchZ;
+				coneDirection.Z = SupportManager.HalfSqrt3;
 			}
 			List<Point3> coneRing = BuildConePoints(junction.Point, LayerHeight, Vector3.Normalize(coneDirection), junctionRing);
 			for (int index = 0; index < lowerEndRing.Count; index++)

@@ -96,17 +96,17 @@ namespace SupportRegions
                 {
                     // Bounding-box rejection against the square runs before the costly polygon
                     // intersection below.
-                    if (item.U9DKIuma62e.First > maxX)
+                    if (item.MinVertex.First > maxX)
                         continue;
-                    if (item.U9DKIuma62e.Second > maxY)
+                    if (item.MinVertex.Second > maxY)
                         continue;
                     if (item.MaxVertex.First < minX)
                         continue;
                     if (item.MaxVertex.Second < minY)
                         continue;
-                    if (item.U9DKIuma62e.First > maxX && item.MaxVertex.First < minX)
+                    if (item.MinVertex.First > maxX && item.MaxVertex.First < minX)
                         continue;
-                    if (item.U9DKIuma62e.Second > maxY && item.MaxVertex.Second < minY)
+                    if (item.MinVertex.Second > maxY && item.MaxVertex.Second < minY)
                         continue;
                     // Only bottoms whose slices actually overlap the square are kept; touching the
                     // bounding box alone is not enough.
