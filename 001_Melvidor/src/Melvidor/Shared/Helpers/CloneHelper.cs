@@ -6,7 +6,7 @@ namespace Melvidor.Shared.Helpers
 {
     public static class CloneHelper
     {
-        public static T DeepClone<T>(T obj)
+        public static T DeepClone<T>(this T obj)
         {
             using (var stream = new MemoryStream())
             {

@@ -24,7 +24,7 @@ namespace Melvidor.View.Services.Home
                 return $"homeCtrl:openNewProjectForm({PrinterList.GetProfileForModel((PrinterModel)ApplicationState.AppSettings.DefaultPrinter).Id.ToString()})";
             }
 
-            var installedPrinter = ApplicationState.GetPrinterHistory().GetPrinterNames(PrinterList).FirstOrDefault();
+            var installedPrinter = ApplicationState.GetDialogService().ExtractSlices(PrinterList).FirstOrDefault();
             var printer = installedPrinter != null ? PrinterList.FindProfileByName(installedPrinter) : PrinterList.GetProfileForModel(PrinterModel.M200Plus);
 
             return $"homeCtrl:openNewProjectForm({printer.Id.ToString()})";
@@ -42,7 +42,7 @@ namespace Melvidor.View.Services.Home
         {
             // Matches against Guid.ToString(), which is lowercase and hyphenated. Tabs with no
             // state or no printer count as not using it.
-            return ApplicationState.GetTabsState().Any(x => x.Value?.Printer?.Id.ToString() == id);
+            return ApplicationState.GetWindowsById().Any(x => x.Value?.Printer?.Id.ToString() == id);
         }
 
         public void RemoveCustomPrinter(string id)
@@ -50,7 +50,7 @@ namespace Melvidor.View.Services.Home
             // Guid.Parse throws on a malformed id before anything is removed.
             var printerId = Guid.Parse(id);
             PrinterList.RemoveProfile(printerId);
-            ApplicationState.ResetCustomSettings(id);
+            ApplicationState.GetDialogService().RemoveRecent(id);
             JsProxyAsync.ExecuteScriptAllTab(StringTable.GetMessage(63542), "resetPrinterList();");
         }
     }

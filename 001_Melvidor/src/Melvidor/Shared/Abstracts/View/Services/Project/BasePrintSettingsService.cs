@@ -50,9 +50,9 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             var deserializedSettings = JsonConvert.DeserializeObject<PrintSettingsToJson>(settings);
             var jsonRepository = new PrintSettingsManager(TabState.Settings, ApplicationState.AppDataPath);
             jsonRepository!.ApplyJsonSettings(deserializedSettings!);
-            if (TabState.Printer is SolubleMaterialDualExtruderPrinter solubleDualExtruderPrinter)
+            if (TabState.Printer is ISwitchable solubleDualExtruderPrinter)
                 solubleDualExtruderPrinter.SetEnabled(TabState.Settings.SolubleSupportEnabled());
-            jsonRepository.SaveSettings(TabState.GetApplicationContext().GetLocalFilePath(), TabState.Printer, null);
+            jsonRepository.SaveSettings(TabState.GetAppEnvironment().GetLanguage(), TabState.Printer, null);
         }
 
         public object GetMaterialGroups()
@@ -67,7 +67,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             if (TabState.Printer.IsResin)
             {
                 {
-                    if (TabState.Printer.GetModel() != PrinterModel.CustomResin)
+                    if (TabState.Printer.GetPrinterModel() != PrinterModel.CustomResin)
                         return JsonConvert.SerializeObject(
                             TabState.Settings.PrintingProfiles
                                 .Select(pp => new { Id = pp.Id, Name = pp.Name.ToUpper().Replace(TabState.Settings.MaterialGroup.Name + " ", "") })
@@ -159,7 +159,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         /// </summary>
         public object GetRefreshableParams(string infill)
         {
-            var refreshParamsModeOption = TabState.GetApplicationContext().AppSettings.RefreshParamsMode;
+            var refreshParamsModeOption = TabState.GetAppEnvironment().AppSettings.RefreshParamsMode;
             if (refreshParamsModeOption == 2) return null;
             var refreshSuggested = refreshParamsModeOption == 1;
             TabState.Settings.Infill = TabState.Settings.Infills.FirstOrDefault(i => i.Id == infill);
@@ -302,7 +302,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             var deserializedSettings = JsonConvert.DeserializeObject<ResinPrintSettingsToJson>(settings);
             var jsonRepository = new PrintSettingsManager(TabState.Settings, ApplicationState.AppDataPath);
             jsonRepository.ApplyResinSettings(deserializedSettings);
-            jsonRepository.SaveSettings(TabState.GetApplicationContext().GetLocalFilePath(), TabState.Printer, null);
+            jsonRepository.SaveSettings(TabState.GetAppEnvironment().GetLanguage(), TabState.Printer, null);
         }
 
         public void SetResinLayerThickness(string layerThickness)
@@ -604,7 +604,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         public object GetDefaultXyGap(bool hybridSupport)
         {
             var cfg = hybridSupport
-                ? TabState.Printer.GetSupportConfiguration(TabState.Settings)
+                ? TabState.Printer.GetPrinterConfiguration(TabState.Settings)
                 : TabState.Configuration;
             // The default XY gap is the horizontal space minus the contour offset and the
             // shrinkage compensation. For example, 1.0 - (0.2 + 0.1) gives 0.7.
@@ -635,7 +635,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         {
             TabState.Settings.LoadAndPrepareConfig();
             JsProxyAsync.InvokeAngularJs( "jsProxy", "reloadModelContainerSideSlotsSize", Array.Empty<object>());
-            ApplicationState.GetConfigurationUpdate()?.Invoke();
+            ApplicationState.GetCloseAction()?.Invoke();
         }
     }
 }
