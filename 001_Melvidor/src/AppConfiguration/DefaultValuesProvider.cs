@@ -32,6 +32,11 @@ namespace AppConfiguration
             values["AppSettings:AppDataPath"] = appData;
             values["SETTINGS_DIR"] = appData;
             values["Directories:Data"] = appData;
+            // The application context's data folder and version, and the custom printers' folder
+            // (a key kept in the hidden string table).
+            values["Data:DataBasePath"] = appData;
+            values["VersionNuGet"] = values["AppVersion"];
+            values[StringResources.StringTable.GetMessage(34)] = appData;
             // The page each project tab opens: the program's web page is not in the tree, so tabs
             // open an empty page.
             values["CurrentEnvironment"] = "about:blank";

@@ -189,7 +189,9 @@ public class StartupApplication : Application
     private void LoadConfiguration()
     {
         Logger.Info(LaunchControlStep.Stage_1);
-        IConfigurationBuilder builder = new ConfigurationBuilder().Add((IConfigurationSource) new DefaultValuesConfigurationSource());
+        // Settings given as MELVIDOR_<key> environment variables (for example the servers' addresses)
+        // take the place of the defaults.
+        IConfigurationBuilder builder = new ConfigurationBuilder().Add((IConfigurationSource) new DefaultValuesConfigurationSource()).AddEnvironmentVariables("MELVIDOR_");
         this._configuration = builder.Build();
         Logger.Info(LaunchControlStep.Stage_2);
         ServiceCollection serviceCollection = new ServiceCollection();

@@ -96,7 +96,11 @@ namespace StateProviders
             _onlyShowModelEdges             = conf.GetValue<bool>("Config_ShowModelEdgesOnlyRaw");
         }
 
-        public string Language   => "SOFTWARE_TITLE_MELVIDOR_SUITE";
+        /// <summary>
+        /// The first run's language is the localization's default culture (LocalizationManager
+        /// opens the language as a culture at start; a title key there failed the start).
+        /// </summary>
+        public string Language   => StringResources.StringTable.GetMessage(16996);
         /// <summary>
         /// An auto-save interval of -1 minutes is returned as the default.
         /// </summary>
