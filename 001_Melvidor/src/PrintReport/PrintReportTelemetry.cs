@@ -6,7 +6,7 @@ using X2k7n9j5O3OsIgEBnjI;
 
 namespace PrintReport
 {
-    public class PrintReportTelemetry : MRRmIajGUFQP4MAQUSE
+    public class PrintReportTelemetry : AApplicationReport
     {
         private readonly string _route;
 
@@ -23,7 +23,7 @@ namespace PrintReport
         private string BuildPayload(string printId, ISlicingSession session, string report) => JsonConvert.SerializeObject(new Data
         {
             printID = printId,
-            printerModel = (int)session.Printer.GetModel(),
+            printerModel = (int)session.Printer.GetPrinterModel(),
             material = session.Settings.PrintingProfile.Id,
             nozzle = session.Settings.NozzleDiameter.Id,
             layer = session.Settings.LayerThickness.Id,
