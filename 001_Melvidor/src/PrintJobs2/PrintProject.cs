@@ -94,6 +94,8 @@ namespace PrintJobs2
 
 		private List<HeightArea> heightAreas;
 
+		private List<int> possibleAlternativeExtruders;
+
 		private SupportManager projectMetadata;
 
 		private PrintFile zCode;
@@ -401,6 +403,15 @@ namespace PrintJobs2
 		public void SetWarnings(List<string> value)
 		{
 			warnings = value;
+		}
+
+		/// <summary>
+		/// The extruders a model may print with instead of its own; the scene clears them when
+		/// the printer changes.
+		/// </summary>
+		public void SetPossibleAlternativeExtruders(List<int> extruders)
+		{
+			possibleAlternativeExtruders = extruders;
 		}
 
 		public bool GetIsInitialized()

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using NLog;
 using App.Printing;
 using App.Slicing.Session;
 using PrinterCatalog;
@@ -50,7 +51,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 			GetStore().WriteObject2<List<SupportGeneratorBase>>(StringTable.GetMessage(36128), GetProfileSettings().ResinSupports.Supports, null);
 			GetStore().WriteObject2<bool>("SP", true, null);
 		}
-		if (GetProfileSettings().GetProgressTracker().HollowingCompleted())
+		if (GetProfileSettings().GetProgressTracker().GetAcknowledged())
 		{
 			GetStore().WriteObject2<bool>(StringTable.GetMessage(36212), true, null);
 			GetStore().WriteObject2<List<CylinderMesh>>(StringTable.GetMessage(36242), GetProfileSettings().HollowHoles, null);
@@ -58,11 +59,11 @@ public class Xyz3ZipProject : PrinterProfileBase
 		}
 		// Print code is saved only when slicing finished and ZCode exists; otherwise "C" and "LC"
 		// are written as empty arrays so Load skips reading them.
-		if (GetProfileSettings().GetProgressTracker().SlicingCompleted() && GetProfileSettings().ZCode != null)
+		if (GetProfileSettings().GetProgressTracker().GetDismissed() && GetProfileSettings().ZCode != null)
 		{
 			using MemoryStream memoryStream = new MemoryStream();
 			PrintFile zCode = GetProfileSettings().ZCode;
-			GetProfileSettings().GetResinProfile()?.ApplyTo(ref zCode);
+			GetProfileSettings().GetResinProfile()?.MovePauseCommands(ref zCode);
 			zCode.SetConfiguration(GetProfileSettings().Configuration);
 			zCode.Save(memoryStream);
 			GetStore().WriteObject2<byte[]>("C", memoryStream.ToArray(), null);
@@ -73,7 +74,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 				// The document is serialized before the resin profile is applied, so "LC" holds
 				// the unadjusted data while "C" holds the adjusted code.
 				data.Save(memoryStream2);
-				GetProfileSettings().GetResinProfile()?.ApplyTo(ref data);
+				GetProfileSettings().GetResinProfile()?.MovePauseCommands(ref data);
 				// "LC" is written only when the document is a separate object from ZCode; when
 				// they are the same, no "LC" entry is written, and Load then reuses ZCode as the
 				// document.
@@ -90,7 +91,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 			{
 				GetStore().WriteObject2<LayerRecord[]>(StringTable.GetMessage(36338), GetProfileSettings().ResinLayers, null);
 				GetStore().WriteObject2<double>(StringTable.GetMessage(36364), GetProfileSettings().ResinRemovedEmptyLayersHeight, null);
-				GetStore().WriteObject2<List<int>>(StringTable.GetMessage(36426), GetProfileSettings().GetResinProfile()?.GetSkippedLayers(), null);
+				GetStore().WriteObject2<List<int>>(StringTable.GetMessage(36426), GetProfileSettings().GetResinProfile()?.GetPausedLayerList(), null);
 				// The original layers are stored only when they differ by reference from the
 				// current layers, falling back to the current ones if the original is null.
 				if (GetProfileSettings().OriginalResinLayers != GetProfileSettings().ResinLayers)
@@ -139,11 +140,11 @@ public class Xyz3ZipProject : PrinterProfileBase
 		{
 			// The printer is resolved from the stored id only if none is set yet; an unknown id
 			// marks the printer as unsupported and stops loading.
-			GetProfileSettings().Printer ??= PrinterFactory.GetPrinterById(id);
+			GetProfileSettings().Printer ??= context.FindProfileByName(id);
 		}
 		catch (ModelNotFoundException)
 		{
-			GetProfileSettings().SetUnsupportedPrinter(true);
+			GetProfileSettings().SetUnknownPrinter(true);
 			return;
 		}
 		if (GetProfileSettings().Printer == null)
@@ -168,7 +169,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 		{
 			// The "SP" flag exists only when supports were saved, and tells the settings that
 			// support parameters were changed outside the print settings.
-			if (GetProfileSettings().GetMaterialProfile().ContainsKey("SP"))
+			if (GetProfileSettings().GetMaterialProfile().Exists("SP"))
 			{
 				GetProfileSettings().Settings.SupportParamsUpdatedOutsidePrintSettings = true;
 			}
@@ -194,10 +195,10 @@ public class Xyz3ZipProject : PrinterProfileBase
 			{
 				GetProfileSettings().Settings.ResetExternalMaterialSettings();
 				GetProfileSettings().Settings.ResetFirstLayerParams();
-				GetProfileSettings().Settings.ResetRaftParams(autoSupport: true);
+				GetProfileSettings().Settings.ResetRaftParams(true);
 				if (GetProfileSettings().Settings.AutomaticSupport)
 				{
-					GetProfileSettings().Settings.ResetSupportParams(autoSupport: true);
+					GetProfileSettings().Settings.ResetSupportParams(true);
 				}
 			}
 			if (GetStore().Exists("C"))
@@ -209,11 +210,11 @@ public class Xyz3ZipProject : PrinterProfileBase
 				{
 					GetProfileSettings().ZCode = new PrintFile((IChain)null);
 					GetProfileSettings().SetZCodeDocument(new PrintFile((IChain)null));
-					GetProfileSettings().ZCode.Read(new MemoryStream(bytes), GetProfileSettings().GetAppEnvironment().GetReaderContext(), GetProfileSettings().Settings);
-					GetProfileSettings().Settings.LoadAndPrepareConfig(null, null, fastastquan: false, useNewPythonRollback: false);
+					GetProfileSettings().ZCode.Read(new MemoryStream(bytes), GetProfileSettings().GetAppEnvironment().IsDatabaseAccessible(), GetProfileSettings().Settings);
+					GetProfileSettings().Settings.LoadAndPrepareConfig(null, null, false, false);
 					if (GetStore().Exists("LC"))
 					{
-						GetProfileSettings().GetZCodeDocument().Read(new MemoryStream(GetStore().ReadObject<byte[]>("LC", null)), GetProfileSettings().GetAppEnvironment().GetReaderContext(), GetProfileSettings().Settings);
+						GetProfileSettings().GetZCodeDocument().Read(new MemoryStream(GetStore().ReadObject<byte[]>("LC", null)), GetProfileSettings().GetAppEnvironment().IsDatabaseAccessible(), GetProfileSettings().Settings);
 					}
 					else
 					{
@@ -240,5 +241,33 @@ public class Xyz3ZipProject : PrinterProfileBase
 			return null;
 		}
 		return GetStore().ReadObject<DefaultProfileToJson>(StringTable.GetMessage(36686), null);
+	}
+}
+
+/// <summary>
+/// The project file (Xyz3ZipProject) with its saves and loads written to the program's log,
+/// which RequestFactory uses when SHOW_COMMUNICATION_LOG is set.
+/// </summary>
+public class CommunicationWithLogs : Xyz3ZipProject
+{
+	private static readonly Logger Log = LogManager.GetCurrentClassLogger();
+
+	public CommunicationWithLogs(string path, ISlicingSession profileSettings, EventHandler<ProgressChangedEventArgs> progressChanged, ProfileSourceBase context, string printerName)
+		: base(path, profileSettings, progressChanged, context, printerName)
+	{
+	}
+
+	public override void Save()
+	{
+		Log.Info("Saving project {0}", Path);
+		base.Save();
+		Log.Info("Saved project {0}: {1}", Path, LastError?.Message ?? "ok");
+	}
+
+	public override void Load()
+	{
+		Log.Info("Loading project {0}", Path);
+		base.Load();
+		Log.Info("Loaded project {0}: {1}", Path, LastError?.Message ?? "ok");
 	}
 }

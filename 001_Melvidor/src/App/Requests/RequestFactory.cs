@@ -28,7 +28,7 @@ namespace App.Requests
 			}
 			else
 			{
-				return new PrintJobStorage.PrintJobDocument(message, session, null, _profileSource, null);
+				return new b5hALH47X36EX5WTvnl.Xyz3ZipProject(message, session, null, _profileSource, null);
 			}
 		}
 	}

@@ -178,6 +178,11 @@ namespace Printing.Models
         public virtual bool HasExtendedFeatures() => false;
 
         public virtual bool CanPrint() => true;
+
+        /// <summary>
+        /// A printer the user defined (the custom resin printers), as the scene lists them apart.
+        /// </summary>
+        public virtual bool IsCustomPrinter() => GetPrinterModel() == PrinterModel.CustomResin;
         
         /// <summary>
         /// Subclasses that don't override the resin and legacy members get these zeroed, disabled

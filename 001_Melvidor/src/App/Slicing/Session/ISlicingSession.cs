@@ -223,6 +223,8 @@ namespace App.Slicing.Session
 
 		void SetWarnings(List<string> value);
 
+		void SetPossibleAlternativeExtruders(List<int> extruders);
+
 		bool GetIsInitialized();
 
 		bool GetIsDirty();

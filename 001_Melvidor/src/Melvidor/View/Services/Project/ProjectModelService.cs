@@ -10,17 +10,11 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
-using Z_SUITE.Services.CSI;
 using Melvidor.Data;
 using Melvidor.Shared.Models.Scene;
-using ZParameterCheck.Service.Model;
 using Microsoft.Extensions.DependencyInjection;
 using Melvidor.Shared.Abstracts.View.Services.Project;
-using Melvidor.Shared.Models.BackStages;
 using Melvidor.Threading.Enums;
-using Melvidor.Printing;
-using Melvidor.Data.Printer;
-using Constants = Melvidor.Shared.Defaults.Constants;
 using Path = System.IO.Path;
 
 namespace Melvidor.View.Services.Project;
@@ -54,7 +48,7 @@ public class ProjectModelService : BaseProjectModelService
                 mod.CenterMesh();
                 TabState.Models.Add(mod);
                 // Settings are created lazily on the first model if the tab has none yet.
-                TabState.Settings = TabState.Settings ?? TabState.Printer.GetDefaultSettingsForPrinter();
+                TabState.Settings = TabState.Settings ?? TabState.Printer.CurrentSettings();
                 var sb = JsProxyAsync.StartAngularString("projectModelCtrl", "addModel");
                 var data = JsonConvert.SerializeObject(new
                 {
@@ -145,7 +139,7 @@ public class ProjectModelService : BaseProjectModelService
         JsProxyAsync.InvokeAngularJs("projectModelCtrl", "updateModelsPositions",
             new object[] {TabState.GetIsLocked()});
         files = OrderFiles(files);
-        var recentFilesService = ApplicationState.GetRecentFilesService();
+        var recentFilesService = TabState;
         List<Model3> newModels = new List<Model3>();
         bool fileOpen = false;
         string title = null;
@@ -162,7 +156,7 @@ public class ProjectModelService : BaseProjectModelService
                 var filePath = recentFilesService.GetWarnings().SingleOrDefault(x => Path.GetFileName(x) == fileName);
                 if (filePath is not null)
                 {
-                    ApplicationState.GetRecentFilesService().GetWarnings().Remove(filePath);
+                    TabState.GetWarnings().Remove(filePath);
                 }
 
                 _file = Path.GetFileName(fileName) ?? fileName;
@@ -170,8 +164,8 @@ public class ProjectModelService : BaseProjectModelService
                 {
                     try
                     {
-                        var file = ZprojFileFactory.GetZprojFile(filePath ?? f, ApplicationState.GetRecentFilesService(),
-                            LoadModelProgress, TabState.GetArchive().GetWorker(SolviTecTasks.ModelLoader));
+                        var file = ZprojFileFactory.SyncModels(filePath ?? f, TabState,
+                            LoadModelProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.ModelLoader));
                         var models = file.LoadModels(out var selectedPrint);
                         if (file.LastError == null)
                         {
@@ -223,7 +217,7 @@ public class ProjectModelService : BaseProjectModelService
                 }
                 else if (FileExtensionService.PrimaryFormatNames().Contains(ext))
                 {
-                    var reader = ModelLoader.CreateLoader(ext, TabState.GetArchive().GetWorker(SolviTecTasks.ModelLoader));
+                    var reader = ModelLoader.CreateLoader(ext, TabState.GetArchive().GetTokenSource(SolviTecTasks.ModelLoader));
                     if (reader is not null)
                     {
                         reader.ProgressChanged += LoadModelProgress;
@@ -254,7 +248,7 @@ public class ProjectModelService : BaseProjectModelService
                                     // Without repair, every loaded model is flagged Unrepaired,
                                     // and that flag is passed to the scene.
                                     list.ForEach(x => x.Unrepaired = true);
-                                    TabState.Settings = TabState.Settings ?? TabState.Printer.GetDefaultSettingsForPrinter();
+                                    TabState.Settings = TabState.Settings ?? TabState.Printer.CurrentSettings();
                                 }
                             }
                             catch
@@ -273,10 +267,10 @@ public class ProjectModelService : BaseProjectModelService
                             //verify models
                             for (int i = 0; i < list.Count; i++)
                             {
-                                // Models are verified only when repair is requested and the loader
-                                // worker is idle. Models that fail verification are dropped from
+                                // Models are verified only when repair is requested and the load
+                                // was not stopped. Models that fail verification are dropped from
                                 // this file's result.
-                                if (!TabState.GetArchive().IsBackgroundWorkerWorking(SolviTecTasks.ModelLoader) &&
+                                if (!TabState.GetArchive().IsCancelled(SolviTecTasks.ModelLoader) &&
                                     repair && !VerifyAndRepairModel(list[i]))
                                 {
                                     // Post-decrement keeps the index on the element that shifted
@@ -286,9 +280,9 @@ public class ProjectModelService : BaseProjectModelService
                                 }
                             }
 
-                            // Loaded models are kept only if the loader worker is idle. Otherwise
+                            // Loaded models are kept only if the load was not stopped. Otherwise
                             // they are discarded and the progress display is cleared.
-                            if (!TabState.GetArchive().IsBackgroundWorkerWorking(SolviTecTasks.ModelLoader))
+                            if (!TabState.GetArchive().IsCancelled(SolviTecTasks.ModelLoader))
                             {
                                 // Only paths that include a directory are added to the recent
                                 // files, so bare names from drops are not recorded.
@@ -341,7 +335,7 @@ public class ProjectModelService : BaseProjectModelService
         }
 
         var extTemplate = Path.GetExtension(TabState.GetSettingsFilePath())?.ToLower() ?? string.Empty;
-        var isPrzFile = extTemplate is Constants.File.PrzFileOld or Constants.File.PrzFileNew;
+        var isPrzFile = FileExtensionService.SecondaryFormatNames().Contains(extTemplate);
 
         if (fileOpen)
         {
@@ -356,7 +350,7 @@ public class ProjectModelService : BaseProjectModelService
 
         // The lambda assigns Move and returns the assigned point. LoadModels2 calls it only for
         // models whose Move is still null, so positions loaded from project files are kept.
-        LoadModels(newModels, m => m.Move = new(TabState.Printer.GetCenterPoint().X / 2, TabState.Printer.GetCenterPoint().Y / 2, 0));
+        LoadModels(newModels, m => m.Move = new(TabState.Printer.BuildPlatform().X / 2, TabState.Printer.BuildPlatform().Y / 2, 0));
         if (largeFiles.Count > 0)
         {
             // Sent only after LoadModels has been queued, so the page may get this event before

@@ -21,8 +21,15 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         /// <summary>
         /// Separates the arguments of a page call, and closes it, as BaseService builds them.
         /// </summary>
-        public const string ArgumentPartSeparator = ";";
+        public const string ArgumentPartSeparator = ",";
 
-        public const string ArgumentFinalizer = ")";
+        public const string ArgumentFinalizer = ");";
+
+        /// <summary>
+        /// Progress labels of saving a project and of loading one's models.
+        /// </summary>
+        public const string LoadingTitleSave = "LoadingTitleSave";
+
+        public const string LoadingTitleImport = "LoadingTitleImport";
     }
 }

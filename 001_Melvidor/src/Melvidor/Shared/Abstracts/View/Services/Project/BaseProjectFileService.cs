@@ -19,19 +19,12 @@ using SupportCore;
 using SupportGeneration9;
 using SupportModels;
 using WebBridge;
-using Z_SUITE.Scene.View.Abstracts;
-using Z_SUITE.Scene.View.ModelCommunication.Javascript;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Data;
 using Melvidor.Printers.Enums;
 using Melvidor.Printers.JsonSerializationClasses;
 using Melvidor.Shared.Abstracts.Files;
-using Melvidor.Shared.Abstracts.Preview;
-using Melvidor.Shared.Abstracts.Services.PrinterConnection;
-using Melvidor.Shared.Abstracts.View.Generator;
 using Melvidor.Shared.Abstracts.View.Services;
-using Melvidor.Shared.Files.MicrosoftDialog;
-using Melvidor.Shared.Files.Printer.Save;
 using Melvidor.Shared.Models.Scene;
 using Melvidor.Support;
 using Melvidor.Threading.Enums;
@@ -105,7 +98,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             var filePicker = ServiceProvider.GetRequiredService<IProjectCommands>();
             var path = string.Empty;
 
-            JsProxyAsync.InvokeOnMainThread(() => path = filePicker.OpenProfileImportPicker());
+            JsProxyAsync.InvokeOnMainThread(() => path = filePicker.GetExportFolder());
             if (!File.Exists(path))
                 return null;
 
@@ -291,7 +284,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public string GetMinFirmwareVersion()
         {
-            var minFirmwareVersion = TabState.Printer.GetFirmware().GetMinMaintVersion();
+            var minFirmwareVersion = TabState.Printer.GetFirmware().TakeLatestVersion();
             // Each part is cast to byte, so a part above 255 wraps around. For example, 256
             // becomes 0.
             return JsonConvert.SerializeObject($"{(byte)minFirmwareVersion.Major}.{(byte)minFirmwareVersion.Minor}.{(byte)minFirmwareVersion.Build}");
@@ -309,7 +302,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 // one. For example, a minimum of 1.2 passes for "1.2" and for "1.3", but fails for
                 // "1.1". Only the first run of digits and dots in the string is used. A match
                 // ending in '.', such as "1.2." from "1.2.x", makes the Version constructor throw.
-                return TabState.Printer.GetFirmware().GetMinMaintVersion().CompareTo(new Version(printVersion)) < 1;
+                return TabState.Printer.GetFirmware().TakeLatestVersion().CompareTo(new Version(printVersion)) < 1;
             }
             // Input that holds no digits is treated as matching.
             return true;
@@ -324,7 +317,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         {
             // Models are added and sent to the scene while ModelsLock is held, so no other thread
             // sees a partly loaded set.
-            lock (TabState.ModelsLock)
+            lock (TabState.GetSyncRoot())
             {
                 foreach (var model in models)
                 {
@@ -423,7 +416,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         {
             // Z projects cannot be saved through the picker. The null return makes Save and SaveAs
             // return false.
-            if (TabState.IsZProject) return null;
+            if (TabState.GetIsExportReady()) return null;
 
             var path = TabState.GetSettingsFilePath();
             var filePicker = ServiceProvider.GetRequiredService<IProjectCommands>();
@@ -466,22 +459,22 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         protected void LoadModelsProjectProgress(object sender, ProgressChangedEventArgs args)
         {
             var progress = args.ProgressPercentage;
-            ReportProgress(ApplicationConstants.LoadingTitleImport, progress, filePath:_file);
+            ReportProgress(ApplicationConstants.LoadingTitleImport, progress, details:_file);
         }
         public void SetProjectModified(bool modified)
         {
-            TabState.UnsavedChanges = modified;
+            TabState.SetIsCancelled(modified);
             JsProxyAsync.SetTabTitleEdited(modified);
         }
 
         public void SetSaveChangesShown(bool shown)
         {
-            TabState.SaveChangesShown = shown;
+            TabState.SetIsConnected(shown);
         }
 
         public void SavedTabsPlusPlus()
         {
-            TabState.UpdateSavedTabs();
+            TabState.SetIsConnected(false);
             JsProxyAsync.SavedTabsPlusPlus();
         }
 
@@ -508,22 +501,22 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             var path = (string)((object[])dw.Argument)[0];
             var saveOptions = JsonConvert.DeserializeObject<SaveOptions>((string)((object[])dw.Argument)[1]);
 
-            TabState.ProjectState.ModelCompleted = saveOptions.ModelCompleted;
-            TabState.ProjectState.SupportCompleted = saveOptions.SupportCompleted;
-            TabState.ProjectState.PrintSettingsCompleted = saveOptions.PrintSettingsCompleted;
-            TabState.ProjectState.PreviewCompleted = saveOptions.PreviewCompleted;
+            TabState.GetProgressTracker().SetSupportRequested(saveOptions.ModelCompleted);
+            TabState.GetProgressTracker().SupportCompleted = saveOptions.SupportCompleted;
+            TabState.GetProgressTracker().SetAcknowledged(saveOptions.PrintSettingsCompleted);
+            TabState.GetProgressTracker().SetDismissed(saveOptions.PreviewCompleted);
 
             // The file service is created before hidden items are removed. It is handed the tab
             // state itself rather than a snapshot, so the removals below are what make the written
             // file leave those items out.
-            var fileService = ZprojFileFactory.SyncModels(path, TabState, SaveProjectProgress, TabState.Task.GetTaskFlag(SolviTecTasks.ZProjFile));
+            var fileService = ZprojFileFactory.SyncModels(path, TabState, SaveProjectProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.ZProjFile));
 
             // The hidden models are collected before the lock is taken, and the same list is used
             // to add them back afterwards. They are re-added at the end of the list, so their
             // order in Models can change after a save.
             var hiddenModels = TabState.Models.Where(m => saveOptions.HiddenModels.Contains(m.Id)).ToList();
 
-            lock (TabState.ModelsLock)
+            lock (TabState.GetSyncRoot())
             {
                 foreach (var mod in hiddenModels)
                 {
@@ -531,22 +524,22 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 }
             }
 
-            var hiddenSupports = TabState.SupportService.SupportStructures.Where(m => saveOptions.HiddenSupports.Contains(m.Id)).ToList();
+            var hiddenSupports = TabState.DataManager.SupportStructures.Where(m => saveOptions.HiddenSupports.Contains(m.Id)).ToList();
 
             // Support structures are removed and restored without taking ModelsLock. Only the
             // models collection is guarded here.
             foreach (var s in hiddenSupports)
             {
-                TabState.SupportService.SupportStructures.Remove(s);
+                TabState.DataManager.SupportStructures.Remove(s);
             }
 
             // Resin supports are matched by SupportId against the same HiddenSupports list that is
             // matched by Id for regular supports.
-            var hiddenResinSupports = TabState.ResinTabState.ResinSupportStructures.Where(m => saveOptions.HiddenSupports.Contains(m.SupportId)).ToList();
+            var hiddenResinSupports = TabState.ResinSupports.Supports.Where(m => saveOptions.HiddenSupports.Contains(m.SupportId)).ToList();
 
             foreach (var s in hiddenResinSupports)
             {
-                TabState.ResinTabState.ResinSupportStructures.Remove(s);
+                TabState.ResinSupports.Supports.Remove(s);
             }
 
             // With every model hidden, or with none loaded, nothing is written. FilePath, the tab
@@ -557,7 +550,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 ReportProgress(ApplicationConstants.LoadingTitleSave, 0);
                 // UnsavedChanges is cleared before writing and cleared again once the write
                 // succeeds. A failed or stopped save therefore also leaves the flag false.
-                TabState.UnsavedChanges = false;
+                TabState.SetIsCancelled(false);
                 fileService.Save();
                 ReportProgress(string.Empty, -1);
 
@@ -565,10 +558,10 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 // or when LastError is set, the path is not adopted and the file is not added to
                 // the recent files list.
                 if (fileService.LastError == null &&
-                    !TabState.Task.HasTask(SolviTecTasks.ZProjFile))
+                    !TabState.GetArchive().IsCancelled(SolviTecTasks.ZProjFile))
                 {
                     TabState.SetSettingsFilePath(path);
-                    TabState.UnsavedChanges = false;
+                    TabState.SetIsCancelled(false);
                     JsProxyAsync.SetTabTitleEdited(false);
                     JsProxyAsync.SetTabTitleAsync(Path.GetFileName(path));
                     var printerName = TabState.Printer.Model;
@@ -583,7 +576,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 }
             }
 
-            lock (TabState.ModelsLock)
+            lock (TabState.GetSyncRoot())
             {
                 foreach (var mod in hiddenModels)
                 {
@@ -593,16 +586,16 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
             foreach (var s in hiddenSupports)
             {
-                TabState.SupportService.SupportStructures.Add(s);
+                TabState.DataManager.SupportStructures.Add(s);
             }
             foreach (var s in hiddenResinSupports)
             {
-                TabState.ResinTabState.ResinSupportStructures.Add(s);
+                TabState.ResinSupports.Supports.Add(s);
             }
 
             if (saveOptions.CloseTab)
             {
-                JsProxyAsync.CloseTabAsync(TabState.Id);
+                JsProxyAsync.CloseTabAsync(JsProxyAsync.GetTabStateIndex());
             }
 
             // CloseApp is called after every save, including one that wrote nothing or failed.
@@ -611,10 +604,89 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void StopSaving()
         {
-            TabState.Task.ForceStopTask(SolviTecTasks.ZProjFile);
+            TabState.GetArchive().Stop(SolviTecTasks.ZProjFile);
         }
 
         protected abstract void ExportResinFile(string report, bool exportToTxt, string path);
         #endregion Public Methods & Properties
+    }
+}
+
+// The concrete service the page reaches by this name; it stands with its base, whose members
+// it fills.
+namespace Melvidor.View.Services.Project
+{
+    using Melvidor.Shared.Abstracts.View.Services.Project;
+
+    /// <summary>
+    /// The project tab's file service the page calls by this name: saving and opening the
+    /// project, the printer it shows, and writing the sliced print's Z-code file.
+    /// </summary>
+    public class ProjectFileService : BaseProjectFileService
+    {
+        public ProjectFileService(IWebBridge jsProxyAsync, IServiceProvider serviceProvider) : base(jsProxyAsync, serviceProvider)
+        {
+        }
+
+        public override object GetSelectedPrinter()
+        {
+            return GetSelectedPrinter(TabState.Printer);
+        }
+
+        protected override object GetSelectedPrinter(PrinterBase defaultPrinter)
+        {
+            if (defaultPrinter == null)
+                return null;
+
+            return JsonConvert.SerializeObject(new ScenePrinter
+            {
+                Id = defaultPrinter.Id.ToString(),
+                CompanyName = defaultPrinter.Company,
+                ModelName = defaultPrinter.Model,
+                PrinterModel = defaultPrinter.GetPrinterModel(),
+                WorkingArea = defaultPrinter.FormatVolume(),
+                IsSelected = TabState.Printer?.Id == defaultPrinter.Id,
+                PlatformSize = defaultPrinter.BuildPlatform(),
+                ZCodeType = defaultPrinter.IsResin ? defaultPrinter.ResinFormat().ToString() : defaultPrinter.ZCodeType.ToString(),
+                IsResin = defaultPrinter.IsResin,
+                IsCustomPrinter = defaultPrinter.IsCustomPrinter(),
+                SupportTabEnabled = defaultPrinter.IsSingleExtruder
+            });
+        }
+
+        /// <summary>
+        /// Sends the models of the project file the tab was opened from to the page.
+        /// </summary>
+        protected override void LoadProjectData(object sender, DoWorkEventArgs dw)
+        {
+            _file = Path.GetFileName(TabState.GetSettingsFilePath());
+            var storage = ZprojFileFactory.SyncModels(TabState.GetSettingsFilePath(), TabState, LoadModelsProjectProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.ZProjFile));
+            PreloadModels(storage.LoadModels(out _));
+            ReportProgress(string.Empty, -1);
+        }
+
+        /// <summary>
+        /// Arguments: report, export to text, path, export G-code. The sliced print is written as
+        /// the printer's Z-code file and copied to the path.
+        /// </summary>
+        protected override void SaveZCode(object sender, DoWorkEventArgs dw)
+        {
+            var args = (object[])dw.Argument;
+            if (TabState.Printer.IsResin)
+            {
+                ExportResinFile((string)args[0], (bool)args[1], (string)args[2]);
+                return;
+            }
+
+            PrepareZCode();
+            PrepareTempZCode();
+            File.Copy(TabState.GetArchivePath(), (string)args[2], true);
+        }
+
+        protected override void ExportResinFile(string report, bool exportToTxt, string path)
+        {
+            PrepareTempZCode();
+            File.Copy(TabState.GetArchivePath(), path, true);
+        }
     }
 }

@@ -12,12 +12,10 @@ using Melvidor.Data;
 using Melvidor.Shared;
 using Melvidor.Shared.Abstracts.Files;
 using Melvidor.Shared.Abstracts.View.Services.Project;
-using Melvidor.Shared.Helpers.DataExchange;
 using Melvidor.Shared.Models.Scene;
 using Melvidor.Shared.Helpers;
 using Melvidor.Threading.Enums;
 using Newtonsoft.Json;
-using Melvidor.Data.Containers.Application.Tabs;
 using System.IO;
 using App.Project.Commands;
 using App.Resin.Printing;
@@ -115,7 +113,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void Paste()
         {
-            if (ApplicationState.GetCurrentModel().CurrentProjectState == ProjectStateTypes.Arrange)
+            if (ApplicationState.GetCurrentWindow().CurrentProjectState == ProjectStateTypes.Arrange)
             {
                 if (Clipboard.GetClipboardData() != null)
                 {
@@ -126,7 +124,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void SelectAllModelsOrSupports()
         {
-            switch (ApplicationState.GetCurrentModel().CurrentProjectState)
+            switch (ApplicationState.GetCurrentWindow().CurrentProjectState)
             {
                 case ProjectStateTypes.Arrange:
                     JsProxyAsync.FocusActiveBrowserAndExecuteAngularScriptAsync(JsGlobals.POLYGONS_ANGULAR_CONTROLLER, "obj.selectAll()");
@@ -142,7 +140,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void DeleteModelOrSupport()
         {
-            switch (ApplicationState.GetCurrentModel().CurrentProjectState)
+            switch (ApplicationState.GetCurrentWindow().CurrentProjectState)
             {
                 case ProjectStateTypes.Arrange:
                     if (!TabState.GetIsLocked())
@@ -166,8 +164,8 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void StopAddModel()
         {
-            TabState.GetArchive().StopTask(SolviTecTasks.ModelLoader);
-            TabState.GetArchive().StopTask(SolviTecTasks.ModelRepairer);
+            TabState.GetArchive().Stop(SolviTecTasks.ModelLoader);
+            TabState.GetArchive().Stop(SolviTecTasks.ModelRepairer);
         }
 
         /// <summary>
@@ -207,18 +205,18 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
             // Finds the tab key whose model is the current tab's model; Single throws if that
             // model appears under more than one key.
-            int i = ApplicationState.GetTabsModels().Single(x => x.Value == ApplicationState.GetTabsModels()[ApplicationState.GetCurrentTab()]).Key;
+            int i = ApplicationState.GetWindowsById().Single(x => x.Value == ApplicationState.GetCurrentWindow()).Key;
 
             // Deep copies go to the clipboard, so later edits to the scene models do not change
             // what gets pasted.
-            Clipboard.CopyToClipboard(ApplicationState.GetTabsModels()[i].Models.Where(x =>
+            Clipboard.CopyToClipboard(ApplicationState.GetWindowsById()[i].Models.Where(x =>
                     guids.Contains(x.Id.ToString())).Select(x => x.DeepCopy(false))
                 .ToList<Model3>());
         }
 
         public void PasteModel()
         {
-            if (!ApplicationState.GetTabsModels()[ApplicationState.GetCurrentTab()].CurrentProjectState.Contains(ProjectStateTypes.Arrange))
+            if (!ApplicationState.GetCurrentWindow().CurrentProjectState.Contains(ProjectStateTypes.Arrange))
             {
                 return;
             }
@@ -228,7 +226,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 .ToList();
 
             // Each pasted copy is placed at the centre of the printer surface, at height 0.
-            LoadModels(modelList, m => { return m.Move = new Melvidor.Data.Point3(TabState.Printer.GetSurface().X / 2, TabState.Printer.GetSurface().Y / 2, 0); }, null, true);
+            LoadModels(modelList, m => { return m.Move = new Melvidor.Data.Point3(TabState.Printer.BuildPlatform().X / 2, TabState.Printer.BuildPlatform().Y / 2, 0); }, null, true);
             TabState.SetIsCancelled(true);
             JsProxyAsync.SetTabTitleEdited(true);
         }
@@ -477,7 +475,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             var algorithm = new AutoRotateCalculator();
             try
             {
-                var token = TabState.GetArchive().CreateTask(SolviTecTasks.AutoRotate).Token;
+                var token = TabState.GetArchive().GetTokenSource(SolviTecTasks.AutoRotate).Token;
                 foreach (var id in ids)
                 {
                     // Orientation runs on a copy with its transform applied and without its offset
@@ -487,7 +485,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                     if (model != null)
                     {
                         // calculate the best orientation for support, volume and mixed
-                        var result = algorithm.FindBestOrientations(model, counter, ids.Count, angle, TabState.Printer.IsResin, TabState.Printer.GetSurface(), TabState.Printer.GetSize(), AutoRotateModelsProgress, token);
+                        var result = algorithm.FindBestOrientations(model, counter, ids.Count, angle, TabState.Printer.IsResin, TabState.Printer.BuildPlatform(), TabState.Printer.ResinExposure(), AutoRotateModelsProgress, token);
 
                         results.Add((string)id, result);
                     }
@@ -551,7 +549,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void StopAutoRotateModels()
         {
-            TabState.GetArchive().StopTask(SolviTecTasks.AutoRotate);
+            TabState.GetArchive().Stop(SolviTecTasks.AutoRotate);
         }
 
         /// <summary>
@@ -742,7 +740,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         {
             ReportProgress(QMLMessages.MODEL_ANALYZING_TITLE, 101, "", "", _file, "");
 
-            var cancelToken = TabState.GetArchive().CreateTask(SolviTecTasks.ModelRepairer);
+            var cancelToken = TabState.GetArchive().GetTokenSource(SolviTecTasks.ModelRepairer);
 
             MeshRepairer repairer = new MeshRepairer(model.Vertices, model.Triangles);
 
@@ -833,7 +831,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             try
             {
                 var ids = guids.Select(g => new Guid((string)g)).ToList();
-                var cancelToken = TabState.GetArchive().CreateTask(SolviTecTasks.AddText).Token;
+                var cancelToken = TabState.GetArchive().GetTokenSource(SolviTecTasks.AddText).Token;
 
                 var textGenerator = new ShapeExtruder(TabState.Models.Where(m => ids.Contains(m.Id)).ToList(), AddTextProgress, cancelToken);
                 // The matrix values are parsed with the current culture.
@@ -901,7 +899,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
         public void StopAddText()
         {
-            TabState.GetArchive().StopTask(SolviTecTasks.AddText);
+            TabState.GetArchive().Stop(SolviTecTasks.AddText);
         }
 
         /// <summary>

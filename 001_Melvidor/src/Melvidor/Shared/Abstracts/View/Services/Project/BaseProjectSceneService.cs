@@ -7,10 +7,8 @@ using PrinterCatalog;
 using Printing.Models;
 using WebBridge;
 using Melvidor.Printers.Enums;
-using Melvidor.Shared.AnimatedTabs.Layouts.Services;
 using Melvidor.Shared.Models.Scene;
 using Melvidor.Shared;
-using Melvidor.Shared.Services;
 
 namespace Melvidor.Shared.Abstracts.View.Services.Project;
 
@@ -45,14 +43,14 @@ public abstract class BaseProjectSceneService : BaseService
 				Id = printer.Id.ToString(),
 				CompanyName = printer.Company,
 				ModelName = printer.Model,
-				PrinterModel = printer.MachinePkModel(),
+				PrinterModel = printer.GetPrinterModel(),
 				WorkingArea = printer.FormatVolume() + " " + Translate("shared_set_tab_working_area"),
 				IsSelected = defaultPrinter.Id == printer.Id,
 				PlatformSize = printer.BuildPlatform(),
 				ZCodeType = (printer.IsResin ? printer.ResinFormat().ToString() : printer.ZCodeType.ToString()),
 				IsResin = printer.IsResin,
 				IsCustomPrinter = printer.IsCustomPrinter(),
-				SupportTabEnabled = printer.IsSingleExtruder()
+				SupportTabEnabled = printer.IsSingleExtruder
 			}).OrderBy((ScenePrinter p) => p.ModelName).ToList());
 	}
 
@@ -63,17 +61,17 @@ public abstract class BaseProjectSceneService : BaseService
 		// to true.
 		bool flag = TabState.Printer != null && TabState.Settings != null;
 		bool flag2 = TabState.Settings?.AutomaticSupport ?? true;
-		TabState.Printer = PrinterList.FindProfileByName(id ?? ApplicationState.GetInstance().CurrentPrinterIds(PrinterList).First());
+		TabState.Printer = PrinterList.FindProfileByName(id ?? ApplicationState.GetDialogService().ExtractSlices(PrinterList).First());
 		TabState.Settings = TabState.Printer.CurrentSettings();
 		TabState.SetPossibleAlternativeExtruders(null);
-		if (TabState.Printer is DualExtruderPrinter dualExtruderPrinter)
+		if (TabState.Printer is pRdsq1gbo8v3bcEuFCM.ISwitchable dualExtruderPrinter)
 		{
 			dualExtruderPrinter.SetEnabled(TabState.Settings.SolubleSupportEnabled());
 		}
 		// The earlier automatic-support choice is restored only when a printer was already set up
 		// and the new one is not an M300Dual. Otherwise the value loaded from the printer's
 		// settings stays.
-		if (!new PrinterModel[1] { PrinterModel.M300Dual }.Contains(TabState.Printer.MachinePkModel()) && flag)
+		if (!new PrinterModel[1] { PrinterModel.M300Dual }.Contains(TabState.Printer.GetPrinterModel()) && flag)
 		{
 			TabState.Settings.AutomaticSupport = flag2;
 		}
