@@ -2,11 +2,10 @@ using App.Slicing.Session;
 using App.State;
 using App.Telemetry.Reporting;
 using DeviceStorage;
-using eBoDPkUCab9HdJZkJDa;
-using eqsg1SJmthMd5JHKWOT;
+using SettingsStorage;
+using ILocalizationService = Localization.ILocalizationService;
 using Licensing;
 using Lookup.Models;
-using LvtAyh2DB5Mucf2k2bX;
 using MachineIdentity;
 using Microsoft.Extensions.Configuration;
 using Networking;
@@ -148,6 +147,11 @@ namespace PrinterClient
             this.activePrinter = value;
         }
 
+        public bool HasActivePrinter()
+        {
+            return this.activePrinter != null;
+        }
+
         public bool IsDatabaseAccessible()
         {
             return this.isDatabaseAccessible;
@@ -233,6 +237,16 @@ namespace PrinterClient
             this.logFilter = value;
         }
 
+        private readonly string softwareVersion;
+
+        /// <summary>
+        /// The four-part product version from the configuration key AssemblyProductVersion.
+        /// </summary>
+        public string GetSoftwareVersion()
+        {
+            return this.softwareVersion;
+        }
+
         public INamedItem GetLogger()
         {
             return this.logger;
@@ -243,6 +257,7 @@ namespace PrinterClient
             this.updateAvailable = true;
             this.settingsStore = settingsStore;
             this.serverAddress = ConfigurationBinder.GetValue<string>(configuration, "VersionNuGet");
+            this.softwareVersion = ConfigurationBinder.GetValue<string>(configuration, "AssemblyProductVersion");
             this.logger = logger;
             this.machineIdentity = machineIdentity;
             this.DataRoot = ConfigurationBinder.GetValue<string>(configuration, "Data:DataBasePath");
@@ -481,6 +496,11 @@ namespace PrinterClient
         public void NavigateToPage(IPrinterInfo printer)
         {
             this.GetNavigationService().Update(printer);
+        }
+
+        public void ClosePage(IPrinterInfo printer)
+        {
+            this.GetNavigationService().Delete(printer);
         }
 
         public void NavigateToPath(string serial)
