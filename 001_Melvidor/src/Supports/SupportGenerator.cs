@@ -165,9 +165,9 @@ namespace Supports
 
                 // Each facet owns three consecutive slots, one per directed edge. The opposite
                 // vertex is stored with the edge.
-                s.trianglesEdges = new Tuple<PendingEdge, Vector3>[modelData.AexKHc1Moks().Count * 3];
+                s.trianglesEdges = new Tuple<PendingEdge, Vector3>[modelData.GetFacets().Count * 3];
 
-                Parallel.ForEach(modelData.AexKHc1Moks(), parallelOptions, (modelTriangle, state, i) =>
+                Parallel.ForEach(modelData.GetFacets(), parallelOptions, (modelTriangle, state, i) =>
                 {
                     if (cancellationTokenSource.IsCancellationRequested)
                         state.Stop();
@@ -182,7 +182,7 @@ namespace Supports
                     {
                         ++s.counterProgress;
 
-                        var percentInThisGroup = (float)s.counterProgress / modelData.AexKHc1Moks().Count;
+                        var percentInThisGroup = (float)s.counterProgress / modelData.GetFacets().Count;
                         // Per model, a phase maps into the model's half share of 0-100, offset by
                         // the models already done. Example: 2 models, second model, phase
                         // 0.05-0.15 half done gives (0.1 * 0.5 + 0.05) * 100 / 2 + 1 * 50 / 2 =
@@ -208,7 +208,7 @@ namespace Supports
 
                     // i / 3 maps the edge slot back to its facet. Slots 0-2 belong to facet 0,
                     // slots 3-5 to facet 1.
-                    AddEdgeToMap(s.trianglesEdges[i], modelData.AexKHc1Moks()[(int)Math.Floor(i / 3.0)], indexedEdges);
+                    AddEdgeToMap(s.trianglesEdges[i], modelData.GetFacets()[(int)Math.Floor(i / 3.0)], indexedEdges);
 
                     var percentInThisGroup = i / (float)s.trianglesEdges.Length;
                     var actualPercent = (int)(((s.targetPercent - s.expiredPercent) * percentInThisGroup + s.expiredPercent) * 100 / s.modelsCount + s.currentModelCount * 50 / s.modelsCount);
@@ -264,12 +264,12 @@ namespace Supports
                 // pass starts empty before the dictionary is reused with facet indices.
                 indexedPoints.Clear();
 
-                for (var index = 0; index < modelData.AexKHc1Moks().Count; index++)
+                for (var index = 0; index < modelData.GetFacets().Count; index++)
                 {
                     if (cancellationTokenSource.IsCancellationRequested)
                         return null;
 
-                    var triangle = modelData.AexKHc1Moks()[index];
+                    var triangle = modelData.GetFacets()[index];
                     // Facets steeper than the overhang angle need no support.
                     if (triangle.Angle > overhangAngle)
                         continue;
@@ -288,9 +288,9 @@ namespace Supports
                     if (cancellationTokenSource.IsCancellationRequested)
                         return null;
 
-                    var trianglesGroup = CollectConnectedTriangles(indexedPoints.First().Value.First(), indexedPoints, modelData.AexKHc1Moks());
+                    var trianglesGroup = CollectConnectedTriangles(indexedPoints.First().Value.First(), indexedPoints, modelData.GetFacets());
                     if (trianglesGroup.Any())
-                        models.Add(new FacetGroup(new List<PendingEdge>(), trianglesGroup.Select(x => modelData.AexKHc1Moks()[x]).ToList(),
+                        models.Add(new FacetGroup(new List<PendingEdge>(), trianglesGroup.Select(x => modelData.GetFacets()[x]).ToList(),
                             models.Count));
                 }
 

@@ -22,5 +22,13 @@ namespace Toolpath2
         public void SetLayer(int a)
         { layer = a; }
         private int layer;
+
+        /// <summary>
+        /// Copies the segment's ends, feature and tool and carries the given value as its feedrate.
+        /// </summary>
+        public ToolpathSegment(PathSegment segment, double feedrate) : base(segment)
+        {
+            SetFeedrate(feedrate);
+        }
     }
 }
