@@ -122,7 +122,7 @@ namespace PathOffset
 
                             if (edge.PendingWindows.Any())
                             {
-                                var pointsBetween = new List<Intersection>();
+                                var pointsBetween = new List<SegmentHitResult>();
                                 var start = edge.LeftWindow.Distance;
                                 bool isFirstPoint = true;
 
