@@ -1,5 +1,6 @@
 using LongGeometry;
 using System.Collections.Generic;
+using PolylineSegment = Geometry7.Segment;
 
 namespace SupportGeometry
 {

@@ -74,7 +74,7 @@ public static partial class Geometry2D {
         public readonly H0Bfj0mVdayEkMqUYOd.Vector2D First;
         public readonly H0Bfj0mVdayEkMqUYOd.Vector2D Second;
 
-        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
+        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.Vector2D a = default, H0Bfj0mVdayEkMqUYOd.Vector2D b = default) {
             First = a;
             Second = b;
         }
