@@ -37,6 +37,8 @@ namespace AppConfiguration
             values["Data:DataBasePath"] = appData;
             values["VersionNuGet"] = values["AppVersion"];
             values[StringResources.StringTable.GetMessage(34)] = appData;
+            // The product folder the page's library saves into (the settings' ApplicationFolder).
+            values["Config_AppDataDirectoryRaw"] = values["UserFiles"];
             // The page each project tab opens: the program's web page is not in the tree, so tabs
             // open an empty page.
             values["CurrentEnvironment"] = "about:blank";
