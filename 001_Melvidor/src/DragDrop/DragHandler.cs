@@ -37,7 +37,7 @@ public class DragHandler : IDragHandler
         // them; files without an extension never match.
         var allowed = dragData.FileNames.Any(x =>
             _resinFileFormats.AllFormatNames().Contains(Path.GetExtension(x)?.ToLower()));
-        var isBasePathPage = browser.MainFrame.Url.Contains(_authTokens.Value.GetRefreshToken());
+        var isBasePathPage = browser.MainFrame.Url.Contains(_authTokens.Value.GetAccessToken());
         var isSecondPage = browser.MainFrame.Url.Contains(_appSettings.Value.SecondValue);
         // Runs for every drag, whether or not the browser accepts it, so the window's file list is
         // updated either way.

@@ -204,11 +204,11 @@ namespace sMSuWjPNmgf1nAGe3F
                 {
                     // The login token cookie is flagged true and the cloudJs cookie false. Both
                     // are set before Load, so the first request already carries them.
-                    var cookie = CookieExtensions.CreateCookie(appOptions.Value.GetAccessToken(), token, true);
+                    var cookie = CookieExtensions.CreateCookie(appOptions.Value.GetRefreshToken(), token, true);
                     var symple = CookieExtensions.CreateCookie("cloudJs", "symple", false);
-                    CookieExtensions.SetGlobalCookie(cookie, appOptions.Value.GetRefreshToken());
-                    CookieExtensions.SetGlobalCookie(symple, appOptions.Value.GetRefreshToken());
-                    chromeBrowserControl.Load(appOptions.Value.GetRefreshToken());
+                    CookieExtensions.SetGlobalCookie(cookie, appOptions.Value.GetAccessToken());
+                    CookieExtensions.SetGlobalCookie(symple, appOptions.Value.GetAccessToken());
+                    chromeBrowserControl.Load(appOptions.Value.GetAccessToken());
                     chromeBrowserControl.Refresh();
                 }
             });
@@ -251,8 +251,8 @@ namespace sMSuWjPNmgf1nAGe3F
                 // The hub tab is reset only when cloud use is on. The home tab is always reset.
                 if (browserUnderConfiguration != null && appState.GetUserSettings().UseCloud)
                 {
-                    CookieExtensions.DeleteCookies2(appOptions.Value.GetRefreshToken(), appOptions.Value.GetAccessToken());
-                    browserUnderConfiguration.Load(appOptions.Value.GetRefreshToken());
+                    CookieExtensions.DeleteCookies2(appOptions.Value.GetAccessToken(), appOptions.Value.GetRefreshToken());
+                    browserUnderConfiguration.Load(appOptions.Value.GetAccessToken());
                     // If the hub was showing, focus moves to the first user tab. With no user tab
                     // this passes null to SetCurrentTab.
                     if (GetCurrentTab() == updateTab)
@@ -598,7 +598,7 @@ namespace sMSuWjPNmgf1nAGe3F
                 case BrowserKind.Hub:
                     var jsCloud = new JsCloud(this);
                     browser.JavascriptObjectRepository.Register("cloudJs", jsCloud, true);
-                    browser.Load(appOptions.Value.GetRefreshToken());
+                    browser.Load(appOptions.Value.GetAccessToken());
                     break;
                 default:
                     var jsProxyAsync =
