@@ -40,7 +40,7 @@ namespace Melvidor.Tests.Accounts
         /// The services as StartupApplication.LoadConfiguration registers them, over the default
         /// configuration with every server's address pointed at the stand-ins.
         /// </summary>
-        public ServiceProvider NewServices()
+        public ServiceProvider NewServices(Dictionary<string, string> settings = null, Action<IServiceCollection> more = null)
         {
             var addresses = new Dictionary<string, string>();
             foreach (var (url, cookie, path) in new[] { (56328, 56408, "/auth/"), (56526, 56560, "/cloud/"), (57170, 57218, "/notifications/"), (57364, 57424, "/files/"), (56666, 56704, "/files/") })
@@ -49,6 +49,8 @@ namespace Melvidor.Tests.Accounts
                 addresses[GetMessage(cookie)] = "melvidor_session";
             }
             addresses[GetMessage(56814)] = Hosts.Url + "/files/";
+            foreach (var setting in settings ?? new Dictionary<string, string>())
+                addresses[setting.Key] = setting.Value;
             var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(addresses).Build();
             var services = new ServiceCollection();
             services.AddSingleton<IConfiguration>(configuration);
@@ -63,6 +65,7 @@ namespace Melvidor.Tests.Accounts
             services.AddTertiaryConnectionServices(configuration);
             services.AddQuaternaryServices(configuration);
             services.AddQuinaryServices(configuration);
+            more?.Invoke(services);
             return services.BuildServiceProvider();
         }
 
@@ -90,7 +93,7 @@ namespace Melvidor.Tests.Accounts
 
         public void Dispose() => Hosts.Dispose();
 
-        private sealed class KeysAsTexts : ILocalizationService
+        public sealed class KeysAsTexts : ILocalizationService
         {
             public void AddLanguageChanged(EventHandler handler) { }
             public void RemoveLanguageChanged(EventHandler handler) { }

@@ -2,7 +2,9 @@ using System;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.IO;
 using Melvidor.API.Enums;
+using Microsoft.Extensions.DependencyInjection;
 using UpdateChecks2;
 using Updates;
 using Xunit;
@@ -25,19 +27,35 @@ namespace Melvidor.Tests.Accounts
         public async Task The_update_manifest_is_read_and_a_missing_one_falls_back_to_the_configured_links()
         {
             var services = _servers.NewServices();
-            string installer = _servers.Hosts.Url + "/files/Melvidor-9.9.9.9.exe";
-            await Put("SolviTecConfig.json", "{\"status\":\"success\",\"code\":200,\"data\":{\"updates\":{\"Stable\":{\"version\":\"9.9.9.9\",\"windowsInstallerLink\":\"" + installer + "\"}}}}");
+            string installer = _servers.Hosts.Url + "/files/Melvidor-8.8.8.8.exe";
+            await Put("SolviTecConfig.json", Manifest("8.8.8.8", installer));
 
             var found = await UpdateLoader.CreateAsync(services);
             Assert.Equal(installer, found.Manifest.Updates[UpdateType.Stable].WindowsInstallerLink);
             Assert.False(UpdateHelper.IsUrlReachable(installer));
-            await Put("Melvidor-9.9.9.9.exe", "installer");
+            await Put("Melvidor-8.8.8.8.exe", "installer");
             Assert.True(UpdateHelper.IsUrlReachable(installer));
 
             _servers.Hosts.Files.TryRemove("SolviTecConfig.json", out _);
             var missing = await UpdateLoader.CreateAsync(services);
             Assert.Null(missing.Manifest.Updates[UpdateType.Stable].Version);
             Assert.True(missing.Manifest.Updates.ContainsKey(UpdateType.Beta));
+        }
+
+        private static string Manifest(string version, string installer) =>
+            "{\"status\":\"success\",\"code\":200,\"data\":{\"updates\":{\"Stable\":{\"version\":\"" + version + "\",\"isActive\":true,\"windowsInstallerLink\":\"" + installer + "\"}}}}";
+
+        [Fact]
+        public void The_program_embeds_the_updater_archive_that_Update_unpacks_and_runs()
+        {
+            // Update reads it through ResourceManager, which cannot read this assembly here (WPF's
+            // ThemeInfo does not load): the resource is read as it is stored.
+            using var stream = typeof(ConfigLoading.ConfigLoader).Assembly.GetManifestResourceStream("Melvidor.IO.Properties.Resources.resources");
+            var entry = new System.Resources.Extensions.DeserializingResourceReader(stream).GetEnumerator();
+            Assert.True(entry.MoveNext());
+            Assert.Equal("Melvidor_SOLVITEC_Updater", entry.Key);
+            using var zip = new System.IO.Compression.ZipArchive(new MemoryStream((byte[])entry.Value));
+            Assert.Contains(zip.Entries, x => x.Name == "Install_AMCOE_Updater.exe");
         }
 
         [Fact]
