@@ -43,12 +43,14 @@ namespace Melvidor.Tests.Accounts
         public ServiceProvider NewServices(Dictionary<string, string> settings = null, Action<IServiceCollection> more = null)
         {
             var addresses = new Dictionary<string, string>();
-            foreach (var (url, cookie, path) in new[] { (56328, 56408, "/auth/"), (56526, 56560, "/cloud/"), (57170, 57218, "/notifications/"), (57364, 57424, "/files/"), (56666, 56704, "/files/") })
+            foreach (var (url, cookie, path) in new[] { (56328, 56408, "/auth/"), (56526, 56560, "/cloud/"), (57170, 57218, "/notifications/"), (57364, 57424, "/files/") })
             {
                 addresses[GetMessage(url)] = Hosts.Url + path;
                 addresses[GetMessage(cookie)] = "melvidor_session";
             }
+            // The library downloads' site and its session cookie (AppSettings3's third and first values).
             addresses[GetMessage(56814)] = Hosts.Url + "/files/";
+            addresses[GetMessage(56666)] = "melvidor_session";
             foreach (var setting in settings ?? new Dictionary<string, string>())
                 addresses[setting.Key] = setting.Value;
             var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(addresses).Build();
