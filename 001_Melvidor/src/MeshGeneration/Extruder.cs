@@ -34,7 +34,7 @@ namespace MeshGeneration
             {
                 // The current point count becomes the base index, so this part's triangles point
                 // into its own slice of the shared point list.
-                MeshData2 tmp_results = TessellateContour(part.Outline, part.BottomZ, ArcX, ArcY, z_Shift, results.GetPoints().Count, FlatTop);
+                MeshData2 tmp_results = TessellateContour(part.Outline, part.LayerHeight, ArcX, ArcY, z_Shift, results.GetPoints().Count, FlatTop);
                 results.GetPoints().AddRange(tmp_results.GetPoints());
                 results.GetTriangles().AddRange(tmp_results.GetTriangles());
             }

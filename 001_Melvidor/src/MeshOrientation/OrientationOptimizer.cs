@@ -53,7 +53,7 @@ namespace MeshOrientation
 
             // The repairer's own 0–100 progress is mapped onto 30–60 of this method's scale. For
             // example, 50 reports 45.
-            buildSupportAlgoritm.RepairSurfaces(progress => reportProgress(30 + (int)(0.30 * progress)));
+            buildSupportAlgoritm.BuildNeighbors(progress => reportProgress(30 + (int)(0.30 * progress)));
             reportProgress(60);
 
             buildSupportAlgoritm.KeepMainShell(true);
@@ -69,7 +69,7 @@ namespace MeshOrientation
 
             // More than one shell gets holes filled; zero shells is treated as a layout failure.
             // Exactly one shell passes straight through.
-            var findReliefPoints = buildSupportAlgoritm.CountShells();
+            var findReliefPoints = buildSupportAlgoritm.BoundaryLoopCount();
             if (findReliefPoints > 1)
             {
                 buildSupportAlgoritm.FillHoles(true);
@@ -140,16 +140,16 @@ namespace MeshOrientation
                 var rotationResults = FindBestRotation(rotations, templateGrid, main, progress => reportProgress(10 + (int)(0.9 * progress)));
                 // Negating the X and Z components applies the same X/Z flip used for the main
                 // model in the two-model case.
-                xAxes = new Point3(-rotationResults.Center.X, -rotationResults.Size.X, -rotationResults.ZAxis.X);
-                yAxes = new Point3(rotationResults.Center.Y, rotationResults.Size.Y, rotationResults.ZAxis.Y);
-                zAxes = new Point3(-rotationResults.Center.Z, -rotationResults.Size.Z, -rotationResults.ZAxis.Z);
+                xAxes = new Point3(-rotationResults.Center.X, -rotationResults.Size.X, -rotationResults.Direction.X);
+                yAxes = new Point3(rotationResults.Center.Y, rotationResults.Size.Y, rotationResults.Direction.Y);
+                zAxes = new Point3(-rotationResults.Center.Z, -rotationResults.Size.Z, -rotationResults.Direction.Z);
             }
             else if (after != null)
             {
                 var rotationResults = FindBestRotation(rotations, templateGrid, after, progress => reportProgress(10 + (int)(0.9 * progress)));
-                xAxes = new Point3(rotationResults.Center.X, rotationResults.Size.X, rotationResults.ZAxis.X);
-                yAxes = new Point3(rotationResults.Center.Y, rotationResults.Size.Y, rotationResults.ZAxis.Y);
-                zAxes = new Point3(rotationResults.Center.Z, rotationResults.Size.Z, rotationResults.ZAxis.Z);
+                xAxes = new Point3(rotationResults.Center.X, rotationResults.Size.X, rotationResults.Direction.X);
+                yAxes = new Point3(rotationResults.Center.Y, rotationResults.Size.Y, rotationResults.Direction.Y);
+                zAxes = new Point3(rotationResults.Center.Z, rotationResults.Size.Z, rotationResults.Direction.Z);
             }
 
             if (main != null)
@@ -273,7 +273,7 @@ namespace MeshOrientation
                         // to the nearest cell.
                         int x = (int)Math.Round(Vector3.Dot(tempPoint, rotation.Center) + xShift);
                         int y = (int)Math.Round(Vector3.Dot(tempPoint, rotation.Size) + yShift);
-                        int z = (int)Math.Round(Vector3.Dot(tempPoint, rotation.ZAxis) + zShift);
+                        int z = (int)Math.Round(Vector3.Dot(tempPoint, rotation.Direction) + zShift);
 
                         // A hit anywhere in the 3×3×3 neighbourhood counts as contact, which
                         // tolerates a one-voxel misalignment. Cells outside the grid are skipped.
@@ -466,9 +466,9 @@ namespace MeshOrientation
             float zGridPointMax = float.MinValue;
 
             // Rzutowanie wszystkich punktów na osie obrotu
-            var rotationXAxes = new Vector3(rotation.Center.X, rotation.Size.X, rotation.ZAxis.X);
-            var rotationYAxes = new Vector3(rotation.Center.Y, rotation.Size.Y, rotation.ZAxis.Y);
-            var rotationZAxes = new Vector3(rotation.Center.Z, rotation.Size.Z, rotation.ZAxis.Z);
+            var rotationXAxes = new Vector3(rotation.Center.X, rotation.Size.X, rotation.Direction.X);
+            var rotationYAxes = new Vector3(rotation.Center.Y, rotation.Size.Y, rotation.Direction.Y);
+            var rotationZAxes = new Vector3(rotation.Center.Z, rotation.Size.Z, rotation.Direction.Z);
 
             foreach (var point in simpleGridPoints)
             {
@@ -501,7 +501,7 @@ namespace MeshOrientation
             // model-grid coordinates, matching how template points are mapped in FindBestRotation.
             xShift = Vector3.Dot(midPoint, rotation.Center);
             yShift = Vector3.Dot(midPoint, rotation.Size);
-            zShift = Vector3.Dot(midPoint, rotation.ZAxis);
+            zShift = Vector3.Dot(midPoint, rotation.Direction);
         }
 
         /// <summary>
