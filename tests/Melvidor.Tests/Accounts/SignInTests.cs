@@ -5,17 +5,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using AuthClient;
-using ConfigurationSources;
-using DeviceEvents;
-using DeviceHub;
-using DeviceRealtime;
-using Localization;
-using Melvidor.Notifications.Abstract;
-using Melvidor.Notifications.Services;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using ServiceRegistration2;
-using SignalRClient;
 using Dialogs;
 using Microsoft.Extensions.Options;
 using Stubs.CloudServers;
@@ -29,6 +19,8 @@ namespace Melvidor.Tests.Accounts
     public sealed class ServersFixture : IDisposable
     {
         public readonly Hosts Hosts;
+        /// <summary>The program's data folder.</summary>
+        public readonly string Data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "melvidor-data-" + Guid.NewGuid().ToString("N"));
 
         public ServersFixture()
         {
@@ -36,11 +28,8 @@ namespace Melvidor.Tests.Accounts
             Hosts = new Hosts(0, StringResources.StringTable.GetMessage(80166), StringResources.StringTable.GetMessage(18102));
         }
 
-        /// <summary>
-        /// The services as StartupApplication.LoadConfiguration registers them, over the default
-        /// configuration with every server's address pointed at the stand-ins.
-        /// </summary>
-        public ServiceProvider NewServices(Dictionary<string, string> settings = null, Action<IServiceCollection> more = null)
+        /// <summary>The program's services with every server's address pointed at the stand-ins.</summary>
+        public ServiceProvider NewServices(Action<IServiceCollection> more = null)
         {
             var addresses = new Dictionary<string, string>();
             foreach (var (url, cookie, path) in new[] { (56328, 56408, "/auth/"), (56526, 56560, "/cloud/"), (57170, 57218, "/notifications/"), (57364, 57424, "/files/") })
@@ -51,24 +40,7 @@ namespace Melvidor.Tests.Accounts
             // The library downloads' site and its session cookie (AppSettings3's third and first values).
             addresses[GetMessage(56814)] = Hosts.Url + "/files/";
             addresses[GetMessage(56666)] = "melvidor_session";
-            foreach (var setting in settings ?? new Dictionary<string, string>())
-                addresses[setting.Key] = setting.Value;
-            var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(addresses).Build();
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            // LocalizationManager reads the program's resources, whose assembly carries WPF's
-            // ThemeInfo, which does not load here: the texts stay their keys.
-            services.AddSingleton<ILocalizationService, KeysAsTexts>();
-            services.AddSingleton<INotificationService, NotificationService>();
-            services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
-            services.AddSingleton<IWifiDeviceEvents, HubClient>();
-            services.AddPrimaryConnectionServices(configuration);
-            services.AddSecondaryConnectionServices(configuration);
-            services.AddTertiaryConnectionServices(configuration);
-            services.AddQuaternaryServices(configuration);
-            services.AddQuinaryServices(configuration);
-            more?.Invoke(services);
-            return services.BuildServiceProvider();
+            return ProgramServices.Build(Data, addresses, more);
         }
 
         /// <summary>AuthService as the program builds it: its options name the sign-in server and the session cookie.</summary>
@@ -93,19 +65,11 @@ namespace Melvidor.Tests.Accounts
             return email;
         }
 
-        public void Dispose() => Hosts.Dispose();
-
-        public sealed class KeysAsTexts : ILocalizationService
+        public void Dispose()
         {
-            public void AddLanguageChanged(EventHandler handler) { }
-            public void RemoveLanguageChanged(EventHandler handler) { }
-            public string Translate(string key) => key;
-            public System.Globalization.CultureInfo[] GetAvailableCultures() => null;
-            public System.Globalization.CultureInfo GetCurrentCulture() => null;
-            public void SetCurrentCulture(System.Globalization.CultureInfo culture) { }
-            public Dictionary<string, string> GetTranslations() => null;
-            public void ChangeLanguage(string language) { }
-            public void AddTranslation(string key, string value) { }
+            Hosts.Dispose();
+            if (System.IO.Directory.Exists(Data))
+                System.IO.Directory.Delete(Data, true);
         }
     }
 

@@ -2,9 +2,13 @@ using System;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.Collections.Generic;
 using System.IO;
+using App.State;
 using Melvidor.API.Enums;
+using Melvidor.Notifications.Abstract;
 using Microsoft.Extensions.DependencyInjection;
+using UpdateChecks;
 using UpdateChecks2;
 using Updates;
 using Xunit;
@@ -44,6 +48,30 @@ namespace Melvidor.Tests.Accounts
 
         private static string Manifest(string version, string installer) =>
             "{\"status\":\"success\",\"code\":200,\"data\":{\"updates\":{\"Stable\":{\"version\":\"" + version + "\",\"isActive\":true,\"windowsInstallerLink\":\"" + installer + "\"}}}}";
+
+        [Fact]
+        public async Task A_newer_release_is_notified_and_none_when_the_program_is_current()
+        {
+            var services = _servers.NewServices();
+            var notices = new List<Models4.NotificationItem>();
+            services.GetRequiredService<INotificationService>().OnAddNewNotification += (sender, item) => notices.Add(item);
+            var context = services.GetRequiredService<IApplicationContext>();
+            string installer = _servers.Hosts.Url + "/files/Melvidor-9.9.9.9.exe";
+            await Put("Melvidor-9.9.9.9.exe", "installer");
+
+            // As the tabs do at start: the manifest becomes the context's, then the check runs.
+            await Put("SolviTecConfig.json", Manifest("9.9.9.9", installer));
+            context.SetActivePrinter((await UpdateLoader.CreateAsync(services)).Manifest);
+            services.GetRequiredService<IUpdateChecker>().CheckNow();
+            var notice = Assert.Single(notices);
+            Assert.Equal("9.9.9.9", notice.GetParameters()["Version"]);
+            Assert.True(services.GetRequiredService<IUpdateChecker>().IsUpdateAvailable(UpdateType.Stable));
+
+            await Put("SolviTecConfig.json", Manifest("3.6.2.1", installer));
+            context.SetActivePrinter((await UpdateLoader.CreateAsync(services)).Manifest);
+            services.GetRequiredService<IUpdateChecker>().CheckNow();
+            Assert.Single(notices);
+        }
 
         [Fact]
         public void The_program_embeds_the_updater_archive_that_Update_unpacks_and_runs()

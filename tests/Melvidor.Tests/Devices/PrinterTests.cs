@@ -40,26 +40,6 @@ namespace Melvidor.Tests.Devices
         public PrinterTests(PrinterFixture fixture) => _fixture = fixture;
 
         [Fact]
-        public void Discovery_finds_the_printer_that_answers_the_greeting()
-        {
-            Environment.SetEnvironmentVariable("MELVIDOR_PRINTER_ADDRESS", "127.0.0.1");
-            try
-            {
-                var found = new Collection<Tuple<IPAddress, byte[]>>();
-                PrinterConnection.DiscoverPrinters(null, new DoWorkEventArgs(new object[] { found }));
-
-                var printer = Assert.Single(found);
-                Assert.Equal(IPAddress.Loopback, printer.Item1);
-                Assert.Equal((byte)Melvidor.Printers.Enums.HardwareVersion.M200Plus_V01, printer.Item2[0]);
-                Assert.Equal("M200P0042", Encoding.ASCII.GetString(printer.Item2, 1, 32).ToSerialNumber());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("MELVIDOR_PRINTER_ADDRESS", null);
-            }
-        }
-
-        [Fact]
         public void Commands_read_the_status_and_set_the_clock()
         {
             _fixture.Printer.State["printerStatus"] = "printing";

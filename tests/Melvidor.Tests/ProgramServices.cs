@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ConfigurationSources;
+using DeviceEvents;
+using DeviceHub;
+using DeviceRealtime;
+using Localization;
+using Melvidor.Notifications.Abstract;
+using Melvidor.Notifications.Services;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using ServiceRegistration2;
+using SignalRClient;
+using static StringResources.StringTable;
+
+namespace Melvidor.Tests
+{
+    /// <summary>
+    /// The services as StartupApplication.LoadConfiguration registers them, over the default
+    /// configuration and the given settings, with the program's data in one folder.
+    /// App.ServiceRegistration waits for its project store (RequestFactory), so its list is written
+    /// out here.
+    /// </summary>
+    public static class ProgramServices
+    {
+        public static ServiceProvider Build(string data, Dictionary<string, string> settings = null, Action<IServiceCollection> more = null)
+        {
+            Directory.CreateDirectory(data);
+            var values = new Dictionary<string, string>
+            {
+                ["Data:DataBasePath"] = data, ["Directories:Data"] = data, ["SETTINGS_DIR"] = data, [GetMessage(34)] = data, ["VersionNuGet"] = "3.6.2.1",
+            };
+            foreach (var setting in settings ?? new Dictionary<string, string>())
+                values[setting.Key] = setting.Value;
+            var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(values).Build();
+            var services = new ServiceCollection();
+            services.AddSingleton<IConfiguration>(configuration);
+            // LocalizationManager reads the program's resources, whose assembly carries WPF's
+            // ThemeInfo, which does not load here: the texts stay their keys.
+            services.AddSingleton<ILocalizationService, KeysAsTexts>();
+            services.AddSingleton<INotificationService, NotificationService>();
+            services.AddSingleton<App.State.IApplicationContext, PrinterClient.PrinterManager>();
+            services.AddSingleton<UpdateChecks.IUpdateChecker, UpdateChecking.UpdateChecker>();
+            services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
+            services.AddSingleton<IWifiDeviceEvents, HubClient>();
+            services.AddSingleton<AppSettings2.IAppSettings, StateProviders.AppStateProvider>();
+            services.AddSingleton<global::Settings.Storage.ISettingsStore, AppSettingsStorage.AppSettingsStore>();
+            global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
+            services.AddPrimaryConnectionServices(configuration);
+            services.AddSecondaryConnectionServices(configuration);
+            services.AddTertiaryConnectionServices(configuration);
+            services.AddQuaternaryServices(configuration);
+            services.AddQuinaryServices(configuration);
+            more?.Invoke(services);
+            return services.BuildServiceProvider();
+        }
+
+        public sealed class KeysAsTexts : ILocalizationService
+        {
+            public void AddLanguageChanged(EventHandler handler) { }
+            public void RemoveLanguageChanged(EventHandler handler) { }
+            public string Translate(string key) => key;
+            public System.Globalization.CultureInfo[] GetAvailableCultures() => null;
+            public System.Globalization.CultureInfo GetCurrentCulture() => null;
+            public void SetCurrentCulture(System.Globalization.CultureInfo culture) { }
+            public Dictionary<string, string> GetTranslations() => null;
+            public void ChangeLanguage(string language) { }
+            public void AddTranslation(string key, string value) { }
+        }
+    }
+}
