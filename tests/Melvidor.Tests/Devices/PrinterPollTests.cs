@@ -74,5 +74,18 @@ namespace Melvidor.Tests.Devices
             // its key: the poll ends there, after the printer's fields are stored.
             Assert.IsType<UriFormatException>(Assert.IsType<AggregateException>(report).InnerException);
         }
+
+        [Fact]
+        public void A_camera_stream_whose_player_does_not_start_is_not_kept()
+        {
+            // The player's path is the program's own with a hidden part replaced: here it names no
+            // player, so the start fails as it does where ffplay is not installed.
+            var streams = ProgramServices.Build(_data).GetRequiredService<Melvidor.View.Abstracts.IVideoStreamHandler>();
+
+            Assert.False(streams.StartStream("127.0.0.1", "Lab", "M200 Plus", false));
+            Assert.False(streams.IsStreaming("127.0.0.1"));
+            Assert.False(streams.IsPreparingStream("127.0.0.1"));
+            Assert.False(streams.EndAllStreams());
+        }
     }
 }
