@@ -88,7 +88,7 @@ namespace ZCodeExport
 
             // Loading stops when the file's software version, turned into a number, is above the
             // running application's. The exception message carries the file's version string.
-            if (PrintSettings.SofwareVersionStringToInt(tabState.GetAppEnvironment().GetLanguage()) <
+            if (PrintSettings.SofwareVersionStringToInt(tabState.GetAppEnvironment().GetSoftwareVersion()) <
                 PrintSettings.SofwareVersionStringToInt(zcHeader.GetMetadata().SoftwareVersion))
             {
                 throw new NotSupportedException(zcHeader.GetMetadata().SoftwareVersion);
@@ -285,7 +285,7 @@ namespace ZCodeExport
                 // recalculated from the session settings.
                 session.Settings.LoadAndPrepareConfig();
                 zHeader = session.GetExportOptions().GetItem2222(zHeader);
-                zHeader.GetMetadata().SoftwareVersion = session.GetAppEnvironment().GetLanguage();
+                zHeader.GetMetadata().SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion();
                 zHeader.GetMetadata().PrintTime = session.ZCode.Header.GetPrintTime();
 
                 var metadata = zHeader.GetMetadata() as ZCodeX2Metadata;
@@ -335,7 +335,7 @@ namespace ZCodeExport
                         var bCodeHeader = new ZCodeMetadata
                         {
                             ZCodexVersion = "010003",
-                            SoftwareVersion = session.GetAppEnvironment().GetLanguage(),
+                            SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                             MinFirmwareVersion =
                                 $"{session.ZCode.Header.GetMinFirmwareMajor()}.{session.ZCode.Header.GetMinFirmwareMinor()}.{session.ZCode.Header.GetMinFirmwarePatch()}",
                             PrinterModelEnumId = session.ZCode.Header.GetHardwareVersion(),
@@ -358,7 +358,7 @@ namespace ZCodeExport
                         {
                             PrintId = Guid.NewGuid().ToString().ToUpper(),
                             ZCodexVersion = "010003",
-                            SoftwareVersion = session.GetAppEnvironment().GetLanguage(),
+                            SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                             MinFirmwareVersion =
                                 $"{zCode.Header.GetMinFirmwareMajor()}.{zCode.Header.GetMinFirmwareMinor()}.{zCode.Header.GetMinFirmwarePatch()}",
                             PrinterModelEnumId = zCode.Header.GetHardwareVersion(),
@@ -689,7 +689,7 @@ namespace ZCodeExport
             {
                 zCodeXHeader = new MetadataContainer(session.Printer.ZCodeType);
                 zCodeXHeader = session.GetExportOptions().GetItem2222(zCodeXHeader);
-                zCodeXHeader.GetMetadata().SoftwareVersion = session.GetAppEnvironment().GetLanguage();
+                zCodeXHeader.GetMetadata().SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion();
                 zCodeXHeader.GetMetadata().PrintTime = lastLayer;
 
                 if (zCodeXHeader.GetMetadata() is ZCodeX2Metadata zCodeX2Metadata)
@@ -716,7 +716,7 @@ namespace ZCodeExport
                 var metadata = new ZCodeX2Metadata
                 {
                     ZCodexVersion = "010003",
-                    SoftwareVersion = session.GetAppEnvironment().GetLanguage(),
+                    SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                     MinFirmwareVersion =
                         $"{session.ZCode.Header.GetMinFirmwareMajor()}.{session.ZCode.Header.GetMinFirmwareMinor()}.{session.ZCode.Header.GetMinFirmwarePatch()}",
                     PrinterModelEnumId = session.Printer.HardwareVersion,
@@ -836,7 +836,7 @@ namespace ZCodeExport
             {
                 var zCodeXHeader = new MetadataContainer(ZCodeType.ZCodeX);
                 zCodeXHeader = session.GetExportOptions().GetItem2222(zCodeXHeader);
-                zCodeXHeader.GetMetadata().SoftwareVersion = session.GetAppEnvironment().GetLanguage();
+                zCodeXHeader.GetMetadata().SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion();
                 zCodeXHeader.GetMetadata().PrintTime = (int)printTime;
                 headerToSave = zCodeXHeader;
             }
@@ -845,7 +845,7 @@ namespace ZCodeExport
                 var metadata = new ZCodeMetadata
                 {
                     ZCodexVersion = "010003",
-                    SoftwareVersion = session.GetAppEnvironment().GetLanguage(),
+                    SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                     MinFirmwareVersion =
                         $"{session.ZCode.Header.GetMinFirmwareMajor()}{session.ZCode.Header.GetMinFirmwareMinor()}{session.ZCode.Header.GetMinFirmwarePatch()}",
                     PrinterModelEnumId = session.Printer.HardwareVersion,
