@@ -11,7 +11,7 @@ namespace Melvidor.Tests.Configuration
 {
     public class AppSettingsStoreTests
     {
-        private sealed class Defaults : IAppSettings
+        internal sealed class Defaults : IAppSettings
         {
             public string Language => "en";
             public int AutoSaveMinutes => -1;

@@ -15,9 +15,9 @@ using Xunit;
 namespace Melvidor.Tests.Configuration
 {
     /// <summary>
-    /// Custom resin printers as HomeNewProjectService reaches them: the ProfileSourceBase that
-    /// ServiceRegistration registers (CustomPrinterRepository over PrinterFactory and CustomPrinterStore).
-    /// HomeNewProjectService itself waits for BaseService.
+    /// Custom resin printers, added and removed on the home page (HomeNewProjectService) and kept by
+    /// the printer list that ServiceRegistration registers (CustomPrinterRepository over PrinterFactory
+    /// and CustomPrinterStore).
     /// </summary>
     public class CustomPrinterTests
     {
@@ -31,26 +31,25 @@ namespace Melvidor.Tests.Configuration
             .BuildServiceProvider().GetRequiredService<ProfileSourceBase>();
 
         [Fact]
-        public void ACreatedPrinterIsListedAfterTheBuiltInsAndKeptForTheNextRun()
+        public void APrinterAddedOnTheHomePageIsListedAfterTheBuiltInsAndKeptForTheNextRun()
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            var printers = NewRun(dir);
-            var builtIns = printers.ListProfiles().Count;
-            var id = Guid.NewGuid();
+            var pages = new Pages(dir);
+            pages.OpenTab(new PrintJobs2.PrintProject(pages.Context));
+            var builtIns = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().Count;
 
-            var created = printers.CreateProfile(id, "Resin X", 120.5f, 68f, 150f, 2560, 1440, ResinFileFormat.Photon);
+            pages.Call("HomeNewProjectService", "AddNewPrinter", ("printerName", "Resin X"), ("printingVolumeX", 120.5),
+                ("printingVolumeY", 68), ("printingVolumeZ", 150), ("resolutionX", 2560), ("resolutionY", 1440), ("fileFormat", (int)ResinFileFormat.Photon));
 
-            Assert.Same(created, printers.ListProfiles().Last());
             var kept = NewRun(dir).ListProfiles();
             Assert.Equal(builtIns + 1, kept.Count);
             var again = kept.Last();
-            Assert.Equal(id, again.Id);
             Assert.Equal("Resin X", again.Model);
             Assert.Equal(120.5, again.BuildPlatform().X, 3);
             Assert.Equal(1440, again.ResinResolution().Height);
             Assert.Equal(ResinFileFormat.Photon, again.ResinFormat());
 
-            printers.RemoveProfile(id);
+            pages.Call("HomeNewProjectService", "RemoveCustomPrinter", ("id", again.Id.ToString()));
             Assert.Equal(builtIns, NewRun(dir).ListProfiles().Count);
             Directory.Delete(dir, true);
         }
