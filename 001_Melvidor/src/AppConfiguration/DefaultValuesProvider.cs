@@ -32,12 +32,19 @@ namespace AppConfiguration
             values["AppSettings:AppDataPath"] = appData;
             values["SETTINGS_DIR"] = appData;
             values["Directories:Data"] = appData;
+            // The application context's data folder and version, and the custom printers' folder
+            // (a key kept in the hidden string table).
+            values["Data:DataBasePath"] = appData;
+            values["VersionNuGet"] = values["AppVersion"];
+            values[StringResources.StringTable.GetMessage(34)] = appData;
             // The page each project tab opens: the program's web page is not in the tree, so tabs
             // open an empty page.
             values["CurrentEnvironment"] = "about:blank";
             // The fewest tabs the strip keeps (a closed tab below it is replaced by a new one): the
             // home, printer and hub tabs plus one project tab.
             values["FreeApp:MaxTabs"] = "4";
+            // The update manifest UpdateLoader asks the update lookup for, under its server's address.
+            values["Config_UpdateTypeRaw"] = "SolviTecConfig.json";
             // Runs after the literal assignment, so whatever it writes is the value that is kept.
             ApplyBuildConfiguration(values);
 

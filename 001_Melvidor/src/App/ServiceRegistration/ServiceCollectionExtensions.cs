@@ -5,6 +5,9 @@ using Melvidor.Shared.Abstracts.Files;
 using Melvidor.Shared.Implementations.Files;
 using Melvidor.Shared.Interop;
 using DeviceRealtime;
+using DeviceHub;
+using DeviceEvents;
+using AppSettingsStorage;
 using App.Localization;
 using Localization;
 using PrinterClient;
@@ -20,6 +23,9 @@ using Settings.Storage;
 using ModelSync;
 using AutoArrangement;
 using Files.Queue;
+using DeviceHub;
+using DeviceEvents;
+using AppSettingsStorage;
 
 namespace App.ServiceRegistration
 {
