@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using CustomPrinterCatalog;
-using CustomPrinterCatalog2;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using PrinterCatalog;
-using PrinterFactories;
-using App.Printers.Serialization;
 using Melvidor.Printers.Enums;
 using Xunit;
 
@@ -22,12 +18,9 @@ namespace Melvidor.Tests.Configuration
     public class CustomPrinterTests
     {
         // CustomPrinterStore reads its folder from the config key that the hidden string 34 names.
-        private static ProfileSourceBase NewRun(string dir) => new ServiceCollection()
+        private static ProfileSourceBase NewRun(string dir) => ServiceRegistration.ServiceCollectionExtensions.AddAppServices(new ServiceCollection())
             .AddSingleton<IConfiguration>(new ConfigurationBuilder()
                 .AddInMemoryCollection(new Dictionary<string, string> { [StringResources.StringTable.GetMessage(34)] = dir }).Build())
-            .AddSingleton<IPrinterFactory, PrinterFactory>()
-            .AddSingleton<ProfileSourceBase, CustomPrinterRepository>()
-            .AddSingleton<IPrinterSerializer, CustomPrinterStore>()
             .BuildServiceProvider().GetRequiredService<ProfileSourceBase>();
 
         [Fact]

@@ -5,27 +5,24 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using App.Printers.Serialization;
 using App.Slicing.Session;
 using App.State;
 using AppSettingsStorage;
-using CustomPrinterCatalog;
-using CustomPrinterCatalog2;
 using Localization;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using PrinterCatalog;
 using PrinterClient;
-using PrinterFactories;
 using WebBridge;
 
 namespace Melvidor.Tests.Configuration
 {
     /// <summary>
     /// The page services as the page reaches them: ServiceResolver over the services that
-    /// ServiceRegistration registers for printers and settings (PrinterManager as the application
-    /// context, the printer list over PrinterFactory and CustomPrinterStore), with one tab's session.
+    /// ServiceRegistration registers (the printer list over PrinterFactory and CustomPrinterStore),
+    /// with PrinterManager as the application context (App.ServiceRegistration, which registers it,
+    /// does not compile yet) and one tab's session.
     /// </summary>
     public sealed class Pages
     {
@@ -39,11 +36,8 @@ namespace Melvidor.Tests.Configuration
             {
                 ["SETTINGS_DIR"] = dir, ["Data:DataBasePath"] = dir, [StringResources.StringTable.GetMessage(34)] = dir,
             }).Build();
-            Services = new ServiceCollection()
+            Services = ServiceRegistration.ServiceCollectionExtensions.AddAppServices(new ServiceCollection())
                 .AddSingleton<IConfiguration>(config)
-                .AddSingleton<IPrinterFactory, PrinterFactory>()
-                .AddSingleton<ProfileSourceBase, CustomPrinterRepository>()
-                .AddSingleton<IPrinterSerializer, CustomPrinterStore>()
                 .AddSingleton<IApplicationContext>(sp => new PrinterManager(config, new SystemInfo.OsVersionInfo(), null, null,
                     new AppSettingsStore(config, new AppSettingsStoreTests.Defaults()), sp.GetRequiredService<ProfileSourceBase>(), new NoTranslations()))
                 .BuildServiceProvider();
