@@ -38,20 +38,20 @@ namespace Melvidor.Tests.Configuration
             new Defaults());
 
         [Fact]
-        public void SettingsSavedByOneRunAreReadByTheNext()
+        public void AMenuToggleIsSavedAndTheNextRunStartsWithIt()
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            var first = NewRun(dir);
-            var settings = first.Deserialize();
-            settings.RefreshParamsMode = 2;
-            settings.HistoryDisabled = true;
-            first.Serialize(settings);
+            var pages = new Pages(dir);
+            pages.OpenTab(new PrintJobs2.PrintProject(pages.Context));
 
-            var next = NewRun(dir).Deserialize();
+            pages.Call("MenuService", "ToggleHistory", ("value", true));
+            pages.Call("MenuService", "UpdateHistoryMemoryLimit", ("limit", 40));
 
+            var next = new Pages(dir).Context.AppSettings;
             Assert.True(File.Exists(Path.Combine(dir, "settings.xml")));
-            Assert.Equal(2, next.RefreshParamsMode);
             Assert.True(next.HistoryDisabled);
+            Assert.Equal(40, next.HistoryMemoryLimit);
+            // Values no toggle touched come from the defaults.
             Assert.Equal(new List<int> { 1 }, next.Tools.ModelTools);
             Directory.Delete(dir, true);
         }

@@ -21,8 +21,8 @@ namespace Melvidor.Tests.Configuration
     /// <summary>
     /// The page services as the page reaches them: ServiceResolver over the services that
     /// ServiceRegistration registers (the printer list over PrinterFactory and CustomPrinterStore),
-    /// with PrinterManager as the application context (App.ServiceRegistration, which registers it,
-    /// does not compile yet) and one tab's session.
+    /// with what App.ServiceRegistration registers beside them (it does not compile yet): PrinterManager
+    /// as the application context, AppSettingsStore with defaults; and one tab's session.
     /// </summary>
     public sealed class Pages
     {
@@ -38,8 +38,10 @@ namespace Melvidor.Tests.Configuration
             }).Build();
             Services = ServiceRegistration.ServiceCollectionExtensions.AddAppServices(new ServiceCollection())
                 .AddSingleton<IConfiguration>(config)
+                .AddSingleton<AppSettings2.IAppSettings, AppSettingsStoreTests.Defaults>()
+                .AddSingleton<global::Settings.Storage.ISettingsStore, AppSettingsStore>()
                 .AddSingleton<IApplicationContext>(sp => new PrinterManager(config, new SystemInfo.OsVersionInfo(), null, null,
-                    new AppSettingsStore(config, new AppSettingsStoreTests.Defaults()), sp.GetRequiredService<ProfileSourceBase>(), new NoTranslations()))
+                    sp.GetRequiredService<global::Settings.Storage.ISettingsStore>(), sp.GetRequiredService<ProfileSourceBase>(), new NoTranslations()))
                 .BuildServiceProvider();
             Context = Services.GetRequiredService<IApplicationContext>();
             resolver = new ServiceResolver(Services);
