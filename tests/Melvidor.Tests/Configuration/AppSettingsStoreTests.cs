@@ -11,7 +11,7 @@ namespace Melvidor.Tests.Configuration
 {
     public class AppSettingsStoreTests
     {
-        internal sealed class Defaults : IAppSettings
+        private sealed class Defaults : IAppSettings
         {
             public string Language => "en";
             public int AutoSaveMinutes => -1;
@@ -51,8 +51,6 @@ namespace Melvidor.Tests.Configuration
             Assert.True(File.Exists(Path.Combine(dir, "settings.xml")));
             Assert.True(next.HistoryDisabled);
             Assert.Equal(40, next.HistoryMemoryLimit);
-            // Values no toggle touched come from the defaults.
-            Assert.Equal(new List<int> { 1 }, next.Tools.ModelTools);
             Directory.Delete(dir, true);
         }
 

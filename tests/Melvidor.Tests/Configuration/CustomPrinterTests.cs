@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using PrinterCatalog;
 using Melvidor.Printers.Enums;
@@ -17,11 +15,7 @@ namespace Melvidor.Tests.Configuration
     /// </summary>
     public class CustomPrinterTests
     {
-        // CustomPrinterStore reads its folder from the config key that the hidden string 34 names.
-        private static ProfileSourceBase NewRun(string dir) => ServiceRegistration.ServiceCollectionExtensions.AddAppServices(new ServiceCollection())
-            .AddSingleton<IConfiguration>(new ConfigurationBuilder()
-                .AddInMemoryCollection(new Dictionary<string, string> { [StringResources.StringTable.GetMessage(34)] = dir }).Build())
-            .BuildServiceProvider().GetRequiredService<ProfileSourceBase>();
+        private static ProfileSourceBase NewRun(string dir) => ProgramServices.Build(dir).GetRequiredService<ProfileSourceBase>();
 
         [Fact]
         public void APrinterAddedOnTheHomePageIsListedAfterTheBuiltInsAndKeptForTheNextRun()

@@ -1,28 +1,18 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using App.Slicing.Session;
 using App.State;
-using AppSettingsStorage;
-using Localization;
 using Melvidor.View.Implementations;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using PrinterCatalog;
-using PrinterClient;
 using WebBridge;
 
 namespace Melvidor.Tests.Configuration
 {
     /// <summary>
-    /// The page services as the page reaches them: ServiceResolver over the services that
-    /// ServiceRegistration registers (the printer list over PrinterFactory and CustomPrinterStore),
-    /// with what App.ServiceRegistration registers beside them (it does not compile yet): PrinterManager
-    /// as the application context, AppSettingsStore with defaults; and one tab's session.
+    /// The page services as the page reaches them: ServiceResolver over the program's services
+    /// (ProgramServices) with one tab's session.
     /// </summary>
     public sealed class Pages
     {
@@ -32,17 +22,7 @@ namespace Melvidor.Tests.Configuration
 
         public Pages(string dir)
         {
-            var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-            {
-                ["SETTINGS_DIR"] = dir, ["Data:DataBasePath"] = dir, [StringResources.StringTable.GetMessage(34)] = dir,
-            }).Build();
-            Services = ServiceRegistration.ServiceCollectionExtensions.AddAppServices(new ServiceCollection())
-                .AddSingleton<IConfiguration>(config)
-                .AddSingleton<AppSettings2.IAppSettings, AppSettingsStoreTests.Defaults>()
-                .AddSingleton<global::Settings.Storage.ISettingsStore, AppSettingsStore>()
-                .AddSingleton<IApplicationContext>(sp => new PrinterManager(config, new SystemInfo.OsVersionInfo(), null, null,
-                    sp.GetRequiredService<global::Settings.Storage.ISettingsStore>(), sp.GetRequiredService<ProfileSourceBase>(), new NoTranslations()))
-                .BuildServiceProvider();
+            Services = ProgramServices.Build(dir);
             Context = Services.GetRequiredService<IApplicationContext>();
             resolver = new ServiceResolver(Services);
         }
@@ -59,20 +39,6 @@ namespace Melvidor.Tests.Configuration
             protected override object Invoke(MethodInfo method, object[] args) =>
                 method.ReturnType == typeof(StringBuilder) ? new StringBuilder()
                 : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
-        }
-
-        /// <summary>The program's LocalizationManager reads the main assembly's resources, whose attributes name WPF.</summary>
-        private sealed class NoTranslations : ILocalizationService
-        {
-            public void AddLanguageChanged(EventHandler handler) { }
-            public void RemoveLanguageChanged(EventHandler handler) { }
-            public string Translate(string key) => key;
-            public CultureInfo[] GetAvailableCultures() => Array.Empty<CultureInfo>();
-            public CultureInfo GetCurrentCulture() => CultureInfo.InvariantCulture;
-            public void SetCurrentCulture(CultureInfo culture) { }
-            public Dictionary<string, string> GetTranslations() => new Dictionary<string, string>();
-            public void ChangeLanguage(string language) { }
-            public void AddTranslation(string key, string value) { }
         }
     }
 }
