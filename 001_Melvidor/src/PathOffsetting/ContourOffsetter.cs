@@ -51,7 +51,7 @@ namespace PathOffsetting
                     // axis. A second failure is not caught here and propagates to the caller.
                     var random = new Random(DateTime.Now.Millisecond);
                     var polygonFix = path.Select(pp => pp.Select(hh =>
-                                 new Vector2D(hh.First + (random.NextDouble() - 0.5) / 1000.0, hh.Second + (random.NextDouble() - 0.5) / 1000.0)).ToList()).ToList();
+                                 new Vector2D(hh.First / 10000000d + (random.NextDouble() - 0.5) / 1000.0, hh.Second / 10000000d + (random.NextDouble() - 0.5) / 1000.0)).ToList()).ToList();
 
                     voronoi = new PolygonBuilder(GetSpacing()).Build(polygonFix);
                 }

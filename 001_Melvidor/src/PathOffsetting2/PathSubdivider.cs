@@ -215,7 +215,7 @@ namespace PathOffsetting2
             // point.
             var segmentLast = actual + 1 < segments.Count ? segments[actual + 1] : default;
             return PolygonGeometry.PolygonExtensions.Intersections(clipEnd, actualSegment.StartPoint.ToIntPoint(), actualSegment.EndPoint.ToIntPoint(), segmentLast?.EndPoint.ToIntPoint())
-                .Select(p => new KeyValuePair<double, Melvidor.Data.Point3>(actualSegment.StartPoint.Distance2Squared(new Melvidor.Data.Point3(p, 0d)), new Melvidor.Data.Point3(p, 0d)))
+                .Select(p => new KeyValuePair<double, Melvidor.Data.Point3>(actualSegment.StartPoint.Distance2Squared(new Melvidor.Data.Point3(p, 10000000d, 0d)), new Melvidor.Data.Point3(p, 10000000d, 0d)))
                 .OrderBy(p => p.Key)
                 .ToArray();
         }
@@ -226,13 +226,13 @@ namespace PathOffsetting2
         private static PathSegment SplitSegment<T>(IList<T> segments, int actual, Melvidor.Data.Point3 lastSegmentEnd, double startValue, double lastLenght, double slope, Melvidor.Data.Point3 lastSegmentNormal, ContourType fixedColorData, double endValue) where T : PathSegment
         {
             segments[actual].EndPoint = lastSegmentEnd;
-            if (segments[actual] is vsW3QrbZPHyaOENf2rl.ValuedSegment dyn)
+            if (segments[actual] is ValuedSegment dyn)
             {
                 // The key is squared, so its root is the distance; value = start + distance *
                 // slope.
                 double lastZ = startValue + Math.Sqrt(lastLenght) * slope;
                 dyn.SetEndValue(lastZ);
-                return new vsW3QrbZPHyaOENf2rl.ValuedSegment(lastSegmentEnd, lastSegmentNormal, fixedColorData, lastZ, endValue);
+                return new ValuedSegment(lastSegmentEnd, lastSegmentNormal, fixedColorData, lastZ, endValue);
             }
             else
             {
@@ -243,7 +243,7 @@ namespace PathOffsetting2
         private static void GetValueGradient<T>(IList<T> segments, int actual, KeyValuePair<double, Point3>[] removedPoints, out double slope, out double startValue, out double endValue) where T : PathSegment
         {
             (slope, startValue, endValue) = (0, 0, 0);
-            if (segments[actual] is vsW3QrbZPHyaOENf2rl.ValuedSegment dyn && removedPoints.Any())
+            if (segments[actual] is ValuedSegment dyn && removedPoints.Any())
             {
                 double fakeLength = dyn.GetEndValue() - dyn.GetStartValue();
                 startValue = dyn.GetStartValue();

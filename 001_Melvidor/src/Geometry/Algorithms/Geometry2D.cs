@@ -78,6 +78,9 @@ public static partial class Geometry2D {
             First = a;
             Second = b;
         }
+        // A missing point is Vector2D.Empty: no arguments for no intersection, one for a single point.
+        public IntersectionResult() : this(H0Bfj0mVdayEkMqUYOd.Vector2D.Empty, H0Bfj0mVdayEkMqUYOd.Vector2D.Empty) { }
+        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.Vector2D a) : this(a, H0Bfj0mVdayEkMqUYOd.Vector2D.Empty) { }
     }
 
     private static readonly IntersectionResult Empty = new();

@@ -4,7 +4,7 @@ using Timeline;
 namespace Geometry.Segments2
 {
     /// <summary>
-    /// Weighted edge between two timed points, singly linked through Next.
+    /// Weighted edge between two timed points; Next is the same edge running the other way.
     /// </summary>
     public class Segment
     {

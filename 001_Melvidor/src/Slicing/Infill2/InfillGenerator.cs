@@ -82,7 +82,7 @@ namespace Slicing.Infill2
 			{
 				// The grid is built with the current spacing, so a SetSpacing call only affects
 				// later Fill calls.
-				var cornerPoints = new PolygonBuilder(GetSpacing()).xy7CtRw63t(polygons);
+				var cornerPoints = new PolygonBuilder(GetSpacing()).Build(polygons);
 
 				// Snakes consume grid state (processed edges, hidden and pinned points), so each
 				// group needs a fresh grid from the builder.
@@ -272,7 +272,7 @@ namespace Slicing.Infill2
 		{
 			var forward = true;
 			// Starts at the heaviest unprocessed edge whose two ends both have Time above 0.0001.
-			var edge = cornerPoints.OytC9karim()
+			var edge = cornerPoints.GetSegments()
 				.Where(x => !x.IsProcessed)
 				.ToList()
 				.Where(x => x.StartPoint.Time > 0.0001 && x.EndPoint.Time > 0.0001)
@@ -301,7 +301,7 @@ namespace Slicing.Infill2
 					edge.IsProcessed = true;
 					// The paired edge is marked too, so the same connection is not walked again in
 					// the opposite direction.
-					edge.di4ViaCVdG.IsProcessed = true;
+					edge.Next.IsProcessed = true;
 					edge.StartPoint.IsHidden = true;
 
 					if (edge.EndPoint.IsHidden)
@@ -820,7 +820,7 @@ namespace Slicing.Infill2
 					{
 						foreach (var edge in tuple.Item1.Entries)
 						{
-							edge.di4ViaCVdG.IsProcessed = true;
+							edge.Next.IsProcessed = true;
 							edge.IsProcessed = true;
 							if (ReferenceEquals(edge.StartPoint, tuple.Item1) && !edge.EndPoint.IsHidden && !ReferenceEquals(edge.EndPoint, pointToIgnore))
 							{
