@@ -98,7 +98,7 @@ public class Xyz3ZipProject : PrinterProfileBase
 				{
 					GetStore().WriteObject2<LayerRecord[]>(StringTable.GetMessage(36452), GetProfileSettings().OriginalResinLayers ?? GetProfileSettings().ResinLayers, null);
 				}
-				GetStore().WriteObject2<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().ResinSupports.SupportSpecs, null);
+				GetStore().WriteObject2<List<SupportSpec>>(StringTable.GetMessage(36494), GetProfileSettings().ResinSupports.SecondarySupports, null);
 			}
 			GetStore().WriteObject2<Point3[]>(StringTable.GetMessage(36526), GetProfileSettings().ReplicateMoveVectors, null);
 		}

@@ -90,7 +90,7 @@ namespace Melvidor.Tests.Accounts
 
         public void Dispose() => Hosts.Dispose();
 
-        private sealed class KeysAsTexts : ILocalizationService
+        internal sealed class KeysAsTexts : ILocalizationService
         {
             public void AddLanguageChanged(EventHandler handler) { }
             public void RemoveLanguageChanged(EventHandler handler) { }
