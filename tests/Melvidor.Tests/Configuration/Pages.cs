@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using App.Slicing.Session;
+using App.State;
+using Melvidor.View.Implementations;
+using Microsoft.Extensions.DependencyInjection;
+using WebBridge;
+
+namespace Melvidor.Tests.Configuration
+{
+    /// <summary>
+    /// The page services as the page reaches them: ServiceResolver over the program's services
+    /// (ProgramServices) with one tab's session.
+    /// </summary>
+    public sealed class Pages
+    {
+        public readonly IServiceProvider Services;
+        public readonly IApplicationContext Context;
+        private readonly ServiceResolver resolver;
+
+        public Pages(string dir)
+        {
+            Services = ProgramServices.Build(dir);
+            Context = Services.GetRequiredService<IApplicationContext>();
+            resolver = new ServiceResolver(Services);
+        }
+
+        public void OpenTab(ISlicingSession session) => Context.SetCurrentWindow(session);
+
+        /// <summary>Calls a page service's method by name with named arguments, as the bridge does.</summary>
+        public object Call(string service, string method, params (string Name, object Value)[] args) =>
+            resolver.GetService(service, DispatchProxy.Create<IWebBridge, Page>()).Invoke(method, args.ToDictionary(a => a.Name, a => a.Value));
+
+        /// <summary>The page side of the bridge (tab 0); the scripts sent to it are not read here.</summary>
+        public class Page : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo method, object[] args) =>
+                method.ReturnType == typeof(StringBuilder) ? new StringBuilder()
+                : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
+        }
+    }
+}
