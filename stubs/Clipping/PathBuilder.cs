@@ -44,6 +44,8 @@ namespace Clipping
 
         public void AddClipPaths(IEnumerable<IEnumerable<LongPair>> paths) => AddClip(paths);
 
+        public void AddClipPaths(IEnumerable<LongPair> path) => AddClip(path);
+
         public void Clear()
         {
             subjects.Clear();

@@ -86,8 +86,8 @@ namespace ContourPlanning
                         // Half of the outside angle between the last end, the entry point and the
                         // first start. The entrance arc point is placed along that bisector at the
                         // configured entrance length.
-                        double num = 2d * Math.PI - Point3.AngleAtPoint(segments.Last().EndPoint, new Point3(entryPoint, 0), segments.First().StartPoint);
-                        entrancePoint = ContourSlicing.SliceLayer.ComputeArcPoint(new Point3(entryPoint, 0), segments.First().StartPoint, num / 2, GetConfiguration().ContourEntranceLength, true);
+                        double num = 2d * Math.PI - Point3.AngleAtPoint(segments.Last().EndPoint, new Point3(entryPoint, 1e7, 0), segments.First().StartPoint);
+                        entrancePoint = ContourSlicing.SliceLayer.ComputeArcPoint(new Point3(entryPoint, 1e7, 0), segments.First().StartPoint, num / 2, GetConfiguration().ContourEntranceLength, true);
                     }
 
                     // When an approach move was printed, the start is already reached. The nested
@@ -100,7 +100,7 @@ namespace ContourPlanning
             {
                 // Shell layers are printed as one reversed, ramped lap instead of flat contours.
                 // Entrance, nested contours and exit are all skipped.
-                PrintRampedPath(segments.Select(i => new PathSegment{StartPoint = i.EndPoint.Clone(),EndPoint = i.StartPoint.Clone()})
+                PrintRampedPath(segments.Select(i => new PathSegment(i.EndPoint.Clone(), i.StartPoint.Clone()))
                         .ToList(), GetConfiguration());
                 return;
             }
@@ -222,17 +222,17 @@ namespace ContourPlanning
             // Maps path distance to height. X runs from 0 to the total path length and Y runs from
             // one slice below LayerZ up to LayerZ, so the nozzle climbs one full slice over a
             // single lap.
-            var virtualContour = new PathSegment { StartPoint = new Point3(0, LayerZ - config.SliceThickness, 0), EndPoint = new Point3(path, LayerZ, 0) };
+            var virtualContour = new PathSegment(new Point3(0, LayerZ - config.SliceThickness, 0), new Point3(path, LayerZ, 0));
 
             double diff = 0;
             ContourType feature = MapToFirstLayerRole(segments.First().GetTool());
 
             int speedLocal = (int)(feature.GetSpeed(GetConfiguration()) * speedFactor);
-            speedLocal = LimitSpeed(speedLocal);
+            speedLocal = ApplyMaterialSpeed(speedLocal);
             // The limited speed is raised back to the configured minimum if it falls below it.
             if (speedLocal < GetConfiguration().MinSpeedLimit)
                 speedLocal = GetConfiguration().MinSpeedLimit;
-            GetWriter().Move(segments.First().StartPoint.X, segments.First().StartPoint.Y, 
+            GetWriter().SendMove(segments.First().StartPoint.X, segments.First().StartPoint.Y, 
                 LayerZ - config.SliceThickness, speedLocal, 0, feature, null, null, null, null, null, null, 1);
             GetWriter().Cursor = segments.First().StartPoint;
             for (int i = 0; i < segments.Count; i++)

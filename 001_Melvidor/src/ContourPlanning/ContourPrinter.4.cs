@@ -346,14 +346,14 @@ namespace ContourPlanning
             {
                 int[] indexes = new int[previousLayer.Count];
                 PolygonExtensions.PolygonSetComparer comparer = new PolygonExtensions.PolygonSetComparer();
-                List<PolygonSet> currentPolygons = ParallelQueryExtensions.AsParallelWithOptionalOrdering(currentLayer, true).Select(p => p.GetOutline()).ToList();
+                List<PolygonSet> currentPolygons = ParallelQueryExtensions.AsParallelWithOptionalOrdering(currentLayer, true).Select(p => p.GetOuterClipPaths()).ToList();
                 // IsCompleted is false only if the parallel loop was stopped early; then no
                 // mapping is returned.
                 if (Parallel.For(0, previousLayer.Count, ParallelQueryExtensions.CreateParallelOptions(), (index, parallelLoop) =>
                 {
                     if (!parallelLoop.ShouldExitCurrentIteration)
                     {
-                        PolygonSet line = previousLayer[index].GetOutline();
+                        PolygonSet line = previousLayer[index].GetOuterClipPaths();
                         for (int j = 0; j < currentPolygons.Count; j++)
                         {
                             // The first equal current region wins, so duplicates in the current

@@ -87,16 +87,16 @@ public partial class ContourPrinter : IDeviceControls
                         // The reference is the seam of the last outer contour in the previous
                         // layer, matching by the predicate. If no contour matches, FindLastIndex
                         // returns -1 and the indexer throws.
-                        Point3 previousLayerOuterSeamPoint = previousLayers[i - 1].GetSeamPoints()[previousLayers[i - 1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
-                        entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint.Z).Min((Point3 y) => y.SquaredDistanceTo(previousLayerOuterSeamPoint)));
+                        LongPair previousLayerOuterSeamPoint = previousLayers[i - 1].GetSeamPoints()[previousLayers[i - 1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
+                        entended = intersectingSeams.MinBy((SliceLayer x) => x.GetSeamPoints().Min((LongPair y) => y.SquaredDistanceTo(previousLayerOuterSeamPoint)));
                     }
                     else if (previousLayers.Count > 1)
                     {
-                        Point3 previousLayerOuterSeamPoint2 = previousLayers[1].GetSeamPoints()[previousLayers[1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
+                        LongPair previousLayerOuterSeamPoint2 = previousLayers[1].GetSeamPoints()[previousLayers[1].GetOuterContours().FindLastIndex((PrintObject x) => !x.IsEmpty())];
                         // Unlike the i > 0 branch, this branch takes the region whose farthest
-                        // same-Z seam is farthest from layer 1's seam. Max throws when a region
-                        // has no seam at that Z.
-                        entended = intersectingSeams.MaxBy((SliceLayer x) => x.GetSeamPoints().Where((Point3 x) => x.Z == previousLayerOuterSeamPoint2.Z).Max((Point3 y) => y.SquaredDistanceTo(previousLayerOuterSeamPoint2)));
+                        // seam is farthest from layer 1's seam. Max throws when a region has no
+                        // seam.
+                        entended = intersectingSeams.MaxBy((SliceLayer x) => x.GetSeamPoints().Max((LongPair y) => y.SquaredDistanceTo(previousLayerOuterSeamPoint2)));
                     }
                     else
                     {
@@ -169,15 +169,15 @@ public partial class ContourPrinter : IDeviceControls
     {
         // The extrusion amount scales with this Distance2 value from the current cursor, so the
         // cursor must be updated after every move.
-        double distance = GetWriter().Cursor.SquaredDistanceTo(point);
+        double distance = GetWriter().Cursor.Distance2(point);
         ContourType feature = MapToFirstLayerRole(type);
         ContourType speedFeature = speedType ?? type;
         speedFeature = MapToFirstLayerRole(speedFeature);
         double flow = ComputeFlow(feature, distance);
         int speed = (int)((double)PrintFeatureExtensions.GetSpeed(speedFeature, GetConfiguration()) * speedFactor);
-        speed = AIVK4N0Ofww(speed);
-        // The floor is applied after speedFactor and AIVK4N0Ofww, so neither can push the speed
-        // below MinSpeedLimit.
+        speed = ApplyMaterialSpeed(speed);
+        // The floor is applied after speedFactor and the material speed, so neither can push the
+        // speed below MinSpeedLimit.
         if (speed < GetConfiguration().MinSpeedLimit)
         {
             speed = GetConfiguration().MinSpeedLimit;
@@ -220,7 +220,7 @@ public partial class ContourPrinter : IDeviceControls
         {
             IEnumerable<SliceLayer.InfillPaths.InfillSegment> source = layer.GetInfillPaths().GetInfillSegments();
             Func<SliceLayer.InfillPaths.InfillSegment, double> selector;
-            selector = ((SliceLayer.InfillPaths.InfillSegment x) => x.sNOXD7A7Hx());
+            selector = DelegateCache.Instance.TotalSegmentLength;
             distance = source.Sum(selector);
         }
         time += distance / (GetConfiguration().SL_ContourSpeed / 60.0);
@@ -255,8 +255,6 @@ public partial class ContourPrinter : IDeviceControls
         // Without a first segment, tool falls back to code 255. Integer division truncates the
         // speed, so a speed under 60 gives 0 and the division is by zero.
         int speed = PrintFeatureExtensions.GetSpeed(tool ?? (ContourType)byte.MaxValue, GetConfiguration()) / 60;
-        // Selected segments count at 95% of their length. The others pass 0.02 to the length
-        // helper.
-        return fill.Sum((List<PathSegment> x) => x.Sum((PathSegment y) => (!y.Selected) ? gV8f9ubQJylMUSm9ew7.SotNYTbOXd46qPrCTqO(y, 0.02) : ((double)gV8f9ubQJylMUSm9ew7.SotNYTbOXd46qPrCTqO(y) * 0.95))) / (double)speed;
+        return fill.Sum((List<PathSegment> x) => x.Sum((PathSegment y) => y.Length())) / (double)speed;
     }
 }

@@ -51,10 +51,10 @@ public partial class ContourPrinter : IDeviceControls {
         /// </summary>
         internal FlaggedComponent ToSegmentGroup(SliceLayer.InfillPaths.InfillSegment h) {
             return new FlaggedComponent {
-                Layers = h.ag0RDbR5D0.Cast<PathSegment>().ToList(),
+                Layers = h.Segments.Cast<PathSegment>().ToList(),
                 IsEnabled = false,
                 Status = LayerStack.ContourGroupKind.Rest,
-                IsEnabled2 = h.RWORs8yjXB
+                IsEnabled2 = h.Visited
             };
         }
 
@@ -252,7 +252,7 @@ public partial class ContourPrinter : IDeviceControls {
         }
 
         internal double TotalSegmentLength(SliceLayer.InfillPaths.InfillSegment segments) {
-            return segments.ag0RDbR5D0.Sum(MeasureValue ??= new Func<ValuedSegment, double>(Instance.SegmentLength2));
+            return segments.Segments.Sum(MeasureValue ??= new Func<ValuedSegment, double>(Instance.SegmentLength2));
         }
 
         internal double SegmentLength2(ValuedSegment segment) {

@@ -188,7 +188,7 @@ namespace ContourPlanning
             }
             if (printingArea != null)
             {
-                toInsert.ForEach(x => x.ForEach(y => y.Options = printingArea.Value));
+                toInsert.ForEach(x => x.ForEach(y => y.SetTool(printingArea.Value)));
             }
             if (allNew)
             {
@@ -247,7 +247,7 @@ namespace ContourPlanning
 
         private bool TryGetSupportPoint(SliceLayer polygon, LongPair preferedPosition, out Polygon2 calculatedPath)
         {
-            return TryGetSupportPath(polygon, new Point3(preferedPosition, 0), out calculatedPath);
+            return TryGetSupportPath(polygon, new Point3(preferedPosition, 1e7, 0), out calculatedPath);
         }
 
         public double GetClosestEdgeDistance(Segment segment, Polygon2 polygon)

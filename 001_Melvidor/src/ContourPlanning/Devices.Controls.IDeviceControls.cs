@@ -329,14 +329,14 @@ namespace ContourPlanning
             {
                 if (PrintJob.Settings.InfillPattern == 4 || PrintJob.Settings.InfillPattern == 6)
                 {
-                    flow /= 2.0;
+                    flow /= 2f;
                 }
             }
 
             if (PrintJob.Settings.IsExternalMaterial)
             {
                 //Zwiększenie flow dla zewnętrznego materiału o ratio
-                flow *= 1.0 + PrintJob.Settings.FlowRatio/100.0;
+                flow *= (float)(1.0 + PrintJob.Settings.FlowRatio/100.0);
             }
 
             return flow;
@@ -370,7 +370,7 @@ namespace ContourPlanning
             // last vertex.
             if (GetWriter().IsExtruderReady())
             {
-                var point = new Point3(path.Last(), LayerZ);
+                var point = new Point3(path.Last(), 1e7, LayerZ);
                 JumpTo(point);
                 return;
             }
@@ -395,7 +395,7 @@ namespace ContourPlanning
 
             foreach (var vertex in path)
             {
-                var target = new Point3(vertex, LayerZ);
+                var target = new Point3(vertex, 1e7, LayerZ);
                 GetWriter().MoveRapid(target.X, target.Y, null);
             }
 
@@ -406,7 +406,7 @@ namespace ContourPlanning
 
             GetWriter().Prime();
 
-            GetWriter().Cursor = new Point3(path.Last(), LayerZ);
+            GetWriter().Cursor = new Point3(path.Last(), 1e7, LayerZ);
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace ContourPlanning
 
         private void MoveToScaledPoint(LongPair point, ContourType contourType, double? z, ContourType? speedType = null)
         {
-            RouteTo(new Point3(point, z ?? LayerZ), contourType, speedType);
+            RouteTo(new Point3(point, 1e7, z ?? LayerZ), contourType, speedType);
         }
         
         /// <summary>

@@ -240,12 +240,12 @@ namespace ContourSlicing
                             // last and first points and taken as its complement to a full turn.
                             // Each cut point is then placed at half of this angle, one on each
                             // side of the anchor.
-                            double cutAngle = 2 * Math.PI - Point3.AngleAtPoint(tempLastPoint, new Point3(b.GetAnchor().Value, 0d), elementCentralPoint);
+                            double cutAngle = 2 * Math.PI - Point3.AngleAtPoint(tempLastPoint, new Point3(b.GetAnchor().Value, 1e7, 0d), elementCentralPoint);
                             // The entry point is rotated one way and the exit point the other
                             // (last argument true/false), so the two points fan out symmetrically
                             // around the anchor.
-                            Point3 newStartPoint = ComputeArcPoint(new Point3(b.GetAnchor().Value, 0d), elementCentralPoint, cutAngle / 2.0d, GetLayerSettings().ContourEntranceLength, true);
-                            Point3 newEndPoint = ComputeArcPoint(new Point3(b.GetAnchor().Value, 0d), tempLastPoint, cutAngle / 2.0d, GetLayerSettings().ContourExitLength, false);
+                            Point3 newStartPoint = ComputeArcPoint(new Point3(b.GetAnchor().Value, 1e7, 0d), elementCentralPoint, cutAngle / 2.0d, GetLayerSettings().ContourEntranceLength, true);
+                            Point3 newEndPoint = ComputeArcPoint(new Point3(b.GetAnchor().Value, 1e7, 0d), tempLastPoint, cutAngle / 2.0d, GetLayerSettings().ContourExitLength, false);
 
                             Point3 startVector = new Point3(newStartPoint.X - elementCentralPoint.X, newStartPoint.Y - elementCentralPoint.Y, 0).Normalize();
                             // The crossing test starts 0.001 along the direction toward the new
@@ -474,7 +474,7 @@ namespace ContourSlicing
                 if (index < 0)
                 {
                     Point3 ih;
-                    index = FindNearestPointIndex(path, new Point3(seamPoint, 0d), out ih);
+                    index = FindNearestPointIndex(path, new Point3(seamPoint, 1e7, 0d), out ih);
                 }
 
                 // This rotates the list so the seam segment comes first. For 5 segments and index

@@ -317,9 +317,9 @@ public class InfillGenerator
 					{
 						var list4 = list2;
 						var val = new Segment(list3[i], list3[i + 1]);
-						// Single outline stretches get the Internal role and clipped lines
-						// External; the role is carried into the print segment.
-						val.Role = (!item2.IsSingle()) ? ExtrusionRole.External : ExtrusionRole.Internal;
+						// Outline stretches between lines get the connector role and clipped lines
+						// the fill role; the role is carried into the print segment.
+						val.Role = (!item2.IsSingle()) ? ExtrusionRole.Fill : ExtrusionRole.FillConnector;
 						list4.Add(val);
 					}
 				}

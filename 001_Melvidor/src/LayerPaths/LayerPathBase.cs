@@ -55,8 +55,8 @@ namespace LayerPaths {
             // places a contour can join it.
             tuples.AddRange(from p
                             in layer.GetInfillPaths().GetInfillSegments()
-                            select new Tuple<LongPair, LongPair>(p.Segments.First().Start.ToIntPoint(),
-                                                                 p.Segments.Last().End.ToIntPoint()));
+                            select new Tuple<LongPair, LongPair>(p.Segments.First().StartPoint.ToIntPoint(),
+                                                                 p.Segments.Last().EndPoint.ToIntPoint()));
             // Outer contours run before hole contours, so they claim nearby infill ends first.
             foreach (var contour in layer.GetOuterContours()) ProcessContour(layer, tuples, contour);
 
@@ -87,7 +87,7 @@ namespace LayerPaths {
                 var intPoint = contour.GetKind()[minIndex];
                 layer.GetSeamPoints().Add(intPoint);
                 contour.SetAnchor(intPoint);
-                layer.GetInfillPaths().GetInfillSegments()[minIndex1].IsConnected = true;
+                layer.GetInfillPaths().GetInfillSegments()[minIndex1].Visited = true;
                 // The match was the path's first start. Reversing both the segment order and each
                 // segment makes that point the path's end.
                 if (rev) {
@@ -159,11 +159,11 @@ namespace LayerPaths {
             points.AddRange(from contour in layer.GetOuterContours()
                             where contour.GetAnchor() != null
                             select new Point3(contour.GetAnchor()!.Value,
-                                              0.0));
+                                              1e7, 0.0));
             points.AddRange(from contour in layer.GetHoleContours()
                             where contour.GetAnchor() != null
                             select new Point3(contour.GetAnchor()!.Value,
-                                              0.0));
+                                              1e7, 0.0));
 
             foreach (var group in layer.GetInnerGroups()) {
                 foreach (var contour in group) {
@@ -173,7 +173,7 @@ namespace LayerPaths {
                                                             out double minDistance,
                                                             out int splitIndex);
                         if (minDistance > maxDistance) {
-                            contour.SetAnchor(contour.GetParts().FirstOrDefault()?.Start.ToIntPoint());
+                            contour.SetAnchor(contour.GetParts().FirstOrDefault()?.StartPoint.ToIntPoint());
                         }
 
                         PathExtensions.SplitAt(contour.GetParts(),

@@ -73,7 +73,7 @@ namespace Layout2
             layer.Scale = Scale.CopyPaths();
             // Fill is copied at both list levels and each segment is cloned, so editing the copy's
             // paths leaves the source layer untouched.
-            layer.Fill = Fill.Select(s => s.Select(ss => (Paths.PathSegment)ss.Clone()).ToList()).ToList();
+            layer.Fill = Fill.Select(s => s.Select(ss => (PathSegment)ss.Clone()).ToList()).ToList();
             layer.Velocity = Velocity.CopyPaths();
             // Style is an enum, so plain assignment copies it.
             layer.Style = Style;

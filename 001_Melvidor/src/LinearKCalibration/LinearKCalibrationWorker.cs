@@ -259,7 +259,7 @@ namespace LinearKCalibration
 
         public static void ApplyPathSettings(PrinterControl.PrinterController controller, ISlicingSession session)
         {
-            PreheatSequenceFactory.CreatePreheatSequence(controller, session).Generate();
+            PreheatSequenceFactory.CreatePreheatSequence(controller, session).PreheatBeforePrint();
         }
 
         protected override float GetZIncrease()

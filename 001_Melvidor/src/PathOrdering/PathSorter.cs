@@ -26,7 +26,7 @@ namespace PathOrdering
                 {
                     // A chain nearer by its end is reversed so printing starts from the near
                     // point.
-                    chain = ToolpathOrdering.ReverseChain(chain);
+                    chain = ToolpathOrdering.ReverseSegments(chain);
                 }
                 sorted.Add(chain);
                 current = chain.Last<PathSegment>().EndPoint;

@@ -70,7 +70,7 @@ namespace PrePrintHeating
             Writer.InitializePrinter();
             // The cursor is parked at an invalid XY with Z 15, so the first real move is never
             // taken as already in position.
-            Writer.Cursor = new Data.Point3(-1, -1, 15);
+            Writer.Cursor = new Data::Point3(-1, -1, 15);
         }
 
         protected float GetFirstLayerHeight()
@@ -145,7 +145,7 @@ namespace PrinterVariantPreheat
             }
 
             Writer.InitializePrinter();
-            Writer.Cursor = new Data.Point3(-1, -1, 15);
+            Writer.Cursor = new Data::Point3(-1, -1, 15);
         }
     }
 }

@@ -250,9 +250,8 @@ namespace PrintInfill
 				float num = 2f * (GetLayerSettings().SL_ContourOffset + GetLayerSettings().ShrinkageCompensation);
 				ContourOffsetter offsetter = new ContourOffsetter(GetLayerSettings().VS_MinSnakeLength, num, ContourType.OneLineContour);
 				paths.SetInfillFromLayers(offsetter.OffsetPaths(paths.GetSecondaryPaths(), GetOutline(), double.MaxValue));
-				// Drops infill segments whose ag0RDbR5D0 collection ends up empty after
-				// offsetting.
-				paths.GetInfillSegments().RemoveAll(e => !e.ag0RDbR5D0.Any());
+				// Drops infill segments whose segment list ends up empty after offsetting.
+				paths.GetInfillSegments().RemoveAll(e => !e.Segments.Any());
 			}
 			catch { }
 		}

@@ -590,7 +590,7 @@ namespace PrinterControl
 			string[] array = _CommentLine.Split(lineSeparators, StringSplitOptions.RemoveEmptyEntries);
 			for (int i = 0; i < array.Length; i++)
 			{
-				AddCommand(new GCodeCommand(isCorrectCmd: true, array[i]));
+				AddCommand(new GCodeCommand(relativeExtrusion: true, array[i]));
 			}
 		}
 

@@ -16,6 +16,7 @@ using Printing.Plates;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 using Melvidor.Printers.Enums;
+using PackedFlags;
 
 namespace PrintingCore
 {
@@ -41,6 +42,13 @@ namespace SingleHeadPrinting
         private readonly PrinterBase geometry;
         private readonly PrinterController printer;
         private readonly Melvidor.Configuration.Configuration configuration;
+
+        public SingleHeadStrategy(PrinterController printer) : base(printer.GetPrinterProfile().Configuration)
+        {
+            this.printer = printer;
+            geometry = printer.GetPrinterProfile().Printer;
+            configuration = printer.GetPrinterProfile().Configuration;
+        }
         public override void RenderPoint(double z, PolygonSet transform, Melvidor.Data.Point3 lastPosition)
         {
             // A length of zero or less turns cleaning off.
@@ -145,7 +153,7 @@ namespace SingleHeadPrinting
             // A line needs at least two points. A single point means nothing was walked.
             if(remainingPath.Count<2)
                 return;
-            var cleaningPoint = new Point3(remainingPath.Pop(), z);
+            var cleaningPoint = new Point3(remainingPath.Pop(), 1e7, z);
             ContourType type = ContourType.Jump;
             int moveWord = type.GetSpeed(configuration);
             // A busy printer gets a zero or per-move extrusion value. Otherwise it gets the
@@ -164,7 +172,7 @@ namespace SingleHeadPrinting
             var moveFeed = type.GetFeed(configuration);
             while (remainingPath.Count > 0)
             {
-                cleaningPoint = new Point3(remainingPath.Pop(), z);
+                cleaningPoint = new Point3(remainingPath.Pop(), 1e7, z);
                 
                 var distance = cleaningPoint.Distance2(printer.Cursor);
                 
@@ -191,6 +199,13 @@ namespace DualHeadPrinting
         protected PrinterController printer;
         protected Melvidor.Configuration.Configuration configuration;
         protected double baseHeight;
+
+        public DualHeadStrategy(PrinterController printer) : base(printer.GetPrinterProfile().Configuration)
+        {
+            this.printer = printer;
+            geometry = printer.GetPrinterProfile().Printer;
+            configuration = printer.GetPrinterProfile().Configuration;
+        }
 
         /// <summary>
         /// When StepCounter is 0 the line runs from baseHeight plus the length down to baseHeight.
@@ -292,7 +307,7 @@ namespace DualHeadPrinting
 
             printer.Cursor = point3;
 
-            printer.SetFanState(currExtrusionParameters.PrimaryFan, currExtrusionParameters.SecondaryFan, false);
+            printer.SetFanState(currExtrusionParameters.IsPrimary, currExtrusionParameters.IsSecondary, false);
 
             // The head retracts after the line whenever the primary extruder is inactive.
             if (!printer.GetState().IsPrepared)

@@ -393,7 +393,7 @@ namespace RaftPlanning
         {
             // The move to the start is queued only when the first slice has an outline; it aims at
             // the first point of that slice's first fill snake.
-            if (slices?[0]?.Outline == null)
+            if (slices?[0]?.Position == null)
             {
                 return;
             }

@@ -50,7 +50,7 @@ namespace SeamPathBuilding
 
             // Earlier seam positions are passed in so planners can stay close to them from layer
             // to layer.
-            seamGenerator.SetSeamPoints(deposition.Select(p => new Point3(p, 0)).ToList());
+            seamGenerator.SetSeamPoints(deposition.Select(p => new Point3(p, 1e7, 0)).ToList());
 
             foreach (var p in sliceModelLayer.GetRegions().SelectMany(seamGenerator.BuildPaths)) 
                 retDeposition.Add(p);
@@ -59,8 +59,8 @@ namespace SeamPathBuilding
 
         public static void ApplySeams(Layer slice, InfillGenerator sliceModelLayer, HashSet<LongPair> deposition, bool isPrinter, Melvidor.Configuration.Configuration configuration)
         {
-            GJ5Qqh1GBUBrhAedevE seamGenerator = new GJ5Qqh1GBUBrhAedevE(configuration, isPrinter);
-            seamGenerator.SetSeamPoints(deposition.Select(p => new Point3(p, 0)).ToList());
+            SupportLayerPath seamGenerator = new SupportLayerPath(configuration, isPrinter);
+            seamGenerator.SetSeamPoints(deposition.Select(p => new Point3(p, 1e7, 0)).ToList());
 
             List<Island> ef = new List<Island>(slice.GetSegments());
             // Contours are offset by 500000 before support points are searched against them.

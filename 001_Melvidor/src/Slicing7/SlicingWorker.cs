@@ -223,7 +223,7 @@ namespace Slicing7
             bool spiral = printer.Configuration.SHELL_SPIRAL && !printer.Settings.CoolingTower &&
                 !this.sourceModelSlice.Any(slice => slice.GetRegions().Count > 1) &&
                 !this.sourceSupportSlice.Any(slice => slice.GetSegments().Count > 0) &&
-                !this.sourceModelSlice.Any(slice => slice.GetRegions().Any(region => region.GetInfillPaths().GetPoints().Count > 0)) &&
+                !this.sourceModelSlice.Any(slice => slice.GetRegions().Any(region => region.GetInfillPaths().GetPrimaryPaths().Count > 0)) &&
                 !this.sourceModelSlice.Any(slice => slice.GetRegions().Any(region => region.GetHoleContours().Count > 0));
 
             // When spiral is requested but cannot be used, progress event 46 is raised.
@@ -365,7 +365,7 @@ namespace Slicing7
 
         public static void ProcessFirstLayer(PrinterController controller, ISlicingSession session)
         {
-            PreheatSequenceFactory.CreatePreheatSequence(controller, session).Run();
+            PreheatSequenceFactory.CreatePreheatSequence(controller, session).PreheatBeforePrint();
         }
 
         private void GenerateFill()

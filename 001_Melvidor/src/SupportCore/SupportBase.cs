@@ -194,7 +194,7 @@ public abstract class SupportBase : ISupportProvider
                 minDistance = tempMinLength;
                 closestBottom = bottom;
                 // The nearest edge point so far becomes the contact point, with Z set to zero.
-                ContactPoint = new Point3(closestPoint, 0d);
+                ContactPoint = new Point3(closestPoint, 1e7, 0d);
             }
         }
 

@@ -111,7 +111,7 @@ namespace SupportGeneration11{
             // clipped to the outline, infill∩travel and skin, all of which are passed as clip
             // paths.
             if (holesClaims.Any()){
-                holes = InfillPattern.Flatten(holesClaims);
+                holes = InfillPattern.TraceRoutes(holesClaims);
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(basediff);

@@ -1,5 +1,6 @@
 namespace SupportGeneration12;
 using System;
+using StringResources;
 using System.Collections.Generic;
 using System.Linq;
 using App.Slicing.Session;
@@ -74,7 +75,7 @@ public class SupportGenerator : SupportGeneratorBase {
         // Without automatic support, the support editor's offset space is used when the editor and
         // model exist. In every other case it is computed from the infill areas.
         var modelOffsetSupportSpace = !Printer.Settings.AutomaticSupport
-            ? Printer.GetSupportEditor()?.GetSupportModel()?.GetModelOffsetSupportSpace() ?? ApplyShellOffsets(infillAreas, config)
+            ? Printer.DataManager?.GetPrintModel()?.GetSupportPolygons() ?? ApplyShellOffsets(infillAreas, config)
             : ApplyShellOffsets(infillAreas, config);
         
         if (Printer.Configuration.EnableSupport) {
@@ -84,8 +85,8 @@ public class SupportGenerator : SupportGeneratorBase {
                 .SelectMany(region => region.Bridges.Bridges
                     .Where(p => p.IsEnabled)
                     .SelectMany(p => p.Outline)
-                    .ToPolygonSet())
-                .ToPolygonSet());
+                    .ToPaths())
+                .ToPaths());
             var extraRegions = planes.Select(p => p.GetExtraRegion()).ToArray();
 
             PolygonSet[] supportBridges;

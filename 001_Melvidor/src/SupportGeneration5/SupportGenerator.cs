@@ -176,7 +176,7 @@ namespace SupportGeneration5
 
             var pl = part.FirstOrDefault();
             var p = pl?.FirstOrDefault();
-            var point = p != null ? new Point3(p.Value, 0d) : new Point3();
+            var point = p != null ? new Point3(p.Value, 1e7, 0d) : new Point3();
             gcodeWriter.QueueMove(currentHeight, part, point);
         }
     }

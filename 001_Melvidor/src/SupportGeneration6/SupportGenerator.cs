@@ -54,7 +54,7 @@ public class SupportGenerator : SupportGeneratorBase
 			BottomLayers = num,
 			ProfileName = StringResources.StringTable.GetMessage(33078)
 		};
-		PolygonSet[] array = ((Printer.Settings.Infill.Id == StringResources.StringTable.GetMessage(24916)) ? BuildLayerSupports(infillLayers) : (from p in infillLayers.AsParallelWithOptionalOrdering(applyStripingOffset: false)
+		PolygonSet[] array = ((Printer.Settings.Infill.Id == StringResources.StringTable.GetMessage(24916)) ? BuildLayerSupports(infillLayers) : (from p in infillLayers.AsParallelWithOptionalOrdering(preserveOrder: false)
 			select p.GetFillArea()).ToArray());
 		PolygonSet[] source;
 		if (!Printer.Settings.AutomaticSupport)
@@ -62,7 +62,7 @@ public class SupportGenerator : SupportGeneratorBase
 			// Without automatic support, a manual support layout is used when the editor provides
 			// one. Otherwise the shell-offset fill areas are used, the same as in the automatic
 			// case.
-			source = Printer.GetSupportEditor()?.GetManualSupport()?.ToLayerPolygons() ?? SupportGeneratorBase.ApplyShellOffsets(array, Printer.Configuration);
+			source = Printer.DataManager?.GetPrintModel()?.GetSupportPolygons() ?? SupportGeneratorBase.ApplyShellOffsets(array, Printer.Configuration);
 		}
 		else
 		{
@@ -83,7 +83,7 @@ public class SupportGenerator : SupportGeneratorBase
 			SupportGeneration3.SupportGenerator supportGenerator = new SupportGeneration3.SupportGenerator(array, Printer.Configuration, Printer.Settings.Angle, plateOutline, aRING, true, true);
 			CancellationTokenSource cancellationTokenSource = new TaskCancellationRegistry().CreateTokenSource(SolviTecTasks.Slicer);
 			PolygonSet[] outlines = infillLayers.Select((PrintInfill.InfillGenerator p) => p.GetExtraRegion()).ToArray();
-			IEnumerable<PolygonSet> bridges = infillLayers.Select((PrintInfill.InfillGenerator s) => s.GetRegions().SelectMany((zp) => zp.Bridges.Bridges.Where((p) => p.IsEnabled).SelectMany((p) => p.Outline).ToPolygonSet()).ToPolygonSet());
+			IEnumerable<PolygonSet> bridges = infillLayers.Select((PrintInfill.InfillGenerator s) => s.GetRegions().SelectMany((zp) => zp.Bridges.Bridges.Where((p) => p.IsEnabled).SelectMany((p) => p.Outline).ToPaths()).ToPaths());
 			supportInterfaceAll = supportGenerator.MergeLayers(outlines, bridges.ToArray(), new Action(ReportLayerStep), cancellationTokenSource.Token, out supportPriorityGrid, false);
 			PolygonSet[] supportBase = supportGenerator.ComputeSupportBase(supportInterfaceAll);
 			supportAll = supportGenerator.MergeLayersAsync(supportInterfaceAll, aS, supportBase, supportPriorityGrid, new Action(ReportLayerStep), cancellationTokenSource.Token);
@@ -94,7 +94,7 @@ public class SupportGenerator : SupportGeneratorBase
 			// SL_BottomContourShift. The top layer has nothing above, so it keeps all of its area.
 			// The 10000000 factor turns a setting value into polygon coordinate units, the same
 			// scale used throughout this class.
-			supportInterfaceAll = System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(applyStripingOffset: true), (PolygonSet sl, int i) => sl.Difference((i < supportAll.Length - 1) ? supportAll[i + 1].Buffer(Printer.Configuration.SL_BottomContourShift * 10000000f) : new PolygonSet())));
+			supportInterfaceAll = System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(preserveOrder: true), (PolygonSet sl, int i) => sl.Difference((i < supportAll.Length - 1) ? supportAll[i + 1].Buffer(Printer.Configuration.SL_BottomContourShift * 10000000f) : new PolygonSet())));
 		}
 		PolygonSet[] supportInterface = BuildSupportInterface(supportInterfaceAll, supportAll, supportPriorityGrid);
 		// Without a contour offset, one entry per layer is still needed, because later steps index
@@ -103,7 +103,7 @@ public class SupportGenerator : SupportGeneratorBase
 		List<PolygonSet> supportGrid = BuildSupportGrid(supportAll, supportInterface, supportContourInterface);
 		// The result index i comes from the ordered source position. It must match supportAll,
 		// supportGrid and supportContourInterface entry by entry.
-		List<Layering.Layer> result = System.Linq.ParallelEnumerable.ToList(System.Linq.ParallelEnumerable.Select(supportInterface.AsParallelWithOptionalOrdering(applyStripingOffset: false), delegate(PolygonSet cp, int i)
+		List<Layering.Layer> result = System.Linq.ParallelEnumerable.ToList(System.Linq.ParallelEnumerable.Select(supportInterface.AsParallelWithOptionalOrdering(preserveOrder: false), delegate(PolygonSet cp, int i)
 		{
 			Layering.Layer layer = new Layering.Layer(i);
 			layer.SetInfillExtent(cp);
@@ -131,8 +131,8 @@ public class SupportGenerator : SupportGeneratorBase
 	private PolygonSet[] BuildSupportInterface(PolygonSet[] supportInterfaceAll, PolygonSet[] supportAll, PolygonSet[] ring)
 	{
 		int supportInterfaceLayers = Printer.Configuration.SS_Quantity;
-		PolygonSet[] supportInterfaceWithOffset = System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportInterfaceAll.AsParallelWithOptionalOrdering(applyStripingOffset: true), (PolygonSet layer, int i) => layer.Buffer(Printer.Configuration.SS_Flood * 10000000f)));
-		return System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportInterfaceWithOffset.AsParallelWithOptionalOrdering(applyStripingOffset: true), delegate(PolygonSet s, int i)
+		PolygonSet[] supportInterfaceWithOffset = System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportInterfaceAll.AsParallelWithOptionalOrdering(preserveOrder: true), (PolygonSet layer, int i) => layer.Buffer(Printer.Configuration.SS_Flood * 10000000f)));
+		return System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportInterfaceWithOffset.AsParallelWithOptionalOrdering(preserveOrder: true), delegate(PolygonSet s, int i)
 		{
 			PolygonSet val = s;
 			// With SS_Quantity of 1 or less this loop does not run, and each layer keeps only its
@@ -159,7 +159,7 @@ public class SupportGenerator : SupportGeneratorBase
 
 	private PolygonSet[] BuildContourInterface(PolygonSet[] supportAll)
 	{
-		return System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(applyStripingOffset: false), delegate(PolygonSet s, int i)
+		return System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(preserveOrder: false), delegate(PolygonSet s, int i)
 		{
 			PolygonSet val = ((i < supportAll.Length - 1) ? supportAll[i + 1].Buffer(Printer.Configuration.SL_OverhangingContourShift * 10000000f) : new PolygonSet());
 			PolygonSet val2 = s.Difference(val);
@@ -192,7 +192,7 @@ public class SupportGenerator : SupportGeneratorBase
 	private List<PolygonSet> BuildSupportGrid(PolygonSet[] supportAll, PolygonSet[] supportInterfaceArr, PolygonSet[] supportContourInterface)
 	{
 		int supportGridLayers = Printer.Configuration.SG_Quantity;
-		return System.Linq.ParallelEnumerable.ToList(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(applyStripingOffset: false), delegate(PolygonSet s, int i)
+		return System.Linq.ParallelEnumerable.ToList(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(preserveOrder: false), delegate(PolygonSet s, int i)
 		{
 			PathBuilder pathBuilder = new PathBuilder();
 			PolygonSet val = new PolygonSet();

@@ -12,6 +12,8 @@ using Slicer.Toolpath;
 using SupportCore;
 using SupportStructures.Connected;
 using System.Linq;
+using LayerModel;
+using PrintObject = Printing3.PrintObject;
 using Melvidor.Configuration;
 
 namespace SupportGeneration7 {
@@ -58,7 +60,7 @@ namespace SupportGeneration7 {
                 supportUnion[i] = new PolygonSet(0);
             }
 
-            foreach (SupportBase grpStruct in Printer.GetSupportModel().SupportStructures) {
+            foreach (SupportBase grpStruct in Printer.DataManager.SupportStructures) {
                 (grpStruct as ConnectedSupport)?.ApplyAntiWarping(layers);
                 foreach (LayerData layerLoop in grpStruct.Polygons) {
                     supportStructuresLayers[layerLoop.LayerIndex].Add(layerLoop.Outline);
@@ -68,7 +70,7 @@ namespace SupportGeneration7 {
                 }
             }
 
-            antiWarpingRings = Printer.GetSupportModel().AntiWarpingRing;
+            antiWarpingRings = Printer.DataManager.AntiWarpingRing;
             // Parallel is valid because each iteration writes only result[i] and reads only its
             // own supportStructuresLayers[i] list.
             System.Threading.Tasks.Parallel.For(0, layers.Count - 1, i => {
@@ -203,7 +205,7 @@ namespace SupportGeneration7 {
                 modelWithOffsetOverhang[i] = model[i].Buffer(offsetOverhang, PlateShape.Square);
             });
 
-            return cVDivw9Im2NamXCLwoW.ModelOffsetter.OffsetModelsInParallel(modelWithOffset, modelWithOffsetOverhang,
+            return ToolPathLib.ModelOffsetter.OffsetModelsInParallel(modelWithOffset, modelWithOffsetOverhang,
                 settings.SB_VerticalSpaceBottom, settings.SB_VerticalSpaceTop, settings.SimplifyPolygonSupport);
         }
 
@@ -227,13 +229,13 @@ namespace SupportGeneration7 {
                     PolygonSet inner;
                     if (path.GetInnerGroups().Count > 0) {
                         outer = path.GetInnerGroups().Last().Where((PrintObject p) => !p.IsValid())
-                            .Select((PrintObject p) => p.GetKind()).ToArray().ToPolygonSet();
+                            .Select((PrintObject p) => p.GetKind()).ToArray().ToPaths();
                         inner = path.GetInnerGroups().Last().Where((PrintObject p) => p.IsValid()).Select((PrintObject p) => p.GetKind())
-                            .ToArray().ToPolygonSet();
+                            .ToArray().ToPaths();
                     }
                     else {
-                        outer = path.GetOuterContours().Select((PrintObject p) => p.GetKind()).ToArray().ToPolygonSet();
-                        inner = path.GetHoleContours().Select((PrintObject p) => p.GetKind()).ToArray().ToPolygonSet();
+                        outer = path.GetOuterContours().Select((PrintObject p) => p.GetKind()).ToArray().ToPaths();
+                        inner = path.GetHoleContours().Select((PrintObject p) => p.GetKind()).ToArray().ToPaths();
                     }
 
                     // Half of the contour offset is used on each side, the outer contours shrunk

@@ -88,7 +88,7 @@ namespace WasteTowerPatterns
 				}
 				if (extruderNumber == 0)
 				{
-					state.modelExtruderDone = true;
+					state.firstExtruderDone = true;
 				}
 				else
 				{
@@ -97,7 +97,7 @@ namespace WasteTowerPatterns
 				yield break;
 			}
 			// With no extruder given, only outlines not yet marked done in state are emitted.
-			if (!state.modelExtruderDone)
+			if (!state.firstExtruderDone)
 			{
 				foreach (PathSegment segment in PolygonExtensions.ToSegments3D(this.toSet[0], z))
 				{

@@ -47,7 +47,7 @@ namespace Melvidor.Tests.Configuration
             Assert.Equal(catalogValue, settings.Configuration.TempExtruder);
 
             var byDefault = settings.Infill;
-            settings.Infill = new Infill("no-such-infill");
+            settings.Infill = new Melvidor.Configuration.Implementations.Configurations.Infill("no-such-infill");
             Assert.Same(byDefault, settings.Infill);
             Assert.Equal(catalogValue, settings.Configuration.TempExtruder);
         }

@@ -24,7 +24,7 @@ namespace Melvidor.Tests.Configuration
                 var nozzle = new NozzleDiameter("40");
                 var layer = new LayerThickness("20");
                 var quality = new Quality("1");
-                quality.Elements.Add(new Infill("1", "1", true, new Melvidor.Classic.Configuration.Configuration()));
+                quality.Elements.Add(new Melvidor.Classic.Configuration.Implementations.Configurations.Infill("1", "1", true, new Melvidor.Classic.Configuration.Configuration()));
                 layer.Elements.Add(quality);
                 nozzle.Elements.Add(layer);
                 profile.Elements.Add(nozzle);

@@ -36,7 +36,7 @@ namespace Melvidor.Tests.Slicing
             file.Header.NozzleDiameter = new NozzleDiameter("4", "");
             file.Header.LayerThickness = new LayerThickness("5", "");
             file.Header.Quality = new Quality("6", "");
-            file.Header.Infill = new Infill("7", "");
+            file.Header.Infill = new Melvidor.Configuration.Implementations.Configurations.Infill("7", "");
             return file;
         }
 

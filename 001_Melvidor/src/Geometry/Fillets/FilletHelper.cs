@@ -86,7 +86,7 @@ namespace Geometry.Fillets
 
             List<Point3> ret = new List<Point3>();
 
-            List<Point3> polypts = toAdd.Select(p => new Point3(p, 0)).ToList();
+            List<Point3> polypts = toAdd.Select(p => new Point3(p, 1e7, 0)).ToList();
 
             for (int i = 0; i < polypts.Count; i++)
             {

@@ -599,6 +599,25 @@ namespace Melvidor.PrintFeatures
 			}
 		}
 
+		/// <summary>
+		/// The first-layer kinds, which the fan leaves off on layer 0.
+		/// </summary>
+		public static bool IsFirstLayerUncooled(this ContourType contourType)
+		{
+			switch (contourType)
+			{
+			default:
+				return false;
+			case ContourType.FirstLayerModelContour:
+			case ContourType.FirstLayerModelFill:
+			case ContourType.FirstLayerSupportBase:
+			case ContourType.FirstLayerSupportInterface:
+			case ContourType.FirstLayerSupportSmall:
+			case ContourType.OneLineContourFirstLayer:
+				return true;
+			}
+		}
+
 		public static bool IsSupport(this ContourType contourType)
 		{
 			switch (contourType)

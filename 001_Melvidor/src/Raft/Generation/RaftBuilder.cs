@@ -98,7 +98,7 @@ namespace Raft.Generation
                                     // The grid takes the base outline and depth, so it needs
                                     // raftBase; that is why both run in the same task.
                                     raftGrid = new Layer(raftBase.Depth);
-                                    raftGrid.Position = PolygonGeometry.PolygonExtensions.CopyPaths(raftBase.GetOutline());
+                                    raftGrid.Position = PolygonGeometry.PolygonExtensions.CopyPaths(raftBase.Position);
                                 })
                             );
 
@@ -191,12 +191,12 @@ namespace Raft.Generation
         /// </summary>
         protected void ConfigureSurface(Layer a, float offset, float b, float c, bool innerLoop = false, bool doubleContours = false, bool WithBorders = true)
         {
-            a.Rotation = GeometryExtensions.OffsetBy(a.GetOutline(), Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);
+            a.Rotation = GeometryExtensions.OffsetBy(a.Position, Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);
             a.Scale = innerLoop ? GeometryExtensions.OffsetBy(PolygonExtensions.Buffer(a.Rotation, -offset * 10000000, PlateShape.Miter), Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false) : new PolygonSet(0);
             a.Velocity = GeometryExtensions.OffsetBy(PolygonExtensions.Buffer(innerLoop ? a.Scale : a.Rotation, -offset * 10000000, PlateShape.Miter), Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);
 
             // Fill infill area
-            a.Fill = SnakeInfill.Fill(a.GetInfillArea(), b, WithBorders, c, Project.Configuration, true, false, doubleContours, ContourType.Unknown, Project.Configuration.RB_Offsets);
+            a.Fill = SnakeInfill.Fill(a.Velocity, b, WithBorders, c, Project.Configuration, true, false, doubleContours, ContourType.Unknown, Project.Configuration.RB_Offsets);
         }
 
         protected virtual void FillSurfaceLayers(Layer a, int b, int c)
@@ -212,7 +212,7 @@ namespace Raft.Generation
             for (int l = i; l < b + c; l += 2)
             {
                 Surfaces[l] = a.Clone();
-                Surfaces[l].SetContourType(ContourType.RaftInterface);
+                Surfaces[l].Style = ContourType.RaftInterface;
             }
 
             // Second Line raft infill
@@ -224,7 +224,7 @@ namespace Raft.Generation
             for (int l = j; l < b + c; l += 2)
             {
                 Surfaces[l] = a.Clone();
-                Surfaces[l].SetContourType(ContourType.RaftInterface);
+                Surfaces[l].Style = ContourType.RaftInterface;
             }
         }
 
@@ -237,7 +237,7 @@ namespace Raft.Generation
             for (int i = b; i < b + c; i++)
             {
                 Surfaces[i] = a.Clone();
-                Surfaces[i].SetContourType(ContourType.RaftGrid);
+                Surfaces[i].Style = ContourType.RaftGrid;
             }
         }
 
@@ -251,14 +251,14 @@ namespace Raft.Generation
             for (int i = 0; i < R1_Quantity; i++)
             {
                 Surfaces[i] = a.Clone();
-                Surfaces[i].SetContourType(ContourType.Raft);
+                Surfaces[i].Style = ContourType.Raft;
             }
 
             // Add insulation layers
             for (int i = R1_Quantity; i < R1_Quantity + R2_Quantity; i++)
             {
                 Surfaces[i] = a.Clone();
-                Surfaces[i].SetContourType(ContourType.RaftBottom);
+                Surfaces[i].Style = ContourType.RaftBottom;
             }
         }
 

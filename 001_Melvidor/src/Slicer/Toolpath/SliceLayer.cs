@@ -1162,9 +1162,9 @@ namespace Slicer.Toolpath
 				{
 					// Edges are appended to the object's existing parts, so calling this twice on
 					// the same contours doubles them.
-					item.GetParts().Add(new PathSegment(new Melvidor.Data.Point3(item.GetKind()[i], 0.0), new Melvidor.Data.Point3(item.GetKind()[i + 1], 0.0), type));
+					item.GetParts().Add(new PathSegment(new Melvidor.Data.Point3(item.GetKind()[i], 1e7, 0.0), new Melvidor.Data.Point3(item.GetKind()[i + 1], 1e7, 0.0), type));
 				}
-				item.GetParts().Add(new PathSegment(new Melvidor.Data.Point3(item.GetKind().Last(), 0.0), new Melvidor.Data.Point3(item.GetKind().First(), 0.0), type));
+				item.GetParts().Add(new PathSegment(new Melvidor.Data.Point3(item.GetKind().Last(), 1e7, 0.0), new Melvidor.Data.Point3(item.GetKind().First(), 1e7, 0.0), type));
 			}
 		}
 	}

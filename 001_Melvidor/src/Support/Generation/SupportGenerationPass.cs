@@ -12,6 +12,7 @@ using Configuration = Melvidor.Configuration.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 using System;
+using SupportKind = PrintMaterialEstimation.Island.SupportKind;
 
 namespace Support.Generation
 {
@@ -37,7 +38,7 @@ namespace Support.Generation
             PolygonSet linesBoundary = layer.GetOuterExtent();
             // The offset result is written back to the layer, so both builders below read the
             // offset outer extent, not the raw one; a null extent stays null.
-            linesBoundary = linesBoundary?.OffsetBy(SupportSettings.SimplifyPolygonSupport * 10000000, SupportSettings.SL_ContourOffset, false);
+            linesBoundary = linesBoundary?.OffsetBy(PrintConfig.SimplifyPolygonSupport * 10000000, PrintConfig.SL_ContourOffset, false);
             layer.SetOuterExtent(linesBoundary);
 
             PolygonSet supportGridPolygons;
@@ -67,7 +68,7 @@ namespace Support.Generation
             // Setting values are scaled by 10000000 into the integer units the polygon operations
             // work in; a null interface set leaves this null.
             PolygonSet supportGridBoundsEaten = interfacePolygons?.Buffer(
-                SupportSettings.SS_EatSupportGrid * 10000000,
+                PrintConfig.SS_EatSupportGrid * 10000000,
                 PlateShape.Square);
             PolygonSet allBoundary = boundaryPolygons
                 .SymmetricDifferenceAll(new PolygonSet[]
@@ -81,7 +82,7 @@ namespace Support.Generation
             // With an empty combined boundary the raw support extent is kept as the grid polygons.
             if (allBoundary.Any())
             {
-                supportGridPolygons = InfillPattern.Flatten(allBoundary);
+                supportGridPolygons = InfillPattern.TraceRoutes(allBoundary);
                 supportGridPolygons = supportGridPolygons
                     .Intersect(gridPolygons, PolyFillType.ClipType.NonZero)
                     .Union(boundaryPolygons, PolyFillType.ClipType.NonZero);
@@ -98,7 +99,7 @@ namespace Support.Generation
             // The skin extent is optional; when present it is widened by the same eat distance as
             // the interface before clipping.
             if (bottomPolygons != null)
-                pathBuilder.AddClip(bottomPolygons.Buffer(SupportSettings.SS_EatSupportGrid * 10000000, PlateShape.Square));
+                pathBuilder.AddClip(bottomPolygons.Buffer(PrintConfig.SS_EatSupportGrid * 10000000, PlateShape.Square));
             // The result is written into supportGridPolygons, overwriting the set passed in as
             // subject.
             pathBuilder.Execute(Clipping.SettingsScope.Xor, supportGridPolygons, PolyFillType.ClipType.NonZero);
@@ -130,14 +131,14 @@ namespace Support.Generation
             // Travel extent minus infill extent; used to trim the interface and also to build the
             // second group of islands.
             PolygonSet gridAllBoundary = layer.GetTravelExtent().Difference(interfacePolygons, PolyFillType.ClipType.NonZero);
-            float simplifyDistance = SupportSettings.SimplifyPolygonModel * 10000000;
+            float simplifyDistance = PrintConfig.SimplifyPolygonModel * 10000000;
             supportInterfaceOffsetedToBase = interfacePolygons
                 ?.Intersect(gridAllBoundary, PolyFillType.ClipType.NonZero)
                 .Buffer(
-                    SupportSettings.SS_EatSupportBase * 10000000,
+                    PrintConfig.SS_EatSupportBase * 10000000,
                     PlateShape.Square);
             supportBottomOffsetedToBase = bottomPolygons?.Buffer(
-                   SupportSettings.SS_EatSupportBase * 10000000,
+                   PrintConfig.SS_EatSupportBase * 10000000,
                    PlateShape.Square);
             // One base island per piece of the outer extent; its infill is the piece clipped
             // against the widened skin, widened interface and the grid polygons.

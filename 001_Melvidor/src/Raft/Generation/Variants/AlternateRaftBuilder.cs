@@ -64,7 +64,7 @@ namespace Raft.Generation.Variants
                 rotate += 45f;
 
                 Surfaces[i] = a.Clone();
-                Surfaces[i].SetContourType(ContourType.RaftGrid);
+                Surfaces[i].Style = ContourType.RaftGrid;
             }
         }
     }
