@@ -141,6 +141,10 @@ namespace Geometry7
             lengthDirty = false;
             return cachedLength;
         }
+        public LongGeometry.LongPair GetStart() => StartPoint;
+
+        public LongGeometry.LongPair GetEnd() => EndPoint;
+
         public LongGeometry.LongPair? Intersect(Segment a, double b = 10000.0)
         {
             return IntersectSegments(this, a, b);

@@ -49,6 +49,14 @@ namespace LayerSerialization
             Coverage = coverage;
         }
 
+        /// <summary>
+        /// A layer with no contours yet: the resin slicer adds them layer by layer.
+        /// </summary>
+        public LayerRecord(int index, float height, float layerThickness, int revision)
+            : this(index, height, new PolygonSet(0), new List<ContourLayer>(), layerThickness, revision, 0f)
+        {
+        }
+
         public void SetHeight(float value)
         {
             Height = value;

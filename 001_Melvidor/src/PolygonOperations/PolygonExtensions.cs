@@ -9,6 +9,8 @@ using System.Linq;
 using Geometry2;
 
 namespace PolygonOperations {
+	using PathSegment = Geometry7.Segment;
+
 	public static class PolygonExtensions {
 		public static List<List<LongPair>> Union(this List<List<LongPair>> subject, List<List<LongPair>> clip, ChainJoinMode subjectFill = default(ChainJoinMode), ChainJoinMode clipFill = default(ChainJoinMode)) {
 			List<List<LongPair>> solution = new List<List<LongPair>>();

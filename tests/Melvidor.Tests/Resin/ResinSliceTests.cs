@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ItemKind;
+using Melvidor.Data;
+using Melvidor.Tests.Configuration;
+using Melvidor.Tests.Models;
+using Meshing;
+using Microsoft.Extensions.DependencyInjection;
+using PrinterCatalog;
+using PrintJobs2;
+using ResinSlicing;
+using Xunit;
+
+namespace Melvidor.Tests.Resin
+{
+    [Collection(nameof(Catalogs))]
+    public class ResinSliceTests
+    {
+        // A resin printer's tab, with a 10 mm cube standing on its platform at (20, 20).
+        internal static (PrintProject Tab, List<MeshTopology> Meshes) ResinTab()
+        {
+            Catalogs.Load();
+            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            var printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
+            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
+            pages.OpenTab(tab);
+            var cube = new MeshTopology(TestMeshes.CubePoints(10, 20, 20), TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList());
+            return (tab, new List<MeshTopology> { cube });
+        }
+
+        // Runs the worker as SliceJob starts it and waits for it to finish.
+        internal static Exception Run(ResinSliceWorker worker, Action<ResinSliceWorker> whileRunning = null)
+        {
+            Exception error = null;
+            using var done = new ManualResetEventSlim();
+            worker.WorkerSupportsCancellation = true;
+            worker.WorkerReportsProgress = true;
+            worker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+            worker.PrepareSlicesAndGenerateGCode(null);
+            whileRunning?.Invoke(worker);
+            Assert.True(done.Wait(TimeSpan.FromMinutes(2)));
+            return error;
+        }
+
+        [Fact]
+        public void A_resin_slice_gives_a_layer_per_thickness_each_holding_the_cubes_square()
+        {
+            var (tab, meshes) = ResinTab();
+            float thickness = tab.ResinConfiguration.SliceThickness;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            Assert.Equal((int)Math.Round(10 / thickness), tab.ResinLayers.Length);
+            Assert.Same(tab.ResinLayers, tab.OriginalResinLayers);
+            for (int i = 0; i < tab.ResinLayers.Length; i++)
+            {
+                var layer = tab.ResinLayers[i];
+                Assert.Equal(i * thickness, layer.Height, 3);
+                var model = Assert.Single(layer.Contours);
+                Assert.Equal(ContourKind.Model, model.Type());
+                // 1e7 grid units a millimetre: the square lies within the cube's 20..30 mm outline.
+                Assert.All(model.SelectMany(p => p), p => { Assert.InRange(p.X, 1.99e8, 3.01e8); Assert.InRange(p.Y, 1.99e8, 3.01e8); });
+                Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(model)), 0.98e16, 1.02e16);
+            }
+            // The first layers are exposed longer than the rest.
+            Assert.Equal(tab.ResinConfiguration.FirstLayerDisplayTime, tab.ResinLayers[0].Revision);
+            Assert.True(tab.ResinLayers[^1].Revision < tab.ResinLayers[0].Revision);
+        }
+
+        [Fact]
+        public void A_model_too_thin_for_two_layers_is_refused_as_a_known_error()
+        {
+            var (tab, _) = ResinTab();
+            var flat = new MeshTopology(TestMeshes.CubePoints(0.01, 20, 20), TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList());
+
+            var error = Run(new ResinSliceWorker(new List<MeshTopology> { flat }, tab));
+
+            Assert.NotNull(error);
+            Assert.Single(error.Data.Keys.Cast<object>());
+            Assert.Null(tab.ResinLayers);
+        }
+
+        [Fact]
+        public void A_cancelled_resin_slice_ends_without_error_and_without_layers_for_the_preview()
+        {
+            var (tab, meshes) = ResinTab();
+
+            var error = Run(new ResinSliceWorker(meshes, tab), worker => worker.CancelAsync());
+
+            Assert.Null(error);
+            Assert.Null(tab.OriginalResinLayers);
+        }
+    }
+}
