@@ -86,6 +86,26 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
+        public void A_sliced_layer_renders_to_a_model_image_lit_over_the_cubes_square()
+        {
+            var (tab, meshes) = ResinTab();
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+            var exposure = tab.Printer.ResinExposure();
+            var canvas = new PixelBuffers.PixelCanvas(tab.Printer.ResinResolution().Width, tab.Printer.ResinResolution().Height, 8);
+            tab.ResinConfiguration.AntiAliasing = false;
+
+            // As BaseService.GenerateResinZCodexImages renders each layer, with a splitter that keeps the raw pixels.
+            var image = SliceRendering.LayerRenderer.RenderLayer(tab.ResinLayers[100], tab.ResinConfiguration, tab.Printer,
+                System.Buffers.ArrayPool<PixelValues.PixelValue>.Create(), canvas, null, (pixels, levels) => new[] { pixels });
+
+            var pixels = Assert.IsType<ByteCommands.ByteOperation>(image).Data().Single();
+            // 10 mm by 10 mm at the exposure's pixels per millimetre, lit; everything else dark.
+            double expected = 100 * (exposure.Width / exposure.PlatformWidth) * (exposure.Height / exposure.PlatformDepth);
+            Assert.InRange(pixels.Count(p => p == 255), expected * 0.9, expected * 1.1);
+            Assert.Equal(pixels.Length, pixels.Count(p => p == 0 || p == 255));
+        }
+
+        [Fact]
         public void A_model_too_thin_for_two_layers_is_refused_as_a_known_error()
         {
             var (tab, _) = ResinTab();
