@@ -71,6 +71,48 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
+        public void A_hollowed_cube_keeps_its_walls_and_solid_top_and_bottom()
+        {
+            var (tab, meshes) = ResinTab();
+            tab.ResinConfiguration.EnableHollow = true;
+            tab.ResinConfiguration.HollowThickness = 2f;
+            tab.ResinConfiguration.InfillDensity = 0;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            double Area(int layer) => Math.Abs(PolygonGeometry.PolygonExtensions.Area(tab.ResinLayers[layer].Contours.Single())) / 1e14;
+            // Mid-height: the 10 mm square less a 6 mm hole (walls 2 mm thick).
+            Assert.InRange(Area(tab.ResinLayers.Length / 2), 62, 66);
+            Assert.Equal(2, tab.ResinLayers[tab.ResinLayers.Length / 2].Contours.Single().Count);
+            // Within the wall thickness of the bottom and the top the layers stay solid.
+            Assert.InRange(Area(5), 98, 102);
+            Assert.InRange(Area(tab.ResinLayers.Length - 5), 98, 102);
+        }
+
+        [Fact]
+        public void A_support_on_the_platform_gets_a_raft_grown_by_the_raft_offset_under_it()
+        {
+            var (tab, meshes) = ResinTab();
+            // A 1 mm square post beside the cube, as low as the raft is high.
+            var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
+            tab.ResinSupports.Supports.Add(new SupportGeneration10.SupportStructure(TestMeshes.CubePoints(1, 40, 40), faces, Guid.NewGuid(),
+                new List<SupportModels.SupportPart>(), 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
+            tab.ResinConfiguration.EnableRaft = true;
+            tab.ResinConfiguration.RaftHeight = 1f;
+            tab.ResinConfiguration.RaftOffset = 4f;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            var bottom = tab.ResinLayers[0].Contours;
+            // The post's 1 mm square grown by 4 mm on each side: 9 mm by 9 mm; the post inside it is trimmed away.
+            var raft = bottom.Single(c => c.Type() == ContourKind.Raft);
+            Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(raft)) / 1e14, 79, 83);
+            Assert.DoesNotContain(bottom, c => c.Type() == ContourKind.Support);
+            Assert.Contains(bottom, c => c.Type() == ContourKind.Model);
+            Assert.DoesNotContain(tab.ResinLayers[^1].Contours, c => c.Type() == ContourKind.Raft);
+        }
+
+        [Fact]
         public void The_resin_layers_read_back_from_the_archives_layer_chunk_as_they_were_written()
         {
             var (tab, meshes) = ResinTab();
