@@ -148,6 +148,41 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
+        public void A_resin_print_duplicated_across_the_plate_holds_each_copy_in_every_layer()
+        {
+            var (tab, meshes) = ResinTab();
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+            // As the preview service keeps it for DuplicateZCode.
+            Jobs.Cancellation.IJobCancellation duplicator = new ParallelSlicing.LayerSlicer(tab.Printer, tab.OriginalResinLayers);
+
+            var copies = (LayerSerialization.LayerRecord[])duplicator.GenerateShiftedLayers(2, 3, out var moves);
+
+            Assert.Equal(3, moves.Length);
+            Assert.Equal(tab.OriginalResinLayers.Select(l => (l.Index, l.Height)), copies.Select(l => (l.Index, l.Height)));
+            var middle = copies[copies.Length / 2].Contours.Single(c => c.Type() == ContourKind.Model);
+            Assert.Equal(3, middle.Count);
+            Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(middle)) / 1e14, 294, 306);
+            // Copies 2 mm apart: no two squares overlap.
+            var squares = middle.Select(p => (MinX: p.Min(q => q.X), MinY: p.Min(q => q.Y))).ToList();
+            Assert.All(squares.SelectMany((a, i) => squares.Skip(i + 1).Select(b => (a, b))),
+                pair => Assert.True(Math.Abs(pair.a.MinX - pair.b.MinX) >= 1.2e8 - 1e5 || Math.Abs(pair.a.MinY - pair.b.MinY) >= 1.2e8 - 1e5));
+        }
+
+        [Fact]
+        public void Height_areas_set_the_layer_thickness_below_their_threshold()
+        {
+            var (tab, meshes) = ResinTab();
+            tab.HeightAreas = new List<HeightArea> { new HeightArea(0.05f, 5f), new HeightArea(0.1f, 100f) };
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            Assert.Equal(150, tab.ResinLayers.Length);
+            Assert.All(tab.ResinLayers.Take(100), l => Assert.Equal(0.05f, l.LayerThickness));
+            Assert.All(tab.ResinLayers.Skip(100), l => Assert.Equal(0.1f, l.LayerThickness));
+            Assert.Equal(9.9f, tab.ResinLayers[^1].Height, 3);
+        }
+
+        [Fact]
         public void A_model_too_thin_for_two_layers_is_refused_as_a_known_error()
         {
             var (tab, _) = ResinTab();
