@@ -20,10 +20,11 @@ namespace Melvidor.Tests.Resin
     public class ResinSliceTests
     {
         // A resin printer's tab, with a 10 mm cube standing on its platform at (20, 20).
-        internal static (PrintProject Tab, List<MeshTopology> Meshes) ResinTab()
+        internal static (PrintProject Tab, List<MeshTopology> Meshes) ResinTab() => ResinTab(new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))));
+
+        internal static (PrintProject Tab, List<MeshTopology> Meshes) ResinTab(Pages pages)
         {
             Catalogs.Load();
-            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
             var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
             pages.OpenTab(tab);
@@ -110,6 +111,26 @@ namespace Melvidor.Tests.Resin
             Assert.DoesNotContain(bottom, c => c.Type() == ContourKind.Support);
             Assert.Contains(bottom, c => c.Type() == ContourKind.Model);
             Assert.DoesNotContain(tab.ResinLayers[^1].Contours, c => c.Type() == ContourKind.Raft);
+        }
+
+        [Fact]
+        public void A_drain_hole_added_on_the_page_is_cut_through_the_hollowed_cubes_bottom()
+        {
+            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            var (tab, meshes) = ResinTab(pages);
+            tab.ResinConfiguration.EnableHollow = true;
+            tab.ResinConfiguration.HollowThickness = 2f;
+            tab.ResinConfiguration.InfillDensity = 0;
+            // A 2 mm hole under the cube's middle, pointing down out of it.
+            pages.Call("PrintSettingsService", "AddHollowHole", ("positionX", 25f), ("positionY", 25f), ("positionZ", 0f),
+                ("directionX", 0f), ("directionY", 0f), ("directionZ", -1f), ("holeSize", 2f), ("hollowThickness", 2f), ("modelId", Guid.NewGuid().ToString()));
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            // Half a millimetre up, the solid bottom has lost a 2 mm disc.
+            var bottom = tab.ResinLayers[10].Contours.Single();
+            Assert.Equal(2, bottom.Count);
+            Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(bottom)) / 1e14, 100 - Math.PI * 1.1, 100 - Math.PI * 0.9);
         }
 
         [Fact]
