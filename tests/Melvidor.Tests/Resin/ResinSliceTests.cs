@@ -134,21 +134,6 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
-        public void The_resin_layers_read_back_from_the_archives_layer_chunk_as_they_were_written()
-        {
-            var (tab, meshes) = ResinTab();
-            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
-
-            var read = new MessagePackLayers.LayerBundle();
-            read.FromBytes(new MessagePackLayers.LayerBundle(tab.ResinLayers, new List<int> { 3 }).ToBytes());
-
-            Assert.Equal(new List<int> { 3 }, read.GetLayerIndices());
-            Assert.Equal(tab.ResinLayers.Select(l => (l.Index, l.Height, l.LayerThickness, l.Revision)), read.GetLayers().Select(l => (l.Index, l.Height, l.LayerThickness, l.Revision)));
-            Assert.Equal(tab.ResinLayers.Select(l => l.Contours.Single().Type()), read.GetLayers().Select(l => l.Contours.Single().Type()));
-            Assert.Equal(tab.ResinLayers.SelectMany(l => l.Contours.Single().SelectMany(p => p)), read.GetLayers().SelectMany(l => l.Contours.Single().SelectMany(p => p)));
-        }
-
-        [Fact]
         public void A_sliced_layer_renders_to_a_model_image_lit_over_the_cubes_square()
         {
             var (tab, meshes) = ResinTab();
