@@ -28,6 +28,8 @@ namespace Melvidor.Tests.Resin
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
             var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
             pages.OpenTab(tab);
+            // As SliceJob prepares the settings before it creates the worker: a fresh copy of the resin configuration.
+            tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var cube = new MeshTopology(TestMeshes.CubePoints(10, 20, 20), TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList());
             return (tab, new List<MeshTopology> { cube });
         }
