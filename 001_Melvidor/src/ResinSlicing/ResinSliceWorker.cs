@@ -138,8 +138,8 @@ namespace ResinSlicing
 			var parallelOptions=ParallelQueryExtensions.CreateParallelOptions(default(CancellationToken));
 			ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=0,Total=100,Progress=0});
 			List<LayerRecord>resinLayers=new List<LayerRecord>();
-			// Max throws on an empty sequence, so at least one source model and one model are
-			// required.
+			// Max throws on an empty sequence, so at least one source model is required. MeshTopology
+			// keeps the mesh's top under GetMinZ, as SliceBuilder reads it too.
 			double highestModelZ=sourceModels.Max(m=>m.GetMinZ());
 			double layerZ=0;
 			double layerThickness=0;
@@ -201,8 +201,8 @@ namespace ResinSlicing
 			}
 			int layerThicknessCorrectionLayerDistance=3;
 			float neighborsWithDifferentThicknessMaxLayerThicknessDiff=0.05f/2f;
-			// Smooths the step in the display time (Revision) where neighbouring layers differ in thickness. The
-			// value ramps linearly over 2n+2 layers, with n = round(|Δthickness| / 0.025 × 3). For
+			// Smooths the step in the display time (Revision) where neighbouring layers differ in
+			// thickness. The value ramps linearly over 2n+2 layers, with n = round(|Δthickness| / 0.025 × 3). For
 			// 0.05 → 0.1, n = 6: layers i−6..i get from + s·0/13..6/13 and i+1..i+7 get from +
 			// s·7/13..13/13, using integer division. Skipping n layers avoids re-ramping the same
 			// step.

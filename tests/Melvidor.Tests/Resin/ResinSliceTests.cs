@@ -156,6 +156,38 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
+        public void Two_supports_close_together_are_braced_between_their_joints_and_tips()
+        {
+            var (tab, meshes) = ResinTab();
+            var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
+            // Two 1 mm posts, 8 mm high and 4 mm apart, each with a joint at 2 mm and its tip on top.
+            foreach (var x in new[] { 40f, 44f })
+            {
+                var post = TestMeshes.CubePoints(1, x, 40).Select(p => new Point3(p.X, p.Y, p.Z * 8)).ToList();
+                var nodes = new List<SupportModels.SupportPart>
+                {
+                    new SupportModels.SupportPart(SupportModels.PartKind.Joint, new System.Numerics.Vector3(x + 0.5f, 40.5f, 2f)),
+                    new SupportModels.SupportPart(SupportModels.PartKind.Tip, new System.Numerics.Vector3(x + 0.5f, 40.5f, 8f)),
+                };
+                tab.ResinSupports.Supports.Add(new SupportGeneration10.SupportStructure(post, faces, Guid.NewGuid(), nodes, 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
+            }
+            tab.ResinConfiguration.EnableCrossSupport = true;
+            tab.ResinConfiguration.EnableRaft = false;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            // The brace's legs are kept as a zone: each leg's two ends with their heights.
+            var zone = Assert.Single(tab.ResinSupports.SecondarySupports);
+            Assert.True(zone.Kind.Count >= 2);
+            Assert.Equal(zone.Kind.Count, zone.Angles.Count);
+            Assert.All(zone.Angles, z => Assert.InRange(z, 2f, 8f));
+            // Between the posts, above the joint, the brace adds support area to the two posts' 2 mm².
+            double SupportArea(int layer) => tab.ResinLayers[layer].Contours.Where(c => c.Type() == ContourKind.Support).Sum(c => Math.Abs(PolygonGeometry.PolygonExtensions.Area(c))) / 1e14;
+            Assert.InRange(SupportArea(20), 1.9, 2.1);
+            Assert.True(Enumerable.Range(40, 60).Any(i => SupportArea(i) > 2.2));
+        }
+
+        [Fact]
         public void A_resin_print_duplicated_across_the_plate_holds_each_copy_in_every_layer()
         {
             var (tab, meshes) = ResinTab();
