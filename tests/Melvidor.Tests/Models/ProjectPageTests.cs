@@ -6,10 +6,8 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using App.State;
-using ConfigurationSources;
 using Melvidor.Data;
 using Melvidor.View.Implementations;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using PrintJobs2;
@@ -36,19 +34,13 @@ namespace Melvidor.Tests.Models
         public ProjectPageTests()
         {
             Melvidor.Tests.Configuration.Catalogs.Load();
-            Directory.CreateDirectory(_dir);
-            var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(new Dictionary<string, string>
+            // App.ServiceRegistration adds the model side (project store, arranger, clipboard,
+            // recent files); the translations stay their keys (ProgramServices).
+            _services = ProgramServices.Build(_dir, null, services =>
             {
-                ["AppSettings:AppDataPath"] = _dir, ["SETTINGS_DIR"] = _dir, ["Directories:Data"] = _dir, ["Data:DataBasePath"] = _dir, [StringTable.GetMessage(34)] = _dir,
-            }).Build();
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            // The program's translations sit in resources whose assembly carries WPF's ThemeInfo,
-            // which does not load here: the texts stay their keys.
-            services.AddSingleton<Localization.ILocalizationService, Melvidor.Tests.Accounts.ServersFixture.KeysAsTexts>();
-            _services = services.BuildServiceProvider();
+                global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
+                services.AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>();
+            });
             var context = _services.GetRequiredService<IApplicationContext>();
             _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };
             _tab.Settings = _tab.Printer.CurrentSettings();
