@@ -49,7 +49,7 @@ namespace Formats
 			};
 		}
 
-		ICollection<string> IPrinterCatalog.OwpUUrMidlR()
+		ICollection<string> IPrinterCatalog.GetProfileNames()
 		{
 			return new List<string>();
 		}

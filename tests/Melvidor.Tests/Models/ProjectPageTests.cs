@@ -214,6 +214,31 @@ namespace Melvidor.Tests.Models
             Assert.Contains(_page.Scripts, s => s.Contains("createModel"));
         }
 
+        [Fact]
+        public void ChosenPrinterBecomesTheTabsPrinterAndPlate()
+        {
+            // Built-in printers whose id is a hidden text cannot be listed under the hidden-string
+            // stand-in (their Guid is parsed from it): the scene lists the custom printers, two added
+            // on the home page, as it does when the tab's printer is a custom one.
+            foreach (var (name, width) in new[] { ("Resin A", 120.0), ("Resin B", 140.0) })
+                Call("HomeNewProjectService", "AddNewPrinter", new() { ["printerName"] = name, ["printingVolumeX"] = width, ["printingVolumeY"] = 68.0, ["printingVolumeZ"] = 150.0, ["resolutionX"] = 2560, ["resolutionY"] = 1440, ["fileFormat"] = (int)Melvidor.Printers.Enums.ResinFileFormat.Photon });
+            _tab.Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.Model == "Resin A");
+            var listed = JsonConvert.DeserializeObject<List<Melvidor.Shared.Models.Scene.ScenePrinter>>((string)Call("ProjectSceneService", "GetPrinters"));
+            Assert.Equal(2, listed.Count);
+            Assert.Equal(_tab.Printer.Id.ToString(), Assert.Single(listed, p => p.IsSelected).Id);
+            var other = listed.Single(p => !p.IsSelected);
+
+            Call("ProjectSceneService", "SetPrinter", new() { ["id"] = other.Id });
+
+            Assert.Equal(other.Id, _tab.Printer.Id.ToString());
+            var chosen = JsonConvert.DeserializeObject<List<Melvidor.Shared.Models.Scene.ScenePrinter>>((string)Call("ProjectSceneService", "GetPrinters")).Single(p => p.IsSelected);
+            Assert.Equal(other.Id, chosen.Id);
+            Assert.Equal("Resin B", _tab.Printer.Model);
+            Assert.Equal(JsonConvert.SerializeObject(_tab.Printer.BuildPlatform()), JsonConvert.SerializeObject(chosen.PlatformSize));
+            Assert.Equal(140.0, _tab.Printer.BuildPlatform().X, 3);
+            Assert.Contains(_page.Calls, c => c.Name == "InvokeAngularJs" && (string)c.Args[1] == "initializeSupportTypeAfterPrinterChange");
+        }
+
         /// <summary>The page: records what the services send it.</summary>
         public class PageBridge : DispatchProxy
         {
