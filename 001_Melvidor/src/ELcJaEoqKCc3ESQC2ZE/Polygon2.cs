@@ -7,6 +7,7 @@ namespace ELcJaEoqKCc3ESQC2ZE
     /// One path of the clipping engine: points in integer coordinates (millimetres times 1e7),
     /// closed or open as the caller adds it.
     /// </summary>
+    [MessagePack.MessagePackFormatter(typeof(MessagePack.Formatters.GenericCollectionFormatter<LongPair, Polygon2>))]
     public class Polygon2 : List<LongPair>
     {
         public Polygon2()

@@ -6,6 +6,7 @@ namespace q2Y498olAMdW7c1wITg
     /// <summary>
     /// A set of paths of the clipping engine, such as the outlines and holes of one layer.
     /// </summary>
+    [MessagePack.MessagePackFormatter(typeof(MessagePack.Formatters.GenericCollectionFormatter<Polygon2, PolygonSet>))]
     public class PolygonSet : List<Polygon2>
     {
         public PolygonSet()

@@ -679,12 +679,38 @@ namespace Melvidor.View.Services.Project
             }
 
             PrepareZCode();
+            if ((bool)args[3])
+            {
+                // G-code: a line for each record that stands for a command.
+                File.WriteAllLines((string)args[2], TabState.ZCode.GetLayers().OfType<GCodeCommands.GCodeCommand>()
+                    .Select(c => c.Convert(TabState.Printer.PrinterKind(), false)).Where(c => c != null).Select(c => c.ToString()));
+                return;
+            }
             PrepareTempZCode();
             File.Copy(TabState.GetArchivePath(), (string)args[2], true);
         }
 
+        /// <summary>
+        /// The printer's own formats go into its Z-code archive; the other resin printers' formats
+        /// through their exporter, whose run-length images (IsSaving) come from its SplitBytes.
+        /// </summary>
         protected override void ExportResinFile(string report, bool exportToTxt, string path)
         {
+            ResinExport.IResinExporter exporter = TabState.Printer.ResinFormat() switch
+            {
+                ResinFileFormat.Photon or ResinFileFormat.Cbddlp => new App.ResinBinaryExport.ResinBinaryExporter(),
+                ResinFileFormat.Sl1 => new App.ResinZipExport.ZipArchiveExporter(),
+                ResinFileFormat.Cws => new ResinExport.ResinZipExporter(),
+                ResinFileFormat.Zip => new ResinExport2.ZipResinExporter(),
+                _ => null
+            };
+            if (!GenerateResinZCodexImages(exporter?.IsSaving() == true ? exporter.SplitBytes : null))
+                return;
+            if (exporter != null)
+            {
+                exporter.Save(path, TabState.GetPrintNotes(), TabState.ResinLayers, TabState.ResinConfiguration, TabState.Printer, TabState.GetResinProfile());
+                return;
+            }
             PrepareTempZCode();
             File.Copy(TabState.GetArchivePath(), path, true);
         }
