@@ -9,7 +9,8 @@ namespace ResinExport
     public interface IResinExporter
 	{
 		/// <summary>
-		/// Call before Save to check whether a save is already in progress.
+		/// True where the file holds the exporter's own run-length images: the layers are then
+		/// rendered through SplitBytes rather than as PNG.
 		/// </summary>
 		bool IsSaving();
 		/// <summary>
