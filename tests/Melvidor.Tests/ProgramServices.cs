@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using ConfigurationSources;
-using DeviceEvents;
-using DeviceHub;
-using DeviceRealtime;
 using Localization;
-using Melvidor.Notifications.Abstract;
-using Melvidor.Notifications.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using ServiceRegistration2;
-using SignalRClient;
 using static StringResources.StringTable;
 
 namespace Melvidor.Tests
@@ -19,8 +13,6 @@ namespace Melvidor.Tests
     /// <summary>
     /// The services as StartupApplication.LoadConfiguration registers them, over the default
     /// configuration and the given settings, with the program's data in one folder.
-    /// App.ServiceRegistration waits for its project store (RequestFactory), so its list is written
-    /// out here.
     /// </summary>
     public static class ProgramServices
     {
@@ -36,22 +28,16 @@ namespace Melvidor.Tests
             var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(values).Build();
             var services = new ServiceCollection();
             services.AddSingleton<IConfiguration>(configuration);
-            // LocalizationManager reads the program's resources, whose assembly carries WPF's
-            // ThemeInfo, which does not load here: the texts stay their keys.
-            services.AddSingleton<ILocalizationService, KeysAsTexts>();
-            services.AddSingleton<INotificationService, NotificationService>();
-            services.AddSingleton<App.State.IApplicationContext, PrinterClient.PrinterManager>();
-            services.AddSingleton<UpdateChecks.IUpdateChecker, UpdateChecking.UpdateChecker>();
-            services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
-            services.AddSingleton<IWifiDeviceEvents, HubClient>();
-            services.AddSingleton<AppSettings2.IAppSettings, StateProviders.AppStateProvider>();
-            services.AddSingleton<global::Settings.Storage.ISettingsStore, AppSettingsStorage.AppSettingsStore>();
+            global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
             global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
             services.AddPrimaryConnectionServices(configuration);
             services.AddSecondaryConnectionServices(configuration);
             services.AddTertiaryConnectionServices(configuration);
             services.AddQuaternaryServices(configuration);
             services.AddQuinaryServices(configuration);
+            // LocalizationManager reads the program's resources, whose assembly carries WPF's
+            // ThemeInfo, which does not load here: the texts stay their keys.
+            services.AddSingleton<ILocalizationService, KeysAsTexts>();
             more?.Invoke(services);
             return services.BuildServiceProvider();
         }

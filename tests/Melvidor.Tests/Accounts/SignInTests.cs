@@ -29,9 +29,9 @@ namespace Melvidor.Tests.Accounts
         }
 
         /// <summary>The program's services with every server's address pointed at the stand-ins.</summary>
-        public ServiceProvider NewServices(Action<IServiceCollection> more = null)
+        public ServiceProvider NewServices(Action<IServiceCollection> more = null, Dictionary<string, string> settings = null)
         {
-            var addresses = new Dictionary<string, string>();
+            var addresses = settings ?? new Dictionary<string, string>();
             foreach (var (url, cookie, path) in new[] { (56328, 56408, "/auth/"), (56526, 56560, "/cloud/"), (57170, 57218, "/notifications/"), (57364, 57424, "/files/") })
             {
                 addresses[GetMessage(url)] = Hosts.Url + path;

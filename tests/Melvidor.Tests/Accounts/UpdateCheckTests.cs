@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.IO;
-using App.State;
 using Melvidor.API.Enums;
 using Melvidor.Notifications.Abstract;
 using Microsoft.Extensions.DependencyInjection;
@@ -49,28 +48,29 @@ namespace Melvidor.Tests.Accounts
         private static string Manifest(string version, string installer) =>
             "{\"status\":\"success\",\"code\":200,\"data\":{\"updates\":{\"Stable\":{\"version\":\"" + version + "\",\"isActive\":true,\"windowsInstallerLink\":\"" + installer + "\"}}}}";
 
-        [Fact]
-        public async Task A_newer_release_is_notified_and_none_when_the_program_is_current()
+        /// <summary>Starts the program's tabs, which check for an update, and returns the notices given.</summary>
+        private async Task<List<Models4.NotificationItem>> NoticesAtStart(Action<IServiceProvider> check = null)
         {
             var services = _servers.NewServices();
             var notices = new List<Models4.NotificationItem>();
             services.GetRequiredService<INotificationService>().OnAddNewNotification += (sender, item) => notices.Add(item);
-            var context = services.GetRequiredService<IApplicationContext>();
+            await new Tabs(services).UpdatesChecked.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            check?.Invoke(services);
+            return notices;
+        }
+
+        [Fact]
+        public async Task At_start_a_newer_release_is_notified_and_none_when_the_program_is_current()
+        {
             string installer = _servers.Hosts.Url + "/files/Melvidor-9.9.9.9.exe";
             await Put("Melvidor-9.9.9.9.exe", "installer");
 
-            // As the tabs do at start: the manifest becomes the context's, then the check runs.
             await Put("SolviTecConfig.json", Manifest("9.9.9.9", installer));
-            context.SetActivePrinter((await UpdateLoader.CreateAsync(services)).Manifest);
-            services.GetRequiredService<IUpdateChecker>().CheckNow();
-            var notice = Assert.Single(notices);
+            var notice = Assert.Single(await NoticesAtStart(services => Assert.True(services.GetRequiredService<IUpdateChecker>().IsUpdateAvailable(UpdateType.Stable))));
             Assert.Equal("9.9.9.9", notice.GetParameters()["Version"]);
-            Assert.True(services.GetRequiredService<IUpdateChecker>().IsUpdateAvailable(UpdateType.Stable));
 
             await Put("SolviTecConfig.json", Manifest("3.6.2.1", installer));
-            context.SetActivePrinter((await UpdateLoader.CreateAsync(services)).Manifest);
-            services.GetRequiredService<IUpdateChecker>().CheckNow();
-            Assert.Single(notices);
+            Assert.Empty(await NoticesAtStart());
         }
 
         [Fact]
