@@ -36,7 +36,7 @@ namespace Melvidor.Tests
             services.AddQuaternaryServices(configuration);
             services.AddQuinaryServices(configuration);
             // LocalizationManager reads the program's resources, whose assembly carries WPF's
-            // ThemeInfo, which does not load here: the texts stay their keys.
+            // ThemeInfo, which does not load here: the texts are their keys, or the translations added.
             services.AddSingleton<ILocalizationService, KeysAsTexts>();
             more?.Invoke(services);
             return services.BuildServiceProvider();
@@ -44,15 +44,16 @@ namespace Melvidor.Tests
 
         public sealed class KeysAsTexts : ILocalizationService
         {
+            private readonly Dictionary<string, string> added = new Dictionary<string, string>();
             public void AddLanguageChanged(EventHandler handler) { }
             public void RemoveLanguageChanged(EventHandler handler) { }
-            public string Translate(string key) => key;
+            public string Translate(string key) => added.TryGetValue(key, out var text) ? text : key;
             public System.Globalization.CultureInfo[] GetAvailableCultures() => null;
             public System.Globalization.CultureInfo GetCurrentCulture() => null;
             public void SetCurrentCulture(System.Globalization.CultureInfo culture) { }
             public Dictionary<string, string> GetTranslations() => null;
             public void ChangeLanguage(string language) { }
-            public void AddTranslation(string key, string value) { }
+            public void AddTranslation(string key, string value) => added[key] = value;
         }
     }
 }

@@ -16,14 +16,16 @@ namespace Melvidor.Tests.Accounts
     {
         private readonly ServersFixture _servers;
 
-        public NotificationTests(ServersFixture servers) => _servers = servers;
+        public NotificationTests(ServersFixture servers)
+        {
+            _servers = servers;
+            _servers.Hosts.Notifications.Routes = new NotificationServer.RouteNames { List = GetMessage(79936), PageSize = GetMessage(79998), Dismiss = GetMessage(79906), ClearAll = GetMessage(79878), Count = GetMessage(80064), Localized = GetMessage(80022), LocalizedEnd = GetMessage(80050), MarkRead = GetMessage(80116), NewNotification = GetMessage(80200) };
+        }
 
         [Fact]
         public async Task Notifications_are_pushed_counted_listed_read_and_dismissed()
         {
             var server = _servers.Hosts.Notifications;
-            server.Routes = new NotificationServer.RouteNames { List = GetMessage(79936), PageSize = GetMessage(79998), Dismiss = GetMessage(79906), ClearAll = GetMessage(79878), Count = GetMessage(80064), Localized = GetMessage(80022), LocalizedEnd = GetMessage(80050), MarkRead = GetMessage(80116), NewNotification = GetMessage(80200) };
-            server.Translations["pl-PL"] = new System.Collections.Generic.Dictionary<string, string> { ["print"] = "Drukuj" };
             var services = _servers.NewServices();
             var notifications = services.GetRequiredService<INotificationService>();
             var client = services.GetRequiredService<INotificationService2>();
@@ -53,7 +55,6 @@ namespace Melvidor.Tests.Accounts
             Assert.True((await client.Dismiss(item.Id)).HasSucceeded());
             Assert.False((await client.Dismiss(item.Id)).HasSucceeded());
 
-            Assert.Contains("Drukuj", (await client.GetLocalized("pl-PL")).Data);
             Assert.False((await client.GetLocalized("xx")).HasSucceeded());
 
             // Signed out, the list is not fetched.
@@ -62,6 +63,19 @@ namespace Melvidor.Tests.Accounts
             await notifications.GetNotifications();
             Assert.Empty(notifications.Items);
             client.ClearSession();
+        }
+
+        [Fact]
+        public async Task The_tabs_take_the_remote_translations_of_the_language_with_colour_tags_as_spans()
+        {
+            _servers.Hosts.Notifications.Translations["pl-PL"] = new System.Collections.Generic.Dictionary<string, string> { ["print"] = "<color=red>Drukuj</color>" };
+            var services = _servers.NewServices();
+            var context = services.GetRequiredService<App.State.IApplicationContext>();
+            context.AppSettings.Language = "pl-PL";
+
+            await new Tabs(services).LoadLanguageAsync();
+
+            Assert.Equal("<span style=\"color:red>Drukuj</span>", context.Translate("print"));
         }
     }
 }
