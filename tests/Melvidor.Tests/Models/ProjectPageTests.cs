@@ -6,10 +6,8 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using App.State;
-using ConfigurationSources;
 using Melvidor.Data;
 using Melvidor.View.Implementations;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using PrintJobs2;
@@ -36,19 +34,13 @@ namespace Melvidor.Tests.Models
         public ProjectPageTests()
         {
             Melvidor.Tests.Configuration.Catalogs.Load();
-            Directory.CreateDirectory(_dir);
-            var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(new Dictionary<string, string>
+            // App.ServiceRegistration adds the model side (project store, arranger, clipboard,
+            // recent files); the translations stay their keys (ProgramServices).
+            _services = ProgramServices.Build(_dir, null, services =>
             {
-                ["AppSettings:AppDataPath"] = _dir, ["SETTINGS_DIR"] = _dir, ["Directories:Data"] = _dir, ["Data:DataBasePath"] = _dir, [StringTable.GetMessage(34)] = _dir,
-            }).Build();
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            // The program's translations sit in resources whose assembly carries WPF's ThemeInfo,
-            // which does not load here: the texts stay their keys.
-            services.AddSingleton<Localization.ILocalizationService, Melvidor.Tests.Accounts.ServersFixture.KeysAsTexts>();
-            _services = services.BuildServiceProvider();
+                global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
+                services.AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>();
+            });
             var context = _services.GetRequiredService<IApplicationContext>();
             _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };
             _tab.Settings = _tab.Printer.CurrentSettings();
@@ -220,6 +212,31 @@ namespace Melvidor.Tests.Models
             Assert.Equal(cube.GetTransformedModel(true).MeshMinPoint, opened.MeshMinPoint);
             Assert.Equal(12, opened.Triangles.Count);
             Assert.Contains(_page.Scripts, s => s.Contains("createModel"));
+        }
+
+        [Fact]
+        public void ChosenPrinterBecomesTheTabsPrinterAndPlate()
+        {
+            // Built-in printers whose id is a hidden text cannot be listed under the hidden-string
+            // stand-in (their Guid is parsed from it): the scene lists the custom printers, two added
+            // on the home page, as it does when the tab's printer is a custom one.
+            foreach (var (name, width) in new[] { ("Resin A", 120.0), ("Resin B", 140.0) })
+                Call("HomeNewProjectService", "AddNewPrinter", new() { ["printerName"] = name, ["printingVolumeX"] = width, ["printingVolumeY"] = 68.0, ["printingVolumeZ"] = 150.0, ["resolutionX"] = 2560, ["resolutionY"] = 1440, ["fileFormat"] = (int)Melvidor.Printers.Enums.ResinFileFormat.Photon });
+            _tab.Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.Model == "Resin A");
+            var listed = JsonConvert.DeserializeObject<List<Melvidor.Shared.Models.Scene.ScenePrinter>>((string)Call("ProjectSceneService", "GetPrinters"));
+            Assert.Equal(2, listed.Count);
+            Assert.Equal(_tab.Printer.Id.ToString(), Assert.Single(listed, p => p.IsSelected).Id);
+            var other = listed.Single(p => !p.IsSelected);
+
+            Call("ProjectSceneService", "SetPrinter", new() { ["id"] = other.Id });
+
+            Assert.Equal(other.Id, _tab.Printer.Id.ToString());
+            var chosen = JsonConvert.DeserializeObject<List<Melvidor.Shared.Models.Scene.ScenePrinter>>((string)Call("ProjectSceneService", "GetPrinters")).Single(p => p.IsSelected);
+            Assert.Equal(other.Id, chosen.Id);
+            Assert.Equal("Resin B", _tab.Printer.Model);
+            Assert.Equal(JsonConvert.SerializeObject(_tab.Printer.BuildPlatform()), JsonConvert.SerializeObject(chosen.PlatformSize));
+            Assert.Equal(140.0, _tab.Printer.BuildPlatform().X, 3);
+            Assert.Contains(_page.Calls, c => c.Name == "InvokeAngularJs" && (string)c.Args[1] == "initializeSupportTypeAfterPrinterChange");
         }
 
         /// <summary>The page: records what the services send it.</summary>
