@@ -82,10 +82,10 @@ namespace Melvidor.Tests.Accounts
             Assert.True(tabs.HasCloudToken());
             tabs.SetUseCloud(true);
             page.Logout();
-            for (int i = 0; i < 100 && _servers.Hosts.SignIn.Sessions.ContainsKey(session); i++)
+            for (int i = 0; i < 100 && tabs.HasCloudToken(); i++)
                 await Task.Delay(50);
-            Assert.False(_servers.Hosts.SignIn.Sessions.ContainsKey(session));
             Assert.False(tabs.HasCloudToken());
+            Assert.False(_servers.Hosts.SignIn.Sessions.ContainsKey(session));
         }
     }
 }
