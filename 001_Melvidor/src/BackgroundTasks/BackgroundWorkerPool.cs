@@ -42,8 +42,9 @@ namespace BackgroundTasks
         {
             var key = GetFreeKey();
             var token = new CancellationTokenSource();
+            var cancel = token.Token;
 
-            var thread = Task.Factory.StartNew(() =>
+            var thread = new Task(() =>
             {
                 Exception ex = null;
                 try
@@ -85,11 +86,10 @@ namespace BackgroundTasks
             {
                 if (backgroundThreads.ContainsKey(key)) backgroundThreads.Remove(key);
                 x.Dispose();
-            }, token.Token);
+            }, cancel);
 
-            // Added after StartNew, so a job finishing very fast may find its key missing and skip
-            // its handlers.
             backgroundThreads.Add(key, new Tuple<Task, CancellationTokenSource>(thread, token));
+            thread.Start();
 
             return key;
         }
