@@ -2,10 +2,14 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using App.Requests;
 using App.Slicing.Session;
 using App.State;
+using Melvidor.Shared.Abstracts.Files;
+using Melvidor.Shared.Implementations.Files;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
+using ModelSync;
 using WebBridge;
 
 namespace Melvidor.Tests.Configuration
@@ -20,9 +24,17 @@ namespace Melvidor.Tests.Configuration
         public readonly IApplicationContext Context;
         private readonly ServiceResolver resolver;
 
-        public Pages(string dir)
+        /// <param name="more">Services the test adds, such as the file picker a user answers.</param>
+        public Pages(string dir, Action<IServiceCollection> more = null)
         {
-            Services = ProgramServices.Build(dir);
+            // The project tab's file service needs two services of App.ServiceRegistration that
+            // ProgramServices leaves out: registered here as the program registers them.
+            Services = ProgramServices.Build(dir, null, s =>
+            {
+                s.AddSingleton<IRecentFiles, SolviTecRecentFiles>();
+                s.AddSingleton<IModelSync, RequestFactory>();
+                more?.Invoke(s);
+            });
             Context = Services.GetRequiredService<IApplicationContext>();
             resolver = new ServiceResolver(Services);
         }
@@ -33,11 +45,13 @@ namespace Melvidor.Tests.Configuration
         public object Call(string service, string method, params (string Name, object Value)[] args) =>
             resolver.GetService(service, DispatchProxy.Create<IWebBridge, Page>()).Invoke(method, args.ToDictionary(a => a.Name, a => a.Value));
 
-        /// <summary>The page side of the bridge (tab 0); the scripts sent to it are not read here.</summary>
+        /// <summary>The page side of the bridge (tab 0); the scripts sent to it are not read here. What
+        /// the services hand to the main thread (a file picker) runs at once.</summary>
         public class Page : DispatchProxy
         {
             protected override object Invoke(MethodInfo method, object[] args) =>
-                method.ReturnType == typeof(StringBuilder) ? new StringBuilder()
+                method.Name == nameof(IWebBridge.InvokeOnMainThread) ? ((Action)args[0]).DynamicInvoke()
+                : method.ReturnType == typeof(StringBuilder) ? new StringBuilder()
                 : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
         }
     }

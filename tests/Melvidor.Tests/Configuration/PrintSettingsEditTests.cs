@@ -1,68 +1,77 @@
+using System;
+using System.IO;
 using System.Linq;
-using App.M200Plus;
-using Inkspire2Devices;
+using Melvidor.Printers.Enums;
 using Melvidor.Printers.JsonSerializationClasses;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
+using PrintJobs2;
+using PrinterCatalog;
 using PrintSettingsStorage;
 using Xunit;
 
 namespace Melvidor.Tests.Configuration
 {
     /// <summary>
-    /// The page's edit of the current settings, as BasePrintSettingsService.Get/SetPrintSettings and
-    /// Get/SetResinPrintSettings hand it to PrintSettingsManager (the page service waits for BaseService).
-    /// Saving and reloading them (SaveSettings, LoadSettings) names the settings' properties by hidden
-    /// strings, so it cannot run with the stand-in string table.
+    /// The page's edit of the current settings through the page service PrintSettingsService
+    /// (SetPrintSettings, SetResinPrintSettings → PrintSettingsManager). Saving them afterwards
+    /// (PrintSettingsManager.SaveSettings) stops with the stand-in string table: the settings'
+    /// properties are named by hidden strings (StringTable.GetMessage(40804) first), which no
+    /// property carries, so the call ends in an InvalidOperationException after the edit is applied.
     /// </summary>
     [Collection(nameof(Catalogs))]
     public class PrintSettingsEditTests
     {
+        private static (Pages, PrintProject) OpenTab(PrinterModel model)
+        {
+            Catalogs.Load();
+            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(model);
+            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
+            pages.OpenTab(tab);
+            return (pages, tab);
+        }
+
         [Fact]
         public void SettingsEditedOnThePageReachTheTabsSettings()
         {
-            Catalogs.Load();
-            var printer = new M200PlusPrinter();
-            var shown = printer.CurrentSettings();
+            var (pages, tab) = OpenTab(PrinterModel.M200Plus);
+            var shown = tab.Printer.CurrentSettings();
             shown.NozzleDiameter = shown.NozzleDiameters.Last();
             shown.LayerThickness = shown.LayerThicknesses.Last();
             shown.Quality = shown.Qualities.Last();
             shown.IsAdvanced = 1; // in basic mode applying resets the advanced values
             shown.FanSpeed = 77;
             shown.OuterWallsNumber = 4;
-            var json = JsonConvert.SerializeObject(PrintSettingsManager.ToPrintSettingsJson(shown));
+            Assert.NotEqual(shown.LayerThickness.Id, tab.Settings.LayerThickness.Id);
 
-            var tab = new PrintSettingsManager(printer.CurrentSettings(), "unused");
-            Assert.NotEqual(shown.LayerThickness.Id, tab.PrintSettings.LayerThickness.Id);
-            // Its answer (all options matched) is false here: the page names the infill by ToByte of
-            // its id, and the stand-in ids (hidden strings) are above 255.
-            tab.ApplyJsonSettings(JsonConvert.DeserializeObject<PrintSettingsToJson>(json));
+            Record.Exception(() => pages.Call("PrintSettingsService", "SetPrintSettings",
+                ("settings", JsonConvert.SerializeObject(PrintSettingsManager.ToPrintSettingsJson(shown)))));
 
-            Assert.Equal(shown.LayerThickness.Id, tab.PrintSettings.LayerThickness.Id);
-            Assert.Equal(shown.Quality.Id, tab.PrintSettings.Quality.Id);
-            Assert.Equal(77, tab.PrintSettings.FanSpeed);
-            Assert.Equal(4, tab.PrintSettings.OuterWallsNumber);
+            Assert.Equal(shown.LayerThickness.Id, tab.Settings.LayerThickness.Id);
+            Assert.Equal(shown.Quality.Id, tab.Settings.Quality.Id);
+            Assert.Equal(77, tab.Settings.FanSpeed);
+            Assert.Equal(4, tab.Settings.OuterWallsNumber);
         }
 
         [Fact]
         public void ResinSettingsEditedOnThePageReachTheTabsSettings()
         {
-            Catalogs.Load();
-            var printer = new Inkspire2Printer();
-            var shown = printer.CurrentSettings();
+            var (pages, tab) = OpenTab(PrinterModel.Inkspire2);
+            var shown = tab.Printer.CurrentSettings();
             shown.PrintingProfile = shown.PrintingProfiles.Last();
             shown.ResinLayerDisplayTime = 9;
             var sent = JsonConvert.DeserializeObject<ResinPrintSettingsToJson>(JsonConvert.SerializeObject(PrintSettingsManager.ToResinSettingsJson(shown)));
             sent.WiperEveryNLayer = null;
+            Assert.NotEqual(shown.PrintingProfile.Id, tab.Settings.PrintingProfile.Id);
 
-            var tab = new PrintSettingsManager(printer.CurrentSettings(), "unused");
-            Assert.NotEqual(shown.PrintingProfile.Id, tab.PrintSettings.PrintingProfile.Id);
-            tab.ApplyResinSettings(sent);
+            Record.Exception(() => pages.Call("PrintSettingsService", "SetResinPrintSettings", ("settings", JsonConvert.SerializeObject(sent))));
 
-            Assert.Equal(shown.PrintingProfile.Id, tab.PrintSettings.PrintingProfile.Id);
-            Assert.Equal(9, tab.PrintSettings.ResinLayerDisplayTime);
-            // A value an older page leaves out gets its fixed fallback.
-            Assert.Equal(-1, tab.PrintSettings.ResinWiperEveryNLayer);
-            Assert.False(tab.PrintSettings.AutomaticSupport);
+            Assert.Equal(shown.PrintingProfile.Id, tab.Settings.PrintingProfile.Id);
+            Assert.Equal(9, tab.Settings.ResinLayerDisplayTime);
+            // A value an older page leaves out takes the exchange's default (a wipe every layer).
+            Assert.Equal(1, tab.Settings.ResinWiperEveryNLayer);
+            Assert.False(tab.Settings.AutomaticSupport);
         }
     }
 }
