@@ -2,14 +2,10 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using App.Requests;
 using App.Slicing.Session;
 using App.State;
-using Melvidor.Shared.Abstracts.Files;
-using Melvidor.Shared.Implementations.Files;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
-using ModelSync;
 using WebBridge;
 
 namespace Melvidor.Tests.Configuration
@@ -27,12 +23,12 @@ namespace Melvidor.Tests.Configuration
         /// <param name="more">Services the test adds, such as the file picker a user answers.</param>
         public Pages(string dir, Action<IServiceCollection> more = null)
         {
-            // The project tab's file service needs two services of App.ServiceRegistration that
-            // ProgramServices leaves out: registered here as the program registers them.
+            // App.ServiceRegistration adds the project tab's services (project store, recent files);
+            // the translations stay their keys (ProgramServices).
             Services = ProgramServices.Build(dir, null, s =>
             {
-                s.AddSingleton<IRecentFiles, SolviTecRecentFiles>();
-                s.AddSingleton<IModelSync, RequestFactory>();
+                global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(s);
+                s.AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>();
                 more?.Invoke(s);
             });
             Context = Services.GetRequiredService<IApplicationContext>();
