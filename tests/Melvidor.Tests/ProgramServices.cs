@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using ConfigurationSources;
-using DeviceEvents;
-using DeviceHub;
-using DeviceRealtime;
 using Localization;
-using Melvidor.Notifications.Abstract;
-using Melvidor.Notifications.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using ServiceRegistration2;
-using SignalRClient;
 using static StringResources.StringTable;
 
 namespace Melvidor.Tests
@@ -19,8 +13,6 @@ namespace Melvidor.Tests
     /// <summary>
     /// The services as StartupApplication.LoadConfiguration registers them, over the default
     /// configuration and the given settings, with the program's data in one folder.
-    /// App.ServiceRegistration waits for its project store (RequestFactory), so its list is written
-    /// out here.
     /// </summary>
     public static class ProgramServices
     {
@@ -36,37 +28,32 @@ namespace Melvidor.Tests
             var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(values).Build();
             var services = new ServiceCollection();
             services.AddSingleton<IConfiguration>(configuration);
-            // LocalizationManager reads the program's resources, whose assembly carries WPF's
-            // ThemeInfo, which does not load here: the texts stay their keys.
-            services.AddSingleton<ILocalizationService, KeysAsTexts>();
-            services.AddSingleton<INotificationService, NotificationService>();
-            services.AddSingleton<App.State.IApplicationContext, PrinterClient.PrinterManager>();
-            services.AddSingleton<UpdateChecks.IUpdateChecker, UpdateChecking.UpdateChecker>();
-            services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
-            services.AddSingleton<IWifiDeviceEvents, HubClient>();
-            services.AddSingleton<AppSettings2.IAppSettings, StateProviders.AppStateProvider>();
-            services.AddSingleton<global::Settings.Storage.ISettingsStore, AppSettingsStorage.AppSettingsStore>();
+            global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
             global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
             services.AddPrimaryConnectionServices(configuration);
             services.AddSecondaryConnectionServices(configuration);
             services.AddTertiaryConnectionServices(configuration);
             services.AddQuaternaryServices(configuration);
             services.AddQuinaryServices(configuration);
+            // LocalizationManager reads the program's resources, whose assembly carries WPF's
+            // ThemeInfo, which does not load here: the texts are their keys, or the translations added.
+            services.AddSingleton<ILocalizationService, KeysAsTexts>();
             more?.Invoke(services);
             return services.BuildServiceProvider();
         }
 
         public sealed class KeysAsTexts : ILocalizationService
         {
+            private readonly Dictionary<string, string> added = new Dictionary<string, string>();
             public void AddLanguageChanged(EventHandler handler) { }
             public void RemoveLanguageChanged(EventHandler handler) { }
-            public string Translate(string key) => key;
+            public string Translate(string key) => added.TryGetValue(key, out var text) ? text : key;
             public System.Globalization.CultureInfo[] GetAvailableCultures() => null;
             public System.Globalization.CultureInfo GetCurrentCulture() => null;
             public void SetCurrentCulture(System.Globalization.CultureInfo culture) { }
             public Dictionary<string, string> GetTranslations() => null;
             public void ChangeLanguage(string language) { }
-            public void AddTranslation(string key, string value) { }
+            public void AddTranslation(string key, string value) => added[key] = value;
         }
     }
 }

@@ -23,14 +23,7 @@ namespace Melvidor.Tests.Configuration
         /// <param name="more">Services the test adds, such as the file picker a user answers.</param>
         public Pages(string dir, Action<IServiceCollection> more = null)
         {
-            // App.ServiceRegistration adds the project tab's services (project store, recent files);
-            // the translations stay their keys (ProgramServices).
-            Services = ProgramServices.Build(dir, null, s =>
-            {
-                global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(s);
-                s.AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>();
-                more?.Invoke(s);
-            });
+            Services = ProgramServices.Build(dir, null, more);
             Context = Services.GetRequiredService<IApplicationContext>();
             resolver = new ServiceResolver(Services);
         }
