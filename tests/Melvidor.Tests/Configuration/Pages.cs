@@ -20,9 +20,10 @@ namespace Melvidor.Tests.Configuration
         public readonly IApplicationContext Context;
         private readonly ServiceResolver resolver;
 
-        public Pages(string dir)
+        /// <param name="more">Services the test adds, such as the file picker a user answers.</param>
+        public Pages(string dir, Action<IServiceCollection> more = null)
         {
-            Services = ProgramServices.Build(dir);
+            Services = ProgramServices.Build(dir, null, more);
             Context = Services.GetRequiredService<IApplicationContext>();
             resolver = new ServiceResolver(Services);
         }
@@ -33,11 +34,13 @@ namespace Melvidor.Tests.Configuration
         public object Call(string service, string method, params (string Name, object Value)[] args) =>
             resolver.GetService(service, DispatchProxy.Create<IWebBridge, Page>()).Invoke(method, args.ToDictionary(a => a.Name, a => a.Value));
 
-        /// <summary>The page side of the bridge (tab 0); the scripts sent to it are not read here.</summary>
+        /// <summary>The page side of the bridge (tab 0); the scripts sent to it are not read here. What
+        /// the services hand to the main thread (a file picker) runs at once.</summary>
         public class Page : DispatchProxy
         {
             protected override object Invoke(MethodInfo method, object[] args) =>
-                method.ReturnType == typeof(StringBuilder) ? new StringBuilder()
+                method.Name == nameof(IWebBridge.InvokeOnMainThread) ? ((Action)args[0]).DynamicInvoke()
+                : method.ReturnType == typeof(StringBuilder) ? new StringBuilder()
                 : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
         }
     }
