@@ -17,10 +17,8 @@ using static StringResources.StringTable;
 namespace Melvidor.Tests
 {
     /// <summary>
-    /// The services as StartupApplication.LoadConfiguration registers them, over the default
-    /// configuration and the given settings, with the program's data in one folder.
-    /// App.ServiceRegistration waits for its project store (RequestFactory), so its list is written
-    /// out here.
+    /// The services as StartupApplication.LoadConfiguration registers them (StartupServices.Register),
+    /// over the default configuration and the given settings, with the program's data in one folder.
     /// </summary>
     public static class ProgramServices
     {
@@ -34,24 +32,11 @@ namespace Melvidor.Tests
             foreach (var setting in settings ?? new Dictionary<string, string>())
                 values[setting.Key] = setting.Value;
             var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(values).Build();
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
+            // The file dialogs (IProjectCommands) need the main window: none here.
+            var services = AppShell.StartupServices.Register(configuration, _ => null);
             // LocalizationManager reads the program's resources, whose assembly carries WPF's
             // ThemeInfo, which does not load here: the texts stay their keys.
             services.AddSingleton<ILocalizationService, KeysAsTexts>();
-            services.AddSingleton<INotificationService, NotificationService>();
-            services.AddSingleton<App.State.IApplicationContext, PrinterClient.PrinterManager>();
-            services.AddSingleton<UpdateChecks.IUpdateChecker, UpdateChecking.UpdateChecker>();
-            services.AddSingleton<IWifiDeviceHub, DeviceHubClient>();
-            services.AddSingleton<IWifiDeviceEvents, HubClient>();
-            services.AddSingleton<AppSettings2.IAppSettings, StateProviders.AppStateProvider>();
-            services.AddSingleton<global::Settings.Storage.ISettingsStore, AppSettingsStorage.AppSettingsStore>();
-            global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            services.AddPrimaryConnectionServices(configuration);
-            services.AddSecondaryConnectionServices(configuration);
-            services.AddTertiaryConnectionServices(configuration);
-            services.AddQuaternaryServices(configuration);
-            services.AddQuinaryServices(configuration);
             more?.Invoke(services);
             return services.BuildServiceProvider();
         }

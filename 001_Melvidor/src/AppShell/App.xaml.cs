@@ -189,21 +189,9 @@ public class StartupApplication : Application
     private void LoadConfiguration()
     {
         Logger.Info(LaunchControlStep.Stage_1);
-        // Settings given as MELVIDOR_<key> environment variables (for example the servers' addresses)
-        // take the place of the defaults.
-        IConfigurationBuilder builder = new ConfigurationBuilder().Add((IConfigurationSource) new DefaultValuesConfigurationSource()).AddEnvironmentVariables("MELVIDOR_");
-        this._configuration = builder.Build();
+        this._configuration = StartupServices.BuildConfiguration();
         Logger.Info(LaunchControlStep.Stage_2);
-        ServiceCollection serviceCollection = new ServiceCollection();
-        serviceCollection.AddSingleton<IConfiguration>(this._configuration);
-        global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(serviceCollection);
-        global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(serviceCollection);
-        serviceCollection.AddSingleton<IProjectCommands>(this.CreateProjectCommands);
-        serviceCollection.AddPrimaryConnectionServices(this._configuration);
-        serviceCollection.AddSecondaryConnectionServices(this._configuration);
-        serviceCollection.AddTertiaryConnectionServices(this._configuration);
-        serviceCollection.AddQuaternaryServices(this._configuration);
-        serviceCollection.AddQuinaryServices(this._configuration);
+        ServiceCollection serviceCollection = StartupServices.Register(this._configuration, this.CreateProjectCommands);
         this.ProvideService(serviceCollection.BuildServiceProvider());
         Logger.Info(LaunchControlStep.Stage_3);
     }
@@ -263,5 +251,36 @@ public class StartupApplication : Application
         if (this._mutexWasCreated)
             singleInstanceMutex.ReleaseMutex();
         singleInstanceMutex?.Dispose();
+    }
+}
+
+/// <summary>
+/// The configuration and the services the program starts with (StartupApplication.LoadConfiguration),
+/// apart from the WPF application, so that they are built without it where WPF is missing.
+/// </summary>
+public static class StartupServices
+{
+    public static IConfiguration BuildConfiguration()
+    {
+        // Settings given as MELVIDOR_<key> environment variables (for example the servers' addresses)
+        // take the place of the defaults.
+        IConfigurationBuilder builder = new ConfigurationBuilder().Add((IConfigurationSource) new DefaultValuesConfigurationSource()).AddEnvironmentVariables("MELVIDOR_");
+        return builder.Build();
+    }
+
+    /// <summary>The file dialogs (IProjectCommands) need the main window, so the application hands them in.</summary>
+    public static ServiceCollection Register(IConfiguration configuration, Func<IServiceProvider, IProjectCommands> projectCommands)
+    {
+        ServiceCollection serviceCollection = new ServiceCollection();
+        serviceCollection.AddSingleton<IConfiguration>(configuration);
+        global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(serviceCollection);
+        global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(serviceCollection);
+        serviceCollection.AddSingleton<IProjectCommands>(projectCommands);
+        serviceCollection.AddPrimaryConnectionServices(configuration);
+        serviceCollection.AddSecondaryConnectionServices(configuration);
+        serviceCollection.AddTertiaryConnectionServices(configuration);
+        serviceCollection.AddQuaternaryServices(configuration);
+        serviceCollection.AddQuinaryServices(configuration);
+        return serviceCollection;
     }
 }
