@@ -3,6 +3,7 @@ namespace TabEvents
     public partial class TabMethodEventArgs : System.EventArgs
     {
         private Melvidor.Notifications.Enums.MethodsFromTabsController method;
+        private System.Collections.Generic.List<object> items;
         public Melvidor.Notifications.Enums.MethodsFromTabsController GetMethod()
         {
             return method;
