@@ -469,7 +469,9 @@ namespace PrinterClient
 
         public string GetErrorText(LabelKey key)
         {
-            return this.Labels[key];
+            // The tabs ask for their start state under the tab keys (None, All, Melvidor, Cloud, ...),
+            // which hold no text here: they start with none, and the page opens its default view.
+            return this.Labels.TryGetValue(key, out string text) ? text : string.Empty;
         }
 
         public string Translate(string key)

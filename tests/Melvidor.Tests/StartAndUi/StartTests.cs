@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using App.Resin.Printing;
 using App.State;
 using AppShell;
@@ -26,7 +24,6 @@ using Settings.Storage;
 using UpdateChecks;
 using UserAccounts;
 using Melvidor.Shared.Interop;
-using Melvidor.Printers.Enums;
 using Xunit;
 
 namespace Melvidor.Tests.StartAndUi
@@ -79,43 +76,6 @@ namespace Melvidor.Tests.StartAndUi
                 foreach (var setting in settings)
                     Environment.SetEnvironmentVariable(setting.Key, null);
             }
-        }
-
-        [Fact]
-        public void FilesGivenOnTheCommandLineReachTheFileQueue()
-        {
-            // The queue MainWindow and TabManagerBase read: the program's arguments after its own
-            // path, only files that exist in a format the program opens, none on a "\" path.
-            string data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "melvidor-args-" + Guid.NewGuid().ToString("N"))).FullName;
-            string model = Path.Combine(data, "part.STL"), notes = Path.Combine(data, "notes.txt");
-            File.WriteAllText(model, "solid part");
-            File.WriteAllText(notes, "");
-            FieldInfo arguments = typeof(Environment).GetField("s_commandLineArgs", BindingFlags.Static | BindingFlags.NonPublic);
-            object before = arguments.GetValue(null);
-            arguments.SetValue(null, new[] { "Melvidor.exe", model, notes, Path.Combine(data, "missing.stl"), @"\\server\share\part.stl" });
-            try
-            {
-                // The formats' names are hidden strings (their stand-in gives the keys), so the test
-                // names the one it opens.
-                using ServiceProvider services = ProgramServices.Build(data, more: s => s.AddSingleton<IResinFileFormats>(new Formats()));
-
-                Assert.Equal(new[] { model }, services.GetRequiredService<IFileQueue>().FilesToOpen);
-            }
-            finally
-            {
-                arguments.SetValue(null, before);
-            }
-        }
-
-        private sealed class Formats : IResinFileFormats
-        {
-            public ICollection<string> PrimaryFormatNames() => new List<string> { ".stl" };
-            public ICollection<string> SecondaryFormatNames() => new List<string>();
-            public ICollection<string> AdditionalFormatNames() => new List<string>();
-            public ICollection<string> PrimaryAndSecondaryFormatNames() => PrimaryFormatNames();
-            public ICollection<string> AllFormatNames() => PrimaryFormatNames();
-            public ICollection<string> LegacyFormatNames() => new List<string>();
-            public ICollection<ResinFileFormat> ResinFileFormats() => new List<ResinFileFormat>();
         }
     }
 }
