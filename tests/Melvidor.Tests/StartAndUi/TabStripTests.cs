@@ -7,8 +7,10 @@ using System.Threading.Tasks;
 using App.Browser;
 using App.Resin.Printing;
 using App.State;
+using CefSharp;
 using Files.Queue;
 using Melvidor.Printers.Enums;
+using Melvidor.SolviTecWinWpf.Implementations;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Tabs;
@@ -75,6 +77,38 @@ namespace Melvidor.Tests.StartAndUi
             }
         }
 
+        [Fact]
+        public void CloudAddressesTheTabsOpenReachTheCloudPage()
+        {
+            // The hub tab's page registers its callback with "cloudJs" (JsCloud); addresses the tabs
+            // open before that wait in its queue, later ones go straight to the page.
+            using ServiceProvider services = Services();
+            var strip = new Strip(services.GetRequiredService<IApplicationContext>(), services);
+            strip.Start();
+            var cloudJs = new JsCloud(strip);
+            var page = new CloudPage();
+
+            strip.OpenCloudUrl("https://cloud.example/a");
+            cloudJs.RegisterCallback(page);
+            strip.OpenCloudUrl("https://cloud.example/b");
+
+            Assert.Equal(new[] { "GoToCloudUrl https://cloud.example/a", "GoToCloudUrl https://cloud.example/b" }, page.Calls);
+            Assert.Equal("Hub", strip.GetCurrentTab().HederTranslationKey);
+        }
+
+        private sealed class CloudPage : IJavascriptCallback
+        {
+            public readonly List<string> Calls = new List<string>();
+
+            public Task<JavascriptResponse> ExecuteAsync(params object[] parms)
+            {
+                Calls.Add(parms[0] + " " + string.Join(",", (List<object>)parms[1]));
+                return Task.FromResult<JavascriptResponse>(null);
+            }
+
+            public void Dispose() { }
+        }
+
         /// <summary>The program's services, its servers pointed at a closed port of this machine.</summary>
         private static ServiceProvider Services(Action<IServiceCollection> more = null)
         {
@@ -134,9 +168,9 @@ namespace Melvidor.Tests.StartAndUi
             protected override void OnTabSelected(IGridColumn tab) { }
             protected override void OnTabShown(IGridColumn tab) { }
             protected override void ShowEmptyState() { }
-            protected override IGridColumn CreateHomeTab() => null;
-            protected override IGridColumn CreateLoginTab() => null;
-            protected override IGridColumn CreateUpdateTab() => null;
+            protected override IGridColumn CreateHomeTab() => CreateTabItem("", "WelcomeCloud", BrowserKind.FirstPage);
+            protected override IGridColumn CreateLoginTab() => CreateTabItem("", "Printer", BrowserKind.PrinterPage);
+            protected override IGridColumn CreateUpdateTab() => CreateTabItem("", "Hub", BrowserKind.Hub);
             protected override IGridColumn CreateTabInternal(string label, string titleKey, BrowserKind kind, string startFunction = "") =>
                 new Tab { Name = "SOLVITEC" + tabCounter, Header = label, HederTranslationKey = titleKey, Start = startFunction };
             protected override void OnTabRemoved(IGridColumn tab) { }
