@@ -110,14 +110,14 @@ namespace Melvidor.Tests.StartAndUi
         }
 
         /// <summary>The program's services, its servers pointed at a closed port of this machine.</summary>
-        private static ServiceProvider Services(Action<IServiceCollection> more = null)
+        internal static ServiceProvider Services(Action<IServiceCollection> more = null)
         {
             string data = Path.Combine(Path.GetTempPath(), "melvidor-tabs-" + Guid.NewGuid().ToString("N"));
             var servers = new[] { 56328, 56526, 57170, 57364, 56814 }.ToDictionary(k => StringResources.StringTable.GetMessage(k), k => "http://127.0.0.1:9/");
             return ProgramServices.Build(data, servers, more);
         }
 
-        private sealed class Formats : IResinFileFormats
+        internal sealed class Formats : IResinFileFormats
         {
             public ICollection<string> PrimaryFormatNames() => new List<string> { ".stl" };
             public ICollection<string> SecondaryFormatNames() => new List<string>();
@@ -129,7 +129,7 @@ namespace Melvidor.Tests.StartAndUi
         }
 
         /// <summary>The strip's view: plain tabs with no browser, run on the calling thread.</summary>
-        private sealed class Strip : TabManagerBase
+        internal sealed class Strip : TabManagerBase
         {
             private IGridColumn current;
             private IGridColumn[] shown = new IGridColumn[0];
@@ -176,7 +176,7 @@ namespace Melvidor.Tests.StartAndUi
             protected override void OnTabRemoved(IGridColumn tab) { }
         }
 
-        private sealed class Tab : IGridColumn
+        internal sealed class Tab : IGridColumn
         {
             public string Name { get; set; }
             public object Header { get; set; }
