@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using ConfigurationSources;
-using DeviceEvents;
-using DeviceHub;
-using DeviceRealtime;
 using Localization;
-using Melvidor.Notifications.Abstract;
-using Melvidor.Notifications.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using ServiceRegistration2;
-using SignalRClient;
 using static StringResources.StringTable;
 
 namespace Melvidor.Tests
@@ -35,7 +29,7 @@ namespace Melvidor.Tests
             // The file dialogs (IProjectCommands) need the main window: none here.
             var services = AppShell.StartupServices.Register(configuration, _ => null);
             // LocalizationManager reads the program's resources, whose assembly carries WPF's
-            // ThemeInfo, which does not load here: the texts stay their keys.
+            // ThemeInfo, which does not load here: the texts are their keys, or the translations added.
             services.AddSingleton<ILocalizationService, KeysAsTexts>();
             more?.Invoke(services);
             return services.BuildServiceProvider();
@@ -43,15 +37,16 @@ namespace Melvidor.Tests
 
         public sealed class KeysAsTexts : ILocalizationService
         {
+            private readonly Dictionary<string, string> added = new Dictionary<string, string>();
             public void AddLanguageChanged(EventHandler handler) { }
             public void RemoveLanguageChanged(EventHandler handler) { }
-            public string Translate(string key) => key;
+            public string Translate(string key) => added.TryGetValue(key, out var text) ? text : key;
             public System.Globalization.CultureInfo[] GetAvailableCultures() => null;
             public System.Globalization.CultureInfo GetCurrentCulture() => null;
             public void SetCurrentCulture(System.Globalization.CultureInfo culture) { }
             public Dictionary<string, string> GetTranslations() => null;
             public void ChangeLanguage(string language) { }
-            public void AddTranslation(string key, string value) { }
+            public void AddTranslation(string key, string value) => added[key] = value;
         }
     }
 }
