@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using App.Resin.Printing;
 using App.State;
@@ -76,6 +77,16 @@ namespace Melvidor.Tests.StartAndUi
                 foreach (var setting in settings)
                     Environment.SetEnvironmentVariable(setting.Key, null);
             }
+        }
+
+        [Fact]
+        public void TheProgramsVersionIsOneTheUpdateCheckCanCompare()
+        {
+            // MainWindow reads the program file's product version and compares it, part by part,
+            // with the newest release's (IsUpdateAvailable) when the first page loads.
+            string version = FileVersionInfo.GetVersionInfo(typeof(StartupServices).Assembly.Location).ProductVersion;
+
+            Assert.Equal(3 << 24 | 6 << 16 | 2 << 8 | 1, Melvidor.Classic.Configuration.PrintSettings.SofwareVersionStringToInt(version));
         }
     }
 }
