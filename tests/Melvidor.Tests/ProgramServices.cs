@@ -11,8 +11,8 @@ using static StringResources.StringTable;
 namespace Melvidor.Tests
 {
     /// <summary>
-    /// The services as StartupApplication.LoadConfiguration registers them, over the default
-    /// configuration and the given settings, with the program's data in one folder.
+    /// The services as StartupApplication.LoadConfiguration registers them (StartupServices.Register),
+    /// over the default configuration and the given settings, with the program's data in one folder.
     /// </summary>
     public static class ProgramServices
     {
@@ -26,15 +26,8 @@ namespace Melvidor.Tests
             foreach (var setting in settings ?? new Dictionary<string, string>())
                 values[setting.Key] = setting.Value;
             var configuration = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddInMemoryCollection(values).Build();
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-            services.AddPrimaryConnectionServices(configuration);
-            services.AddSecondaryConnectionServices(configuration);
-            services.AddTertiaryConnectionServices(configuration);
-            services.AddQuaternaryServices(configuration);
-            services.AddQuinaryServices(configuration);
+            // The file dialogs (IProjectCommands) need the main window: none here.
+            var services = AppShell.StartupServices.Register(configuration, _ => null);
             // LocalizationManager reads the program's resources, whose assembly carries WPF's
             // ThemeInfo, which does not load here: the texts are their keys, or the translations added.
             services.AddSingleton<ILocalizationService, KeysAsTexts>();
