@@ -223,16 +223,21 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
-        public void A_model_too_thin_for_two_layers_is_refused_as_a_known_error()
+        public void A_model_too_thin_for_two_layers_or_taller_than_the_printer_is_refused_as_a_known_error()
         {
             var (tab, _) = ResinTab();
-            var flat = new MeshTopology(TestMeshes.CubePoints(0.01, 20, 20), TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList());
+            var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
+            var flat = new MeshTopology(TestMeshes.CubePoints(0.01, 20, 20), faces);
+            var tall = new MeshTopology(TestMeshes.CubePoints(10, 20, 20).Select(p => new Point3(p.X, p.Y, p.Z * (tab.Printer.BuildPlatform().Z + 5) / 10)).ToList(), faces);
 
-            var error = Run(new ResinSliceWorker(new List<MeshTopology> { flat }, tab));
+            foreach (var model in new[] { flat, tall })
+            {
+                var error = Run(new ResinSliceWorker(new List<MeshTopology> { model }, tab));
 
-            Assert.NotNull(error);
-            Assert.Single(error.Data.Keys.Cast<object>());
-            Assert.Null(tab.ResinLayers);
+                Assert.NotNull(error);
+                Assert.Single(error.Data.Keys.Cast<object>());
+                Assert.Null(tab.ResinLayers);
+            }
         }
 
         [Fact]
