@@ -8,5 +8,9 @@ namespace SupportAccess
     public interface ISupportProvider
     {
         SupportModel GetSupportModel();
+
+        System.Collections.Generic.List<Melvidor.Data.Point3> PointsView();
+
+        System.Collections.Generic.List<Melvidor.Data.TriangleIndices> TrianglesView();
     }
 }

@@ -85,6 +85,10 @@ public abstract class SupportBase : ISupportProvider
     [IgnoreMember]
     public List<TriangleIndices> TrianglesView => Triangles;
 
+    List<Point3> ISupportProvider.PointsView() => Points;
+
+    List<TriangleIndices> ISupportProvider.TrianglesView() => Triangles;
+
     /// <summary>
     /// Value used to restore support when its moved to another place on screen
     /// </summary>

@@ -23,6 +23,9 @@ namespace SupportGeneration
         public List<SupportGeneratorBase> Supports;
         public List<SupportSpec> SecondarySupports;
         private SupportController controller;
+        // Supports parked because they need recalculation (a collision), until the page asks to load them.
+        private readonly List<SupportGeneratorBase> supportsWithCollision = new List<SupportGeneratorBase>();
+        public List<SupportGeneratorBase> ChangedSupports = new List<SupportGeneratorBase>();
 
         internal static readonly float NegSqrt2Over2;
         internal static readonly float SqrtThreeOver2;
@@ -296,6 +299,44 @@ namespace SupportGeneration
             normal = Vector3.Normalize(normal);
             center *= 1f / (float)count;
             return new Tuple<Vector3, Vector3, Guid>(center, normal, sorted.First().Item3);
+        }
+
+        public void SetSupportWithCollision(SupportGeneratorBase support)
+        {
+            supportsWithCollision.Add(support);
+        }
+
+        public SupportGeneratorBase GetSupport(Guid supportId)
+        {
+            return supportsWithCollision.FirstOrDefault(s => s.SupportId == supportId) ?? Supports.FirstOrDefault(s => s.SupportId == supportId);
+        }
+
+        /// <summary>
+        /// A parked support that the page loads becomes one of the supports.
+        /// </summary>
+        public void RemoveSupportFromCollisions(Guid supportId)
+        {
+            foreach (SupportGeneratorBase support in supportsWithCollision.Where(s => s.SupportId == supportId && !Supports.Contains(s)).ToList())
+            {
+                Supports.Add(support);
+            }
+            supportsWithCollision.RemoveAll(s => s.SupportId == supportId);
+        }
+
+        public List<SupportGeneratorBase> GetChangedSupports()
+        {
+            return ChangedSupports;
+        }
+
+        public void SetChangedSupports(List<SupportGeneratorBase> supports)
+        {
+            ChangedSupports = supports;
+        }
+
+        public void ClearChangedSupports()
+        {
+            ChangedSupports.Clear();
+            supportsWithCollision.Clear();
         }
 
         public void AddSupport(SupportGeneratorBase sup)

@@ -252,6 +252,10 @@ namespace SupportGeneration9
 		[IgnoreMember]
 		public List<TriangleIndices> ModelTriangleIndices => TriangleIndices;
 
+		public List<Point3> PointsView() => Points;
+
+		public List<TriangleIndices> TrianglesView() => TriangleIndices;
+
 		[IgnoreMember]
 		public bool NeedsRecalculation
 		{

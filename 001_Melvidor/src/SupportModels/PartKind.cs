@@ -2,18 +2,20 @@ namespace SupportModels
 {
     /// <summary>
     /// The role of one node of a resin support, from the tip touching the model down to the foot on
-    /// the platform; SupportPart stores it as its first key.
+    /// the platform; SupportPart stores it as its first key. The support kinds name the same roles
+    /// differently (a pillar's Contact and Collar are a tree's Tip and BranchEnd), so those names
+    /// share one value.
     /// </summary>
     public enum PartKind
     {
         Tip,
-        Head,
-        Contact,
-        Collar,
-        Junction,
-        Joint,
+        Head = Tip,
+        Contact = Tip,
         BranchEnd,
-        Pillar,
+        Collar = BranchEnd,
+        Pillar = BranchEnd,
+        Junction,
+        Joint = Junction,
         PillarBase,
         Foot
     }

@@ -47,7 +47,7 @@ namespace Melvidor.Tests.Models
             global::ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
             // The program's translations sit in resources whose assembly carries WPF's ThemeInfo,
             // which does not load here: the texts stay their keys.
-            services.AddSingleton<Localization.ILocalizationService, Melvidor.Tests.Accounts.ServersFixture.KeysAsTexts>();
+            services.AddSingleton<Localization.ILocalizationService, Melvidor.Tests.ProgramServices.KeysAsTexts>();
             _services = services.BuildServiceProvider();
             var context = _services.GetRequiredService<IApplicationContext>();
             _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };

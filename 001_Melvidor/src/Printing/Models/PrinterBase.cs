@@ -144,6 +144,11 @@ namespace Printing.Models
             };
         }
         public virtual bool HasSupportMode() => true;
+
+        /// <summary>
+        /// While true the support service sends no support parts to the page; no printer here sets it.
+        /// </summary>
+        public virtual bool IsMovableBusy => false;
         #endregion
 
         #region IRESIN

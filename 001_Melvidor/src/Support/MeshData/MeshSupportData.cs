@@ -61,6 +61,10 @@ namespace Support.MeshData
             }
         }
 
+        public List<Point3> PointsView() => PointData;
+
+        public List<TriangleIndices> TrianglesView() => TriangleData;
+
         [Key(2)]
         public Guid Id
         {

@@ -62,8 +62,8 @@ public abstract class BaseProjectSupportService : BaseService
     public void ClearSupport()
     {
         // Both the FDM and the resin support stores are cleared, whatever the printer type.
-        TabState.DataManager.ClearSupport();
-        TabState.ResinSupports.CleanSupports();
+        TabState.DataManager.ClearSupports();
+        TabState.ResinSupports.ClearAll();
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public abstract class BaseProjectSupportService : BaseService
     {
         // Support editing is turned off and the preslices are dropped. EnableBridge walks
         // TabState.Slices, so it needs a later prepare run to rebuild them.
-        TabState.DataManager.EditSupports(false);
+        TabState.DataManager.SetIsGenerating(false);
         TabState.Slices = null;
     }
 
@@ -82,7 +82,7 @@ public abstract class BaseProjectSupportService : BaseService
     /// </summary>
     public void ClearPreviewSupportCrosses()
     {
-        TabState.ResinSupports.PreviewSupportCrosses.Clear();
+        TabState.ResinSupports.SecondarySupports.Clear();
     }
 
     #region Prepare support
@@ -147,7 +147,7 @@ public abstract class BaseProjectSupportService : BaseService
             // after the progress bar is closed.
             JsProxyAsync.FireEvent(SharedConstants.SupportStateChanged, "supportEditing");
             ReportProgress(string.Empty, -1);
-            TabState.DataManager.EditSupports(true);
+            TabState.DataManager.SetIsGenerating(true);
         }
         else
         {
@@ -233,7 +233,7 @@ public abstract class BaseProjectSupportService : BaseService
         }
         // Runs before the cancel check, so a cancel requested during recalculation still stops the
         // support preparation.
-        TabState.ResinSupports.RecalculateAndLiftSliceLayer();
+        TabState.ResinSupports.ResetGenerator();
         // On cancel, IsSupportGenerated stays false and no heights are sent to the UI.
         if (TabState.IsTaskCanceled)
         {
@@ -243,7 +243,7 @@ public abstract class BaseProjectSupportService : BaseService
                        "This process may take a while. In the meantime, you can rotate your model or view its supports");
         try
         {
-            IsSupportGenerated = TabState.ResinSupports.PrepareSupportData(modelsToPrepare, PrepareSupportDataProgressResin, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServicePrepareSupportData));
+            IsSupportGenerated = TabState.ResinSupports.ProcessModels(modelsToPrepare, PrepareSupportDataProgressResin, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServicePrepareSupportData));
         }
         catch (OperationCanceledException)
         {
@@ -280,7 +280,7 @@ public abstract class BaseProjectSupportService : BaseService
             // enabled flag.
             foreach (var bridge in BridgeSupportGenerator.BuildBridgeModels(TabState.Slices, TabState.Configuration.SliceThickness))
             {
-                ShowBridge(bridge.Item1.Vertices, bridge.Item1.Triangles, bridge.Item2.Id, bridge.Item2.IsEnabled, SharedConstants.ModelData);
+                ShowBridge(bridge.Item1.Vertices, bridge.Item1.Triangles, bridge.Item2.GroupId, bridge.Item2.IsEnabled, SharedConstants.ModelData);
             }
 
             // FDM models are never lifted, so every model is reported with height "0". The
@@ -290,14 +290,14 @@ public abstract class BaseProjectSupportService : BaseService
             {
                 return;
             }
-            TabState.DataManager.CollectData(TabState.Configuration, TabState.Printer.GetPathPrinter(TabState.Settings.PrintingProfile, false), TabState.Printer.PointsOrigin == ProfileKind.Cornerback);
+            TabState.DataManager.SetGenerationRequest(TabState.Configuration, TabState.Printer.CreateDualBuildArea(TabState.Settings.PrintingProfile, false), TabState.Printer.Mode() == ProfileKind.Cornerback);
             ReportProgress("Calculating supports", 95, "Calculating supports",
                            "This process may take a while. In the meantime, you can rotate your model or view its supports");
             // Resets the high-water mark used by the callback below. It must be -1 so the first
             // callback, even at 0, gets reported.
             previousProgress = -1;
             IsSupportGenerated =
-                TabState.DataManager.PrepareSupportData(TabState.Configuration, token,
+                TabState.DataManager.GenerateSupports(TabState.Configuration, token,
                                                         percent =>
                                                         {
                                                             // Only rising values are reported, so repeated
@@ -495,7 +495,7 @@ public abstract class BaseProjectSupportService : BaseService
             }
             supports = TabState.ResinSupports.AutomaticSupport(modelsIds, angle, supportFromPlate,
                 pillarDensity, ballSize, tipDepth, tipSize, tipLength, pillarSize, branchSize, numberBottomTips,
-                tipLengthDown, useTrees, presetId, TabState.Printer.GetPathPrinter(), AutomaticSupportProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceAutomaticSupport));
+                tipLengthDown, useTrees, presetId, TabState.Printer.BuildPlatform(), AutomaticSupportProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceAutomaticSupport));
         }
         else
         {
@@ -539,7 +539,7 @@ public abstract class BaseProjectSupportService : BaseService
             }
             JsProxyAsync.InvokeAngularJs("modelData", "buildLeafTexture");
             ReportProgress(string.Empty, -1);
-            ShowMessageBox(16, isStatic: true);
+            ShowMessageBox(16, decay: false);
         }
         else
         {
@@ -614,7 +614,7 @@ public abstract class BaseProjectSupportService : BaseService
             if (TabState.Printer.IsResin)
             {
                 // Resin changes that return null are left out of the result.
-                var changedSupport = TabState.ResinSupports.ChangeSupport(gs[i], ballSize, tipDepth, tipSize, tipLength, pillarSize, branchSize, numberBottomTips, tipLengthDown, allTipLengthsAreNotSame, checkCollision, TabState.Printer.GetPathPrinter());
+                var changedSupport = TabState.ResinSupports.RegenerateSupport(gs[i], ballSize, tipDepth, tipSize, tipLength, pillarSize, branchSize, numberBottomTips, tipLengthDown, allTipLengthsAreNotSame, checkCollision, TabState.Printer.BuildPlatform());
                 if (changedSupport != null)
                 {
                     changedSupports.Add(changedSupport);
@@ -623,7 +623,7 @@ public abstract class BaseProjectSupportService : BaseService
             else
             {
                 // FDM updates that return null are left out of the result.
-                var support = TabState.DataManager.UpdateSupport(gs[i], size, supportOffset, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceResize));
+                var support = TabState.DataManager.RegenerateSupport(gs[i], size, supportOffset, TabState.GetArchive().GetTokenSource(SolviTecTasks.SupportServiceResize));
                 if (support != null)
                 {
                     // Each updated FDM support is re-extruded into a mesh one at a time, unlike
@@ -673,7 +673,7 @@ public abstract class BaseProjectSupportService : BaseService
         var processor = new SliceProcessor(null, TabState, percent => ReportProgress("Recalculating supports", percent));
         // The recalculateStart and recalculateEnd events bracket this call, so the UI knows when
         // recalculation begins and ends.
-        processor.RecalculateContours(default, null, null);
+        processor.CompleteApproximatedSliceProcess(default, null, null);
         ReportProgress(
             "Recalculating supports",
             -1);
@@ -701,7 +701,7 @@ public abstract class BaseProjectSupportService : BaseService
             {
                 // The break leaves only the bridge loop of the current region. Bridges with this
                 // id in other regions and slices are still updated.
-                foreach (var bridge in layerPoints.Bridges.Bridges.Where(b => b.Id == g))
+                foreach (var bridge in layerPoints.Bridges.Bridges.Where(b => b.GroupId == g))
                 {
                     bridge.IsEnabled = enabled;
                     break;
@@ -750,10 +750,10 @@ public abstract class BaseProjectSupportService : BaseService
         var gs = JsonConvert.DeserializeObject<List<Guid>>(guids);
         if (TabState.Printer.IsResin)
         {
-            TabState.ResinSupports.CleanSupportWithSupports(gs);
+            TabState.ResinSupports.RemoveSupports(gs);
         } else
         {
-            TabState.DataManager.RemoveSupport(gs);
+            TabState.DataManager.RemoveSupports(gs);
         }
     }
 
@@ -784,11 +784,11 @@ public abstract class BaseProjectSupportService : BaseService
         ISupportProvider support;
         if (TabState.Printer.IsResin)
         {
-            support = TabState.ResinSupports.GetHintSupport(p, (PrimitiveKind)type, ballSize, tipDepth, tipSize, tipLength, pillarSize, branchSize, numberBottomTips, tipLengthDown, allTipLengthsAreNotSame, TabState.Printer.GetPathPrinter());
+            support = TabState.ResinSupports.CreateSupportFromPoint(p, (PrimitiveKind)type, ballSize, tipDepth, tipSize, tipLength, pillarSize, branchSize, numberBottomTips, tipLengthDown, allTipLengthsAreNotSame, TabState.Printer.BuildPlatform());
         }
         else
         {
-            support = TabState.DataManager.TryGetHintSupport(p.X, p.Y, p.Z, (PrimitiveKind)type, size, pillarSize);
+            support = TabState.DataManager.CreateSupportAt(p.X, p.Y, p.Z, (PrimitiveKind)type, size, pillarSize);
         }
         if (support != null)
         {
@@ -920,7 +920,7 @@ public abstract class BaseProjectSupportService : BaseService
         ISupportProvider support = null;
         if (TabState.Printer.IsResin)
         {
-            support = TabState.ResinSupports.AddSupport(points, (PrimitiveKind)type, ballSize, tipDepth, tipSize, tipLength, pillarSize, numberBottomTips, branchSize, tipLengthDown, allTipLengthsAreNotSame, TabState.Printer.GetPathPrinter());
+            support = TabState.ResinSupports.CreateSupportFromPoints(points, (PrimitiveKind)type, ballSize, tipDepth, tipSize, tipLength, pillarSize, numberBottomTips, branchSize, tipLengthDown, allTipLengthsAreNotSame, TabState.Printer.BuildPlatform());
         }
         else
         {
@@ -929,7 +929,7 @@ public abstract class BaseProjectSupportService : BaseService
             {
                 // The FDM path uses only the first clicked point. The callback notifies the UI
                 // when no support can be placed there.
-                var newSupport = TabState.DataManager.TryGetNewSupport(points.First().X, points.First().Y, points.First().Z, (PrimitiveKind)type, size, supportOffset, token, () => JsProxyAsync.InvokeAngularJs("modelData", "addSupportFailed"));
+                var newSupport = TabState.DataManager.AddSupportAt(points.First().X, points.First().Y, points.First().Z, (PrimitiveKind)type, size, supportOffset, token, () => JsProxyAsync.InvokeAngularJs("modelData", "addSupportFailed"));
                 if (newSupport != null)
                 {
                     var result = new ShellGenerator().Extrude(newSupport.Polygons, GetSimplifyDistance(), TabState.Configuration.SL_ContourOffset, TabState.Configuration.SliceThickness, false);
@@ -1148,7 +1148,7 @@ public abstract class BaseProjectSupportService : BaseService
         TabState.Settings.SupportParamsUpdatedOutsidePrintSettings = true;
 
         var settingsManager = new PrintSettingsManager(TabState.Settings, ApplicationState.AppDataPath);
-        settingsManager.SaveSettings(TabState.GetProject().GetSettingsPath(), TabState.Printer, null);
+        settingsManager.SaveSettings(TabState.GetAppEnvironment().GetLanguage(), TabState.Printer, null);
     }
     #endregion
 
@@ -1265,7 +1265,7 @@ public abstract class BaseProjectSupportService : BaseService
     public object CalculateSupportPoint(string point)
     {
         // point must be a JSON Vector3. The illustration support comes back as a JSON string.
-        return JsonConvert.SerializeObject(TabState.ResinSupports.GetIllustrationSupport(JsonConvert.DeserializeObject<Vector3>(point)));
+        return JsonConvert.SerializeObject(TabState.ResinSupports.PickSupportPoint(JsonConvert.DeserializeObject<Vector3>(point)));
     }
 
     /// <summary>
@@ -1273,7 +1273,7 @@ public abstract class BaseProjectSupportService : BaseService
     /// </summary>
     public void RemoveSupportPoint()
     {
-        TabState.ResinSupports.ResetIllustrativeSupport();
+        TabState.ResinSupports.UndoLastPick();
     }
 
     /// <summary>
@@ -1291,7 +1291,7 @@ public abstract class BaseProjectSupportService : BaseService
             return;
         }
 
-        var support = TabState.ResinSupports.ChangeSupportPositionPart(new Guid((string)partId), new Guid((string)supportId), JsonConvert.DeserializeObject<Vector3>(newPosition), checkCollision);
+        var support = TabState.ResinSupports.MoveSupport(new Guid((string)partId), new Guid((string)supportId), JsonConvert.DeserializeObject<Vector3>(newPosition), checkCollision);
         if(support != null)
         {
             if (support.NeedsRecalculation)
