@@ -76,8 +76,8 @@ public class LayerSlicer : LayoutCalculatorBase, IJobCancellation
         Parallel.For(0, Objects.Length, i =>
         {
             LayerRecord source = Objects[i];
-            LayerRecord tempTask = new LayerRecord(Objects[i].Index, Objects[i].Height, Objects[i].LayerThickness,
-                Objects[i].Revision);
+            LayerRecord tempTask = new LayerRecord(Objects[i].Index, Objects[i].Height, null, null, Objects[i].LayerThickness,
+                Objects[i].Revision, 0f);
 
             List<ContourLayer> tempList = new List<ContourLayer>();
 

@@ -115,13 +115,13 @@ namespace PolygonOperations {
 			// next=1, and the last vertex uses next=0. A single vertex gets next=0 from 1 % 1.
 			int prev = path.Count - 1;
 			int curr = 0, next = 1 % path.Count;
-			PathSegment prevSide = new PathSegment(path[prev], path[curr]);
-			PathSegment prevSideOffset = prevSide.Offset(offset);
+			Geometry7.Segment prevSide = new Geometry7.Segment(path[prev], path[curr]);
+			Geometry7.Segment prevSideOffset = prevSide.Offset(offset);
 
 			while (curr < path.Count) {
 				double angle = GeometryHelper.GetAngle(path, curr);
-				PathSegment currSide = new PathSegment(path[curr], path[next]);
-                PathSegment currSideOffset = currSide.Offset(offset);
+				Geometry7.Segment currSide = new Geometry7.Segment(path[curr], path[next]);
+                Geometry7.Segment currSideOffset = currSide.Offset(offset);
 				AddVertex(solution, path[curr], angle, prevSideOffset, currSideOffset);
 
 				prev = (prev + 1) % path.Count;
@@ -135,12 +135,12 @@ namespace PolygonOperations {
 			return solution;
 		}
 
-        private static void AddVertex(List<LongPair> vertices, LongPair p, double angle, PathSegment prevOffset, PathSegment currOffset) {
+        private static void AddVertex(List<LongPair> vertices, LongPair p, double angle, Geometry7.Segment prevOffset, Geometry7.Segment currOffset) {
 			// Each vertex adds one to three points. If either offset edge is shorter than 1e7,
 			// both edge ends are added and no intersection is tried.
 			if (prevOffset.Length() < 1e7 || currOffset.Length() < 1e7) {
-				vertices.Add(prevOffset.GetStart());
-				vertices.Add(currOffset.GetEnd());
+				vertices.Add(prevOffset.StartPoint);
+				vertices.Add(currOffset.EndPoint);
 				return;
 			}
 
@@ -156,19 +156,19 @@ namespace PolygonOperations {
 				return;
 			}
 
-			var distance = new PathSegment(prevOffset.GetStart(), currOffset.GetEnd()).Length();
+			var distance = new Geometry7.Segment(prevOffset.StartPoint, currOffset.EndPoint).Length();
 			// Edge ends closer than 1e7 collapse to their midpoint. Ends further apart keep the
 			// original vertex between them.
 			if (distance < 1e7) {
-                var x = (prevOffset.GetStart().X + currOffset.GetEnd().X) / 2;
-                var y = (prevOffset.GetStart().Y + currOffset.GetEnd().Y) / 2;
+                var x = (prevOffset.StartPoint.X + currOffset.EndPoint.X) / 2;
+                var y = (prevOffset.StartPoint.Y + currOffset.EndPoint.Y) / 2;
 				vertices.Add(new LongPair(x, y));
 				return;
 			}
 
-			vertices.Add(prevOffset.GetStart());
+			vertices.Add(prevOffset.StartPoint);
 			vertices.Add(p);
-			vertices.Add(currOffset.GetEnd());
+			vertices.Add(currOffset.EndPoint);
 		}
 		
 		public static List<List<LongPair>> OffsetPath(this List<LongPair> path, double delta, ClipJoinType joinType = ClipJoinType.Round) {

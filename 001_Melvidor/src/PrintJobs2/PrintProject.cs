@@ -876,6 +876,18 @@ namespace PrintJobs2
 			validationReport = value;
 		}
 
+		private SlicerControl.SlicingController mySlicer;
+
+		public SlicerControl.SlicingController GetMySlicer()
+		{
+			return mySlicer;
+		}
+
+		public void SetMySlicer(SlicerControl.SlicingController value)
+		{
+			mySlicer = value;
+		}
+
 		private bool unknownPrinter;
 
 		public void SetUnknownPrinter(bool value)

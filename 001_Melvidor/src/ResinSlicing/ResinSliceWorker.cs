@@ -7,20 +7,31 @@ namespace ResinSlicing
 	using System.Linq;
 	using System.Threading;
 	using System.Threading.Tasks;
-	using App.Printing;
+	using App.Slicing.Session;
+	using App.CircleGeometry;
+	using ItemKind;
+	using Layers;
+	using LayerSerialization;
+	using Meshing;
+	using ParallelLinqExtensions;
+	using PolygonSlicing;
+	using SupportGeneration;
+	using SupportModels;
+	using VectorMath;
+	using Support2 = SupportGeneration9.SupportGeneratorBase;
 	using StringLookup;
 	using Geometry2;
 	using SpatialListExtensions;
 	using FillKind;
 	using PolyKind;
 	using ClipKind;
-	using MessagePackModels;
-	using ListComparison2;
+	using q2Y498olAMdW7c1wITg;
+	using ELcJaEoqKCc3ESQC2ZE;
 	using Melvidor.Data;
 	using Melvidor.Configuration;
 
 	public class ResinSliceWorker
-		:PrintWorker
+		:Slicer.Generation.GCodeWorkerBase
 	{
 		/// <summary>
 		/// One support plus the number of cross braces chosen for it so far. MarkUsedPairs reads
@@ -69,15 +80,22 @@ namespace ResinSlicing
 			internal bool Used;
 		}
 
-		private readonly ModelSource modelSource;
-		private readonly List<SourceLayer> sourceModels;
+		private readonly ISlicingSession modelSource;
+		private readonly List<MeshTopology> sourceModels;
 		
-		public ResinSliceWorker(List<SourceLayer> sourceModels, ModelSource modelSource):base(modelSource)
+		public ResinSliceWorker(List<MeshTopology> sourceModels, ISlicingSession modelSource):base(modelSource)
 		{
 			this.modelSource=modelSource;
 			this.sourceModels=sourceModels;
 		}
 			
+		public override void PrepareSlicesAndGenerateGCode(Printing.Commands.IPrintCommands commands)
+		{
+			DoWork+=OnDoWork;
+			RunWorkerCompleted+=OnRunWorkerCompleted;
+			RunWorkerAsync();
+		}
+
 		private void OnDoWork(object sender,DoWorkEventArgs e)
 		{
 			try
@@ -116,12 +134,12 @@ namespace ResinSlicing
 			// The options get default(CancellationToken), so stopping relies on the
 			// CancellationPending checks that throw inside each loop. Parallel wraps these in an
 			// AggregateException, which OnDoWork sorts out.
-			var parallelOptions=ParallelOptionsFactory.ouomOiakjy8(default(CancellationToken));
-			ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=0,Total=100,Progress=0});
-			List<ResinLayer>resinLayers=new List<ResinLayer>();
+			var parallelOptions=ParallelQueryExtensions.CreateParallelOptions(default(CancellationToken));
+			ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=0,Total=100,Progress=0});
+			List<LayerRecord>resinLayers=new List<LayerRecord>();
 			// Max throws on an empty sequence, so at least one source model and one model are
 			// required.
-			double highestModelZ=sourceModels.Max(m=>m.vmhaH0kmD6d());
+			double highestModelZ=sourceModels.Max(m=>m.GetMinZ());
 			double layerZ=0;
 			double layerThickness=0;
 			double modelsMaxZLift=modelSource.Models.Max(m=>m.ResinLift);
@@ -157,7 +175,7 @@ namespace ResinSlicing
 						break;
 					}
 				}
-				resinLayers.Add(new ResinLayer(maxLayerIndex,(float)layerZ,(float)layerThickness,displayTime));
+				resinLayers.Add(new LayerRecord(maxLayerIndex,(float)layerZ,new PolygonSet(0),new List<ContourLayer>(),(float)layerThickness,displayTime,0f));
 				// Counts layers whose bottom lies below RaftHeight. With RaftHeight 1.0 and
 				// thickness 0.05, bottoms 0.00..0.95 give 20 raft layers.
 				if(modelSource.ResinConfiguration.RaftHeight-layerZ>0.001)
@@ -174,7 +192,7 @@ namespace ResinSlicing
 				exc.Data.Add(StringTable.gjoazyZf1pX(18288),true);
 				throw exc;
 			}
-			if(layerZ-modelSource.Printer.PlatformSize.Ni0aeTPfNqT>0.001)
+			if(layerZ-modelSource.Printer.BuildPlatform().Z>0.001)
 			{
 				var exc=new Exception(StringTable.gjoazyZf1pX(28144));
 				exc.Data.Add(StringTable.gjoazyZf1pX(18288),true);
@@ -189,17 +207,17 @@ namespace ResinSlicing
 			// step.
 			for(int i = 0;i<resinLayers.Count-1;i++)
 			{
-				int s=resinLayers[i+1].F9QmG74abL5-resinLayers[i].F9QmG74abL5;
+				int s=resinLayers[i+1].Revision-resinLayers[i].Revision;
 				if(s!=0)
 				{
 					int neighborsNumber=(int)Math.Round((Math.Abs(resinLayers[i+1].LayerThickness-resinLayers[i].LayerThickness)/neighborsWithDifferentThicknessMaxLayerThicknessDiff*layerThicknessCorrectionLayerDistance));
-					int slicingFrom=resinLayers[i].F9QmG74abL5;
+					int slicingFrom=resinLayers[i].Revision;
 					for(int k = 0;k<neighborsNumber+1;k++)
 					{
 						if(i-k>=0)
-							resinLayers[i-k].pwFmGPu0kTP(slicingFrom+s*(neighborsNumber-k)/(neighborsNumber*2+1));
+							resinLayers[i-k].SetRevision(slicingFrom+s*(neighborsNumber-k)/(neighborsNumber*2+1));
 						if(i+k+1<resinLayers.Count)
-							resinLayers[i+k+1].pwFmGPu0kTP(slicingFrom+s*(neighborsNumber+k+1)/(neighborsNumber*2+1));
+							resinLayers[i+k+1].SetRevision(slicingFrom+s*(neighborsNumber+k+1)/(neighborsNumber*2+1));
 					}
 					i+=neighborsNumber;
 				}
@@ -223,7 +241,7 @@ namespace ResinSlicing
 				if(CancellationPending)
 					throw new OperationCanceledException();
 				// Each layer is sliced at its WsVmG5NJXoD plus half its thickness.
-				var layerSlices=modelSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,false)).ToArray();
+				var layerSlices=modelSlicers.Select(s=>s.GetOutlinePaths(modelSource.ResinLayers[sliceNr].Height+modelSource.ResinLayers[sliceNr].LayerThickness/2f,false)).ToArray();
 				var slices=new List<List<LongPair>>();
 				var clipper=new PolygonClipper(0);
 				foreach(var layerSlice in layerSlices)
@@ -242,7 +260,7 @@ namespace ResinSlicing
 					int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 					if(previousProgress<percent)
 					{
-						ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+						ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 						previousProgress=percent;
 					}
 				}
@@ -250,7 +268,7 @@ namespace ResinSlicing
 			// Layer 0 is rebuilt from layers 0 and 1 by DfgmpVkgDRS, but only when layer 1 has
 			// geometry.
 			if(modelSlices[1].Any())
-				modelSlices[0]=PolylineExtensions.TransformPolylines(PathOffsetter.DfgmpVkgDRS(modelSlices[0],modelSlices[1],ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
+				modelSlices[0]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(modelSlices[0],modelSlices[1],ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
 			if(CancellationPending)
 				throw new OperationCanceledException();
 			if(modelSource.ResinConfiguration.EnableHollow)
@@ -306,7 +324,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -325,14 +343,14 @@ namespace ResinSlicing
 					int infillThickness=(int)(modelSource.ResinConfiguration.InfillThickness*10000000f);
 					// This is the number of bars along each platform axis. The pattern width is
 					// n·(gap + bar) − gap, and the start offsets centre it on the platform.
-					int infillXQuantity=(int)Math.Floor((modelSource.Printer.PlatformSize.LoCaef8NpZP*10000000d+infillThickness)/(infillDensity+infillThickness)+1d);
-					int infillYQuantity=(int)Math.Floor((modelSource.Printer.PlatformSize.GOZae5mud8S*10000000d+infillThickness)/(infillDensity+infillThickness)+1d);
+					int infillXQuantity=(int)Math.Floor((modelSource.Printer.BuildPlatform().X*10000000d+infillThickness)/(infillDensity+infillThickness)+1d);
+					int infillYQuantity=(int)Math.Floor((modelSource.Printer.BuildPlatform().Y*10000000d+infillThickness)/(infillDensity+infillThickness)+1d);
 					var infillPartsPatternWidth=infillXQuantity*(infillDensity+infillThickness)-infillDensity;
 					var infillPartsPatternHeight=infillYQuantity*(infillDensity+infillThickness)-infillDensity;
-					int startXOffset=(int)((modelSource.Printer.PlatformSize.LoCaef8NpZP*10000000d-infillPartsPatternWidth)/2d);
-					int startYOffset=(int)((modelSource.Printer.PlatformSize.GOZae5mud8S*10000000d-infillPartsPatternHeight)/2d);
+					int startXOffset=(int)((modelSource.Printer.BuildPlatform().X*10000000d-infillPartsPatternWidth)/2d);
+					int startYOffset=(int)((modelSource.Printer.BuildPlatform().Y*10000000d-infillPartsPatternHeight)/2d);
 					var platform=new List<List<LongPair>>();
-					platform.Add(modelSource.Printer.oa0rSE4koti(modelSource.Settings.PrintingProfile));
+					platform.Add(modelSource.Printer.CreateDualBuildArea(modelSource.Settings.PrintingProfile));
 					if(CancellationPending)
 						throw new OperationCanceledException();
 					Parallel.For(0,infillLayersQuantity,parallelOptions,i=>
@@ -403,7 +421,7 @@ namespace ResinSlicing
 				// ResinLift comes from the model with the matching id, or null when no model
 				// matches.
 				var hollowHoles=modelSource.HollowHoles
-					.Select(h=>new SourceLayer(h.BPymMQGxF49.ConvertAll(p=>p.Clone()),h.BSJmMnL53gh,modelSource.Models.FirstOrDefault(m=>m.Id==h.cYDmMO3g38O)?.ResinLift))
+					.Select(h=>new MeshTopology(h.Vertices.ConvertAll(p=>p.Clone()),h.Triangles))
 					.ToList();
 				var hollowHolesSlicers=hollowHoles.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
 				var hollowHolesSlices=new List<List<LongPair>>[maxLayerIndex];
@@ -414,7 +432,7 @@ namespace ResinSlicing
 						if(CancellationPending)
 							throw new OperationCanceledException();
 						var holeSlices=
-						hollowHolesSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true))
+						hollowHolesSlicers.Select(s=>s.GetOutlinePaths(modelSource.ResinLayers[sliceNr].Height+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true))
 							.ToArray();
 						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
@@ -448,13 +466,13 @@ namespace ResinSlicing
 								hollowSimplifyDistance,simplifyOffset,false)
 						,PolyType.Subject,true);
 						for(int z=0;
-							(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity<maxLayerIndex && modelSource.ResinLayers[(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].WsVmG5NJXoD-modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].WsVmG5NJXoD <-0.001;
+							(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity<maxLayerIndex && modelSource.ResinLayers[(topsMinH+z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].Height-modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].Height <-0.001;
 							z++)
 						{
 							clipper.AddPaths(tops[topsMinH+z],PolyType.Clip,true);
 						}
 						for(int z=0;
-							topsMinH-z>=0 && modelSource.ResinLayers[(topsMinH-z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].WsVmG5NJXoD+modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].WsVmG5NJXoD >0.001;
+							topsMinH-z>=0 && modelSource.ResinLayers[(topsMinH-z)*modelSource.ResinConfiguration.HollowLayersSimplifyQuantity].Height+modelSource.ResinConfiguration.HollowThickness-modelSource.ResinLayers[i].Height >0.001;
 							z++)
 						{
 							clipper.AddPaths(bottoms[topsMinH-z],PolyType.Clip,true);
@@ -465,13 +483,13 @@ namespace ResinSlicing
 						{
 							// The infill slot comes from height, not layer index, so layers of
 							// different thickness line up with the same pattern.
-							int infillLayerNo=(int)Math.Round((double)(modelSource.ResinLayers[i].WsVmG5NJXoD/lowestLayerThickness));
+							int infillLayerNo=(int)Math.Round((double)(modelSource.ResinLayers[i].Height/lowestLayerThickness));
 							finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,infills[infillLayerNo%(2*infillLayersQuantity)],ClipFillType.NonZero,ClipFillType.NonZero);
 						}
 						finalModel=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(modelSlice,finalModel,ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
 						finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,hollowHolesSlices[i],ClipFillType.NonZero,ClipFillType.NonZero);
 						if(finalModel.Any())
-							modelSource.ResinLayers[i].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Model,finalModel));
+							modelSource.ResinLayers[i].Contours.Add(ToContourLayer(ContourKind.Model,finalModel));
 							
 						lock(locker)
 						{
@@ -480,7 +498,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -492,39 +510,39 @@ namespace ResinSlicing
 				{
 					var model=modelSlices[i];
 					if(model.Any())
-						modelSource.ResinLayers[i].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Model,model));
+						modelSource.ResinLayers[i].Contours.Add(ToContourLayer(ContourKind.Model,model));
 				}
 			}
 			if(CancellationPending)
 				throw new OperationCanceledException();
-			if(modelSource.APWrnrQZaug().vc6a4GkNgtc.Any())
+			if(modelSource.ResinSupports.Supports.Any())
 			{
 				var supportPlatform=new List<List<LongPair>>();
-				supportPlatform.Add(modelSource.Printer.oa0rSE4koti(modelSource.Settings.PrintingProfile));
+				supportPlatform.Add(modelSource.Printer.CreateDualBuildArea(modelSource.Settings.PrintingProfile));
 				expiredPercent=0.6f;
 				targetPercent=0.7f;
 				counterProgress=0;
 				var supportCrosses=new List<List<LongPair>[]>();
 				if(modelSource.ResinConfiguration.EnableCrossSupport)
 				{
-					var supportNodes=new List<SupportNode>(modelSource.APWrnrQZaug().vc6a4GkNgtc.Count);
-					foreach(Support2 support in modelSource.APWrnrQZaug().vc6a4GkNgtc)
+					var supportNodes=new List<SupportNode>(modelSource.ResinSupports.Supports.Count);
+					foreach(Support2 support in modelSource.ResinSupports.Supports)
 						supportNodes.Add(new SupportNode(support));
 					var supportPairs=new List<SupportPair>();
-					for(int i=0;i<modelSource.APWrnrQZaug().vc6a4GkNgtc.Count;i++)
+					for(int i=0;i<modelSource.ResinSupports.Supports.Count;i++)
 					{
-						for(int j=i+1;j<modelSource.APWrnrQZaug().vc6a4GkNgtc.Count;j++)
+						for(int j=i+1;j<modelSource.ResinSupports.Supports.Count;j++)
 						{
-							var first=modelSource.APWrnrQZaug().vc6a4GkNgtc[i];
-							var last=modelSource.APWrnrQZaug().vc6a4GkNgtc[j];
+							var first=modelSource.ResinSupports.Supports[i];
+							var last=modelSource.ResinSupports.Supports[j];
 							var firstNode=supportNodes[i];
 							var lastNode=supportNodes[j];
 							// First() requires every support to have a Tip. Only pairs where both
 							// supports have a Joint are considered.
-							var firstTop=first.ly8aE606yR1.First(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Tip);
-							var lastTop=last.ly8aE606yR1.First(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Tip);
-							var firstJoint=first.ly8aE606yR1.FirstOrDefault(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Joint);
-							var lastJoint=last.ly8aE606yR1.FirstOrDefault(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Joint);
+							var firstTop=first.Nodes.First(x=>x.SupportType==PartKind.Tip);
+							var lastTop=last.Nodes.First(x=>x.SupportType==PartKind.Tip);
+							var firstJoint=first.Nodes.FirstOrDefault(x=>x.SupportType==PartKind.Joint);
+							var lastJoint=last.Nodes.FirstOrDefault(x=>x.SupportType==PartKind.Joint);
 							if(firstJoint!=null && lastJoint!=null)
 							{
 								// The pair is swapped so that First always has the higher or equal
@@ -532,14 +550,14 @@ namespace ResinSlicing
 								// already known to exist.
 								if(firstTop.Point.Z<lastTop.Point.Z)
 								{
-									last=modelSource.APWrnrQZaug().vc6a4GkNgtc[i];
-									first=modelSource.APWrnrQZaug().vc6a4GkNgtc[j];
+									last=modelSource.ResinSupports.Supports[i];
+									first=modelSource.ResinSupports.Supports[j];
 									lastNode=supportNodes[i];
 									firstNode=supportNodes[j];
-									firstTop=first.ly8aE606yR1.First(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Tip);
-									lastTop=last.ly8aE606yR1.First(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Tip);
-									firstJoint=first.ly8aE606yR1.First(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Joint);
-									lastJoint=last.ly8aE606yR1.First(x=>x.E7pa4vokL4a==w4yTgwhjlRr4j2tMRiI.Joint);
+									firstTop=first.Nodes.First(x=>x.SupportType==PartKind.Tip);
+									lastTop=last.Nodes.First(x=>x.SupportType==PartKind.Tip);
+									firstJoint=first.Nodes.First(x=>x.SupportType==PartKind.Joint);
+									lastJoint=last.Nodes.First(x=>x.SupportType==PartKind.Joint);
 								}
 								float startZ=Math.Max(firstJoint.Point.Z,lastJoint.Point.Z);
 								if(modelSource.ResinConfiguration.EnableRaft)
@@ -549,8 +567,8 @@ namespace ResinSlicing
 								// larger rYRaEfybLD6.
 								if(firstTop.Point.Z-startZ>0.001 && lastTop.Point.Z-startZ>0.001)
 								{
-									float distance=PointConverter.ecLmOcAmTrb(firstJoint.Point,lastJoint.Point);
-									if(!(distance>modelSource.ResinConfiguration.CrossSupportMaxDistance) && !(distance<Math.Max(first.rYRaEfybLD6,last.rYRaEfybLD6)))
+									float distance=System.Numerics.Vector3.Distance(firstJoint.Point,lastJoint.Point);
+									if(!(distance>modelSource.ResinConfiguration.CrossSupportMaxDistance) && !(distance<Math.Max(first.TipDiameter,last.TipDiameter)))
 									{
 										supportPairs.Add(new SupportPair(firstNode,lastNode,distance,startZ,firstTop.Point.Z,lastTop.Point.Z,firstJoint.Point,lastJoint.Point));
 									}
@@ -583,13 +601,13 @@ namespace ResinSlicing
 						lock(locker)
 						{
 							supportCrosses.Add(cross);
-							modelSource.APWrnrQZaug().Q6wa4nu9iMj.Add(exclusionZone);
+							modelSource.ResinSupports.ExclusionZones.Add(exclusionZone);
 							counterProgress++;
 							float progress=(float)counterProgress/usedSupportPairsCount;
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -600,7 +618,7 @@ namespace ResinSlicing
 				counterProgress=0;
 				if(CancellationPending)
 					throw new OperationCanceledException();
-				var supporterSlicers=modelSource.APWrnrQZaug().vc6a4GkNgtc.Select(s=>new LayerSlicer(new SourceLayer(s.RTKaE3oK7oi,s.QhbaEyxBiIQ,null),modelSource.Configuration)).ToArray();
+				var supporterSlicers=modelSource.ResinSupports.Supports.Select(s=>new LayerSlicer(new MeshTopology(s.Points,s.TriangleIndices),modelSource.Configuration)).ToArray();
 				var supportSlices=new List<List<LongPair>>[maxLayerIndex];
 				int partsCount=Environment.ProcessorCount;
 				// Work is interleaved: each part takes every ProcessorCount-th layer starting at
@@ -612,7 +630,7 @@ namespace ResinSlicing
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
-						var layerSlices=supporterSlicers.Select(s=>s.AFJagkjfNCV(modelSource.ResinLayers[sliceNr].WsVmG5NJXoD+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true)).ToArray();
+						var layerSlices=supporterSlicers.Select(s=>s.GetOutlinePaths(modelSource.ResinLayers[sliceNr].Height+modelSource.ResinLayers[sliceNr].LayerThickness/2f,true)).ToArray();
 						var slices=new List<List<LongPair>>();
 						var clipper=new PolygonClipper(0);
 						foreach(var layerSlice in layerSlices)
@@ -630,7 +648,7 @@ namespace ResinSlicing
 							slices=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(slices,modelSlices[sliceNr],ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 							slices=PolygonOperations.PolygonExtensions.Intersect(slices,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 							if(slices.Any())
-								modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Support,slices));
+								modelSource.ResinLayers[sliceNr].Contours.Add(ToContourLayer(ContourKind.Support,slices));
 						}
 						// The processed layer-0 supports are stored here and later seed the raft.
 						supportSlices[sliceNr]=slices;
@@ -642,7 +660,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -669,7 +687,7 @@ namespace ResinSlicing
 					long raftHoleMinArea=(long)(Math.Max(modelSource.ResinConfiguration.RaftOffset,2f*modelSource.ResinConfiguration.RaftHeight)*10000000f);
 					raftHoleMinArea=-4L*raftHoleMinArea*raftHoleMinArea;
 					firstRaftPolygons.RemoveAll(p=>{
-						double area=PolygonListComparers.Area(p);
+						double area=PolygonClipper.Area(p);
 						return area<0d && area>raftHoleMinArea;});
 					var raftModelOffset=new List<List<LongPair>>();
 					var raftClipper=new PolygonClipper(0);
@@ -689,24 +707,28 @@ namespace ResinSlicing
 							throw new OperationCanceledException();
 						// The offset grows with the layer's WsVmG5NJXoD, so upper raft layers
 						// spread wider.
-						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].WsVmG5NJXoD*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
+						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].Height*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolygonOperations.PolygonExtensions.Intersect(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 						// Only tree parts for which aWnmp8MmH1S with the first support layer is
 						// non-empty are kept, each together with its holes.
-						var airyPartsCollection=PolygonListComparers.TRsmpucPZBG(raftParts).GetFirst();
+						var raftTree=new PolyTree();
+						var treeClipper=new PolygonClipper(0);
+						treeClipper.AddPaths(raftParts,PolyType.Subject,true);
+						treeClipper.Execute(ClipOperation.Union,raftTree,ClipFillType.NonZero);
+						var airyPartsCollection=raftTree.GetFirst();
 						raftParts=new List<List<LongPair>>();
 						while(airyPartsCollection!=null)
 						{
-							if(!airyPartsCollection.z0tmxlCVB5Y())
+							if(!airyPartsCollection.IsHole())
 							{
 								var raftPart=new List<List<LongPair>>()
 								{
 									airyPartsCollection.GetContour()
 								};
-								if(airyPartsCollection.FoNmxN0JQhU()>0)
+								if(airyPartsCollection.ChildCount()>0)
 								{
-									foreach(var hole in airyPartsCollection.rJtmx7Yuh3K())
+									foreach(var hole in airyPartsCollection.GetChildren())
 									{
 										raftPart.Add(hole.GetContour());
 									}
@@ -718,16 +740,16 @@ namespace ResinSlicing
 						}
 						if(raftParts.Any())
 						{
-							modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Raft,raftParts));
+							modelSource.ResinLayers[sliceNr].Contours.Add(ToContourLayer(ContourKind.Raft,raftParts));
 							// Supports on raft layers are replaced by their version trimmed
 							// against the raft. Each iteration touches only its own layer.
-							var supportLayerPartsInfo=modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.FirstOrDefault(dp=>dp.GetPolygonType()==PolygonTypeCode.Support);
+							var supportLayerPartsInfo=modelSource.ResinLayers[sliceNr].Contours.FirstOrDefault(dp=>dp.Type()==ContourKind.Support);
 							if(supportLayerPartsInfo!=null)
 							{
-								var trimmedSupport=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(supportLayerPartsInfo,raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
-								modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Remove(supportLayerPartsInfo);
+								var trimmedSupport=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(new List<List<LongPair>>(supportLayerPartsInfo),raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
+								modelSource.ResinLayers[sliceNr].Contours.Remove(supportLayerPartsInfo);
 								if(trimmedSupport.Any())
-									modelSource.ResinLayers[sliceNr].xQOmGWx7HBW.Add(new MessagePackPolygonList(PolygonTypeCode.Support,trimmedSupport));
+									modelSource.ResinLayers[sliceNr].Contours.Add(ToContourLayer(ContourKind.Support,trimmedSupport));
 								supportSlices[sliceNr]=trimmedSupport;
 							}
 						}
@@ -739,7 +761,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressReport{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -751,25 +773,25 @@ namespace ResinSlicing
 			double emptyLayersHeightSum=0;
 			// Leading layers without polygons are dropped. The remaining layers and exclusion-zone
 			// Z values are then shifted down by the removed height.
-			while(!modelSource.ResinLayers[0].xQOmGWx7HBW.Any())
+			while(!modelSource.ResinLayers[0].Contours.Any())
 			{
 				emptyLayersHeightSum += modelSource.ResinLayers[0].LayerThickness;
 				modelSource.ResinLayers=modelSource.ResinLayers.Skip(1).ToArray();
 			}
 			if(emptyLayersHeightSum>0.001)
 			{
-				foreach(ResinLayer layer in modelSource.ResinLayers)
-					layer.IBRmGvat6ch(layer.WsVmG5NJXoD-(float)emptyLayersHeightSum);
-				foreach(ExclusionZone zone in modelSource.APWrnrQZaug().Q6wa4nu9iMj)
+				foreach(LayerRecord layer in modelSource.ResinLayers)
+					layer.SetHeight(layer.Height-(float)emptyLayersHeightSum);
+				foreach(ExclusionZone zone in modelSource.ResinSupports.ExclusionZones)
 				{
-					for(int i=0;i<zone.saqasbdeELL.Count;i++)
-						zone.saqasbdeELL[i]-=(float)emptyLayersHeightSum;
+					for(int i=0;i<zone.Heights.Count;i++)
+						zone.Heights[i]-=(float)emptyLayersHeightSum;
 				}
 			}
 			modelSource.ResinRemovedEmptyLayersHeight=emptyLayersHeightSum;
 			int firstSlowLayersQuantity=Math.Min(modelSource.ResinConfiguration.NumberOfFirstLayers,modelSource.ResinLayers.Length);
 			for(int i=0;i<firstSlowLayersQuantity;i++)
-				modelSource.ResinLayers[i].pwFmGPu0kTP(modelSource.ResinConfiguration.FirstLayerDisplayTime);
+				modelSource.ResinLayers[i].SetRevision(modelSource.ResinConfiguration.FirstLayerDisplayTime);
 			// The transition ramps from the last first-layer value in equal integer steps. From 60
 			// toward 10 over 4 layers, the step is 50/5 = 10, giving 50, 40, 30, 20. The ramp
 			// stops one step above the value read from the last transition layer, and a step of 0
@@ -777,18 +799,18 @@ namespace ResinSlicing
 			int bottomLinearTransitionQuantity=Math.Min(firstSlowLayersQuantity+modelSource.ResinConfiguration.BottomLinearTransitionNumber,modelSource.ResinLayers.Length)-firstSlowLayersQuantity;
 			if(bottomLinearTransitionQuantity>0 && firstSlowLayersQuantity>0)
 			{
-				int firstDisplayTime=modelSource.ResinLayers[firstSlowLayersQuantity-1].F9QmG74abL5;
-				int stepLength=(firstDisplayTime-modelSource.ResinLayers[firstSlowLayersQuantity+bottomLinearTransitionQuantity-1].F9QmG74abL5)/(bottomLinearTransitionQuantity+1);
+				int firstDisplayTime=modelSource.ResinLayers[firstSlowLayersQuantity-1].Revision;
+				int stepLength=(firstDisplayTime-modelSource.ResinLayers[firstSlowLayersQuantity+bottomLinearTransitionQuantity-1].Revision)/(bottomLinearTransitionQuantity+1);
 				if(stepLength!=0)
 				{
 					for(int i=0;i<bottomLinearTransitionQuantity;i++)
-						modelSource.ResinLayers[firstSlowLayersQuantity+i].pwFmGPu0kTP(firstDisplayTime-(i+1)*stepLength);
+						modelSource.ResinLayers[firstSlowLayersQuantity+i].SetRevision(firstDisplayTime-(i+1)*stepLength);
 				}
 			}
 			// The platform area is in squared grid units, matching the 1e7 scale.
-			double platformArea=modelSource.Printer.PlatformSize.LoCaef8NpZP*10000000d*modelSource.Printer.PlatformSize.GOZae5mud8S*10000000d;
-			foreach(ResinLayer layer in modelSource.ResinLayers)
-				layer.WvemGx3yRr8(platformArea);
+			double platformArea=modelSource.Printer.BuildPlatform().X*10000000d*modelSource.Printer.BuildPlatform().Y*10000000d;
+			foreach(LayerRecord layer in modelSource.ResinLayers)
+				layer.ComputeCoverage(platformArea);
 			if(CancellationPending)
 				throw new OperationCanceledException();
 			modelSource.OriginalResinLayers=modelSource.ResinLayers;
@@ -823,11 +845,11 @@ namespace ResinSlicing
 		/// unblocked leg also adds its start and end point, with their Z values, to the exclusion
 		/// zone.
 		/// </summary>
-		private List<LongPair>[] BuildCrossSupport(SupportPair pair, ResinLayer[] layers, List<List<LongPair>>[] modelSlices,out ExclusionZone exclusionZone)
+		private List<LongPair>[] BuildCrossSupport(SupportPair pair, LayerRecord[] layers, List<List<LongPair>>[] modelSlices,out ExclusionZone exclusionZone)
 		{
 			var firstSupport=pair.First.Support;
 			var lastSupport=pair.Second.Support;
-			float radius=Math.Min(firstSupport.rYRaEfybLD6,lastSupport.rYRaEfybLD6)*10000000f/2f;
+			float radius=Math.Min(firstSupport.TipDiameter,lastSupport.TipDiameter)*10000000f/2f;
 			var direction=System.Numerics.Vector3.Normalize(new System.Numerics.Vector3(pair.FirstPoint.X-pair.SecondPoint.X,pair.FirstPoint.Y-pair.SecondPoint.Y,0f));
 			var current=pair.SecondPoint;
 			var target=pair.FirstPoint;
@@ -840,14 +862,14 @@ namespace ResinSlicing
 			// Distance higher. Each slot matches one 45-degree leg.
 			foreach(var layer in layers)
 			{
-				if(layer.WsVmG5NJXoD-firstNextZ>-0.001 && layer.WsVmG5NJXoD-pair.FirstTopZ<-0.001)
+				if(layer.Height-firstNextZ>-0.001 && layer.Height-pair.FirstTopZ<-0.001)
 				{
-					firstNextZ=layer.WsVmG5NJXoD+pair.Distance;
+					firstNextZ=layer.Height+pair.Distance;
 					firstSteps++;
 				}
-				if(layer.WsVmG5NJXoD-secondNextZ>-0.001 && layer.WsVmG5NJXoD-pair.SecondTopZ<-0.001)
+				if(layer.Height-secondNextZ>-0.001 && layer.Height-pair.SecondTopZ<-0.001)
 				{
-					secondNextZ=layer.WsVmG5NJXoD+pair.Distance;
+					secondNextZ=layer.Height+pair.Distance;
 					secondSteps++;
 				}
 			}
@@ -879,13 +901,13 @@ namespace ResinSlicing
 			{
 				// Layers below StartZ get empty entries so the result stays aligned with layer
 				// indices.
-				if(layers[i].WsVmG5NJXoD-pair.StartZ<-0.001)
+				if(layers[i].Height-pair.StartZ<-0.001)
 					result.Add(new List<LongPair>());
 				else
 				{
 					if(turns>=forwardTurns)
 						break;
-					float distanceBetweenLastAndCurrentPoint=PointConverter.ecLmOcAmTrb(current,target);
+					float distanceBetweenLastAndCurrentPoint=System.Numerics.Vector3.Distance(current,target);
 					// A leg ends when the distance to the target stops shrinking or falls within
 					// half a layer thickness. The walk then restarts at the reached endpoint and
 					// heads back, flipping direction and the reversed flag.
@@ -896,33 +918,33 @@ namespace ResinSlicing
 						target=reversed ? pair.FirstPoint : pair.SecondPoint;
 						turns++;
 						reversed=!reversed;
-						distanceBetweenLastAndCurrentPoint=PointConverter.ecLmOcAmTrb(current,target);
+						distanceBetweenLastAndCurrentPoint=System.Numerics.Vector3.Distance(current,target);
 						// If any circle of the leg touched the model, the whole leg is replaced by
 						// empty entries of the same count. This keeps layer indexing intact, and
 						// blocked legs record no exclusion zone.
 						result.AddRange(blocked ? Enumerable.Repeat(new List<LongPair>(),segment.Count) : segment);
 						if(!blocked)
 						{
-							exclusionZone.jRXas5v1O55.Add(segmentStart);
-							exclusionZone.saqasbdeELL.Add(segmentStartZ);
-							exclusionZone.jRXas5v1O55.Add(PointConverter.SCxmOuWdJdu(current));
-							exclusionZone.saqasbdeELL.Add(layers[i].WsVmG5NJXoD);
+							exclusionZone.Points.Add(segmentStart);
+							exclusionZone.Heights.Add(segmentStartZ);
+							exclusionZone.Points.Add(current.ToIntPoint());
+							exclusionZone.Heights.Add(layers[i].Height);
 						}
 						segment=new List<List<LongPair>>();
 						blocked=false;
 					}
 					if(!blocked)
 					{
-						var circle=OffsetPolygons.jxEmZJTNmgI(PointConverter.SCxmOuWdJdu(current),radius,16);
+						var circle=new List<List<LongPair>>(CircleMath.BuildCirclePath(current.ToIntPoint(),radius,16));
 						// Once blocked, the rest of the leg adds only empty layers until the next
 						// turn resets the flag.
 						blocked=PolygonOperations.PolygonExtensions.Intersect(circle,modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
 						if(!segment.Any())
 						{
-							segmentStart=PointConverter.SCxmOuWdJdu(current);
+							segmentStart=current.ToIntPoint();
 							// A leg starts at the top of its first layer, but its end is recorded
 							// at the Z of the layer where the turn happens.
-							segmentStartZ=layers[i].WsVmG5NJXoD+layers[i].LayerThickness;
+							segmentStartZ=layers[i].Height+layers[i].LayerThickness;
 						}
 						segment.Add(!blocked ? circle[0] : new List<LongPair>());
 					}
@@ -940,6 +962,11 @@ namespace ResinSlicing
 			return result.ToArray();
 		}
 
+		private static ContourLayer ToContourLayer(ContourKind kind,List<List<LongPair>> paths)
+		{
+			return new ContourLayer(kind,new PolygonSet(paths.Select(p=>new Polygon2(p))));
+		}
+
 		protected override float GetZIncrease()
 		{
 			return 0f;
@@ -952,7 +979,7 @@ namespace ResinSlicing
 		private void OnRunWorkerCompleted(object sender,RunWorkerCompletedEventArgs e)
 		{
 			if(e.Error!=null)
-				OnUnhandledException(new UnhandledExceptionEventArgs(e.Error,true));
+				OnUnhandledError(new UnhandledExceptionEventArgs(e.Error,true));
 		}
 	}  
 }

@@ -63,6 +63,14 @@ namespace SlicerControl
         }
 
         /// <summary>
+        /// The session's slices are kept for the next run only when every layer was sliced.
+        /// </summary>
+        public bool AreSlicesInStore()
+        {
+            return this._session.Slices != null && this._session.Slices.All(slice => slice != null);
+        }
+
+        /// <summary>
         /// The configuration may be null; it is only handed to the normal slice job.
         /// </summary>
         public SlicingController(ISlicingSession session, Configuration configuration = null)
@@ -253,7 +261,7 @@ namespace SlicerControl
         private PrintFile ApplyLayerSlicing(PrintFile printFile, List<int> supportLayerIndices)
         {
             // The nozzle diameter is halved to give the radius passed to the layer slicer.
-            this._session.SetLayerSettings(new LayerSlicer(printFile, this._session.Configuration.NozzleDiameter / 2f, this._session.GetAppEnvironment().GetPixelSize(), true, this._session.Configuration.R_LiftZHeight));
+            this._session.SetLayerSettings(new LayerSlicer(printFile, this._session.Configuration.NozzleDiameter / 2f, this._session.GetAppEnvironment().IsDatabaseAccessible(), true, this._session.Configuration.R_LiftZHeight));
             return (PrintFile)this._session.GetLayerSettings().ComputeResult(supportLayerIndices);
         }
 

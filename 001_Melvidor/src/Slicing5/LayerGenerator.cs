@@ -41,6 +41,11 @@ namespace Slicing5 {
         {
         }
 
+        public LayerGenerator(PrintFile printFile, float shrinkageCompensation, ISlicingSession session) : base(printFile, shrinkageCompensation, false)
+        {
+            printerContext = session;
+        }
+
         #region Methods
         public override object GenerateShiftedLayers(double celllevel, int numberOfLayers, out Point3[] planePoints, bool enableRaft, bool preview)
         {
@@ -112,12 +117,12 @@ namespace Slicing5 {
         {
             result.PrepareForExport();
             result.InsertTemperatureChanges(printerContext.Configuration);
-            Listener?.OnFileGenerated(result);
+            Listener?.OnItemAdded(result);
             result.Header = Project.Header;
             // The layer count is taken after temperature changes are inserted. It counts every
             // entry in the command list, not only layer starts.
-            result.Header.SetLayerCount(result.GetLayers().Count);
-            IDictionary<FilamentType, FilamentProfile> usage = App.PrinterProfiles.PrinterProfileFactory.CreateProfile(printerContext.Printer.HardwareVersion).CalculateFilamentUsage(result, printerContext.Printer.IsLegacy());
+            result.Header.SetCommandCount(result.GetLayers().Count);
+            IDictionary<FilamentType, FilamentProfile> usage = App.PrinterProfiles.PrinterProfileFactory.CreateProfile(printerContext.Printer.HardwareVersion).Calculate(result, printerContext.Printer.IsLegacy());
             // Usage is stored as an integer in thousandths. For example, a coefficient of 2.5 is
             // stored as 2500. A material entry must exist in the dictionary; support falls back to
             // 0 when absent.
@@ -331,7 +336,7 @@ namespace Slicing5 {
                             continue;
                         }
                         FlagsMessage flags = command as FlagsMessage;
-                        if (flags != null && flags.GetFlags2().ResetsExtrusion)
+                        if (flags != null && flags.GetFlags2().ResetE)
                         {
                             // A flag that resets extrusion zeroes the baseline, so later
                             // increments are measured from zero.
@@ -410,7 +415,7 @@ namespace Slicing5 {
                 endConfiguration = null;
                 return planners;
             }
-            Listener?.OnFileLoaded(result);
+            Listener?.OnItemRemoved(result);
             // Everything before the first layer marker is the start configuration. FindIndex
             // returns -1 when there is no marker, and GetRange would then throw.
             int firstLayerStart = result.GetLayers().FindIndex(command => command is IndexMessage);

@@ -173,7 +173,7 @@ namespace Slicing6
       // The recorder collects the generated commands, and its Document is read back once the
       // worker completes.
       _recorder = new(
-           _session.Printer.GetDefinition(),
+           _session.Printer.PrinterKind(),
            header,
            _session.Printer.HardwareVersion,
            arg);
@@ -210,9 +210,9 @@ namespace Slicing6
       {
         // The allowed area is the profile's platform size stretched by the printer's scale
         // factors, for example 200 by 1.5 gives 300.
-        PlatformSize platformSize = _session.Printer.GetPlatformSize(_session.Settings.PrintingProfile);
-        platformSize.X *= _session.Printer.GetDefinition().PlatformScaleX;
-        platformSize.Y *= _session.Printer.GetDefinition().PlatformScaleY;
+        PlatformSize platformSize = _session.Printer.GetEffectivePlatform(_session.Settings.PrintingProfile);
+        platformSize.X *= _session.Printer.PrinterKind().Left;
+        platformSize.Y *= _session.Printer.PrinterKind().Top;
         foreach (var item in from cmd in sliceResult.GetLayers()
                              where cmd is OptionalFieldsMessage
                              select cmd)
@@ -362,8 +362,8 @@ namespace Slicing6
         float scaleZ = session.ResinConfiguration.ModelAutoScaleFactorZ / 100f;
         // The shift keeps the platform center fixed under scaling: with a 120 wide platform and
         // 110 percent, x' = 1.1x - 6, so 60 stays 60.
-        double shiftX = (scaleX - 1.0) * (session.Printer.GetResinPlatformSize().X / 2.0);
-        double shiftY = (scaleY - 1.0) * (session.Printer.GetResinPlatformSize().Y / 2.0);
+        double shiftX = (scaleX - 1.0) * (session.Printer.BuildPlatform().X / 2.0);
+        double shiftY = (scaleY - 1.0) * (session.Printer.BuildPlatform().Y / 2.0);
         foreach (var model in session.Models)
         {
           Model3 transformedModel = model.GetTransformedModel(true, true, true);
@@ -391,7 +391,7 @@ namespace Slicing6
             // Bounds are taken after UpdateBoundingBox, since the min and max points are stale
             // after moving vertices.
             if (transformedModel.MeshMinPoint.X < 0.0 || transformedModel.MeshMinPoint.Y < 0.0
-                || transformedModel.MeshMaxPoint.X > session.Printer.GetResinPlatformSize().X || transformedModel.MeshMaxPoint.Y > session.Printer.GetResinPlatformSize().Y)
+                || transformedModel.MeshMaxPoint.X > session.Printer.BuildPlatform().X || transformedModel.MeshMaxPoint.Y > session.Printer.BuildPlatform().Y)
             {
               throw new ModelBoundsException
               {
@@ -407,7 +407,7 @@ namespace Slicing6
       }
       else if (!session.Printer.IsResin && (session.Settings.AutoScaleModelsEnabled || (double)session.Settings.OffsetsOuterContours > 0.0))
       {
-        PlatformSize platformSize = session.Printer.GetPlatformSize(session.Settings.PrintingProfile);
+        PlatformSize platformSize = session.Printer.GetEffectivePlatform(session.Settings.PrintingProfile);
         // With autoscale off, X and Y keep factor 1 and only the outer-contour offset moves the
         // model, but Z is still scaled by ModelAutoScaleZ.
         float scaleX = (session.Settings.AutoScaleModelsEnabled ? (session.Settings.ModelAutoScaleX / 100f) : 1f);

@@ -1,13 +1,16 @@
 using System.Collections.Generic;
 using LongGeometry;
-using rSaSsOq3EoF9oufu7KC;
+using System.Linq;
+using ELcJaEoqKCc3ESQC2ZE;
+using Geometry.Offsetting;
+using q2Y498olAMdW7c1wITg;
 using MessagePack;
 
 namespace SpatialListExtensions
 {
     /// <summary>
-    /// These are extension shortcuts that pass their arguments unchanged to PathOperations and
-    /// return whatever it returns.
+    /// These are extension shortcuts that pass their arguments unchanged to PathProcessor and
+    /// return whatever it returns, as plain point lists.
     /// </summary>
     public static class PolylineExtensions
     {
@@ -17,23 +20,23 @@ namespace SpatialListExtensions
         public static List<List<LongPair>> TransformPolylines(
             this List<List<LongPair>> polylines, double first, double second, bool option = false)
         {
-            return PathOperations.h32mnriqAdp(polylines, first, second, option);
+            return new List<List<LongPair>>(PathProcessor.OffsetPathsRepaired(new PolygonSet(polylines.Select(p => new Polygon2(p))), first, second, option));
         }
 
         public static List<LongPair> TransformPolyline(
             this List<LongPair> polyline, double first, double second, bool option = false)
         {
-            return PathOperations.I3amnplmC3K(polyline, first, second, option);
+            return PathProcessor.OffsetPath(new Polygon2(polyline), first, second, option);
         }
 
         public static List<List<LongPair>> ScalePolylines(this List<List<LongPair>> polylines, double factor)
         {
-            return PathOperations.ngvmnM9oj9Q(polylines, factor);
+            return new List<List<LongPair>>(PathProcessor.OffsetPaths(new PolygonSet(polylines.Select(p => new Polygon2(p))), factor));
         }
 
         public static List<LongPair> ScalePolyline(this List<LongPair> polyline, double factor)
         {
-            return PathOperations.SGKmnD2BUVw(polyline, factor);
+            return PathProcessor.SimplifyPath(new Polygon2(polyline), factor);
         }
     }
 }

@@ -22,6 +22,7 @@ namespace SupportGeneration
     {
         public List<SupportGeneratorBase> Supports;
         public List<SupportSpec> SecondarySupports;
+        public List<ExclusionZone> ExclusionZones = new List<ExclusionZone>();
         private SupportController controller;
 
         internal static readonly float NegSqrt2Over2;

@@ -2,7 +2,7 @@ namespace App.Printing2
 {
     public static class InfillGeneratorFactory
     {
-        public static Drawing.IDrawable Create(App.Slicing.Session.ISlicingSession genSupport)
+        public static global::Drawing.IDrawable Create(App.Slicing.Session.ISlicingSession genSupport)
         {
             // Only Open and Closed chamber modes have a generator; any other mode throws a
             // localized error.

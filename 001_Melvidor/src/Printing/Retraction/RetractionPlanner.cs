@@ -15,6 +15,7 @@ using Melvidor.Data;
 using Messages.Index;
 using Printing.Enums;
 using Melvidor.PrintFeatures;
+using Telemetry.Readings;
 
 namespace Printing.Retraction
 {
@@ -217,7 +218,7 @@ namespace Printing.Retraction
             }
         }
 
-        private static GCodeCommand CreateMove(bool useNullableMessage, int? x = null, int? y = null, int? z = null)
+        private static IBinaryPacked CreateMove(bool useNullableMessage, int? x = null, int? y = null, int? z = null)
         {
             if (!useNullableMessage)
             {

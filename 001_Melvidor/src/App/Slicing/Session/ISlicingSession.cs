@@ -267,6 +267,10 @@ namespace App.Slicing.Session
 
 		void SetValidationReport(ProgressTracking.ProgressTask value);
 
+		SlicerControl.SlicingController GetMySlicer();
+
+		void SetMySlicer(SlicerControl.SlicingController value);
+
 		/// <summary>
 		/// Set when a loaded Z-code names a printer model the catalog does not hold.
 		/// </summary>

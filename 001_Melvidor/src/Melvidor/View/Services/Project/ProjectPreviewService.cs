@@ -16,7 +16,6 @@ using WebBridge;
 using Melvidor.Configuration;
 using Melvidor.Printers.Enums;
 using Melvidor.Shared.Abstracts.View.Services.Project;
-using Melvidor.Shared.Implementations.Enums;
 using Melvidor.Shared.Implementations.Models;
 using Melvidor.Shared.Models.Scene;
 using Melvidor.Threading.Enums;
@@ -61,7 +60,7 @@ namespace Melvidor.View.Services.Project
                         if (extension == ".zresin")
                         {
                             var zCode = new PrintFile((IChain)null);
-                            zCode.SetCancellationSource(TabState.GetArchive().UniqueZCodeType(SolviTecTasks.BinaryZCodeFile));
+                            zCode.SetCancellationSource(TabState.GetArchive().GetTokenSource(SolviTecTasks.BinaryZCodeFile));
                             TabState.ZCode = zCode;
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
                             // The .zresin container loads with an empty path, while the binary
@@ -81,7 +80,7 @@ namespace Melvidor.View.Services.Project
                         else if (extension == ".zres" || extension == ".zrespp")
                         {
                             var zCode = new PrintFile((IChain)null);
-                            zCode.SetCancellationSource(TabState.GetArchive().UniqueZCodeType(SolviTecTasks.BinaryZCodeFile));
+                            zCode.SetCancellationSource(TabState.GetArchive().GetTokenSource(SolviTecTasks.BinaryZCodeFile));
                             TabState.ZCode = zCode;
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
                             ZCodeWriterExtensions.LoadZCode(new BinaryZipFileStorage(), TabState, ServiceProvider, fs, path);
@@ -114,27 +113,27 @@ namespace Melvidor.View.Services.Project
                                 return;
                             }
 
-                            TabState.Printer = ServiceProvider.GetRequiredService<ProfileSourceBase>().FindVariant((HardwareVersion)hardwareVersion[0]);
+                            TabState.Printer = (Printing.Models.PrinterBase)ServiceProvider.GetRequiredService<ProfileSourceBase>().FindVariant((HardwareVersion)hardwareVersion[0]);
                             // These settings start from the printer's current settings and are
                             // then overwritten from the file header below.
                             TabState.Settings = TabState.Printer.CurrentSettings();
 
                             // zcode
                             var zCode = new PrintFile((IChain)null);
-                            zCode.SetCancellationSource(TabState.GetArchive().UniqueZCodeType(SolviTecTasks.BinaryZCodeFile));
+                            zCode.SetCancellationSource(TabState.GetArchive().GetTokenSource(SolviTecTasks.BinaryZCodeFile));
                             TabState.ZCode = zCode;
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
-                            TabState.ZCode.Read(fs, TabState.GetAppEnvironment().GetMachineOffset(), null);
+                            TabState.ZCode.Read(fs, TabState.GetAppEnvironment().IsDatabaseAccessible(), null);
                             // Throws when the file's version converts to a larger number than
                             // GetMinSupVersion(). The version string becomes the message of the
                             // unsupported-printer event.
-                            if (PrintSettings.SofwareVersionStringToInt(TabState.GetAppEnvironment().GetMinSupVersion()) < PrintSettings.SofwareVersionStringToInt(TabState.ZCode.Header.SoftwareVersion))
+                            if (PrintSettings.SofwareVersionStringToInt(TabState.GetAppEnvironment().GetSoftwareVersion()) < PrintSettings.SofwareVersionStringToInt(TabState.ZCode.Header.SoftwareVersion))
                             {
                                 throw new NotSupportedException(TabState.ZCode.Header.SoftwareVersion);
                             }
 
                             // A header raster angle of exactly 100 turns automatic support off.
-                            if (TabState.ZCode.Header.GetRasterAngle() == 100)
+                            if (TabState.ZCode.Header.GetFilamentType() == 100)
                             {
                                 TabState.Settings.AutomaticSupport = false;
                             }
@@ -150,7 +149,7 @@ namespace Melvidor.View.Services.Project
                             TabState.Settings.LayerThickness = TabState.Settings.LayerThicknesses.FirstOrDefault((lt) => lt.Id == TabState.ZCode.Header.LayerThickness.Id);
                             TabState.Settings.Quality = TabState.Settings.Qualities.FirstOrDefault((q) => q.Id == TabState.ZCode.Header.Quality.Id);
                             TabState.Settings.Infill = TabState.Settings.Infills.FirstOrDefault((i) => i.Id == TabState.ZCode.Header.Infill.Id) ?? TabState.Settings.Infills.First();
-                            TabState.Settings.RaftLayers = TabState.ZCode.Header.GetRaftLayers();
+                            TabState.Settings.RaftLayers = TabState.ZCode.Header.GetRaftHeight();
                         }
                     }
                     catch (NotSupportedException e)
@@ -197,16 +196,16 @@ namespace Melvidor.View.Services.Project
                 ZCodeType = TabState.Printer.IsResin ? TabState.Printer.ResinFormat().ToString() : TabState.Printer.ZCodeType.ToString(),
                 IsResin = TabState.Printer.IsResin,
                 IsCustomPrinter = TabState.Printer.IsCustomPrinter(),
-                SupportTabEnabled = TabState.Printer.IsSingleExtruder()
+                SupportTabEnabled = TabState.Printer.IsSingleExtruder
             };
             // For resin extensions only, the tank geometry in the header is replaced with the
             // selected printer's values.
-            if (FileExtensionService.GetResinFileExtensions().Contains(Path.GetExtension(path)))
+            if (FileExtensionService.LegacyFormatNames().Contains(Path.GetExtension(path)))
             {
-                TabState.ZCode.Header.SetResinTankX(TabState.Printer.PrinterKind().X);
-                TabState.ZCode.Header.SetResinTankY(TabState.Printer.PrinterKind().Y);
-                TabState.ZCode.Header.SetResinTankWidth(TabState.Printer.PrinterKind().Width);
-                TabState.ZCode.Header.SetResinTankHeight(TabState.Printer.PrinterKind().Height);
+                TabState.ZCode.Header.SetBedWidth(TabState.Printer.PrinterKind().Left);
+                TabState.ZCode.Header.SetBedDepth(TabState.Printer.PrinterKind().Top);
+                TabState.ZCode.Header.SetBedHeight(TabState.Printer.PrinterKind().Right);
+                TabState.ZCode.Header.SetFeedRate(TabState.Printer.PrinterKind().Bottom);
             }
 
             JsProxyAsync.FireEvent("_SettingsLoaded_", JsonConvert.SerializeObject(printerData));
@@ -235,7 +234,7 @@ namespace Melvidor.View.Services.Project
                 // With a null Printer the lifted comparison is true, so raft layers are still set
                 // to 100.
                 if (TabState.Printer?.HardwareVersion.ToPrinterModel() != Melvidor.Printers.Enums.PrinterModel.M300Dual)
-                    TabState.ZCode.Header.SetRaftLayers(100);
+                    TabState.ZCode.Header.SetRaftHeight(100);
             }
             if (softwareVersion < PrintSettings.SofwareVersionStringToInt("v3.2.0"))
             {

@@ -33,6 +33,7 @@ using PolygonGeometry;
 using PrintEvents;
 using Printing.Enums;
 using PrintJobs;
+using ProgressTracking;
 using SliceData;
 using ResinPlanning;
 using Settings.Storage;
@@ -44,9 +45,9 @@ using WebBridge;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Data;
+using SupportGeneration9;
 using Melvidor.Notifications.Abstract;
 using Melvidor.Printers.JsonSerializationClasses;
-using Melvidor.Resources.Descriptors.Strings;
 using Melvidor.Shared.Abstracts.Files;
 using Melvidor.State.Implementations;
 using Melvidor.Support;
@@ -152,7 +153,7 @@ public abstract class BaseProjectPreviewService : BaseService
             IsGoToPreview = path == null && string.IsNullOrEmpty(deviceId);
             IsCloud = !string.IsNullOrEmpty(deviceId);
             ReportProgress(Strings.AngularController_Progress_Splitter, 101);
-            TabState.GetArchive().GetNewToken(SolviTecTasks.Slicer);
+            TabState.GetArchive().GetTokenSource(SolviTecTasks.Slicer);
             // Both cancellation and an OperationCanceledException failure can reach this action.
             // The aborted flag makes only the first call do anything.
             Action<object, PrintErrorEventArgs> abortAction = (_, _) =>
@@ -198,6 +199,7 @@ public abstract class BaseProjectPreviewService : BaseService
                     Mode = mode,
                 };
                 mySlicer.SetCalibrationJson(supportMaterial);
+                TabState.SetMySlicer(mySlicer);
                 mySlicer.AddSliceCancelled((_, args) => { abortAction(_, args); });
                 mySlicer.AddProgressChanged(SlicerOnSlicingProgressChanged);
                 mySlicer.AddSliceFailed((_, args) => { SlicingException(_, args, abortAction); });
@@ -250,7 +252,7 @@ public abstract class BaseProjectPreviewService : BaseService
         ReportProgress(string.Empty, -1);
         // For an AggregateException only the first inner exception is examined. An aggregate with
         // no inner exceptions reports nothing and only clears the Slicing flag.
-        if (args.GetException() is AggregateException exceptions)
+        if (args.GetError() is AggregateException exceptions)
         {
             Exception? exception = exceptions.InnerExceptions.FirstOrDefault();
             if (exception != null)
@@ -268,13 +270,13 @@ public abstract class BaseProjectPreviewService : BaseService
         }
         else
         {
-            if (args.GetException() is OperationCanceledException)
+            if (args.GetError() is OperationCanceledException)
             {
                 abortAction(sender, args);
                 return;
             }
 
-            SlicingError(args.GetException());
+            SlicingError(args.GetError());
         }
 
         TabState.Slicing = false;
@@ -284,7 +286,7 @@ public abstract class BaseProjectPreviewService : BaseService
     {
         // Progress from a slice task that has already been cancelled is ignored, so the bar is not
         // shown again after StopSlicing.
-        if (!TabState.GetArchive().IsTaskCancelled(SolviTecTasks.Slicer))
+        if (!TabState.GetArchive().IsCancelled(SolviTecTasks.Slicer))
         {
             ReportProgress(Strings.AngularController_Progress_Slicing, progressChangedEventArgs.ProgressPercentage,
                 Strings.AngularController_Progress_Part1_, Strings.AngularController_Progress_Slicing);
@@ -303,18 +305,18 @@ public abstract class BaseProjectPreviewService : BaseService
             exceptionMessage = exception.Message;
         }
 
-        // The tab is looked up in GetTabStates() by this tab's GetCurrentLayer() value. The same
+        // The tab is looked up in GetWindowsById() by this tab's GetCurrentLayer() value. The same
         // lookup appears in SlicerOnSlicingFinished.
         _notificationService.SlicingExceptionNotification(
-            Path.GetFileNameWithoutExtension(TabState.GetAppEnvironment().GetTabStates()[TabState.GetCurrentLayer()].GetSettingsFilePath()),
-            TabState.GetAppEnvironment().GetTabStates()[TabState.GetCurrentLayer()].GetCurrentLayer(), exceptionMessage);
+            Path.GetFileNameWithoutExtension(TabState.GetAppEnvironment().GetWindowsById()[TabState.GetCurrentLayer()].GetSettingsFilePath()),
+            TabState.GetAppEnvironment().GetWindowsById()[TabState.GetCurrentLayer()].GetCurrentLayer(), exceptionMessage);
     }
 
     public void StopSlicing()
     {
         // Cancels the slicer token and clears the Slicing flag right away, without waiting for the
         // slicer to acknowledge.
-        TabState.GetArchive().CancelTask(SolviTecTasks.Slicer);
+        TabState.GetArchive().Stop(SolviTecTasks.Slicer);
         TabState.Slicing = false;
     }
 
@@ -397,12 +399,12 @@ public abstract class BaseProjectPreviewService : BaseService
 
         // The completion notification is raised only when the active tab's value differs from this
         // tab's own entry.
-        if (ApplicationState.GetActiveTab().GetCurrentLayer() !=
-            TabState.GetAppEnvironment().GetTabStates()[TabState.GetCurrentLayer()].GetCurrentLayer())
+        if (ApplicationState.GetCurrentWindow().GetCurrentLayer() !=
+            TabState.GetAppEnvironment().GetWindowsById()[TabState.GetCurrentLayer()].GetCurrentLayer())
         {
             _notificationService.SlicingCompletedNotification(
-                Path.GetFileNameWithoutExtension(TabState.GetAppEnvironment().GetTabStates()[TabState.GetCurrentLayer()].GetSettingsFilePath()),
-                TabState.GetAppEnvironment().GetTabStates()[TabState.GetCurrentLayer()].GetCurrentLayer());
+                Path.GetFileNameWithoutExtension(TabState.GetAppEnvironment().GetWindowsById()[TabState.GetCurrentLayer()].GetSettingsFilePath()),
+                TabState.GetAppEnvironment().GetWindowsById()[TabState.GetCurrentLayer()].GetCurrentLayer());
         }
     }
 
@@ -414,13 +416,13 @@ public abstract class BaseProjectPreviewService : BaseService
         {
             // Each call requests a new MeshBuilder token from the archive. Resin printers get a
             // ResinPrintPlanner, everything else a ProgressTask.
-            return new ResinPrintPlanner(TabState.GetArchive().GetNewToken(SolviTecTasks.MeshBuilder),
+            return new ResinPrintPlanner(TabState.GetArchive().GetTokenSource(SolviTecTasks.MeshBuilder),
                 TabState.ResinConfiguration,
                 GetSimplifyDistance(), colors);
         }
         else
         {
-            return new ProgressTask(TabState.GetArchive().GetNewToken(SolviTecTasks.MeshBuilder),
+            return new ProgressTask(TabState.GetArchive().GetTokenSource(SolviTecTasks.MeshBuilder),
                 TabState.ZCode != null && TabState.ZCode.Header.IsCompatibleHardware(), GetSimplifyDistance(),
                 colors,
                 TabState.Settings.HybridSupport);
@@ -546,8 +548,8 @@ public abstract class BaseProjectPreviewService : BaseService
             // equals c + s*(x - c) with c at half the plate width. With a 200 mm plate and scale
             // 1.1, dX = 0.1 * 100 = 10, so x = 100 maps to 110 - 10 = 100 and the centre stays
             // put.
-            double dX = (scaleX - 1.0) * (TabState.Printer.GetBuildplateSize().X / 2.0);
-            double dY = (scaleY - 1.0) * (TabState.Printer.GetBuildplateSize().Y / 2.0);
+            double dX = (scaleX - 1.0) * (TabState.Printer.BuildPlatform().X / 2.0);
+            double dY = (scaleY - 1.0) * (TabState.Printer.BuildPlatform().Y / 2.0);
             foreach (Model3 model in TabState.Models)
             {
                 Model3 transformedModel = model.GetTransformedModel(true, true, true);
@@ -654,18 +656,18 @@ public abstract class BaseProjectPreviewService : BaseService
                 ShowSupports(Strings.AngularController_Progress_, points, manualSupport.TriangleIndices, supportModel);
             }
 
-            foreach (SupportSpec manualSupportBlend in TabState.ResinSupports.Blends)
+            foreach (SupportSpec manualSupportBlend in TabState.ResinSupports.SecondarySupports)
             {
                 Extruder blend = new Extruder();
                 MeshData2 model = blend.SweepAlongPath(manualSupportBlend);
                 // A blend whose sweep yields no vertices or no triangles is not sent to the view.
-                if (model.GetVertices().Any() && model.GetTriangles().Any())
+                if (model.GetPoints().Any() && model.GetTriangles().Any())
                 {
                     SupportModel supportModel = manualSupportBlend.CreateModel();
                     supportModel.ReplicateMoveVectors =
                         TabState.ReplicateMoveVectors.Select(m => new { X = m.X, Y = m.Y });
                     supportModel.Color = sColor;
-                    ShowSupports(Strings.AngularController_Progress_, model.GetVertices(), model.GetTriangles(), supportModel);
+                    ShowSupports(Strings.AngularController_Progress_, model.GetPoints(), model.GetTriangles(), supportModel);
                 }
             }
         }
@@ -738,7 +740,7 @@ public abstract class BaseProjectPreviewService : BaseService
         TabState.Slicing = false;
         // Progress is cleared again when the mesh builder task was cancelled while the preview was
         // being built.
-        if (TabState.GetArchive().IsTaskCancelled(SolviTecTasks.MeshBuilder))
+        if (TabState.GetArchive().IsCancelled(SolviTecTasks.MeshBuilder))
         {
             ReportProgress(string.Empty, -1);
         }
@@ -751,10 +753,10 @@ public abstract class BaseProjectPreviewService : BaseService
         {
             TabState.SetLayerSettings(new LayerSlicer(TabState.Printer, TabState.OriginalResinLayers));
         }
-        else if (!TabState.Printer.IsFdm() || (TabState.ZCode != null && TabState.ZCode.GetLayers()
+        else if (TabState.Printer.IsResin || (TabState.ZCode != null && TabState.ZCode.GetLayers()
                 .TakeWhile(cmd => (cmd as IndexMessage)?.GetIndex() != 2).Any(cmd => cmd is ByteEnumMessage)))
         {
-            TabState.SetLayerSettings(new LayerGenerator(TabState.GetPlate(), TabState.Configuration.ShrinkageCompensation,
+            TabState.SetLayerSettings(new LayerGenerator(TabState.GetZCodeDocument(), TabState.Configuration.ShrinkageCompensation,
                 TabState));
         }
         else
@@ -1132,21 +1134,21 @@ public abstract class BaseProjectPreviewService : BaseService
         if (header != null)
         {
             // The header's IsDefault and Configuration are carried over into the new Infill.
-            header.Infill = new Infill(value.ToString(), infill, header.Infill.IsDefault,
+            header.Infill = new Melvidor.Configuration.Implementations.Configurations.Infill(value.ToString(), infill, header.Infill.IsDefault,
                 header.Infill.Configuration);
         }
     }
 
     public void StopLoadZCode()
     {
-        TabState.GetArchive().CancelTask(SolviTecTasks.BinaryZCodeFile);
+        TabState.GetArchive().Stop(SolviTecTasks.BinaryZCodeFile);
     }
 
     public void RemoveAllPauses(bool isFromFile)
     {
         // The tab is marked edited only when the call reports a change and the document did not
         // come from a file.
-        if (TabState.GetResinProfile().RemoveAllPausesFromZCode())
+        if (TabState.GetResinProfile().RemoveAllPause())
         {
             if (!isFromFile)
             {
@@ -1158,12 +1160,12 @@ public abstract class BaseProjectPreviewService : BaseService
 
     public void AddPause(int layer, bool isFromFile)
     {
-        if (TabState.GetResinProfile().SetPauseCommandInZCode(layer))
+        if (TabState.GetResinProfile().PauseLayer(layer))
         {
             // First throws if the plan has no slice with this layer index, so the layer must exist
             // in the resin profile.
             PointLayer mesh = ColoredMeshBuilder.BuildColoredMesh(
-                TabState.GetResinProfile().GetLayerSlices().First(l => l.GetLayerIndex() == layer));
+                TabState.GetResinProfile().GetLayers().First(l => l.GetLayerIndex() == layer));
             DisplayPreviewMesh(mesh, Strings.AngularController_LoadTempGlassCoverPreviewMesh);
             if (!isFromFile)
             {
@@ -1175,7 +1177,7 @@ public abstract class BaseProjectPreviewService : BaseService
 
     public void RemovePause(int layer, bool isFromFile)
     {
-        if (TabState.GetResinProfile().RemovePauseAtLayer(layer))
+        if (TabState.GetResinProfile().UnpauseLayer(layer))
         {
             if (!isFromFile)
             {
@@ -1230,7 +1232,7 @@ public abstract class BaseProjectPreviewService : BaseService
         builder.Append("[");
         // The simplify distance is multiplied by 1e7 before being passed to OffsetBy on the
         // integer contours. A distance of 0.05 becomes an offset of 500000 units.
-        foreach (PolygonSet polygon in PolygonExtensions.SimplifyPolygons(GeometryExtensions.OffsetBy(polygons, GetSimplifyDistance() * 1e7f, 0d, false)))
+        foreach (PolygonSet polygon in PolygonExtensions.SplitIntoPolygons(GeometryExtensions.OffsetBy(polygons, GetSimplifyDistance() * 1e7f, 0d, false)))
         {
             builder.Append("[");
             if (polygon[0].Any())
@@ -1280,7 +1282,7 @@ public abstract class BaseProjectPreviewService : BaseService
     public string GetDuplicateData()
     {
         double step = TabState.GetLayerSettings()?.Scale() ?? 0;
-        int maximumItemsPossible = TabState.GetLayerSettings()?.GetMaximumNumberOfPrints(step) ?? 0;
+        int maximumItemsPossible = TabState.GetLayerSettings()?.CalculateTileCount(step) ?? 0;
         // Fewer than one move vector is reported as one printed object, since the original always
         // counts.
         return JsonConvert.SerializeObject(new { step, numberOfPrintedObjects = (TabState.ReplicateMoveVectors.Length < 1) ? 1 : TabState.ReplicateMoveVectors.Length, maximumItemsPossible });
@@ -1296,7 +1298,7 @@ public abstract class BaseProjectPreviewService : BaseService
         }
 
         // Returns 0 when no layer settings were built by DisplayZCodePresent.
-        return TabState.GetLayerSettings()?.GetMaximumNumberOfPrints(offset) ?? 0;
+        return TabState.GetLayerSettings()?.CalculateTileCount(offset) ?? 0;
     }
 
     public void DuplicateZCode(double offset, int times)
@@ -1314,7 +1316,7 @@ public abstract class BaseProjectPreviewService : BaseService
     {
         double offset = (double)((object[])args.Argument)[0];
         int times = (int)((object[])args.Argument)[1];
-        CancellationTokenSource token = TabState.GetArchive().GetNewToken(SolviTecTasks.Duplicate);
+        CancellationTokenSource token = TabState.GetArchive().GetTokenSource(SolviTecTasks.Duplicate);
         // The plate contents change, so the stored preview image and archive path no longer match
         // and are cleared.
         TabState.SetPreviewImage(null);
@@ -1333,7 +1335,7 @@ public abstract class BaseProjectPreviewService : BaseService
         {
             TabState.Settings.LoadAndPrepareConfig();
             TabState.GetLayerSettings().AddProgressListener(DuplicateZCodeProgress);
-            TabState.GetLayerSettings().SetToken(token);
+            TabState.GetLayerSettings().SetCancellationSource(token);
             bool isStartFixEnabled = TabState.Settings.RaftEnabled;
             bool elementInDifferentNozzle = TabState.Settings.PrintingProfile.IsDual ||
                                             TabState.Settings.CoolingTower;
@@ -1343,11 +1345,11 @@ public abstract class BaseProjectPreviewService : BaseService
                 out moveVectors, !isStartFixEnabled,
                 !elementInDifferentNozzle);
             PrintFile zCode = TabState.ZCode;
-            TabState.GetResinProfile().FixMTNumbers(ref zCode);
+            TabState.GetResinProfile().MovePauseCommands(ref zCode);
             // The listener and token are detached after generation so later calls on the same
             // layer settings do not report into this task.
             TabState.GetLayerSettings().RemoveProgressListener(DuplicateZCodeProgress);
-            TabState.GetLayerSettings().SetToken(null);
+            TabState.GetLayerSettings().SetCancellationSource(null);
         }
 
         // After cancellation the move vectors are not stored, and the finish event and UI reset
@@ -1376,7 +1378,7 @@ public abstract class BaseProjectPreviewService : BaseService
             string extension = Path.GetExtension(TabState.GetSettingsFilePath());
             // The preview is shown as file-sourced when the tab's file extension is one of the
             // supported H3D formats, compared case-insensitively.
-            bool isZFile = _fileExtensionService.GetSupportedH3DFormats().Contains(extension, StringComparer
+            bool isZFile = _fileExtensionService.AdditionalFormatNames().Contains(extension, StringComparer
                 .InvariantCultureIgnoreCase);
             // The preview is rebuilt synchronously on this worker instead of starting a new task.
             DisplayZCode(this, new DoWorkEventArgs(new object[] { isZFile }));
@@ -1385,7 +1387,7 @@ public abstract class BaseProjectPreviewService : BaseService
 
     public void CancelDuplicating()
     {
-        TabState.GetArchive().CancelTask(SolviTecTasks.Duplicate);
+        TabState.GetArchive().Stop(SolviTecTasks.Duplicate);
     }
 
     protected void DuplicateZCodeProgress(object sender, int val)
