@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Melvidor.Data;
+using Melvidor.Printers.Enums;
+using Melvidor.Tests.Configuration;
+using Melvidor.Tests.Models;
+using Microsoft.Extensions.DependencyInjection;
+using PrintJobs2;
+using PrinterCatalog;
+using Xunit;
+
+namespace Melvidor.Tests.Supports
+{
+    /// <summary>
+    /// The FDM support page through ProjectSupportService on an M200 Plus tab holding a 20 mm plate
+    /// on a 4 mm post: the preslice, a support column picked under the overhang, then resized.
+    /// </summary>
+    [Collection(nameof(Catalogs))]
+    public class FdmSupportPageTests
+    {
+        [Fact]
+        public void ManualFdmSupportColumnStandsUnderThePickAndIsResized()
+        {
+            Catalogs.Load();
+            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(PrinterModel.M200Plus);
+            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
+            pages.OpenTab(tab);
+            var points = TestMeshes.CubePoints(4, 8, 8).Select(p => new Point3(p.X, p.Y, p.Z * 2.6))
+                .Concat(TestMeshes.CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z / 5 + 10))).ToList();
+            var model = new Model3(points, TestMeshes.CubeFaces.SelectMany(f => f).Concat(TestMeshes.CubeFaces.SelectMany(f => f.Select(i => i + 8))));
+            model.CenterMesh();
+            model.Move = new Point3(60, 60, 7);
+            tab.Models.Add(model);
+            var sizes = new (string, object)[] { ("supportOffset", false), ("ballSize", 0f), ("tipDepth", 0f), ("tipSize", 0f), ("tipLength", 0f), ("pillarSize", 0f), ("branchSize", 0f), ("numberBottomTips", 0), ("tipLengthDown", 0f), ("allTipLengthsAreNotSame", false) };
+
+            pages.Call("ProjectSupportService", "PrepareSupport");
+            for (int i = 0; i < 600 && !tab.DataManager.GetIsGenerating(); i++)
+                Thread.Sleep(50);
+            pages.Call("ProjectSupportService", "AddSupport", new (string, object)[] { ("points", new List<object> { new List<object> { 66.0, 64.0, 10.0 } }), ("type", (int)Printing.Primitives.PrimitiveKind.Point), ("size", 2f) }.Concat(sizes).ToArray());
+            for (int i = 0; i < 600 && !tab.DataManager.SupportStructures.Any(s => s.Points != null); i++)
+                Thread.Sleep(50);
+
+            var support = Assert.Single(tab.DataManager.SupportStructures);
+            Assert.All(support.Points, p => Assert.True(Math.Abs(p.X - 66) <= 1.01 && Math.Abs(p.Y - 64) <= 1.01 && p.Z <= 10.01));
+            Assert.Contains(support.Points, p => p.Z < 0.2);
+            Assert.Contains(support.Points, p => p.Z > 9.5);
+            pages.Call("ProjectSupportService", "ChangeSupports", new (string, object)[] { ("guides", $"[\"{support.Id}\"]"), ("size", 4f), ("checkCollision", false) }.Concat(sizes).ToArray());
+            Assert.Contains(support.Points, p => Math.Abs(p.X - 66) > 1.5);
+        }
+    }
+}
