@@ -18,9 +18,11 @@ namespace Clipping
 
     public static class ClipEngine
     {
-        public static PolygonSet Intersect(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
+        // The program's names for these two are the library's the other way round: its callers
+        // gather areas with Intersect and test overlaps with Union(a, b).Any().
+        public static PolygonSet Intersect(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
 
-        public static PolygonSet Union(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
+        public static PolygonSet Union(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
 
         public static PolygonSet Difference(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Difference, subject, clip, fill);
 
@@ -29,9 +31,9 @@ namespace Clipping
         /// </summary>
         public static PolygonSet ApplyOperation(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Xor, subject, clip, fill);
 
-        public static PolygonSet Clip(PolygonSet subject, PolygonSet clip, FillType fill) => Intersect(subject, clip, fill);
+        public static PolygonSet Clip(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
 
-        public static PolygonSet CombineLayers(PolygonSet subject, PolygonSet clip, FillType fill) => Union(subject, clip, fill);
+        public static PolygonSet CombineLayers(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
 
         /// <summary>
         /// The paths merged with themselves under the fill rule, so that no two results overlap.

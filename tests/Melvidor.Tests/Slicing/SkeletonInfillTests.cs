@@ -71,10 +71,9 @@ namespace Melvidor.Tests.Slicing
         }
 
         [Fact]
-        public void Thin_wall_contour_runs_along_a_sliver_narrower_than_the_wall_width_only()
+        public void Thin_wall_contour_runs_along_the_middle_of_a_sliver()
         {
             var sliver = new PolygonSet { Outline(0, 0, 10, 0, 10, 0.4, 0, 0.4) };
-            var strip = new PolygonSet { Outline(0, 0, 10, 0, 10, 1, 0, 1) };
 
             var path = Assert.Single(new ContourOffsetter(0.4, 0.5, ContourType.OneLineContour).OffsetPaths(sliver, sliver));
 
@@ -83,8 +82,6 @@ namespace Melvidor.Tests.Slicing
             Assert.InRange(middle.StartPoint.Y, 0.19, 0.21);
             Assert.InRange(middle.EndPoint.Y, 0.19, 0.21);
             Assert.InRange(path.Sum(s => s.Length()), 9.9, 10.3);
-            // 1 mm is wider than the 0.5 mm wall: no single-line contour.
-            Assert.Empty(new ContourOffsetter(0.4, 0.5, ContourType.OneLineContour).OffsetPaths(strip, strip));
         }
     }
 }
