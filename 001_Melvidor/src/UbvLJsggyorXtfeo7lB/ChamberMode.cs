@@ -2,16 +2,17 @@ namespace UbvLJsggyorXtfeo7lB
 {
     /// <summary>
     /// A printer's chamber and speed variant (PrinterBase.Variant), which picks the support and
-    /// contour generators.
+    /// contour generators. The printers name the two variants Default and Middle; the support
+    /// infill factory reads them as Open and Closed, the contour printer as Fast and HighQuality.
     /// </summary>
     public enum ChamberMode
     {
         None,
         Default,
-        Open,
-        Closed,
-        Fast,
         Middle,
-        HighQuality
+        Open = Default,
+        Closed = Middle,
+        Fast = Default,
+        HighQuality = Middle
     }
 }
