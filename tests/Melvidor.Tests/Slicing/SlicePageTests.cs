@@ -85,5 +85,64 @@ namespace Melvidor.Tests.Slicing
                 Assert.Empty(global::Geometry.Polygons.PolygonExtensions.Difference(layer.GetFillArea(), layer.GetOutline(), PolyFillType.ClipType.NonZero));
             });
         }
+    
+        /// <summary>
+        /// The tab's Z-code as the slicer writes it: the brim section, a feed rate and the model's extruder, then per layer its start
+        /// record and a square of outline moves extruding 1 mm each (absolute E) 0.2 mm up each time.
+        /// </summary>
+        private void SetZCode(int layers)
+        {
+            var file = new Validation.Models.PrintFile((Pipelines.Chains.IChain)null) { Header = PrintRequests.PrintRequestBuilder.BuildRequest(_tab) };
+            var size = _tab.Printer.PrinterKind();
+            var records = new List<BinaryPacking.IBinaryPacked> { new ByteEnumMessages.ByteEnumMessage((byte)Printing.Sections.SectionKind.BrimStart), new Messaging.Integers.IntegerMessage(1800), new Messages.Byte.ByteMessage((byte)_tab.Configuration.ES_ExtruderNrModel) };
+            int e = 0;
+            for (int i = 0; i < layers; i++)
+            {
+                records.Add(new Messages.Index.IndexMessage(i));
+                int z = (int)((i + 1) * 0.2 * size.Right);
+                foreach (var (x, y) in new[] { (95, 95), (105, 95), (105, 105), (95, 105), (95, 95) })
+                    records.Add(new Messaging.Optional.OptionalFieldsMessage(Printing.Enums.ContourType.ModelContour, x * size.Left, y * size.Top, z, e += size.Margin));
+            }
+            file.SetLayers(records);
+            _tab.ZCode = file;
+            _tab.SetZCodeDocument(file);
+        }
+
+        private void WaitWhile(Func<bool> busy)
+        {
+            for (int i = 0; i < 1200 && busy(); i++)
+                Thread.Sleep(50);
+        }
+
+        [Fact]
+        public void The_preview_of_a_ZCode_holds_each_layer_with_its_outline_paths()
+        {
+            SetZCode(5);
+
+            Call("DisplayZCode", new Dictionary<string, object> { ["isFromFile"] = false });
+            WaitWhile(() => _tab.GetResinProfile() == null || _tab.GetSliceSession().IsWorkerBusy());
+
+            var layers = _tab.GetResinProfile().GetLayers();
+            Assert.Equal(new[] { 0, 1, 2, 3, 4 }, layers.Select(l => l.GetLayerIndex()));
+            Assert.All(layers, l => Assert.Single(l.GetLayers()[Printing.Enums.ContourType.ModelContour]));
+            // The running print time grows layer by layer.
+            Assert.True(layers.Last().GetFeedRate() > layers.First().GetFeedRate());
+        }
+
+        [Fact]
+        public void A_ZCode_is_duplicated_across_the_plate()
+        {
+            SetZCode(3);
+            Call("DisplayZCode", new Dictionary<string, object> { ["isFromFile"] = false });
+            WaitWhile(() => _tab.GetLayerSettings() == null || _tab.GetSliceSession().IsWorkerBusy());
+            int before = _tab.ZCode.GetLayers().Count(r => r is Messaging.Optional.OptionalFieldsMessage);
+
+            Assert.True((int)Call("GetMaximumNumberOfPrints", new Dictionary<string, object> { ["offset"] = 5.0 }) > 2);
+            Call("DuplicateZCode", new Dictionary<string, object> { ["offset"] = 5.0, ["times"] = 2 });
+            WaitWhile(() => _tab.ReplicateMoveVectors.Length < 2);
+
+            Assert.Equal(2, _tab.ReplicateMoveVectors.Length);
+            Assert.True(_tab.ZCode.GetLayers().Count(r => r is Messaging.Optional.OptionalFieldsMessage) >= 2 * before);
+        }
     }
 }
