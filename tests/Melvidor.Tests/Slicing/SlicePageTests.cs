@@ -86,6 +86,17 @@ namespace Melvidor.Tests.Slicing
             });
         }
     
+        [Fact]
+        public void An_empty_plate_is_not_sliced()
+        {
+            _tab.Models.Clear();
+
+            Slice();
+
+            Assert.Null(_tab.Slices);
+            Assert.Null(_tab.ZCode);
+        }
+
         /// <summary>
         /// The tab's Z-code as the slicer writes it: the brim section, a feed rate and the model's extruder, then per layer its start
         /// record and a square of outline moves extruding 1 mm each (absolute E) 0.2 mm up each time.
