@@ -136,8 +136,9 @@ namespace Melvidor.Tests.Slicing
             var layers = _tab.GetResinProfile().GetLayers();
             Assert.Equal(new[] { 0, 1, 2, 3, 4 }, layers.Select(l => l.GetLayerIndex()));
             Assert.All(layers, l => Assert.Single(l.GetLayers()[Printing.Enums.ContourType.ModelContour]));
-            // The running print time grows layer by layer.
+            // The running print time and material use grow layer by layer.
             Assert.True(layers.Last().GetFeedRate() > layers.First().GetFeedRate());
+            Assert.True(layers.Last().GetFilamentSettings()[Melvidor.ZCode.Implementation.Calculators.FilamentType.Material].GetCoefficient1() > layers.First().GetFilamentSettings()[Melvidor.ZCode.Implementation.Calculators.FilamentType.Material].GetCoefficient1());
         }
 
         [Fact]
