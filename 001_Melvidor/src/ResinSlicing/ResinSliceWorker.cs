@@ -13,26 +13,25 @@ namespace ResinSlicing
 	using Layers;
 	using LayerSerialization;
 	using Meshing;
-	using PolygonGeometry;
 	using ParallelLinqExtensions;
-	using Printing.Commands;
-	using ProgressTracking;
-	using q2Y498olAMdW7c1wITg;
-	using Slicer.Generation;
-	using Slicing.Support;
-	using SupportGeneration9;
+	using PolygonSlicing;
+	using SupportGeneration;
 	using SupportModels;
+	using VectorMath;
+	using Support2 = SupportGeneration9.SupportGeneratorBase;
 	using StringLookup;
 	using Geometry2;
 	using SpatialListExtensions;
 	using FillKind;
 	using PolyKind;
 	using ClipKind;
+	using q2Y498olAMdW7c1wITg;
+	using ELcJaEoqKCc3ESQC2ZE;
 	using Melvidor.Data;
 	using Melvidor.Configuration;
 
 	public class ResinSliceWorker
-		:GCodeWorkerBase
+		:Slicer.Generation.GCodeWorkerBase
 	{
 		/// <summary>
 		/// One support plus the number of cross braces chosen for it so far. MarkUsedPairs reads
@@ -40,13 +39,13 @@ namespace ResinSlicing
 		/// </summary>
 		private class SupportNode
 		{
-			internal SupportNode(SupportGeneratorBase support)
+			internal SupportNode(Support2 support)
 			{
 				Support=support;
 				ConnectionCount=0;
 			}
 
-			internal SupportGeneratorBase Support;
+			internal Support2 Support;
 			internal int ConnectionCount;
 		}
 		
@@ -90,7 +89,7 @@ namespace ResinSlicing
 			this.sourceModels=sourceModels;
 		}
 			
-		public override void PrepareSlicesAndGenerateGCode(IPrintCommands commands)
+		public override void PrepareSlicesAndGenerateGCode(Printing.Commands.IPrintCommands commands)
 		{
 			DoWork+=OnDoWork;
 			RunWorkerCompleted+=OnRunWorkerCompleted;
@@ -136,14 +135,14 @@ namespace ResinSlicing
 			// CancellationPending checks that throw inside each loop. Parallel wraps these in an
 			// AggregateException, which OnDoWork sorts out.
 			var parallelOptions=ParallelQueryExtensions.CreateParallelOptions(default(CancellationToken));
-			ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=0,Total=100,Progress=0});
+			ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=0,Total=100,Progress=0});
 			List<LayerRecord>resinLayers=new List<LayerRecord>();
-			// Max throws on an empty sequence, so at least one source model is required. MeshTopology
-			// keeps the mesh's top under GetMinZ, as SliceBuilder reads it too.
+			// Max throws on an empty sequence, so at least one source model and one model are
+			// required.
 			double highestModelZ=sourceModels.Max(m=>m.GetMinZ());
 			double layerZ=0;
 			double layerThickness=0;
-			double modelsMaxZLift=modelSource.ResinConfiguration.ShouldLiftModel ? modelSource.ResinConfiguration.LiftModelHeight : 0f;
+			double modelsMaxZLift=modelSource.Models.Max(m=>m.ResinLift);
 			maxLayerIndex=0;
 			raftLayerIndex=0;
 			// Layers continue while the next layer's midpoint lies below the highest model point.
@@ -176,7 +175,7 @@ namespace ResinSlicing
 						break;
 					}
 				}
-				resinLayers.Add(new LayerRecord(maxLayerIndex,(float)layerZ,(float)layerThickness,displayTime));
+				resinLayers.Add(new LayerRecord(maxLayerIndex,(float)layerZ,new PolygonSet(0),new List<ContourLayer>(),(float)layerThickness,displayTime,0f));
 				// Counts layers whose bottom lies below RaftHeight. With RaftHeight 1.0 and
 				// thickness 0.05, bottoms 0.00..0.95 give 20 raft layers.
 				if(modelSource.ResinConfiguration.RaftHeight-layerZ>0.001)
@@ -201,8 +200,8 @@ namespace ResinSlicing
 			}
 			int layerThicknessCorrectionLayerDistance=3;
 			float neighborsWithDifferentThicknessMaxLayerThicknessDiff=0.05f/2f;
-			// Smooths the step in the display time (Revision) where neighbouring layers differ in
-			// thickness. The value ramps linearly over 2n+2 layers, with n = round(|Δthickness| / 0.025 × 3). For
+			// Smooths the step in F9QmG74abL5 where neighbouring layers differ in thickness. The
+			// value ramps linearly over 2n+2 layers, with n = round(|Δthickness| / 0.025 × 3). For
 			// 0.05 → 0.1, n = 6: layers i−6..i get from + s·0/13..6/13 and i+1..i+7 get from +
 			// s·7/13..13/13, using integer division. Skipping n layers avoids re-ramping the same
 			// step.
@@ -231,7 +230,7 @@ namespace ResinSlicing
 			float modelSimplifyDistance=modelSource.ResinConfiguration.ModelSimplifyDistance()*10000000f;
 			float otherSimplifyDistance=modelSource.ResinConfiguration.OtherSimplifyDistance*10000000f;
 			var simplifyOffset=modelSource.ResinConfiguration.SimplifyOffset;
-			var modelSlicers=sourceModels.Select(s=>new PolygonSlicing.LayerSlicer(s,modelSource.Configuration)).ToArray();
+			var modelSlicers=sourceModels.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
 			// Each parallel iteration writes only its own index, so the lock guards only the
 			// shared progress fields.
 			var modelSlices=new List<List<LongPair>>[maxLayerIndex];
@@ -241,7 +240,7 @@ namespace ResinSlicing
 			{
 				if(CancellationPending)
 					throw new OperationCanceledException();
-				// Each layer is sliced at its Height plus half its thickness.
+				// Each layer is sliced at its WsVmG5NJXoD plus half its thickness.
 				var layerSlices=modelSlicers.Select(s=>s.GetOutlinePaths(modelSource.ResinLayers[sliceNr].Height+modelSource.ResinLayers[sliceNr].LayerThickness/2f,false)).ToArray();
 				var slices=new List<List<LongPair>>();
 				var clipper=new PolygonClipper(0);
@@ -261,15 +260,15 @@ namespace ResinSlicing
 					int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 					if(previousProgress<percent)
 					{
-						ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+						ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 						previousProgress=percent;
 					}
 				}
 			});
-			// Layer 0 is rebuilt from layers 0 and 1 as their union, but only when layer 1 has
+			// Layer 0 is rebuilt from layers 0 and 1 by DfgmpVkgDRS, but only when layer 1 has
 			// geometry.
 			if(modelSlices[1].Any())
-				modelSlices[0]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Union(modelSlices[0],modelSlices[1],ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
+				modelSlices[0]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(modelSlices[0],modelSlices[1],ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
 			if(CancellationPending)
 				throw new OperationCanceledException();
 			if(modelSource.ResinConfiguration.EnableHollow)
@@ -325,7 +324,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -419,11 +418,12 @@ namespace ResinSlicing
 						infills[i+infillLayersQuantity]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(infillOdd,platform,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 					});
 				}
-				// A hole is lifted with its model, matched by id; a hole without a model stays in place.
+				// ResinLift comes from the model with the matching id, or null when no model
+				// matches.
 				var hollowHoles=modelSource.HollowHoles
-					.Select(h=>new MeshTopology(h.Vertices.ConvertAll(p=>new Point3(p.X,p.Y,p.Z+(modelSource.Models.Any(m=>m.Id==h.Id) ? modelsMaxZLift : 0d))),h.Triangles))
+					.Select(h=>new MeshTopology(h.Vertices.ConvertAll(p=>p.Clone()),h.Triangles))
 					.ToList();
-				var hollowHolesSlicers=hollowHoles.Select(s=>new PolygonSlicing.LayerSlicer(s,modelSource.Configuration)).ToArray();
+				var hollowHolesSlicers=hollowHoles.Select(s=>new LayerSlicer(s,modelSource.Configuration)).ToArray();
 				var hollowHolesSlices=new List<List<LongPair>>[maxLayerIndex];
 				if(CancellationPending)
 					throw new OperationCanceledException();
@@ -489,7 +489,7 @@ namespace ResinSlicing
 						finalModel=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(modelSlice,finalModel,ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);
 						finalModel=PolygonOperations.PolygonExtensions.Difference(finalModel,hollowHolesSlices[i],ClipFillType.NonZero,ClipFillType.NonZero);
 						if(finalModel.Any())
-							modelSource.ResinLayers[i].Contours.Add(new ContourLayer(ContourKind.Model,finalModel.Select(p=>p.ToPath()).ToPaths()));
+							modelSource.ResinLayers[i].Contours.Add(ToContourLayer(ContourKind.Model,finalModel));
 							
 						lock(locker)
 						{
@@ -498,7 +498,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -510,7 +510,7 @@ namespace ResinSlicing
 				{
 					var model=modelSlices[i];
 					if(model.Any())
-						modelSource.ResinLayers[i].Contours.Add(new ContourLayer(ContourKind.Model,model.Select(p=>p.ToPath()).ToPaths()));
+						modelSource.ResinLayers[i].Contours.Add(ToContourLayer(ContourKind.Model,model));
 				}
 			}
 			if(CancellationPending)
@@ -526,7 +526,7 @@ namespace ResinSlicing
 				if(modelSource.ResinConfiguration.EnableCrossSupport)
 				{
 					var supportNodes=new List<SupportNode>(modelSource.ResinSupports.Supports.Count);
-					foreach(SupportGeneratorBase support in modelSource.ResinSupports.Supports)
+					foreach(Support2 support in modelSource.ResinSupports.Supports)
 						supportNodes.Add(new SupportNode(support));
 					var supportPairs=new List<SupportPair>();
 					for(int i=0;i<modelSource.ResinSupports.Supports.Count;i++)
@@ -564,10 +564,10 @@ namespace ResinSlicing
 									startZ=Math.Max(modelSource.ResinConfiguration.RaftHeight,startZ);
 								// Both tips must lie above StartZ. The joint distance must be no
 								// larger than CrossSupportMaxDistance and no smaller than the
-								// larger TipDiameter.
+								// larger rYRaEfybLD6.
 								if(firstTop.Point.Z-startZ>0.001 && lastTop.Point.Z-startZ>0.001)
 								{
-									float distance=PointConverter.DistanceXY(firstJoint.Point,lastJoint.Point);
+									float distance=DistanceXY(firstJoint.Point,lastJoint.Point);
 									if(!(distance>modelSource.ResinConfiguration.CrossSupportMaxDistance) && !(distance<Math.Max(first.TipDiameter,last.TipDiameter)))
 									{
 										supportPairs.Add(new SupportPair(firstNode,lastNode,distance,startZ,firstTop.Point.Z,lastTop.Point.Z,firstJoint.Point,lastJoint.Point));
@@ -593,7 +593,7 @@ namespace ResinSlicing
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
-						SupportSpec exclusionZone;
+						Slicing.Support.SupportSpec exclusionZone;
 						var cross = BuildCrossSupport(supportPair, modelSource.ResinLayers, modelSlices,out exclusionZone);
 						// The cross list and the exclusion zones are shared between threads, so
 						// they are added under the lock. Their order is not fixed, but the crosses
@@ -607,7 +607,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -618,7 +618,7 @@ namespace ResinSlicing
 				counterProgress=0;
 				if(CancellationPending)
 					throw new OperationCanceledException();
-				var supporterSlicers=modelSource.ResinSupports.Supports.Select(s=>new PolygonSlicing.LayerSlicer(new MeshTopology(s.Points,s.TriangleIndices),modelSource.Configuration)).ToArray();
+				var supporterSlicers=modelSource.ResinSupports.Supports.Select(s=>new LayerSlicer(new MeshTopology(s.Points,s.TriangleIndices),modelSource.Configuration)).ToArray();
 				var supportSlices=new List<List<LongPair>>[maxLayerIndex];
 				int partsCount=Environment.ProcessorCount;
 				// Work is interleaved: each part takes every ProcessorCount-th layer starting at
@@ -648,7 +648,7 @@ namespace ResinSlicing
 							slices=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(slices,modelSlices[sliceNr],ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 							slices=PolygonOperations.PolygonExtensions.Intersect(slices,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
 							if(slices.Any())
-								modelSource.ResinLayers[sliceNr].Contours.Add(new ContourLayer(ContourKind.Support,slices.Select(p=>p.ToPath()).ToPaths()));
+								modelSource.ResinLayers[sliceNr].Contours.Add(ToContourLayer(ContourKind.Support,slices));
 						}
 						// The processed layer-0 supports are stored here and later seed the raft.
 						supportSlices[sliceNr]=slices;
@@ -660,7 +660,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -705,17 +705,17 @@ namespace ResinSlicing
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
-						// The offset grows with the layer's Height, so upper raft layers
+						// The offset grows with the layer's WsVmG5NJXoD, so upper raft layers
 						// spread wider.
 						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].Height*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolygonOperations.PolygonExtensions.Intersect(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
-						// Only tree parts that intersect the first support layer are kept, each
-						// together with its holes.
+						// Only tree parts for which aWnmp8MmH1S with the first support layer is
+						// non-empty are kept, each together with its holes.
 						var raftTree=new PolyTree();
 						var treeClipper=new PolygonClipper(0);
 						treeClipper.AddPaths(raftParts,PolyType.Subject,true);
-						treeClipper.Execute(ClipOperation.Union,raftTree,ClipFillType.EvenOdd);
+						treeClipper.Execute(ClipOperation.Union,raftTree,ClipFillType.NonZero);
 						var airyPartsCollection=raftTree.GetFirst();
 						raftParts=new List<List<LongPair>>();
 						while(airyPartsCollection!=null)
@@ -740,7 +740,7 @@ namespace ResinSlicing
 						}
 						if(raftParts.Any())
 						{
-							modelSource.ResinLayers[sliceNr].Contours.Add(new ContourLayer(ContourKind.Raft,raftParts.Select(p=>p.ToPath()).ToPaths()));
+							modelSource.ResinLayers[sliceNr].Contours.Add(ToContourLayer(ContourKind.Raft,raftParts));
 							// Supports on raft layers are replaced by their version trimmed
 							// against the raft. Each iteration touches only its own layer.
 							var supportLayerPartsInfo=modelSource.ResinLayers[sliceNr].Contours.FirstOrDefault(dp=>dp.Type()==ContourKind.Support);
@@ -749,7 +749,7 @@ namespace ResinSlicing
 								var trimmedSupport=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(new List<List<LongPair>>(supportLayerPartsInfo),raftParts,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 								modelSource.ResinLayers[sliceNr].Contours.Remove(supportLayerPartsInfo);
 								if(trimmedSupport.Any())
-									modelSource.ResinLayers[sliceNr].Contours.Add(new ContourLayer(ContourKind.Support,trimmedSupport.Select(p=>p.ToPath()).ToPaths()));
+									modelSource.ResinLayers[sliceNr].Contours.Add(ToContourLayer(ContourKind.Support,trimmedSupport));
 								supportSlices[sliceNr]=trimmedSupport;
 							}
 						}
@@ -761,7 +761,7 @@ namespace ResinSlicing
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
 							if(previousProgress<percent)
 							{
-								ReportProgress(0,new ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
+								ReportProgress(0,new ProgressTracking.ProgressEventArgs{State=StringTable.gjoazyZf1pX(28080),Current=percent,Total=100,Progress=percent});
 								previousProgress=percent;
 							}
 						}
@@ -782,7 +782,7 @@ namespace ResinSlicing
 			{
 				foreach(LayerRecord layer in modelSource.ResinLayers)
 					layer.SetHeight(layer.Height-(float)emptyLayersHeightSum);
-				foreach(SupportSpec zone in modelSource.ResinSupports.SecondarySupports)
+				foreach(Slicing.Support.SupportSpec zone in modelSource.ResinSupports.SecondarySupports)
 				{
 					for(int i=0;i<zone.Angles.Count;i++)
 						zone.Angles[i]-=(float)emptyLayersHeightSum;
@@ -845,7 +845,7 @@ namespace ResinSlicing
 		/// unblocked leg also adds its start and end point, with their Z values, to the exclusion
 		/// zone.
 		/// </summary>
-		private List<LongPair>[] BuildCrossSupport(SupportPair pair, LayerRecord[] layers, List<List<LongPair>>[] modelSlices,out SupportSpec exclusionZone)
+		private List<LongPair>[] BuildCrossSupport(SupportPair pair, LayerRecord[] layers, List<List<LongPair>>[] modelSlices,out Slicing.Support.SupportSpec exclusionZone)
 		{
 			var firstSupport=pair.First.Support;
 			var lastSupport=pair.Second.Support;
@@ -891,7 +891,7 @@ namespace ResinSlicing
 				forwardTurns=backwardTurns;
 				reversed=true;
 			}
-			exclusionZone=new SupportSpec(radius);
+			exclusionZone=new Slicing.Support.SupportSpec(radius);
 			var result=new List<List<LongPair>>();
 			var segment=new List<List<LongPair>>();
 			var segmentStart=default(LongPair);
@@ -907,7 +907,7 @@ namespace ResinSlicing
 				{
 					if(turns>=forwardTurns)
 						break;
-					float distanceBetweenLastAndCurrentPoint=PointConverter.DistanceXY(current,target);
+					float distanceBetweenLastAndCurrentPoint=DistanceXY(current,target);
 					// A leg ends when the distance to the target stops shrinking or falls within
 					// half a layer thickness. The walk then restarts at the reached endpoint and
 					// heads back, flipping direction and the reversed flag.
@@ -918,7 +918,7 @@ namespace ResinSlicing
 						target=reversed ? pair.FirstPoint : pair.SecondPoint;
 						turns++;
 						reversed=!reversed;
-						distanceBetweenLastAndCurrentPoint=PointConverter.DistanceXY(current,target);
+						distanceBetweenLastAndCurrentPoint=DistanceXY(current,target);
 						// If any circle of the leg touched the model, the whole leg is replaced by
 						// empty entries of the same count. This keeps layer indexing intact, and
 						// blocked legs record no exclusion zone.
@@ -927,7 +927,7 @@ namespace ResinSlicing
 						{
 							exclusionZone.Kind.Add(segmentStart);
 							exclusionZone.Angles.Add(segmentStartZ);
-							exclusionZone.Kind.Add(PointConverter.ToGrid(current));
+							exclusionZone.Kind.Add(current.ToIntPoint());
 							exclusionZone.Angles.Add(layers[i].Height);
 						}
 						segment=new List<List<LongPair>>();
@@ -935,13 +935,13 @@ namespace ResinSlicing
 					}
 					if(!blocked)
 					{
-						var circle=CircleMath.BuildCirclePath(PointConverter.ToGrid(current),radius,16);
+						var circle=new List<List<LongPair>>(CircleMath.BuildCirclePath(current.ToIntPoint(),radius,16));
 						// Once blocked, the rest of the leg adds only empty layers until the next
 						// turn resets the flag.
-						blocked=PolygonOperations.PolygonExtensions.Intersect(new List<List<LongPair>>(circle),modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
+						blocked=PolygonOperations.PolygonExtensions.Intersect(circle,modelSlices[i],ClipFillType.NonZero,ClipFillType.NonZero).Any();
 						if(!segment.Any())
 						{
-							segmentStart=PointConverter.ToGrid(current);
+							segmentStart=current.ToIntPoint();
 							// A leg starts at the top of its first layer, but its end is recorded
 							// at the Z of the layer where the turn happens.
 							segmentStartZ=layers[i].Height+layers[i].LayerThickness;
@@ -960,6 +960,20 @@ namespace ResinSlicing
 				}
 			}
 			return result.ToArray();
+		}
+
+		/// <summary>
+		/// Distance in the platform plane. The walk keeps its current point at Z 0 while the joints
+		/// keep their heights, so only X and Y may count.
+		/// </summary>
+		private static float DistanceXY(System.Numerics.Vector3 a,System.Numerics.Vector3 b)
+		{
+			return System.Numerics.Vector2.Distance(new System.Numerics.Vector2(a.X,a.Y),new System.Numerics.Vector2(b.X,b.Y));
+		}
+
+		private static ContourLayer ToContourLayer(ContourKind kind,List<List<LongPair>> paths)
+		{
+			return new ContourLayer(kind,new PolygonSet(paths.Select(p=>new Polygon2(p))));
 		}
 
 		protected override float GetZIncrease()

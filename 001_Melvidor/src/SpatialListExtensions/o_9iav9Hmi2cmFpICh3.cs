@@ -10,7 +10,7 @@ namespace SpatialListExtensions
 {
     /// <summary>
     /// These are extension shortcuts that pass their arguments unchanged to PathProcessor and
-    /// return whatever it returns.
+    /// return whatever it returns, as plain point lists.
     /// </summary>
     public static class PolylineExtensions
     {
@@ -20,7 +20,7 @@ namespace SpatialListExtensions
         public static List<List<LongPair>> TransformPolylines(
             this List<List<LongPair>> polylines, double first, double second, bool option = false)
         {
-            return PathProcessor.OffsetPathsRepaired(new PolygonSet(polylines.Select(p => new Polygon2(p))), first, second, option).ToList<List<LongPair>>();
+            return new List<List<LongPair>>(PathProcessor.OffsetPathsRepaired(new PolygonSet(polylines.Select(p => new Polygon2(p))), first, second, option));
         }
 
         public static List<LongPair> TransformPolyline(
@@ -31,7 +31,7 @@ namespace SpatialListExtensions
 
         public static List<List<LongPair>> ScalePolylines(this List<List<LongPair>> polylines, double factor)
         {
-            return PathProcessor.OffsetPaths(new PolygonSet(polylines.Select(p => new Polygon2(p))), factor).ToList<List<LongPair>>();
+            return new List<List<LongPair>>(PathProcessor.OffsetPaths(new PolygonSet(polylines.Select(p => new Polygon2(p))), factor));
         }
 
         public static List<LongPair> ScalePolyline(this List<LongPair> polyline, double factor)

@@ -30,8 +30,10 @@ namespace Melvidor.Tests.Resin
             pages.OpenTab(tab);
             // As SliceJob prepares the settings before it creates the worker: a fresh copy of the resin configuration.
             tab.Settings.LoadAndPrepareConfig(null, null, false, false);
-            var cube = new MeshTopology(TestMeshes.CubePoints(10, 20, 20), TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList());
-            return (tab, new List<MeshTopology> { cube });
+            var model = new Model3(TestMeshes.CubePoints(10, 20, 20), TestMeshes.CubeFaces.SelectMany(f => f));
+            tab.Models.Add(model);
+            // The worker gets the tab's models as meshes, as SliceJob.PrepareModels hands them over.
+            return (tab, new List<MeshTopology> { new MeshTopology(model) });
         }
 
         // Runs the worker as SliceJob starts it and waits for it to finish.
