@@ -951,8 +951,9 @@ namespace Slicer.Toolpath
 				}).ToList()).ToList());
 			}
 			// The inner region is the contour outline grown by the shrinkage compensation and
-			// clipped to the layer's polygons.
-			SetInnerRegion(GetAllContourPoints().Buffer(configuration.ShrinkageCompensation * 1E+07f, PlateShape.Round).Intersect(polygons, ClipType.Positive));
+			// clipped to the infill area. When buildInfill is false, the infill primary paths are
+			// still the empty set from the InfillPaths constructor.
+			SetInnerRegion(GetAllContourPoints().Buffer(configuration.ShrinkageCompensation * 1E+07f, PlateShape.Round).Intersect(GetInfillPaths().GetPrimaryPaths(), ClipType.Positive));
 			// Contour edges are added only after the outer and hole lists are final, because
 			// AddContourEdges appends to each object's parts.
 			AddContourEdges(GetOuterContours(), ContourType.ModelContour);
