@@ -11,7 +11,7 @@ namespace Flattening
         /// The main list always comes first; further lists follow only when that collection is not
         /// null.
         /// </summary>
-        public IEnumerable<List<LongPair>> Matrix { get { yield return this.rHTMQ9FUPu(); if (this.rwGMiXInuK() != null) { foreach (List<LongPair> l in this.rwGMiXInuK()) { yield return l; } } } }
+        public IEnumerable<List<LongPair>> Matrix { get { yield return this.GetOuterContour(); if (this.GetHoleContours() != null) { foreach (List<LongPair> l in this.GetHoleContours()) { yield return l; } } } }
         #endregion
     }
 }

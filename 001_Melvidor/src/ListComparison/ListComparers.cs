@@ -226,7 +226,7 @@ namespace ListComparison
                         var p3 = a[j];
                         var p4 = a[(j + 1) % a.Count];
 
-                        var intersection = LineSegment.kMkcD3mCve(p1, p2, p3, p4);
+                        var intersection = LineSegment.Intersection(p1, p2, p3, p4);
                         if (intersection != null)
                             output.Add(intersection.Value);
                     }
@@ -432,8 +432,8 @@ namespace ListComparison
             return groups.Select((g) =>
             {
                 var polygon = new NestedListFlattener();
-                polygon.C95MGpyIqn(g.Key);
-                polygon.iVSMOeGJW5(g.Value.Count > 0 ? g.Value : null);
+                polygon.SetOuterContour(g.Key);
+                polygon.SetHoleContours(g.Value.Count > 0 ? g.Value : null);
                 return polygon;
             }).ToList();
         }
@@ -679,7 +679,7 @@ namespace ListComparison
         {
             // The endpoints of the edge are scaled by 1e7 to reach the integer units of the paths.
             // For example, 0.5 becomes 5,000,000.
-            return a.IntersectsAnyPath(new Pt(b.Kh9rlC5318.X * 1e7, b.Kh9rlC5318.Y * 1e7), new Pt(b.gKIrup2lMp.X * 1e7, b.gKIrup2lMp.Y * 1e7));
+            return a.IntersectsAnyPath(new Pt(b.Start.X * 1e7, b.Start.Y * 1e7), new Pt(b.End.X * 1e7, b.End.Y * 1e7));
         }
 
         public static bool IntersectsAnyPath(this List<List<Pt>> a, Pt startPoint, Pt endPoint)
@@ -708,7 +708,7 @@ namespace ListComparison
 
             for (int i = 0; i < a.Count; ++i)
             {
-                var dist = new LineSegment(a[i], a[(i + 1) % a.Count]).iHOcSjIG19(point);
+                var dist = new LineSegment(a[i], a[(i + 1) % a.Count]).DistanceTo(point);
                 if (dist < minDistance)
                 {
                     minDistance = dist;
@@ -778,7 +778,7 @@ namespace ListComparison
                 int i = a.NearestEdgeIndex(p1, out distance);
                 var seg = new LineSegment(a[i], a[(i + 1) % a.Count]);
 
-                var point = seg.kKkcdaJ0tq(p1, true).Value;
+                var point = seg.GetNearestPoint(p1, true).Value;
 
                 if (push)
                     if (!a.Contains(point))
@@ -797,7 +797,7 @@ namespace ListComparison
                     if (i > a.Count) i = 0;
 
                     var seg = new LineSegment(a[i % a.Count], a[(i + 1) % a.Count]);
-                    var d = seg.v9ocrVPhKg();
+                    var d = seg.Length();
 
                     dist += d;
 
@@ -805,13 +805,13 @@ namespace ListComparison
                     {
                         // For example, with edges of 10 and 10 and a length of 15, dist becomes 20
                         // on the second edge and the cut falls at 10 - (20 - 15) = 5.
-                        seg.yCPcUJ8p5q((d - (dist - extend)));
+                        seg.OffsetLength((d - (dist - extend)));
 
                         if (push)
-                            if (!a.Contains(seg.cIX3a3Tv5J()))
-                                a.Insert((i + 1) % a.Count, seg.cIX3a3Tv5J());
+                            if (!a.Contains(seg.GetEnd()))
+                                a.Insert((i + 1) % a.Count, seg.GetEnd());
 
-                        return seg.cIX3a3Tv5J();
+                        return seg.GetEnd();
                     }
                 }
             }
@@ -825,19 +825,19 @@ namespace ListComparison
                     if (i < 1) i += a.Count;
 
                     var seg = new LineSegment((a[i % a.Count]), (a[(i - 1) % a.Count]));
-                    var d = seg.v9ocrVPhKg();
+                    var d = seg.Length();
 
                     dist = dist - d;
 
                     if (dist < extend)
                     {
-                        seg.yCPcUJ8p5q((d - (extend - dist)));
+                        seg.OffsetLength((d - (extend - dist)));
 
                         if (push)
-                            if (!a.Contains(seg.cIX3a3Tv5J()))
-                                a.Insert(i, seg.cIX3a3Tv5J());
+                            if (!a.Contains(seg.GetEnd()))
+                                a.Insert(i, seg.GetEnd());
 
-                        return seg.cIX3a3Tv5J();
+                        return seg.GetEnd();
                     }
                 }
             }
@@ -1161,11 +1161,11 @@ namespace ListComparison
                 var temp = segmentsB.Min((pt) =>
                 {
                     var list = new List<double>();
-                    list.Add(checkIntersections && p.jwmcpv5WU8(pt) != null ? 0 : double.MaxValue);
-                    list.Add(p.iHOcSjIG19(pt.Ju0czfFYtu()));
-                    list.Add(p.iHOcSjIG19(pt.cIX3a3Tv5J()));
-                    list.Add(pt.iHOcSjIG19(p.Ju0czfFYtu()));
-                    list.Add(pt.iHOcSjIG19(p.cIX3a3Tv5J()));
+                    list.Add(checkIntersections && p.Intersect(pt) != null ? 0 : double.MaxValue);
+                    list.Add(p.DistanceTo(pt.GetStart()));
+                    list.Add(p.DistanceTo(pt.GetEnd()));
+                    list.Add(pt.DistanceTo(p.GetStart()));
+                    list.Add(pt.DistanceTo(p.GetEnd()));
 
                     return list.Min();
                 });
@@ -1204,7 +1204,7 @@ namespace ListComparison
 
             foreach (var s in a)
             {
-                var point = s.kKkcdaJ0tq(fromPoint, true);
+                var point = s.GetNearestPoint(fromPoint, true);
                 if (point != null)
                 {
                     var d = point.Value.SquaredDistance(fromPoint);
