@@ -675,11 +675,11 @@ namespace ListComparison
             return false;
         }
 
-        public static bool SegmentCrossesPaths(this List<List<Pt>> a, Edge b)
+        public static bool SegmentCrossesPaths(this List<List<Pt>> a, PlanarSegment b)
         {
             // The endpoints of the edge are scaled by 1e7 to reach the integer units of the paths.
             // For example, 0.5 becomes 5,000,000.
-            return a.IntersectsAnyPath(new Pt(b.Start.X * 1e7, b.Start.Y * 1e7), new Pt(b.End.X * 1e7, b.End.Y * 1e7));
+            return a.IntersectsAnyPath(new Pt(b.StartPoint.X * 1e7, b.StartPoint.Y * 1e7), new Pt(b.EndPoint.X * 1e7, b.EndPoint.Y * 1e7));
         }
 
         public static bool IntersectsAnyPath(this List<List<Pt>> a, Pt startPoint, Pt endPoint)
