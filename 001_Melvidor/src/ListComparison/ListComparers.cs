@@ -4,6 +4,7 @@ using System.Linq;
 using Flattening;
 using Melvidor.Data;
 using Geometry2;
+using Geometry7;
 using Pt = LongGeometry.LongPair;
 
 namespace ListComparison
@@ -226,7 +227,7 @@ namespace ListComparison
                         var p3 = a[j];
                         var p4 = a[(j + 1) % a.Count];
 
-                        var intersection = LineSegment.Intersection(p1, p2, p3, p4);
+                        var intersection = Segment.IntersectPoints(p1, p2, p3, p4);
                         if (intersection != null)
                             output.Add(intersection.Value);
                     }
@@ -708,7 +709,7 @@ namespace ListComparison
 
             for (int i = 0; i < a.Count; ++i)
             {
-                var dist = new LineSegment(a[i], a[(i + 1) % a.Count]).DistanceTo(point);
+                var dist = new Segment(a[i], a[(i + 1) % a.Count]).DistanceTo(point);
                 if (dist < minDistance)
                 {
                     minDistance = dist;
@@ -741,9 +742,9 @@ namespace ListComparison
         /// The distance starts at float.MaxValue, and a default segment is returned when no path
         /// has an edge.
         /// </summary>
-        public static LineSegment NearestSegment(this List<List<Pt>> a, Pt point, out double minDistance)
+        public static Segment NearestSegment(this List<List<Pt>> a, Pt point, out double minDistance)
         {
-            LineSegment segment = new LineSegment();
+            Segment segment = new Segment();
             minDistance = float.MaxValue;
 
             for (int i = 0; i < a.Count; ++i)
@@ -753,7 +754,7 @@ namespace ListComparison
                 if (tempMinDist < minDistance)
                 {
                     minDistance = tempMinDist;
-                    segment = new LineSegment(a[i][p], a[i][(p + 1) % a[i].Count]);
+                    segment = new Segment(a[i][p], a[i][(p + 1) % a[i].Count]);
                 }
             }
 
@@ -776,9 +777,9 @@ namespace ListComparison
             {
                 double distance;
                 int i = a.NearestEdgeIndex(p1, out distance);
-                var seg = new LineSegment(a[i], a[(i + 1) % a.Count]);
+                var seg = new Segment(a[i], a[(i + 1) % a.Count]);
 
-                var point = seg.GetNearestPoint(p1, true).Value;
+                var point = seg.ProjectPoint(p1, true).Value;
 
                 if (push)
                     if (!a.Contains(point))
@@ -796,7 +797,7 @@ namespace ListComparison
                 {
                     if (i > a.Count) i = 0;
 
-                    var seg = new LineSegment(a[i % a.Count], a[(i + 1) % a.Count]);
+                    var seg = new Segment(a[i % a.Count], a[(i + 1) % a.Count]);
                     var d = seg.Length();
 
                     dist += d;
@@ -805,13 +806,13 @@ namespace ListComparison
                     {
                         // For example, with edges of 10 and 10 and a length of 15, dist becomes 20
                         // on the second edge and the cut falls at 10 - (20 - 15) = 5.
-                        seg.OffsetLength((d - (dist - extend)));
+                        seg.SetLength((d - (dist - extend)));
 
                         if (push)
-                            if (!a.Contains(seg.GetEnd()))
-                                a.Insert((i + 1) % a.Count, seg.GetEnd());
+                            if (!a.Contains(seg.EndPoint))
+                                a.Insert((i + 1) % a.Count, seg.EndPoint);
 
-                        return seg.GetEnd();
+                        return seg.EndPoint;
                     }
                 }
             }
@@ -824,20 +825,20 @@ namespace ListComparison
 
                     if (i < 1) i += a.Count;
 
-                    var seg = new LineSegment((a[i % a.Count]), (a[(i - 1) % a.Count]));
+                    var seg = new Segment((a[i % a.Count]), (a[(i - 1) % a.Count]));
                     var d = seg.Length();
 
                     dist = dist - d;
 
                     if (dist < extend)
                     {
-                        seg.OffsetLength((d - (extend - dist)));
+                        seg.SetLength((d - (extend - dist)));
 
                         if (push)
-                            if (!a.Contains(seg.GetEnd()))
-                                a.Insert(i, seg.GetEnd());
+                            if (!a.Contains(seg.EndPoint))
+                                a.Insert(i, seg.EndPoint);
 
-                        return seg.GetEnd();
+                        return seg.EndPoint;
                     }
                 }
             }
@@ -1162,10 +1163,10 @@ namespace ListComparison
                 {
                     var list = new List<double>();
                     list.Add(checkIntersections && p.Intersect(pt) != null ? 0 : double.MaxValue);
-                    list.Add(p.DistanceTo(pt.GetStart()));
-                    list.Add(p.DistanceTo(pt.GetEnd()));
-                    list.Add(pt.DistanceTo(p.GetStart()));
-                    list.Add(pt.DistanceTo(p.GetEnd()));
+                    list.Add(p.DistanceTo(pt.StartPoint));
+                    list.Add(p.DistanceTo(pt.EndPoint));
+                    list.Add(pt.DistanceTo(p.StartPoint));
+                    list.Add(pt.DistanceTo(p.EndPoint));
 
                     return list.Min();
                 });
@@ -1173,13 +1174,13 @@ namespace ListComparison
             });
         }
 
-        public static IEnumerable<LineSegment> EnumerateSegments(this List<Pt> a)
+        public static IEnumerable<Segment> EnumerateSegments(this List<Pt> a)
         {
             for (int i = 0; i < a.Count; ++i)
-                yield return new LineSegment(a[i], a[(i + 1) % a.Count]);
+                yield return new Segment(a[i], a[(i + 1) % a.Count]);
         }
 
-        public static IEnumerable<LineSegment> SegmentsOfPaths(this List<List<Pt>> a)
+        public static IEnumerable<Segment> SegmentsOfPaths(this List<List<Pt>> a)
         {
             return a.SelectMany((p) => p.EnumerateSegments());
         }
@@ -1194,7 +1195,7 @@ namespace ListComparison
         /// Throws when there are no segments. If no projection succeeds, fromPoint itself is
         /// returned.
         /// </summary>
-        static Pt NearestPointOnSegments(this IEnumerable<LineSegment> a, Pt fromPoint)
+        static Pt NearestPointOnSegments(this IEnumerable<Segment> a, Pt fromPoint)
         {
             if (!a.Any())
                 throw new ArgumentException("segments from input are empty");
@@ -1204,7 +1205,7 @@ namespace ListComparison
 
             foreach (var s in a)
             {
-                var point = s.GetNearestPoint(fromPoint, true);
+                var point = s.ProjectPoint(fromPoint, true);
                 if (point != null)
                 {
                     var d = point.Value.SquaredDistance(fromPoint);
@@ -1227,7 +1228,7 @@ namespace ListComparison
         {
             return a.SegmentsOfPaths().NearestPointOnSegments(fromPoint);
         }
-        public static Pt NearestPointOnSegmentList(this IList<LineSegment> a, Pt fromPoint)
+        public static Pt NearestPointOnSegmentList(this IList<Segment> a, Pt fromPoint)
         {
             return a.NearestPointOnSegments(fromPoint);
         }
