@@ -1,10 +1,11 @@
 using System.Linq;
-using Geometry.Bounds;
+using PrintGeometry;
 
 namespace Melvidor.Data
 {
     /// <summary>
-    /// A mesh triangle of the Classic engine: its three corners as Point3 and their bounding box.
+    /// A mesh triangle of the Classic engine: its three corners as Point3 and their bounding box
+    /// (XY tests with ContainsPoint and Intersects).
     /// </summary>
     public class ModelTriangle
     {
@@ -19,7 +20,7 @@ namespace Melvidor.Data
         public ModelTriangle(Point3[] points, bool copyPoints)
         {
             this.Points = copyPoints ? points.Select(p => p.Clone()).ToArray() : points;
-            this.Range = Point3.GetMinMax(this.Points.ToList());
+            this.Range = new BoundingBox(this.Points);
         }
 
         /// <summary>
