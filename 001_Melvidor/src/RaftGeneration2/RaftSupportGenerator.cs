@@ -4,6 +4,7 @@ using System.Linq;
 using Flattening;
 using Melvidor.Classic.Configuration;
 using Melvidor.Data;
+using Edge = PlanarSegment;
 
 namespace RaftGeneration2;
 
