@@ -21,9 +21,10 @@ namespace Melvidor.Tests.Configuration
         private readonly ServiceResolver resolver;
 
         /// <param name="more">Services the test adds, such as the file picker a user answers.</param>
-        public Pages(string dir, Action<IServiceCollection> more = null)
+        /// <param name="settings">Settings the test adds, such as the servers' addresses.</param>
+        public Pages(string dir, Action<IServiceCollection> more = null, System.Collections.Generic.Dictionary<string, string> settings = null)
         {
-            Services = ProgramServices.Build(dir, null, more);
+            Services = ProgramServices.Build(dir, settings, more);
             Context = Services.GetRequiredService<IApplicationContext>();
             resolver = new ServiceResolver(Services);
         }

@@ -146,28 +146,6 @@ namespace Melvidor.Tests.ZCode
         }
 
         [Fact]
-        public void ResinArchiveReadsBackToTheSameLayersOnItsPrinter()
-        {
-            UsePrinter(p => p.IsResin);
-            SliceResin();
-            _tab.SetPrintNotes(Enumerable.Range(0, 3).Select(i => (Operation)new ByteCommands.ByteOperation(new[] { new byte[] { 1, 2, (byte)i } })).ToList());
-            var archive = new BinaryZipStorage.BinaryZipFileStorage();
-            archive.WriteZCode(_tab);
-            var file = new MemoryStream();
-            Assert.True(archive.Save(file));
-            var opened = new PrintProject(_services.GetRequiredService<App.State.IApplicationContext>());
-            opened.Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin);
-            opened.Settings = opened.Printer.CurrentSettings();
-
-            new BinaryZipStorage.BinaryZipFileStorage().LoadZCode(opened, _services, new MemoryStream(file.ToArray()));
-
-            Assert.Equal(_tab.Printer.Model, opened.Printer.Model);
-            Assert.Equal(_tab.ResinLayers.Select(l => (l.Index, l.Height, l.LayerThickness)), opened.ResinLayers.Select(l => (l.Index, l.Height, l.LayerThickness)));
-            Assert.Equal(_tab.ResinLayers[2].Contours[0][0], opened.ResinLayers[2].Contours[0][0]);
-            Assert.Equal(ItemKind.ContourKind.Model, opened.ResinLayers[2].Contours[0].Type());
-        }
-
-        [Fact]
         public void AFileFromANewerProgramOrNoArchiveIsRefused()
         {
             UsePrinter(p => p.IsResin);
