@@ -92,6 +92,9 @@ namespace GCodeCommands
                 case 73:
                     result.Add(new Messages.Filament.FilamentUsageMessage((byte)(command.PParameter ?? 0)));
                     return result;
+                case 70:
+                    result.Add(new ByteEnumMessages.ByteEnumMessage(command.ToolIndex ?? 0));
+                    return result;
             }
             if (command.GCodeNumber == null && command.MCodeNumber == null && command.ToolIndex.HasValue)
             {
@@ -126,6 +129,8 @@ namespace GCodeCommands
                     return new Naming.Models.GCodeCommand(relative, null, mCode: 104, power: temperature.GetIntValue(), tool: temperature.GetByteValue());
                 case Messages.Filament.FilamentUsageMessage progress:
                     return new Naming.Models.GCodeCommand(relative, null, mCode: 73, p: progress.Progress);
+                case ByteEnumMessages.ByteEnumMessage section:
+                    return new Naming.Models.GCodeCommand(relative, null, mCode: 70, tool: section.GetKind());
                 case Messages.Byte.ByteMessage tool:
                     return new Naming.Models.GCodeCommand(relative, null, tool: tool.GetValue());
             }

@@ -5,6 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using App.State;
+using ELcJaEoqKCc3ESQC2ZE;
+using LongGeometry;
+using q2Y498olAMdW7c1wITg;
 using Melvidor.Data;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
@@ -86,15 +89,65 @@ namespace Melvidor.Tests.Slicing
             });
         }
     
-        [Fact]
-        public void An_empty_plate_is_not_sliced()
+        [Theory]
+        [InlineData("empty plate")]
+        [InlineData("model off the platform")]
+        public void An_empty_plate_or_a_model_off_the_platform_is_not_sliced(string plate)
         {
-            _tab.Models.Clear();
+            if (plate == "empty plate")
+                _tab.Models.Clear();
+            else
+            {
+                // Scaled to the platform (as the settings may ask), the cube's corner still lies past its edge.
+                _tab.Models[0].Move = new Point3(_tab.Printer.BuildPlatform().X, _tab.Printer.BuildPlatform().Y / 2, 5);
+                _tab.Settings.AutoScaleModelsEnabled = true;
+            }
 
             Slice();
 
             Assert.Null(_tab.Slices);
             Assert.Null(_tab.ZCode);
+        }
+
+        [Fact]
+        public void A_slice_stopped_from_the_page_leaves_no_layers()
+        {
+            var page = new ServiceResolver(_services).GetService("ProjectPreviewService", DispatchProxy.Create<IWebBridge, Melvidor.Tests.Configuration.Pages.Page>());
+
+            // The page's stop button, pressed again and again while the slice call runs.
+            var slicing = System.Threading.Tasks.Task.Run(() => Slice());
+            while (!slicing.IsCompleted)
+                page.Invoke("StopSlicing", new Dictionary<string, object>());
+
+            Assert.False(_tab.Slicing);
+            Assert.Null(_tab.Slices);
+            Assert.Null(_tab.ZCode);
+        }
+
+        [Fact]
+        public void Automatic_support_stands_under_the_overhang_of_a_plate_on_a_post()
+        {
+            // A 20 x 20 x 2 mm plate 10 mm up on a 4 x 4 mm post, centred on the platform.
+            var points = Melvidor.Tests.Models.TestMeshes.CubePoints(4, 8, 8).Select(p => new Point3(p.X, p.Y, p.Z * 2.6))
+                .Concat(Melvidor.Tests.Models.TestMeshes.CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z / 10 + 10))).ToList();
+            var model = new Model3(points, Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f).Concat(Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f.Select(i => i + 8))));
+            model.CenterMesh();
+            double cx = _tab.Printer.BuildPlatform().X / 2, cy = _tab.Printer.BuildPlatform().Y / 2;
+            model.Move = new Point3(cx, cy, 6);
+            _tab.Models[0] = model;
+            _tab.Settings.AutomaticSupport = true;
+
+            Slice();
+            // The slice ends before the tab gets its Z-code (the layer records need the hidden G-code
+            // texts), so the support layers are built here from the tab's layers as the slicing worker does.
+            var generator = SupportGeneration8.SupportBuilder.CreateSupportGenerator(_tab, new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
+            var supports = generator.GenerateSupports(Slicing6.SliceJob.PrepareModels(_tab), _tab.Slices.Select(s => (PrintInfill.InfillGenerator)s.Clone()).ToList());
+
+            // Support under the plate's overhang (a 2 mm square 6 to 8 mm off the post's axis) in the layers below it, none in its top layer.
+            var underOverhang = new PolygonSet(0) { new Polygon2 { new LongPair((cx + 6) * 1e7, (cy + 6) * 1e7), new LongPair((cx + 8) * 1e7, (cy + 6) * 1e7), new LongPair((cx + 8) * 1e7, (cy + 8) * 1e7), new LongPair((cx + 6) * 1e7, (cy + 8) * 1e7) } };
+            bool Supported(int layer) => System.Math.Abs(PolygonGeometry.PolygonExtensions.Area(global::Geometry.Polygons.PolygonExtensions.Difference(underOverhang, supports[layer].GetOuterExtent() ?? new PolygonSet(0), PolyFillType.ClipType.NonZero))) < 3.9e14;
+            Assert.True(Supported(2) && Supported(supports.Count / 3));
+            Assert.False(Supported(supports.Count - 1));
         }
 
         /// <summary>
