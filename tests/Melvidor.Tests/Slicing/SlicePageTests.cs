@@ -154,16 +154,16 @@ namespace Melvidor.Tests.Slicing
         /// The tab's Z-code as the slicer writes it: the brim section, a feed rate and the model's extruder, then per layer its start
         /// record and a square of outline moves extruding 1 mm each (absolute E) 0.2 mm up each time.
         /// </summary>
-        private void SetZCode(int layers)
+        private void SetZCode(int layers, int first = 0)
         {
             var file = new Validation.Models.PrintFile((Pipelines.Chains.IChain)null) { Header = PrintRequests.PrintRequestBuilder.BuildRequest(_tab) };
             var size = _tab.Printer.PrinterKind();
             var records = new List<BinaryPacking.IBinaryPacked> { new ByteEnumMessages.ByteEnumMessage((byte)Printing.Sections.SectionKind.BrimStart), new Messaging.Integers.IntegerMessage(1800), new Messages.Byte.ByteMessage((byte)_tab.Configuration.ES_ExtruderNrModel) };
             int e = 0;
-            for (int i = 0; i < layers; i++)
+            for (int i = first; i < layers; i++)
             {
                 records.Add(new Messages.Index.IndexMessage(i));
-                int z = (int)((i + 1) * 0.2 * size.Right);
+                int z = (int)((i - first + 1) * 0.2 * size.Right);
                 foreach (var (x, y) in new[] { (95, 95), (105, 95), (105, 105), (95, 105), (95, 95) })
                     records.Add(new Messaging.Optional.OptionalFieldsMessage(Printing.Enums.ContourType.ModelContour, x * size.Left, y * size.Top, z, e += size.Margin));
             }
@@ -192,6 +192,26 @@ namespace Melvidor.Tests.Slicing
             // The running print time and material use grow layer by layer.
             Assert.True(layers.Last().GetFeedRate() > layers.First().GetFeedRate());
             Assert.True(layers.Last().GetFilamentSettings()[Melvidor.ZCode.Implementation.Calculators.FilamentType.Material].GetCoefficient1() > layers.First().GetFilamentSettings()[Melvidor.ZCode.Implementation.Calculators.FilamentType.Material].GetCoefficient1());
+        }
+
+        [Fact]
+        public void The_preview_resimulation_stacks_a_raised_copy_of_the_layers_for_each_further_entry()
+        {
+            // A raft layer (index -1) and three model layers, each starting with a travel to its height.
+            SetZCode(3, first: -1);
+            var records = _tab.ZCode.GetLayers();
+            for (int i = records.Count - 1; i >= 0; i--)
+                if (records[i] is Messages.Index.IndexMessage)
+                    records.Insert(i + 1, new NullableMessages.NullableMessage(Printing.Enums.ContourType.Jump, null, null, ((Messaging.Optional.OptionalFieldsMessage)records[i + 1]).Tertiary));
+
+            // As SlicingController.ApplyLayerSlicing builds it on a finished slice.
+            var result = (Validation.Models.PrintFile)new LayerSlicing.LayerSlicer(_tab.ZCode, _tab.Configuration.NozzleDiameter / 2f, _tab.GetAppEnvironment().IsDatabaseAccessible(), true, _tab.Configuration.R_LiftZHeight).ComputeResult(new List<int> { 210, 200 });
+
+            var moves = result.GetLayers().OfType<Messaging.Optional.OptionalFieldsMessage>().ToList();
+            // The raft once, the model layers twice, five moves a layer.
+            Assert.Equal(7, result.GetLayers().Count(r => r is Messages.Index.IndexMessage));
+            Assert.Equal(35, moves.Count);
+            Assert.True(moves.Last().Tertiary > _tab.ZCode.GetLayers().OfType<Messaging.Optional.OptionalFieldsMessage>().Max(m => m.Tertiary));
         }
 
         [Fact]

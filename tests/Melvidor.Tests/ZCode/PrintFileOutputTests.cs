@@ -198,6 +198,8 @@ namespace Melvidor.Tests.ZCode
             header.SetHardwareVersion(_tab.Printer.HardwareVersion);
             var recorder = new CommandRecording.CommandRecorder(_tab.Printer.PrinterKind(), header, _tab.Printer.HardwareVersion);
             recorder.ApplyProfile(28);
+            // The section marker the printer controller writes (M70 with the section in T).
+            recorder.SetLabel(new Naming.Models.GCodeCommand(false, null, mCode: 70, tool: (byte)Printing.Sections.SectionKind.BrimStart));
             recorder.ApplyProfile(1, 10, 10, 0.2, 3000, null, Printing.Enums.ContourType.ModelContour);
             recorder.ApplyProfile(1, 20, 10, null, null, 1, Printing.Enums.ContourType.ModelContour);
             _tab.ZCode = recorder.Document;
@@ -206,6 +208,7 @@ namespace Melvidor.Tests.ZCode
 
             SaveZCode(path, exportGCode: true);
 
+            Assert.Equal((byte)Printing.Sections.SectionKind.BrimStart, Assert.Single(recorder.Document.GetLayers().OfType<ByteEnumMessages.ByteEnumMessage>()).GetKind());
             Assert.Equal(recorder.Document.GetLayers().Count, File.ReadAllLines(path).Length);
             Assert.True(_tab.ZCode.Header.GetMaterialUsage() > 0);
         }
