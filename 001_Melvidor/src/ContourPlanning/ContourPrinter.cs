@@ -41,7 +41,8 @@ namespace ContourPlanning
         private readonly List<PathSegment> SupportPaths;
         private readonly PrinterController Writer;
         private Point3 currentPoint;
-        private readonly static Dictionary<Island.SupportKind, ContourType> ExtrusionRoles;
+        // The outline role of each support island kind: interface (solid) and bottom islands have their own, the rest print as support contour.
+        private readonly static Dictionary<Island.SupportKind, ContourType> ExtrusionRoles = new() { [Island.SupportKind.Contour] = ContourType.SupportContour, [Island.SupportKind.Solid] = ContourType.SupportInterfaceContour, [Island.SupportKind.Grid] = ContourType.SupportContour, [Island.SupportKind.Bottom] = ContourType.SupportBottomContour, [Island.SupportKind.Base] = ContourType.SupportContour };
         public List<SliceLayer> Layers;
         private double MinRouteLengthSq;
         private SettingsGenerator infillGenerator;
