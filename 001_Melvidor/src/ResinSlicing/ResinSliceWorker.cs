@@ -567,7 +567,7 @@ namespace ResinSlicing
 								// larger rYRaEfybLD6.
 								if(firstTop.Point.Z-startZ>0.001 && lastTop.Point.Z-startZ>0.001)
 								{
-									float distance=System.Numerics.Vector3.Distance(firstJoint.Point,lastJoint.Point);
+									float distance=DistanceXY(firstJoint.Point,lastJoint.Point);
 									if(!(distance>modelSource.ResinConfiguration.CrossSupportMaxDistance) && !(distance<Math.Max(first.TipDiameter,last.TipDiameter)))
 									{
 										supportPairs.Add(new SupportPair(firstNode,lastNode,distance,startZ,firstTop.Point.Z,lastTop.Point.Z,firstJoint.Point,lastJoint.Point));
@@ -593,7 +593,7 @@ namespace ResinSlicing
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
-						ExclusionZone exclusionZone;
+						Slicing.Support.SupportSpec exclusionZone;
 						var cross = BuildCrossSupport(supportPair, modelSource.ResinLayers, modelSlices,out exclusionZone);
 						// The cross list and the exclusion zones are shared between threads, so
 						// they are added under the lock. Their order is not fixed, but the crosses
@@ -601,7 +601,7 @@ namespace ResinSlicing
 						lock(locker)
 						{
 							supportCrosses.Add(cross);
-							modelSource.ResinSupports.ExclusionZones.Add(exclusionZone);
+							modelSource.ResinSupports.SecondarySupports.Add(exclusionZone);
 							counterProgress++;
 							float progress=(float)counterProgress/usedSupportPairsCount;
 							int percent=(int)((progress*(targetPercent-expiredPercent)+expiredPercent)*100);
@@ -782,10 +782,10 @@ namespace ResinSlicing
 			{
 				foreach(LayerRecord layer in modelSource.ResinLayers)
 					layer.SetHeight(layer.Height-(float)emptyLayersHeightSum);
-				foreach(ExclusionZone zone in modelSource.ResinSupports.ExclusionZones)
+				foreach(Slicing.Support.SupportSpec zone in modelSource.ResinSupports.SecondarySupports)
 				{
-					for(int i=0;i<zone.Heights.Count;i++)
-						zone.Heights[i]-=(float)emptyLayersHeightSum;
+					for(int i=0;i<zone.Angles.Count;i++)
+						zone.Angles[i]-=(float)emptyLayersHeightSum;
 				}
 			}
 			modelSource.ResinRemovedEmptyLayersHeight=emptyLayersHeightSum;
@@ -845,7 +845,7 @@ namespace ResinSlicing
 		/// unblocked leg also adds its start and end point, with their Z values, to the exclusion
 		/// zone.
 		/// </summary>
-		private List<LongPair>[] BuildCrossSupport(SupportPair pair, LayerRecord[] layers, List<List<LongPair>>[] modelSlices,out ExclusionZone exclusionZone)
+		private List<LongPair>[] BuildCrossSupport(SupportPair pair, LayerRecord[] layers, List<List<LongPair>>[] modelSlices,out Slicing.Support.SupportSpec exclusionZone)
 		{
 			var firstSupport=pair.First.Support;
 			var lastSupport=pair.Second.Support;
@@ -891,7 +891,7 @@ namespace ResinSlicing
 				forwardTurns=backwardTurns;
 				reversed=true;
 			}
-			exclusionZone=new ExclusionZone(radius);
+			exclusionZone=new Slicing.Support.SupportSpec(radius);
 			var result=new List<List<LongPair>>();
 			var segment=new List<List<LongPair>>();
 			var segmentStart=default(LongPair);
@@ -907,7 +907,7 @@ namespace ResinSlicing
 				{
 					if(turns>=forwardTurns)
 						break;
-					float distanceBetweenLastAndCurrentPoint=System.Numerics.Vector3.Distance(current,target);
+					float distanceBetweenLastAndCurrentPoint=DistanceXY(current,target);
 					// A leg ends when the distance to the target stops shrinking or falls within
 					// half a layer thickness. The walk then restarts at the reached endpoint and
 					// heads back, flipping direction and the reversed flag.
@@ -918,17 +918,17 @@ namespace ResinSlicing
 						target=reversed ? pair.FirstPoint : pair.SecondPoint;
 						turns++;
 						reversed=!reversed;
-						distanceBetweenLastAndCurrentPoint=System.Numerics.Vector3.Distance(current,target);
+						distanceBetweenLastAndCurrentPoint=DistanceXY(current,target);
 						// If any circle of the leg touched the model, the whole leg is replaced by
 						// empty entries of the same count. This keeps layer indexing intact, and
 						// blocked legs record no exclusion zone.
 						result.AddRange(blocked ? Enumerable.Repeat(new List<LongPair>(),segment.Count) : segment);
 						if(!blocked)
 						{
-							exclusionZone.Points.Add(segmentStart);
-							exclusionZone.Heights.Add(segmentStartZ);
-							exclusionZone.Points.Add(current.ToIntPoint());
-							exclusionZone.Heights.Add(layers[i].Height);
+							exclusionZone.Kind.Add(segmentStart);
+							exclusionZone.Angles.Add(segmentStartZ);
+							exclusionZone.Kind.Add(current.ToIntPoint());
+							exclusionZone.Angles.Add(layers[i].Height);
 						}
 						segment=new List<List<LongPair>>();
 						blocked=false;
@@ -960,6 +960,15 @@ namespace ResinSlicing
 				}
 			}
 			return result.ToArray();
+		}
+
+		/// <summary>
+		/// Distance in the platform plane. The walk keeps its current point at Z 0 while the joints
+		/// keep their heights, so only X and Y may count.
+		/// </summary>
+		private static float DistanceXY(System.Numerics.Vector3 a,System.Numerics.Vector3 b)
+		{
+			return System.Numerics.Vector2.Distance(new System.Numerics.Vector2(a.X,a.Y),new System.Numerics.Vector2(b.X,b.Y));
 		}
 
 		private static ContourLayer ToContourLayer(ContourKind kind,List<List<LongPair>> paths)

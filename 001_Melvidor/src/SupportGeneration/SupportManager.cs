@@ -22,7 +22,6 @@ namespace SupportGeneration
     {
         public List<SupportGeneratorBase> Supports;
         public List<SupportSpec> SecondarySupports;
-        public List<ExclusionZone> ExclusionZones = new List<ExclusionZone>();
         private SupportController controller;
         // Supports parked because they need recalculation (a collision), until the page asks to load them.
         private readonly List<SupportGeneratorBase> supportsWithCollision = new List<SupportGeneratorBase>();

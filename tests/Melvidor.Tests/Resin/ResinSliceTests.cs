@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ItemKind;
+using Melvidor.Data;
+using Melvidor.Tests.Configuration;
+using Melvidor.Tests.Models;
+using Meshing;
+using Microsoft.Extensions.DependencyInjection;
+using PrinterCatalog;
+using PrintJobs2;
+using ResinSlicing;
+using Xunit;
+
+namespace Melvidor.Tests.Resin
+{
+    [Collection(nameof(Catalogs))]
+    public class ResinSliceTests
+    {
+        // A resin printer's tab, with a 10 mm cube standing on its platform at (20, 20).
+        internal static (PrintProject Tab, List<MeshTopology> Meshes) ResinTab() => ResinTab(new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))));
+
+        internal static (PrintProject Tab, List<MeshTopology> Meshes) ResinTab(Pages pages)
+        {
+            Catalogs.Load();
+            var printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
+            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
+            pages.OpenTab(tab);
+            // As SliceJob prepares the settings before it creates the worker: a fresh copy of the resin configuration.
+            tab.Settings.LoadAndPrepareConfig(null, null, false, false);
+            var model = new Model3(TestMeshes.CubePoints(10, 20, 20), TestMeshes.CubeFaces.SelectMany(f => f));
+            tab.Models.Add(model);
+            // The worker gets the tab's models as meshes, as SliceJob.PrepareModels hands them over.
+            return (tab, new List<MeshTopology> { new MeshTopology(model) });
+        }
+
+        // Runs the worker as SliceJob starts it and waits for it to finish.
+        internal static Exception Run(ResinSliceWorker worker, Action<ResinSliceWorker> whileRunning = null)
+        {
+            Exception error = null;
+            using var done = new ManualResetEventSlim();
+            worker.WorkerSupportsCancellation = true;
+            worker.WorkerReportsProgress = true;
+            worker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+            worker.PrepareSlicesAndGenerateGCode(null);
+            whileRunning?.Invoke(worker);
+            Assert.True(done.Wait(TimeSpan.FromMinutes(2)));
+            return error;
+        }
+
+        [Fact]
+        public void A_resin_slice_gives_a_layer_per_thickness_each_holding_the_cubes_square()
+        {
+            var (tab, meshes) = ResinTab();
+            float thickness = tab.ResinConfiguration.SliceThickness;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            Assert.Equal((int)Math.Round(10 / thickness), tab.ResinLayers.Length);
+            Assert.Same(tab.ResinLayers, tab.OriginalResinLayers);
+            for (int i = 0; i < tab.ResinLayers.Length; i++)
+            {
+                var layer = tab.ResinLayers[i];
+                Assert.Equal(i * thickness, layer.Height, 3);
+                var model = Assert.Single(layer.Contours);
+                Assert.Equal(ContourKind.Model, model.Type());
+                // 1e7 grid units a millimetre: the square lies within the cube's 20..30 mm outline.
+                Assert.All(model.SelectMany(p => p), p => { Assert.InRange(p.X, 1.99e8, 3.01e8); Assert.InRange(p.Y, 1.99e8, 3.01e8); });
+                Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(model)), 0.98e16, 1.02e16);
+            }
+            // The first layers are exposed longer than the rest.
+            Assert.Equal(tab.ResinConfiguration.FirstLayerDisplayTime, tab.ResinLayers[0].Revision);
+            Assert.True(tab.ResinLayers[^1].Revision < tab.ResinLayers[0].Revision);
+        }
+
+        [Fact]
+        public void A_hollowed_cube_keeps_its_walls_and_solid_top_and_bottom()
+        {
+            var (tab, meshes) = ResinTab();
+            tab.ResinConfiguration.EnableHollow = true;
+            tab.ResinConfiguration.HollowThickness = 2f;
+            tab.ResinConfiguration.InfillDensity = 0;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            double Area(int layer) => Math.Abs(PolygonGeometry.PolygonExtensions.Area(tab.ResinLayers[layer].Contours.Single())) / 1e14;
+            // Mid-height: the 10 mm square less a 6 mm hole (walls 2 mm thick).
+            Assert.InRange(Area(tab.ResinLayers.Length / 2), 62, 66);
+            Assert.Equal(2, tab.ResinLayers[tab.ResinLayers.Length / 2].Contours.Single().Count);
+            // Within the wall thickness of the bottom and the top the layers stay solid.
+            Assert.InRange(Area(5), 98, 102);
+            Assert.InRange(Area(tab.ResinLayers.Length - 5), 98, 102);
+        }
+
+        [Fact]
+        public void A_support_on_the_platform_gets_a_raft_grown_by_the_raft_offset_under_it()
+        {
+            var (tab, meshes) = ResinTab();
+            // A 1 mm square post beside the cube, as low as the raft is high.
+            var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
+            tab.ResinSupports.Supports.Add(new SupportGeneration10.SupportStructure(TestMeshes.CubePoints(1, 40, 40), faces, Guid.NewGuid(),
+                new List<SupportModels.SupportPart>(), 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
+            tab.ResinConfiguration.EnableRaft = true;
+            tab.ResinConfiguration.RaftHeight = 1f;
+            tab.ResinConfiguration.RaftOffset = 4f;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            var bottom = tab.ResinLayers[0].Contours;
+            // The post's 1 mm square grown by 4 mm on each side: 9 mm by 9 mm; the post inside it is trimmed away.
+            var raft = bottom.Single(c => c.Type() == ContourKind.Raft);
+            Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(raft)) / 1e14, 79, 83);
+            Assert.DoesNotContain(bottom, c => c.Type() == ContourKind.Support);
+            Assert.Contains(bottom, c => c.Type() == ContourKind.Model);
+            Assert.DoesNotContain(tab.ResinLayers[^1].Contours, c => c.Type() == ContourKind.Raft);
+        }
+
+        [Fact]
+        public void A_drain_hole_added_on_the_page_is_cut_through_the_hollowed_cubes_bottom()
+        {
+            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            var (tab, meshes) = ResinTab(pages);
+            tab.ResinConfiguration.EnableHollow = true;
+            tab.ResinConfiguration.HollowThickness = 2f;
+            tab.ResinConfiguration.InfillDensity = 0;
+            // A 2 mm hole under the cube's middle, pointing down out of it.
+            pages.Call("PrintSettingsService", "AddHollowHole", ("positionX", 25f), ("positionY", 25f), ("positionZ", 0f),
+                ("directionX", 0f), ("directionY", 0f), ("directionZ", -1f), ("holeSize", 2f), ("hollowThickness", 2f), ("modelId", Guid.NewGuid().ToString()));
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            // Half a millimetre up, the solid bottom has lost a 2 mm disc.
+            var bottom = tab.ResinLayers[10].Contours.Single();
+            Assert.Equal(2, bottom.Count);
+            Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(bottom)) / 1e14, 100 - Math.PI * 1.1, 100 - Math.PI * 0.9);
+        }
+
+        [Fact]
+        public void A_sliced_layer_renders_to_a_model_image_lit_over_the_cubes_square()
+        {
+            var (tab, meshes) = ResinTab();
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+            var exposure = tab.Printer.ResinExposure();
+            var canvas = new PixelBuffers.PixelCanvas(tab.Printer.ResinResolution().Width, tab.Printer.ResinResolution().Height, 8);
+            tab.ResinConfiguration.AntiAliasing = false;
+
+            // As BaseService.GenerateResinZCodexImages renders each layer, with a splitter that keeps the raw pixels.
+            var image = SliceRendering.LayerRenderer.RenderLayer(tab.ResinLayers[100], tab.ResinConfiguration, tab.Printer,
+                System.Buffers.ArrayPool<PixelValues.PixelValue>.Create(), canvas, null, (pixels, levels) => new[] { pixels });
+
+            var pixels = Assert.IsType<ByteCommands.ByteOperation>(image).Data().Single();
+            // 10 mm by 10 mm at the exposure's pixels per millimetre, lit; everything else dark.
+            double expected = 100 * (exposure.Width / exposure.PlatformWidth) * (exposure.Height / exposure.PlatformDepth);
+            Assert.InRange(pixels.Count(p => p == 255), expected * 0.9, expected * 1.1);
+            Assert.Equal(pixels.Length, pixels.Count(p => p == 0 || p == 255));
+        }
+
+        [Fact]
+        public void Two_supports_close_together_are_braced_between_their_joints_and_tips()
+        {
+            var (tab, meshes) = ResinTab();
+            var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
+            // Two 1 mm posts, 8 mm high and 4 mm apart, each with a joint at 2 mm and its tip on top.
+            foreach (var x in new[] { 40f, 44f })
+            {
+                var post = TestMeshes.CubePoints(1, x, 40).Select(p => new Point3(p.X, p.Y, p.Z * 8)).ToList();
+                var nodes = new List<SupportModels.SupportPart>
+                {
+                    new SupportModels.SupportPart(SupportModels.PartKind.Joint, new System.Numerics.Vector3(x + 0.5f, 40.5f, 2f)),
+                    new SupportModels.SupportPart(SupportModels.PartKind.Tip, new System.Numerics.Vector3(x + 0.5f, 40.5f, 8f)),
+                };
+                tab.ResinSupports.Supports.Add(new SupportGeneration10.SupportStructure(post, faces, Guid.NewGuid(), nodes, 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
+            }
+            tab.ResinConfiguration.EnableCrossSupport = true;
+            tab.ResinConfiguration.EnableRaft = false;
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            // The brace's legs are kept as a zone: each leg's two ends with their heights.
+            var zone = Assert.Single(tab.ResinSupports.SecondarySupports);
+            Assert.True(zone.Kind.Count >= 2);
+            Assert.Equal(zone.Kind.Count, zone.Angles.Count);
+            Assert.All(zone.Angles, z => Assert.InRange(z, 2f, 8f));
+            // Between the posts, above the joint, the brace adds support area to the two posts' 2 mm².
+            double SupportArea(int layer) => tab.ResinLayers[layer].Contours.Where(c => c.Type() == ContourKind.Support).Sum(c => Math.Abs(PolygonGeometry.PolygonExtensions.Area(c))) / 1e14;
+            Assert.InRange(SupportArea(20), 1.9, 2.1);
+            Assert.True(Enumerable.Range(40, 60).Any(i => SupportArea(i) > 2.2));
+        }
+
+        [Fact]
+        public void A_resin_print_duplicated_across_the_plate_holds_each_copy_in_every_layer()
+        {
+            var (tab, meshes) = ResinTab();
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+            // As the preview service keeps it for DuplicateZCode.
+            Jobs.Cancellation.IJobCancellation duplicator = new ParallelSlicing.LayerSlicer(tab.Printer, tab.OriginalResinLayers);
+
+            var copies = (LayerSerialization.LayerRecord[])duplicator.GenerateShiftedLayers(2, 3, out var moves);
+
+            Assert.Equal(3, moves.Length);
+            Assert.Equal(tab.OriginalResinLayers.Select(l => (l.Index, l.Height)), copies.Select(l => (l.Index, l.Height)));
+            var middle = copies[copies.Length / 2].Contours.Single(c => c.Type() == ContourKind.Model);
+            Assert.Equal(3, middle.Count);
+            Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(middle)) / 1e14, 294, 306);
+            // Copies 2 mm apart: no two squares overlap.
+            var squares = middle.Select(p => (MinX: p.Min(q => q.X), MinY: p.Min(q => q.Y))).ToList();
+            Assert.All(squares.SelectMany((a, i) => squares.Skip(i + 1).Select(b => (a, b))),
+                pair => Assert.True(Math.Abs(pair.a.MinX - pair.b.MinX) >= 1.2e8 - 1e5 || Math.Abs(pair.a.MinY - pair.b.MinY) >= 1.2e8 - 1e5));
+        }
+
+        [Fact]
+        public void Height_areas_set_the_layer_thickness_below_their_threshold()
+        {
+            var (tab, meshes) = ResinTab();
+            tab.HeightAreas = new List<HeightArea> { new HeightArea(0.05f, 5f), new HeightArea(0.1f, 100f) };
+
+            Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
+
+            Assert.Equal(150, tab.ResinLayers.Length);
+            Assert.All(tab.ResinLayers.Take(100), l => Assert.Equal(0.05f, l.LayerThickness));
+            Assert.All(tab.ResinLayers.Skip(100), l => Assert.Equal(0.1f, l.LayerThickness));
+            Assert.Equal(9.9f, tab.ResinLayers[^1].Height, 3);
+        }
+
+        [Fact]
+        public void A_model_too_thin_for_two_layers_or_taller_than_the_printer_is_refused_as_a_known_error()
+        {
+            var (tab, _) = ResinTab();
+            var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
+            var flat = new MeshTopology(TestMeshes.CubePoints(0.01, 20, 20), faces);
+            var tall = new MeshTopology(TestMeshes.CubePoints(10, 20, 20).Select(p => new Point3(p.X, p.Y, p.Z * (tab.Printer.BuildPlatform().Z + 5) / 10)).ToList(), faces);
+
+            foreach (var model in new[] { flat, tall })
+            {
+                var error = Run(new ResinSliceWorker(new List<MeshTopology> { model }, tab));
+
+                Assert.NotNull(error);
+                Assert.Single(error.Data.Keys.Cast<object>());
+                Assert.Null(tab.ResinLayers);
+            }
+        }
+
+        [Fact]
+        public void A_cancelled_resin_slice_ends_without_error_and_without_layers_for_the_preview()
+        {
+            var (tab, meshes) = ResinTab();
+
+            var error = Run(new ResinSliceWorker(meshes, tab), worker => worker.CancelAsync());
+
+            Assert.Null(error);
+            Assert.Null(tab.OriginalResinLayers);
+        }
+    }
+}
