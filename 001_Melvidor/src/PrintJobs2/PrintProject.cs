@@ -54,6 +54,8 @@ namespace PrintJobs2
 
 		private bool isModified;
 
+		private bool updateIconEnabled;
+
 		private bool isValid;
 
 		private bool isReady;
@@ -365,6 +367,11 @@ namespace PrintJobs2
 		{
 			isModified = value;
 			busyChanged?.Invoke(this, null);
+		}
+
+		public void SetUpdateIconEnabled(bool value)
+		{
+			updateIconEnabled = value;
 		}
 
 		public bool GetIsValid()

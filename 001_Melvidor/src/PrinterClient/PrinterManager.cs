@@ -110,6 +110,14 @@ namespace PrinterClient
             return this.logDirectory;
         }
 
+        /// <summary>
+        /// The installation's id that the start writes to the registry (none off Windows).
+        /// </summary>
+        public string GetSerialNumber()
+        {
+            return RegistrySettings.RegistryStore.OpenSettingsKey()?.GetValue("ID")?.ToString();
+        }
+
         public LicenseInfo GetPrintState()
         {
             return this.printState;

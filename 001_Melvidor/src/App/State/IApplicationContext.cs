@@ -110,6 +110,7 @@ namespace App.State
 		void SetUpdateAvailable(bool value);
 		INamedItem GetLogger();
 		string GetLogDirectory();
+		string GetSerialNumber();
 		LicenseInfo GetPrintState();
 		void SetPrintState(LicenseInfo state);
 		Action GetCloseAction();

@@ -25,5 +25,6 @@ namespace Melvidor.Threading.Enums
 		InCloud2fa,
 		InCloudRestorePassword,
 		SetDeviceSessions,
+		DetectThinWalls,
 	}
 }

@@ -68,6 +68,24 @@ namespace Melvidor.Shared.Abstracts.View.Services
         }
 
         /// <summary>
+        /// The tab's models as they stand on the plate (transformed and placed), joined into one mesh.
+        /// </summary>
+        protected Model3 GetFinalModel()
+        {
+            Model3 final = new Model3();
+            foreach (Model3 model in TabState.Models)
+            {
+                Model3 placed = model.GetTransformedModel(true, true, true);
+                int offset = final.Vertices.Count;
+                final.Vertices.AddRange(placed.Vertices);
+                final.Triangles.AddRange(placed.Triangles.Select(t => new TriangleIndices { V1 = t.V1 + offset, V2 = t.V2 + offset, V3 = t.V3 + offset }));
+                final.Unrepaired |= placed.Unrepaired;
+            }
+            final.UpdateBoundingBox();
+            return final;
+        }
+
+        /// <summary>
         /// Only public methods of the runtime type can be reached, because the lookup is by name
         /// only.
         /// </summary>

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using Melvidor.Data;
+using Melvidor.Threading.Enums;
 
 namespace Melvidor.Shared.Abstracts.View.Services.Project
 {
@@ -39,7 +40,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
             ReportProgress("ANALYZING", 101, "", "", "", "");
 
-            ThinWallAnalyzer thinWalls = new ThinWallAnalyzer(model, DetectThinWallsProgress, TabState.GetOperations().GetCancellationToken(TabKind.Operation.DetectThinWalls), ApplicationState.GetSerialNumber(), xyThreshold, layerHeight, TabState.Configuration.NozzleOffsetHole);
+            ThinWallAnalyzer thinWalls = new ThinWallAnalyzer(model, DetectThinWallsProgress, TabState.GetArchive().GetTokenSource(SolviTecTasks.DetectThinWalls).Token, ApplicationState.GetSerialNumber(), xyThreshold, layerHeight, TabState.Configuration.NozzleOffsetHole);
 
             ThinWallResult result = thinWalls.DoDetectThinWalls();
 
@@ -66,7 +67,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
                 // A canceled result shows the mesh-fix message only when the user did not request
                 // the stop, so a user cancel ends silently.
-                if (result.returnValue == ResultCode.ServiceStateReturnValue.SERVICESTATE_RETURNVALUE_WARNING_CANCELED && !TabState.GetOperations().IsCancellationRequested(TabKind.Operation.DetectThinWalls))
+                if (result.returnValue == ResultCode.ServiceStateReturnValue.SERVICESTATE_RETURNVALUE_WARNING_CANCELED && !TabState.GetArchive().IsCancelled(SolviTecTasks.DetectThinWalls))
                 {
                     ShowMessageBox(MessageId.INCORRECT_MESH_FIX, null, "", false);
                 }
@@ -87,7 +88,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         /// Detect thin walls progress
         /// </summary>
         /// <param name="progress">Progress</param>
-        private void DetectThinWallsProgress(int progress) => ReportProgress("ANALYZING", progress, "STOP", "DETECT_THIN_WALL", "", T("STOP_TEXT"));
+        private void DetectThinWallsProgress(int progress) => ReportProgress("ANALYZING", progress, "STOP", "DETECT_THIN_WALL", "", Translate("STOP_TEXT"));
         /// <summary>
         /// Show thin walls
         /// </summary>
@@ -111,7 +112,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             // are still sent either way.
             if (size > int.MaxValue >> 1)
             {
-                ShowMessageBox(MessageId.THIN_WALL_SIZE_WARNING, null, string.Format(T("EDIT_THIN_WALL_SIZE_WARNING"), smaller5mm) ?? "", false);
+                ShowMessageBox(MessageId.THIN_WALL_SIZE_WARNING, null, string.Format(Translate("EDIT_THIN_WALL_SIZE_WARNING"), smaller5mm) ?? "", false);
             }
             else
             {
@@ -228,6 +229,6 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         /// <summary>
         /// Stop thin wall detection
         /// </summary>
-        public void StopDetectThinWalls() => TabState.GetOperations().Cancel(TabKind.Operation.DetectThinWalls);
+        public void StopDetectThinWalls() => TabState.GetArchive().Stop(SolviTecTasks.DetectThinWalls);
     }
 }

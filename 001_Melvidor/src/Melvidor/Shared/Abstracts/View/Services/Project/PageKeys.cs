@@ -52,6 +52,17 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
     }
 
     /// <summary>
+    /// Message box ids of the thin-wall analysis. The page that knows them is not in the tree;
+    /// these are numbers no other service sends.
+    /// </summary>
+    public static class MessageId
+    {
+        public const int THIN_WALL_SHOWED = 41;
+        public const int INCORRECT_MESH_FIX = 42;
+        public const int THIN_WALL_SIZE_WARNING = 43;
+    }
+
+    /// <summary>
     /// The project tab's stages, as a session's CurrentProjectState holds them.
     /// </summary>
     public static class ProjectStateTypes
