@@ -54,8 +54,6 @@ namespace PrintJobs2
 
 		private bool isModified;
 
-		private bool updateIconEnabled;
-
 		private bool isValid;
 
 		private bool isReady;
@@ -367,11 +365,6 @@ namespace PrintJobs2
 		{
 			isModified = value;
 			busyChanged?.Invoke(this, null);
-		}
-
-		public void SetUpdateIconEnabled(bool value)
-		{
-			updateIconEnabled = value;
 		}
 
 		public bool GetIsValid()

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using App.State;
 using Melvidor.Data;
+using Melvidor.Shared.Abstracts.View.Services.Project;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
 using PrintJobs2;
@@ -36,7 +37,6 @@ namespace Melvidor.Tests.Models
             _tab.Settings = _tab.Printer.CurrentSettings();
             context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = _tab });
             context.SetCurrentWindow(_tab);
-            Page.Sent.Clear();
         }
 
         public void Dispose()
@@ -64,20 +64,23 @@ namespace Melvidor.Tests.Models
             }
         }
 
-        /// <summary>Runs the analysis as the page's button calls it and returns the share of thin cells sent.</summary>
-        private double ThinShare(Model3 model)
+        /// <summary>Runs the analysis as the page's button calls it, on a tab not yet completed, until the page gets a message box.</summary>
+        private void Analyse(Model3 model)
         {
+            _tab.Models.Clear();
             _tab.Models.Add(model);
+            Page.Sent.Clear();
             new ServiceResolver(_services).GetService("ProjectAnalysisService", DispatchProxy.Create<IWebBridge, Page>())
                 .Invoke("DetectThinWalls", new Dictionary<string, object> { ["isCompleted"] = false, ["xyThreshold"] = 0.5f, ["layerHeight"] = 0.2f });
             for (int i = 0; i < 200 && !Page.Sent.Any(s => s.Text.Contains("\"MessageId\"")); i++)
                 Thread.Sleep(50);
-
-            Assert.Contains(Page.Sent, s => s.Text.Contains($"\"MessageId\":{MessageIdThinWallShowed}"));
-            return double.Parse(Page.Sent.Single(s => s.Name == nameof(IWebBridge.InvokeJs)).Text.Split(',')[0], CultureInfo.InvariantCulture);
         }
 
-        private static int MessageIdThinWallShowed => Melvidor.Shared.Abstracts.View.Services.Project.MessageId.THIN_WALL_SHOWED;
+        private static bool MessageShown(int id) => Page.Sent.Any(s => s.Text.Contains($"\"MessageId\":{id},"));
+
+        /// <summary>The share of thin cells in the statistics sent to the page.</summary>
+        private static double ThinShare() =>
+            double.Parse(Page.Sent.Single(s => s.Name == nameof(IWebBridge.InvokeJs)).Text.Split(',')[0], CultureInfo.InvariantCulture);
 
         [Fact]
         public void A_thin_standing_plate_is_reported_with_thin_walls_and_a_cube_without()
@@ -85,12 +88,30 @@ namespace Melvidor.Tests.Models
             var plate = TestMeshes.Cube(1, "plate");
             plate.Vertices.ForEach(v => { v.X *= 20; v.Y *= 0.3; v.Z *= 20; });
 
-            // Its two broad sides (4 of 12 triangles) are 0.3 mm apart, under the 0.5 mm asked for.
-            Assert.Equal(33.33, ThinShare(plate));
+            Analyse(plate);
 
-            _tab.Models.Clear();
-            Page.Sent.Clear();
-            Assert.Equal(0, ThinShare(TestMeshes.Cube(10)));
+            // Its two broad sides (4 of 12 triangles) are 0.3 mm apart, under the 0.5 mm asked for.
+            Assert.True(MessageShown(MessageId.THIN_WALL_SHOWED));
+            Assert.Equal(33.33, ThinShare());
+            // The highlight marks the tab as edited, so closing it asks first.
+            Assert.True(_tab.GetIsCancelled());
+
+            Analyse(TestMeshes.Cube(10));
+
+            Assert.True(MessageShown(MessageId.THIN_WALL_SHOWED));
+            Assert.Equal(0, ThinShare());
+        }
+
+        [Fact]
+        public void An_unrepaired_mesh_is_not_measured_and_the_page_is_asked_to_fix_it()
+        {
+            var cube = TestMeshes.Cube(10);
+            cube.Unrepaired = true;
+
+            Analyse(cube);
+
+            Assert.True(MessageShown(MessageId.INCORRECT_MESH_FIX));
+            Assert.DoesNotContain(Page.Sent, s => s.Name == nameof(IWebBridge.InvokeJs));
         }
     }
 }

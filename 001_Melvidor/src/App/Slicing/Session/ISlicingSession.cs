@@ -36,8 +36,6 @@ namespace App.Slicing.Session
 
 		void SetIsModified(bool value);
 
-		void SetUpdateIconEnabled(bool value);
-
 		bool GetIsValid();
 
 		void SetIsValid(bool value);

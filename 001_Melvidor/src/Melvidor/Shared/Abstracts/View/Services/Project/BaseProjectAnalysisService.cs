@@ -52,7 +52,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 // highlight is shown.
                 if (!isCompleted)
                 {
-                    TabState.SetUpdateIconEnabled(true);
+                    TabState.SetIsCancelled(true);
                     JsProxyAsync.SetTabTitleEdited(true);
                 }
 
