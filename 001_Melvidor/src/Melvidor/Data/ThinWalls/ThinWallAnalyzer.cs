@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
@@ -44,6 +45,24 @@ namespace Melvidor.Data
             }
 
             Point3[][] triangles = _model.Triangles.Select(t => new[] { _model.Vertices[t.V1], _model.Vertices[t.V2], _model.Vertices[t.V3] }).ToArray();
+            // Only surfaces within the limit of a wall can make it thin, so the triangles are sorted
+            // into cubes at least that large and each wall looks at the cubes around it. The cubes
+            // grow with the triangles, so that no triangle falls into too many of them.
+            double[] extents = triangles.Select(t => new[] { t.Max(p => p.X) - t.Min(p => p.X), t.Max(p => p.Y) - t.Min(p => p.Y), t.Max(p => p.Z) - t.Min(p => p.Z) }.Max()).ToArray();
+            double cell = new[] { Math.Max(_xyThreshold, _layerHeight) + _nozzleOffset, 0.01, extents.Average(), extents.Max() / 16 }.Max();
+            Dictionary<(long, long, long), List<int>> grid = new Dictionary<(long, long, long), List<int>>();
+            for (int i = 0; i < triangles.Length; i++)
+            {
+                foreach ((long, long, long) key in Cells(triangles[i], 0, cell))
+                {
+                    if (!grid.TryGetValue(key, out List<int> list))
+                    {
+                        grid[key] = list = new List<int>();
+                    }
+                    list.Add(i);
+                }
+            }
+
             int reported = -1;
             for (int i = 0; i < triangles.Length; i++)
             {
@@ -52,7 +71,7 @@ namespace Melvidor.Data
                     return result;
                 }
 
-                result.corrects[i] = Measure(triangles, i);
+                result.corrects[i] = Measure(triangles, i, grid, cell);
                 int progress = (i + 1) * 100 / triangles.Length;
                 if (progress != reported)
                 {
@@ -64,7 +83,20 @@ namespace Melvidor.Data
             return result;
         }
 
-        private WallCell Measure(Point3[][] triangles, int index)
+        /// <summary>
+        /// The cubes of the given size that the points' box, grown by margin, reaches.
+        /// </summary>
+        private static IEnumerable<(long, long, long)> Cells(Point3[] points, double margin, double cell)
+        {
+            long Low(Func<Point3, double> axis) => (long)Math.Floor((points.Min(axis) - margin) / cell);
+            long High(Func<Point3, double> axis) => (long)Math.Floor((points.Max(axis) + margin) / cell);
+            for (long x = Low(p => p.X); x <= High(p => p.X); x++)
+                for (long y = Low(p => p.Y); y <= High(p => p.Y); y++)
+                    for (long z = Low(p => p.Z); z <= High(p => p.Z); z++)
+                        yield return (x, y, z);
+        }
+
+        private WallCell Measure(Point3[][] triangles, int index, Dictionary<(long, long, long), List<int>> grid, double cell)
         {
             Point3[] triangle = triangles[index];
             Point3 normal = Point3.TriangleNormal(triangle[0], triangle[1], triangle[2]);
@@ -74,21 +106,21 @@ namespace Melvidor.Data
             Point3 inward = -normal;
 
             double thickness = double.MaxValue;
-            for (int j = 0; j < triangles.Length; j++)
+            foreach ((long, long, long) key in Cells(new[] { center }, limit, cell))
             {
-                Point3[] other = triangles[j];
-                // Surfaces farther away than the limit in any axis cannot make the wall thin.
-                if (j == index || other.All(p => p.X < center.X - limit) || other.All(p => p.X > center.X + limit)
-                    || other.All(p => p.Y < center.Y - limit) || other.All(p => p.Y > center.Y + limit)
-                    || other.All(p => p.Z < center.Z - limit) || other.All(p => p.Z > center.Z + limit))
+                if (!grid.TryGetValue(key, out List<int> near))
                 {
                     continue;
                 }
 
-                Point3 hit = Point3.TriangleRayIntersect(other[0], other[1], other[2], center, inward);
-                if (hit != null)
+                foreach (int j in near)
                 {
-                    thickness = Math.Min(thickness, hit.Distance(center));
+                    // A hit at the centre itself is a neighbour's edge met by rounding, not a wall.
+                    Point3 hit = j == index ? null : Point3.TriangleRayIntersect(triangles[j][0], triangles[j][1], triangles[j][2], center, inward);
+                    if (hit != null && hit.Distance(center) > 1e-6)
+                    {
+                        thickness = Math.Min(thickness, hit.Distance(center));
+                    }
                 }
             }
 
