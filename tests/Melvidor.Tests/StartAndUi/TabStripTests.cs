@@ -95,9 +95,8 @@ namespace Melvidor.Tests.StartAndUi
         }
 
         /// <summary>The strip's view: plain tabs with no browser, run on the calling thread.</summary>
-        internal sealed class Strip : TabManagerBase
+        internal sealed class Strip : ScreenlessTabs
         {
-            private IGridColumn current;
             private IGridColumn[] shown = new IGridColumn[0];
 
             public Strip(IApplicationContext context, IServiceProvider services) : base(context, services) { }
@@ -110,36 +109,11 @@ namespace Melvidor.Tests.StartAndUi
                 return first;
             }
 
-            public override IGridColumn GetCurrentTab() => current;
-            public override void SetCurrentTab(IGridColumn tab) => current = tab;
             public override IGridColumn[] GetAllTabs() => shown;
             public override void SetAllTabs(IGridColumn[] tabItems) => shown = tabItems;
             public override int GetActiveBrowserId() => 0;
-            public override void SetActiveBrowserId(int browserId) { }
-            public override IBrowserControl GetActiveBrowser() => null;
-            public override void RefreshTabLayout() { }
-            protected override void OnCloudLoggedIn(string token) { }
-            protected override void OnCloudEnabled(string token) { }
-            protected override void OnCloudTokenCleared(string token) { }
-            protected override void OnLoggedOut() { }
-            public override void OpenLoginScreen() { }
-            public override Task RefreshCloudStatusAsync() => Task.CompletedTask;
-            public override void InvokeOnMainThread(Action action) => action();
-            public override void RunInBackground(Action action) => action();
-            public override void InvokeOnMainThread(Action action, int priority) => action();
-            protected override IBrowserControl GetBrowser(int browserId) => null;
-            protected override List<IBrowserControl> GetAllBrowsers() => new List<IBrowserControl>();
-            protected override void PrepareTabUpdate() { }
-            protected override void OnTabActivating(IGridColumn tab) { }
-            protected override void OnTabSelected(IGridColumn tab) { }
-            protected override void OnTabShown(IGridColumn tab) { }
-            protected override void ShowEmptyState() { }
-            protected override IGridColumn CreateHomeTab() => null;
-            protected override IGridColumn CreateLoginTab() => null;
-            protected override IGridColumn CreateUpdateTab() => null;
             protected override IGridColumn CreateTabInternal(string label, string titleKey, BrowserKind kind, string startFunction = "") =>
                 new Tab { Name = "SOLVITEC" + tabCounter, Header = label, HederTranslationKey = titleKey, Start = startFunction };
-            protected override void OnTabRemoved(IGridColumn tab) { }
         }
 
         internal sealed class Tab : IGridColumn
