@@ -36,11 +36,7 @@ namespace Melvidor.Tests.Models
             Melvidor.Tests.Configuration.Catalogs.Load();
             // App.ServiceRegistration adds the model side (project store, arranger, clipboard,
             // recent files); the translations stay their keys (ProgramServices).
-            _services = ProgramServices.Build(_dir, null, services =>
-            {
-                global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-                services.AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>();
-            });
+            _services = ProgramServices.Build(_dir);
             var context = _services.GetRequiredService<IApplicationContext>();
             _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };
             _tab.Settings = _tab.Printer.CurrentSettings();

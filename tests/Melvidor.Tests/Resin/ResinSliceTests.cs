@@ -38,7 +38,7 @@ namespace Melvidor.Tests.Resin
 
         // The page services with the preview's: the server clients its notifications pull in need addresses, though nothing is sent.
         internal static Pages PreviewPages() => new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")),
-            services => global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services).AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>().AddSingleton<ByteTransforms.IByteTransform, RawImages>(),
+            services => services.AddSingleton<ByteTransforms.IByteTransform, RawImages>(),
             new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"));
 
         // The layer images as rendered: the program's PNG encoder is System.Drawing's, which runs on Windows only.

@@ -32,8 +32,7 @@ namespace Melvidor.Tests.Slicing
         {
             Melvidor.Tests.Configuration.Catalogs.Load();
             // The server clients the preview service's notifications pull in need addresses, though nothing is sent.
-            _services = ProgramServices.Build(_dir, new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"),
-                services => global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services).AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>());
+            _services = ProgramServices.Build(_dir, new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"));
             var context = _services.GetRequiredService<IApplicationContext>();
             _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };
             _tab.Settings = _tab.Printer.CurrentSettings();

@@ -42,11 +42,7 @@ namespace Melvidor.Tests.ZCode
         public PrintFileOutputTests()
         {
             Melvidor.Tests.Configuration.Catalogs.Load();
-            _services = ProgramServices.Build(_dir, null, services =>
-            {
-                global::App.ServiceRegistration.ServiceCollectionExtensions.AddAppServices(services);
-                services.AddSingleton<Localization.ILocalizationService, ProgramServices.KeysAsTexts>();
-            });
+            _services = ProgramServices.Build(_dir);
             var context = _services.GetRequiredService<App.State.IApplicationContext>();
             _tab = new PrintProject(context);
             context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = _tab });
