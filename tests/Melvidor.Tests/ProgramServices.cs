@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using App.Slicing.Session;
+using App.State;
 using ConfigurationSources;
 using Localization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using PrintJobs2;
+using PrinterCatalog;
 using ServiceRegistration2;
 using static StringResources.StringTable;
 
@@ -33,6 +38,24 @@ namespace Melvidor.Tests
             services.AddSingleton<ILocalizationService, KeysAsTexts>();
             more?.Invoke(services);
             return services.BuildServiceProvider();
+        }
+
+        /// <summary>
+        /// A project tab as the program's window 0 and the current one, on the catalog's first FDM
+        /// printer with its settings unless the test chooses the printer itself.
+        /// </summary>
+        public static PrintProject OpenTab(IServiceProvider services, bool fdmPrinter = true)
+        {
+            var context = services.GetRequiredService<IApplicationContext>();
+            var tab = new PrintProject(context);
+            if (fdmPrinter)
+            {
+                tab.Printer = services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin);
+                tab.Settings = tab.Printer.CurrentSettings();
+            }
+            context.SetWindowsById(new Dictionary<int, ISlicingSession> { [0] = tab });
+            context.SetCurrentWindow(tab);
+            return tab;
         }
 
         public sealed class KeysAsTexts : ILocalizationService

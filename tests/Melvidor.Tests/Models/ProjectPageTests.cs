@@ -37,11 +37,7 @@ namespace Melvidor.Tests.Models
             // App.ServiceRegistration adds the model side (project store, arranger, clipboard,
             // recent files); the translations stay their keys (ProgramServices).
             _services = ProgramServices.Build(_dir);
-            var context = _services.GetRequiredService<IApplicationContext>();
-            _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };
-            _tab.Settings = _tab.Printer.CurrentSettings();
-            context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = _tab });
-            context.SetCurrentWindow(_tab);
+            _tab = ProgramServices.OpenTab(_services);
             _page = PageBridge.Create();
         }
 

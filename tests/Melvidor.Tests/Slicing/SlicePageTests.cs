@@ -33,12 +33,8 @@ namespace Melvidor.Tests.Slicing
             Melvidor.Tests.Configuration.Catalogs.Load();
             // The server clients the preview service's notifications pull in need addresses, though nothing is sent.
             _services = ProgramServices.Build(_dir, new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"));
-            var context = _services.GetRequiredService<IApplicationContext>();
-            _tab = new PrintProject(context) { Printer = _services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin) };
-            _tab.Settings = _tab.Printer.CurrentSettings();
+            _tab = ProgramServices.OpenTab(_services);
             _tab.Settings.AutomaticSupport = false;
-            context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = _tab });
-            context.SetCurrentWindow(_tab);
             var cube = Melvidor.Tests.Models.TestMeshes.Cube(10);
             cube.CenterMesh();
             cube.Move = new Point3(_tab.Printer.BuildPlatform().X / 2, _tab.Printer.BuildPlatform().Y / 2, 5);

@@ -43,10 +43,7 @@ namespace Melvidor.Tests.ZCode
         {
             Melvidor.Tests.Configuration.Catalogs.Load();
             _services = ProgramServices.Build(_dir);
-            var context = _services.GetRequiredService<App.State.IApplicationContext>();
-            _tab = new PrintProject(context);
-            context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = _tab });
-            context.SetCurrentWindow(_tab);
+            _tab = ProgramServices.OpenTab(_services, fdmPrinter: false);
         }
 
         public void Dispose()
