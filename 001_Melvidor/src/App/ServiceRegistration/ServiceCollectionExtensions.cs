@@ -23,9 +23,6 @@ using Settings.Storage;
 using ModelSync;
 using AutoArrangement;
 using Files.Queue;
-using DeviceHub;
-using DeviceEvents;
-using AppSettingsStorage;
 
 namespace App.ServiceRegistration
 {
