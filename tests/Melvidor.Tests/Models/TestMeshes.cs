@@ -33,6 +33,19 @@ namespace Melvidor.Tests.Models
         }
 
         /// <summary>
+        /// A 20 x 20 mm plate of the given thickness, 10 mm up on a 4 x 4 x 10.4 mm post: one model
+        /// of two shells whose plate overhangs the post, centred on its own origin.
+        /// </summary>
+        internal static Model3 PlateOnPost(double plateThickness)
+        {
+            var points = CubePoints(4, 8, 8).Select(p => new Point3(p.X, p.Y, p.Z * 2.6))
+                .Concat(CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z * plateThickness / 20 + 10))).ToList();
+            var model = new Model3(points, CubeFaces.SelectMany(f => f).Concat(CubeFaces.SelectMany(f => f.Select(i => i + 8))));
+            model.CenterMesh();
+            return model;
+        }
+
+        /// <summary>
         /// True when every edge is shared by exactly two triangles that run it in opposite
         /// directions: a closed, consistently wound surface.
         /// </summary>

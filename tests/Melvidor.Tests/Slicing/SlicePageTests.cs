@@ -123,10 +123,7 @@ namespace Melvidor.Tests.Slicing
         public void Automatic_support_stands_under_the_overhang_of_a_plate_on_a_post()
         {
             // A 20 x 20 x 2 mm plate 10 mm up on a 4 x 4 mm post, centred on the platform.
-            var points = Melvidor.Tests.Models.TestMeshes.CubePoints(4, 8, 8).Select(p => new Point3(p.X, p.Y, p.Z * 2.6))
-                .Concat(Melvidor.Tests.Models.TestMeshes.CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z / 10 + 10))).ToList();
-            var model = new Model3(points, Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f).Concat(Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f.Select(i => i + 8))));
-            model.CenterMesh();
+            var model = Melvidor.Tests.Models.TestMeshes.PlateOnPost(2);
             double cx = _tab.Printer.BuildPlatform().X / 2, cy = _tab.Printer.BuildPlatform().Y / 2;
             model.Move = new Point3(cx, cy, 6);
             _tab.Models[0] = model;

@@ -29,10 +29,7 @@ namespace Melvidor.Tests.Supports
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(PrinterModel.M200Plus);
             var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
             pages.OpenTab(tab);
-            var points = TestMeshes.CubePoints(4, 8, 8).Select(p => new Point3(p.X, p.Y, p.Z * 2.6))
-                .Concat(TestMeshes.CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z / 5 + 10))).ToList();
-            var model = new Model3(points, TestMeshes.CubeFaces.SelectMany(f => f).Concat(TestMeshes.CubeFaces.SelectMany(f => f.Select(i => i + 8))));
-            model.CenterMesh();
+            var model = TestMeshes.PlateOnPost(4);
             model.Move = new Point3(60, 60, 7);
             tab.Models.Add(model);
             var sizes = new (string, object)[] { ("supportOffset", false), ("ballSize", 0f), ("tipDepth", 0f), ("tipSize", 0f), ("tipLength", 0f), ("pillarSize", 0f), ("branchSize", 0f), ("numberBottomTips", 0), ("tipLengthDown", 0f), ("allTipLengthsAreNotSame", false) };

@@ -30,11 +30,7 @@ namespace Melvidor.Tests.Supports
             var printer = _pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
             var tab = new PrintProject(_pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
             _pages.OpenTab(tab);
-            // The post (4 x 4 x 10.4) and the plate above it (20 x 20 x 4, from 10 up), one model of two shells.
-            var points = TestMeshes.CubePoints(4, 8, 8).Select(p => new Point3(p.X, p.Y, p.Z * 2.6))
-                .Concat(TestMeshes.CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z / 5 + 10))).ToList();
-            var model = new Model3(points, TestMeshes.CubeFaces.SelectMany(f => f).Concat(TestMeshes.CubeFaces.SelectMany(f => f.Select(i => i + 8))));
-            model.CenterMesh();
+            var model = TestMeshes.PlateOnPost(4);
             model.Move = new Point3(60, 60, 7);
             tab.Models.Add(model);
             return tab;
