@@ -31,6 +31,14 @@ namespace Melvidor.Tests.Configuration
 
         public void OpenTab(ISlicingSession session) => Context.SetCurrentWindow(session);
 
+        /// <summary>A project tab on the printer, with its current settings, made the current one.</summary>
+        public PrintJobs2.PrintProject OpenTab(Printing.Models.PrinterBase printer)
+        {
+            var tab = new PrintJobs2.PrintProject(Context) { Printer = printer, Settings = printer.CurrentSettings() };
+            OpenTab(tab);
+            return tab;
+        }
+
         /// <summary>Calls a page service's method by name with named arguments, as the bridge does.</summary>
         public object Call(string service, string method, params (string Name, object Value)[] args) =>
             resolver.GetService(service, DispatchProxy.Create<IWebBridge, Page>()).Invoke(method, args.ToDictionary(a => a.Name, a => a.Value));

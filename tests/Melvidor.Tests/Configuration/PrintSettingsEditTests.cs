@@ -27,8 +27,7 @@ namespace Melvidor.Tests.Configuration
             Catalogs.Load();
             var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(model);
-            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            pages.OpenTab(tab);
+            var tab = pages.OpenTab(printer);
             return (pages, tab);
         }
 

@@ -19,8 +19,7 @@ namespace Melvidor.Tests.Configuration
             Catalogs.Load();
             var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(PrinterModel.M200Plus);
-            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            pages.OpenTab(tab);
+            var tab = pages.OpenTab(printer);
             var byDefault = tab.Configuration.SliceThickness;
             JArray Ask(string method, params (string, object)[] args) => JArray.Parse((string)pages.Call("PrintSettingsService", method, args));
 

@@ -39,8 +39,7 @@ namespace Melvidor.Tests.Configuration
             ((Picker)(object)picker).Picked = Path.Combine(dir, "mine.printing");
             var pages = new Pages(dir, s => s.AddSingleton(picker));
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(PrinterModel.M200Plus);
-            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            pages.OpenTab(tab);
+            var tab = pages.OpenTab(printer);
             var exported = PrintSettingsManager.ToPrintSettingsJson(tab.Settings);
             exported.Model = nameof(PrinterModel.M200Plus); // the import reads the printer's model by name
             File.WriteAllText(((Picker)(object)picker).Picked, JsonConvert.SerializeObject(exported));

@@ -23,8 +23,7 @@ namespace Melvidor.Tests.Resin
             Catalogs.Load();
             var pages = ResinSliceTests.PreviewPages();
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin);
-            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            pages.OpenTab(tab);
+            var tab = pages.OpenTab(printer);
             pages.Context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = tab });
             // K from 0 to 0.1 in steps of 0.02: six lines. The page asks for it by the dual material's name, the pattern in the support material's place.
             var data = new LinearKData { StartK = 0f, EndK = 0.1f, Step = 0.02f, SlowSpeed = 1200, FastSpeed = 6000, SlowSpeedLength = 10, FastSpeedLength = 40, LineSpacing = 5 };

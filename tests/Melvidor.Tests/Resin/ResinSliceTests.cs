@@ -26,8 +26,7 @@ namespace Melvidor.Tests.Resin
         {
             Catalogs.Load();
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
-            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            pages.OpenTab(tab);
+            var tab = pages.OpenTab(printer);
             // As SliceJob prepares the settings before it creates the worker: a fresh copy of the resin configuration.
             tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var model = new Model3(TestMeshes.CubePoints(10, 20, 20), TestMeshes.CubeFaces.SelectMany(f => f));

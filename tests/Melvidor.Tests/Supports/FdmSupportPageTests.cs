@@ -27,8 +27,7 @@ namespace Melvidor.Tests.Supports
             Catalogs.Load();
             var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             var printer = pages.Services.GetRequiredService<ProfileSourceBase>().GetProfileForModel(PrinterModel.M200Plus);
-            var tab = new PrintProject(pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            pages.OpenTab(tab);
+            var tab = pages.OpenTab(printer);
             var model = TestMeshes.PlateOnPost(4);
             model.Move = new Point3(60, 60, 7);
             tab.Models.Add(model);

@@ -28,8 +28,7 @@ namespace Melvidor.Tests.Supports
             Catalogs.Load();
             _pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             var printer = _pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => p.IsResin);
-            var tab = new PrintProject(_pages.Context) { Printer = printer, Settings = printer.CurrentSettings() };
-            _pages.OpenTab(tab);
+            var tab = _pages.OpenTab(printer);
             var model = TestMeshes.PlateOnPost(4);
             model.Move = new Point3(60, 60, 7);
             tab.Models.Add(model);
