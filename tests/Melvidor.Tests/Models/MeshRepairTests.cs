@@ -36,6 +36,24 @@ namespace Melvidor.Tests.Models
         }
 
         [Fact]
+        public void EachTriangleOfAClosedCubeFlippedInTurnIsTurnedBack()
+        {
+            for (int flipped = 0; flipped < TestMeshes.CubeFaces.Length; flipped++)
+            {
+                var cube = TestMeshes.Cube(10);
+                var t = cube.Triangles[flipped];
+                (t.V2, t.V3) = (t.V3, t.V2);
+
+                var repairer = new MeshRepairer(cube.Vertices, cube.Triangles);
+
+                Assert.False(repairer.RepairMesh(_ => { }, new CancellationTokenSource()));
+                Assert.True(TestMeshes.IsClosed(repairer.Triangles()), $"triangle {flipped} flipped");
+                // The cube's 1000 mm³ (CalculateVolume gives millilitres).
+                Assert.Equal(1, new Model3 { Vertices = repairer.Points(), Triangles = repairer.Triangles() }.CalculateVolume(), 6);
+            }
+        }
+
+        [Fact]
         public void SoundCubeIsLeftAsItIs()
         {
             var cube = TestMeshes.Cube(10);
