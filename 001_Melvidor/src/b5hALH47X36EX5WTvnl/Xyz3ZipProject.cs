@@ -43,6 +43,9 @@ public class Xyz3ZipProject : PrinterProfileBase
 		Parallel.For(0, GetProfileSettings().Models.Count, i =>
 		{
 			models[i] = GetProfileSettings().Models[i].GetTransformedModel(true, true, true);
+			// The baked copy keeps one identity matrix and no mirror, so LoadModels does not apply them again.
+			models[i].TransformationMatrixes = new List<Matrix4> { new Matrix4() };
+			models[i].MirrorFlip = false;
 		});
 		GetStore().WriteObject2<Model3[]>(StringTable.GetMessage(36082), models, null);
 		GetStore().WriteObject2<ResinPrintSettingsToJson>("PS", PrintSettingsManager.ToResinSettingsJson(GetProfileSettings().Settings), null);

@@ -188,10 +188,14 @@ namespace Melvidor.Tests.Models
         }
 
         [Fact]
-        public void SavedProjectOpensWithItsModels()
+        public void SavedProjectOpensWithItsModelTurnedAndMirroredOnce()
         {
-            var cube = PlacedCube(10, 40, 60);
-            var path = Path.Combine(_dir, "cube.project");
+            // A 20 x 10 x 5 mm box turned a quarter about Z and mirrored (X and Y swapped): 10 x 20 mm on the plate.
+            var box = PlacedCube(1, 40, 60);
+            box.Vertices = box.Vertices.Select(p => new Point3(p.X * 20, p.Y * 10, p.Z * 5)).ToList();
+            box.TransformationMatrixes = new List<Matrix4> { new Matrix4(0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1) };
+            box.MirrorFlip = true;
+            var path = Path.Combine(_dir, "box.project");
             _tab.SetSettingsFilePath(path);
 
             Call("ProjectFileService", "Save", new() { ["saveOptions"] = "{\"HiddenModels\":[],\"HiddenSupports\":[]}" });
@@ -199,10 +203,13 @@ namespace Melvidor.Tests.Models
             _tab.Models.Clear();
             Call("ProjectFileService", "LoadProjectData");
 
+            // The save took its path: the tab's title is the file's name.
+            Assert.Contains(_page.Calls, c => c.Name == "SetTabTitleAsync" && (string)c.Args[0] == "box.project");
             WaitFor(() => _tab.Models.Count == 1);
-            var opened = _tab.Models[0].GetTransformedModel(true);
-            Assert.Equal(cube.GetTransformedModel(true).MeshMinPoint, opened.MeshMinPoint);
-            Assert.Equal(12, opened.Triangles.Count);
+            var (placed, opened) = (box.GetTransformedModel(true), _tab.Models[0].GetTransformedModel(true));
+            Assert.Equal(placed.MeshMinPoint, opened.MeshMinPoint);
+            Assert.Equal(placed.MeshMaxPoint, opened.MeshMaxPoint);
+            Assert.Equal(placed.Triangles.Select(t => (t.V1, t.V2, t.V3)), opened.Triangles.Select(t => (t.V1, t.V2, t.V3)));
             Assert.Contains(_page.Scripts, s => s.Contains("createModel"));
         }
 
