@@ -888,11 +888,10 @@ namespace PrintJobs2
 			mySlicer = value;
 		}
 
-		private bool unknownPrinter;
-
+		// The one unknown-printer flag: TryLoadProject and the preview's Z-code load read it as GetIsSliced.
 		public void SetUnknownPrinter(bool value)
 		{
-			unknownPrinter = value;
+			isSliced = value;
 		}
 
 		public bool AreMaterialSettingsVisible { get; set; }
