@@ -195,7 +195,9 @@ namespace PixelBuffers
                 int start = x;
                 if (alpha == 255)
                 {
-                    while (x < width && cover[x] >= 1f - 1e-6f)
+                    // The first pixel rounds to 255 even a little below full cover: the span holds
+                    // it, as PixelCanvas.DrawSpan takes no empty span.
+                    while (x < width && (x == start || cover[x] >= 1f - 1e-6f))
                     {
                         x++;
                     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -30,6 +31,17 @@ namespace Melvidor.Tests.Models
         internal static Model3 Cube(double size, string name = "cube")
         {
             return new Model3(CubePoints(size), CubeFaces.SelectMany(f => f)) { Name = name };
+        }
+
+        /// <summary>
+        /// A prism of the given number of sides around (x, y), standing on Z 0, outward winding.
+        /// </summary>
+        internal static Model3 Prism(int sides, double radius, double height, double x, double y)
+        {
+            var points = Enumerable.Range(0, sides * 2).Select(i => new Point3(x + radius * Math.Cos(2 * Math.PI * i / sides), y + radius * Math.Sin(2 * Math.PI * i / sides), i < sides ? 0 : height)).ToList();
+            var faces = Enumerable.Range(0, sides).SelectMany(i => new[] { i, (i + 1) % sides, (i + 1) % sides + sides, i, (i + 1) % sides + sides, i + sides })
+                .Concat(Enumerable.Range(1, sides - 2).SelectMany(i => new[] { 0, i + 1, i, sides, sides + i, sides + i + 1 }));
+            return new Model3(points, faces);
         }
 
         /// <summary>

@@ -67,14 +67,17 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
-        public void A_resin_slice_from_the_preview_page_gives_a_layer_per_thickness_each_holding_the_cubes_square()
+        public void A_resin_slice_from_the_preview_page_gives_a_layer_per_thickness_each_holding_the_cubes_square_and_the_prisms_section()
         {
             var pages = PreviewPages();
             var (tab, _) = ResinTab(pages);
             pages.Context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = tab });
-            // Placed as the page places it: its centre at (25, 25, 5).
+            // Placed as the page places it: its centre at (25, 25, 5); beside it, as high, a prism of 32 sides and 6 mm radius.
             tab.Models[0].CenterMesh();
             tab.Models[0].Move = new Point3(25, 25, 5);
+            tab.Models.Add(TestMeshes.Prism(32, 6, 10, 0, 0));
+            tab.Models[1].CenterMesh();
+            tab.Models[1].Move = new Point3(45, 25, 5);
 
             // As the page's slice button calls it; then the preview it hands on to.
             pages.Call("ProjectPreviewService", "Slice", ("material", ""), ("supportMaterial", null), ("nozzleDiameter", null), ("layerThickness", null), ("path", ""), ("sn", ""), ("deviceId", ""), ("name", ""), ("isPrintOnDevice", false));
@@ -88,9 +91,11 @@ namespace Melvidor.Tests.Resin
                 Assert.Equal(i * thickness, layer.Height, 3);
                 var model = Assert.Single(layer.Contours);
                 Assert.Equal(ContourKind.Model, model.Type());
-                // 1e7 grid units a millimetre: the square lies within the cube's 20..30 mm outline.
-                Assert.All(model.SelectMany(p => p), p => { Assert.InRange(p.X, 1.99e8, 3.01e8); Assert.InRange(p.Y, 1.99e8, 3.01e8); });
-                Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(model)), 0.98e16, 1.02e16);
+                Assert.Equal(2, model.Count);
+                // 1e7 grid units a millimetre: the square lies within the cube's 20..30 mm outline, the prism's section within 39..51 mm.
+                Assert.All(model.SelectMany(p => p), p => { Assert.True(p.X >= 1.99e8 && p.X <= 3.01e8 || p.X >= 3.89e8 && p.X <= 5.11e8); Assert.InRange(p.Y, 1.89e8, 3.11e8); });
+                // 100 mm² and the prism's 16 r² sin(π / 16), 112.4 mm².
+                Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(model)), 2.08e16, 2.17e16);
             }
             // The first layers are exposed longer than the rest.
             Assert.Equal(tab.ResinConfiguration.FirstLayerDisplayTime, tab.ResinLayers[0].Revision);
@@ -98,7 +103,7 @@ namespace Melvidor.Tests.Resin
             // The preview holds a layer for each slice.
             Assert.Equal(tab.ResinLayers.Length, tab.GetResinProfile().GetLayers().Count(l => l.GetLayerIndex() >= 0));
 
-            // Saved as the printer's own file from the file page, and opened on a tab set to another printer: the file's printer and its layers come back.
+            // Saved as the printer's own file from the file page (the prism's slanted edges give pixels almost fully covered), and opened on a tab set to another printer: the file's printer and its layers come back.
             var (sliced, resinPrinter) = (tab.ResinLayers, tab.Printer.Model);
             var path = Path.Combine(pages.Context.AppDataPath, "cube.zres");
             pages.Call("ProjectFileService", "SaveZCode", ("report", "{}"), ("exportToTxt", false), ("path", path), ("exportGCode", false));
