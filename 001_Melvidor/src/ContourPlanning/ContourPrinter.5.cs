@@ -183,7 +183,7 @@ public partial class ContourPrinter : IDeviceControls
             speed = GetConfiguration().MinSpeedLimit;
         }
         // One writer mode takes the amount for this move alone. The other takes a running total,
-        // so the amount is added to skEKKa8Id1v before the write.
+        // so the amount is added to ExtrusionLength before the write.
         if (GetWriter().IsPrinterBusy())
         {
             GetWriter().SendMove(point.X, point.Y, point.Z, speed, distance * flow, feature);

@@ -1,4 +1,5 @@
 using Melvidor.Classic.Configuration;
+using Melvidor.Modules.Print.Configuration.Pyramid_Part;
 
 namespace PrintProfiles2
 {
@@ -239,8 +240,8 @@ namespace PrintProfiles2
             // Both templates are read from Statics when this line runs, so all three profiles
             // carry the same start and end code. A change to those members reaches every profile
             // without any edit to this class.
-            configuration.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
-            configuration.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
+            configuration.StartGCode = Statics.DefaultStartGCode;
+            configuration.EndGCode = Statics.DefaultEndGCode;
             configuration.PolygonLenght = 20;
             configuration.PolygonPercentage = 50;
             configuration.CheapestTravelComputationsLimit = -1;
@@ -501,8 +502,8 @@ namespace PrintProfiles2
             configuration.RaftBaseDoubleContour = true;
             configuration.IdleMoveSpeed = 5400;
             configuration.NozzleOffsetHole = 0.22f;
-            configuration.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
-            configuration.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
+            configuration.StartGCode = Statics.DefaultStartGCode;
+            configuration.EndGCode = Statics.DefaultEndGCode;
             configuration.PolygonLenght = 20;
             configuration.PolygonPercentage = 50;
             configuration.CheapestTravelComputationsLimit = -1;
@@ -775,8 +776,8 @@ namespace PrintProfiles2
             // 7200 against 5400 in the base profile, about 1.33 times.
             configuration.IdleMoveSpeed = 7200;
             configuration.NozzleOffsetHole = 0.22f;
-            configuration.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
-            configuration.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
+            configuration.StartGCode = Statics.DefaultStartGCode;
+            configuration.EndGCode = Statics.DefaultEndGCode;
             configuration.PolygonLenght = 20;
             configuration.PolygonPercentage = 50;
             configuration.CheapestTravelComputationsLimit = -1;

@@ -287,8 +287,8 @@ namespace PrintProfiles2
 
             // All three profiles read the start and end code from the same shared resources.
             // Editing those resources changes every profile at once.
-            config.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
-            config.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
+            config.StartGCode = Solvitec.classic.Language.Configuration.gCodeStart;
+            config.EndGCode = Solvitec.classic.Language.Configuration.gCodeEnd;
 
             config.PolygonLenght = 20;
             config.PolygonPercentage = 50;
@@ -627,8 +627,8 @@ namespace PrintProfiles2
             config.IdleMoveSpeed = 7200;
             config.NozzleOffsetHole = 0.22f;
 
-            config.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
-            config.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
+            config.StartGCode = Solvitec.classic.Language.Configuration.gCodeStart;
+            config.EndGCode = Solvitec.classic.Language.Configuration.gCodeEnd;
 
             config.PolygonLenght = 20;
             config.PolygonPercentage = 50;
@@ -1006,8 +1006,8 @@ namespace PrintProfiles2
 			config.IdleMoveSpeed = 7200;
 			config.NozzleOffsetHole = 0.22f;
 
-			config.StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964);
-			config.EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766);
+			config.StartGCode = Solvitec.classic.Language.Configuration.gCodeStart;
+			config.EndGCode = Solvitec.classic.Language.Configuration.gCodeEnd;
 
 			config.PolygonLenght = 20;
 			config.PolygonPercentage = 50;

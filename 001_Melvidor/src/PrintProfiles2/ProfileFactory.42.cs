@@ -1,3 +1,4 @@
+using Melvidor.Base;
 using Melvidor.Classic.Configuration;
 
 
@@ -224,8 +225,8 @@ namespace PrintProfiles2
                 IdleMoveSpeed = 4800,
                 NozzleOffsetHole = 0.22f,
 
-                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
-                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
+                StartGCode = GCodes.StartGCodeDefaultZS3,
+                EndGCode = GCodes.EndGCodeDefaultZS3,
                 PolygonLenght = 20.0f,
                 PolygonPercentage = 50.0f,
 
@@ -491,8 +492,8 @@ namespace PrintProfiles2
                 IdleMoveSpeed = 4800,
                 NozzleOffsetHole = 0.22f,
 
-                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
-                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
+                StartGCode = GCodes.StartGCodeDefaultZS3,
+                EndGCode = GCodes.EndGCodeDefaultZS3,
                 PolygonLenght = 20.0f,
                 PolygonPercentage = 50.0f,
 
@@ -761,8 +762,8 @@ namespace PrintProfiles2
                 IdleMoveSpeed = 8000,
                 NozzleOffsetHole = 0.22f,
 
-                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
-                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
+                StartGCode = GCodes.StartGCodeDefaultZS3,
+                EndGCode = GCodes.EndGCodeDefaultZS3,
                 PolygonLenght = 20.0f,
                 PolygonPercentage = 50.0f,
 

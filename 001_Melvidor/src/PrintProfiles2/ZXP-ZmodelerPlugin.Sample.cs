@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using Melvidor.Classic.Configuration;
 using Microsoft.Win32;
+using Melvidor.Barframe.Helper;
 
 namespace PrintProfiles2
 {
@@ -503,10 +504,10 @@ namespace PrintProfiles2
                 NozzleOffsetHole = 0.22f,
 
                 // StartGCode - start GCode
-                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
+                StartGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_StartGCode"),
 
                 // EndGCode - end GCode
-                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
+                EndGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_EndGCode"),
 
                 // PolygonLenght - length of poly-lines
                 PolygonLenght = 20f,
@@ -1070,10 +1071,10 @@ namespace PrintProfiles2
                 NozzleOffsetHole = 0.22f,
 
                 // StartGCode - start GCode
-                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
+                StartGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_StartGCode"),
 
                 // EndGCode - end GCode
-                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
+                EndGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_EndGCode"),
 
                 // PolygonLenght - length of poly-lines
                 PolygonLenght = 20f,
@@ -1669,10 +1670,10 @@ namespace PrintProfiles2
                 NozzleOffsetHole = 0.22f,
 
                 // StartGCode - start GCode
-                StartGCode = GCodeResources.GCodeTemplates.GetTemplate(21964),
+                StartGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_StartGCode"),
 
                 // EndGCode - end GCode
-                EndGCode = GCodeResources.GCodeTemplates.GetTemplate(22766),
+                EndGCode = ResourceHelper.GetStringValue("Default_Configuration_Template_EndGCode"),
 
                 // PolygonLenght - length of poly-lines
                 PolygonLenght = 20f,

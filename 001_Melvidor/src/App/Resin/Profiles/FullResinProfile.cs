@@ -12,65 +12,98 @@ namespace App.Resin.Profiles
     /// </summary>
     public class FullResinProfile : IResinFileFormats
     {
-        public ICollection<string> PrimaryFormatNames()
+        public ICollection<string> PrimaryFormatNames
         {
-            return new List<string>
+            get
             {
-                StringTable.GetMessage(38572),
-                StringTable.GetMessage(7182),
-                StringTable.GetMessage(38588),
-                StringTable.GetMessage(38600),
-                StringTable.GetMessage(38612),
-                StringTable.GetMessage(38624)
-            };
+                return new List<string>
+                {
+                    StringTable.GetMessage(38572),
+                    StringTable.GetMessage(7182),
+                    StringTable.GetMessage(38588),
+                    StringTable.GetMessage(38600),
+                    StringTable.GetMessage(38612),
+                    StringTable.GetMessage(38624)
+                };
+            }
         }
-        public ICollection<string> SecondaryFormatNames()
+        public ICollection<string> SecondaryFormatNames
         {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(7248)
-            };
+                return new List<string>
+                {
+                StringTable.GetMessage(7248)
+                };
+            }
         }
-        public ICollection<string> ExcludedFormatNames()
+        public ICollection<string> ExcludedFormatNames
         {
-            return new List<string>();
-        }
-        public ICollection<string> AdditionalFormatNames()
-        {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(38636)
-            };
+                return new List<string>();
+            }
         }
-        public ICollection<string> PrimaryAndSecondaryFormatNames()
+        public ICollection<string> ExtraFormatNames
         {
-            // Union drops repeats and keeps first-seen order, so names found in both lists
-            // appear once, primary names first.
-            return PrimaryFormatNames().Union(SecondaryFormatNames()).ToList();
+            get
+            {
+                return new List<string>
+                {
+                StringTable.GetMessage(38636)
+                };
+            }
         }
-        public ICollection<string> AllFormatNames()
+        public ICollection<string> PrimaryAndSecondaryFormatNames
         {
-            // Excluded names are part of this union, so with a non-empty excluded list they
-            // would count among all formats here.
-            return PrimaryFormatNames().Union(SecondaryFormatNames()).Union(ExcludedFormatNames()).Union(AdditionalFormatNames()).ToList();
+            get
+            {
+                // Union drops repeats and keeps first-seen order, so names found in both lists
+                // appear once, primary names first.
+                return PrimaryFormatNames.Union(SecondaryFormatNames).ToList();
+            }
+        }
+        public ICollection<string> AllFormatNames
+        {
+            get
+            {
+                // Excluded names are part of this union, so with a non-empty excluded list they
+                // would count among all formats here.
+                return PrimaryFormatNames.Union(SecondaryFormatNames).Union(ExcludedFormatNames).Union(ExtraFormatNames).ToList();
+            }
         }
 
-        public ICollection<string> LegacyFormatNames()
+        public ICollection<string> LegacyFormatNames
         {
-            return new List<string>
+            get
             {
-                StringTable.GetMessage(38652)
-            };
+                return new List<string>
+                {
+                    StringTable.GetMessage(38652)
+                };
+            }
         }
-        public ICollection<ResinFileFormat> ResinFileFormats()
+        public ICollection<ResinFileFormat> ResinFileFormats
         {
-            // This profile lists five enum formats, while LimitedResinProfile lists none.
-            return new List<ResinFileFormat>
+            get
             {
-                ResinFileFormat.Cws,ResinFileFormat.Zip,
-                ResinFileFormat.Photon,ResinFileFormat.Sl1,
-                ResinFileFormat.Cbddlp
-            };
+                // This profile lists five enum formats, while LimitedResinProfile lists none.
+                return new List<ResinFileFormat>
+                {
+                    ResinFileFormat.Cws,ResinFileFormat.Zip,
+                    ResinFileFormat.Photon,ResinFileFormat.Sl1,
+                    ResinFileFormat.Cbddlp
+                };
+            }
         }
+
+        // IResinFileFormats names these lists as methods: each returns the property above.
+        ICollection<string> IResinFileFormats.AllFormatNames() => AllFormatNames;
+        ICollection<string> IResinFileFormats.PrimaryFormatNames() => PrimaryFormatNames;
+        ICollection<string> IResinFileFormats.SecondaryFormatNames() => SecondaryFormatNames;
+        ICollection<string> IResinFileFormats.AdditionalFormatNames() => ExtraFormatNames;
+        ICollection<string> IResinFileFormats.PrimaryAndSecondaryFormatNames() => PrimaryAndSecondaryFormatNames;
+        ICollection<string> IResinFileFormats.LegacyFormatNames() => LegacyFormatNames;
+        ICollection<ResinFileFormat> IResinFileFormats.ResinFileFormats() => ResinFileFormats;
     }
 }

@@ -12,61 +12,94 @@ namespace App.Resin.Profiles
     /// </summary>
     public class LimitedResinProfile : IResinFileFormats
     {
-        public ICollection<string> PrimaryFormatNames()
+        public ICollection<string> PrimaryFormatNames
         {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(7182),
-            StringTable.GetMessage(38588),
-            StringTable.GetMessage(38600),
-            StringTable.GetMessage(38612),
-            StringTable.GetMessage(38624)
-            };
+                return new List<string>
+                {
+                StringTable.GetMessage(7182),
+                StringTable.GetMessage(38588),
+                StringTable.GetMessage(38600),
+                StringTable.GetMessage(38612),
+                StringTable.GetMessage(38624)
+                };
+            }
         }
 
-        public ICollection<string> SecondaryFormatNames()
+        public ICollection<string> SecondaryFormatNames
         {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(38664)
-            };
+                return new List<string>
+                {
+                StringTable.GetMessage(38664)
+                };
+            }
         }
 
-        public ICollection<string> ExcludedFormatNames()
+        public ICollection<string> ExcludedFormatNames
         {
-            return new List<string>();
-        }
-
-        public ICollection<string> AdditionalFormatNames()
-        {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(38684)
-            };
+                return new List<string>();
+            }
         }
 
-        public ICollection<string> PrimaryAndSecondaryFormatNames()
+        public ICollection<string> ExtraFormatNames
         {
-            return PrimaryFormatNames().Union(SecondaryFormatNames()).ToList();
+            get
+            {
+                return new List<string>
+                {
+                StringTable.GetMessage(38684)
+                };
+            }
         }
 
-        public ICollection<string> AllFormatNames()
+        public ICollection<string> PrimaryAndSecondaryFormatNames
         {
-            // ExcludedFormatNames is empty here, so this union equals primary, secondary and
-            // extra names.
-            return PrimaryFormatNames().Union(SecondaryFormatNames()).Union(ExcludedFormatNames()).Union(AdditionalFormatNames()).ToList();
+            get
+            {
+                return PrimaryFormatNames.Union(SecondaryFormatNames).ToList();
+            }
         }
 
-        public ICollection<string> LegacyFormatNames()
+        public ICollection<string> AllFormatNames
         {
-            // An empty list, not null, so callers can enumerate it without a check.
-            return new List<string>();
+            get
+            {
+                // ExcludedFormatNames is empty here, so this union equals primary, secondary and
+                // extra names.
+                return PrimaryFormatNames.Union(SecondaryFormatNames).Union(ExcludedFormatNames).Union(ExtraFormatNames).ToList();
+            }
         }
 
-        public ICollection<ResinFileFormat> ResinFileFormats()
+        public ICollection<string> LegacyFormatNames
         {
-            // Empty, so any test against this enum list is false for every format.
-            return new List<ResinFileFormat>();
+            get
+            {
+                // An empty list, not null, so callers can enumerate it without a check.
+                return new List<string>();
+            }
         }
+
+        public ICollection<ResinFileFormat> ResinFileFormats
+        {
+            get
+            {
+                // Empty, so any test against this enum list is false for every format.
+                return new List<ResinFileFormat>();
+            }
+        }
+
+        // IResinFileFormats names these lists as methods: each returns the property above.
+        ICollection<string> IResinFileFormats.AllFormatNames() => AllFormatNames;
+        ICollection<string> IResinFileFormats.PrimaryFormatNames() => PrimaryFormatNames;
+        ICollection<string> IResinFileFormats.SecondaryFormatNames() => SecondaryFormatNames;
+        ICollection<string> IResinFileFormats.AdditionalFormatNames() => ExtraFormatNames;
+        ICollection<string> IResinFileFormats.PrimaryAndSecondaryFormatNames() => PrimaryAndSecondaryFormatNames;
+        ICollection<string> IResinFileFormats.LegacyFormatNames() => LegacyFormatNames;
+        ICollection<ResinFileFormat> IResinFileFormats.ResinFileFormats() => ResinFileFormats;
     }
 }

@@ -12,64 +12,94 @@ namespace App.Resin.Profiles
     /// </summary>
     public class StandardResinProfile : IResinFileFormats
     {
-        public ICollection<string> PrimaryFormatNames()
+        public ICollection<string> PrimaryFormatNames
         {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(38572),
-            StringTable.GetMessage(7182),
-            StringTable.GetMessage(38588),
-            StringTable.GetMessage(38600),
-            StringTable.GetMessage(38612),
-            StringTable.GetMessage(38624)
-            };
+                return new List<string>
+                {
+                StringTable.GetMessage(38572),
+                StringTable.GetMessage(7182),
+                StringTable.GetMessage(38588),
+                StringTable.GetMessage(38600),
+                StringTable.GetMessage(38612),
+                StringTable.GetMessage(38624)
+                };
+            }
         }
 
-        public ICollection<string> SecondaryFormatNames()
+        public ICollection<string> SecondaryFormatNames
         {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(7248)
-            };
+                return new List<string>
+                {
+                StringTable.GetMessage(7248)
+                };
+            }
         }
 
-        public ICollection<string> AdditionalFormatNames()
+        public ICollection<string> ExtraFormatNames
         {
-            return new List<string>
+            get
             {
-                StringTable.GetMessage(38700),
-                StringTable.GetMessage(7290)
-            };
+                return new List<string>
+                {
+                    StringTable.GetMessage(38700),
+                    StringTable.GetMessage(7290)
+                };
+            }
         }
 
-        public ICollection<string> PrimaryAndSecondaryFormatNames()
+        public ICollection<string> PrimaryAndSecondaryFormatNames
         {
-            return PrimaryFormatNames().Union(SecondaryFormatNames()).ToList();
-        }
-
-        public ICollection<string> AllFormatNames()
-        {
-            // Unlike the other profiles, this union has no excluded names, since the class
-            // defines none.
-            return PrimaryFormatNames().Union(SecondaryFormatNames()).Union(AdditionalFormatNames()).ToList();
-        }
-
-        public ICollection<string> LegacyFormatNames()
-        {
-            return new List<string>
+            get
             {
-            StringTable.GetMessage(38652)
-            };
+                return PrimaryFormatNames.Union(SecondaryFormatNames).ToList();
+            }
         }
 
-        public ICollection<ResinFileFormat> ResinFileFormats()
+        public ICollection<string> AllFormatNames
         {
-            return new List<ResinFileFormat>
+            get
             {
-                ResinFileFormat.Cws, ResinFileFormat.Zip,
-                ResinFileFormat.Photon, ResinFileFormat.Sl1,
-                ResinFileFormat.Cbddlp
-            };
+                // Unlike the other profiles, this union has no excluded names, since the class
+                // defines none.
+                return PrimaryFormatNames.Union(SecondaryFormatNames).Union(ExtraFormatNames).ToList();
+            }
         }
+
+        public ICollection<string> LegacyFormatNames
+        {
+            get
+            {
+                return new List<string>
+                {
+                StringTable.GetMessage(38652)
+                };
+            }
+        }
+
+        public ICollection<ResinFileFormat> ResinFileFormats
+        {
+            get
+            {
+                return new List<ResinFileFormat>
+                {
+                    ResinFileFormat.Cws, ResinFileFormat.Zip,
+                    ResinFileFormat.Photon, ResinFileFormat.Sl1,
+                    ResinFileFormat.Cbddlp
+                };
+            }
+        }
+
+        // IResinFileFormats names these lists as methods: each returns the property above.
+        ICollection<string> IResinFileFormats.AllFormatNames() => AllFormatNames;
+        ICollection<string> IResinFileFormats.PrimaryFormatNames() => PrimaryFormatNames;
+        ICollection<string> IResinFileFormats.SecondaryFormatNames() => SecondaryFormatNames;
+        ICollection<string> IResinFileFormats.AdditionalFormatNames() => ExtraFormatNames;
+        ICollection<string> IResinFileFormats.PrimaryAndSecondaryFormatNames() => PrimaryAndSecondaryFormatNames;
+        ICollection<string> IResinFileFormats.LegacyFormatNames() => LegacyFormatNames;
+        ICollection<ResinFileFormat> IResinFileFormats.ResinFileFormats() => ResinFileFormats;
     }
 }
