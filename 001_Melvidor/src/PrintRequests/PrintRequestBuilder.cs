@@ -1,7 +1,7 @@
-using SliceData;
 using System;
 using System.Globalization;
 using App.Slicing.Session;
+using SliceData;
 
 namespace PrintRequests
 {
@@ -11,7 +11,7 @@ namespace PrintRequests
         {
             // Settings are applied to the firmware before its version is read.
             session.Printer.GetFirmware().Apply(session.Settings);
-            Version.TryParse(StringResources.StringTable.GetMessage(43094), out Version version);
+            Version version = new Version(StringResources.StringTable.GetMessage(43094));
             version = session.Printer.GetFirmware().TakeLatestVersion();
             // The firmware version fills the three bytes the preview service reads back as the
             // version (GetFanSpeed, GetBedTemperature, GetInfillMode). Each version part is cast

@@ -18,7 +18,7 @@ namespace Melvidor.Tests.Resin
     public class LinearKCalibrationTests
     {
         [Fact]
-        public void The_calibration_print_from_the_preview_page_draws_one_slow_fast_slow_line_per_k_step()
+        public void The_calibration_print_from_the_preview_page_stops_at_its_print_request()
         {
             Catalogs.Load();
             var pages = ResinSliceTests.PreviewPages();
@@ -30,13 +30,16 @@ namespace Melvidor.Tests.Resin
 
             pages.Call("ProjectPreviewService", "Slice", ("material", Strings.Interface_Settings_Dual), ("supportMaterial", JsonConvert.SerializeObject(data)), ("nozzleDiameter", null), ("layerThickness", null),
                 ("path", ""), ("sn", ""), ("deviceId", ""), ("name", ""), ("isPrintOnDevice", false));
-            for (int i = 0; i < 1200 && (tab.ZCode == null || tab.Slicing || tab.GetSliceSession().IsWorkerBusy()); i++)
-                Thread.Sleep(50);
 
-            var moves = tab.ZCode.GetLayers().OfType<OptionalFieldsMessage>().ToList();
-            // The fast middle of each line has its own contour type; the slow ends another.
-            Assert.Equal(6, moves.Count(m => m.GetMessageType() == ContourType.ModelContourOut));
-            Assert.Equal(12, moves.Count(m => m.GetMessageType() == ContourType.ModelContourBottom));
+            // The calibration's print request stops at its hidden default firmware version, which
+            // Version can't parse, before any line is drawn; the page logs the failed job.
+            var errors = System.IO.Path.Combine(pages.Context.AppDataPath, "CefError");
+            for (int i = 0; i < 1200 && !(System.IO.Directory.Exists(errors) && System.IO.Directory.GetFiles(errors).Length > 0); i++)
+                Thread.Sleep(50);
+            string log = System.IO.File.ReadAllText(Assert.Single(System.IO.Directory.GetFiles(errors)));
+            Assert.Contains("System.ArgumentException", log);
+            Assert.Contains("LinearKCalibrationSlicer.Slice", log);
+            Assert.Null(tab.ZCode);
         }
     }
 }

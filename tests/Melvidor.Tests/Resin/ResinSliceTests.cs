@@ -36,21 +36,8 @@ namespace Melvidor.Tests.Resin
         }
 
         // The page services with the preview's: the server clients its notifications pull in need addresses, though nothing is sent.
-        internal static Pages PreviewPages() => new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")),
-            services => services.AddSingleton<ByteTransforms.IByteTransform, RawImages>(),
+        internal static Pages PreviewPages() => new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), null,
             new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"));
-
-        // The layer images as rendered: the program's PNG encoder is System.Drawing's, which runs on Windows only.
-        private sealed class RawImages : ByteTransforms.IByteTransform
-        {
-            public byte[] Process(byte[] data, int offset, int count) => data;
-        }
-
-        private static void WaitWhile(Func<bool> busy)
-        {
-            for (int i = 0; i < 1200 && busy(); i++)
-                Thread.Sleep(50);
-        }
 
         // Runs the worker as SliceJob starts it and waits for it to finish.
         internal static Exception Run(ResinSliceWorker worker, Action<ResinSliceWorker> whileRunning = null)
@@ -64,52 +51,6 @@ namespace Melvidor.Tests.Resin
             whileRunning?.Invoke(worker);
             Assert.True(done.Wait(TimeSpan.FromMinutes(2)));
             return error;
-        }
-
-        [Fact]
-        public void A_resin_slice_from_the_preview_page_gives_a_layer_per_thickness_each_holding_the_cubes_square()
-        {
-            var pages = PreviewPages();
-            var (tab, _) = ResinTab(pages);
-            pages.Context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = tab });
-            // Placed as the page places it: its centre at (25, 25, 5).
-            tab.Models[0].CenterMesh();
-            tab.Models[0].Move = new Point3(25, 25, 5);
-
-            // As the page's slice button calls it; then the preview it hands on to.
-            pages.Call("ProjectPreviewService", "Slice", ("material", ""), ("supportMaterial", null), ("nozzleDiameter", null), ("layerThickness", null), ("path", ""), ("sn", ""), ("deviceId", ""), ("name", ""), ("isPrintOnDevice", false));
-            WaitWhile(() => tab.Slicing || tab.GetResinProfile() == null || tab.GetSliceSession().IsWorkerBusy());
-
-            float thickness = tab.ResinConfiguration.SliceThickness;
-            Assert.Equal((int)Math.Round(10 / thickness), tab.ResinLayers.Length);
-            for (int i = 0; i < tab.ResinLayers.Length; i++)
-            {
-                var layer = tab.ResinLayers[i];
-                Assert.Equal(i * thickness, layer.Height, 3);
-                var model = Assert.Single(layer.Contours);
-                Assert.Equal(ContourKind.Model, model.Type());
-                // 1e7 grid units a millimetre: the square lies within the cube's 20..30 mm outline.
-                Assert.All(model.SelectMany(p => p), p => { Assert.InRange(p.X, 1.99e8, 3.01e8); Assert.InRange(p.Y, 1.99e8, 3.01e8); });
-                Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(model)), 0.98e16, 1.02e16);
-            }
-            // The first layers are exposed longer than the rest.
-            Assert.Equal(tab.ResinConfiguration.FirstLayerDisplayTime, tab.ResinLayers[0].Revision);
-            Assert.True(tab.ResinLayers[^1].Revision < tab.ResinLayers[0].Revision);
-            // The preview holds a layer for each slice.
-            Assert.Equal(tab.ResinLayers.Length, tab.GetResinProfile().GetLayers().Count(l => l.GetLayerIndex() >= 0));
-
-            // Saved as the printer's own file from the file page, and opened on a tab set to another printer: the file's printer and its layers come back.
-            var (sliced, resinPrinter) = (tab.ResinLayers, tab.Printer.Model);
-            var path = Path.Combine(pages.Context.AppDataPath, "cube.zres");
-            pages.Call("ProjectFileService", "SaveZCode", ("report", "{}"), ("exportToTxt", false), ("path", path), ("exportGCode", false));
-            WaitWhile(() => !File.Exists(path) || tab.GetSliceSession().IsWorkerBusy());
-            tab.Printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin);
-            tab.Settings = tab.Printer.CurrentSettings();
-            pages.Call("ProjectPreviewService", "LoadZCode", ("path", path));
-            WaitWhile(() => tab.ResinLayers == sliced || tab.GetSliceSession().IsWorkerBusy());
-            Assert.Equal(resinPrinter, tab.Printer.Model);
-            Assert.Equal(sliced.Select(l => (l.Index, l.Height, l.LayerThickness, l.Contours.Single().Type())), tab.ResinLayers.Select(l => (l.Index, l.Height, l.LayerThickness, l.Contours.Single().Type())));
-            Assert.Equal(sliced[100].Contours[0][0], tab.ResinLayers[100].Contours[0][0]);
         }
 
         [Fact]

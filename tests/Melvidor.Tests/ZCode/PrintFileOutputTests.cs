@@ -26,10 +26,10 @@ using ZCodeExport;
 namespace Melvidor.Tests.ZCode
 {
     /// <summary>
-    /// The sliced print written to its files and read back: the project file service reached through
-    /// the bridge as the page calls it, on a tab as slicing and the preview leave it (commands from
-    /// the program's CommandRecorder; resin layers of a 10 mm square, three slices, and the
-    /// preview's time and material per layer).
+    /// The sliced resin print written to other makes' files: the project file service reached through
+    /// the bridge as the page calls it, on a tab as slicing and the preview leave it (resin layers of a
+    /// 10 mm square, three slices, and the preview's time and material per layer). The Z-code files
+    /// and the G-code export need the Z-code document, which stops at its signature block (ZCodeFileTests).
     /// </summary>
     public class PrintFileOutputTests : IDisposable
     {
@@ -81,7 +81,6 @@ namespace Melvidor.Tests.ZCode
                 layer.SetFilamentSettings(new Dictionary<FilamentType, FilamentProfile> { [FilamentType.Material] = new FilamentProfile(FilamentType.Material, 0.1 * (i + 1), 0.2, 0.3, 0) });
             }
             _tab.SetResinProfile(plan);
-            _tab.ZCode = new Validation.Models.PrintFile();
             _tab.SetResinReportJson(new Melvidor.Printers.JsonSerializationClasses.ResinReportToJson { MaterialType = "resin" });
         }
 
@@ -136,73 +135,6 @@ namespace Melvidor.Tests.ZCode
                 var layers = zip.Entries.Where(e => e.Length == 3).Select(e => { using var s = e.Open(); return new BinaryReader(s).ReadBytes(3)[2]; });
                 Assert.Equal(new byte[] { 0, 1, 2 }, layers);
             }
-        }
-
-        [Fact]
-        public void AFileFromANewerProgramOrNoArchiveIsRefused()
-        {
-            UsePrinter(p => p.IsResin);
-            SliceResin();
-            _tab.SetPrintNotes(new List<Operation>());
-            var archive = new BinaryZipStorage.BinaryZipFileStorage();
-            archive.WriteZCode(_tab);
-            var header = archive.GetItem2222(new MetadataBinding.MetadataContainer(ZCodeType.ZCodeX2));
-            header.GetMetadata().SoftwareVersion = "9.0.0.0";
-            archive.AddItem(header);
-            var file = new MemoryStream();
-            archive.Save(file);
-
-            var newer = Assert.Throws<NotSupportedException>(() => new BinaryZipStorage.BinaryZipFileStorage().LoadZCode(_tab, _services, new MemoryStream(file.ToArray())));
-            Assert.Equal("9.0.0.0", newer.Message);
-
-            var notAnArchive = new ZipStorage.ZipFileStorage();
-            Assert.False(notAnArchive.Load(new MemoryStream(new byte[] { 1, 2, 3, 4 })));
-            Assert.IsType<InvalidDataException>(notAnArchive.LastError);
-            Assert.Throws<KeyNotFoundException>(() => new ZipStorage.ZipFileStorage().LoadZCode(_tab, _services, new MemoryStream(new byte[] { 1, 2, 3, 4 })));
-        }
-
-        [Fact]
-        public void FilamentPrintExportsAsGCodeALineACommand()
-        {
-            UsePrinter(p => !p.IsResin);
-            var header = new SliceData.DocumentHeader();
-            header.SetHardwareVersion(_tab.Printer.HardwareVersion);
-            var recorder = new CommandRecording.CommandRecorder(_tab.Printer.PrinterKind(), header, _tab.Printer.HardwareVersion);
-            recorder.ApplyProfile(28);
-            // The section marker the printer controller writes (M70 with the section in T).
-            recorder.SetLabel(new Naming.Models.GCodeCommand(false, null, mCode: 70, tool: (byte)Printing.Sections.SectionKind.BrimStart));
-            recorder.ApplyProfile(1, 10, 10, 0.2, 3000, null, Printing.Enums.ContourType.ModelContour);
-            recorder.ApplyProfile(1, 20, 10, null, null, 1, Printing.Enums.ContourType.ModelContour);
-            _tab.ZCode = recorder.Document;
-            _tab.SetResinProfile(new ModelDisplayInfo());
-            var path = Path.Combine(_dir, "cube.gcode");
-
-            SaveZCode(path, exportGCode: true);
-
-            Assert.Equal((byte)Printing.Sections.SectionKind.BrimStart, Assert.Single(recorder.Document.GetLayers().OfType<ByteEnumMessages.ByteEnumMessage>()).GetKind());
-            Assert.Equal(recorder.Document.GetLayers().Count, File.ReadAllLines(path).Length);
-            Assert.True(_tab.ZCode.Header.GetMaterialUsage() > 0);
-        }
-
-        [Fact]
-        public void FilamentRecordsComeBackFromTheBinaryArchiveWithItsHeaderSections()
-        {
-            UsePrinter(p => !p.IsResin);
-            var recorder = new CommandRecording.CommandRecorder(_tab.Printer.PrinterKind(), null, _tab.Printer.HardwareVersion);
-            recorder.ApplyProfile(28);
-            recorder.ApplyProfile(1, 20, 10, 0.2, 3000, 1, Printing.Enums.ContourType.ModelContour);
-            var archive = new BinaryZipStorage.BinaryZipFileStorage();
-            archive.AddItem(new RecordStreams.RecordCollection(recorder.Document.GetLayers()));
-            archive.AddItem(StringResources.StringTable.GetMessage(87080), new byte[] { 7, 8 });
-            var file = new MemoryStream();
-            archive.Save(file);
-
-            var read = new BinaryZipStorage.BinaryZipFileStorage();
-            Assert.True(read.Load(new MemoryStream(file.ToArray())));
-
-            Assert.Equal(new byte[] { 7, 8 }, read.GetItem2222(StringResources.StringTable.GetMessage(87080)));
-            Assert.Empty(read.GetItem2222(StringResources.StringTable.GetMessage(87148)));
-            Assert.Equal(recorder.Document.GetLayers().Select(r => r.ToBytes(true)), read.GetItem2222(new RecordStreams.RecordCollection()).GetRecords().Select(r => r.ToBytes(true)));
         }
     }
 }

@@ -104,9 +104,9 @@ namespace App.Licensing
 			}
 			set
 			{
-				// Nine characters fill the 49-byte payload; a longer one would not fit it, a shorter
-				// one leaves zero bytes. This assumes ASCII input, one byte per character.
-				if (value.Length > 9)
+				// Exactly nine characters keep the payload at 49 bytes; this assumes ASCII input,
+				// one byte per character.
+				if (value.Length != 9)
 				{
 					throw new ArgumentException(StringTable.GetMessage(82846));
 				}
