@@ -1,6 +1,7 @@
-// Stand-in for the sign-in service (accounts, sessions, two-factor, remember-me tokens, the one
-// machine bound to an account). What a real service would e-mail (confirmation links, recovery
-// notes, two-factor codes) goes to Outbox, where a test or a person reads it.
+// Stand-in for the sign-in service (accounts, sessions, two-factor, remember-me tokens; the licence
+// route, the one machine bound to an account, refuses). What a real service would e-mail
+// (confirmation links, recovery notes, two-factor codes) goes to Outbox, where a test or a person
+// reads it.
 using System;
 using System.Collections.Concurrent;
 using System.Text;
@@ -17,7 +18,7 @@ namespace Stubs.CloudServers
         public sealed class Account
         {
             public int Id;
-            public string Email, Password, FirstName, LastName, DeviceId, DeviceName;
+            public string Email, Password, FirstName, LastName;
             public bool Confirmed, TwoFactor;
         }
 
@@ -113,27 +114,11 @@ namespace Stubs.CloudServers
             });
             app.MapGet(prefix + "/Session{session}", (string session) =>
                 Sessions.TryRemove(session, out _) ? Hosts.Reply("success", 200) : Hosts.Reply("error", 404));
-            app.MapGet(prefix + "/API/Account/RegisterDevice", (HttpRequest request) =>
-            {
-                string email = Email(request);
-                if (email == null || !Accounts.TryGetValue(email, out var account))
-                    return Hosts.Reply("error", 404);
-                if (account.DeviceId == null)
-                    return Hosts.Reply("fail", 708, error: "no device bound");
-                return Hosts.Reply("success", 200, new JsonObject { ["suite_device_id"] = account.DeviceId, ["device_name"] = account.DeviceName });
-            });
-            app.MapPost(prefix + "/API/Account/RegisterDevice", async (HttpRequest request) =>
-            {
-                var body = await Hosts.Body(request);
-                string email = Email(request);
-                if (email == null || !Accounts.TryGetValue(email, out var account))
-                    return Hosts.Reply("error", 404);
-                if (account.DeviceId != null && account.DeviceId != (string)body["suite_device_id"])
-                    return Hosts.Reply("error", 409, error: "another machine is bound");
-                account.DeviceId = (string)body["suite_device_id"];
-                account.DeviceName = (string)body["device_name"];
-                return Hosts.Reply("success", 200);
-            });
+            // The licence route (the one machine an account is bound to): a licence server's
+            // stand-in refuses every request. The reply carries an empty device, which matches no
+            // machine; the program reads the device of every answer.
+            app.MapMethods(prefix + "/API/Account/RegisterDevice", new[] { "GET", "POST" }, () =>
+                Hosts.Reply("error", 403, new JsonObject(), error: "licence refused"));
         }
 
         private void SendConfirmation(string prefix, string email)

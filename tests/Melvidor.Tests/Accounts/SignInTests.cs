@@ -155,17 +155,13 @@ namespace Melvidor.Tests.Accounts
         }
 
         [Fact]
-        public async Task An_account_binds_one_machine()
+        public async Task Restoring_a_password_mails_a_known_account_only()
         {
             var auth = _servers.NewAuthService();
             string email = await _servers.NewConfirmedAccount(auth, "secret-5");
 
-            Assert.Equal(708, (await auth.GetLicense(email)).Code);
-            Assert.True((await auth.UpdateAccount(email, "DENTAL-PC", "machine-1", new CancellationTokenSource())).HasSucceeded());
-            Assert.Equal("machine-1", (await auth.GetLicense(email)).Data.DeviceId);
-            Assert.False((await auth.UpdateAccount(email, "OTHER-PC", "machine-2", new CancellationTokenSource())).HasSucceeded());
-
             Assert.True((await auth.RestorePassword(email)).HasSucceeded());
+            Assert.Contains("recovery " + email, _servers.Hosts.SignIn.Outbox);
             Assert.False((await auth.RestorePassword("nobody@example.com")).HasSucceeded());
         }
     }

@@ -21,9 +21,9 @@ namespace Melvidor.Tests.Accounts
         public TabsTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>A start of the program on this machine: its services, a project tab and the tabs.</summary>
-        private Tabs Start()
+        private Tabs Start(Action<IServiceCollection> more = null, Dictionary<string, string> settings = null)
         {
-            var services = _servers.NewServices();
+            var services = _servers.NewServices(more, settings);
             var context = services.GetRequiredService<IApplicationContext>();
             context.SetCurrentWindow(new PrintProject(context));
             return new Tabs(services);
@@ -59,6 +59,30 @@ namespace Melvidor.Tests.Accounts
             await tabs.LogoutAsync();
             Assert.False(tabs.HasCloudToken());
             Assert.False(_servers.Hosts.SignIn.Sessions.ContainsKey(session));
+        }
+
+        /// <summary>The remembered token, kept in memory: the program keeps it in the registry, which is Windows only.</summary>
+        private sealed class RememberedToken : Account.Sessions.ISession
+        {
+            public string Token;
+            public string GetToken() => Token = Guid.NewGuid().ToString();
+            public string GetUserName() => Token;
+            public void Reset() => Token = null;
+        }
+
+        [Fact]
+        public async Task The_dental_edition_refuses_a_remembered_sign_in_at_start_at_the_licence_and_drops_the_token()
+        {
+            string email = await _servers.NewConfirmedAccount(_servers.NewAuthService(), "tabs-3");
+            var remembered = new RememberedToken();
+            var tabs = Start(s => s.AddSingleton<Account.Sessions.ISession>(remembered), new Dictionary<string, string> { ["DataBase:Accessable"] = "true" });
+            var login = await tabs.Login(email, "tabs-3", rememberMe: true);
+            Assert.NotNull(remembered.Token);
+
+            // The remembered token still signs in (a new session token), then the licence route refuses this machine.
+            Assert.False(await tabs.SignInAtStart());
+            Assert.NotEqual(login.Data.Token, tabs.GetCloudToken());
+            Assert.Null(remembered.Token);
         }
 
         [Fact]
