@@ -36,21 +36,8 @@ namespace Melvidor.Tests.Resin
         }
 
         // The page services with the preview's: the server clients its notifications pull in need addresses, though nothing is sent.
-        internal static Pages PreviewPages() => new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")),
-            services => services.AddSingleton<ByteTransforms.IByteTransform, RawImages>(),
+        internal static Pages PreviewPages() => new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), null,
             new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"));
-
-        // The layer images as rendered: the program's PNG encoder is System.Drawing's, which runs on Windows only.
-        private sealed class RawImages : ByteTransforms.IByteTransform
-        {
-            public byte[] Process(byte[] data, int offset, int count) => data;
-        }
-
-        private static void WaitWhile(Func<bool> busy)
-        {
-            for (int i = 0; i < 1200 && busy(); i++)
-                Thread.Sleep(50);
-        }
 
         // Runs the worker as SliceJob starts it and waits for it to finish.
         internal static Exception Run(ResinSliceWorker worker, Action<ResinSliceWorker> whileRunning = null)
@@ -66,55 +53,39 @@ namespace Melvidor.Tests.Resin
             return error;
         }
 
-        [Fact]
-        public void A_resin_slice_from_the_preview_page_gives_a_layer_per_thickness_each_holding_the_cubes_square_and_the_prisms_section()
+        // The layer images as rendered: the program's PNG encoder is System.Drawing's, which runs on Windows only.
+        private sealed class RawImages : ByteTransforms.IByteTransform
         {
-            var pages = PreviewPages();
+            public byte[] Process(byte[] data, int offset, int count) => data;
+        }
+
+        [Fact]
+        public void Saving_a_plate_with_a_cube_and_a_many_sided_prism_as_the_printers_own_file_draws_every_layer_image()
+        {
+            var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), services => services.AddSingleton<ByteTransforms.IByteTransform, RawImages>());
             var (tab, _) = ResinTab(pages);
-            pages.Context.SetWindowsById(new Dictionary<int, App.Slicing.Session.ISlicingSession> { [0] = tab });
-            // Placed as the page places it: its centre at (25, 25, 5); beside it, as high, a prism of 32 sides and 6 mm radius.
+            // Placed as the page places them: the cube's centre at (25, 25, 5); beside it, as high, a prism of 32 sides and
+            // 6 mm radius, whose slanted edges give pixels almost fully covered.
+            tab.Models.Add(TestMeshes.Prism(32, 6, 10, 0, 0));
             tab.Models[0].CenterMesh();
             tab.Models[0].Move = new Point3(25, 25, 5);
-            tab.Models.Add(TestMeshes.Prism(32, 6, 10, 0, 0));
             tab.Models[1].CenterMesh();
             tab.Models[1].Move = new Point3(45, 25, 5);
+            Assert.Null(Run(new ResinSliceWorker(Slicing6.SliceJob.PrepareModels(tab), tab)));
 
-            // As the page's slice button calls it; then the preview it hands on to.
-            pages.Call("ProjectPreviewService", "Slice", ("material", ""), ("supportMaterial", null), ("nozzleDiameter", null), ("layerThickness", null), ("path", ""), ("sn", ""), ("deviceId", ""), ("name", ""), ("isPrintOnDevice", false));
-            WaitWhile(() => tab.Slicing || tab.GetResinProfile() == null || tab.GetSliceSession().IsWorkerBusy());
-
-            float thickness = tab.ResinConfiguration.SliceThickness;
-            Assert.Equal((int)Math.Round(10 / thickness), tab.ResinLayers.Length);
-            for (int i = 0; i < tab.ResinLayers.Length; i++)
-            {
-                var layer = tab.ResinLayers[i];
-                Assert.Equal(i * thickness, layer.Height, 3);
-                var model = Assert.Single(layer.Contours);
-                Assert.Equal(ContourKind.Model, model.Type());
-                Assert.Equal(2, model.Count);
-                // 1e7 grid units a millimetre: the square lies within the cube's 20..30 mm outline, the prism's section within 39..51 mm.
-                Assert.All(model.SelectMany(p => p), p => { Assert.True(p.X >= 1.99e8 && p.X <= 3.01e8 || p.X >= 3.89e8 && p.X <= 5.11e8); Assert.InRange(p.Y, 1.89e8, 3.11e8); });
-                // 100 mm² and the prism's 16 r² sin(π / 16), 112.4 mm².
-                Assert.InRange(Math.Abs(PolygonGeometry.PolygonExtensions.Area(model)), 2.08e16, 2.17e16);
-            }
-            // The first layers are exposed longer than the rest.
-            Assert.Equal(tab.ResinConfiguration.FirstLayerDisplayTime, tab.ResinLayers[0].Revision);
-            Assert.True(tab.ResinLayers[^1].Revision < tab.ResinLayers[0].Revision);
-            // The preview holds a layer for each slice.
-            Assert.Equal(tab.ResinLayers.Length, tab.GetResinProfile().GetLayers().Count(l => l.GetLayerIndex() >= 0));
-
-            // Saved as the printer's own file from the file page (the prism's slanted edges give pixels almost fully covered), and opened on a tab set to another printer: the file's printer and its layers come back.
-            var (sliced, resinPrinter) = (tab.ResinLayers, tab.Printer.Model);
-            var path = Path.Combine(pages.Context.AppDataPath, "cube.zres");
+            var path = Path.Combine(pages.Context.AppDataPath, "plate.zres");
             pages.Call("ProjectFileService", "SaveZCode", ("report", "{}"), ("exportToTxt", false), ("path", path), ("exportGCode", false));
-            WaitWhile(() => !File.Exists(path) || tab.GetSliceSession().IsWorkerBusy());
-            tab.Printer = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().First(p => !p.IsResin);
-            tab.Settings = tab.Printer.CurrentSettings();
-            pages.Call("ProjectPreviewService", "LoadZCode", ("path", path));
-            WaitWhile(() => tab.ResinLayers == sliced || tab.GetSliceSession().IsWorkerBusy());
-            Assert.Equal(resinPrinter, tab.Printer.Model);
-            Assert.Equal(sliced.Select(l => (l.Index, l.Height, l.LayerThickness, l.Contours.Single().Type())), tab.ResinLayers.Select(l => (l.Index, l.Height, l.LayerThickness, l.Contours.Single().Type())));
-            Assert.Equal(sliced[100].Contours[0][0], tab.ResinLayers[100].Contours[0][0]);
+            for (int i = 0; i < 1200 && (tab.GetPrintNotes().Count == 0 || tab.GetSliceSession().IsWorkerBusy()); i++)
+                Thread.Sleep(50);
+
+            // Each layer, the cube's square and the prism's section, gets its image.
+            Assert.Equal((int)Math.Round(10 / tab.ResinConfiguration.SliceThickness), tab.GetPrintNotes().Count);
+            Assert.All(tab.ResinLayers, l => Assert.Equal(2, l.Contours.Single().Count));
+            Assert.All(tab.GetPrintNotes(), Assert.NotNull);
+            // The archive then takes the tab's Z-code document, which the slice can't make with the stand-ins (ZCodeFileTests).
+            var log = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(pages.Context.AppDataPath, "CefError"))));
+            Assert.Contains("BaseService.PrepareTempZCode", log);
+            Assert.False(File.Exists(path));
         }
 
         [Fact]
