@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
 namespace Stubs.CloudServers
@@ -24,12 +25,14 @@ namespace Stubs.CloudServers
         public readonly System.Collections.Concurrent.ConcurrentDictionary<string, byte[]> Files = new System.Collections.Concurrent.ConcurrentDictionary<string, byte[]>();
         public string Url { get; }
 
-        /// <param name="notificationHub">The path of the notification hub under /notifications/, as the program names it.</param>
-        /// <param name="cloudHub">The path of the device hub under /cloud/, as the program names it.</param>
+        /// <param name="programText">The program's hidden-string accessor (StringTable.GetMessage): the
+        /// routes and hubs are named by its texts, as the program asks for them.</param>
         /// <param name="sessionCookie">The name of the session cookie the cloud reads.</param>
-        public Hosts(int port = 0, string notificationHub = "hub", string cloudHub = "hub", string sessionCookie = "melvidor_session")
+        public Hosts(Func<int, string> programText, int port = 0, string sessionCookie = "melvidor_session")
         {
             Cloud = new CloudServer(SignIn, sessionCookie);
+            Cloud.Routes = new CloudServer.RouteNames { Connect = programText(77758), Devices = programText(80852), RegisterDevice = programText(80344), UploadFile = programText(80408), CreateJob = programText(81156), AcceptTerms = programText(80294), Terms = programText(80780), Profile = programText(80710) };
+            Notifications.Routes = new NotificationServer.RouteNames { List = programText(79936), PageSize = programText(79998), Dismiss = programText(79906), ClearAll = programText(79878), Count = programText(80064), Localized = programText(80022), LocalizedEnd = programText(80050), MarkRead = programText(80116), NewNotification = programText(80200) };
             var builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
@@ -38,8 +41,8 @@ namespace Stubs.CloudServers
             _app = builder.Build();
             _app.UseWebSockets();
             SignIn.Map(_app, "/auth");
-            Notifications.Map(_app, "/notifications", notificationHub);
-            Cloud.Map(_app, "/cloud", cloudHub);
+            Notifications.Map(_app, "/notifications", programText(80166));
+            Cloud.Map(_app, "/cloud", programText(18102));
             // The file store (library files, update manifests and installers): a PUT keeps what it
             // carries under its path, a GET or HEAD gives it back.
             _app.MapPut("/files/{**path}", async (HttpRequest request, string path) =>
@@ -54,6 +57,9 @@ namespace Stubs.CloudServers
             _app.StartAsync().GetAwaiter().GetResult();
             Url = _app.Urls.First();
         }
+
+        /// <summary>Runs until Ctrl+C or SIGTERM stops the servers.</summary>
+        public void WaitForShutdown() => _app.WaitForShutdown();
 
         /// <summary>The reply shape of every server: {status, code, error, data}.</summary>
         public static IResult Reply(string status, int code, object data = null, string error = null)

@@ -1,7 +1,7 @@
 // Stand-in for the sign-in service (accounts, sessions, two-factor, remember-me tokens; the licence
 // route, the one machine bound to an account, refuses). What a real service would e-mail
-// (confirmation links, recovery notes, two-factor codes) goes to Outbox, where a test or a person
-// reads it.
+// (confirmation links, recovery notes, two-factor codes) goes to Outbox, where a test reads it, and
+// to Mailed (the console, when run by hand).
 using System;
 using System.Collections.Concurrent;
 using System.Text;
@@ -26,6 +26,8 @@ namespace Stubs.CloudServers
         /// <summary>Open sessions: session id → e-mail.</summary>
         public readonly ConcurrentDictionary<string, string> Sessions = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentQueue<string> Outbox = new ConcurrentQueue<string>();
+        /// <summary>Told each outbox entry as it is added.</summary>
+        public Action<string> Mailed;
         private readonly ConcurrentDictionary<string, string> _confirmations = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentDictionary<string, (string Email, string Code)> _twoFactor = new ConcurrentDictionary<string, (string, string)>();
         private readonly ConcurrentDictionary<string, string> _remembered = new ConcurrentDictionary<string, string>();
@@ -42,7 +44,7 @@ namespace Stubs.CloudServers
                 var account = new Account { Id = Accounts.Count + 1, Email = email, Password = (string)body["passwords"]?["password"], FirstName = (string)body["first_name"], LastName = (string)body["last_name"] };
                 if (!Accounts.TryAdd(email, account))
                     return Hosts.Reply("error", 409, error: "account exists");
-                SendConfirmation(prefix, email);
+                SendConfirmation(request, prefix, email);
                 return Hosts.Reply("success", 200, new { email });
             });
             app.MapGet(prefix + "/confirm/{link}", (string link) =>
@@ -57,7 +59,7 @@ namespace Stubs.CloudServers
                 string email = (string)(await Hosts.Body(request))["email"];
                 if (email == null || !Accounts.TryGetValue(email, out var account) || account.Confirmed)
                     return Hosts.Reply("error", 404, false);
-                SendConfirmation(prefix, email);
+                SendConfirmation(request, prefix, email);
                 return Hosts.Reply("success", 200, true);
             });
             app.MapPost(prefix + "/Account/RecoveryAccount", async (HttpRequest request) =>
@@ -65,7 +67,7 @@ namespace Stubs.CloudServers
                 string email = (string)(await Hosts.Body(request))["email"];
                 if (email == null || !Accounts.ContainsKey(email))
                     return Hosts.Reply("error", 404, false);
-                Outbox.Enqueue($"recovery {email}");
+                Mail($"recovery {email}");
                 return Hosts.Reply("success", 200, true);
             });
             app.MapPost(prefix + "/API/Account/Login", async (HttpRequest request) =>
@@ -82,7 +84,7 @@ namespace Stubs.CloudServers
                     string sessionId = Guid.NewGuid().ToString("N");
                     string code = _random.Next(100000, 1000000).ToString();
                     _twoFactor[sessionId] = (account.Email, code);
-                    Outbox.Enqueue($"code {account.Email} {code}");
+                    Mail($"code {account.Email} {code}");
                     return Hosts.Reply("fail", 200, new JsonObject { ["session_id"] = sessionId });
                 }
                 return Hosts.Reply("success", 200, new JsonObject { ["token"] = OpenSession(account) });
@@ -121,11 +123,18 @@ namespace Stubs.CloudServers
                 Hosts.Reply("error", 403, new JsonObject(), error: "licence refused"));
         }
 
-        private void SendConfirmation(string prefix, string email)
+        /// <summary>Mails the link that confirms the account: the address it was asked at, then /confirm/.</summary>
+        private void SendConfirmation(HttpRequest request, string prefix, string email)
         {
             string link = Guid.NewGuid().ToString("N");
             _confirmations[link] = email;
-            Outbox.Enqueue($"confirm {email} {prefix}/confirm/{link}");
+            Mail($"confirm {email} {request.Scheme}://{request.Host}{prefix}/confirm/{link}");
+        }
+
+        private void Mail(string note)
+        {
+            Outbox.Enqueue(note);
+            Mailed?.Invoke(note);
         }
 
         private static string Email(HttpRequest request)

@@ -9,10 +9,8 @@ using DeviceHub;
 using FileTransfers;
 using Melvidor.Wifi.Infrastructure.ApiClients.Cloud.Models.Device;
 using Microsoft.Extensions.DependencyInjection;
-using Stubs.CloudServers;
 using Users;
 using Xunit;
-using static StringResources.StringTable;
 
 namespace Melvidor.Tests.Accounts
 {
@@ -20,11 +18,7 @@ namespace Melvidor.Tests.Accounts
     {
         private readonly ServersFixture _servers;
 
-        public CloudTests(ServersFixture servers)
-        {
-            _servers = servers;
-            _servers.Hosts.Cloud.Routes = new CloudServer.RouteNames { Connect = GetMessage(77758), Devices = GetMessage(80852), RegisterDevice = GetMessage(80344), UploadFile = GetMessage(80408), CreateJob = GetMessage(81156), AcceptTerms = GetMessage(80294), Terms = GetMessage(80780), Profile = GetMessage(80710) };
-        }
+        public CloudTests(ServersFixture servers) => _servers = servers;
 
         private async Task<(ICloudService Cloud, IWifiDeviceHub Hub, string Email, string Token)> SignedInCloud()
         {

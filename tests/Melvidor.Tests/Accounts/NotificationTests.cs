@@ -8,7 +8,6 @@ using Notifications2;
 using Stubs.CloudServers;
 using UserAccounts;
 using Xunit;
-using static StringResources.StringTable;
 
 namespace Melvidor.Tests.Accounts
 {
@@ -16,11 +15,7 @@ namespace Melvidor.Tests.Accounts
     {
         private readonly ServersFixture _servers;
 
-        public NotificationTests(ServersFixture servers)
-        {
-            _servers = servers;
-            _servers.Hosts.Notifications.Routes = new NotificationServer.RouteNames { List = GetMessage(79936), PageSize = GetMessage(79998), Dismiss = GetMessage(79906), ClearAll = GetMessage(79878), Count = GetMessage(80064), Localized = GetMessage(80022), LocalizedEnd = GetMessage(80050), MarkRead = GetMessage(80116), NewNotification = GetMessage(80200) };
-        }
+        public NotificationTests(ServersFixture servers) => _servers = servers;
 
         [Fact]
         public async Task Notifications_are_pushed_counted_listed_read_and_dismissed()

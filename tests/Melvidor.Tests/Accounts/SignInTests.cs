@@ -25,7 +25,7 @@ namespace Melvidor.Tests.Accounts
         public ServersFixture()
         {
             Environment.SetEnvironmentVariable("MELVIDOR_COOKIE_DOMAIN", "127.0.0.1");
-            Hosts = new Hosts(0, StringResources.StringTable.GetMessage(80166), StringResources.StringTable.GetMessage(18102));
+            Hosts = new Hosts(GetMessage);
         }
 
         /// <summary>The program's services with every server's address pointed at the stand-ins.</summary>
@@ -61,7 +61,7 @@ namespace Melvidor.Tests.Accounts
             Assert.True((await auth.Register(request, new CancellationTokenSource())).HasSucceeded());
             string link = Hosts.SignIn.Outbox.Last(x => x.StartsWith("confirm " + email)).Split(' ')[2];
             using (var http = new HttpClient())
-                await http.GetStringAsync(Hosts.Url + link);
+                await http.GetStringAsync(link);
             return email;
         }
 
