@@ -31,20 +31,18 @@ namespace Melvidor.Tests.StartAndUi
             bridge = Bridge(scope, 7);
         }
 
-        [Theory]
-        [InlineData("HomeService")]
-        [InlineData("HomeRecentFileService")]
-        [InlineData("HomeSolviTecFolderService")]
-        [InlineData("MenuService")]
-        [InlineData("NavigationService")]
-        [InlineData("TranslationService")]
-        [InlineData("UpdateService")]
-        [InlineData("OneClickPrintService")]
-        public void PageCallReachesTheNamedServiceOfItsTab(string service)
+        [Fact]
+        public void PageCallsReachTheNamedServicesOfItsTab()
         {
-            bridge.Query(service, "StopGenerateResinZCodexImages", new Dictionary<string, object>());
+            // The stop every page service inherits, through one of them; then methods of the
+            // services' own (the one-click service's: OneClickChoiceIsKeptPerPrinter).
+            bridge.Query("HomeService", "StopGenerateResinZCodexImages", new Dictionary<string, object>());
+            bridge.Query("ProjectAnalysisService", "StopDetectThinWalls", new Dictionary<string, object>());
+            bridge.Query("MenuService", "ToggleDoNotShowManageTypeSettings", new Dictionary<string, object> { ["value"] = true });
 
             Assert.True(tab.GetArchive().IsCancelled(SolviTecTasks.GenerateResinZCodexImages));
+            Assert.True(tab.GetArchive().IsCancelled(SolviTecTasks.DetectThinWalls));
+            Assert.True((bool)bridge.Query("MenuService", "DoNotShowManageTypeSettings", new Dictionary<string, object>()));
         }
 
         [Fact]
