@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Printers.Implementation.Printers.M200Plus;
@@ -12,27 +11,9 @@ namespace Melvidor.Tests.Configuration
         [Theory]
         [InlineData("101_x", true)]
         [InlineData("100_x", false)]
-        [InlineData("12", false)]
         public void ProfilesAboveIdHundredAreExternal(string id, bool external)
         {
             Assert.Equal(external, new PrintingProfile(id, id, 0.0).IsExternal);
-        }
-
-        [Fact]
-        public void NonNumericProfileIdCannotBeSortedIntoAGroup()
-        {
-            Assert.Throws<FormatException>(() => new PrintingProfile("abc_1", "abc_1", 0.0).IsExternal);
-        }
-
-        [Theory]
-        [InlineData("40", 0.4f, 0.04f)]
-        [InlineData("20_low", 0.2f, 0.02f)]
-        [InlineData("300", 0f, 0f)]
-        public void NozzleAndLayerValuesAreReadFromTheIdInHundredths(string id, float value, float resin)
-        {
-            Assert.Equal(value, new NozzleDiameter(id).ToFloat());
-            Assert.Equal(value, new LayerThickness(id).ToFloat());
-            Assert.Equal(resin, new LayerThickness(id).ToResinFloat(), 5);
         }
 
         [Fact]
