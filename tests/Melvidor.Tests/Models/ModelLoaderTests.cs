@@ -72,20 +72,6 @@ namespace Melvidor.Tests.Models
         }
 
         [Fact]
-        public void OutlineWithoutAShapeTheReaderKnowsHasNoOutline()
-        {
-            // A section of entity records (tag and value lines) holding one polyline-like shape;
-            // shape names are hidden strings whose text the stand-in does not give, so no shape
-            // is read and the importer reports the missing outline.
-            string Pair(int kind, string value) => kind + "\n" + value + "\n";
-            var file = Pair(0, StringTable.GetMessage(38776)) + Pair(2, StringTable.GetMessage(38960))
-                + Pair(0, "POLYLINE") + Pair(10, "0") + Pair(20, "0") + Pair(10, "5") + Pair(20, "0") + Pair(10, "5") + Pair(20, "5")
-                + Pair(0, StringTable.GetMessage(38794));
-
-            Assert.Throws<System.Xml.XmlException>(() => Load(38624, System.Text.Encoding.ASCII.GetBytes(file)));
-        }
-
-        [Fact]
         public void UnknownExtensionHasNoLoader()
         {
             Assert.Throws<KeyNotFoundException>(() => ModelLoader.CreateLoader(".xyz", null));

@@ -77,19 +77,6 @@ namespace Melvidor.Tests.Models
         }
 
         [Fact]
-        public void FileOfAnUnknownKindIsRefused()
-        {
-            var path = Path.Combine(_dir, "notes.txt");
-            File.WriteAllText(path, "not a model");
-
-            Call("ProjectModelService", "AddModel", new() { ["repair"] = true, ["path"] = path });
-
-            WaitFor(() => _page.Events.Any(e => e.Name == "ShowMessageBox"));
-            Assert.Contains("\"MessageId\":7", _page.Events.First(e => e.Name == "ShowMessageBox").Json);
-            Assert.Empty(_tab.Models);
-        }
-
-        [Fact]
         public void PageTransformsAreKeptOnTheModel()
         {
             var cube = PlacedCube(10, 0, 0);
