@@ -17,7 +17,9 @@ namespace Melvidor.Tests.Configuration
     /// The user profiles of the project tab's file service (BaseProjectFileService through
     /// ProjectFileService). Exporting and saving one (ExportProfile, SaveSettings → the session's
     /// SaveSettings) stops at the hidden property names that PrintSettingsManager.SaveSettings
-    /// looks up (see PrintSettingsEditTests); importing and deleting run.
+    /// looks up (see PrintSettingsEditTests); importing and deleting run. The list shows the
+    /// profiles that name the tab's printer as export does, by its catalog name, a hidden text
+    /// here: an imported profile, named by the model that import reads, is kept but not listed.
     /// </summary>
     [Collection(nameof(Catalogs))]
     public class UserProfileTests
@@ -43,7 +45,7 @@ namespace Melvidor.Tests.Configuration
             var exported = PrintSettingsManager.ToPrintSettingsJson(tab.Settings);
             exported.Model = nameof(PrinterModel.M200Plus); // the import reads the printer's model by name
             File.WriteAllText(((Picker)(object)picker).Picked, JsonConvert.SerializeObject(exported));
-            Assert.Equal("[]", pages.Call("ProjectFileService", "GetProfiles")); // the page lists them first
+            pages.Call("ProjectFileService", "GetProfiles"); // the page lists them first, making their folder
 
             var answer = JObject.Parse((string)pages.Call("ProjectFileService", "ImportProfile"));
 
@@ -52,6 +54,7 @@ namespace Melvidor.Tests.Configuration
             Assert.True((bool)answer["IsModelPrinter"]);
             var kept = Path.Combine(pages.Context.AppDataPath, "Profiles", "mine.printing.regula");
             Assert.True(File.Exists(kept));
+            Assert.Equal("[]", pages.Call("ProjectFileService", "GetProfiles"));
             pages.Call("ProjectFileService", "DeleteProfile", ("profile", "mine"));
             Assert.False(File.Exists(kept));
         }
