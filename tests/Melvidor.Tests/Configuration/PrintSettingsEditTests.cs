@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Melvidor.Printers.Enums;
 using Melvidor.Printers.JsonSerializationClasses;
 using Microsoft.Extensions.DependencyInjection;
@@ -17,7 +18,8 @@ namespace Melvidor.Tests.Configuration
     /// (SetPrintSettings, SetResinPrintSettings → PrintSettingsManager). Saving them afterwards
     /// (PrintSettingsManager.SaveSettings) stops with the stand-in string table: the settings'
     /// properties are named by hidden strings (StringTable.GetMessage(40804) first), which no
-    /// property carries, so the call ends in an InvalidOperationException after the edit is applied.
+    /// property carries, so the page's call ends in an InvalidOperationException after the edit is
+    /// applied, and the tests assert it there.
     /// </summary>
     [Collection(nameof(Catalogs))]
     public class PrintSettingsEditTests
@@ -44,13 +46,14 @@ namespace Melvidor.Tests.Configuration
             shown.OuterWallsNumber = 4;
             Assert.NotEqual(shown.LayerThickness.Id, tab.Settings.LayerThickness.Id);
 
-            Record.Exception(() => pages.Call("PrintSettingsService", "SetPrintSettings",
+            var stop = Assert.Throws<TargetInvocationException>(() => pages.Call("PrintSettingsService", "SetPrintSettings",
                 ("settings", JsonConvert.SerializeObject(PrintSettingsManager.ToPrintSettingsJson(shown)))));
 
             Assert.Equal(shown.LayerThickness.Id, tab.Settings.LayerThickness.Id);
             Assert.Equal(shown.Quality.Id, tab.Settings.Quality.Id);
             Assert.Equal(77, tab.Settings.FanSpeed);
             Assert.Equal(4, tab.Settings.OuterWallsNumber);
+            Assert.Contains("PrintSettingsManager.SaveSettings", Assert.IsType<InvalidOperationException>(stop.InnerException).StackTrace);
         }
 
         [Fact]
@@ -64,13 +67,14 @@ namespace Melvidor.Tests.Configuration
             sent.WiperEveryNLayer = null;
             Assert.NotEqual(shown.PrintingProfile.Id, tab.Settings.PrintingProfile.Id);
 
-            Record.Exception(() => pages.Call("PrintSettingsService", "SetResinPrintSettings", ("settings", JsonConvert.SerializeObject(sent))));
+            var stop = Assert.Throws<TargetInvocationException>(() => pages.Call("PrintSettingsService", "SetResinPrintSettings", ("settings", JsonConvert.SerializeObject(sent))));
 
             Assert.Equal(shown.PrintingProfile.Id, tab.Settings.PrintingProfile.Id);
             Assert.Equal(9, tab.Settings.ResinLayerDisplayTime);
             // A value an older page leaves out takes the exchange's default (a wipe every layer).
             Assert.Equal(1, tab.Settings.ResinWiperEveryNLayer);
             Assert.False(tab.Settings.AutomaticSupport);
+            Assert.Contains("PrintSettingsManager.SaveSettings", Assert.IsType<InvalidOperationException>(stop.InnerException).StackTrace);
         }
     }
 }
