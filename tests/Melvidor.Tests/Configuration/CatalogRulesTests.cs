@@ -16,6 +16,16 @@ namespace Melvidor.Tests.Configuration
             Assert.Equal(external, new PrintingProfile(id, id, 0.0).IsExternal);
         }
 
+        [Theory]
+        [InlineData("255_low", 2.55f, 0.255f)]
+        [InlineData("256", 0f, 0f)]
+        public void NozzleAndLayerValuesAreReadFromTheIdInHundredthsUpToAByte(string id, float value, float resin)
+        {
+            Assert.Equal(value, new NozzleDiameter(id).ToFloat());
+            Assert.Equal(value, new LayerThickness(id).ToFloat());
+            Assert.Equal(resin, new LayerThickness(id).ToResinFloat(), 5);
+        }
+
         [Fact]
         public void RefreshTakesACopyOfTheSelectedInfillAndFallsBackFromAnInfillOutsideTheCatalog()
         {
