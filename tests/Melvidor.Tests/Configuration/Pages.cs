@@ -39,6 +39,15 @@ namespace Melvidor.Tests.Configuration
             return tab;
         }
 
+        /// <summary>The error log the page writes for a failed job (its one file under CefError), once it is there.</summary>
+        public static string ErrorLog(string appDataPath)
+        {
+            var errors = System.IO.Path.Combine(appDataPath, "CefError");
+            for (int i = 0; i < 1200 && !(System.IO.Directory.Exists(errors) && System.IO.Directory.GetFiles(errors).Length > 0); i++)
+                System.Threading.Thread.Sleep(50);
+            return System.IO.File.ReadAllText(Xunit.Assert.Single(System.IO.Directory.GetFiles(errors)));
+        }
+
         /// <summary>Calls a page service's method by name with named arguments, as the bridge does.</summary>
         public object Call(string service, string method, params (string Name, object Value)[] args) =>
             resolver.GetService(service, DispatchProxy.Create<IWebBridge, Page>()).Invoke(method, args.ToDictionary(a => a.Name, a => a.Value));

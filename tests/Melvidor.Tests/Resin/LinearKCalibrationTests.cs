@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using Melvidor.GCode.Calibration;
 using Melvidor.Tests.Configuration;
 using Messaging.Optional;
@@ -33,10 +32,7 @@ namespace Melvidor.Tests.Resin
 
             // The calibration's print request stops at its hidden default firmware version, which
             // Version can't parse, before any line is drawn; the page logs the failed job.
-            var errors = System.IO.Path.Combine(pages.Context.AppDataPath, "CefError");
-            for (int i = 0; i < 1200 && !(System.IO.Directory.Exists(errors) && System.IO.Directory.GetFiles(errors).Length > 0); i++)
-                Thread.Sleep(50);
-            string log = System.IO.File.ReadAllText(Assert.Single(System.IO.Directory.GetFiles(errors)));
+            string log = Pages.ErrorLog(pages.Context.AppDataPath);
             Assert.Contains("System.ArgumentException", log);
             Assert.Contains("LinearKCalibrationSlicer.Slice", log);
             Assert.Null(tab.ZCode);

@@ -83,7 +83,7 @@ namespace Melvidor.Tests.Resin
             Assert.All(tab.ResinLayers, l => Assert.Equal(2, l.Contours.Single().Count));
             Assert.All(tab.GetPrintNotes(), Assert.NotNull);
             // The archive then takes the tab's Z-code document, which the slice can't make with the stand-ins (ZCodeFileTests).
-            var log = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(pages.Context.AppDataPath, "CefError"))));
+            var log = Pages.ErrorLog(pages.Context.AppDataPath);
             Assert.Contains("BaseService.PrepareTempZCode", log);
             Assert.False(File.Exists(path));
         }

@@ -74,9 +74,7 @@ namespace Melvidor.Tests.Slicing
 
             // The print request's default firmware version is a hidden text, which Version can't
             // parse: the page's slice job ends there, logged as the page logs a failed job.
-            var errors = Path.Combine(_tab.GetAppEnvironment().AppDataPath, "CefError");
-            WaitWhile(() => !Directory.Exists(errors) || Directory.GetFiles(errors).Length == 0);
-            string log = File.ReadAllText(Assert.Single(Directory.GetFiles(errors)));
+            string log = Melvidor.Tests.Configuration.Pages.ErrorLog(_tab.GetAppEnvironment().AppDataPath);
             Assert.Contains("System.ArgumentException", log);
             Assert.Contains("PrintRequestBuilder.SetFirmwareVersion", log);
             Assert.Null(_tab.Slices);
@@ -115,12 +113,6 @@ namespace Melvidor.Tests.Slicing
             bool Supported(int layer) => System.Math.Abs(PolygonGeometry.PolygonExtensions.Area(global::Geometry.Polygons.PolygonExtensions.Difference(underOverhang, supports[layer].GetOuterExtent() ?? new PolygonSet(0), PolyFillType.ClipType.NonZero))) < 3.9e14;
             Assert.True(Supported(2) && Supported(supports.Count / 3));
             Assert.False(Supported(supports.Count - 1));
-        }
-
-        private void WaitWhile(Func<bool> busy)
-        {
-            for (int i = 0; i < 1200 && busy(); i++)
-                Thread.Sleep(50);
         }
     }
 }
