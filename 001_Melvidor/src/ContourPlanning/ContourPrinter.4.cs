@@ -344,7 +344,7 @@ namespace ContourPlanning
             // the call fails with a null result.
             if (currentLayer.Count == previousLayer.Count)
             {
-                int[] indexes = new int[previousLayer.Count];
+                int[] indexes = Enumerable.Repeat(-1, previousLayer.Count).ToArray();
                 PolygonExtensions.PolygonSetComparer comparer = new PolygonExtensions.PolygonSetComparer();
                 List<PolygonSet> currentPolygons = ParallelQueryExtensions.AsParallelWithOptionalOrdering(currentLayer, true).Select(p => p.GetOuterClipPaths()).ToList();
                 // IsCompleted is false only if the parallel loop was stopped early; then no
@@ -365,11 +365,11 @@ namespace ContourPlanning
                             }
                         }
                     }
-                }).IsCompleted)
+                }).IsCompleted && !indexes.Contains(-1))
                 {
                     // Result follows the previous layer's order. A previous region with no equal
-                    // current region keeps index 0 from the fresh array, so it maps to
-                    // currentLayer[0].
+                    // current region keeps index -1, and the call fails, so the caller matches
+                    // regions by overlap instead.
                     result = Enumerable.Range(0, previousLayer.Count).Select(p => currentLayer[indexes[p]]).ToList();
                     return true;
                 }

@@ -39,15 +39,15 @@ namespace Melvidor.Tests.Resin
         internal static Pages PreviewPages() => new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), null,
             new[] { "56328", "57170", "57364", "56666" }.ToDictionary(key => key, _ => "http://127.0.0.1:9/"));
 
-        // Runs the worker as SliceJob starts it and waits for it to finish.
-        internal static Exception Run(ResinSliceWorker worker, Action<ResinSliceWorker> whileRunning = null)
+        // Runs the worker as SliceJob starts it, handing the commands to the given recorder, and waits for it to finish.
+        internal static Exception Run(Slicer.Generation.GCodeWorkerBase worker, Action<Slicer.Generation.GCodeWorkerBase> whileRunning = null, Printing.Commands.IPrintCommands commands = null)
         {
             Exception error = null;
             using var done = new ManualResetEventSlim();
             worker.WorkerSupportsCancellation = true;
             worker.WorkerReportsProgress = true;
             worker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
-            worker.PrepareSlicesAndGenerateGCode(null);
+            worker.PrepareSlicesAndGenerateGCode(commands);
             whileRunning?.Invoke(worker);
             Assert.True(done.Wait(TimeSpan.FromMinutes(2)));
             return error;

@@ -114,5 +114,39 @@ namespace Melvidor.Tests.Slicing
             Assert.True(Supported(2) && Supported(supports.Count / 3));
             Assert.False(Supported(supports.Count - 1));
         }
+
+        // The commands the worker hands to SliceJob's recorder, whose Z-code document can't be made with the stand-ins.
+        private sealed class Moves : Printing.Commands.IPrintCommands
+        {
+            public readonly List<Naming.Models.GCodeCommand> All = new();
+            public void ApplyProfile(int? lineOrder, double? x = null, double? y = null, double? FeedrateRatio = null, int? speed = null, double? extruder1TempInC = null, Printing.Enums.ContourType cooling = Printing.Enums.ContourType.Unknown, int? retract = null, double? extrudingEnergyMul = null, double? travelingEnergyMul = null, double? flow = null, byte? layerType = null, int? wait = null) => throw new NotSupportedException();
+            public void SetLabel(string text) => throw new NotSupportedException();
+            public void SetLabel(Naming.Models.GCodeCommand obj) => All.Add(obj);
+        }
+
+        [Fact]
+        public void The_FDM_worker_prints_a_box_and_a_many_sided_prism_beside_it_on_every_layer()
+        {
+            // Placed as the page places them: a 15 x 15 x 8 mm box left of the platform's middle, a prism of 32 sides and
+            // 6 mm radius, as high, right of it, whose rounded outline is not the same on every layer.
+            double cx = _tab.Printer.BuildPlatform().X / 2;
+            _tab.Models[0] = new Model3(Melvidor.Tests.Models.TestMeshes.CubePoints(15).Select(p => new Point3(p.X, p.Y, p.Z * 8 / 15)).ToList(), Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f));
+            _tab.Models.Add(Melvidor.Tests.Models.TestMeshes.Prism(32, 6, 8, 0, 0));
+            foreach (var (model, x) in _tab.Models.Zip(new[] { cx - 12, cx + 12 }))
+            {
+                model.CenterMesh();
+                model.Move = new Point3(x, _tab.Printer.BuildPlatform().Y / 2, 4);
+            }
+            _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
+            var moves = new Moves();
+
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(Slicing6.SliceJob.PrepareModels(_tab), _tab), null, moves));
+
+            // The extruding moves of each layer (each height the head goes to; the raft's, then the models' 79): some over each model.
+            double z = 0;
+            var layers = moves.All.Select(m => (Z: z = m.ZPosition ?? z, Move: m)).Where(m => m.Move.XPosition != null && m.Move.ExtruderPosition != null).GroupBy(m => m.Z).ToList();
+            Assert.True(layers.Count > 79);
+            Assert.All(layers, l => Assert.True(l.Any(m => m.Move.XPosition < cx) && l.Any(m => m.Move.XPosition > cx)));
+        }
     }
 }
