@@ -47,17 +47,17 @@ namespace SliceRendering {
             Double xScaleY = printer.ResinExposure().Height / printer.ResinExposure().PlatformDepth / 10000000.0;
             PolygonDrawer xDrawer = new PolygonDrawer(pool);
             PolygonDrawer xCutoutDrawer = new PolygonDrawer(pool);
-            // With this flag set, contour X maps to the horizontal axis mirrored as Width - x, and
-            // Y is used as is. Otherwise the axes are swapped and both are mirrored against Width
-            // and Height.
+            // With this flag set, contour Y maps to the horizontal axis mirrored as Width - y, and
+            // X is used as is. Otherwise X maps to the horizontal axis and both are mirrored
+            // against Width and Height.
             if (printer.ResinExposure().IsRotated) {
                 foreach (ContourLayer xContour in layer.Contours) {
                     if (!supportsOnly || xContour.Type() != ItemKind.ContourKind.Model) {
                         PolygonDrawer xScan = xContour.Type() == ItemKind.ContourKind.Cutout ? xCutoutDrawer : xDrawer;
                         foreach (Polygon2 xPolygon in xContour) {
-                            xScan.MoveTo(printer.ResinExposure().Width - xPolygon[0].X * xScaleX, xPolygon[0].Y * xScaleY);
+                            xScan.MoveTo(printer.ResinExposure().Width - xPolygon[0].Y * xScaleX, xPolygon[0].X * xScaleY);
                             for (Int32 xIndex = 1; xIndex < xPolygon.Count; ++xIndex) {
-                                xScan.LineTo(printer.ResinExposure().Width - xPolygon[xIndex].X * xScaleX, xPolygon[xIndex].Y * xScaleY);
+                                xScan.LineTo(printer.ResinExposure().Width - xPolygon[xIndex].Y * xScaleX, xPolygon[xIndex].X * xScaleY);
                             }
                         }
                     }
@@ -68,9 +68,9 @@ namespace SliceRendering {
                     if (!supportsOnly || xContour.Type() != ItemKind.ContourKind.Model) {
                         PolygonDrawer xScan = xContour.Type() == ItemKind.ContourKind.Cutout ? xCutoutDrawer : xDrawer;
                         foreach (Polygon2 xPolygon in xContour) {
-                            xScan.MoveTo(printer.ResinExposure().Width - xPolygon[0].Y * xScaleX, printer.ResinExposure().Height - xPolygon[0].X * xScaleY);
+                            xScan.MoveTo(printer.ResinExposure().Width - xPolygon[0].X * xScaleX, printer.ResinExposure().Height - xPolygon[0].Y * xScaleY);
                             for (Int32 xIndex = 1; xIndex < xPolygon.Count; ++xIndex) {
-                                xScan.LineTo(printer.ResinExposure().Width - xPolygon[xIndex].Y * xScaleX, printer.ResinExposure().Height - xPolygon[xIndex].X * xScaleY);
+                                xScan.LineTo(printer.ResinExposure().Width - xPolygon[xIndex].X * xScaleX, printer.ResinExposure().Height - xPolygon[xIndex].Y * xScaleY);
                             }
                         }
                     }

@@ -64,13 +64,13 @@ namespace Melvidor.Tests.Resin
         {
             var pages = new Pages(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), services => services.AddSingleton<ByteTransforms.IByteTransform, RawImages>());
             var (tab, _) = ResinTab(pages);
-            // Placed as the page places them: the cube's centre at (25, 25, 5); beside it, as high, a prism of 32 sides and
-            // 6 mm radius, whose slanted edges give pixels almost fully covered.
+            // Placed as the page places them: the cube's centre at (25, 25, 5); near the platform's other end, as high, a prism
+            // of 32 sides and 6 mm radius, whose slanted edges give pixels almost fully covered.
             tab.Models.Add(TestMeshes.Prism(32, 6, 10, 0, 0));
             tab.Models[0].CenterMesh();
             tab.Models[0].Move = new Point3(25, 25, 5);
             tab.Models[1].CenterMesh();
-            tab.Models[1].Move = new Point3(45, 25, 5);
+            tab.Models[1].Move = new Point3(170, 95, 5);
             Assert.Null(Run(new ResinSliceWorker(Slicing6.SliceJob.PrepareModels(tab), tab)));
 
             var path = Path.Combine(pages.Context.AppDataPath, "plate.zres");
@@ -82,6 +82,11 @@ namespace Melvidor.Tests.Resin
             Assert.Equal((int)Math.Round(10 / tab.ResinConfiguration.SliceThickness), tab.GetPrintNotes().Count);
             Assert.All(tab.ResinLayers, l => Assert.Equal(2, l.Contours.Single().Count));
             Assert.All(tab.GetPrintNotes(), Assert.NotNull);
+            // Each part is lit where it stands: on this display columns run along X from the right edge, rows along Y from the bottom.
+            var exposure = tab.Printer.ResinExposure();
+            double perMm = exposure.Width / exposure.PlatformWidth;
+            foreach (var image in tab.GetPrintNotes().Select(n => Assert.IsType<ByteCommands.ByteOperation>(n).Data().Single()))
+                Assert.All(new[] { (X: 25, Y: 25), (X: 170, Y: 95) }, p => Assert.Equal(255, image[(int)(exposure.Height - p.Y * perMm) * exposure.Width + (int)(exposure.Width - p.X * perMm)]));
             // The archive then takes the tab's Z-code document, which the slice can't make with the stand-ins (ZCodeFileTests).
             var log = Pages.ErrorLog(pages.Context.AppDataPath);
             Assert.Contains("BaseService.PrepareTempZCode", log);
@@ -156,7 +161,7 @@ namespace Melvidor.Tests.Resin
             var (tab, meshes) = ResinTab();
             Assert.Null(Run(new ResinSliceWorker(meshes, tab)));
             var exposure = tab.Printer.ResinExposure();
-            var canvas = new PixelBuffers.PixelCanvas(tab.Printer.ResinResolution().Width, tab.Printer.ResinResolution().Height, 8);
+            var canvas = new PixelBuffers.PixelCanvas(exposure.Width, exposure.Height, 8);
             tab.ResinConfiguration.AntiAliasing = false;
 
             // As BaseService.GenerateResinZCodexImages renders each layer, with a splitter that keeps the raw pixels.

@@ -27,8 +27,8 @@ namespace Melvidor.Tests.ZCode
 {
     /// <summary>
     /// The sliced resin print written to other makes' files: the project file service reached through
-    /// the bridge as the page calls it, on a tab as slicing and the preview leave it (resin layers of a
-    /// 10 mm square, three slices, and the preview's time and material per layer). The Z-code files
+    /// the bridge as the page calls it, on a tab as slicing and the preview leave it (resin layers of two
+    /// 10 mm squares, three slices, and the preview's time and material per layer). The Z-code files
     /// and the G-code export need the Z-code document, which stops at its signature block (ZCodeFileTests).
     /// </summary>
     public class PrintFileOutputTests : IDisposable
@@ -69,9 +69,10 @@ namespace Melvidor.Tests.ZCode
 
         private void SliceResin()
         {
-            var square = new Polygon2(new[] { new LongPair(20 * Mm, 10 * Mm), new LongPair(30 * Mm, 10 * Mm), new LongPair(30 * Mm, 20 * Mm), new LongPair(20 * Mm, 20 * Mm) });
+            // Two squares, X 2 to 12 and 52 to 62 mm.
+            var squares = new[] { 2, 52 }.Select(x => new Polygon2(new[] { new LongPair(x * Mm, 10 * Mm), new LongPair((x + 10) * Mm, 10 * Mm), new LongPair((x + 10) * Mm, 20 * Mm), new LongPair(x * Mm, 20 * Mm) }));
             _tab.ResinLayers = Enumerable.Range(0, 3).Select(i => new LayerRecord(i, (i + 1) * 0.05f, null,
-                new List<ContourLayer> { new ContourLayer(ItemKind.ContourKind.Model, new PolygonSet(new[] { square })) }, 0.05f, 5000, 0)).ToArray();
+                new List<ContourLayer> { new ContourLayer(ItemKind.ContourKind.Model, new PolygonSet(squares)) }, 0.05f, 5000, 0)).ToArray();
             var plan = new ModelDisplayInfo();
             for (int i = -1; i < 3; i++)
             {
@@ -112,7 +113,11 @@ namespace Melvidor.Tests.ZCode
                 // Run-length bytes: the pixel in bit 7, the run in the rest; 4 pixels a millimetre.
                 var runs = file.Skip(BitConverter.ToInt32(file, table + 12)).Take(BitConverter.ToInt32(file, table + 16)).ToArray();
                 Assert.Equal(256 * 144, runs.Sum(b => b & 0x7F));
-                Assert.Equal(40 * 40, runs.Where(b => b >= 0x80).Sum(b => b & 0x7F));
+                Assert.Equal(2 * 40 * 40, runs.Where(b => b >= 0x80).Sum(b => b & 0x7F));
+                // The 64 mm side runs along the 256 pixels: a frame 144 pixels wide, its columns along Y from the right
+                // edge, its rows along X. Each square's 40 by 40 pixels are lit.
+                var lit = runs.SelectMany(b => Enumerable.Repeat(b >= 0x80, b & 0x7F)).ToArray();
+                Assert.All(new[] { 2, 52 }, x => Assert.Equal(40 * 40, Enumerable.Range(4 * x, 40).Sum(row => Enumerable.Range(144 - 4 * 20, 40).Count(column => lit[row * 144 + column]))));
             }
         }
 

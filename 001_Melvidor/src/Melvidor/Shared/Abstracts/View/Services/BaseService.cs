@@ -518,7 +518,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                     // Each part has its own pool and canvas, because both are reused from layer to
                     // layer.
                     var bufferPool = ArrayPool<PixelValue>.Create();
-                    var canvas = new PixelCanvas(TabState.Printer.ResinResolution().Width, TabState.Printer.ResinResolution().Height, 8);
+                    var canvas = new PixelCanvas(TabState.Printer.ResinExposure().Width, TabState.Printer.ResinExposure().Height, 8);
 
                     // Each thread handles a different subset of the layers.
                     for (int j = i; j < TabState.ResinLayers.Length; j += partsCount)
