@@ -3,6 +3,7 @@
 // SupportBuilder/ClipResultTree): the conversions between the program's LongPair paths and the
 // served Clipper2 package, which does the clipping and offsetting.
 using System.Collections.Generic;
+using System.Linq;
 using Clipper2Lib;
 using LongGeometry;
 
@@ -81,9 +82,17 @@ namespace Clipping
             clipper.AddOpenSubject(openSubjects);
             clipper.AddClip(clips);
             Paths64 open = openSolution ?? new Paths64();
-            return tree != null
+            bool done = tree != null
                 ? clipper.Execute(clipType, fill, tree, open)
                 : clipper.Execute(clipType, fill, closedSolution, open);
+            // Clipper 6 cuts a vertical open edge at its own X; Clipper2 truncates the cut, up to a unit off it.
+            HashSet<long> columns = new HashSet<long>(openSubjects.SelectMany(p => p.Skip(1).Where((b, i) => b.X == p[i].X).Select(b => b.X)));
+            foreach (Path64 path in open)
+                for (int i = 0; i < path.Count; i++)
+                    foreach (long x in new[] { path[i].X - 1, path[i].X + 1 })
+                        if (!columns.Contains(path[i].X) && columns.Contains(x))
+                            path[i] = new Point64(x, path[i].Y);
+            return done;
         }
     }
 }

@@ -127,15 +127,16 @@ namespace Melvidor.Tests.Slicing
         [Fact]
         public void The_FDM_worker_prints_a_box_and_a_many_sided_prism_beside_it_on_every_layer()
         {
-            // Placed as the page places them: a 15 x 15 x 8 mm box left of the platform's middle, a prism of 32 sides and
-            // 6 mm radius, as high, right of it, whose rounded outline is not the same on every layer.
-            double cx = _tab.Printer.BuildPlatform().X / 2;
+            // Placed as the page places them: a 15 x 15 x 8 mm box centred at (30, 30), a prism of 32 sides and 6 mm radius,
+            // as high, at (50, 30), whose rounded outline is not the same on every layer. Here a skin line is cut off at the
+            // outline, and the cut keeps the line's column.
+            double cx = 40;
             _tab.Models[0] = new Model3(Melvidor.Tests.Models.TestMeshes.CubePoints(15).Select(p => new Point3(p.X, p.Y, p.Z * 8 / 15)).ToList(), Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f));
             _tab.Models.Add(Melvidor.Tests.Models.TestMeshes.Prism(32, 6, 8, 0, 0));
-            foreach (var (model, x) in _tab.Models.Zip(new[] { cx - 12, cx + 12 }))
+            foreach (var (model, x) in _tab.Models.Zip(new[] { cx - 10, cx + 10 }))
             {
                 model.CenterMesh();
-                model.Move = new Point3(x, _tab.Printer.BuildPlatform().Y / 2, 4);
+                model.Move = new Point3(x, 30, 4);
             }
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
