@@ -10,11 +10,16 @@ namespace Melvidor.Tests.StartAndUi
         public void AJobThatEndsAtOnceStillReportsItsCompletion()
         {
             // The page services run slicing, saving and support jobs through this pool and tell
-            // the page from the completion handlers.
-            var pool = new BackgroundWorkerPool();
-            using var done = new ManualResetEventSlim();
-            pool.StartBackgroundJob((_, _) => { }, null, (_, e) => { if (e.Error == null) done.Set(); });
-            Assert.True(done.Wait(5000));
+            // the page from the completion handlers. A job that ended before the pool registered
+            // it lost them only now and then, so the test runs 50 jobs: with that fault a single
+            // run kept passing, while in all but 3 of 440 trials one of the first 31 runs failed.
+            for (int i = 0; i < 50; i++)
+            {
+                var pool = new BackgroundWorkerPool();
+                using var done = new ManualResetEventSlim();
+                pool.StartBackgroundJob((_, _) => { }, null, (_, e) => { if (e.Error == null) done.Set(); });
+                Assert.True(done.Wait(5000), $"job {i} reported nothing");
+            }
         }
     }
 }
