@@ -87,8 +87,10 @@ namespace Melvidor.Tests.Slicing
 
             Slice();
 
-            Assert.Null(_tab.Slices);
-            Assert.Null(_tab.ZCode);
+            // No slice job starts (its start time stays unset), so none stops at the print request
+            // and the page logs no failed job.
+            Assert.Equal(0, _tab.GetElapsedTicks());
+            Assert.False(Directory.Exists(Path.Combine(_tab.GetAppEnvironment().AppDataPath, "CefError")));
         }
 
         [Fact]
