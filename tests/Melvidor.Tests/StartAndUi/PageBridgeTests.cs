@@ -34,15 +34,11 @@ namespace Melvidor.Tests.StartAndUi
         [Fact]
         public void PageCallsReachTheNamedServicesOfItsTab()
         {
-            // The stop every page service inherits, through one of them; then methods of the
-            // services' own (the one-click service's: OneClickChoiceIsKeptPerPrinter).
+            // A call with no arguments, to the stop every page service inherits; calls with named
+            // arguments and a return value are in OneClickChoiceIsKeptPerPrinter.
             bridge.Query("HomeService", "StopGenerateResinZCodexImages", new Dictionary<string, object>());
-            bridge.Query("ProjectAnalysisService", "StopDetectThinWalls", new Dictionary<string, object>());
-            bridge.Query("MenuService", "ToggleDoNotShowManageTypeSettings", new Dictionary<string, object> { ["value"] = true });
 
             Assert.True(tab.GetArchive().IsCancelled(SolviTecTasks.GenerateResinZCodexImages));
-            Assert.True(tab.GetArchive().IsCancelled(SolviTecTasks.DetectThinWalls));
-            Assert.True((bool)bridge.Query("MenuService", "DoNotShowManageTypeSettings", new Dictionary<string, object>()));
         }
 
         [Fact]
