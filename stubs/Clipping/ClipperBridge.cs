@@ -89,9 +89,11 @@ namespace Clipping
             HashSet<long> columns = new HashSet<long>(openSubjects.SelectMany(p => p.Skip(1).Where((b, i) => b.X == p[i].X).Select(b => b.X)));
             foreach (Path64 path in open)
                 for (int i = 0; i < path.Count; i++)
-                    foreach (long x in new[] { path[i].X - 1, path[i].X + 1 })
-                        if (!columns.Contains(path[i].X) && columns.Contains(x))
-                            path[i] = new Point64(x, path[i].Y);
+                {
+                    long x = path[i].X;
+                    if (!columns.Contains(x) && (columns.Contains(x - 1) || columns.Contains(x + 1)))
+                        path[i] = new Point64(columns.Contains(x - 1) ? x - 1 : x + 1, path[i].Y);
+                }
             return done;
         }
     }
