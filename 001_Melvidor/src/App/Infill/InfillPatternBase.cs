@@ -77,8 +77,8 @@ namespace App.Infill
             // outline minus the offset interface areas, reusing fillRegions as output.
             if (list.Any<List<LongPair>>())
             {
-                // The regions are rotated first, so every later clip works on rotated coordinates.
-                fillRegions = Rotator.Rotate(list);
+                // The regions stay unrotated, so every later clip works on the same coordinates.
+                fillRegions = list;
                 PolygonClipper clipper5 = new PolygonClipper(0);
                 clipper5.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
                 clipper5.AddPaths(exclusionPolygons, PolyKind.PolyType.Clip, true);
@@ -90,9 +90,9 @@ namespace App.Infill
                 PolygonClipper clipper7 = new PolygonClipper(0);
                 clipper7.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
                 clipper7.AddPaths(outlinePolygons, PolyKind.PolyType.Clip, true);
-                // Union with the raw outline restores outline area lost to the earlier
-                // subtractions before the final intersection.
-                clipper7.Execute(ClipKind.ClipOperation.Union, fillRegions, FillKind.ClipFillType.EvenOdd);
+                // Intersection with the raw outline keeps the regions within the outline
+                // before the final intersection.
+                clipper7.Execute(ClipKind.ClipOperation.Intersection, fillRegions, FillKind.ClipFillType.EvenOdd);
                 PolygonClipper clipper8 = new PolygonClipper(0);
                 clipper8.AddPaths(fillRegions, PolyKind.PolyType.Subject, true);
                 clipper8.AddPaths(PolygonOperations.PolygonExtensions.OffsetPaths(innerPolygons, infillOffset, JoinKind.JoinKind.Miter), PolyKind.PolyType.Clip, true);
