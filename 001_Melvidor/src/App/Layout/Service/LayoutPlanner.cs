@@ -230,7 +230,7 @@ namespace App.Layout.Service
                         pre = "base";
                     }
 
-                    stringBuilder.AppendLine($"\t<polygon class=\"{pre}\" points=\"");
+                    stringBuilder.AppendLine($"\t<path class=\"{pre}\" d=\"");
                     for (int i = 0; i < parsedBody.Length; i++)
                     {
                         var z = parsedBody[i];
@@ -249,7 +249,7 @@ namespace App.Layout.Service
                     }
 
                     stringBuilder.Append("\t\tZ\"");
-                    stringBuilder.Append("></polygon>");
+                    stringBuilder.Append("></path>");
                 }
             }
 
