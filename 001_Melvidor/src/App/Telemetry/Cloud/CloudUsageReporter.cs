@@ -35,7 +35,7 @@ namespace App.Telemetry.Cloud
         
         public override async Task<bool> SubmitAsync(string applicationVersion, string userId, int appId, string appHash)
         {
-            // Sends the route string as the command data, not the output of GetCloudData.
+            // Sends the route string, built by GetCloudData, as the command data.
             return await base.SubmitCommandAsync(applicationVersion, userId, appId, appHash);
         }
     }
