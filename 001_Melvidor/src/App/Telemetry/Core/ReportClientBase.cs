@@ -43,7 +43,10 @@ namespace App.Telemetry.Core
             {
                 try
                 {
-                    using (StreamWriter streamWriter = new StreamWriter(_httpWebRequest.GetRequestStream()))
+                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(_httpWebRequest.RequestUri);
+                    httpWebRequest.ContentType = _httpWebRequest.ContentType;
+                    httpWebRequest.Method = _method;
+                    using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                     {
                         // The body is built only on the first call and then reused, so later sends
                         // repeat the same timestamp and hash.
@@ -55,7 +58,7 @@ namespace App.Telemetry.Core
                     }
                     // Any failure from writing, sending or reading, including a non-success HTTP
                     // status, ends in the catch and yields false.
-                    var httpResponse = (HttpWebResponse)_httpWebRequest.GetResponse();
+                    var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                     using (StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream()))
                     {
                         // The response text is read only to drain the stream; its content never
