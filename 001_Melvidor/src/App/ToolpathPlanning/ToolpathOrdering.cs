@@ -9,13 +9,18 @@ namespace App.ToolpathPlanning
   {
     /// <summary>
     /// Reverses both the order and each segment in place, so the caller's segments are changed.
-    /// Lists with fewer than two items come back as the same list and their one segment is not
-    /// reversed.
+    /// Lists with fewer than two items come back as the same list, with a single segment reversed
+    /// in place.
     /// </summary>
     public static List<PathSegment> ReverseSegments(List<PathSegment> inSegments)
     {
       if (inSegments.Count < 2)
       {
+        if (inSegments.Count == 1)
+        {
+          inSegments[0].Reverse();
+        }
+
         return inSegments;
       }
 
