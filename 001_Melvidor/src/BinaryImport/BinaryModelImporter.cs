@@ -33,13 +33,17 @@ namespace BinaryImport
 			}
 			ReportProgress(stream.Position, stream.Length);
 			Stream input = stream;
-			// The header is exactly the first 10 bytes, read as ASCII.
+			// The current header is the first 10 bytes, read as ASCII; the legacy header is longer.
 			string header = ReadAscii(input, 10);
 			string[] legacyHeaders = new string[]
 			{
 				"MagicsTP 00112233445566778899AABBCCDDEEFF"
 			};
 			string currentHeader = "MagicsV_02";
+			if (!header.Equals(currentHeader) && legacyHeaders[0].StartsWith(header, StringComparison.Ordinal))
+			{
+				header += ReadAscii(input, legacyHeaders[0].Length - header.Length);
+			}
 			if (!legacyHeaders.Contains(header) && !header.Equals(currentHeader))
 			{
 				throw new Exception();
