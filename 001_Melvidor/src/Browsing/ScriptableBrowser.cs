@@ -39,7 +39,7 @@ public class ScriptableBrowser : ChromiumWebBrowser, IBrowserControl
     {
         // Awaits the script's response from the browser before producing the result.
         JavascriptResponse response = await WebBrowserExtensions.EvaluateScriptAsync(this, script, args);
-        return Task.Factory.StartNew(() => response.Result);
+        return response.Result;
     }
 
     /// <summary>
