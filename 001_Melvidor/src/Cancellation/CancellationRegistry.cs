@@ -74,9 +74,10 @@ namespace Cancellation
 
 		public bool IsCanceled(string key)
 		{
-			// True while the key is registered; a canceled source stays registered until
+			// True once the registered source has been canceled; a canceled source stays registered until
 			// Unregister removes it.
-			return _cancellationTokenSources.ContainsKey(key);
+			return _cancellationTokenSources.TryGetValue(key, out CancellationTokenSource cancellationTokenSource)
+				&& cancellationTokenSource.IsCancellationRequested;
 		}
 	}
 }
