@@ -50,6 +50,17 @@ namespace Collections
       }
     }
 
+    protected override void ClearItems()
+    {
+      // A Reset event carries no old items, so the items are unhooked here before they are cleared.
+      foreach (var item in this.Items)
+      {
+        item.PropertyChanged -= this.HandleItemPropertyChanged;
+      }
+
+      base.ClearItems();
+    }
+
     private void HandleItemPropertyChanged(object sender, PropertyChangedEventArgs args)
     {
       // An item property change is reported as the item replacing itself at its current index, so
