@@ -16,9 +16,9 @@ public class CommandPacket : PayloadBase
 
     public static int GetMaxPayloadLength()
     {
-        // 65533 + 4 header bytes would exceed what the ushort length field can hold, so the
+        // 65531 + 4 header bytes is the most the ushort length field can hold, so the
         // payload has to stay at or below this limit.
-        return 65533;
+        return 65531;
     }
 
     public override int Length => b00KvFkZYLS.Length + 2 + 2;
@@ -27,8 +27,8 @@ public class CommandPacket : PayloadBase
     {
         CommandCode = commandCode;
 
-        // For a payload that is too long, only the second chunk is kept. It starts at byte 65533
-        // and holds at most 65533 bytes. The first chunk is not stored.
+        // For a payload that is too long, only the second chunk is kept. It starts at byte 65531
+        // and holds at most 65531 bytes. The first chunk is not stored.
         if (payload.Length > GetMaxPayloadLength())
         {
             var left = payload.Length - GetMaxPayloadLength();
