@@ -98,9 +98,10 @@ namespace ContourPlanning
 
             if (isLastZLayer)
             {
-                // Shell layers are printed as one reversed, ramped lap instead of flat contours.
+                // Shell layers are printed as one ramped lap, in the direction of the previous
+                // layer's parts it is matched with, instead of flat contours.
                 // Entrance, nested contours and exit are all skipped.
-                PrintRampedPath(segments.Select(i => new PathSegment(i.EndPoint.Clone(), i.StartPoint.Clone()))
+                PrintRampedPath(segments.Select(i => new PathSegment(i.StartPoint.Clone(), i.EndPoint.Clone()))
                         .ToList(), GetConfiguration());
                 return;
             }
@@ -166,9 +167,9 @@ namespace ContourPlanning
                         }
                         else if (startDistance >= endDistance && endPoint.DistanceSquared(stack.Layers.Last().EndPoint) < minLengthSq)
                         {
-                            if (next.Distance2Squared(stack.Layers.Last().EndPoint) > startDistance ||
+                            if (next.Distance2Squared(stack.Layers.Last().EndPoint) > endDistance ||
                                 (index == 0 && previous.Distance2Squared(stack.Layers.Last().EndPoint) >
-                                 startDistance))
+                                 endDistance))
                             {
                                 // Entering from the far end requires reversing both the segment
                                 // order and each segment's direction.
