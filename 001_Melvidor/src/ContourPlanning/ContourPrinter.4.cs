@@ -231,6 +231,11 @@ namespace ContourPlanning
                 // When every remaining island has null contours this returns null, since
                 // FindNearestIsland skips them.
                 Island nearestFragment = FindNearestIsland(fragments, GetWriter().Cursor);
+                if (nearestFragment == null)
+                {
+                    break;
+                }
+
                 fragments.Remove(nearestFragment);
 
                 // With extrusionOnlySno set, islands whose infill has any fill get only their
@@ -333,6 +338,10 @@ namespace ContourPlanning
                     {
                         PrintPolygon(nearestPolygon, pathExtrusionType);
                         layersPath.Remove(nearestPolygon);
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
             }
