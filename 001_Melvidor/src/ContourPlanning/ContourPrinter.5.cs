@@ -71,9 +71,9 @@ public partial class ContourPrinter : IDeviceControls
                         intersectingConcurrent.Add(x);
                     }
                 });
-                List<SliceLayer> intersectingSeams = intersectingConcurrent.ToList();
-                // A region that overlaps several previous layers is added once for each of them,
-                // so Layers can hold duplicates.
+                List<SliceLayer> intersectingSeams = intersectingConcurrent.Where((SliceLayer x) => !Layers.Contains(x)).ToList();
+                // A region that overlaps several previous layers is added only for the first of
+                // them, so Layers holds no duplicates.
                 if (intersectingSeams.Count == 1)
                 {
                     Layers.Add(intersectingSeams.First());
