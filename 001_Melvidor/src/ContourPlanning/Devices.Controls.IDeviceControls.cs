@@ -273,9 +273,12 @@ namespace ContourPlanning
                     speed = (part as ToolpathSegment).GetLayer() > 0 ? (part as ToolpathSegment).GetLayer() : speed;
                 }
 
-                // The running total grows even for jump parts and for relative-mode moves, so it
+                // The running total grows only for extruding parts in absolute mode, so it
                 // stays in step with the extrusion values sent.
-                GetWriter().ExtrusionLength += extrusion;
+                if (role != ContourType.Jump && !GetWriter().IsPrinterBusy())
+                {
+                    GetWriter().ExtrusionLength += extrusion;
+                }
 
                 // The clamp comes last, after material, cooling and per-part overrides, so no move
                 // is sent below MinSpeedLimit.
