@@ -123,7 +123,7 @@ namespace Core
                     return new ApiResponse<TResponse>()
                     {
                         Status = ("NetworkError"),
-                        Code = errorResponse?.code ?? (Int32)responseMessage.StatusCode
+                        Code = (errorResponse != null && errorResponse.code != 0) ? errorResponse.code : (Int32)responseMessage.StatusCode
                     };
                 }
                 var responseString = await responseMessage.Content.ReadAsStringAsync();
