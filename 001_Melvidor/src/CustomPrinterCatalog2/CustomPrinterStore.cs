@@ -28,9 +28,9 @@ namespace CustomPrinterCatalog2
 		}
 
 		/// <summary>
-		/// Always returns a non-null list. The file is always rewritten in the finally block, even
+		/// Always returns a non-null list. The file is rewritten in the finally block, even
 		/// after the early return inside the using block, so it ends up holding only the entries
-		/// that passed the filter.
+		/// that passed the filter. An existing file that could not be read is left untouched.
 		/// </summary>
 		public CustomPrinters Deserialize()
 		{
@@ -43,7 +43,8 @@ namespace CustomPrinterCatalog2
 				Directory.CreateDirectory(directoryPath);
 			}
 			// A missing file, unreadable file or malformed XML is caught with no message. The
-			// caller then gets an empty list, and that empty list is also written back to disk.
+			// caller then gets an empty list, which is written back to disk only when no file existed.
+			bool keepExistingFile = false;
 			try
 			{
 				using (StreamReader r = new StreamReader(filePath))
@@ -59,10 +60,14 @@ namespace CustomPrinterCatalog2
 			}
 			catch
 			{
+				keepExistingFile = File.Exists(filePath);
 			}
 			finally
 			{
-				this.Serialize(customPrinters);
+				if (!keepExistingFile)
+				{
+					this.Serialize(customPrinters);
+				}
 			}
 			return customPrinters;
 		}
