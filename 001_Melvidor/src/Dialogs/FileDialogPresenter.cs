@@ -136,7 +136,7 @@ namespace Dialogs
 				}
 			}
 			// Cancel or close yields null regardless of the name fix-up above.
-			if ( flag != true )
+			if ( flag != true || string.IsNullOrEmpty( openFileDialog2.FileName ) )
 			{
 				return null;
 			}
