@@ -17,7 +17,9 @@ namespace Extensions
       sortedList.Sort(comparison);
       for (int i = 0; i < sortedList.Count; i++)
       {
-        collection.Move(collection.IndexOf(sortedList[i]), i);
+        int j = i;
+        while (!EqualityComparer<TSource>.Default.Equals(collection[j], sortedList[i])) j++;
+        collection.Move(j, i);
       }
     }
   }
