@@ -63,7 +63,7 @@ namespace Geometry.Fillets
 
             // Atan2 wraps at +/-pi, so a sweep larger than pi is folded back before sampling.
             if (Math.Abs(deltaAngle) > Math.PI)
-                deltaAngle = Math.PI - deltaAngle;
+                deltaAngle -= Math.Sign(deltaAngle) * 2 * Math.PI;
 
             //Sample the arc into points
             Point3[] points = new Point3[6];
