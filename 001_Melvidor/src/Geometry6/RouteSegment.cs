@@ -127,6 +127,7 @@ namespace Geometry6
                     var newList = a.GetEdges().GetRange(j, a.GetEdges().Count - j);
                     newList.AddRange(a.GetEdges().GetRange(0, j));
                     this.GetEdges().InsertRange(index, newList);
+                    this.SetLength(this.GetLength() + a.GetLength());
                     return true;
                 }
             }
