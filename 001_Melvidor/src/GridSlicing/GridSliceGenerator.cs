@@ -337,9 +337,9 @@ namespace GridSlicing
                         vectors.Add(new Point3((_singleModelBox.BottomLeft.X - offx) * _printer.Comm().ByteToPositionXFactor, (_singleModelBox.BottomLeft.Y - offy) * _printer.Comm().ByteToPositionYFactor, 0));
                         matrix.Add(_matrix[k][i]);
                         p++;
-                        // Wraps when the next copy would cross the platform edge. This test leaves
-                        // out the trailing gap, so it can wrap at a different count than maxCopyX.
-                        if ((p + 1) * (_singleModelBox.BoxSize.X + distance) > _printer.GetPlatform(_printJob.Settings.PrintingProfile).PlatformSizeX)
+                        // Wraps when the row already holds maxCopyX copies, matching the layout
+                        // size used for centring.
+                        if (p >= maxCopyX)
                         {
                             p = 0;
                             s++;
@@ -376,7 +376,7 @@ namespace GridSlicing
                 // The layer height is the tallest island in the bucket, converted from device
                 // units.
                 _height = (float)islands.Max(l => l.Height) / (float)_printJob.Printer.Comm().ByteToSlicesFactor;
-                _regionGroups = islands.SelectMany(l => l.Regions.Where(r => !r.IsHidden)).GroupBy(r => r.ExtruderNr).ToList();
+                _regionGroups = islands.SelectMany(l => l.Regions.Where(r => !r.IsHidden && !r.IsExcluded)).GroupBy(r => r.ExtruderNr).ToList();
                 _hasModelGroup = _regionGroups.Any(g => g.Key == _printJob.Configuration.ES_ExtruderNrModel);
                 // Any group not on the model extruder counts as support.
                 _hasSupportGroup = _regionGroups.Any(g => g.Key != _printJob.Configuration.ES_ExtruderNrModel);
