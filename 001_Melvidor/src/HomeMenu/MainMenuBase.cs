@@ -128,9 +128,8 @@ namespace HomeMenu
 
         protected void OnStateChanged(object sender, EventArgs e)
         {
-            // The guard runs before deferring, but the deferred action looks the session up again.
-            // The lookup inside it therefore relies on the launch step still being present when it
-            // runs.
+            // The guard runs before deferring, and the deferred action checks again before it
+            // looks the session up, since the launch step may be gone by the time it runs.
             if (!projectService.GetWindowsById().Keys.Contains(projectService.GetLaunchStep()))
             {
                 return;
@@ -138,6 +137,10 @@ namespace HomeMenu
 
             RunOnUiThreadDeferred(() =>
             {
+                if (!projectService.GetWindowsById().Keys.Contains(projectService.GetLaunchStep()))
+                {
+                    return;
+                }
                 var session = projectService.GetWindowsById()[projectService.GetLaunchStep()];
                 var projectName = session.GetProjectName();
                 var state = session.CurrentProjectState;
