@@ -14,12 +14,17 @@ public class GrayscalePngConverter : IByteTransform
 {
     public byte[] Process(byte[] imageData, int width, int height)
     {
+        // Rows are copied into a buffer whose stride is rounded up to a multiple of four bytes.
+        int stride = (width + 3) & ~3;
+        byte[] padded = new byte[stride * height];
+        for (int y = 0; y < height; y++)
+            System.Buffer.BlockCopy(imageData, y * width, padded, y * stride, width);
         // Pinned because the Bitmap reads the array directly through the pointer; it must stay
         // pinned until the bitmap is disposed.
-        GCHandle pinnedArray = GCHandle.Alloc(imageData, GCHandleType.Pinned);
+        GCHandle pinnedArray = GCHandle.Alloc(padded, GCHandleType.Pinned);
         var pointer = pinnedArray.AddrOfPinnedObject();
-        // Stride equals width, so rows are unpadded; a 100x50 layer uses 5000 bytes.
-        Bitmap bmp = new Bitmap(width, height, width, PixelFormat.Format8bppIndexed, pointer);
+        // Stride is width rounded up to a multiple of four; a 100x50 layer uses 5000 bytes.
+        Bitmap bmp = new Bitmap(width, height, stride, PixelFormat.Format8bppIndexed, pointer);
         System.GC.AddMemoryPressure(imageData.Length);
 
         ColorPalette colorFul = bmp.Palette;
