@@ -29,13 +29,13 @@ namespace InfillPlanning
 
         private static readonly int[] SidesAfterEast = { 10, 23, 30 };
 
-        private static double incrementsX;
+        private double incrementsX;
 
-        private static double slopeX;
+        private double slopeX;
 
-        private static double incrementsY;
+        private double incrementsY;
 
-        private static double slopeY;
+        private double slopeY;
 
         private readonly long verticalStepX;
 
