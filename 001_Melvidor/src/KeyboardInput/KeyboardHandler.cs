@@ -41,15 +41,15 @@ public class KeyboardHandler : IKeyboardHandler
         {
             case KeyType.KeyDown:
             case KeyType.RawKeyDown:
-                // RawKeyDown and KeyDown both map to the same WPF event. Char keeps the default
-                // KeyDownEvent.
+                // RawKeyDown and KeyDown both map to the same WPF event. Char carries a character
+                // code rather than a virtual key, so it is not re-raised.
                 _routedEvent = preview ? Keyboard.PreviewKeyDownEvent : Keyboard.KeyDownEvent;
                 break;
             case KeyType.KeyUp:
                 _routedEvent = preview ? Keyboard.PreviewKeyUpEvent : Keyboard.KeyUpEvent;
                 break;
             case KeyType.Char:
-                break;
+                return false;
             default:
                 return false;
         }
