@@ -261,12 +261,11 @@ namespace LayerSlicing
 
         private List<PrintLayer> SplitLeadLayers(IEnumerable<PrintLayer> layers, out List<PrintLayer> leadLayers)
         {
-            // The lookup keys are in first-seen order, so groups[0] is the lead group only when
-            // the first layer has a negative index. If all indices are non-negative or all are
-            // negative, groups[1] throws.
-            var groups = layers.ToLookup(x => x.Head.GetIndex() < 0).ToList();
-            leadLayers = groups[0].ToList();
-            return groups[1].ToList();
+            // The lookup is indexed by key, so groups[true] holds the lead layers and
+            // groups[false] the rest. A key with no layers yields an empty sequence.
+            var groups = layers.ToLookup(x => x.Head.GetIndex() < 0);
+            leadLayers = groups[true].ToList();
+            return groups[false].ToList();
         }
 
         /// <summary>
@@ -320,13 +319,13 @@ namespace LayerSlicing
             var previousLayer = layers.Last();
 
             // The scan runs backward and stops at index 1. Each ByteIntMessage found moves it and
-            // every item after it into endCode. Later hits are appended after earlier ones, so
-            // with several ByteIntMessages the earlier-cut tail comes first.
+            // every item after it into endCode. Later hits are inserted before earlier ones, so
+            // with several ByteIntMessages endCode keeps the original item order.
             for (var j = previousLayer.Items.Count - 1; j > 0; j--)
             {
                 if (previousLayer.Items[j] is ByteIntMessage)
                 {
-                    endCode.AddRange(previousLayer.Items.Skip(j));
+                    endCode.InsertRange(0, previousLayer.Items.Skip(j));
                     previousLayer.Items.RemoveRange(j, previousLayer.Items.Count - j);
                 }
             }
