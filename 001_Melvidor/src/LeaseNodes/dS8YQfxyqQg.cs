@@ -287,7 +287,7 @@ namespace IntrusiveNodes
 
         public IntrusiveNode<T> FindHead()
         {
-            if (IsAtEnd())
+            if (Previous == null)
             {
                 return this;
             }
