@@ -46,11 +46,11 @@ namespace LinearKCalibration
             progressLock = new object();
             progressState = new PrintSettings3();
 
-            // Adding float.Epsilon before truncation keeps an exact endpoint from being lost to
+            // Rounding the quotient to 4 decimals before truncation keeps an exact endpoint from being lost to
             // rounding. For example, StartK 0, EndK 0.1 and Step 0.02 give 5 intervals and so 6
             // lines. If EndK is below StartK the count drops to zero or below, and First() and
             // Last() then throw.
-            int lineCount = (int) ((calibrationData.EndK - calibrationData.StartK) / calibrationData.Step + float.Epsilon) + 1;
+            int lineCount = (int) Math.Round((double) ((calibrationData.EndK - calibrationData.StartK) / calibrationData.Step), 4) + 1;
             // Each line start stores its pressure-compensation value in Z. X and Y are pattern
             // coordinates in which lines go along X and stack along Y.
             lineStarts = Enumerable.Range(0, lineCount).Select(CreateLineStart).ToList();
