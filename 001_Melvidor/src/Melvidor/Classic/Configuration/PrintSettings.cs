@@ -855,7 +855,7 @@ namespace Melvidor.Classic.Configuration
             // The surface option values, fan, angle, offsets, perimeters and first-layer gap must
             // all lie within these inclusive ranges. The external-material limits are checked only
             // for group "502".
-            if (CheckMinMax(SurfaceLayersBottom.ToInt(), 1, 6) &&
+            if (CheckMinMax(SurfaceLayersBottom.ToInt(), 1, Math.Max(6, Configuration.VB_Quantity)) &&
                 CheckMinMax(SurfaceLayersTop.ToInt(), 3, Math.Max(10, Configuration.VT_Quantity)) &&
                 CheckMinMax(FanSpeed, 0, 100) &&
                 CheckMinMax(Angle, 0, 100) &&
