@@ -210,18 +210,18 @@ namespace Melvidor.Classic.Data
             var xz = x * z;
             var yz = y * z;
 
-            m.elements[0] = x2 + s * (1 - x2);
-            m.elements[1] = xy - s * xy + c * z;
-            m.elements[2] = xz - s * xz - c * y;
+            m.elements[0] = x2 + c * (1 - x2);
+            m.elements[1] = xy - c * xy + s * z;
+            m.elements[2] = xz - c * xz - s * y;
             // Indices 3, 7, 11 and 12–14 are zero and 15 is 1.
             m.elements[3] = 0;
-            m.elements[4] = xy - s * xy - c * z;
-            m.elements[5] = y2 + s * (1 - y2);
-            m.elements[6] = yz - s * yz + c * x;
+            m.elements[4] = xy - c * xy - s * z;
+            m.elements[5] = y2 + c * (1 - y2);
+            m.elements[6] = yz - c * yz + s * x;
             m.elements[7] = 0;
-            m.elements[8] = xz - s * xz + c * y;
-            m.elements[9] = yz - s * yz - c * x;
-            m.elements[10] = z2 + s * (1 - z2);
+            m.elements[8] = xz - c * xz + s * y;
+            m.elements[9] = yz - c * yz - s * x;
+            m.elements[10] = z2 + c * (1 - z2);
             m.elements[11] = 0;
             m.elements[12] = 0;
             m.elements[13] = 0;
