@@ -531,7 +531,7 @@ namespace Melvidor.Data
                 builder.Append(cList.ToArray());
             }
             // Drops the trailing ';' left by the last value.
-            builder.Length--;
+            if (vertices.Count > 0) builder.Length--;
             builder.Append($"]");
         }
 
@@ -542,7 +542,7 @@ namespace Melvidor.Data
             {
                 builder.AppendFormat($"{index};");
             }
-            builder.Length--;
+            if (indices.Count > 0) builder.Length--;
             builder.Append($"]");
         }
 
@@ -578,7 +578,7 @@ namespace Melvidor.Data
             {
                 builder.Append(cList.ToArray());
             }
-            builder.Length--;
+            if (colors.Count > 0) builder.Length--;
             builder.Append($"]");
         }
 
