@@ -1541,7 +1541,7 @@ namespace Melvidor.Configuration
 
             return 
                 #region Advanced Printing Settings
-                CheckMinMax(this.SurfaceLayersBottom.ToInt(), 1, 6) &&
+                CheckMinMax(this.SurfaceLayersBottom.ToInt(), 1, Math.Max(6,this.Configuration.VB_Quantity)) &&
                 CheckMinMax(this.SurfaceLayersTop.ToInt(), 1, Math.Max(10,this.Configuration.VT_Quantity)) &&
                 CheckMinMax(this.FanSpeed, 0, 100) &&
                 CheckMinMax(this.Angle, 0.0f, 100f) &&
