@@ -311,9 +311,9 @@ namespace Melvidor.PrintFeatures
 			case ContourType.FirstLayerSupportSmall:
 				if (!config.EnableRaft && config.EnableFirstLayerNoRaft)
 				{
-					// A non-positive FL_SupportFeed means it is unset, so both branches fall back
+					// A non-positive FLNR_SupportFeed means it is unset, so this branch falls back
 					// to SB_Feed.
-					if (!(config.FL_SupportFeed > 0f))
+					if (!(config.FLNR_SupportFeed > 0f))
 					{
 						return config.SB_Feed;
 					}
