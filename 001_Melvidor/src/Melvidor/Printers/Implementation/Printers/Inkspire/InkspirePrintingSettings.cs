@@ -132,7 +132,8 @@ namespace Melvidor.Printers.Implementation.Printers.Inkspire
                     new MaterialGroup("1704", "Ceramic", false),
                     new MaterialGroup("1700", "Standard", false),
                     new MaterialGroup("3706", "Tough", false)
-                }.FirstOrDefault(mg => mg.Id == g.Key));
+                }.FirstOrDefault(mg => mg.Id == g.Key))
+                .Where(mg => mg != null);
 
         public override Dictionary<string, string[]> MaterialsInGroupsResin
         {
