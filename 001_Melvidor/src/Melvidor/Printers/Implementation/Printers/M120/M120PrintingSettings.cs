@@ -182,6 +182,11 @@ namespace Melvidor.Printers.Implementation.Printers.M120
             result.FL_ContourSpeed = printSettings.Configuration.FL_ContourSpeed;
             result.FL_InfillSpeed = printSettings.Configuration.FL_InfillSpeed;
             result.FL_InfillIncrement = printSettings.Configuration.FL_InfillIncrement;
+            result.FLNR_ContourFeed = printSettings.Configuration.FLNR_ContourFeed;
+            result.FLNR_InfillFeed = printSettings.Configuration.FLNR_InfillFeed;
+            result.FLNR_ContourSpeed = printSettings.Configuration.FLNR_ContourSpeed;
+            result.FLNR_InfillSpeed = printSettings.Configuration.FLNR_InfillSpeed;
+            result.FLNR_InfillIncrement = printSettings.Configuration.FLNR_InfillIncrement;
             result.IV_InfillIncrement = printSettings.Configuration.IV_InfillIncrement;
             result.TempExtruder = printSettings.Configuration.TempExtruder;
             result.TempBed = printSettings.Configuration.TempBed;
