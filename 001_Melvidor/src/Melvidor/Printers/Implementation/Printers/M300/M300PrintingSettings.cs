@@ -117,6 +117,11 @@ namespace Melvidor.Printers.Implementation.Printers.M300
             config.FL_ContourSpeed = printSettings.Configuration.FL_ContourSpeed;
             config.FL_InfillSpeed = printSettings.Configuration.FL_InfillSpeed;
             config.FL_InfillIncrement = printSettings.Configuration.FL_InfillIncrement;
+            config.FLNR_ContourFeed = printSettings.Configuration.FLNR_ContourFeed;
+            config.FLNR_InfillFeed = printSettings.Configuration.FLNR_InfillFeed;
+            config.FLNR_ContourSpeed = printSettings.Configuration.FLNR_ContourSpeed;
+            config.FLNR_InfillSpeed = printSettings.Configuration.FLNR_InfillSpeed;
+            config.FLNR_InfillIncrement = printSettings.Configuration.FLNR_InfillIncrement;
             config.IV_InfillIncrement = printSettings.Configuration.IV_InfillIncrement;
 
             config.TempExtruder = printSettings.Configuration.TempExtruder;
