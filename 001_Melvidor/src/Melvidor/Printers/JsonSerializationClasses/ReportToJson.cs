@@ -281,7 +281,7 @@ namespace Melvidor.Printers.JsonSerializationClasses
             settings.PlatformTemperature = ((uint)PlatformTemperature);
             settings.PrintSpeed = PrintSpeed;
             settings.RetractionSpeed = ((uint)RetractionSpeed);
-            settings.RetractionSpeed = ((uint)RetractionDistance);
+            settings.RetractionDistance = ((float)RetractionDistance);
             settings.FirstLayerGap = (float)FirstLayerGap;
             settings.SupportTemperature = SupportTemperature;
             settings.AntiWarpingRing = AntiWarpingRing;
@@ -305,6 +305,7 @@ namespace Melvidor.Printers.JsonSerializationClasses
             {
                 OuterWallsNumber = OuterWallsNumber = settings.Configuration.SL_ContourQuantity;
             }
+            settings.OuterWallsNumber = OuterWallsNumber;
             settings.ConcentricInfill = ConcentricInfill;
             settings.SupportLite = SupportLite;
             // Reports without a Bridges value get a default. It is true for a single-material
