@@ -103,7 +103,9 @@ namespace Melvidor.Shared.Abstracts.Files
         /// one file always maps to the same key for duplicate removal.
         /// </summary>
         public void AddFileToList(string file, string description) {
-            file = string.Join(StringResources.StringTable.GetMessage(13320),
+            // A leading double separator marks a network path and is kept.
+            string prefix = file.StartsWith("\\\\") ? "\\\\" : "";
+            file = prefix + string.Join(StringResources.StringTable.GetMessage(13320),
                 file.Split('\\')
                     .Where(x => !string.IsNullOrEmpty(x)));
 
