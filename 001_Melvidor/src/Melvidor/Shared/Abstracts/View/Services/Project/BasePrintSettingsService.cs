@@ -461,9 +461,9 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 TabState.Settings.LayerThickness.ToResinFloat() : 
                 TabState.Settings.LayerThickness.ToFloat();
             
-            // When z is above every existing threshold, index equals Count and this indexer
-            // throws. Only an empty list falls back to the profile thickness.
-            if (TabState.HeightAreas.Any()) defaultLayerThickness = TabState.HeightAreas[index].LayerThickness;
+            // When z is above every existing threshold, the last area's thickness is used.
+            // Only an empty list falls back to the profile thickness.
+            if (TabState.HeightAreas.Any()) defaultLayerThickness = TabState.HeightAreas[Math.Min(index, TabState.HeightAreas.Count - 1)].LayerThickness;
 
             TabState.HeightAreas.Insert(index, new HeightArea(defaultLayerThickness, z));
             
@@ -517,9 +517,10 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             else if(TabState.HeightAreas.Count > index)
             {
                 // The next area inherits the deleted area's thickness, so the band keeps its
-                // thickness while its lower boundary disappears. Deleting the last area throws,
-                // because index + 1 is then out of range.
-                TabState.HeightAreas[index + 1].LayerThickness = TabState.HeightAreas[index].LayerThickness;
+                // thickness while its lower boundary disappears. The last area has no next area,
+                // so nothing inherits its thickness.
+                if (index + 1 < TabState.HeightAreas.Count)
+                    TabState.HeightAreas[index + 1].LayerThickness = TabState.HeightAreas[index].LayerThickness;
                 TabState.HeightAreas.RemoveAt(index);
             }
 
