@@ -414,10 +414,13 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
                 notArrangedModelsIDs.Remove(id);
 
                 var model = TabState.Models.FirstOrDefault(x => x.Id == id);
-                // An unknown id returns null and leaves the tab locked and auto-rotate off in the
-                // view.
+                // An unknown id unlocks the tab, re-sends the flag to the view and returns null.
                 if (model is null)
+                {
+                    TabState.SetIsLocked(false);
+                    JsProxyAsync.InvokeAngularJs(JsGlobals.POLYGONS_ANGULAR_CONTROLLER, "autoRotateEnabled", TabState.GetIsLocked());
                     return null;
+                }
 
                 var notArrangedModels = TabState.Models.Where(x => allModelsIDs.Contains(x.Id) && !notArrangedModelsIDs.Contains(x.Id)).ToList();
 
