@@ -728,7 +728,7 @@ public abstract class BaseProjectPreviewService : BaseService
         if (ApplicationState.AppSettings.PreviewRenderDisabled)
         {
             string jsonStr1 =
-                $"{TabState.ZCode.Header.GetFanSpeed()}.{TabState.ZCode.Header.GetBedTemperature()}.{TabState.ZCode.Header.GetInfillMode()}";
+                $"{TabState.ZCode?.Header.GetFanSpeed()}.{TabState.ZCode?.Header.GetBedTemperature()}.{TabState.ZCode?.Header.GetInfillMode()}";
             JsProxyAsync.FireEvent("NativeHost.report.finishAPI", JsonConvert.SerializeObject(jsonStr1));
             ShowPreviewMessageBox();
         }
@@ -1275,7 +1275,11 @@ public abstract class BaseProjectPreviewService : BaseService
         }
 
         // Removes the comma after the last polygon before the list is closed.
-        builder.Length--;
+        if (builder[builder.Length - 1] == ',')
+        {
+            builder.Length--;
+        }
+
         builder.Append("]");
     }
 
