@@ -1221,7 +1221,10 @@ public abstract class BaseProjectSupportService : BaseService
             ShowAddSupport(support.ModelPoints, support.ModelTriangleIndices, support.GetSupportModel(), support.Nodes);
             JsProxyAsync.InvokeAngularJs("modelData", "buildLeafTexture");
         }
-        JsProxyAsync.InvokeAngularJs("modelData", "generateSupportFailure");
+        else
+        {
+            JsProxyAsync.InvokeAngularJs("modelData", "generateSupportFailure");
+        }
         ReportProgress(string.Empty, -1);
     }
 
@@ -1298,7 +1301,7 @@ public abstract class BaseProjectSupportService : BaseService
             {
                 // If the moved support now needs recalculation, it is parked and the UI reloads
                 // it. Otherwise its geometry is redrawn right away.
-                TabState.ResinSupports.SetSupportWithCollision(support);
+                TabState.ResinSupports.SetChangedSupports(new List<SupportGeneratorBase> { support });
                 JsProxyAsync.InvokeAngularJs("modelData", "loadSupportsWithCollision");
             }
             else 
