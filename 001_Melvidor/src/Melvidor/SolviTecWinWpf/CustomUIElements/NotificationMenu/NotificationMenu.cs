@@ -21,7 +21,7 @@ namespace Melvidor.SolviTecWinWpf.CustomUIElements.NotificationMenu
         public static readonly DependencyProperty NoNotificationsTranslationProperty = DependencyProperty.Register(nameof(NoNotificationsTranslation), typeof(string), typeof(NotificationMenu));
         public static readonly DependencyProperty NoNotificationsVisibilityProperty = DependencyProperty.Register(nameof(NoNotificationsVisibility), typeof(Visibility), typeof(NotificationMenu), new PropertyMetadata(Visibility.Visible));
         public static readonly DependencyProperty NotificationListProperty = DependencyProperty.Register(nameof(NotificationList), typeof(ObservableList<NotificationItem>), typeof(NotificationMenu), new PropertyMetadata(null));
-        public static readonly DependencyProperty NotificationsScrollMaxHeightProperty = DependencyProperty.Register(nameof(NotificationsScrollMaxHeight), typeof(double), typeof(NotificationMenu), new PropertyMetadata(null));
+        public static readonly DependencyProperty NotificationsScrollMaxHeightProperty = DependencyProperty.Register(nameof(NotificationsScrollMaxHeight), typeof(double), typeof(NotificationMenu), new PropertyMetadata(double.PositiveInfinity));
 
         public bool IsOpenAllowed;
 
