@@ -26,6 +26,7 @@ namespace Melvidor.SolviTecWinWpf.Implementations
                 _cloudBrowser.ExecuteAsync(callbackAddress.GetMethod(), callbackAddress.GetParameters());
             }
 
+            PendingEvents.CollectionChanged -= FunctionsQueue_CollectionChanged;
             PendingEvents.CollectionChanged += FunctionsQueue_CollectionChanged;
         }
 
@@ -34,7 +35,7 @@ namespace Melvidor.SolviTecWinWpf.Implementations
 
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                BridgeEventArgs callbackAddress = (BridgeEventArgs)e.NewItems[0];
+                BridgeEventArgs callbackAddress = PendingEvents.Dequeue();
 
                 if (callbackAddress != null)
                 {
