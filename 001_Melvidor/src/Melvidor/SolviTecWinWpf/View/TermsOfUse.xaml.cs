@@ -147,11 +147,12 @@ namespace Melvidor.SolviTecWinWpf.View
         {
             switch (this.WelcomeScreen.GetKeyPressCount())
             {
-                case 2:
+                case 1:
                     CancelClick();
                     break;
-                case 3:
-                    await StartNow();
+                case 2:
+                    if (StartNowButton.IsEnabled)
+                        await StartNow();
                     break;
             }
         }
