@@ -257,18 +257,17 @@ namespace Melvidor.Support.Classic
 
         /// <summary>
         /// The footprint is the XY box of the vertices lying within 0.001 of the highest Z. Its
-        /// bounds start at 0, so the box always includes the origin in X and Y. For example, top
-        /// vertices with X between 2 and 5 give minX = 0 and maxX = 5. If Vertices is empty, Max
-        /// throws.
+        /// bounds come only from those vertices. For example, top vertices with X between 2 and
+        /// 5 give minX = 2 and maxX = 5. If Vertices is empty, Max throws.
         /// </summary>
         private void FindTopFacesForPoint(List<ModelTriangle> modelTrianglesToAir, ref HashSet<ModelTriangle> topTriangles)
         {
             var maxZ = Vertices.Max(x => x.Z);
 
-            double minX = 0;
-            double minY = 0;
-            double maxX = 0;
-            double maxY = 0;
+            double minX = double.MaxValue;
+            double minY = double.MaxValue;
+            double maxX = double.MinValue;
+            double maxY = double.MinValue;
 
             foreach (var point in Vertices)
             {
