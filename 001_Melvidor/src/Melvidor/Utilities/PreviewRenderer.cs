@@ -136,15 +136,15 @@ namespace Melvidor.Utilities
                 }
                 if (xCorr > 0 && yCorr < 0 || xCorr < 0 && yCorr > 0)
                 {
-                    if (resinConfiguration.XCorrection < resinConfiguration.YCorrection)
+                    if (xCorr < yCorr)
                     {
                         data = Factor2(0, Math.Abs(yCorr), data, resinPrinter, array, stride);
-                        data = Factor1(Math.Abs(xCorr), 0, data, resinPrinter, array, stride);
+                        data = Factor1(Math.Abs(xCorr), 0, new byte[array.Length], resinPrinter, data, stride);
                     }
                     else
                     {
                         data = Factor2(Math.Abs(xCorr), 0, data, resinPrinter, array, stride);
-                        data = Factor1(0, Math.Abs(yCorr), data, resinPrinter, array, stride);
+                        data = Factor1(0, Math.Abs(yCorr), new byte[array.Length], resinPrinter, data, stride);
                     }
                 }
                 pixelIterator.SetPixels(data);
