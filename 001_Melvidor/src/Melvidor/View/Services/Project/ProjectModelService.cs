@@ -150,10 +150,10 @@ public class ProjectModelService : BaseProjectModelService
             {
                 var (fileName, stream) = entry;
                 string ext = Path.GetExtension(fileName)?.ToLower();
-                // Matches by bare file name against the stored warning paths. Single throws if two
-                // stored paths share that name. A match is removed from the warnings and its full
+                // Matches by bare file name against the stored warning paths. The first stored path
+                // with that name is taken. A match is removed from the warnings and its full
                 // path is used instead of the given one.
-                var filePath = recentFilesService.GetWarnings().SingleOrDefault(x => Path.GetFileName(x) == fileName);
+                var filePath = recentFilesService.GetWarnings().FirstOrDefault(x => Path.GetFileName(x) == fileName);
                 if (filePath is not null)
                 {
                     TabState.GetWarnings().Remove(filePath);
