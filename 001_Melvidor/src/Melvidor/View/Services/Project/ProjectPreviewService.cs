@@ -211,7 +211,7 @@ namespace Melvidor.View.Services.Project
             JsProxyAsync.FireEvent("_SettingsLoaded_", JsonConvert.SerializeObject(printerData));
             ReportProgress(string.Empty, -1, "", "", "", "");
             
-            var printingProfileName = TabState.Settings.PrintingProfile.Name;
+            var printingProfileName = TabState.Settings.PrintingProfile?.Name;
             // The recent-file entry is tagged with the model name, the separator message and the
             // printing profile name.
             var comparableNozzleInfo = TabState.Printer.Model + StringTable.GetMessage(14766) + printingProfileName;
@@ -240,7 +240,7 @@ namespace Melvidor.View.Services.Project
             {
                 // For dual profiles on an M300Dual from before v3.2.0, bridge data is removed from
                 // the report JSON.
-                if (TabState.Settings.PrintingProfile.IsDual && TabState.Printer.GetPrinterModel() == Melvidor.Printers.Enums.PrinterModel.M300Dual)
+                if (TabState.Settings.PrintingProfile?.IsDual == true && TabState.Printer.GetPrinterModel() == Melvidor.Printers.Enums.PrinterModel.M300Dual)
                     TabState.GetReportJson().Bridges = null;
             }
         }
