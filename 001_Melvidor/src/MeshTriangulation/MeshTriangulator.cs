@@ -115,8 +115,13 @@ namespace MeshTriangulation
                     ReportProgress();
                 }
 
-                // The box is seeded from the first kept triangle. This throws when a model has no
-                // triangle left after degenerate ones are dropped.
+                // The box is seeded from the first kept triangle. A model with no triangle left
+                // after degenerate ones are dropped is skipped.
+                if (processedTriangles.Count == 0)
+                {
+                    continue;
+                }
+
                 var boundingBox = new BoundingBox(new Vector3(processedTriangles[0].Seg().X1, processedTriangles[0].Seg().Y1, processedTriangles[0].Seg().Z1), new Vector3(processedTriangles[0].Seg().X2, processedTriangles[0].Seg().Y2, processedTriangles[0].Seg().Z2));
                 for (int i = 1; i < processedTriangles.Count; i++)
                 {
