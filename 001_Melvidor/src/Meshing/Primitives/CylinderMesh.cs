@@ -88,10 +88,13 @@ public class CylinderMesh
     }
     // The rotation axis is Up × direction; the angle from the dot product assumes direction has
     // unit length.
-    Melvidor.Data.Point3 axis = Melvidor.Data.Point3.Up.CrossProduct(direction).Normalize();
+    Melvidor.Data.Point3 cross = Melvidor.Data.Point3.Up.CrossProduct(direction);
+    Melvidor.Data.Point3 axis = cross.X == 0.0 && cross.Y == 0.0 && cross.Z == 0.0
+      ? new Melvidor.Data.Point3(1.0, 0.0, 0.0)
+      : cross.Normalize();
     double angle = Math.Acos(Melvidor.Data.Point3.Up.DotProduct(direction));
     // Below about 0.001 rad the axis is nearly zero and unusable, so no rotation is applied. An
-    // exactly opposite direction also gives a zero cross product.
+    // exactly opposite direction turns half a turn about X.
     if (Math.Abs(angle) > 0.001)
     {
       // Rows of the Rodrigues axis-angle rotation matrix; each vertex is dotted with each row.
