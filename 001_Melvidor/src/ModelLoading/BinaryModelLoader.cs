@@ -25,9 +25,13 @@ namespace ModelLoading
             ReportProgress(stream.Position, stream.Length);
 
             var stream_1 = stream;
-            var _magicCode = ReadString(stream_1, 10);
             var Z_SUITECode = new[] { "SOLVITEC Binary Mesh File" };
             var MyCode = "myMile";
+            var _magicCode = ReadString(stream_1, MyCode.Length);
+            if (_magicCode != MyCode)
+            {
+                _magicCode += ReadString(stream_1, Z_SUITECode[0].Length - MyCode.Length);
+            }
             if (!Z_SUITECode.Contains(_magicCode) && _magicCode != MyCode)
             {
                 // not valid
