@@ -466,8 +466,8 @@ namespace ModelSplitting
                     Poly2Tri.PolygonPoint item2 = new Poly2Tri.PolygonPoint(item[i].First / 10000000.0, item[i].Second / 10000000.0);
                     list3.Add(item2);
                 }
-                // Only outlines with more than three points are passed to Poly2Tri.
-                if (list3.Count > 3)
+                // Only outlines with at least three points are passed to Poly2Tri.
+                if (list3.Count >= 3)
                 {
                     list.Add(list3);
                 }
