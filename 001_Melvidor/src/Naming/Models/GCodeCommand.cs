@@ -227,9 +227,8 @@ namespace Naming.Models {
             }
 
             if (values.ContainsKey(StringTable.GetMessage(85924))) {
-                // K is parsed with the current culture, unlike the other values, which use the
-                // fixed format provider.
-                KParameter = float.Parse(values[StringTable.GetMessage(85924)], NumberStyles.Float);
+                // K is parsed with the fixed format provider, like the other values.
+                KParameter = float.Parse(values[StringTable.GetMessage(85924)], NumberStyles.Float, FormatProvider);
             }
 
             isRelativeExtrusion = relativeExtrusion;
@@ -324,7 +323,7 @@ namespace Naming.Models {
             }
 
             if (KParameter != null) {
-                parts.Add($"{StringTable.GetMessage(85924)}{KParameter.Value.ToString(StringTable.GetMessage(18316))}");
+                parts.Add($"{StringTable.GetMessage(85924)}{KParameter.Value.ToString(StringTable.GetMessage(18316), FormatProvider)}");
             }
 
             if (commandType != ContourType.Unknown) {
