@@ -253,6 +253,13 @@ namespace Networking
 				int timer = 0;
 				do
 				{
+					if (packets.Count > 0 && !_tcpStream.DataAvailable)
+					{
+						System.Threading.Thread.Sleep(10);
+						timer += 10;
+						continue;
+					}
+
 					var buffer = new byte[RawPayload.GetMaxChunkSize()];
 					var bytes = _tcpStream.Read(buffer, 0, buffer.Length);
 					var receivedBuffer = new byte[bytes];
