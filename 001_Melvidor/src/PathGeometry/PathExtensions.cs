@@ -81,9 +81,9 @@ namespace PathGeometry
             if (distance <= 0 || polyline.Count == 0)
                 return;
             double curr = 0;
-            // The loop stops at i > 0, so the first segment is never removed or trimmed even when
-            // distance exceeds the total length.
-            for (int i = polyline.Count - 1; curr <= distance && i > 0; i--)
+            // The loop runs down to index 0, so every segment is removed when distance exceeds
+            // the total length.
+            for (int i = polyline.Count - 1; curr <= distance && i >= 0; i--)
             {
                 double l = polyline[i].Length();
                 curr += l;
@@ -138,9 +138,9 @@ namespace PathGeometry
             for (; s < S && i < polyline.Count; i++)
             {
                 var line = polyline[(n + i) % polyline.Count];
-                // Going forward, the measure is the straight-line distance from the corner to each
-                // start point, not the summed segment lengths.
-                double dist = ff2.Distance2(line.StartPoint);
+                // Going forward, the measure is the length of the segment that ends at this start
+                // point, summed like the backward search.
+                double dist = polyline[(n + i - 1) % polyline.Count].Length();
                 if (dist + s > S)
                 {
                     PathSegment buff = new PathSegment(f2, new Point3(line.StartPoint));
