@@ -148,9 +148,9 @@ namespace PathImport
                                     int after = currentElement.Paths[j].Count;
                                     // A merge counts as done only when the target grew; an
                                     // unchanged count means the two paths did not connect.
-                                    a = before < after;
-                                    if (a)
+                                    if (before < after)
                                     {
+                                        a = true;
                                         currentElement.Paths[i] = null;
                                         break;
                                     }
