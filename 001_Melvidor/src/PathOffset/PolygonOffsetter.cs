@@ -149,10 +149,10 @@ namespace PathOffset
                                         // popped distance, which ends that stretch.
                                         if (isFirstPoint || pointsBetween.Any(p => ReferenceEquals(p.Source, point.Source)))
                                         {
-                                            // Pop assumes an earlier push; the left window
-                                            // distance pushed first covers the first window, so
-                                            // the stack is never popped empty there.
-                                            point.Distance = stack.Pop();
+                                            // The left window distance pushed first covers the
+                                            // first window; once every push is matched, the left
+                                            // window distance is used again.
+                                            point.Distance = stack.Count > 0 ? stack.Pop() : start;
                                             pointsBetween.Add(point);
                                         }
                                     }
