@@ -224,7 +224,7 @@ namespace PathOffsetting
                             var v = (path[k].Point - path[k - 1].Point) * d;
                             var p = path[k - 1].Point + v;
 
-                            indMiddle = k + 1;
+                            indMiddle = k;
                             pathAnalyzed.Insert(indMiddle, 2);
                             path.Insert(indMiddle, new TimedPoint(p, half));
                             // The insertion above shifts every later index by one, so idx2 must
