@@ -120,7 +120,7 @@ namespace PathOffsetting2
                 {
                     T probe = segments[start];
                     if (IsStraightRun(segments, start, actual, probe) &&
-                        segments.Skip(start).Take(actual - start).Any(r => PrintFeatureExtensions.IsBottom(r.GetTool())))
+                        segments.Skip(start).Take(actual - start + 1).Any(r => PrintFeatureExtensions.IsBottom(r.GetTool())))
                     {
                         int firstCrossings = PolygonGeometry.PolygonExtensions.Intersections(clipEnd, segments[start].StartPoint.ToIntPoint(), segments[actual].EndPoint.ToIntPoint(), null).Count();
                         // An even, nonzero crossing count with both ends inside clipEnd means the
