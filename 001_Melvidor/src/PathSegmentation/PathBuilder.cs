@@ -393,7 +393,7 @@ namespace PathSegmentation
                         result.RemoveAt(o);
                         result.Insert(o, joined);
                         result.RemoveAt(n);
-                        n--;
+                        break;
                     }
                 }
             }
