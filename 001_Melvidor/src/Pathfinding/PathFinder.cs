@@ -167,7 +167,7 @@ namespace Pathfinding
                 // neighbours are computed on the fly, skipping closed points.
                 if (collisions.ContainsKey(current))
                 {
-                    neighbors = collisions[current];
+                    neighbors = new Dictionary<LongPair, float>(collisions[current]);
                 }
                 else
                 {
@@ -175,8 +175,8 @@ namespace Pathfinding
                 }
                 if (polPoints.Contains(current))
                 {
-                    // This writes into the cached graph dictionary, so the goal edge persists in
-                    // the collision graph for later queries.
+                    // This writes into a per-query copy of the neighbours, so the goal edge does
+                    // not persist in the collision graph for later queries.
                     neighbors[goal] = (float)current.DistanceTo(goal) * contourWeight;
                 }
                 foreach (var neighbor in neighbors)
