@@ -91,13 +91,16 @@ namespace PipeServerPooling
         {
             // At the cap no listener is added, but finished ones are still collected, so room
             // frees up for the next connection.
-            if (subPipesServer.Count < buffersSize)
+            lock (locker)
             {
-                PipeServer newServer = new PipeServer(buffersSize);
-                newServer.Connected += NewServer_OnConnection;
-                newServer.MessageReceived += BrowserError;
+                if (subPipesServer.Count < buffersSize)
+                {
+                    PipeServer newServer = new PipeServer(buffersSize);
+                    newServer.Connected += NewServer_OnConnection;
+                    newServer.MessageReceived += BrowserError;
 
-                subPipesServer.Add(newServer);
+                    subPipesServer.Add(newServer);
+                }
             }
             CollectPipes(false);
         }
