@@ -152,11 +152,11 @@ namespace PixelBuffers
                 // they keep writing until an index goes out of range.
                 do
                 {
-                    // This step and the opaque step below move one byte per pixel, unlike the
-                    // blend path. They therefore cover whole pixels only for 8-bit canvases.
+                    // This step and the opaque step below move one whole pixel, like the blend
+                    // path, and write only its first byte.
                     numArray[index1] = x % 2 != y % 2 ? (byte) 0 : color;
                     ++x;
-                    ++index1;
+                    index1 += this.bytesPerPixel;
                 }
                 while (--length != 0);
             }
@@ -167,7 +167,7 @@ namespace PixelBuffers
                     do
                     {
                         numArray[index1] = color;
-                        ++index1;
+                        index1 += this.bytesPerPixel;
                     }
                     while (--length != 0);
                 }
