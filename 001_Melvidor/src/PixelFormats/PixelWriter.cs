@@ -9,17 +9,16 @@ namespace PixelFormats
 			return 8;
 		}
 		/// <summary>
-		/// Writes count bytes from offset, storing only Red as the 8-bit value; the do-while always
-		/// writes at least one byte.
+		/// Writes count bytes from offset, storing only Red as the 8-bit value; a count of zero
+		/// writes nothing.
 		/// </summary>
 		public void FillRun(byte[] buffer, int offset, ArgbColor color, int count)
 		{
-			do
+			while (count-- > 0)
 			{
 				buffer[offset] = color.Red;
 				offset++;
 			}
-			while (--count != 0);
 		}
 
 		public void BlendPixel(byte[] buffer, int offset, ArgbColor color)
