@@ -242,11 +242,11 @@ namespace Planning {
                     block.Format |= 2;
                 }
             } else {
-                if (newPosition[0] - position[0] + (newPosition[1] - position[1]) > 0) {
+                if (newPosition[0] - position[0] + (newPosition[1] - position[1]) < 0) {
                     block.Format |= 1;
                 }
 
-                if (newPosition[0] - position[0] - (newPosition[1] - position[1]) > 0) {
+                if (newPosition[0] - position[0] - (newPosition[1] - position[1]) < 0) {
                     block.Format |= 2;
                 }
             }
