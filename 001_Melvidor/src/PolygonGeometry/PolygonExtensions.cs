@@ -34,7 +34,7 @@ namespace PolygonGeometry
             List<LongPair> points = a.Distinct().OrderBy(p => p.Second).ThenBy(p => p.First).ToList();
             LongPair zeroPoint = points.First();
 
-            // PseudoAngle uses only the reference point's First value. The second ToDictionary
+            // PseudoAngle measures each point's direction from the reference point. The second ToDictionary
             // keeps the sorted order, because the code reads the "First" entry as the smallest
             // angle. Two points with equal pseudo-angles are both kept.
             Dictionary<LongPair, double> angles = points
@@ -80,13 +80,19 @@ namespace PolygonGeometry
 
         public static double PseudoAngle(LongPair a, LongPair b)
         {
-            double y = a.Second + a.First;
-            if (a.First > b.First)
+            double dx = a.First - b.First;
+            double dy = a.Second - b.Second;
+            double y = Math.Abs(dx) + dy;
+            if (y == 0)
             {
-                return a.Second / y;
+                return 0;
+            }
+            if (dx > 0)
+            {
+                return dy / y;
             }
 
-            return 2 - (a.Second / y);
+            return 2 - (dy / y);
         }
 
         /// <summary>
@@ -1168,9 +1174,9 @@ namespace PolygonGeometry
         {
             long sizeMinimum = long.MaxValue;
             angle = 0;
-            // Projects onto a normal at each whole degree from 0 to 89 and keeps the narrowest
+            // Projects onto a normal at each whole degree from 0 to 179 and keeps the narrowest
             // spread. Widths in between are not sampled.
-            for (int an = 0; an < 90; an++)
+            for (int an = 0; an < 180; an++)
             {
                 long minY = long.MaxValue;
                 long maxY = long.MinValue;
