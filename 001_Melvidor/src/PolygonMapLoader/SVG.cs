@@ -150,6 +150,7 @@ namespace PolygonMapLoader
                             // Hole vertices are reversed so their winding runs opposite to the
                             // outer ring.
                             points = interior.Vertices.Select(v => new Vector2((float)v.X, (float)v.Y)).Select(v => Vector2.Transform(v, transform)).Reverse().Select(z => new Point2(z.X, z.Y)).ToArray();
+                            sb.AppendLine($"<polygon class=\"{className}\" points=\"");
                             //Write inner point-by-point
                             for (int i = 0; i < points.Count(); i++)
                             {
@@ -168,10 +169,10 @@ namespace PolygonMapLoader
                         }
                     }
 
-                    sb.Append("</path>");
+                    sb.AppendLine();
                 }
             }
-            sb.AppendLine("</svg");
+            sb.AppendLine("</svg>");
 
             File.WriteAllText(p, sb.ToString());
         }
