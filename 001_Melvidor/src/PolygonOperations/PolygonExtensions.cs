@@ -236,14 +236,14 @@ namespace PolygonOperations {
 				// they directly follow their outer in the list.
 				var holes = 1;
 				// Dividing by 1e7 twice gives the area in whole units. An outer of 2.0 with holes
-				// of 1.7 nets 0.3 and is dropped.
+				// of 1.7 nets 0.3 and is dropped when opacity is above 0.3.
 				var area = GeometryHelper.Area(cp) / 1e7 / 1e7;
 				for (; (i + holes) < paths.Count && GeometryHelper.IsHole(paths[i + holes]); holes++) {
 					var holeArea = Math.Abs(GeometryHelper.Area(paths[i + holes]) / 1e7 / 1e7);
 					area -= holeArea;
 				}
 
-				if (area > 0 && area < 0.5) {
+				if (area > 0 && area < opacity) {
 					// This removes the outer and its holes together. i-- makes the loop look at
 					// the same index again after the shift.
 					paths.RemoveRange(i--, holes);
