@@ -112,6 +112,7 @@ namespace PolygonSliceImport
                 }
 
                 topTri.Add(trib);
+                t.Reverse();
             }
             checkCancel();
             ReportProgress(80);
@@ -198,10 +199,10 @@ namespace PolygonSliceImport
 
             for (int i = 0; i < array.Count - 1; i += 2)
             {
-                minmax[0] = Math.Min(array[i].X, array[i].Y);   // 0 = min 
-                minmax[1] = Math.Max(array[i].X, array[i].Y);   // 1 = max
-                minmax[2] = Math.Min(array[i + 1].X, array[i + 1].Y);
-                minmax[3] = Math.Max(array[i + 1].X, array[i + 1].Y);
+                minmax[0] = Math.Min(minmax[0], Math.Min(array[i].X, array[i + 1].X));   // 0 = min 
+                minmax[1] = Math.Max(minmax[1], Math.Max(array[i].X, array[i + 1].X));   // 1 = max
+                minmax[2] = Math.Min(minmax[2], Math.Min(array[i].Y, array[i + 1].Y));
+                minmax[3] = Math.Max(minmax[3], Math.Max(array[i].Y, array[i + 1].Y));
             }
 
             displacement[0] = (minmax[0] + minmax[1]) / 2;
@@ -217,8 +218,8 @@ namespace PolygonSliceImport
             for (int i = 0; i < array.Count - 1; i += 2)
             {
 
-                arrayOut.Add(new Point3((float)(scaleFactor * (array[i].X - displacement[0])), (float)((scaleFactor * (array[i].Y - displacement[0]))), 0));
-                arrayOut.Add(new Point3((float)(scaleFactor * (array[i + 1].X - displacement[1])), (float)((scaleFactor * (array[i + 1].Y - displacement[1]))), 0));
+                arrayOut.Add(new Point3((float)(scaleFactor * (array[i].X - displacement[0])), (float)((scaleFactor * (array[i].Y - displacement[1]))), 0));
+                arrayOut.Add(new Point3((float)(scaleFactor * (array[i + 1].X - displacement[0])), (float)((scaleFactor * (array[i + 1].Y - displacement[1]))), 0));
             }
 
             return arrayOut;
