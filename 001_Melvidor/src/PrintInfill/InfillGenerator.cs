@@ -29,7 +29,7 @@ namespace PrintInfill
 				// Metal profiles at 100% density cycle top fill through four angles, -90, -45, 0
 				// and +45 from the configured rotation, repeating every four layers.
 				// GetLayerIndex() % 4 only reaches the throw for a negative layer index.
-				angle2 = GetLayerIndex() % 4 switch
+				angle2 = (GetLayerIndex() % 4) switch
 				{
 					0 => GetLayerSettings().VT_InfillRotate - 90,
 					1 => GetLayerSettings().VT_InfillRotate - 45,
