@@ -568,7 +568,7 @@ namespace SliceData
 		public void DeserializeFromBytes(byte[] buffer, bool save, string modelName = null, bool dumpPP = false, string dumpPPId = null, string dumpPPSupportId = null)
 		{
 			using BinaryReader binaryReader = new BinaryReader(new MemoryStream(buffer));
-			profileName = new string(binaryReader.ReadChars(16)).TrimEnd('\0');
+			profileName = new string(binaryReader.ReadBytes(16).Select((byte b) => (char)b).ToArray()).TrimEnd('\0');
 			formatVersion = binaryReader.ReadByte();
 			minorVersion = binaryReader.ReadByte();
 			bedWidth = binaryReader.ReadInt32();
