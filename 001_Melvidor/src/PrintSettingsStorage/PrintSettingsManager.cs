@@ -395,18 +395,18 @@ namespace PrintSettingsStorage
         /// <param name="settings">checked settings</param>
         private bool IsCorrectSettings(PrintSettingsToJson settings)
         {
-            var isPrintingProfile = string.IsNullOrEmpty(settings.SupportMaterialId) ?
+            var isPrintingProfile = PrintSettings.PrintingProfile != null && (string.IsNullOrEmpty(settings.SupportMaterialId) ?
                 PrintSettings.PrintingProfile.Id.Split('_')[0] == settings.PrintingProfile :
                 PrintSettings.PrintingProfile.Id.Split('_')[0] == settings.PrintingProfile
-                && PrintSettings.PrintingProfile.SupportId == settings.SupportMaterialId;
-            return PrintSettings.MaterialGroup.Id == settings.MaterialGroup &&
+                && PrintSettings.PrintingProfile.SupportId == settings.SupportMaterialId);
+            return PrintSettings.MaterialGroup != null && PrintSettings.MaterialGroup.Id == settings.MaterialGroup &&
                    isPrintingProfile &&
-                   PrintSettings.NozzleDiameter.Id == settings.NozzleDiameter &&
-                   PrintSettings.LayerThickness.Id == settings.LayerThickness &&
-                   PrintSettings.Quality.Name == settings.Quality &&
-                   PrintSettings.Infill.Id == settings.Infill.ToString() &&
-                   PrintSettings.SurfaceLayersTop.Id == settings.SurfaceLayersTop &&
-                   PrintSettings.SurfaceLayersBottom.Id == settings.SurfaceLayersBottom;
+                   PrintSettings.NozzleDiameter != null && PrintSettings.NozzleDiameter.Id == settings.NozzleDiameter &&
+                   PrintSettings.LayerThickness != null && PrintSettings.LayerThickness.Id == settings.LayerThickness &&
+                   PrintSettings.Quality != null && PrintSettings.Quality.Name == settings.Quality &&
+                   PrintSettings.Infill != null && PrintSettings.Infill.Id == settings.Infill.ToString() &&
+                   PrintSettings.SurfaceLayersTop != null && PrintSettings.SurfaceLayersTop.Id == settings.SurfaceLayersTop &&
+                   PrintSettings.SurfaceLayersBottom != null && PrintSettings.SurfaceLayersBottom.Id == settings.SurfaceLayersBottom;
         }
 
         /// <summary>
