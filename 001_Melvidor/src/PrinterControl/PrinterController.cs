@@ -629,7 +629,7 @@ namespace PrinterControl
 
 		public void SetLinearAdvance(float kFactor, int extruderNr = 0)
 		{
-			DefaultInterpolatedStringHandler defaultInterpolatedStringHandler = new DefaultInterpolatedStringHandler(8, 2);
+			DefaultInterpolatedStringHandler defaultInterpolatedStringHandler = new DefaultInterpolatedStringHandler(8, 2, CultureInfo.InvariantCulture);
 			defaultInterpolatedStringHandler.AppendLiteral(StringResources.StringTable.GetMessage(34368));
 			// The format string is applied to the K factor, so its precision is fixed by that
 			// string.
