@@ -110,13 +110,13 @@ namespace PrinterFactories
 
             // Invariant culture means "12.5" parses the same on every system locale; a comma
             // decimal such as "12,5" is not read as 12.5.
-            if (!float.TryParse(widthText, NumberStyles.Any, CultureInfo.InvariantCulture, out float width))
+            if (!float.TryParse(widthText, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float width))
                 return null;
 
-            if (!float.TryParse(heightText, NumberStyles.Any, CultureInfo.InvariantCulture, out float height))
+            if (!float.TryParse(heightText, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float height))
                 return null;
 
-            if (!float.TryParse(lengthText, NumberStyles.Any, CultureInfo.InvariantCulture, out float length))
+            if (!float.TryParse(lengthText, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float length))
                 return null;
 
             // Resolutions and format use the current culture with default integer styles, unlike
