@@ -304,7 +304,7 @@ namespace Printing.Retraction
 
                 // The target is the block's start state shifted into the same frame as its emitted
                 // coordinates.
-                PrintState target = ((offset != null) ? State.OffsetBy(point) : State);
+                PrintState target = State.OffsetBy(point);
                 // The model extruder uses the main retract settings, and any other extruder uses
                 // the support settings.
                 int num = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_BackSpeed : session.Configuration.R_BackSupportSpeed);
