@@ -63,8 +63,8 @@ internal class ProgressHttpContent : HttpContent
     protected override bool TryComputeLength(out long length)
     {
         length = innerContent.Headers.ContentLength.GetValueOrDefault();
-        // Always claims a known length, even when the inner length is unknown and reported as 0.
-        return true;
+        // Claims a known length only when the inner content has one; otherwise it is reported as 0.
+        return innerContent.Headers.ContentLength.HasValue;
     }
 
     protected override void Dispose(bool disposing)
