@@ -109,6 +109,8 @@ namespace ProgressStreams
         {
             if (GetCancellationSource() != null && GetCancellationSource().IsCancellationRequested)
                 return;
+            if (!GetBaseStream().CanSeek)
+                return;
             var length = GetBaseStream().Length;
             if (length == 0)
                 return;
