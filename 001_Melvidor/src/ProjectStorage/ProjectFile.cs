@@ -671,7 +671,12 @@ namespace ProjectStorage
                         type = typeof(Melvidor.Configuration.ResinConfiguration);
                         break;
                     default:
-                        return Type.GetType($"{namespaceStringBackup}, {assemblyName}");
+                        Type resolved = Type.GetType($"{namespaceStringBackup}, {assemblyName}");
+                        if (resolved == null || !IsAllowedLegacyType(resolved))
+                        {
+                            throw new System.Runtime.Serialization.SerializationException($"Type not allowed in legacy settings: {namespaceStringBackup}");
+                        }
+                        return resolved;
                 }
 
                 typeName = type.FullName;
@@ -684,6 +689,31 @@ namespace ProjectStorage
                 }
 
                 return Type.GetType($"{typeName}, {assemblyName}");
+            }
+
+            private static bool IsAllowedLegacyType(Type t)
+            {
+                if (t.IsArray)
+                {
+                    return IsAllowedLegacyType(t.GetElementType());
+                }
+                if (t.IsGenericType)
+                {
+                    Type def = t.GetGenericTypeDefinition();
+                    bool defAllowed = def.Namespace == "System.Collections.Generic" || def == typeof(Nullable<>) || IsAppAssemblyType(def);
+                    return defAllowed && t.GetGenericArguments().All(IsAllowedLegacyType);
+                }
+                if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(Guid))
+                {
+                    return true;
+                }
+                return IsAppAssemblyType(t);
+            }
+
+            private static bool IsAppAssemblyType(Type t)
+            {
+                return t.Assembly == typeof(ProjectFile).Assembly ||
+                       t.Assembly.GetName().Name.StartsWith("Melvidor", StringComparison.Ordinal);
             }
         }
     }
