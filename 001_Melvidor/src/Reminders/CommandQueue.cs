@@ -31,6 +31,7 @@ namespace Reminders
         private readonly string _userId;
         private readonly int _appId;
         private readonly string _appHash;
+        private readonly object _commandsLock = new object();
 
         public CommandQueue(IConfiguration configuration, IFileLocator mcssConfig, int appId, string appHash, bool isUded = false)
         {
@@ -85,7 +86,9 @@ namespace Reminders
             // are sent every time and never recorded.
             if (command is IDeviceIdProvider || command is IStatusCounter || command is IDisplayNamed)
             {
-                var commandsTime = GetCommand(command);
+                CommandsTime commandsTime;
+                lock (_commandsLock)
+                    commandsTime = GetCommand(command);
                 var needSend = true;
 
                 if (commandsTime != null)
@@ -123,7 +126,8 @@ namespace Reminders
                             // continuation, and nothing observes it.
                             if (resp.Result)
                             {
-                                EditOrAddToFile(command);
+                                lock (_commandsLock)
+                                    EditOrAddToFile(command);
                             }
                         });
                 }
@@ -268,8 +272,8 @@ namespace Reminders
                 });
             }
 
-            // The whole list is rewritten on each success. Continuations can run concurrently, and
-            // the shared list has no locking.
+            // The whole list is rewritten on each success. Continuations can run concurrently, so
+            // callers hold the list lock while this runs.
             WriteToJsonFile();
         }
 
