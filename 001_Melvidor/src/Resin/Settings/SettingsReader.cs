@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Resin.Settings
 {
@@ -36,9 +37,9 @@ namespace Resin.Settings
 					{
 						throw new ArgumentException("Missing value for command line", valueCommandLine);
 					}
-					// Conversion uses the current culture, and a value that does not fit T throws
+					// Conversion uses the invariant culture, and a value that does not fit T throws
 					// instead of returning false.
-					value = (T)((object)Convert.ChangeType(this.arguments[i + 1], typeof(T)));
+					value = (T)((object)Convert.ChangeType(this.arguments[i + 1], typeof(T), CultureInfo.InvariantCulture));
 					return true;
 				}
 			}
