@@ -153,7 +153,7 @@ namespace LzCompression
 
         public void AddMatch(int position, int length, int distance)
         {
-            if (position == lastPosition + 1 && segments[segmentCount].Length < 0 && distance == segments[segmentCount].Offset)
+            if (position == lastPosition + 1 && segments[segmentCount].Length < 0 && distance == literalBytes[segments[segmentCount].Offset])
             {
                 // A match run grows by making Length more negative. For example, -3 followed by a
                 // merged match of 4 gives -7.
