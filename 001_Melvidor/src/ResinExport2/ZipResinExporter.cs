@@ -166,11 +166,11 @@ namespace ResinExport2
                 streamWriter.WriteLine("[Layer]");
                 // The lift distance is written into the key name and the feed rate is the value,
                 // both formatted to two decimals.
-                streamWriter.WriteLine($"LiftDist{resinConfiguration.LiftDistance:0.00}={resinConfiguration.ZLiftFeedRate:0.00}");
+                streamWriter.WriteLine(System.FormattableString.Invariant($"LiftDist{resinConfiguration.LiftDistance:0.00}={resinConfiguration.ZLiftFeedRate:0.00}"));
                 // Retract offset: lift distance back down plus this layer's thickness, so each
                 // layer ends one slice higher. E.g. lift 5.00 and thickness 0.05 give
                 // "LiftDist-4.95".
-                streamWriter.WriteLine($"LiftDist{-resinConfiguration.LiftDistance + m_ResinLayers[i].LayerThickness:0.00}={resinConfiguration.ZLiftRetractRate:0.00}");
+                streamWriter.WriteLine(System.FormattableString.Invariant($"LiftDist{-resinConfiguration.LiftDistance + m_ResinLayers[i].LayerThickness:0.00}={resinConfiguration.ZLiftRetractRate:0.00}"));
                 // OnTime_ms is written twice per layer, first with the blanking time and then with
                 // the layer's Revision value.
                 streamWriter.WriteLine("OnTime_ms=" + resinConfiguration.LayerBlankingTime.ToString());
