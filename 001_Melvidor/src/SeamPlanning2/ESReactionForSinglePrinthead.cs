@@ -288,7 +288,7 @@ namespace ZigZagSeams
                 {
                     // Between 200 and 315 degrees the factor uses 240 minus the angle, so above
                     // 240 it is clamped to zero.
-                    distance *= Math.Max(ZigZagEndAngle - seam.Angle, 0) / (ZigZagEndAngle - Angle315);
+                    distance *= Math.Max(ZigZagEndAngle - seam.Angle, 0) / (ZigZagEndAngle - Angle200);
                 }
 
                 seam = GetPointAtDistance(seam, printObject.GetParts(), distance);
