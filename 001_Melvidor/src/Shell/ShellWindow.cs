@@ -42,6 +42,7 @@ public class ShellWindow : Window
         Background = new ImageBrush((ImageSource) ImageConverter.ToBitmapImage(_resourceRepository.GetResourceBy(StringTable.GetMessage(13552))))
         {
             Viewport = new Rect(0, 0, 72, 73),
+            ViewportUnits = BrushMappingMode.Absolute,
             TileMode = TileMode.FlipXY
         };
 
