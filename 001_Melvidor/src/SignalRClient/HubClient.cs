@@ -48,6 +48,17 @@ namespace SignalRClient
             if (IsConnected())
                 return;
 
+            if (GetConnection() != null)
+            {
+                try
+                {
+                    await DisconnectAsync();
+                }
+                catch (Exception)
+                {
+                }
+            }
+
             // The hub address is the base address text followed directly by a path from the string
             // table, so the base address must end the way that path expects.
             HubConnection connection = NewtonsoftJsonProtocolDependencyInjectionExtensions.AddNewtonsoftJsonProtocol(HubConnectionBuilderExtensions.WithAutomaticReconnect(HubConnectionBuilderHttpExtensions.WithUrl(new HubConnectionBuilder(), 
@@ -75,12 +86,12 @@ namespace SignalRClient
         }
         
         /// <summary>
-        /// Does nothing unless connected; the finally block disposes and clears the connection even
+        /// Does nothing when there is no connection; the finally block disposes and clears the connection even
         /// when StopAsync throws.
         /// </summary>
         public async Task DisconnectAsync()
         {
-            if (!IsConnected())
+            if (GetConnection() == null)
                 return;
 
             try
