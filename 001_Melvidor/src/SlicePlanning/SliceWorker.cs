@@ -23,6 +23,8 @@ namespace SlicePlanning
         public List<LayerHeightSource> Slices { get; private set; }
         public List<LayerHeightSource> Support { get; private set; }
 
+        private Exception visibleThreadError;
+
         public List<PrintLayer> SkinTops()
         {
             return skinTops;
@@ -314,7 +316,8 @@ namespace SlicePlanning
             // This thread runs alongside bridge detection and support generation below and writes
             // Visible and VisibleTop on every layer. Any reader of those must wait for
             // visibleThread.
-            visibleThread = new Thread(() =>
+            visibleThreadError = null;
+            Action visibleWork = () =>
             {
                 try
                 {
@@ -383,6 +386,17 @@ namespace SlicePlanning
                             .SelectMany(p => p)
                             .ToList());
                     });
+                }
+            };
+            visibleThread = new Thread(() =>
+            {
+                try
+                {
+                    visibleWork();
+                }
+                catch (Exception ex)
+                {
+                    visibleThreadError = ex;
                 }
             });
             visibleThread.Start();
@@ -459,6 +473,10 @@ namespace SlicePlanning
             var slicePaths = Slices.Select(s => s.GetPolygons());
             var supportPaths = Support?.Select(s => s.GetPolygons());
             modelOutline = ModelOutlineBuilder.Build(slicePaths, supportPaths, General, machine, LevelController);
+
+            visibleThread.Join();
+            if (visibleThreadError != null)
+                throw new AggregateException(visibleThreadError);
         }
 
         protected override float GetZIncrease()
