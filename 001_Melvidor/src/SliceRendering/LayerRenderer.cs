@@ -105,13 +105,13 @@ namespace SliceRendering {
                 // With mixed signs, the growing axis is applied with Dilate and the shrinking axis
                 // with Erode, each with zero on the other axis.
                 if (xHorizontal > 0 && xVertical < 0 || xHorizontal < 0 && xVertical > 0) {
-                    if (configuration.XCorrection < configuration.YCorrection) {
+                    if (xHorizontal < xVertical) {
                         xCorrected = Dilate(0, Math.Abs(xVertical), xCorrected, printer, xPixels, xStride);
-                        xCorrected = Erode(Math.Abs(xHorizontal), 0, xCorrected, printer, xPixels, xStride);
+                        xCorrected = Erode(Math.Abs(xHorizontal), 0, new Byte[xPixels.Length], printer, xCorrected, xStride);
                     }
                     else {
                         xCorrected = Dilate(Math.Abs(xHorizontal), 0, xCorrected, printer, xPixels, xStride);
-                        xCorrected = Erode(0, Math.Abs(xVertical), xCorrected, printer, xPixels, xStride);
+                        xCorrected = Erode(0, Math.Abs(xVertical), new Byte[xPixels.Length], printer, xCorrected, xStride);
                     }
                 }
                 canvas.SetPixels(xCorrected);
@@ -167,14 +167,12 @@ namespace SliceRendering {
         /// </summary>
         private static Byte[] Dilate(Int32 horizontal, Int32 vertical, Byte[] target, PrinterBase printer, Byte[] source, Int32 stride) {
             for (Int32 i = 0; i < printer.ResinExposure().Width; ++i) {
-                // The first pass covers only the border band. On reaching column horizontal it
-                // jumps to the last horizontal + 1 columns. For example, with Width 100 and
-                // horizontal 2 it visits columns 0, 1, 97, 98 and 99. Rows work the same way.
-                if (i == horizontal) {
-                    i = printer.ResinExposure().Width - horizontal - 1;
-                }
+                // The first pass covers only the border band. In the first and last horizontal
+                // columns every row is visited; in the other columns, on reaching row vertical it
+                // jumps to the last vertical + 1 rows. For example, with Height 100 and vertical 2
+                // it visits rows 0, 1, 97, 98 and 99.
                 for (Int32 j = 0; j < printer.ResinExposure().Height; ++j) {
-                    if (j == vertical) {
+                    if (j == vertical && i >= horizontal && i < printer.ResinExposure().Width - horizontal) {
                         j = printer.ResinExposure().Height - vertical - 1;
                     }
                     Int32 xOffset = i + j * stride;
