@@ -130,7 +130,7 @@ namespace SliceSupports
                         // rotated frame, and it is compared with BR_MaxLength.
                         double rotation = (float)bridge.Angle * 0.017453292519943295;
                         bounds.IncludeAll(PolygonTools.Rotate(hole, rotation));
-                        if (bounds.Max.Second - bounds.Min.Second < session.Configuration.BR_MaxLength * 10000000f && !PolygonOps.Union(brSupportOutline, PolygonOps.Buffer(holes, -enlarge, PlateShape.Round), ClipType.NonZero).Any())
+                        if (bounds.Max.Second - bounds.Min.Second < session.Configuration.BR_MaxLength * 10000000f && !PolygonOps.Union(brSupportOutline, PolygonOps.Buffer(new PolygonSet(0) { hole }, -enlarge, PlateShape.Round), ClipType.NonZero).Any())
                         {
                             PolygonSet smallOutline = new PolygonSet(0) { hole };
                             // The hole's area not already covered by the fill below is grown by
