@@ -36,9 +36,9 @@ public class ModelDisplayInfo
     public int GetLastLayerIndex()
     {
         // The first layer's index is zero or negative (raft/interface layers carry negative
-        // indices), so adding it turns the count into the index of the last layer; e.g. 50 layers
-        // starting at index -3 give 47.
-        return GetLastLayerNumber() + _layers.First().GetLayerIndex();
+        // indices), so adding it turns the count minus one into the index of the last layer; e.g.
+        // 50 layers starting at index -3 give 46.
+        return GetLastLayerNumber() - 1 + _layers.First().GetLayerIndex();
     }
 
     public int GetFirstLayerIndex()
