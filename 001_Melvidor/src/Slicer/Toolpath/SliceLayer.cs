@@ -1079,7 +1079,7 @@ namespace Slicer.Toolpath
 				// primary paths. The infill sits a further VDB_InfillOffset inside that ring, so
 				// its total inset is the sum of the two.
 				GetContourPaths().SetContourPoints(GetContourPaths().GetPrimaryPaths()?.Buffer(-configuration.VDB_ContourOffset * 1E+07f, PlateShape.Round));
-				GetContourPaths().SetSecondaryPaths(GetContourPaths().GetContourPoints().Buffer(-(configuration.VDB_ContourOffset + configuration.VDB_InfillOffset) * 1E+07f, PlateShape.Round));
+				GetContourPaths().SetSecondaryPaths(GetContourPaths().GetContourPoints().Buffer(-configuration.VDB_InfillOffset * 1E+07f, PlateShape.Round));
 			}
 			else
 			{
@@ -1121,9 +1121,12 @@ namespace Slicer.Toolpath
 		public object Clone()
 		{
 			// The copy starts from the short constructor so no geometry is recomputed. Each part
-			// is then replaced with a deep copy of the source's part.
+			// is then replaced with a deep copy of the source's part, except the floor mask, which
+			// is shared.
 			SliceLayer sliceLayer = new SliceLayer(configuration);
 			sliceLayer.SetInfillPaths((InfillPaths)GetInfillPaths().Clone());
+			sliceLayer.SetInfill(GetInfill()?.CopyPaths());
+			sliceLayer.SetFloorMask(GetFloorMask());
 			sliceLayer.SetPerimeterPaths((ExtrusionPaths)GetPerimeterPaths().Clone());
 			sliceLayer.SetTopSurface((SurfacePaths)GetTopSurface().Clone());
 			sliceLayer.SetBottomSurface((SurfacePaths)GetBottomSurface().Clone());
