@@ -164,7 +164,7 @@ namespace SlicerControl
                 // profile lookup below matches against that combined value.
                 materialId = materialId + StringTable.GetMessage(7742) + supportMaterialId;
 
-                if (_session.Printer.SupportsWifi())
+                if (_session.Printer is M300DualPrinter)
                 {
                     ((M300DualPrinter) _session.Printer).SetEnabled(true);
                 }
@@ -185,7 +185,7 @@ namespace SlicerControl
                         ? _session.Settings.MaterialGroups.FirstOrDefault(mg => mg.Id == StringTable.GetMessage(408))
                         : _session.Settings.MaterialGroups.FirstOrDefault(mg => mg.Id == StringTable.GetMessage(460));
 
-                if (_session.Printer.SupportsWifi())
+                if (_session.Printer is M300DualPrinter)
                 {
                     ((M300DualPrinter) _session.Printer).SetEnabled(false);
                 }
