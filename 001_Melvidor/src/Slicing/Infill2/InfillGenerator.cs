@@ -107,9 +107,9 @@ namespace Slicing.Infill2
 			var paths = new List<List<TimedPoint>>();
 			var snake = BuildSnake(cornerPoints);
 
-			// BuildSnake marks every edge it walks as processed, so each pass finds fewer edges; a
-			// result of zero or one point means nothing usable is left.
-			while (snake.Count > 1)
+			// BuildSnake marks every edge it walks as processed, so each pass finds fewer edges; an
+			// empty result means no unprocessed edge is left.
+			while (snake.Any())
 			{
 				CloseLoop(snake, polygon);
 				paths.Add(snake);
@@ -671,8 +671,16 @@ namespace Slicing.Infill2
 				if (remainingLength <= 0.0)
 				{
 					// The budget ran out at point i, so point i-1 becomes the start node and is
-					// not counted for removal. If this happens at i 0, the index i-1 is out of
-					// range.
+					// not counted for removal. If this happens at i 0, the first point itself
+					// becomes the start node.
+					if (i == 0)
+					{
+						snake[0].IsHidden = true;
+						result = snake[0];
+
+						break;
+					}
+
 					removedCount--;
 					snake[i - 1].IsHidden = true;
 					result = snake[i - 1];
