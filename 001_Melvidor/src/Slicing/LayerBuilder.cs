@@ -137,16 +137,21 @@ namespace Slicing
 
 		public void CreateTracker(float value)
 		{
-			// Only the first dictionary entry's first contour and point are checked; on failure
-			// the tracker and SurfaceZ are left as they were.
+			// The first dictionary entry's first contour and point, and the start entry's first
+			// point, are checked; on failure the tracker and SurfaceZ are left as they were.
 			if (GetContours() == null || !GetContours().Values.Any() || GetContours().Values.First().First == null || GetContours().Values.First().First.Value.First == null)
 			{
 				return;
 			}
 			// The start is the first point of the first entry whose key fails kR2akrIqACP, or of
 			// the first entry if every key passes it.
-			Point3 val = (GetContours().Any((KeyValuePair<MoveType, LinkedList<LinkedList<Point3>>> p) => !MoveSettings.kR2akrIqACP(p.Key)) ? GetContours().First((KeyValuePair<MoveType, LinkedList<LinkedList<Point3>>> p) => !MoveSettings.kR2akrIqACP(p.Key)) : GetContours().First())
-				.Value.First.Value.First.Value;
+			LinkedListNode<Point3> startNode = (GetContours().Any((KeyValuePair<MoveType, LinkedList<LinkedList<Point3>>> p) => !MoveSettings.kR2akrIqACP(p.Key)) ? GetContours().First((KeyValuePair<MoveType, LinkedList<LinkedList<Point3>>> p) => !MoveSettings.kR2akrIqACP(p.Key)) : GetContours().First())
+				.Value.First.Value.First;
+			if (startNode == null)
+			{
+				return;
+			}
+			Point3 val = startNode.Value;
 			SurfaceZ = val.Z;
 			_tracker = new PathTracker(val, value);
 			// Every point of the entries failing kR2akrIqACP is fed in dictionary order, so the
