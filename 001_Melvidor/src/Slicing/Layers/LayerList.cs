@@ -87,7 +87,7 @@ namespace Slicing.Layers
                     if (layer.GetLayerPaths().TryGetValue(PathFeatureType.Infill, out infill) || layer.GetLayerPaths().TryGetValue(PathFeatureType.Perimeter, out infill))
                     {
                         var node = infill.First;
-                        while (node.Next != null)
+                        while (node != null)
                         {
                             var first = node.Value.First;
                             // Paths with two points or fewer are left unchanged.
@@ -187,7 +187,11 @@ namespace Slicing.Layers
             // Exact float comparison against the thickness of layer 0; any other thickness leaves
             // the last contour layer unchanged.
             if (GetLayers()[GetNegativeFirstLayerNumber()].LayerThickness == 0.09f || GetLayers()[GetNegativeFirstLayerNumber()].LayerThickness == 0.10f)
-                GetLayers().LastOrDefault(layer => layer.GetLayerPaths().ContainsKey(PathFeatureType.Contour)).LayerThickness /= 2;
+            {
+                LayerPlanner lastContourLayer = GetLayers().LastOrDefault(layer => layer.GetLayerPaths().ContainsKey(PathFeatureType.Contour));
+                if (lastContourLayer != null)
+                    lastContourLayer.LayerThickness /= 2;
+            }
 
             // The first model layer and the layer at index +1 both take the thickness of the layer
             // at index +2.
@@ -260,7 +264,7 @@ namespace Slicing.Layers
                     {
                         // Layer 0 may appear in several layer commands, but it gets a pause only
                         // after the first of them.
-                        if (layerNumber == 0)
+                        if (c.GetLayerNumber() == 0)
                         {
                             if (!firstLayerPause) firstLayerPause = true;
                             else
