@@ -82,8 +82,8 @@ namespace Slicing.Layers
 
         static LayerPlanner()
         {
-            // Maps fill categories to feed types; there is no SmallTop for supports, so a SmallTop
-            // edge in PrintIsland throws KeyNotFoundException.
+            // Maps fill categories to feed types; support SmallTop edges use the small support
+            // feed.
             Dictionary<InfillCategory, FeedType> infill = new Dictionary<InfillCategory, FeedType>(6);
             infill.Add(InfillCategory.Top, FeedType.VisibleTopInfill);
             infill.Add(InfillCategory.Visible, FeedType.VisibleInfill);
@@ -100,6 +100,7 @@ namespace Slicing.Layers
             support.Add(InfillCategory.Invisible, FeedType.SupportInfill);
             support.Add(InfillCategory.Bridge, FeedType.SupportInfill);
             support.Add(InfillCategory.Small, FeedType.SupportSmallInfill);
+            support.Add(InfillCategory.SmallTop, FeedType.SupportSmallInfill);
             supportFeedTypes = support;
         }
 
@@ -458,9 +459,9 @@ namespace Slicing.Layers
             if (polygons1.Count > 0 && data.IsSecondContourFirst)
             {
                 // When the second contour is printed first, the one nearest the outer seam is held
-                // back and printed right before the outer contour; contourStartPoints must hold
-                // this contour.
-                var closest = FindClosestContour(polygons1, contourStartPoints[polygons]);
+                // back and printed right before the outer contour; without a planned seam the
+                // cursor position is used.
+                var closest = FindClosestContour(polygons1, contourStartPoints.TryGetValue(polygons, out LongPair seam) ? seam : machine.GetCursorPoint());
                 polygons1.Remove(closest);
                 secondFirstStart = closest;
             }
@@ -849,7 +850,9 @@ namespace Slicing.Layers
             // direction are then found again in the new order.
             if (printSettings.InfillPattern != InfillPattern.rectilinear)
             {
-                fillPol = PathOrdering.OrderFromPoint(fillPol, machine.Cursor);
+                List<Edge> ordered = PathOrdering.OrderFromPoint(fillPol, machine.Cursor).ToList();
+                fillPol.Clear();
+                fillPol.AddRange(ordered);
                 FindClosePoint(fillPol, filledPosition, out idx, out direction);
             }
 
@@ -1336,7 +1339,7 @@ namespace Slicing.Layers
             // no model outlines the support seams are not added.
             List<LineSegment> supportingLines =
                 ListComparers.SegmentsOfPaths(PolygonOperations.PolygonExtensions.OffsetPaths(
-                    visibleHulls.GetParts().SelectMany(n => n.GetAllContours()).ToList(), 500000d, 500000d, false)).ToList();
+                    (visibleHulls.GetParts() ?? Enumerable.Empty<NestedListFlattener>()).SelectMany(n => n.GetAllContours()).ToList(), 500000d, 500000d, false)).ToList();
             if (!supportingLines.Any())
                 return;
             ConcurrentDictionary<LongPair, double> firstPointCache1 = new ConcurrentDictionary<LongPair, double>();
@@ -1978,7 +1981,7 @@ namespace Slicing.Layers
                 {
                     NestedListFlattener part = FindClosestPart(parts, machine.Cursor);
                     parts.Remove(part);
-                    if (printContours && (!lite || !(part.Fill.Count > 0)))
+                    if (printContours && (!lite || !(part.Fill?.Count > 0)))
                     {
                         if (contourFirst)
                         {
@@ -2146,13 +2149,13 @@ namespace Slicing.Layers
                 length += ListComparers.TotalPathLength(part.GetHoleContours());
 
             double total = length / 1e+07 / (data.SL_ContourSpeed / 60d)
-                           + part.GetInvisibleInfill().AsParallel().Sum(s => s.Length()) / (data.IV_InfillSpeed / 60d)
-                           + part.GetVisibleInfill().AsParallel().Sum(s => s.Length()) / (data.VD_InfillSpeed / 60d)
-                           + part.GetTopInfill().AsParallel().Sum(s => s.Length()) / (data.VT_InfillSpeed / 60d)
-                           + part.GetBottomInfill().AsParallel().Sum(s => s.Length()) / (data.VB_InfillSpeed / 60d)
-                           + part.GetBridgeInfill().AsParallel().Sum(s => s.Length()) / (data.BR_InfillSpeed / 60d)
-                           + part.GetSmallInfill().AsParallel().Sum(s => s.Length()) / (data.VD_InfillSpeed / 60d)
-                           + part.GetSmallTopInfill().AsParallel().Sum(s => s.Length()) / (data.VD_InfillSpeed / 60d);
+                           + (part.GetInvisibleInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.IV_InfillSpeed / 60d)
+                           + (part.GetVisibleInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.VD_InfillSpeed / 60d)
+                           + (part.GetTopInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.VT_InfillSpeed / 60d)
+                           + (part.GetBottomInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.VB_InfillSpeed / 60d)
+                           + (part.GetBridgeInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.BR_InfillSpeed / 60d)
+                           + (part.GetSmallInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.VD_InfillSpeed / 60d)
+                           + (part.GetSmallTopInfill()?.AsParallel().Sum(s => s.Length()) ?? 0d) / (data.VD_InfillSpeed / 60d);
 
             length = part.GetInnerContours() == null ? 0d : ListComparers.TotalPathLength(part.GetInnerContours());
             total += length / 1e+07 / (data.IV_ContourSpeed / 60d);
