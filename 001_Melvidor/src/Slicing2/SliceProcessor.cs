@@ -96,6 +96,7 @@ namespace Slicing2
                         index == 0 ? new Task[] { calculateBridgedPolygonsTasks[index] } : new Task[] { calculateBridgedPolygonsTasks[index], calculateBridgedPolygonsTasks[index - 1] },
                         task =>
                         {
+                            Task.WaitAll(task);
                             token.ThrowIfCancellationRequested();
                             AddBridgeSupportToSlice(slice, lowerSlice);
                             WipeSupportTouchingSuperiorLayers(PrintObject.Slices[index]);
@@ -111,6 +112,7 @@ namespace Slicing2
                         new Task[] { calculateStartPointsTasks[index], calculateBridgeSurfacesTasks[index] },
                         task =>
                         {
+                            Task.WaitAll(task);
                             token.ThrowIfCancellationRequested();
                             TrimContours(slice, PrintObject.Settings.Infill.Id == StringTable.GetMessage(24916));
 
@@ -149,6 +151,7 @@ namespace Slicing2
                         (index + 1 == calculateBridgeSurfacesTasks.Length ? new Task[] { calculateBridgeSurfacesTasks[index], calculateBridgeSurfacesTasks[index - 1] } : new Task[] { calculateBridgeSurfacesTasks[index], calculateBridgeSurfacesTasks[index - 1], calculateBridgeSurfacesTasks[index + 1] }),
                         task =>
                         {
+                            Task.WaitAll(task);
                             token.ThrowIfCancellationRequested();
                             GenerateBridgeFillingSupports(bridgeGenerator, index);
                             GenerateProgressUnit(token, 1);
@@ -204,7 +207,7 @@ namespace Slicing2
 
                     runCujitTasks[index] = Task.Factory.ContinueWhenAll(
                         tasks,
-                        task => finishSlice(),
+                        task => { Task.WaitAll(task); finishSlice(); },
                         token);
                 }
                 else
