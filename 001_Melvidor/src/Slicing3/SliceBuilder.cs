@@ -82,7 +82,7 @@ namespace Slicing3
                     case 0:
                         {
                             layerZ = configuration.FL_ModelSpace;
-                            zForSlicing = configuration.SliceThickness / 2f;
+                            zForSlicing = layerZ + configuration.SliceThickness / 2f;
                             break;
                         }
                     case 1:
