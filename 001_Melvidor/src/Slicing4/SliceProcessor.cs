@@ -205,7 +205,7 @@ namespace Slicing4
             // layer that CalculateTopBottom might read, including its extended ranges.
             var upperNeed = Math.Max((int)configuration.VB_SurfaceQuantity, printSettings.SurfaceLayersBottom.ToInt());
             var lowerNeed = Math.Max(configuration.VT_SurfaceQuantity, printSettings.SurfaceLayersTop.ToInt());
-            for (int j = 0; j < lowerNeed && i + j < slices.Length; ++j)
+            for (int j = 0; j < Math.Max(lowerNeed, 1) && i + j < slices.Length; ++j)
             {
                 retVal.Add(calculateTopBottomTask[i + j]);
             }
@@ -636,10 +636,12 @@ namespace Slicing4
             }
             else if (configuration.SHELL_BOTTOM)
             {
-                // Only the first SHELL_BOTTOM_LAYERS layers are processed here. Those tasks start
-                // even if the partition tasks above are still running.
-                var calculateTopBottomTask = new Task[configuration.SHELL_BOTTOM_LAYERS];
-                for (int i = 0; i < configuration.SHELL_BOTTOM_LAYERS; ++i)
+                // Only the first SHELL_BOTTOM_LAYERS layers, or every layer if the model has fewer,
+                // are processed here. Those tasks start after the partition tasks above finish.
+                Task.WaitAll(calculateTopBottomTasks, token);
+                int shellLayers = Math.Min(configuration.SHELL_BOTTOM_LAYERS, n);
+                var calculateTopBottomTask = new Task[shellLayers];
+                for (int i = 0; i < shellLayers; ++i)
                 {
                     // params to lambdas are copied in construct
                     int constI = i;
@@ -656,6 +658,7 @@ namespace Slicing4
                 Task.WaitAll(calculateTopBottomTask, token);
             }
 
+            Task.WaitAll(calculateTopBottomTasks, token);
             token.ThrowIfCancellationRequested();
         }
 
