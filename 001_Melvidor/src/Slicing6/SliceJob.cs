@@ -376,6 +376,7 @@ namespace Slicing6
             {
               vertex.Z += lift;
             }
+            transformedModel.UpdateBoundingBox();
           }
           // Resin scaling and its bounds check are skipped when every factor is within 0.001 of 1,
           // so unscaled resin models are never bounds-checked.
