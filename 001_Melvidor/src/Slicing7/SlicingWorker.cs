@@ -166,6 +166,9 @@ namespace Slicing7
                 if (aggEx.InnerExceptions.FirstOrDefault(exc => !(exc is OperationCanceledException)) != null)
                     throw;
             }
+            catch (OperationCanceledException)
+            {
+            }
             finally
             {
                 // The handler detaches itself whether the run succeeded, failed or was cancelled,
