@@ -338,7 +338,7 @@ namespace SlicingEngine
                     foreach (var slice in _PrintSlices)
                     {
                         var bounds = PolygonListComparers.GetBounds(slice.GetOutlines());
-                        if ((extrOne.HasValue && bounds.Item2.X > firstLimit) || (extrTwo.HasValue && bounds.Item2.Y > secondLimit))
+                        if ((extrOne.HasValue && bounds.Item2.X > firstLimit) || (extrTwo.HasValue && bounds.Item2.X > secondLimit))
                         {
                             // Callers can read the isToolChange flag from Data to tell this
                             // failure apart.
