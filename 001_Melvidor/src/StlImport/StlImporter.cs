@@ -173,9 +173,9 @@ namespace StlImport
 					{
 						if ( args[4] == "vertex_index" || args[4] == "vertex_indices" )
 						{
-							// Any index type other than int is read as a two-byte signed value by
+							// Any index type other than a 32-bit one is read as a two-byte signed value by
 							// ReadInt.
-							m_isVertexIndexInt = args[3] == "int";
+							m_isVertexIndexInt = args[3] == "int" || args[3] == "uint" || args[3] == "int32" || args[3] == "uint32";
 						}
 					}
 					break;
@@ -197,7 +197,7 @@ namespace StlImport
 				if ( args.Length == 1 && String.IsNullOrWhiteSpace( args[0] ) )
 					args = Regex.Replace( sr.ReadLine(), @"\s+", " " ).Split( ' ' );
 
-				return ModelLoader.ValidatePoint( new Point3( Convert.ToDouble( args[0] ), Convert.ToDouble( args[1] ), Convert.ToDouble( args[2] ) ) );
+				return ModelLoader.ValidatePoint( new Point3( Convert.ToDouble( args[0], System.Globalization.CultureInfo.InvariantCulture ), Convert.ToDouble( args[1], System.Globalization.CultureInfo.InvariantCulture ), Convert.ToDouble( args[2], System.Globalization.CultureInfo.InvariantCulture ) ) );
 			}
 
 			float x = ReadFloat( binary );
