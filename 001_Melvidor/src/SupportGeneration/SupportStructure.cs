@@ -228,7 +228,7 @@ namespace SupportGeneration
 			for (int i = 0; i < endPointsDistanced.Count; i++)
 			{
 				Vector3 modelDirection = Vector3.Normalize(modelPoints[i].Point - endPointsDistanced[i].Point);
-				Vector3 pillarDirecionToEndpoint = Vector3.Normalize(endPointsDistanced[i].Point - sourcePillarTop.Point);
+				Vector3 pillarDirecionToEndpoint = Vector3.Normalize(endPointsDistanced[i].Point - topPillarPoint);
 				List<Vector3> circlePoints1 = SupportGeometry.GenerateCircleVectorsOnXyPlain(endPointsDistanced[i].Point, JointDiameter / 2, 16, Vector3.Normalize(pillarDirecionToEndpoint + modelDirection * 0.5f));
 				Vector3 pillarCenterNormal = new Vector3(pillarDirecionToEndpoint.X, pillarDirecionToEndpoint.Y, pillarDirecionToEndpoint.Z);
 				// Directions more than 30 degrees from vertical get a fixed Z of
@@ -238,7 +238,7 @@ namespace SupportGeneration
 				{
 					pillarCenterNormal.Z = SupportConstants.HorizontalDistanceFactor;
 				}
-				var circlePoints2 = ConnectPointsToStraight(sourcePillarTop.Point, coreSize, Vector3.Normalize(pillarCenterNormal), topPillarPoints);
+				var circlePoints2 = ConnectPointsToStraight(topPillarPoint, coreSize, Vector3.Normalize(pillarCenterNormal), topPillarPoints);
 				for (int j = 0; j < circlePoints1.Count; j++)
 				{
 					supportBoundingPoints.Add(circlePoints1[j]);
