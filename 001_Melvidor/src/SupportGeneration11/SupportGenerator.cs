@@ -40,10 +40,10 @@ namespace SupportGeneration11{
             
             var baseDiff = PolygonExtensions.Buffer(PolygonExtensions.Intersect(data.GetInfillExtent(), data.GetTravelExtent(), PolyFillType.ClipType.NonZero), PrintConfig.SS_EatSupportBase*1e7f, PlateShape.Miter);
 
-            // The symmetric difference with the grown skin and grown infill∩travel areas removes
-            // those areas from the contour. It also adds back any part of them that lies outside
-            // the contour.
-            solidsupportFinal = PolygonExtensions.SymmetricDifferenceAll(solidsupportFinal, new PolygonSet[]{baseDiff, baseUnion});
+            // The difference with the grown skin and grown infill∩travel areas removes
+            // those areas from the contour. Any part of them that lies outside the contour is
+            // not added.
+            solidsupportFinal = PolygonExtensions.Difference(PolygonExtensions.Difference(solidsupportFinal, baseDiff, PolyFillType.ClipType.NonZero), baseUnion, PolyFillType.ClipType.NonZero);
 
             // This unions the grid holes with themselves, merging any overlapping pieces before
             // they are grown.
@@ -78,7 +78,7 @@ namespace SupportGeneration11{
 
             // The base uses SS_EatSupportGrid as its clearance, not the SS_EatSupportBase value
             // that the contour uses.
-            solidsupportBase = PolygonExtensions.SymmetricDifferenceAll(solidsupportBase, new PolygonSet[]{basediff, baseUnion});
+            solidsupportBase = PolygonExtensions.Difference(PolygonExtensions.Difference(solidsupportBase, basediff, PolyFillType.ClipType.NonZero), baseUnion, PolyFillType.ClipType.NonZero);
             
             holes = new PolygonSet(0);
             
