@@ -212,9 +212,9 @@ public class TreeSupport : SupportGeneratorBase
 		for (int index = 0; index < branchEnds.Count; index++)
 		{
 			Vector3 tipDirection = Vector3.Normalize(tips[index].Point - branchEnds[index].Point);
-			// The branch direction is measured from the other junction, which is the point the new
-			// branch starts from. The new junction is not used here.
-			Vector3 branchDirection = Vector3.Normalize(branchEnds[index].Point - otherJunction.Point);
+			// The branch direction is measured from the new junction, which is the point Generate
+			// builds each branch toward.
+			Vector3 branchDirection = Vector3.Normalize(branchEnds[index].Point - junction);
 			List<Vector3> branchRing = GeometryHelpers.CreateCircleVectors(branchEnds[index].Point, (OverhangAngle + 0.2f) / 2f, 16, Vector3.Normalize(branchDirection + tipDirection * 0.5f));
 			Vector3 coneDirection = new Vector3(branchDirection.X, branchDirection.Y, branchDirection.Z);
 			// Branches tilted more than 30° from vertical get a fixed Z component, so the cone
@@ -223,7 +223,7 @@ public class TreeSupport : SupportGeneratorBase
 			{
 				coneDirection.Z = SupportManager.HalfSqrt3;
 			}
-			List<Vector3> coneRing = BuildConeVectors(otherJunction.Point, pillarDiameter + 0.2f, Vector3.Normalize(coneDirection), topPillarPoints);
+			List<Vector3> coneRing = BuildConeVectors(junction, pillarDiameter + 0.2f, Vector3.Normalize(coneDirection), topPillarPoints);
 			for (int ringIndex = 0; ringIndex < branchRing.Count; ringIndex++)
 			{
 				boundingPoints.Add(branchRing[ringIndex]);
