@@ -240,8 +240,8 @@ namespace SupportGeneration7 {
 
                     // Half of the contour offset is used on each side, the outer contours shrunk
                     // and the holes grown by the same amount.
-                    outer.Buffer(-(contourOffset / 2d) * 1e+07, PlateShape.Miter);
-                    inner.Buffer(contourOffset / 2d * 1e+07, PlateShape.Miter);
+                    outer = outer.Buffer(-(contourOffset / 2d) * 1e+07, PlateShape.Miter);
+                    inner = inner.Buffer(contourOffset / 2d * 1e+07, PlateShape.Miter);
                     // Each polygon is reversed before it is added, flipping its winding relative
                     // to the fill area it joins.
                     layerSupports[layer].AddRange(outer.Select((Polygon2 p) => System.Linq.Enumerable.Reverse(p).ToPath()));
