@@ -553,10 +553,10 @@ namespace SystemInfo
 
         private static Boolean IsWindows10()
         {
-            var v = ReadRegistryValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "CurrentVersion", "");
+            var v = ReadRegistryValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductName", "");
 
-            // True only when CurrentVersion itself starts with "Windows 10", compared
-            // case-insensitively. A numeric value such as "6.3" gives false, and an empty result
+            // True only when ProductName starts with "Windows 10", compared
+            // case-insensitively. A value such as "Windows 8.1 Pro" gives false, and an empty result
             // gives false.
             return v.StartsWith("Windows 10", StringComparison.OrdinalIgnoreCase);
         }
