@@ -25,9 +25,9 @@ namespace SystemInformation
                 }
             }
 
-            // FreePhysicalMemory is in kilobytes, so dividing three times by 1024 gives whole
-            // terabytes; for example, 8388608 KB gives 0.
-            return (int)(amount / 1024 / 1024 / 1024);
+            // FreePhysicalMemory is in kilobytes, so dividing twice by 1024 gives whole
+            // gigabytes; for example, 8388608 KB gives 8.
+            return (int)(amount / 1024 / 1024);
         }
 
         public string GetOsVersion()
