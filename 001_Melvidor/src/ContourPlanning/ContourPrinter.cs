@@ -386,6 +386,11 @@ namespace ContourPlanning
             while (polygons.Count > 0)
             {
                 var polygon = FindNearestIsland(polygons, GetWriter().Cursor);
+                if (polygon == null)
+                {
+                    break;
+                }
+
                 polygons.Remove(polygon);
                 // Islands that fail the check, or lite support with a visible fill, get only the
                 // support-layer pass and no island outline.
@@ -449,6 +454,11 @@ namespace ContourPlanning
             {
                 var point = GetWriter().GetCursorInMicrons();
                 var segment = FindNearestPolygon(contour, point);
+                if (segment == null)
+                {
+                    break;
+                }
+
                 contour.Remove(segment);
                 PrintContourLoop(a, segment, ContourType.VisibleDefBottomContour);
             }
