@@ -42,6 +42,25 @@ namespace Melvidor.Tests.Configuration
         }
 
         [Fact]
+        public void APrinterFileCutShortIsLeftAsItIsByTheNextRun()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            var pages = new Pages(dir);
+            pages.OpenTab(new PrintJobs2.PrintProject(pages.Context));
+            pages.Call("HomeNewProjectService", "AddNewPrinter", ("printerName", "Resin X"), ("printingVolumeX", 120.5),
+                ("printingVolumeY", 68), ("printingVolumeZ", 150), ("resolutionX", 2560), ("resolutionY", 1440), ("fileFormat", (int)ResinFileFormat.Photon));
+            // The file as a write stopped halfway leaves it: its XML doesn't parse.
+            string file = Path.Combine(dir, StringResources.StringTable.GetMessage(41320));
+            string cut = File.ReadAllText(file)[..100];
+            File.WriteAllText(file, cut);
+
+            NewRun(dir).ListProfiles();
+
+            Assert.Equal(cut, File.ReadAllText(file));
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void ABuiltInPrintersIdOrNoFileFormatIsRefused()
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
