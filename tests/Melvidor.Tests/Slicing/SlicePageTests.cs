@@ -151,5 +151,29 @@ namespace Melvidor.Tests.Slicing
             Assert.True(layers.Count > 79);
             Assert.All(layers, l => Assert.True(l.Any(m => m.Move.XPosition < cx) && l.Any(m => m.Move.XPosition > cx)));
         }
+
+        [Fact]
+        public void In_vase_mode_the_outside_of_the_wall_winds_round_the_prism_one_corner_at_a_time()
+        {
+            // An 8-sided prism, 4 mm high and 6 mm in radius, printed as a vase: past the solid bottom, each layer's
+            // outline is one lap whose height climbs by a layer.
+            var model = Melvidor.Tests.Models.TestMeshes.Prism(8, 6, 4, 0, 0);
+            model.CenterMesh();
+            model.Move = new Point3(40, 30, 2);
+            _tab.Models[0] = model;
+            _tab.Settings.ShellSpiral = true;
+            _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
+            var moves = new Moves();
+
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(Slicing6.SliceJob.PrepareModels(_tab), _tab), null, moves));
+
+            // The climbing moves on the outside (more than 5.5 mm off the axis), away from the bottom and the top: each turns
+            // on round the axis, the same way, by at most one corner (45 degrees).
+            var angles = moves.All.Where(m => m.XPosition != null && m.YPosition != null && m.ZPosition != null && Math.Sqrt(Math.Pow(m.XPosition.Value - 40, 2) + Math.Pow(m.YPosition.Value - 30, 2)) > 5.5)
+                .Select(m => Math.Atan2(m.YPosition.Value - 30, m.XPosition.Value - 40)).ToList();
+            var turns = angles.Zip(angles.Skip(1), (a, b) => Math.IEEERemainder(b - a, 2 * Math.PI) * 180 / Math.PI).Skip(20).SkipLast(20).ToList();
+            Assert.True(turns.Count > 100);
+            Assert.True(turns.All(t => t > 0 && t < 46) || turns.All(t => t < 0 && t > -46));
+        }
     }
 }
