@@ -105,6 +105,11 @@ namespace Melvidor.Printers.Implementation.Printers.M200
             returnValue.FL_ContourSpeed = legacyConfig.Configuration.FL_ContourSpeed;
             returnValue.FL_InfillSpeed = legacyConfig.Configuration.FL_InfillSpeed;
             returnValue.FL_InfillIncrement = legacyConfig.Configuration.FL_InfillIncrement;
+            returnValue.FLNR_ContourFeed = legacyConfig.Configuration.FLNR_ContourFeed;
+            returnValue.FLNR_InfillFeed = legacyConfig.Configuration.FLNR_InfillFeed;
+            returnValue.FLNR_ContourSpeed = legacyConfig.Configuration.FLNR_ContourSpeed;
+            returnValue.FLNR_InfillSpeed = legacyConfig.Configuration.FLNR_InfillSpeed;
+            returnValue.FLNR_InfillIncrement = legacyConfig.Configuration.FLNR_InfillIncrement;
             returnValue.IV_InfillIncrement = legacyConfig.Configuration.IV_InfillIncrement;
             returnValue.TempExtruder = legacyConfig.Configuration.TempExtruder;
             returnValue.TempBed = legacyConfig.Configuration.TempBed;
