@@ -261,8 +261,8 @@ namespace PrinterConnection
         }
 
         /// <summary>
-        /// Each Read is stored as one packet. Any exception, including the 5000 ms receive timeout,
-        /// ends reading and returns the packets collected so far.
+        /// Each Read is stored as one packet. Reading ends once no data has arrived for about
+        /// 100 ms; any exception ends it too and returns the packets collected so far.
         /// </summary>
         private List<ResponsePacket> ReadResponses()
         {
@@ -272,6 +272,12 @@ namespace PrinterConnection
                 var num = 0;
                 do
                 {
+                    if (list.Count > 0 && !stream.DataAvailable)
+                    {
+                        System.Threading.Thread.Sleep(10);
+                        num += 10;
+                        continue;
+                    }
                     var numArray = new byte[ResponsePacket.GetMaxSize()];
                     var num2 = stream.Read(numArray, 0, numArray.Length);
                     var numArray2 = new byte[num2];
