@@ -31,6 +31,24 @@ namespace Melvidor.Tests.Models
         }
 
         [Fact]
+        public void TetrahedronSplitsIntoTwoClosedHalves()
+        {
+            // The cut face is a triangle (Z is 21228).
+            var points = new List<Point3> { new Point3(0, 0, 0), new Point3(10, 0, 0), new Point3(0, 10, 0), new Point3(0, 0, 10) };
+            var tetrahedron = new Model3(points, new[] { 0, 2, 1, 0, 1, 3, 0, 3, 2, 1, 2, 3 });
+            tetrahedron.CenterMesh();
+            tetrahedron.Move = new Point3(50, 50, 5);
+
+            var result = new ModelSplitter().Split(StringTable.GetMessage(21228), 4, new List<Guid> { tetrahedron.Id }, new List<Model3> { tetrahedron }, true);
+
+            Assert.Equal(2, result.Item1.Count);
+            foreach (var half in result.Item1)
+            {
+                Assert.True(TestMeshes.IsClosed(half.Triangles));
+            }
+        }
+
+        [Fact]
         public void PlaneMissingTheModelSplitsNothing()
         {
             var cube = TestMeshes.Cube(10);
