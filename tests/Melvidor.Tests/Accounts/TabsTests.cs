@@ -111,5 +111,22 @@ namespace Melvidor.Tests.Accounts
             Assert.False(tabs.HasCloudToken());
             Assert.False(_servers.Hosts.SignIn.Sessions.ContainsKey(session));
         }
+
+        [Fact]
+        public void The_cloud_page_registered_again_gets_each_later_address_once()
+        {
+            var tabs = Start();
+            IBrowserBridge page = new JsCloud(tabs);
+            var first = new PageCallback();
+            page.RegisterCallback(first);
+            tabs.OpenCloudUrl("https://cloud.example/devices");
+
+            // A reload of the page registers it again.
+            var second = new PageCallback();
+            page.RegisterCallback(second);
+            tabs.OpenCloudUrl("https://cloud.example/jobs");
+            Assert.Equal(new[] { "https://cloud.example/devices" }, first.Calls.ConvertAll(c => (string)((List<object>)c[1])[0]));
+            Assert.Equal(new[] { "https://cloud.example/jobs" }, second.Calls.ConvertAll(c => (string)((List<object>)c[1])[0]));
+        }
     }
 }
