@@ -1212,7 +1212,7 @@ namespace PolygonGeometry
             angle = 0;
 
             // Samples only every 5 degrees, so the answer is rougher than MinimumWidthAngle.
-            for (int an = 0; an < 90; an += 5)
+            for (int an = 0; an < 180; an += 5)
             {
                 long minY = long.MaxValue;
                 long maxY = long.MinValue;
