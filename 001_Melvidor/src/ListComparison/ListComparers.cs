@@ -84,17 +84,21 @@ namespace ListComparison
         }
 
         /// <summary>
-        /// Gives an angle-like key in [0, 2) from a coordinate ratio instead of trigonometry, so
-        /// keys sort without Atan2. For example, with coordinates 1 and 1 and the first coordinate
-        /// above the pivot's, the key is 1 / 2 = 0.5.
+        /// Gives an angle-like key in [0, 2] from the offsets to the pivot instead of trigonometry,
+        /// so keys sort without Atan2. For example, with offsets 1 and 1 from the pivot, the key is
+        /// 1 / 2 = 0.5.
         /// </summary>
         public static double DiamondAngle(Pt a, Pt b)
         {
-            double diff = a.X + a.Y;
-            if (a.X > b.X)
-                return a.Y / diff;
+            double dx = a.X - b.X;
+            double dy = a.Y - b.Y;
+            double diff = Math.Abs(dx) + dy;
+            if (diff == 0)
+                return 0;
+            if (dx > 0)
+                return dy / diff;
 
-            return 2 - a.Y / diff;
+            return 2 - dy / diff;
         }
         /// <summary>
         /// Twice the signed area of triangle a, b, c in double; the sign gives the turn direction
@@ -1043,7 +1047,7 @@ namespace ListComparison
 
 
         /// <summary>
-        /// Projects every point onto directions 0°..89° in 1° steps and keeps the narrowest spread
+        /// Projects every point onto directions 0°..179° in 1° steps and keeps the narrowest spread
         /// with its angle. The result is an approximation, and it is only as fine as the step.
         /// </summary>
         public static long MinimumWidthWithAngle(this List<Pt> a, out double rad)
@@ -1052,9 +1056,7 @@ namespace ListComparison
 
             long cMin = long.MaxValue, cMax = long.MaxValue, c = long.MinValue;
             rad = 0;
-            // Ninety degrees is enough because the projection at θ + 90° is the other axis, which
-            // another step in the range already covers.
-            for (int f = 0; f < 90; ++f)
+            for (int f = 0; f < 180; ++f)
             {
                 cMin = long.MaxValue;
                 cMax = long.MinValue;
@@ -1092,7 +1094,7 @@ namespace ListComparison
 
             long cMin = long.MaxValue, cMax = long.MaxValue, c = long.MinValue;
             rad = 0;
-            for (int f = 0; f < 90; f += 5)
+            for (int f = 0; f < 180; f += 5)
             {
                 cMin = long.MaxValue;
                 cMax = long.MinValue;
