@@ -493,7 +493,7 @@ namespace GCodeGeneration
                 AddFormattedCommand(1, null, null, 15.0, 180, null, ExtrusionType.Command);
             }
 
-            WriteLines(string.Format(GSyntax.LINEAR_ADVANCE_K_FACTOR_SET, GetPrinterContext().Configuration.LinearAdvanceKFactor));
+            WriteLines(string.Format(System.Globalization.CultureInfo.InvariantCulture, GSyntax.LINEAR_ADVANCE_K_FACTOR_SET, GetPrinterContext().Configuration.LinearAdvanceKFactor));
         }
 
         public void PreparePrint()
