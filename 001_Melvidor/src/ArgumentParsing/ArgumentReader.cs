@@ -55,7 +55,7 @@ namespace ArgumentParsing
                     
                     // Convert.ChangeType throws on text that cannot be converted to T, so a
                     // malformed value surfaces as an exception, not a false return.
-                    value = (T)Convert.ChangeType(_args[i + 1], typeof(T));
+                    value = (T)Convert.ChangeType(_args[i + 1], typeof(T), System.Globalization.CultureInfo.InvariantCulture);
                     return true;
                 }
             }
