@@ -62,6 +62,17 @@ public class DeviceHubClient : IWifiDeviceHub
         // connection.
         if (!IsConnected())
         {
+            if (GetHubConnection() != null)
+            {
+                try
+                {
+                    await DisconnectAsync();
+                }
+                catch (Exception)
+                {
+                }
+            }
+
             SetHubConnection(new HubConnectionBuilder().WithUrl($"{baseApiAddress}{GetMessage(18102)}", options =>
             {
                 options.Cookies.Add(cookie);
@@ -87,7 +98,7 @@ public class DeviceHubClient : IWifiDeviceHub
 
     public async Task DisconnectAsync()
     {
-        if (IsConnected())
+        if (GetHubConnection() != null)
         {
             try
             {
