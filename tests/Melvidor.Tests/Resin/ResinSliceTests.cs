@@ -176,6 +176,34 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
+        public void A_layer_with_opposite_x_and_y_corrections_grows_along_one_axis_and_shrinks_along_the_other()
+        {
+            var (tab, _) = ResinTab();
+            var exposure = tab.Printer.ResinExposure();
+            tab.ResinConfiguration.AntiAliasing = false;
+            // A 10 mm square of model, drawn as the slice leaves a layer's contours.
+            var square = new ELcJaEoqKCc3ESQC2ZE.Polygon2(new List<LongGeometry.LongPair> { new(20e7, 20e7), new(30e7, 20e7), new(30e7, 30e7), new(20e7, 30e7) });
+            var layer = new LayerSerialization.LayerRecord(0, 0.05f, null, new List<Layers.ContourLayer> { new(ContourKind.Model, new q2Y498olAMdW7c1wITg.PolygonSet(new[] { square })) }, 0.05f, 0, 0f);
+            (int Columns, int Rows) LitExtent(int x, int y)
+            {
+                tab.ResinConfiguration.XCorrection = x;
+                tab.ResinConfiguration.YCorrection = y;
+                var canvas = new PixelBuffers.PixelCanvas(exposure.Width, exposure.Height, 8);
+                var image = SliceRendering.LayerRenderer.RenderLayer(layer, tab.ResinConfiguration, tab.Printer,
+                    System.Buffers.ArrayPool<PixelValues.PixelValue>.Create(), canvas, null, (pixels, levels) => new[] { pixels });
+                var lit = Assert.IsType<ByteCommands.ByteOperation>(image).Data().Single().Select((p, i) => (p, i)).Where(t => t.p == 255).Select(t => t.i).ToList();
+                return (lit.Select(i => i % canvas.GetStride()).Distinct().Count(), lit.Select(i => i / canvas.GetStride()).Distinct().Count());
+            }
+
+            var plain = LitExtent(0, 0);
+            var corrected = LitExtent(3, -3);
+
+            // X grows by 3 pixels on each side and Y shrinks by 3, on whichever image axis each is drawn along.
+            var (columns, rows) = exposure.IsRotated ? (-6, 6) : (6, -6);
+            Assert.Equal((plain.Columns + columns, plain.Rows + rows), corrected);
+        }
+
+        [Fact]
         public void Two_supports_close_together_are_braced_between_their_joints_and_tips()
         {
             var (tab, meshes) = ResinTab();
