@@ -175,5 +175,20 @@ namespace Melvidor.Tests.Slicing
             Assert.True(turns.Count > 100);
             Assert.True(turns.All(t => t > 0 && t < 46) || turns.All(t => t < 0 && t > -46));
         }
+
+        [Fact]
+        public void A_plate_thinner_than_the_bottom_shell_is_sliced_with_shell_infill()
+        {
+            // A 20 x 20 mm plate 0.4 mm thick: fewer layers than the configuration's bottom shell layers.
+            _tab.Models[0] = new Model3(Melvidor.Tests.Models.TestMeshes.CubePoints(20).Select(p => new Point3(p.X, p.Y, p.Z * 0.4 / 20)).ToList(), Melvidor.Tests.Models.TestMeshes.CubeFaces.SelectMany(f => f));
+            _tab.Models[0].CenterMesh();
+            _tab.Models[0].Move = new Point3(40, 30, 0.2);
+            _tab.Settings.Infill = _tab.Settings.Infills.First(i => i.Id == StringResources.StringTable.GetMessage(24916));
+            _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
+            var moves = new Moves();
+
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(Slicing6.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Contains(moves.All, m => m.XPosition != null && m.ExtruderPosition != null);
+        }
     }
 }
