@@ -23,8 +23,6 @@ namespace SlicePlanning
         public List<LayerHeightSource> Slices { get; private set; }
         public List<LayerHeightSource> Support { get; private set; }
 
-        private Exception visibleThreadError;
-
         public List<PrintLayer> SkinTops()
         {
             return skinTops;
@@ -316,7 +314,7 @@ namespace SlicePlanning
             // This thread runs alongside bridge detection and support generation below and writes
             // Visible and VisibleTop on every layer. Any reader of those must wait for
             // visibleThread.
-            visibleThreadError = null;
+            Exception visibleThreadError = null;
             Action visibleWork = () =>
             {
                 try
