@@ -30,9 +30,14 @@ public class PlaceholderTextBox : TextBox
     /// </summary>
     public override void EndInit()
     {
-        // Set before base.EndInit, so the control starts in the placeholder state once its XAML
+        // Set before base.EndInit, so an empty control starts in the placeholder state once its XAML
         // has been loaded.
-        IsPlaceholder = true;
+        if (string.IsNullOrWhiteSpace(Text))
+        {
+            IsPlaceholder = true;
+
+            Text = Placeholder;
+        }
         base.EndInit();
     }
 
