@@ -11,11 +11,6 @@ namespace TileGrid
 {
     public class TileLattice
     {
-        private static readonly int[] EdgesAfter10 = { 12, 10, 30 };
-        private static readonly int[] EdgesAfter12 = { 12, 10 };
-        private static readonly int[] EdgesAfter23 = { 30 };
-        private static readonly int[] EdgesAfter30 = { 10, 23, 30 };
-
         private double _prHScale;
         private double _prHRatio;
         private double _prVScale;
@@ -99,7 +94,6 @@ namespace TileGrid
                             curvescurves[i]);
 
                     // Ordering the endpoints by First puts every segment in the same direction.
-                    // The edge tables used in the walk are laid out for that direction.
                     if
                     (
                         seg_.StartPoint.First >
@@ -164,67 +158,46 @@ namespace TileGrid
 
             var current = lineString_;
             bool crossed;
-            // Edges are tested in this order, and the first one the segment crosses wins.
-            int[] edges = { 10, 12, 23, 30 };
+            // A straight segment moves one way across each family of lines, so it leaves a cell
+            // only through one of the two edges ahead of it, and through the one it meets first:
+            // near their shared corner the tolerance of the test reports the other one too. The
+            // edges behind are never tested, so no cell is entered twice.
+            var dx = segIn.EndPoint.First - segIn.StartPoint.First;
+            var dy = segIn.EndPoint.Second - segIn.StartPoint.Second;
+            int[] edges =
+            {
+                (dy + _prVRatio * dx) / _prVScale > 0 ? 10 : 23,
+                (dy + _prHRatio * dx) / _prHScale > 0 ? 30 : 12
+            };
 
             do
             {
                 crossed = false;
+                var exit = 0;
+                var exitDistance = double.MaxValue;
 
                 foreach (var edge in edges)
                 {
-                    if (edge == 10)
-                    {
-                        // The last argument is a tolerance passed to the intersection test.
-                        // Crossings within it count as hits.
-                        crossed = Segment.IntersectPoints(
-                            segIn.StartPoint, segIn.EndPoint,
-                            current[1], current[0], 10000.0).HasValue;
-                        // In the new cell, the crossed edge becomes edge 23, so 23 is left out to
-                        // stop the walk from stepping straight back. Each EdgesAfter table
-                        // likewise drops the shared edge of the next cell.
-                        if (crossed)
-                        {
-                            edges = EdgesAfter10;
-                        }
-                    }
-                    else if (edge == 12)
-                    {
-                        crossed = Segment.IntersectPoints(
-                            segIn.StartPoint, segIn.EndPoint,
-                            current[1], current[2], 10000.0).HasValue;
-                        if (crossed)
-                        {
-                            edges = EdgesAfter12;
-                        }
-                    }
-                    else if (edge == 23)
-                    {
-                        crossed = Segment.IntersectPoints(
-                            segIn.StartPoint, segIn.EndPoint,
-                            current[2], current[3], 10000.0).HasValue;
-                        if (crossed)
-                        {
-                            edges = EdgesAfter23;
-                        }
-                    }
-                    else if (edge == 30)
-                    {
-                        crossed = Segment.IntersectPoints(
-                            segIn.StartPoint, segIn.EndPoint,
-                            current[3], current[0], 10000.0).HasValue;
-                        if (crossed)
-                        {
-                            edges = EdgesAfter30;
-                        }
-                    }
+                    // Edge 10 joins corners 1 and 0, edge 23 corners 2 and 3, and so on. The last
+                    // argument is a tolerance passed to the intersection test. Crossings within
+                    // it count as hits.
+                    var hit = Segment.IntersectPoints(
+                        segIn.StartPoint, segIn.EndPoint,
+                        current[edge / 10], current[edge % 10], 10000.0);
 
-                    if (crossed)
+                    if (hit.HasValue &&
+                        segIn.StartPoint.DistanceTo(hit.Value) < exitDistance)
                     {
-                        current = NextCell(current, edge);
-                        curveProjected.AddLast(current);
-                        break;
+                        exit = edge;
+                        exitDistance = segIn.StartPoint.DistanceTo(hit.Value);
+                        crossed = true;
                     }
+                }
+
+                if (crossed)
+                {
+                    current = NextCell(current, exit);
+                    curveProjected.AddLast(current);
                 }
             } while (crossed);
         }
