@@ -34,7 +34,7 @@ namespace Timeline
         {
             var displacement = point2.Point - point1.Point;
             displacement *= ratio;
-            return new TimedPoint(point1.Point+displacement, point1.Time+ratio*(point2.Time - point1.Time)/2);
+            return new TimedPoint(point1.Point+displacement, point1.Time+ratio*(point2.Time - point1.Time));
         }
 
 
