@@ -69,7 +69,7 @@ class PrintLayer
 
         // X, Y, extrusion and feed are taken from the items nearest the end. The scan walks
         // backwards and keeps the first value it finds for each field.
-        for (int i = Items.Count - 1; i > 0; i--)
+        for (int i = Items.Count - 1; i >= 0; i--)
         {
             IBinaryPacked temp = Items[i];
             if (temp is IntegerMessage feed)
@@ -136,7 +136,7 @@ class PrintLayer
                 // The retraction at i is removed first. This keeps i - 1 pointing at the item
                 // before it for the second removal.
                 Items.RemoveAt(i);
-                if (i > 0)
+                if (i > 0 && Items[i - 1] is IntegerMessage)
                 {
                     Items.RemoveAt(i - 1);
                 }
