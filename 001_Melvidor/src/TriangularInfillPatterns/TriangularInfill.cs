@@ -176,8 +176,10 @@ namespace TriangularInfillPatterns
 			P5 = p3.Last();
 			P5 = new LongPair(P5.First - P1.First, P5.Second - P1.Second);
 
-			// IReverse and p carry over from the first sweep, so a strand unfinished there
-			// continues here.
+			// IReverse and p start afresh, so a strand unfinished in the first sweep is not
+			// joined to this one.
+			IReverse = false;
+			p = new Polygon2();
 			do
 			{
 				if (IReverse)
