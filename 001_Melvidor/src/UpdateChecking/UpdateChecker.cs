@@ -121,7 +121,7 @@ namespace UpdateChecking
         public bool IsUpdateAvailable(UpdateType updaterType)
         {
             Dictionary<UpdateType, UpdateRelease> updates = _applicationContext?.GetActivePrinter()?.Updates;
-            if (updates == null || updates.Count == 0 || !updates[updaterType].IsActive ||
+            if (updates == null || updates.Count == 0 || !updates.ContainsKey(updaterType) || !updates[updaterType].IsActive ||
                 string.IsNullOrWhiteSpace(updates[updaterType].WindowsInstallerLink) ||
                 !UpdateHelper.IsUrlReachable(updates[updaterType].WindowsInstallerLink)
             )
