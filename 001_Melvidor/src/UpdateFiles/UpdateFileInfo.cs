@@ -41,7 +41,7 @@ namespace UpdateFiles
 
                 using (var response = (System.Net.HttpWebResponse) webRequest.GetResponse())
                 {
-                    var encoding = System.Text.Encoding.GetEncoding(response.CharacterSet ?? throw new InvalidOperationException());
+                    var encoding = string.IsNullOrEmpty(response.CharacterSet) ? System.Text.Encoding.UTF8 : System.Text.Encoding.GetEncoding(response.CharacterSet);
                     using (var resStream = response.GetResponseStream())
                     using (var sr = new StreamReader(resStream ?? throw new InvalidOperationException(), encoding))
                     {
