@@ -102,11 +102,15 @@ namespace V3409nokgvMbh4FMDvy
                         const int BatchSize = 1024;
                         long readBytes = 0;
 
-                        while (readBytes < TotalBytes)
+                        while (TotalBytes < 0 || readBytes < TotalBytes)
                         {
-                            output.AddRange(reader.ReadBytes(BatchSize));
-                            readBytes += BatchSize;
-                            ReportProgress(readBytes);
+                            var chunk = reader.ReadBytes(BatchSize);
+                            if (chunk.Length == 0)
+                                break;
+                            output.AddRange(chunk);
+                            readBytes += chunk.Length;
+                            if (TotalBytes > 0)
+                                ReportProgress(readBytes);
 
                             if (Abort)
                             {
@@ -116,6 +120,8 @@ namespace V3409nokgvMbh4FMDvy
                             }
                         }
 
+                        if (TotalBytes < 0)
+                            TotalBytes = readBytes;
                         ReportProgress(TotalBytes);
                         error = true;
                         break;
