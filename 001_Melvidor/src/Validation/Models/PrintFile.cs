@@ -192,6 +192,7 @@ namespace Validation.Models
             // This appends to the live layer list, so calling Save twice writes the settings
             // payload twice.
             this.GetLayers().AddRange(labm);
+            size = GetLayers().Count;
 
             foreach (var cmd in GetLayers())
             {
@@ -542,9 +543,10 @@ namespace Validation.Models
                 return;
             }
 
-            // The first ByteInt message is assumed to exist; if there is none, index is -1 and the
-            // cast throws.
+            // The first ByteInt message is looked up; if there is none, there is nothing to change
+            // and the method returns.
             var index = GetLayers().FindIndex(c => c is Messages.ByteInt.ByteIntMessage);
+            if (index == -1) return;
             var setChamberTemp = (Messages.ByteInt.ByteIntMessage)GetLayers()[index];
 
             // When every ByteInt carries the same byte value, no change is needed and the method
@@ -575,11 +577,11 @@ namespace Validation.Models
             {
                 var start = GetLayers().FindIndex(c => c is Messaging.Optional.OptionalFieldsMessage && c.Length != 0);
                 // When motion starts before the first switch, a synthetic opposite switch at index
-                // 0 is added. It goes at the end of the list, so the pairing loop below pairs it
-                // last.
+                // 0 is added. It goes at the start of the list, so the pairing loop below pairs it
+                // first.
                 if (start > 0 && start < switches[0].Index)
                 {
-                    switches.Add(new IndexedCommand { Index = 0, Command = new Messages.Byte.ByteMessage((byte)(switches[0].Command.GetValue() == 0 ? 1 : 0)) });
+                    switches.Insert(0, new IndexedCommand { Index = 0, Command = new Messages.Byte.ByteMessage((byte)(switches[0].Command.GetValue() == 0 ? 1 : 0)) });
                 }
             }
 
