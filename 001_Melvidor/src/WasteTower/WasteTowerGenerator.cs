@@ -232,7 +232,7 @@ namespace WasteTower
             int lastAffectedLayer = 0;
             // Finds the last layer of the second set that holds a polygon of more than two points.
             // Both sets are cut to that many layers below.
-            foreach (var l in second)
+            foreach (var l in second ?? Enumerable.Empty<List<List<IntPoint>>>())
             {
                 if (l.Any())
                     if (l.Any(p => p.Count > 2))
@@ -241,7 +241,7 @@ namespace WasteTower
             }
 
             var first2 = first.Take(lastAffectedLayer + 1).ToList();
-            var second2 = second.Take(lastAffectedLayer + 1).ToList();
+            var second2 = second?.Take(lastAffectedLayer + 1).ToList() ?? new List<List<List<IntPoint>>>();
             var both2 = new List<List<IntPoint>>();
 
             for (i = 0; i < first2.Count; i++)
