@@ -38,9 +38,9 @@ namespace XmlConfigMerging
             using (var stream = File.OpenRead(xmlFilePath))
             {
                 _xXDocument = XDocument.Load(stream);
-                // Only children of the first node are walked, so a leading comment or processing
-                // instruction would be cast to XElement and throw.
-                foreach (var element in ((XElement)_xXDocument.FirstNode).Elements())
+                // Only children of the root element are walked; leading comments or processing
+                // instructions are skipped.
+                foreach (var element in _xXDocument.Root.Elements())
                 {
                     TreatXElement(element);
                 }
