@@ -85,8 +85,8 @@ public class Gcode
         if (str3 == "G00" || str3 == "G0")
         {
             string empty = string.Empty;
-            this.currx = this.HandleGcode53M53Sub(this.currx, ref this.m53Index, "G", this.gcregex, ref line, ref empty, ref this.oldx);
-            this.curry = this.HandleGcode53M53Sub(this.curry, ref this.gM53Index, "E", this.e1, ref line, ref empty, ref this.oldy);
+            this.currx = this.HandleGcode53M53Sub(this.currx, ref this.m53Index, "X", this.gcregex, ref line, ref empty, ref this.oldx);
+            this.curry = this.HandleGcode53M53Sub(this.curry, ref this.gM53Index, "Y", this.e1, ref line, ref empty, ref this.oldy);
             // The compensating move, if any, goes into the list before the adjusted line.
             if (empty.Length > 0)
                 stringList.Add(empty);
