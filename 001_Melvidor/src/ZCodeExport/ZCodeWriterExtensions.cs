@@ -320,9 +320,9 @@ namespace ZCodeExport
                 {
                     var nozzleDiameter = session.Settings.NozzleDiameters.FirstOrDefault(nd => nd.IsDefault)?.Name
                         .Split(' ').First();
-                    // TryParse here uses the current culture, unlike the invariant parse of the
-                    // layer thickness below.
-                    float.TryParse(nozzleDiameter, out var parsedDiameter);
+                    // TryParse here uses the invariant culture, like the parse of the layer
+                    // thickness below.
+                    float.TryParse(nozzleDiameter, NumberStyles.Float, CultureInfo.InvariantCulture, out var parsedDiameter);
 
                     zHeader.GetMetadata().NozzleDiameter = parsedDiameter;
                 }
@@ -847,7 +847,7 @@ namespace ZCodeExport
                     ZCodexVersion = "010003",
                     SoftwareVersion = session.GetAppEnvironment().GetSoftwareVersion(),
                     MinFirmwareVersion =
-                        $"{session.ZCode.Header.GetMinFirmwareMajor()}{session.ZCode.Header.GetMinFirmwareMinor()}{session.ZCode.Header.GetMinFirmwarePatch()}",
+                        $"{session.ZCode.Header.GetMinFirmwareMajor()}.{session.ZCode.Header.GetMinFirmwareMinor()}.{session.ZCode.Header.GetMinFirmwarePatch()}",
                     PrinterModelEnumId = session.Printer.HardwareVersion,
                     PrinterName = session.Printer.Model,
                     PrintTime = (int)printTime,
