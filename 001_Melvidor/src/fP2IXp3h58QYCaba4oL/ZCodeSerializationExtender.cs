@@ -343,7 +343,7 @@ namespace fP2IXp3h58QYCaba4oL
                 {
                     var data = b.Settings.NozzleDiameters.FirstOrDefault(nd => nd.IsDefault)?.Name.Split(' ')
                         .First();
-                    float.TryParse(data ?? "0", out var n);
+                    float.TryParse(data ?? "0", NumberStyles.Float, CultureInfo.InvariantCulture, out var n);
                     originalReader.T306Ni8s8f2()
                         .NozzleDiameter = n;
                 }
