@@ -192,12 +192,12 @@ namespace q33gKTa6P0ovabR4Ovl
         }
 
         /// <summary>
-        /// Scans backward from index, including index itself, and stops before element 0. Returns
+        /// Scans backward from index, including index itself, down to element 0. Returns
         /// int.MinValue when no layer command is found.
         /// </summary>
         int GetLastLayer(List<ModelItem> commands, int index)
         {
-            for (; index > 0; index--)
+            for (; index >= 0; index--)
             {
                 LayerHeightCommand cmd = commands[index] as LayerHeightCommand;
                 if (cmd != null)
