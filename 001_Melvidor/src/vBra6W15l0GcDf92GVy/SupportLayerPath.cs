@@ -50,7 +50,7 @@ public IEnumerable<KeyValuePair<Polygon2, LongPair>> FindSupportPoints(Island a,
 
         private static KeyValuePair<Polygon2, LongPair> PickSupportPoint(PolygonSet model, Polygon2 supportPolygon)
         {
-            int maxDistIndex = -1;
+            int maxDistIndex = 0;
             double maxDist = 0d;
             double minDist = double.MaxValue;
 
