@@ -47,11 +47,20 @@ namespace Melvidor.Updater
 
                         const int bufferLength = 1024;
                         long offset = 0;
-                        while (offset < bytesAll)
+                        bool unknownLength = bytesAll < 0;
+                        while (unknownLength || offset < bytesAll)
                         {
-                            stream.AddRange(reader.ReadBytes(bufferLength));
+                            byte[] chunk = reader.ReadBytes(bufferLength);
+                            if (unknownLength && chunk.Length == 0)
+                            {
+                                break;
+                            }
+                            stream.AddRange(chunk);
                             offset += bufferLength;
-                            SetProgress(offset);
+                            if (!unknownLength)
+                            {
+                                SetProgress(offset);
+                            }
                             if (!_cancel)
                             {
                                 continue;
@@ -60,6 +69,10 @@ namespace Melvidor.Updater
                             streamResponse.Dispose();
                             response.Close();
                             return null;
+                        }
+                        if (unknownLength)
+                        {
+                            bytesAll = stream.Count;
                         }
                         SetProgress(bytesAll);
                     }
