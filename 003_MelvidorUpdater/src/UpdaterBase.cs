@@ -63,9 +63,7 @@ public abstract class UpdaterBase
             var request = (HttpWebRequest)WebRequest.Create(updateUrl);
             using (var response = (HttpWebResponse)request.GetResponse())
             {
-                // A response without a charset throws here and, through the catch, yields null
-                // rather than guessing an encoding.
-                var encoding = Encoding.GetEncoding(response.CharacterSet ?? throw new InvalidOperationException());
+                var encoding = string.IsNullOrEmpty(response.CharacterSet) ? Encoding.UTF8 : Encoding.GetEncoding(response.CharacterSet);
                 using (var sourceStream = response.GetResponseStream())
                 {
                     using (var reader = new StreamReader(sourceStream ?? throw new InvalidOperationException(), encoding))
