@@ -17,6 +17,7 @@ namespace Melvidor.Tests.Updater
     {
         private readonly HttpListener _listener = new HttpListener();
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        public bool Chunked;
         public string Url { get; }
 
         public LocalHttpServer()
@@ -45,7 +46,10 @@ namespace Melvidor.Tests.Updater
                 catch (Exception) { return; }
                 if (Files.TryGetValue(context.Request.Url.AbsolutePath, out var body))
                 {
-                    context.Response.ContentLength64 = body.Length;
+                    if (Chunked)
+                        context.Response.SendChunked = true;
+                    else
+                        context.Response.ContentLength64 = body.Length;
                     if (context.Request.HttpMethod != "HEAD")
                         context.Response.OutputStream.Write(body, 0, body.Length);
                 }
@@ -73,6 +77,18 @@ namespace Melvidor.Tests.Updater
             Assert.Equal(data, downloader.DownloadUpdate());
             Assert.Equal(100, percents.Last());
             Assert.StartsWith("Downloading 100%", downloader.Status);
+        }
+
+        [Fact]
+        public void DownloaderFetchesAChunkedBodyThatHasNoLength()
+        {
+            using var server = new LocalHttpServer { Chunked = true };
+            var data = Enumerable.Range(0, 300_000).Select(i => (byte)(i * 7)).ToArray();
+            server.Files["/setup.exe"] = data;
+            var downloader = new Downloader(server.Url + "/setup.exe");
+
+            Assert.Equal(data, downloader.DownloadUpdate());
+            Assert.Equal(data.Length, downloader.BytesDownloaded);
         }
 
         [Fact]
