@@ -316,11 +316,11 @@ namespace WasteTowerPlanning
 			var coolingTowerEmptyCount = 0;
 			var check = 0;
 			// Without a cooling tower, only layers up to the last support layer that has a real
-			// polygon (more than two points) are considered. This loop throws when
-			// wastetowerSupportPatch is null.
+			// polygon (more than two points) are considered; a null wastetowerSupportPatch counts
+			// as empty.
 			if (!printerContext.Settings.CoolingTower)
 			{
-				foreach (var polygonSet in wastetowerSupportPatch)
+				foreach (var polygonSet in wastetowerSupportPatch ?? Enumerable.Empty<PolygonSet>())
 				{
 					if (polygonSet.Any())
 					{
@@ -336,7 +336,7 @@ namespace WasteTowerPlanning
 			}
 
 			var NormalWasteTowerPatch = WasteTowerPatch.Take(coolingTowerEmptyCount + 1).ToList();
-			var supportWasteTower = wastetowerSupportPatch.Take(coolingTowerEmptyCount + 1).ToList();
+			var supportWasteTower = wastetowerSupportPatch?.Take(coolingTowerEmptyCount + 1).ToList() ?? new List<PolygonSet>();
 
 			var WasteTowerPatchForWasteTowerSize = new PolygonSet(0);
 
