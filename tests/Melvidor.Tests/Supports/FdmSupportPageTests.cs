@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using ELcJaEoqKCc3ESQC2ZE;
+using LongGeometry;
 using Melvidor.Data;
 using Melvidor.Printers.Enums;
 using Melvidor.Tests.Configuration;
 using Melvidor.Tests.Models;
 using Microsoft.Extensions.DependencyInjection;
+using PolygonGeometry;
 using PrintJobs2;
 using PrinterCatalog;
+using q2Y498olAMdW7c1wITg;
 using Xunit;
 
 namespace Melvidor.Tests.Supports
@@ -46,6 +50,19 @@ namespace Melvidor.Tests.Supports
             Assert.Contains(support.Points, p => p.Z > 9.5);
             pages.Call("ProjectSupportService", "ChangeSupports", new (string, object)[] { ("guides", $"[\"{support.Id}\"]"), ("size", 4f), ("checkCollision", false) }.Concat(sizes).ToArray());
             Assert.Contains(support.Points, p => Math.Abs(p.X - 66) > 1.5);
+        }
+
+        [Fact]
+        public void SupportGridCellsCoverAnOutlineEdgeFromEndToEnd()
+        {
+            // The support grid of the factory profiles (SG 75 degrees, 0.768 mm; SB 165 degrees,
+            // 3 mm) over a 20 mm upright outline edge; grid units are 1e7 per millimetre.
+            var grid = new TileGrid.TileLattice(75f, 0.768f, 165f, 3f);
+
+            var cells = grid.TraceRoutes(new PolygonSet { new Polygon2 { new LongPair(100000000L, 0L), new LongPair(100000000L, 200000000L) } });
+
+            for (long y = 0; y <= 200000000L; y += 5000000L)
+                Assert.True(cells.IsPointInsidePaths(new LongPair(100000000L, y)), $"{y / 1e7} mm");
         }
     }
 }
