@@ -17,18 +17,6 @@ namespace InfillPlanning
     /// </summary>
     public class RotatedGridPlanner
     {
-        /// <summary>
-        /// Each list leaves out the side shared with the cell just entered, so the walk never steps
-        /// back into it.
-        /// </summary>
-        private static readonly int[] SidesAfterSouth = { 12, 10, 30 };
-
-        private static readonly int[] SidesAfterWest = { 12, 10 };
-
-        private static readonly int[] SidesAfterNorth = { 30 };
-
-        private static readonly int[] SidesAfterEast = { 10, 23, 30 };
-
         private double incrementsX;
 
         private double slopeX;
@@ -120,45 +108,34 @@ namespace InfillPlanning
 
             List<IntPoint> triangle1 = selectedTriangle;
 
-            // The first cell may be left through any of its sides.
-            int[] sidesToCheck = { 10, 12, 23, 30 };
+            // A straight segment moves one way across each family of lines, so it leaves a cell
+            // only through one of the two sides ahead of it, and through the one it meets first:
+            // near their shared corner the intersection test can report the other one too. The
+            // sides behind are never tested, so no cell is entered twice.
+            long dx = line.EndPoint.X - line.StartPoint.X, dy = line.EndPoint.Y - line.StartPoint.Y;
+            int[] sidesToCheck = { (dy + slopeY * dx) / incrementsY > 0 ? 10 : 23, (dy + slopeX * dx) / incrementsX > 0 ? 30 : 12 };
             bool crossed;
             do
             {
                 crossed = false;
+                int exit = 0;
+                double exitDistance = double.MaxValue;
                 foreach (int side in sidesToCheck)
                 {
-                    if (side == 10)
+                    // Side 10 joins corners 1 and 0, side 23 corners 2 and 3, and so on.
+                    var hit = PathSegment.TryToGetIntersectPoint(line.StartPoint, line.EndPoint, triangle1[side / 10], triangle1[side % 10]);
+                    if (hit.HasValue && Math.Abs(hit.Value.X - line.StartPoint.X) + Math.Abs(hit.Value.Y - line.StartPoint.Y) < exitDistance)
                     {
-                        crossed = PathSegment.TryToGetIntersectPoint(line.StartPoint, line.EndPoint, triangle1[1], triangle1[0]).HasValue;
-                        if (crossed)
-                            sidesToCheck = SidesAfterSouth;
+                        exit = side;
+                        exitDistance = Math.Abs(hit.Value.X - line.StartPoint.X) + Math.Abs(hit.Value.Y - line.StartPoint.Y);
+                        crossed = true;
                     }
-                    else if (side == 12)
-                    {
-                        crossed = PathSegment.TryToGetIntersectPoint(line.StartPoint, line.EndPoint, triangle1[1], triangle1[2]).HasValue;
-                        if (crossed)
-                            sidesToCheck = SidesAfterWest;
-                    }
-                    else if (side == 23)
-                    {
-                        crossed = PathSegment.TryToGetIntersectPoint(line.StartPoint, line.EndPoint, triangle1[2], triangle1[3]).HasValue;
-                        if (crossed)
-                            sidesToCheck = SidesAfterNorth;
-                    }
-                    else if (side == 30)
-                    {
-                        crossed = PathSegment.TryToGetIntersectPoint(line.StartPoint, line.EndPoint, triangle1[3], triangle1[0]).HasValue;
-                        if (crossed)
-                            sidesToCheck = SidesAfterEast;
-                    }
+                }
 
-                    if (crossed)
-                    {
-                        triangle1 = ConvertToNextTriangle(triangle1, side);
-                        solution.AddLast(triangle1);
-                        break;
-                    }
+                if (crossed)
+                {
+                    triangle1 = ConvertToNextTriangle(triangle1, exit);
+                    solution.AddLast(triangle1);
                 }
             } while (crossed);
         }
