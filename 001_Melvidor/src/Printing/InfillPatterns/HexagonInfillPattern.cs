@@ -177,9 +177,12 @@ namespace Printing.InfillPatterns
       while (current.X > this.d5OmBZd51qr.X || current.Y < this.ihamB9LUpGB.Y);
       List<List<LongPair>> list4 = new List<List<LongPair>>();
       // The second sweep restarts from the end of the pre-walk and offsets by -stepA, so it covers
-      // the other side of the start. It reuses flag and list3 as the first sweep left them.
+      // the other side of the start. Like the first sweep it starts with the flag false and a new
+      // stroke, so no stroke of the first sweep is joined to it.
       current = list.Last();
       current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
+      flag = false;
+      list3 = new List<LongPair>();
       do
       {
         if (flag)
