@@ -117,21 +117,21 @@ namespace InfillPlanning
             bool crossed;
             do
             {
-                crossed = false;
                 int exit = 0;
                 double exitDistance = double.MaxValue;
                 foreach (int side in sidesToCheck)
                 {
                     // Side 10 joins corners 1 and 0, side 23 corners 2 and 3, and so on.
                     var hit = PathSegment.TryToGetIntersectPoint(line.StartPoint, line.EndPoint, triangle1[side / 10], triangle1[side % 10]);
-                    if (hit.HasValue && Math.Abs(hit.Value.X - line.StartPoint.X) + Math.Abs(hit.Value.Y - line.StartPoint.Y) < exitDistance)
+                    double distance = hit.HasValue ? Math.Abs(hit.Value.X - line.StartPoint.X) + Math.Abs(hit.Value.Y - line.StartPoint.Y) : double.MaxValue;
+                    if (distance < exitDistance)
                     {
                         exit = side;
-                        exitDistance = Math.Abs(hit.Value.X - line.StartPoint.X) + Math.Abs(hit.Value.Y - line.StartPoint.Y);
-                        crossed = true;
+                        exitDistance = distance;
                     }
                 }
 
+                crossed = exit != 0;
                 if (crossed)
                 {
                     triangle1 = ConvertToNextTriangle(triangle1, exit);

@@ -172,7 +172,6 @@ namespace TileGrid
 
             do
             {
-                crossed = false;
                 var exit = 0;
                 var exitDistance = double.MaxValue;
 
@@ -185,15 +184,15 @@ namespace TileGrid
                         segIn.StartPoint, segIn.EndPoint,
                         current[edge / 10], current[edge % 10], 10000.0);
 
-                    if (hit.HasValue &&
-                        segIn.StartPoint.DistanceTo(hit.Value) < exitDistance)
+                    var distance = hit.HasValue ? segIn.StartPoint.DistanceTo(hit.Value) : double.MaxValue;
+                    if (distance < exitDistance)
                     {
                         exit = edge;
-                        exitDistance = segIn.StartPoint.DistanceTo(hit.Value);
-                        crossed = true;
+                        exitDistance = distance;
                     }
                 }
 
+                crossed = exit != 0;
                 if (crossed)
                 {
                     current = NextCell(current, exit);
