@@ -61,7 +61,7 @@ namespace PrintSettingsIO
             {
                 // Starts from the same call that LoadFallbackSettings uses, then overlays the
                 // file's values on it. PrintSettings is replaced even if loading later fails.
-                PrintSettings = platformInfo.V7KUbZVgvMa();
+                PrintSettings = platformInfo.CurrentSettings();
                 System.Reflection.PropertyInfo[] properties = PrintSettings.GetPropertiesInfo();
                 // Newtonsoft returns scalars as boxed primitives, so later steps convert each
                 // value through ToString rather than casting it.
@@ -280,7 +280,7 @@ namespace PrintSettingsIO
         public Melvidor.Classic.Configuration.PrintSettings LoadFallbackSettings(PlatformInfo platformInfo)
         {
             // Returns whatever the platform supplies; PrintSettings is not changed here.
-            return platformInfo.V7KUbZVgvMa();
+            return platformInfo.CurrentSettings();
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace fP2IXp3h58QYCaba4oL
                 stream);
             tabState.c9DUguRErSO(self);
             var reader = new MetadataWrapper(tabState.Printer.ZCodeType);
-            var metadata = self.nRlUoMlc5m5<MetadataWrapper>(reader);
+            var metadata = self.ReadSection<MetadataWrapper>(reader);
             var min = Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(
                 tabState.HOBUCz7uVqi()
                     .jjFUx7DgUR1());
@@ -86,17 +86,17 @@ namespace fP2IXp3h58QYCaba4oL
             if (min <
                 Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(
                     metadata
-                        .T306Ni8s8f2()
+                        .GetMetadata()
                         .SoftwareVersion))
             {
                 throw new NotSupportedException(
                     metadata
-                        .T306Ni8s8f2()
+                        .GetMetadata()
                         .SoftwareVersion);
             }
 
             var payload = new JsonPayload();
-            if (metadata.T306Ni8s8f2() is ZCodeMetadata zCodeMetadata)
+            if (metadata.GetMetadata() is ZCodeMetadata zCodeMetadata)
             {
                 // Pauses from ZCodeX metadata are applied before the printer lookup, so they are
                 // restored even when the model is unknown.
@@ -104,12 +104,12 @@ namespace fP2IXp3h58QYCaba4oL
             }
 
             // Only a printer model known to PrinterRegistry gets its settings restored from the
-            // file. Otherwise only RXCUgAUHJ9W(true) runs.
+            // file. Otherwise only SetUnknownPrinter(true) runs.
             if (
                 serviceProvider.GetRequiredService<PrinterRegistry>()
-                    .mtK6ZFvO7VB(
+                    .IsKnownModel(
                         metadata
-                            .T306Ni8s8f2()
+                            .GetMetadata()
                             .PrinterModelEnumId)
             )
             {
@@ -117,11 +117,11 @@ namespace fP2IXp3h58QYCaba4oL
                     serviceProvider.GetRequiredService<PrinterRegistry>()
                         .fiR6ZhTifAF(
                             metadata
-                                .T306Ni8s8f2()
+                                .GetMetadata()
                                 .PrinterModelEnumId);
                 // Settings come from the newly chosen printer, so this must follow the printer
                 // assignment and come before any settings are overwritten from the file.
-                tabState.Settings = tabState.Printer.V7KUbZVgvMa();
+                tabState.Settings = tabState.Printer.CurrentSettings();
                 if (
                     tabState.Printer.ZCodeType ==
                     ZCodeType.ZCodeX2 || tabState.Printer.ZCodeType == ZCodeType.Zcs3d)
@@ -131,21 +131,21 @@ namespace fP2IXp3h58QYCaba4oL
                     // true for it.
                     if (self.XZHUox4UMV2(additional))
                     {
-                        var additionalMetadata = self.nRlUoMlc5m5(additional);
+                        var additionalMetadata = self.ReadSection(additional);
                         tabState.a90UCqBWsM0(additionalMetadata.Pauses);
                     }
                 }
 
                 var envir = new AdditionalDataBlock();
-                tabState.nLRUCfj40DG(
-                    self.nRlUoMlc5m5(envir)
+                tabState.SetThumbnail(
+                    self.ReadSection(envir)
                         .GKc6NgZUQ8u());
                 if (tabState.Printer.IsResin)
                 {
                     tabState.SLsUCibcyPG(
                         JsonConvert.DeserializeObject<ResinReportToJson>(
-                            self.nRlUoMlc5m5(payload)
-                                .NBs6N1DFOPv()));
+                            self.ReadSection(payload)
+                                .GetText()));
 
                     // When the report has no MaterialId, it is looked up in the configuration
                     // first by model name, with "Melvidor " removed, and then by material type
@@ -168,8 +168,8 @@ namespace fP2IXp3h58QYCaba4oL
                         // of the printer just chosen. If the result is not ZCodeX2Metadata,
                         // LayerThickness keeps whatever a fresh ResinMetadata holds.
                         var reader2 = new MetadataWrapper(tabState.Printer.ZCodeType);
-                        var metadata2 = self.nRlUoMlc5m5<MetadataWrapper>(reader2);
-                        if (metadata2.T306Ni8s8f2() is ZCodeX2Metadata meta)
+                        var metadata2 = self.ReadSection<MetadataWrapper>(reader2);
+                        if (metadata2.GetMetadata() is ZCodeX2Metadata meta)
                         {
                             resinMetadata.LayerThickness = meta.LayerThickness;
                         }
@@ -178,7 +178,7 @@ namespace fP2IXp3h58QYCaba4oL
                     {
                         // ZCodeX keeps resin settings in a separate section, which SaveResinZCodeX
                         // writes last.
-                        var res = self.nRlUoMlc5m5<ResinMetadataSerializer>(new ResinMetadataSerializer());
+                        var res = self.ReadSection<ResinMetadataSerializer>(new ResinMetadataSerializer());
                         resinMetadata = res.ResinMetadata;
                     }
 
@@ -244,22 +244,22 @@ namespace fP2IXp3h58QYCaba4oL
 
                 tabState.bkyUC5gPh7b(
                     JsonConvert.DeserializeObject<ReportToJson>(
-                        self.nRlUoMlc5m5(payload)
-                            .NBs6N1DFOPv()));
+                        self.ReadSection(payload)
+                            .GetText()));
                 // This is the same fallback lookup as on the resin path.
                 if (string.IsNullOrWhiteSpace(
-                        tabState.yO1UC8mr3KX()
+                        tabState.GetReportJson()
                             .MaterialId))
                 {
-                    var data = tabState.yO1UC8mr3KX();
+                    var data = tabState.GetReportJson();
                     data.MaterialId = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance.Elements
                         .FirstOrDefault(pm => pm.Name == tabState.Printer.Model.Replace("Melvidor ", string.Empty))
-                        ?.Elements.FirstOrDefault(m => m.Name == tabState.yO1UC8mr3KX().MaterialType)?.Id;
+                        ?.Elements.FirstOrDefault(m => m.Name == tabState.GetReportJson().MaterialType)?.Id;
                 }
 
                 // FillSettings must run before LoadFilamentCommands, which takes
                 // Settings.PrintingProfile and copies Settings.LayerThickness into the header.
-                tabState.yO1UC8mr3KX()
+                tabState.GetReportJson()
                     .FillSettings(
                         tabState.Settings);
                 LoadFilamentCommands(self, tabState, tabState.Settings.PrintingProfile, metadata);
@@ -271,7 +271,7 @@ namespace fP2IXp3h58QYCaba4oL
             }
             else
             {
-                tabState.RXCUgAUHJ9W(true);
+                tabState.SetUnknownPrinter(true);
             }
         }
 
@@ -292,16 +292,16 @@ namespace fP2IXp3h58QYCaba4oL
                 // This runs before the material, bounding box and usage fields below read
                 // Settings.
                 b.Settings.LoadAndPrepareConfig(null, null, false, false);
-                var originalReader = headInfo.nRlUoMlc5m5(reader);
+                var originalReader = headInfo.ReadSection(reader);
                 reader = originalReader;
-                originalReader.T306Ni8s8f2()
+                originalReader.GetMetadata()
                     .SoftwareVersion = b.HOBUCz7uVqi()
                         .jjFUx7DgUR1();
-                originalReader.T306Ni8s8f2()
+                originalReader.GetMetadata()
                     .PrintTime = b.ZCode.Header.FRu6RVshYsP();
                 // ZCodeX2 metadata keeps material usages and pauses in the additional block, while
                 // ZCodeX metadata keeps them in the metadata itself.
-                var meta = originalReader.T306Ni8s8f2() as ZCodeX2Metadata;
+                var meta = originalReader.GetMetadata() as ZCodeX2Metadata;
                 if (meta != null)
                 {
                     meta.Materials = GetMaterialsX2(
@@ -309,14 +309,14 @@ namespace fP2IXp3h58QYCaba4oL
                 }
                 else
                 {
-                    ((ZCodeMetadata) originalReader.T306Ni8s8f2()).Materials = GetMaterials(
+                    ((ZCodeMetadata) originalReader.GetMetadata()).Materials = GetMaterials(
                         b);
                 }
 
-                originalReader.T306Ni8s8f2()
+                originalReader.GetMetadata()
                     .PrintBoundingBox = GetPrintBoundingBox(
                         b);
-                originalReader.T306Ni8s8f2()
+                originalReader.GetMetadata()
                     .CommandCount = b.ZCode.Kpn6g4CT2l9()
                         .Count;
                 if (meta != null)
@@ -328,23 +328,23 @@ namespace fP2IXp3h58QYCaba4oL
                 }
                 else
                 {
-                    ((ZCodeMetadata) originalReader.T306Ni8s8f2()).MaterialUsages = GetMaterialUsages(
+                    ((ZCodeMetadata) originalReader.GetMetadata()).MaterialUsages = GetMaterialUsages(
                         b);
-                    ((ZCodeMetadata) originalReader.T306Ni8s8f2()).Pauses = GetPauses(
+                    ((ZCodeMetadata) originalReader.GetMetadata()).Pauses = GetPauses(
                         b);
                 }
 
                 // A near-zero stored diameter (below 0.0001) is replaced by the text before the
                 // first space in the default nozzle entry's name. With no default entry, "0" is
                 // parsed. A failed parse also leaves 0.
-                if (originalReader.T306Ni8s8f2()
+                if (originalReader.GetMetadata()
                         .NozzleDiameter <
                     0.0001D)
                 {
                     var data = b.Settings.NozzleDiameters.FirstOrDefault(nd => nd.IsDefault)?.Name.Split(' ')
                         .First();
                     float.TryParse(data ?? "0", NumberStyles.Float, CultureInfo.InvariantCulture, out var n);
-                    originalReader.T306Ni8s8f2()
+                    originalReader.GetMetadata()
                         .NozzleDiameter = n;
                 }
             }
@@ -362,8 +362,8 @@ namespace fP2IXp3h58QYCaba4oL
                                 SoftwareVersion = b.HOBUCz7uVqi()
                                     .jjFUx7DgUR1(),
                                 MinFirmwareVersion =
-                                    $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
-                                PrinterModelEnumId = b.ZCode.Header.sVH6ROJSt6r(),
+                                    $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                                PrinterModelEnumId = b.ZCode.Header.GetHardwareVersion(),
                                 PrinterName = b.Printer.Model,
                                 PrintTime = b.ZCode.Header.FRu6RVshYsP(),
                                 Materials = GetMaterials(
@@ -395,8 +395,8 @@ namespace fP2IXp3h58QYCaba4oL
                             SoftwareVersion = b.HOBUCz7uVqi()
                                 .jjFUx7DgUR1(),
                             MinFirmwareVersion =
-                                $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
-                            PrinterModelEnumId = b.ZCode.Header.sVH6ROJSt6r(),
+                                $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                            PrinterModelEnumId = b.ZCode.Header.GetHardwareVersion(),
                             PrinterName = b.Printer.Model,
                             PrintTime = b.ZCode.Header.FRu6RVshYsP(),
                             Materials = GetMaterialsX2(
@@ -414,7 +414,7 @@ namespace fP2IXp3h58QYCaba4oL
                         };
                         // The layer count is 0 when DsSUCwQx2KE() is null.
                         x2Meta.TotalLayersCount = b.DsSUCwQx2KE()
-                                                      ?.KyN61skwXTw() ??
+                                                      ?.GetLayerCount() ??
                                                   0;
                         x2Meta.Timestamp = GetTimestamp();
                         additional.MaterialUsages = GetMaterialUsagesX2(
@@ -434,7 +434,7 @@ namespace fP2IXp3h58QYCaba4oL
             var report =
                 new JsonPayload(
                     JsonConvert.SerializeObject(
-                        b.yO1UC8mr3KX()));
+                        b.GetReportJson()));
             a.CsfUo1DIWFx(reader);
             // Only ZCodeX2 projects get the additional section here.
             if (b.Printer.ZCodeType == ZCodeType.ZCodeX2)
@@ -483,11 +483,11 @@ namespace fP2IXp3h58QYCaba4oL
             }
 
             // This section name must match the one LoadFilamentCommands reads back.
-            if (b.x7NUgWOI0Vh() != null)
+            if (b.GetExportData() != null)
             {
                 a.CsfUo1DIWFx(
                     "Melvidor.Latitude1.io.Serialization.BambooModel.xml",
-                    b.x7NUgWOI0Vh());
+                    b.GetExportData());
             }
         }
 
@@ -508,7 +508,7 @@ namespace fP2IXp3h58QYCaba4oL
                     Id = materialId > 100 ? 128 : materialId,
                     Name = materialId > 100 ? "TEMP" : a.Settings.PrintingProfile.Name.ToUpper()
                         .Split('_')[0],
-                    Usage = a.ZCode.Header.l4V6RS4B2wO(),
+                    Usage = a.ZCode.Header.GetMaterialUsage(),
                     Temperature = a.Configuration.TempExtruder
                 });
                 // A support material entry for the second extruder is added only for the "normal"
@@ -532,7 +532,7 @@ namespace fP2IXp3h58QYCaba4oL
                             .DXh6ZrYCb1w(1),
                         Id = materialId > 100 ? 127 : supportMaterialId,
                         Name = materialId > 100 ? "SUPPORT" : a.Settings.SupportMaterials[supportMaterialId],
-                        Usage = a.ZCode.Header.t5v6R2yQH7y(),
+                        Usage = a.ZCode.Header.GetSupportUsage(),
                         Temperature = a.Configuration.SupportTempExtruder
                     });
                 }
@@ -552,7 +552,7 @@ namespace fP2IXp3h58QYCaba4oL
                         ? "TEMP"
                         : a.Settings.PrintingProfile.Name.ToUpper()
                             .Split('_')[0],
-                    Usage = a.ZCode.Header.l4V6RS4B2wO(),
+                    Usage = a.ZCode.Header.GetMaterialUsage(),
                     Temperature = a.Configuration.TempExtruder
                 }
             };
@@ -575,8 +575,8 @@ namespace fP2IXp3h58QYCaba4oL
                     Id = materialId > 100 ? 128 : materialId,
                     Name = materialId > 100 ? "TEMP" : a.Settings.PrintingProfile.Name.ToUpper()
                         .Split('_')[0],
-                    Usage = a.ZCode.Header.l4V6RS4B2wO(),
-                    UsageGrams = a.yO1UC8mr3KX()
+                    Usage = a.ZCode.Header.GetMaterialUsage(),
+                    UsageGrams = a.GetReportJson()
                         .MaterialWeight.ToString("F"),
                     Temperature = a.Configuration.TempExtruder
                 });
@@ -596,8 +596,8 @@ namespace fP2IXp3h58QYCaba4oL
                             .DXh6ZrYCb1w(1),
                         Id = materialId > 100 ? 127 : supportMaterialId,
                         Name = materialId > 100 ? "SUPPORT" : a.Settings.SupportMaterials[supportMaterialId],
-                        Usage = a.ZCode.Header.t5v6R2yQH7y(),
-                        UsageGrams = a.yO1UC8mr3KX()
+                        Usage = a.ZCode.Header.GetSupportUsage(),
+                        UsageGrams = a.GetReportJson()
                             .SupportWeight.ToString("F"),
                         Temperature = a.Configuration.SupportTempExtruder
                     });
@@ -616,8 +616,8 @@ namespace fP2IXp3h58QYCaba4oL
                         ? "TEMP"
                         : a.Settings.PrintingProfile.Name.ToUpper()
                             .Split('_')[0],
-                    Usage = a.ZCode.Header.l4V6RS4B2wO(),
-                    UsageGrams = a.yO1UC8mr3KX()
+                    Usage = a.ZCode.Header.GetMaterialUsage(),
+                    UsageGrams = a.GetReportJson()
                         .MaterialWeight.ToString("F"),
                     Temperature = a.Configuration.TempExtruder
                 }
@@ -635,9 +635,9 @@ namespace fP2IXp3h58QYCaba4oL
                     .walUxTPrKa7(), null, false, false);
                 return new PrintBoundingBox
                 {
-                    MinX = (long) (calculator.MXXCde2ZpB.X * 1000.0),
-                    MinY = (long) (calculator.MXXCde2ZpB.Y * 1000.0),
-                    MinZ = (long) (calculator.MXXCde2ZpB.Z * 1000.0),
+                    MinX = (long) (calculator.Min.X * 1000.0),
+                    MinY = (long) (calculator.Min.Y * 1000.0),
+                    MinZ = (long) (calculator.Min.Z * 1000.0),
                     MaxX = (long) (calculator.B6FC29Kpx1.X * 1000.0),
                     MaxY = (long) (calculator.B6FC29Kpx1.Y * 1000.0),
                     MaxZ = (long) (calculator.B6FC29Kpx1.Z * 1000.0)
@@ -659,11 +659,11 @@ namespace fP2IXp3h58QYCaba4oL
                 MinZ = (long) (printBoundingBox.qpargxuorar()
                                    .Z *
                                1000.0),
-                MaxX = (long) (printBoundingBox.N6PrgOXgVOF()
+                MaxX = (long) (printBoundingBox.GetMax()
                                    .X * 1000.0),
-                MaxY = (long) (printBoundingBox.N6PrgOXgVOF()
+                MaxY = (long) (printBoundingBox.GetMax()
                                    .Y * 1000.0),
-                MaxZ = (long) (printBoundingBox.N6PrgOXgVOF()
+                MaxZ = (long) (printBoundingBox.GetMax()
                                    .Z *
                                1000.0)
             };
@@ -680,20 +680,20 @@ namespace fP2IXp3h58QYCaba4oL
             }
 
             foreach (var number in a.DsSUCwQx2KE()
-                         .Msm61I6dPrr())
+                         .GetPausedLayerList())
             {
                 // A pause layer number with no matching layer result is skipped. Time is truncated
                 // to a whole long.
                 var layerResult = a.DsSUCwQx2KE()
-                    .YiR61Y0sq6d()
-                    .FirstOrDefault(l => l.Mt5616NEwqw() == number);
+                    .GetLayers()
+                    .FirstOrDefault(l => l.GetLayerIndex() == number);
                 if (layerResult != null)
                 {
                     list.Add(new Pause
                     {
                         Time = (long) layerResult.bKO6lzKYhwW(),
-                        Material = layerResult.oqF61pTVDg6()[FilamentType.Material]
-                            .XmP6nTGquct()
+                        Material = layerResult.GetFilamentUsage()[FilamentType.Material]
+                            .GetWeight()
                             .ToString("F"),
                         LayerNumber = number
                     });
@@ -718,9 +718,9 @@ namespace fP2IXp3h58QYCaba4oL
                         return new MaterialUsage
                         {
                             Percentage = progress.Progress,
-                            Usage = progress.sja6QaoBOfM()
+                            Usage = progress.GetUsageByFilament()
                                 .ContainsKey(FilamentType.Material)
-                                ? progress.sja6QaoBOfM()[FilamentType.Material]
+                                ? progress.GetUsageByFilament()[FilamentType.Material]
                                     .ToString("F")
                                 : string.Empty
                         };
@@ -740,14 +740,14 @@ namespace fP2IXp3h58QYCaba4oL
                         return new MaterialUsageX2
                         {
                             Percentage = progress.Progress,
-                            UsageGrams = progress.sja6QaoBOfM()
+                            UsageGrams = progress.GetUsageByFilament()
                                 .ContainsKey(FilamentType.Material)
-                                ? progress.sja6QaoBOfM()[FilamentType.Material]
+                                ? progress.GetUsageByFilament()[FilamentType.Material]
                                     .ToString("F")
                                 : string.Empty,
-                            SupportUsage = progress.sja6QaoBOfM()
+                            SupportUsage = progress.GetUsageByFilament()
                                 .ContainsKey(FilamentType.Support)
-                                ? progress.sja6QaoBOfM()[FilamentType.Support]
+                                ? progress.GetUsageByFilament()[FilamentType.Support]
                                     .ToString("F")
                                 : string.Empty
                         };
@@ -760,38 +760,38 @@ namespace fP2IXp3h58QYCaba4oL
             // This requires at least one layer result. The last one supplies the print time and
             // the total volume and weight.
             var lastLayer = b.DsSUCwQx2KE()
-                .YiR61Y0sq6d()[
+                .GetLayers()[
                     b.DsSUCwQx2KE()
-                        .YiR61Y0sq6d()
+                        .GetLayers()
                         .Count - 1];
             // Math.Round rounds halves to even: 3599.5 → 3600 and 3600.5 → 3600.
             var printTime = (int) Math.Round(lastLayer.bKO6lzKYhwW());
             var materialId = int.Parse(b.Settings.PrintingProfile.Id);
             MetadataWrapper metadata;
             var pauses = (from l in b.DsSUCwQx2KE()
-                                .YiR61Y0sq6d()
+                                .GetLayers()
                           where l.Pause
                           select l)
                 .Select((l, i) => new Pause
                 {
-                    LayerNumber = l.Mt5616NEwqw(),
+                    LayerNumber = l.GetLayerIndex(),
                     Time = (int) l.bKO6lzKYhwW()
                 })
                 .ToArray();
             var roundPrecision = 2;
             // Layers with a negative number are left out of the per-layer list. Volume comes from
-            // the first entry of oqF61pTVDg6(), rounded to 2 decimals.
+            // the first entry of GetFilamentUsage(), rounded to 2 decimals.
             var layers = (from l in b.DsSUCwQx2KE()
-                                .YiR61Y0sq6d()
-                          where l.Mt5616NEwqw() >= 0
+                                .GetLayers()
+                          where l.GetLayerIndex() >= 0
                           select l)
                 .Select(
                     l =>
                         new ResinMetaLayer
                         {
-                            Layer = l.Mt5616NEwqw(),
+                            Layer = l.GetLayerIndex(),
                             UsedMaterialVolume = Math.Round(
-                                l.oqF61pTVDg6()
+                                l.GetFilamentUsage()
                                     .First()
                                     .Value.ghh6nb9uF0K(), roundPrecision)
                         })
@@ -823,15 +823,15 @@ namespace fP2IXp3h58QYCaba4oL
             if (headInfo != null)
             {
                 metadata = new MetadataWrapper(b.Printer.ZCodeType);
-                metadata = headInfo.nRlUoMlc5m5(metadata);
-                metadata.T306Ni8s8f2()
+                metadata = headInfo.ReadSection(metadata);
+                metadata.GetMetadata()
                     .SoftwareVersion = b.HOBUCz7uVqi()
                         .jjFUx7DgUR1();
-                metadata.T306Ni8s8f2()
+                metadata.GetMetadata()
                     .PrintTime = printTime;
                 // A reused loaded header still gets a new PrintId and Guid on every save, and all
                 // totals are recomputed.
-                if (metadata.T306Ni8s8f2() is ZCodeX2Metadata existing)
+                if (metadata.GetMetadata() is ZCodeX2Metadata existing)
                 {
                     existing.PrintId = Guid.NewGuid()
                         .ToString()
@@ -841,16 +841,16 @@ namespace fP2IXp3h58QYCaba4oL
                         .ToUpper();
                     existing.LayerThickness = b.Settings.LayerThickness.ToResinFloat();
                     existing.TotalMaterialVolumeUsed = Math.Round(
-                        lastLayer.oqF61pTVDg6()
+                        lastLayer.GetFilamentUsage()
                             .First()
                             .Value.ghh6nb9uF0K(), roundPrecision);
                     existing.TotalMaterialWeightUsed = Math.Round(
-                        lastLayer.oqF61pTVDg6()
+                        lastLayer.GetFilamentUsage()
                             .First()
-                            .Value.XmP6nTGquct(), roundPrecision);
+                            .Value.GetWeight(), roundPrecision);
                     // This is one less than the number of layer results, e.g. 201 → 200.
                     existing.TotalLayersCount = b.DsSUCwQx2KE()
-                                                    .YiR61Y0sq6d()
+                                                    .GetLayers()
                                                     .Count - 1;
                     existing.ResinMetadata = configData;
                     existing.PrintBoundingBox = GetPrintBoundingBox(b);
@@ -865,7 +865,7 @@ namespace fP2IXp3h58QYCaba4oL
                     SoftwareVersion = b.HOBUCz7uVqi()
                         .jjFUx7DgUR1(),
                     MinFirmwareVersion =
-                        $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                        $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
                     PrinterModelEnumId = b.Printer
                         .HardwareVersion,
                     PrinterName = b.Printer.Model,
@@ -883,13 +883,13 @@ namespace fP2IXp3h58QYCaba4oL
                             Name = materialId > 100 ? "TEMP" : b.Settings.PrintingProfile.Name.ToUpper(),
                             ShortName = materialId > 100 ? "TEMP" : b.Settings.PrintingProfile.ShortName.ToUpper(),
                             Usage = (int) Math.Ceiling(
-                                lastLayer.oqF61pTVDg6()
+                                lastLayer.GetFilamentUsage()
                                     .First()
                                     .Value.ghh6nb9uF0K()),
                             UsageGrams = Math.Round(
-                                    lastLayer.oqF61pTVDg6()
+                                    lastLayer.GetFilamentUsage()
                                         .First()
-                                        .Value.XmP6nTGquct(), roundPrecision)
+                                        .Value.GetWeight(), roundPrecision)
                                 .ToString(CultureInfo.InvariantCulture)
                         }
                     },
@@ -901,15 +901,15 @@ namespace fP2IXp3h58QYCaba4oL
                         .ToUpper(),
                     LayerThickness = b.Settings.LayerThickness.ToResinFloat(),
                     TotalMaterialVolumeUsed = Math.Round(
-                        lastLayer.oqF61pTVDg6()
+                        lastLayer.GetFilamentUsage()
                             .First()
                             .Value.ghh6nb9uF0K(), roundPrecision),
                     TotalMaterialWeightUsed = Math.Round(
-                        lastLayer.oqF61pTVDg6()
+                        lastLayer.GetFilamentUsage()
                             .First()
-                            .Value.XmP6nTGquct(), roundPrecision),
+                            .Value.GetWeight(), roundPrecision),
                     TotalLayersCount = b.DsSUCwQx2KE()
-                                           .YiR61Y0sq6d()
+                                           .GetLayers()
                                            .Count - 1,
                     ResinMetadata = configData,
                     PrintBoundingBox = GetPrintBoundingBox(b),
@@ -929,28 +929,28 @@ namespace fP2IXp3h58QYCaba4oL
             // ToArray copies the buffer, so the bytes survive disposal of the stream.
             using (var stream = new System.IO.MemoryStream())
             {
-                LayerScriptWriter.WriteLayerScript(stream, b.W0TUg43HIKs(), b.ResinLayers, b.ResinConfiguration);
+                LayerScriptWriter.WriteLayerScript(stream, b.GetImageBlocks(), b.ResinLayers, b.ResinConfiguration);
                 layerScript = stream.ToArray();
             }
 
             var bytes = new List<NamedSection>(b.ResinLayers.Length);
             // Each layer block adds one PNG, hybrid blocks add two, and any other kind adds none.
-            foreach (var layerResult in b.W0TUg43HIKs())
+            foreach (var layerResult in b.GetImageBlocks())
             {
                 switch (layerResult.JBgozNkHxg2())
                 {
                     case ImageBlockKind.ResinLoomLayer:
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV1) layerResult).S35rRb8mJ4h()}.png",
-                                ((ImageBlockV1) layerResult).yfOrR4THqX9()[0]
+                                $"{((ImageBlockV1) layerResult).Position()}.png",
+                                ((ImageBlockV1) layerResult).Data()[0]
                                 .ToArray()));
                         break;
                     case ImageBlockKind.ResinHybridLayer:
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV2) layerResult).S35rRb8mJ4h()}.png",
-                                ((ImageBlockV2) layerResult).uPxrR7rmv2G()[0]
+                                $"{((ImageBlockV2) layerResult).Position()}.png",
+                                ((ImageBlockV2) layerResult).FirstData()[0]
                                 .ToArray()));
                         bytes.Add(
                             new NamedSection(
@@ -961,7 +961,7 @@ namespace fP2IXp3h58QYCaba4oL
                     case ImageBlockKind.LcdPlusLayer:
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV3) layerResult).S35rRb8mJ4h()}.png",
+                                $"{((ImageBlockV3) layerResult).Position()}.png",
                                 ((ImageBlockV3) layerResult).dZjrRletRp2()[0]
                                 .ToArray()));
                         break;
@@ -973,7 +973,7 @@ namespace fP2IXp3h58QYCaba4oL
             var layerData =
                 new LayerDataSerializer(b.ResinLayers,
                     b.DsSUCwQx2KE()
-                        .Msm61I6dPrr());
+                        .GetPausedLayerList());
 
             // The write order is metadata, additional, layer script, layer images, layer data, the
             // optional additional data block, then the report.
@@ -1008,8 +1008,8 @@ namespace fP2IXp3h58QYCaba4oL
         {
             // The (int) cast truncates, e.g. 3599.9 → 3599, whereas SaveResinZCodeX2 rounds.
             var metadata = b.DsSUCwQx2KE()
-                .YiR61Y0sq6d()[b.DsSUCwQx2KE()
-                                   .YiR61Y0sq6d()
+                .GetLayers()[b.DsSUCwQx2KE()
+                                   .GetLayers()
                                    .Count - 1]
                 .bKO6lzKYhwW();
             var materialId = int.Parse(b.Settings.PrintingProfile.Id);
@@ -1021,11 +1021,11 @@ namespace fP2IXp3h58QYCaba4oL
             if (headInfo != null)
             {
                 originalReader = new MetadataWrapper(ZCodeType.ZCodeX);
-                originalReader = headInfo.nRlUoMlc5m5(originalReader);
-                originalReader.T306Ni8s8f2()
+                originalReader = headInfo.ReadSection(originalReader);
+                originalReader.GetMetadata()
                     .SoftwareVersion = b.HOBUCz7uVqi()
                         .jjFUx7DgUR1();
-                originalReader.T306Ni8s8f2()
+                originalReader.GetMetadata()
                     .PrintTime = (int) metadata;
             }
             else
@@ -1036,7 +1036,7 @@ namespace fP2IXp3h58QYCaba4oL
                     SoftwareVersion = b.HOBUCz7uVqi()
                         .jjFUx7DgUR1(),
                     MinFirmwareVersion =
-                        $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                        $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
                     PrinterModelEnumId = b.Printer
                         .HardwareVersion,
                     PrinterName = b.Printer.Model,
@@ -1056,26 +1056,26 @@ namespace fP2IXp3h58QYCaba4oL
             }
 
             var resinList = (from l in b.DsSUCwQx2KE()
-                    .YiR61Y0sq6d()
+                    .GetLayers()
                 where l.Pause
                 select l)
                 .Select((l, i) => new ResinMetaPause
                 {
-                    LayerNumber = l.Mt5616NEwqw(),
+                    LayerNumber = l.GetLayerIndex(),
                     TimeToPause = (int) l.bKO6lzKYhwW()
                 })
                 .ToArray();
             var list3 = (from l in b.DsSUCwQx2KE()
-                    .YiR61Y0sq6d()
-                where l.Mt5616NEwqw() >= 0
+                    .GetLayers()
+                where l.GetLayerIndex() >= 0
                 select l)
                 .Select(
                     l =>
                         new ResinMetaLayer
                         {
-                            Layer = l.Mt5616NEwqw(),
+                            Layer = l.GetLayerIndex(),
                             UsedMaterialVolume = Math.Round(
-                                l.oqF61pTVDg6()
+                                l.GetFilamentUsage()
                                     .First()
                                     .Value.ghh6nb9uF0K(), 2)
                         })
@@ -1099,24 +1099,24 @@ namespace fP2IXp3h58QYCaba4oL
                     ? b.ResinConfiguration.AdditionalSupportDisplayTime
                     : 0,
                 TotalLayersCount = b.DsSUCwQx2KE()
-                                       .YiR61Y0sq6d()
+                                       .GetLayers()
                                        .Count - 1,
                 TotalMaterialVolumeUsed = Math.Round(
                     b.DsSUCwQx2KE()
-                        .YiR61Y0sq6d()[b.DsSUCwQx2KE()
-                                           .YiR61Y0sq6d()
+                        .GetLayers()[b.DsSUCwQx2KE()
+                                           .GetLayers()
                                            .Count - 1]
-                        .oqF61pTVDg6()
+                        .GetFilamentUsage()
                         .First()
                         .Value.ghh6nb9uF0K(), 2),
                 TotalMaterialWeightUsed = Math.Round(
                     b.DsSUCwQx2KE()
-                        .YiR61Y0sq6d()[b.DsSUCwQx2KE()
-                                           .YiR61Y0sq6d()
+                        .GetLayers()[b.DsSUCwQx2KE()
+                                           .GetLayers()
                                            .Count - 1]
-                        .oqF61pTVDg6()
+                        .GetFilamentUsage()
                         .First()
-                        .Value.XmP6nTGquct(), 2),
+                        .Value.GetWeight(), 2),
                 DisableSettingsChanges = b.ResinLayers.Select(x => x.LayerThickness)
                                              .Distinct()
                                              .Count() >
@@ -1128,26 +1128,26 @@ namespace fP2IXp3h58QYCaba4oL
             byte[] layerScript;
             using (var destination = new System.IO.MemoryStream())
             {
-                LegacyResinWriter.IH86No0FJm0(destination, b.W0TUg43HIKs(), b.ResinLayers, b.ResinConfiguration);
+                LegacyResinWriter.IH86No0FJm0(destination, b.GetImageBlocks(), b.ResinLayers, b.ResinConfiguration);
                 layerScript = destination.ToArray();
             }
 
             var bytes = new List<NamedSection>(b.ResinLayers.Length);
-            foreach (var layerResult in b.W0TUg43HIKs())
+            foreach (var layerResult in b.GetImageBlocks())
             {
                 switch (layerResult.JBgozNkHxg2())
                 {
                     case ImageBlockKind.ResinLoomLayer:
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV1) layerResult).S35rRb8mJ4h()}.png",
-                                ((ImageBlockV1) layerResult).yfOrR4THqX9()[0]));
+                                $"{((ImageBlockV1) layerResult).Position()}.png",
+                                ((ImageBlockV1) layerResult).Data()[0]));
                         break;
                     case ImageBlockKind.ResinHybridLayer:
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV2) layerResult).S35rRb8mJ4h()}.png",
-                                ((ImageBlockV2) layerResult).uPxrR7rmv2G()[0]));
+                                $"{((ImageBlockV2) layerResult).Position()}.png",
+                                ((ImageBlockV2) layerResult).FirstData()[0]));
                         bytes.Add(
                             new NamedSection(
                                 $"{((ImageBlockV2) layerResult).GAbrRA364st()}.png",
@@ -1156,7 +1156,7 @@ namespace fP2IXp3h58QYCaba4oL
                     case ImageBlockKind.LcdPlusLayer:
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV3) layerResult).S35rRb8mJ4h()}.png",
+                                $"{((ImageBlockV3) layerResult).Position()}.png",
                                 ((ImageBlockV3) layerResult).dZjrRletRp2()[0]));
                         break;
                 }
@@ -1166,7 +1166,7 @@ namespace fP2IXp3h58QYCaba4oL
             var layerData =
                 new LayerDataSerializer(b.ResinLayers,
                     b.DsSUCwQx2KE()
-                        .Msm61I6dPrr());
+                        .GetPausedLayerList());
 
             a.CsfUo1DIWFx(originalReader);
             a.CsfUo1DIWFx(preview);
@@ -1205,62 +1205,62 @@ namespace fP2IXp3h58QYCaba4oL
             // The container is built for the printer model id stored in the file's metadata.
             var zCode =
                 new ZCodeContainer(
-                    PrinterModelResolver.Q4v6otEocYA(
-                        PrinterModelCatalog.l096Zyl991y(d.T306Ni8s8f2()
+                    PrinterModelResolver.CreateEstimator(
+                        PrinterModelCatalog.ToPrinterModel(d.GetMetadata()
                             .PrinterModelEnumId)));
             var commands =
                 new CommandSection();
-            commands = a.nRlUoMlc5m5(commands);
+            commands = a.ReadSection(commands);
 
             // `as` yields null if the section's commands are not a List<ZCodeCommand>.
             zCode.KpR6gJ80mQE(
                 commands.I836N4yFAQ0() as List<ZCodeCommand>);
-            b.lMtUgdH9YDb(a.nRlUoMlc5m5("Melvidor.Latitude1.io.Serialization.BambooModel.xml"));
-            b.Configuration.TempBed = d.T306Ni8s8f2()
+            b.SetExportData(a.ReadSection("Melvidor.Latitude1.io.Serialization.BambooModel.xml"));
+            b.Configuration.TempBed = d.GetMetadata()
                 .HeatbedTemperature;
-            b.Configuration.TempChamber = d.T306Ni8s8f2()
+            b.Configuration.TempChamber = d.GetMetadata()
                 .ChamberTemperature;
-            b.Settings.Configuration.NozzleDiameter = d.T306Ni8s8f2()
+            b.Settings.Configuration.NozzleDiameter = d.GetMetadata()
                 .NozzleDiameter;
-            b.Settings.RaftLayers = b.yO1UC8mr3KX()
+            b.Settings.RaftLayers = b.GetReportJson()
                 .RaftLayers;
             // This reverses the "a.b.c" MinFirmwareVersion string written on save. Each part is
             // parsed as a byte, so a part over 255 or a non-numeric part throws. Fewer than three
             // parts fails at version[2]. A missing version gives 0.0.0.
-            var version = d.T306Ni8s8f2()
+            var version = d.GetMetadata()
                               .MinFirmwareVersion?.Split('.')
                               .Select(byte.Parse)
                               .ToArray() ?? new byte[3];
             var header = new ZCodeHeader();
-            header.aBl6Rw0R6pe(d.T306Ni8s8f2()
+            header.aBl6Rw0R6pe(d.GetMetadata()
                 .PrinterModelEnumId);
-            header.rXE6RZlocDV(d.T306Ni8s8f2()
+            header.SetCommandCount(d.GetMetadata()
                 .CommandCount);
-            header.ost6RM7slOu(d.T306Ni8s8f2()
+            header.SetPrintTime(d.GetMetadata()
                 .PrintTime);
             // c is the Settings.PrintingProfile passed in by Load, so assigning the header's
             // profile back to Settings below leaves the same profile in place.
             header.PrintingProfile = c;
-            header.nPm6RpdWgfQ(version[0]);
+            header.SetMinFirmwareMajor(version[0]);
             header.i1P6RDl2Ct0(version[1]);
-            header.l1g6ReUVhhC(version[2]);
+            header.SetMinFirmwarePatch(version[2]);
             header.LayerThickness = b.Settings.LayerThickness;
-            header.SoftwareVersion = d.T306Ni8s8f2()
+            header.SoftwareVersion = d.GetMetadata()
                 .SoftwareVersion;
             zCode.Header = header;
             b.Settings.PrintingProfile = zCode.Header.PrintingProfile;
             b.ZCode = zCode;
-            b.UCMUCJ5C36V(zCode);
+            b.SetZCodeDocument(zCode);
             var x = new MoveVectorSection();
             // Move vectors are optional. When present, they form a second container that shares
-            // this header object, and it is passed to UCMUCJ5C36V after the main one.
+            // this header object, and it is passed to SetZCodeDocument after the main one.
             if (
                 a.XZHUox4UMV2(x))
             {
-                a.nRlUoMlc5m5<MoveVectorSection>(x);
+                a.ReadSection<MoveVectorSection>(x);
                 var i =
-                    PrinterModelResolver.Q4v6otEocYA(
-                        PrinterModelCatalog.l096Zyl991y(zCode.Header.sVH6ROJSt6r()));
+                    PrinterModelResolver.CreateEstimator(
+                        PrinterModelCatalog.ToPrinterModel(zCode.Header.GetHardwareVersion()));
                 var zCodeSlicedLayersCreator =
                     new ZCodeContainer(i)
                     {
@@ -1268,7 +1268,7 @@ namespace fP2IXp3h58QYCaba4oL
                     };
                 zCodeSlicedLayersCreator.KpR6gJ80mQE(
                     x.I836N4yFAQ0() as List<ZCodeCommand>);
-                b.UCMUCJ5C36V(zCodeSlicedLayersCreator);
+                b.SetZCodeDocument(zCodeSlicedLayersCreator);
             }
         }
 
@@ -1276,10 +1276,10 @@ namespace fP2IXp3h58QYCaba4oL
         {
             var k = new LayerDataSerializer();
             // k is used after the call, so the read fills the instance passed in.
-            a.nRlUoMlc5m5<LayerDataSerializer>(k);
+            a.ReadSection<LayerDataSerializer>(k);
             b.ResinLayers = k.GetLayers();
             b.OriginalResinLayers = k.GetLayers();
-            b.PX4UC2Rjim4(k.GetLayerIds());
+            b.SetLayerIds(k.GetLayerIds());
             float? num =
                 b.ResinLayers.FirstOrDefault()
                     ?.LayerThickness;
