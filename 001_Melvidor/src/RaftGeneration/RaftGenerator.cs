@@ -89,18 +89,18 @@ namespace RaftGeneration
 
             // The model extruder is used for the brim and the first raft layer. The raft extruder
             // takes over only from the bottom layers.
-            Planner.x4XmROwcQPk(GetConfiguration().ES_ExtruderNrModel);
+            Planner.SelectExtruder(GetConfiguration().ES_ExtruderNrModel);
             Planner.GYJmRUH5JaC();
             Planner.n5omtHD2cnM(true, true, false);
             SetRaftFanSpeed();
 
-            if (Planner.Q9QmtuuId1C().Printer.PrinterModel != PrinterModel.Endureal)
+            if (Planner.GetPrinterProfile().Printer.PrinterModel != PrinterModel.Endureal)
             {
                 AddBrim();
             }
 
             Generate(MoveType.Raft, 1, raftLayers);
-            Planner.x4XmROwcQPk(GetConfiguration().ES_ExtruderNrRaft);
+            Planner.SelectExtruder(GetConfiguration().ES_ExtruderNrRaft);
             Generate(MoveType.RaftBottom, bottomLayers, raftLayers);
 
             // The flags set before the brim hold through the Raft and RaftBottom layers. They are
@@ -235,9 +235,9 @@ namespace RaftGeneration
             // decides the printing order.
             var list = GroupConnectedSegments(layer.Fill ?? new List<ExtrusionSegment>());
 
-            if (fillOnly == false && layer.Y0AagCgLsh2() != null && layer.Y0AagCgLsh2()!.Any())
+            if (fillOnly == false && layer.GetOutlines() != null && layer.GetOutlines()!.Any())
             {
-                foreach (var polygon in layer.Y0AagCgLsh2()!)
+                foreach (var polygon in layer.GetOutlines()!)
                 {
                     list.AddRange(polygon.KdjmM4liCCD(CurrentZ).Select(s => new List<ExtrusionSegment>() { s }));
                 }
@@ -402,7 +402,7 @@ namespace RaftGeneration
                 )
             )
             {
-                var fixedPoint = new Point3(segment.LvAmnTZKGy1(100d), 100d, segment.ECZmncP6Gc8.Z);
+                var fixedPoint = new Point3(segment.XAtY(100d), 100d, segment.ECZmncP6Gc8.Z);
 
                 var fixSegment = new ExtrusionSegment(segment.gcpmnC3MxMM, fixedPoint);
                 var restSegment = new ExtrusionSegment(fixedPoint, segment.ECZmncP6Gc8);
@@ -433,16 +433,16 @@ namespace RaftGeneration
                 {
                     // Rise 0.4 above the layer, travel at that height, then come back down before
                     // extruding.
-                    Planner.Os0mtq8lW2k(z: CurrentZ + 0.4f);
+                    Planner.MoveIdle(z: CurrentZ + 0.4f);
 
                     Planner.GYJmRUH5JaC();
-                    Planner.Os0mtq8lW2k(segment.gcpmnC3MxMM.X, segment.gcpmnC3MxMM.Y, CurrentZ + 0.4f);
-                    Planner.Os0mtq8lW2k(z: CurrentZ); // Fix, for printer to lower head to desired height
+                    Planner.MoveIdle(segment.gcpmnC3MxMM.X, segment.gcpmnC3MxMM.Y, CurrentZ + 0.4f);
+                    Planner.MoveIdle(z: CurrentZ); // Fix, for printer to lower head to desired height
                 }
                 else
                 {
                     Planner.GYJmRUH5JaC();
-                    Planner.Os0mtq8lW2k(segment.gcpmnC3MxMM.X, segment.gcpmnC3MxMM.Y, CurrentZ);
+                    Planner.MoveIdle(segment.gcpmnC3MxMM.X, segment.gcpmnC3MxMM.Y, CurrentZ);
                 }
 
                 // A forced jump calls Ge4mt6wgs3d afterwards and an ordinary long jump calls
@@ -457,19 +457,19 @@ namespace RaftGeneration
                 }
             }
 
-            var feedRate = c8hGtMe3x4wAAuQUvhO.MoveSettings.oKFakIL5K1y(moveType, Planner.Q9QmtuuId1C().Configuration);
-            var extrusionMultiplier = c8hGtMe3x4wAAuQUvhO.MoveSettings.Dbwakl1r9KP(moveType, Planner.Q9QmtuuId1C().Configuration);
+            var feedRate = c8hGtMe3x4wAAuQUvhO.MoveSettings.GetFeedRate(moveType, Planner.GetPrinterProfile().Configuration);
+            var extrusionMultiplier = c8hGtMe3x4wAAuQUvhO.MoveSettings.Dbwakl1r9KP(moveType, Planner.GetPrinterProfile().Configuration);
 
-            // One branch passes the segment's own amount. The other adds it to rZimtUDNM1W and
+            // One branch passes the segment's own amount. The other adds it to ExtrusionLength and
             // passes the running total.
             if (Planner.CsrmRiW7ako())
             {
-                Planner.ksXmt8ToNqZ(segment.ECZmncP6Gc8.X, segment.ECZmncP6Gc8.Y, CurrentZ, feedRate, segment.SV3mn0Xve1r() * extrusionMultiplier, moveType);
+                Planner.ksXmt8ToNqZ(segment.ECZmncP6Gc8.X, segment.ECZmncP6Gc8.Y, CurrentZ, feedRate, segment.Length() * extrusionMultiplier, moveType);
             }
             else
             {
-                Planner.rZimtUDNM1W += segment.SV3mn0Xve1r() * extrusionMultiplier;
-                Planner.ksXmt8ToNqZ(segment.ECZmncP6Gc8.X, segment.ECZmncP6Gc8.Y, CurrentZ, feedRate, Planner.rZimtUDNM1W, moveType);
+                Planner.ExtrusionLength += segment.Length() * extrusionMultiplier;
+                Planner.ksXmt8ToNqZ(segment.ECZmncP6Gc8.X, segment.ECZmncP6Gc8.Y, CurrentZ, feedRate, Planner.ExtrusionLength, moveType);
             }
 
             // Later distance checks and segment matching start from this end point.
@@ -487,7 +487,7 @@ namespace RaftGeneration
             // null when there is no fill.
             var list = new List<List<LongPair>>();
 
-            list.AddRange(hvvmd8Bej41[0].Y0AagCgLsh2()!);
+            list.AddRange(hvvmd8Bej41[0].GetOutlines()!);
 
             var startPoint = hvvmd8Bej41[0]?.Fill?.FirstOrDefault()?.gcpmnC3MxMM;
 
