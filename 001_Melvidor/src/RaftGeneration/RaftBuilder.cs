@@ -52,7 +52,7 @@ namespace RaftGeneration
       // Config lengths are scaled by 1e7 to integer coordinates, so an offset of 0.5 becomes
       // 5,000,000.
       offsetter.Execute(ref offsetPaths, contourOffset * 1e7);
-      PolygonCleaner.xnuYf0pM3U(offsetPaths, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
+      PolygonCleaner.Clean(offsetPaths, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
       List<List<LongPair>> subject = offsetPaths;
       List<List<LongPair>> clip = new List<List<LongPair>>();
       clip.Add(printArea);
@@ -118,7 +118,7 @@ namespace RaftGeneration
       // The NonZero union merges overlapping outlines from different layers instead of cancelling
       // them.
       combiner.Execute(ClipOperation.Union, merged, ChainJoinMode.NonZero, ChainJoinMode.NonZero);
-      merged = PolygonCleaner.xnuYf0pM3U(merged, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
+      merged = PolygonCleaner.Clean(merged, configuration.SimplifyDistanceContour * 1e7f, configuration.SL_ContourOffset, false);
       return merged;
     }
     private sealed partial class RaftSeedBuilder
@@ -157,7 +157,7 @@ namespace RaftGeneration
       /// The negative offset shrinks each island by the air gap. Miter joins keep the corners
       /// sharp.
       /// </summary>
-      internal void ApplyOffset(InfillIsland island) => island.JvlRrrWAWY(PolygonCleaner.xnuYf0pM3U(PolygonExtensions.OffsetPaths(island.jfbgovdr3l(), -contourAirGap * 1e7f, ClipJoinType.Miter), Builder.configuration.SimplifyDistanceContour * 1e7f, Builder.configuration.SL_ContourOffset, false));
+      internal void ApplyOffset(InfillIsland island) => island.JvlRrrWAWY(PolygonCleaner.Clean(PolygonExtensions.OffsetPaths(island.jfbgovdr3l(), -contourAirGap * 1e7f, ClipJoinType.Miter), Builder.configuration.SimplifyDistanceContour * 1e7f, Builder.configuration.SL_ContourOffset, false));
     }
   }
 }

@@ -263,7 +263,7 @@ namespace WasteTower
 
             // The occupied area is grown by 1.5 offsets (offset 2 gives 3 units of clearance),
             // then clipped back to the strip and cleaned.
-            both2 = LR33xURfNL2Eg9gnmSg.PolygonCleaner.xnuYf0pM3U(PolygonOperations.PolygonExtensions.Intersect(PolygonOperations.PolygonExtensions.InflatePaths(both2, TowerOffset() * 1.5d * 1e7, 2e06), area, DefaultMode, DefaultMode), 2e06, 2e06, false);
+            both2 = LR33xURfNL2Eg9gnmSg.PolygonCleaner.Clean(PolygonOperations.PolygonExtensions.Intersect(PolygonOperations.PolygonExtensions.InflatePaths(both2, TowerOffset() * 1.5d * 1e7, 2e06), area, DefaultMode, DefaultMode), 2e06, 2e06, false);
 
             // The tower rectangle is centred on the origin, and FindFreePosition shifts it to each
             // candidate.
