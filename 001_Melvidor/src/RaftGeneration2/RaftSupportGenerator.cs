@@ -22,13 +22,13 @@ public class RaftSupportGenerator : RaftRunner
 		int rS_QUANTITY = gDyi2RRcMa.RS_Quantity;
 		// The leading 1 is the base layer. Any shortfall against RaftLayers goes to the interface
 		// layers, e.g. 2+1+1 with RaftLayers 8 gives rS_QUANTITY = 8 - 4 = 4.
-		if (1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY < TEhixa5S42.RaftLayers)
+		if (1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY < printSettings.RaftLayers)
 		{
-			rS_QUANTITY = TEhixa5S42.RaftLayers - (1 + r_QUANTITY + rG_QUANTITY);
+			rS_QUANTITY = printSettings.RaftLayers - (1 + r_QUANTITY + rG_QUANTITY);
 		}
 		// Trims interface layers first, then RaftBottomSmall, then RaftBottom, never below 1 each.
 		// If all three are at 1, the total may still exceed RaftLayers.
-		while (1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY > TEhixa5S42.RaftLayers)
+		while (1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY > printSettings.RaftLayers)
 		{
 			if (rS_QUANTITY > 1)
 			{
@@ -49,7 +49,7 @@ public class RaftSupportGenerator : RaftRunner
 		}
 		int r_QUANTITY_TOTAL = 1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY;
 		GCodeWriter.FSJnwigQr9(-r_QUANTITY_TOTAL - 1);
-		GCodeWriter.tWFnKp41kK(gDyi2RRcMa.ExtruderNrRaft);
+		GCodeWriter.SelectExtruder(gDyi2RRcMa.ExtruderNrRaft);
 		GCodeWriter.WSNnvuFZlW();
 		GrjrrOtWpUb(gDyi2RRcMa.RB_CleaningLineLenght);
 		Generate(FeedType.Raft, 1, r_QUANTITY_TOTAL);
@@ -68,15 +68,15 @@ public class RaftSupportGenerator : RaftRunner
 		{
 			dE7ivOvwRX++;
 			Cy2iXGF32D += gDyi2RRcMa.RB_RaftDefaultHeight;
-			GCodeWriter.s29nYaBCDR(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + dE7ivOvwRX);
+			GCodeWriter.SendRawCommand(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + dE7ivOvwRX);
 			GCodeWriter.FSJnwigQr9(dE7ivOvwRX - R_QUANTITY_TOTAL);
 			List<Edge> list = new List<Edge>();
 			List<Edge> list2 = new List<Edge>();
-			SplitAlternatingRows(lDgiAm1Krh[2].kpDmmx1Nh4m(), list, list2);
+			SplitAlternatingRows(raftLayers[2].kpDmmx1Nh4m(), list, list2);
 			jc2rri0dWlf(list, FeedType.RaftInterface, withInfill: false);
 			// The first half is printed with whichever extruder is active, and the second half
 			// with the surface extruder.
-			GCodeWriter.tWFnKp41kK(gDyi2RRcMa.ExtruderNrRaftSurface);
+			GCodeWriter.SelectExtruder(gDyi2RRcMa.ExtruderNrRaftSurface);
 			jc2rri0dWlf(list2, FeedType.RaftInterface, withInfill: false);
 			num++;
 		}
@@ -84,17 +84,17 @@ public class RaftSupportGenerator : RaftRunner
 		{
 			// With one interface layer or a shared extruder, every interface layer uses the
 			// surface extruder.
-			GCodeWriter.tWFnKp41kK(gDyi2RRcMa.ExtruderNrRaftSurface);
+			GCodeWriter.SelectExtruder(gDyi2RRcMa.ExtruderNrRaftSurface);
 		}
 		while (num < RS_QUANTITY)
 		{
 			dE7ivOvwRX++;
 			Cy2iXGF32D += gDyi2RRcMa.RB_RaftDefaultHeight;
-			GCodeWriter.s29nYaBCDR(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + dE7ivOvwRX);
+			GCodeWriter.SendRawCommand(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + dE7ivOvwRX);
 			GCodeWriter.FSJnwigQr9(dE7ivOvwRX - R_QUANTITY_TOTAL);
-			if (lDgiAm1Krh[2] != null && lDgiAm1Krh[2].kpDmmx1Nh4m() != null)
+			if (raftLayers[2] != null && raftLayers[2].kpDmmx1Nh4m() != null)
 			{
-				lDgiAm1Krh[2].kpDmmx1Nh4m().ForEach(PrintInterfaceFill);
+				raftLayers[2].kpDmmx1Nh4m().ForEach(PrintInterfaceFill);
 			}
 			num++;
 		}
