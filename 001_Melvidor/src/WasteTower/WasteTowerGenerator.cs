@@ -369,16 +369,16 @@ namespace WasteTower
             writer.iZsI79lTpm(GCodeResources.GCodeTemplates.zp76GhknG1a(29188));
             foreach (var d in data)
             {
-                if (writer.z2MIw9LEa1())
+                if (writer.IsExtruderReady())
                 {
-                    writer.mDII8aE0Ki(d.IfHs1Q7nCO, height);
+                    writer.JumpTo(d.IfHs1Q7nCO, height);
                     isFirst = false;
                 }
                 else if (isFirst)
                 {
                     // Raise first, travel at the lifted height, then lower, so the move to the
                     // first line runs R_LiftZHeight above the layer.
-                    writer.NnEIEq35Z3();
+                    writer.Retract();
                     writer.TFIIHWPXvw(null, null, height + configuration.R_LiftZHeight);
                     writer.TFIIHWPXvw(d.IfHs1Q7nCO.X, d.IfHs1Q7nCO.Y, height + configuration.R_LiftZHeight);
                     writer.TFIIHWPXvw(null, null, height);
@@ -394,13 +394,13 @@ namespace WasteTower
 
                 // The running total grows on every line in both branches. One branch writes this
                 // line's amount and the other writes the running total.
-                writer.ta3NjVMTAQ += d.e1jsg4K608() * FlowCalculator.YxlrCWYW4pQ(modelType, configuration);
+                writer.ExtrusionLength += d.e1jsg4K608() * FlowCalculator.GetFeed(modelType, configuration);
 
                 var e = FlowCalculator.deYrCDyLNGG(modelType, configuration);
                 if (writer.NLWIeYXytT())
-                    writer.ybYIgMmey1(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, d.e1jsg4K608() * FlowCalculator.YxlrCWYW4pQ(modelType, configuration), modelType);
+                    writer.SendMove(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, d.e1jsg4K608() * FlowCalculator.GetFeed(modelType, configuration), modelType);
                 else
-                    writer.ybYIgMmey1(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, writer.ta3NjVMTAQ, modelType);
+                    writer.SendMove(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, writer.ExtrusionLength, modelType);
 
                 // The cursor is set to the end of the line so the next move starts from there.
                 writer.Cursor = new Point3(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, height);
