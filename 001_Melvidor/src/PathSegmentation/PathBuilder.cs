@@ -47,13 +47,13 @@ namespace PathSegmentation
             {
                 var editor = new OpenPath(group);
                 editor.zqQPPIZ5Q8(editor.WxHP17RZJZ());
-                var shortcut = new PlanNode(editor.StartPoint, editor.Y5qLyUGOu6(),
+                var shortcut = new PlanNode(editor.StartPoint, editor.GetEndPoint(),
                     editor);
                 shortcut.r2cLOn4MXM(editor.ojVPaFpWKm());
                 shortcuts.Add(shortcut);
             }
 
-            var resultShortcuts = PathOptimizer.upELM9fWTK(shortcuts,
+            var resultShortcuts = PathOptimizer.Order(shortcuts,
                 point, scanRadius, distance, scanCount);
 
             List<ExtrusionLine> result = new List<ExtrusionLine>();
@@ -71,15 +71,15 @@ namespace PathSegmentation
             });
 
             // The loop walks backwards so RemoveAt(i) never shifts an index still to be visited.
-            // It stops at 1, so result[0] is never removed. When the previous item's mJgsIu7ht7
+            // It stops at 1, so result[0] is never removed. When the previous item's EndPoint
             // equals the removed item's IfHs1Q7nCO, the previous item takes over the removed
-            // item's mJgsIu7ht7.
+            // item's EndPoint.
             for (int i = result.Count - 1; i > 0; i--)
             {
                 if (result[i].HhZsRN7aRm() < 0.000004)
                 {
-                    if (result[i - 1].mJgsIu7ht7 == result[i].IfHs1Q7nCO)
-                        result[i - 1].mJgsIu7ht7 = result[i].mJgsIu7ht7;
+                    if (result[i - 1].EndPoint == result[i].IfHs1Q7nCO)
+                        result[i - 1].EndPoint = result[i].EndPoint;
                     result.RemoveAt(i);
                 }
             }
@@ -92,31 +92,31 @@ namespace PathSegmentation
             {
                 if (i > 0)
                 {
-                    if (item.mJgsIu7ht7.Distance2Squared(result[i - 1].IfHs1Q7nCO) < 0.000001 &&
-                        item.IfHs1Q7nCO.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001 ||
+                    if (item.EndPoint.Distance2Squared(result[i - 1].IfHs1Q7nCO) < 0.000001 &&
+                        item.IfHs1Q7nCO.Distance2Squared(result[i - 1].EndPoint) < 0.000001 ||
                         item.IfHs1Q7nCO.Distance2Squared(result[i - 1].IfHs1Q7nCO) < 0.000001 &&
-                        item.mJgsIu7ht7.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001)
+                        item.EndPoint.Distance2Squared(result[i - 1].EndPoint) < 0.000001)
                         return null; //Remove duplicates
 
                     if (i < result.Count - 1)
                     {
-                        // This branch applies when result[i - 1].mJgsIu7ht7 meets result[i +
-                        // 1].IfHs1Q7nCO. It then changes result[i - 1] through yP1sFobnvC, using
+                        // This branch applies when result[i - 1].EndPoint meets result[i +
+                        // 1].IfHs1Q7nCO. It then changes result[i - 1] through SetLength, using
                         // e1jsg4K608() reduced by 0.002, and returns item without the single-sided
                         // check below.
-                        if (result[i - 1].mJgsIu7ht7.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001)
+                        if (result[i - 1].EndPoint.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001)
                         {
                             if (item.IfHs1Q7nCO.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001 ||
-                                item.mJgsIu7ht7.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001)
+                                item.EndPoint.Distance2Squared(result[i - 1].EndPoint) < 0.000001)
                             {
-                                result[i - 1].yP1sFobnvC(result[i - 1].e1jsg4K608() - 0.002);
+                                result[i - 1].SetLength(result[i - 1].e1jsg4K608() - 0.002);
                                 if (item.IfHs1Q7nCO.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001)
                                     item.fB8sO1sIWO();
                                 return item;
                             }
                         }
                         if (item.IfHs1Q7nCO.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001 ||
-                            item.mJgsIu7ht7.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001)
+                            item.EndPoint.Distance2Squared(result[i - 1].EndPoint) < 0.000001)
                             item.fB8sO1sIWO();
                     }
                 }
@@ -130,7 +130,7 @@ namespace PathSegmentation
                 if (result[0].IfHs1Q7nCO.Distance2Squared(result[1].IfHs1Q7nCO) < 0.000001)
                     result[0].fB8sO1sIWO();
 
-                if (result[result.Count - 1].mJgsIu7ht7.Distance2Squared(result[result.Count - 2].mJgsIu7ht7) <
+                if (result[result.Count - 1].EndPoint.Distance2Squared(result[result.Count - 2].EndPoint) <
                     0.000001)
                     result[result.Count - 1].fB8sO1sIWO();
             }
@@ -155,7 +155,7 @@ namespace PathSegmentation
             // Each pair of groups is compared once, because j starts after i. ConcurrentBag
             // accepts the adds from parallel iterations. Every group must yield at least one end
             // point, or FindClosestPairDistance throws ArgumentException.
-            Parallel.For(0, groupedSegments.Count, QueryHelpers.YiDg1IWtst(default(CancellationToken)), i =>
+            Parallel.For(0, groupedSegments.Count, QueryHelpers.CreateParallelOptions(default(CancellationToken)), i =>
             {
                 for (int j = i + 1; j < groupedSegments.Count; j++)
                 {
@@ -194,7 +194,7 @@ namespace PathSegmentation
         {
             // Only the outer ends of each group are candidates. An empty group makes First()
             // throw.
-            var points = segments.Select(s => new List<Point3> { s.First().IfHs1Q7nCO, s.Last().mJgsIu7ht7 }).ToList();
+            var points = segments.Select(s => new List<Point3> { s.First().IfHs1Q7nCO, s.Last().EndPoint }).ToList();
 
             var result = QueryHelpers.chigIR1Zds(segments, true).Select((item, i) =>
             {
@@ -281,12 +281,12 @@ namespace PathSegmentation
         {
             Dictionary<Point3, HashSet<ExtrusionLine>> byStart = segments.GroupBy(s => s.IfHs1Q7nCO)
                 .ToDictionary(g => g.Key, g => new HashSet<ExtrusionLine>(g));
-            Dictionary<Point3, HashSet<ExtrusionLine>> byEnd = segments.GroupBy(s => s.mJgsIu7ht7)
+            Dictionary<Point3, HashSet<ExtrusionLine>> byEnd = segments.GroupBy(s => s.EndPoint)
                 .ToDictionary(g => g.Key, g => new HashSet<ExtrusionLine>(g));
 
             List<Point3> openEnds = new List<Point3>();
             openEnds.AddRange(segments.Select(s => s.IfHs1Q7nCO));
-            openEnds.AddRange(segments.Select(s => s.mJgsIu7ht7));
+            openEnds.AddRange(segments.Select(s => s.EndPoint));
             // A point shared by exactly two segment ends is an interior joint. Any other count,
             // such as a dead end or a branch, starts or ends a polyline. Each open polyline has
             // two such ends, hence the capacity of openEnds.Count / 2.
@@ -308,7 +308,7 @@ namespace PathSegmentation
                 {
                     bool reversed = false;
                     // A segment found through its IfHs1Q7nCO is preferred. Otherwise one found
-                    // through its mJgsIu7ht7 is taken and marked reversed.
+                    // through its EndPoint is taken and marked reversed.
                     ExtrusionLine next = byStart.ContainsKey(current) && byStart[current].Count > 0 ? byStart[current].First() : null;
                     if (next == null)
                     {
@@ -322,16 +322,16 @@ namespace PathSegmentation
                     // looked up from the segment's fields as they are now. Emptied keys are
                     // removed so that the outer loop's Count checks can reach zero.
                     byStart[next.IfHs1Q7nCO].Remove(next);
-                    byEnd[next.mJgsIu7ht7].Remove(next);
+                    byEnd[next.EndPoint].Remove(next);
                     if (byStart[next.IfHs1Q7nCO].Count == 0)
                         byStart.Remove(next.IfHs1Q7nCO);
-                    if (byEnd[next.mJgsIu7ht7].Count == 0)
-                        byEnd.Remove(next.mJgsIu7ht7);
+                    if (byEnd[next.EndPoint].Count == 0)
+                        byEnd.Remove(next.EndPoint);
 
                     if (reversed)
                         next.fB8sO1sIWO();
                     polyline.Add(next);
-                    current = next.mJgsIu7ht7;
+                    current = next.EndPoint;
                 }
                 // The end the walk stopped at is removed so it is not picked again as a starting
                 // point.
@@ -349,18 +349,18 @@ namespace PathSegmentation
                 for (int o = n - 1; o >= 0; o--)
                 {
                     List<ExtrusionLine> joined = null;
-                    if (result[n].Last().mJgsIu7ht7.Distance2Squared(result[o].First().IfHs1Q7nCO) <= joinDistanceSquared)
+                    if (result[n].Last().EndPoint.Distance2Squared(result[o].First().IfHs1Q7nCO) <= joinDistanceSquared)
                     {
                         // o's outer end is moved onto n's end so the joined polyline has no gap.
                         // The other three cases do the same with their matching ends.
-                        result[o].First().IfHs1Q7nCO = result[n].Last().mJgsIu7ht7;
+                        result[o].First().IfHs1Q7nCO = result[n].Last().EndPoint;
                         joined = new List<ExtrusionLine>();
                         joined.AddRange(result[n]);
                         joined.AddRange(result[o]);
                     }
-                    else if (result[n].Last().mJgsIu7ht7.Distance2Squared(result[o].Last().mJgsIu7ht7) <= joinDistanceSquared)
+                    else if (result[n].Last().EndPoint.Distance2Squared(result[o].Last().EndPoint) <= joinDistanceSquared)
                     {
-                        result[o].Last().mJgsIu7ht7 = result[n].Last().mJgsIu7ht7;
+                        result[o].Last().EndPoint = result[n].Last().EndPoint;
                         joined = new List<ExtrusionLine>();
                         joined.AddRange(result[n]);
                         // Each segment of o gets fB8sO1sIWO and the list order is reversed; the
@@ -378,9 +378,9 @@ namespace PathSegmentation
                         joined.AddRange(result[n]);
                         joined.AddRange(result[o]);
                     }
-                    else if (result[n].First().IfHs1Q7nCO.Distance2Squared(result[o].Last().mJgsIu7ht7) <= joinDistanceSquared)
+                    else if (result[n].First().IfHs1Q7nCO.Distance2Squared(result[o].Last().EndPoint) <= joinDistanceSquared)
                     {
-                        result[o].Last().mJgsIu7ht7 = result[n].First().IfHs1Q7nCO;
+                        result[o].Last().EndPoint = result[n].First().IfHs1Q7nCO;
                         joined = new List<ExtrusionLine>();
                         joined.AddRange(result[o]);
                         joined.AddRange(result[n]);
@@ -507,8 +507,8 @@ namespace PathSegmentation
             {
                 if (noDuplicatesPoints.Add(segment.IfHs1Q7nCO))
                     yield return segment.IfHs1Q7nCO;
-                if (noDuplicatesPoints.Add(segment.mJgsIu7ht7))
-                    yield return segment.mJgsIu7ht7;
+                if (noDuplicatesPoints.Add(segment.EndPoint))
+                    yield return segment.EndPoint;
             }
         }
 
@@ -526,7 +526,7 @@ namespace PathSegmentation
 
             yield return segments.First().IfHs1Q7nCO;
             foreach (ExtrusionLine segment in segments)
-                yield return segment.mJgsIu7ht7;
+                yield return segment.EndPoint;
         }
 
         /// <summary>

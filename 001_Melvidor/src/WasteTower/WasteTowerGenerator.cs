@@ -398,12 +398,12 @@ namespace WasteTower
 
                 var e = FlowCalculator.deYrCDyLNGG(modelType, configuration);
                 if (writer.NLWIeYXytT())
-                    writer.SendMove(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, d.e1jsg4K608() * FlowCalculator.GetFeed(modelType, configuration), modelType);
+                    writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, d.e1jsg4K608() * FlowCalculator.GetFeed(modelType, configuration), modelType);
                 else
-                    writer.SendMove(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, writer.ExtrusionLength, modelType);
+                    writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, writer.ExtrusionLength, modelType);
 
                 // The cursor is set to the end of the line so the next move starts from there.
-                writer.Cursor = new Point3(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, height);
+                writer.Cursor = new Point3(d.EndPoint.X, d.EndPoint.Y, height);
             }
             writer.iZsI79lTpm(GCodeResources.GCodeTemplates.zp76GhknG1a(29226));
         }
