@@ -32,7 +32,7 @@ namespace NestingLayout
         public void Nest()
         {
             // Without a sheet or any parts the engine is not run.
-            if (xFOrVxDdyqo().Count == 0 || qOjrVmqE9y7().Count == 0)
+            if (xFOrVxDdyqo().Count == 0 || GetParts().Count == 0)
                 return;
             Engine.gWirVhDxT9Z();
             RunEngine();
@@ -53,60 +53,60 @@ namespace NestingLayout
         public void PlaceNewItem(PlacementOptions options, bool force = false)
         {
             int zIndex = 0;
-            if (qOjrVmqE9y7().Any())
+            if (GetParts().Any())
             {
                 // New item goes one above the highest existing z-index, or 0 when the list is
                 // empty.
-                zIndex = qOjrVmqE9y7().Max(z => z.zjfWUagEEs.Value) + 1;
+                zIndex = GetParts().Max(z => z.zjfWUagEEs.Value) + 1;
             }
-            Engine.T5erV5n4eo3(options, zIndex, force);
+            Engine.PlaceNewItem(options, zIndex, force);
         }
 
         public Displacement ComputeCenteringOffset()
         {
-            var borderReverseNfps = qOjrVmqE9y7()
-                .Where(nfp => nfp.MEsW7wrsbu())
-                .Select(nfp => nfp.tm7rVquJoT0())
+            var borderReverseNfps = GetParts()
+                .Where(nfp => nfp.IsFitted())
+                .Select(nfp => nfp.GetBounds())
                 .ToList();
 
             // With no fitted parts there is nothing to centre, so the offset is zero.
             if (!borderReverseNfps.Any())
             {
-                return new Displacement { zdNg2e8OyU = 0, HJsgxYWYT0 = 0 };
+                return new Displacement { X = 0, HJsgxYWYT0 = 0 };
             }
 
-            var borderMaxX = borderReverseNfps.Max(bb => bb.Re6gAtOZAO);
+            var borderMaxX = borderReverseNfps.Max(bb => bb.MaxX);
             var borderMinX = borderReverseNfps.Min(bb => bb.AiLgXRUCA9);
 
             var borderMaxY = borderReverseNfps.Max(bb => bb.C2dgvU4twC);
-            var borderMinY = borderReverseNfps.Min(bb => bb.MshgPG22Ap);
+            var borderMinY = borderReverseNfps.Min(bb => bb.MinY);
 
             // Centres the fitted parts' bounding box on the first sheet: e.g. parts spanning x
             // 10..50 on a 100-wide sheet give (10+100-50)/2-10 = 20, moving them to 30..70.
             var moveX = (borderMinX + xFOrVxDdyqo()[0].xaBWNAakDv() - borderMaxX) / 2d - borderMinX;
             var moveY = (borderMinY + xFOrVxDdyqo()[0].bAEWEquyC8() - borderMaxY) / 2d - borderMinY;
-            return new Displacement { zdNg2e8OyU = moveX, HJsgxYWYT0 = moveY };
+            return new Displacement { X = moveX, HJsgxYWYT0 = moveY };
         }
 
         public NestingResponse BuildResponse(int nestingId, Displacement displacement)
         {
             var models = new List<PlacedModel>();
 
-            qOjrVmqE9y7().ForEach(p =>
+            GetParts().ForEach(p =>
             {
                 var c = p.Center();
                 var model = new PlacedModel
                 {
-                    Id = p.ouVWkK1PHD,
-                    X = c.WsAbhnqt3J,
+                    Id = p.Id,
+                    X = c.X,
                     Y = c.c8tbfWP2RB,
                     Rotation = p.Rotation,
-                    Fitted = p.MEsW7wrsbu(),
+                    Fitted = p.IsFitted(),
                 };
                 // Only fitted parts are shifted; parts left off the plate keep their raw centre.
-                if (p.MEsW7wrsbu())
+                if (p.IsFitted())
                 {
-                    model.X += displacement.zdNg2e8OyU;
+                    model.X += displacement.X;
                     model.Y += displacement.HJsgxYWYT0;
                 }
                 models.Add(model);
@@ -118,7 +118,7 @@ namespace NestingLayout
         public SvgResponse BuildSvgResponse(int nestingId, Displacement displacement)
         {
             // OffPlatformCount counts every part not fitted to the sheet.
-            return new SvgResponse { NestingId = nestingId, Svg = RenderSvg(displacement), OffPlatformCount = qOjrVmqE9y7().Count(p => !p.MEsW7wrsbu()) };
+            return new SvgResponse { NestingId = nestingId, Svg = RenderSvg(displacement), OffPlatformCount = GetParts().Count(p => !p.IsFitted()) };
         }
 
         protected abstract string RenderSvg(Displacement displacement);
