@@ -30,7 +30,7 @@ namespace App.Layout.Service
 
         public List<Polygon2> GetSegments()
         {
-            return layoutGenerator.nxQjO1jFXl();
+            return layoutGenerator.GetSegments();
         }
 
         public List<Polygon2> GetOutlines()
