@@ -30,8 +30,8 @@ namespace App.Support
         public SupportGenerator(Model3 model, Action<int> reportProgress, CancellationTokenSource token, MeshRepairFactory calcFramework, float angleAllowedDown, float angleDefaultMax, float angleAllowedUp) {
             inputModel = model;
             progressCallback = reportProgress;
-            TpocpK3F9b = token;
-            // One session per generator; Run calls RkM6BQfsZJ2 on it before every return.
+            cancellationSource = token;
+            // One session per generator; Run calls Close on it before every return.
             repairSession = calcFramework.wtRUU0Cpqmf(false);
             allowedDownAngle = angleAllowedDown;
             defaultMaxAngle = angleDefaultMax;
@@ -47,16 +47,16 @@ namespace App.Support
             var vertices = Point3.VerticesToArray(inputModel.Vertices);
             var triangles = TriangleIndices.IndicesToArray(inputModel.Triangles);
             // Cancellation is checked between the long steps, and every early exit calls
-            // RkM6BQfsZJ2 first.
-            if (TpocpK3F9b.IsCancellationRequested) {
-                repairSession.RkM6BQfsZJ2();
+            // Close first.
+            if (cancellationSource.IsCancellationRequested) {
+                repairSession.Close();
                 return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
             }
-            var job = repairSession.RFj6Bs72s0a(vertices, triangles, inputModel.Triangles.Count);
+            var job = repairSession.CreateJob(vertices, triangles, inputModel.Triangles.Count);
             job.spc6Bniw3lg(null, false);
             job.uY66BSyLwjl(null);
-            if (TpocpK3F9b.IsCancellationRequested) {
-                repairSession.RkM6BQfsZJ2();
+            if (cancellationSource.IsCancellationRequested) {
+                repairSession.Close();
                 return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
             }
             var progressHandler = new ProgressHandler(OnProgress);
@@ -64,19 +64,19 @@ namespace App.Support
             try {
                 // OnProgress returns false once cancellation is requested; any exception thrown
                 // here becomes an Error result.
-                resultId = job.ywJ6y6nWT0j(progressHandler);
+                resultId = job.Run(progressHandler);
             }
             catch (Exception) {
-                repairSession.RkM6BQfsZJ2();
+                repairSession.Close();
                 return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Error);
             }
-            if (TpocpK3F9b.IsCancellationRequested) {
-                repairSession.RkM6BQfsZJ2();
+            if (cancellationSource.IsCancellationRequested) {
+                repairSession.Close();
                 return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
             }
-            var meshData = repairSession.SU96BRm7l8D(resultId);
-            repairSession.RkM6BQfsZJ2();
-            var repairedModel = new Model3(){Vertices = Melvidor.Data.Point3.VerticesFromArray(meshData.ok86BK2kYP4()), Triangles = Melvidor.Data.TriangleIndices.IndicesFromArray(meshData.Dlk6BhdsEFF())};
+            var meshData = repairSession.GetResult(resultId);
+            repairSession.Close();
+            var repairedModel = new Model3(){Vertices = Melvidor.Data.Point3.VerticesFromArray(meshData.GetVertices()), Triangles = Melvidor.Data.TriangleIndices.IndicesFromArray(meshData.Dlk6BhdsEFF())};
             // One entry per triangle corner: the loop steps by 3, and i / 3 is the triangle index.
             var triangleSupport = new zWw2xpy62WTX1A4VyBU[meshData.FXl6BbLRxaC().Length];
             for (var i = 0; i < triangleSupport.Length; i += 3)
@@ -132,7 +132,7 @@ namespace App.Support
             }
             var result = new ne9sIUyITL7gvT6o87S();
             result.JKvcXlgZsy = wx6mhNy75nk3YgoZwpr.Ok;
-            result.T21c06ZaKc = repairedModel;
+            result.Model = repairedModel;
             result.GX7cjFkt1L = vertexSupport;
             return result;
         }
@@ -140,7 +140,7 @@ namespace App.Support
         private bool OnProgress(int progress)
         {
             ReportProgress(progress);
-            return !TpocpK3F9b.IsCancellationRequested;
+            return !cancellationSource.IsCancellationRequested;
         }
         private void ReportProgress(int newProgress)
         {
