@@ -171,14 +171,14 @@ namespace SupportGeneration
             // against; the rest are skipped before any ray test.
             foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle modelTriangle in GetGenerator().GetOutlines())
             {
-                if(!modelTriangle.WJGaIIKusq3.jQVmDdfQCvV(center))
+                if(!modelTriangle.Range.jQVmDdfQCvV(center))
                     continue;
 
                 Action<Point3> calculateIntersection = o =>
                 {
                     Point3 intersect =
-                        Point3.TriangleRayIntersect(modelTriangle.NUMaI0iJHKm[0], modelTriangle.NUMaI0iJHKm[1],
-                            modelTriangle.NUMaI0iJHKm[2], o, Point3.Up);
+                        Point3.TriangleRayIntersect(modelTriangle.Points[0], modelTriangle.Points[1],
+                            modelTriangle.Points[2], o, Point3.Up);
 
                     if (intersect != null)
                         intersections.Add(intersect);
@@ -224,13 +224,13 @@ namespace SupportGeneration
 
             foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle modelTriangle in GetGenerator().GetOutlines())
             {
-                if (!modelTriangle.WJGaIIKusq3.jQVmDdfQCvV(center))
+                if (!modelTriangle.Range.jQVmDdfQCvV(center))
                     continue;
 
                 Action<Point3> calculateIntersection = o =>
                 {
-                    Point3 intersect = Point3.TriangleRayIntersect(modelTriangle.NUMaI0iJHKm[0],
-                        modelTriangle.NUMaI0iJHKm[1], modelTriangle.NUMaI0iJHKm[2], o, Point3.Up);
+                    Point3 intersect = Point3.TriangleRayIntersect(modelTriangle.Points[0],
+                        modelTriangle.Points[1], modelTriangle.Points[2], o, Point3.Up);
 
                     if (intersect != null)
                         intersections.Add(new Tuple<Point3, oZp6ALHPlUKPAMBTvN8.ModelTriangle>(intersect, modelTriangle));
@@ -262,7 +262,7 @@ namespace SupportGeneration
                     foreach (pDdSe4HTwy3TGyQ3Z2q.EdgeKey pair in mesh.EdgeSet)
                     {
                         distance.Add(new Tuple<double, pDdSe4HTwy3TGyQ3Z2q.EdgeKey>(
-                            Point3.LinePointDistance(pair.rcZaIKX3woa(), pair.CJnaIXY4CFr(), minZIntersect.Item1), pair));
+                            Point3.LinePointDistance(pair.GetFirstPoint(), pair.CJnaIXY4CFr(), minZIntersect.Item1), pair));
                     }
 
                     // Aggregate throws on an empty sequence, so this relies on the found mesh
@@ -271,10 +271,10 @@ namespace SupportGeneration
                     
                     // An edge is rejected only when both ends are at or below 0.2. An edge with
                     // one end above that still gets a support.
-                    if(closest.rcZaIKX3woa().Z <= 0.2f && closest.CJnaIXY4CFr().Z <= 0.2f)
+                    if(closest.GetFirstPoint().Z <= 0.2f && closest.CJnaIXY4CFr().Z <= 0.2f)
                         return null;
 
-                    return new SupportEdgeStructure(new[] { closest.rcZaIKX3woa(), closest.CJnaIXY4CFr() }, size);
+                    return new SupportEdgeStructure(new[] { closest.GetFirstPoint(), closest.CJnaIXY4CFr() }, size);
                 }
             }
 
@@ -293,13 +293,13 @@ namespace SupportGeneration
 
             foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle modelTriangle in GetGenerator().GetOutlines())
             {
-                if (!modelTriangle.WJGaIIKusq3.jQVmDdfQCvV(center))
+                if (!modelTriangle.Range.jQVmDdfQCvV(center))
                     continue;
 
                 Action<Point3> calculateIntersection = o =>
                 {
-                    Point3 intersect = Point3.TriangleRayIntersect(modelTriangle.NUMaI0iJHKm[0],
-                        modelTriangle.NUMaI0iJHKm[1], modelTriangle.NUMaI0iJHKm[2], o, Point3.Up);
+                    Point3 intersect = Point3.TriangleRayIntersect(modelTriangle.Points[0],
+                        modelTriangle.Points[1], modelTriangle.Points[2], o, Point3.Up);
 
                     if (intersect != null)
                         intersections.Add(new Tuple<Point3, oZp6ALHPlUKPAMBTvN8.ModelTriangle>(intersect, modelTriangle));
@@ -330,7 +330,7 @@ namespace SupportGeneration
                     
                     foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle triangle in mesh.GrFaINw6ccX)
                     {
-                        SupportTriangleStructure newStructure = new SupportTriangleStructure(new[] { triangle.NUMaI0iJHKm[0], triangle.NUMaI0iJHKm[1], triangle.NUMaI0iJHKm[2] });
+                        SupportTriangleStructure newStructure = new SupportTriangleStructure(new[] { triangle.Points[0], triangle.Points[1], triangle.Points[2] });
                         
                         result.Join(newStructure);
                     }
