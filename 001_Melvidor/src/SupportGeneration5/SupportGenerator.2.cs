@@ -41,13 +41,13 @@ namespace SupportGeneration5
 			var progressCounter = new Mq3hfc3gqtLETcRidhL.ProgressCounter()
 			{
 				XVnQnOqThF = 0,
-				nilQiq9j2n = 0,
+				IterationCounter = 0,
 				gN3QOuLdMn = 0,
 				bUYQ9DS2ck = progressTotal,
 				JdYQGaScne = StringLookup.StringTable.gjoazyZf1pX(29260)
 			};
 
-			var autoSupportsList = eZOTvXAnMggruZgm8Zc.ParallelHelper.xV7puJv64g(slices, false)
+			var autoSupportsList = eZOTvXAnMggruZgm8Zc.ParallelHelper.AsParallelQuery(slices, false)
 				.Select(sl => sl.IdFmaF3m3ug())
 				.ToArray();
 
@@ -73,7 +73,7 @@ namespace SupportGeneration5
 
 			// Model outlines are grown by the horizontal spacing and kept per layer, so every
 			// later pass can clip support against them by index.
-			var modelOffsetSupportSpace = eZOTvXAnMggruZgm8Zc.ParallelHelper.xV7puJv64g(autoSupportsList, true)
+			var modelOffsetSupportSpace = eZOTvXAnMggruZgm8Zc.ParallelHelper.AsParallelQuery(autoSupportsList, true)
 				.Select(sl => ContourOffsetter.PolygonOffsetter
 					.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(sl, SupportConfig.SB_HorizontalSpace * 1e7f, JoinKind.JoinKind.Miter),
 						cleaningOffset, SupportConfig.SL_ContourOffset, false))
@@ -84,7 +84,7 @@ namespace SupportGeneration5
 			Parallel.For(0, slices.Count, i =>
 			{
 				var layer = new T7hRJUyyggHKuFCM5k3.LayerHeightSource(slices[i].Z, SupportConfig);
-				layer.tgLmaBM6JW7(new List<List<LongPair>>());
+				layer.SetPolygons(new List<List<LongPair>>());
 				support[i] = layer;
 
 				foreach (var s in slicedAutoSupports)
@@ -94,7 +94,7 @@ namespace SupportGeneration5
 				}
 
 				support[i]
-					.tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.SetPolygons(PolygonOps.IntersectionHelper
 						.aJ5CPSBP0o(support[i].IdFmaF3m3ug(),
 							support[i].IdFmaF3m3ug(),
 							FillKind.ClipFillType.jJQBuGxN2MZ,
@@ -107,7 +107,7 @@ namespace SupportGeneration5
 			Parallel.For(0, slices.Count, i =>
 			{
 				var layer = new T7hRJUyyggHKuFCM5k3.LayerHeightSource(slices[i].Z, SupportConfig);
-				layer.tgLmaBM6JW7(new List<List<LongPair>>());
+				layer.SetPolygons(new List<List<LongPair>>());
 				tmpSupport[i] = layer;
 
 				foreach (var s in slicedPointSupports)
@@ -117,7 +117,7 @@ namespace SupportGeneration5
 				}
 
 				support[i]
-					.tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					.SetPolygons(PolygonOps.IntersectionHelper
 						.aJ5CPSBP0o(support[i].IdFmaF3m3ug(),
 							tmpSupport[i].IdFmaF3m3ug(),
 							FillKind.ClipFillType.jJQBuGxN2MZ,
@@ -151,7 +151,7 @@ namespace SupportGeneration5
 
 			Parallel.For(0, slices.Count, i =>
 			{
-				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+				support[i].SetPolygons(PolygonOps.IntersectionHelper
 					.f0WCgMEfes(support[i].IdFmaF3m3ug(),
 						bridgeMask[i],
 						FillKind.ClipFillType.YQhNwfkDYqu,
@@ -159,17 +159,17 @@ namespace SupportGeneration5
 
 				// Growing and then shrinking by 1e7 closes gaps narrower than about 2e7 between
 				// support pieces.
-				support[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(support[i].IdFmaF3m3ug(),
+				support[i].SetPolygons(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(support[i].IdFmaF3m3ug(),
 								supportBaseCleaningOffset,
 								JoinKind.JoinKind.Miter),
 						-supportBaseCleaningOffset,
 						JoinKind.JoinKind.Miter));
-				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+				support[i].SetPolygons(PolygonOps.IntersectionHelper
 					.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i],
 						FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
 
-				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+				support[i].SetPolygons(PolygonOps.IntersectionHelper
 					.aJ5CPSBP0o(PolygonOps.IntersectionHelper.taECxlUrWO(support[i].IdFmaF3m3ug(),
 						new List<List<LongPair>>
 						{
@@ -181,7 +181,7 @@ namespace SupportGeneration5
 
 				if (optimizeSupport)
 				{
-					support[i].tgLmaBM6JW7(
+					support[i].SetPolygons(
 						Geometry2.PolygonClipper
 							.CleanPolygons(ContourOffsetter.PolygonOffsetter
 									.Simplify(
@@ -207,20 +207,20 @@ namespace SupportGeneration5
 				for (int n = 1; n <= SupportConfig.SB_VerticalSpaceTop; n++)
 				{
 					if (i + n < slices.Count)
-						support[i].tgLmaBM6JW7(
+						support[i].SetPolygons(
 							PolygonOps.IntersectionHelper
 								.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i + n],
 									FillKind.ClipFillType.YQhNwfkDYqu,
 									FillKind.ClipFillType.YQhNwfkDYqu));
 				}
 
-				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+				support[i].SetPolygons(PolygonOps.IntersectionHelper
 					.aJ5CPSBP0o(support[i].IdFmaF3m3ug(), null,
 						FillKind.ClipFillType.jJQBuGxN2MZ,
 						FillKind.ClipFillType.jJQBuGxN2MZ));
 				// The interface is taken against the layer above grown by 100000, so it depends on
 				// support[i + 1] having already been spaced and cleaned in an earlier iteration.
-				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+				supportInterface[i].SetPolygons(PolygonOps.IntersectionHelper
 					.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOperations.PolygonExtensions.OffsetPaths(support[i + 1].IdFmaF3m3ug(), 100000,
 							JoinKind.JoinKind.Miter), FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
@@ -231,7 +231,7 @@ namespace SupportGeneration5
 			{
 				// Shrinking and then regrowing by 1200000 drops interface parts narrower than
 				// about 2400000 and keeps the rest at its size.
-				supportInterface[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(ContourOffsetter.PolygonOffsetter
+				supportInterface[i].SetPolygons(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(ContourOffsetter.PolygonOffsetter
 								.Simplify(supportInterface[i].IdFmaF3m3ug(), cleaningOffset,  SupportConfig.SL_ContourOffset, false),
 								-smallInterfaceRemovalOffset,
 								JoinKind.JoinKind.Miter),
@@ -246,13 +246,13 @@ namespace SupportGeneration5
 				for (int n = 1; n <= SupportConfig.SS_Quantity; n++)
 				{
 					if (supportInterface.Count > i + n)
-						supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+						supportInterface[i].SetPolygons(PolygonOps.IntersectionHelper
 							.aJ5CPSBP0o(supportInterface[i].IdFmaF3m3ug(), supportInterface[i + n].IdFmaF3m3ug(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu));
 				}
 
-				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+				supportInterface[i].SetPolygons(PolygonOps.IntersectionHelper
 					.f0WCgMEfes(PolygonOps.IntersectionHelper
 							.f0WCgMEfes(PolygonOperations.PolygonExtensions.OffsetPaths(supportInterface[i].IdFmaF3m3ug(), SupportConfig.SS_Enlarge * 1e7f,
 										JoinKind.JoinKind.Miter),
@@ -270,14 +270,14 @@ namespace SupportGeneration5
 				// The interface is clipped against support before support itself is changed on the
 				// next step, so these two steps must stay in this order.
 				supportInterface[i]
-					.tgLmaBM6JW7(ContourOffsetter.PolygonOffsetter
+					.SetPolygons(ContourOffsetter.PolygonOffsetter
 						.Simplify(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].IdFmaF3m3ug(),
 								support[i].IdFmaF3m3ug(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu), cleaningOffset,  SupportConfig.SL_ContourOffset,
 							false));
 				support[i]
-					.tgLmaBM6JW7(
+					.SetPolygons(
 						PolygonOps.IntersectionHelper
 							.f0WCgMEfes(support[i].IdFmaF3m3ug(), supportInterface[i].IdFmaF3m3ug(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
@@ -286,7 +286,7 @@ namespace SupportGeneration5
 
 			for (int i = 0; i < slices.Count - 2; i++)
 			{
-				supportPeeling[i].tgLmaBM6JW7(
+				supportPeeling[i].SetPolygons(
 					PolygonOps.IntersectionHelper
 						.taECxlUrWO(supportInterface[i + 1].IdFmaF3m3ug(),
 							support[i].IdFmaF3m3ug(),
@@ -355,7 +355,7 @@ namespace SupportGeneration5
 				int index = i - n;
 				if (index >= 0)
 				{
-					support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
+					support[i].SetPolygons(PolygonOps.IntersectionHelper
 						.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOperations.PolygonExtensions.OffsetPaths(modelContours[index],
 								1e7,
 								JoinKind.JoinKind.Miter),
