@@ -26,11 +26,11 @@ namespace zAjvEIlAIn5g4gvC5kq
         }
         public List<Point3> GetPoints()
         {
-            return Rj4mzXqNxWi;
+            return pathPoints;
         }
         public void SetPoints(List<Point3> points)
         {
-            Rj4mzXqNxWi = points;
+            pathPoints = points;
         }
         public List<SliceRegion> GetRegions()
         {
@@ -67,8 +67,8 @@ namespace zAjvEIlAIn5g4gvC5kq
         {
             SetSegments(segments.Select(s => s.K71mnsr9ohK()).ToList());
             SetFirstSegment(GetSegments().First());
-            SetRegions(segments.Select(s => s.m6jmnNiKf4R()).ToList());
-            SetPoints(JZUjoIlJ69gDJf8D4Nc.PathConverter.mDomz9Sv6U9(segments).ToList());
+            SetRegions(segments.Select(s => s.GetRegion()).ToList());
+            SetPoints(JZUjoIlJ69gDJf8D4Nc.PathConverter.ToPoints(segments).ToList());
         }
         public double GetSquaredLength()
         {
@@ -103,7 +103,7 @@ namespace zAjvEIlAIn5g4gvC5kq
         private ExtrusionSegment CreateSegment(Point3 start, int index)
         {
             ExtrusionSegment extrusionSegment = new ExtrusionSegment(start, GetPoints()[index + 1], GetRegions()[index]);
-            extrusionSegment.LPtmn7sVm8g(GetSegments()[index]);
+            extrusionSegment.SetSegment(GetSegments()[index]);
             return extrusionSegment;
         }
     }
