@@ -56,7 +56,7 @@ namespace TileOutlines
             ContourTracer q = new ContourTracer();
             ArrayList b = new ArrayList();
             bool[,] c = a.GetCells();
-            q.y4D8KGcOJg(c, b);
+            q.Trace(c, b);
             var d = new List<PolygonShape>();
             for (int e = 0; e < b.Count; e++)
             {
@@ -88,12 +88,12 @@ namespace TileOutlines
                             // Skips leading points equal to the ring's current last point, so a
                             // curve that starts where the previous segment ended adds no duplicate
                             // vertex.
-                            var n = k[m].lvgsRiKj53().Select(p => new Vector2((float)p.NX8JVMIpAg, (float)p.UZRJCbwiJK)).SkipWhile(p => p == current.LastOrDefault());
+                            var n = k[m].GetPoints().Select(p => new Vector2((float)p.X, (float)p.UZRJCbwiJK)).SkipWhile(p => p == current.LastOrDefault());
                             current.AddRange(n);
                         }
                         else
                         {
-                            var p = new Vector2((float)k[m].yGmJ4IBgjP.NX8JVMIpAg * 1, (float)k[m].yGmJ4IBgjP.UZRJCbwiJK * 1);
+                            var p = new Vector2((float)k[m].Start.X * 1, (float)k[m].Start.UZRJCbwiJK * 1);
                             // A straight segment's start is added only when it differs from the
                             // ring's last point, again avoiding repeated vertices.
                             if (current.LastOrDefault() != p)
@@ -101,7 +101,7 @@ namespace TileOutlines
                                 current.Add(p);
                             }
 
-                            current.Add(new Vector2((float)k[m].wZZJ9DprCV.NX8JVMIpAg * 1, (float)k[m].wZZJ9DprCV.UZRJCbwiJK * 1));
+                            current.Add(new Vector2((float)k[m].End.X * 1, (float)k[m].End.UZRJCbwiJK * 1));
                         }
                     }
                     if (j > 0)
