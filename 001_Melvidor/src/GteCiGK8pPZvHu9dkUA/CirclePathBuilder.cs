@@ -18,7 +18,7 @@ namespace GteCiGK8pPZvHu9dkUA
 		{
 			get
 			{
-				return p4m66Vb72cR;
+				return points;
 			}
 		}
 
@@ -32,7 +32,7 @@ namespace GteCiGK8pPZvHu9dkUA
 			{
 			case 10:
 				DdP66tVWAIY.X = (float)Fbf66Bc9KZt(command.Value);
-				TOi66j1M1R7 = true;
+				hasX = true;
 				break;
 			case 20:
 				DdP66tVWAIY.Y = (float)Fbf66Bc9KZt(command.Value);
@@ -42,7 +42,7 @@ namespace GteCiGK8pPZvHu9dkUA
 				radius = Fbf66Bc9KZt(command.Value);
 				break;
 			}
-			if (!TOi66j1M1R7 || !fAX66ZsVluC || !radius.HasValue)
+			if (!hasX || !fAX66ZsVluC || !radius.HasValue)
 			{
 				return;
 			}
@@ -55,7 +55,7 @@ namespace GteCiGK8pPZvHu9dkUA
 			// the first, so the outline closes.
 			for (double angle = 0.0; angle <= 360.0; angle += 4.0)
 			{
-				x1966XYK5qL(angle, radius);
+				AddCirclePoint(angle, radius);
 			}
 		}
 	}
