@@ -80,7 +80,7 @@ namespace InfillPatterns
                 if (extruderNumber == 0)
                     state.IjBam3FPo7l = true;
                 else
-                    state.QGtamy0FBZs = true;
+                    state.SecondPathDone = true;
 
                 yield break;
             }
@@ -91,7 +91,7 @@ namespace InfillPatterns
                     yield return l;
             }
 
-            if (!state.QGtamy0FBZs)
+            if (!state.SecondPathDone)
             {
                 foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[1], z))
                     yield return l;
@@ -99,6 +99,6 @@ namespace InfillPatterns
         }
 
         private LongPair ShiftPoint(LongPair p) =>
-            new LongPair(p.X + this.Boprr2tybFp() * 10000000, p.Y + this.yTNrrU8YaeQ() * 10000000);
+            new LongPair(p.X + this.Boprr2tybFp() * 10000000, p.Y + this.GetShiftY() * 10000000);
     }
 }
