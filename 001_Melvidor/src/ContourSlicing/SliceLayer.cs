@@ -333,7 +333,7 @@ namespace ContourSlicing
 
                 PolygonSet tempPolygon = region.GetAllContourPoints();
 
-                // Only bridges whose MVURmRo5F0 flag is set take part, both here and in the bridge
+                // Only bridges whose IsEnabled flag is set take part, both here and in the bridge
                 // loop further down.
                 foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.IsEnabled))
                 {

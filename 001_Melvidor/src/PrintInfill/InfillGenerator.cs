@@ -110,7 +110,7 @@ namespace PrintInfill
 
 				// Generate bridge infills
 				filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.BridgeInfill, session.Settings, GetLayerIndex());
-				// Only bridges passing the MVURmRo5F0 filter are filled, each at its own angle
+				// Only bridges passing the IsEnabled filter are filled, each at its own angle
 				// rather than the layer angle.
 				region.Bridges.Fill = region.Bridges.Bridges.Where(bridge => bridge.IsEnabled).SelectMany(delegate (Slicer.Toolpath.SliceLayer.BridgeCollection.Bridge bridge)
 				{
