@@ -12,7 +12,7 @@ namespace App.Tree
         public TreeNode()
         {
             // Children start as an empty list rather than null.
-            wC1wPbLdsO = new List<TreeNode>();                
+            Children = new List<TreeNode>();                
         }
 
 
