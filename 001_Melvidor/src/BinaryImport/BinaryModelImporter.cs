@@ -27,7 +27,7 @@ namespace BinaryImport
 		{
 			long length = stream.Length;
 			int lastPercent = 0;
-			if (zOqUURIMV0E() != null && zOqUURIMV0E().IsCancellationRequested)
+			if (GetCancelToken() != null && GetCancelToken().IsCancellationRequested)
 			{
 				return null;
 			}
@@ -97,7 +97,7 @@ namespace BinaryImport
 						throw new Exception();
 					}
 					vertices[vertexIndex] = new Point3(x, y, z);
-					if (zOqUURIMV0E() != null && zOqUURIMV0E().IsCancellationRequested)
+					if (GetCancelToken() != null && GetCancelToken().IsCancellationRequested)
 					{
 						return null;
 					}
@@ -132,7 +132,7 @@ namespace BinaryImport
 					indices[k] = firstIndex;
 					indices[k + 1] = secondIndex;
 					indices[k + 2] = thirdIndex;
-					if (zOqUURIMV0E() != null && zOqUURIMV0E().IsCancellationRequested)
+					if (GetCancelToken() != null && GetCancelToken().IsCancellationRequested)
 					{
 						return null;
 					}

@@ -73,7 +73,7 @@ namespace ObjImport
 			string text;
 			while ((text = streamReader.ReadLine()) != null)
 			{
-				if (zOqUURIMV0E() != null && zOqUURIMV0E().IsCancellationRequested)
+				if (GetCancelToken() != null && GetCancelToken().IsCancellationRequested)
 				{
 					return null;
 				}
