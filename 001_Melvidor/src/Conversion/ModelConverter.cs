@@ -78,7 +78,7 @@ namespace Conversion
 
 		private static double GetUnitScale(ModelTarget printSetup)
 		{
-			switch (printSetup.TAi6rpe4NLI())
+			switch (printSetup.GetUnitCode())
 			{
 			case 1:
 				return 25.4;
