@@ -40,7 +40,7 @@ namespace Printing.PingMessages
           {
             result = false;
           }
-          bool flag4 = binaryReader.ReadByte() != this.u0Urj2ZQvaC();
+          bool flag4 = binaryReader.ReadByte() != this.GetChecksum();
           bool flag5 = flag4;
           bool flag6 = flag5;
           if (flag6)

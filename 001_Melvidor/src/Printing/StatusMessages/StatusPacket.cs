@@ -105,7 +105,7 @@ namespace Printing.StatusMessages
           this.duration = binaryReader.ReadInt32();
           // Every packet read here must carry a trailing checksum byte; a packet without one fails
           // with an exception and returns false.
-          bool flag4 = binaryReader.ReadByte() != this.u0Urj2ZQvaC();
+          bool flag4 = binaryReader.ReadByte() != this.GetChecksum();
           bool flag5 = flag4;
           bool flag6 = flag5;
           if (flag6)
