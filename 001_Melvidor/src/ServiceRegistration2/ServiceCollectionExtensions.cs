@@ -68,7 +68,7 @@ namespace ServiceRegistration2
         {
             services.Configure<Settings.AppSettings3>(options =>
             {
-                options.Xu9KenkLShv(configuration.GetValue<string>(StringTable.GetMessage(56704)));
+                options.SetSecondValue(configuration.GetValue<string>(StringTable.GetMessage(56704)));
                 options.FirstValue = configuration.GetValue<string>(StringTable.GetMessage(56666));
                 options.ThirdValue = configuration.GetValue<string>(StringTable.GetMessage(56814));
                 options.FourthValue = configuration.GetValue<string>(StringTable.GetMessage(57004));

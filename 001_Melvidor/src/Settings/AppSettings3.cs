@@ -11,6 +11,6 @@ namespace Settings
         public string ThirdValue { get; set; }
         public string FourthValue { get; set; }
 
-        public void Xu9KenkLShv(string value) => SecondValue = value;
+        public void SetSecondValue(string value) => SecondValue = value;
     }
 }
