@@ -4,14 +4,14 @@ using System;
 internal class SupportVersionRule : ProfileRuleBase
 {
 	/// <summary>
-	/// A Version is added to n7CzjGeUXP only when SupportId matches this one value.
+	/// A Version is added to Versions only when SupportId matches this one value.
 	/// </summary>
 	protected override void ApplyPrintingProfile(IPrintingProfile profile)
 	{
 		if (profile.SupportId == GCodeResources.GCodeTemplates.zp76GhknG1a(21416))
 		{
 			// The Version constructor throws if the string is not a valid version.
-			n7CzjGeUXP.Add(new Version(GCodeResources.GCodeTemplates.zp76GhknG1a(30766)));
+			Versions.Add(new Version(GCodeResources.GCodeTemplates.zp76GhknG1a(30766)));
 		}
 	}
 
