@@ -529,7 +529,7 @@ namespace MeshRepair
                 }
             }
 
-            // Loops are ordered with the largest QwFallWF2D first. FirstBoundaryLoop and
+            // Loops are ordered with the largest GetLength() first. FirstBoundaryLoop and
             // FillHoles(skipFirst) depend on this order.
             SetBoundaryLoops(BoundaryLoops().OrderByDescending((Geometry6.RouteSegment h) => h.GetLength()).ToList());
             reportProgress.Invoke(100);

@@ -240,7 +240,7 @@ namespace ResinSlicing
 			{
 				if(CancellationPending)
 					throw new OperationCanceledException();
-				// Each layer is sliced at its WsVmG5NJXoD plus half its thickness.
+				// Each layer is sliced at its Height plus half its thickness.
 				var layerSlices=modelSlicers.Select(s=>s.GetOutlinePaths(modelSource.ResinLayers[sliceNr].Height+modelSource.ResinLayers[sliceNr].LayerThickness/2f,false)).ToArray();
 				var slices=new List<List<LongPair>>();
 				var clipper=new PolygonClipper(0);
@@ -564,7 +564,7 @@ namespace ResinSlicing
 									startZ=Math.Max(modelSource.ResinConfiguration.RaftHeight,startZ);
 								// Both tips must lie above StartZ. The joint distance must be no
 								// larger than CrossSupportMaxDistance and no smaller than the
-								// larger rYRaEfybLD6.
+								// larger TipDiameter.
 								if(firstTop.Point.Z-startZ>0.001 && lastTop.Point.Z-startZ>0.001)
 								{
 									float distance=DistanceXY(firstJoint.Point,lastJoint.Point);
@@ -705,7 +705,7 @@ namespace ResinSlicing
 					{
 						if(CancellationPending)
 							throw new OperationCanceledException();
-						// The offset grows with the layer's WsVmG5NJXoD, so upper raft layers
+						// The offset grows with the layer's Height, so upper raft layers
 						// spread wider.
 						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].Height*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
