@@ -74,12 +74,12 @@ namespace fP2IXp3h58QYCaba4oL
         {
             self.Load(
                 stream);
-            tabState.c9DUguRErSO(self);
+            tabState.SetLoadedFile(self);
             var reader = new MetadataWrapper(tabState.Printer.ZCodeType);
             var metadata = self.nRlUoMlc5m5<MetadataWrapper>(reader);
             var min = Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(
-                tabState.HOBUCz7uVqi()
-                    .jjFUx7DgUR1());
+                tabState.GetAppEnvironment()
+                    .GetSoftwareVersion());
             // A file written by a newer software version than the one running is rejected, with
             // the file's version string as the exception message. Files from an equal or older
             // version load.
@@ -100,7 +100,7 @@ namespace fP2IXp3h58QYCaba4oL
             {
                 // Pauses from ZCodeX metadata are applied before the printer lookup, so they are
                 // restored even when the model is unknown.
-                tabState.a90UCqBWsM0(zCodeMetadata.Pauses);
+                tabState.SetPauses(zCodeMetadata.Pauses);
             }
 
             // Only a printer model known to PrinterRegistry gets its settings restored from the
@@ -115,7 +115,7 @@ namespace fP2IXp3h58QYCaba4oL
             {
                 tabState.Printer = (Printer)
                     serviceProvider.GetRequiredService<PrinterRegistry>()
-                        .fiR6ZhTifAF(
+                        .FindPrinter(
                             metadata
                                 .T306Ni8s8f2()
                                 .PrinterModelEnumId);
@@ -132,14 +132,14 @@ namespace fP2IXp3h58QYCaba4oL
                     if (self.XZHUox4UMV2(additional))
                     {
                         var additionalMetadata = self.nRlUoMlc5m5(additional);
-                        tabState.a90UCqBWsM0(additionalMetadata.Pauses);
+                        tabState.SetPauses(additionalMetadata.Pauses);
                     }
                 }
 
                 var envir = new AdditionalDataBlock();
                 tabState.nLRUCfj40DG(
                     self.nRlUoMlc5m5(envir)
-                        .GKc6NgZUQ8u());
+                        .GetImageBytes());
                 if (tabState.Printer.IsResin)
                 {
                     tabState.SLsUCibcyPG(
@@ -151,13 +151,13 @@ namespace fP2IXp3h58QYCaba4oL
                     // first by model name, with "Melvidor " removed, and then by material type
                     // name. Either lookup can fail, which leaves MaterialId null.
                     if (string.IsNullOrWhiteSpace(
-                            tabState.fZdUCcpw3VX()
+                            tabState.GetResinReportJson()
                                 .MaterialId))
                     {
-                        var data = tabState.fZdUCcpw3VX();
+                        var data = tabState.GetResinReportJson();
                         data.MaterialId = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance.Elements
                             .FirstOrDefault(pm => pm.Name == tabState.Printer.Model.Replace("Melvidor ", string.Empty))
-                            ?.Elements.FirstOrDefault(m => m.Name == tabState.fZdUCcpw3VX().MaterialType)?.Id;
+                            ?.Elements.FirstOrDefault(m => m.Name == tabState.GetResinReportJson().MaterialType)?.Id;
                     }
 
                     var resinMetadata = new ResinMetadata();
@@ -187,7 +187,7 @@ namespace fP2IXp3h58QYCaba4oL
                     var printerAttributes = Melvidor.Configuration.Implementations.Configurations.Configuration.Instance
                         .Elements
                         .FirstOrDefault(pm => pm.Name == tabState.Printer.Model.Replace("Melvidor ", string.Empty))
-                        ?.Elements.FirstOrDefault(m => m.Id == tabState.fZdUCcpw3VX().MaterialId);
+                        ?.Elements.FirstOrDefault(m => m.Id == tabState.GetResinReportJson().MaterialId);
                     // This picks the default nozzle entry's layer thickness that matches the
                     // file's value within 0.00001, which absorbs float rounding between the stored
                     // value and the parsed one. The result is null when there is no default entry
@@ -202,38 +202,38 @@ namespace fP2IXp3h58QYCaba4oL
                     tabState.Settings.PrintingProfile = printerAttributes;
                     tabState.Settings.LayerThickness = thickness;
                     tabState.ResinConfiguration.SliceThickness = resinMetadata.LayerThickness;
-                    tabState.ResinConfiguration.NumberOfFirstLayers = tabState.fZdUCcpw3VX().BottomLayersCount;
+                    tabState.ResinConfiguration.NumberOfFirstLayers = tabState.GetResinReportJson().BottomLayersCount;
                     // Null values in the report fall back to defaults: counts, delays, distances,
                     // rates, intensity and corrections become 0, and the wiper interval becomes 1.
                     tabState.ResinConfiguration.BottomLinearTransitionNumber =
-                        tabState.fZdUCcpw3VX().BottomLinearTransitionNumber ?? 0;
-                    tabState.ResinConfiguration.LayerDisplayTime = tabState.fZdUCcpw3VX().LayerExposureTime;
-                    tabState.ResinConfiguration.FirstLayerDisplayTime = tabState.fZdUCcpw3VX().BottomLayerExposureTime;
-                    tabState.ResinConfiguration.LayerBlankingTime = tabState.fZdUCcpw3VX().ExposureOffTime;
-                    tabState.ResinConfiguration.DelayAfterMoveDown = tabState.fZdUCcpw3VX().DelayAfterMoveDown ?? 0;
-                    tabState.ResinConfiguration.DelayMoveCompensation = tabState.fZdUCcpw3VX().DelayMoveCompensation ?? 0;
-                    tabState.ResinConfiguration.LightIntensity = tabState.fZdUCcpw3VX().LightIntensity ?? 0F;
+                        tabState.GetResinReportJson().BottomLinearTransitionNumber ?? 0;
+                    tabState.ResinConfiguration.LayerDisplayTime = tabState.GetResinReportJson().LayerExposureTime;
+                    tabState.ResinConfiguration.FirstLayerDisplayTime = tabState.GetResinReportJson().BottomLayerExposureTime;
+                    tabState.ResinConfiguration.LayerBlankingTime = tabState.GetResinReportJson().ExposureOffTime;
+                    tabState.ResinConfiguration.DelayAfterMoveDown = tabState.GetResinReportJson().DelayAfterMoveDown ?? 0;
+                    tabState.ResinConfiguration.DelayMoveCompensation = tabState.GetResinReportJson().DelayMoveCompensation ?? 0;
+                    tabState.ResinConfiguration.LightIntensity = tabState.GetResinReportJson().LightIntensity ?? 0F;
                     tabState.ResinConfiguration.EnableAdditionalSupportDisplayTime =
                         Convert.ToBoolean(
-                            tabState.fZdUCcpw3VX()
+                            tabState.GetResinReportJson()
                                 .SupportAdditionalExposureEnabled);
                     tabState.ResinConfiguration.AdditionalSupportDisplayTime =
-                        tabState.fZdUCcpw3VX()
+                        tabState.GetResinReportJson()
                             .SupportAdditionalExposureTime;
-                    tabState.ResinConfiguration.LiftDistance = tabState.fZdUCcpw3VX().ZLiftDistance;
-                    tabState.ResinConfiguration.ZLiftFeedRate = tabState.fZdUCcpw3VX().ZLiftFeedRate;
-                    tabState.ResinConfiguration.FastLiftDistance = tabState.fZdUCcpw3VX().FastZLiftDistance ?? 0;
-                    tabState.ResinConfiguration.FastZLiftFeedRate = tabState.fZdUCcpw3VX().FastZLiftFeedRate ?? 0;
+                    tabState.ResinConfiguration.LiftDistance = tabState.GetResinReportJson().ZLiftDistance;
+                    tabState.ResinConfiguration.ZLiftFeedRate = tabState.GetResinReportJson().ZLiftFeedRate;
+                    tabState.ResinConfiguration.FastLiftDistance = tabState.GetResinReportJson().FastZLiftDistance ?? 0;
+                    tabState.ResinConfiguration.FastZLiftFeedRate = tabState.GetResinReportJson().FastZLiftFeedRate ?? 0;
                     tabState.ResinConfiguration.FastLiftRetractDistance =
-                        tabState.fZdUCcpw3VX().FastZLiftRetractDistance ?? 0;
-                    tabState.ResinConfiguration.FastZLiftRetractRate = tabState.fZdUCcpw3VX().FastZLiftRetractRate ?? 0;
-                    tabState.ResinConfiguration.ZLiftRetractRate = tabState.fZdUCcpw3VX().ZLiftRetractRate;
-                    tabState.ResinConfiguration.EnableWiper = Convert.ToBoolean(tabState.fZdUCcpw3VX().WiperEnabled);
-                    tabState.ResinConfiguration.WiperEveryNLayer = tabState.fZdUCcpw3VX().WiperEveryNLayer ?? 1;
-                    tabState.ResinConfiguration.WiperSpeed = tabState.fZdUCcpw3VX().WiperSpeed ?? 0;
-                    tabState.ResinConfiguration.AntiAliasing = Convert.ToBoolean(tabState.fZdUCcpw3VX().AntiAliasing);
-                    tabState.ResinConfiguration.XCorrection = tabState.fZdUCcpw3VX().XCorrection ?? 0;
-                    tabState.ResinConfiguration.YCorrection = tabState.fZdUCcpw3VX().YCorrection ?? 0;
+                        tabState.GetResinReportJson().FastZLiftRetractDistance ?? 0;
+                    tabState.ResinConfiguration.FastZLiftRetractRate = tabState.GetResinReportJson().FastZLiftRetractRate ?? 0;
+                    tabState.ResinConfiguration.ZLiftRetractRate = tabState.GetResinReportJson().ZLiftRetractRate;
+                    tabState.ResinConfiguration.EnableWiper = Convert.ToBoolean(tabState.GetResinReportJson().WiperEnabled);
+                    tabState.ResinConfiguration.WiperEveryNLayer = tabState.GetResinReportJson().WiperEveryNLayer ?? 1;
+                    tabState.ResinConfiguration.WiperSpeed = tabState.GetResinReportJson().WiperSpeed ?? 0;
+                    tabState.ResinConfiguration.AntiAliasing = Convert.ToBoolean(tabState.GetResinReportJson().AntiAliasing);
+                    tabState.ResinConfiguration.XCorrection = tabState.GetResinReportJson().XCorrection ?? 0;
+                    tabState.ResinConfiguration.YCorrection = tabState.GetResinReportJson().YCorrection ?? 0;
 
                     // This must come after the ResinConfiguration assignments above, because
                     // LoadResinLayers reads SliceThickness, NumberOfFirstLayers and both display
@@ -242,7 +242,7 @@ namespace fP2IXp3h58QYCaba4oL
                     return;
                 }
 
-                tabState.bkyUC5gPh7b(
+                tabState.SetReportJson(
                     JsonConvert.DeserializeObject<ReportToJson>(
                         self.nRlUoMlc5m5(payload)
                             .NBs6N1DFOPv()));
@@ -283,7 +283,7 @@ namespace fP2IXp3h58QYCaba4oL
         private static void SaveFilamentProject(ZCodeFile a, Context.JobContext b)
         {
             var additional = new ZCodeX2AdditionalMetadata();
-            var headInfo = b.gBXUggkyH43();
+            var headInfo = b.GetLoadedFile();
 
             MetadataWrapper reader;
             if (headInfo != null)
@@ -295,10 +295,10 @@ namespace fP2IXp3h58QYCaba4oL
                 var originalReader = headInfo.nRlUoMlc5m5(reader);
                 reader = originalReader;
                 originalReader.T306Ni8s8f2()
-                    .SoftwareVersion = b.HOBUCz7uVqi()
-                        .jjFUx7DgUR1();
+                    .SoftwareVersion = b.GetAppEnvironment()
+                        .GetSoftwareVersion();
                 originalReader.T306Ni8s8f2()
-                    .PrintTime = b.ZCode.Header.FRu6RVshYsP();
+                    .PrintTime = b.ZCode.Header.GetPrintTime();
                 // ZCodeX2 metadata keeps material usages and pauses in the additional block, while
                 // ZCodeX metadata keeps them in the metadata itself.
                 var meta = originalReader.T306Ni8s8f2() as ZCodeX2Metadata;
@@ -317,7 +317,7 @@ namespace fP2IXp3h58QYCaba4oL
                     .PrintBoundingBox = GetPrintBoundingBox(
                         b);
                 originalReader.T306Ni8s8f2()
-                    .CommandCount = b.ZCode.Kpn6g4CT2l9()
+                    .CommandCount = b.ZCode.GetCommands()
                         .Count;
                 if (meta != null)
                 {
@@ -359,20 +359,20 @@ namespace fP2IXp3h58QYCaba4oL
                             new ZCodeMetadata
                             {
                                 ZCodexVersion = "1.0",
-                                SoftwareVersion = b.HOBUCz7uVqi()
-                                    .jjFUx7DgUR1(),
+                                SoftwareVersion = b.GetAppEnvironment()
+                                    .GetSoftwareVersion(),
                                 MinFirmwareVersion =
-                                    $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                                    $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
                                 PrinterModelEnumId = b.ZCode.Header.sVH6ROJSt6r(),
                                 PrinterName = b.Printer.Model,
-                                PrintTime = b.ZCode.Header.FRu6RVshYsP(),
+                                PrintTime = b.ZCode.Header.GetPrintTime(),
                                 Materials = GetMaterials(
                                     b),
                                 HeatbedTemperature = b.Configuration.TempBed,
                                 ChamberTemperature = b.Configuration.TempChamber,
                                 PrintBoundingBox = GetPrintBoundingBox(
                                     b),
-                                CommandCount = b.ZCode.Kpn6g4CT2l9()
+                                CommandCount = b.ZCode.GetCommands()
                                     .Count,
                                 Pauses = GetPauses(
                                     b),
@@ -392,28 +392,28 @@ namespace fP2IXp3h58QYCaba4oL
                                 .ToString()
                                 .ToUpper(),
                             ZCodexVersion = "1.0",
-                            SoftwareVersion = b.HOBUCz7uVqi()
-                                .jjFUx7DgUR1(),
+                            SoftwareVersion = b.GetAppEnvironment()
+                                .GetSoftwareVersion(),
                             MinFirmwareVersion =
-                                $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                                $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
                             PrinterModelEnumId = b.ZCode.Header.sVH6ROJSt6r(),
                             PrinterName = b.Printer.Model,
-                            PrintTime = b.ZCode.Header.FRu6RVshYsP(),
+                            PrintTime = b.ZCode.Header.GetPrintTime(),
                             Materials = GetMaterialsX2(
                                 b),
                             HeatbedTemperature = b.Configuration.TempBed,
                             ChamberTemperature = b.Configuration.TempChamber,
                             PrintBoundingBox = GetPrintBoundingBox(
                                 b),
-                            CommandCount = b.ZCode.Kpn6g4CT2l9()
+                            CommandCount = b.ZCode.GetCommands()
                                 .Count,
                             NozzleDiameter = b.Settings.Configuration.NozzleDiameter,
                             LayerThickness =
                                 float.Parse(b.Settings.LayerThickness.Name.Split(' ')[0],
                                     CultureInfo.InvariantCulture)
                         };
-                        // The layer count is 0 when DsSUCwQx2KE() is null.
-                        x2Meta.TotalLayersCount = b.DsSUCwQx2KE()
+                        // The layer count is 0 when GetResinProfile() is null.
+                        x2Meta.TotalLayersCount = b.GetResinProfile()
                                                       ?.KyN61skwXTw() ??
                                                   0;
                         x2Meta.Timestamp = GetTimestamp();
@@ -429,20 +429,20 @@ namespace fP2IXp3h58QYCaba4oL
             }
 
             var commands = new CommandSection(
-                b.ZCode.Kpn6g4CT2l9());
+                b.ZCode.GetCommands());
             var configuration = new ConfigurationSection(b.Configuration);
             var report =
                 new JsonPayload(
                     JsonConvert.SerializeObject(
                         b.yO1UC8mr3KX()));
-            a.CsfUo1DIWFx(reader);
+            a.AddSection(reader);
             // Only ZCodeX2 projects get the additional section here.
             if (b.Printer.ZCodeType == ZCodeType.ZCodeX2)
             {
-                a.CsfUo1DIWFx(additional);
+                a.AddSection(additional);
             }
 
-            a.CsfUo1DIWFx(
+            a.AddSection(
                 commands);
             // && binds tighter than ||, so this block runs in two cases: wAWUCjtLYW3() is non-null
             // and there is more than one replicate move vector, or there are no replicate move
@@ -456,36 +456,36 @@ namespace fP2IXp3h58QYCaba4oL
                     var zCodeSlicedLayersCreator =
                         new MoveVectorSection(
                             b.wAWUCjtLYW3()
-                                ?.Kpn6g4CT2l9());
+                                ?.GetCommands());
 
-                    a.CsfUo1DIWFx(
+                    a.AddSection(
                         zCodeSlicedLayersCreator);
                 }
             }
 
-            a.CsfUo1DIWFx(configuration);
-            a.CsfUo1DIWFx(report);
-            if (b.CErUCt4Jip5() != null)
+            a.AddSection(configuration);
+            a.AddSection(report);
+            if (b.GetThumbnail() != null)
             {
-                // When ejuUgMKwo7e() is true, the block is filled from the raw bytes through
+                // When GetIsExportReady() is true, the block is filled from the raw bytes through
                 // FromBytes. Otherwise it is built from the bytes and the replicate move vector
                 // count.
-                var metadataCollection = b.ejuUgMKwo7e()
+                var metadataCollection = b.GetIsExportReady()
                     ? new AdditionalDataBlock()
-                    : new AdditionalDataBlock(b.CErUCt4Jip5(), b.ReplicateMoveVectors.Length);
-                if (b.ejuUgMKwo7e())
+                    : new AdditionalDataBlock(b.GetThumbnail(), b.ReplicateMoveVectors.Length);
+                if (b.GetIsExportReady())
                 {
-                    metadataCollection.FromBytes(b.CErUCt4Jip5());
+                    metadataCollection.FromBytes(b.GetThumbnail());
                 }
 
-                a.CsfUo1DIWFx(
+                a.AddSection(
                     metadataCollection);
             }
 
             // This section name must match the one LoadFilamentCommands reads back.
             if (b.x7NUgWOI0Vh() != null)
             {
-                a.CsfUo1DIWFx(
+                a.AddSection(
                     "Melvidor.Latitude1.io.Serialization.BambooModel.xml",
                     b.x7NUgWOI0Vh());
             }
@@ -493,7 +493,7 @@ namespace fP2IXp3h58QYCaba4oL
 
         private static Material[] GetMaterials(Context.JobContext a)
         {
-            if (a.Printer.FVkUbV8pJVt() is MultiExtruderPrinter)
+            if (a.Printer.GetExtruders() is MultiExtruderPrinter)
             {
                 var list = new List<Material>();
                 // The material number is the part of the profile Id before the first '_', e.g.
@@ -503,8 +503,8 @@ namespace fP2IXp3h58QYCaba4oL
                 var materialId = int.Parse(a.Settings.PrintingProfile.Id.Split('_')[0]);
                 list.Add(new Material
                 {
-                    ExtruderType = a.Printer.FVkUbV8pJVt()
-                        .DXh6ZrYCb1w(0),
+                    ExtruderType = a.Printer.GetExtruders()
+                        .GetExtruderType(0),
                     Id = materialId > 100 ? 128 : materialId,
                     Name = materialId > 100 ? "TEMP" : a.Settings.PrintingProfile.Name.ToUpper()
                         .Split('_')[0],
@@ -528,8 +528,8 @@ namespace fP2IXp3h58QYCaba4oL
                     var supportMaterialId = int.Parse(a.Settings.PrintingProfile.SupportId);
                     list.Add(new Material
                     {
-                        ExtruderType = a.Printer.FVkUbV8pJVt()
-                            .DXh6ZrYCb1w(1),
+                        ExtruderType = a.Printer.GetExtruders()
+                            .GetExtruderType(1),
                         Id = materialId > 100 ? 127 : supportMaterialId,
                         Name = materialId > 100 ? "SUPPORT" : a.Settings.SupportMaterials[supportMaterialId],
                         Usage = a.ZCode.Header.t5v6R2yQH7y(),
@@ -546,7 +546,7 @@ namespace fP2IXp3h58QYCaba4oL
                 {
                     // For a single extruder the whole profile Id is parsed, so here it must be a
                     // plain integer. An Id containing '_' throws FormatException.
-                    ExtruderType = a.Printer.FVkUbV8pJVt().DXh6ZrYCb1w(0),
+                    ExtruderType = a.Printer.GetExtruders().GetExtruderType(0),
                     Id = int.Parse(a.Settings.PrintingProfile.Id),
                     Name = int.Parse(a.Settings.PrintingProfile.Id.Split('_')[0]) > 100
                         ? "TEMP"
@@ -564,14 +564,14 @@ namespace fP2IXp3h58QYCaba4oL
         /// </summary>
         private static MaterialX2[] GetMaterialsX2(Context.JobContext a)
         {
-            if (a.Printer.FVkUbV8pJVt() is MultiExtruderPrinter)
+            if (a.Printer.GetExtruders() is MultiExtruderPrinter)
             {
                 var list = new List<MaterialX2>();
                 var materialId = int.Parse(a.Settings.PrintingProfile.Id.Split('_')[0]);
                 list.Add(new MaterialX2
                 {
-                    ExtruderType = a.Printer.FVkUbV8pJVt()
-                        .DXh6ZrYCb1w(0),
+                    ExtruderType = a.Printer.GetExtruders()
+                        .GetExtruderType(0),
                     Id = materialId > 100 ? 128 : materialId,
                     Name = materialId > 100 ? "TEMP" : a.Settings.PrintingProfile.Name.ToUpper()
                         .Split('_')[0],
@@ -592,8 +592,8 @@ namespace fP2IXp3h58QYCaba4oL
                     var supportMaterialId = int.Parse(a.Settings.PrintingProfile.SupportId);
                     list.Add(new MaterialX2
                     {
-                        ExtruderType = a.Printer.FVkUbV8pJVt()
-                            .DXh6ZrYCb1w(1),
+                        ExtruderType = a.Printer.GetExtruders()
+                            .GetExtruderType(1),
                         Id = materialId > 100 ? 127 : supportMaterialId,
                         Name = materialId > 100 ? "SUPPORT" : a.Settings.SupportMaterials[supportMaterialId],
                         Usage = a.ZCode.Header.t5v6R2yQH7y(),
@@ -610,7 +610,7 @@ namespace fP2IXp3h58QYCaba4oL
             {
                 new MaterialX2
                 {
-                    ExtruderType = a.Printer.FVkUbV8pJVt().DXh6ZrYCb1w(0),
+                    ExtruderType = a.Printer.GetExtruders().GetExtruderType(0),
                     Id = int.Parse(a.Settings.PrintingProfile.Id),
                     Name = int.Parse(a.Settings.PrintingProfile.Id.Split('_')[0]) > 100
                         ? "TEMP"
@@ -626,26 +626,26 @@ namespace fP2IXp3h58QYCaba4oL
 
         private static PrintBoundingBox GetPrintBoundingBox(Context.JobContext a)
         {
-            // Without a DsSUCwQx2KE() result, the box is computed from the ZCode commands.
+            // Without a GetResinProfile() result, the box is computed from the ZCode commands.
             // Coordinates are multiplied by 1000 and cast to long, which truncates toward zero,
             // e.g. 12.3456 → 12345 and -0.0009 → 0.
-            if (a.DsSUCwQx2KE() == null)
+            if (a.GetResinProfile() == null)
             {
-                var calculator = new BoundingBoxCalculator(a.ZCode, a.HOBUCz7uVqi()
+                var calculator = new BoundingBoxCalculator(a.ZCode, a.GetAppEnvironment()
                     .walUxTPrKa7(), null, false, false);
                 return new PrintBoundingBox
                 {
                     MinX = (long) (calculator.MXXCde2ZpB.X * 1000.0),
                     MinY = (long) (calculator.MXXCde2ZpB.Y * 1000.0),
                     MinZ = (long) (calculator.MXXCde2ZpB.Z * 1000.0),
-                    MaxX = (long) (calculator.B6FC29Kpx1.X * 1000.0),
-                    MaxY = (long) (calculator.B6FC29Kpx1.Y * 1000.0),
-                    MaxZ = (long) (calculator.B6FC29Kpx1.Z * 1000.0)
+                    MaxX = (long) (calculator.Max.X * 1000.0),
+                    MaxY = (long) (calculator.Max.Y * 1000.0),
+                    MaxZ = (long) (calculator.Max.Z * 1000.0)
                 };
             }
 
-            var printBoundingBox = a.DsSUCwQx2KE()
-                .HFJ61AmKLaO();
+            var printBoundingBox = a.GetResinProfile()
+                .GetBounds();
             // MinZ is forced to 0 on the returned box before conversion, so the written box always
             // starts at Z 0.
             printBoundingBox.qpargxuorar()
@@ -672,26 +672,26 @@ namespace fP2IXp3h58QYCaba4oL
         private static Pause[] GetPauses(Context.JobContext a)
         {
             var list = new List<Pause>();
-            if (a.DsSUCwQx2KE() == null)
+            if (a.GetResinProfile() == null)
             {
-                // Without a DsSUCwQx2KE() result, the stored pauses are returned, or an empty
+                // Without a GetResinProfile() result, the stored pauses are returned, or an empty
                 // array when there are none.
                 return a.FtPUCGniFmJ() ?? list.ToArray();
             }
 
-            foreach (var number in a.DsSUCwQx2KE()
+            foreach (var number in a.GetResinProfile()
                          .Msm61I6dPrr())
             {
                 // A pause layer number with no matching layer result is skipped. Time is truncated
                 // to a whole long.
-                var layerResult = a.DsSUCwQx2KE()
+                var layerResult = a.GetResinProfile()
                     .YiR61Y0sq6d()
                     .FirstOrDefault(l => l.Mt5616NEwqw() == number);
                 if (layerResult != null)
                 {
                     list.Add(new Pause
                     {
-                        Time = (long) layerResult.bKO6lzKYhwW(),
+                        Time = (long) layerResult.GetElapsedTime(),
                         Material = layerResult.oqF61pTVDg6()[FilamentType.Material]
                             .XmP6nTGquct()
                             .ToString("F"),
@@ -708,8 +708,8 @@ namespace fP2IXp3h58QYCaba4oL
             // Commands with code 11 are treated as material progress. Every such command must be a
             // MaterialProgress, or the cast throws. A missing material entry is written as an
             // empty string.
-            return a.ZCode.Kpn6g4CT2l9()
-                .Where(c => c.bGHU4TKjha7() == 11)
+            return a.ZCode.GetCommands()
+                .Where(c => c.GetVersion() == 11)
                 .ToList()
                 .Select(
                     command =>
@@ -730,8 +730,8 @@ namespace fP2IXp3h58QYCaba4oL
 
         private static MaterialUsageX2[] GetMaterialUsagesX2(Context.JobContext a)
         {
-            return a.ZCode.Kpn6g4CT2l9()
-                .Where(c => c.bGHU4TKjha7() == 11)
+            return a.ZCode.GetCommands()
+                .Where(c => c.GetVersion() == 11)
                 .ToList()
                 .Select(
                     command =>
@@ -759,29 +759,29 @@ namespace fP2IXp3h58QYCaba4oL
         {
             // This requires at least one layer result. The last one supplies the print time and
             // the total volume and weight.
-            var lastLayer = b.DsSUCwQx2KE()
+            var lastLayer = b.GetResinProfile()
                 .YiR61Y0sq6d()[
-                    b.DsSUCwQx2KE()
+                    b.GetResinProfile()
                         .YiR61Y0sq6d()
                         .Count - 1];
             // Math.Round rounds halves to even: 3599.5 → 3600 and 3600.5 → 3600.
-            var printTime = (int) Math.Round(lastLayer.bKO6lzKYhwW());
+            var printTime = (int) Math.Round(lastLayer.GetElapsedTime());
             var materialId = int.Parse(b.Settings.PrintingProfile.Id);
             MetadataWrapper metadata;
-            var pauses = (from l in b.DsSUCwQx2KE()
+            var pauses = (from l in b.GetResinProfile()
                                 .YiR61Y0sq6d()
                           where l.Pause
                           select l)
                 .Select((l, i) => new Pause
                 {
                     LayerNumber = l.Mt5616NEwqw(),
-                    Time = (int) l.bKO6lzKYhwW()
+                    Time = (int) l.GetElapsedTime()
                 })
                 .ToArray();
             var roundPrecision = 2;
             // Layers with a negative number are left out of the per-layer list. Volume comes from
             // the first entry of oqF61pTVDg6(), rounded to 2 decimals.
-            var layers = (from l in b.DsSUCwQx2KE()
+            var layers = (from l in b.GetResinProfile()
                                 .YiR61Y0sq6d()
                           where l.Mt5616NEwqw() >= 0
                           select l)
@@ -793,7 +793,7 @@ namespace fP2IXp3h58QYCaba4oL
                             UsedMaterialVolume = Math.Round(
                                 l.oqF61pTVDg6()
                                     .First()
-                                    .Value.ghh6nb9uF0K(), roundPrecision)
+                                    .Value.GetVolume(), roundPrecision)
                         })
                 .ToArray();
             // Disabled extra support exposure is written as 0, and a disabled wiper as interval
@@ -819,14 +819,14 @@ namespace fP2IXp3h58QYCaba4oL
                                          1
             };
 
-            var headInfo = b.gBXUggkyH43();
+            var headInfo = b.GetLoadedFile();
             if (headInfo != null)
             {
                 metadata = new MetadataWrapper(b.Printer.ZCodeType);
                 metadata = headInfo.nRlUoMlc5m5(metadata);
                 metadata.T306Ni8s8f2()
-                    .SoftwareVersion = b.HOBUCz7uVqi()
-                        .jjFUx7DgUR1();
+                    .SoftwareVersion = b.GetAppEnvironment()
+                        .GetSoftwareVersion();
                 metadata.T306Ni8s8f2()
                     .PrintTime = printTime;
                 // A reused loaded header still gets a new PrintId and Guid on every save, and all
@@ -843,13 +843,13 @@ namespace fP2IXp3h58QYCaba4oL
                     existing.TotalMaterialVolumeUsed = Math.Round(
                         lastLayer.oqF61pTVDg6()
                             .First()
-                            .Value.ghh6nb9uF0K(), roundPrecision);
+                            .Value.GetVolume(), roundPrecision);
                     existing.TotalMaterialWeightUsed = Math.Round(
                         lastLayer.oqF61pTVDg6()
                             .First()
                             .Value.XmP6nTGquct(), roundPrecision);
                     // This is one less than the number of layer results, e.g. 201 → 200.
-                    existing.TotalLayersCount = b.DsSUCwQx2KE()
+                    existing.TotalLayersCount = b.GetResinProfile()
                                                     .YiR61Y0sq6d()
                                                     .Count - 1;
                     existing.ResinMetadata = configData;
@@ -862,10 +862,10 @@ namespace fP2IXp3h58QYCaba4oL
                 var x2Metadata = new ZCodeX2Metadata
                 {
                     ZCodexVersion = "1.0",
-                    SoftwareVersion = b.HOBUCz7uVqi()
-                        .jjFUx7DgUR1(),
+                    SoftwareVersion = b.GetAppEnvironment()
+                        .GetSoftwareVersion(),
                     MinFirmwareVersion =
-                        $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                        $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
                     PrinterModelEnumId = b.Printer
                         .HardwareVersion,
                     PrinterName = b.Printer.Model,
@@ -878,14 +878,14 @@ namespace fP2IXp3h58QYCaba4oL
                             // Usage is the volume rounded up, e.g. 12.01 → 13. UsageGrams is
                             // formatted with the invariant culture.
                             Id = materialId > 100 ? 7 : materialId,
-                            ExtruderType = b.Printer.FVkUbV8pJVt()
-                                .DXh6ZrYCb1w(0),
+                            ExtruderType = b.Printer.GetExtruders()
+                                .GetExtruderType(0),
                             Name = materialId > 100 ? "TEMP" : b.Settings.PrintingProfile.Name.ToUpper(),
                             ShortName = materialId > 100 ? "TEMP" : b.Settings.PrintingProfile.ShortName.ToUpper(),
                             Usage = (int) Math.Ceiling(
                                 lastLayer.oqF61pTVDg6()
                                     .First()
-                                    .Value.ghh6nb9uF0K()),
+                                    .Value.GetVolume()),
                             UsageGrams = Math.Round(
                                     lastLayer.oqF61pTVDg6()
                                         .First()
@@ -903,12 +903,12 @@ namespace fP2IXp3h58QYCaba4oL
                     TotalMaterialVolumeUsed = Math.Round(
                         lastLayer.oqF61pTVDg6()
                             .First()
-                            .Value.ghh6nb9uF0K(), roundPrecision),
+                            .Value.GetVolume(), roundPrecision),
                     TotalMaterialWeightUsed = Math.Round(
                         lastLayer.oqF61pTVDg6()
                             .First()
                             .Value.XmP6nTGquct(), roundPrecision),
-                    TotalLayersCount = b.DsSUCwQx2KE()
+                    TotalLayersCount = b.GetResinProfile()
                                            .YiR61Y0sq6d()
                                            .Count - 1,
                     ResinMetadata = configData,
@@ -937,7 +937,7 @@ namespace fP2IXp3h58QYCaba4oL
             // Each layer block adds one PNG, hybrid blocks add two, and any other kind adds none.
             foreach (var layerResult in b.W0TUg43HIKs())
             {
-                switch (layerResult.JBgozNkHxg2())
+                switch (layerResult.GetKind())
                 {
                     case ImageBlockKind.ResinLoomLayer:
                         bytes.Add(
@@ -954,15 +954,15 @@ namespace fP2IXp3h58QYCaba4oL
                                 .ToArray()));
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV2) layerResult).GAbrRA364st()}.png",
-                                ((ImageBlockV2) layerResult).FdQrRQLXNQ4()[0]
+                                $"{((ImageBlockV2) layerResult).GetSupportImageName()}.png",
+                                ((ImageBlockV2) layerResult).GetSupportImages()[0]
                                 .ToArray()));
                         break;
                     case ImageBlockKind.LcdPlusLayer:
                         bytes.Add(
                             new NamedSection(
                                 $"{((ImageBlockV3) layerResult).S35rRb8mJ4h()}.png",
-                                ((ImageBlockV3) layerResult).dZjrRletRp2()[0]
+                                ((ImageBlockV3) layerResult).GetImages()[0]
                                 .ToArray()));
                         break;
                 }
@@ -972,50 +972,50 @@ namespace fP2IXp3h58QYCaba4oL
 
             var layerData =
                 new LayerDataSerializer(b.ResinLayers,
-                    b.DsSUCwQx2KE()
+                    b.GetResinProfile()
                         .Msm61I6dPrr());
 
             // The write order is metadata, additional, layer script, layer images, layer data, the
             // optional additional data block, then the report.
-            a.CsfUo1DIWFx(metadata);
-            a.CsfUo1DIWFx(additional);
-            a.CsfUo1DIWFx(preview);
+            a.AddSection(metadata);
+            a.AddSection(additional);
+            a.AddSection(preview);
             foreach (var file in bytes)
             {
-                a.CsfUo1DIWFx(file);
+                a.AddSection(file);
             }
 
-            a.CsfUo1DIWFx(
+            a.AddSection(
                 layerData);
-            if (b.CErUCt4Jip5() != null)
+            if (b.GetThumbnail() != null)
             {
                 var metadataCollection = new AdditionalDataBlock(
-                    b.CErUCt4Jip5(), b.ReplicateMoveVectors.Length);
+                    b.GetThumbnail(), b.ReplicateMoveVectors.Length);
 
-                a.CsfUo1DIWFx(
+                a.AddSection(
                     metadataCollection);
             }
 
             var report =
                 new JsonPayload(
                     JsonConvert.SerializeObject(
-                        b.fZdUCcpw3VX()));
-            a.CsfUo1DIWFx(
+                        b.GetResinReportJson()));
+            a.AddSection(
                 report);
         }
 
         private static void SaveResinZCodeX(ZCodeFile a, Context.JobContext b)
         {
             // The (int) cast truncates, e.g. 3599.9 → 3599, whereas SaveResinZCodeX2 rounds.
-            var metadata = b.DsSUCwQx2KE()
-                .YiR61Y0sq6d()[b.DsSUCwQx2KE()
+            var metadata = b.GetResinProfile()
+                .YiR61Y0sq6d()[b.GetResinProfile()
                                    .YiR61Y0sq6d()
                                    .Count - 1]
-                .bKO6lzKYhwW();
+                .GetElapsedTime();
             var materialId = int.Parse(b.Settings.PrintingProfile.Id);
             MetadataWrapper originalReader;
 
-            var headInfo = b.gBXUggkyH43();
+            var headInfo = b.GetLoadedFile();
             // A reused header only gets its software version and print time refreshed. Materials
             // and all other fields stay as loaded.
             if (headInfo != null)
@@ -1023,8 +1023,8 @@ namespace fP2IXp3h58QYCaba4oL
                 originalReader = new MetadataWrapper(ZCodeType.ZCodeX);
                 originalReader = headInfo.nRlUoMlc5m5(originalReader);
                 originalReader.T306Ni8s8f2()
-                    .SoftwareVersion = b.HOBUCz7uVqi()
-                        .jjFUx7DgUR1();
+                    .SoftwareVersion = b.GetAppEnvironment()
+                        .GetSoftwareVersion();
                 originalReader.T306Ni8s8f2()
                     .PrintTime = (int) metadata;
             }
@@ -1033,10 +1033,10 @@ namespace fP2IXp3h58QYCaba4oL
                 var x = new ZCodeMetadata
                 {
                     ZCodexVersion = "1.0",
-                    SoftwareVersion = b.HOBUCz7uVqi()
-                        .jjFUx7DgUR1(),
+                    SoftwareVersion = b.GetAppEnvironment()
+                        .GetSoftwareVersion(),
                     MinFirmwareVersion =
-                        $"{b.ZCode.Header.KQC6RmITM8v()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                        $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.syC6RC0HQFt()}.{b.ZCode.Header.RI06Rxikdo5()}",
                     PrinterModelEnumId = b.Printer
                         .HardwareVersion,
                     PrinterName = b.Printer.Model,
@@ -1045,8 +1045,8 @@ namespace fP2IXp3h58QYCaba4oL
                     {
                         new Material
                         {
-                            ExtruderType = b.Printer.FVkUbV8pJVt()
-                                .DXh6ZrYCb1w(0),
+                            ExtruderType = b.Printer.GetExtruders()
+                                .GetExtruderType(0),
                             Name = materialId > 100 ? "TEMP" : b.Settings.PrintingProfile.Name.ToUpper()
                         }
                     }
@@ -1055,17 +1055,17 @@ namespace fP2IXp3h58QYCaba4oL
                 originalReader = new MetadataWrapper(x);
             }
 
-            var resinList = (from l in b.DsSUCwQx2KE()
+            var resinList = (from l in b.GetResinProfile()
                     .YiR61Y0sq6d()
                 where l.Pause
                 select l)
                 .Select((l, i) => new ResinMetaPause
                 {
                     LayerNumber = l.Mt5616NEwqw(),
-                    TimeToPause = (int) l.bKO6lzKYhwW()
+                    TimeToPause = (int) l.GetElapsedTime()
                 })
                 .ToArray();
-            var list3 = (from l in b.DsSUCwQx2KE()
+            var list3 = (from l in b.GetResinProfile()
                     .YiR61Y0sq6d()
                 where l.Mt5616NEwqw() >= 0
                 select l)
@@ -1077,7 +1077,7 @@ namespace fP2IXp3h58QYCaba4oL
                             UsedMaterialVolume = Math.Round(
                                 l.oqF61pTVDg6()
                                     .First()
-                                    .Value.ghh6nb9uF0K(), 2)
+                                    .Value.GetVolume(), 2)
                         })
                 .ToArray();
             // Guid is new on every save. A material numbered over 100 is written as "TEMP" with
@@ -1098,20 +1098,20 @@ namespace fP2IXp3h58QYCaba4oL
                 AdditionalSupportLayerTime = b.ResinConfiguration.EnableAdditionalSupportDisplayTime
                     ? b.ResinConfiguration.AdditionalSupportDisplayTime
                     : 0,
-                TotalLayersCount = b.DsSUCwQx2KE()
+                TotalLayersCount = b.GetResinProfile()
                                        .YiR61Y0sq6d()
                                        .Count - 1,
                 TotalMaterialVolumeUsed = Math.Round(
-                    b.DsSUCwQx2KE()
-                        .YiR61Y0sq6d()[b.DsSUCwQx2KE()
+                    b.GetResinProfile()
+                        .YiR61Y0sq6d()[b.GetResinProfile()
                                            .YiR61Y0sq6d()
                                            .Count - 1]
                         .oqF61pTVDg6()
                         .First()
-                        .Value.ghh6nb9uF0K(), 2),
+                        .Value.GetVolume(), 2),
                 TotalMaterialWeightUsed = Math.Round(
-                    b.DsSUCwQx2KE()
-                        .YiR61Y0sq6d()[b.DsSUCwQx2KE()
+                    b.GetResinProfile()
+                        .YiR61Y0sq6d()[b.GetResinProfile()
                                            .YiR61Y0sq6d()
                                            .Count - 1]
                         .oqF61pTVDg6()
@@ -1128,14 +1128,14 @@ namespace fP2IXp3h58QYCaba4oL
             byte[] layerScript;
             using (var destination = new System.IO.MemoryStream())
             {
-                LegacyResinWriter.IH86No0FJm0(destination, b.W0TUg43HIKs(), b.ResinLayers, b.ResinConfiguration);
+                LegacyResinWriter.WriteLayerScript(destination, b.W0TUg43HIKs(), b.ResinLayers, b.ResinConfiguration);
                 layerScript = destination.ToArray();
             }
 
             var bytes = new List<NamedSection>(b.ResinLayers.Length);
             foreach (var layerResult in b.W0TUg43HIKs())
             {
-                switch (layerResult.JBgozNkHxg2())
+                switch (layerResult.GetKind())
                 {
                     case ImageBlockKind.ResinLoomLayer:
                         bytes.Add(
@@ -1150,14 +1150,14 @@ namespace fP2IXp3h58QYCaba4oL
                                 ((ImageBlockV2) layerResult).uPxrR7rmv2G()[0]));
                         bytes.Add(
                             new NamedSection(
-                                $"{((ImageBlockV2) layerResult).GAbrRA364st()}.png",
-                                ((ImageBlockV2) layerResult).FdQrRQLXNQ4()[0]));
+                                $"{((ImageBlockV2) layerResult).GetSupportImageName()}.png",
+                                ((ImageBlockV2) layerResult).GetSupportImages()[0]));
                         break;
                     case ImageBlockKind.LcdPlusLayer:
                         bytes.Add(
                             new NamedSection(
                                 $"{((ImageBlockV3) layerResult).S35rRb8mJ4h()}.png",
-                                ((ImageBlockV3) layerResult).dZjrRletRp2()[0]));
+                                ((ImageBlockV3) layerResult).GetImages()[0]));
                         break;
                 }
             }
@@ -1165,38 +1165,38 @@ namespace fP2IXp3h58QYCaba4oL
             var preview = new PreviewImageSection(layerScript);
             var layerData =
                 new LayerDataSerializer(b.ResinLayers,
-                    b.DsSUCwQx2KE()
+                    b.GetResinProfile()
                         .Msm61I6dPrr());
 
-            a.CsfUo1DIWFx(originalReader);
-            a.CsfUo1DIWFx(preview);
+            a.AddSection(originalReader);
+            a.AddSection(preview);
             foreach (var file in bytes)
             {
-                a.CsfUo1DIWFx(file);
+                a.AddSection(file);
             }
 
-            a.CsfUo1DIWFx(
+            a.AddSection(
                 layerData);
-            if (b.CErUCt4Jip5() != null)
+            if (b.GetThumbnail() != null)
             {
                 var metadataCollection = new AdditionalDataBlock(
-                    b.CErUCt4Jip5(), b.ReplicateMoveVectors.Length);
+                    b.GetThumbnail(), b.ReplicateMoveVectors.Length);
 
-                a.CsfUo1DIWFx(
+                a.AddSection(
                     metadataCollection);
             }
 
             var report =
                 new JsonPayload(
                     JsonConvert.SerializeObject(
-                        b.fZdUCcpw3VX()));
-            a.CsfUo1DIWFx(
+                        b.GetResinReportJson()));
+            a.AddSection(
                 report);
 
             // The resin settings section comes last, and Load reads it back for ZCodeX through
             // ResinMetadataSerializer.
             var resinMetadataSection = new ResinMetadataSerializer(resinMetadata);
-            a.CsfUo1DIWFx(resinMetadataSection);
+            a.AddSection(resinMetadataSection);
         }
 
         private static void LoadFilamentCommands(ZCodeFile a, Context.JobContext b, IPrintingProfile c,
@@ -1213,8 +1213,8 @@ namespace fP2IXp3h58QYCaba4oL
             commands = a.nRlUoMlc5m5(commands);
 
             // `as` yields null if the section's commands are not a List<ZCodeCommand>.
-            zCode.KpR6gJ80mQE(
-                commands.I836N4yFAQ0() as List<ZCodeCommand>);
+            zCode.SetCommands(
+                commands.GetCommands() as List<ZCodeCommand>);
             b.lMtUgdH9YDb(a.nRlUoMlc5m5("Melvidor.Latitude1.io.Serialization.BambooModel.xml"));
             b.Configuration.TempBed = d.T306Ni8s8f2()
                 .HeatbedTemperature;
@@ -1232,7 +1232,7 @@ namespace fP2IXp3h58QYCaba4oL
                               .Select(byte.Parse)
                               .ToArray() ?? new byte[3];
             var header = new ZCodeHeader();
-            header.aBl6Rw0R6pe(d.T306Ni8s8f2()
+            header.SetHardwareVersion(d.T306Ni8s8f2()
                 .PrinterModelEnumId);
             header.rXE6RZlocDV(d.T306Ni8s8f2()
                 .CommandCount);
@@ -1242,7 +1242,7 @@ namespace fP2IXp3h58QYCaba4oL
             // profile back to Settings below leaves the same profile in place.
             header.PrintingProfile = c;
             header.nPm6RpdWgfQ(version[0]);
-            header.i1P6RDl2Ct0(version[1]);
+            header.SetMinFirmwareMinor(version[1]);
             header.l1g6ReUVhhC(version[2]);
             header.LayerThickness = b.Settings.LayerThickness;
             header.SoftwareVersion = d.T306Ni8s8f2()
@@ -1266,8 +1266,8 @@ namespace fP2IXp3h58QYCaba4oL
                     {
                         Header = zCode.Header
                     };
-                zCodeSlicedLayersCreator.KpR6gJ80mQE(
-                    x.I836N4yFAQ0() as List<ZCodeCommand>);
+                zCodeSlicedLayersCreator.SetCommands(
+                    x.GetCommands() as List<ZCodeCommand>);
                 b.UCMUCJ5C36V(zCodeSlicedLayersCreator);
             }
         }
