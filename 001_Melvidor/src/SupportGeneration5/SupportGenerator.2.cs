@@ -20,7 +20,7 @@ namespace SupportGeneration5
 			// For example, 0.5 gives 500000.
 			cleaningOffset = SupportConfig.SimplifyDistanceSupport * 1e7f * 0.1f;
 
-			sliceOffset = f1eZVlLglF((float) printSettings.Angle, SupportConfig.SliceThickness);
+			sliceOffset = GetAngleOffset((float) printSettings.Angle, SupportConfig.SliceThickness);
 		}
 
 		public override List<T7hRJUyyggHKuFCM5k3.LayerHeightSource> GenerateSupports(List<XXXYbayM1awsGLFqG6i.Layer> models, IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> slices, out List<XvTHnkyWfk2SQHR7vMB.PrintLayer> supportInterfaceResult,
@@ -43,12 +43,12 @@ namespace SupportGeneration5
 				XVnQnOqThF = 0,
 				nilQiq9j2n = 0,
 				gN3QOuLdMn = 0,
-				bUYQ9DS2ck = progressTotal,
+				Total = progressTotal,
 				JdYQGaScne = StringLookup.StringTable.gjoazyZf1pX(29260)
 			};
 
 			var autoSupportsList = eZOTvXAnMggruZgm8Zc.ParallelHelper.xV7puJv64g(slices, false)
-				.Select(sl => sl.IdFmaF3m3ug())
+				.Select(sl => sl.GetPolygons())
 				.ToArray();
 
 			var slicedAutoSupports = SliceSupportModels(models, autoSupportLayers);
@@ -90,13 +90,13 @@ namespace SupportGeneration5
 				foreach (var s in slicedAutoSupports)
 				{
 					if (s.Count > i)
-						support[i].IdFmaF3m3ug().AddRange(s[i].IdFmaF3m3ug());
+						support[i].GetPolygons().AddRange(s[i].GetPolygons());
 				}
 
 				support[i]
 					.tgLmaBM6JW7(PolygonOps.IntersectionHelper
-						.aJ5CPSBP0o(support[i].IdFmaF3m3ug(),
-							support[i].IdFmaF3m3ug(),
+						.Union(support[i].GetPolygons(),
+							support[i].GetPolygons(),
 							FillKind.ClipFillType.jJQBuGxN2MZ,
 							FillKind.ClipFillType.jJQBuGxN2MZ));
 				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
@@ -113,13 +113,13 @@ namespace SupportGeneration5
 				foreach (var s in slicedPointSupports)
 				{
 					if (s.Count > i)
-						tmpSupport[i].IdFmaF3m3ug().AddRange(s[i].IdFmaF3m3ug());
+						tmpSupport[i].GetPolygons().AddRange(s[i].GetPolygons());
 				}
 
 				support[i]
 					.tgLmaBM6JW7(PolygonOps.IntersectionHelper
-						.aJ5CPSBP0o(support[i].IdFmaF3m3ug(),
-							tmpSupport[i].IdFmaF3m3ug(),
+						.Union(support[i].GetPolygons(),
+							tmpSupport[i].GetPolygons(),
 							FillKind.ClipFillType.jJQBuGxN2MZ,
 							FillKind.ClipFillType.jJQBuGxN2MZ));
 				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
@@ -131,7 +131,7 @@ namespace SupportGeneration5
 			{
 				var bridgeClipper = new Geometry2.PolygonClipper(0);
 				bridgeClipper.AddPaths(bridgeMask[i + 1], PolyKind.PolyType.Subject, true);
-				bridgeClipper.AddPaths(slices[i].IdFmaF3m3ug(), PolyKind.PolyType.Clip, true);
+				bridgeClipper.AddPaths(slices[i].GetPolygons(), PolyKind.PolyType.Clip, true);
 				bridgeClipper.Execute(ClipKind.ClipOperation.gANl0rGemEU, bridgeMask[i],
 					FillKind.ClipFillType.jJQBuGxN2MZ, FillKind.ClipFillType.jJQBuGxN2MZ);
 
@@ -152,25 +152,25 @@ namespace SupportGeneration5
 			Parallel.For(0, slices.Count, i =>
 			{
 				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.f0WCgMEfes(support[i].IdFmaF3m3ug(),
+					.Difference(support[i].GetPolygons(),
 						bridgeMask[i],
 						FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
 
 				// Growing and then shrinking by 1e7 closes gaps narrower than about 2e7 between
 				// support pieces.
-				support[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(support[i].IdFmaF3m3ug(),
+				support[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(support[i].GetPolygons(),
 								supportBaseCleaningOffset,
 								JoinKind.JoinKind.Miter),
 						-supportBaseCleaningOffset,
 						JoinKind.JoinKind.Miter));
 				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i],
+					.Difference(support[i].GetPolygons(), modelOffsetSupportSpace[i],
 						FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
 
 				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.aJ5CPSBP0o(PolygonOps.IntersectionHelper.taECxlUrWO(support[i].IdFmaF3m3ug(),
+					.Union(PolygonOps.IntersectionHelper.taECxlUrWO(support[i].GetPolygons(),
 						new List<List<LongPair>>
 						{
 							baseOutline
@@ -185,7 +185,7 @@ namespace SupportGeneration5
 						Geometry2.PolygonClipper
 							.CleanPolygons(ContourOffsetter.PolygonOffsetter
 									.Simplify(
-										PolygonOps.IntersectionHelper.f0WCgMEfes(support[i].IdFmaF3m3ug(),
+										PolygonOps.IntersectionHelper.Difference(support[i].GetPolygons(),
 											modelOffsetSupportSpace[i],
 											FillKind.ClipFillType.YQhNwfkDYqu,
 											FillKind.ClipFillType.YQhNwfkDYqu),
@@ -209,19 +209,19 @@ namespace SupportGeneration5
 					if (i + n < slices.Count)
 						support[i].tgLmaBM6JW7(
 							PolygonOps.IntersectionHelper
-								.f0WCgMEfes(support[i].IdFmaF3m3ug(), modelOffsetSupportSpace[i + n],
+								.Difference(support[i].GetPolygons(), modelOffsetSupportSpace[i + n],
 									FillKind.ClipFillType.YQhNwfkDYqu,
 									FillKind.ClipFillType.YQhNwfkDYqu));
 				}
 
 				support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.aJ5CPSBP0o(support[i].IdFmaF3m3ug(), null,
+					.Union(support[i].GetPolygons(), null,
 						FillKind.ClipFillType.jJQBuGxN2MZ,
 						FillKind.ClipFillType.jJQBuGxN2MZ));
 				// The interface is taken against the layer above grown by 100000, so it depends on
 				// support[i + 1] having already been spaced and cleaned in an earlier iteration.
 				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOperations.PolygonExtensions.OffsetPaths(support[i + 1].IdFmaF3m3ug(), 100000,
+					.Difference(support[i].GetPolygons(), PolygonOperations.PolygonExtensions.OffsetPaths(support[i + 1].GetPolygons(), 100000,
 							JoinKind.JoinKind.Miter), FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
 				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
@@ -232,7 +232,7 @@ namespace SupportGeneration5
 				// Shrinking and then regrowing by 1200000 drops interface parts narrower than
 				// about 2400000 and keeps the rest at its size.
 				supportInterface[i].tgLmaBM6JW7(PolygonOperations.PolygonExtensions.OffsetPaths(PolygonOperations.PolygonExtensions.OffsetPaths(ContourOffsetter.PolygonOffsetter
-								.Simplify(supportInterface[i].IdFmaF3m3ug(), cleaningOffset,  SupportConfig.SL_ContourOffset, false),
+								.Simplify(supportInterface[i].GetPolygons(), cleaningOffset,  SupportConfig.SL_ContourOffset, false),
 								-smallInterfaceRemovalOffset,
 								JoinKind.JoinKind.Miter),
 						smallInterfaceRemovalOffset,
@@ -247,14 +247,14 @@ namespace SupportGeneration5
 				{
 					if (supportInterface.Count > i + n)
 						supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-							.aJ5CPSBP0o(supportInterface[i].IdFmaF3m3ug(), supportInterface[i + n].IdFmaF3m3ug(),
+							.Union(supportInterface[i].GetPolygons(), supportInterface[i + n].GetPolygons(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu));
 				}
 
 				supportInterface[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-					.f0WCgMEfes(PolygonOps.IntersectionHelper
-							.f0WCgMEfes(PolygonOperations.PolygonExtensions.OffsetPaths(supportInterface[i].IdFmaF3m3ug(), SupportConfig.SS_Enlarge * 1e7f,
+					.Difference(PolygonOps.IntersectionHelper
+							.Difference(PolygonOperations.PolygonExtensions.OffsetPaths(supportInterface[i].GetPolygons(), SupportConfig.SS_Enlarge * 1e7f,
 										JoinKind.JoinKind.Miter),
 								modelOffsetSupportSpace[i],
 								FillKind.ClipFillType.YQhNwfkDYqu,
@@ -271,15 +271,15 @@ namespace SupportGeneration5
 				// next step, so these two steps must stay in this order.
 				supportInterface[i]
 					.tgLmaBM6JW7(ContourOffsetter.PolygonOffsetter
-						.Simplify(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].IdFmaF3m3ug(),
-								support[i].IdFmaF3m3ug(),
+						.Simplify(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].GetPolygons(),
+								support[i].GetPolygons(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu), cleaningOffset,  SupportConfig.SL_ContourOffset,
 							false));
 				support[i]
 					.tgLmaBM6JW7(
 						PolygonOps.IntersectionHelper
-							.f0WCgMEfes(support[i].IdFmaF3m3ug(), supportInterface[i].IdFmaF3m3ug(),
+							.Difference(support[i].GetPolygons(), supportInterface[i].GetPolygons(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu));
 			});
@@ -288,8 +288,8 @@ namespace SupportGeneration5
 			{
 				supportPeeling[i].tgLmaBM6JW7(
 					PolygonOps.IntersectionHelper
-						.taECxlUrWO(supportInterface[i + 1].IdFmaF3m3ug(),
-							support[i].IdFmaF3m3ug(),
+						.taECxlUrWO(supportInterface[i + 1].GetPolygons(),
+							support[i].GetPolygons(),
 							FillKind.ClipFillType.YQhNwfkDYqu,
 							FillKind.ClipFillType.YQhNwfkDYqu));
 			}
@@ -306,11 +306,11 @@ namespace SupportGeneration5
 			var bundlesLayers = supportModels.Select(s => new ContourGeneration.ContourBuilder(s, SupportConfig)).ToArray();
 
 			var deltaZ = SupportConfig.FL_ModelSpace + SupportConfig.SliceThickness - SupportConfig.FL_SecondLayerLower;
-			// Layer count is the largest gHkmFvt8xtY over the models, less deltaZ, in slice steps.
+			// Layer count is the largest UpperLimitZ over the models, less deltaZ, in slice steps.
 			// For example, 10.15 less 0.15 over 0.05 gives 200 layers. A negative result is
 			// clamped to 0 below, and an empty models list makes Max throw.
 			var maxTotalLayers =
-				(short) (models.Max(m => Math.Round(Math.Round(m.gHkmFvt8xtY() - deltaZ, 4) / SupportConfig.SliceThickness)));
+				(short) (models.Max(m => Math.Round(Math.Round(m.UpperLimitZ() - deltaZ, 4) / SupportConfig.SliceThickness)));
 			maxTotalLayers = Math.Max(maxTotalLayers, (short) 0);
 			var tmpResult = new List<List<T7hRJUyyggHKuFCM5k3.LayerHeightSource>>();
 
@@ -356,7 +356,7 @@ namespace SupportGeneration5
 				if (index >= 0)
 				{
 					support[i].tgLmaBM6JW7(PolygonOps.IntersectionHelper
-						.f0WCgMEfes(support[i].IdFmaF3m3ug(), PolygonOperations.PolygonExtensions.OffsetPaths(modelContours[index],
+						.Difference(support[i].GetPolygons(), PolygonOperations.PolygonExtensions.OffsetPaths(modelContours[index],
 								1e7,
 								JoinKind.JoinKind.Miter),
 							FillKind.ClipFillType.YQhNwfkDYqu,
