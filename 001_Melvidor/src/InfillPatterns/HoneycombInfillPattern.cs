@@ -12,7 +12,7 @@ namespace InfillPatterns
     {
         public HoneycombInfillPattern(ICollection<List<List<LongPair>>> contoursExtruders1, ICollection<List<List<LongPair>>> contoursExtruders2, ModelSource output) : base(output)
         {
-            if (!HpgmSV6dRfw(contoursExtruders1, contoursExtruders2))
+            if (!TryPlaceTower(contoursExtruders1, contoursExtruders2))
                 throw new HoneycombInfillPattern.PatternValidationException();
             // Must run first, since the next step reads Outline.
             AddCentralPolygons();
@@ -21,8 +21,8 @@ namespace InfillPatterns
 
         private void AddCentralPolygons()
         {
-            double dX = DX7rrTWh835() * 10000000;
-            double dY = cnNrr0IsRBY() * 10000000;
+            double dX = TowerSizeX() * 10000000;
+            double dY = TowerSizeY() * 10000000;
             this.Outline = new List<LongPair>()
             {
                 new LongPair(0, dY / 4),
@@ -57,7 +57,7 @@ namespace InfillPatterns
 
         private List<LongPair> RotateToStartPoint(IReadOnlyList<LongPair> contor1, IReadOnlyList<LongPair> contor2)
         {
-            int offset = PolygonListComparers.HWYmM1pVMJc(contor1, contor2[0]);
+            int offset = PolygonListComparers.NearestVertexIndex(contor1, contor2[0]);
             // Rotates without changing the point count: offset 2 on [a,b,c,d] gives [c,d,a,b], and
             // offset 0 keeps the order.
             return (from pt in contor1.Skip(offset).Concat(contor1.Take(offset))
@@ -72,28 +72,28 @@ namespace InfillPatterns
         {
             if (extruderNumber != null)
             {
-                foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[extruderNumber.Value], z))
+                foreach (var l in PolygonListComparers.ToSegments3D(this.LayerPaths[extruderNumber.Value], z))
                     yield return l;
 
                 // Any extruder other than 0 marks the second path, but indexing only accepts 0 or
                 // 1.
                 if (extruderNumber == 0)
-                    state.IjBam3FPo7l = true;
+                    state.firstExtruderDone = true;
                 else
                     state.QGtamy0FBZs = true;
 
                 yield break;
             }
 
-            if (!state.IjBam3FPo7l)
+            if (!state.firstExtruderDone)
             {
-                foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[0], z))
+                foreach (var l in PolygonListComparers.ToSegments3D(this.LayerPaths[0], z))
                     yield return l;
             }
 
             if (!state.QGtamy0FBZs)
             {
-                foreach (var l in PolygonListComparers.KdjmM4liCCD(this.LayerPaths[1], z))
+                foreach (var l in PolygonListComparers.ToSegments3D(this.LayerPaths[1], z))
                     yield return l;
             }
         }

@@ -239,7 +239,7 @@ namespace RaftGeneration
             {
                 foreach (var polygon in layer.Y0AagCgLsh2()!)
                 {
-                    list.AddRange(polygon.KdjmM4liCCD(CurrentZ).Select(s => new List<ExtrusionSegment>() { s }));
+                    list.AddRange(polygon.ToSegments3D(CurrentZ).Select(s => new List<ExtrusionSegment>() { s }));
                 }
             }
 
@@ -247,7 +247,7 @@ namespace RaftGeneration
             {
                 foreach (var polygon in layer.lvmagy6nayw()!)
                 {
-                    list.AddRange(polygon.KdjmM4liCCD(CurrentZ).Select(s => new List<ExtrusionSegment>() { s }));
+                    list.AddRange(polygon.ToSegments3D(CurrentZ).Select(s => new List<ExtrusionSegment>() { s }));
                 }
             }
 
