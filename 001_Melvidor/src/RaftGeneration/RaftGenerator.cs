@@ -85,12 +85,12 @@ namespace RaftGeneration
 
             // Generate passes LayerIndex - totalRaftLayers, which runs from -raftLayers up to -1.
             // This value sits one below the first of them.
-            Planner.Hssmt1C5Vx1(-raftLayers - 1);
+            Planner.SetLayer(-raftLayers - 1);
 
             // The model extruder is used for the brim and the first raft layer. The raft extruder
             // takes over only from the bottom layers.
             Planner.x4XmROwcQPk(GetConfiguration().ES_ExtruderNrModel);
-            Planner.GYJmRUH5JaC();
+            Planner.IsExtruderSwitched();
             Planner.n5omtHD2cnM(true, true, false);
             SetRaftFanSpeed();
 
@@ -160,7 +160,7 @@ namespace RaftGeneration
                 CurrentZ = CurrentZ + GetConfiguration().RB_RaftDefaultHeight;
                 Planner.bexmtBJxLPo(area + "_L" + LayerIndex);
 
-                Planner.Hssmt1C5Vx1(LayerIndex - totalRaftLayers);
+                Planner.SetLayer(LayerIndex - totalRaftLayers);
 
                 if (hvvmd8Bej41 != null)
                 {
@@ -285,8 +285,8 @@ namespace RaftGeneration
 
                     // With one segment left the second is null and the first stays as is.
                     // FindNearestSegment makes the same sJnmnvNBvRL call before a chain goes on
-                    // from a segment matched by its ECZmncP6Gc8.
-                    if (starting.gcpmnC3MxMM == copy.ElementAtOrDefault(1)?.ECZmncP6Gc8)
+                    // from a segment matched by its EndPoint.
+                    if (starting.StartPoint == copy.ElementAtOrDefault(1)?.EndPoint)
                     {
                         starting.sJnmnvNBvRL();
                     }
@@ -295,7 +295,7 @@ namespace RaftGeneration
                 }
                 else
                 {
-                    starting = FindNearestSegment(copy, starting.ECZmncP6Gc8);
+                    starting = FindNearestSegment(copy, starting.EndPoint);
                 }
 
                 if (starting != null)
@@ -324,7 +324,7 @@ namespace RaftGeneration
 
             foreach (var polygon in paths)
             {
-                var distanceToLatestPointFromFirst = Planner.Cursor.Distance2Squared(polygon.First().gcpmnC3MxMM);
+                var distanceToLatestPointFromFirst = Planner.Cursor.Distance2Squared(polygon.First().StartPoint);
                 if (distanceToLatestPointFromFirst < distance)
                 {
                     distance = distanceToLatestPointFromFirst;
@@ -332,7 +332,7 @@ namespace RaftGeneration
                     reverse = false;
                 }
 
-                var distanceToLatestPointFromLast = Planner.Cursor.Distance2Squared(polygon.Last().ECZmncP6Gc8);
+                var distanceToLatestPointFromLast = Planner.Cursor.Distance2Squared(polygon.Last().EndPoint);
                 if (distanceToLatestPointFromLast < distance)
                 {
                     distance = distanceToLatestPointFromLast;
@@ -369,14 +369,14 @@ namespace RaftGeneration
 
             foreach (var segment in segments)
             {
-                // A match by ECZmncP6Gc8 calls sJnmnvNBvRL before returning, so callers continue
+                // A match by EndPoint calls sJnmnvNBvRL before returning, so callers continue
                 // from the other end.
-                if (segment.gcpmnC3MxMM == point)
+                if (segment.StartPoint == point)
                 {
                     found = segment;
                     break;
                 }
-                else if (segment.ECZmncP6Gc8 == point)
+                else if (segment.EndPoint == point)
                 {
                     found = segment;
                     found.sJnmnvNBvRL();
@@ -397,15 +397,15 @@ namespace RaftGeneration
             if (
                 splitAtEdge == true &&
                 (
-                    (segment.gcpmnC3MxMM.Y < 100d && segment.ECZmncP6Gc8.Y > 100d) ||
-                    (segment.ECZmncP6Gc8.Y < 100d && segment.gcpmnC3MxMM.Y > 100d)
+                    (segment.StartPoint.Y < 100d && segment.EndPoint.Y > 100d) ||
+                    (segment.EndPoint.Y < 100d && segment.StartPoint.Y > 100d)
                 )
             )
             {
-                var fixedPoint = new Point3(segment.LvAmnTZKGy1(100d), 100d, segment.ECZmncP6Gc8.Z);
+                var fixedPoint = new Point3(segment.LvAmnTZKGy1(100d), 100d, segment.EndPoint.Z);
 
-                var fixSegment = new ExtrusionSegment(segment.gcpmnC3MxMM, fixedPoint);
-                var restSegment = new ExtrusionSegment(fixedPoint, segment.ECZmncP6Gc8);
+                var fixSegment = new ExtrusionSegment(segment.StartPoint, fixedPoint);
+                var restSegment = new ExtrusionSegment(fixedPoint, segment.EndPoint);
 
                 AddPath(fixSegment, first, moveType, false, liftOnJump);
                 AddPath(restSegment, false, moveType, false, false);
@@ -414,7 +414,7 @@ namespace RaftGeneration
             }
 
             var mustJump = Planner.yGgmRZDVOeq();
-            var sqrDistance = Planner.Cursor.Distance2Squared(segment.gcpmnC3MxMM);
+            var sqrDistance = Planner.Cursor.Distance2Squared(segment.StartPoint);
 
             // Travel happens on the first segment, when the planner demands it, or when the cursor
             // is more than 0.1 from the start (0.01 squared).
@@ -435,21 +435,21 @@ namespace RaftGeneration
                     // extruding.
                     Planner.Os0mtq8lW2k(z: CurrentZ + 0.4f);
 
-                    Planner.GYJmRUH5JaC();
-                    Planner.Os0mtq8lW2k(segment.gcpmnC3MxMM.X, segment.gcpmnC3MxMM.Y, CurrentZ + 0.4f);
+                    Planner.IsExtruderSwitched();
+                    Planner.Os0mtq8lW2k(segment.StartPoint.X, segment.StartPoint.Y, CurrentZ + 0.4f);
                     Planner.Os0mtq8lW2k(z: CurrentZ); // Fix, for printer to lower head to desired height
                 }
                 else
                 {
-                    Planner.GYJmRUH5JaC();
-                    Planner.Os0mtq8lW2k(segment.gcpmnC3MxMM.X, segment.gcpmnC3MxMM.Y, CurrentZ);
+                    Planner.IsExtruderSwitched();
+                    Planner.Os0mtq8lW2k(segment.StartPoint.X, segment.StartPoint.Y, CurrentZ);
                 }
 
-                // A forced jump calls Ge4mt6wgs3d afterwards and an ordinary long jump calls
+                // A forced jump calls ExtrudeIdle afterwards and an ordinary long jump calls
                 // BpbmtmDHJft. Short moves call neither.
                 if (mustJump)
                 {
-                    Planner.Ge4mt6wgs3d();
+                    Planner.ExtrudeIdle();
                 }
                 else if (longJump)
                 {
@@ -458,22 +458,22 @@ namespace RaftGeneration
             }
 
             var feedRate = c8hGtMe3x4wAAuQUvhO.MoveSettings.oKFakIL5K1y(moveType, Planner.Q9QmtuuId1C().Configuration);
-            var extrusionMultiplier = c8hGtMe3x4wAAuQUvhO.MoveSettings.Dbwakl1r9KP(moveType, Planner.Q9QmtuuId1C().Configuration);
+            var extrusionMultiplier = c8hGtMe3x4wAAuQUvhO.MoveSettings.GetExtrusionMultiplier(moveType, Planner.Q9QmtuuId1C().Configuration);
 
             // One branch passes the segment's own amount. The other adds it to rZimtUDNM1W and
             // passes the running total.
-            if (Planner.CsrmRiW7ako())
+            if (Planner.IsPrinterBusy())
             {
-                Planner.ksXmt8ToNqZ(segment.ECZmncP6Gc8.X, segment.ECZmncP6Gc8.Y, CurrentZ, feedRate, segment.SV3mn0Xve1r() * extrusionMultiplier, moveType);
+                Planner.SendMove(segment.EndPoint.X, segment.EndPoint.Y, CurrentZ, feedRate, segment.SV3mn0Xve1r() * extrusionMultiplier, moveType);
             }
             else
             {
                 Planner.rZimtUDNM1W += segment.SV3mn0Xve1r() * extrusionMultiplier;
-                Planner.ksXmt8ToNqZ(segment.ECZmncP6Gc8.X, segment.ECZmncP6Gc8.Y, CurrentZ, feedRate, Planner.rZimtUDNM1W, moveType);
+                Planner.SendMove(segment.EndPoint.X, segment.EndPoint.Y, CurrentZ, feedRate, Planner.rZimtUDNM1W, moveType);
             }
 
             // Later distance checks and segment matching start from this end point.
-            Planner.Cursor = segment.ECZmncP6Gc8;
+            Planner.Cursor = segment.EndPoint;
         }
 
         protected virtual void AddBrim()
@@ -489,9 +489,9 @@ namespace RaftGeneration
 
             list.AddRange(hvvmd8Bej41[0].Y0AagCgLsh2()!);
 
-            var startPoint = hvvmd8Bej41[0]?.Fill?.FirstOrDefault()?.gcpmnC3MxMM;
+            var startPoint = hvvmd8Bej41[0]?.Fill?.FirstOrDefault()?.StartPoint;
 
-            Planner.ImrmRjaD3wG(CurrentZ, list, startPoint);
+            Planner.QueueMove(CurrentZ, list, startPoint);
         }
     }
 }
