@@ -17,9 +17,9 @@ public class RaftSupportGenerator : RaftRunner
 
 	public override void GenerateRaft()
 	{
-		int r_QUANTITY = gDyi2RRcMa.R2_Quantity;
-		int rG_QUANTITY = gDyi2RRcMa.RG_Quantity;
-		int rS_QUANTITY = gDyi2RRcMa.RS_Quantity;
+		int r_QUANTITY = Config.R2_Quantity;
+		int rG_QUANTITY = Config.RG_Quantity;
+		int rS_QUANTITY = Config.RS_Quantity;
 		// The leading 1 is the base layer. Any shortfall against RaftLayers goes to the interface
 		// layers, e.g. 2+1+1 with RaftLayers 8 gives rS_QUANTITY = 8 - 4 = 4.
 		if (1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY < TEhixa5S42.RaftLayers)
@@ -48,14 +48,14 @@ public class RaftSupportGenerator : RaftRunner
 			}
 		}
 		int r_QUANTITY_TOTAL = 1 + r_QUANTITY + rG_QUANTITY + rS_QUANTITY;
-		GCodeWriter.FSJnwigQr9(-r_QUANTITY_TOTAL - 1);
-		GCodeWriter.tWFnKp41kK(gDyi2RRcMa.ExtruderNrRaft);
+		GCodeWriter.SetLayer(-r_QUANTITY_TOTAL - 1);
+		GCodeWriter.tWFnKp41kK(Config.ExtruderNrRaft);
 		GCodeWriter.WSNnvuFZlW();
-		GrjrrOtWpUb(gDyi2RRcMa.RB_CleaningLineLenght);
+		GrjrrOtWpUb(Config.RB_CleaningLineLenght);
 		Generate(FeedType.Raft, 1, r_QUANTITY_TOTAL);
 		Generate(FeedType.RaftBottom, r_QUANTITY, r_QUANTITY_TOTAL);
 		Generate(FeedType.RaftBottomSmall, rG_QUANTITY, r_QUANTITY_TOTAL);
-		ec6rr3rMsDg();
+		SetFanSpeedForRaftInterface();
 		GenerateInterfaceLayers(rS_QUANTITY, r_QUANTITY_TOTAL);
 	}
 
@@ -64,37 +64,37 @@ public class RaftSupportGenerator : RaftRunner
 		int num = 0;
 		// Only the first interface layer is split between the two extruders. num starts at 1 so
 		// the loop prints only the remaining layers.
-		if (RS_QUANTITY > 1 && gDyi2RRcMa.ExtruderNrRaft != gDyi2RRcMa.ExtruderNrRaftSurface)
+		if (RS_QUANTITY > 1 && Config.ExtruderNrRaft != Config.ExtruderNrRaftSurface)
 		{
-			dE7ivOvwRX++;
-			Cy2iXGF32D += gDyi2RRcMa.RB_RaftDefaultHeight;
-			GCodeWriter.s29nYaBCDR(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + dE7ivOvwRX);
-			GCodeWriter.FSJnwigQr9(dE7ivOvwRX - R_QUANTITY_TOTAL);
+			LayerIndex++;
+			CurrentZ += Config.RB_RaftDefaultHeight;
+			GCodeWriter.s29nYaBCDR(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + LayerIndex);
+			GCodeWriter.SetLayer(LayerIndex - R_QUANTITY_TOTAL);
 			List<Edge> list = new List<Edge>();
 			List<Edge> list2 = new List<Edge>();
-			SplitAlternatingRows(lDgiAm1Krh[2].kpDmmx1Nh4m(), list, list2);
-			jc2rri0dWlf(list, FeedType.RaftInterface, withInfill: false);
+			SplitAlternatingRows(lDgiAm1Krh[2].GetClosedPolylines(), list, list2);
+			PrintPaths(list, FeedType.RaftInterface, withInfill: false);
 			// The first half is printed with whichever extruder is active, and the second half
 			// with the surface extruder.
-			GCodeWriter.tWFnKp41kK(gDyi2RRcMa.ExtruderNrRaftSurface);
-			jc2rri0dWlf(list2, FeedType.RaftInterface, withInfill: false);
+			GCodeWriter.tWFnKp41kK(Config.ExtruderNrRaftSurface);
+			PrintPaths(list2, FeedType.RaftInterface, withInfill: false);
 			num++;
 		}
 		else
 		{
 			// With one interface layer or a shared extruder, every interface layer uses the
 			// surface extruder.
-			GCodeWriter.tWFnKp41kK(gDyi2RRcMa.ExtruderNrRaftSurface);
+			GCodeWriter.tWFnKp41kK(Config.ExtruderNrRaftSurface);
 		}
 		while (num < RS_QUANTITY)
 		{
-			dE7ivOvwRX++;
-			Cy2iXGF32D += gDyi2RRcMa.RB_RaftDefaultHeight;
-			GCodeWriter.s29nYaBCDR(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + dE7ivOvwRX);
-			GCodeWriter.FSJnwigQr9(dE7ivOvwRX - R_QUANTITY_TOTAL);
-			if (lDgiAm1Krh[2] != null && lDgiAm1Krh[2].kpDmmx1Nh4m() != null)
+			LayerIndex++;
+			CurrentZ += Config.RB_RaftDefaultHeight;
+			GCodeWriter.s29nYaBCDR(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + LayerIndex);
+			GCodeWriter.SetLayer(LayerIndex - R_QUANTITY_TOTAL);
+			if (lDgiAm1Krh[2] != null && lDgiAm1Krh[2].GetClosedPolylines() != null)
 			{
-				lDgiAm1Krh[2].kpDmmx1Nh4m().ForEach(PrintInterfaceFill);
+				lDgiAm1Krh[2].GetClosedPolylines().ForEach(PrintInterfaceFill);
 			}
 			num++;
 		}
@@ -102,11 +102,11 @@ public class RaftSupportGenerator : RaftRunner
 
 	private void SplitAlternatingRows(List<NestedListFlattener> ClosedPolylines, List<Edge> listLines0, List<Edge> listLines1)
 	{
-		double angleRad = gDyi2RRcMa.RS_InfillRotate * Math.PI / 180.0;
+		double angleRad = Config.RS_InfillRotate * Math.PI / 180.0;
 		double num = double.MinValue;
 		bool flag = false;
 		// Fill edges are ordered by the X of their start point in the rotated frame.
-		IOrderedEnumerable<Tuple<double, Edge>> obj = ((IEnumerable<NestedListFlattener>)ClosedPolylines).SelectMany((NestedListFlattener p) => p.Fill).Select((Edge s) => new Tuple<double, Edge>(s.Kh9rlC5318.RotatedX(angleRad), s)).OrderBy((Tuple<double, Edge> tup) => tup.Item1);
+		IOrderedEnumerable<Tuple<double, Edge>> obj = ((IEnumerable<NestedListFlattener>)ClosedPolylines).SelectMany((NestedListFlattener p) => p.Fill).Select((Edge s) => new Tuple<double, Edge>(s.StartPoint.RotatedX(angleRad), s)).OrderBy((Tuple<double, Edge> tup) => tup.Item1);
 		foreach (Tuple<double, Edge> item in obj)
 		{
 			// A row absorbs edges within 0.001 of its first edge, and rows alternate between the
@@ -137,15 +137,15 @@ public class RaftSupportGenerator : RaftRunner
 		foreach (Edge lastLayerInterfaceLine in lastLayerInterfaceLines)
 		{
 			// Only exactly equal X and Y count as a match, and Z is ignored.
-			if (lastLayerInterfaceLine.Kh9rlC5318.X == startPoint.X && lastLayerInterfaceLine.Kh9rlC5318.Y == startPoint.Y)
+			if (lastLayerInterfaceLine.StartPoint.X == startPoint.X && lastLayerInterfaceLine.StartPoint.Y == startPoint.Y)
 			{
 				closest = lastLayerInterfaceLine;
 				break;
 			}
-			if (lastLayerInterfaceLine.gKIrup2lMp.X == startPoint.X && lastLayerInterfaceLine.gKIrup2lMp.Y == startPoint.Y)
+			if (lastLayerInterfaceLine.EndPoint.X == startPoint.X && lastLayerInterfaceLine.EndPoint.Y == startPoint.Y)
 			{
 				closest = lastLayerInterfaceLine;
-				closest.Kh9rAB4SCf();
+				closest.Reverse();
 				break;
 			}
 		}
@@ -156,22 +156,22 @@ public class RaftSupportGenerator : RaftRunner
 			Edge nearest = null;
 			foreach (Edge lastLayerInterfaceLine2 in lastLayerInterfaceLines)
 			{
-				double num2 = lastLayerInterfaceLine2.Kh9rlC5318.Distance2Squared(startPoint);
+				double num2 = lastLayerInterfaceLine2.StartPoint.Distance2Squared(startPoint);
 				if (num2 < num)
 				{
 					nearest = lastLayerInterfaceLine2;
 					num = num2;
 				}
-				num2 = lastLayerInterfaceLine2.gKIrup2lMp.Distance2Squared(startPoint);
+				num2 = lastLayerInterfaceLine2.EndPoint.Distance2Squared(startPoint);
 				if (num2 < num)
 				{
 					nearest = lastLayerInterfaceLine2;
 					num = num2;
 				}
 			}
-			if (nearest.Kh9rlC5318.Distance2Squared(startPoint) > nearest.gKIrup2lMp.Distance2Squared(startPoint))
+			if (nearest.StartPoint.Distance2Squared(startPoint) > nearest.EndPoint.Distance2Squared(startPoint))
 			{
-				nearest.Kh9rAB4SCf();
+				nearest.Reverse();
 			}
 			closest = nearest;
 		}
@@ -180,6 +180,6 @@ public class RaftSupportGenerator : RaftRunner
 
 	private void PrintInterfaceFill(NestedListFlattener pathPly)
 	{
-		jc2rri0dWlf(pathPly.Fill, FeedType.RaftInterface, withInfill: false);
+		PrintPaths(pathPly.Fill, FeedType.RaftInterface, withInfill: false);
 	}
 }
