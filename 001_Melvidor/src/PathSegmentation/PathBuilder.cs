@@ -59,11 +59,11 @@ namespace PathSegmentation
             List<ExtrusionLine> result = new List<ExtrusionLine>();
             resultShortcuts.ForEach(st =>
             {
-                var editor = st.ApeLKPrA3e();
+                var editor = st.GetOpenPath();
                 // When the optimizer returns a node whose StartPoint differs from its editor's,
-                // BH3PIgvK6T is called on the editor before its segments are read.
+                // Reverse is called on the editor before its segments are read.
                 if (st.StartPoint != editor.StartPoint)
-                    editor.BH3PIgvK6T();
+                    editor.Reverse();
 
                 var list = editor.IqSPNOkqIZ();
 
@@ -72,13 +72,13 @@ namespace PathSegmentation
 
             // The loop walks backwards so RemoveAt(i) never shifts an index still to be visited.
             // It stops at 1, so result[0] is never removed. When the previous item's mJgsIu7ht7
-            // equals the removed item's IfHs1Q7nCO, the previous item takes over the removed
+            // equals the removed item's StartPoint, the previous item takes over the removed
             // item's mJgsIu7ht7.
             for (int i = result.Count - 1; i > 0; i--)
             {
-                if (result[i].HhZsRN7aRm() < 0.000004)
+                if (result[i].LengthSquared() < 0.000004)
                 {
-                    if (result[i - 1].mJgsIu7ht7 == result[i].IfHs1Q7nCO)
+                    if (result[i - 1].mJgsIu7ht7 == result[i].StartPoint)
                         result[i - 1].mJgsIu7ht7 = result[i].mJgsIu7ht7;
                     result.RemoveAt(i);
                 }
@@ -92,32 +92,32 @@ namespace PathSegmentation
             {
                 if (i > 0)
                 {
-                    if (item.mJgsIu7ht7.Distance2Squared(result[i - 1].IfHs1Q7nCO) < 0.000001 &&
-                        item.IfHs1Q7nCO.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001 ||
-                        item.IfHs1Q7nCO.Distance2Squared(result[i - 1].IfHs1Q7nCO) < 0.000001 &&
+                    if (item.mJgsIu7ht7.Distance2Squared(result[i - 1].StartPoint) < 0.000001 &&
+                        item.StartPoint.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001 ||
+                        item.StartPoint.Distance2Squared(result[i - 1].StartPoint) < 0.000001 &&
                         item.mJgsIu7ht7.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001)
                         return null; //Remove duplicates
 
                     if (i < result.Count - 1)
                     {
                         // This branch applies when result[i - 1].mJgsIu7ht7 meets result[i +
-                        // 1].IfHs1Q7nCO. It then changes result[i - 1] through yP1sFobnvC, using
-                        // e1jsg4K608() reduced by 0.002, and returns item without the single-sided
+                        // 1].StartPoint. It then changes result[i - 1] through yP1sFobnvC, using
+                        // Length() reduced by 0.002, and returns item without the single-sided
                         // check below.
-                        if (result[i - 1].mJgsIu7ht7.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001)
+                        if (result[i - 1].mJgsIu7ht7.Distance2Squared(result[i + 1].StartPoint) < 0.000001)
                         {
-                            if (item.IfHs1Q7nCO.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001 ||
+                            if (item.StartPoint.Distance2Squared(result[i + 1].StartPoint) < 0.000001 ||
                                 item.mJgsIu7ht7.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001)
                             {
-                                result[i - 1].yP1sFobnvC(result[i - 1].e1jsg4K608() - 0.002);
-                                if (item.IfHs1Q7nCO.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001)
-                                    item.fB8sO1sIWO();
+                                result[i - 1].yP1sFobnvC(result[i - 1].Length() - 0.002);
+                                if (item.StartPoint.Distance2Squared(result[i + 1].StartPoint) < 0.000001)
+                                    item.Reverse();
                                 return item;
                             }
                         }
-                        if (item.IfHs1Q7nCO.Distance2Squared(result[i + 1].IfHs1Q7nCO) < 0.000001 ||
+                        if (item.StartPoint.Distance2Squared(result[i + 1].StartPoint) < 0.000001 ||
                             item.mJgsIu7ht7.Distance2Squared(result[i - 1].mJgsIu7ht7) < 0.000001)
-                            item.fB8sO1sIWO();
+                            item.Reverse();
                     }
                 }
                 return item;
@@ -127,12 +127,12 @@ namespace PathSegmentation
             // gets a one-sided test here.
             if (result.Count > 1)
             {
-                if (result[0].IfHs1Q7nCO.Distance2Squared(result[1].IfHs1Q7nCO) < 0.000001)
-                    result[0].fB8sO1sIWO();
+                if (result[0].StartPoint.Distance2Squared(result[1].StartPoint) < 0.000001)
+                    result[0].Reverse();
 
                 if (result[result.Count - 1].mJgsIu7ht7.Distance2Squared(result[result.Count - 2].mJgsIu7ht7) <
                     0.000001)
-                    result[result.Count - 1].fB8sO1sIWO();
+                    result[result.Count - 1].Reverse();
             }
 
             return result;
@@ -194,7 +194,7 @@ namespace PathSegmentation
         {
             // Only the outer ends of each group are candidates. An empty group makes First()
             // throw.
-            var points = segments.Select(s => new List<Point3> { s.First().IfHs1Q7nCO, s.Last().mJgsIu7ht7 }).ToList();
+            var points = segments.Select(s => new List<Point3> { s.First().StartPoint, s.Last().mJgsIu7ht7 }).ToList();
 
             var result = QueryHelpers.chigIR1Zds(segments, true).Select((item, i) =>
             {
@@ -279,13 +279,13 @@ namespace PathSegmentation
         /// <returns>List of polylines</returns>
         public static List<List<ExtrusionLine>> BuildPolylines(List<ExtrusionLine> segments, double joinDistance)
         {
-            Dictionary<Point3, HashSet<ExtrusionLine>> byStart = segments.GroupBy(s => s.IfHs1Q7nCO)
+            Dictionary<Point3, HashSet<ExtrusionLine>> byStart = segments.GroupBy(s => s.StartPoint)
                 .ToDictionary(g => g.Key, g => new HashSet<ExtrusionLine>(g));
             Dictionary<Point3, HashSet<ExtrusionLine>> byEnd = segments.GroupBy(s => s.mJgsIu7ht7)
                 .ToDictionary(g => g.Key, g => new HashSet<ExtrusionLine>(g));
 
             List<Point3> openEnds = new List<Point3>();
-            openEnds.AddRange(segments.Select(s => s.IfHs1Q7nCO));
+            openEnds.AddRange(segments.Select(s => s.StartPoint));
             openEnds.AddRange(segments.Select(s => s.mJgsIu7ht7));
             // A point shared by exactly two segment ends is an interior joint. Any other count,
             // such as a dead end or a branch, starts or ends a polyline. Each open polyline has
@@ -296,10 +296,10 @@ namespace PathSegmentation
             while (openEnds.Count > 0 || byStart.Count > 0 || byEnd.Count > 0)
             {
                 // When no open end is left, only closed loops remain, and the walk starts at any
-                // remaining segment's IfHs1Q7nCO.
+                // remaining segment's StartPoint.
                 Point3 current = openEnds.Count > 0 ? openEnds[0]
-                    : byStart.Count > 0 ? byStart.First().Value.First().IfHs1Q7nCO
-                    : byEnd.First().Value.First().IfHs1Q7nCO;
+                    : byStart.Count > 0 ? byStart.First().Value.First().StartPoint
+                    : byEnd.First().Value.First().StartPoint;
                 openEnds.Remove(current);
 
                 List<ExtrusionLine> polyline = new List<ExtrusionLine>();
@@ -307,7 +307,7 @@ namespace PathSegmentation
                 while ((byStart.Count > 0 || byEnd.Count > 0) && !openEnds.Contains(current))
                 {
                     bool reversed = false;
-                    // A segment found through its IfHs1Q7nCO is preferred. Otherwise one found
+                    // A segment found through its StartPoint is preferred. Otherwise one found
                     // through its mJgsIu7ht7 is taken and marked reversed.
                     ExtrusionLine next = byStart.ContainsKey(current) && byStart[current].Count > 0 ? byStart[current].First() : null;
                     if (next == null)
@@ -318,18 +318,18 @@ namespace PathSegmentation
                     if (next == null)
                         break;
 
-                    // This must happen before the fB8sO1sIWO call below, because the keys are
+                    // This must happen before the Reverse call below, because the keys are
                     // looked up from the segment's fields as they are now. Emptied keys are
                     // removed so that the outer loop's Count checks can reach zero.
-                    byStart[next.IfHs1Q7nCO].Remove(next);
+                    byStart[next.StartPoint].Remove(next);
                     byEnd[next.mJgsIu7ht7].Remove(next);
-                    if (byStart[next.IfHs1Q7nCO].Count == 0)
-                        byStart.Remove(next.IfHs1Q7nCO);
+                    if (byStart[next.StartPoint].Count == 0)
+                        byStart.Remove(next.StartPoint);
                     if (byEnd[next.mJgsIu7ht7].Count == 0)
                         byEnd.Remove(next.mJgsIu7ht7);
 
                     if (reversed)
-                        next.fB8sO1sIWO();
+                        next.Reverse();
                     polyline.Add(next);
                     current = next.mJgsIu7ht7;
                 }
@@ -349,11 +349,11 @@ namespace PathSegmentation
                 for (int o = n - 1; o >= 0; o--)
                 {
                     List<ExtrusionLine> joined = null;
-                    if (result[n].Last().mJgsIu7ht7.Distance2Squared(result[o].First().IfHs1Q7nCO) <= joinDistanceSquared)
+                    if (result[n].Last().mJgsIu7ht7.Distance2Squared(result[o].First().StartPoint) <= joinDistanceSquared)
                     {
                         // o's outer end is moved onto n's end so the joined polyline has no gap.
                         // The other three cases do the same with their matching ends.
-                        result[o].First().IfHs1Q7nCO = result[n].Last().mJgsIu7ht7;
+                        result[o].First().StartPoint = result[n].Last().mJgsIu7ht7;
                         joined = new List<ExtrusionLine>();
                         joined.AddRange(result[n]);
                         joined.AddRange(result[o]);
@@ -363,24 +363,24 @@ namespace PathSegmentation
                         result[o].Last().mJgsIu7ht7 = result[n].Last().mJgsIu7ht7;
                         joined = new List<ExtrusionLine>();
                         joined.AddRange(result[n]);
-                        // Each segment of o gets fB8sO1sIWO and the list order is reversed; the
+                        // Each segment of o gets Reverse and the list order is reversed; the
                         // segments are changed in place.
-                        result[o].ForEach(s => s.fB8sO1sIWO());
+                        result[o].ForEach(s => s.Reverse());
                         result[o].Reverse();
                         joined.AddRange(result[o]);
                     }
-                    else if (result[n].First().IfHs1Q7nCO.Distance2Squared(result[o].First().IfHs1Q7nCO) <= joinDistanceSquared)
+                    else if (result[n].First().StartPoint.Distance2Squared(result[o].First().StartPoint) <= joinDistanceSquared)
                     {
-                        result[o].First().IfHs1Q7nCO = result[n].First().IfHs1Q7nCO;
+                        result[o].First().StartPoint = result[n].First().StartPoint;
                         joined = new List<ExtrusionLine>();
-                        result[n].ForEach(s => s.fB8sO1sIWO());
+                        result[n].ForEach(s => s.Reverse());
                         result[n].Reverse();
                         joined.AddRange(result[n]);
                         joined.AddRange(result[o]);
                     }
-                    else if (result[n].First().IfHs1Q7nCO.Distance2Squared(result[o].Last().mJgsIu7ht7) <= joinDistanceSquared)
+                    else if (result[n].First().StartPoint.Distance2Squared(result[o].Last().mJgsIu7ht7) <= joinDistanceSquared)
                     {
-                        result[o].Last().mJgsIu7ht7 = result[n].First().IfHs1Q7nCO;
+                        result[o].Last().mJgsIu7ht7 = result[n].First().StartPoint;
                         joined = new List<ExtrusionLine>();
                         joined.AddRange(result[o]);
                         joined.AddRange(result[n]);
@@ -469,7 +469,7 @@ namespace PathSegmentation
                 double tempDist;
                 for (int j = 0; j < points2.Count; j++)
                 {
-                    if ((tempDist = GeometryHelper.IpXASZK7Sy(points1[i1], points2[j])) < localMinDist)
+                    if ((tempDist = GeometryHelper.DistanceSquared(points1[i1], points2[j])) < localMinDist)
                     {
                         localMinDist = tempDist;
                         localClosest1 = points1[i1];
@@ -505,8 +505,8 @@ namespace PathSegmentation
 
             foreach (ExtrusionLine segment in segments)
             {
-                if (noDuplicatesPoints.Add(segment.IfHs1Q7nCO))
-                    yield return segment.IfHs1Q7nCO;
+                if (noDuplicatesPoints.Add(segment.StartPoint))
+                    yield return segment.StartPoint;
                 if (noDuplicatesPoints.Add(segment.mJgsIu7ht7))
                     yield return segment.mJgsIu7ht7;
             }
@@ -524,7 +524,7 @@ namespace PathSegmentation
             if (segments == null || segments.Count == 0)
                 yield break;
 
-            yield return segments.First().IfHs1Q7nCO;
+            yield return segments.First().StartPoint;
             foreach (ExtrusionLine segment in segments)
                 yield return segment.mJgsIu7ht7;
         }
@@ -545,9 +545,9 @@ namespace PathSegmentation
             bool splitResult = false, double maxDist = -1)
         {
             bool result = true;
-            // Only a segment whose IfHs1Q7nCO equals splitPoint exactly marks the cut; A holds
+            // Only a segment whose StartPoint equals splitPoint exactly marks the cut; A holds
             // everything before it.
-            closestSegmentA = segments.TakeWhile((s) => s.IfHs1Q7nCO != splitPoint).ToList();
+            closestSegmentA = segments.TakeWhile((s) => s.StartPoint != splitPoint).ToList();
             closestSegmentB = segments.Skip(closestSegmentA.Count).ToList();
             if (!splitResult)
             {
@@ -658,7 +658,7 @@ namespace PathSegmentation
                 List<List<ExtrusionLine>> bufferResult = new List<List<ExtrusionLine>>();
                 // Pieces are read from last to first, so each pass reverses their order in
                 // bufferResult. With splitResult false, a cut happens only at a segment whose
-                // IfHs1Q7nCO equals the point exactly.
+                // StartPoint equals the point exactly.
                 for (int i = result.Count - 1; i >= 0; i--)
                 {
                     if (!TrySplitSegments(result[i], splitPoint, out List<ExtrusionLine> closestSegmentA, out List<ExtrusionLine> closestSegmentB, splitResult))

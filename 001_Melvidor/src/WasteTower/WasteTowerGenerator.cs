@@ -87,7 +87,7 @@ namespace WasteTower
             // second line of the tower.
             foreach (var filling in fillings)
                 for (int i = 0; i < filling.Count; i += 2)
-                    filling[i].fB8sO1sIWO();
+                    filling[i].Reverse();
         }
 
 
@@ -371,7 +371,7 @@ namespace WasteTower
             {
                 if (writer.z2MIw9LEa1())
                 {
-                    writer.mDII8aE0Ki(d.IfHs1Q7nCO, height);
+                    writer.mDII8aE0Ki(d.StartPoint, height);
                     isFirst = false;
                 }
                 else if (isFirst)
@@ -380,7 +380,7 @@ namespace WasteTower
                     // first line runs R_LiftZHeight above the layer.
                     writer.NnEIEq35Z3();
                     writer.TFIIHWPXvw(null, null, height + configuration.R_LiftZHeight);
-                    writer.TFIIHWPXvw(d.IfHs1Q7nCO.X, d.IfHs1Q7nCO.Y, height + configuration.R_LiftZHeight);
+                    writer.TFIIHWPXvw(d.StartPoint.X, d.StartPoint.Y, height + configuration.R_LiftZHeight);
                     writer.TFIIHWPXvw(null, null, height);
 
                     writer.UAwIJFiDCu();
@@ -389,16 +389,16 @@ namespace WasteTower
                 else
                 {
                     // Later lines travel at layer height without a lift.
-                    writer.TFIIHWPXvw(d.IfHs1Q7nCO.X, d.IfHs1Q7nCO.Y, height);
+                    writer.TFIIHWPXvw(d.StartPoint.X, d.StartPoint.Y, height);
                 }
 
                 // The running total grows on every line in both branches. One branch writes this
                 // line's amount and the other writes the running total.
-                writer.ta3NjVMTAQ += d.e1jsg4K608() * FlowCalculator.YxlrCWYW4pQ(modelType, configuration);
+                writer.ta3NjVMTAQ += d.Length() * FlowCalculator.YxlrCWYW4pQ(modelType, configuration);
 
                 var e = FlowCalculator.deYrCDyLNGG(modelType, configuration);
                 if (writer.NLWIeYXytT())
-                    writer.ybYIgMmey1(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, d.e1jsg4K608() * FlowCalculator.YxlrCWYW4pQ(modelType, configuration), modelType);
+                    writer.ybYIgMmey1(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, d.Length() * FlowCalculator.YxlrCWYW4pQ(modelType, configuration), modelType);
                 else
                     writer.ybYIgMmey1(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, null, e, writer.ta3NjVMTAQ, modelType);
 
