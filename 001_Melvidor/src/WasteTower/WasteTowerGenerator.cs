@@ -137,7 +137,7 @@ namespace WasteTower
             emptyQuad[0].Add(new IntPoint());
 
             var startX = (long)(platformInfo.PlatformSize.DLXozcAraw * 1e7) / 2; // platform center
-            var startY = (long)((platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() / 2 - TowerOffset()) * 1e7);
+            var startY = (long)((platformInfo.PlatformSize.Y - TowerSizeY() / 2 - TowerOffset()) * 1e7);
 
             // Scans outward from the platform centre in 0.25-unit steps, trying left and then
             // right at each distance, so step 0 tests the centre twice. With a 200-wide platform
@@ -184,7 +184,7 @@ namespace WasteTower
 
             // When every slice ends far enough from the back edge, the tower goes straight behind
             // the point with the largest Y, with two offsets of gap.
-            if (max.Y < (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7)
+            if (max.Y < (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7)
             {
                 // These limits are truncated to whole units before scaling. With width 200, offset
                 // 2 and size 20: x = 186e7 and x2 = 14e7.
@@ -209,10 +209,10 @@ namespace WasteTower
             // The search area is the strip along the back edge, as deep as the tower plus two
             // offsets.
             var wasteTower = new List<IntPoint>();
-            wasteTower.Add(new IntPoint(0d, platformInfo.PlatformSize.E2W3kH6kTI * 1e7));
-            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, platformInfo.PlatformSize.E2W3kH6kTI * 1e7));
-            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7));
-            wasteTower.Add(new IntPoint(0d, (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7));
+            wasteTower.Add(new IntPoint(0d, platformInfo.PlatformSize.Y * 1e7));
+            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, platformInfo.PlatformSize.Y * 1e7));
+            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
+            wasteTower.Add(new IntPoint(0d, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
             var area = new List<List<IntPoint>>();
             area.Add(wasteTower);
 
@@ -366,7 +366,7 @@ namespace WasteTower
             var data = GetLayerLines(height, layer, extruderNumber);
             var isFirst = true;
 
-            writer.iZsI79lTpm(GCodeResources.GCodeTemplates.zp76GhknG1a(29188));
+            writer.SendRawCommand(GCodeResources.GCodeTemplates.zp76GhknG1a(29188));
             foreach (var d in data)
             {
                 if (writer.z2MIw9LEa1())
@@ -405,7 +405,7 @@ namespace WasteTower
                 // The cursor is set to the end of the line so the next move starts from there.
                 writer.Cursor = new Point3(d.mJgsIu7ht7.X, d.mJgsIu7ht7.Y, height);
             }
-            writer.iZsI79lTpm(GCodeResources.GCodeTemplates.zp76GhknG1a(29226));
+            writer.SendRawCommand(GCodeResources.GCodeTemplates.zp76GhknG1a(29226));
         }
     }
 }
