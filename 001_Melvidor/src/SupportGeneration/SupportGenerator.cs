@@ -14,7 +14,7 @@ namespace SupportGeneration
 
         public SupportGenerator()
         {
-            A6LaImOHxS8 = new List<SupportStructure>();
+            Supports = new List<SupportStructure>();
         }
 
         private Melvidor.Support.Generation.SupportGenerator GetGenerator()
@@ -29,7 +29,7 @@ namespace SupportGeneration
 
         public void ClearSupports()
         {
-            A6LaImOHxS8.Clear();
+            Supports.Clear();
         }
 
         public void Initialize()
@@ -42,7 +42,7 @@ namespace SupportGeneration
             System.Threading.CancellationTokenSource cancellationTokenSource)
         {
             // Initialize must run first, or the generator is null and this throws.
-            return GetGenerator().DHFali3tXO2(model, progressChanged, cancellationTokenSource);
+            return GetGenerator().PrepareModel(model, progressChanged, cancellationTokenSource);
         }
             
         public List<SupportStructure> AutomaticSupport(Melvidor.Data.Model3 supportModel, int supportAngleThreshold, bool supportOffset, bool supportFromPlate, Action<int, string> progressChanged,
@@ -56,7 +56,7 @@ namespace SupportGeneration
             // A null result from the generator adds nothing to the list, and null is still
             // returned to the caller.
             if (supportStructures != null)
-                A6LaImOHxS8.AddRange(supportStructures);
+                Supports.AddRange(supportStructures);
                 
             return supportStructures;
         }
@@ -142,13 +142,13 @@ namespace SupportGeneration
 
                 // This is called after Clip, so the subscription created above is only released
                 // once clipping is done. An early return before this point leaves it unreleased.
-                supportDataConduit.KY7a6RLVytL();
+                supportDataConduit.Release();
 
                 if (cancellationTokenSource.IsCancellationRequested) { return null; }
 
                 // Only a fully generated and clipped support is stored. Supports from
                 // CreateSupport are never added to the list.
-                A6LaImOHxS8.Add(supportStructure);    
+                Supports.Add(supportStructure);    
             }
             
             return supportStructure;
@@ -253,7 +253,7 @@ namespace SupportGeneration
 
                 // Only the first mesh holding the triangle of the lowest hit is used. When no mesh
                 // holds it, no support is made.
-                SupportMeshBuilder mesh = GetGenerator().GetMeshes().FirstOrDefault(x => x.GrFaINw6ccX.Contains(minZIntersect.Item2));
+                SupportMeshBuilder mesh = GetGenerator().GetMeshes().FirstOrDefault(x => x.Grosss.Contains(minZIntersect.Item2));
 
                 if (mesh != null)
                 {
@@ -262,7 +262,7 @@ namespace SupportGeneration
                     foreach (pDdSe4HTwy3TGyQ3Z2q.EdgeKey pair in mesh.EdgeSet)
                     {
                         distance.Add(new Tuple<double, pDdSe4HTwy3TGyQ3Z2q.EdgeKey>(
-                            Point3.LinePointDistance(pair.rcZaIKX3woa(), pair.CJnaIXY4CFr(), minZIntersect.Item1), pair));
+                            Point3.LinePointDistance(pair.rcZaIKX3woa(), pair.GetPoint2(), minZIntersect.Item1), pair));
                     }
 
                     // Aggregate throws on an empty sequence, so this relies on the found mesh
@@ -271,10 +271,10 @@ namespace SupportGeneration
                     
                     // An edge is rejected only when both ends are at or below 0.2. An edge with
                     // one end above that still gets a support.
-                    if(closest.rcZaIKX3woa().Z <= 0.2f && closest.CJnaIXY4CFr().Z <= 0.2f)
+                    if(closest.rcZaIKX3woa().Z <= 0.2f && closest.GetPoint2().Z <= 0.2f)
                         return null;
 
-                    return new SupportEdgeStructure(new[] { closest.rcZaIKX3woa(), closest.CJnaIXY4CFr() }, size);
+                    return new SupportEdgeStructure(new[] { closest.rcZaIKX3woa(), closest.GetPoint2() }, size);
                 }
             }
 
@@ -320,7 +320,7 @@ namespace SupportGeneration
                 Tuple<Point3, oZp6ALHPlUKPAMBTvN8.ModelTriangle> minZIntersect = intersections
                     .Aggregate((x, y) => x.Item1.Z < y.Item1.Z ? x : y);
 
-                SupportMeshBuilder mesh = GetGenerator().GetMeshes().FirstOrDefault(x => x.GrFaINw6ccX.Contains(minZIntersect.Item2));
+                SupportMeshBuilder mesh = GetGenerator().GetMeshes().FirstOrDefault(x => x.Grosss.Contains(minZIntersect.Item2));
                 
                 if (mesh != null)
                 {
@@ -328,7 +328,7 @@ namespace SupportGeneration
                     // not only the triangle under the click.
                     SupportTriangleStructure result = new SupportTriangleStructure();
                     
-                    foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle triangle in mesh.GrFaINw6ccX)
+                    foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle triangle in mesh.Grosss)
                     {
                         SupportTriangleStructure newStructure = new SupportTriangleStructure(new[] { triangle.NUMaI0iJHKm[0], triangle.NUMaI0iJHKm[1], triangle.NUMaI0iJHKm[2] });
                         
@@ -347,7 +347,7 @@ namespace SupportGeneration
         {
             // Only the first support with a matching id is rebuilt.
             SupportStructure supportStructure =
-                A6LaImOHxS8.FirstOrDefault(x => x.Id == id);
+                Supports.FirstOrDefault(x => x.Id == id);
 
             if (supportStructure != null)
             {
@@ -365,7 +365,7 @@ namespace SupportGeneration
                 
                 supportStructure.Clip(GetGenerator().GetTriangles(), supportDataConduit, triangleMesh, 0, null, cancellationTokenSource);
 
-                supportDataConduit.KY7a6RLVytL();
+                supportDataConduit.Release();
 
                 return supportStructure;
             }
@@ -377,7 +377,7 @@ namespace SupportGeneration
         {
             // Every stored support whose id is in ids is removed. Ids that are not found are
             // ignored.
-            A6LaImOHxS8.RemoveAll(m => ids.Contains(m.Id));
+            Supports.RemoveAll(m => ids.Contains(m.Id));
         }
     }
 }
