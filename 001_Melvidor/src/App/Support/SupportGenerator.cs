@@ -133,7 +133,7 @@ namespace App.Support
             var result = new ne9sIUyITL7gvT6o87S();
             result.JKvcXlgZsy = wx6mhNy75nk3YgoZwpr.Ok;
             result.T21c06ZaKc = repairedModel;
-            result.GX7cjFkt1L = vertexSupport;
+            result.VertexSupports = vertexSupport;
             return result;
         }
 
