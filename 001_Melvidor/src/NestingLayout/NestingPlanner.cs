@@ -76,15 +76,15 @@ namespace NestingLayout
             }
 
             var borderMaxX = borderReverseNfps.Max(bb => bb.Re6gAtOZAO);
-            var borderMinX = borderReverseNfps.Min(bb => bb.AiLgXRUCA9);
+            var borderMinX = borderReverseNfps.Min(bb => bb.MinX);
 
-            var borderMaxY = borderReverseNfps.Max(bb => bb.C2dgvU4twC);
+            var borderMaxY = borderReverseNfps.Max(bb => bb.MaxY);
             var borderMinY = borderReverseNfps.Min(bb => bb.MshgPG22Ap);
 
             // Centres the fitted parts' bounding box on the first sheet: e.g. parts spanning x
             // 10..50 on a 100-wide sheet give (10+100-50)/2-10 = 20, moving them to 30..70.
             var moveX = (borderMinX + xFOrVxDdyqo()[0].xaBWNAakDv() - borderMaxX) / 2d - borderMinX;
-            var moveY = (borderMinY + xFOrVxDdyqo()[0].bAEWEquyC8() - borderMaxY) / 2d - borderMinY;
+            var moveY = (borderMinY + xFOrVxDdyqo()[0].GetHeight() - borderMaxY) / 2d - borderMinY;
             return new Displacement { zdNg2e8OyU = moveX, HJsgxYWYT0 = moveY };
         }
 
@@ -99,7 +99,7 @@ namespace NestingLayout
                 {
                     Id = p.ouVWkK1PHD,
                     X = c.WsAbhnqt3J,
-                    Y = c.c8tbfWP2RB,
+                    Y = c.Y,
                     Rotation = p.Rotation,
                     Fitted = p.MEsW7wrsbu(),
                 };
