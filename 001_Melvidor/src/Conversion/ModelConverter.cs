@@ -50,7 +50,7 @@ namespace Conversion
 			if (TryGetEntityName(command, out text) && text != "EOF")
 			{
 				FlushPath(printSetup, parser);
-				return geometryBuilder.ExiUUL4N2oV(text);
+				return geometryBuilder.CreatePathBuilder(text);
 			}
 			return parser;
 		}
@@ -59,21 +59,21 @@ namespace Conversion
 		{
 			// Paths with fewer than two points are dropped. Once the target holds paths, new
 			// points go through the merger instead of being appended.
-			if (parser != null && parser.Points.Count > 1 && printSetup.cx36rDM1jr6().Count > 0)
+			if (parser != null && parser.Points.Count > 1 && printSetup.GetPaths().Count > 0)
 			{
-				printSetup.ips6rW3hIbN(vertexMerger.diCUUOg6eM2(printSetup.cx36rDM1jr6(), parser.Points));
+				printSetup.SetPaths(vertexMerger.Merge(printSetup.GetPaths(), parser.Points));
 				return;
 			}
 			if (parser != null && parser.Points.Count > 1)
 			{
-				printSetup.cx36rDM1jr6().Add(parser.Points);
+				printSetup.GetPaths().Add(parser.Points);
 			}
 		}
 
 		private static bool TryGetEntityName(DataRecord command, out string value)
 		{
 			value = command.Value;
-			return command.KfC6rw5KWPr() == 0;
+			return command.GetCode() == 0;
 		}
 
 		private static double GetUnitScale(ModelTarget printSetup)

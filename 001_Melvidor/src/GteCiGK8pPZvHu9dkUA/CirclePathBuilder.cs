@@ -28,7 +28,7 @@ namespace GteCiGK8pPZvHu9dkUA
 		/// </summary>
 		public override void AddRecord(DataRecord command)
 		{
-			switch (command.KfC6rw5KWPr())
+			switch (command.GetCode())
 			{
 			case 10:
 				DdP66tVWAIY.X = (float)Fbf66Bc9KZt(command.Value);
