@@ -31,18 +31,18 @@ namespace GteCiGK8pPZvHu9dkUA
 			switch (command.GetCode())
 			{
 			case 10:
-				DdP66tVWAIY.X = (float)Fbf66Bc9KZt(command.Value);
+				Center.X = (float)ParseValue(command.Value);
 				TOi66j1M1R7 = true;
 				break;
 			case 20:
-				DdP66tVWAIY.Y = (float)Fbf66Bc9KZt(command.Value);
-				fAX66ZsVluC = true;
+				Center.Y = (float)ParseValue(command.Value);
+				HasY = true;
 				break;
 			case 40:
-				radius = Fbf66Bc9KZt(command.Value);
+				radius = ParseValue(command.Value);
 				break;
 			}
-			if (!TOi66j1M1R7 || !fAX66ZsVluC || !radius.HasValue)
+			if (!TOi66j1M1R7 || !HasY || !radius.HasValue)
 			{
 				return;
 			}
