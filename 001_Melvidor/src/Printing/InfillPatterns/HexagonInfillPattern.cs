@@ -21,7 +21,7 @@ namespace Printing.InfillPatterns
     }
 
     /// <summary>
-    /// Walks from the corner d5OmBZd51qr toward the corner ihamB9LUpGB, alternating forward and
+    /// Walks from the corner EndPoint toward the corner StartPoint, alternating forward and
     /// backward strokes. If the step length is zero or the corners leave no room, the loop
     /// condition may never become false.
     /// </summary>
@@ -35,7 +35,7 @@ namespace Printing.InfillPatterns
       LongPair stepB = new LongPair(this.lineSpacing * Math.Sin(-1.3089969389957472), this.lineSpacing * Math.Cos(-1.3089969389957472));
       LongPair stepC = new LongPair(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
       // The walk starts exactly on the first corner, and that point is not added to any stroke.
-      LongPair current = new LongPair(this.d5OmBZd51qr.X, this.d5OmBZd51qr.Y);
+      LongPair current = new LongPair(this.EndPoint.X, this.EndPoint.Y);
       bool flag = false;
       List<LongPair> list2 = new List<LongPair>();
       do
@@ -50,7 +50,7 @@ namespace Printing.InfillPatterns
           list2.Add(current);
           // A backward stroke ends when it drops below the first corner's second coordinate or
           // passes the far corner's first coordinate.
-          bool flag2 = current.Y < this.d5OmBZd51qr.Y || current.X > this.ihamB9LUpGB.X;
+          bool flag2 = current.Y < this.EndPoint.Y || current.X > this.StartPoint.X;
           if (flag2)
           {
             // Three overshoot points let the stroke run past the boundary. The stepC move that
@@ -76,7 +76,7 @@ namespace Printing.InfillPatterns
           list2.Add(current);
           // A forward stroke ends when it falls below the first corner's first coordinate or
           // passes the far corner's second coordinate.
-          bool flag3 = current.X < this.d5OmBZd51qr.X || current.Y > this.ihamB9LUpGB.Y;
+          bool flag3 = current.X < this.EndPoint.X || current.Y > this.StartPoint.Y;
           if (flag3)
           {
             flag = true;
@@ -95,7 +95,7 @@ namespace Printing.InfillPatterns
           }
         }
       }
-      while (current.X < this.ihamB9LUpGB.X || current.Y < this.ihamB9LUpGB.Y);
+      while (current.X < this.StartPoint.X || current.Y < this.StartPoint.Y);
       return list;
     }
 
@@ -110,7 +110,7 @@ namespace Printing.InfillPatterns
       LongPair stepC = new LongPair(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
       // Starts one stepB back from the first corner so the first sweep begins on the hexagon
       // lattice.
-      LongPair current = new LongPair(this.d5OmBZd51qr.X - stepB.X, this.d5OmBZd51qr.Y - stepB.Y);
+      LongPair current = new LongPair(this.EndPoint.X - stepB.X, this.EndPoint.Y - stepB.Y);
       bool flag = false;
       List<LongPair> list = new List<LongPair>();
       // This pre-walk only moves the start point past the boundary. Its points are kept in a list
@@ -122,7 +122,7 @@ namespace Printing.InfillPatterns
         current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
         list.Add(current);
       }
-      while (current.Y > this.ihamB9LUpGB.Y || current.X < this.d5OmBZd51qr.X);
+      while (current.Y > this.StartPoint.Y || current.X < this.EndPoint.X);
       List<List<LongPair>> list2 = new List<List<LongPair>>();
       List<LongPair> list3 = new List<LongPair>();
       do
@@ -135,7 +135,7 @@ namespace Printing.InfillPatterns
           list3.Add(current);
           current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
           list3.Add(current);
-          bool flag2 = current.X < this.d5OmBZd51qr.X;
+          bool flag2 = current.X < this.EndPoint.X;
           if (flag2)
           {
             flag = false;
@@ -158,7 +158,7 @@ namespace Printing.InfillPatterns
           list3.Add(current);
           current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
           list3.Add(current);
-          bool flag3 = current.Y > this.ihamB9LUpGB.Y || current.X > this.ihamB9LUpGB.X;
+          bool flag3 = current.Y > this.StartPoint.Y || current.X > this.StartPoint.X;
           if (flag3)
           {
             flag = true;
@@ -174,7 +174,7 @@ namespace Printing.InfillPatterns
           }
         }
       }
-      while (current.X > this.d5OmBZd51qr.X || current.Y < this.ihamB9LUpGB.Y);
+      while (current.X > this.EndPoint.X || current.Y < this.StartPoint.Y);
       List<List<LongPair>> list4 = new List<List<LongPair>>();
       // The second sweep restarts from the end of the pre-walk and offsets by -stepA, so it covers
       // the other side of the start. Like the first sweep it starts with the flag false and a new
@@ -193,7 +193,7 @@ namespace Printing.InfillPatterns
           list3.Add(current);
           // In this sweep, a stroke closes on the second coordinate of the first corner instead of
           // on the first coordinate.
-          bool flag4 = current.Y < this.d5OmBZd51qr.Y;
+          bool flag4 = current.Y < this.EndPoint.Y;
           if (flag4)
           {
             flag = false;
@@ -215,7 +215,7 @@ namespace Printing.InfillPatterns
           list3.Add(current);
           current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
           list3.Add(current);
-          bool flag5 = current.X > this.ihamB9LUpGB.X;
+          bool flag5 = current.X > this.StartPoint.X;
           if (flag5)
           {
             flag = true;
@@ -232,7 +232,7 @@ namespace Printing.InfillPatterns
           }
         }
       }
-      while (current.Y > this.d5OmBZd51qr.Y || current.X < this.ihamB9LUpGB.X);
+      while (current.Y > this.EndPoint.Y || current.X < this.StartPoint.X);
       // Strokes from the second sweep come first in the result.
       List<List<LongPair>> list5 = new List<List<LongPair>>();
       list5.AddRange(list4);
