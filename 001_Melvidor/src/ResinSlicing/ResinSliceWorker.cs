@@ -200,7 +200,7 @@ namespace ResinSlicing
 			}
 			int layerThicknessCorrectionLayerDistance=3;
 			float neighborsWithDifferentThicknessMaxLayerThicknessDiff=0.05f/2f;
-			// Smooths the step in F9QmG74abL5 where neighbouring layers differ in thickness. The
+			// Smooths the step in Revision where neighbouring layers differ in thickness. The
 			// value ramps linearly over 2n+2 layers, with n = round(|Δthickness| / 0.025 × 3). For
 			// 0.05 → 0.1, n = 6: layers i−6..i get from + s·0/13..6/13 and i+1..i+7 get from +
 			// s·7/13..13/13, using integer division. Skipping n layers avoids re-ramping the same
@@ -710,7 +710,7 @@ namespace ResinSlicing
 						var raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(firstRaftPolygons,modelSource.ResinLayers[sliceNr].Height*10000000f,JoinKind.JoinKind.Miter),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(raftParts,raftModelOffset,ClipFillType.NonZero,ClipFillType.NonZero),otherSimplifyDistance,simplifyOffset,false);
 						raftParts=PolygonOperations.PolygonExtensions.Intersect(raftParts,supportPlatform,ClipFillType.NonZero,ClipFillType.NonZero);
-						// Only tree parts for which aWnmp8MmH1S with the first support layer is
+						// Only tree parts for which Intersect with the first support layer is
 						// non-empty are kept, each together with its holes.
 						var raftTree=new PolyTree();
 						var treeClipper=new PolygonClipper(0);
