@@ -164,7 +164,7 @@ namespace Slicing
 				}
 				foreach (Point3 item2 in item.Value.SelectMany((LinkedList<Point3> list) => list))
 				{
-					_tracker.FHKat6tfWvy(item2);
+					_tracker.AddPoint(item2);
 				}
 			}
 		}
