@@ -63,7 +63,7 @@ namespace Workers
     protected virtual void ApplyLevel(int level) {
       // Negative levels are ignored; zero is passed on.
       if (level >= 0) {
-        LevelController.G7XnxPt6Zd(level);
+        LevelController.SetBedTemperature(level);
       }
     }
 
