@@ -83,7 +83,7 @@ namespace TileOutlines
                     var k = (ContourTracer.ContourSegment[])g[j];
                     for (int m = 0; m < k.Length; m++)
                     {
-                        if (k[m].i3qJKGgpxZ == ContourTracer.SegmentKind.Curve)
+                        if (k[m].Kind == ContourTracer.SegmentKind.Curve)
                         {
                             // Skips leading points equal to the ring's current last point, so a
                             // curve that starts where the previous segment ended adds no duplicate
