@@ -42,11 +42,11 @@ namespace zAjvEIlAIn5g4gvC5kq
         }
         public List<Segment> GetSegments()
         {
-            return A41mzP0JixP;
+            return segmentList;
         }
         public void SetSegments(List<Segment> segments)
         {
-            A41mzP0JixP = segments;
+            segmentList = segments;
         }
         public Segment GetFirstSegment()
         {
@@ -65,7 +65,7 @@ namespace zAjvEIlAIn5g4gvC5kq
         /// </summary>
         public ExtrusionPath(List<ExtrusionSegment> segments)
         {
-            SetSegments(segments.Select(s => s.K71mnsr9ohK()).ToList());
+            SetSegments(segments.Select(s => s.GetSegment()).ToList());
             SetFirstSegment(GetSegments().First());
             SetRegions(segments.Select(s => s.m6jmnNiKf4R()).ToList());
             SetPoints(JZUjoIlJ69gDJf8D4Nc.PathConverter.mDomz9Sv6U9(segments).ToList());
