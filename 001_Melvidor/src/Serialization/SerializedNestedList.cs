@@ -12,7 +12,7 @@ namespace Serialization
     {
         #region ➤ MessagePack Serialization
         [Key(0)]
-        public ListHeader Header { get { return eOT3dMJi6D; } }
+        public ListHeader Header { get { return header; } }
 
         /// <summary>
         /// Returns the list itself, so the point lists are written under key 1 alongside the
