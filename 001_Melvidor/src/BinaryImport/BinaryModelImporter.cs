@@ -165,7 +165,7 @@ namespace BinaryImport
 				// Scale is added before rotation, and the order of TransformationMatrixes matters
 				// when they are combined.
 				Matrix4 scaleMatrix = Matrix4.FromScale(model.Scale.X, model.Scale.Y, model.Scale.Z);
-				Matrix4 rotationMatrix = Quaternion.AdJr8fhy5gV(rotation);
+				Matrix4 rotationMatrix = Quaternion.ToMatrix(rotation);
 				model.TransformationMatrixes.Add(scaleMatrix);
 				model.TransformationMatrixes.Add(rotationMatrix);
 				list.Add(model);
