@@ -95,7 +95,7 @@ namespace App.Layout.Service
                 lvl = GetSegments().Max(z => z.GroupId.Value) + 1;
             }
 
-            layoutGenerator.k85jg68KBN(s, lvl, post);
+            layoutGenerator.AddItem(s, lvl, post);
         }
 
         public Extent2 CreateCursor()
