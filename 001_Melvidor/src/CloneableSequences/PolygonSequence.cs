@@ -46,7 +46,7 @@ namespace CloneableSequences
                             state = -1;
                             // The first item always comes from this call, even when no stored list
                             // follows.
-                            current = source.kiQmORbVN6I();
+                            current = source.GetOuter();
                             state = 1;
                             return true;
                         case 1:
