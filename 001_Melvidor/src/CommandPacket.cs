@@ -21,7 +21,7 @@ public class CommandPacket : PayloadBase
         return 65531;
     }
 
-    public override int Length => b00KvFkZYLS.Length + 2 + 2;
+    public override int Length => Data.Length + 2 + 2;
 
     public CommandPacket(ushort commandCode, byte[] payload)
     {
@@ -36,11 +36,11 @@ public class CommandPacket : PayloadBase
             var next = new byte[nextSize];
             Buffer.BlockCopy(payload, GetMaxPayloadLength(), next, 0, nextSize);
             
-            b00KvFkZYLS = next;
+            Data = next;
         }
         else
         {
-            b00KvFkZYLS = payload;
+            Data = payload;
         }
     }
 
@@ -53,15 +53,15 @@ public class CommandPacket : PayloadBase
         // This reads the code in machine byte order, while ToBytes writes it big-endian. The data
         // has no length prefix here. Arrays shorter than 2 bytes throw.
         CommandCode = BitConverter.ToUInt16(data, 0);
-        b00KvFkZYLS = new byte[data.Length - 2];
-        Buffer.BlockCopy(data, 2, b00KvFkZYLS, 0, b00KvFkZYLS.Length);
+        Data = new byte[data.Length - 2];
+        Buffer.BlockCopy(data, 2, Data, 0, Data.Length);
     }
 
     public override byte[] ToBytes()
     {
         // The header is 4 bytes: 2 for the length and 2 for the command code. The length counts
         // the header itself. For example, a 10-byte payload gives 14.
-        var length = (ushort)(4 + b00KvFkZYLS.Length); // length + command code
+        var length = (ushort)(4 + Data.Length); // length + command code
         var buff = new byte[length];
         var lengthBytes = BitConverter.GetBytes(length);
         if (BitConverter.IsLittleEndian)
@@ -73,7 +73,7 @@ public class CommandPacket : PayloadBase
             Array.Reverse(idBytes);
 
         idBytes.CopyTo(buff, 2);
-        b00KvFkZYLS.CopyTo(buff, 4);
+        Data.CopyTo(buff, 4);
 
         return buff;
     }

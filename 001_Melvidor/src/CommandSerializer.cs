@@ -42,13 +42,13 @@ public static class CommandSerializer
     {
         // Chunks are joined before decoding, so a multi-byte UTF-8 character that is split across
         // chunks still decodes correctly.
-        var responseBytes = new byte[payloads.Sum(x => x.b00KvFkZYLS.Length)];
+        var responseBytes = new byte[payloads.Sum(x => x.Data.Length)];
         var copied = 0;
         for (var i = 0; i < payloads.Count; i++)
         {
-            Buffer.BlockCopy(payloads[i].b00KvFkZYLS, 0, responseBytes, copied, payloads[i].b00KvFkZYLS.Length);
+            Buffer.BlockCopy(payloads[i].Data, 0, responseBytes, copied, payloads[i].Data.Length);
             
-            copied += payloads[i].b00KvFkZYLS.Length;
+            copied += payloads[i].Data.Length;
         }
 
         return System.Text.Encoding.UTF8.GetString(responseBytes);

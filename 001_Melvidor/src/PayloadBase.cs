@@ -3,7 +3,7 @@
 /// </summary>
 public abstract class PayloadBase
 {
-    public byte[] b00KvFkZYLS;
+    public byte[] Data;
 
     public abstract int Length { get; }
 

@@ -7,17 +7,17 @@ public class RawPayload : PayloadBase
     /// <summary>
     /// Unlike CommandPacket, this adds no header, so Length is just the data size.
     /// </summary>
-    public override int Length => b00KvFkZYLS.Length;
+    public override int Length => Data.Length;
 
 
     public RawPayload(byte[] data)
     {
-        b00KvFkZYLS = data;
+        Data = data;
     }
 
     public override byte[] ToBytes()
     {
         // Returns the same array it holds, so callers that modify it change this payload too.
-        return b00KvFkZYLS;
+        return Data;
     }
 }
