@@ -28,21 +28,21 @@ namespace GteCiGK8pPZvHu9dkUA
 		/// </summary>
 		public override void AddRecord(DataRecord command)
 		{
-			switch (command.KfC6rw5KWPr())
+			switch (command.GetCode())
 			{
 			case 10:
-				DdP66tVWAIY.X = (float)Fbf66Bc9KZt(command.Value);
+				Center.X = (float)ParseValue(command.Value);
 				hasX = true;
 				break;
 			case 20:
-				DdP66tVWAIY.Y = (float)Fbf66Bc9KZt(command.Value);
-				fAX66ZsVluC = true;
+				Center.Y = (float)ParseValue(command.Value);
+				HasY = true;
 				break;
 			case 40:
-				radius = Fbf66Bc9KZt(command.Value);
+				radius = ParseValue(command.Value);
 				break;
 			}
-			if (!hasX || !fAX66ZsVluC || !radius.HasValue)
+			if (!hasX || !HasY || !radius.HasValue)
 			{
 				return;
 			}

@@ -87,7 +87,7 @@ namespace WasteTower
             // second line of the tower.
             foreach (var filling in fillings)
                 for (int i = 0; i < filling.Count; i += 2)
-                    filling[i].fB8sO1sIWO();
+                    filling[i].Reverse();
         }
 
 
@@ -137,7 +137,7 @@ namespace WasteTower
             emptyQuad[0].Add(new IntPoint());
 
             var startX = (long)(platformInfo.PlatformSize.DLXozcAraw * 1e7) / 2; // platform center
-            var startY = (long)((platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() / 2 - TowerOffset()) * 1e7);
+            var startY = (long)((platformInfo.PlatformSize.Y - TowerSizeY() / 2 - TowerOffset()) * 1e7);
 
             // Scans outward from the platform centre in 0.25-unit steps, trying left and then
             // right at each distance, so step 0 tests the centre twice. With a 200-wide platform
@@ -184,7 +184,7 @@ namespace WasteTower
 
             // When every slice ends far enough from the back edge, the tower goes straight behind
             // the point with the largest Y, with two offsets of gap.
-            if (max.Y < (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7)
+            if (max.Y < (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7)
             {
                 // These limits are truncated to whole units before scaling. With width 200, offset
                 // 2 and size 20: x = 186e7 and x2 = 14e7.
@@ -209,10 +209,10 @@ namespace WasteTower
             // The search area is the strip along the back edge, as deep as the tower plus two
             // offsets.
             var wasteTower = new List<IntPoint>();
-            wasteTower.Add(new IntPoint(0d, platformInfo.PlatformSize.E2W3kH6kTI * 1e7));
-            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, platformInfo.PlatformSize.E2W3kH6kTI * 1e7));
-            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7));
-            wasteTower.Add(new IntPoint(0d, (platformInfo.PlatformSize.E2W3kH6kTI - TowerSizeY() - TowerOffset() * 2) * 1e7));
+            wasteTower.Add(new IntPoint(0d, platformInfo.PlatformSize.Y * 1e7));
+            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, platformInfo.PlatformSize.Y * 1e7));
+            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
+            wasteTower.Add(new IntPoint(0d, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
             var area = new List<List<IntPoint>>();
             area.Add(wasteTower);
 
@@ -366,12 +366,12 @@ namespace WasteTower
             var data = GetLayerLines(height, layer, extruderNumber);
             var isFirst = true;
 
-            writer.iZsI79lTpm(GCodeResources.GCodeTemplates.zp76GhknG1a(29188));
+            writer.SendRawCommand(GCodeResources.GCodeTemplates.zp76GhknG1a(29188));
             foreach (var d in data)
             {
                 if (writer.IsExtruderReady())
                 {
-                    writer.JumpTo(d.IfHs1Q7nCO, height);
+                    writer.JumpTo(d.StartPoint, height);
                     isFirst = false;
                 }
                 else if (isFirst)
@@ -380,7 +380,7 @@ namespace WasteTower
                     // first line runs R_LiftZHeight above the layer.
                     writer.Retract();
                     writer.TFIIHWPXvw(null, null, height + configuration.R_LiftZHeight);
-                    writer.TFIIHWPXvw(d.IfHs1Q7nCO.X, d.IfHs1Q7nCO.Y, height + configuration.R_LiftZHeight);
+                    writer.TFIIHWPXvw(d.StartPoint.X, d.StartPoint.Y, height + configuration.R_LiftZHeight);
                     writer.TFIIHWPXvw(null, null, height);
 
                     writer.UAwIJFiDCu();
@@ -389,23 +389,23 @@ namespace WasteTower
                 else
                 {
                     // Later lines travel at layer height without a lift.
-                    writer.TFIIHWPXvw(d.IfHs1Q7nCO.X, d.IfHs1Q7nCO.Y, height);
+                    writer.TFIIHWPXvw(d.StartPoint.X, d.StartPoint.Y, height);
                 }
 
                 // The running total grows on every line in both branches. One branch writes this
                 // line's amount and the other writes the running total.
-                writer.ExtrusionLength += d.e1jsg4K608() * FlowCalculator.GetFeed(modelType, configuration);
+                writer.ExtrusionLength += d.Length() * FlowCalculator.GetFeed(modelType, configuration);
 
                 var e = FlowCalculator.deYrCDyLNGG(modelType, configuration);
                 if (writer.NLWIeYXytT())
-                    writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, d.e1jsg4K608() * FlowCalculator.GetFeed(modelType, configuration), modelType);
+                    writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, d.Length() * FlowCalculator.GetFeed(modelType, configuration), modelType);
                 else
                     writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, writer.ExtrusionLength, modelType);
 
                 // The cursor is set to the end of the line so the next move starts from there.
                 writer.Cursor = new Point3(d.EndPoint.X, d.EndPoint.Y, height);
             }
-            writer.iZsI79lTpm(GCodeResources.GCodeTemplates.zp76GhknG1a(29226));
+            writer.SendRawCommand(GCodeResources.GCodeTemplates.zp76GhknG1a(29226));
         }
     }
 }
