@@ -1,4 +1,4 @@
-using Accounts2;
+using AccountModels;
 using ApiModels;
 using Cloud.Accounts;
 using Cloud.Devices;

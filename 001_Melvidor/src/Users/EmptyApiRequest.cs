@@ -1,4 +1,4 @@
-using Accounts2;
+using AccountModels;
 using Newtonsoft.Json;
 
 namespace Users

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Accounts2
+namespace AccountModels
 {
     #nullable disable
     /// <summary>
