@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using App.PrintSettings2;
+using App.M200PlusSettings;
 using Melvidor.Configuration;
 
 namespace EndurealSettings

@@ -1,5 +1,5 @@
 using System;
-using App.PrintSettings2;
+using App.M200PlusSettings;
 using PrintLayout;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;

@@ -6,7 +6,7 @@ using Materials;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Implementations.Configurations;
 
-namespace App.PrintSettings2
+namespace App.M200PlusSettings
 {
     /// <summary>
     /// Default print settings for this printer model. The constructor sets every entry named in

@@ -1,4 +1,4 @@
-namespace App.PrintSettings2
+namespace App.M200PlusSettings
 {
     /// <summary>
     /// Seam types by name, as LayerPathFactory.CreatePath reads the number.
