@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using App.Printing2;
+using App.SupportGeneratorFactories;
 using App.Slicing.Session;
 using ContourPlanning;
 using Printing.Plates;

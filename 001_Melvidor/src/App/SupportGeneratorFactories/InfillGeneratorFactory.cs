@@ -1,4 +1,4 @@
-namespace App.Printing2
+namespace App.SupportGeneratorFactories
 {
     public static class InfillGeneratorFactory
     {
