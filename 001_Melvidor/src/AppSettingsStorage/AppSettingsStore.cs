@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using AppSettings2;
+using AppSettingsDefaults;
 using JetBrains.Annotations;
 using Microsoft.Extensions.Configuration;
 using Settings.Storage;

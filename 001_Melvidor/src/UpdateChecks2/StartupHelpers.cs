@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using Microsoft.Extensions.DependencyInjection;
 using Melvidor.State.Implementations;
 using ColorProvider;
-using AppSettings2;
+using AppSettingsDefaults;
 using Data.Sequences;
 using Lookup.Models;
 using Models2;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using AppSettings2;
+using AppSettingsDefaults;
 using AppSettingsStorage;
 using Melvidor.State.Implementations;
 using Microsoft.Extensions.Configuration;

@@ -16,7 +16,7 @@ using SignalRClient;
 using App.State;
 using App.Requests;
 using ModelArrangement;
-using AppSettings2;
+using AppSettingsDefaults;
 using Clipboard;
 using UpdateChecks;
 using Settings.Storage;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using App.Telemetry.Cloud;
-using AppSettings2;
+using AppSettingsDefaults;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Settings.Storage;

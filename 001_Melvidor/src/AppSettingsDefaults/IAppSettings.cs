@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Melvidor.State.Implementations;
 
-namespace AppSettings2
+namespace AppSettingsDefaults
 {
     /// <summary>
     /// Read-only view of the user's application settings.
