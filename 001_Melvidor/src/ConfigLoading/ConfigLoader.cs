@@ -9,7 +9,7 @@ namespace ConfigLoading
         /// <summary>
         /// The update server's address and cookie domain come from the options.
         /// </summary>
-        public ConfigLoader(Microsoft.Extensions.Options.IOptions<AppSettings3.SettingsStore> options) : base(options.Value.Primary, options.Value.Secondary)
+        public ConfigLoader(Microsoft.Extensions.Options.IOptions<UpdateServerSettings.SettingsStore> options) : base(options.Value.Primary, options.Value.Secondary)
         {
         }
 

@@ -1,4 +1,4 @@
-using AppSettings3;
+using UpdateServerSettings;
 using AuthClient;
 using AuthModels;
 using Cloud.Services;

@@ -1,4 +1,4 @@
-namespace AppSettings3
+namespace UpdateServerSettings
 {
     /// <summary>
     /// Holds two independent string values with no validation; both start null until assigned.
