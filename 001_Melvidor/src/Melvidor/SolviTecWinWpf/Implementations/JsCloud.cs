@@ -3,7 +3,7 @@ namespace Melvidor.SolviTecWinWpf.Implementations
     using System.Collections.Specialized;
     using System.Net;
     using CefSharp;
-    using global::BrowserBridge2;
+    using global::BrowserBridge.EventQueueing;
     using global::Tabs;
     using global::Events2;
     using global::BrowserBridge;

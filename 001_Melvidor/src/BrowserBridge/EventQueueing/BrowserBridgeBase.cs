@@ -3,7 +3,7 @@ using System.Diagnostics;
 using Events2;
 using Tabs;
 
-namespace BrowserBridge2
+namespace BrowserBridge.EventQueueing
 {
     /// <summary>
     /// Queues navigation events raised by the tab manager for later processing by derived bridges.

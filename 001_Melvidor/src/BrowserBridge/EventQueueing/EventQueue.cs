@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
 
-namespace BrowserBridge2
+namespace BrowserBridge.EventQueueing
 {
     /// <summary>
     /// A queue that reports each item it takes in, so a bridge whose page is ready can pass an
