@@ -15,7 +15,7 @@ using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using Slicer.Toolpath;
 using q2Y498olAMdW7c1wITg;
-using Core2;
+using InfillSegmentGroups;
 using Melvidor.PrintFeatures;
 using Printing3;
 using PrintInfill;

@@ -4,7 +4,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Core2;
+using InfillSegmentGroups;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Polygons;

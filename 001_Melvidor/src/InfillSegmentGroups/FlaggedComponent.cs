@@ -1,6 +1,6 @@
 using Slicing.Layers;
 
-namespace Core2
+namespace InfillSegmentGroups
 {
     /// <summary>
     /// A LayerStack with one added public flag, set and read by callers.
