@@ -18,7 +18,7 @@ namespace ServiceRegistration
     using Palettes.Alternate;
     using CancelableOperations;
     using Cancellation;
-    using CustomPrinterCatalog2;
+    using CustomPrinterStorage;
     using Melvidor.SolviTecWinWpf.Implementations;
     using App.Resin.Printing;
     using ByteTransforms;

@@ -10,7 +10,7 @@ using Printing.Models;
 using Melvidor.Printers.Enums;
 using Melvidor.Printers.Implementation;
 
-namespace CustomPrinterCatalog2
+namespace CustomPrinterStorage
 {
 	/// <summary>
 	/// Reads and writes the user-defined printer list as XML at a file path taken from
