@@ -7,7 +7,7 @@ namespace Models4
   using System.Linq;
   using System.Runtime.CompilerServices;
   using System.Windows.Input;
-  using Events2;
+  using BridgeEvents;
   using NotificationParameters;
   using Notifications3;
   using Melvidor.Notifications.Enums;

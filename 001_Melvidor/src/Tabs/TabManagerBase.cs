@@ -13,7 +13,7 @@ namespace Tabs
     using Cloud.Profiles;
     using Cloud.Services;
     using Cloud.Users;
-    using Events2;
+    using BridgeEvents;
     using Licensing;
     using Files.Queue;
     using Models3;

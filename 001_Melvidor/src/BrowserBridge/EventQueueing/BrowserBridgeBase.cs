@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Events2;
+using BridgeEvents;
 using Tabs;
 
 namespace BrowserBridge.EventQueueing

@@ -12,7 +12,7 @@ namespace Melvidor.Notifications.Abstract
 	{
 		event EventHandler<int> OnDeleteNotification;
 
-		event EventHandler<Events2.BridgeEventArgs> OnGoToUrl;
+		event EventHandler<BridgeEvents.BridgeEventArgs> OnGoToUrl;
 
 		event EventHandler<Models4.NotificationItem> OnAddNewNotification;
 

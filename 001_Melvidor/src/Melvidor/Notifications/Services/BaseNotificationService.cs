@@ -10,7 +10,7 @@ using UserAccounts;
 using Notifications2;
 using DeviceEvents;
 using Localization;
-using Events2;
+using BridgeEvents;
 using Models4;
 using Collections;
 using Extensions;

@@ -5,7 +5,7 @@ namespace Melvidor.SolviTecWinWpf.Implementations
     using CefSharp;
     using global::BrowserBridge.EventQueueing;
     using global::Tabs;
-    using global::Events2;
+    using global::BridgeEvents;
     using global::BrowserBridge;
 
     public class JsCloud : BrowserBridgeBase, IBrowserBridge

@@ -1,4 +1,4 @@
-namespace Events2
+namespace BridgeEvents
 {
   using System;
   using System.Collections.Generic;
