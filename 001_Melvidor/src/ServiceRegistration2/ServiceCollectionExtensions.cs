@@ -5,7 +5,7 @@ using Cloud.Services;
 using CloudClient;
 using ConfigLoading;
 using FileDownloads;
-using FileDownloads2;
+using HttpFileDownloads;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Notifications2;

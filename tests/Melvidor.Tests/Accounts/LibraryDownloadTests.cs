@@ -1,7 +1,7 @@
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using FileDownloads2;
+using HttpFileDownloads;
 using Microsoft.Extensions.Options;
 using Xunit;
 

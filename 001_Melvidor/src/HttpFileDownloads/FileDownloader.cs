@@ -14,7 +14,7 @@ using FileDownloads;
 
 using Microsoft.Extensions.Options;
 
-namespace FileDownloads2
+namespace HttpFileDownloads
 {
     public class FileDownloader : ApiClientBase, IFileDownloader
     {
