@@ -1,7 +1,7 @@
 namespace Cloud.Jobs
 {
     using System.Collections.Generic;
-    using Fleet.Status2;
+    using Fleet.BatchStatus;
     using Cloud.Uploads;
 	using Newtonsoft.Json;
 

@@ -1,4 +1,4 @@
-namespace Fleet.Status2
+namespace Fleet.BatchStatus
 {
 	using System;
 	using Newtonsoft.Json;
