@@ -1,4 +1,4 @@
-using Localization2;
+using LoginTexts;
 using Login2;
 using StringResources;
 using Validation;

@@ -1,6 +1,6 @@
 using Melvidor.SolviTecWinWpf.View;
 
-namespace Localization2
+namespace LoginTexts
 {
     public class WelcomeScreenTexts
     {
