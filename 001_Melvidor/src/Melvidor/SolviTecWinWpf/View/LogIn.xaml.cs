@@ -1,5 +1,5 @@
 using LoginTexts;
-using Login2;
+using CloudLoginReport;
 using StringResources;
 using Validation;
 using ViewContracts;

@@ -3,7 +3,7 @@ using System;
 using System.Threading.Tasks;
 using X2k7n9j5O3OsIgEBnjI;
 
-namespace Login2
+namespace CloudLoginReport
 {
     public class LoginCommand : AApplicationReport
     {
