@@ -296,7 +296,7 @@ namespace MotionTiming
                     }
                     break;
                 case RelativeOnBlockType:
-                    var filamentTypeOutCodeBlock = block as Messages.Flags2.FlagsMessage;
+                    var filamentTypeOutCodeBlock = block as Messages.RelativeOn.FlagsMessage;
                     if (filamentTypeOutCodeBlock.GetFlags3().ResetX)
                     {
                         _relXAxes = true;

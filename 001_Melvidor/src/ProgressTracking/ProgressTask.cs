@@ -11,7 +11,7 @@ using FilamentUsage.Base;
 using LayerGeometry;
 using LayerToolpath;
 using MeshColors;
-using Messages.Flags2;
+using Messages.RelativeOn;
 using Messages.Index;
 using Messaging.Optional;
 using MotionTiming;

@@ -142,7 +142,7 @@ namespace RecordStreams
                     temp = new Messages.Status2.StatusMessage();
                     break;
                 case 10:
-                    temp = new Messages.Flags2.FlagsMessage();
+                    temp = new Messages.RelativeOn.FlagsMessage();
                     break;
                 case 11:
                     temp = new Messages.Filament.FilamentUsageMessage();

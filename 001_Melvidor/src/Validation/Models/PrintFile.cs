@@ -384,7 +384,7 @@ namespace Validation.Models
                     cmd = new Messages.Status2.StatusMessage();
                     break;
                 case 10:
-                    cmd = new Messages.Flags2.FlagsMessage();
+                    cmd = new Messages.RelativeOn.FlagsMessage();
                     break;
                 case 11:
                     cmd = new Messages.Filament.FilamentUsageMessage();
@@ -725,7 +725,7 @@ namespace Validation.Models
                         }
                     case 10:
                         {
-                            var unbegin = (Messages.Flags2.FlagsMessage)item;
+                            var unbegin = (Messages.RelativeOn.FlagsMessage)item;
                             if (unbegin.GetFlags3().IsOn)
                             {
                                 isRetracted = true;

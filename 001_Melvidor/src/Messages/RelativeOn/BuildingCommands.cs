@@ -1,5 +1,5 @@
 using Crc8Checksum;
-namespace Messages.Flags2
+namespace Messages.RelativeOn
 {
     using System.IO;
     using GCodeCommands;
