@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using BinaryPacking;
 using Messages.Numeric;
-using Messages.Status2;
+using Messages.RelativeOff;
 using Messaging.Integers;
 using Messaging.Optional;
 using Validation.Models;

@@ -139,7 +139,7 @@ namespace RecordStreams
                     temp = new Messages.ByteInt.ByteIntMessage();
                     break;
                 case 9:
-                    temp = new Messages.Status2.StatusMessage();
+                    temp = new Messages.RelativeOff.StatusMessage();
                     break;
                 case 10:
                     temp = new Messages.RelativeOn.FlagsMessage();

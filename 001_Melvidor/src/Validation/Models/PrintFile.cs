@@ -381,7 +381,7 @@ namespace Validation.Models
                     cmd = new Messages.ByteInt.ByteIntMessage();
                     break;
                 case 9:
-                    cmd = new Messages.Status2.StatusMessage();
+                    cmd = new Messages.RelativeOff.StatusMessage();
                     break;
                 case 10:
                     cmd = new Messages.RelativeOn.FlagsMessage();
@@ -716,7 +716,7 @@ namespace Validation.Models
                         }
                     case 9:
                         {
-                            var begin = (Messages.Status2.StatusMessage)item;
+                            var begin = (Messages.RelativeOff.StatusMessage)item;
                             if (begin.GetStatus().IsOn)
                             {
                                 isRetracted = false;

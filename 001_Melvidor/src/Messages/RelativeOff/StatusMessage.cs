@@ -1,5 +1,5 @@
 using Crc8Checksum;
-namespace Messages.Status2
+namespace Messages.RelativeOff
 {
     /// <summary>
     /// Frame layout: length byte, version 9, one status byte, then an optional checksum.
