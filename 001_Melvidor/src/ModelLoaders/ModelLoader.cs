@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Threading;
-using ModelLoaders2;
+using ModelLoaderContracts;
 using StringResources;
 using Melvidor.Data;
 

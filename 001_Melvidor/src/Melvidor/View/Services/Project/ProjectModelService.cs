@@ -1,6 +1,6 @@
 using ProfileStorage;
 using ModelLoaders;
-using ModelLoaders2;
+using ModelLoaderContracts;
 using App.Resin.Printing;
 using WebBridge;
 using Tabs;

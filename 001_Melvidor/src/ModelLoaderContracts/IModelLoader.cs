@@ -5,7 +5,7 @@ using System.IO;
 using System.Threading;
 using Melvidor.Data;
 
-namespace ModelLoaders2
+namespace ModelLoaderContracts
 {
     /// <summary>
     /// Loads models from a stream; it can be cancelled and reports progress as it goes.
