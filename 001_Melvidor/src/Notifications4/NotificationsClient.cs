@@ -8,7 +8,7 @@ using Microsoft.Extensions.Options;
 using SessionModels;
 using ItemRanges;
 using Core;
-using Notifications2;
+using NotificationContracts;
 using StringResources;
 
 namespace Notifications4

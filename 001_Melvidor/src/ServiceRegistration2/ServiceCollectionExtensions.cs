@@ -8,7 +8,7 @@ using FileDownloads;
 using HttpFileDownloads;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Notifications2;
+using NotificationContracts;
 using Notifications4;
 using Dialogs;
 using Remote.Lookup;

@@ -24,7 +24,7 @@ namespace Tabs
     using Newtonsoft.Json;
     using Models4;
     using Notifications;
-    using Notifications2;
+    using NotificationContracts;
     using PrintJobs2;
     using Printing.Models;
     using ProfileStorage;

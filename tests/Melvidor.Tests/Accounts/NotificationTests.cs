@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Melvidor.Notifications.Abstract;
 using Microsoft.Extensions.DependencyInjection;
-using Notifications2;
+using NotificationContracts;
 using Stubs.CloudServers;
 using UserAccounts;
 using Xunit;

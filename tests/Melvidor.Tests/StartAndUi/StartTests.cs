@@ -18,7 +18,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using ModelSync;
-using Notifications2;
+using NotificationContracts;
 using ServiceLocation;
 using Account.Sessions;
 using Settings.Storage;

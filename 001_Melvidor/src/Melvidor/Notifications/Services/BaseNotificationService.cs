@@ -7,7 +7,7 @@ using System.Reactive.Subjects;
 using Melvidor.Notifications.Abstract;
 using Melvidor.Notifications.Enums;
 using UserAccounts;
-using Notifications2;
+using NotificationContracts;
 using DeviceEvents;
 using Localization;
 using BridgeEvents;

@@ -2,7 +2,7 @@ namespace Melvidor.Notifications.Services
 {
   using System;
   using System.Collections.Generic;
-  using Notifications2;
+  using NotificationContracts;
   using DeviceEvents;
   using Localization;
   using UserAccounts;

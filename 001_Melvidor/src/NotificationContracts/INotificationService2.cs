@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using ApiModels;
 using Notifications3;
 
-namespace Notifications2
+namespace NotificationContracts
 {
     /// <summary>
     /// Notification web service; the token set here is used for the calls that follow.
