@@ -3,7 +3,7 @@ using System.Net;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using EventPayloads;
-using Notifications3;
+using NotificationModels;
 
 namespace DeviceEvents
 {

@@ -9,7 +9,7 @@ namespace Models4
   using System.Windows.Input;
   using BridgeEvents;
   using NotificationParameters;
-  using Notifications3;
+  using NotificationModels;
   using Melvidor.Notifications.Enums;
 
   /// <summary>

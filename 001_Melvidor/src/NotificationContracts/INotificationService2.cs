@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ApiModels;
-using Notifications3;
+using NotificationModels;
 
 namespace NotificationContracts
 {

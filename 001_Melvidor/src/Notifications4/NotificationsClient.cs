@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ApiModels;
-using Notifications3;
+using NotificationModels;
 using DeviceEvents;
 using Microsoft.Extensions.Options;
 using SessionModels;

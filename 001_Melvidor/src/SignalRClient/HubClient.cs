@@ -16,7 +16,7 @@ using DeviceEvents;
 
 using EventPayloads;
 
-using Notifications3;
+using NotificationModels;
 
 namespace SignalRClient
 {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using NotificationParameters;
 
-namespace Notifications3
+namespace NotificationModels
 {
     #nullable disable
     /// <summary>
