@@ -9,7 +9,7 @@ using HttpFileDownloads;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using NotificationContracts;
-using Notifications4;
+using NotificationClient;
 using Dialogs;
 using Remote.Lookup;
 using SessionModels;

@@ -11,7 +11,7 @@ using Core;
 using NotificationContracts;
 using StringResources;
 
-namespace Notifications4
+namespace NotificationClient
 {
     public class NotificationsClient : ApiClientBase, INotificationService2
     {
