@@ -10,7 +10,7 @@ namespace BinaryZipStorage
     /// Writes two sections outside the zip as a length-prefixed header (int32 length, then bytes,
     /// twice), followed by a zip holding every other entry.
     /// </summary>
-    public class BinaryZipFileStorage : Persistence2.SerializableStore
+    public class BinaryZipFileStorage : ChunkStorage.SerializableStore
     {
         public override bool Save(Stream fileStream)
         {

@@ -9,7 +9,7 @@ namespace ZipStorage
     /// <summary>
     /// Stores every entry as a zip item named by its key.
     /// </summary>
-    public class ZipFileStorage : Persistence2.SerializableStore
+    public class ZipFileStorage : ChunkStorage.SerializableStore
     {
         public override bool Save(Stream fileStream)
         {

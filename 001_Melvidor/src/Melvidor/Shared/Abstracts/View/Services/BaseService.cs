@@ -19,7 +19,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Operations;
 using ParallelLinqExtensions;
-using Persistence2;
+using ChunkStorage;
 using PixelBuffers;
 using PixelValues;
 using ScriptInvocation;

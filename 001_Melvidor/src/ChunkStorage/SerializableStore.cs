@@ -7,7 +7,7 @@ using Chunks;
 using Persistence;
 
 
-namespace Persistence2;
+namespace ChunkStorage;
 
 public abstract class SerializableStore : IPersistable {
     protected readonly int BufferSize;
