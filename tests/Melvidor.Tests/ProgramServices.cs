@@ -8,7 +8,7 @@ using ConfigurationSources;
 using Localization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using ServiceRegistration2;
 using static StringResources.StringTable;

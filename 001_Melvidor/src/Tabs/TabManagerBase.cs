@@ -25,7 +25,7 @@ namespace Tabs
     using Models4;
     using Notifications;
     using NotificationContracts;
-    using PrintJobs2;
+    using PrintProjects;
     using Printing.Models;
     using ProfileStorage;
     using Users;

@@ -8,7 +8,7 @@ using CefSharp;
 using Melvidor.Notifications.Enums;
 using Melvidor.SolviTecWinWpf.Implementations;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using Xunit;
 
 namespace Melvidor.Tests.Accounts

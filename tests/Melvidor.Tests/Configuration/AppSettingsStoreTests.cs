@@ -42,7 +42,7 @@ namespace Melvidor.Tests.Configuration
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             var pages = new Pages(dir);
-            pages.OpenTab(new PrintJobs2.PrintProject(pages.Context));
+            pages.OpenTab(new PrintProjects.PrintProject(pages.Context));
 
             pages.Call("MenuService", "ToggleHistory", ("value", true));
             pages.Call("MenuService", "UpdateHistoryMemoryLimit", ("limit", 40));

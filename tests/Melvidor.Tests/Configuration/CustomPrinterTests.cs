@@ -22,7 +22,7 @@ namespace Melvidor.Tests.Configuration
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             var pages = new Pages(dir);
-            pages.OpenTab(new PrintJobs2.PrintProject(pages.Context));
+            pages.OpenTab(new PrintProjects.PrintProject(pages.Context));
             var builtIns = pages.Services.GetRequiredService<ProfileSourceBase>().ListProfiles().Count;
 
             pages.Call("HomeNewProjectService", "AddNewPrinter", ("printerName", "Resin X"), ("printingVolumeX", 120.5),
@@ -46,7 +46,7 @@ namespace Melvidor.Tests.Configuration
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             var pages = new Pages(dir);
-            pages.OpenTab(new PrintJobs2.PrintProject(pages.Context));
+            pages.OpenTab(new PrintProjects.PrintProject(pages.Context));
             pages.Call("HomeNewProjectService", "AddNewPrinter", ("printerName", "Resin X"), ("printingVolumeX", 120.5),
                 ("printingVolumeY", 68), ("printingVolumeZ", 150), ("resolutionX", 2560), ("resolutionY", 1440), ("fileFormat", (int)ResinFileFormat.Photon));
             // The file as a write stopped halfway leaves it: its XML doesn't parse.

@@ -32,9 +32,9 @@ namespace Melvidor.Tests.Configuration
         public void OpenTab(ISlicingSession session) => Context.SetCurrentWindow(session);
 
         /// <summary>A project tab on the printer, with its current settings, made the current one.</summary>
-        public PrintJobs2.PrintProject OpenTab(Printing.Models.PrinterBase printer)
+        public PrintProjects.PrintProject OpenTab(Printing.Models.PrinterBase printer)
         {
-            var tab = new PrintJobs2.PrintProject(Context) { Printer = printer, Settings = printer.CurrentSettings() };
+            var tab = new PrintProjects.PrintProject(Context) { Printer = printer, Settings = printer.CurrentSettings() };
             OpenTab(tab);
             return tab;
         }

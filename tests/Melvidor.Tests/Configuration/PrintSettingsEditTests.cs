@@ -6,7 +6,7 @@ using Melvidor.Printers.Enums;
 using Melvidor.Printers.JsonSerializationClasses;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using PrintSettingsStorage;
 using Xunit;

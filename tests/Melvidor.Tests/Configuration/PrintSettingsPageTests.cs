@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Melvidor.Printers.Enums;
 using Newtonsoft.Json.Linq;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;

@@ -6,7 +6,7 @@ using Melvidor.Printers.Enums;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using PrintSettingsStorage;
 using Xunit;

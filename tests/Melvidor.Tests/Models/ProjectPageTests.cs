@@ -10,7 +10,7 @@ using Melvidor.Data;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using StringResources;
 using WebBridge;

@@ -11,7 +11,7 @@ using Melvidor.Data;
 using Melvidor.Shared.Abstracts.View.Services.Project;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using WebBridge;
 using Xunit;

@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 using Microsoft.Extensions.DependencyInjection;
 using PrinterCatalog;
 using Printing.Enums;
-using PrintJobs2;
+using PrintProjects;
 using Xunit;
 
 namespace Melvidor.Tests.Resin

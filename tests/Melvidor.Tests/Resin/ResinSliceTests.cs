@@ -10,7 +10,7 @@ using Melvidor.Tests.Models;
 using Meshing;
 using Microsoft.Extensions.DependencyInjection;
 using PrinterCatalog;
-using PrintJobs2;
+using PrintProjects;
 using ResinSlicing;
 using Xunit;
 

@@ -11,7 +11,7 @@ using q2Y498olAMdW7c1wITg;
 using Melvidor.Data;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using WebBridge;
 using Xunit;

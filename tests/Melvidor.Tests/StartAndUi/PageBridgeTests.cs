@@ -8,7 +8,7 @@ using Melvidor.SharedWin.Abstracts;
 using Melvidor.SolviTecWinWpf.Implementations;
 using Melvidor.Threading.Enums;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using ServiceLocation;
 using Xunit;
 

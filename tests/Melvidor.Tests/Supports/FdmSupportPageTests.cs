@@ -11,7 +11,7 @@ using Melvidor.Tests.Configuration;
 using Melvidor.Tests.Models;
 using Microsoft.Extensions.DependencyInjection;
 using PolygonGeometry;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using q2Y498olAMdW7c1wITg;
 using Xunit;

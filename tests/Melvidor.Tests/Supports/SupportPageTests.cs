@@ -7,7 +7,7 @@ using Melvidor.Data;
 using Melvidor.Tests.Configuration;
 using Melvidor.Tests.Models;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using SupportModels;
 using Xunit;

@@ -16,7 +16,7 @@ using Melvidor.ZCode.Implementation.Calculators;
 using Microsoft.Extensions.DependencyInjection;
 using ModelDisplay;
 using Operations;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
 using q2Y498olAMdW7c1wITg;
 using WebBridge;

@@ -28,7 +28,7 @@ using ProgressTracking;
 using Validation.Models;
 using SupportGenerator = SupportStructures.Generation.SupportGenerator;
 
-namespace PrintJobs2
+namespace PrintProjects
 {
 	public class PrintProject : ISlicingSession, IDisposable
 	{
