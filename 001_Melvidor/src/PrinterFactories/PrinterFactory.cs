@@ -4,7 +4,7 @@ using Melvidor.Printers.Enums;
 using Printing.Models;
 using PrinterDefinitions;
 using App.M200Plus;
-using PrinterDefinitions2;
+using M300PlusPrinters;
 using M300Dual;
 using Inkspire2Devices;
 using ActiveceraMPrinters;

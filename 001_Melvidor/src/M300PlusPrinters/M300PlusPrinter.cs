@@ -16,7 +16,7 @@ using Melvidor.Data.Structs;
 using Melvidor.Printers.Enums;
 using Melvidor.Printers.Implementation.Printers.M300Plus;
 
-namespace PrinterDefinitions2
+namespace M300PlusPrinters
 {
 	/// <summary>
 	/// Built-in printer definition. Its values are fixed in code and don't come from the user file.
