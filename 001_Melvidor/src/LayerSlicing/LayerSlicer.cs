@@ -78,7 +78,7 @@ namespace LayerSlicing
         public LayerSlicer(PrintFile printFile, float percentToSimulate, bool isPreSimulation, bool isSummary = false, float delta = .5f)
         {
             Printer = (PrinterBase)(isPreSimulation
-                ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion())
+                ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion())
                 : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(printFile.Header.GetHardwareVersion()));
             Project = printFile;
             Grid = printFile.GetBounds(percentToSimulate, isSummary, true, false);

@@ -587,7 +587,7 @@ namespace SliceData
 			hardwareVersion = (HardwareVersion)binaryReader.ReadByte();
 			// The factory may return null. In that case modelName must be given, or the Replace
 			// below has nothing to call on.
-			PrinterDefinition printerDefinition = (save ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(hardwareVersion) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(hardwareVersion));
+			PrinterDefinition printerDefinition = (save ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(hardwareVersion) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(hardwareVersion));
 			if (string.IsNullOrWhiteSpace(modelName) && printerDefinition != null)
 			{
 				modelName = printerDefinition.Model;

@@ -477,7 +477,7 @@ namespace Validation.Models
                 throw new IOException("Wrong header CRC");
             }
 
-            return (isDental ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(this.Header.GetHardwareVersion())).Model + " - " + this.Header.PrintingProfile.Name;
+            return (isDental ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(this.Header.GetHardwareVersion())).Model + " - " + this.Header.PrintingProfile.Name;
         }
 
         public void PrepareForExport()
@@ -894,7 +894,7 @@ namespace Validation.Models
                 return value;
             }
 
-            var prt = (Printing.Models.PrinterBase)(isDental ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()));
+            var prt = (Printing.Models.PrinterBase)(isDental ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()));
             var scl = prt.BuildPlatform();
             var abox = prt.PrinterKind();
 

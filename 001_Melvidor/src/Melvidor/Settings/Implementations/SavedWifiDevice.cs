@@ -47,7 +47,7 @@ namespace Melvidor.Settings.Implementations
             PauseMessage = null;
             // The isDental flag picks which factory builds the definition from the hardware
             // version. It is not stored, so JSON holds it only if the payload supplies it.
-            BaseDevice = isDental ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(hardwareVersion) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(hardwareVersion);
+            BaseDevice = isDental ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(hardwareVersion) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(hardwareVersion);
             IsUnsupportedFirmware = false;
         }
         

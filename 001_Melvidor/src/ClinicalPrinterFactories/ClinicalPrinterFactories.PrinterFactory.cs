@@ -5,7 +5,7 @@ using StringResources;
 using System;
 using Melvidor.Printers.Enums;
 
-namespace PrinterFactories2
+namespace ClinicalPrinterFactories
 {
     /// <summary>
     /// Builds only the clinical model; every other model or hardware version throws.
