@@ -13,7 +13,7 @@ using Notifications;
 using PrinterCatalog;
 using PrinterConnections;
 using PrinterInfo;
-using PrinterInfo2;
+using PrinterInfoReport;
 using PrinterSerial;
 using Printing.Models;
 using RecentPrinters;

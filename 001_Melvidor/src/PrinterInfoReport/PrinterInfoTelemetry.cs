@@ -6,7 +6,7 @@ using SampleValues;
 using Devices.Identity;
 using System.Collections.Generic;
 
-namespace PrinterInfo2
+namespace PrinterInfoReport
 {
     public class PrinterInfoTelemetry : AApplicationReport, IDeviceIdProvider, IDeviceIdentity
     {
