@@ -22,7 +22,7 @@ using Microsoft.Win32;
 using NLog;
 using SolviTecWinWpf.Splash;
 using ErrorReport;
-using PrinterSetup2;
+using LegacyPrinterSetup;
 using RegistrySettings;
 using Loading.Contracts;
 using PrintProfiles4;

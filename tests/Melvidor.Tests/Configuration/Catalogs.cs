@@ -2,7 +2,7 @@ using System;
 using Loading.Contracts;
 using Loading.Data;
 using PrinterSetup;
-using PrinterSetup2;
+using LegacyPrinterSetup;
 using PrintProfiles4;
 
 namespace Melvidor.Tests.Configuration

@@ -2,7 +2,7 @@ using Loading.Contracts;
 using Loading.Data;
 using Melvidor.Configuration.Legacy;
 
-namespace PrinterSetup2
+namespace LegacyPrinterSetup
 {
     public class DefaultPrinterLoader : ILoader
     {
