@@ -7,7 +7,7 @@ using Devices.Controls;
 using FirmwareVersions;
 using mwJZYZg4ElLcsKPj0r6;
 using Printing.Models;
-using ProfileHandlers2;
+using Inkspire2ProfileHandlers;
 using Rendering.Frames;
 using Sessions;
 using SettingGeneration;

@@ -1,7 +1,7 @@
 using FirmwareVersions;
 using Melvidor.Configuration.Interfaces.Configurations;
 
-namespace ProfileHandlers2;
+namespace Inkspire2ProfileHandlers;
 
 /// <summary>
 /// Both apply hooks are empty, so applying a printing profile or quality never changes anything.
