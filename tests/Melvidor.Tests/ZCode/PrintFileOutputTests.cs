@@ -129,7 +129,7 @@ namespace Melvidor.Tests.ZCode
             var images = Enumerable.Range(0, 3).Select(i => (Operation)new ByteCommands.ByteOperation(new[] { new byte[] { 137, 80, (byte)i } })).ToList();
             // Each format adds its own entries to the images: a manifest; two resources and a run
             // file; a manifest and a printer file.
-            foreach (var (exporter, entries) in new (ResinExport.IResinExporter, int)[] { (new App.ResinZipExport.ZipArchiveExporter(), 4), (new ResinExport.ResinZipExporter(), 6), (new ResinExport2.ZipResinExporter(), 5) })
+            foreach (var (exporter, entries) in new (ResinExport.IResinExporter, int)[] { (new App.ResinZipExport.ZipArchiveExporter(), 4), (new ResinExport.ResinZipExporter(), 6), (new XmlManifestZipExport.ZipResinExporter(), 5) })
             {
                 var path = Path.Combine(_dir, exporter.GetType().Name + ".zip");
 

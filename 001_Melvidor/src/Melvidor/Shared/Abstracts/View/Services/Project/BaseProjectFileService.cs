@@ -701,7 +701,7 @@ namespace Melvidor.View.Services.Project
                 ResinFileFormat.Photon or ResinFileFormat.Cbddlp => new App.ResinBinaryExport.ResinBinaryExporter(),
                 ResinFileFormat.Sl1 => new App.ResinZipExport.ZipArchiveExporter(),
                 ResinFileFormat.Cws => new ResinExport.ResinZipExporter(),
-                ResinFileFormat.Zip => new ResinExport2.ZipResinExporter(),
+                ResinFileFormat.Zip => new XmlManifestZipExport.ZipResinExporter(),
                 _ => null
             };
             if (!GenerateResinZCodexImages(exporter?.IsSaving() == true ? exporter.SplitBytes : null))

@@ -12,7 +12,7 @@ using System.IO.Compression;
 using System.Xml;
 using Melvidor.Configuration;
 
-namespace ResinExport2
+namespace XmlManifestZipExport
 {
     public class ZipResinExporter : IResinExporter
     {
