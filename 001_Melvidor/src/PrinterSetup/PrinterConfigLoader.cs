@@ -48,7 +48,7 @@ namespace PrinterSetup
             m_config.Elements.Add(printer);
 
             printer = new Printer(StringTable.GetMessage(27398), StringTable.GetMessage(27398), false);
-            ResinProfiles2.ResinProfileLoader.PopulatePrinterProfiles(printer);
+            ActiveceraMResinProfiles.ResinProfileLoader.PopulatePrinterProfiles(printer);
             m_config.Elements.Add(printer);
 
             printer = new Printer(StringTable.GetMessage(27424), StringTable.GetMessage(27424), false);

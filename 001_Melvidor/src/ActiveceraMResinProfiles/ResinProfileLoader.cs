@@ -3,7 +3,7 @@ using Melvidor;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
-namespace ResinProfiles2
+namespace ActiveceraMResinProfiles
 {
     using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     /// <summary>
