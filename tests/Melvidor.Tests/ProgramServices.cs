@@ -10,7 +10,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using PrintProjects;
 using PrinterCatalog;
-using ServiceRegistration2;
+using ConnectionServiceRegistration;
 using static StringResources.StringTable;
 
 namespace Melvidor.Tests

@@ -15,7 +15,7 @@ using CefSharp;
 using CefSharp.WinForms;
 using PrinterSetup;
 using PipeIpc;
-using ServiceRegistration2;
+using ConnectionServiceRegistration;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Win32;

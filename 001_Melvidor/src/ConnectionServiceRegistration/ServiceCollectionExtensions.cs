@@ -16,7 +16,7 @@ using SessionModels;
 using StringResources;
 using UserAccounts;
 
-namespace ServiceRegistration2
+namespace ConnectionServiceRegistration
 {
     public static class ServiceCollectionExtensions
     {
