@@ -23,7 +23,7 @@ using SupportGeneration;
 using SupportStatus;
 using SupportStructures.Generation;
 using TaskCancellation;
-using TaskCancellation2;
+using TaskCancellationTokens;
 using ProgressTracking;
 using Validation.Models;
 using SupportGenerator = SupportStructures.Generation.SupportGenerator;

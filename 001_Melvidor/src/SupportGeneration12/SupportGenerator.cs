@@ -22,7 +22,7 @@ using q2Y498olAMdW7c1wITg;
 using ShapeKinds;
 using Slicer.Config;
 using SupportGeneration7;
-using TaskCancellation2;
+using TaskCancellationTokens;
 using Melvidor.Configuration;
 using Melvidor.Threading.Enums;
 

@@ -17,7 +17,7 @@ using Printing.Plates;
 using ShapeKinds;
 using Slicer.Config;
 using SupportGeneration7;
-using TaskCancellation2;
+using TaskCancellationTokens;
 using Melvidor.Threading.Enums;
 
 namespace SupportGeneration6;

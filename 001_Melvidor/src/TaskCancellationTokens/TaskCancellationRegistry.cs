@@ -4,7 +4,7 @@ using System.Threading;
 using TaskCancellation;
 using Melvidor.Threading.Enums;
 
-namespace TaskCancellation2;
+namespace TaskCancellationTokens;
 
 public class TaskCancellationRegistry : ITaskCanceller
 {
