@@ -42,7 +42,7 @@ namespace Tabs
     using System.Threading.Tasks;
     using Tabs.Models;
     using UpdateChecks;
-    using UpdateChecks2;
+    using UpdateManifestLoading;
     using UserAccounts;
     using Labels;
     using WebServices;

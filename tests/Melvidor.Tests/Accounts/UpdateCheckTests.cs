@@ -8,7 +8,7 @@ using Melvidor.API.Enums;
 using Melvidor.Notifications.Abstract;
 using Microsoft.Extensions.DependencyInjection;
 using UpdateChecks;
-using UpdateChecks2;
+using UpdateManifestLoading;
 using Updates;
 using Xunit;
 

@@ -12,7 +12,7 @@ using Lookup.Models;
 using Models2;
 using Remote.Lookup;
 
-namespace UpdateChecks2
+namespace UpdateManifestLoading
 {
     public class UpdateLoader
     {
