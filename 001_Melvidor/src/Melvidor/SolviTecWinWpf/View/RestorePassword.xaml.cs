@@ -7,7 +7,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Validation;
 using ViewContracts;
-using WelcomeScreenModels2;
+using RestorePasswordTexts;
 using Melvidor.SharedWin.Enums;
 using Melvidor.Threading;
 using Melvidor.Threading.Enums;

@@ -1,7 +1,7 @@
 using Melvidor.SharedWin.Translations;
 using Melvidor.SolviTecWinWpf.View;
 
-namespace WelcomeScreenModels2
+namespace RestorePasswordTexts
 {
   public class RestorePasswordLabels
   {
