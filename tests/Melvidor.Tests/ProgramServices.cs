@@ -8,9 +8,9 @@ using ConfigurationSources;
 using Localization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using PrintJobs2;
+using PrintProjects;
 using PrinterCatalog;
-using ServiceRegistration2;
+using ConnectionServiceRegistration;
 using static StringResources.StringTable;
 
 namespace Melvidor.Tests

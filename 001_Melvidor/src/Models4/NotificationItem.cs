@@ -7,9 +7,9 @@ namespace Models4
   using System.Linq;
   using System.Runtime.CompilerServices;
   using System.Windows.Input;
-  using Events2;
+  using BridgeEvents;
   using NotificationParameters;
-  using Notifications3;
+  using NotificationModels;
   using Melvidor.Notifications.Enums;
 
   /// <summary>

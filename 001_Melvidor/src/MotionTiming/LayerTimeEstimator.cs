@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using BinaryPacking;
 using Messages.Numeric;
-using Messages.Status2;
+using Messages.RelativeOff;
 using Messaging.Integers;
 using Messaging.Optional;
 using Validation.Models;
@@ -296,7 +296,7 @@ namespace MotionTiming
                     }
                     break;
                 case RelativeOnBlockType:
-                    var filamentTypeOutCodeBlock = block as Messages.Flags2.FlagsMessage;
+                    var filamentTypeOutCodeBlock = block as Messages.RelativeOn.FlagsMessage;
                     if (filamentTypeOutCodeBlock.GetFlags3().ResetX)
                     {
                         _relXAxes = true;

@@ -139,10 +139,10 @@ namespace RecordStreams
                     temp = new Messages.ByteInt.ByteIntMessage();
                     break;
                 case 9:
-                    temp = new Messages.Status2.StatusMessage();
+                    temp = new Messages.RelativeOff.StatusMessage();
                     break;
                 case 10:
-                    temp = new Messages.Flags2.FlagsMessage();
+                    temp = new Messages.RelativeOn.FlagsMessage();
                     break;
                 case 11:
                     temp = new Messages.Filament.FilamentUsageMessage();

@@ -13,7 +13,7 @@ namespace Tabs
     using Cloud.Profiles;
     using Cloud.Services;
     using Cloud.Users;
-    using Events2;
+    using BridgeEvents;
     using Licensing;
     using Files.Queue;
     using Models3;
@@ -24,8 +24,8 @@ namespace Tabs
     using Newtonsoft.Json;
     using Models4;
     using Notifications;
-    using Notifications2;
-    using PrintJobs2;
+    using NotificationContracts;
+    using PrintProjects;
     using Printing.Models;
     using ProfileStorage;
     using Users;
@@ -42,7 +42,7 @@ namespace Tabs
     using System.Threading.Tasks;
     using Tabs.Models;
     using UpdateChecks;
-    using UpdateChecks2;
+    using UpdateManifestLoading;
     using UserAccounts;
     using Labels;
     using WebServices;

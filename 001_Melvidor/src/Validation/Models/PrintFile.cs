@@ -381,10 +381,10 @@ namespace Validation.Models
                     cmd = new Messages.ByteInt.ByteIntMessage();
                     break;
                 case 9:
-                    cmd = new Messages.Status2.StatusMessage();
+                    cmd = new Messages.RelativeOff.StatusMessage();
                     break;
                 case 10:
-                    cmd = new Messages.Flags2.FlagsMessage();
+                    cmd = new Messages.RelativeOn.FlagsMessage();
                     break;
                 case 11:
                     cmd = new Messages.Filament.FilamentUsageMessage();
@@ -477,7 +477,7 @@ namespace Validation.Models
                 throw new IOException("Wrong header CRC");
             }
 
-            return (isDental ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(this.Header.GetHardwareVersion())).Model + " - " + this.Header.PrintingProfile.Name;
+            return (isDental ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(this.Header.GetHardwareVersion())).Model + " - " + this.Header.PrintingProfile.Name;
         }
 
         public void PrepareForExport()
@@ -716,7 +716,7 @@ namespace Validation.Models
                         }
                     case 9:
                         {
-                            var begin = (Messages.Status2.StatusMessage)item;
+                            var begin = (Messages.RelativeOff.StatusMessage)item;
                             if (begin.GetStatus().IsOn)
                             {
                                 isRetracted = false;
@@ -725,7 +725,7 @@ namespace Validation.Models
                         }
                     case 10:
                         {
-                            var unbegin = (Messages.Flags2.FlagsMessage)item;
+                            var unbegin = (Messages.RelativeOn.FlagsMessage)item;
                             if (unbegin.GetFlags3().IsOn)
                             {
                                 isRetracted = true;
@@ -894,7 +894,7 @@ namespace Validation.Models
                 return value;
             }
 
-            var prt = (Printing.Models.PrinterBase)(isDental ? new PrinterFactories2.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()));
+            var prt = (Printing.Models.PrinterBase)(isDental ? new ClinicalPrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()) : new PrinterFactories.PrinterFactory().CreateFromHardwareVersion(Header.GetHardwareVersion()));
             var scl = prt.BuildPlatform();
             var abox = prt.PrinterKind();
 

@@ -3,9 +3,9 @@ namespace Melvidor.SolviTecWinWpf.Implementations
     using System.Collections.Specialized;
     using System.Net;
     using CefSharp;
-    using global::BrowserBridge2;
+    using global::BrowserBridge.EventQueueing;
     using global::Tabs;
-    using global::Events2;
+    using global::BridgeEvents;
     using global::BrowserBridge;
 
     public class JsCloud : BrowserBridgeBase, IBrowserBridge

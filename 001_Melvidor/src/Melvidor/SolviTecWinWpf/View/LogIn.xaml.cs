@@ -1,5 +1,5 @@
-using Localization2;
-using Login2;
+using LoginTexts;
+using CloudLoginReport;
 using StringResources;
 using Validation;
 using ViewContracts;
