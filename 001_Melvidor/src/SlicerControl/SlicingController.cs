@@ -13,7 +13,7 @@ using Slicing6;
 using StringResources;
 using Transfers.Progress;
 using Validation.Models;
-using ecOcGfXPnDpg3Otnt1E;
+using LinearKCalibrationSlicing;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.GCode.Calibration;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Events.Args;
 
-namespace ecOcGfXPnDpg3Otnt1E {
+namespace LinearKCalibrationSlicing {
     /// <summary>
     /// Runs a background worker that builds a calibration print from the session and LinearKData,
     /// then reports progress, completion with the finished PrintFile, or errors through the handler
