@@ -1,4 +1,4 @@
-namespace f0HECufl9HH66kg6rdJ;
+namespace ItemActions;
 
 public enum ItemAction
 {
