@@ -38,7 +38,7 @@ using Melvidor.ZCode.Implementation.ZCodex;
 using Melvidor.ZCode.Layers;
 using Melvidor.ZCode.Metadata;
 
-namespace fP2IXp3h58QYCaba4oL
+namespace ZCodeSerialization
 {
     public static class ZCodeSerializationExtender
     {
