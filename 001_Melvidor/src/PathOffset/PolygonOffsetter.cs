@@ -8,7 +8,7 @@ using Geodesic.Windows;
 using Geometry.Rays;
 using Geometry.Segments;
 using H0Bfj0mVdayEkMqUYOd;
-using hty3LSaTQkGdcL0uNCl;
+using Geometry.SegmentHits;
 using LongGeometry;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;

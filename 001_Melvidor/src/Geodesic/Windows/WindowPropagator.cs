@@ -1,6 +1,6 @@
 using VertexModel;
 using H0Bfj0mVdayEkMqUYOd;
-using hty3LSaTQkGdcL0uNCl;
+using Geometry.SegmentHits;
 using Geometry.Segments;
 using PathOffset;
 using System;

@@ -3,7 +3,7 @@ using Melvidor.Data;
 using Geometry.Segments;
 using H0Bfj0mVdayEkMqUYOd;
 
-namespace hty3LSaTQkGdcL0uNCl
+namespace Geometry.SegmentHits
 {
     public class SegmentHitResult
     {
