@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace jZ0P31lA5asR1jtYD0x
+namespace PatternQueryMessages
 {
     public class PatternManagmentQuery : MessageBase
     {
