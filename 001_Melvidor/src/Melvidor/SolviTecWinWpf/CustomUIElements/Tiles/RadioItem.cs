@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 
-namespace kZBo2uaMKQYspyC0X95;
+namespace Melvidor.SolviTecWinWpf.CustomUIElements.Tiles;
 
 /// <summary>
 /// Tile button that acts as a radio choice when IsRadio is true and as a toggle otherwise;
