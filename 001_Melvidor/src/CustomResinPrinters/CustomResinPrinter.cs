@@ -4,7 +4,7 @@ using System.Linq;
 using App.Geometry;
 using PrintLayout;
 using UbvLJsggyorXtfeo7lB;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using DefaultStrings;
 using Devices.Controls;
 using FirmwareVersions;

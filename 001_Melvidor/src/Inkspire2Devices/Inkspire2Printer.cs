@@ -5,7 +5,7 @@ using PrintLayout;
 using DefaultStrings;
 using Devices.Controls;
 using FirmwareVersions;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using Printing.Models;
 using ProfileHandlers2;
 using Rendering.Frames;

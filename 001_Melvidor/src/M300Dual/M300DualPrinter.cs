@@ -7,7 +7,7 @@ using FirmwareVersions;
 using PrinterState;
 using Localization;
 using LongGeometry;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using NoWasteTower;
 using Printing.Models;
 using ProfileOverrides;

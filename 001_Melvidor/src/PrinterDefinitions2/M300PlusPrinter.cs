@@ -5,7 +5,7 @@ using Devices.Controls;
 using FirmwareVersions;
 using PrinterState;
 using Localization;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using PrinterSettingsContexts;
 using Printing.Models;
 using PrintingProfileRules;

@@ -15,14 +15,14 @@ namespace SupportGeneration8 {
                     session.Configuration.EnableSupport = false;
                 }
                 switch(session.Printer.Mode()) {
-                    case mwJZYZg4ElLcsKPj0r6.ProfileKind.Standard:
+                    case PrinterModes.ProfileKind.Standard:
                         // Standard printers only get a generator while support is still enabled,
                         // so null can come back here.
                         if(session.Configuration.EnableSupport == true) {
                             generator = new SupportGeneration6.SupportGenerator(session, new ProgressReporting.ProgressReporter(worker));
                         }
                         break;
-                    case mwJZYZg4ElLcsKPj0r6.ProfileKind.Extended:
+                    case PrinterModes.ProfileKind.Extended:
                         // Extended printers always get a generator, even if support was just
                         // turned off.
                         generator = new SupportGeneration12.SupportGenerator(session, new ProgressReporting.ProgressReporter(worker));

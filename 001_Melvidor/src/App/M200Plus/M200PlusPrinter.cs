@@ -14,7 +14,7 @@ using Melvidor.Data.Structs;
 using Devices.Controls;
 using Localization;
 using UbvLJsggyorXtfeo7lB;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using App.Firmware;
 using App.PrinterSetup;
 

@@ -1,4 +1,4 @@
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using System;
 
 namespace Printing.Extensions

@@ -12,7 +12,7 @@ using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
 using DYdLUvNDpTK24H3uELM;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using UbvLJsggyorXtfeo7lB;
 using PrinterState;
 using PrintLayout;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Numerics;
 using System.Threading;
 using System.Threading.Tasks;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using Newtonsoft.Json;
 using Printing.Primitives;
 using PrintSettingsStorage;

@@ -1,4 +1,4 @@
-namespace mwJZYZg4ElLcsKPj0r6
+namespace PrinterModes
 {
     /// <summary>
     /// A printer's kind as the slicer reads it (PrinterBase.Mode): its extruders, its precision,
