@@ -5,7 +5,7 @@ using ParallelLinqExtensions;
 using App.Nesting.Settings;
 using WhhG0nJ1A49nTEacSP9;
 using Hosting;
-using nCihVGJJUsie44BqO6N;
+using NestingPresets.Draft;
 using Messaging.Optional;
 using Messaging.Integers;
 using Messaging.Flags;

@@ -1,4 +1,4 @@
-using nCihVGJJUsie44BqO6N;
+using NestingPresets.Draft;
 
 namespace dGVaTMJgJcw2v1EVbDw;
 

@@ -1,6 +1,6 @@
 using Odigk0Jd6sKWrSNEtd2;
 
-namespace nCihVGJJUsie44BqO6N;
+namespace NestingPresets.Draft;
 
 /// <summary>
 /// Draft preset: spacing ranges from 5 to 10, time limit 5000, 1000 by 1000 sheet, edge tolerance
