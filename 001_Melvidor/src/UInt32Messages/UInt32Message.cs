@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using SN8SbQPILsf0BuM9ChR;
 
-namespace ofNBOwlNFnsIWDBWZk6
+namespace UInt32Messages
 {
     /// <summary>
     /// Wire layout: a length byte, type id 12, a 4-byte value, then an optional checksum byte.
