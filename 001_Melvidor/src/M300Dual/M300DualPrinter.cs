@@ -11,7 +11,7 @@ using PrinterModes;
 using NoWasteTower;
 using Printing.Models;
 using ProfileOverrides;
-using pRdsq1gbo8v3bcEuFCM;
+using PrinterCapabilities;
 using SettingGeneration;
 using ThirdStrings;
 using UbvLJsggyorXtfeo7lB;

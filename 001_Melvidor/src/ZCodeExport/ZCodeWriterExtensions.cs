@@ -33,7 +33,7 @@ using TextMetadata;
 using ThirdStrings;
 using Validation.Models;
 using ZCodeXRecords;
-using pRdsq1gbo8v3bcEuFCM;
+using PrinterCapabilities;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
@@ -258,7 +258,7 @@ namespace ZCodeExport
             // restored from the report.
             LoadFilamentCommands(archive, tabState, tabState.Settings.PrintingProfile, zcHeader);
 
-            if (tabState.Printer is pRdsq1gbo8v3bcEuFCM.ISwitchable printerModel)
+            if (tabState.Printer is PrinterCapabilities.ISwitchable printerModel)
             {
                 printerModel.SetEnabled(tabState.Settings.SolubleSupportEnabled());
             }

@@ -118,7 +118,7 @@ namespace Status.Checks
         bool IsComplete();
     }
 }
-namespace pRdsq1gbo8v3bcEuFCM
+namespace PrinterCapabilities
 {
     public interface ISwitchable
     {

@@ -179,7 +179,7 @@ namespace Printing.Models
         /// </summary>
         public virtual ProfileKind GetExtruderSwitching() => Mode() == ProfileKind.Dual ? ProfileKind.ExtraHigh : ProfileKind.Standard;
 
-        public virtual bool IsSingleExtruder => Mode() == ProfileKind.Standard || this is pRdsq1gbo8v3bcEuFCM.SingleHeadPrinter;
+        public virtual bool IsSingleExtruder => Mode() == ProfileKind.Standard || this is PrinterCapabilities.SingleHeadPrinter;
         #endregion
         
         public override DeviceKind GetPrinterSettings() => DeviceKind.NEW_ARCH;

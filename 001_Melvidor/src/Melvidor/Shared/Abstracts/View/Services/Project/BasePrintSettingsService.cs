@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Meshing.Primitives;
 using Newtonsoft.Json;
-using pRdsq1gbo8v3bcEuFCM;
+using PrinterCapabilities;
 using PrintSettingsStorage;
 using WebBridge;
 using Melvidor.Configuration;

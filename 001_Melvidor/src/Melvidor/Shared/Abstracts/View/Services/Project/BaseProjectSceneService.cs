@@ -64,7 +64,7 @@ public abstract class BaseProjectSceneService : BaseService
 		TabState.Printer = PrinterList.FindProfileByName(id ?? ApplicationState.GetDialogService().ExtractSlices(PrinterList).First());
 		TabState.Settings = TabState.Printer.CurrentSettings();
 		TabState.SetPossibleAlternativeExtruders(null);
-		if (TabState.Printer is pRdsq1gbo8v3bcEuFCM.ISwitchable dualExtruderPrinter)
+		if (TabState.Printer is PrinterCapabilities.ISwitchable dualExtruderPrinter)
 		{
 			dualExtruderPrinter.SetEnabled(TabState.Settings.SolubleSupportEnabled());
 		}

@@ -1,4 +1,4 @@
-namespace pRdsq1gbo8v3bcEuFCM
+namespace PrinterCapabilities
 {
     /// <summary>
     /// Marks a printer with a single print head, which PrinterBase.IsSingleExtruder counts as single
