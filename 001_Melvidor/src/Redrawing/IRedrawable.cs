@@ -1,4 +1,4 @@
-namespace pqXrgwRCPC6wSn9iOCK;
+namespace Redrawing;
 
 /// <summary>
 /// Callers only request a redraw; no result is returned.
