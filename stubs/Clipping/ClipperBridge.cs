@@ -39,15 +39,15 @@ namespace Clipping
 
         internal static ELcJaEoqKCc3ESQC2ZE.Polygon2 ToPolygon(Path64 path) => new ELcJaEoqKCc3ESQC2ZE.Polygon2(ToPoints(path));
 
-        internal static q2Y498olAMdW7c1wITg.PolygonSet ToPolygonSet(Paths64 paths)
+        internal static PolygonSets.PolygonSet ToPolygonSet(Paths64 paths)
         {
-            q2Y498olAMdW7c1wITg.PolygonSet result = new q2Y498olAMdW7c1wITg.PolygonSet(paths.Count);
+            PolygonSets.PolygonSet result = new PolygonSets.PolygonSet(paths.Count);
             foreach (Path64 path in paths)
                 result.Add(ToPolygon(path));
             return result;
         }
 
-        internal static void Fill(q2Y498olAMdW7c1wITg.PolygonSet target, Paths64 paths)
+        internal static void Fill(PolygonSets.PolygonSet target, Paths64 paths)
         {
             target.Clear();
             foreach (Path64 path in paths)

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using Clipper2Lib;
 using LongGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace Clipping
 {

@@ -10,7 +10,7 @@ namespace AnglePlanning
 {
     public class AnglePlanner : SeamPathPlanner
     {
-        public AnglePlanner(Melvidor.Configuration.Configuration configuration, bool isPrinter, q2Y498olAMdW7c1wITg.PolygonSet avoidOverhang, bool useAngleFromAvoidOverhang) :base(configuration, isPrinter, avoidOverhang, useAngleFromAvoidOverhang)
+        public AnglePlanner(Melvidor.Configuration.Configuration configuration, bool isPrinter, PolygonSets.PolygonSet avoidOverhang, bool useAngleFromAvoidOverhang) :base(configuration, isPrinter, avoidOverhang, useAngleFromAvoidOverhang)
         {
         }
 

@@ -4,7 +4,7 @@ using Geometry.Extensions2;
 using Geometry.Polygons;
 using ParallelLinqExtensions;
 using Clipping;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Printing.Plates;
 
 namespace AntiWarpingRings

@@ -11,7 +11,7 @@ namespace AscendingSeams
     /// </summary>
     public class AscendingAnglePlanner:AnglePlanner
     {
-        public AscendingAnglePlanner(Melvidor.Configuration.Configuration configuration, bool isPrinter, q2Y498olAMdW7c1wITg.PolygonSet avoidOverhang, bool useAngleFromAvoidOverhang):base(configuration, isPrinter, avoidOverhang, useAngleFromAvoidOverhang)
+        public AscendingAnglePlanner(Melvidor.Configuration.Configuration configuration, bool isPrinter, PolygonSets.PolygonSet avoidOverhang, bool useAngleFromAvoidOverhang):base(configuration, isPrinter, avoidOverhang, useAngleFromAvoidOverhang)
         {
         }
 

@@ -9,7 +9,7 @@ using LayerVertices;
 using LongGeometry;
 using PolygonBridging;
 using Polygons;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Printing.Plates;
 using Rendering.Viewports;
 using Slicer.Toolpath;

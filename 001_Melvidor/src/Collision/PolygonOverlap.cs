@@ -1,7 +1,7 @@
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry7;
 using LongGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace Collision
 {

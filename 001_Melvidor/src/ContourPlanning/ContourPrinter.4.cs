@@ -12,7 +12,7 @@ using ParallelLinqExtensions;
 using PolygonGeometry;
 using Printing.Enums;
 using Printing3;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicer.Toolpath;
 using UbvLJsggyorXtfeo7lB;
 using Point3 = Melvidor.Data.Point3;

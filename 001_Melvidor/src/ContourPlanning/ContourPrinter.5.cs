@@ -14,7 +14,7 @@ using PolygonGeometry;
 using Devices.Controls;
 using ELcJaEoqKCc3ESQC2ZE;
 using Slicer.Toolpath;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Core2;
 using Melvidor.PrintFeatures;
 using Printing3;

@@ -11,7 +11,7 @@ using Geometry.Polygons;
 using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicer.Toolpath;
 using Slicing.Layers;
 using PrintObject = Printing3.PrintObject;

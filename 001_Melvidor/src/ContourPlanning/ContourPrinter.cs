@@ -8,7 +8,7 @@ using PathOrdering;
 using Melvidor.Data;
 using PolygonGeometry;
 using PrinterControl;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Geometry.Extensions2;
 using LongGeometry;
 using Pathfinding;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Data;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ELcJaEoqKCc3ESQC2ZE;
 using PrintObject = Printing3.PrintObject;
 using ClipType = PolyFillType.ClipType;

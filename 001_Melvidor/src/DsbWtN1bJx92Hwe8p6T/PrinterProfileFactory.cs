@@ -1,4 +1,4 @@
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 namespace DsbWtN1bJx92Hwe8p6T
 {
     internal static class PrinterProfileFactory

@@ -11,7 +11,7 @@ namespace InfillPatterns
     using Infill.Base;
     using LongGeometry;
     using Polygons;
-    using q2Y498olAMdW7c1wITg;
+    using PolygonSets;
 
     internal class HoneycombFillPattern: InfillPatternBase
     {

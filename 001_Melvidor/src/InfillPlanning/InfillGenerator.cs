@@ -8,7 +8,7 @@ using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;
 using Printing.Extrusion;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Melvidor.Data;
 
 namespace InfillPlanning;

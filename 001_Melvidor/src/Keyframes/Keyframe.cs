@@ -11,7 +11,7 @@ namespace Keyframes
 
         public object Payload;
 
-        public q2Y498olAMdW7c1wITg.PolygonSet Easing;
+        public PolygonSets.PolygonSet Easing;
 
         public int Sequence;
 

@@ -2,7 +2,7 @@ using ItemKind;
 using MessagePack;
 using MessagePack.Formatters;
 using Layers;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace LayerFormatters
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace LayerMerging
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using Melvidor.Data;
 using LayerModel;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using SliceSupport;
 using SupportCore;
 using Printing.Primitives;

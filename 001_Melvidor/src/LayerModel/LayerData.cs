@@ -8,8 +8,8 @@ namespace LayerModel
     {
         private readonly int layerIndex;
         private readonly float layerHeight;
-        private q2Y498olAMdW7c1wITg.PolygonSet outline;
-        private q2Y498olAMdW7c1wITg.PolygonSet supports;
+        private PolygonSets.PolygonSet outline;
+        private PolygonSets.PolygonSet supports;
 
         /// <summary>
         /// Keys 0 to 3 fix each member's slot in the MessagePack data. Changing a key breaks
@@ -22,27 +22,27 @@ namespace LayerModel
         public float LayerHeight => layerHeight;
 
         [Key(2)]
-        public q2Y498olAMdW7c1wITg.PolygonSet Outline
+        public PolygonSets.PolygonSet Outline
         {
             get => outline;
             set => outline = value;
         }
 
         [Key(3)]
-        public q2Y498olAMdW7c1wITg.PolygonSet Supports
+        public PolygonSets.PolygonSet Supports
         {
             get => supports;
             set => supports = value;
         }
 
-        public LayerData(int layerIndex, float layerHeight, q2Y498olAMdW7c1wITg.PolygonSet outline)
+        public LayerData(int layerIndex, float layerHeight, PolygonSets.PolygonSet outline)
         {
             this.layerIndex = layerIndex;
             this.layerHeight = layerHeight;
             Outline = outline;
             // Supports is never null after construction. Outline keeps whatever was passed, so a
             // null outline makes ToString throw.
-            Supports = new q2Y498olAMdW7c1wITg.PolygonSet(0);
+            Supports = new PolygonSets.PolygonSet(0);
         }
 
         public override string ToString()

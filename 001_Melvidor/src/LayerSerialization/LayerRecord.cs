@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Layers;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace LayerSerialization
 {

@@ -6,10 +6,10 @@ namespace LayerVertices
     public struct LayerVertex
     {
 	    public float Elevation;
-	    public q2Y498olAMdW7c1wITg.PolygonSet Position;
+	    public PolygonSets.PolygonSet Position;
 	    public int Index;
 	    public PolygonBridging.BridgeBuilder Material;
-	    public q2Y498olAMdW7c1wITg.PolygonSet Normal;
+	    public PolygonSets.PolygonSet Normal;
 	    public bool IsSupport;
 	    public bool IsVisible;
 	}

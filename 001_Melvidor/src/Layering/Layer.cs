@@ -20,19 +20,19 @@ namespace Layering
 
 		private List<PrintMaterialEstimation.Island> segments;
 
-		private q2Y498olAMdW7c1wITg.PolygonSet outerExtent;
+		private PolygonSets.PolygonSet outerExtent;
 
-		private q2Y498olAMdW7c1wITg.PolygonSet innerExtent;
+		private PolygonSets.PolygonSet innerExtent;
 
-		private q2Y498olAMdW7c1wITg.PolygonSet supportExtent;
+		private PolygonSets.PolygonSet supportExtent;
 
-		private q2Y498olAMdW7c1wITg.PolygonSet infillExtent;
+		private PolygonSets.PolygonSet infillExtent;
 
-		private q2Y498olAMdW7c1wITg.PolygonSet skinExtent;
+		private PolygonSets.PolygonSet skinExtent;
 
 		private Dictionary<Polygon2, LongPair> settingsByKind;
 
-		private q2Y498olAMdW7c1wITg.PolygonSet travelExtent;
+		private PolygonSets.PolygonSet travelExtent;
 
 		[CompilerGenerated]
 		public int GetLayerIndex()
@@ -45,12 +45,12 @@ namespace Layering
 			this.layerIndex = a;
 			// Every extent starts as an empty set so its getter does not return null. Segments and
 			// settings by kind stay null until their setters run.
-			this.SetOuterExtent(new q2Y498olAMdW7c1wITg.PolygonSet(0));
-			this.SetSupportExtent(new q2Y498olAMdW7c1wITg.PolygonSet(0));
-			this.SetInfillExtent(new q2Y498olAMdW7c1wITg.PolygonSet(0));
-			this.SetTravelExtent(new q2Y498olAMdW7c1wITg.PolygonSet(0));
-			this.SetInnerExtent(new q2Y498olAMdW7c1wITg.PolygonSet(0));
-			this.SetSkinExtent(new q2Y498olAMdW7c1wITg.PolygonSet(0));
+			this.SetOuterExtent(new PolygonSets.PolygonSet(0));
+			this.SetSupportExtent(new PolygonSets.PolygonSet(0));
+			this.SetInfillExtent(new PolygonSets.PolygonSet(0));
+			this.SetTravelExtent(new PolygonSets.PolygonSet(0));
+			this.SetInnerExtent(new PolygonSets.PolygonSet(0));
+			this.SetSkinExtent(new PolygonSets.PolygonSet(0));
 		}
 
 		[CompilerGenerated]
@@ -66,61 +66,61 @@ namespace Layering
 		}
 
 		[CompilerGenerated]
-		public q2Y498olAMdW7c1wITg.PolygonSet GetOuterExtent()
+		public PolygonSets.PolygonSet GetOuterExtent()
 		{
 			return this.outerExtent;
 		}
 
 		[CompilerGenerated]
-		public void SetOuterExtent(q2Y498olAMdW7c1wITg.PolygonSet a)
+		public void SetOuterExtent(PolygonSets.PolygonSet a)
 		{
 			this.outerExtent = a;
 		}
 
 		[CompilerGenerated]
-		public q2Y498olAMdW7c1wITg.PolygonSet GetInnerExtent()
+		public PolygonSets.PolygonSet GetInnerExtent()
 		{
 			return this.innerExtent;
 		}
 
 		[CompilerGenerated]
-		public void SetInnerExtent(q2Y498olAMdW7c1wITg.PolygonSet a)
+		public void SetInnerExtent(PolygonSets.PolygonSet a)
 		{
 			this.innerExtent = a;
 		}
 
 		[CompilerGenerated]
-		public q2Y498olAMdW7c1wITg.PolygonSet GetSupportExtent()
+		public PolygonSets.PolygonSet GetSupportExtent()
 		{
 			return this.supportExtent;
 		}
 
 		[CompilerGenerated]
-		public void SetSupportExtent(q2Y498olAMdW7c1wITg.PolygonSet a)
+		public void SetSupportExtent(PolygonSets.PolygonSet a)
 		{
 			this.supportExtent = a;
 		}
 
 		[CompilerGenerated]
-		public q2Y498olAMdW7c1wITg.PolygonSet GetInfillExtent()
+		public PolygonSets.PolygonSet GetInfillExtent()
 		{
 			return this.infillExtent;
 		}
 
 		[CompilerGenerated]
-		public void SetInfillExtent(q2Y498olAMdW7c1wITg.PolygonSet a)
+		public void SetInfillExtent(PolygonSets.PolygonSet a)
 		{
 			this.infillExtent = a;
 		}
 
 		[CompilerGenerated]
-		public q2Y498olAMdW7c1wITg.PolygonSet GetSkinExtent()
+		public PolygonSets.PolygonSet GetSkinExtent()
 		{
 			return this.skinExtent;
 		}
 
 		[CompilerGenerated]
-		public void SetSkinExtent(q2Y498olAMdW7c1wITg.PolygonSet a)
+		public void SetSkinExtent(PolygonSets.PolygonSet a)
 		{
 			this.skinExtent = a;
 		}
@@ -138,13 +138,13 @@ namespace Layering
 		}
 
 		[CompilerGenerated]
-		public q2Y498olAMdW7c1wITg.PolygonSet GetTravelExtent()
+		public PolygonSets.PolygonSet GetTravelExtent()
 		{
 			return this.travelExtent;
 		}
 
 		[CompilerGenerated]
-		public void SetTravelExtent(q2Y498olAMdW7c1wITg.PolygonSet a)
+		public void SetTravelExtent(PolygonSets.PolygonSet a)
 		{
 			this.travelExtent = a;
 		}

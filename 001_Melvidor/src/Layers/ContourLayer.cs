@@ -1,7 +1,7 @@
 using ItemKind;
 using LayerFormatters;
 using MessagePack;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace Layers
 {

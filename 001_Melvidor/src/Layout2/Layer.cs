@@ -7,11 +7,11 @@ namespace Layout2
     public class Layer
     {
         private float depth;
-        private q2Y498olAMdW7c1wITg.PolygonSet position;
-        private q2Y498olAMdW7c1wITg.PolygonSet rotation;
-        private q2Y498olAMdW7c1wITg.PolygonSet scale;
+        private PolygonSets.PolygonSet position;
+        private PolygonSets.PolygonSet rotation;
+        private PolygonSets.PolygonSet scale;
         private List<List<PathSegment>> fill;
-        private q2Y498olAMdW7c1wITg.PolygonSet velocity;
+        private PolygonSets.PolygonSet velocity;
         private Printing.Enums.ContourType style;
 
         /// <summary>
@@ -28,19 +28,19 @@ namespace Layout2
             set { depth = value; }
         }
 
-        public q2Y498olAMdW7c1wITg.PolygonSet Position
+        public PolygonSets.PolygonSet Position
         {
             get { return position; }
             set { position = value; }
         }
 
-        public q2Y498olAMdW7c1wITg.PolygonSet Rotation
+        public PolygonSets.PolygonSet Rotation
         {
             get { return rotation; }
             set { rotation = value; }
         }
 
-        public q2Y498olAMdW7c1wITg.PolygonSet Scale
+        public PolygonSets.PolygonSet Scale
         {
             get { return scale; }
             set { scale = value; }
@@ -50,7 +50,7 @@ namespace Layout2
             get { return fill; }
             set { fill = value; }
         }
-        public q2Y498olAMdW7c1wITg.PolygonSet Velocity
+        public PolygonSets.PolygonSet Velocity
         {
             get { return velocity; }
             set { velocity = value; }

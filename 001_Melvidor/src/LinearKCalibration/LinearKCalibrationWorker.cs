@@ -12,7 +12,7 @@ using Printing.Commands;
 using Printing.Enums;
 using Printing.Sections;
 using ProgressTracking;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Raft.Generation;
 using RaftPlanning;
 using Slicer.Config;

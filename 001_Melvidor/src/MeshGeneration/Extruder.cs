@@ -5,7 +5,7 @@ using LayerModel;
 using LibTessDotNet.Double;
 using MeshGeneration.Internal;
 using MeshModel;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicing.Support;
 using System.Collections.Generic;
 using Melvidor.Data;

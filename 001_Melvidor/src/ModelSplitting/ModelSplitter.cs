@@ -9,7 +9,7 @@ using LongGeometry;
 using Slicing;
 using ELcJaEoqKCc3ESQC2ZE;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using StringResources;
 
 namespace ModelSplitting

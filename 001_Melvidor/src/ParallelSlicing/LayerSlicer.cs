@@ -11,7 +11,7 @@ using LayerSerialization;
 using Layers;
 using Layout;
 using LongGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Printing.Models;
 using Melvidor.Data;
 

@@ -13,7 +13,7 @@ namespace PathFactories {
         public static LayerPathBase CreatePath(int seamType,
                                                Configuration configuration,
                                                bool isOuter,
-                                               q2Y498olAMdW7c1wITg.PolygonSet polygons,
+                                               PolygonSets.PolygonSet polygons,
                                                bool flag,
                                                Point3 startPoint = null) {
             switch (seamType) {

@@ -11,7 +11,7 @@ using H0Bfj0mVdayEkMqUYOd;
 using Geometry.SegmentHits;
 using LongGeometry;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using VertexModel;
 
 namespace PathOffset

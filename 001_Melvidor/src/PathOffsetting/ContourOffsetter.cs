@@ -9,7 +9,7 @@ using PathOffsetting2;
 using Printing.Enums;
 using Printing.Extrusion;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicing.Infill2;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Printing.Enums;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 

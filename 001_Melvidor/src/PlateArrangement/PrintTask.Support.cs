@@ -1,5 +1,5 @@
 using Clipping;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using System;
 using System.Collections.Generic;
 using System.Linq;

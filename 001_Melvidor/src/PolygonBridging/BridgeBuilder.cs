@@ -4,7 +4,7 @@ using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
 using LongGeometry;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace PolygonBridging
 {

@@ -1,6 +1,6 @@
 using PolyFillType;
 using Clipping;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Linq;

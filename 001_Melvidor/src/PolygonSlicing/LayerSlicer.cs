@@ -5,7 +5,7 @@ using LayerModel;
 using LongGeometry;
 using Meshing;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ELcJaEoqKCc3ESQC2ZE;
 using App.Slicing.Session;
 using Melvidor.Configuration;

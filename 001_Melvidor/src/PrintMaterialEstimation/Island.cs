@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicer.Toolpath;
 using StringResources;
 using Melvidor.Configuration;

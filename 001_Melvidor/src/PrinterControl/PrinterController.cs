@@ -12,7 +12,7 @@ using PrinterModelMapping;
 using Printing.Enums;
 using Printing.Extensions;
 using Printing.Sections;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using SingleExtruder;
 using StrategyFactory;
 using System;

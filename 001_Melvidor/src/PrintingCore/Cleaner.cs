@@ -5,7 +5,7 @@ using System.Linq;
 using App.Printing.Rendering;
 using LongGeometry;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Polygons;
 using PrinterControl;
 using PrinterModelMapping;

@@ -7,7 +7,7 @@ using Printing.Enums;
 using PrinterControl;
 using Lifecycle.Disposal;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Melvidor.PrintFeatures;
 
 namespace RaftPlanning

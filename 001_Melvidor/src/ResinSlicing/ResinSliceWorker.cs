@@ -25,7 +25,7 @@ namespace ResinSlicing
 	using FillKind;
 	using PolyKind;
 	using ClipKind;
-	using q2Y498olAMdW7c1wITg;
+	using PolygonSets;
 	using ELcJaEoqKCc3ESQC2ZE;
 	using Melvidor.Data;
 	using Melvidor.Configuration;

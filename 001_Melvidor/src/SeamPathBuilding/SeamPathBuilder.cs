@@ -33,7 +33,7 @@ namespace SeamPathBuilding
             }
             else
             {
-                q2Y498olAMdW7c1wITg.PolygonSet overhanging = null;
+                PolygonSets.PolygonSet overhanging = null;
                 // Overhangs need the layer above; with no next layer the overhang set stays null
                 // and nothing is avoided.
                 if (configuration.AvoidOverhangs && nextSliceModelLayer != null)

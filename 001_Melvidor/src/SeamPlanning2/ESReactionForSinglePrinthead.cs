@@ -10,7 +10,7 @@ using LayerPaths;
 using LongGeometry;
 using PathGeometry;
 using PolyFillType;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Printing3;
 using Melvidor.PrintFeatures;
 

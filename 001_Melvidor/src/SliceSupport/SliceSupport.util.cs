@@ -18,7 +18,7 @@ public abstract class SupportGenerator
 {
     private LayerModel.LayerData[] layers;
     
-    private q2Y498olAMdW7c1wITg.PolygonSet[] supportPolygons;
+    private PolygonSets.PolygonSet[] supportPolygons;
 
     private float layerThickness;
 
@@ -32,13 +32,13 @@ public abstract class SupportGenerator
 
     private List<Slicer.Toolpath.SliceLayer.BridgeCollection.Bridge>[] bridges;
 
-    private q2Y498olAMdW7c1wITg.PolygonSet[] extraRegions;
+    private PolygonSets.PolygonSet[] extraRegions;
 
-    public abstract q2Y498olAMdW7c1wITg.PolygonSet ApplyPolygonOffset(q2Y498olAMdW7c1wITg.PolygonSet polygons);
+    public abstract PolygonSets.PolygonSet ApplyPolygonOffset(PolygonSets.PolygonSet polygons);
 
     internal abstract void BuildBridges();
 
-    internal abstract List<SupportCore.SupportBase> AutomaticSupport(bool isDual, int supportAngleThreshold, bool pyramidSupport, bool antiWarpingRingEnabled, Action<int> progressChanged, CancellationToken cancellationToken, out q2Y498olAMdW7c1wITg.PolygonSet[] ring, bool supportFromPlate);
+    internal abstract List<SupportCore.SupportBase> AutomaticSupport(bool isDual, int supportAngleThreshold, bool pyramidSupport, bool antiWarpingRingEnabled, Action<int> progressChanged, CancellationToken cancellationToken, out PolygonSets.PolygonSet[] ring, bool supportFromPlate);
 
     internal LayerModel.LayerData[] GetLayers()
     {
@@ -50,12 +50,12 @@ public abstract class SupportGenerator
         layers = value;
     }
 
-    public q2Y498olAMdW7c1wITg.PolygonSet[] GetSupportPolygons()
+    public PolygonSets.PolygonSet[] GetSupportPolygons()
     {
         return supportPolygons;
     }
 
-    private void SetSupportPolygons(q2Y498olAMdW7c1wITg.PolygonSet[] value)
+    private void SetSupportPolygons(PolygonSets.PolygonSet[] value)
     {
         supportPolygons = value;
     }
@@ -124,12 +124,12 @@ public abstract class SupportGenerator
         }
     }
 
-    internal q2Y498olAMdW7c1wITg.PolygonSet[] GetExtraRegions()
+    internal PolygonSets.PolygonSet[] GetExtraRegions()
     {
         return extraRegions;
     }
 
-    private void SetExtraRegions(q2Y498olAMdW7c1wITg.PolygonSet[] value)
+    private void SetExtraRegions(PolygonSets.PolygonSet[] value)
     {
         extraRegions = value;
     }
@@ -147,8 +147,8 @@ public abstract class SupportGenerator
         // 50 layers, step 75 reports 75 %.
         int totalProgress = 2 * preSlicedModel.Length;
         SetLayers(new LayerModel.LayerData[preSlicedModel.Length]);
-        q2Y498olAMdW7c1wITg.PolygonSet[] modelWithOffset = new q2Y498olAMdW7c1wITg.PolygonSet[GetLayers().Length];
-        q2Y498olAMdW7c1wITg.PolygonSet[] modelWithOffsetOverhang = new q2Y498olAMdW7c1wITg.PolygonSet[GetLayers().Length];
+        PolygonSets.PolygonSet[] modelWithOffset = new PolygonSets.PolygonSet[GetLayers().Length];
+        PolygonSets.PolygonSet[] modelWithOffsetOverhang = new PolygonSets.PolygonSet[GetLayers().Length];
         // Horizontal gap minus shrinkage compensation, in scaled units. A space of 0.5 with
         // compensation 0.1 gives 0.4 × 10,000,000 = 4,000,000.
         float offset = (GetConfiguration().SB_HorizontalSpace - GetConfiguration().ShrinkageCompensation) * 10000000f;
@@ -171,7 +171,7 @@ public abstract class SupportGenerator
         SetOffsetLayers(new LayerModel.LayerData[GetLayers().Length]);
         // Layer 0 has no layer below it, so it gets an offset layer with no outline, and the next
         // loop starts at 1.
-        GetOffsetLayers()[0] = new LayerModel.LayerData(GetLayers()[0].LayerIndex, GetLayers()[0].LayerHeight, new q2Y498olAMdW7c1wITg.PolygonSet(0));
+        GetOffsetLayers()[0] = new LayerModel.LayerData(GetLayers()[0].LayerIndex, GetLayers()[0].LayerHeight, new PolygonSets.PolygonSet(0));
 
         Parallel.For(1, GetLayers().Length, options, i =>
             {
@@ -214,7 +214,7 @@ public abstract class SupportGenerator
         return null;
     }
 
-    internal virtual q2Y498olAMdW7c1wITg.PolygonSet ClipLowerLayer(int layerToProcessIndex, ref q2Y498olAMdW7c1wITg.PolygonSet modelLayerBefore, q2Y498olAMdW7c1wITg.PolygonSet lowerLayer, Action onOverlap)
+    internal virtual PolygonSets.PolygonSet ClipLowerLayer(int layerToProcessIndex, ref PolygonSets.PolygonSet modelLayerBefore, PolygonSets.PolygonSet lowerLayer, Action onOverlap)
     {
         // topLayerIndex must be a valid index into Bridges and the extra regions. Near the top of
         // the model the caller has to stop early enough.

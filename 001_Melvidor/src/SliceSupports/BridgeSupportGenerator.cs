@@ -9,7 +9,7 @@ using Geometry2;
 using LongGeometry;
 using PolyFillType;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Rendering.Viewports;
 using Slicer.Toolpath;
 using Bridge = Slicer.Toolpath.SliceLayer.BridgeCollection.Bridge;

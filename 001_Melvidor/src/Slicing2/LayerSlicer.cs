@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Melvidor.Configuration;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using IntPoint = LongGeometry.LongPair;
 using ChainJoinMode = FillKind.ClipFillType;
 using ClipJoinType = JoinKind.JoinKind;

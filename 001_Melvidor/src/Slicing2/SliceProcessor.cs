@@ -5,7 +5,7 @@ namespace Slicing2
     using Printing.Plates;
     using Geometry.Extensions2;
     using Geometry.Polygons;
-    using q2Y498olAMdW7c1wITg;
+    using PolygonSets;
     using Geometry.Segments;
     using LayerPaths;
     using LongGeometry;

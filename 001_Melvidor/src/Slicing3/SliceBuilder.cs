@@ -99,7 +99,7 @@ namespace Slicing3
                         }
                 }
                 // Each iteration writes only its own index, so the shared array needs no lock.
-                slices[sliceNr] = new InfillGenerator(sliceNr, layerZ, new q2Y498olAMdW7c1wITg.PolygonSet(0), configuration);
+                slices[sliceNr] = new InfillGenerator(sliceNr, layerZ, new PolygonSets.PolygonSet(0), configuration);
                 LayerData[] layers = (from s1 in slicers.AsParallelWithOptionalOrdering<LayerSlicer>(false)
                                       select s1.SliceLayer(zForSlicing, sliceNr, true)).ToArray();
                 PathBuilder pathBuilder = new PathBuilder();

@@ -23,7 +23,7 @@ using PrinterControl;
 using Printing.Enums;
 using Printing.Retraction;
 using Printing.Sections;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Raft.Generation;
 using RaftPlanning;
 using ShapeKinds;

@@ -19,7 +19,7 @@ using Layering;
 using LongGeometry;
 using Meshing;
 using ParallelLinqExtensions;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using PreheatFactories;
 using PrintInfill;
 using PrinterControl;

@@ -3,7 +3,7 @@ using LongGeometry;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Offsetting;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using MessagePack;
 
 namespace SpatialListExtensions

@@ -6,7 +6,7 @@ using Geometry.Extensions2;
 using Geometry.Polygons;
 using PrintMaterialEstimation;
 using Layering;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Printing.Plates;
 using Melvidor.Configuration;
 

@@ -18,7 +18,7 @@ using PolygonGeometry;
 using PrintInfill;
 using Printing.Plates;
 using ProgressReporting;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ShapeKinds;
 using Slicer.Config;
 using SupportGeneration7;

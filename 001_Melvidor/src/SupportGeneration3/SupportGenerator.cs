@@ -12,7 +12,7 @@ using Geometry7;
 using LongGeometry;
 using PathOffset;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ClipType = PolyFillType.ClipType;
 using PolygonOps = Geometry.Polygons.PolygonExtensions;
 using PolygonTools = PolygonGeometry.PolygonExtensions;

@@ -10,7 +10,7 @@ using LongGeometry;
 using PrinterControl;
 using Printing.Enums;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using RaftPlanning;
 using Melvidor.Configuration;
 using Melvidor.Data;

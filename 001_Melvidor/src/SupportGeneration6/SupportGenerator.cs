@@ -12,7 +12,7 @@ using Geometry.Polygons;
 using Meshing;
 using ParallelLinqExtensions;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Printing.Plates;
 using ShapeKinds;
 using Slicer.Config;

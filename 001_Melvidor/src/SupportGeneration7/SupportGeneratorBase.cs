@@ -6,7 +6,7 @@ using LongGeometry;
 using PolyFillType;
 using PolygonGeometry;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ShapeKinds;
 using Slicer.Toolpath;
 using SupportCore;

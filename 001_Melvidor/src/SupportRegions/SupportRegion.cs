@@ -14,7 +14,7 @@ using SupportCore;
 using Printing.Primitives;
 using Geometry.Polygons;
 using PolyFillType;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using AutomaticSupportGeneration;
 
 

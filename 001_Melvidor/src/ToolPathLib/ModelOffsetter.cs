@@ -2,7 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Geometry.Extensions2;
 using Clipping;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace ToolPathLib
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using LongGeometry;
 using Infill.Base;
 using App.Slicing.Session;

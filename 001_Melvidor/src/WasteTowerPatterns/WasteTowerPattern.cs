@@ -8,7 +8,7 @@ namespace WasteTowerPatterns
 	using LongGeometry;
 	using PolygonGeometry;
 	using Printing.Plates;
-	using q2Y498olAMdW7c1wITg;
+	using PolygonSets;
 	using WasteTowerPlanning;
 
 	public class WasteTowerPattern : WasteTowerGenerator

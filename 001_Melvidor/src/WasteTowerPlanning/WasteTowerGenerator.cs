@@ -9,7 +9,7 @@ using LongGeometry;
 using Printing.Enums;
 using Printing.Extrusion;
 using Printing.Sections;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ViewportSettings;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;

@@ -3,7 +3,7 @@ using ELcJaEoqKCc3ESQC2ZE;
 using LongGeometry;
 using PathOffsetting;
 using Printing.Enums;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicing.Infill2;
 using Xunit;
 

@@ -7,7 +7,7 @@ using System.Threading;
 using App.State;
 using ELcJaEoqKCc3ESQC2ZE;
 using LongGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Melvidor.Data;
 using Melvidor.View.Implementations;
 using Microsoft.Extensions.DependencyInjection;

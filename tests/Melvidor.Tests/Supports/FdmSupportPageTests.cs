@@ -13,7 +13,7 @@ using Microsoft.Extensions.DependencyInjection;
 using PolygonGeometry;
 using PrintJobs2;
 using PrinterCatalog;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Xunit;
 
 namespace Melvidor.Tests.Supports

@@ -18,7 +18,7 @@ using ModelDisplay;
 using Operations;
 using PrintJobs2;
 using PrinterCatalog;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using WebBridge;
 using Xunit;
 using ZCodeExport;

@@ -11,7 +11,7 @@ using LongGeometry;
 using NestingFill;
 using Printing.Enums;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Slicing.Infill2;
 using TileGrid;
 

@@ -28,7 +28,7 @@ using Lookup.Models;
 using Naming.Models;
 using PathStore;
 using Printing.Enums;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Validation.Models;
 namespace Data.Sequences
 {

@@ -23,9 +23,9 @@ namespace Geometry.Extensions
         {
             return a.Where((t, i) => i < l || i >= l + c).ToArray();
         }
-        public static q2Y498olAMdW7c1wITg.PolygonSet WithoutRangeAsList(this q2Y498olAMdW7c1wITg.PolygonSet a, int l, int c)
+        public static PolygonSets.PolygonSet WithoutRangeAsList(this PolygonSets.PolygonSet a, int l, int c)
         {
-            q2Y498olAMdW7c1wITg.PolygonSet result = new q2Y498olAMdW7c1wITg.PolygonSet(0);
+            PolygonSets.PolygonSet result = new PolygonSets.PolygonSet(0);
             for (int i = 0; i < a.Count; i++)
             {
                 if (i < l || i >= l + c)

@@ -1,4 +1,4 @@
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Offsetting;
 

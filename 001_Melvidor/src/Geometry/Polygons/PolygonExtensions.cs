@@ -1,7 +1,7 @@
 using ELcJaEoqKCc3ESQC2ZE;
 using Clipping;
 using PolyFillType;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using System;
 using System.Linq;
 using System.Numerics;

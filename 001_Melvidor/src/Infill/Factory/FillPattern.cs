@@ -9,7 +9,7 @@ using Infill.Grid;
 using Infill.Rotated;
 using InfillPatterns;
 using LongGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using TriangularInfillPatterns;
 
 #nullable disable

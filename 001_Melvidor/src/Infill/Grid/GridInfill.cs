@@ -3,7 +3,7 @@ using App.Slicing.Session;
 using ELcJaEoqKCc3ESQC2ZE;
 using Infill.Base;
 using LongGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 #nullable disable
 namespace Infill.Grid;

@@ -8,7 +8,7 @@ using Geometry.Extensions2;
 using Infill.Base;
 using LongGeometry;
 using PolygonGeometry;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Melvidor.Data;
 
 #nullable disable

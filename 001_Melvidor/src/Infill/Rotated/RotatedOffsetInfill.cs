@@ -5,7 +5,7 @@ using ContourSlicing;
 using Infill.Base;
 using LongGeometry;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 #nullable disable
 namespace Infill.Rotated;

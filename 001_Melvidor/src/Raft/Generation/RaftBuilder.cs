@@ -12,7 +12,7 @@ using Layout2;
 using PrintInfill;
 using Printing.Enums;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using ShapeKinds;
 
 namespace Raft.Generation

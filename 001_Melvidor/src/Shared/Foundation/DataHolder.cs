@@ -3,6 +3,6 @@ namespace Shared.Foundation
     public class DataHolder
     {
         public int Priority;
-        public q2Y498olAMdW7c1wITg.PolygonSet Items;
+        public PolygonSets.PolygonSet Items;
     }
 }

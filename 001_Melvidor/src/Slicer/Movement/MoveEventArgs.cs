@@ -1,5 +1,5 @@
 using System;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace Slicer.Movement;
 

@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Configuration;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 namespace Slicer.Toolpath
 {
 	public class SliceLayer : ICloneable

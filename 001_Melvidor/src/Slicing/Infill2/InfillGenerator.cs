@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NestingFill;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using App.Models;
 using Toolpath2;
 using Geometry.Segments2;

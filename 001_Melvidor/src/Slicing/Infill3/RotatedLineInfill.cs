@@ -10,7 +10,7 @@ using LongGeometry;
 using Melvidor.Data;
 using Printing.Enums;
 using Printing.Extrusion;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 
 namespace Slicing.Infill3
 {

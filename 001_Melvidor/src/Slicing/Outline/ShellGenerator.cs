@@ -10,7 +10,7 @@ using LongGeometry;
 using MeshGeneration;
 using MeshModel;
 using PolyFillType;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Melvidor.Data;
 using PolygonComparer = PolygonGeometry.PolygonExtensions.PolygonSetComparer;
 using PolygonMath = PolygonGeometry.PolygonExtensions;

@@ -7,7 +7,7 @@ using MessagePack;
 using PolyFillType;
 using Printing.Plates;
 using Printing.Primitives;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using SliceSupport;
 using SupportCore;
 using Melvidor.Data;

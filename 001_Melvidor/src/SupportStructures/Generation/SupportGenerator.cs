@@ -10,7 +10,7 @@ using NearestBottomSupports;
 using PolygonGeometry;
 using Printing.Primitives;
 using ProjectedSupports;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using SupportCore;
 using SupportRegions;
 using SupportStructures.Point;

@@ -9,7 +9,7 @@ using LongGeometry;
 using MessagePack;
 using PolyFillType;
 using Printing.Primitives;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using SliceSupport;
 using SupportCore;
 using Melvidor.Data;

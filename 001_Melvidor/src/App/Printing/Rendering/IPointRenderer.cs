@@ -5,6 +5,6 @@ namespace App.Printing.Rendering
 	/// </summary>
 	public interface IPointRenderer
 	{
-		void RenderPoint(double height, q2Y498olAMdW7c1wITg.PolygonSet polygons, Melvidor.Data.Point3 point);
+		void RenderPoint(double height, PolygonSets.PolygonSet polygons, Melvidor.Data.Point3 point);
 	}
 }

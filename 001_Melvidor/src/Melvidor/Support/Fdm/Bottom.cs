@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 
 using PolygonGeometry;
-using Polygon = q2Y498olAMdW7c1wITg.PolygonSet;
+using Polygon = PolygonSets.PolygonSet;
 using IntPoint = LongGeometry.LongPair;
 
 namespace Melvidor.Support.Fdm

@@ -5,7 +5,7 @@ using Geometry.Polygons;
 using Layout2;
 using PrintInfill;
 using Printing.Enums;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Raft.Generation;
 
 namespace Raft.Generation.Variants

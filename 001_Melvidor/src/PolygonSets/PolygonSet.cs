@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ELcJaEoqKCc3ESQC2ZE;
 
-namespace q2Y498olAMdW7c1wITg
+namespace PolygonSets
 {
     /// <summary>
     /// A set of paths of the clipping engine, such as the outlines and holes of one layer.
