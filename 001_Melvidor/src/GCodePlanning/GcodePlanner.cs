@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using ExtruderCommands;
 using FilterQueries;
 
-namespace q33gKTa6P0ovabR4Ovl
+namespace GCodePlanning
 {
     public sealed class GcodePlanner : IFilterQuery
     {
