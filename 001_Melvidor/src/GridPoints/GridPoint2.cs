@@ -1,6 +1,6 @@
 using StringResources;
 
-namespace r3f8tvR2qlJqIRUXrBl
+namespace GridPoints
 {
     /// <summary>
     /// Immutable 2D integer grid cell with value equality.
