@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-namespace rDv1kNYx1mTKyGiQm1k
+namespace CommTaskCancellation
 {
     /// <summary>
     /// Contains a dictionary of comm tasks and CancellationTokenS giving information whetherused task cancelled or not.
