@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using HomeMenu;
 using Launcher.Shell;
-using sMSuWjPNmgf1nAGe3F;
+using BrowserTabs;
 using StringResources;
 using Melvidor.SolviTecWinWpf.CustomUIElements.NotificationMenu;
 using Melvidor.SolviTecWinWpf.CustomUIElements.UserMenu;

@@ -69,7 +69,7 @@ namespace Launcher.Shell
 		public readonly IAccountService SessionState;
 		public readonly IFileQueue LaunchArguments;
 		public readonly IApplicationContext ViewModel;
-		public readonly sMSuWjPNmgf1nAGe3F.BrowserTabsControl ShellController;
+		public readonly BrowserTabs.BrowserTabsControl ShellController;
 		private readonly PipeServerPool _pipeServerPool;
 		private readonly object lockObj = new object();
 		public readonly MainMenuController ShortcutHandler;
@@ -167,7 +167,7 @@ namespace Launcher.Shell
 			ViewModel =  serviceProvider.GetRequiredService<IApplicationContext>();
 			ViewModel.LoadSettings();
 			log.Info(LaunchControlStep.Stage_9);
-			ShellController = new sMSuWjPNmgf1nAGe3F.BrowserTabsControl(TabsDynamic, ViewModel, this, serviceProvider);
+			ShellController = new BrowserTabs.BrowserTabsControl(TabsDynamic, ViewModel, this, serviceProvider);
 			log.Info(LaunchControlStep.Stage_10);
 			ShortcutHandler = new MainMenuController(this, ShellController, Dispatcher, serviceProvider);
 			log.Info(LaunchControlStep.Stage_11);

@@ -35,7 +35,7 @@ using Browsing.Handlers;
 using Application = System.Windows.Application;
 using Point = System.Windows.Point;
 
-namespace sMSuWjPNmgf1nAGe3F
+namespace BrowserTabs
 {
     public class BrowserTabsControl : TabManagerBase
     {
