@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Flattening;
 using ListComparison;
-using t8gm47AIXcAOZUCfRXJ;
+using LayerRegions;
 using Melvidor.Classic.Configuration;
 using Melvidor.Data;
 using Point3 = Melvidor.Data.Point3;

@@ -1,4 +1,4 @@
-namespace t8gm47AIXcAOZUCfRXJ
+namespace LayerRegions
 {
     /// <summary>
     /// Values begin at 1, so zero is not a named region.
