@@ -9,7 +9,7 @@ using NozzleDiameter = Melvidor.Configuration.Implementations.Configurations.Noz
 using PrintingProfile = Melvidor.Configuration.Implementations.Configurations.PrintingProfile;
 using ResinConfiguration = Melvidor.Configuration.ResinConfiguration;
 
-namespace u7YTNDsWg7VhTLcuaZT
+namespace PrinterConfigLoading
 {
     /// <summary>
     /// Registers the built-in printers first, then copies older-format printers whose Id is not yet
