@@ -1,5 +1,5 @@
 using PrintTimeEstimation;
-using u8dOnkP7VHxMKd7kZUq;
+using DualTimeEstimation;
 using ZeroTimeEstimation;
 using Pipelines.Chains;
 

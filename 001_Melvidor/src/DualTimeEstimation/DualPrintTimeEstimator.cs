@@ -1,6 +1,6 @@
 using PrintTimeEstimation;
 
-namespace u8dOnkP7VHxMKd7kZUq;
+namespace DualTimeEstimation;
 
 /// <summary>
 /// Uses a wider bed geometry and flushes around support-side switches.
