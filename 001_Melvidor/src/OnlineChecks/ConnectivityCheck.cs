@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using StringResources;
 
-namespace uVKh5xgwMpH46fExswE
+namespace OnlineChecks
 {
     public static class ConnectivityCheck
     {
