@@ -10,7 +10,7 @@ using Melvidor.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 using Printing.Plates;
-using vBra6W15l0GcDf92GVy;
+using SupportSeams;
 using Geometry.Extensions2;
 using Melvidor.Data;
 using Layering;

@@ -11,7 +11,7 @@ using Melvidor.Data;
 using ParallelLinqExtensions;
 using LayerPaths;
 
-namespace vBra6W15l0GcDf92GVy
+namespace SupportSeams
 {
 public class SupportLayerPath : LayerPathBase
 {

@@ -1,4 +1,4 @@
-namespace vBra6W15l0GcDf92GVy
+namespace SupportSeams
 {
     /// <summary>
     /// An outline point with its distance to the model, as SupportLayerPath.PickSupportPoint
