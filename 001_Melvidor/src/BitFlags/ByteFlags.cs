@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 
-namespace xNqrnlaZXHR7CIESNfR
+namespace BitFlags
 {
   /// <summary>
   /// Eight booleans mapped onto one byte; FirstFlag is bit 0 (value 1) and EighthFlag is bit 7
