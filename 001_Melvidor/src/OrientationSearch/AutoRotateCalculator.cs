@@ -6,7 +6,7 @@ using SurfaceSampling;
 using HullGeometry;
 using ParallelLinqExtensions;
 using Rendering.Frames;
-using y17USmKCHxjZKqC0wW2;
+using MeshFaces;
 using Melvidor.Algorithms.AutoRotate;
 using Melvidor.Data;
 using Melvidor.Data.Structs;

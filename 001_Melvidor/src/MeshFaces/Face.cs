@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Melvidor.Data;
 
-namespace y17USmKCHxjZKqC0wW2;
+namespace MeshFaces;
 
 /// <summary>
 /// Class used for storing faces
