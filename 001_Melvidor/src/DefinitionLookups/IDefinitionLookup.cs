@@ -1,6 +1,6 @@
 using WagYVwqlAWZ66rx0w1a;
 
-namespace zEfloxqSua09L2JgadT;
+namespace DefinitionLookups;
 
 public interface IDefinitionLookup
 {
