@@ -4,7 +4,7 @@ using System.Linq;
 using SliceRegions;
 using Melvidor.Data;
 
-namespace zAjvEIlAIn5g4gvC5kq
+namespace ExtrusionPathModel
 {
     public partial class ExtrusionPath
     {
@@ -34,11 +34,11 @@ namespace zAjvEIlAIn5g4gvC5kq
         }
         public List<SliceRegion> GetRegions()
         {
-            return DgHmzvKsNnh;
+            return segmentRegions;
         }
         public void SetRegions(List<SliceRegion> regions)
         {
-            DgHmzvKsNnh = regions;
+            segmentRegions = regions;
         }
         public List<Segment> GetSegments()
         {
