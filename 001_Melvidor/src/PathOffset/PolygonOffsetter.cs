@@ -8,10 +8,10 @@ using Geodesic.Windows;
 using Geometry.Rays;
 using Geometry.Segments;
 using H0Bfj0mVdayEkMqUYOd;
-using hty3LSaTQkGdcL0uNCl;
+using Geometry.SegmentHits;
 using LongGeometry;
 using Printing.Plates;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using VertexModel;
 
 namespace PathOffset

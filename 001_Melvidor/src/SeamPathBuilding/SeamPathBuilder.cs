@@ -10,7 +10,7 @@ using Melvidor.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 using Printing.Plates;
-using vBra6W15l0GcDf92GVy;
+using SupportSeams;
 using Geometry.Extensions2;
 using Melvidor.Data;
 using Layering;
@@ -33,7 +33,7 @@ namespace SeamPathBuilding
             }
             else
             {
-                q2Y498olAMdW7c1wITg.PolygonSet overhanging = null;
+                PolygonSets.PolygonSet overhanging = null;
                 // Overhangs need the layer above; with no next layer the overhang set stays null
                 // and nothing is avoided.
                 if (configuration.AvoidOverhangs && nextSliceModelLayer != null)

@@ -28,7 +28,7 @@ using Lookup.Models;
 using Naming.Models;
 using PathStore;
 using Printing.Enums;
-using q2Y498olAMdW7c1wITg;
+using PolygonSets;
 using Validation.Models;
 namespace Data.Sequences
 {
@@ -118,7 +118,7 @@ namespace Status.Checks
         bool IsComplete();
     }
 }
-namespace pRdsq1gbo8v3bcEuFCM
+namespace PrinterCapabilities
 {
     public interface ISwitchable
     {

@@ -12,7 +12,7 @@ using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
 using DYdLUvNDpTK24H3uELM;
-using mwJZYZg4ElLcsKPj0r6;
+using PrinterModes;
 using UbvLJsggyorXtfeo7lB;
 using PrinterState;
 using PrintLayout;
@@ -179,7 +179,7 @@ namespace Printing.Models
         /// </summary>
         public virtual ProfileKind GetExtruderSwitching() => Mode() == ProfileKind.Dual ? ProfileKind.ExtraHigh : ProfileKind.Standard;
 
-        public virtual bool IsSingleExtruder => Mode() == ProfileKind.Standard || this is pRdsq1gbo8v3bcEuFCM.SingleHeadPrinter;
+        public virtual bool IsSingleExtruder => Mode() == ProfileKind.Standard || this is PrinterCapabilities.SingleHeadPrinter;
         #endregion
         
         public override DeviceKind GetPrinterSettings() => DeviceKind.NEW_ARCH;

@@ -1,0 +1,9 @@
+namespace Redrawing;
+
+/// <summary>
+/// Callers only request a redraw; no result is returned.
+/// </summary>
+public interface IRedrawable
+{
+    void Redraw();
+}
