@@ -25,7 +25,7 @@ using ErrorReport;
 using PrinterSetup2;
 using RegistrySettings;
 using Loading.Contracts;
-using PrintProfiles4;
+using ClassicPrinterSetup;
 using App.Project.Commands;
 using Callbacks;
 using App.Resin.Printing;

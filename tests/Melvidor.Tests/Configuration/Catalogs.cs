@@ -3,7 +3,7 @@ using Loading.Contracts;
 using Loading.Data;
 using PrinterSetup;
 using PrinterSetup2;
-using PrintProfiles4;
+using ClassicPrinterSetup;
 
 namespace Melvidor.Tests.Configuration
 {

@@ -3,7 +3,7 @@ using Loading.Data;
 using Melvidor.Classic.Configuration.Implementations.Configurations;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
 
-namespace PrintProfiles4
+namespace ClassicPrinterSetup
 {
     /// <summary>
     /// Builds the Classic catalog that the Classic settings read, and through them the slicing
