@@ -13,7 +13,7 @@ namespace PrinterSetup2
             // Name and key are both the model name, matching what GetRegKey returns for these
             // settings.
             IPrinter new_m200_plus = new Printer(Consts.M200PlusName, Consts.M200PlusName, false);
-            PrintProfiles7.ProfileSeeder.AddDefaultProfiles(new_m200_plus);
+            M200PlusProfiles.ProfileSeeder.AddDefaultProfiles(new_m200_plus);
             legacy_configuration.Elements.Add(new_m200_plus);
 
             IPrinter new_m300_plus = new Printer(Consts.M300PlusName, Consts.M300PlusName, false);

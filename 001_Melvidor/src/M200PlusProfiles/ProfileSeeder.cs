@@ -5,7 +5,7 @@ using PrintingProfile = Melvidor.Configuration.Legacy.PrintingProfile;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Configuration.Implementations.Configurations;
 
-namespace PrintProfiles7
+namespace M200PlusProfiles
 {
     using Infill = Melvidor.Configuration.Implementations.Configurations.Infill;
     /// <summary>
