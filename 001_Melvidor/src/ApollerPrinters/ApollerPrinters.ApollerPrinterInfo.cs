@@ -1,4 +1,4 @@
-using DYdLUvNDpTK24H3uELM;
+using DeviceKinds;
 using FirmwareVersions;
 using PrinterDefinitions;
 using StringResources;

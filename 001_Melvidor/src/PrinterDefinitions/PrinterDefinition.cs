@@ -1,7 +1,7 @@
 using Melvidor.Printers.Enums;
 using Melvidor.Configuration.Interfaces;
 using FirmwareVersions;
-using DYdLUvNDpTK24H3uELM;
+using DeviceKinds;
 
 namespace PrinterDefinitions
 {

@@ -11,7 +11,7 @@ using SettingGeneration;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
-using DYdLUvNDpTK24H3uELM;
+using DeviceKinds;
 using mwJZYZg4ElLcsKPj0r6;
 using UbvLJsggyorXtfeo7lB;
 using PrinterState;

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 using PrinterDefinitions;
 using PrinterInfo;
 using Melvidor.Printers.Enums;
-using DYdLUvNDpTK24H3uELM;
+using DeviceKinds;
 
 namespace Melvidor.Settings.Implementations
 {

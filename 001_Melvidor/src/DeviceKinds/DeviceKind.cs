@@ -1,4 +1,4 @@
-namespace DYdLUvNDpTK24H3uELM
+namespace DeviceKinds
 {
     /// <summary>
     /// What a device definition describes: a printer of the current architecture or a
