@@ -7,7 +7,7 @@ using App.Printing.Support;
 using App.Slicing.Session;
 using BinaryPacking;
 using Devices.Controls;
-using DsbWtN1bJx92Hwe8p6T;
+using WasteTowerSelection;
 using Geometry.Bounds;
 using Geometry.Clipping;
 using Geometry.Polygons;

@@ -71,7 +71,7 @@ namespace Slicing5 {
             IViewportSettings viewport = null;
             if (!preview)
             {
-                viewport = DsbWtN1bJx92Hwe8p6T.PrinterProfileFactory.CreateCoolingProfile(area, area, printerContext);
+                viewport = WasteTowerSelection.PrinterProfileFactory.CreateCoolingProfile(area, area, printerContext);
             }
             Point3 supportStart = null;
             Point3 scale = null;

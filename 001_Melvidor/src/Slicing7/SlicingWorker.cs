@@ -10,7 +10,7 @@ using App.Slicing.Session;
 using ContourPlanning;
 using Printing.Plates;
 using Drawing;
-using DsbWtN1bJx92Hwe8p6T;
+using WasteTowerSelection;
 using Geometry.Extensions2;
 using Geometry.Shapes;
 using Infill.Base;

@@ -1,5 +1,5 @@
 using q2Y498olAMdW7c1wITg;
-namespace DsbWtN1bJx92Hwe8p6T
+namespace WasteTowerSelection
 {
     internal static class PrinterProfileFactory
     {
