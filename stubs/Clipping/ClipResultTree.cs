@@ -4,7 +4,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Clipper2Lib;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 
 namespace Clipping
 {

@@ -37,7 +37,7 @@ namespace Clipping
             return result;
         }
 
-        internal static ELcJaEoqKCc3ESQC2ZE.Polygon2 ToPolygon(Path64 path) => new ELcJaEoqKCc3ESQC2ZE.Polygon2(ToPoints(path));
+        internal static PolygonPaths.Polygon2 ToPolygon(Path64 path) => new PolygonPaths.Polygon2(ToPoints(path));
 
         internal static q2Y498olAMdW7c1wITg.PolygonSet ToPolygonSet(Paths64 paths)
         {

@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry7;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;

@@ -1,6 +1,6 @@
 using Devices.Controls;
 using LongGeometry;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using PolygonGeometry;
 using Printing.Enums;
 using Slicer.Toolpath;

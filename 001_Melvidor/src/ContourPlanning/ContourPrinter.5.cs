@@ -12,7 +12,7 @@ using Slicing.Layers;
 using Melvidor.Data;
 using PolygonGeometry;
 using Devices.Controls;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Slicer.Toolpath;
 using q2Y498olAMdW7c1wITg;
 using Core2;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Core2;
 using Devices.Controls;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Polygons;
 using LongGeometry;
 using PolygonGeometry;

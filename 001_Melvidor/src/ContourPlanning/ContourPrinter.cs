@@ -1,5 +1,5 @@
 using PrintMaterialEstimation;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Printing.Enums;
 using System.Collections.Generic;
 using System.Linq;

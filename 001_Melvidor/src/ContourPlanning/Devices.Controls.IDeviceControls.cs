@@ -8,7 +8,7 @@ using Printing.Extrusion;
 using PrinterControl;
 using Devices.Controls;
 using Slicing.Infill2;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using PathOffsetting;
 
 namespace ContourPlanning

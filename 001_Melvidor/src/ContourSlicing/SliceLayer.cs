@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Data;
 using q2Y498olAMdW7c1wITg;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using PrintObject = Printing3.PrintObject;
 using ClipType = PolyFillType.ClipType;
 using PlateShape = Printing.Plates.PlateShape;

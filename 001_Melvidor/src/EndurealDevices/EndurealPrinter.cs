@@ -1,6 +1,6 @@
 using System;
 using Devices.Controls;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using EndurealSettings;
 using FirmwareVersions;
 using LongGeometry;

@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LongGeometry;
 using PolygonGeometry;
 using System;

@@ -2,7 +2,7 @@
 
 namespace InfillPatterns
 {
-    using ELcJaEoqKCc3ESQC2ZE;
+    using PolygonPaths;
     using System;
 
     using App.Slicing.Session;

@@ -2,7 +2,7 @@ using Clipping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry7;
 using LongGeometry;
 using PolygonGeometry;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LongGeometry;
 using Drawing;
 using App.Slicing.Session;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using App.Slicing.Session;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Naming.Models;
 using PolygonGeometry;
 using PreheatFactories;

@@ -2,7 +2,7 @@ using System;
 using App.PrintSettings2;
 using PrintLayout;
 using Devices.Controls;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using FirmwareVersions;
 using PrinterState;
 using Localization;

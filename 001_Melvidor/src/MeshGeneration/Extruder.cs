@@ -1,5 +1,5 @@
 using App.CircleGeometry;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using LayerModel;
 using LibTessDotNet.Double;

@@ -7,7 +7,7 @@ using Poly2Tri;
 using Melvidor.Data;
 using LongGeometry;
 using Slicing;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using PolygonGeometry;
 using q2Y498olAMdW7c1wITg;
 using StringResources;

@@ -3,7 +3,7 @@ using Clipping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geodesic.Windows;
 using Geometry.Rays;
 using Geometry.Segments;

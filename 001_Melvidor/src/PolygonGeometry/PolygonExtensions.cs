@@ -1,7 +1,7 @@
 using PolyFillType;
 using Clipping;
 using q2Y498olAMdW7c1wITg;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using System.Linq;
 using System.Collections.Generic;

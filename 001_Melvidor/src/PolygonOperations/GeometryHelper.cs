@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry2;
 using LongGeometry;
 

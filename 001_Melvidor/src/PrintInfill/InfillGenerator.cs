@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using q2Y498olAMdW7c1wITg;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using App.Slicing.Session;
 using Melvidor.Configuration;
 using Printing.Enums;

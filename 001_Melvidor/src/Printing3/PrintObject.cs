@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using System.Collections.Generic;
 using System.Linq;

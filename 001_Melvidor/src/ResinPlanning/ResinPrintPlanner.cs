@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using App.PrinterProfiles;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LayerGeometry;
 using LayerSerialization;
 using LayerSettings;

@@ -26,7 +26,7 @@ namespace ResinSlicing
 	using PolyKind;
 	using ClipKind;
 	using q2Y498olAMdW7c1wITg;
-	using ELcJaEoqKCc3ESQC2ZE;
+	using PolygonPaths;
 	using Melvidor.Data;
 	using Melvidor.Configuration;
 

@@ -1,5 +1,5 @@
 using PrintMaterialEstimation;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using PathFactories;
 using LayerPaths;
 using LongGeometry;

@@ -5,7 +5,7 @@ using System.Buffers;
 using System.Linq;
 using ByteTransforms;
 using PixelValues;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using PixelBuffers;
 using Operations;
 using LayerSerialization;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Melvidor.Data;
 using App.Slicing.Session;
 using BridgeInfill;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry2;
 using LongGeometry;
 using PolyFillType;

@@ -7,7 +7,7 @@ using App.Slicing.Session;
 using BinaryPacking;
 using ByteEnumMessages;
 using dMdcXRan2i4PlhLuout;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LayerSlicing;
 using LongGeometry;
 using Messages.ByteInt;

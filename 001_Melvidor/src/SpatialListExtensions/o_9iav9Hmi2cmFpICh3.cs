@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using LongGeometry;
 using System.Linq;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Offsetting;
 using q2Y498olAMdW7c1wITg;
 using MessagePack;

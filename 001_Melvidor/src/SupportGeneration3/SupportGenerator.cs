@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using AntiWarpingRings;
 using App.CircleGeometry;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Geometry7;
 using LongGeometry;

@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using Clipping;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using LongGeometry;
 using Melvidor.Data;
 using SliceSupport;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using MessagePack;
 using Melvidor.Support.Fdm;

@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Polygons;
 using WasteTowerPlanning;
 using Melvidor.Configuration;

@@ -3,7 +3,7 @@ namespace WasteTowerPatterns
 	using System.Collections.Generic;
 	using System.Linq;
 	using App.Slicing.Session;
-	using ELcJaEoqKCc3ESQC2ZE;
+	using PolygonPaths;
 	using Geometry.Fillets;
 	using LongGeometry;
 	using PolygonGeometry;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 
 namespace q2Y498olAMdW7c1wITg
 {

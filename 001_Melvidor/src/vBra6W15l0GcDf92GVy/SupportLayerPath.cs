@@ -3,7 +3,7 @@ using PolygonGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using q2Y498olAMdW7c1wITg;
 using LongGeometry;
 using Melvidor.Configuration;

@@ -182,7 +182,7 @@ namespace Melvidor.Tests.Resin
             var exposure = tab.Printer.ResinExposure();
             tab.ResinConfiguration.AntiAliasing = false;
             // A 10 mm square of model, drawn as the slice leaves a layer's contours.
-            var square = new ELcJaEoqKCc3ESQC2ZE.Polygon2(new List<LongGeometry.LongPair> { new(20e7, 20e7), new(30e7, 20e7), new(30e7, 30e7), new(20e7, 30e7) });
+            var square = new PolygonPaths.Polygon2(new List<LongGeometry.LongPair> { new(20e7, 20e7), new(30e7, 20e7), new(30e7, 30e7), new(20e7, 30e7) });
             var layer = new LayerSerialization.LayerRecord(0, 0.05f, null, new List<Layers.ContourLayer> { new(ContourKind.Model, new q2Y498olAMdW7c1wITg.PolygonSet(new[] { square })) }, 0.05f, 0, 0f);
             (int Columns, int Rows) LitExtent(int x, int y)
             {

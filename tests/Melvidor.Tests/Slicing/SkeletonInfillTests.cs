@@ -1,5 +1,5 @@
 using System.Linq;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LongGeometry;
 using PathOffsetting;
 using Printing.Enums;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using App.State;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;
 using Melvidor.Data;

@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using App.FilamentProfiles;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Layers;
 using LayerSerialization;
 using LongGeometry;

@@ -1,7 +1,7 @@
 namespace App.CircleGeometry
 {
     using q2Y498olAMdW7c1wITg;
-    using ELcJaEoqKCc3ESQC2ZE;
+    using PolygonPaths;
     using System;
     using LongGeometry;
 

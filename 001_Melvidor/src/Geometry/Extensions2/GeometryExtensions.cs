@@ -1,5 +1,5 @@
 using q2Y498olAMdW7c1wITg;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Offsetting;
 
 namespace Geometry.Extensions2;

@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Clipping;
 using PolyFillType;
 using q2Y498olAMdW7c1wITg;

@@ -10,7 +10,7 @@ namespace Geometry.Scaling
         /// <summary>
         /// Casting to long truncates toward zero, so 1.99 at scale 1 gives 1 and -1.5 gives -1.
         /// </summary>
-        public static ELcJaEoqKCc3ESQC2ZE.Polygon2 ScaleAll(Point2[] a, double scale = 1d)
+        public static PolygonPaths.Polygon2 ScaleAll(Point2[] a, double scale = 1d)
         {
             return PolygonExtensions.ToPath(a.Select(p => new LongPair((long)(p.X * scale), (long)(p.Y * scale))));
         }
@@ -18,7 +18,7 @@ namespace Geometry.Scaling
         /// <summary>
         /// Same truncation as ScaleAll, applied to the polygon's vertices.
         /// </summary>
-        public static ELcJaEoqKCc3ESQC2ZE.Polygon2 ScalePolygon(Geometry9.Polygon2 a, double scale = 1d)
+        public static PolygonPaths.Polygon2 ScalePolygon(Geometry9.Polygon2 a, double scale = 1d)
         {
             return PolygonExtensions.ToPath(a.Vertices.Select(t => new LongPair((long)(t.X * scale), (long)(t.Y * scale))));
         }

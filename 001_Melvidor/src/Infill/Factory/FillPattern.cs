@@ -2,7 +2,7 @@ using Clipping;
 using System.Runtime.CompilerServices;
 using App.Slicing.Session;
 using ContourSlicing;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using EmptyInfillPatterns;
 using Infill.Base;
 using Infill.Grid;

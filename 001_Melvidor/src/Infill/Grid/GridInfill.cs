@@ -1,6 +1,6 @@
 using System;
 using App.Slicing.Session;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Infill.Base;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;

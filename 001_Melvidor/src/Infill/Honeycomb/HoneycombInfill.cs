@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Slicing.Session;
 using ContourSlicing;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Infill.Base;
 using LongGeometry;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using App.Slicing.Session;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using Infill4;

@@ -1,6 +1,6 @@
 using Printing3;
 using Clipping;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using LongGeometry;

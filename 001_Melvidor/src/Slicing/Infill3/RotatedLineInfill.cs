@@ -2,7 +2,7 @@ using Clipping;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Geometry7;
 using Infill.Base;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using MessagePack;
 using Melvidor.Support;
 

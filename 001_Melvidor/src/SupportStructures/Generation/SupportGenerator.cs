@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using AutomaticSupportGeneration;
 using ContourSlicing;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LongGeometry;
 using NearestBottomSupports;
 using PolygonGeometry;

@@ -1,6 +1,6 @@
 namespace App.Geometry.Simplification;
 
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using App.Slicing.Session;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Polygons;
 using Layout2;
 using PrintInfill;

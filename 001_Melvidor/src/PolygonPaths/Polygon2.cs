@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using LongGeometry;
 
-namespace ELcJaEoqKCc3ESQC2ZE
+namespace PolygonPaths
 {
     /// <summary>
     /// One path of the clipping engine: points in integer coordinates (millimetres times 1e7),
