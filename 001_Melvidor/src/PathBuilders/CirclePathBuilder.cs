@@ -3,7 +3,7 @@ using eNOW2fqeCjPMhLUfJUh;
 using RJ9BqsKl1yoLXQIh4ll;
 using Melvidor.Data;
 
-namespace GteCiGK8pPZvHu9dkUA
+namespace PathBuilders
 {
 	public sealed class CirclePathBuilder : PathBuilderBase
 	{
