@@ -319,7 +319,7 @@ namespace Segments
             return First.IsProcessed || Second.IsProcessed;
         }
 
-        public Bridge(H0Bfj0mVdayEkMqUYOd.Vector2D point, double alpha, Geometry.Sweep.SweepEvent previous, Geometry.Sweep.SweepEvent next)
+        public Bridge(Geometry.Vectors.Vector2D point, double alpha, Geometry.Sweep.SweepEvent previous, Geometry.Sweep.SweepEvent next)
             : base(point, alpha)
         {
             First = previous;
@@ -346,7 +346,7 @@ namespace Clusters
 {
     class Cluster
     {
-        internal H0Bfj0mVdayEkMqUYOd.Vector2D Center;
+        internal Geometry.Vectors.Vector2D Center;
         internal double Radius;
         internal List<Routing.Core.PricedItem> Members;
     }
@@ -363,7 +363,7 @@ namespace Sensors
             return Reading.IsComplete();
         }
 
-        public SensorSample(H0Bfj0mVdayEkMqUYOd.Vector2D point, double alpha, Routing.Chains.SegmentChain crossingVertex)
+        public SensorSample(Geometry.Vectors.Vector2D point, double alpha, Routing.Chains.SegmentChain crossingVertex)
             : base(point, alpha)
         {
             Reading = crossingVertex;
@@ -381,7 +381,7 @@ namespace Samples
             return false;
         }
 
-        public PathSample(H0Bfj0mVdayEkMqUYOd.Vector2D point, double alpha, List<StateSnapshots.IStateSnapshot> verticesProcessed)
+        public PathSample(Geometry.Vectors.Vector2D point, double alpha, List<StateSnapshots.IStateSnapshot> verticesProcessed)
             : base(point, alpha)
         {
             Samples = verticesProcessed;
@@ -402,7 +402,7 @@ namespace Probes
             return false;
         }
 
-        public ZoneProbe(H0Bfj0mVdayEkMqUYOd.Vector2D point, double alpha, Routing.Chains.SegmentChain vertex)
+        public ZoneProbe(Geometry.Vectors.Vector2D point, double alpha, Routing.Chains.SegmentChain vertex)
             : base(point, alpha)
         {
             Probe = vertex;

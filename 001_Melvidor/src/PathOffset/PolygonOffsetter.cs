@@ -1,4 +1,4 @@
-using Point = H0Bfj0mVdayEkMqUYOd.Vector2D;
+using Point = Geometry.Vectors.Vector2D;
 using Clipping;
 using System;
 using System.Collections.Generic;
@@ -7,7 +7,7 @@ using PolygonPaths;
 using Geodesic.Windows;
 using Geometry.Rays;
 using Geometry.Segments;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using hty3LSaTQkGdcL0uNCl;
 using LongGeometry;
 using Printing.Plates;
@@ -368,7 +368,7 @@ namespace VertexModel
 {
     using System.Collections.Generic;
     using Geodesic.Windows;
-    using H0Bfj0mVdayEkMqUYOd;
+    using Geometry.Vectors;
 
     internal class OffsetVertex
     {

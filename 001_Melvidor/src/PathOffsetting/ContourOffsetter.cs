@@ -3,7 +3,7 @@ using App.Models;
 using Geometry.Algorithms;
 using Geometry.Polygons;
 using Geometry.Rays;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using PolyFillType;
 using PathOffsetting2;
 using Printing.Enums;

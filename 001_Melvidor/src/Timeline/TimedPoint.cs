@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 
 namespace Timeline
 {

@@ -1,13 +1,13 @@
 using System.Drawing;
 using Melvidor.Data;
 using Geometry.Segments;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 
 namespace hty3LSaTQkGdcL0uNCl
 {
     public class SegmentHitResult
     {
-        public H0Bfj0mVdayEkMqUYOd.Vector2D Point;
+        public Geometry.Vectors.Vector2D Point;
         public Vector2D? NearestPoint;
         public double Distance;
         public bool IsHit;

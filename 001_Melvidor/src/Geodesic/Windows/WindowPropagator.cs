@@ -1,5 +1,5 @@
 using VertexModel;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using hty3LSaTQkGdcL0uNCl;
 using Geometry.Segments;
 using PathOffset;

@@ -10,44 +10,44 @@ public static partial class Geometry2D {
     /// <summary>
     /// Returns c2 - c1, pointing from c1 to c2.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D VectorBetween(H0Bfj0mVdayEkMqUYOd.Vector2D c1, H0Bfj0mVdayEkMqUYOd.Vector2D c2) {
-        return new H0Bfj0mVdayEkMqUYOd.Vector2D(c2.X - c1.X, c2.Y - c1.Y);
+    public static Geometry.Vectors.Vector2D VectorBetween(Geometry.Vectors.Vector2D c1, Geometry.Vectors.Vector2D c2) {
+        return new Geometry.Vectors.Vector2D(c2.X - c1.X, c2.Y - c1.Y);
     }
 
     // Perpendicular: http://mathworld.wolfram.com/PerpendicularVector.html
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D LeftPerpendicular(H0Bfj0mVdayEkMqUYOd.Vector2D a) {
-        return new H0Bfj0mVdayEkMqUYOd.Vector2D(-a.Y, a.X);
+    public static Geometry.Vectors.Vector2D LeftPerpendicular(Geometry.Vectors.Vector2D a) {
+        return new Geometry.Vectors.Vector2D(-a.Y, a.X);
     }
     /// <summary>
     /// Rotates a by -90 degrees: (x, y) becomes (y, -x).
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D RightPerpendicular(H0Bfj0mVdayEkMqUYOd.Vector2D a) {
-        return new H0Bfj0mVdayEkMqUYOd.Vector2D(a.Y, -a.X);
+    public static Geometry.Vectors.Vector2D RightPerpendicular(Geometry.Vectors.Vector2D a) {
+        return new Geometry.Vectors.Vector2D(a.Y, -a.X);
     }
 
     /// <summary>
     /// Projects b onto the direction of a, giving (b·n)n with n = a normalised; a must be non-zero.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D ProjectOnto(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
-        var n = new H0Bfj0mVdayEkMqUYOd.Vector2D(a).Normalize();
+    public static Geometry.Vectors.Vector2D ProjectOnto(Geometry.Vectors.Vector2D a, Geometry.Vectors.Vector2D b) {
+        var n = new Geometry.Vectors.Vector2D(a).Normalize();
         var tx = b.X;
         var ty = b.Y;
         var nx = n.X;
         var ny = n.Y;
-        return new H0Bfj0mVdayEkMqUYOd.Vector2D(tx * nx * nx + ty * nx * ny, tx * nx * ny + ty * ny * ny);
+        return new Geometry.Vectors.Vector2D(tx * nx * nx + ty * nx * ny, tx * nx * ny + ty * ny * ny);
     }
 
     /// <summary>
     /// Inputs are edge normals; with acute normals it sums their left perpendiculars, otherwise it
     /// uses n1 - n0, flipped to keep a consistent side.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D Bisector(H0Bfj0mVdayEkMqUYOd.Vector2D n0, H0Bfj0mVdayEkMqUYOd.Vector2D n1) {
+    public static Geometry.Vectors.Vector2D Bisector(Geometry.Vectors.Vector2D n0, Geometry.Vectors.Vector2D n1) {
         var p0 = LeftPerpendicular(n0);
         var p1 = LeftPerpendicular(n1);
         if (n0.Dot(n1) > 0) {
             return p0 + p1;
         } else {
-            var n = new H0Bfj0mVdayEkMqUYOd.Vector2D(n0);
+            var n = new Geometry.Vectors.Vector2D(n0);
             n.Negate();
 
             n += n1;
@@ -63,24 +63,24 @@ public static partial class Geometry2D {
     /// collinear points give 0.
     /// </summary>
     public static Orientation2 Orientation(
-        H0Bfj0mVdayEkMqUYOd.Vector2D p,
-        H0Bfj0mVdayEkMqUYOd.Vector2D q,
-        H0Bfj0mVdayEkMqUYOd.Vector2D r
+        Geometry.Vectors.Vector2D p,
+        Geometry.Vectors.Vector2D q,
+        Geometry.Vectors.Vector2D r
         ) {
         return (Orientation2)Math.Sign((p.X - r.X) * (q.Y - r.Y) - (p.Y - r.Y) * (q.X - r.X));
     }
 
     public partial class IntersectionResult {
-        public readonly H0Bfj0mVdayEkMqUYOd.Vector2D First;
-        public readonly H0Bfj0mVdayEkMqUYOd.Vector2D Second;
+        public readonly Geometry.Vectors.Vector2D First;
+        public readonly Geometry.Vectors.Vector2D Second;
 
-        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
+        public IntersectionResult(Geometry.Vectors.Vector2D a, Geometry.Vectors.Vector2D b) {
             First = a;
             Second = b;
         }
         // A missing point is Vector2D.Empty: no arguments for no intersection, one for a single point.
-        public IntersectionResult() : this(H0Bfj0mVdayEkMqUYOd.Vector2D.Empty, H0Bfj0mVdayEkMqUYOd.Vector2D.Empty) { }
-        public IntersectionResult(H0Bfj0mVdayEkMqUYOd.Vector2D a) : this(a, H0Bfj0mVdayEkMqUYOd.Vector2D.Empty) { }
+        public IntersectionResult() : this(Geometry.Vectors.Vector2D.Empty, Geometry.Vectors.Vector2D.Empty) { }
+        public IntersectionResult(Geometry.Vectors.Vector2D a) : this(a, Geometry.Vectors.Vector2D.Empty) { }
     }
 
     private static readonly IntersectionResult Empty = new();
@@ -139,7 +139,7 @@ public static partial class Geometry2D {
             double t0, t1;
             // Collinear case: expresses p1 and p1 + v1 as parameters along ray b, using whichever
             // component of v2 is non-zero.
-            H0Bfj0mVdayEkMqUYOd.Vector2D w = p2 - p3;
+            Geometry.Vectors.Vector2D w = p2 - p3;
             if (v2.X != 0.0) {
                 t0 = p.X / v2.X;
                 t1 = w.X / v2.X;
@@ -165,13 +165,13 @@ public static partial class Geometry2D {
             // Overlap collapses to one point; otherwise the overlapping span is returned as two
             // endpoints.
             if (t0 == t1) {
-                return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.Vector2D(v2) * t0 + p3);
+                return new IntersectionResult(new Geometry.Vectors.Vector2D(v2) * t0 + p3);
             }
 
             // They may have an intersection, they are overlapping, collinear and facing the same direction.
             return new IntersectionResult(
-                new H0Bfj0mVdayEkMqUYOd.Vector2D(v2) * t0 + p3,
-                new H0Bfj0mVdayEkMqUYOd.Vector2D(v2) * t1 + p3
+                new Geometry.Vectors.Vector2D(v2) * t0 + p3,
+                new Geometry.Vectors.Vector2D(v2) * t1 + p3
                 );
         }
 
@@ -187,33 +187,33 @@ public static partial class Geometry2D {
             return Empty;
         }
 
-        return new IntersectionResult(new H0Bfj0mVdayEkMqUYOd.Vector2D(v1) * s + p1);
+        return new IntersectionResult(new Geometry.Vectors.Vector2D(v1) * s + p1);
     }
     /// <summary>
     /// True when a lies on or ahead of b in direction c.
     /// </summary>
-    static bool IsInDirection(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b, H0Bfj0mVdayEkMqUYOd.Vector2D c) {
+    static bool IsInDirection(Geometry.Vectors.Vector2D a, Geometry.Vectors.Vector2D b, Geometry.Vectors.Vector2D c) {
         var w2 = a - b;
         return !(c.Dot(w2) < 0);
     }
-    static double DotProduct(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
+    static double DotProduct(Geometry.Vectors.Vector2D a, Geometry.Vectors.Vector2D b) {
         return a.Dot(b);
     }
-    static double CrossProduct(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b) {
+    static double CrossProduct(Geometry.Vectors.Vector2D a, Geometry.Vectors.Vector2D b) {
         return a.X * b.Y - a.Y * b.X;
     }
 
     /// <summary>
     /// Negative shoelace area means clockwise in a y-up frame.
     /// </summary>
-    public static bool IsClockwise(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
+    public static bool IsClockwise(List<Geometry.Vectors.Vector2D> polygon) {
         return Area(polygon) < 0; 
     }
 
     /// <summary>
     /// Shoelace formula: the unit square (0,0),(1,0),(1,1),(0,1) gives 1.
     /// </summary>
-    static double Area(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
+    static double Area(List<Geometry.Vectors.Vector2D> polygon) {
         var vertexNumber = polygon.Count;
         double sum = 0;
         for (int i = vertexNumber - 1, j = 0; j < vertexNumber; i = j++) {
@@ -225,7 +225,7 @@ public static partial class Geometry2D {
     /// <summary>
     /// Reverses the caller's list in place and returns the same instance.
     /// </summary>
-    public static List<H0Bfj0mVdayEkMqUYOd.Vector2D> EnsureCounterClockwise(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
+    public static List<Geometry.Vectors.Vector2D> EnsureCounterClockwise(List<Geometry.Vectors.Vector2D> polygon) {
         if(IsClockwise(polygon)) {
             polygon.Reverse();
         }
@@ -235,14 +235,14 @@ public static partial class Geometry2D {
     /// <summary>
     /// Even-odd crossing count along a ray toward -x; fewer than three vertices is never inside.
     /// </summary>
-    public static bool IsPointInPolygon(H0Bfj0mVdayEkMqUYOd.Vector2D point, List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon) {
+    public static bool IsPointInPolygon(Geometry.Vectors.Vector2D point, List<Geometry.Vectors.Vector2D> polygon) {
         int nPoints = polygon.Count;
         if (nPoints < 3) {
             return false;
         }
 
         int next = 0;
-        H0Bfj0mVdayEkMqUYOd.Vector2D p0 = polygon[next];
+        Geometry.Vectors.Vector2D p0 = polygon[next];
 
         bool state = false;
         double area = 0;
@@ -277,7 +277,7 @@ public static partial class Geometry2D {
     /// Distance to the infinite line through both points, not the segment; equal points divide by
     /// zero.
     /// </summary>
-    public static double DistanceToLine(H0Bfj0mVdayEkMqUYOd.Vector2D point, H0Bfj0mVdayEkMqUYOd.Vector2D lineStart, H0Bfj0mVdayEkMqUYOd.Vector2D lineEnd) {
+    public static double DistanceToLine(Geometry.Vectors.Vector2D point, Geometry.Vectors.Vector2D lineStart, Geometry.Vectors.Vector2D lineEnd) {
         var lineStartx = lineStart.X;
         var lineStarty = lineStart.Y;
         var lineEndx = lineEnd.X;
@@ -292,7 +292,7 @@ public static partial class Geometry2D {
     /// <summary>
     /// Neighbours wrap around at both ends of the list.
     /// </summary>
-    public static double InteriorAngleAt(List<H0Bfj0mVdayEkMqUYOd.Vector2D> polygon, int index) {
+    public static double InteriorAngleAt(List<Geometry.Vectors.Vector2D> polygon, int index) {
         var g = polygon[(index == 0) ? polygon.Count - 1 : index - 1];
         var c = polygon[index];
         var b = polygon[(index == polygon.Count-1) ? 0 : index + 1];
@@ -304,9 +304,9 @@ public static partial class Geometry2D {
     /// Counterclockwise angle from (a - b) to (c - b) in [0, 2π): a = (1,0), b = (0,0), c = (0,1)
     /// gives π/2.
     /// </summary>
-    public static double AngleBetween(H0Bfj0mVdayEkMqUYOd.Vector2D a, H0Bfj0mVdayEkMqUYOd.Vector2D b, H0Bfj0mVdayEkMqUYOd.Vector2D c) {
-        var dirA = new H0Bfj0mVdayEkMqUYOd.Vector2D(a.X - b.X, a.Y - b.Y);
-        var dirB = new H0Bfj0mVdayEkMqUYOd.Vector2D(c.X - b.X, c.Y - b.Y);
+    public static double AngleBetween(Geometry.Vectors.Vector2D a, Geometry.Vectors.Vector2D b, Geometry.Vectors.Vector2D c) {
+        var dirA = new Geometry.Vectors.Vector2D(a.X - b.X, a.Y - b.Y);
+        var dirB = new Geometry.Vectors.Vector2D(c.X - b.X, c.Y - b.Y);
 
         Double ang1 = Math.Atan2(dirA.Y, dirA.X);
         Double ang2 = Math.Atan2(dirB.Y, dirB.X);

@@ -3,7 +3,7 @@ using Geometry.Algorithms;
 using Geometry.Rays;
 using Geometry.Segments;
 using Geometry.Sweep;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using LeaseNodes;
 using LeaseOperations;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Collections.Intrusive;
 using Geometry.Sweep;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using StringResources;
 
 

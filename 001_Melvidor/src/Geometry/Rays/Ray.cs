@@ -5,14 +5,14 @@ namespace Geometry.Rays;
 /// </summary>
 public class Ray {
     public static readonly Ray Empty = new Ray(
-            H0Bfj0mVdayEkMqUYOd.Vector2D.Empty,
-                H0Bfj0mVdayEkMqUYOd.Vector2D.Empty
+            Geometry.Vectors.Vector2D.Empty,
+                Geometry.Vectors.Vector2D.Empty
         );
 
-    public H0Bfj0mVdayEkMqUYOd.Vector2D Origin;
-    public H0Bfj0mVdayEkMqUYOd.Vector2D Direction;
+    public Geometry.Vectors.Vector2D Origin;
+    public Geometry.Vectors.Vector2D Direction;
 
-    public Ray(H0Bfj0mVdayEkMqUYOd.Vector2D from, H0Bfj0mVdayEkMqUYOd.Vector2D dir) {
+    public Ray(Geometry.Vectors.Vector2D from, Geometry.Vectors.Vector2D dir) {
         Origin = from;
         Direction = dir;
     }
@@ -34,10 +34,10 @@ public class Ray {
     /// Point of the ray's supporting line that meets line2, kept only if it lies at least eps ahead
     /// of the origin along Direction.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D IntersectLine(Ray ray1, Geometry.Lines2.Line line2, double eps) {
+    public static Geometry.Vectors.Vector2D IntersectLine(Ray ray1, Geometry.Lines2.Line line2, double eps) {
         var point = Geometry.Lines2.Line.Intersection(ray1.ToLine(), line2);
-        if (point.EqualsVector(H0Bfj0mVdayEkMqUYOd.Vector2D.Empty))
-            return H0Bfj0mVdayEkMqUYOd.Vector2D.Empty; // parallel
+        if (point.EqualsVector(Geometry.Vectors.Vector2D.Empty))
+            return Geometry.Vectors.Vector2D.Empty; // parallel
 
         // (((E - S) * D) > 0): they are facing the same direction
         // and (((X - S) * D) > 0): the point is on the ray
@@ -47,19 +47,19 @@ public class Ray {
         if (!(ray1.Direction.Dot(diff) < eps))
             return point;
 
-        return H0Bfj0mVdayEkMqUYOd.Vector2D.Empty; // is on the side of the origin
+        return Geometry.Vectors.Vector2D.Empty; // is on the side of the origin
     }
 
     /// <summary>
     /// Side test against the right perpendicular of Direction; points within eps of the line count
     /// as both behind and ahead.
     /// </summary>
-    public bool IsBehind(H0Bfj0mVdayEkMqUYOd.Vector2D a, double eps) {
+    public bool IsBehind(Geometry.Vectors.Vector2D a, double eps) {
         var sa = a - Origin;
         var n = Geometry.Algorithms.Geometry2D.RightPerpendicular(Direction);
         return n.Dot(sa) < eps;
     }
-    public bool IsAhead(H0Bfj0mVdayEkMqUYOd.Vector2D a, double eps) {
+    public bool IsAhead(Geometry.Vectors.Vector2D a, double eps) {
         var sa = a - Origin;
         var n = Geometry.Algorithms.Geometry2D.RightPerpendicular(Direction);
         return n.Dot(sa) > -eps;

@@ -1,9 +1,9 @@
-using Vector2 = H0Bfj0mVdayEkMqUYOd.Vector2D;
+using Vector2 = Geometry.Vectors.Vector2D;
 using Collections.Intrusive.Nodes;
 using Geometry.Algorithms;
 using Geometry.Rays;
 using Geometry.Segments;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using LeaseNodes;
 
 namespace Geometry.Sweep

@@ -11,7 +11,7 @@ using LongGeometry;
 using Timeline;
 using Printing.Enums;
 using Printing.Plates;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 
 namespace Slicing.Infill2
 {

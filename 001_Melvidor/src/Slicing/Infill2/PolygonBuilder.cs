@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Models;
 using Geometry.Segments2;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using NetTopologySuite.Algorithm.Locate;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Distance;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace H0Bfj0mVdayEkMqUYOd
+namespace Geometry.Vectors
 {
 	//====================================================
 	//====================================================
