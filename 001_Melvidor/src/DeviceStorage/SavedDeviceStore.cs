@@ -12,7 +12,7 @@ namespace DeviceStorage
     /// <summary>
     /// Keeps saved printers in SavedPrinters.dat and writes the whole list back after every change.
     /// </summary>
-    public class SavedDeviceStore : HALqjxgyiowjB74VOpo.IPrinterList
+    public class SavedDeviceStore : PrinterLists.IPrinterList
     {
         private readonly string _filePath;
 

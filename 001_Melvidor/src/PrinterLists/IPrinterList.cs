@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using PrinterInfo;
 using Melvidor.Printers.Enums;
 
-namespace HALqjxgyiowjB74VOpo
+namespace PrinterLists
 {
     /// <summary>
     /// Printer collection; passing null to GetPrinters leaves the hardware version unfiltered.
