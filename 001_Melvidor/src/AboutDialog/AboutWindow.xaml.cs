@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 
-namespace HMKALManMdTToyN0cT
+namespace AboutDialog
 {
     public partial class AboutWindow : Window
     {
