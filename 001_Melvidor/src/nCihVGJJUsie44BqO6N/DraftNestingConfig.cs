@@ -1,4 +1,4 @@
-using Odigk0Jd6sKWrSNEtd2;
+using PlannerPresets;
 
 namespace nCihVGJJUsie44BqO6N;
 

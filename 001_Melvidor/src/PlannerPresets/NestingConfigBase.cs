@@ -1,6 +1,6 @@
 using PlanningContracts;
 
-namespace Odigk0Jd6sKWrSNEtd2
+namespace PlannerPresets
 {
     /// <summary>
     /// A printer's motion limits under the names its presets override, in PlannerSettings' order:
