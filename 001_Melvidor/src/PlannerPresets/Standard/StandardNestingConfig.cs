@@ -1,6 +1,6 @@
 using PlannerPresets;
 
-namespace J1HDktJ4KZQg12qkd8Y;
+namespace PlannerPresets.Standard;
 
 /// <summary>
 /// Same values as DefaultNestingConfig except for a bin height of 700 instead of 2000.
