@@ -3,6 +3,6 @@ namespace Hosting;
 /// <summary>
 /// Adds nothing to WideNestingConfig; all behaviour comes from the base class.
 /// </summary>
-public class HostStartup : WhhG0nJ1A49nTEacSP9.WideNestingConfig
+public class HostStartup : PlannerPresets.Wide.WideNestingConfig
 {
 }

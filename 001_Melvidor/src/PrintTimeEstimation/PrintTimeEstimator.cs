@@ -3,7 +3,7 @@ using BinaryPacking;
 using Integration;
 using ParallelLinqExtensions;
 using App.Nesting.Settings;
-using WhhG0nJ1A49nTEacSP9;
+using PlannerPresets.Wide;
 using Hosting;
 using nCihVGJJUsie44BqO6N;
 using Messaging.Optional;

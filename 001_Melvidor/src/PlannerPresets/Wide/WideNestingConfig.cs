@@ -1,6 +1,6 @@
 using App.Nesting.Presets;
 
-namespace WhhG0nJ1A49nTEacSP9;
+namespace PlannerPresets.Wide;
 
 /// <summary>
 /// Same as the default preset except for a 1000 by 1000 sheet, 1000 margins and an edge tolerance
