@@ -17,7 +17,7 @@ using App.Nesting;
 using Rates.Scaled;
 using Rates.Legacy;
 using Rates.Inverse;
-using dGVaTMJgJcw2v1EVbDw;
+using PlannerPresets.Fast;
 using Printing.Toolchange;
 using Messages.Mode;
 using Planning;

@@ -1,6 +1,6 @@
 using nCihVGJJUsie44BqO6N;
 
-namespace dGVaTMJgJcw2v1EVbDw;
+namespace PlannerPresets.Fast;
 
 /// <summary>
 /// Inherits every DraftNestingConfig value unchanged.
