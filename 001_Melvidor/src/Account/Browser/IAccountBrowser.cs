@@ -1,4 +1,4 @@
-namespace Ph379V5J8lQbXM1UuX0
+namespace Account.Browser
 {
     /// <summary>
     /// Browser used for account sign-in, sign-out and navigation.
