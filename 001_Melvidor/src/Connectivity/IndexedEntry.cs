@@ -1,5 +1,5 @@
 using System;
-using Q7qEICRjcEbtURjEC6r;
+using TriangleEdges;
 
 namespace Connectivity;
 

@@ -351,7 +351,7 @@ namespace MeshRepair
         {
             // For each vertex, the outgoing directed edges as (end vertex, triangle, edge side). A
             // vertex used by no triangle stays null, so RemoveOrphanedGeometry must run first.
-            List<Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>>[] verticesNeighbors = new List<Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>>[Points().Count];
+            List<Tuple<int, int, TriangleEdges.EdgeSide>>[] verticesNeighbors = new List<Tuple<int, int, TriangleEdges.EdgeSide>>[Points().Count];
             int progressCounter = 0;
             int progressCurrent = 0;
             for (int i = 0; i < Triangles().Count; i++)
@@ -359,38 +359,38 @@ namespace MeshRepair
                 TriangleIndices triangleIndices = Triangles()[i];
                 if (verticesNeighbors[triangleIndices.V1] == null)
                 {
-                    verticesNeighbors[triangleIndices.V1] = new List<Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>>
+                    verticesNeighbors[triangleIndices.V1] = new List<Tuple<int, int, TriangleEdges.EdgeSide>>
                     {
-                        new Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>(triangleIndices.V2, i, Q7qEICRjcEbtURjEC6r.EdgeSide.AB)
+                        new Tuple<int, int, TriangleEdges.EdgeSide>(triangleIndices.V2, i, TriangleEdges.EdgeSide.AB)
                     };
                 }
                 else
                 {
-                    verticesNeighbors[triangleIndices.V1].Add(new Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>(triangleIndices.V2, i, Q7qEICRjcEbtURjEC6r.EdgeSide.AB));
+                    verticesNeighbors[triangleIndices.V1].Add(new Tuple<int, int, TriangleEdges.EdgeSide>(triangleIndices.V2, i, TriangleEdges.EdgeSide.AB));
                 }
 
                 if (verticesNeighbors[triangleIndices.V2] == null)
                 {
-                    verticesNeighbors[triangleIndices.V2] = new List<Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>>
+                    verticesNeighbors[triangleIndices.V2] = new List<Tuple<int, int, TriangleEdges.EdgeSide>>
                     {
-                        new Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>(triangleIndices.V3, i, Q7qEICRjcEbtURjEC6r.EdgeSide.BC)
+                        new Tuple<int, int, TriangleEdges.EdgeSide>(triangleIndices.V3, i, TriangleEdges.EdgeSide.BC)
                     };
                 }
                 else
                 {
-                    verticesNeighbors[triangleIndices.V2].Add(new Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>(triangleIndices.V3, i, Q7qEICRjcEbtURjEC6r.EdgeSide.BC));
+                    verticesNeighbors[triangleIndices.V2].Add(new Tuple<int, int, TriangleEdges.EdgeSide>(triangleIndices.V3, i, TriangleEdges.EdgeSide.BC));
                 }
 
                 if (verticesNeighbors[triangleIndices.V3] == null)
                 {
-                    verticesNeighbors[triangleIndices.V3] = new List<Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>>
+                    verticesNeighbors[triangleIndices.V3] = new List<Tuple<int, int, TriangleEdges.EdgeSide>>
                     {
-                        new Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>(triangleIndices.V1, i, Q7qEICRjcEbtURjEC6r.EdgeSide.CA)
+                        new Tuple<int, int, TriangleEdges.EdgeSide>(triangleIndices.V1, i, TriangleEdges.EdgeSide.CA)
                     };
                 }
                 else
                 {
-                    verticesNeighbors[triangleIndices.V3].Add(new Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>(triangleIndices.V1, i, Q7qEICRjcEbtURjEC6r.EdgeSide.CA));
+                    verticesNeighbors[triangleIndices.V3].Add(new Tuple<int, int, TriangleEdges.EdgeSide>(triangleIndices.V1, i, TriangleEdges.EdgeSide.CA));
                 }
 
                 // The first pass takes progress 0..25; it is reported only when the integer value
@@ -413,10 +413,10 @@ namespace MeshRepair
                 // A neighbour that holds the reversed edge V2->V1 agrees in orientation and stores
                 // the plain side (0..2). A neighbour with the same direction V1->V2 disagrees and
                 // stores side + 3. OrientTriangles relies on that +3 marker.
-                IEnumerable<Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide>> source = verticesNeighbors[triangle.V2].Where((Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> x) => x.Item1 == triangle.V1);
+                IEnumerable<Tuple<int, int, TriangleEdges.EdgeSide>> source = verticesNeighbors[triangle.V2].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V1);
                 if (source.Any())
                 {
-                    foreach (Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> item in source)
+                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> item in source)
                     {
                         neighbors.Primary.Add(new Connectivity.IndexedEntry(item.Item2, item.Item3));
                     }
@@ -425,50 +425,50 @@ namespace MeshRepair
                 {
                     // The own triangle is excluded here because it always owns V1->V2; the
                     // reversed-edge search cannot match itself.
-                    source = verticesNeighbors[triangle.V1].Where((Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> x) => x.Item1 == triangle.V2 && x.Item2 != index);
+                    source = verticesNeighbors[triangle.V1].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V2 && x.Item2 != index);
                     if (source.Any())
                     {
-                        foreach (Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> item2 in source)
+                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> item2 in source)
                         {
                             neighbors.Primary.Add(new Connectivity.IndexedEntry(item2.Item2, item2.Item3 + 3));
                         }
                     }
                 }
 
-                source = verticesNeighbors[triangle.V3].Where((Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> x) => x.Item1 == triangle.V2);
+                source = verticesNeighbors[triangle.V3].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V2);
                 if (source.Any())
                 {
-                    foreach (Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> item3 in source)
+                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> item3 in source)
                     {
                         neighbors.Secondary.Add(new Connectivity.IndexedEntry(item3.Item2, item3.Item3));
                     }
                 }
                 else
                 {
-                    source = verticesNeighbors[triangle.V2].Where((Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> x) => x.Item1 == triangle.V3 && x.Item2 != index);
+                    source = verticesNeighbors[triangle.V2].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V3 && x.Item2 != index);
                     if (source.Any())
                     {
-                        foreach (Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> item4 in source)
+                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> item4 in source)
                         {
                             neighbors.Secondary.Add(new Connectivity.IndexedEntry(item4.Item2, item4.Item3 + 3));
                         }
                     }
                 }
 
-                source = verticesNeighbors[triangle.V1].Where((Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> x) => x.Item1 == triangle.V3);
+                source = verticesNeighbors[triangle.V1].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V3);
                 if (source.Any())
                 {
-                    foreach (Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> item5 in source)
+                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> item5 in source)
                     {
                         neighbors.Tertiary.Add(new Connectivity.IndexedEntry(item5.Item2, item5.Item3));
                     }
                 }
                 else
                 {
-                    source = verticesNeighbors[triangle.V3].Where((Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> x) => x.Item1 == triangle.V1 && x.Item2 != index);
+                    source = verticesNeighbors[triangle.V3].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V1 && x.Item2 != index);
                     if (source.Any())
                     {
-                        foreach (Tuple<int, int, Q7qEICRjcEbtURjEC6r.EdgeSide> item6 in source)
+                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> item6 in source)
                         {
                             neighbors.Tertiary.Add(new Connectivity.IndexedEntry(item6.Item2, item6.Item3 + 3));
                         }
@@ -781,34 +781,34 @@ namespace MeshRepair
             {
                 // Adding 3 modulo 6 toggles between agreeing (0..2) and disagreeing (3..5) while
                 // keeping the side, for example 1 becomes 4 and 4 becomes 1.
-                item.Value = (Q7qEICRjcEbtURjEC6r.EdgeSide)(((int)item.Value + 3) % 6);
+                item.Value = (TriangleEdges.EdgeSide)(((int)item.Value + 3) % 6);
                 IEnumerable<Connectivity.IndexedEntry> source = GetNeighborsOnSide(triangleNeighbors[item.Index], (int)item.Value + 1);
                 Connectivity.IndexedEntry backReference = source.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
                 if (backReference != null)
                 {
-                    backReference.Value = (Q7qEICRjcEbtURjEC6r.EdgeSide)(((int)backReference.Value + 4) % 6);
+                    backReference.Value = (TriangleEdges.EdgeSide)(((int)backReference.Value + 4) % 6);
                 }
             }
 
             foreach (Connectivity.IndexedEntry item2 in triangleNeighbors[currentTriangle].Secondary)
             {
-                item2.Value = (Q7qEICRjcEbtURjEC6r.EdgeSide)(((int)item2.Value + 3) % 6);
+                item2.Value = (TriangleEdges.EdgeSide)(((int)item2.Value + 3) % 6);
                 IEnumerable<Connectivity.IndexedEntry> source2 = GetNeighborsOnSide(triangleNeighbors[item2.Index], (int)item2.Value + 1);
                 Connectivity.IndexedEntry backReference2 = source2.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
                 if (backReference2 != null)
                 {
-                    backReference2.Value = (Q7qEICRjcEbtURjEC6r.EdgeSide)(((int)backReference2.Value + 3) % 6);
+                    backReference2.Value = (TriangleEdges.EdgeSide)(((int)backReference2.Value + 3) % 6);
                 }
             }
 
             foreach (Connectivity.IndexedEntry item3 in triangleNeighbors[currentTriangle].Tertiary)
             {
-                item3.Value = (Q7qEICRjcEbtURjEC6r.EdgeSide)(((int)item3.Value + 3) % 6);
+                item3.Value = (TriangleEdges.EdgeSide)(((int)item3.Value + 3) % 6);
                 IEnumerable<Connectivity.IndexedEntry> source3 = GetNeighborsOnSide(triangleNeighbors[item3.Index], (int)item3.Value + 1);
                 Connectivity.IndexedEntry backReference3 = source3.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
                 if (backReference3 != null)
                 {
-                    backReference3.Value = (Q7qEICRjcEbtURjEC6r.EdgeSide)(((int)backReference3.Value + 2) % 6);
+                    backReference3.Value = (TriangleEdges.EdgeSide)(((int)backReference3.Value + 2) % 6);
                 }
             }
         }

@@ -1,4 +1,4 @@
-namespace Q7qEICRjcEbtURjEC6r
+namespace TriangleEdges
 {
     /// <summary>
     /// The side of a triangle an edge lies on: AB is V1-V2, BC is V2-V3, CA is V3-V1. MeshRepairer
