@@ -1,4 +1,4 @@
-namespace U72fM1f0QqrOs4Nqbqe {
+namespace UploadModels {
     //Class for upload request's response
     public partial class UploadResponse
     {
