@@ -14,7 +14,7 @@ using Printing.Enums;
 using Printing3;
 using q2Y498olAMdW7c1wITg;
 using Slicer.Toolpath;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using Point3 = Melvidor.Data.Point3;
 
 // ReSharper disable CompareOfFloatsByEqualityOperator

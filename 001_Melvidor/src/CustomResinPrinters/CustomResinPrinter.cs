@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Geometry;
 using PrintLayout;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using mwJZYZg4ElLcsKPj0r6;
 using DefaultStrings;
 using Devices.Controls;

@@ -11,7 +11,7 @@ using ProfileHandlers2;
 using Rendering.Frames;
 using Sessions;
 using SettingGeneration;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using Melvidor.Data.Structs;
 using Melvidor.Printers.Enums;
 

@@ -14,7 +14,7 @@ using ProfileOverrides;
 using pRdsq1gbo8v3bcEuFCM;
 using SettingGeneration;
 using ThirdStrings;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using WasteTower;
 using Melvidor.Configuration;
 using Melvidor.Data.Structs;

@@ -10,7 +10,7 @@ using PrinterSettingsContexts;
 using Printing.Models;
 using PrintingProfileRules;
 using SettingGeneration;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using Melvidor.Configuration;
 using Melvidor.Data.Structs;
 using Melvidor.Printers.Enums;

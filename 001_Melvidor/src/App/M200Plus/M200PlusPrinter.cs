@@ -13,7 +13,7 @@ using SettingGeneration;
 using Melvidor.Data.Structs;
 using Devices.Controls;
 using Localization;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using mwJZYZg4ElLcsKPj0r6;
 using App.Firmware;
 using App.PrinterSetup;

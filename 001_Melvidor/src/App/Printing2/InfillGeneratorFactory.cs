@@ -8,11 +8,11 @@ namespace App.Printing2
             // localized error.
             switch(genSupport.Printer.Variant())
             {
-                case UbvLJsggyorXtfeo7lB.ChamberMode.Open:
+                case PrinterVariants.ChamberMode.Open:
                     // The metal flag from the printing profile is passed to both generators as
                     // their second argument.
                     return new SupportGeneration11.SupportGenerator(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
-                case UbvLJsggyorXtfeo7lB.ChamberMode.Closed:
+                case PrinterVariants.ChamberMode.Closed:
                     return new Support.Generation.SupportGenerationPass(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
                 default:
                     throw new System.ArgumentException(Melvidor.Base.TR.Get("ErrSupportGenerator"));

@@ -13,7 +13,7 @@ using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
 using DeviceKinds;
 using mwJZYZg4ElLcsKPj0r6;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using PrinterState;
 using PrintLayout;
 using PlatformSize = Melvidor.Data.Structs.PlatformSize;

@@ -1,4 +1,4 @@
-namespace UbvLJsggyorXtfeo7lB
+namespace PrinterVariants
 {
     /// <summary>
     /// A printer's chamber and speed variant (PrinterBase.Variant), which picks the support and
