@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.IO;
 
-namespace V3409nokgvMbh4FMDvy
+namespace HttpDownloads
 {
     public class DownloadFile
     {
