@@ -1,7 +1,7 @@
 using System;
 using System.Drawing.Drawing2D;
 
-namespace VownKuyyL2JeEarI3xO
+namespace LineSegments
 {
     class LineSegment
     {
