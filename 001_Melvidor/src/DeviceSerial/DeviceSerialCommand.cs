@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
 using Devices.Identity;
-using X2k7n9j5O3OsIgEBnjI;
+using App.Telemetry.Commands;
 
 namespace DeviceSerial
 {

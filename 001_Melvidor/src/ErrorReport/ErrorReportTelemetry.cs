@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using X2k7n9j5O3OsIgEBnjI;
+using App.Telemetry.Commands;
 using Newtonsoft.Json;
 
 namespace ErrorReport

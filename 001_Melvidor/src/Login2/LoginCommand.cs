@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
-using X2k7n9j5O3OsIgEBnjI;
+using App.Telemetry.Commands;
 
 namespace Login2
 {

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using App.Slicing.Session;
 using Newtonsoft.Json;
-using X2k7n9j5O3OsIgEBnjI;
+using App.Telemetry.Commands;
 
 namespace PrintReport
 {

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using X2k7n9j5O3OsIgEBnjI;
+using App.Telemetry.Commands;
 using Devices.Identity;
 
 namespace PrinterSerial

@@ -11,7 +11,7 @@ using DeviceIds;
 using StatusCounters;
 using DisplayNames;
 using SettingsStorage;
-using Command = X2k7n9j5O3OsIgEBnjI.AApplicationReport;
+using Command = App.Telemetry.Commands.AApplicationReport;
 
 namespace Reminders
 {

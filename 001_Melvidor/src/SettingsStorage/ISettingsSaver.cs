@@ -5,6 +5,6 @@ namespace SettingsStorage
 		/// <summary>
 		/// Stores the given settings data.
 		/// </summary>
-		void Save(X2k7n9j5O3OsIgEBnjI.AApplicationReport settings);
+		void Save(App.Telemetry.Commands.AApplicationReport settings);
 	}
 }

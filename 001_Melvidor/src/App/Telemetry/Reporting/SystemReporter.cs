@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 using Reporting.Named;
 using SampleValues;
 using StringResources;
-using X2k7n9j5O3OsIgEBnjI;
+using App.Telemetry.Commands;
 
 namespace App.Telemetry.Reporting
 {

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using App.Telemetry.Core;
 
-namespace X2k7n9j5O3OsIgEBnjI
+namespace App.Telemetry.Commands
 {
     /// <summary>
     /// Classe base per l'invocazione dei metodi di reporting API Web
