@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using StringResources;
 
-namespace YCClGXBHibEsJdbJ4wy;
+namespace BacklashCompensation;
 
 /// <summary>
 /// Adds backlash compensation to rapid moves. When an axis reverses direction, an extra G0 move
