@@ -6,7 +6,7 @@ namespace Resin.Settings
 	/// <summary>
 	/// Command-line options are read as a flag followed by its value in the next argument.
 	/// </summary>
-	public class SettingsReader : YlUkfFMJVvU3qQPnqyU.ConfigurationReaderBase
+	public class SettingsReader : ConfigurationReaders.ConfigurationReaderBase
 	{
 		public SettingsReader(string[] args)
 		{

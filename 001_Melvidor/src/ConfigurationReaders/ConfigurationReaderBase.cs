@@ -1,4 +1,4 @@
-namespace YlUkfFMJVvU3qQPnqyU
+namespace ConfigurationReaders
 {
     /// <summary>
     /// Base of the readers that take settings from outside the profile files, such as the
