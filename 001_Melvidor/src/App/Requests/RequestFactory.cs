@@ -24,11 +24,11 @@ namespace App.Requests
 		{
 			if (_showCommunicationLog)
 			{
-				return new b5hALH47X36EX5WTvnl.CommunicationWithLogs(message, session, null, _profileSource, session.GetAppEnvironment().GetSoftwareVersion());
+				return new ProjectFiles.CommunicationWithLogs(message, session, null, _profileSource, session.GetAppEnvironment().GetSoftwareVersion());
 			}
 			else
 			{
-				return new b5hALH47X36EX5WTvnl.Xyz3ZipProject(message, session, null, _profileSource, session.GetAppEnvironment().GetSoftwareVersion());
+				return new ProjectFiles.Xyz3ZipProject(message, session, null, _profileSource, session.GetAppEnvironment().GetSoftwareVersion());
 			}
 		}
 	}

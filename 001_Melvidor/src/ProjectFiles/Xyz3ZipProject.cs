@@ -23,7 +23,7 @@ using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Data;
 using Melvidor.Printers.JsonSerializationClasses;
 
-namespace b5hALH47X36EX5WTvnl;
+namespace ProjectFiles;
 
 public class Xyz3ZipProject : PrinterProfileBase
 {
