@@ -1,6 +1,6 @@
 using System.Globalization;
 
-namespace d2h4KfRDkZl7whaUOiY
+namespace Translators
 {
     /// <summary>
     /// Looks up translated strings and manages the current culture.
