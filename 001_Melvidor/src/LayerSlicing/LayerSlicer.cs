@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using App.Printing.Support;
 using BinaryPacking;
-using dMdcXRan2i4PlhLuout;
+using FootprintBounds;
 using ItemEvents;
 using Jobs.Cancellation;
 using Layout;

@@ -1,4 +1,4 @@
-using dMdcXRan2i4PlhLuout;
+using FootprintBounds;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using dMdcXRan2i4PlhLuout;
+using FootprintBounds;
 using Clipping;
 using Jobs.Cancellation;
 using LayerSerialization;

@@ -6,7 +6,7 @@ using App.FilamentProfiles;
 using App.Slicing.Session;
 using BinaryPacking;
 using ByteEnumMessages;
-using dMdcXRan2i4PlhLuout;
+using FootprintBounds;
 using PolygonPaths;
 using LayerSlicing;
 using LongGeometry;

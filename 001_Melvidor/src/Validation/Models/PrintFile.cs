@@ -17,7 +17,7 @@ namespace Validation.Models
 
         private Pipelines.Chains.IChain chain;
 
-        private Dictionary<(float, bool, bool), dMdcXRan2i4PlhLuout.BoundingBox> cachedBounds = new Dictionary<(float, bool, bool), dMdcXRan2i4PlhLuout.BoundingBox>();
+        private Dictionary<(float, bool, bool), FootprintBounds.BoundingBox> cachedBounds = new Dictionary<(float, bool, bool), FootprintBounds.BoundingBox>();
 
         private List<IBinaryPacked> layers;
 
@@ -884,7 +884,7 @@ namespace Validation.Models
             return 0;
         }
 
-        public dMdcXRan2i4PlhLuout.BoundingBox GetBounds(float? borderThickness = default, bool noFirst = false, bool noLast = false, bool isDental = false)
+        public FootprintBounds.BoundingBox GetBounds(float? borderThickness = default, bool noFirst = false, bool noLast = false, bool isDental = false)
         {
             // The cache key leaves out isDental, so a call with another isDental value returns the
             // first cached result.
@@ -1014,7 +1014,7 @@ namespace Validation.Models
                 max = new Point3(max.X + borderThickness.Value, max.Y + borderThickness.Value, max.Z);
             }
 
-            var boundss = new dMdcXRan2i4PlhLuout.BoundingBox(min, max);
+            var boundss = new FootprintBounds.BoundingBox(min, max);
             // No path, or a footprint under 0.5 in both X and Y, throws with
             // Data["expected"]=true, and nothing is cached, so later calls repeat the work.
             if (!anyPath || (boundss.Size.X < 0.5 && boundss.Size.Y < 0.5)) {

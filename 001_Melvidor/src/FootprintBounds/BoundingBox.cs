@@ -6,7 +6,7 @@ using LayerSerialization;
 using LongGeometry;
 using PolygonGeometry;
 
-namespace dMdcXRan2i4PlhLuout
+namespace FootprintBounds
 {
     /// <summary>
     /// Footprint in the XY plane only; Z of every point is always zero.
