@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry7;
 using LongGeometry;
 using PolygonSets;

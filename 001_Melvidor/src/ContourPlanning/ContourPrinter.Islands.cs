@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Devices.Controls;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Geometry.Extensions2;
 using Layering;
 using LongGeometry;
@@ -14,7 +14,7 @@ using Printing.Enums;
 using Printing3;
 using PolygonSets;
 using Slicer.Toolpath;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using Point3 = Melvidor.Data.Point3;
 
 // ReSharper disable CompareOfFloatsByEqualityOperator

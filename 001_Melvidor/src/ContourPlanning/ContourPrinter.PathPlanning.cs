@@ -12,7 +12,7 @@ using Slicing.Layers;
 using Melvidor.Data;
 using PolygonGeometry;
 using Devices.Controls;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using Slicer.Toolpath;
 using PolygonSets;
 using InfillSegmentGroups;

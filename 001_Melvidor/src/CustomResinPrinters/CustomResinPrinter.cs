@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Geometry;
 using PrintLayout;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using PrinterModes;
 using DefaultStrings;
 using Devices.Controls;

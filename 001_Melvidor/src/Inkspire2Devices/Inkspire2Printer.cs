@@ -11,7 +11,7 @@ using Inkspire2ProfileHandlers;
 using Rendering.Frames;
 using Sessions;
 using SettingGeneration;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using Melvidor.Data.Structs;
 using Melvidor.Printers.Enums;
 

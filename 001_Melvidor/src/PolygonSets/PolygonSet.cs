@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 
 namespace PolygonSets
 {

@@ -26,7 +26,7 @@ namespace ResinSlicing
 	using PolyKind;
 	using ClipKind;
 	using PolygonSets;
-	using ELcJaEoqKCc3ESQC2ZE;
+	using PolygonPaths;
 	using Melvidor.Data;
 	using Melvidor.Configuration;
 

@@ -6,8 +6,8 @@ using App.FilamentProfiles;
 using App.Slicing.Session;
 using BinaryPacking;
 using ByteEnumMessages;
-using dMdcXRan2i4PlhLuout;
-using ELcJaEoqKCc3ESQC2ZE;
+using FootprintBounds;
+using PolygonPaths;
 using LayerSlicing;
 using LongGeometry;
 using Messages.ByteInt;
@@ -71,7 +71,7 @@ namespace Slicing5 {
             IViewportSettings viewport = null;
             if (!preview)
             {
-                viewport = DsbWtN1bJx92Hwe8p6T.PrinterProfileFactory.CreateCoolingProfile(area, area, printerContext);
+                viewport = WasteTowerSelection.PrinterProfileFactory.CreateCoolingProfile(area, area, printerContext);
             }
             Point3 supportStart = null;
             Point3 scale = null;

@@ -1,6 +1,6 @@
 using Clipping;
 using PolygonSets;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using System.Collections.Generic;
 using Geometry7;

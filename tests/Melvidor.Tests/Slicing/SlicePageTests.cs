@@ -5,7 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using App.State;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using LongGeometry;
 using PolygonSets;
 using Melvidor.Data;

@@ -1,7 +1,7 @@
 namespace App.CircleGeometry
 {
     using PolygonSets;
-    using ELcJaEoqKCc3ESQC2ZE;
+    using PolygonPaths;
     using System;
     using LongGeometry;
 

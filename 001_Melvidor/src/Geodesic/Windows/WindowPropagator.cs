@@ -1,5 +1,5 @@
 using VertexModel;
-using H0Bfj0mVdayEkMqUYOd;
+using Geometry.Vectors;
 using Geometry.SegmentHits;
 using Geometry.Segments;
 using PathOffset;

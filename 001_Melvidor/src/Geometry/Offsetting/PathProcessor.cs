@@ -1,5 +1,5 @@
 using PolygonSets;
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using System.Collections.Generic;
 using System.Linq;

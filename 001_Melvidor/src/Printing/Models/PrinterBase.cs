@@ -1,4 +1,4 @@
-using ELcJaEoqKCc3ESQC2ZE;
+using PolygonPaths;
 using System;
 using System.Linq;
 using App.Geometry;
@@ -11,9 +11,9 @@ using SettingGeneration;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Printers.Enums;
-using DYdLUvNDpTK24H3uELM;
+using DeviceKinds;
 using PrinterModes;
-using UbvLJsggyorXtfeo7lB;
+using PrinterVariants;
 using PrinterState;
 using PrintLayout;
 using PlatformSize = Melvidor.Data.Structs.PlatformSize;
