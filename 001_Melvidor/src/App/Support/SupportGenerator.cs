@@ -42,7 +42,7 @@ namespace App.Support
         /// Uruchamia selekcję
         /// </summary>
         /// <returns>Wynik selekcji</returns>
-        public ne9sIUyITL7gvT6o87S Run()
+        public SupportSelectionResult Run()
         {
             var vertices = Point3.VerticesToArray(inputModel.Vertices);
             var triangles = TriangleIndices.IndicesToArray(inputModel.Triangles);
@@ -50,14 +50,14 @@ namespace App.Support
             // RkM6BQfsZJ2 first.
             if (TpocpK3F9b.IsCancellationRequested) {
                 repairSession.RkM6BQfsZJ2();
-                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
+                return CreateFailedResult(SupportSelectionStatus.Cancelled);
             }
             var job = repairSession.RFj6Bs72s0a(vertices, triangles, inputModel.Triangles.Count);
             job.spc6Bniw3lg(null, false);
             job.uY66BSyLwjl(null);
             if (TpocpK3F9b.IsCancellationRequested) {
                 repairSession.RkM6BQfsZJ2();
-                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
+                return CreateFailedResult(SupportSelectionStatus.Cancelled);
             }
             var progressHandler = new ProgressHandler(OnProgress);
             ulong resultId;
@@ -68,17 +68,17 @@ namespace App.Support
             }
             catch (Exception) {
                 repairSession.RkM6BQfsZJ2();
-                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Error);
+                return CreateFailedResult(SupportSelectionStatus.Error);
             }
             if (TpocpK3F9b.IsCancellationRequested) {
                 repairSession.RkM6BQfsZJ2();
-                return CreateFailedResult(wx6mhNy75nk3YgoZwpr.Cancelled);
+                return CreateFailedResult(SupportSelectionStatus.Cancelled);
             }
             var meshData = repairSession.SU96BRm7l8D(resultId);
             repairSession.RkM6BQfsZJ2();
             var repairedModel = new Model3(){Vertices = Melvidor.Data.Point3.VerticesFromArray(meshData.ok86BK2kYP4()), Triangles = Melvidor.Data.TriangleIndices.IndicesFromArray(meshData.Dlk6BhdsEFF())};
             // One entry per triangle corner: the loop steps by 3, and i / 3 is the triangle index.
-            var triangleSupport = new zWw2xpy62WTX1A4VyBU[meshData.FXl6BbLRxaC().Length];
+            var triangleSupport = new SupportLevel[meshData.FXl6BbLRxaC().Length];
             for (var i = 0; i < triangleSupport.Length; i += 3)
             {
                 var v1 = repairedModel.Vertices[repairedModel.Triangles[i / 3].V1];
@@ -101,37 +101,37 @@ namespace App.Support
                     (meshData.FXl6BbLRxaC()[i] < mandatoryLimit)) {
                     if ((meshData.FXl6BbLRxaC()[i] > 0.0001) && 
                         (meshData.FXl6BbLRxaC()[i] < obligatoryLimit)) {
-                        triangleSupport[i] = zWw2xpy62WTX1A4VyBU.Obligatory;
-                        triangleSupport[i+1] = zWw2xpy62WTX1A4VyBU.Obligatory;
-                        triangleSupport[i+2] = zWw2xpy62WTX1A4VyBU.Obligatory;
+                        triangleSupport[i] = SupportLevel.Obligatory;
+                        triangleSupport[i+1] = SupportLevel.Obligatory;
+                        triangleSupport[i+2] = SupportLevel.Obligatory;
                     }
                     else {
-                        triangleSupport[i] = zWw2xpy62WTX1A4VyBU.Mandatory;
-                        triangleSupport[i+1] = zWw2xpy62WTX1A4VyBU.Mandatory;
-                        triangleSupport[i+2] = zWw2xpy62WTX1A4VyBU.Mandatory;
+                        triangleSupport[i] = SupportLevel.Mandatory;
+                        triangleSupport[i+1] = SupportLevel.Mandatory;
+                        triangleSupport[i+2] = SupportLevel.Mandatory;
                     }
                 }
                 else {
-                    triangleSupport[i] = zWw2xpy62WTX1A4VyBU.None;
-                    triangleSupport[i+1] = zWw2xpy62WTX1A4VyBU.None;
-                    triangleSupport[i+2] = zWw2xpy62WTX1A4VyBU.None;
+                    triangleSupport[i] = SupportLevel.None;
+                    triangleSupport[i+1] = SupportLevel.None;
+                    triangleSupport[i+2] = SupportLevel.None;
                 }
             }
-            var vertexSupport = new zWw2xpy62WTX1A4VyBU[repairedModel.Vertices.Count];
+            var vertexSupport = new SupportLevel[repairedModel.Vertices.Count];
             for (var j = 0; j < vertexSupport.Length; j++)
             {
-                vertexSupport[j] = zWw2xpy62WTX1A4VyBU.None;
+                vertexSupport[j] = SupportLevel.None;
             }
             // Assumes the index array has three entries per triangle, like triangleSupport. A
             // shared vertex keeps the first non-None level met in triangle order, even if a later
             // triangle's level differs.
             for (var k = 0; k < triangleSupport.Length; k++)
             {
-                if (vertexSupport[meshData.Dlk6BhdsEFF()[k]] == zWw2xpy62WTX1A4VyBU.None)
+                if (vertexSupport[meshData.Dlk6BhdsEFF()[k]] == SupportLevel.None)
                     vertexSupport[meshData.Dlk6BhdsEFF()[k]] = triangleSupport[k];
             }
-            var result = new ne9sIUyITL7gvT6o87S();
-            result.JKvcXlgZsy = wx6mhNy75nk3YgoZwpr.Ok;
+            var result = new SupportSelectionResult();
+            result.JKvcXlgZsy = SupportSelectionStatus.Ok;
             result.T21c06ZaKc = repairedModel;
             result.GX7cjFkt1L = vertexSupport;
             return result;
@@ -154,10 +154,10 @@ namespace App.Support
         /// </summary>
         /// <param name="status">Rodzaj błędu</param>
         /// <returns>Wynik z informacją o błędzie</returns>
-        private ne9sIUyITL7gvT6o87S CreateFailedResult(wx6mhNy75nk3YgoZwpr status)
+        private SupportSelectionResult CreateFailedResult(SupportSelectionStatus status)
         {
             // Only the status is set; the model and vertex supports are left unset.
-            var result = new ne9sIUyITL7gvT6o87S();
+            var result = new SupportSelectionResult();
             result.JKvcXlgZsy = status;
             return result;
         }
