@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Clipper2Lib;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;
-using FillType = PolyFillType.ClipType;
 
 namespace Clipping
 {
@@ -20,25 +19,25 @@ namespace Clipping
     {
         // The program's names for these two are the library's the other way round: its callers
         // gather areas with Intersect and test overlaps with Union(a, b).Any().
-        public static PolygonSet Intersect(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
+        public static PolygonSet Intersect(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Union, subject, clip, fill);
 
-        public static PolygonSet Union(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
+        public static PolygonSet Union(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Intersection, subject, clip, fill);
 
-        public static PolygonSet Difference(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Difference, subject, clip, fill);
+        public static PolygonSet Difference(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Difference, subject, clip, fill);
 
         /// <summary>
         /// The area covered by exactly one of the two sets.
         /// </summary>
-        public static PolygonSet ApplyOperation(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Xor, subject, clip, fill);
+        public static PolygonSet ApplyOperation(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Xor, subject, clip, fill);
 
-        public static PolygonSet Clip(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
+        public static PolygonSet Clip(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Intersection, subject, clip, fill);
 
-        public static PolygonSet CombineLayers(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
+        public static PolygonSet CombineLayers(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Union, subject, clip, fill);
 
         /// <summary>
         /// The paths merged with themselves under the fill rule, so that no two results overlap.
         /// </summary>
-        public static PolygonSet SimplifyPolygons(PolygonSet paths, FillType fill) => Run(ClipType.Union, paths, new PolygonSet(0), fill);
+        public static PolygonSet SimplifyPolygons(PolygonSet paths, FillRule fill) => Run(ClipType.Union, paths, new PolygonSet(0), fill);
 
         public static PolygonSet Offset<TJoin, TEnd>(PolygonSet paths, double delta, TJoin joinType, TEnd endType, double miterLimit)
             where TJoin : struct, Enum where TEnd : struct, Enum
@@ -85,11 +84,10 @@ namespace Clipping
             _ => throw new ArgumentOutOfRangeException(nameof(endType)),
         };
 
-        private static PolygonSet Run(ClipType clipType, PolygonSet subject, PolygonSet clip, FillType fill)
+        private static PolygonSet Run(ClipType clipType, PolygonSet subject, PolygonSet clip, FillRule fill)
         {
             Paths64 solution = new Paths64();
-            FillRule rule = (FillRule)(int)fill;
-            ClipperBridge.Execute(clipType, ClipperBridge.ToPaths(subject), new Paths64(), ClipperBridge.ToPaths(clip), rule, rule, solution, null, null);
+            ClipperBridge.Execute(clipType, ClipperBridge.ToPaths(subject), new Paths64(), ClipperBridge.ToPaths(clip), fill, fill, solution, null, null);
             return ClipperBridge.ToPolygonSet(solution);
         }
     }

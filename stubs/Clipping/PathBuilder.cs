@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Clipper2Lib;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;
-using FillType = PolyFillType.ClipType;
 
 namespace Clipping
 {
@@ -56,10 +55,10 @@ namespace Clipping
         /// <summary>
         /// Closed results only; open subject paths are clipped but their pieces are dropped.
         /// </summary>
-        public bool Execute(SettingsScope clipType, PolygonSet solution, FillType fill = FillType.EvenOdd)
+        public bool Execute(SettingsScope clipType, PolygonSet solution, FillRule fill = FillRule.EvenOdd)
             => Execute(clipType, solution, null, fill);
 
-        public bool Execute(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillType fill = FillType.EvenOdd)
+        public bool Execute(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillRule fill = FillRule.EvenOdd)
         {
             Paths64 closed = new Paths64(), open = new Paths64();
             bool done = Run(clipType, fill, closed, open, null);
@@ -72,7 +71,7 @@ namespace Clipping
         /// <summary>
         /// The closed results as a tree of outers and holes; open pieces go in as leaves of the root.
         /// </summary>
-        public bool Execute(SettingsScope clipType, ClipResultTree tree, FillType fill = FillType.EvenOdd)
+        public bool Execute(SettingsScope clipType, ClipResultTree tree, FillRule fill = FillRule.EvenOdd)
         {
             PolyTree64 result = new PolyTree64();
             Paths64 open = new Paths64();
@@ -81,16 +80,15 @@ namespace Clipping
             return done;
         }
 
-        public bool ExecuteOpen(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillType fill = FillType.EvenOdd)
+        public bool ExecuteOpen(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillRule fill = FillRule.EvenOdd)
             => Execute(clipType, closedSolution, openSolution, fill);
 
-        public bool GenerateXYOffset(SettingsScope clipType, PolygonSet solution, FillType fill = FillType.EvenOdd)
+        public bool GenerateXYOffset(SettingsScope clipType, PolygonSet solution, FillRule fill = FillRule.EvenOdd)
             => Execute(clipType, solution, fill);
 
-        private bool Run(SettingsScope clipType, FillType fill, Paths64 closed, Paths64 open, PolyTree64 tree)
+        private bool Run(SettingsScope clipType, FillRule fill, Paths64 closed, Paths64 open, PolyTree64 tree)
         {
-            FillRule rule = (FillRule)(int)fill;
-            return ClipperBridge.Execute((ClipType)(int)clipType, subjects, openSubjects, clips, rule, rule, closed, open, tree, preserveCollinear);
+            return ClipperBridge.Execute((ClipType)(int)clipType, subjects, openSubjects, clips, fill, fill, closed, open, tree, preserveCollinear);
         }
     }
 }

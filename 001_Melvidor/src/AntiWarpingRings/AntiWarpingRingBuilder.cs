@@ -89,7 +89,7 @@ namespace AntiWarpingRings
                     var emptySolution = new PolygonSet(0);
                     // With EvenOdd, areas covered by an even number of subjects drop out, so this
                     // is not a plain union where the inputs overlap.
-                    workingModel.Execute(SettingsScope.Union, emptySolution, PolyFillType.ClipType.EvenOdd);
+                    workingModel.Execute(SettingsScope.Union, emptySolution, Clipper2Lib.FillRule.EvenOdd);
 
                     var outerRingExtruding = GeometryExtensions.OffsetBy(
                         PolygonExtensions.Buffer(newOnLayer[i - indexDelta], offset, PlateShape.Round),
@@ -106,7 +106,7 @@ namespace AntiWarpingRings
 
                     var clipedRing = new PolygonSet(0);
 
-                    workingModel.Execute(SettingsScope.Difference, clipedRing, PolyFillType.ClipType.EvenOdd);
+                    workingModel.Execute(SettingsScope.Difference, clipedRing, Clipper2Lib.FillRule.EvenOdd);
 
                     // The raft is merged into every ring layer. Re-offsetting before and after the
                     // union keeps the contour offset consistent.
@@ -114,7 +114,7 @@ namespace AntiWarpingRings
                         PolygonExtensions.Union(
                             GeometryExtensions.OffsetBy(clipedRing, mClipperOffset, mConfig.SL_ContourOffset, false),
                             mSupportRaft,
-                            PolyFillType.ClipType.NonZero),
+                            Clipper2Lib.FillRule.NonZero),
                         mClipperOffset, mConfig.SL_ContourOffset, false);
                 })
                 .ToArray();
@@ -133,7 +133,7 @@ namespace AntiWarpingRings
                             workingModel.AddSubject(resultRing[i - layerIdx]);
                     }
 
-                    workingModel.Execute(SettingsScope.Union, _supportRing, PolyFillType.ClipType.EvenOdd);
+                    workingModel.Execute(SettingsScope.Union, _supportRing, Clipper2Lib.FillRule.EvenOdd);
 
                     return _supportRing;
                 })
@@ -168,7 +168,7 @@ namespace AntiWarpingRings
                     PolygonExtensions.Intersect(
                         PolygonExtensions.BufferRound(offsetedModel, width, mClipperOffset),
                         i + 1 < result.Length ? result[i + 1] : null,
-                        PolyFillType.ClipType.NonZero),
+                        Clipper2Lib.FillRule.NonZero),
                     mClipperOffset, mConfig.SL_ContourOffset, false);
 
                 // Growing and then shrinking by SS_Flood closes gaps and notches narrower than
@@ -183,11 +183,11 @@ namespace AntiWarpingRings
 
                 // Removes the offset model footprint so the ring never covers the part itself.
                 var supportRing = GeometryExtensions.OffsetBy(
-                    PolygonExtensions.Difference(floodedRing, offsetedModel, PolyFillType.ClipType.NonZero),
+                    PolygonExtensions.Difference(floodedRing, offsetedModel, Clipper2Lib.FillRule.NonZero),
                     mClipperOffset, mConfig.SL_ContourOffset, false);
 
                 result[i] = GeometryExtensions.OffsetBy(
-                    PolygonExtensions.Union(supportRing, mSupportRaft, PolyFillType.ClipType.NonZero),
+                    PolygonExtensions.Union(supportRing, mSupportRaft, Clipper2Lib.FillRule.NonZero),
                     mClipperOffset, mConfig.SL_ContourOffset, false);
 
             }

@@ -93,7 +93,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		{
 			foreach (PolygonSet polygon in layerPolys2[i].SplitIntoPolygons())
 			{
-				List<LayerMerging.LayerStack> list = supportStructures.Where((LayerMerging.LayerStack s) => s.Polygons.Where((LayerData l) => l.LayerIndex == i + 1).Any((LayerData l) => l.Outline.Union(polygon.Buffer(10000000, PlateShape.Round), PolyFillType.ClipType.NonZero).Any())).ToList();
+				List<LayerMerging.LayerStack> list = supportStructures.Where((LayerMerging.LayerStack s) => s.Polygons.Where((LayerData l) => l.LayerIndex == i + 1).Any((LayerData l) => l.Outline.Union(polygon.Buffer(10000000, PlateShape.Round), Clipper2Lib.FillRule.NonZero).Any())).ToList();
 				LayerMerging.LayerStack supportStructure = new LayerMerging.LayerStack(new List<LayerData>());
 				// The new stack is added before merging. The matched stacks are then removed from
 				// the list, and the ToList copy keeps this removal from disturbing the search.
@@ -126,7 +126,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			// every layer from the bottom up to this one.
 			for (int j = 1; j < modelExcludedArea.Length; j++)
 			{
-				modelExcludedArea[j] = modelExcludedArea[j - 1].Intersect(modelExcludedArea[j], PolyFillType.ClipType.NonZero).Smooth(configuration.SimplifyPolygonSupport * 10000000f);
+				modelExcludedArea[j] = modelExcludedArea[j - 1].Intersect(modelExcludedArea[j], Clipper2Lib.FillRule.NonZero).Smooth(configuration.SimplifyPolygonSupport * 10000000f);
 			}
 		}
 		PolygonSet[] supportModelMask = automaticSupportGenerator.ComputeSupportBase(layerPolys2);
@@ -199,14 +199,14 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 				bottomIndex--;
 			}
 			PolygonSet layerPolygon = new PolygonSet(0);
-			supportBuilder.Execute(Clipping.SettingsScope.Difference, layerPolygon, PolyFillType.ClipType.NonZero);
+			supportBuilder.Execute(Clipping.SettingsScope.Difference, layerPolygon, Clipper2Lib.FillRule.NonZero);
 			// The model outline is removed so the support does not overlap the part.
-			layerPolygon = layerPolygon.Difference(GetLayers()[layerIndex].Outline, PolyFillType.ClipType.NonZero);
+			layerPolygon = layerPolygon.Difference(GetLayers()[layerIndex].Outline, Clipper2Lib.FillRule.NonZero);
 			layerPolygon = ClipLowerLayer(layerIndex, ref emptyPolygon, layerPolygon, progress);
 			supportLayers[layerIndex] = new LayerData(layerIndex, GetLayers()[layerIndex].LayerHeight, layerPolygon);
 			// Supports holds only the bottoms that start at this layer, not the outline inherited
 			// from above.
-			bottomBuilder.Execute(Clipping.SettingsScope.Difference, supportLayers[layerIndex].Supports, PolyFillType.ClipType.NonZero);
+			bottomBuilder.Execute(Clipping.SettingsScope.Difference, supportLayers[layerIndex].Supports, Clipper2Lib.FillRule.NonZero);
 			if (cancellationToken.IsCancellationRequested)
 			{
 				throw new OperationCanceledException();
@@ -214,8 +214,8 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 		}
 		Parallel.For(0, supportLayers.Length, delegate (int i)
 		{
-			supportLayers[i].Outline = ApplyPolygonOffset(supportLayers[i].Outline?.Difference(GetSupportPolygons()[i], PolyFillType.ClipType.NonZero));
-			supportLayers[i].Supports = ApplyPolygonOffset(supportLayers[i].Supports?.Difference(GetSupportPolygons()[i], PolyFillType.ClipType.NonZero));
+			supportLayers[i].Outline = ApplyPolygonOffset(supportLayers[i].Outline?.Difference(GetSupportPolygons()[i], Clipper2Lib.FillRule.NonZero));
+			supportLayers[i].Supports = ApplyPolygonOffset(supportLayers[i].Supports?.Difference(GetSupportPolygons()[i], Clipper2Lib.FillRule.NonZero));
 		});
 		return supportLayers.ToList();
 	}
@@ -321,6 +321,6 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 
 	public override PolygonSet ApplyPolygonOffset(PolygonSet polygons)
 	{
-		return polygons.Union(new PolygonSet(0) { plateOutline }, PolyFillType.ClipType.NonZero);
+		return polygons.Union(new PolygonSet(0) { plateOutline }, Clipper2Lib.FillRule.NonZero);
 	}
 }

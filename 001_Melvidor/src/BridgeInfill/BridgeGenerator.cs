@@ -40,24 +40,24 @@ namespace BridgeInfill{
 			// Anchors are the given anchor regions plus the layer contour shrunk inward by
 			// BR_Offset and SL_ContourOffset, so the inner part of the contour also counts as
 			// support.
-			PolygonSet anchors=Geometry.Polygons.PolygonExtensions.Union(anchorRegions,Geometry.Polygons.PolygonExtensions.Buffer(layer.GetAllContourPoints(),-(configuration.BR_Offset+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),PolyFillType.ClipType.NonZero);
-			List<PolygonSet> bridgeAreas=PolygonGeometry.PolygonExtensions.SplitIntoPolygons(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(bridgeRegions,anchorRegions,PolyFillType.ClipType.NonZero),-configuration.SL_ContourOffset*10000000,PlateShape.Miter));
+			PolygonSet anchors=Geometry.Polygons.PolygonExtensions.Union(anchorRegions,Geometry.Polygons.PolygonExtensions.Buffer(layer.GetAllContourPoints(),-(configuration.BR_Offset+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),Clipper2Lib.FillRule.NonZero);
+			List<PolygonSet> bridgeAreas=PolygonGeometry.PolygonExtensions.SplitIntoPolygons(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(bridgeRegions,anchorRegions,Clipper2Lib.FillRule.NonZero),-configuration.SL_ContourOffset*10000000,PlateShape.Miter));
 			PolygonSet usedArea;
 			for(int index=0;index<bridgeAreas.Count;index++){
 				// Each island is grown by the line width so its lines reach past its edge onto
 				// support, then united with the shrunk contour and offset once more.
-				bridgeAreas[index]=GeometryExtensions.OffsetBy(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(bridgeAreas[index],(lineWidth+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),Geometry.Polygons.PolygonExtensions.Buffer(layer.GetAllContourPoints(),-(configuration.BR_Offset+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),PolyFillType.ClipType.NonZero),configuration.SimplifyPolygonModel*10000000,configuration.SL_ContourOffset,false);
+				bridgeAreas[index]=GeometryExtensions.OffsetBy(Geometry.Polygons.PolygonExtensions.Union(Geometry.Polygons.PolygonExtensions.Buffer(bridgeAreas[index],(lineWidth+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),Geometry.Polygons.PolygonExtensions.Buffer(layer.GetAllContourPoints(),-(configuration.BR_Offset+configuration.SL_ContourOffset)*10000000,PlateShape.Miter),Clipper2Lib.FillRule.NonZero),configuration.SimplifyPolygonModel*10000000,configuration.SL_ContourOffset,false);
 			}
 			usedArea=new PolygonSet(0);
 			foreach(PolygonSet area in bridgeAreas){
 				// Parts already covered by earlier bridges are subtracted, so an area is not
 				// bridged twice.
-				PolygonSet freeArea=Geometry.Polygons.PolygonExtensions.SmoothCorners(Geometry.Polygons.PolygonExtensions.Difference(area,usedArea,PolyFillType.ClipType.NonZero),(double)configuration.SB_HorizontalSpace*2);
+				PolygonSet freeArea=Geometry.Polygons.PolygonExtensions.SmoothCorners(Geometry.Polygons.PolygonExtensions.Difference(area,usedArea,Clipper2Lib.FillRule.NonZero),(double)configuration.SB_HorizontalSpace*2);
 				if(freeArea.Count>0){
 					List<ViewportInfo> bridges=CreateBridges(freeArea,anchors,lineWidth);
 					BridgePolygons.AddRange(bridges);
 					foreach(ViewportInfo bridge in bridges){
-						usedArea=Geometry.Polygons.PolygonExtensions.Intersect(usedArea,Geometry.Polygons.PolygonExtensions.Buffer(bridge.Colour,configuration.BR_Enlarge*10000000,PlateShape.Miter),PolyFillType.ClipType.NonZero);
+						usedArea=Geometry.Polygons.PolygonExtensions.Intersect(usedArea,Geometry.Polygons.PolygonExtensions.Buffer(bridge.Colour,configuration.BR_Enlarge*10000000,PlateShape.Miter),Clipper2Lib.FillRule.NonZero);
 					}
 				}
 			}
@@ -70,7 +70,7 @@ namespace BridgeInfill{
 			}
 			// Only anchor material within AnchorOffset of the gap is considered, so distant
 			// support does not affect the angle choice.
-			PolygonSet anchors=ClipEngine.Clip(Geometry.Polygons.PolygonExtensions.Buffer(area,AnchorOffset,PlateShape.Miter),anchorRegions,PolyFillType.ClipType.NonZero);
+			PolygonSet anchors=ClipEngine.Clip(Geometry.Polygons.PolygonExtensions.Buffer(area,AnchorOffset,PlateShape.Miter),anchorRegions,Clipper2Lib.FillRule.NonZero);
 			// A tiny inward shrink of 100 units keeps lines from ending exactly on the gap
 			// boundary.
 			PolygonSet shrunkArea=Geometry.Polygons.PolygonExtensions.Buffer(area,-0.00001*10000000,PlateShape.Miter);
@@ -79,7 +79,7 @@ namespace BridgeInfill{
 			if(!found){
 				return result;
 			}
-			PolygonSet bridgeArea=ClipEngine.Clip(area,holder.angle.Position,PolyFillType.ClipType.EvenOdd);
+			PolygonSet bridgeArea=ClipEngine.Clip(area,holder.angle.Position,Clipper2Lib.FillRule.EvenOdd);
 			List<PolygonSet> islands;
 			if(!holder.angle.IsVisible&&bridgeArea!=null&&bridgeArea.Any()){
 				// Growing by half the offset plus 50000, shrinking by the full offset, then
@@ -208,7 +208,7 @@ namespace BridgeInfill{
 			builder.AddOpenPaths(lines);
 			builder.AddClipPaths(area);
 			var clippedLines=new PolygonSet(0);
-			builder.Execute(Clipping.SettingsScope.Intersection,new PolygonSet(0),clippedLines,PolyFillType.ClipType.NonZero);
+			builder.Execute(Clipping.SettingsScope.Intersection,new PolygonSet(0),clippedLines,Clipper2Lib.FillRule.NonZero);
 			// Sorting clipped pieces by Y keeps neighbouring scan lines consecutive, so gaps
 			// between groups can be detected.
 			var segments=(from clipped in clippedLines select new Segment(clipped.First(),clipped.Last()) into segment orderby segment.StartPoint.Second select segment).ToList();

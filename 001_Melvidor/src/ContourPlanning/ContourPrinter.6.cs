@@ -436,7 +436,7 @@ public partial class ContourPrinter : IDeviceControls {
                 // A layer counts as intersecting when the intersection of its outer clip paths
                 // with the previous ones is non-empty; merely touching outlines may yield no area
                 // and be left out.
-                if (previousCP.Union(currentPaths, PolyFillType.ClipType.EvenOdd).Any()) {
+                if (previousCP.Union(currentPaths, Clipper2Lib.FillRule.EvenOdd).Any()) {
                     intersectingConcurrent.Add(current);
                 }
             }

@@ -5,7 +5,7 @@ using Melvidor.Data;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using PrintObject = Printing3.PrintObject;
-using ClipType = PolyFillType.ClipType;
+using FillRule = Clipper2Lib.FillRule;
 using PlateShape = Printing.Plates.PlateShape;
 using LongPair = LongGeometry.LongPair;
 using ContourType = Printing.Enums.ContourType;
@@ -346,13 +346,13 @@ namespace ContourSlicing
                             -GetLayerSettings().SL_ContourOffset * 1e+07f,
                             PlateShape.Miter
                         ),
-                        ClipType.NonZero
+                        FillRule.NonZero
                     );
                 }
 
                 tempPolygon = GeometryExtensions.Smooth(tempPolygon, GetLayerSettings().SimplifyPolygonModel * 1e+07f);
                 // The buffer region is the smoothed area minus the cut wedges.
-                region.SetBufferRegion(PolygonOps.Difference(tempPolygon, region.GetTrimRegion(), ClipType.NonZero));
+                region.SetBufferRegion(PolygonOps.Difference(tempPolygon, region.GetTrimRegion(), FillRule.NonZero));
 
                 PolygonSet outerLineContourCopy = PolygonTools.CopyPaths(region.GetTrimRegion());
 
@@ -378,7 +378,7 @@ namespace ContourSlicing
                     outerLineContourCopy = PolygonOps.Buffer(outerLineContourCopy, contourOffset, PlateShape.Miter);
                     contourOffset = microMeter;
 
-                    PolygonSet polygon = GeometryExtensions.Smooth(PolygonOps.SmoothCorners(PolygonOps.Difference(PolygonTools.SmoothOffset(tempPolygon, halfLineWidth), outerLineContourCopy, ClipType.NonZero), 0.001), GetLayerSettings().SimplifyPolygonModel * 1e+07f);
+                    PolygonSet polygon = GeometryExtensions.Smooth(PolygonOps.SmoothCorners(PolygonOps.Difference(PolygonTools.SmoothOffset(tempPolygon, halfLineWidth), outerLineContourCopy, FillRule.NonZero), 0.001), GetLayerSettings().SimplifyPolygonModel * 1e+07f);
                     // Only the first inner contour is kept in polygonTemp for the bridge extension
                     // below.
                     if (polygonTemp == null)
@@ -410,23 +410,23 @@ namespace ContourSlicing
 
                 // This ring lies between the contour-offset outline and the first inner contour.
                 // It is added to every active bridge area further down.
-                PolygonSet translatedPolygon = PolygonOps.Difference(PolygonOps.Buffer(region.GetAllContourPoints(), -GetLayerSettings().SL_ContourOffset * 1e+07f, PlateShape.Miter), PolygonOps.Buffer(polygonTemp, -GetLayerSettings().SL_InnerContourOffset / 2.0 * 10000000, PlateShape.Miter), ClipType.NonZero);
+                PolygonSet translatedPolygon = PolygonOps.Difference(PolygonOps.Buffer(region.GetAllContourPoints(), -GetLayerSettings().SL_ContourOffset * 1e+07f, PlateShape.Miter), PolygonOps.Buffer(polygonTemp, -GetLayerSettings().SL_InnerContourOffset / 2.0 * 10000000, PlateShape.Miter), FillRule.NonZero);
 
                 foreach (ToolpathLayer.BridgeCollection.Bridge bridgeData in region.Bridges.Bridges.Where(bridgeData => bridgeData.IsEnabled))
                 {
                     PolygonSet expolygonFill = PolygonTools.OffsetAndSimplify(
-                        PolygonOps.Difference(tempPolygon, bridgeData.OffsetOutline, ClipType.NonZero),
+                        PolygonOps.Difference(tempPolygon, bridgeData.OffsetOutline, FillRule.NonZero),
                         GetLayerSettings().BR_InfillIncrement,
                         GetLayerSettings().SimplifyPolygonModel * 1e+07f);
 
                     PolygonOps.Union(PolygonOps.Buffer(bridgeData.OffsetOutline,
                         GetLayerSettings().BR_InfillIncrement * 1e+07f, PlateShape.Miter),
                         expolygonFill,
-                        ClipType.NonZero
+                        FillRule.NonZero
                     );
 
                     bridgeData.OffsetOutline = PolygonOps.Union(
-                        bridgeData.OffsetOutline, translatedPolygon, ClipType.NonZero
+                        bridgeData.OffsetOutline, translatedPolygon, FillRule.NonZero
                         );
                 }
             }

@@ -110,8 +110,8 @@ public class LayerSlicer : LayoutCalculatorBase, IJobCancellation
                 PolygonSet temp = new PolygonSet(0);
                 PathBuilder builder = new PathBuilder();
                 builder.AddPaths(platform3);
-                builder.Execute(Clipping.SettingsScope.Difference, temp, PolyFillType.ClipType.NonZero);
-                temp = Geometry.Polygons.PolygonExtensions.Union(temp, platform, PolyFillType.ClipType.NonZero);
+                builder.Execute(Clipping.SettingsScope.Difference, temp, Clipper2Lib.FillRule.NonZero);
+                temp = Geometry.Polygons.PolygonExtensions.Union(temp, platform, Clipper2Lib.FillRule.NonZero);
 
                 tempList.Remove(platform3);
                 tempList.Add(new ContourLayer(ContourKind.Platform, temp));

@@ -4,7 +4,7 @@ using Geometry.Algorithms;
 using Geometry.Polygons;
 using Geometry.Rays;
 using H0Bfj0mVdayEkMqUYOd;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using PathOffsetting2;
 using Printing.Enums;
 using Printing.Extrusion;
@@ -33,7 +33,7 @@ namespace PathOffsetting
             var originalAlignmentPaths = PrepareSnakePolygons(PolygonExtensions.Union(PolygonExtensions.Buffer(userPath1,
                         1.5e+07, PlateShape.Miter),
                          highPath2,
-                         ClipType.NonZero));
+                         FillRule.NonZero));
             var thickWidthAlignmentPaths = new List<List<ValuedSegment>>();
             foreach (var path in originalAlignmentPaths)
             {

@@ -1,4 +1,4 @@
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using Clipping;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
@@ -276,7 +276,7 @@ namespace PolygonGeometry
         {
             PathBuilder builder = new PathBuilder();
             builder.AddPaths(instance);
-            builder.Execute(SettingsScope.Xor, result, ClipType.EvenOdd);
+            builder.Execute(SettingsScope.Xor, result, FillRule.EvenOdd);
         }
 
         public static ClipResultTree ToPolyTree(this PolygonSet instance)
@@ -1855,7 +1855,7 @@ namespace PolygonGeometry
             // Opening, then taking the difference: a shrink then a grow that is 0.01 larger leaves
             // only the material that was too thin to survive.
             PolygonSet con = global::Geometry.Extensions2.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Buffer(global::Geometry.Polygons.PolygonExtensions.Buffer(a, -delta * 10000000f, global::Printing.Plates.PlateShape.Round), (delta + 0.01) * 10000000.0, global::Printing.Plates.PlateShape.Round), subtract);
-            return global::Geometry.Extensions2.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Difference(a, con, ClipType.NonZero), subtract);
+            return global::Geometry.Extensions2.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Difference(a, con, FillRule.NonZero), subtract);
         }
 
         public class PolygonSetComparer : IEqualityComparer<PolygonSet>

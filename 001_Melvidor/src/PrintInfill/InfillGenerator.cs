@@ -348,7 +348,7 @@ namespace PrintInfill
 						// Each new rectangle is unioned into the dead zone, so overlapping bridge
 						// pieces merge instead of stacking duplicate polygons; deadZone is
 						// reassigned, hence the ref parameter.
-						deadZone = Geometry.Polygons.PolygonExtensions.Intersect(deadZone, new PolygonSet(0) { hole }, PolyFillType.ClipType.NonZero);
+						deadZone = Geometry.Polygons.PolygonExtensions.Intersect(deadZone, new PolygonSet(0) { hole }, Clipper2Lib.FillRule.NonZero);
 					}
 				}
 			}

@@ -3,7 +3,7 @@ using ELcJaEoqKCc3ESQC2ZE;
 using PathFactories;
 using LayerPaths;
 using LongGeometry;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using PrintInfill;
 using SeamPlanning;
 using Melvidor.Configuration;
@@ -42,7 +42,7 @@ namespace SeamPathBuilding
                     var res = nextSliceModelLayer.UnionAllRegionPaths();
                     // Overhang is this layer minus the next layer grown by SeamAvoidOverhangsShift
                     // (scaled by 1e7), then grown by 1e6 so seams keep a margin from its edge.
-                    overhanging = Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(res2, Geometry.Polygons.PolygonExtensions.Buffer(res, configuration.SeamAvoidOverhangsShift * 1e7f, PlateShape.Miter), ClipType.NonZero), 1e6, PlateShape.Miter);
+                    overhanging = Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(res2, Geometry.Polygons.PolygonExtensions.Buffer(res, configuration.SeamAvoidOverhangsShift * 1e7f, PlateShape.Miter), FillRule.NonZero), 1e6, PlateShape.Miter);
                 }
 
                 seamGenerator = LayerPathFactory.CreatePath(configuration.SeamType, configuration, isPrinter, overhanging, configuration.AvoidOverhangs, new Point3(configuration.SeamPointX, configuration.SeamPointY, 0));

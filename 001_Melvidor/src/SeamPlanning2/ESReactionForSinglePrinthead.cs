@@ -9,7 +9,7 @@ using Geometry2;
 using LayerPaths;
 using LongGeometry;
 using PathGeometry;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using q2Y498olAMdW7c1wITg;
 using Printing3;
 using Melvidor.PrintFeatures;
@@ -212,7 +212,7 @@ namespace SeamPlanning2
                 OffsetPaths = Geometry.Polygons.PolygonExtensions.Union(
                     Geometry.Polygons.PolygonExtensions.BufferRingWithStyle(outline, offset * 1e7f, PlateShape.Miter),
                     seamOrigin ?? new PolygonSet(0),
-                    ClipType.NonZero);
+                    FillRule.NonZero);
 
                 boundingBoxes = new List<BoundingBox>();
                 foreach (Polygon2 polygon in OffsetPaths)

@@ -179,7 +179,7 @@ public abstract class SupportGenerator
                 // Keeps the part of this layer not covered by the layer below. Shrinking and then
                 // regrowing by clearOffset drops slivers narrower than about twice that width.
                 // Wider areas keep roughly their shape.
-                var t = Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(GetLayers()[i].Outline, GetLayers()[i - 1].Outline, PolyFillType.ClipType.NonZero), -clearOffset, Printing.Plates.PlateShape.Miter), clearOffset, Printing.Plates.PlateShape.Miter);
+                var t = Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Buffer(Geometry.Polygons.PolygonExtensions.Difference(GetLayers()[i].Outline, GetLayers()[i - 1].Outline, Clipper2Lib.FillRule.NonZero), -clearOffset, Printing.Plates.PlateShape.Miter), clearOffset, Printing.Plates.PlateShape.Miter);
                 GetOffsetLayers()[i] = new LayerModel.LayerData(GetLayers()[i].LayerIndex, GetLayers()[i].LayerHeight, t);
                 options.CancellationToken.ThrowIfCancellationRequested();
                 reportProgress.Invoke((int)(((float)progressStep / totalProgress) * 100));
@@ -223,19 +223,19 @@ public abstract class SupportGenerator
 
         // Only bridge segments are kept. Both sets are grown by 100000 scaled units before
         // intersecting, so edges that merely touch still overlap.
-        topLayer = Geometry.Polygons.PolygonExtensions.Intersect(Geometry.Polygons.PolygonExtensions.Buffer(topLayer, 100000d, Printing.Plates.PlateShape.Miter), Geometry.Polygons.PolygonExtensions.Buffer(GetExtraRegions()[topLayerIndex], 100000d, Printing.Plates.PlateShape.Miter), PolyFillType.ClipType.NonZero);
+        topLayer = Geometry.Polygons.PolygonExtensions.Intersect(Geometry.Polygons.PolygonExtensions.Buffer(topLayer, 100000d, Printing.Plates.PlateShape.Miter), Geometry.Polygons.PolygonExtensions.Buffer(GetExtraRegions()[topLayerIndex], 100000d, Printing.Plates.PlateShape.Miter), Clipper2Lib.FillRule.NonZero);
 
         // modelLayerBefore is rewritten through ref. The caller sees the part that lies under the
         // bridges and outside this layer's support polygons.
-        modelLayerBefore = Geometry.Polygons.PolygonExtensions.Intersect(modelLayerBefore, topLayer, PolyFillType.ClipType.NonZero);
-        modelLayerBefore = Geometry.Polygons.PolygonExtensions.Difference(modelLayerBefore, GetSupportPolygons()[layerToProcessIndex], PolyFillType.ClipType.NonZero);
+        modelLayerBefore = Geometry.Polygons.PolygonExtensions.Intersect(modelLayerBefore, topLayer, Clipper2Lib.FillRule.NonZero);
+        modelLayerBefore = Geometry.Polygons.PolygonExtensions.Difference(modelLayerBefore, GetSupportPolygons()[layerToProcessIndex], Clipper2Lib.FillRule.NonZero);
 
         // onOverlap is called whenever the union of the two sets has a positive area.
-        if (PolygonGeometry.PolygonExtensions.Area(Geometry.Polygons.PolygonExtensions.Union(lowerLayer, modelLayerBefore, PolyFillType.ClipType.NonZero)) > 0) onOverlap();
+        if (PolygonGeometry.PolygonExtensions.Area(Geometry.Polygons.PolygonExtensions.Union(lowerLayer, modelLayerBefore, Clipper2Lib.FillRule.NonZero)) > 0) onOverlap();
         
         // The clipped model area is removed from the lower layer. That result is what the method
         // returns.
-        lowerLayer = Geometry.Polygons.PolygonExtensions.Difference(lowerLayer, modelLayerBefore, PolyFillType.ClipType.NonZero);
+        lowerLayer = Geometry.Polygons.PolygonExtensions.Difference(lowerLayer, modelLayerBefore, Clipper2Lib.FillRule.NonZero);
 
         return lowerLayer;
     }

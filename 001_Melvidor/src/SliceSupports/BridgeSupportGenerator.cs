@@ -7,7 +7,7 @@ using BridgeInfill;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry2;
 using LongGeometry;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
 using Rendering.Viewports;
@@ -51,7 +51,7 @@ namespace SliceSupports
             PolygonSet supportBase = PolygonOps.Buffer(previousFill, (-session.Configuration.BR_Enlarge * BridgeGenerator.BridgeSpacingFactor - session.Configuration.SL_ContourOffset) * 10000000f, PlateShape.Round);
             foreach (SliceLayer region in session.Slices[layerIndex].GetRegions())
             {
-                PolygonSet overhang = PolygonOps.Union(PolygonOps.Buffer(session.Slices[layerIndex].GetSupportArea(), session.Configuration.BR_Enlarge * 10000000f, PlateShape.Round), region.GetAllContourPoints(), ClipType.NonZero);
+                PolygonSet overhang = PolygonOps.Union(PolygonOps.Buffer(session.Slices[layerIndex].GetSupportArea(), session.Configuration.BR_Enlarge * 10000000f, PlateShape.Round), region.GetAllContourPoints(), FillRule.NonZero);
                 if (overhang.Count > 0)
                 {
                     generator.GenerateBridges(region, supportBase, overhang, session.Configuration.BR_Enlarge * BridgeGenerator.BridgeSpacingFactor);
@@ -74,12 +74,12 @@ namespace SliceSupports
                             // This is the part of BR_Enlarge not used as spacing, which
                             // ExpandAlong uses as its shift.
                             float shift = session.Configuration.BR_Enlarge * (1f - BridgeGenerator.BridgeSpacingFactor) * 10000000f;
-                            PolygonSet outline = PolygonOps.Difference(PolygonOps.Union(PolygonOps.Intersect(PolygonOps.Union(ExpandAlong(bridgePolygon.Colour, shift, bridgePolygon.Zoom + Math.PI / 2d), previousContour, ClipType.NonZero), bridgePolygon.Colour, ClipType.NonZero), bridgeArea, ClipType.NonZero), brSupportOutline, ClipType.NonZero);
-                            brSupportOutline = PolygonOps.Intersect(brSupportOutline, PolygonOps.Buffer(outline, session.Configuration.BR_Offset * 10000000f, PlateShape.Round), ClipType.NonZero);
+                            PolygonSet outline = PolygonOps.Difference(PolygonOps.Union(PolygonOps.Intersect(PolygonOps.Union(ExpandAlong(bridgePolygon.Colour, shift, bridgePolygon.Zoom + Math.PI / 2d), previousContour, FillRule.NonZero), bridgePolygon.Colour, FillRule.NonZero), bridgeArea, FillRule.NonZero), brSupportOutline, FillRule.NonZero);
+                            brSupportOutline = PolygonOps.Intersect(brSupportOutline, PolygonOps.Buffer(outline, session.Configuration.BR_Offset * 10000000f, PlateShape.Round), FillRule.NonZero);
                             // Bottom bridges need bridging enabled. They also need either a hidden
                             // polygon, or automatic support with an angle within 0.001 of zero.
                             bool useBottomBridges = session.Configuration.EnableBridge && (!bridgePolygon.IsVisible || session.Settings.AutomaticSupport && System.Math.Abs(session.Settings.Angle) < 0.001);
-                            PolygonSet tempOutline = PolygonOps.Union(PolygonOps.Buffer(outline, session.Configuration.BR_Offset * 10000000f, PlateShape.Round), bridgeAreaContour, ClipType.NonZero);
+                            PolygonSet tempOutline = PolygonOps.Union(PolygonOps.Buffer(outline, session.Configuration.BR_Offset * 10000000f, PlateShape.Round), bridgeAreaContour, FillRule.NonZero);
                             Bridge bridgeget = new Bridge(outline, tempOutline, angle, useBottomBridges, session.Slices[layerIndex].LayerHeight);
                             region.Bridges.Bridges.Add(bridgeget);
                             if (!session.Settings.AutomaticSupport)
@@ -91,7 +91,7 @@ namespace SliceSupports
                                 for (int supportIndex = 0; supportIndex < session.GetSupportPoints().Count; supportIndex++)
                                 {
                                     var s = session.GetSupportPoints()[supportIndex];
-                                    if (s.Z >= (session.Slices[layerIndex].LayerHeight - session.Configuration.SliceThickness) && s.Z <= (session.Slices[layerIndex].LayerHeight + session.Configuration.SliceThickness) && PolygonTools.Area(PolygonOps.Union(bridgeget.Outline, s.Outline, ClipType.NonZero)) > PolygonTools.Area(bridgeget.Outline) * 0.5)
+                                    if (s.Z >= (session.Slices[layerIndex].LayerHeight - session.Configuration.SliceThickness) && s.Z <= (session.Slices[layerIndex].LayerHeight + session.Configuration.SliceThickness) && PolygonTools.Area(PolygonOps.Union(bridgeget.Outline, s.Outline, FillRule.NonZero)) > PolygonTools.Area(bridgeget.Outline) * 0.5)
                                     {
                                         bridgeget.GroupId = s.GroupId;
                                         break;
@@ -130,16 +130,16 @@ namespace SliceSupports
                         // rotated frame, and it is compared with BR_MaxLength.
                         double rotation = (float)bridge.Angle * 0.017453292519943295;
                         bounds.IncludeAll(PolygonTools.Rotate(hole, rotation));
-                        if (bounds.Max.Second - bounds.Min.Second < session.Configuration.BR_MaxLength * 10000000f && !PolygonOps.Union(brSupportOutline, PolygonOps.Buffer(new PolygonSet(0) { hole }, -enlarge, PlateShape.Round), ClipType.NonZero).Any())
+                        if (bounds.Max.Second - bounds.Min.Second < session.Configuration.BR_MaxLength * 10000000f && !PolygonOps.Union(brSupportOutline, PolygonOps.Buffer(new PolygonSet(0) { hole }, -enlarge, PlateShape.Round), FillRule.NonZero).Any())
                         {
                             PolygonSet smallOutline = new PolygonSet(0) { hole };
                             // The hole's area not already covered by the fill below is grown by
                             // BR_Enlarge and joined with the bridge area. The bridge outlines are
                             // then clipped to that shape.
-                            smallOutline = PolygonOps.Union(PolygonOps.Buffer(PolygonOps.Difference(smallOutline, previousFill, ClipType.NonZero), enlarge, PlateShape.Round), bridgeArea, ClipType.NonZero);
-                            a.Bridges.Bridges[bridgeIndex].Outline = PolygonOps.Intersect(a.Bridges.Bridges[bridgeIndex].Outline, smallOutline, ClipType.NonZero);
-                            a.Bridges.Bridges[bridgeIndex].OffsetOutline = PolygonOps.Intersect(a.Bridges.Bridges[bridgeIndex].OffsetOutline, smallOutline, ClipType.NonZero);
-                            a.Bridges.Bridges[bridgeIndex].FillOutline = PolygonOps.Intersect(a.Bridges.Bridges[bridgeIndex].FillOutline, smallOutline, ClipType.NonZero);
+                            smallOutline = PolygonOps.Union(PolygonOps.Buffer(PolygonOps.Difference(smallOutline, previousFill, FillRule.NonZero), enlarge, PlateShape.Round), bridgeArea, FillRule.NonZero);
+                            a.Bridges.Bridges[bridgeIndex].Outline = PolygonOps.Intersect(a.Bridges.Bridges[bridgeIndex].Outline, smallOutline, FillRule.NonZero);
+                            a.Bridges.Bridges[bridgeIndex].OffsetOutline = PolygonOps.Intersect(a.Bridges.Bridges[bridgeIndex].OffsetOutline, smallOutline, FillRule.NonZero);
+                            a.Bridges.Bridges[bridgeIndex].FillOutline = PolygonOps.Intersect(a.Bridges.Bridges[bridgeIndex].FillOutline, smallOutline, FillRule.NonZero);
                         }
                     }
                 }
@@ -156,7 +156,7 @@ namespace SliceSupports
             PolygonSet rotated = PolygonTools.Rotate(a, c);
             PolygonSet shiftedUp = PolygonTools.Rotate(PolygonTools.Move(rotated, new LongPair(0d, b)), -c);
             PolygonSet shiftedDown = PolygonTools.Rotate(PolygonTools.Move(rotated, new LongPair(0d, -b)), -c);
-            return PolygonOps.Intersect(shiftedUp, shiftedDown, ClipType.NonZero);
+            return PolygonOps.Intersect(shiftedUp, shiftedDown, FillRule.NonZero);
         }
 
         /// <summary>
@@ -178,13 +178,13 @@ namespace SliceSupports
                     PolygonSet o2 = PolygonOps.Buffer(brListOrdered[o1Offset].Outline, margin, PlateShape.Round);
                     // Angles are compared after truncation, so 45.2 and 45.9 count as the same
                     // direction.
-                    if ((int)brListOrdered[bridgeIndex].Angle == (int)brListOrdered[o1Offset].Angle && brListOrdered[bridgeIndex].GroupId == brListOrdered[o1Offset].GroupId && PolygonOps.Union(o1, o2, ClipType.NonZero).Count > 0)
+                    if ((int)brListOrdered[bridgeIndex].Angle == (int)brListOrdered[o1Offset].Angle && brListOrdered[bridgeIndex].GroupId == brListOrdered[o1Offset].GroupId && PolygonOps.Union(o1, o2, FillRule.NonZero).Count > 0)
                     {
                         // Growing by margin and then shrinking by it closes gaps narrower than
                         // twice the margin.
-                        brListOrdered[bridgeIndex].Outline = PolygonOps.Buffer(PolygonOps.Buffer(PolygonOps.Intersect(brListOrdered[bridgeIndex].Outline, brListOrdered[o1Offset].Outline, ClipType.NonZero), margin, PlateShape.Round), -margin, PlateShape.Round);
-                        brListOrdered[bridgeIndex].OffsetOutline = PolygonOps.Intersect(PolygonOps.Intersect(brListOrdered[bridgeIndex].OffsetOutline, brListOrdered[o1Offset].OffsetOutline, ClipType.NonZero), PolygonOps.Buffer(brListOrdered[bridgeIndex].Outline, session.Configuration.BR_Offset * 10000000f, PlateShape.Round), ClipType.NonZero);
-                        brListOrdered[bridgeIndex].FillOutline = PolygonOps.Intersect(PolygonOps.Intersect(brListOrdered[bridgeIndex].FillOutline, brListOrdered[o1Offset].FillOutline, ClipType.NonZero), brListOrdered[bridgeIndex].OffsetOutline, ClipType.NonZero);
+                        brListOrdered[bridgeIndex].Outline = PolygonOps.Buffer(PolygonOps.Buffer(PolygonOps.Intersect(brListOrdered[bridgeIndex].Outline, brListOrdered[o1Offset].Outline, FillRule.NonZero), margin, PlateShape.Round), -margin, PlateShape.Round);
+                        brListOrdered[bridgeIndex].OffsetOutline = PolygonOps.Intersect(PolygonOps.Intersect(brListOrdered[bridgeIndex].OffsetOutline, brListOrdered[o1Offset].OffsetOutline, FillRule.NonZero), PolygonOps.Buffer(brListOrdered[bridgeIndex].Outline, session.Configuration.BR_Offset * 10000000f, PlateShape.Round), FillRule.NonZero);
+                        brListOrdered[bridgeIndex].FillOutline = PolygonOps.Intersect(PolygonOps.Intersect(brListOrdered[bridgeIndex].FillOutline, brListOrdered[o1Offset].FillOutline, FillRule.NonZero), brListOrdered[bridgeIndex].OffsetOutline, FillRule.NonZero);
                         brListOrdered.RemoveAt(o1Offset);
                         o1Offset--;
                         // After a merge, the same bridge is checked again against the remaining

@@ -11,7 +11,7 @@ namespace Slicing2
     using LongGeometry;
     using Meshing;
     using PathOffsetting2;
-    using PolyFillType;
+    using FillRule = Clipper2Lib.FillRule;
     using Printing.Enums;
     using Printing3;
     using PrintInfill;
@@ -263,9 +263,9 @@ namespace Slicing2
         public static PolygonSet ShiftPoint(PolygonSet area, PolygonSet lowerArea, float shift, double simplifyScale, double contourOffset)
         {
             PolygonSet expandedLowerArea = PolygonExtensions.Buffer(lowerArea, shift * 1e+07f, PlateShape.Miter);
-            PolygonSet uncoveredArea = PolygonExtensions.Difference(area, expandedLowerArea, ClipType.NonZero);
+            PolygonSet uncoveredArea = PolygonExtensions.Difference(area, expandedLowerArea, FillRule.NonZero);
             PolygonSet shiftedArea = PolygonExtensions.Buffer(uncoveredArea, shift * 1e+07f, PlateShape.Miter);
-            return GeometryExtensions.OffsetBy(PolygonExtensions.Union(shiftedArea, area, ClipType.NonZero), simplifyScale, contourOffset, false);
+            return GeometryExtensions.OffsetBy(PolygonExtensions.Union(shiftedArea, area, FillRule.NonZero), simplifyScale, contourOffset, false);
         }
 
         private void AddBridgeSupportToSlice(SliceLayer slice, SliceLayer lowerSlice)

@@ -109,7 +109,7 @@ namespace Slicing3
                     pathBuilder.AddPaths(layer.Outline);
                 }
                 // Merges the outlines of every mesh at this height into one outline for the slice.
-                pathBuilder.Execute(SettingsScope.Union, slices[sliceNr].GetOutline(), PolyFillType.ClipType.NonZero);
+                pathBuilder.Execute(SettingsScope.Union, slices[sliceNr].GetOutline(), Clipper2Lib.FillRule.NonZero);
                 // Reports one finished slice per call, so the callback may be called from several
                 // threads at once.
                 progressCallback(1);
@@ -117,7 +117,7 @@ namespace Slicing3
             );
             // The first layer keeps only the area it shares with the second, and the second then
             // takes that same outline, so both layers match.
-            slices[0].SetOutline(slices[0].GetOutline().Intersect(slices[1].GetOutline(), PolyFillType.ClipType.NonZero));
+            slices[0].SetOutline(slices[0].GetOutline().Intersect(slices[1].GetOutline(), Clipper2Lib.FillRule.NonZero));
             slices[1].SetOutline(slices[0].GetOutline());
             // Drops empty slices at the top; empty slices lower down are kept so indexes still
             // match heights.

@@ -15,7 +15,7 @@ using StringResources;
 
 namespace Slicing4
 {
-    using ClipType = PolyFillType.ClipType;
+    using FillRule = Clipper2Lib.FillRule;
     using SettingsScope = global::Clipping.SettingsScope;
     using PolygonClipping = Geometry.Polygons.PolygonExtensions;
     using PolygonMeasure = PolygonGeometry.PolygonExtensions;
@@ -109,7 +109,7 @@ namespace Slicing4
                                 .SetPrimaryPaths(PolygonClipping.Difference(
                                         polyWithOffset.GetBottomSurface().GetPrimaryPaths(),
                                         polyWithOffset.Bridges.Bridges[j].Outline,
-                                        ClipType.NonZero));
+                                        FillRule.NonZero));
 
                             containsBridge = true;
                         }
@@ -148,7 +148,7 @@ namespace Slicing4
                 for (int k = 0; k < islands.Count; k++)
                 {
                     double islandArea = PolygonMeasure.Area(islands[k]);
-                    double coveredArea = PolygonMeasure.Area(PolygonClipping.Union(islands[k], bridgesMask, ClipType.NonZero));
+                    double coveredArea = PolygonMeasure.Area(PolygonClipping.Union(islands[k], bridgesMask, FillRule.NonZero));
                     if (islandArea * 0.95 <= coveredArea)
                     {
                         // Stepping k back after a removal keeps the island that moves into slot k
@@ -260,7 +260,7 @@ namespace Slicing4
                 foreach (var polyWithOffset in slices[i].GetRegions())
                 {
                     polyWithOffset.GetOuterPerimeters().SetPrimaryPaths(PolygonMeasure.OffsetAndSimplify(polyWithOffset.GetOuterRegion(), ofs, surfaceMapDistance));
-                    polyWithOffset.SetOuterRegion(PolygonClipping.Difference(polyWithOffset.GetOuterRegion(), polyWithOffset.GetOuterPerimeters().GetPrimaryPaths(), ClipType.NonZero));
+                    polyWithOffset.SetOuterRegion(PolygonClipping.Difference(polyWithOffset.GetOuterRegion(), polyWithOffset.GetOuterPerimeters().GetPrimaryPaths(), FillRule.NonZero));
                 }
             }
         }
@@ -276,40 +276,40 @@ namespace Slicing4
             {
                 PolygonSet bridgeMask = PolygonMeasure.ToPaths(polyWithOffset.Bridges.Bridges
                     .Where(b => b.IsEnabled).SelectMany(b => b.Outline));
-                PolygonSet remainder = PolygonClipping.Difference(polyWithOffset.GetOuterRegion(), bridgeMask, ClipType.NonZero);
+                PolygonSet remainder = PolygonClipping.Difference(polyWithOffset.GetOuterRegion(), bridgeMask, FillRule.NonZero);
 
                 if (configuration.VT_Enlarge > 0f)
                     polyWithOffset.GetTopSurface().SetPrimaryPaths(PolygonClipping.Buffer(polyWithOffset.GetTopSurface().GetPrimaryPaths(), configuration.VT_Enlarge * 1e+07f, PlateShape.Miter));
                 polyWithOffset.GetTopSurface().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                    PolygonClipping.Union(polyWithOffset.GetTopSurface().GetPrimaryPaths(), remainder, ClipType.NonZero),
+                    PolygonClipping.Union(polyWithOffset.GetTopSurface().GetPrimaryPaths(), remainder, FillRule.NonZero),
                     SimplifyScale, ContourOffset, false));
                 // The claimed top area is grown by 10000 before it is subtracted, so no hairline
                 // seam of remainder is left along its edge.
-                remainder = PolygonClipping.Difference(remainder, PolygonClipping.Buffer(polyWithOffset.GetTopSurface().GetPrimaryPaths(), 10000d, PlateShape.Miter), ClipType.NonZero);
+                remainder = PolygonClipping.Difference(remainder, PolygonClipping.Buffer(polyWithOffset.GetTopSurface().GetPrimaryPaths(), 10000d, PlateShape.Miter), FillRule.NonZero);
 
                 if (configuration.VB_Enlarge > 0f)
                     polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonClipping.Buffer(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), configuration.VB_Enlarge * 1e+07f, PlateShape.Miter));
                 // Top is subtracted from bottom, so an area claimed as top is never also claimed
                 // as bottom.
                 polyWithOffset.GetBottomSurface().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                    PolygonClipping.Difference(PolygonClipping.Union(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), remainder, ClipType.NonZero),
-                        polyWithOffset.GetTopSurface().GetPrimaryPaths(), ClipType.NonZero),
+                    PolygonClipping.Difference(PolygonClipping.Union(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), remainder, FillRule.NonZero),
+                        polyWithOffset.GetTopSurface().GetPrimaryPaths(), FillRule.NonZero),
                     SimplifyScale, ContourOffset, false));
-                remainder = PolygonClipping.Difference(remainder, PolygonClipping.Buffer(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), 10000d, PlateShape.Miter), ClipType.NonZero);
+                remainder = PolygonClipping.Difference(remainder, PolygonClipping.Buffer(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), 10000d, PlateShape.Miter), FillRule.NonZero);
 
                 if (configuration.VDB_Enlarge > 0f)
                     polyWithOffset.GetContourPaths().SetPrimaryPaths(PolygonClipping.Buffer(polyWithOffset.GetContourPaths().GetPrimaryPaths(), configuration.VDB_Enlarge * 1e+07f, PlateShape.Miter));
                 polyWithOffset.GetContourPaths().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                    PolygonClipping.Union(polyWithOffset.GetContourPaths().GetPrimaryPaths(), remainder, ClipType.NonZero),
+                    PolygonClipping.Union(polyWithOffset.GetContourPaths().GetPrimaryPaths(), remainder, FillRule.NonZero),
                     SimplifyScale, ContourOffset, false));
-                remainder = PolygonClipping.Difference(remainder, PolygonClipping.Buffer(polyWithOffset.GetContourPaths().GetPrimaryPaths(), 10000d, PlateShape.Miter), ClipType.NonZero);
+                remainder = PolygonClipping.Difference(remainder, PolygonClipping.Buffer(polyWithOffset.GetContourPaths().GetPrimaryPaths(), 10000d, PlateShape.Miter), FillRule.NonZero);
 
                 // Parts of the contour paths narrower than twice VDB_ContourOffset are found,
                 // grown slightly, and then given to exactly one owner.
                 PolygonSet thinParts = PolygonClipping.Buffer(
                     PolygonMeasure.OffsetAndSimplify(polyWithOffset.GetContourPaths().GetPrimaryPaths(), 2f * configuration.VDB_ContourOffset, SimplifyScale),
                     100000d, PlateShape.Miter);
-                polyWithOffset.GetContourPaths().SetPrimaryPaths(PolygonClipping.Difference(polyWithOffset.GetContourPaths().GetPrimaryPaths(), thinParts, ClipType.NonZero));
+                polyWithOffset.GetContourPaths().SetPrimaryPaths(PolygonClipping.Difference(polyWithOffset.GetContourPaths().GetPrimaryPaths(), thinParts, FillRule.NonZero));
 
                 // Each thin island goes to the first of top, bottom or remainder whose measured
                 // area against the island, grown by 1e7, exceeds 40% of the island's area. If none
@@ -319,28 +319,28 @@ namespace Slicing4
                     double islandArea = PolygonMeasure.Area(island);
                     PolygonSet grownIsland = PolygonClipping.Buffer(island, 1e+07, PlateShape.Miter);
 
-                    PolygonSet topOverlap = PolygonClipping.Union(polyWithOffset.GetTopSurface().GetPrimaryPaths(), grownIsland, ClipType.NonZero);
+                    PolygonSet topOverlap = PolygonClipping.Union(polyWithOffset.GetTopSurface().GetPrimaryPaths(), grownIsland, FillRule.NonZero);
                     if (topOverlap.Any() && PolygonMeasure.Area(topOverlap) > 0.4 * islandArea)
                     {
-                        polyWithOffset.GetTopSurface().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetTopSurface().GetPrimaryPaths(), island, ClipType.NonZero));
+                        polyWithOffset.GetTopSurface().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetTopSurface().GetPrimaryPaths(), island, FillRule.NonZero));
                     }
                     else
                     {
-                        PolygonSet bottomOverlap = PolygonClipping.Union(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), grownIsland, ClipType.NonZero);
+                        PolygonSet bottomOverlap = PolygonClipping.Union(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), grownIsland, FillRule.NonZero);
                         if (bottomOverlap.Any() && PolygonMeasure.Area(bottomOverlap) > 0.4 * islandArea)
                         {
-                            polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), island, ClipType.NonZero));
+                            polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), island, FillRule.NonZero));
                         }
                         else
                         {
-                            PolygonSet remainderOverlap = PolygonClipping.Union(remainder, grownIsland, ClipType.NonZero);
+                            PolygonSet remainderOverlap = PolygonClipping.Union(remainder, grownIsland, FillRule.NonZero);
                             if (remainderOverlap.Any() && PolygonMeasure.Area(remainderOverlap) > 0.4 * islandArea)
                             {
-                                remainder = PolygonClipping.Intersect(remainder, island, ClipType.NonZero);
+                                remainder = PolygonClipping.Intersect(remainder, island, FillRule.NonZero);
                             }
                             else
                             {
-                                polyWithOffset.GetOuterPerimeters().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetOuterPerimeters().GetPrimaryPaths(), island, ClipType.NonZero));
+                                polyWithOffset.GetOuterPerimeters().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetOuterPerimeters().GetPrimaryPaths(), island, FillRule.NonZero));
                             }
                         }
                     }
@@ -351,11 +351,11 @@ namespace Slicing4
                 if (!returnInfill)
                 {
                     polyWithOffset.GetSkinPaths().SetPrimaryPaths(PolygonClipping.SmoothCorners(
-                        PolygonClipping.Union(polyWithOffset.GetSkinPaths().GetPrimaryPaths(), remainder, ClipType.NonZero), 0.001));
+                        PolygonClipping.Union(polyWithOffset.GetSkinPaths().GetPrimaryPaths(), remainder, FillRule.NonZero), 0.001));
                     // The layer below is passed so the infill can be supported by it. Layer 0
                     // passes null.
                     FillSkinSurface(polyWithOffset.GetSkinPaths(), remainder, slices[i], i > 0 ? slices[i - 1] : null);
-                    remainder = PolygonClipping.Difference(remainder, polyWithOffset.GetSkinPaths().GetPrimaryPaths(), ClipType.NonZero);
+                    remainder = PolygonClipping.Difference(remainder, polyWithOffset.GetSkinPaths().GetPrimaryPaths(), FillRule.NonZero);
                     // Shrinking by 100000 keeps ironing away from the edges of the remaining area.
                     polyWithOffset.GetIroningPaths().SetPrimaryPaths(GeometryExtensions.Smooth(
                         PolygonClipping.Buffer(remainder, -100000d, PlateShape.Miter), SimplifyScale));
@@ -363,7 +363,7 @@ namespace Slicing4
                 else
                 {
                     polyWithOffset.GetTopSurface().SetPrimaryPaths(GeometryExtensions.Smooth(
-                        PolygonClipping.Intersect(PolygonClipping.Buffer(polyWithOffset.GetTopSurface().GetPrimaryPaths(), 20000d, PlateShape.Miter), remainder, ClipType.NonZero),
+                        PolygonClipping.Intersect(PolygonClipping.Buffer(polyWithOffset.GetTopSurface().GetPrimaryPaths(), 20000d, PlateShape.Miter), remainder, FillRule.NonZero),
                         SimplifyScale));
                 }
             }
@@ -384,7 +384,7 @@ namespace Slicing4
 
             if (configuration.VT_Enlarge > 0f)
                 skin.SetPrimaryPaths(PolygonClipping.Buffer(skin.GetPrimaryPaths(), configuration.VT_Enlarge * 1e+07f, PlateShape.Miter));
-            skin.SetPrimaryPaths(GeometryExtensions.OffsetBy(PolygonClipping.Union(skin.GetPrimaryPaths(), remainder, ClipType.NonZero), SimplifyScale, ContourOffset, false));
+            skin.SetPrimaryPaths(GeometryExtensions.OffsetBy(PolygonClipping.Union(skin.GetPrimaryPaths(), remainder, FillRule.NonZero), SimplifyScale, ContourOffset, false));
 
             infill.FillSurface(skin, remainder, lowerSlice);
         }
@@ -423,7 +423,7 @@ namespace Slicing4
         {
             foreach (var tmp in PolygonMeasure.SplitIntoPolygons(topInfillAndBorder))
                 foreach (var polyWithOffset in currentSlice.GetRegions())
-                    if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, ClipType.NonZero).Any())
+                    if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, FillRule.NonZero).Any())
                     {
                         polyWithOffset.GetTopSurface().Surface.AddRange(tmp);
                         break;
@@ -431,7 +431,7 @@ namespace Slicing4
 
             foreach (var tmp in PolygonMeasure.SplitIntoPolygons(bottomInfillAndBorder))
                 foreach (var polyWithOffset in currentSlice.GetRegions())
-                    if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, ClipType.NonZero).Any())
+                    if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, FillRule.NonZero).Any())
                     {
                         polyWithOffset.GetBottomSurface().Surface.AddRange(tmp);
                         break;
@@ -439,7 +439,7 @@ namespace Slicing4
 
             foreach (var tmp in PolygonMeasure.SplitIntoPolygons(bottomBorder))
                 foreach (var polyWithOffset in currentSlice.GetRegions())
-                    if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, ClipType.NonZero).Any())
+                    if (PolygonClipping.Union(polyWithOffset.GetInnerRegion(), tmp, FillRule.NonZero).Any())
                     {
                         polyWithOffset.GetInfill().AddRange(tmp);
                         break;
@@ -464,11 +464,11 @@ namespace Slicing4
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions()
                     .SelectMany(p => PolygonClipping.Buffer(p.GetBottomSurface().Surface, 1e+06, PlateShape.Miter))));
             }
-            union.Execute(SettingsScope.Union, bottomSurface, ClipType.NonZero);
+            union.Execute(SettingsScope.Union, bottomSurface, FillRule.NonZero);
             bottomSurface = GeometryExtensions.OffsetBy(bottomSurface, simplifyDistance, simplifyOffset, false);
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
-                polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonClipping.Union(bottomSurface, polyWithOffset.GetOuterRegion(), ClipType.NonZero));
+                polyWithOffset.GetBottomSurface().SetPrimaryPaths(PolygonClipping.Union(bottomSurface, polyWithOffset.GetOuterRegion(), FillRule.NonZero));
             }
 
             PolygonSet topSurface = new PolygonSet(0);
@@ -478,13 +478,13 @@ namespace Slicing4
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i + j].GetRegions()
                     .SelectMany(p => PolygonClipping.Buffer(p.GetTopSurface().Surface, 1e+06, PlateShape.Miter))));
             }
-            union.Execute(SettingsScope.Union, topSurface, ClipType.NonZero);
+            union.Execute(SettingsScope.Union, topSurface, FillRule.NonZero);
             topSurface = GeometryExtensions.OffsetBy(topSurface, simplifyDistance, simplifyOffset, false);
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
                 // Bottom is subtracted from top, so where both apply the area stays bottom.
                 polyWithOffset.GetTopSurface().SetPrimaryPaths(PolygonClipping.Difference(
-                    PolygonClipping.Union(topSurface, polyWithOffset.GetOuterRegion(), ClipType.NonZero), bottomSurface, ClipType.NonZero));
+                    PolygonClipping.Union(topSurface, polyWithOffset.GetOuterRegion(), FillRule.NonZero), bottomSurface, FillRule.NonZero));
             }
 
             if (configuration.VS_Enable)
@@ -494,7 +494,7 @@ namespace Slicing4
                 {
                     polyWithOffset.GetOuterPerimeters().SetPrimaryPaths(PolygonMeasure.OffsetAndSimplify(polyWithOffset.GetOuterRegion(), ofs, simplifyDistance));
                     polyWithOffset.SetOuterRegion(PolygonClipping.Difference(polyWithOffset.GetOuterRegion(),
-                        PolygonClipping.Buffer(polyWithOffset.GetOuterPerimeters().GetPrimaryPaths(), 10000d, PlateShape.Miter), ClipType.NonZero));
+                        PolygonClipping.Buffer(polyWithOffset.GetOuterPerimeters().GetPrimaryPaths(), 10000d, PlateShape.Miter), FillRule.NonZero));
                 }
             }
 
@@ -507,12 +507,12 @@ namespace Slicing4
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions().SelectMany(p => p.GetBottomSurface().Surface)));
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions().SelectMany(p => p.GetInfill())));
             }
-            union.Execute(SettingsScope.Union, lowerSurface, ClipType.NonZero);
+            union.Execute(SettingsScope.Union, lowerSurface, FillRule.NonZero);
             lowerSurface = GeometryExtensions.OffsetBy(lowerSurface, simplifyDistance, simplifyOffset, false);
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
                 polyWithOffset.GetContourPaths().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                    PolygonClipping.Union(lowerSurface, polyWithOffset.GetInnerRegion(), ClipType.NonZero), simplifyDistance, simplifyOffset, false));
+                    PolygonClipping.Union(lowerSurface, polyWithOffset.GetInnerRegion(), FillRule.NonZero), simplifyDistance, simplifyOffset, false));
             }
 
             if (printSettings.InfillDensity != 100)
@@ -525,12 +525,12 @@ namespace Slicing4
                 {
                     union.AddPaths(PolygonMeasure.ToPaths(slices[i + j].GetRegions().SelectMany(p => p.GetTopSurface().Surface)));
                 }
-                union.Execute(SettingsScope.Union, topSolidLayersPaths, ClipType.NonZero);
+                union.Execute(SettingsScope.Union, topSolidLayersPaths, FillRule.NonZero);
                 topSolidLayersPaths = GeometryExtensions.OffsetBy(topSolidLayersPaths, simplifyDistance, simplifyOffset, false);
                 foreach (var polyWithOffset in slices[i].GetRegions())
                 {
                     polyWithOffset.GetSkinPaths().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                        PolygonClipping.Union(topSolidLayersPaths, polyWithOffset.GetOuterRegion(), ClipType.NonZero), simplifyDistance, simplifyOffset, false));
+                        PolygonClipping.Union(topSolidLayersPaths, polyWithOffset.GetOuterRegion(), FillRule.NonZero), simplifyDistance, simplifyOffset, false));
                 }
             }
             return topSurface;
@@ -550,16 +550,16 @@ namespace Slicing4
                     PolygonClipping.Union(topSurface,
                         PolygonMeasure.ToPaths(slices[i - 1].GetRegions()
                             .SelectMany(p => PolygonClipping.Buffer(p.GetBottomSurface().GetPrimaryPaths(), configuration.VB_Enlarge * 1e+07f, PlateShape.Miter))),
-                        ClipType.NonZero),
+                        FillRule.NonZero),
                     PolygonMeasure.ToPaths(slices[i].GetRegions().SelectMany(p => p.GetTopSurface().Surface)),
-                    ClipType.NonZero);
+                    FillRule.NonZero);
 
                 foreach (var polyWithOffset in slices[i].GetRegions())
                 {
-                    PolygonSet tmp = PolygonClipping.Union(intersection, polyWithOffset.GetOuterRegion(), ClipType.NonZero);
+                    PolygonSet tmp = PolygonClipping.Union(intersection, polyWithOffset.GetOuterRegion(), FillRule.NonZero);
 
-                    polyWithOffset.GetContourPaths().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetContourPaths().GetPrimaryPaths(), tmp, ClipType.NonZero));
-                    polyWithOffset.GetTopSurface().SetPrimaryPaths(PolygonClipping.Difference(polyWithOffset.GetTopSurface().GetPrimaryPaths(), tmp, ClipType.NonZero));
+                    polyWithOffset.GetContourPaths().SetPrimaryPaths(PolygonClipping.Intersect(polyWithOffset.GetContourPaths().GetPrimaryPaths(), tmp, FillRule.NonZero));
+                    polyWithOffset.GetTopSurface().SetPrimaryPaths(PolygonClipping.Difference(polyWithOffset.GetTopSurface().GetPrimaryPaths(), tmp, FillRule.NonZero));
                 }
             }
         }
@@ -697,13 +697,13 @@ namespace Slicing4
                     PolygonSet ring = polyWithOffset.GetInnerGroups().Count > m
                         ? PolygonMeasure.ToPaths(polyWithOffset.GetInnerGroups()[m].Select(p => p.GetKind()))
                         : new PolygonSet(0);
-                    PolygonSet perimeter = PolygonClipping.Difference(outline, PolygonClipping.Buffer(ring, innerOffset + 100000f, PlateShape.Miter), ClipType.NonZero);
+                    PolygonSet perimeter = PolygonClipping.Difference(outline, PolygonClipping.Buffer(ring, innerOffset + 100000f, PlateShape.Miter), FillRule.NonZero);
                     if (m == 0)
                     {
                         // Only the first ring leaves room around bridge endpoints, grown by the
                         // bridge infill increment.
                         perimeter = PolygonClipping.Difference(perimeter,
-                            PolygonClipping.Buffer(bridgeEndpoints, configuration.BR_InfillIncrement * 1e+07f, PlateShape.Miter), ClipType.NonZero);
+                            PolygonClipping.Buffer(bridgeEndpoints, configuration.BR_InfillIncrement * 1e+07f, PlateShape.Miter), FillRule.NonZero);
                     }
                     polyWithOffset.GetOuterPerimeters().GetPrimaryPaths().AddRange(perimeter);
                     // The next ring starts inside the current inner group, shrunk by the inner
@@ -720,7 +720,7 @@ namespace Slicing4
                 {
                     topSmall = PolygonMeasure.OffsetAndSimplify(polyWithOffset.GetTopSurface().GetPrimaryPaths(), topHalfWidth, SimplifyScale);
                     polyWithOffset.GetTopSurface().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                        PolygonClipping.Difference(polyWithOffset.GetTopSurface().GetPrimaryPaths(), topSmall, ClipType.NonZero),
+                        PolygonClipping.Difference(polyWithOffset.GetTopSurface().GetPrimaryPaths(), topSmall, FillRule.NonZero),
                         SimplifyScale, ContourOffset, false));
                 }
                 polyWithOffset.GetInnerPerimeters().SetPrimaryPaths(topSmall);
@@ -730,7 +730,7 @@ namespace Slicing4
                 {
                     bottomSmall = PolygonMeasure.OffsetAndSimplify(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), bottomHalfWidth, SimplifyScale);
                     polyWithOffset.GetBottomSurface().SetPrimaryPaths(GeometryExtensions.OffsetBy(
-                        PolygonClipping.Difference(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), bottomSmall, ClipType.NonZero),
+                        PolygonClipping.Difference(polyWithOffset.GetBottomSurface().GetPrimaryPaths(), bottomSmall, FillRule.NonZero),
                         SimplifyScale, ContourOffset, false));
                 }
                 polyWithOffset.GetGapPerimeters().SetPrimaryPaths(bottomSmall);

@@ -146,7 +146,7 @@ namespace Slicing5 {
                     Polygon2 snapshot = raftArea.GetSnapshot(0L);
                     // When a viewport is supplied, the raft is clipped to its snapshot so it stays
                     // inside the allowed area.
-                    raft = Geometry.Polygons.PolygonExtensions.Intersect(raft, new PolygonSet(0) { snapshot }, PolyFillType.ClipType.NonZero);
+                    raft = Geometry.Polygons.PolygonExtensions.Intersect(raft, new PolygonSet(0) { snapshot }, Clipper2Lib.FillRule.NonZero);
                 }
                 controller.SendExtruderStatus(SectionKind.RaftStart);
                 RaftBuilder builder = new RaftBuilder(printerContext);
@@ -485,14 +485,14 @@ namespace Slicing5 {
                 clipper.AddPaths(supportArea);
             }
             PolygonSet firstLayerArea = new PolygonSet(0);
-            clipper.Execute(Clipping.SettingsScope.Union, firstLayerArea, PolyFillType.ClipType.EvenOdd);
+            clipper.Execute(Clipping.SettingsScope.Union, firstLayerArea, Clipper2Lib.FillRule.EvenOdd);
             // The single-copy union is shifted to each copy position and merged again, so
             // overlapping copies share one raft.
             IEnumerable<PolygonSet> shiftedAreas = copyPositions.Select(position => ShiftPaths(firstLayerArea, position));
             clipper.Clear();
             shiftedAreas.ToList().ForEach(shiftedArea => clipper.AddPaths(shiftedArea));
             result = new PolygonSet(0);
-            clipper.Execute(Clipping.SettingsScope.Union, result, PolyFillType.ClipType.EvenOdd);
+            clipper.Execute(Clipping.SettingsScope.Union, result, Clipper2Lib.FillRule.EvenOdd);
             return result;
         }
 
@@ -556,7 +556,7 @@ namespace Slicing5 {
             {
                 paths = ShiftPaths(paths, movementOrigin);
             }
-            return Geometry.Polygons.PolygonExtensions.Intersect(paths, new PolygonSet(0), PolyFillType.ClipType.NonZero);
+            return Geometry.Polygons.PolygonExtensions.Intersect(paths, new PolygonSet(0), Clipper2Lib.FillRule.NonZero);
         }
 
         private PolygonSet ShiftPaths(PolygonSet path, Point3 p)

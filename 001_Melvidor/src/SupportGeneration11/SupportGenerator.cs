@@ -38,23 +38,23 @@ namespace SupportGeneration11{
             
             var baseUnion = PolygonExtensions.Buffer(data.GetSkinExtent(), PrintConfig.SS_EatSupportBase*1e7f, PlateShape.Miter);
             
-            var baseDiff = PolygonExtensions.Buffer(PolygonExtensions.Intersect(data.GetInfillExtent(), data.GetTravelExtent(), PolyFillType.ClipType.NonZero), PrintConfig.SS_EatSupportBase*1e7f, PlateShape.Miter);
+            var baseDiff = PolygonExtensions.Buffer(PolygonExtensions.Intersect(data.GetInfillExtent(), data.GetTravelExtent(), Clipper2Lib.FillRule.NonZero), PrintConfig.SS_EatSupportBase*1e7f, PlateShape.Miter);
 
             // The difference with the grown skin and grown infill∩travel areas removes
             // those areas from the contour. Any part of them that lies outside the contour is
             // not added.
-            solidsupportFinal = PolygonExtensions.Difference(PolygonExtensions.Difference(solidsupportFinal, baseDiff, PolyFillType.ClipType.NonZero), baseUnion, PolyFillType.ClipType.NonZero);
+            solidsupportFinal = PolygonExtensions.Difference(PolygonExtensions.Difference(solidsupportFinal, baseDiff, Clipper2Lib.FillRule.NonZero), baseUnion, Clipper2Lib.FillRule.NonZero);
 
             // This unions the grid holes with themselves, merging any overlapping pieces before
             // they are grown.
             var machzBuilder = new PathBuilder();
             machzBuilder.AddSubject(holes);
-            machzBuilder.Execute(Clipping.SettingsScope.Union, holes, PolyFillType.ClipType.NonZero);
+            machzBuilder.Execute(Clipping.SettingsScope.Union, holes, Clipper2Lib.FillRule.NonZero);
             
             // The holes are only subtracted when the grid produced any, which avoids a clip
             // against an empty set.
             if (holes.Any()){
-                solidsupportFinal = PolygonExtensions.Difference(solidsupportFinal, PolygonExtensions.Buffer(holes, PrintConfig.SG_EatSupportBase*1e7f, PlateShape.Miter), PolyFillType.ClipType.NonZero);
+                solidsupportFinal = PolygonExtensions.Difference(solidsupportFinal, PolygonExtensions.Buffer(holes, PrintConfig.SG_EatSupportBase*1e7f, PlateShape.Miter), Clipper2Lib.FillRule.NonZero);
             }
             
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(solidsupportFinal).Select(polygon => {
@@ -73,12 +73,12 @@ namespace SupportGeneration11{
             //Base
             var solidsupportBase = data.GetSupportExtent();
             
-            var basediff = PolygonExtensions.Buffer(PolygonExtensions.Intersect(data.GetInfillExtent(), data.GetTravelExtent(), PolyFillType.ClipType.NonZero), PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter);
+            var basediff = PolygonExtensions.Buffer(PolygonExtensions.Intersect(data.GetInfillExtent(), data.GetTravelExtent(), Clipper2Lib.FillRule.NonZero), PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter);
             var baseUnion = PolygonExtensions.Buffer(data.GetSkinExtent(), PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter);
 
             // The base uses SS_EatSupportGrid as its clearance, not the SS_EatSupportBase value
             // that the contour uses.
-            solidsupportBase = PolygonExtensions.Difference(PolygonExtensions.Difference(solidsupportBase, basediff, PolyFillType.ClipType.NonZero), baseUnion, PolyFillType.ClipType.NonZero);
+            solidsupportBase = PolygonExtensions.Difference(PolygonExtensions.Difference(solidsupportBase, basediff, Clipper2Lib.FillRule.NonZero), baseUnion, Clipper2Lib.FillRule.NonZero);
             
             holes = new PolygonSet(0);
             
@@ -89,23 +89,23 @@ namespace SupportGeneration11{
             // lies between one and two ClipperScale units outside the grown base.
             unionBuilder.AddClip(PolygonExtensions.Buffer(solidsupportBase, ClipperScale, PlateShape.Miter));
             unionBuilder.AddSubject(solidsupportFinal);
-            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             unionBuilder.AddClip(PolygonExtensions.Buffer(solidsupportBase, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(Clipping.SettingsScope.Intersection, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Intersection, holesClaims, Clipper2Lib.FillRule.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             // The band is also kept off the grown infill and skin areas.
             unionBuilder.AddClip(PolygonExtensions.Buffer(basediff, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             unionBuilder.AddClip(PolygonExtensions.Buffer(baseUnion, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, PolyFillType.ClipType.NonZero);
+            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
 
             // When a band survives, the holes are the flattened band plus the base. The result is
             // clipped to the outline, infill∩travel and skin, all of which are passed as clip
@@ -115,24 +115,24 @@ namespace SupportGeneration11{
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(basediff);
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(baseUnion);
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(solidsupportBase);
-                unionBuilder.Execute(Clipping.SettingsScope.Union, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Union, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(solidsupportFinal);
                 unionBuilder.AddClip(basediff);
                 unionBuilder.AddClip(baseUnion);
-                unionBuilder.Execute(Clipping.SettingsScope.Intersection, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Intersection, holes, Clipper2Lib.FillRule.NonZero);
             }
             else{
                 // When there is no band, the holes are just the base. The infill∩travel and skin
@@ -140,12 +140,12 @@ namespace SupportGeneration11{
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(solidsupportBase);
                 unionBuilder.AddClip(PolygonExtensions.Buffer(basediff, PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter));
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
                 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(PolygonExtensions.Buffer(baseUnion, PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter));
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, PolyFillType.ClipType.NonZero);
+                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
             }
             
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(holes).Select(polygon => {
@@ -160,7 +160,7 @@ namespace SupportGeneration11{
         private IEnumerable<Island> CreateSolidIslands(Layer data){
             // Travel area outside the infill becomes dense solid. The infill area itself becomes
             // normal solid.
-            var solidUnion2 = PolygonExtensions.Difference(data.GetTravelExtent(), data.GetInfillExtent(), PolyFillType.ClipType.NonZero);
+            var solidUnion2 = PolygonExtensions.Difference(data.GetTravelExtent(), data.GetInfillExtent(), Clipper2Lib.FillRule.NonZero);
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(data.GetInfillExtent()).Select(polygon => {
                         var island = new Island(PrintConfig, Island.SupportKind.Solid, true);
                         island.Contour = polygon;

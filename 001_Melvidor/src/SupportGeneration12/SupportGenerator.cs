@@ -11,7 +11,7 @@ using Geometry.Polygons;
 using Clipping;
 using Layering;
 using LongGeometry;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using Meshing;
 using ParallelLinqExtensions;
 using PolygonGeometry;
@@ -111,7 +111,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     var nextLayer = i < supportAll.Length - 1
                         ? supportAll[i + 1].Buffer(1.5e+6, PlateShape.Miter)
                         : new PolygonSet(0);
-                    return sl.Difference(nextLayer, ClipType.NonZero);
+                    return sl.Difference(nextLayer, FillRule.NonZero);
                 }).ToArray();
 
             supportInterfaceArray = supportNewOnLayerEnlarge.AsParallelWithOptionalOrdering(true)
@@ -127,7 +127,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     }
 
                     var polygon = new PolygonSet(0);
-                    pathBuilder.Execute(SettingsScope.Union, polygon, ClipType.EvenOdd);
+                    pathBuilder.Execute(SettingsScope.Union, polygon, FillRule.EvenOdd);
                     Host.AdvanceProgress(infillProgress, 1);
                     return polygon.OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false);
                 }).ToArray();
@@ -138,9 +138,9 @@ public class SupportGenerator : SupportGeneratorBase {
                     // and the platform. Each step is simplified to keep vertex counts down.
                     var interfaceLayer = sl.Buffer(Printer.Configuration.SS_Flood * 1e+7f, PlateShape.Miter)
                         .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false)
-                        .Union(supportAll[i], ClipType.NonZero)
+                        .Union(supportAll[i], FillRule.NonZero)
                         .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false)
-                        .Union(platformArea, ClipType.NonZero)
+                        .Union(platformArea, FillRule.NonZero)
                         .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false);
                     Host.AdvanceProgress(infillProgress, 1);
                     return interfaceLayer;
@@ -158,17 +158,17 @@ public class SupportGenerator : SupportGeneratorBase {
                         // From layer 2 up, it also takes non-interface support not over layer i-2
                         // grown by 0.1 units.
                         var previousLayer = supportAll[i - 1].Buffer(500000d, PlateShape.Miter);
-                        var withoutInterface = sl.Difference(supportInterfaceArray[i], ClipType.NonZero);
-                        var bottom = sl.Difference(previousLayer, ClipType.NonZero);
+                        var withoutInterface = sl.Difference(supportInterfaceArray[i], FillRule.NonZero);
+                        var bottom = sl.Difference(previousLayer, FillRule.NonZero);
                         if (i > 1) {
                             var layerBelow = supportAll[i - 2].Buffer(1e+6, PlateShape.Miter);
-                            var bottomBelow = withoutInterface.Difference(layerBelow, ClipType.NonZero);
-                            bottom = bottom.Union(bottomBelow, ClipType.NonZero);
+                            var bottomBelow = withoutInterface.Difference(layerBelow, FillRule.NonZero);
+                            bottom = bottom.Union(bottomBelow, FillRule.NonZero);
                         }
 
                         // Adds the model offset space of the layer below, which is why the index
                         // is i-1.
-                        bottom = bottom.Union(modelOffsetSupportSpace[i - 1], ClipType.NonZero);
+                        bottom = bottom.Union(modelOffsetSupportSpace[i - 1], FillRule.NonZero);
                         return bottom;
                     }).ToArray();
                 
@@ -185,7 +185,7 @@ public class SupportGenerator : SupportGeneratorBase {
                         }
                         
                         var polygon = new PolygonSet(0);
-                        pathBuilder.Execute(SettingsScope.Union, polygon, ClipType.EvenOdd);
+                        pathBuilder.Execute(SettingsScope.Union, polygon, FillRule.EvenOdd);
                         Host.AdvanceProgress(infillProgress, 1);
                         return polygon.OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false);
                     }).ToArray();
@@ -194,11 +194,11 @@ public class SupportGenerator : SupportGeneratorBase {
                     .Select((sl, i) => {
                         var bottomLayer = sl.Buffer(Printer.Configuration.SBT_Flood * 1e+7f, PlateShape.Miter)
                             .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false)
-                            .Union(supportAll[i], ClipType.NonZero)
+                            .Union(supportAll[i], FillRule.NonZero)
                             .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false)
-                            .Union(platformArea, ClipType.NonZero)
+                            .Union(platformArea, FillRule.NonZero)
                             .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false)
-                            .Difference(supportInterfaceArray[i], ClipType.NonZero)
+                            .Difference(supportInterfaceArray[i], FillRule.NonZero)
                             .OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false);
                         Host.AdvanceProgress(infillProgress, 1);
                         return bottomLayer;
@@ -224,11 +224,11 @@ public class SupportGenerator : SupportGeneratorBase {
                                 .ToArray());
 
                             var polygons = supportAll[i].SplitIntoPolygons()
-                                .Where(p => !p.Union(excludedArea, ClipType.NonZero).Any())
+                                .Where(p => !p.Union(excludedArea, FillRule.NonZero).Any())
                                 .SelectMany(p => p)
                                 .ToPaths();
 
-                            return si.Intersect(polygons, ClipType.NonZero);
+                            return si.Intersect(polygons, FillRule.NonZero);
                         }).ToArray();
                 }
 
@@ -239,8 +239,8 @@ public class SupportGenerator : SupportGeneratorBase {
                 // An interface then stays only where it lies over a bridge or over the interface
                 // below.
                 for (int i = supportInterfaceArray.Length - 1; i >= 1; i--) {
-                    var interfaceByL = supportBridges[i].Union(supportInterfaceArray[i - 1], ClipType.NonZero);
-                    supportInterfaceArray[i] = interfaceByL.Intersect(supportInterfaceArray[i], ClipType.NonZero);
+                    var interfaceByL = supportBridges[i].Union(supportInterfaceArray[i - 1], FillRule.NonZero);
+                    supportInterfaceArray[i] = interfaceByL.Intersect(supportInterfaceArray[i], FillRule.NonZero);
                 }
             }
         }
@@ -258,7 +258,7 @@ public class SupportGenerator : SupportGeneratorBase {
                 }
                 // The interface on the first layers is limited to the rings grown by
                 // SS_ContourOffset.
-                supportInterfaceArray[i] = supportInterfaceArray[i].Intersect(rings[i].Buffer(Printer.Configuration.SS_ContourOffset * 1e+7f, PlateShape.Miter), ClipType.NonZero);
+                supportInterfaceArray[i] = supportInterfaceArray[i].Intersect(rings[i].Buffer(Printer.Configuration.SS_ContourOffset * 1e+7f, PlateShape.Miter), FillRule.NonZero);
             }
         }
 
@@ -335,14 +335,14 @@ public class SupportGenerator : SupportGeneratorBase {
         for (int i = 0; i < supportPolygons.Count; i++) {
             // The layer is combined with the one below it and grown by the minimum width. Lines
             // are then tested against this area rather than the bare layer.
-            var supportArea = ClipEngine.CombineLayers(supportPolygons[i], i == 0 ? new PolygonSet(0) : supportPolygons[i - 1], ClipType.EvenOdd)
+            var supportArea = ClipEngine.CombineLayers(supportPolygons[i], i == 0 ? new PolygonSet(0) : supportPolygons[i - 1], FillRule.EvenOdd)
                 .SmoothCorners(0.1)
                 .Buffer(minWidth, PlateShape.Miter);
             var hw = new PathBuilder();
             var result = new PolygonSet(0);
             hw.AddOpenSubject(ds);
             hw.AddClip(supportArea);
-            hw.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(0), result, ClipType.NonZero);
+            hw.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(0), result, FillRule.NonZero);
             
             // A vertical line counts when a clipped grid piece on the same X overlaps its Y range.
             // Horizontal lines use the same test with the axes swapped.
@@ -355,7 +355,7 @@ public class SupportGenerator : SupportGeneratorBase {
             hw.Clear();
             hw.AddOpenSubject(ds2);
             hw.AddClip(supportArea);
-            hw.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(0), result, ClipType.NonZero);
+            hw.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(0), result, FillRule.NonZero);
             
             var hLines = lines.Where(line => !line.IsVertical && result.Any(l =>
                     l[0].Second == line.EndPoint.Second &&
@@ -412,7 +412,7 @@ public class SupportGenerator : SupportGeneratorBase {
 
                 usedLines.Remove(line);
                 
-                var cp = supportPolygons[i].Union(line.GetPolygon(), ClipType.NonZero);
+                var cp = supportPolygons[i].Union(line.GetPolygon(), FillRule.NonZero);
                 
                 if (cp.Any()) {
                     // The union has the same area as the strip's band, meaning the band covers the
@@ -423,8 +423,8 @@ public class SupportGenerator : SupportGeneratorBase {
 
                     // The width check runs on each side of the line, using the one-sided quads
                     // from DivideLine.
-                    var cut1 = cp.Union(line.Square, ClipType.NonZero);
-                    var cut2 = cp.Union(line.GetOtherSidePolygon(), ClipType.NonZero);
+                    var cut1 = cp.Union(line.Square, FillRule.NonZero);
+                    var cut2 = cp.Union(line.GetOtherSidePolygon(), FillRule.NonZero);
      
                     //check surroundings width
                     if (HasEnoughWidth(cut1) && HasEnoughWidth(cut2)) {
@@ -435,8 +435,8 @@ public class SupportGenerator : SupportGeneratorBase {
 
             // Kept strips are merged and subtracted from the layer, which splits it into separable
             // sections.
-            var dividePolygons = ClipEngine.SimplifyPolygons(usedLines.SelectMany(l => l.GetSquareArea()).ToPaths(), ClipType.NonZero);
-            templates[i] = supportPolygons[i].Difference(dividePolygons, ClipType.NonZero);
+            var dividePolygons = ClipEngine.SimplifyPolygons(usedLines.SelectMany(l => l.GetSquareArea()).ToPaths(), FillRule.NonZero);
+            templates[i] = supportPolygons[i].Difference(dividePolygons, FillRule.NonZero);
         }
 
         return templates;
@@ -467,7 +467,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     }
                 }
                 
-                polygons.Execute(SettingsScope.Union, result, ClipType.NonZero);
+                polygons.Execute(SettingsScope.Union, result, FillRule.NonZero);
 
                 result = result.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset, false);
                 
@@ -475,7 +475,7 @@ public class SupportGenerator : SupportGeneratorBase {
                 polygons.AddSubject(result);
                 polygons.AddClip(supportAll[i]);
                 
-                polygons.Execute(SettingsScope.Intersection, result, ClipType.NonZero);
+                polygons.Execute(SettingsScope.Intersection, result, FillRule.NonZero);
 
                 result = result.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset, false);
                 
@@ -487,7 +487,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     polygons.AddClip(supportBottomArray[i]);
                 }
                 
-                polygons.Execute(SettingsScope.Difference, result, ClipType.NonZero);
+                polygons.Execute(SettingsScope.Difference, result, FillRule.NonZero);
                 result = result.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset, false);
 
                 Host.AdvanceProgress(infillProgress, 1);

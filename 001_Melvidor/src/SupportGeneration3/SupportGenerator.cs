@@ -13,7 +13,7 @@ using LongGeometry;
 using PathOffset;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
-using ClipType = PolyFillType.ClipType;
+using FillRule = Clipper2Lib.FillRule;
 using PolygonOps = Geometry.Polygons.PolygonExtensions;
 using PolygonTools = PolygonGeometry.PolygonExtensions;
 
@@ -78,7 +78,7 @@ namespace SupportGeneration3
 				{
 					// Running union of all slices from the plate upward; support at a layer must
 					// avoid every model area at or below it when it has to stand on the plate.
-					modelMask[i] = PolygonOps.Intersect(modelMask[i - 1], polySlices[i], ClipType.NonZero);
+					modelMask[i] = PolygonOps.Intersect(modelMask[i - 1], polySlices[i], FillRule.NonZero);
 				}
 			}
 			float distance = config.SB_HorizontalSpace - config.ShrinkageCompensation;
@@ -91,7 +91,7 @@ namespace SupportGeneration3
 				// Bridge area sits SB_VerticalSpaceTop + 1 layers above; grown then shrunk by
 				// BR_Offset (plus 0.01) to close small gaps between bridge pieces. Empty when that
 				// layer is past the top.
-				PolygonSet allBridgeArea = ((j >= polySlices.Length) ? new PolygonSet(0) : PolygonOps.Buffer(PolygonOps.Buffer(PolygonOps.Intersect(downPolySlicesOnLayer[j], upPolySlicesOnLayer[j], ClipType.NonZero), config.BR_Offset * 10000000f, PlateShape.Miter), (-config.BR_Offset + 0.01) * 10000000.0, PlateShape.Miter));
+				PolygonSet allBridgeArea = ((j >= polySlices.Length) ? new PolygonSet(0) : PolygonOps.Buffer(PolygonOps.Buffer(PolygonOps.Intersect(downPolySlicesOnLayer[j], upPolySlicesOnLayer[j], FillRule.NonZero), config.BR_Offset * 10000000f, PlateShape.Miter), (-config.BR_Offset + 0.01) * 10000000.0, PlateShape.Miter));
 				Task<PolygonSet> item = Task.Factory.StartNew(() =>
 				{
 					token.ThrowIfCancellationRequested();
@@ -103,13 +103,13 @@ namespace SupportGeneration3
 					{
 						return new PolygonSet(0);
 					}
-					List<PolygonSet> islands = PolygonTools.SplitIntoPolygons(GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], layerShift, PlateShape.Miter), ClipType.NonZero), simplifyEpsilon / 10f));
-					PolygonSet newOnLayerSmallerAngle = GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], smallerAngleShift, PlateShape.Miter), ClipType.NonZero), simplifyEpsilon / 10f);
+					List<PolygonSet> islands = PolygonTools.SplitIntoPolygons(GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], layerShift, PlateShape.Miter), FillRule.NonZero), simplifyEpsilon / 10f));
+					PolygonSet newOnLayerSmallerAngle = GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], smallerAngleShift, PlateShape.Miter), FillRule.NonZero), simplifyEpsilon / 10f);
 					// Keep only islands from the layerShift difference that also touch the
 					// stricter smallerAngleShift difference, so an island survives only if some
 					// part of it overhangs beyond the smaller shift.
-					PolygonSet candidate = PolygonTools.ToPaths(islands.Where((PolygonSet p) => PolygonOps.Union(p, newOnLayerSmallerAngle, ClipType.NonZero).Any()).SelectMany((PolygonSet p) => p));
-					candidate = PolygonOps.Difference(candidate, allBridgeArea, ClipType.NonZero);
+					PolygonSet candidate = PolygonTools.ToPaths(islands.Where((PolygonSet p) => PolygonOps.Union(p, newOnLayerSmallerAngle, FillRule.NonZero).Any()).SelectMany((PolygonSet p) => p));
+					candidate = PolygonOps.Difference(candidate, allBridgeArea, FillRule.NonZero);
 					if (useOffsetPyramides)
 					{
 						float num2 = 4f * smallerAngleShift + float.Epsilon;
@@ -147,7 +147,7 @@ namespace SupportGeneration3
 					}
 					if (supportFromPlate)
 					{
-						candidate = PolygonOps.Difference(candidate, modelMask[layerIndex], ClipType.NonZero);
+						candidate = PolygonOps.Difference(candidate, modelMask[layerIndex], FillRule.NonZero);
 					}
 					return candidate;
 				}, token).ContinueWith((Task<PolygonSet> result) =>
@@ -160,12 +160,12 @@ namespace SupportGeneration3
 					}
 					// Model parts at this layer under the bridge area, shrunk by the horizontal
 					// space, are passed as the border the offset must respect.
-					PolygonSet bridgeBorder = PolygonOps.Intersect(polySlices[layerIndex], PolygonOps.Buffer(allBridgeArea, (-config.SB_HorizontalSpace + config.ShrinkageCompensation * 2f) * 10000000f, PlateShape.Miter), ClipType.NonZero);
+					PolygonSet bridgeBorder = PolygonOps.Intersect(polySlices[layerIndex], PolygonOps.Buffer(allBridgeArea, (-config.SB_HorizontalSpace + config.ShrinkageCompensation * 2f) * 10000000f, PlateShape.Miter), FillRule.NonZero);
 					PolygonSet support = GeometryExtensions.Smooth(PolygonOps.SmoothCorners(PolygonOps.RemoveSmallAreas(supportOffset.OffsetPolygon(polygons, bridgeBorder), 1.0), 0.01), simplifyEpsilon);
 					progressChanged();
 					// Every layer result is merged with the fill polygon, so even an empty
 					// candidate returns early before this union and stays empty.
-					return PolygonOps.Union(support, new PolygonSet(0) { fillPolygon }, ClipType.NonZero);
+					return PolygonOps.Union(support, new PolygonSet(0) { fillPolygon }, FillRule.NonZero);
 				}, token);
 				tasks[layerIndex] = item;
 			}
@@ -191,9 +191,9 @@ namespace SupportGeneration3
 			for (int num2 = polySlices.Length - 2; num2 >= 0; num2--)
 			{
 				array[num2] = PolygonOps.Buffer(array[num2 + 1], -num, PlateShape.Miter);
-				PolygonSet freeOffsetModel = GeometryExtensions.Smooth(PolygonOps.Difference(offsetModelSlices[num2], downPolySlices[num2] ?? new PolygonSet(0), ClipType.NonZero), simplifyEpsilon);
-				array[num2] = PolygonOps.Difference(array[num2], GeometryExtensions.Smooth(PolygonOps.Buffer(polySlices[num2], (config.SB_HorizontalSpace - config.ShrinkageCompensation) * 10000000f, PlateShape.Miter), simplifyEpsilon), ClipType.NonZero);
-				array[num2] = PolygonOps.Intersect(array[num2], PolygonOps.Difference(new PolygonSet(0) { fillPolygon }, freeOffsetModel, ClipType.NonZero), ClipType.NonZero);
+				PolygonSet freeOffsetModel = GeometryExtensions.Smooth(PolygonOps.Difference(offsetModelSlices[num2], downPolySlices[num2] ?? new PolygonSet(0), FillRule.NonZero), simplifyEpsilon);
+				array[num2] = PolygonOps.Difference(array[num2], GeometryExtensions.Smooth(PolygonOps.Buffer(polySlices[num2], (config.SB_HorizontalSpace - config.ShrinkageCompensation) * 10000000f, PlateShape.Miter), simplifyEpsilon), FillRule.NonZero);
+				array[num2] = PolygonOps.Intersect(array[num2], PolygonOps.Difference(new PolygonSet(0) { fillPolygon }, freeOffsetModel, FillRule.NonZero), FillRule.NonZero);
 				array[num2] = GeometryExtensions.Smooth(array[num2], simplifyEpsilon);
 			}
 			return array;
@@ -227,10 +227,10 @@ namespace SupportGeneration3
 					// Parts narrower than modelOffsetMinWidth are dropped from the inherited
 					// support before it is clipped below.
 					PolygonSet current2 = PolygonTools.OffsetAndSimplify(array[num], modelOffsetMinWidth / 10000000f, simplifyEpsilon);
-					array[num] = PolygonOps.Union(array[num], PolygonOps.Intersect(allCurrentPolysliceParts[num], current, ClipType.NonZero), ClipType.NonZero);
-					array[num] = PolygonOps.Intersect(array[num], current2, ClipType.NonZero);
+					array[num] = PolygonOps.Union(array[num], PolygonOps.Intersect(allCurrentPolysliceParts[num], current, FillRule.NonZero), FillRule.NonZero);
+					array[num] = PolygonOps.Intersect(array[num], current2, FillRule.NonZero);
 				}
-				array[num] = PolygonOps.Intersect(array[num], supportPoly[num], ClipType.NonZero);
+				array[num] = PolygonOps.Intersect(array[num], supportPoly[num], FillRule.NonZero);
 				if (usePyramids)
 				{
 					List<PolygonSet> list = PolygonTools.SplitIntoPolygons(supportPoly[num] ?? new PolygonSet(0));
@@ -239,24 +239,24 @@ namespace SupportGeneration3
 						// Islands under SB_PyramidArea are widened by the square root of that area
 						// and unioned with the plate fill so tiny supports get a broader base.
 						bool isSmallArea = PolygonTools.Area(cps) < minArea;
-						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, offsetMinArea, PlateShape.Square), simplifyEpsilon), platform, ClipType.NonZero) : cps);
+						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, offsetMinArea, PlateShape.Square), simplifyEpsilon), platform, FillRule.NonZero) : cps);
 					}).ToList();
 					List<PolygonSet> list3 = PolygonTools.SplitIntoPolygons(array[num]);
 					List<SmallAreaResult<bool, PolygonSet>> list4 = list3.Select((PolygonSet cps) =>
 					{
 						bool isSmallArea = PolygonTools.Area(cps) < minArea;
-						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, supportPyramidAngleOffset * 10000000f, PlateShape.Square), simplifyEpsilon), platform, ClipType.NonZero) : cps);
+						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, supportPyramidAngleOffset * 10000000f, PlateShape.Square), simplifyEpsilon), platform, FillRule.NonZero) : cps);
 					}).ToList();
 					array[num] = GeometryExtensions.Smooth(PolygonTools.ToPaths(list4.SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), simplifyEpsilon);
 					if (useModelOffset && num > 0)
 					{
 						// current carries, to the next lower layer, the area that is small in both
 						// the support polygon and the inherited result, minus the internal offset.
-						current = GeometryExtensions.Smooth(PolygonOps.Difference(GeometryExtensions.Smooth(PolygonOps.Intersect(GeometryExtensions.Smooth(PolygonOps.Intersect(current, PolygonTools.ToPaths(list2.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), ClipType.NonZero), simplifyEpsilon), PolygonTools.ToPaths(list4.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), ClipType.NonZero), simplifyEpsilon), supportsInternalOffset[num], ClipType.NonZero), simplifyEpsilon);
+						current = GeometryExtensions.Smooth(PolygonOps.Difference(GeometryExtensions.Smooth(PolygonOps.Intersect(GeometryExtensions.Smooth(PolygonOps.Intersect(current, PolygonTools.ToPaths(list2.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), FillRule.NonZero), simplifyEpsilon), PolygonTools.ToPaths(list4.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), FillRule.NonZero), simplifyEpsilon), supportsInternalOffset[num], FillRule.NonZero), simplifyEpsilon);
 					}
 				}
 				progressChanged();
-				array[num] = GeometryExtensions.Smooth(PolygonOps.Difference(array[num], supportsInternalOffset[num], ClipType.NonZero), simplifyEpsilon);
+				array[num] = GeometryExtensions.Smooth(PolygonOps.Difference(array[num], supportsInternalOffset[num], FillRule.NonZero), simplifyEpsilon);
 				progressChanged();
 				array[num] = PolygonOps.RemoveSmallAreas(PolygonOps.SmoothCorners(array[num], config.SB_MinWidth), config.SB_MinArea * 10000000.0 * 10000000.0);
 				// 4.18879 rad is 240 degrees; only corners whose angle exceeds it are cut.
@@ -265,11 +265,11 @@ namespace SupportGeneration3
 				// back into them.
 				if (array[num] != null)
 				{
-					array[num] = PolygonOps.Difference(array[num], supportsInternalOffset[num], ClipType.NonZero);
+					array[num] = PolygonOps.Difference(array[num], supportsInternalOffset[num], FillRule.NonZero);
 				}
 				if (supportPoly[num] != null)
 				{
-					supportPoly[num] = PolygonOps.Difference(supportPoly[num], supportsInternalOffset[num], ClipType.NonZero);
+					supportPoly[num] = PolygonOps.Difference(supportPoly[num], supportsInternalOffset[num], FillRule.NonZero);
 				}
 			}
 			return array;

@@ -3,7 +3,7 @@ using Geometry.Extensions2;
 using Geometry.Polygons;
 using Clipping;
 using LongGeometry;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using PolygonGeometry;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
@@ -66,7 +66,7 @@ namespace SupportGeneration7 {
                     supportStructuresLayers[layerLoop.LayerIndex].Add(layerLoop.Outline);
                     // The per-layer union is built serially; the arrays are indexed by
                     // LayerData.LayerIndex, so that index must lie in 0..layers.Count-1.
-                    supportUnion[layerLoop.LayerIndex] = supportUnion[layerLoop.LayerIndex].Intersect(layerLoop.Supports, ClipType.NonZero);
+                    supportUnion[layerLoop.LayerIndex] = supportUnion[layerLoop.LayerIndex].Intersect(layerLoop.Supports, FillRule.NonZero);
                 }
             }
 
@@ -80,7 +80,7 @@ namespace SupportGeneration7 {
                 }
 
                 PolygonSet supportJoin = new PolygonSet(0);
-                clipper.Execute(SettingsScope.Union, supportJoin, ClipType.NonZero);
+                clipper.Execute(SettingsScope.Union, supportJoin, FillRule.NonZero);
 
                 // Growing by joinOffset, unioning, then shrinking by the same amount closes gaps
                 // narrower than about twice joinOffset (6e6 units) while keeping the outer size
@@ -189,7 +189,7 @@ namespace SupportGeneration7 {
                 }
             }
 
-            return polygons.Difference(bridges, ClipType.NonZero).OffsetBy(500000, 500000);
+            return polygons.Difference(bridges, FillRule.NonZero).OffsetBy(500000, 500000);
         }
 
         public static PolygonSet[] ApplyShellOffsets(PolygonSet[] models, Configuration settings) {

@@ -13,7 +13,7 @@ using System.Linq;
 using SupportCore;
 using Printing.Primitives;
 using Geometry.Polygons;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using q2Y498olAMdW7c1wITg;
 using AutomaticSupportGeneration;
 
@@ -110,7 +110,7 @@ namespace SupportRegions
                         continue;
                     // Only bottoms whose slices actually overlap the square are kept; touching the
                     // bounding box alone is not enough.
-                    if (!PolygonExtensions.Union(item.Slices, new PolygonSet { supportsArea }, ClipType.EvenOdd).Any())
+                    if (!PolygonExtensions.Union(item.Slices, new PolygonSet { supportsArea }, FillRule.EvenOdd).Any())
                         continue;
                     area.Bottoms.Add(item);
                 }

@@ -122,7 +122,7 @@ namespace TileGrid
             (
                 Clipping.SettingsScope.Difference,
                 iCurr,
-                PolyFillType.ClipType.NonZero
+                Clipper2Lib.FillRule.NonZero
             );
 
             return iCurr;

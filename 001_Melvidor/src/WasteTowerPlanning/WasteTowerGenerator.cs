@@ -206,12 +206,12 @@ namespace WasteTowerPlanning
 					// support polygon may empty
 					if (supportPolygon != null)
 					{
-						bool supportIntersect = PolygonExtensions.Union(checkpoint, supportPolygon, PolyFillType.ClipType.NonZero).Any(cp => cp.Any());
+						bool supportIntersect = PolygonExtensions.Union(checkpoint, supportPolygon, Clipper2Lib.FillRule.NonZero).Any(cp => cp.Any());
 
 						if (!supportIntersect) continue;
 					}
 
-					if (!PolygonExtensions.Union(checkpoint, ZigZagPolygon, PolyFillType.ClipType.NonZero).Any(cp => cp.Any()))
+					if (!PolygonExtensions.Union(checkpoint, ZigZagPolygon, Clipper2Lib.FillRule.NonZero).Any(cp => cp.Any()))
 					{
 						var maxMinPoint = new LongPair()
 						{
@@ -306,11 +306,11 @@ namespace WasteTowerPlanning
 			var WasteTowerPatchCollection = new PolygonSet(0);
 			if (WasteTowerPatch != null && WasteTowerPatch.Any())
 			{
-				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, WasteTowerPatch.First(), PolyFillType.ClipType.NonZero);
+				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, WasteTowerPatch.First(), Clipper2Lib.FillRule.NonZero);
 			}
 			if (wastetowerSupportPatch != null && wastetowerSupportPatch.Any())
 			{
-				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, wastetowerSupportPatch.First(), PolyFillType.ClipType.NonZero);
+				WasteTowerPatchCollection = PolygonExtensions.Intersect(WasteTowerPatchCollection, wastetowerSupportPatch.First(), Clipper2Lib.FillRule.NonZero);
 			}
 
 			var coolingTowerEmptyCount = 0;
@@ -345,7 +345,7 @@ namespace WasteTowerPlanning
 				if (NormalWasteTowerPatch[i] != null)
 				{
 					WasteTowerPatchForWasteTowerSize = PolygonExtensions.Intersect(WasteTowerPatchForWasteTowerSize,
-						PolygonExtensions.Union(NormalWasteTowerPatch[i], WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero), PolyFillType.ClipType.NonZero);
+						PolygonExtensions.Union(NormalWasteTowerPatch[i], WasteTowerPatchPolygon, Clipper2Lib.FillRule.NonZero), Clipper2Lib.FillRule.NonZero);
 
 				}
 			}
@@ -355,14 +355,14 @@ namespace WasteTowerPlanning
 				if (supportWasteTower[i] != null)
 				{
 					WasteTowerPatchForWasteTowerSize = PolygonExtensions.Intersect(WasteTowerPatchForWasteTowerSize,
-						PolygonExtensions.Union(supportWasteTower[i], WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero), PolyFillType.ClipType.NonZero);
+						PolygonExtensions.Union(supportWasteTower[i], WasteTowerPatchPolygon, Clipper2Lib.FillRule.NonZero), Clipper2Lib.FillRule.NonZero);
 				}
 			}
 
 			// The occupied area is grown by LineSpacing, so the tower keeps that gap from the
 			// models.
 			WasteTowerPatchForWasteTowerSize = GeometryExtensions.OffsetBy(
-				PolygonExtensions.Union(PolygonExtensions.BufferRound(WasteTowerPatchForWasteTowerSize, LineSpacing * 1e7, 2e6), WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero),
+				PolygonExtensions.Union(PolygonExtensions.BufferRound(WasteTowerPatchForWasteTowerSize, LineSpacing * 1e7, 2e6), WasteTowerPatchPolygon, Clipper2Lib.FillRule.NonZero),
 				2e6, 2e6, false);
 
 
@@ -377,7 +377,7 @@ namespace WasteTowerPlanning
 			// grown by RS_Enlarge, then near support grown by RB_RG_Enlarge, then with no support
 			// condition at all.
 			var outlineTower = PolygonExtensions.BufferRound(WasteTowerPatchCollection, printerContext.Configuration.RS_Enlarge * 0.95 * 1e7, 2e6);
-			outlineTower = PolygonExtensions.Union(outlineTower, WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero);
+			outlineTower = PolygonExtensions.Union(outlineTower, WasteTowerPatchPolygon, Clipper2Lib.FillRule.NonZero);
 
 			var intersectionMax = FindTowerPosition(WasteTowerPatchForWasteTowerSize, outlineTower, towerBasePolygonPositiveDirection);
 
@@ -387,7 +387,7 @@ namespace WasteTowerPlanning
 			}
 
 			var outlineTower2 = PolygonExtensions.BufferRound(WasteTowerPatchCollection, printerContext.Configuration.RB_RG_Enlarge * 0.95 * 1e7, 2e6);
-			outlineTower2 = PolygonExtensions.Union(outlineTower2, WasteTowerPatchPolygon, PolyFillType.ClipType.NonZero);
+			outlineTower2 = PolygonExtensions.Union(outlineTower2, WasteTowerPatchPolygon, Clipper2Lib.FillRule.NonZero);
 
 			intersectionMax = FindTowerPosition(WasteTowerPatchForWasteTowerSize, outlineTower2, towerBasePolygonPositiveDirection);
 
@@ -429,7 +429,7 @@ namespace WasteTowerPlanning
 			var decWasteTowerPatchPolygon = PolygonExtensions.Union(new PolygonSet(0)
 			{
 				towerBasePolygonPositiveDirection
-			}, WasteTowerPatchForWasteTowerSize, PolyFillType.ClipType.NonZero);
+			}, WasteTowerPatchForWasteTowerSize, Clipper2Lib.FillRule.NonZero);
 
 			if (!decWasteTowerPatchPolygon.Any(cp => cp.Any()))
 			{

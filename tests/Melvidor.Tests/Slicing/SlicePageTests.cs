@@ -112,7 +112,7 @@ namespace Melvidor.Tests.Slicing
 
             // Support under the plate's overhang (a 2 mm square 6 to 8 mm off the post's axis) in the layers below it, none in its top layer.
             var underOverhang = new PolygonSet(0) { new Polygon2 { new LongPair((cx + 6) * 1e7, (cy + 6) * 1e7), new LongPair((cx + 8) * 1e7, (cy + 6) * 1e7), new LongPair((cx + 8) * 1e7, (cy + 8) * 1e7), new LongPair((cx + 6) * 1e7, (cy + 8) * 1e7) } };
-            bool Supported(int layer) => System.Math.Abs(PolygonGeometry.PolygonExtensions.Area(global::Geometry.Polygons.PolygonExtensions.Difference(underOverhang, supports[layer].GetOuterExtent() ?? new PolygonSet(0), PolyFillType.ClipType.NonZero))) < 3.9e14;
+            bool Supported(int layer) => System.Math.Abs(PolygonGeometry.PolygonExtensions.Area(global::Geometry.Polygons.PolygonExtensions.Difference(underOverhang, supports[layer].GetOuterExtent() ?? new PolygonSet(0), Clipper2Lib.FillRule.NonZero))) < 3.9e14;
             Assert.True(Supported(2) && Supported(supports.Count / 3));
             Assert.False(Supported(supports.Count - 1));
         }

@@ -176,9 +176,9 @@ namespace App.Infill2
                             PolygonSet second = island.InfillSection.GetSupportRegions()[i];
                             // The extra 100000 units widen the grown ring a little beyond the
                             // spacing plus twice the infill offset.
-                            PolygonSet tmptmp = PolygonExtensions.Difference(first, PolygonExtensions.Buffer(second, offset+100000, PlateShape.Miter), PolyFillType.ClipType.NonZero);
+                            PolygonSet tmptmp = PolygonExtensions.Difference(first, PolygonExtensions.Buffer(second, offset+100000, PlateShape.Miter), Clipper2Lib.FillRule.NonZero);
 
-                            polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, PolygonExtensions.Buffer(tmptmp, -offset*0.5, PlateShape.Miter), PolyFillType.ClipType.NonZero);
+                            polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, PolygonExtensions.Buffer(tmptmp, -offset*0.5, PlateShape.Miter), Clipper2Lib.FillRule.NonZero);
                             first = island.InfillSection.GetSupportRegions()[i];
                         }
                     }
@@ -191,7 +191,7 @@ namespace App.Infill2
                     PolygonSet supportContact = PolygonGeometry.PolygonExtensions.OffsetAndSimplify(island.InfillSection.GetSecondaryPaths(), actExpand / 2.0f, simplDistance);
 
                     // 合并扩展后的多边形和支撑接触区域
-                    polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, supportContact, PolyFillType.ClipType.NonZero);
+                    polygonsUnion = PolygonExtensions.Intersect(polygonsUnion, supportContact, Clipper2Lib.FillRule.NonZero);
 
 
                     polygonsUnion =  // 简化多边形,移除小于最小宽度的特征
@@ -207,7 +207,7 @@ namespace App.Infill2
                     // do not overlap.
                     island.InfillSection.SetSecondaryPaths(
                         GeometryExtensions.Smooth(
-                            PolygonExtensions.Difference(island.InfillSection.GetSecondaryPaths(), polygonsUnion, PolyFillType.ClipType.NonZero),
+                            PolygonExtensions.Difference(island.InfillSection.GetSecondaryPaths(), polygonsUnion, Clipper2Lib.FillRule.NonZero),
                             simplDistance
                         )
                     );

@@ -1,6 +1,6 @@
 using ELcJaEoqKCc3ESQC2ZE;
 using Clipping;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using q2Y498olAMdW7c1wITg;
 using System;
 using System.Linq;
@@ -11,7 +11,7 @@ namespace Geometry.Polygons
 {
     public static class PolygonExtensions
     {
-        public static PolygonSet Intersect(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
+        public static PolygonSet Intersect(this PolygonSet a, PolygonSet b, FillRule c = FillRule.NonZero) =>
             ClipEngine.Intersect(a, b, c);
 
         /// <summary>
@@ -30,16 +30,16 @@ namespace Geometry.Polygons
             clpr.Execute(
                 SettingsScope.Union,
                 result,
-                ClipType.NonZero);
+                FillRule.NonZero);
 
             return result;
         }
 
 
-        public static PolygonSet Union(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
+        public static PolygonSet Union(this PolygonSet a, PolygonSet b, FillRule c = FillRule.NonZero) =>
             ClipEngine.Union(a, b, c);
 
-        public static PolygonSet Difference(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
+        public static PolygonSet Difference(this PolygonSet a, PolygonSet b, FillRule c = FillRule.NonZero) =>
             ClipEngine.Difference(a, b, c);
 
         public static PolygonSet SymmetricDifferenceAll(this PolygonSet a, params PolygonSet[] other)
@@ -59,13 +59,13 @@ namespace Geometry.Polygons
             clpr.Execute(
                 SettingsScope.Xor,
                 result,
-                ClipType.NonZero);
+                FillRule.NonZero);
 
             return result;
         }
 
 
-        public static PolygonSet ApplyOperation(this PolygonSet a, PolygonSet b, ClipType c) =>
+        public static PolygonSet ApplyOperation(this PolygonSet a, PolygonSet b, FillRule c) =>
             ClipEngine.ApplyOperation(a, b, c);
 
         public static PolygonSet Buffer(
@@ -191,7 +191,7 @@ namespace Geometry.Polygons
             clpr.Execute(
                 SettingsScope.Xor,
                 bvc,
-                ClipType.NonZero);
+                FillRule.NonZero);
 
             return bvc;
         }

@@ -47,7 +47,7 @@ namespace Raft.Generation
 
             // Init validation parameters
             printerArea = Project.Printer.CreateDualBuildArea(a.Settings.PrintingProfile, true);
-            combinedArea = PolygonExtensions.Intersect(new PolygonSet(0) { printerArea }, new PolygonSet(0) { Project.Printer.GetPlatformSizeLabelData(a.Configuration) }, PolyFillType.ClipType.NonZero);
+            combinedArea = PolygonExtensions.Intersect(new PolygonSet(0) { printerArea }, new PolygonSet(0) { Project.Printer.GetPlatformSizeLabelData(a.Configuration) }, Clipper2Lib.FillRule.NonZero);
         }
 
         public ISlicingSession Project
@@ -64,7 +64,7 @@ namespace Raft.Generation
 
 
             if (baseSurfaceArea != null)
-                raftArea = PolygonExtensions.Intersect(raftArea, new PolygonSet(0) { baseSurfaceArea }, PolyFillType.ClipType.NonZero);
+                raftArea = PolygonExtensions.Intersect(raftArea, new PolygonSet(0) { baseSurfaceArea }, Clipper2Lib.FillRule.NonZero);
 
             BuildRaft(raftArea, additionalSpaceForWasteTower ?? false);
         }
@@ -177,7 +177,7 @@ namespace Raft.Generation
             PolygonSet aaa = aa;
 
             PolygonSet validArea = additionalSpaceForWasteTower ? combinedArea : new PolygonSet(0) { printerArea };
-            aa = PolygonExtensions.Union(aaa, validArea, PolyFillType.ClipType.NonZero);
+            aa = PolygonExtensions.Union(aaa, validArea, Clipper2Lib.FillRule.NonZero);
 
             Layer td3 = new Layer(c);
             td3.Position = aa;
@@ -294,7 +294,7 @@ namespace Raft.Generation
 
             PolygonSet baseSurface = new PolygonSet(0);
             // Unify
-            baseSurfacePart.Execute(Clipping.SettingsScope.Union, baseSurface, PolyFillType.ClipType.NonZero);
+            baseSurfacePart.Execute(Clipping.SettingsScope.Union, baseSurface, Clipper2Lib.FillRule.NonZero);
 
             // Union original overall support base and union areas by using only positive tolerance + cleaning cut inaccuracies
             baseSurface = GeometryExtensions.OffsetBy(baseSurface, Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);

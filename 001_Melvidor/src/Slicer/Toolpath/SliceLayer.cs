@@ -4,7 +4,7 @@ using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Extensions2;
 using Geometry.Polygons;
 using LongGeometry;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using MessagePack;
 using Pathfinding;
 using PolygonGeometry;
@@ -919,10 +919,10 @@ namespace Slicer.Toolpath
 				// a widely re-grown copy of the shrunken contours, rounds the corners, grows the
 				// result by the gap between the two offsets, and adds the raw polygons back. It
 				// then smooths the result and unions it into one set.
-				GetInfillPaths().SetPrimaryPaths(GeometryExtensions.SmoothWith(simplified.Difference(shrunk.Buffer(nozzleOffset + Math.Max(nozzleOffset, holeOffset) + Math.Abs(nozzleOffset - holeOffset), PlateShape.Round), ClipType.Positive).SmoothCorners(-5E-05).Buffer(Math.Abs(nozzleOffset - holeOffset), PlateShape.Round).Union(polygons, ClipType.Positive), 0.01, true).UnionAll(Array.Empty<PolygonSet>()));
+				GetInfillPaths().SetPrimaryPaths(GeometryExtensions.SmoothWith(simplified.Difference(shrunk.Buffer(nozzleOffset + Math.Max(nozzleOffset, holeOffset) + Math.Abs(nozzleOffset - holeOffset), PlateShape.Round), FillRule.Positive).SmoothCorners(-5E-05).Buffer(Math.Abs(nozzleOffset - holeOffset), PlateShape.Round).Union(polygons, FillRule.Positive), 0.01, true).UnionAll(Array.Empty<PolygonSet>()));
 				// Contours are cut back by 10000 (0.001 unit) around the infill area, so the two
 				// regions do not share an edge.
-				contours = contours.Difference(GetInfillPaths().GetPrimaryPaths().Buffer(10000.0, PlateShape.Round), ClipType.Positive);
+				contours = contours.Difference(GetInfillPaths().GetPrimaryPaths().Buffer(10000.0, PlateShape.Round), FillRule.Positive);
 			}
 			// The simplify offset is applied a second time to the finished contours, whichever
 			// branch produced them.
@@ -953,7 +953,7 @@ namespace Slicer.Toolpath
 			// The inner region is the contour outline grown by the shrinkage compensation and
 			// clipped to the infill area. When buildInfill is false, the infill primary paths are
 			// still the empty set from the InfillPaths constructor.
-			SetInnerRegion(GetAllContourPoints().Buffer(configuration.ShrinkageCompensation * 1E+07f, PlateShape.Round).Intersect(GetInfillPaths().GetPrimaryPaths(), ClipType.Positive));
+			SetInnerRegion(GetAllContourPoints().Buffer(configuration.ShrinkageCompensation * 1E+07f, PlateShape.Round).Intersect(GetInfillPaths().GetPrimaryPaths(), FillRule.Positive));
 			// Contour edges are added only after the outer and hole lists are final, because
 			// AddContourEdges appends to each object's parts.
 			AddContourEdges(GetOuterContours(), ContourType.ModelContour);

@@ -66,11 +66,11 @@ namespace Slicing.Infill3
                 // narrower than about one cross spacing while mostly keeping the outer shape, so
                 // nearby islands become one primary region.
                 long margin = crossSpacing / 2 + 100000;
-                a.SetPrimaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), margin, Printing.Plates.PlateShape.Miter), -margin, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero));
+                a.SetPrimaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), margin, Printing.Plates.PlateShape.Miter), -margin, Printing.Plates.PlateShape.Miter), cutPoint, Clipper2Lib.FillRule.NonZero));
                 // The cut region is widened by two cross spacings around the merged primary paths,
                 // so lines reach past the region and are trimmed by the later intersection instead
                 // of ending short.
-                cutPoint = global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), 2 * crossSpacing, Printing.Plates.PlateShape.Miter), cutPoint, PolyFillType.ClipType.NonZero);
+                cutPoint = global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetPrimaryPaths(), 2 * crossSpacing, Printing.Plates.PlateShape.Miter), cutPoint, Clipper2Lib.FillRule.NonZero);
             }
 
             // The closing buffer can shrink small regions away entirely, so the check for an empty
@@ -108,7 +108,7 @@ namespace Slicing.Infill3
                 Clipping.SettingsScope.Intersection,
                 new PolygonSet(0),
                 cutPointSegments,
-                PolyFillType.ClipType.NonZero);
+                Clipper2Lib.FillRule.NonZero);
             // Segments are grouped by their constant column coordinate. Any line whose two ends
             // differ in First would be keyed by its start only.
             var yPos = cutPointSegments
@@ -152,7 +152,7 @@ namespace Slicing.Infill3
                     Clipping.SettingsScope.Intersection,
                     new PolygonSet(0),
                     rightPointSegments,
-                    PolyFillType.ClipType.NonZero);
+                    Clipper2Lib.FillRule.NonZero);
                 rl = PolygonGeometry.PolygonExtensions.AllSegments(rightPointSegments, false).ToList();
             }
 
@@ -177,11 +177,11 @@ namespace Slicing.Infill3
 
             // Connector paths are rotated back to part space and joined with the cut region to
             // give the secondary paths.
-            a.SetSecondaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(PolygonGeometry.PolygonExtensions.Rotate(leftPointSegments, -angle), cutPoint, PolyFillType.ClipType.NonZero));
+            a.SetSecondaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(PolygonGeometry.PolygonExtensions.Rotate(leftPointSegments, -angle), cutPoint, Clipper2Lib.FillRule.NonZero));
 
             // The secondary region is grown back by inset, reversing the earlier shrink, and
             // joined with the original boundary b.
-            a.SetPrimaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetSecondaryPaths(), inset * 1e7f, Printing.Plates.PlateShape.Miter), b, PolyFillType.ClipType.NonZero));
+            a.SetPrimaryPaths(global::Geometry.Polygons.PolygonExtensions.Union(global::Geometry.Polygons.PolygonExtensions.Buffer(a.GetSecondaryPaths(), inset * 1e7f, Printing.Plates.PlateShape.Miter), b, Clipper2Lib.FillRule.NonZero));
 
             // The scale 1e7 turns MinSegmentLength, and IsLongEnough turns MinPathLength, from
             // millimetres into internal units; chains at or under the minimum are dropped.
@@ -473,7 +473,7 @@ namespace Slicing.Infill3
                     Clipping.SettingsScope.Intersection,
                     new PolygonSet(0),
                     cutOut,
-                    PolyFillType.ClipType.NonZero);
+                    Clipper2Lib.FillRule.NonZero);
                 // The clipper is cleared before the second clip so the outline does not carry over
                 // into the cross-line result.
                 clipper.Clear();
@@ -484,7 +484,7 @@ namespace Slicing.Infill3
                     Clipping.SettingsScope.Intersection,
                     new PolygonSet(0),
                     crossCut,
-                    PolyFillType.ClipType.NonZero);
+                    Clipper2Lib.FillRule.NonZero);
 
                 foreach (var segment in nnewSegs)
                 {

@@ -9,7 +9,7 @@ using LibTessDotNet.Double;
 using LongGeometry;
 using MeshGeneration;
 using MeshModel;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using q2Y498olAMdW7c1wITg;
 using Melvidor.Data;
 using PolygonComparer = PolygonGeometry.PolygonExtensions.PolygonSetComparer;
@@ -69,11 +69,11 @@ public class ShellGenerator : Extruder
 			if (!comparer.Equals(upper.Outline, lower.Outline))
 			{
 				// Area present above but not below faces downward, so it is flipped.
-				Tess overhang = CreateTessellation(PolygonOps.Difference(upper.Outline, lower.Outline, ClipType.NonZero));
+				Tess overhang = CreateTessellation(PolygonOps.Difference(upper.Outline, lower.Outline, FillRule.NonZero));
 				AppendSurface(overhang, upper.LayerHeight, mesh, flip: true);
 				// Area present below but not above is a step facing upward at the upper layer's
 				// height.
-				Tess step = CreateTessellation(PolygonOps.Difference(lower.Outline, upper.Outline, ClipType.NonZero));
+				Tess step = CreateTessellation(PolygonOps.Difference(lower.Outline, upper.Outline, FillRule.NonZero));
 				AppendSurface(step, upper.LayerHeight, mesh);
 			}
 		}

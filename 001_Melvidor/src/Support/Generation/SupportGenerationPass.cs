@@ -62,7 +62,7 @@ namespace Support.Generation
             PolygonSet boundaryPolygons = layer.GetOuterExtent();
             // Despite the Intersect name, the clip type is union, so this joins the infill and
             // travel extents.
-            PolygonSet interfacePolygons = layer.GetInfillExtent().Intersect(layer.GetTravelExtent(), PolyFillType.ClipType.NonZero);
+            PolygonSet interfacePolygons = layer.GetInfillExtent().Intersect(layer.GetTravelExtent(), Clipper2Lib.FillRule.NonZero);
             PolygonSet gridPolygons = layer.GetSupportExtent();
             PolygonSet bottomPolygons = layer.GetSkinExtent();
             // Setting values are scaled by 10000000 into the integer units the polygon operations
@@ -76,7 +76,7 @@ namespace Support.Generation
                     gridPolygons.Buffer(ClipperScale, PlateShape.Square),
                     interfacePolygons.Buffer(ClipperScale * 2f, PlateShape.Square)
                 })
-                .Union(gridPolygons.Buffer(ClipperScale * 2f, PlateShape.Square), PolyFillType.ClipType.NonZero);
+                .Union(gridPolygons.Buffer(ClipperScale * 2f, PlateShape.Square), Clipper2Lib.FillRule.NonZero);
 
             supportGridPolygons = gridPolygons;
             // With an empty combined boundary the raw support extent is kept as the grid polygons.
@@ -84,12 +84,12 @@ namespace Support.Generation
             {
                 supportGridPolygons = InfillPattern.TraceRoutes(allBoundary);
                 supportGridPolygons = supportGridPolygons
-                    .Intersect(gridPolygons, PolyFillType.ClipType.NonZero)
-                    .Union(boundaryPolygons, PolyFillType.ClipType.NonZero);
+                    .Intersect(gridPolygons, Clipper2Lib.FillRule.NonZero)
+                    .Union(boundaryPolygons, Clipper2Lib.FillRule.NonZero);
                 // Keeps only islands whose union with the support extent is non-empty, then
                 // flattens them back into one set.
                 supportGridPolygons = supportGridPolygons.SplitIntoPolygons()
-                    .Where(p => p.Union(gridPolygons, PolyFillType.ClipType.NonZero).Any())
+                    .Where(p => p.Union(gridPolygons, Clipper2Lib.FillRule.NonZero).Any())
                     .SelectMany(p => p)
                     .ToPaths();
             }
@@ -102,8 +102,8 @@ namespace Support.Generation
                 pathBuilder.AddClip(bottomPolygons.Buffer(PrintConfig.SS_EatSupportGrid * 10000000, PlateShape.Square));
             // The result is written into supportGridPolygons, overwriting the set passed in as
             // subject.
-            pathBuilder.Execute(Clipping.SettingsScope.Xor, supportGridPolygons, PolyFillType.ClipType.NonZero);
-            supportGridPolygons = supportGridPolygons.Union(boundaryPolygons, PolyFillType.ClipType.NonZero);
+            pathBuilder.Execute(Clipping.SettingsScope.Xor, supportGridPolygons, Clipper2Lib.FillRule.NonZero);
+            supportGridPolygons = supportGridPolygons.Union(boundaryPolygons, Clipper2Lib.FillRule.NonZero);
             // Each connected island becomes its own grid island, with its boundary and grid layer
             // set to the same polygons.
             return supportGridPolygons.SplitIntoPolygons().Select(polygons =>
@@ -130,10 +130,10 @@ namespace Support.Generation
             bottomPolygons = layer.GetSkinExtent();
             // Travel extent minus infill extent; used to trim the interface and also to build the
             // second group of islands.
-            PolygonSet gridAllBoundary = layer.GetTravelExtent().Difference(interfacePolygons, PolyFillType.ClipType.NonZero);
+            PolygonSet gridAllBoundary = layer.GetTravelExtent().Difference(interfacePolygons, Clipper2Lib.FillRule.NonZero);
             float simplifyDistance = PrintConfig.SimplifyPolygonModel * 10000000;
             supportInterfaceOffsetedToBase = interfacePolygons
-                ?.Intersect(gridAllBoundary, PolyFillType.ClipType.NonZero)
+                ?.Intersect(gridAllBoundary, Clipper2Lib.FillRule.NonZero)
                 .Buffer(
                     PrintConfig.SS_EatSupportBase * 10000000,
                     PlateShape.Square);
@@ -151,12 +151,12 @@ namespace Support.Generation
                 pathBuilder.AddClip(supportInterfaceOffsetedToBase);
                 pathBuilder.AddClip(newGridPolygons);
                 PolygonSet infillPolygons = new PolygonSet(0);
-                pathBuilder.Execute(Clipping.SettingsScope.Xor, infillPolygons, PolyFillType.ClipType.NonZero);
+                pathBuilder.Execute(Clipping.SettingsScope.Xor, infillPolygons, Clipper2Lib.FillRule.NonZero);
 
                 // Stays null when the layer has no skin extent, so the metal layer then receives
                 // null.
-                PolygonSet bottomSlicePolygons = (bottomPolygons is null) ? null : polygons.Union(bottomPolygons, PolyFillType.ClipType.NonZero).Difference(interfacePolygons, PolyFillType.ClipType.NonZero);
-                PolygonSet interfaceSlicePolygons = polygons.Union(interfacePolygons, PolyFillType.ClipType.NonZero);
+                PolygonSet bottomSlicePolygons = (bottomPolygons is null) ? null : polygons.Union(bottomPolygons, Clipper2Lib.FillRule.NonZero).Difference(interfacePolygons, Clipper2Lib.FillRule.NonZero);
+                PolygonSet interfaceSlicePolygons = polygons.Union(interfacePolygons, Clipper2Lib.FillRule.NonZero);
                 Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
                 infillData.Contour = polygons;
                 infillData.WallSection.SetPrimaryPaths(infillPolygons.Smooth(simplifyDistance));

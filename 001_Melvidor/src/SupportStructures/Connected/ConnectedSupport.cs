@@ -4,7 +4,7 @@ using System.Threading;
 using Geometry.Polygons;
 using LayerModel;
 using MessagePack;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using Printing.Plates;
 using Printing.Primitives;
 using q2Y498olAMdW7c1wITg;
@@ -67,7 +67,7 @@ namespace SupportStructures.Connected
         {
             for (int i = Polygons.Count - 2; i >= 0; i--)
             {
-                Polygons[i].Outline = PolygonExtensions.Difference(Polygons[i].Outline, mSupportBeam[i], ClipType.NonZero);
+                Polygons[i].Outline = PolygonExtensions.Difference(Polygons[i].Outline, mSupportBeam[i], FillRule.NonZero);
                 // Supports become the symmetric difference of this outline with the grown outline
                 // above and the ring, using a miter offset of 100000 scaled units.
                 Polygons[i].Supports = PolygonExtensions.SymmetricDifferenceAll(Polygons[i].Outline, new[] { PolygonExtensions.Buffer(Polygons[i + 1].Outline, 100000, PlateShape.Miter), mSupportBeam[i] });

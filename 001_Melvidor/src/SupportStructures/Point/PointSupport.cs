@@ -7,7 +7,7 @@ using Geometry.Polygons;
 using LayerModel;
 using LongGeometry;
 using MessagePack;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using Printing.Primitives;
 using q2Y498olAMdW7c1wITg;
 using SliceSupport;
@@ -113,12 +113,12 @@ namespace SupportStructures.Point
                 var prevResult = prevLayer;
                 // Once the column has hit bottom or stopped being clipped, the previous layer's
                 // result is carried on instead of the full square.
-                prevLayer = PolygonExtensions.Difference(allEmpty ? prevLayer : polygon, conf.GetSupportPolygons()[i], ClipType.NonZero);
+                prevLayer = PolygonExtensions.Difference(allEmpty ? prevLayer : polygon, conf.GetSupportPolygons()[i], FillRule.NonZero);
                 if (start && !allEmpty)
                 {
                     // Keeps only pieces that overlap the layer above, so the column never spawns
                     // disconnected islands.
-                    prevLayer.RemoveAll(p => !PolygonExtensions.Union(prevResult, new PolygonSet(0) { p }, ClipType.NonZero).Any());
+                    prevLayer.RemoveAll(p => !PolygonExtensions.Union(prevResult, new PolygonSet(0) { p }, FillRule.NonZero).Any());
                 }
 
                 start = start || prevLayer.Any();
@@ -149,7 +149,7 @@ namespace SupportStructures.Point
             {
                 // Supports for a layer are its outline minus the outline above; the top layer
                 // keeps its full outline.
-                Polygons[i].Supports = PolygonExtensions.Difference(Polygons[i].Outline, i < Polygons.Count - 1 ? Polygons[i + 1].Outline : new PolygonSet(0), ClipType.NonZero);
+                Polygons[i].Supports = PolygonExtensions.Difference(Polygons[i].Outline, i < Polygons.Count - 1 ? Polygons[i + 1].Outline : new PolygonSet(0), FillRule.NonZero);
                 if (cancellationToken.IsCancellationRequested)
                 {
                     throw new OperationCanceledException();

@@ -38,8 +38,8 @@ namespace Raft.Generation.Variants
             {
                 // Both areas are clipped to the same segment so that surface and base stay within
                 // it.
-                raftArea = PolygonExtensions.Intersect(raftArea, new PolygonSet(0) { baseSurfaceArea }, PolyFillType.ClipType.NonZero);
-                baseSurface = PolygonExtensions.Intersect(baseSurface, new PolygonSet(0) { baseSurfaceArea }, PolyFillType.ClipType.NonZero);
+                raftArea = PolygonExtensions.Intersect(raftArea, new PolygonSet(0) { baseSurfaceArea }, Clipper2Lib.FillRule.NonZero);
+                baseSurface = PolygonExtensions.Intersect(baseSurface, new PolygonSet(0) { baseSurfaceArea }, Clipper2Lib.FillRule.NonZero);
             }
 
             BuildRaft(raftArea, additionalSpaceForWasteTower ?? false, baseSurface);
