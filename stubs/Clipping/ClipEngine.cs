@@ -8,6 +8,9 @@ using q2Y498olAMdW7c1wITg;
 
 namespace Clipping
 {
+    // Clipper2's ClipType, named here since the program's own namespace ClipType would take the bare name.
+    using ClipType = Clipper2Lib.ClipType;
+
     public enum PointInPolygonResult
     {
         On,

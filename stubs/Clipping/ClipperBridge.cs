@@ -9,6 +9,9 @@ using LongGeometry;
 
 namespace Clipping
 {
+    // Clipper2's ClipType, named here since the program's own namespace ClipType would take the bare name.
+    using ClipType = Clipper2Lib.ClipType;
+
     internal static class ClipperBridge
     {
         internal static Path64 ToPath(IEnumerable<LongPair> path)

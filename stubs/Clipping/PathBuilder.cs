@@ -8,6 +8,9 @@ using q2Y498olAMdW7c1wITg;
 
 namespace Clipping
 {
+    // Clipper2's ClipType, named here since the program's own namespace ClipType would take the bare name.
+    using ClipType = Clipper2Lib.ClipType;
+
     public class PathBuilder
     {
         private readonly Paths64 subjects = new Paths64();
@@ -55,10 +58,10 @@ namespace Clipping
         /// <summary>
         /// Closed results only; open subject paths are clipped but their pieces are dropped.
         /// </summary>
-        public bool Execute(SettingsScope clipType, PolygonSet solution, FillRule fill = FillRule.EvenOdd)
+        public bool Execute(ClipType clipType, PolygonSet solution, FillRule fill = FillRule.EvenOdd)
             => Execute(clipType, solution, null, fill);
 
-        public bool Execute(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillRule fill = FillRule.EvenOdd)
+        public bool Execute(ClipType clipType, PolygonSet closedSolution, PolygonSet openSolution, FillRule fill = FillRule.EvenOdd)
         {
             Paths64 closed = new Paths64(), open = new Paths64();
             bool done = Run(clipType, fill, closed, open, null);
@@ -71,7 +74,7 @@ namespace Clipping
         /// <summary>
         /// The closed results as a tree of outers and holes; open pieces go in as leaves of the root.
         /// </summary>
-        public bool Execute(SettingsScope clipType, ClipResultTree tree, FillRule fill = FillRule.EvenOdd)
+        public bool Execute(ClipType clipType, ClipResultTree tree, FillRule fill = FillRule.EvenOdd)
         {
             PolyTree64 result = new PolyTree64();
             Paths64 open = new Paths64();
@@ -80,15 +83,15 @@ namespace Clipping
             return done;
         }
 
-        public bool ExecuteOpen(SettingsScope clipType, PolygonSet closedSolution, PolygonSet openSolution, FillRule fill = FillRule.EvenOdd)
+        public bool ExecuteOpen(ClipType clipType, PolygonSet closedSolution, PolygonSet openSolution, FillRule fill = FillRule.EvenOdd)
             => Execute(clipType, closedSolution, openSolution, fill);
 
-        public bool GenerateXYOffset(SettingsScope clipType, PolygonSet solution, FillRule fill = FillRule.EvenOdd)
+        public bool GenerateXYOffset(ClipType clipType, PolygonSet solution, FillRule fill = FillRule.EvenOdd)
             => Execute(clipType, solution, fill);
 
-        private bool Run(SettingsScope clipType, FillRule fill, Paths64 closed, Paths64 open, PolyTree64 tree)
+        private bool Run(ClipType clipType, FillRule fill, Paths64 closed, Paths64 open, PolyTree64 tree)
         {
-            return ClipperBridge.Execute((ClipType)(int)clipType, subjects, openSubjects, clips, fill, fill, closed, open, tree, preserveCollinear);
+            return ClipperBridge.Execute(clipType, subjects, openSubjects, clips, fill, fill, closed, open, tree, preserveCollinear);
         }
     }
 }

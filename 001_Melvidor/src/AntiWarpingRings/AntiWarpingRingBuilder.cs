@@ -89,7 +89,7 @@ namespace AntiWarpingRings
                     var emptySolution = new PolygonSet(0);
                     // With EvenOdd, areas covered by an even number of subjects drop out, so this
                     // is not a plain union where the inputs overlap.
-                    workingModel.Execute(SettingsScope.Union, emptySolution, Clipper2Lib.FillRule.EvenOdd);
+                    workingModel.Execute(Clipper2Lib.ClipType.Union, emptySolution, Clipper2Lib.FillRule.EvenOdd);
 
                     var outerRingExtruding = GeometryExtensions.OffsetBy(
                         PolygonExtensions.Buffer(newOnLayer[i - indexDelta], offset, PlateShape.Round),
@@ -106,7 +106,7 @@ namespace AntiWarpingRings
 
                     var clipedRing = new PolygonSet(0);
 
-                    workingModel.Execute(SettingsScope.Difference, clipedRing, Clipper2Lib.FillRule.EvenOdd);
+                    workingModel.Execute(Clipper2Lib.ClipType.Difference, clipedRing, Clipper2Lib.FillRule.EvenOdd);
 
                     // The raft is merged into every ring layer. Re-offsetting before and after the
                     // union keeps the contour offset consistent.
@@ -133,7 +133,7 @@ namespace AntiWarpingRings
                             workingModel.AddSubject(resultRing[i - layerIdx]);
                     }
 
-                    workingModel.Execute(SettingsScope.Union, _supportRing, Clipper2Lib.FillRule.EvenOdd);
+                    workingModel.Execute(Clipper2Lib.ClipType.Union, _supportRing, Clipper2Lib.FillRule.EvenOdd);
 
                     return _supportRing;
                 })

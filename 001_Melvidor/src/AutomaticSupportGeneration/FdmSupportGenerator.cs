@@ -199,14 +199,14 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 				bottomIndex--;
 			}
 			PolygonSet layerPolygon = new PolygonSet(0);
-			supportBuilder.Execute(Clipping.SettingsScope.Difference, layerPolygon, Clipper2Lib.FillRule.NonZero);
+			supportBuilder.Execute(Clipper2Lib.ClipType.Difference, layerPolygon, Clipper2Lib.FillRule.NonZero);
 			// The model outline is removed so the support does not overlap the part.
 			layerPolygon = layerPolygon.Difference(GetLayers()[layerIndex].Outline, Clipper2Lib.FillRule.NonZero);
 			layerPolygon = ClipLowerLayer(layerIndex, ref emptyPolygon, layerPolygon, progress);
 			supportLayers[layerIndex] = new LayerData(layerIndex, GetLayers()[layerIndex].LayerHeight, layerPolygon);
 			// Supports holds only the bottoms that start at this layer, not the outline inherited
 			// from above.
-			bottomBuilder.Execute(Clipping.SettingsScope.Difference, supportLayers[layerIndex].Supports, Clipper2Lib.FillRule.NonZero);
+			bottomBuilder.Execute(Clipper2Lib.ClipType.Difference, supportLayers[layerIndex].Supports, Clipper2Lib.FillRule.NonZero);
 			if (cancellationToken.IsCancellationRequested)
 			{
 				throw new OperationCanceledException();

@@ -208,7 +208,7 @@ namespace BridgeInfill{
 			builder.AddOpenPaths(lines);
 			builder.AddClipPaths(area);
 			var clippedLines=new PolygonSet(0);
-			builder.Execute(Clipping.SettingsScope.Intersection,new PolygonSet(0),clippedLines,Clipper2Lib.FillRule.NonZero);
+			builder.Execute(Clipper2Lib.ClipType.Intersection,new PolygonSet(0),clippedLines,Clipper2Lib.FillRule.NonZero);
 			// Sorting clipped pieces by Y keeps neighbouring scan lines consecutive, so gaps
 			// between groups can be detected.
 			var segments=(from clipped in clippedLines select new Segment(clipped.First(),clipped.Last()) into segment orderby segment.StartPoint.Second select segment).ToList();

@@ -1,17 +1,13 @@
-namespace Clipping
+namespace ClipType
 {
     /// <summary>
-    /// The boolean operation a clipping run performs on its subject and clip paths.
+    /// It defines how long the previous information should be displayed
     /// </summary>
     public enum SettingsScope
     {
         /// <summary>
-        /// No operation; the run gives no paths.
+        /// Next new information will replace the last
         /// </summary>
         None = 0x0,
-        Intersection = 0x1,
-        Union = 0x2,
-        Difference = 0x3,
-        Xor = 0x4,
     }
 }

@@ -97,7 +97,7 @@ namespace InfillPatterns
             builder.AddClipPaths(Boundary);
             // Only the parts inside Boundary are kept. NonZero makes any region Boundary winds
             // around count as inside.
-            builder.Execute(Clipping.SettingsScope.Intersection, new PolygonSet(0), result, Clipper2Lib.FillRule.NonZero);
+            builder.Execute(Clipper2Lib.ClipType.Intersection, new PolygonSet(0), result, Clipper2Lib.FillRule.NonZero);
             return result;
         }
     }

@@ -467,7 +467,7 @@ public class InfillGenerator
 		var builder = new PathBuilder();
 		builder.AddSubject(lines);
 		builder.AddClip(contours);
-		builder.Execute(Clipping.SettingsScope.Union, new PolygonSet(0), emptyPolygon, Clipper2Lib.FillRule.NonZero);
+		builder.Execute(Clipper2Lib.ClipType.Union, new PolygonSet(0), emptyPolygon, Clipper2Lib.FillRule.NonZero);
 		var list = new List<ContourEdge>();
 		foreach (var item in emptyPolygon)
 		{

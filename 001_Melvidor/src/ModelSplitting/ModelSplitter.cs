@@ -345,7 +345,7 @@ namespace ModelSplitting
                 ClipResultTree solution = new ClipResultTree();
                 // Xor with even-odd filling makes nested loops into holes. A loop inside an outer
                 // outline is subtracted, so a hollow section gets a ring-shaped cap.
-                pathBuilder.Execute(Clipping.SettingsScope.Xor, solution, Clipper2Lib.FillRule.EvenOdd);
+                pathBuilder.Execute(Clipper2Lib.ClipType.Xor, solution, Clipper2Lib.FillRule.EvenOdd);
                 foreach (PolygonSet item2 in PolygonExtensions.FlattenTree(solution))
                 {
                     Polygon2 firstOrDefault = item2?.FirstOrDefault();

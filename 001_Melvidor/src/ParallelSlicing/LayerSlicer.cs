@@ -110,7 +110,7 @@ public class LayerSlicer : LayoutCalculatorBase, IJobCancellation
                 PolygonSet temp = new PolygonSet(0);
                 PathBuilder builder = new PathBuilder();
                 builder.AddPaths(platform3);
-                builder.Execute(Clipping.SettingsScope.Difference, temp, Clipper2Lib.FillRule.NonZero);
+                builder.Execute(Clipper2Lib.ClipType.Difference, temp, Clipper2Lib.FillRule.NonZero);
                 temp = Geometry.Polygons.PolygonExtensions.Union(temp, platform, Clipper2Lib.FillRule.NonZero);
 
                 tempList.Remove(platform3);

@@ -237,13 +237,13 @@ namespace PathOffset
                 clippedRegion = new PolygonSet(0);
                 // Positive fill keeps only areas with positive winding, so overlapping pieces of
                 // one island merge into a single outline.
-                contour.Execute(Clipping.SettingsScope.Union, clippedRegion, Clipper2Lib.FillRule.Positive);
+                contour.Execute(Clipper2Lib.ClipType.Union, clippedRegion, Clipper2Lib.FillRule.Positive);
                 clippedRegion = PolygonGeometry.PolygonExtensions.RemoveClosePointsFromPaths(clippedRegion, 1e12);
                 allContours.AddPaths(clippedRegion);
             }
             var buffer = new PolygonSet(0);
 
-            allContours.Execute(Clipping.SettingsScope.Union, buffer, Clipper2Lib.FillRule.Positive);
+            allContours.Execute(Clipper2Lib.ClipType.Union, buffer, Clipper2Lib.FillRule.Positive);
 
             // The random-offset margin added during propagation is removed here with a round
             // inward buffer of the same scaled amount.

@@ -131,7 +131,7 @@ namespace PlateArrangement
                 areas.ToList().ForEach(area => clipper.AddPath(area));
                 // Fills raftArea, which CreateRaftLayer returns, from the first-layer areas of all
                 // plates.
-                clipper.Execute(Clipping.SettingsScope.Difference, raftArea, Clipper2Lib.FillRule.EvenOdd);
+                clipper.Execute(Clipper2Lib.ClipType.Difference, raftArea, Clipper2Lib.FillRule.EvenOdd);
 
                 // One slice thickness in machine Z units. It is both the first bucket top and the
                 // step between buckets.
@@ -308,7 +308,7 @@ namespace PlateArrangement
             foreach (PolygonSet area in areas)
                 builder.AddPath(area);
             var result = new PolygonSet(0);
-            builder.Execute(Clipping.SettingsScope.Difference, result, Clipper2Lib.FillRule.EvenOdd);
+            builder.Execute(Clipper2Lib.ClipType.Difference, result, Clipper2Lib.FillRule.EvenOdd);
             return result;
         }
 

@@ -276,7 +276,7 @@ namespace PolygonGeometry
         {
             PathBuilder builder = new PathBuilder();
             builder.AddPaths(instance);
-            builder.Execute(SettingsScope.Xor, result, FillRule.EvenOdd);
+            builder.Execute(Clipper2Lib.ClipType.Xor, result, FillRule.EvenOdd);
         }
 
         public static ClipResultTree ToPolyTree(this PolygonSet instance)

@@ -51,17 +51,17 @@ namespace PolygonSlicing
             var simpleLayer = new PolygonSet(0);
             if (topLayer)
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, simpleLayer, Clipper2Lib.FillRule.EvenOdd);
+                simplifiedLayer.GenerateXYOffset(Clipper2Lib.ClipType.Union, simpleLayer, Clipper2Lib.FillRule.EvenOdd);
             }
             else
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, simpleLayer, Clipper2Lib.FillRule.EvenOdd);
+                simplifiedLayer.GenerateXYOffset(Clipper2Lib.ClipType.Union, simpleLayer, Clipper2Lib.FillRule.EvenOdd);
             }
             simplifiedLayer.Clear();
             simplifiedLayer.Add(simpleLayer);
             // A second EvenOdd pass over the first result always runs as closed polygons,
             // whichever mode the first pass used.
-            simplifiedLayer.GenerateXYOffset(SettingsScope.Union, simpleLayer, Clipper2Lib.FillRule.EvenOdd);
+            simplifiedLayer.GenerateXYOffset(Clipper2Lib.ClipType.Union, simpleLayer, Clipper2Lib.FillRule.EvenOdd);
 
             return new LayerData(layerNumber, z, simpleLayer);
         }
@@ -85,11 +85,11 @@ namespace PolygonSlicing
 			simplifiedLayer.Add(layer);
             if (!reverseOrientation)
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, layer, Clipper2Lib.FillRule.EvenOdd);
+                simplifiedLayer.GenerateXYOffset(Clipper2Lib.ClipType.Union, layer, Clipper2Lib.FillRule.EvenOdd);
             }
             else
             {
-                simplifiedLayer.GenerateXYOffset(SettingsScope.Union, layer, Clipper2Lib.FillRule.NonZero);
+                simplifiedLayer.GenerateXYOffset(Clipper2Lib.ClipType.Union, layer, Clipper2Lib.FillRule.NonZero);
             }
 			return layer;
         }

@@ -109,7 +109,7 @@ namespace Slicing3
                     pathBuilder.AddPaths(layer.Outline);
                 }
                 // Merges the outlines of every mesh at this height into one outline for the slice.
-                pathBuilder.Execute(SettingsScope.Union, slices[sliceNr].GetOutline(), Clipper2Lib.FillRule.NonZero);
+                pathBuilder.Execute(Clipper2Lib.ClipType.Union, slices[sliceNr].GetOutline(), Clipper2Lib.FillRule.NonZero);
                 // Reports one finished slice per call, so the callback may be called from several
                 // threads at once.
                 progressCallback(1);

@@ -16,7 +16,7 @@ using StringResources;
 namespace Slicing4
 {
     using FillRule = Clipper2Lib.FillRule;
-    using SettingsScope = global::Clipping.SettingsScope;
+    using ClipType = global::Clipper2Lib.ClipType;
     using PolygonClipping = Geometry.Polygons.PolygonExtensions;
     using PolygonMeasure = PolygonGeometry.PolygonExtensions;
 
@@ -464,7 +464,7 @@ namespace Slicing4
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions()
                     .SelectMany(p => PolygonClipping.Buffer(p.GetBottomSurface().Surface, 1e+06, PlateShape.Miter))));
             }
-            union.Execute(SettingsScope.Union, bottomSurface, FillRule.NonZero);
+            union.Execute(ClipType.Union, bottomSurface, FillRule.NonZero);
             bottomSurface = GeometryExtensions.OffsetBy(bottomSurface, simplifyDistance, simplifyOffset, false);
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
@@ -478,7 +478,7 @@ namespace Slicing4
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i + j].GetRegions()
                     .SelectMany(p => PolygonClipping.Buffer(p.GetTopSurface().Surface, 1e+06, PlateShape.Miter))));
             }
-            union.Execute(SettingsScope.Union, topSurface, FillRule.NonZero);
+            union.Execute(ClipType.Union, topSurface, FillRule.NonZero);
             topSurface = GeometryExtensions.OffsetBy(topSurface, simplifyDistance, simplifyOffset, false);
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
@@ -507,7 +507,7 @@ namespace Slicing4
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions().SelectMany(p => p.GetBottomSurface().Surface)));
                 union.AddPaths(PolygonMeasure.ToPaths(slices[i - j].GetRegions().SelectMany(p => p.GetInfill())));
             }
-            union.Execute(SettingsScope.Union, lowerSurface, FillRule.NonZero);
+            union.Execute(ClipType.Union, lowerSurface, FillRule.NonZero);
             lowerSurface = GeometryExtensions.OffsetBy(lowerSurface, simplifyDistance, simplifyOffset, false);
             foreach (var polyWithOffset in slices[i].GetRegions())
             {
@@ -525,7 +525,7 @@ namespace Slicing4
                 {
                     union.AddPaths(PolygonMeasure.ToPaths(slices[i + j].GetRegions().SelectMany(p => p.GetTopSurface().Surface)));
                 }
-                union.Execute(SettingsScope.Union, topSolidLayersPaths, FillRule.NonZero);
+                union.Execute(ClipType.Union, topSolidLayersPaths, FillRule.NonZero);
                 topSolidLayersPaths = GeometryExtensions.OffsetBy(topSolidLayersPaths, simplifyDistance, simplifyOffset, false);
                 foreach (var polyWithOffset in slices[i].GetRegions())
                 {

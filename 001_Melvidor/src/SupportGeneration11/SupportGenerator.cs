@@ -49,7 +49,7 @@ namespace SupportGeneration11{
             // they are grown.
             var machzBuilder = new PathBuilder();
             machzBuilder.AddSubject(holes);
-            machzBuilder.Execute(Clipping.SettingsScope.Union, holes, Clipper2Lib.FillRule.NonZero);
+            machzBuilder.Execute(Clipper2Lib.ClipType.Union, holes, Clipper2Lib.FillRule.NonZero);
             
             // The holes are only subtracted when the grid produced any, which avoids a clip
             // against an empty set.
@@ -89,23 +89,23 @@ namespace SupportGeneration11{
             // lies between one and two ClipperScale units outside the grown base.
             unionBuilder.AddClip(PolygonExtensions.Buffer(solidsupportBase, ClipperScale, PlateShape.Miter));
             unionBuilder.AddSubject(solidsupportFinal);
-            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
+            unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             unionBuilder.AddClip(PolygonExtensions.Buffer(solidsupportBase, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(Clipping.SettingsScope.Intersection, holesClaims, Clipper2Lib.FillRule.NonZero);
+            unionBuilder.Execute(Clipper2Lib.ClipType.Intersection, holesClaims, Clipper2Lib.FillRule.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             // The band is also kept off the grown infill and skin areas.
             unionBuilder.AddClip(PolygonExtensions.Buffer(basediff, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
+            unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
             unionBuilder.Clear();
             
             unionBuilder.AddSubject(holesClaims);
             unionBuilder.AddClip(PolygonExtensions.Buffer(baseUnion, ClipperScale * 2f, PlateShape.Miter));
-            unionBuilder.Execute(Clipping.SettingsScope.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
+            unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holesClaims, Clipper2Lib.FillRule.NonZero);
 
             // When a band survives, the holes are the flattened band plus the base. The result is
             // clipped to the outline, infill∩travel and skin, all of which are passed as clip
@@ -115,24 +115,24 @@ namespace SupportGeneration11{
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(basediff);
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
+                unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(baseUnion);
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
+                unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(solidsupportBase);
-                unionBuilder.Execute(Clipping.SettingsScope.Union, holes, Clipper2Lib.FillRule.NonZero);
+                unionBuilder.Execute(Clipper2Lib.ClipType.Union, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(solidsupportFinal);
                 unionBuilder.AddClip(basediff);
                 unionBuilder.AddClip(baseUnion);
-                unionBuilder.Execute(Clipping.SettingsScope.Intersection, holes, Clipper2Lib.FillRule.NonZero);
+                unionBuilder.Execute(Clipper2Lib.ClipType.Intersection, holes, Clipper2Lib.FillRule.NonZero);
             }
             else{
                 // When there is no band, the holes are just the base. The infill∩travel and skin
@@ -140,12 +140,12 @@ namespace SupportGeneration11{
                 unionBuilder.Clear();
                 unionBuilder.AddSubject(solidsupportBase);
                 unionBuilder.AddClip(PolygonExtensions.Buffer(basediff, PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter));
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
+                unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holes, Clipper2Lib.FillRule.NonZero);
                 unionBuilder.Clear();
                 
                 unionBuilder.AddSubject(holes);
                 unionBuilder.AddClip(PolygonExtensions.Buffer(baseUnion, PrintConfig.SS_EatSupportGrid*1e7f, PlateShape.Miter));
-                unionBuilder.Execute(Clipping.SettingsScope.Difference, holes, Clipper2Lib.FillRule.NonZero);
+                unionBuilder.Execute(Clipper2Lib.ClipType.Difference, holes, Clipper2Lib.FillRule.NonZero);
             }
             
             return PolygonGeometry.PolygonExtensions.SplitIntoPolygons(holes).Select(polygon => {

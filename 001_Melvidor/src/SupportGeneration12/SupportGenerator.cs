@@ -127,7 +127,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     }
 
                     var polygon = new PolygonSet(0);
-                    pathBuilder.Execute(SettingsScope.Union, polygon, FillRule.EvenOdd);
+                    pathBuilder.Execute(Clipper2Lib.ClipType.Union, polygon, FillRule.EvenOdd);
                     Host.AdvanceProgress(infillProgress, 1);
                     return polygon.OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false);
                 }).ToArray();
@@ -185,7 +185,7 @@ public class SupportGenerator : SupportGeneratorBase {
                         }
                         
                         var polygon = new PolygonSet(0);
-                        pathBuilder.Execute(SettingsScope.Union, polygon, FillRule.EvenOdd);
+                        pathBuilder.Execute(Clipper2Lib.ClipType.Union, polygon, FillRule.EvenOdd);
                         Host.AdvanceProgress(infillProgress, 1);
                         return polygon.OffsetBy(simplifyDist, Printer.Configuration.SL_ContourOffset, false);
                     }).ToArray();
@@ -342,7 +342,7 @@ public class SupportGenerator : SupportGeneratorBase {
             var result = new PolygonSet(0);
             hw.AddOpenSubject(ds);
             hw.AddClip(supportArea);
-            hw.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(0), result, FillRule.NonZero);
+            hw.ExecuteOpen(Clipper2Lib.ClipType.Intersection, new PolygonSet(0), result, FillRule.NonZero);
             
             // A vertical line counts when a clipped grid piece on the same X overlaps its Y range.
             // Horizontal lines use the same test with the axes swapped.
@@ -355,7 +355,7 @@ public class SupportGenerator : SupportGeneratorBase {
             hw.Clear();
             hw.AddOpenSubject(ds2);
             hw.AddClip(supportArea);
-            hw.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(0), result, FillRule.NonZero);
+            hw.ExecuteOpen(Clipper2Lib.ClipType.Intersection, new PolygonSet(0), result, FillRule.NonZero);
             
             var hLines = lines.Where(line => !line.IsVertical && result.Any(l =>
                     l[0].Second == line.EndPoint.Second &&
@@ -467,7 +467,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     }
                 }
                 
-                polygons.Execute(SettingsScope.Union, result, FillRule.NonZero);
+                polygons.Execute(Clipper2Lib.ClipType.Union, result, FillRule.NonZero);
 
                 result = result.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset, false);
                 
@@ -475,7 +475,7 @@ public class SupportGenerator : SupportGeneratorBase {
                 polygons.AddSubject(result);
                 polygons.AddClip(supportAll[i]);
                 
-                polygons.Execute(SettingsScope.Intersection, result, FillRule.NonZero);
+                polygons.Execute(Clipper2Lib.ClipType.Intersection, result, FillRule.NonZero);
 
                 result = result.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset, false);
                 
@@ -487,7 +487,7 @@ public class SupportGenerator : SupportGeneratorBase {
                     polygons.AddClip(supportBottomArray[i]);
                 }
                 
-                polygons.Execute(SettingsScope.Difference, result, FillRule.NonZero);
+                polygons.Execute(Clipper2Lib.ClipType.Difference, result, FillRule.NonZero);
                 result = result.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset, false);
 
                 Host.AdvanceProgress(infillProgress, 1);

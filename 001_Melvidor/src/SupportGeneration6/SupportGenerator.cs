@@ -183,7 +183,7 @@ public class SupportGenerator : SupportGeneratorBase
 			pathBuilder.AddClip(val2);
 			// Open-path intersection keeps only the parts of the inset outline that lie within the
 			// overhanging region found above. The result is written back into val3.
-			pathBuilder.ExecuteOpen(SettingsScope.Intersection, new PolygonSet(), val3);
+			pathBuilder.ExecuteOpen(Clipper2Lib.ClipType.Intersection, new PolygonSet(), val3);
 			val2 = ClipEngine.Offset(val3, c, PlateShape.Square, ShapeKind.OpenButt, 2.0);
 			return val2.Union(supportAll[i]);
 		}));
@@ -207,20 +207,20 @@ public class SupportGenerator : SupportGeneratorBase
 					pathBuilder.AddClip(supportContourInterface[i + j]);
 				}
 			}
-			pathBuilder.Execute(SettingsScope.Union, val);
+			pathBuilder.Execute(Clipper2Lib.ClipType.Union, val);
 			val = val.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset);
 			pathBuilder.Clear();
 			pathBuilder.AddSubject(val);
 			pathBuilder.AddClip(supportAll[i]);
 			// The zone is limited to this layer's own support area and then has this layer's
 			// interface and contour bands removed, so the grid never overlaps them.
-			pathBuilder.Execute(SettingsScope.Intersection, val);
+			pathBuilder.Execute(Clipper2Lib.ClipType.Intersection, val);
 			val = val.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset);
 			pathBuilder.Clear();
 			pathBuilder.AddSubject(val);
 			pathBuilder.AddClip(supportInterfaceArr[i]);
 			pathBuilder.AddClip(supportContourInterface[i]);
-			pathBuilder.Execute(SettingsScope.Difference, val);
+			pathBuilder.Execute(Clipper2Lib.ClipType.Difference, val);
 			val = val.OffsetBy(SimplifyTolerance, Printer.Configuration.SL_ContourOffset);
 			Host.AdvanceProgress(progressSettings, 1);
 			return val;

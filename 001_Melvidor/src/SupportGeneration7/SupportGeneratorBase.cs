@@ -80,7 +80,7 @@ namespace SupportGeneration7 {
                 }
 
                 PolygonSet supportJoin = new PolygonSet(0);
-                clipper.Execute(SettingsScope.Union, supportJoin, FillRule.NonZero);
+                clipper.Execute(Clipper2Lib.ClipType.Union, supportJoin, FillRule.NonZero);
 
                 // Growing by joinOffset, unioning, then shrinking by the same amount closes gaps
                 // narrower than about twice joinOffset (6e6 units) while keeping the outer size

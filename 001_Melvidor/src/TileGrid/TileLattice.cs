@@ -120,7 +120,7 @@ namespace TileGrid
             // merge into the returned set.
             builder.Execute
             (
-                Clipping.SettingsScope.Difference,
+                Clipper2Lib.ClipType.Difference,
                 iCurr,
                 Clipper2Lib.FillRule.NonZero
             );

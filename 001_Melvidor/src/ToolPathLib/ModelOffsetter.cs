@@ -38,7 +38,7 @@ namespace ToolPathLib
                 var emptySolution = new PolygonSet(0);
                 // NonZero keeps the result a plain union even where the added outlines overlap or
                 // nest.
-                model.Execute(SettingsScope.Union, emptySolution, Clipper2Lib.FillRule.NonZero);
+                model.Execute(Clipper2Lib.ClipType.Union, emptySolution, Clipper2Lib.FillRule.NonZero);
 
                 // simplifyDistance is scaled by 1e7 into integer coordinates, e.g. 0.01 becomes
                 // 100000.

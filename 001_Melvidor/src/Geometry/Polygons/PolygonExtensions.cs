@@ -28,7 +28,7 @@ namespace Geometry.Polygons
                 clpr.AddClip(cp);
 
             clpr.Execute(
-                SettingsScope.Union,
+                Clipper2Lib.ClipType.Union,
                 result,
                 FillRule.NonZero);
 
@@ -57,7 +57,7 @@ namespace Geometry.Polygons
                 clpr.AddClip(cp);
 
             clpr.Execute(
-                SettingsScope.Xor,
+                Clipper2Lib.ClipType.Xor,
                 result,
                 FillRule.NonZero);
 
@@ -189,7 +189,7 @@ namespace Geometry.Polygons
             var bvc = new PolygonSet();
 
             clpr.Execute(
-                SettingsScope.Xor,
+                Clipper2Lib.ClipType.Xor,
                 bvc,
                 FillRule.NonZero);
 

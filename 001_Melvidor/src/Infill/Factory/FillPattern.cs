@@ -118,7 +118,7 @@ namespace Infill.Base
             pathBuilder.AddClip(this.Boundary);
             // Keeps only the parts of the rotated lines inside the boundary rectangle; the result
             // lands in polygonSet2.
-            pathBuilder.Execute(global::Clipping.SettingsScope.Intersection, new PolygonSet(0), polygonSet2, global::Clipper2Lib.FillRule.NonZero);
+            pathBuilder.Execute(global::Clipper2Lib.ClipType.Intersection, new PolygonSet(0), polygonSet2, global::Clipper2Lib.FillRule.NonZero);
             return polygonSet2;
         }
 

@@ -294,7 +294,7 @@ namespace Raft.Generation
 
             PolygonSet baseSurface = new PolygonSet(0);
             // Unify
-            baseSurfacePart.Execute(Clipping.SettingsScope.Union, baseSurface, Clipper2Lib.FillRule.NonZero);
+            baseSurfacePart.Execute(Clipper2Lib.ClipType.Union, baseSurface, Clipper2Lib.FillRule.NonZero);
 
             // Union original overall support base and union areas by using only positive tolerance + cleaning cut inaccuracies
             baseSurface = GeometryExtensions.OffsetBy(baseSurface, Project.Configuration.SimplifyPolygonSupport * 10000000, Project.Configuration.SL_ContourOffset, false);

@@ -105,7 +105,7 @@ namespace Slicing.Infill3
             // are really printed; the unclipped lines in inputSegments stay available as the Right
             // events below.
             clipper.Execute(
-                Clipping.SettingsScope.Intersection,
+                Clipper2Lib.ClipType.Intersection,
                 new PolygonSet(0),
                 cutPointSegments,
                 Clipper2Lib.FillRule.NonZero);
@@ -149,7 +149,7 @@ namespace Slicing.Infill3
                 msw.AddOpenSubject(sidePath1);
                 msw.AddClip(leftPath);
                 msw.Execute(
-                    Clipping.SettingsScope.Intersection,
+                    Clipper2Lib.ClipType.Intersection,
                     new PolygonSet(0),
                     rightPointSegments,
                     Clipper2Lib.FillRule.NonZero);
@@ -470,7 +470,7 @@ namespace Slicing.Infill3
                 clipper.AddOpenSubject(PolygonGeometry.PolygonExtensions.CloseRings(rightPath));
                 clipper.AddClip(defLine);
                 clipper.Execute(
-                    Clipping.SettingsScope.Intersection,
+                    Clipper2Lib.ClipType.Intersection,
                     new PolygonSet(0),
                     cutOut,
                     Clipper2Lib.FillRule.NonZero);
@@ -481,7 +481,7 @@ namespace Slicing.Infill3
                 clipper.AddOpenSubject(rightPointSegments);
                 clipper.AddClip(defLine);
                 clipper.Execute(
-                    Clipping.SettingsScope.Intersection,
+                    Clipper2Lib.ClipType.Intersection,
                     new PolygonSet(0),
                     crossCut,
                     Clipper2Lib.FillRule.NonZero);

@@ -102,7 +102,7 @@ namespace Support.Generation
                 pathBuilder.AddClip(bottomPolygons.Buffer(PrintConfig.SS_EatSupportGrid * 10000000, PlateShape.Square));
             // The result is written into supportGridPolygons, overwriting the set passed in as
             // subject.
-            pathBuilder.Execute(Clipping.SettingsScope.Xor, supportGridPolygons, Clipper2Lib.FillRule.NonZero);
+            pathBuilder.Execute(Clipper2Lib.ClipType.Xor, supportGridPolygons, Clipper2Lib.FillRule.NonZero);
             supportGridPolygons = supportGridPolygons.Union(boundaryPolygons, Clipper2Lib.FillRule.NonZero);
             // Each connected island becomes its own grid island, with its boundary and grid layer
             // set to the same polygons.
@@ -151,7 +151,7 @@ namespace Support.Generation
                 pathBuilder.AddClip(supportInterfaceOffsetedToBase);
                 pathBuilder.AddClip(newGridPolygons);
                 PolygonSet infillPolygons = new PolygonSet(0);
-                pathBuilder.Execute(Clipping.SettingsScope.Xor, infillPolygons, Clipper2Lib.FillRule.NonZero);
+                pathBuilder.Execute(Clipper2Lib.ClipType.Xor, infillPolygons, Clipper2Lib.FillRule.NonZero);
 
                 // Stays null when the layer has no skin extent, so the metal layer then receives
                 // null.
