@@ -11,13 +11,6 @@ namespace Clipping
     // Clipper2's ClipType, named here since the program's own namespace ClipType would take the bare name.
     using ClipType = Clipper2Lib.ClipType;
 
-    public enum PointInPolygonResult
-    {
-        On,
-        Inside,
-        Outside,
-    }
-
     public static class ClipEngine
     {
         // The program's names for these two are the library's the other way round: its callers
@@ -58,12 +51,7 @@ namespace Clipping
         public static bool Orientation(IEnumerable<LongPair> path) => Clipper.IsPositive(ClipperBridge.ToPath(path));
 
         public static PointInPolygonResult PointInPolygon(LongPair point, IEnumerable<LongPair> polygon)
-            => Clipper.PointInPolygon(new Point64(point.First, point.Second), ClipperBridge.ToPath(polygon)) switch
-            {
-                Clipper2Lib.PointInPolygonResult.IsInside => PointInPolygonResult.Inside,
-                Clipper2Lib.PointInPolygonResult.IsOn => PointInPolygonResult.On,
-                _ => PointInPolygonResult.Outside,
-            };
+            => Clipper.PointInPolygon(new Point64(point.First, point.Second), ClipperBridge.ToPath(polygon));
 
         /// <summary>
         /// The program's join kinds (PlateShape) and end kinds (ShapeKind) are read by member name,

@@ -113,7 +113,7 @@ namespace PolygonGeometry
                 return false;
             }
 
-            return ClipEngine.PointInPolygon(b, a) != PointInPolygonResult.Outside;
+            return ClipEngine.PointInPolygon(b, a) != Clipper2Lib.PointInPolygonResult.IsOutside;
         }
 
         public static bool IsPointInsidePaths(this PolygonSet a, LongPair b)
