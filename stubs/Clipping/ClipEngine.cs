@@ -5,40 +5,35 @@ using System.Collections.Generic;
 using Clipper2Lib;
 using LongGeometry;
 using PolygonSets;
-using FillType = PolyFillType.ClipType;
 
 namespace Clipping
 {
-    public enum PointInPolygonResult
-    {
-        On,
-        Inside,
-        Outside,
-    }
+    // Clipper2's ClipType, named here since the program's own namespace ClipType would take the bare name.
+    using ClipType = Clipper2Lib.ClipType;
 
     public static class ClipEngine
     {
         // The program's names for these two are the library's the other way round: its callers
         // gather areas with Intersect and test overlaps with Union(a, b).Any().
-        public static PolygonSet Intersect(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
+        public static PolygonSet Intersect(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Union, subject, clip, fill);
 
-        public static PolygonSet Union(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
+        public static PolygonSet Union(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Intersection, subject, clip, fill);
 
-        public static PolygonSet Difference(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Difference, subject, clip, fill);
+        public static PolygonSet Difference(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Difference, subject, clip, fill);
 
         /// <summary>
         /// The area covered by exactly one of the two sets.
         /// </summary>
-        public static PolygonSet ApplyOperation(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Xor, subject, clip, fill);
+        public static PolygonSet ApplyOperation(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Xor, subject, clip, fill);
 
-        public static PolygonSet Clip(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Intersection, subject, clip, fill);
+        public static PolygonSet Clip(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Intersection, subject, clip, fill);
 
-        public static PolygonSet CombineLayers(PolygonSet subject, PolygonSet clip, FillType fill) => Run(ClipType.Union, subject, clip, fill);
+        public static PolygonSet CombineLayers(PolygonSet subject, PolygonSet clip, FillRule fill) => Run(ClipType.Union, subject, clip, fill);
 
         /// <summary>
         /// The paths merged with themselves under the fill rule, so that no two results overlap.
         /// </summary>
-        public static PolygonSet SimplifyPolygons(PolygonSet paths, FillType fill) => Run(ClipType.Union, paths, new PolygonSet(0), fill);
+        public static PolygonSet SimplifyPolygons(PolygonSet paths, FillRule fill) => Run(ClipType.Union, paths, new PolygonSet(0), fill);
 
         public static PolygonSet Offset<TJoin, TEnd>(PolygonSet paths, double delta, TJoin joinType, TEnd endType, double miterLimit)
             where TJoin : struct, Enum where TEnd : struct, Enum
@@ -56,12 +51,7 @@ namespace Clipping
         public static bool Orientation(IEnumerable<LongPair> path) => Clipper.IsPositive(ClipperBridge.ToPath(path));
 
         public static PointInPolygonResult PointInPolygon(LongPair point, IEnumerable<LongPair> polygon)
-            => Clipper.PointInPolygon(new Point64(point.First, point.Second), ClipperBridge.ToPath(polygon)) switch
-            {
-                Clipper2Lib.PointInPolygonResult.IsInside => PointInPolygonResult.Inside,
-                Clipper2Lib.PointInPolygonResult.IsOn => PointInPolygonResult.On,
-                _ => PointInPolygonResult.Outside,
-            };
+            => Clipper.PointInPolygon(new Point64(point.First, point.Second), ClipperBridge.ToPath(polygon));
 
         /// <summary>
         /// The program's join kinds (PlateShape) and end kinds (ShapeKind) are read by member name,
@@ -85,11 +75,10 @@ namespace Clipping
             _ => throw new ArgumentOutOfRangeException(nameof(endType)),
         };
 
-        private static PolygonSet Run(ClipType clipType, PolygonSet subject, PolygonSet clip, FillType fill)
+        private static PolygonSet Run(ClipType clipType, PolygonSet subject, PolygonSet clip, FillRule fill)
         {
             Paths64 solution = new Paths64();
-            FillRule rule = (FillRule)(int)fill;
-            ClipperBridge.Execute(clipType, ClipperBridge.ToPaths(subject), new Paths64(), ClipperBridge.ToPaths(clip), rule, rule, solution, null, null);
+            ClipperBridge.Execute(clipType, ClipperBridge.ToPaths(subject), new Paths64(), ClipperBridge.ToPaths(clip), fill, fill, solution, null, null);
             return ClipperBridge.ToPolygonSet(solution);
         }
     }

@@ -120,9 +120,9 @@ namespace TileGrid
             // merge into the returned set.
             builder.Execute
             (
-                Clipping.SettingsScope.Difference,
+                Clipper2Lib.ClipType.Difference,
                 iCurr,
-                PolyFillType.ClipType.NonZero
+                Clipper2Lib.FillRule.NonZero
             );
 
             return iCurr;

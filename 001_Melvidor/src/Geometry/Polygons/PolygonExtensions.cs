@@ -1,6 +1,6 @@
 using PolygonPaths;
 using Clipping;
-using PolyFillType;
+using FillRule = Clipper2Lib.FillRule;
 using PolygonSets;
 using System;
 using System.Linq;
@@ -11,7 +11,7 @@ namespace Geometry.Polygons
 {
     public static class PolygonExtensions
     {
-        public static PolygonSet Intersect(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
+        public static PolygonSet Intersect(this PolygonSet a, PolygonSet b, FillRule c = FillRule.NonZero) =>
             ClipEngine.Intersect(a, b, c);
 
         /// <summary>
@@ -28,18 +28,18 @@ namespace Geometry.Polygons
                 clpr.AddClip(cp);
 
             clpr.Execute(
-                SettingsScope.Union,
+                Clipper2Lib.ClipType.Union,
                 result,
-                ClipType.NonZero);
+                FillRule.NonZero);
 
             return result;
         }
 
 
-        public static PolygonSet Union(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
+        public static PolygonSet Union(this PolygonSet a, PolygonSet b, FillRule c = FillRule.NonZero) =>
             ClipEngine.Union(a, b, c);
 
-        public static PolygonSet Difference(this PolygonSet a, PolygonSet b, ClipType c = ClipType.NonZero) =>
+        public static PolygonSet Difference(this PolygonSet a, PolygonSet b, FillRule c = FillRule.NonZero) =>
             ClipEngine.Difference(a, b, c);
 
         public static PolygonSet SymmetricDifferenceAll(this PolygonSet a, params PolygonSet[] other)
@@ -57,15 +57,15 @@ namespace Geometry.Polygons
                 clpr.AddClip(cp);
 
             clpr.Execute(
-                SettingsScope.Xor,
+                Clipper2Lib.ClipType.Xor,
                 result,
-                ClipType.NonZero);
+                FillRule.NonZero);
 
             return result;
         }
 
 
-        public static PolygonSet ApplyOperation(this PolygonSet a, PolygonSet b, ClipType c) =>
+        public static PolygonSet ApplyOperation(this PolygonSet a, PolygonSet b, FillRule c) =>
             ClipEngine.ApplyOperation(a, b, c);
 
         public static PolygonSet Buffer(
@@ -189,9 +189,9 @@ namespace Geometry.Polygons
             var bvc = new PolygonSet();
 
             clpr.Execute(
-                SettingsScope.Xor,
+                Clipper2Lib.ClipType.Xor,
                 bvc,
-                ClipType.NonZero);
+                FillRule.NonZero);
 
             return bvc;
         }
