@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using App.Geometry2;
+using App.Geometry.Shapes;
 using Geometry.Mesh;
 using StringResources;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using App.Geometry2;
+using App.Geometry.Shapes;
 using Geometry.Mesh;
 using StringResources;
 using Melvidor.Data;

@@ -1,4 +1,4 @@
-using App.Geometry2;
+using App.Geometry.Shapes;
 using Geometry.Mesh;
 using Models.Scalable;
 using StringResources;

@@ -6,7 +6,7 @@ using Melvidor.Data;
 using Models.Scalable;
 using StringResources;
 
-namespace App.Geometry2;
+namespace App.Geometry.Shapes;
 
 /// <summary>
 /// Base for shapes built from points, where parsed values are multiplied by Scale and polar points
