@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using App.Infill2;
+using App.SupportInfill;
 using Clipping;
 using Geometry.Extensions2;
 using Geometry.Polygons;

@@ -1,6 +1,6 @@
 using Clipping;
 using q2Y498olAMdW7c1wITg;
-using App.Infill2;
+using App.SupportInfill;
 using Geometry;
 using Geometry.Extensions2;
 using Geometry.Polygons;

@@ -15,7 +15,7 @@ using q2Y498olAMdW7c1wITg;
 using Slicing.Infill2;
 using TileGrid;
 
-namespace App.Infill2
+namespace App.SupportInfill
 {
     public abstract class SupportInfillGenerator : IDrawable
     {
