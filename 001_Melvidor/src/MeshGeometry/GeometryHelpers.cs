@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using Bounds2;
+using VectorBounds;
 using FacetModel;
 using SupportGeneration9;
 using VectorMath;

@@ -13,7 +13,7 @@ using Newtonsoft.Json;
 using Melvidor.Scene;
 using VectorMath;
 using ParallelLinqExtensions;
-using ShapeBounds = Bounds2.BoundingBox;
+using ShapeBounds = VectorBounds.BoundingBox;
 using PointBounds = PrintGeometry.BoundingBox;
 
 namespace ShapeExtrusion

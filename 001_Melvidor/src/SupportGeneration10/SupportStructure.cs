@@ -13,7 +13,7 @@ using SupportModels;
 using Printing.Primitives;
 using Slicing.Model;
 using VectorMath;
-using Bounds2;
+using VectorBounds;
 using MeshGeometry;
 
 #nullable enable

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using Selection;
 using VectorMath;
 using FacetModel;
-using Bounds2;
+using VectorBounds;
 using Melvidor.Data;
 using Slicing.Model;
 

@@ -7,7 +7,7 @@ using System.Numerics;
 using System.Threading;
 using System.Threading.Tasks;
 using global::MessagePack;
-using Bounds2;
+using VectorBounds;
 using FacetModel;
 using MeshGeometry;
 using ParallelLinqExtensions;

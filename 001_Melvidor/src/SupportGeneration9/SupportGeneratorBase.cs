@@ -396,7 +396,7 @@ namespace SupportGeneration9
 			// The probe ring has a diameter of LayerHeight + 0.2 around the head, so a narrow gap
 			// between model parts still counts as a hit.
 			List<Vector3> circle = GeometryHelpers.CreateCircleVectors(topPart.Point, (LayerHeight + 0.2f) / 2f, 16);
-			Bounds2.BoundingBox bounds = new Bounds2.BoundingBox(circle);
+			VectorBounds.BoundingBox bounds = new VectorBounds.BoundingBox(circle);
 			foreach (ModelData item in models)
 			{
 				if (!item.GetSettings().OverlapsBelow(bounds))
@@ -472,7 +472,7 @@ namespace SupportGeneration9
 			}
 			list.Add(new Tuple<Vector3, List<SupportCandidate>>(VectorExtensions.DownVector(), new List<SupportCandidate>()));
 			// The search box reaches 1.5 radii to the sides and below the joint, but not above it.
-			Bounds2.BoundingBox bounds = new Bounds2.BoundingBox(vector - new Vector3(SupportRadius * 1.5f, SupportRadius * 1.5f, SupportRadius * 1.5f), vector + new Vector3(SupportRadius * 1.5f, SupportRadius * 1.5f, 0f));
+			VectorBounds.BoundingBox bounds = new VectorBounds.BoundingBox(vector - new Vector3(SupportRadius * 1.5f, SupportRadius * 1.5f, SupportRadius * 1.5f), vector + new Vector3(SupportRadius * 1.5f, SupportRadius * 1.5f, 0f));
 			foreach (ModelData model in models)
 			{
 				if (!model.GetSettings().Intersects(bounds))
@@ -593,7 +593,7 @@ namespace SupportGeneration9
 				Vector3 vector2 = segments[oppositeIndex].Item2 - segments[i].Item1;
 				partsData.Add(new Tuple<Vector3, Vector3, float>(segments[i].Item1, Vector3.Normalize(vector2), vector2.Length()));
 			}
-			Bounds2.BoundingBox supportBoundingBox = new Bounds2.BoundingBox(list);
+			VectorBounds.BoundingBox supportBoundingBox = new VectorBounds.BoundingBox(list);
 			foreach (ModelData item in models)
 			{
 				if (!item.GetSettings().Intersects(supportBoundingBox))

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Numerics;
 using System.Threading;
 using System.Threading.Tasks;
-using Bounds2;
+using VectorBounds;
 using FacetModel;
 using Grouping;
 using MeshGeometry;

@@ -17,7 +17,7 @@ internal class ModelPlacement
 
 	private readonly Model3 _model;
 
-	private readonly Bounds2.BoundingBox _transform;
+	private readonly VectorBounds.BoundingBox _transform;
 
 	internal Vector3 GetPosition()
 	{
@@ -36,7 +36,7 @@ internal class ModelPlacement
 
 	internal Model3 Model => _model;
 
-	internal Bounds2.BoundingBox GetTransform()
+	internal VectorBounds.BoundingBox GetTransform()
 	{
 		return _transform;
 	}
@@ -49,7 +49,7 @@ internal class ModelPlacement
 		_model = model;
 		// The bounding box is built from the same position, rotation and scale, so it always
 		// matches the getters for the life of the object.
-		_transform = new Bounds2.BoundingBox(position, rotation, scale);
+		_transform = new VectorBounds.BoundingBox(position, rotation, scale);
 	}
 
 	public override string ToString()

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Numerics;
-using Bounds2;
+using VectorBounds;
 using FacetModel;
 using MessagePack;
 using Selection;

@@ -1,4 +1,4 @@
-using Bounds2;
+using VectorBounds;
 using StringResources;
 using System.Numerics;
 
@@ -12,7 +12,7 @@ namespace App.Geometry.Mesh
         private readonly Vector3 _vertex1;
         private readonly Vector3 _vertex2;
         private readonly Vector3 _vertex3;
-        private readonly Bounds2.BoundingBox _surface;
+        private readonly VectorBounds.BoundingBox _surface;
 
         internal Vector3 FirstVertex()
         {
@@ -29,7 +29,7 @@ namespace App.Geometry.Mesh
             return _vertex3;
         }
 
-        internal Bounds2.BoundingBox Bounds()
+        internal VectorBounds.BoundingBox Bounds()
         {
             return _surface;
         }
@@ -41,7 +41,7 @@ namespace App.Geometry.Mesh
             _vertex3 = third;
             // The box is built from the constructor arguments and never updated, which is sound
             // only because the vertex fields are readonly.
-            _surface = new Bounds2.BoundingBox(first, second, third);
+            _surface = new VectorBounds.BoundingBox(first, second, third);
         }
 
         public override string ToString()

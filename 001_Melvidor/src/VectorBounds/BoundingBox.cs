@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 
-namespace Bounds2
+namespace VectorBounds
 {
     /// <summary>
     /// An axis-aligned box. The overlap and containment tests widen every X/Y bound, and the
