@@ -23,7 +23,7 @@ namespace App.PrinterProfiles {
                 case PrinterModel.Inkspire2Clinical:
                 case PrinterModel.ActiveceraM:
                 case PrinterModel.CustomResin:
-                    return new FilamentUsage2.FilamentUsageCalculator();
+                    return new FilamentUsage.Resin.FilamentUsageCalculator();
                 case PrinterModel.M300Dual:
                     return new SupportAwareCalculator();
                 case PrinterModel.Endureal:

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Melvidor.ZCode.Implementation.Calculators;
 
-namespace FilamentUsage2
+namespace FilamentUsage.Resin
 {
     /// <summary>
     /// Single-type filament calculator: it reports one default filament type and adds up volume
