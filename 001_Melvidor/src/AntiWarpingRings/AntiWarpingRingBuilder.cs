@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using ParallelLinqExtensions;
 using Clipping;

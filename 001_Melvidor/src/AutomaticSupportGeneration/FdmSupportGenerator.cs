@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using AntiWarpingRings;
 using BottomLists;
 using Collision;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using LayerMerging;
 using LayerModel;

@@ -2,7 +2,7 @@ using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry2;
 using Geometry7;
 using LayerVertices;

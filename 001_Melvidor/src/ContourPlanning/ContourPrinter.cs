@@ -9,7 +9,7 @@ using Melvidor.Data;
 using PolygonGeometry;
 using PrinterControl;
 using q2Y498olAMdW7c1wITg;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using LongGeometry;
 using Pathfinding;
 using Melvidor.Configuration;

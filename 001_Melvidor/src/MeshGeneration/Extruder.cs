@@ -1,6 +1,6 @@
 using App.CircleGeometry;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using LayerModel;
 using LibTessDotNet.Double;
 using MeshGeneration.Internal;

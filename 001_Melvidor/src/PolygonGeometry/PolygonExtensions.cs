@@ -1854,8 +1854,8 @@ namespace PolygonGeometry
         {
             // Opening, then taking the difference: a shrink then a grow that is 0.01 larger leaves
             // only the material that was too thin to survive.
-            PolygonSet con = global::Geometry.Extensions2.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Buffer(global::Geometry.Polygons.PolygonExtensions.Buffer(a, -delta * 10000000f, global::Printing.Plates.PlateShape.Round), (delta + 0.01) * 10000000.0, global::Printing.Plates.PlateShape.Round), subtract);
-            return global::Geometry.Extensions2.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Difference(a, con, ClipType.NonZero), subtract);
+            PolygonSet con = global::Geometry.OffsetExtensions.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Buffer(global::Geometry.Polygons.PolygonExtensions.Buffer(a, -delta * 10000000f, global::Printing.Plates.PlateShape.Round), (delta + 0.01) * 10000000.0, global::Printing.Plates.PlateShape.Round), subtract);
+            return global::Geometry.OffsetExtensions.GeometryExtensions.Smooth(global::Geometry.Polygons.PolygonExtensions.Difference(a, con, ClipType.NonZero), subtract);
         }
 
         public class PolygonSetComparer : IEqualityComparer<PolygonSet>

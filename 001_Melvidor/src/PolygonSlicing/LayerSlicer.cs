@@ -1,6 +1,6 @@
 using Clipping;
 using Coordinates;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using LayerModel;
 using LongGeometry;
 using Meshing;

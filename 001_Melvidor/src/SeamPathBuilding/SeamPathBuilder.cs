@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Printing.Plates;
 using vBra6W15l0GcDf92GVy;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Melvidor.Data;
 using Layering;
 

@@ -3,7 +3,7 @@ namespace Slicing2
     using App.Slicing.Session;
     using ContourSlicing;
     using Printing.Plates;
-    using Geometry.Extensions2;
+    using Geometry.OffsetExtensions;
     using Geometry.Polygons;
     using q2Y498olAMdW7c1wITg;
     using Geometry.Segments;

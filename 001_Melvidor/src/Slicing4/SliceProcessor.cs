@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Geometry;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Infill.Base;
 using Printing.Plates;
 using PrintInfill;

@@ -11,7 +11,7 @@ using ContourPlanning;
 using Printing.Plates;
 using Drawing;
 using DsbWtN1bJx92Hwe8p6T;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Shapes;
 using Infill.Base;
 using Infill.Factory;

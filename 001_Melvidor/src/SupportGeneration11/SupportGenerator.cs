@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.SupportInfill;
 using Clipping;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using PrintMaterialEstimation;
 using Layering;

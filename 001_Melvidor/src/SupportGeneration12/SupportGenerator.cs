@@ -6,7 +6,7 @@ using System.Linq;
 using App.Slicing.Session;
 using AntiWarpingRings;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Clipping;
 using Layering;

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using AntiWarpingRings;
 using App.CircleGeometry;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry7;
 using LongGeometry;
 using PathOffset;

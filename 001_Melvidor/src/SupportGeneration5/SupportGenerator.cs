@@ -3,7 +3,7 @@ using System.Linq;
 using App.Slicing.Session;
 using ContourSlicing;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Layering;
 using LongGeometry;

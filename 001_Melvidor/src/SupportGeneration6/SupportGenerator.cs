@@ -7,7 +7,7 @@ using AntiWarpingRings;
 using App.CircleGeometry;
 using App.Slicing.Session;
 using Clipping;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Meshing;
 using ParallelLinqExtensions;

@@ -1,5 +1,5 @@
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Clipping;
 using LongGeometry;

@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Clipping;
 using q2Y498olAMdW7c1wITg;
 

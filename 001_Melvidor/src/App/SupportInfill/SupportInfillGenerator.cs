@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Slicing.Session;
 using Drawing;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Layering;
 using LongGeometry;

@@ -4,7 +4,7 @@ using System.Linq;
 using App.Slicing.Session;
 using ContourSlicing;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Infill.Base;
 using LongGeometry;
 using PolygonGeometry;

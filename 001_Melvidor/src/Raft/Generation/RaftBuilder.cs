@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using App.Slicing.Session;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Infill4;
 using Layout2;

@@ -1,7 +1,7 @@
 using Printing3;
 using Clipping;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using LongGeometry;
 using PolyFillType;

@@ -862,12 +862,12 @@ namespace Slicing.Infill2
 			// corners and closes narrow gaps before the outline is split and smoothed again.
 			var list = PolygonGeometry.PolygonExtensions.SplitIntoPolygons(
 					global::Geometry.Polygons.PolygonExtensions.Buffer(
-						global::Geometry.Extensions2.GeometryExtensions.Smooth(
+						global::Geometry.OffsetExtensions.GeometryExtensions.Smooth(
 							global::Geometry.Polygons.PolygonExtensions.Buffer(polygonSet, 110000d, PlateShape.Miter),
 							100000d),
 						-100000d,
 						PlateShape.Miter))
-				.Select(x => global::Geometry.Extensions2.GeometryExtensions.SmoothWith(x, 50000d, true))
+				.Select(x => global::Geometry.OffsetExtensions.GeometryExtensions.SmoothWith(x, 50000d, true))
 				.ToList();
 
 			foreach (var polygons in list)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using LayerModel;
 using LibTessDotNet.Double;
 using LongGeometry;

@@ -2,7 +2,7 @@ using Clipping;
 using q2Y498olAMdW7c1wITg;
 using App.SupportInfill;
 using Geometry;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Layering;
 using PolygonGeometry;

@@ -12,7 +12,7 @@ using App.Mesh.Coloring;
 using App.Resin.Printing;
 using ByteEnumMessages;
 using Events.Args;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using ItemKind;
 using LayerGeometry;
 using LayerSerialization;

@@ -2,7 +2,7 @@ using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Offsetting;
 
-namespace Geometry.Extensions2;
+namespace Geometry.OffsetExtensions;
 
 /// <summary>
 /// Thin extension wrappers over PathProcessor; each forwards its arguments unchanged, so behaviour
