@@ -106,7 +106,7 @@ namespace H0Bfj0mVdayEkMqUYOd
 
 		//====================================================
 		// http://math.stackexchange.com/a/1209643
-		internal readonly double ProjectOntoLine( Geometry.Lines2.Line line, out Vector2D result )
+		internal readonly double ProjectOntoLine( Geometry.LineEquations.Line line, out Vector2D result )
 		{
 			// Line is taken as A*x + B*y + C = 0; A and B must not both be zero or every division
 			// below is by zero.

@@ -1,4 +1,4 @@
-using Geometry.Lines2;
+using Geometry.LineEquations;
 using Geometry.Rays;
 using System;
 using System.Linq;

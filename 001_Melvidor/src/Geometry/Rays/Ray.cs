@@ -21,21 +21,21 @@ public class Ray {
     /// Line d*x + c*y + e = 0 through Origin with normal (Direction.Y, -Direction.X); e is chosen
     /// so Origin satisfies it.
     /// </summary>
-    public Geometry.Lines2.Line ToLine() {
+    public Geometry.LineEquations.Line ToLine() {
         var a = Origin.X;
         var b = Origin.Y;
         var c = -Direction.X;
         var d = Direction.Y;
         var e = -(d * a + c * b);
-        return new Geometry.Lines2.Line(d, c, e);
+        return new Geometry.LineEquations.Line(d, c, e);
     }
 
     /// <summary>
     /// Point of the ray's supporting line that meets line2, kept only if it lies at least eps ahead
     /// of the origin along Direction.
     /// </summary>
-    public static H0Bfj0mVdayEkMqUYOd.Vector2D IntersectLine(Ray ray1, Geometry.Lines2.Line line2, double eps) {
-        var point = Geometry.Lines2.Line.Intersection(ray1.ToLine(), line2);
+    public static H0Bfj0mVdayEkMqUYOd.Vector2D IntersectLine(Ray ray1, Geometry.LineEquations.Line line2, double eps) {
+        var point = Geometry.LineEquations.Line.Intersection(ray1.ToLine(), line2);
         if (point.EqualsVector(H0Bfj0mVdayEkMqUYOd.Vector2D.Empty))
             return H0Bfj0mVdayEkMqUYOd.Vector2D.Empty; // parallel
 

@@ -1,7 +1,7 @@
 using Vector2 = H0Bfj0mVdayEkMqUYOd.Vector2D;
 using Collections.Intrusive.Nodes;
 using Geometry.Algorithms;
-using Geometry.Lines2;
+using Geometry.LineEquations;
 using Geometry.Rays;
 using H0Bfj0mVdayEkMqUYOd;
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace Geometry.Lines2;
+namespace Geometry.LineEquations;
 
 /// <summary>
 /// Line in general form A*x + B*y + C = 0.
