@@ -8,8 +8,8 @@ namespace Timeline
         public Vector2D Point { get { return point; } }
         private readonly Vector2D point;
 
-        public List<Geometry.Segments2.Segment> Entries { get { return entries; } set { entries = value; } }
-        private List<Geometry.Segments2.Segment> entries;
+        public List<Geometry.WeightedSegments.Segment> Entries { get { return entries; } set { entries = value; } }
+        private List<Geometry.WeightedSegments.Segment> entries;
 
         public double Time { get { return time; } }
         private readonly double time;

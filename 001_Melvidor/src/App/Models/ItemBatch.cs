@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Geometry.Segments2;
+using Geometry.WeightedSegments;
 using Timeline;
 
 namespace App.Models

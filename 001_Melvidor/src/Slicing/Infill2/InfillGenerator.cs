@@ -5,7 +5,7 @@ using NestingFill;
 using q2Y498olAMdW7c1wITg;
 using App.Models;
 using Toolpath2;
-using Geometry.Segments2;
+using Geometry.WeightedSegments;
 using Melvidor.Data;
 using LongGeometry;
 using Timeline;

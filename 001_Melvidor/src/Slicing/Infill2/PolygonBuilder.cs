@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using App.Models;
-using Geometry.Segments2;
+using Geometry.WeightedSegments;
 using H0Bfj0mVdayEkMqUYOd;
 using NetTopologySuite.Algorithm.Locate;
 using NetTopologySuite.Geometries;

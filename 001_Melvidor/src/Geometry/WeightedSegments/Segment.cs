@@ -1,7 +1,7 @@
 using Timeline;
 
 
-namespace Geometry.Segments2
+namespace Geometry.WeightedSegments
 {
     /// <summary>
     /// Weighted edge between two timed points; Next is the same edge running the other way.
