@@ -41,7 +41,7 @@ namespace JoinKind
     }
 }
 
-namespace Geometry2
+namespace LegacyClipping
 {
     public enum PathFlag
     {

@@ -7,7 +7,7 @@ using Clipping;
 using LongGeometry;
 using JoinType = JoinKind.JoinKind;
 
-namespace Geometry2
+namespace LegacyClipping
 {
     public class OffsetEngine
     {

@@ -6,7 +6,7 @@ using Clipper2Lib;
 using Clipping;
 using LongGeometry;
 
-namespace Geometry2
+namespace LegacyClipping
 {
     public class PolyNode
     {

@@ -10,7 +10,7 @@ using ClipOperation = ClipKind.ClipOperation;
 using ClipFillType = FillKind.ClipFillType;
 using PolyType = PolyKind.PolyType;
 
-namespace Geometry2
+namespace LegacyClipping
 {
     public class PolygonClipper
     {

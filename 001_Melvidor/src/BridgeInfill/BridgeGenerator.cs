@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Geometry.OffsetExtensions;
-using Geometry2;
+using LegacyClipping;
 using Geometry7;
 using LayerVertices;
 using LongGeometry;

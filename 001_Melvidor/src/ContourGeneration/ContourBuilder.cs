@@ -1,7 +1,7 @@
 using PolyKind;
 using ClipKind;
 using FillKind;
-using Geometry2;
+using LegacyClipping;
 using LongGeometry;
 using System;
 using System.Collections.Generic;

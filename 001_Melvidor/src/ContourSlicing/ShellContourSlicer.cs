@@ -1,5 +1,5 @@
 using LongGeometry;
-using Geometry2;
+using LegacyClipping;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Configuration;

@@ -5,7 +5,7 @@ using Melvidor.Data;
 using Melvidor.Printers;
 using Melvidor.Printers.Enums;
 using Extruders;
-using Geometry2;
+using LegacyClipping;
 
 namespace GCodeGeneration
 {

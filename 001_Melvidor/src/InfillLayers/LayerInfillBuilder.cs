@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ChainJoinMode = FillKind.ClipFillType;
-using Geometry2;
+using LegacyClipping;
 using ClipJoinType = JoinKind.JoinKind;
 using PolygonOperations;
 using Melvidor.Classic.Configuration;

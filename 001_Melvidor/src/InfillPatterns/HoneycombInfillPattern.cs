@@ -3,7 +3,7 @@ using ListComparison2;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry2;
+using LegacyClipping;
 using static QueueSlots;
 
 namespace InfillPatterns

@@ -1,4 +1,4 @@
-using Geometry2;
+using LegacyClipping;
 using ClipKind;
 using PolyKind;
 using System;

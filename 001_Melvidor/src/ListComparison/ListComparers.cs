@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Flattening;
 using Melvidor.Data;
-using Geometry2;
+using LegacyClipping;
 using Geometry7;
 using Pt = LongGeometry.LongPair;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry2;
+using LegacyClipping;
 using LongGeometry;
 
 namespace PolygonOperations {

@@ -6,7 +6,7 @@ using ClipJoinType = JoinKind.JoinKind;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry2;
+using LegacyClipping;
 
 namespace PolygonOperations {
 	public static class PolygonExtensions {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ChainJoinMode = FillKind.ClipFillType;
-using Geometry2;
+using LegacyClipping;
 using InfillLayers;
 using ClipJoinType = JoinKind.JoinKind;
 using PolygonOperations;

@@ -20,7 +20,7 @@ namespace ResinSlicing
 	using VectorMath;
 	using Support2 = SupportGeneration9.SupportGeneratorBase;
 	using StringLookup;
-	using Geometry2;
+	using LegacyClipping;
 	using SpatialListExtensions;
 	using FillKind;
 	using PolyKind;

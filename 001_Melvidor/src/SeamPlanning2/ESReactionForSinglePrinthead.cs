@@ -5,7 +5,7 @@ using System.Linq;
 
 using Point3 = Melvidor.Data.Point3;
 using Printing.Plates;
-using Geometry2;
+using LegacyClipping;
 using LayerPaths;
 using LongGeometry;
 using PathGeometry;

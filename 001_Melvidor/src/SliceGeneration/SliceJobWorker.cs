@@ -10,7 +10,7 @@ using ClipKind;
 using ContourGeneration;
 using FillKind;
 using Flattening;
-using Geometry2;
+using LegacyClipping;
 using Infill;
 using ListComparison;
 using Models;

@@ -5,7 +5,7 @@ using Melvidor.Data;
 using App.Slicing.Session;
 using BridgeInfill;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry2;
+using LegacyClipping;
 using LongGeometry;
 using PolyFillType;
 using Printing.Plates;

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using App.Printing;
 using Core;
 using FillKind;
-using Geometry2;
+using LegacyClipping;
 using LayerSlicing;
 using ListComparison2;
 using Planning;

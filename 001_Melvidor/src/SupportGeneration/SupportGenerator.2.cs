@@ -2,7 +2,7 @@ using LongGeometry;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Geometry2;
+using LegacyClipping;
 using Flattening;
 using ListComparison;
 using FillKind;

@@ -7,7 +7,7 @@ using ContourOffsetter;
 using eZOTvXAnMggruZgm8Zc;
 using FillKind;
 using Flattening;
-using Geometry2;
+using LegacyClipping;
 using kOSGAI31Npfj98V6Mbu;
 using ListComparison;
 using Mq3hfc3gqtLETcRidhL;

@@ -5,7 +5,7 @@ using System.Linq;
 using ClipKind;
 using FillKind;
 using ListComparison;
-using Geometry2;
+using LegacyClipping;
 using PolyKind;
 using StringLookup;
 using Melvidor.Classic.Configuration;

@@ -129,13 +129,13 @@ namespace SupportGeneration5
 			// must run from the top down. The top layer's mask is never written and stays empty.
 			for (int i = slices.Count - 2; i >= 0; i--)
 			{
-				var bridgeClipper = new Geometry2.PolygonClipper(0);
+				var bridgeClipper = new LegacyClipping.PolygonClipper(0);
 				bridgeClipper.AddPaths(bridgeMask[i + 1], PolyKind.PolyType.Subject, true);
 				bridgeClipper.AddPaths(slices[i].IdFmaF3m3ug(), PolyKind.PolyType.Clip, true);
 				bridgeClipper.Execute(ClipKind.ClipOperation.gANl0rGemEU, bridgeMask[i],
 					FillKind.ClipFillType.jJQBuGxN2MZ, FillKind.ClipFillType.jJQBuGxN2MZ);
 
-				var maskClipper = new Geometry2.PolygonClipper(0);
+				var maskClipper = new LegacyClipping.PolygonClipper(0);
 				maskClipper.AddPaths(bridgeMask[i], PolyKind.PolyType.Subject, true);
 				maskClipper.AddPaths(
 					PolygonOperations.PolygonExtensions.OffsetPaths(slices[i]
@@ -182,7 +182,7 @@ namespace SupportGeneration5
 				if (optimizeSupport)
 				{
 					support[i].tgLmaBM6JW7(
-						Geometry2.PolygonClipper
+						LegacyClipping.PolygonClipper
 							.CleanPolygons(ContourOffsetter.PolygonOffsetter
 									.Simplify(
 										PolygonOps.IntersectionHelper.f0WCgMEfes(support[i].IdFmaF3m3ug(),

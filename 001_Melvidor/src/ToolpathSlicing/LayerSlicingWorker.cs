@@ -10,7 +10,7 @@ using ClipKind;
 using CloneableSequences;
 using Core;
 using FillKind;
-using Geometry2;
+using LegacyClipping;
 using ListComparison2;
 using PolyKind;
 using StringLookup;

@@ -1,4 +1,4 @@
-using Geometry2;
+using LegacyClipping;
 using LongGeometry;
 using System.Collections.Generic;
 using System.Linq;

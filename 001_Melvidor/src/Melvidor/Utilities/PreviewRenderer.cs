@@ -3,7 +3,7 @@ using System;
 using System.Buffers;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry2;
+using LegacyClipping;
 using LzCompression;
 using Melvidor.Configuration;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Geometry2
+namespace LegacyClipping
 {
     public class BoundingBox
     {
