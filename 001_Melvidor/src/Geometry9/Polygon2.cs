@@ -1,5 +1,5 @@
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry4;
+using Nesting.Points;
 using Geometry5;
 using System;
 using System.Collections.Generic;

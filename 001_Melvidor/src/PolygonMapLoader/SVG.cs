@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using System.IO;
 using System.Numerics;
 using System.Globalization;
-using Geometry4;
+using Nesting.Points;
 using Qe4NQmvV7i5lhhyFYs9;
 
 namespace PolygonMapLoader

@@ -1,5 +1,5 @@
 using Geometry;
-using Geometry4;
+using Nesting.Points;
 
 namespace Rectangles
 {

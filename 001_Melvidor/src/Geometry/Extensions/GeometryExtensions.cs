@@ -7,7 +7,7 @@ namespace Geometry.Extensions
 {
     public static class GeometryExtensions
     {
-        public static double DistanceTo(this Geometry4.Point2 a, Geometry4.Point2 b)
+        public static double DistanceTo(this Nesting.Points.Point2 a, Nesting.Points.Point2 b)
         {
             return Math.Sqrt(Math.Pow(a.X - b.X, 2) + Math.Pow(a.Y - b.Y, 2));
         }

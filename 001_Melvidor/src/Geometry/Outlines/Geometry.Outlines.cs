@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Numerics;
 using Shapes;
-using Geometry4;
+using Nesting.Points;
 using Geometry9;
         
 namespace Geometry.Outlines
@@ -18,19 +18,19 @@ namespace Geometry.Outlines
         /// Throws if Strokes is empty or any stroke has no vertices, since Min and Max need a
         /// non-empty sequence.
         /// </summary>
-        public System.Collections.Generic.List<Geometry4.Point2> GetBoundingCorners() {
+        public System.Collections.Generic.List<Nesting.Points.Point2> GetBoundingCorners() {
             float minX = Strokes.Min(stroke => stroke.Vertices.Min(p => p.X));
             float maxX = Strokes.Max(stroke => stroke.Vertices.Max(p => p.X));
             float minY = Strokes.Min(stroke => stroke.Vertices.Min(p => p.Y));
             float maxY = Strokes.Max(stroke => stroke.Vertices.Max(p => p.Y));
             // Corners run around the box from the max-X, max-Y corner, so consecutive pairs form
             // its edges.
-            return new System.Collections.Generic.List<Geometry4.Point2>
+            return new System.Collections.Generic.List<Nesting.Points.Point2>
             {
-                new Geometry4.Point2(maxX, maxY),
-                new Geometry4.Point2(maxX, minY),
-                new Geometry4.Point2(minX, minY),
-                new Geometry4.Point2(minX, maxY)
+                new Nesting.Points.Point2(maxX, maxY),
+                new Nesting.Points.Point2(maxX, minY),
+                new Nesting.Points.Point2(minX, minY),
+                new Nesting.Points.Point2(minX, maxY)
             };
         }
         public string Name
@@ -68,7 +68,7 @@ namespace Geometry.Outlines
             {
                 // One stroke's points become the outline directly. No strokes gives an empty
                 // outline and never reaches GetBoundingCorners.
-                outline.AddVertices(Strokes.SelectMany(stroke => stroke.Vertices.Select(p => new Geometry4.Point2((double)p.X, (double)p.Y))));
+                outline.AddVertices(Strokes.SelectMany(stroke => stroke.Vertices.Select(p => new Nesting.Points.Point2((double)p.X, (double)p.Y))));
             }
             return outline;
         }

@@ -1,4 +1,4 @@
-using Geometry4;
+using Nesting.Points;
 using PolygonGeometry;
 using LongGeometry;
 using System.Linq;

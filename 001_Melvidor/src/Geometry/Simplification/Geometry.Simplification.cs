@@ -5,14 +5,14 @@ namespace Geometry.Simplification
     public class PathSimplifier
     {
         // returns square distance between 2 points
-        public double SquaredDistance(Geometry4.Point2 a, Geometry4.Point2 b) {
+        public double SquaredDistance(Nesting.Points.Point2 a, Nesting.Points.Point2 b) {
                 double dx = a.X - b.X;
                 double dy = a.Y - b.Y;
                 return dx * dx + dy * dy;
         }
 
         // square distance from a point to a segment
-        public double SquaredSegmentDistance(Geometry4.Point2 a, Geometry4.Point2 b, Geometry4.Point2 c)
+        public double SquaredSegmentDistance(Nesting.Points.Point2 a, Nesting.Points.Point2 b, Nesting.Points.Point2 c)
         {
             double x = b.X;
             double y = b.Y;
@@ -46,11 +46,11 @@ namespace Geometry.Simplification
         // basic distance-based simplification
         public Geometry9.Polygon2 RadialDistanceFilter(Geometry9.Polygon2 a, System.Nullable<System.Double> b)
         {
-            Geometry4.Point2 prevPoint = a.GetVertex(0);
+            Nesting.Points.Point2 prevPoint = a.GetVertex(0);
             Geometry9.Polygon2 result = new Geometry9.Polygon2();
             result.AddVertexItem(prevPoint);
             
-            Geometry4.Point2 point = null;
+            Nesting.Points.Point2 point = null;
             for (int i = 1, count = a.VertexTotal(); i < count; i++)
             {
                 point = a.GetVertex(i);

@@ -1,6 +1,6 @@
 using Calibration;
 using Geometry.Extents;
-using Geometry4;
+using Nesting.Points;
 using Geometry5;
 using Geometry9;
 using iEdauXW6y1Ow16WAx9o;

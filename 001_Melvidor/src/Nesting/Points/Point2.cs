@@ -1,4 +1,4 @@
-namespace Geometry4
+namespace Nesting.Points
 {
     /// <summary>
     /// Point with a validity mark, an integer tag and a flag next to its coordinates.
