@@ -1,6 +1,6 @@
 using ELcJaEoqKCc3ESQC2ZE;
 using Nesting.Points;
-using Geometry5;
+using Nesting.Bounds;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -254,12 +254,12 @@ namespace Geometry9
             return res;
         }
 
-        public Geometry5.Bounds2 GetBounds()
+        public Nesting.Bounds.Bounds2 GetBounds()
         {
             ComputeExtents(out var minX, out var maxY, out var minY, out var maxX);
 
             // The bounds come from the rotated and translated vertices, not the local ones.
-            return new Geometry5.Bounds2() { Left = maxX, Top = minX, Right = maxY, Bottom = minY };
+            return new Nesting.Bounds.Bounds2() { Left = maxX, Top = minX, Right = maxY, Bottom = minY };
         }
 
         /// <summary>

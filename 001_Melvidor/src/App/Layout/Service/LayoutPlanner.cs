@@ -1,7 +1,7 @@
 using Calibration;
 using Geometry.Extents;
 using Nesting.Points;
-using Geometry5;
+using Nesting.Bounds;
 using Geometry9;
 using iEdauXW6y1Ow16WAx9o;
 using NestingLayout;

@@ -1,4 +1,4 @@
-namespace Geometry5
+namespace Nesting.Bounds
 {
     /// <summary>
     /// Edge coordinates of a rectangle.
