@@ -3,7 +3,7 @@ namespace Geometry
 	/// <summary>
 	/// Adds a width and height to a point so it can describe an axis-aligned box.
 	/// </summary>
-	public class SizedPoint : Geometry9.Polygon2
+	public class SizedPoint : Nesting.Parts.Polygon2
 	{
 		public double Width;
 

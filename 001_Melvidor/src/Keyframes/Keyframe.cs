@@ -15,9 +15,9 @@ namespace Keyframes
 
         public int Sequence;
 
-        public Geometry9.Polygon2 Start;
+        public Nesting.Parts.Polygon2 Start;
 
-        public Geometry9.Polygon2 End;
+        public Nesting.Parts.Polygon2 End;
 
         public float Weight;
 

@@ -5,7 +5,7 @@ namespace Markers
 	/// </summary>
 	public class Marker
 	{
-		public Geometry9.Polygon2 Location;
+		public Nesting.Parts.Polygon2 Location;
 
 		public int Ordinal;
 

@@ -13,7 +13,7 @@ namespace Metrics
 
 		public float Opacity;
 
-		public Geometry9.Polygon2[] Samples;
+		public Nesting.Parts.Polygon2[] Samples;
 
 		public int Revision;
 	}

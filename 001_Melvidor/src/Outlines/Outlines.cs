@@ -6,17 +6,17 @@ namespace Outlines
 	{
 		public Styling.Style2 Look;
 
-		public Geometry9.Polygon2[] Points;
+		public Nesting.Parts.Polygon2[] Points;
 /// <summary>
 /// Returns the same array the constructor received, so changes through it alter this contour.
 /// </summary>
-public Geometry9.Polygon2[] GetPoints() {
+public Nesting.Parts.Polygon2[] GetPoints() {
 return Points;
 }
 		/// <summary>
 		/// Neither argument is checked for null.
 		/// </summary>
-		public Contour(Styling.Style2 a, Geometry9.Polygon2[] b)
+		public Contour(Styling.Style2 a, Nesting.Parts.Polygon2[] b)
 		{
 Look = a;
 Points = b;
@@ -27,9 +27,9 @@ namespace Styling
 {
 	public class Style2 : NameProviders.INameProvider
 	{
-		public Geometry9.Polygon2 Shift;
+		public Nesting.Parts.Polygon2 Shift;
 
-		public Geometry9.Polygon2 Offset;
+		public Nesting.Parts.Polygon2 Offset;
 
 		private float thickness;
 

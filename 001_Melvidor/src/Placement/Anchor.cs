@@ -2,13 +2,13 @@ namespace Placement
 {
 	public class Anchor
 	{
-		public Geometry9.Polygon2 Origin;
+		public Nesting.Parts.Polygon2 Origin;
 
-		public Geometry9.Polygon2 Target;
+		public Nesting.Parts.Polygon2 Target;
 
 		public Styling.Style2 Key;
 
-		public Geometry9.Polygon2 Pivot;
+		public Nesting.Parts.Polygon2 Pivot;
 
 		public float OffsetX;
 

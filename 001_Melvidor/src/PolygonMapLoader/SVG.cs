@@ -103,7 +103,7 @@ namespace PolygonMapLoader
             return tPath;
         }
 
-        public void SaveShapes(string p, IEnumerable<Geometry9.Polygon2> LayersToExport, IEnumerable<Geometry9.Polygon2> LayersSelected)
+        public void SaveShapes(string p, IEnumerable<Nesting.Parts.Polygon2> LayersToExport, IEnumerable<Nesting.Parts.Polygon2> LayersSelected)
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<svg xmlns=\"http://www.w3.org/2000/svg\">");

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Geometry.Extents;
 using NestingLayout;
-using Geometry9;
+using Nesting.Parts;
 using NestingSvgData;
 
 namespace PrinterControl

@@ -13,7 +13,7 @@ namespace Shapes2
 
 		public List<Branches.Branch>[] Branches;
 
-		public Geometry9.Polygon2[] Vertices;
+		public Nesting.Parts.Polygon2[] Vertices;
 
 		public double Radius;
 

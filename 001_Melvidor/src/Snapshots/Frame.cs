@@ -11,13 +11,13 @@ namespace Snapshots
     {
         public int Id;
 
-        public List<Geometry9.Polygon2> Points;
+        public List<Nesting.Parts.Polygon2> Points;
 
         public int[] Offsets;
 
         public int[] Lengths;
 
-        public List<List<Geometry9.Polygon2>> Rings;
+        public List<List<Nesting.Parts.Polygon2>> Rings;
 
         public Transforms.Transform2 Pose;
 
@@ -27,7 +27,7 @@ namespace Snapshots
 
         public int[] Orders;
 
-        public List<List<Geometry9.Polygon2>> Holes;
+        public List<List<Nesting.Parts.Polygon2>> Holes;
 
         public Frame()
         {

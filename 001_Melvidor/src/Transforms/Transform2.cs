@@ -13,9 +13,9 @@ namespace Transforms
 
 		public float[] Rotation;
 
-		public List<Geometry9.Polygon2> Path;
+		public List<Nesting.Parts.Polygon2> Path;
 
-		public Geometry9.Polygon2[] Nodes;
+		public Nesting.Parts.Polygon2[] Nodes;
 
 		public double Ratio;
 	}

@@ -8,7 +8,7 @@ namespace Tree
 	/// </summary>
 	public class TreeNode
 	{
-		public Geometry9.Polygon2 Value;
+		public Nesting.Parts.Polygon2 Value;
 
 		public TreeNode Parent;
 

@@ -1,4 +1,4 @@
-using Geometry9;
+using Nesting.Parts;
 using System;
 using System.Linq;
 using System.Numerics;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Numerics;
 using Shapes;
 using Nesting.Points;
-using Geometry9;
+using Nesting.Parts;
         
 namespace Geometry.Outlines
 {
@@ -55,8 +55,8 @@ namespace Geometry.Outlines
                 id = value;
             }
         }
-        public Geometry9.Polygon2 ToOutline() {
-            Geometry9.Polygon2 outline = new Geometry9.Polygon2() {Name = this.Name};
+        public Nesting.Parts.Polygon2 ToOutline() {
+            Nesting.Parts.Polygon2 outline = new Nesting.Parts.Polygon2() {Name = this.Name};
             // With several strokes the vertices are only the bounding box, and each stroke's
             // points are kept separately as a contour.
             if (Strokes.Count > 1)

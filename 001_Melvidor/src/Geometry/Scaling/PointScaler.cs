@@ -18,7 +18,7 @@ namespace Geometry.Scaling
         /// <summary>
         /// Same truncation as ScaleAll, applied to the polygon's vertices.
         /// </summary>
-        public static ELcJaEoqKCc3ESQC2ZE.Polygon2 ScalePolygon(Geometry9.Polygon2 a, double scale = 1d)
+        public static ELcJaEoqKCc3ESQC2ZE.Polygon2 ScalePolygon(Nesting.Parts.Polygon2 a, double scale = 1d)
         {
             return PolygonExtensions.ToPath(a.Vertices.Select(t => new LongPair((long)(t.X * scale), (long)(t.Y * scale))));
         }

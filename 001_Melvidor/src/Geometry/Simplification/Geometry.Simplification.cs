@@ -44,10 +44,10 @@ namespace Geometry.Simplification
         }
 
         // basic distance-based simplification
-        public Geometry9.Polygon2 RadialDistanceFilter(Geometry9.Polygon2 a, System.Nullable<System.Double> b)
+        public Nesting.Parts.Polygon2 RadialDistanceFilter(Nesting.Parts.Polygon2 a, System.Nullable<System.Double> b)
         {
             Nesting.Points.Point2 prevPoint = a.GetVertex(0);
-            Geometry9.Polygon2 result = new Geometry9.Polygon2();
+            Nesting.Parts.Polygon2 result = new Nesting.Parts.Polygon2();
             result.AddVertexItem(prevPoint);
             
             Nesting.Points.Point2 point = null;
@@ -81,7 +81,7 @@ namespace Geometry.Simplification
         }
 
         // the rest of the douglas-peucker algorithm
-        public void DouglasPeuckerRange(Geometry9.Polygon2 a, int b, int c, System.Nullable<System.Double> d, Geometry9.Polygon2 e)
+        public void DouglasPeuckerRange(Nesting.Parts.Polygon2 a, int b, int c, System.Nullable<System.Double> d, Nesting.Parts.Polygon2 e)
         {
             System.Nullable<System.Double> maxSqDist = d;
             int index = -1;
@@ -117,10 +117,10 @@ namespace Geometry.Simplification
         }
 
         // simplification using Ramer-Douglas-Peucker algorithm
-        public Geometry9.Polygon2 DouglasPeucker(Geometry9.Polygon2 a, System.Nullable<System.Double> b)
+        public Nesting.Parts.Polygon2 DouglasPeucker(Nesting.Parts.Polygon2 a, System.Nullable<System.Double> b)
         {
             int last = a.VertexTotal() - 1;
-            Geometry9.Polygon2 result = new Geometry9.Polygon2();
+            Nesting.Parts.Polygon2 result = new Nesting.Parts.Polygon2();
             result.AddVertexItem(a.GetVertex(0));
             
             // The first and last vertices are always kept, and the recursion adds only those
@@ -132,7 +132,7 @@ namespace Geometry.Simplification
         }
 
         // exported api
-        public Geometry9.Polygon2 Simplify(Geometry9.Polygon2 a, System.Nullable<System.Double> b, bool c)
+        public Nesting.Parts.Polygon2 Simplify(Nesting.Parts.Polygon2 a, System.Nullable<System.Double> b, bool c)
         {
             // Two or fewer vertices cannot be thinned, so the same instance is returned, not a
             // copy.

@@ -1,6 +1,6 @@
 using Metrics;
 using Storage.Indexing;
-using Geometry9;
+using Nesting.Parts;
 using System;
 using System.Linq;
 using System.Text;

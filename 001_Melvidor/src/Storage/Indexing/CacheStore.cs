@@ -1,5 +1,5 @@
 using Storage.Caching;
-using Geometry9;
+using Nesting.Parts;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@ using Calibration;
 using Geometry.Extents;
 using Nesting.Points;
 using Nesting.Bounds;
-using Geometry9;
+using Nesting.Parts;
 using iEdauXW6y1Ow16WAx9o;
 using NestingLayout;
 using NestingSvgData;

@@ -8,7 +8,7 @@ using System.Numerics;
 using System.Reflection;
 using System.Text;
 
-namespace Geometry9
+namespace Nesting.Parts
 {
     [DefaultMember("Item")]
     public class Polygon2
