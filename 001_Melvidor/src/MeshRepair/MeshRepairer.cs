@@ -16,7 +16,7 @@ namespace MeshRepair
         /// </summary>
         private List<Point3> points;
         private List<TriangleIndices> triangles;
-        private List<Geometry6.RouteSegment> boundaryLoops;
+        private List<MeshRepair.BoundaryChains.RouteSegment> boundaryLoops;
         /// <summary>
         /// Parallel to Triangles(): entry i holds the neighbours across edges V1-V2 (Primary),
         /// V2-V3 (Secondary) and V3-V1 (Tertiary) of triangle i. Any step that adds, removes or
@@ -44,12 +44,12 @@ namespace MeshRepair
             triangles = value;
         }
 
-        internal List<Geometry6.RouteSegment> BoundaryLoops()
+        internal List<MeshRepair.BoundaryChains.RouteSegment> BoundaryLoops()
         {
             return boundaryLoops;
         }
 
-        private void SetBoundaryLoops(List<Geometry6.RouteSegment> value)
+        private void SetBoundaryLoops(List<MeshRepair.BoundaryChains.RouteSegment> value)
         {
             boundaryLoops = value;
         }
@@ -58,7 +58,7 @@ namespace MeshRepair
         {
             SetPoints(meshPoints);
             SetTriangles(meshTriangles);
-            SetBoundaryLoops(new List<Geometry6.RouteSegment>());
+            SetBoundaryLoops(new List<MeshRepair.BoundaryChains.RouteSegment>());
         }
 
         /// <summary>
@@ -499,17 +499,17 @@ namespace MeshRepair
                 // triangle index j, which later code reads back through GetCost().
                 if (!neighbors.Primary.Any())
                 {
-                    BoundaryLoops().Add(new Geometry6.RouteSegment(triangle.V1, triangle.V2, Points()[triangle.V1].Distance(Points()[triangle.V2]), j));
+                    BoundaryLoops().Add(new MeshRepair.BoundaryChains.RouteSegment(triangle.V1, triangle.V2, Points()[triangle.V1].Distance(Points()[triangle.V2]), j));
                 }
 
                 if (!neighbors.Secondary.Any())
                 {
-                    BoundaryLoops().Add(new Geometry6.RouteSegment(triangle.V2, triangle.V3, Points()[triangle.V2].Distance(Points()[triangle.V3]), j));
+                    BoundaryLoops().Add(new MeshRepair.BoundaryChains.RouteSegment(triangle.V2, triangle.V3, Points()[triangle.V2].Distance(Points()[triangle.V3]), j));
                 }
 
                 if (!neighbors.Tertiary.Any())
                 {
-                    BoundaryLoops().Add(new Geometry6.RouteSegment(triangle.V3, triangle.V1, Points()[triangle.V3].Distance(Points()[triangle.V1]), j));
+                    BoundaryLoops().Add(new MeshRepair.BoundaryChains.RouteSegment(triangle.V3, triangle.V1, Points()[triangle.V3].Distance(Points()[triangle.V1]), j));
                 }
             }
 
@@ -531,7 +531,7 @@ namespace MeshRepair
 
             // Loops are ordered with the largest QwFallWF2D first. FirstBoundaryLoop and
             // FillHoles(skipFirst) depend on this order.
-            SetBoundaryLoops(BoundaryLoops().OrderByDescending((Geometry6.RouteSegment h) => h.GetLength()).ToList());
+            SetBoundaryLoops(BoundaryLoops().OrderByDescending((MeshRepair.BoundaryChains.RouteSegment h) => h.GetLength()).ToList());
             reportProgress.Invoke(100);
         }
 
@@ -684,8 +684,8 @@ namespace MeshRepair
                     }
                 }
 
-                SetBoundaryLoops(BoundaryLoops().Where((Geometry6.RouteSegment x) => shellIndex[x.GetEdges().First().GetCost()] == mainShellIndex).ToList());
-                foreach (Geometry6.RouteSegment item6 in BoundaryLoops())
+                SetBoundaryLoops(BoundaryLoops().Where((MeshRepair.BoundaryChains.RouteSegment x) => shellIndex[x.GetEdges().First().GetCost()] == mainShellIndex).ToList());
+                foreach (MeshRepair.BoundaryChains.RouteSegment item6 in BoundaryLoops())
                 {
                     foreach (Loops.Edge item7 in item6.GetEdges())
                     {
@@ -850,7 +850,7 @@ namespace MeshRepair
                 FlipTriangle(i);
             }
 
-            foreach (Geometry6.RouteSegment item in BoundaryLoops())
+            foreach (MeshRepair.BoundaryChains.RouteSegment item in BoundaryLoops())
             {
                 item.GetEdges().Reverse();
                 foreach (Loops.Edge edge in item.GetEdges())
@@ -886,7 +886,7 @@ namespace MeshRepair
             return BoundaryLoops().Count;
         }
 
-        internal Geometry6.RouteSegment FirstBoundaryLoop()
+        internal MeshRepair.BoundaryChains.RouteSegment FirstBoundaryLoop()
         {
             return BoundaryLoops().FirstOrDefault();
         }
@@ -903,7 +903,7 @@ namespace MeshRepair
             bool[] array = new bool[BoundaryLoops().Count];
             for (int i = 0; i < BoundaryLoops().Count; i++)
             {
-                Geometry6.RouteSegment loop = BoundaryLoops()[i];
+                MeshRepair.BoundaryChains.RouteSegment loop = BoundaryLoops()[i];
                 if (loop.GetEdges().Count < 3)
                 {
                     continue;
@@ -976,7 +976,7 @@ namespace MeshRepair
                 return 0;
             }
 
-            List<Geometry6.RouteSegment> list = new List<Geometry6.RouteSegment>();
+            List<MeshRepair.BoundaryChains.RouteSegment> list = new List<MeshRepair.BoundaryChains.RouteSegment>();
             for (int k = 0; k < BoundaryLoops().Count; k++)
             {
                 if (!array[k])
@@ -1018,7 +1018,7 @@ namespace MeshRepair
             Dictionary<Point3, int> points = BuildPointIndexMap();
             for (int i = (skipFirst ? 1 : 0); i < BoundaryLoops().Count; i++)
             {
-                Geometry6.RouteSegment loop = BoundaryLoops()[i];
+                MeshRepair.BoundaryChains.RouteSegment loop = BoundaryLoops()[i];
                 if (loop.GetEdges().Count >= 3)
                 {
                     ContourVertex[] array = new ContourVertex[loop.GetEdges().Count];
@@ -1048,7 +1048,7 @@ namespace MeshRepair
         /// winding rule, and appends the result. Unlike FillHoles, an empty result throws an
         /// ArgumentException to the caller.
         /// </summary>
-        internal void TessellateWithHole(Geometry6.RouteSegment loop, List<Point3> hole, bool reverse)
+        internal void TessellateWithHole(MeshRepair.BoundaryChains.RouteSegment loop, List<Point3> hole, bool reverse)
         {
             Tess tess = new Tess();
             ContourVertex[] array = new ContourVertex[loop.GetEdges().Count];

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Geometry6
+namespace MeshRepair.BoundaryChains
 {
     using Loops;
 
