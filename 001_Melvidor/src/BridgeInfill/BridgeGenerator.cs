@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Geometry.OffsetExtensions;
 using LegacyClipping;
-using Geometry7;
+using LongGeometry.Segments;
 using LayerVertices;
 using LongGeometry;
 using PolygonBridging;

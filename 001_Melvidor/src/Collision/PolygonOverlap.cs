@@ -1,5 +1,5 @@
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using q2Y498olAMdW7c1wITg;
 

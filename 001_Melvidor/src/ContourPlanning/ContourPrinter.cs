@@ -21,7 +21,7 @@ using WasteTowerPlanning;
 using SettingGeneration;
 using Slicer.Toolpath;
 using StringResources;
-using Geometry7;
+using LongGeometry.Segments;
 
 namespace ContourPlanning
 {

@@ -2,7 +2,7 @@ using q2Y498olAMdW7c1wITg;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using NestingFill;
 using PathRouting;

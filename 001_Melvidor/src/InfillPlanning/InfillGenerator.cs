@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ELcJaEoqKCc3ESQC2ZE;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;

@@ -4,7 +4,7 @@ using System.Linq;
 using Flattening;
 using Melvidor.Data;
 using LegacyClipping;
-using Geometry7;
+using LongGeometry.Segments;
 using Pt = LongGeometry.LongPair;
 
 namespace ListComparison

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;

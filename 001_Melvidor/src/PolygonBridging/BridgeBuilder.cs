@@ -216,7 +216,7 @@ if (i.Count >= 3)
 var a0 = i.Last();
 foreach (var poi in i)
 {
-var ab = new Geometry7.Segment(a0, poi);
+var ab = new LongGeometry.Segments.Segment(a0, poi);
 foreach (var abc in segmentList)
 {
 if (ab.DistanceToPoint(abc.GetFrom()) < tolerance)

@@ -194,7 +194,7 @@ namespace PolygonGeometry
                     LongPair p2 = polygon[j];
                     LongPair p3 = polygon[(j + 1) % polygon.Count];
 
-                    LongPair? intersect = Geometry7.Segment.IntersectPoints(p, p1, p2, p3, 10000);
+                    LongPair? intersect = LongGeometry.Segments.Segment.IntersectPoints(p, p1, p2, p3, 10000);
                     if (intersect != null)
                         retValue.Add(intersect.Value);
                 }
@@ -217,12 +217,12 @@ namespace PolygonGeometry
             for (int i = 0; i < subj.Count - 1; i++)
             {
                 result.Add(subj[i]);
-                Geometry7.Segment subjSegment = new Geometry7.Segment(subj[i], subj[i + 1]);
+                LongGeometry.Segments.Segment subjSegment = new LongGeometry.Segments.Segment(subj[i], subj[i + 1]);
 
                 for (int test = 0; test < cover.Count - 1; test++)
                 {
 
-                    Geometry7.Segment coverSegment = new Geometry7.Segment(cover[test], cover[test + 1]);
+                    LongGeometry.Segments.Segment coverSegment = new LongGeometry.Segments.Segment(cover[test], cover[test + 1]);
                     LongPair? intersect = subjSegment.Intersect(coverSegment, 10000);
 
                     if (intersect != null)
@@ -573,7 +573,7 @@ namespace PolygonGeometry
                 double length = midPoint.DistanceTo(point);
                 if (length + sum > distance)
                 {
-                    Geometry7.Segment seg = new Geometry7.Segment(midPoint, point);
+                    LongGeometry.Segments.Segment seg = new LongGeometry.Segments.Segment(midPoint, point);
                     seg.SetLength(distance - sum);
                     midPoint = seg.EndPoint;
                 }
@@ -588,7 +588,7 @@ namespace PolygonGeometry
                 double length2 = upperBound.DistanceTo(point2);
                 if (length2 + sum > distance)
                 {
-                    Geometry7.Segment seg2 = new Geometry7.Segment(upperBound, point2);
+                    LongGeometry.Segments.Segment seg2 = new LongGeometry.Segments.Segment(upperBound, point2);
                     seg2.SetLength(distance - sum);
                     upperBound = seg2.EndPoint;
                 }
@@ -833,7 +833,7 @@ namespace PolygonGeometry
 
             for (int i = 0; i < polygon.Count; i++)
             {
-                Geometry7.Segment seg = new Geometry7.Segment(polygon[i], polygon[(i + 1) % polygon.Count]);
+                LongGeometry.Segments.Segment seg = new LongGeometry.Segments.Segment(polygon[i], polygon[(i + 1) % polygon.Count]);
                 double dist = seg.DistanceToPoint(point);
                 if (dist < minDistance)
                 {
@@ -861,8 +861,8 @@ namespace PolygonGeometry
             return position;
         }
 
-        public static Geometry7.Segment NearestEdge(this PolygonSet a, LongPair point, out double minDistance) {
-            Geometry7.Segment retValue = new Geometry7.Segment();
+        public static LongGeometry.Segments.Segment NearestEdge(this PolygonSet a, LongPair point, out double minDistance) {
+            LongGeometry.Segments.Segment retValue = new LongGeometry.Segments.Segment();
             // float.MaxValue is used as the start value. If a is empty or no edge is nearer, a
             // default segment is returned.
             minDistance = float.MaxValue;
@@ -871,7 +871,7 @@ namespace PolygonGeometry
                 int index = path.NearestEdgeIndex(point, out dist);
                 if (dist < minDistance) {
                     minDistance = dist;
-                    retValue = new Geometry7.Segment(path[index], path[(index + 1) % path.Count]);
+                    retValue = new LongGeometry.Segments.Segment(path[index], path[(index + 1) % path.Count]);
                 }
             }
             return retValue;
@@ -895,7 +895,7 @@ namespace PolygonGeometry
                 double distance;
                 segment = polygon.NearestEdgeIndex(startPoint, out distance);
 
-                Geometry7.Segment returnSegment = new Geometry7.Segment(polygon[segment], polygon[(segment + 1) % polygon.Count]);
+                LongGeometry.Segments.Segment returnSegment = new LongGeometry.Segments.Segment(polygon[segment], polygon[(segment + 1) % polygon.Count]);
                 var returnPoint = returnSegment.ProjectPoint(startPoint, true).Value;
 
                 if(add && !polygon.Contains(returnPoint))
@@ -915,7 +915,7 @@ namespace PolygonGeometry
                     {
                         i = 0;
                     }
-                    Geometry7.Segment segment = new Geometry7.Segment(polygon[i % polygon.Count], polygon[(i + 1) % polygon.Count]);
+                    LongGeometry.Segments.Segment segment = new LongGeometry.Segments.Segment(polygon[i % polygon.Count], polygon[(i + 1) % polygon.Count]);
                     double distance = segment.Length();
                     currentDistance += distance;
                     if (currentDistance > howFarToGo)
@@ -943,7 +943,7 @@ namespace PolygonGeometry
                     {
                         i += polygon.Count;
                     }
-                    Geometry7.Segment segment = new Geometry7.Segment(polygon[i % polygon.Count], polygon[(i - 1) % polygon.Count]);
+                    LongGeometry.Segments.Segment segment = new LongGeometry.Segments.Segment(polygon[i % polygon.Count], polygon[(i - 1) % polygon.Count]);
                     double distance = segment.Length();
                     currentDistance -= distance;
                     if (currentDistance < howFarToGo)
@@ -1315,7 +1315,7 @@ namespace PolygonGeometry
         
         public static double MinDistanceBetween(this PolygonSet a, PolygonSet b, bool checkIntersections)
         {
-            IEnumerable<Geometry7.Segment> otherSegments = b.AllSegments(true);
+            IEnumerable<LongGeometry.Segments.Segment> otherSegments = b.AllSegments(true);
             // The least distance between any edge of a and any edge of b. Crossing edges count as
             // 0 only when checkIntersections is set. Edges are compared end point to segment,
             // which is exact for segments that do not cross.
@@ -1354,7 +1354,7 @@ namespace PolygonGeometry
             {
                 for (int j = 0; j < a[i].Count; j++)
                 {
-                    Geometry7.Segment seg = new Geometry7.Segment(a[i][j], a[i][j + 1 < a[i].Count ? j + 1 : 0]);
+                    LongGeometry.Segments.Segment seg = new LongGeometry.Segments.Segment(a[i][j], a[i][j + 1 < a[i].Count ? j + 1 : 0]);
                     LongPair tmp;
                     double res = seg.DistanceToPointWithClosest(b, out tmp);
                     if (res < min)
@@ -1384,21 +1384,21 @@ namespace PolygonGeometry
             return a.Concat(new[] { a.First() }).ToPath();
         }
 
-        public static IEnumerable<Geometry7.Segment> Segments(this Polygon2 polygon, bool isClosed = true)
+        public static IEnumerable<LongGeometry.Segments.Segment> Segments(this Polygon2 polygon, bool isClosed = true)
         {
             for (int i = 0; i < polygon.Count - 1; i++)
             {
-                yield return new Geometry7.Segment(polygon[i], polygon[i + 1]);
+                yield return new LongGeometry.Segments.Segment(polygon[i], polygon[i + 1]);
             }
 
             if (isClosed && polygon.Any())
             {
-                yield return new Geometry7.Segment(polygon.Last(), polygon.First());
+                yield return new LongGeometry.Segments.Segment(polygon.Last(), polygon.First());
             }
             yield break;
         }
 
-        public static IEnumerable<Geometry7.Segment> AllSegments(this PolygonSet polygons, bool isClosed = true)
+        public static IEnumerable<LongGeometry.Segments.Segment> AllSegments(this PolygonSet polygons, bool isClosed = true)
         {
             return polygons.SelectMany(p => Segments(p, isClosed));
         }
@@ -1413,7 +1413,7 @@ namespace PolygonGeometry
             return a.Select(pt => pt.Select(p => new LongPair(p)).ToPath()).ToPaths();
         }
         
-        private static LongPair NearestPointOnSegments(this IEnumerable<Geometry7.Segment> self, LongPair point)
+        private static LongPair NearestPointOnSegments(this IEnumerable<LongGeometry.Segments.Segment> self, LongPair point)
         {
             if (!self.Any())
             {
@@ -1422,7 +1422,7 @@ namespace PolygonGeometry
 
             LongPair tmp = point;
             double DistSq = double.MaxValue;
-            foreach(Geometry7.Segment seg in self)
+            foreach(LongGeometry.Segments.Segment seg in self)
             {
                 var segPoint = seg.ProjectPoint(point, true);
                 if (segPoint != null)
@@ -1448,7 +1448,7 @@ namespace PolygonGeometry
             return a.AllSegments().NearestPointOnSegments(point);
         }
 
-        public static LongPair NearestPointOnSegmentList(this IList<Geometry7.Segment> a, LongPair point)
+        public static LongPair NearestPointOnSegmentList(this IList<LongGeometry.Segments.Segment> a, LongPair point)
         {
             return a.NearestPointOnSegments(point);
         }

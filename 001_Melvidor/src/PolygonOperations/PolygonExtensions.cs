@@ -115,13 +115,13 @@ namespace PolygonOperations {
 			// next=1, and the last vertex uses next=0. A single vertex gets next=0 from 1 % 1.
 			int prev = path.Count - 1;
 			int curr = 0, next = 1 % path.Count;
-			Geometry7.Segment prevSide = new Geometry7.Segment(path[prev], path[curr]);
-			Geometry7.Segment prevSideOffset = prevSide.Offset(offset);
+			LongGeometry.Segments.Segment prevSide = new LongGeometry.Segments.Segment(path[prev], path[curr]);
+			LongGeometry.Segments.Segment prevSideOffset = prevSide.Offset(offset);
 
 			while (curr < path.Count) {
 				double angle = GeometryHelper.GetAngle(path, curr);
-				Geometry7.Segment currSide = new Geometry7.Segment(path[curr], path[next]);
-                Geometry7.Segment currSideOffset = currSide.Offset(offset);
+				LongGeometry.Segments.Segment currSide = new LongGeometry.Segments.Segment(path[curr], path[next]);
+                LongGeometry.Segments.Segment currSideOffset = currSide.Offset(offset);
 				AddVertex(solution, path[curr], angle, prevSideOffset, currSideOffset);
 
 				prev = (prev + 1) % path.Count;
@@ -135,7 +135,7 @@ namespace PolygonOperations {
 			return solution;
 		}
 
-        private static void AddVertex(List<LongPair> vertices, LongPair p, double angle, Geometry7.Segment prevOffset, Geometry7.Segment currOffset) {
+        private static void AddVertex(List<LongPair> vertices, LongPair p, double angle, LongGeometry.Segments.Segment prevOffset, LongGeometry.Segments.Segment currOffset) {
 			// Each vertex adds one to three points. If either offset edge is shorter than 1e7,
 			// both edge ends are added and no intersection is tried.
 			if (prevOffset.Length() < 1e7 || currOffset.Length() < 1e7) {
@@ -156,7 +156,7 @@ namespace PolygonOperations {
 				return;
 			}
 
-			var distance = new Geometry7.Segment(prevOffset.StartPoint, currOffset.EndPoint).Length();
+			var distance = new LongGeometry.Segments.Segment(prevOffset.StartPoint, currOffset.EndPoint).Length();
 			// Edge ends closer than 1e7 collapse to their midpoint. Ends further apart keep the
 			// original vertex between them.
 			if (distance < 1e7) {

@@ -9,7 +9,7 @@ using Printing.Enums;
 using NestingFill;
 using PathOffsetting;
 using PathOffsetting2;
-using Geometry7;
+using LongGeometry.Segments;
 
 namespace PrintInfill
 {

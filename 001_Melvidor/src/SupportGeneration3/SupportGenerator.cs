@@ -8,7 +8,7 @@ using AntiWarpingRings;
 using App.CircleGeometry;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.OffsetExtensions;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PathOffset;
 using Printing.Plates;

@@ -1,6 +1,6 @@
 using LongGeometry;
 using System.Collections.Generic;
-using PolylineSegment = Geometry7.Segment;
+using PolylineSegment = LongGeometry.Segments.Segment;
 
 namespace SupportGeometry
 {

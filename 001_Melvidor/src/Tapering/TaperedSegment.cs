@@ -1,4 +1,4 @@
-using Geometry7;
+using LongGeometry.Segments;
 using Printing.Enums;
 using Printing.Extrusion;
 using Melvidor.Data;

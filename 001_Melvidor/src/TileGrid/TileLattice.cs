@@ -3,7 +3,7 @@ using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
 using System;
 using System.Collections.Generic;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PolygonGeometry;
 

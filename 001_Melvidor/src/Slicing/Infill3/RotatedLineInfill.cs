@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.OffsetExtensions;
-using Geometry7;
+using LongGeometry.Segments;
 using Infill.Base;
 using LongGeometry;
 using Melvidor.Data;

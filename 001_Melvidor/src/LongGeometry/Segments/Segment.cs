@@ -4,7 +4,7 @@ using System.Linq;
 using Melvidor.Data;
 
 
-namespace Geometry7
+namespace LongGeometry.Segments
 {
     /// <summary>
     /// Straight segment between two integer grid points, with a direction flag and an extrusion
