@@ -40,7 +40,7 @@ namespace StlAutoImport
 				// STL repeats shared corners in every facet; the map gives each distinct point one
 				// index so triangles share vertices.
 				Dictionary<Point3, int> vertexMap = new Dictionary<Point3, int>();
-				Geometry8.Triangle m;
+				Geometry.PointTriangles.Triangle m;
 				// Progress is reported roughly every hundredth of the file; for a 1,000,000-byte
 				// file that is every 10,000 bytes.
 				long size = stream.Length / 100L;
@@ -103,7 +103,7 @@ namespace StlAutoImport
 
 				for ( int j = 0; j < count; j++ )
 				{
-					Geometry8.Triangle m = ReadMapping( br );
+					Geometry.PointTriangles.Triangle m = ReadMapping( br );
 
 					foreach ( Point3 v in m.Points() )
 					{
@@ -193,7 +193,7 @@ namespace StlAutoImport
 			m_znak = n_bufor[0];
 		}
 
-		private Geometry8.Triangle ReadSolid( StreamReader sr )
+		private Geometry.PointTriangles.Triangle ReadSolid( StreamReader sr )
 		{
 			string opt = ReadText( sr );
 
@@ -237,7 +237,7 @@ namespace StlAutoImport
 
 			AssertRead( "outer", sr );
 			AssertRead( "loop", sr );
-			Geometry8.Triangle m = new Geometry8.Triangle( ReadPoints( sr ), ReadPoints( sr ), ReadPoints( sr ) );
+			Geometry.PointTriangles.Triangle m = new Geometry.PointTriangles.Triangle( ReadPoints( sr ), ReadPoints( sr ), ReadPoints( sr ) );
 			AssertRead( "endloop", sr );
 			AssertRead( "endfacet", sr );
 
@@ -258,13 +258,13 @@ namespace StlAutoImport
 		}
 
 
-		private static Geometry8.Triangle ReadMapping( BinaryReader sr )
+		private static Geometry.PointTriangles.Triangle ReadMapping( BinaryReader sr )
 		{
 			sr.ReadSingle();
 			sr.ReadSingle();
 			sr.ReadSingle(); //skip normal vector
 
-			Geometry8.Triangle m = new Geometry8.Triangle( ReadPoint( sr ), ReadPoint( sr ), ReadPoint( sr ) );
+			Geometry.PointTriangles.Triangle m = new Geometry.PointTriangles.Triangle( ReadPoint( sr ), ReadPoint( sr ), ReadPoint( sr ) );
 			// The two bytes after the three corners are the per-facet attribute field, which is
 			// ignored.
 			sr.ReadBytes( 2 ); //skip unsuported shit

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Melvidor.Data;
 
-namespace Geometry8
+namespace Geometry.PointTriangles
 {
     /// <summary>
     /// A triangle stored as three explicit points rather than as indices into a vertex array.
