@@ -11,7 +11,7 @@ using Tapering;
 namespace PathRouting
 {
     // Internal snake structure with additional actions for generating snakes
-    public class ConnectorRouter : Infill4.SnakeInfill
+    public class ConnectorRouter : Infill.Snake.SnakeInfill
     {
         readonly double snakeStep;
         public ConnectorRouter(double spacing, double lineWidth, double angle, ContourType contourType, double minConnectorLength, double connectorOffset, double minLongSegment, double snakeStep, double tolerance = 0.01) : base(spacing, false, lineWidth, angle, false, false, false, true, contourType, false, true, minConnectorLength, connectorOffset, minLongSegment, tolerance)

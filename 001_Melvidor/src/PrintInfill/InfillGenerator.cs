@@ -65,12 +65,12 @@ namespace PrintInfill
 				region.ApplyOffsets();
 
 				// Generate infill patterns
-				INestingFiller filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.VisibleDefBottomInfill, session.Settings, GetLayerIndex());
+				INestingFiller filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.VisibleDefBottomInfill, session.Settings, GetLayerIndex());
 
 				// Bottom surface infill (orientation: angle)
 				region.GetContourPaths().Fill = filter.Fill(region.GetContourPaths().GetSecondaryPaths(), angle);
 
-				filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.VisibleTopInfill, session.Settings, GetLayerIndex());
+				filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.VisibleTopInfill, session.Settings, GetLayerIndex());
 
 				// Top surface infill (orientation: angle2)
 				region.GetTopSurface().Fill = filter.Fill(region.GetTopSurface().GetSecondaryPaths(), angle2);
@@ -78,7 +78,7 @@ namespace PrintInfill
 				// Connect small infill of the top surface
 				ConnectTopSmallInfill(region);
 
-				filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.VisibleBottomInfill, session.Settings, GetLayerIndex());
+				filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.VisibleBottomInfill, session.Settings, GetLayerIndex());
 
 				// Bottom surface special infill (orientation: angle3)
 				region.GetBottomSurface().Fill = filter.Fill(region.GetBottomSurface().GetSecondaryPaths(), angle3);
@@ -103,13 +103,13 @@ namespace PrintInfill
 					}
 					else
 					{
-						filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.InvisibleInfill, session.Settings, GetLayerIndex());
+						filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.InvisibleInfill, session.Settings, GetLayerIndex());
 						region.GetIroningPaths().Fill = filter.Fill(region.GetIroningPaths().GetSecondaryPaths(), angle4);
 					}
 				}
 
 				// Generate bridge infills
-				filter = Infill4.SnakeInfill.CreateInfillForRole(ContourType.BridgeInfill, session.Settings, GetLayerIndex());
+				filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.BridgeInfill, session.Settings, GetLayerIndex());
 				// Only bridges passing the MVURmRo5F0 filter are filled, each at its own angle
 				// rather than the layer angle.
 				region.Bridges.Fill = region.Bridges.Bridges.Where(bridge => bridge.IsEnabled).SelectMany(delegate (Slicer.Toolpath.SliceLayer.BridgeCollection.Bridge bridge)
@@ -118,7 +118,7 @@ namespace PrintInfill
 				}).ToList();
 
 				// Convert to final infill format
-				region.GetPerimeterPaths().Fill = Infill4.SnakeInfill.Fill(region.GetPerimeterPaths().GetSecondaryPaths(),session.Settings.FirstLayerInfillIncrement,true,-GetLayerSettings().VDB_InfillRotate, GetLayerSettings());
+				region.GetPerimeterPaths().Fill = Infill.Snake.SnakeInfill.Fill(region.GetPerimeterPaths().GetSecondaryPaths(),session.Settings.FirstLayerInfillIncrement,true,-GetLayerSettings().VDB_InfillRotate, GetLayerSettings());
 
 			}
 		}
@@ -205,7 +205,7 @@ namespace PrintInfill
 
 			try
 			{
-				filter = Infill4.SnakeInfill.CreateInfillForRole(printingArea, session.Settings, GetLayerIndex());
+				filter = Infill.Snake.SnakeInfill.CreateInfillForRole(printingArea, session.Settings, GetLayerIndex());
 				paths.Fill = filter.Fill(paths.GetSecondaryPaths(), angle);
 				// Every produced segment is retagged with the requested role, overriding whatever
 				// tool the filler set.
@@ -219,7 +219,7 @@ namespace PrintInfill
 			catch (Exception)
 			{
 				// Fall back to an error infill inside the shrunk area
-				filter = Infill4.SnakeInfill.CreateInfillForLayer(ContourType.VisibleSmallInfillError, session.Settings, GetLayerIndex());
+				filter = Infill.Snake.SnakeInfill.CreateInfillForLayer(ContourType.VisibleSmallInfillError, session.Settings, GetLayerIndex());
 				// On any failure the area is shrunk by VS_Old_Offset (scaled by 1e7) and filled
 				// with the error role. The result is appended to the perimeter groups, and
 				// paths.Fill keeps its earlier value.

@@ -123,7 +123,7 @@ namespace App.SupportInfill
                 float rotate = PrintConfig.SG_InfillRotate;
 
                 island.TopSection.Fill =
-                    Infill4.SnakeInfill.Fill(
+                    global::Infill.Snake.SnakeInfill.Fill(
                     island.TopSection.GetSecondaryPaths(), minWidth, true, rotate, PrintConfig, false, false, false, ContourType.Unknown, 0d
                     );
 
@@ -144,11 +144,11 @@ namespace App.SupportInfill
                 }
 
                 island.WallSection.Fill =
-                    Infill4.SnakeInfill.Fill(
+                    global::Infill.Snake.SnakeInfill.Fill(
                     island.WallSection.GetSecondaryPaths(), PrintConfig.SB_InfillIncrement, true, rotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
                     );
                 island.BottomSection.Fill =
-                    Infill4.SnakeInfill.Fill(
+                    global::Infill.Snake.SnakeInfill.Fill(
                     island.BottomSection.GetSecondaryPaths(), PrintConfig.SBT_InfillIncrement, true, PrintConfig.SBT_InfillRotate, PrintConfig, generateFlatSupport, false, false, ContourType.Unknown, 0d
                     );
 
@@ -225,7 +225,7 @@ namespace App.SupportInfill
                     }
                 }
 
-                INestingFiller generator = Infill4.SnakeInfill.CreateInfillForRole(ContourType.SupportInterfaceInfill, genSupport.Settings, layer.GetLayerIndex());
+                INestingFiller generator = global::Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.SupportInterfaceInfill, genSupport.Settings, layer.GetLayerIndex());
                 island.InfillSection.Fill = generator.Fill(island.InfillSection.GetSecondaryPaths(), PrintConfig.SS_InfillRotate);
                 // The small-feature snakes are appended after the regular interface fill.
                 island.InfillSection.Fill.AddRange(teeth);

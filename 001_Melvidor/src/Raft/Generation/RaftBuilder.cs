@@ -7,7 +7,7 @@ using App.Slicing.Session;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.OffsetExtensions;
 using Geometry.Polygons;
-using Infill4;
+using Infill.Snake;
 using Layout2;
 using PrintInfill;
 using Printing.Enums;

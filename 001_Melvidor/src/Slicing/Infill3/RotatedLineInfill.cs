@@ -14,7 +14,7 @@ using q2Y498olAMdW7c1wITg;
 
 namespace Slicing.Infill3
 {
-    public class RotatedLineInfill : Infill4.SnakeInfill
+    public class RotatedLineInfill : Infill.Snake.SnakeInfill
     {
         private readonly InfillPatternBase crossPattern;
         private readonly float inset;

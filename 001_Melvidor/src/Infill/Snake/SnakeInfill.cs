@@ -11,7 +11,7 @@ using Printing.Enums;
 using Printing.Extrusion;
 using Slicing.Infill2;
 using Tapering;
-namespace Infill4 {
+namespace Infill.Snake {
     public class SnakeInfill : INestingFiller {
         protected long Spacing;
         protected readonly bool CloseLoops;
