@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using App.Slicing.Session;
-using Layout2;
+using Raft.Layers;
 using Printing.Enums;
 using PrinterControl;
 using Lifecycle.Disposal;

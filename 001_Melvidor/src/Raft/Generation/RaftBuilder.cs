@@ -8,7 +8,7 @@ using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Infill.Snake;
-using Layout2;
+using Raft.Layers;
 using PrintInfill;
 using Printing.Enums;
 using Printing.Plates;

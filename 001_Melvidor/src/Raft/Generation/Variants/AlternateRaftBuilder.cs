@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using App.Slicing.Session;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.Polygons;
-using Layout2;
+using Raft.Layers;
 using PrintInfill;
 using Printing.Enums;
 using q2Y498olAMdW7c1wITg;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PolygonGeometry;
 
-namespace Layout2
+namespace Raft.Layers
 {
     public class Layer
     {
