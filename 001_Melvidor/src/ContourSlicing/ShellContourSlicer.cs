@@ -35,7 +35,7 @@ namespace ContourSlicing
 
             // Polygons are normalized and simplified once, so every shell and the final difference
             // start from the same outlines.
-            SetPolygons(SpatialListExtensions.PolylineExtensions.TransformPolylines(ListComparison2.PolygonListComparers.Normalize(GetPolygons()), c, GetConfiguration().SL_ContourOffset, false));
+            SetPolygons(SpatialListExtensions.PolylineExtensions.TransformPolylines(ListComparison.Classic.PolygonListComparers.Normalize(GetPolygons()), c, GetConfiguration().SL_ContourOffset, false));
 
             // A negative offset moves inward, so the first shell sits one SL offset inside the
             // edge.

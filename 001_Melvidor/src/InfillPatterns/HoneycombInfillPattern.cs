@@ -1,5 +1,5 @@
 using LongGeometry;
-using ListComparison2;
+using ListComparison.Classic;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@ using LongGeometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ListComparison2;
+using ListComparison.Classic;
 using Melvidor.Data;
 using Melvidor.Printers.Enums;
 

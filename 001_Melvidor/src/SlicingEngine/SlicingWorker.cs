@@ -10,7 +10,7 @@ using Core;
 using FillKind;
 using LegacyClipping;
 using LayerSlicing;
-using ListComparison2;
+using ListComparison.Classic;
 using Planning;
 using PolygonGeometry;
 using ProgressTracking;

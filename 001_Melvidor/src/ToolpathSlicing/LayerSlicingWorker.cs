@@ -11,7 +11,7 @@ using CloneableSequences;
 using Core;
 using FillKind;
 using LegacyClipping;
-using ListComparison2;
+using ListComparison.Classic;
 using PolyKind;
 using StringLookup;
 using Melvidor.Data;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LongGeometry;
 
-namespace ListComparison2
+namespace ListComparison.Classic
 {
     public static class PolygonListComparers 
     {
