@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using UpdateModels;
-using Models2;
+using UpdateReleases;
 using App.State;
 using App.Files.Contracts;
 using Updates;

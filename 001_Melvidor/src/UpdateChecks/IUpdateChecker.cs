@@ -1,5 +1,5 @@
 using UpdateModels;
-using Models2;
+using UpdateReleases;
 using Melvidor.API.Enums;
 
 namespace UpdateChecks

@@ -9,7 +9,7 @@ using ColorProvider;
 using AppSettings2;
 using Data.Sequences;
 using Lookup.Models;
-using Models2;
+using UpdateReleases;
 using Remote.Lookup;
 
 namespace UpdateChecks2

@@ -9,9 +9,9 @@ namespace Lookup.Models
     /// </summary>
     public class UpdateManifest
     {
-        private Dictionary<UpdateType, Models2.UpdateRelease> _updates;
+        private Dictionary<UpdateType, UpdateReleases.UpdateRelease> _updates;
         [JsonProperty("updates")]
-        public Dictionary<UpdateType, Models2.UpdateRelease> Updates
+        public Dictionary<UpdateType, UpdateReleases.UpdateRelease> Updates
         {
             get { return _updates; }
             set { _updates = value; }
@@ -35,7 +35,7 @@ namespace Lookup.Models
 
         public UpdateManifest()
         {
-            _updates = new Dictionary<UpdateType, Models2.UpdateRelease>();
+            _updates = new Dictionary<UpdateType, UpdateReleases.UpdateRelease>();
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Melvidor.API.Enums;
 
-namespace Models2
+namespace UpdateReleases
 {
     /// <summary>
     /// One release entry of the update manifest: help links, banners, installer links and texts per
