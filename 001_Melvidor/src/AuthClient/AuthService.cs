@@ -12,7 +12,7 @@ using Devices;
 using Dialogs;
 using Licensing;
 using Microsoft.Extensions.Options;
-using Models3;
+using LoginTokens;
 using Profile;
 using Sessions;
 using Updates;

@@ -16,7 +16,7 @@ namespace Tabs
     using Events2;
     using Licensing;
     using Files.Queue;
-    using Models3;
+    using LoginTokens;
     using Microsoft.Extensions.Configuration;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;

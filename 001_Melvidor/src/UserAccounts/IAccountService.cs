@@ -3,7 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ApiModels;
 using Licensing;
-using Models3;
+using LoginTokens;
 using Profile;
 using Sessions;
 using Users;

@@ -42,7 +42,7 @@ using App.State;
 using Cloud.Users;
 using Files.Queue;
 using MainMenu;
-using Models3;
+using LoginTokens;
 using PipeServerPooling;
 using Launcher;
 using StringResources;

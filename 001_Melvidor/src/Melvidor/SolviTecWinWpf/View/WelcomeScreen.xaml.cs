@@ -7,7 +7,7 @@ using ApiModels;
 using SettingsStorage;
 using App.State;
 using App.Telemetry.Cloud;
-using Models3;
+using LoginTokens;
 using Users;
 using Cloud.Users;
 using Launcher.Shell;

@@ -2,7 +2,7 @@ using Melvidor.Wifi.Infrastructure.ApiClients.MelvidorId.Models;
 using Newtonsoft.Json;
 using System.Linq;
 
-namespace Models3
+namespace LoginTokens
 {
     /// <summary>
     /// Token and session ID from login, with helpers that read claims from the token.
