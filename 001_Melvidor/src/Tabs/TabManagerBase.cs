@@ -22,7 +22,7 @@ namespace Tabs
     using Microsoft.Extensions.Options;
     using ModelSync;
     using Newtonsoft.Json;
-    using Models4;
+    using NotificationViewModels;
     using Notifications;
     using Notifications2;
     using PrintJobs2;

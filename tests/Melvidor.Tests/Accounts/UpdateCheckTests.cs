@@ -49,10 +49,10 @@ namespace Melvidor.Tests.Accounts
             "{\"status\":\"success\",\"code\":200,\"data\":{\"updates\":{\"Stable\":{\"version\":\"" + version + "\",\"isActive\":true,\"windowsInstallerLink\":\"" + installer + "\"}}}}";
 
         /// <summary>Starts the program's tabs, which check for an update, and returns the notices given.</summary>
-        private async Task<List<Models4.NotificationItem>> NoticesAtStart(Action<IServiceProvider> check = null)
+        private async Task<List<NotificationViewModels.NotificationItem>> NoticesAtStart(Action<IServiceProvider> check = null)
         {
             var services = _servers.NewServices();
-            var notices = new List<Models4.NotificationItem>();
+            var notices = new List<NotificationViewModels.NotificationItem>();
             services.GetRequiredService<INotificationService>().OnAddNewNotification += (sender, item) => notices.Add(item);
             await new Tabs(services).UpdatesChecked.Task.WaitAsync(TimeSpan.FromSeconds(10));
             check?.Invoke(services);

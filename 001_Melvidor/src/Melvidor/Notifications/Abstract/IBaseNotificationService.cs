@@ -14,9 +14,9 @@ namespace Melvidor.Notifications.Abstract
 
 		event EventHandler<Events2.BridgeEventArgs> OnGoToUrl;
 
-		event EventHandler<Models4.NotificationItem> OnAddNewNotification;
+		event EventHandler<NotificationViewModels.NotificationItem> OnAddNewNotification;
 
-		Collections.ObservableList<Models4.NotificationItem> Items
+		Collections.ObservableList<NotificationViewModels.NotificationItem> Items
 		{
 			get;
 		}

@@ -11,7 +11,7 @@ using Notifications2;
 using DeviceEvents;
 using Localization;
 using Events2;
-using Models4;
+using NotificationViewModels;
 using Collections;
 using Extensions;
 

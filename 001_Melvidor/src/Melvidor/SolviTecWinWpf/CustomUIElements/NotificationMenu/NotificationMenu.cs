@@ -3,7 +3,7 @@ using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Controls;
 using Collections;
-using Models4;
+using NotificationViewModels;
 using Melvidor.Notifications.Abstract;
 
 namespace Melvidor.SolviTecWinWpf.CustomUIElements.NotificationMenu

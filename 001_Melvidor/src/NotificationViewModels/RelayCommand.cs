@@ -1,4 +1,4 @@
-namespace Models4
+namespace NotificationViewModels
 {
   using System;
   using System.Windows.Input;
