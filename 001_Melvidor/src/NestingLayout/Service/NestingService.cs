@@ -12,7 +12,7 @@ using SheetDrawing;
 using Nesting;
 
 
-namespace NestingLayout2
+namespace NestingLayout.Service
 {
     public class NestingService : IImageExporter
     {
