@@ -5,7 +5,7 @@ using Geometry.Polygons;
 using Geometry.Rays;
 using H0Bfj0mVdayEkMqUYOd;
 using PolyFillType;
-using PathOffsetting2;
+using PathSubdivision;
 using Printing.Enums;
 using Printing.Extrusion;
 using Printing.Plates;

@@ -8,7 +8,7 @@ using Melvidor.Configuration;
 using Printing.Enums;
 using NestingFill;
 using PathOffsetting;
-using PathOffsetting2;
+using PathSubdivision;
 using LongGeometry.Segments;
 
 namespace PrintInfill

@@ -10,7 +10,7 @@ namespace Slicing2
     using LayerPaths;
     using LongGeometry;
     using Meshing;
-    using PathOffsetting2;
+    using PathSubdivision;
     using PolyFillType;
     using Printing.Enums;
     using Printing3;

@@ -6,7 +6,7 @@ using q2Y498olAMdW7c1wITg;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 
-namespace PathOffsetting2
+namespace PathSubdivision
 {
     public class PathSubdivider
     {
