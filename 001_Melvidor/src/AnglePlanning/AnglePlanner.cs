@@ -1,5 +1,5 @@
 using PathGeometry;
-using Printing3;
+using Printing.Contours;
 using SeamPlanning2;
 using Melvidor.Data;
 using Melvidor.Configuration;

@@ -7,7 +7,7 @@ using LongGeometry;
 using PathOrdering;
 using PolygonGeometry;
 using Printing.Enums;
-using Printing3;
+using Printing.Contours;
 using Slicer.Toolpath;
 using Slicing.Layers;
 

@@ -11,7 +11,7 @@ using LongGeometry;
 using ParallelLinqExtensions;
 using PolygonGeometry;
 using Printing.Enums;
-using Printing3;
+using Printing.Contours;
 using q2Y498olAMdW7c1wITg;
 using Slicer.Toolpath;
 using UbvLJsggyorXtfeo7lB;

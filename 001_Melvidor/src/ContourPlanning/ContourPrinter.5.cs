@@ -17,7 +17,7 @@ using Slicer.Toolpath;
 using q2Y498olAMdW7c1wITg;
 using Core2;
 using Melvidor.PrintFeatures;
-using Printing3;
+using Printing.Contours;
 using PrintInfill;
 using LongGeometry;
 

@@ -14,7 +14,7 @@ using Printing.Enums;
 using q2Y498olAMdW7c1wITg;
 using Slicer.Toolpath;
 using Slicing.Layers;
-using PrintObject = Printing3.PrintObject;
+using PrintObject = Printing.Contours.PrintObject;
 
 namespace ContourPlanning;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using Melvidor.Data;
 using q2Y498olAMdW7c1wITg;
 using ELcJaEoqKCc3ESQC2ZE;
-using PrintObject = Printing3.PrintObject;
+using PrintObject = Printing.Contours.PrintObject;
 using ClipType = PolyFillType.ClipType;
 using PlateShape = Printing.Plates.PlateShape;
 using LongPair = LongGeometry.LongPair;

@@ -1,6 +1,6 @@
 using LayerPaths;
 using PathGeometry;
-using Printing3;
+using Printing.Contours;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System.Collections.Generic;

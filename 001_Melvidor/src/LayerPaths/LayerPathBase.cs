@@ -24,7 +24,7 @@ namespace LayerPaths {
         /// </summary>
         private List<Point3> seamPoints;
 
-        protected abstract Point3 ComputeSeamPoint(Printing3.PrintObject contour);
+        protected abstract Point3 ComputeSeamPoint(Printing.Contours.PrintObject contour);
 
         public bool GetIsOuter() {
             return isOuter;
@@ -68,7 +68,7 @@ namespace LayerPaths {
 
         private void ProcessContour(SliceLayer layer,
                                     List<Tuple<LongPair, LongPair>> infillEnds,
-                                    Printing3.PrintObject contour) {
+                                    Printing.Contours.PrintObject contour) {
             var minIndex1 = -1;
             var minIndex = -1;
             var rev = false;
@@ -108,7 +108,7 @@ namespace LayerPaths {
         }
 
         private int FindNearestInfillSegment(List<Tuple<LongPair, LongPair>> infillEnds,
-                                             Printing3.PrintObject contour,
+                                             Printing.Contours.PrintObject contour,
                                              out int pointIndex,
                                              out bool reverse) {
             var minDistance = double.MaxValue;

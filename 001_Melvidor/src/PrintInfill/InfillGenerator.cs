@@ -294,12 +294,12 @@ namespace PrintInfill
 			return res;
 		}
 
-		private static void AddBridgeDeadZones(List<Printing3.PrintObject> contours, PolygonSet deadZone, int segmentWidth)
+		private static void AddBridgeDeadZones(List<Printing.Contours.PrintObject> contours, PolygonSet deadZone, int segmentWidth)
 		{
 			// Add deadzone around the bridge sections of the contours
 			List<Segment> nodes = new();
 
-			foreach (Printing3.PrintObject item in contours)
+			foreach (Printing.Contours.PrintObject item in contours)
 			{
 				// Index of the last bridge part seen; a run of bridge parts that reaches the end
 				// of the part list is only flushed by the check after the loop.

@@ -1,5 +1,5 @@
 using LayerPaths;
-using Printing3;
+using Printing.Contours;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System.Collections.Generic;

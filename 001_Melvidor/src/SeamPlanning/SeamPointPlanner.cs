@@ -15,7 +15,7 @@ namespace SeamPlanning {
         /// Precondition: the contour has at least one part, because First throws on an empty
         /// sequence.
         /// </summary>
-        protected override Point3 ComputeSeamPoint(Printing3.PrintObject contour) {
+        protected override Point3 ComputeSeamPoint(Printing.Contours.PrintObject contour) {
             Point3 seamPoint;
 
             if (GetSeamPoints() != null && GetSeamPoints().Count > 0) {

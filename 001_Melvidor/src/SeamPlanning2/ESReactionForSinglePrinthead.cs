@@ -11,7 +11,7 @@ using LongGeometry;
 using PathGeometry;
 using PolyFillType;
 using q2Y498olAMdW7c1wITg;
-using Printing3;
+using Printing.Contours;
 using Melvidor.PrintFeatures;
 
 namespace SeamPlanning2

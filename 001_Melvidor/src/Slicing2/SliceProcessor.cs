@@ -13,7 +13,7 @@ namespace Slicing2
     using PathSubdivision;
     using PolyFillType;
     using Printing.Enums;
-    using Printing3;
+    using Printing.Contours;
     using PrintInfill;
     using PrintingBase;
     using SeamPathBuilding;

@@ -13,7 +13,7 @@ using SupportCore;
 using SupportStructures.Connected;
 using System.Linq;
 using LayerModel;
-using PrintObject = Printing3.PrintObject;
+using PrintObject = Printing.Contours.PrintObject;
 using Melvidor.Configuration;
 
 namespace SupportGeneration7 {

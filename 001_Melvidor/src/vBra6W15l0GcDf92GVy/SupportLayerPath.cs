@@ -19,7 +19,7 @@ public SupportLayerPath(Configuration a, bool b) : base (a, b)
 {
 }
 
-protected override Point3 ComputeSeamPoint(Printing3.PrintObject a)
+protected override Point3 ComputeSeamPoint(Printing.Contours.PrintObject a)
 {
 throw new Exception();
 }

@@ -1,4 +1,4 @@
-using Printing3;
+using Printing.Contours;
 using Clipping;
 using ELcJaEoqKCc3ESQC2ZE;
 using Geometry.OffsetExtensions;

@@ -7,7 +7,7 @@ using LongGeometry;
 using App.ToolpathPlanning;
 using PolygonGeometry;
 
-namespace Printing3
+namespace Printing.Contours
 {
     /// <summary>
     /// A printable path: its outline, segments, position/offset pair and an optional anchor.
