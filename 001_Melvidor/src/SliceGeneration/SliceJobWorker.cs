@@ -16,7 +16,7 @@ using ListComparison;
 using Models;
 using PolyKind;
 using RaftGeneration;
-using RaftGeneration2;
+using RaftGenerationDualExtrusion;
 using Reporting;
 using Segments;
 using ShellContours;

@@ -6,7 +6,7 @@ using Melvidor.Classic.Configuration;
 using Melvidor.Data;
 using Edge = PlanarSegment;
 
-namespace RaftGeneration2;
+namespace RaftGenerationDualExtrusion;
 
 public class RaftSupportGenerator : RaftRunner
 {
