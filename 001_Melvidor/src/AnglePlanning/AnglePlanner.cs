@@ -1,6 +1,6 @@
 using PathGeometry;
 using Printing.Contours;
-using SeamPlanning2;
+using SeamPlanning.Corners;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System;

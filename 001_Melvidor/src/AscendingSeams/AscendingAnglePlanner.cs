@@ -1,5 +1,5 @@
 using AnglePlanning;
-using SeamPlanning2;
+using SeamPlanning.Corners;
 using System;
 using Melvidor.Data;
 

@@ -14,7 +14,7 @@ using q2Y498olAMdW7c1wITg;
 using Printing.Contours;
 using Melvidor.PrintFeatures;
 
-namespace SeamPlanning2
+namespace SeamPlanning.Corners
 {
     public abstract class SeamPathPlanner : LayerPathBase
     {
@@ -238,7 +238,7 @@ namespace SeamPlanning2
 
 namespace ZigZagSeams
 {
-    using SeamPlanning2;
+    using SeamPlanning.Corners;
 
     public class ZigZagSeamPlanner : SeamPathPlanner
     {
