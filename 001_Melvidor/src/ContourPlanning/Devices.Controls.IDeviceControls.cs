@@ -7,7 +7,7 @@ using Toolpath2;
 using Printing.Extrusion;
 using PrinterControl;
 using Devices.Controls;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using ELcJaEoqKCc3ESQC2ZE;
 using PathOffsetting;
 

@@ -10,7 +10,7 @@ using Printing.Enums;
 using Printing.Extrusion;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using System;
 using System.Collections.Generic;
 using System.Linq;

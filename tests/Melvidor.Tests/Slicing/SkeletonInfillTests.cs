@@ -4,7 +4,7 @@ using LongGeometry;
 using PathOffsetting;
 using Printing.Enums;
 using q2Y498olAMdW7c1wITg;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using Xunit;
 
 namespace Melvidor.Tests.Slicing

@@ -12,7 +12,7 @@ using NestingFill;
 using Printing.Enums;
 using Printing.Plates;
 using q2Y498olAMdW7c1wITg;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using TileGrid;
 
 namespace App.SupportInfill

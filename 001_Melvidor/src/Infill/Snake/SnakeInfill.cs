@@ -9,7 +9,7 @@ using PathRouting;
 using PolygonGeometry;
 using Printing.Enums;
 using Printing.Extrusion;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using Tapering;
 namespace Infill.Snake {
     public class SnakeInfill : INestingFiller {

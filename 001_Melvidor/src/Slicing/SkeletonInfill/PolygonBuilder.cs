@@ -11,7 +11,7 @@ using DelaunayTriangulationBuilder = NetTopologySuite.Triangulate.DelaunayTriang
 using NetTopologySuite.Triangulate.QuadEdge;
 using Timeline;
 
-namespace Slicing.Infill2
+namespace Slicing.SkeletonInfill
 {
 	/// <summary>
 	/// Builds the Voronoi skeleton (medial axis) of a polygon with holes, which the snakes walk.

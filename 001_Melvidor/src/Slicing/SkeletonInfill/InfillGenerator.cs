@@ -13,7 +13,7 @@ using Printing.Enums;
 using Printing.Plates;
 using H0Bfj0mVdayEkMqUYOd;
 
-namespace Slicing.Infill2
+namespace Slicing.SkeletonInfill
 {
 	/// <summary>
 	/// Generates continuous snake-shaped infill paths for filled polygons
