@@ -10,7 +10,7 @@ using Geometry.OffsetExtensions;
 using Infill.Base;
 using Printing.Plates;
 using PrintInfill;
-using Slicing.Infill3;
+using Slicing.SkinInfill;
 using StringResources;
 
 namespace Slicing4

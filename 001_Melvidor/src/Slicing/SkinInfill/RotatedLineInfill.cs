@@ -12,7 +12,7 @@ using Printing.Enums;
 using Printing.Extrusion;
 using q2Y498olAMdW7c1wITg;
 
-namespace Slicing.Infill3
+namespace Slicing.SkinInfill
 {
     public class RotatedLineInfill : Infill.Snake.SnakeInfill
     {
