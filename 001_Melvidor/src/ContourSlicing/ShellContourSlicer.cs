@@ -10,7 +10,7 @@ namespace ContourSlicing
     /// Builds nested shell outlines inside the layer polygons, then the band between the outer edge
     /// and the innermost inset.
     /// </summary>
-    public class ShellContourSlicer : Slicing3.SliceModelBase
+    public class ShellContourSlicer : MeshSlicing.SliceModelBase
     {
         public int ContourIndex { get; set; }
 

@@ -19,7 +19,7 @@ namespace Slicing2
     using SeamPathBuilding;
     using Slicer.Config;
     using SliceSupports;
-    using Slicing3;
+    using MeshSlicing;
     using StringResources;
     using System;
     using System.Collections.Generic;

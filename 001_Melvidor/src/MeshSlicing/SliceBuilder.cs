@@ -14,7 +14,7 @@ using Geometry.Polygons;
 using LayerModel;
 using ParallelLinqExtensions;
 
-namespace Slicing3
+namespace MeshSlicing
 {
     public class SliceBuilder : IToolSet
     {
