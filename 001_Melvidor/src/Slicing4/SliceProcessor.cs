@@ -399,16 +399,16 @@ namespace Slicing4
         {
             PolygonSet paths = upperSlice != null ? upperSlice.GetFillArea() : new PolygonSet(0);
 
-            PolygonSet retTopInfillAndBorder = Slicing2.SliceProcessor.ShiftPoint(
+            PolygonSet retTopInfillAndBorder = SlicePreparation.SliceProcessor.ShiftPoint(
                 slice.GetFillArea(), paths, configuration.ShiftToGenerateTop, simplifyDistance, simplifyOffset);
 
             PolygonSet models = lowerSlice != null ? lowerSlice.GetFillArea() : new PolygonSet(0);
 
-            var retBottomInfillAndBorder = Slicing2.SliceProcessor.ShiftPoint(
+            var retBottomInfillAndBorder = SlicePreparation.SliceProcessor.ShiftPoint(
                 PolygonMeasure.ToPaths(slice.GetRegions().SelectMany(p => p.GetOuterRegion())),
                 models, configuration.ShiftToGenerateBottom, simplifyDistance, simplifyOffset);
 
-            var retBottomBorder = Slicing2.SliceProcessor.ShiftPoint(
+            var retBottomBorder = SlicePreparation.SliceProcessor.ShiftPoint(
                 slice.GetFillArea(), models, configuration.ShiftToGenerateBottomDef,
                 simplifyDistance, simplifyOffset);
 

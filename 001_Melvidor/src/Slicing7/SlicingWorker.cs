@@ -131,7 +131,7 @@ namespace Slicing7
                 {
                     SetState(Strings.Resources.LOC_Progress_Slicing, 100);
                     var ct = printer.GetArchive().GetTokenSource(SolviTecTasks.Slicer).Token;
-                    Slicing2.SliceProcessor processor = new Slicing2.SliceProcessor(this.sourceMeshlist, printer, this.ReportLayerReady);
+                    SlicePreparation.SliceProcessor processor = new SlicePreparation.SliceProcessor(this.sourceMeshlist, printer, this.ReportLayerReady);
                     processor.ProcessSlices(ct);
                 }
 

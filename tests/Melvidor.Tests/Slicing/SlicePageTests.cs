@@ -106,7 +106,7 @@ namespace Melvidor.Tests.Slicing
             // The page's slice stops at the print request, so the tab's layers are sliced and the support
             // layers built here as the slicing worker does, on the settings SliceJob prepares.
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
-            new Slicing2.SliceProcessor(Slicing6.SliceJob.PrepareModels(_tab), _tab, _ => { }).ProcessSlices(CancellationToken.None);
+            new SlicePreparation.SliceProcessor(Slicing6.SliceJob.PrepareModels(_tab), _tab, _ => { }).ProcessSlices(CancellationToken.None);
             var generator = SupportGeneration8.SupportBuilder.CreateSupportGenerator(_tab, new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
             var supports = generator.GenerateSupports(Slicing6.SliceJob.PrepareModels(_tab), _tab.Slices.Select(s => (PrintInfill.InfillGenerator)s.Clone()).ToList());
 

@@ -5,7 +5,7 @@ using System.Reflection;
 using LegacyMaterials;
 using Melvidor.Classic.Configuration.Implementations.Configurations;
 using Melvidor.Classic.Configuration.Interfaces.Configurations;
-using Slicing2;
+using SlicePreparation;
 using ExposedSettingAttribute = Annotations.PropertyMarkerAttribute;
 
 namespace Melvidor.Classic.Configuration

@@ -11,7 +11,7 @@ using Printing.Primitives;
 using PrintSettingsStorage;
 using SliceSupports;
 using Slicing.Outline;
-using Slicing2;
+using SlicePreparation;
 using Slicing6;
 using SupportAccess;
 using SupportGeneration9;

@@ -1,4 +1,4 @@
-namespace Slicing2 {
+namespace SlicePreparation {
     /// <summary>
     /// Plain holder of chosen print settings. Title and description use get/set methods, while the
     /// rest are properties.

@@ -9,7 +9,7 @@ using ChainJoinMode = FillKind.ClipFillType;
 using ClipJoinType = JoinKind.JoinKind;
 using JobContext = Context.JobContext;
 
-namespace Slicing2
+namespace SlicePreparation
 {
 	public class LayerSlicer
 	{

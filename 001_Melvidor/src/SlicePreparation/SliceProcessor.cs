@@ -1,4 +1,4 @@
-namespace Slicing2
+namespace SlicePreparation
 {
     using App.Slicing.Session;
     using ContourSlicing;
