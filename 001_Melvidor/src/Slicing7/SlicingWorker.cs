@@ -147,7 +147,7 @@ namespace Slicing7
                 this.sourceModelSlice = printer.Slices.Select(p => p.Clone() as InfillGenerator).ToList();
                 
                 SetState(Strings.Resources.LOC_Progress_GeneratePath, printer.Slices.Length * 3);
-                Slicing4.SliceProcessor lp = new Slicing4.SliceProcessor(printer, this.sourceModelSlice.ToArray(), ig, this.SetState);
+                SlicePartitioning.SliceProcessor lp = new SlicePartitioning.SliceProcessor(printer, this.sourceModelSlice.ToArray(), ig, this.SetState);
                 lp.Slice(printer.GetArchive().GetTokenSource(SolviTecTasks.Slicer).Token);
                 if (CancellationPending) return;
                 this.PrepareSupport();

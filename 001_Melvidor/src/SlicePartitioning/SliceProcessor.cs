@@ -13,7 +13,7 @@ using PrintInfill;
 using Slicing.SkinInfill;
 using StringResources;
 
-namespace Slicing4
+namespace SlicePartitioning
 {
     using ClipType = PolyFillType.ClipType;
     using SettingsScope = global::Clipping.SettingsScope;
