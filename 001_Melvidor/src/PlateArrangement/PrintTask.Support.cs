@@ -16,7 +16,7 @@ using Pipelines.Chains;
 using PrinterControl;
 using Printing.Retraction;
 using SettingGeneration;
-using Slicing5;
+using FdmDuplication;
 using Validation.Models;
 using ViewportSettings;
 using WasteTowerPlanning;

@@ -39,7 +39,7 @@ using ResinPlanning;
 using Settings.Storage;
 using SlicerControl;
 using Slicing.Support;
-using Slicing5;
+using FdmDuplication;
 using Validation.Models;
 using WebBridge;
 using Melvidor.Configuration.Implementations.Configurations;

@@ -34,7 +34,7 @@ using Melvidor.Data;
 using Melvidor.PrintFeatures;
 using Melvidor.ZCode.Implementation.Calculators;
 
-namespace Slicing5 {
+namespace FdmDuplication {
     public class LayerGenerator : LayerSlicer
     {
         protected LayerGenerator()
