@@ -9,7 +9,7 @@ using LayerSlicing;
 using M300Dual;
 using Materials;
 using ProgressTracking;
-using Slicing6;
+using SliceJobs;
 using StringResources;
 using Transfers.Progress;
 using Validation.Models;

@@ -71,7 +71,7 @@ namespace Melvidor.Tests.Resin
             tab.Models[0].Move = new Point3(25, 25, 5);
             tab.Models[1].CenterMesh();
             tab.Models[1].Move = new Point3(170, 95, 5);
-            Assert.Null(Run(new ResinSliceWorker(Slicing6.SliceJob.PrepareModels(tab), tab)));
+            Assert.Null(Run(new ResinSliceWorker(SliceJobs.SliceJob.PrepareModels(tab), tab)));
 
             var path = Path.Combine(pages.Context.AppDataPath, "plate.zres");
             pages.Call("ProjectFileService", "SaveZCode", ("report", "{}"), ("exportToTxt", false), ("path", path), ("exportGCode", false));

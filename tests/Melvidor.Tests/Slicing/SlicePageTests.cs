@@ -106,9 +106,9 @@ namespace Melvidor.Tests.Slicing
             // The page's slice stops at the print request, so the tab's layers are sliced and the support
             // layers built here as the slicing worker does, on the settings SliceJob prepares.
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
-            new SlicePreparation.SliceProcessor(Slicing6.SliceJob.PrepareModels(_tab), _tab, _ => { }).ProcessSlices(CancellationToken.None);
+            new SlicePreparation.SliceProcessor(SliceJobs.SliceJob.PrepareModels(_tab), _tab, _ => { }).ProcessSlices(CancellationToken.None);
             var generator = SupportGeneration8.SupportBuilder.CreateSupportGenerator(_tab, new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
-            var supports = generator.GenerateSupports(Slicing6.SliceJob.PrepareModels(_tab), _tab.Slices.Select(s => (PrintInfill.InfillGenerator)s.Clone()).ToList());
+            var supports = generator.GenerateSupports(SliceJobs.SliceJob.PrepareModels(_tab), _tab.Slices.Select(s => (PrintInfill.InfillGenerator)s.Clone()).ToList());
 
             // Support under the plate's overhang (a 2 mm square 6 to 8 mm off the post's axis) in the layers below it, none in its top layer.
             var underOverhang = new PolygonSet(0) { new Polygon2 { new LongPair((cx + 6) * 1e7, (cy + 6) * 1e7), new LongPair((cx + 8) * 1e7, (cy + 6) * 1e7), new LongPair((cx + 8) * 1e7, (cy + 8) * 1e7), new LongPair((cx + 6) * 1e7, (cy + 8) * 1e7) } };
@@ -143,7 +143,7 @@ namespace Melvidor.Tests.Slicing
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
 
-            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(Slicing6.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
 
             // The extruding moves of each layer (each height the head goes to; the raft's, then the models' 79): some over each model.
             double z = 0;
@@ -165,7 +165,7 @@ namespace Melvidor.Tests.Slicing
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
 
-            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(Slicing6.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
 
             // The climbing moves on the outside (more than 5.5 mm off the axis), away from the bottom and the top: each turns
             // on round the axis, the same way, by at most one corner (45 degrees).
@@ -187,7 +187,7 @@ namespace Melvidor.Tests.Slicing
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
 
-            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(Slicing6.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
             Assert.Contains(moves.All, m => m.XPosition != null && m.ExtruderPosition != null);
         }
     }

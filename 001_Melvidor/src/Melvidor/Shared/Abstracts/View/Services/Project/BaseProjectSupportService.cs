@@ -12,7 +12,7 @@ using PrintSettingsStorage;
 using SliceSupports;
 using Slicing.Outline;
 using SlicePreparation;
-using Slicing6;
+using SliceJobs;
 using SupportAccess;
 using SupportGeneration9;
 using SupportModels;

@@ -24,7 +24,7 @@ using Melvidor.Data;
 using Melvidor.Data.Structs;
 using Melvidor.PrintFeatures;
 
-namespace Slicing6
+namespace SliceJobs
 {
   /// <summary>
   /// Runs one slicing job: prepares the session's models, hands them to a resin or filament worker,
