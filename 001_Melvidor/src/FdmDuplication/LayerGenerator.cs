@@ -27,7 +27,7 @@ using q2Y498olAMdW7c1wITg;
 using Raft.Generation;
 using RaftPlanning;
 using ShapeKinds;
-using Slicing7;
+using FdmSlicing;
 using Validation.Models;
 using ViewportSettings;
 using Melvidor.Data;

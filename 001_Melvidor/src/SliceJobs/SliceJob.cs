@@ -17,7 +17,7 @@ using Printing.Enums;
 using Printing.Extensions;
 using ResinSlicing;
 using Slicer.Generation;
-using Slicing7;
+using FdmSlicing;
 using Transfers.Progress;
 using Validation.Models;
 using Melvidor.Data;

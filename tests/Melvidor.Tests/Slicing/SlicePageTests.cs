@@ -143,7 +143,7 @@ namespace Melvidor.Tests.Slicing
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
 
-            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new FdmSlicing.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
 
             // The extruding moves of each layer (each height the head goes to; the raft's, then the models' 79): some over each model.
             double z = 0;
@@ -165,7 +165,7 @@ namespace Melvidor.Tests.Slicing
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
 
-            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new FdmSlicing.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
 
             // The climbing moves on the outside (more than 5.5 mm off the axis), away from the bottom and the top: each turns
             // on round the axis, the same way, by at most one corner (45 degrees).
@@ -187,7 +187,7 @@ namespace Melvidor.Tests.Slicing
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             var moves = new Moves();
 
-            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new Slicing7.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
+            Assert.Null(Melvidor.Tests.Resin.ResinSliceTests.Run(new FdmSlicing.SlicingWorker(SliceJobs.SliceJob.PrepareModels(_tab), _tab), null, moves));
             Assert.Contains(moves.All, m => m.XPosition != null && m.ExtruderPosition != null);
         }
     }

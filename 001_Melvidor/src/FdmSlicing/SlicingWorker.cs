@@ -42,7 +42,7 @@ using ViewportSettings;
 using Melvidor.Data;
 using Melvidor.Threading.Enums;
 
-namespace Slicing7
+namespace FdmSlicing
 {
     public class SlicingWorker : GCodeWorkerBase
     {
