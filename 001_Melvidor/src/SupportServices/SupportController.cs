@@ -31,7 +31,7 @@ namespace SupportServices
         internal bool TryBuildModelSupports(List<Model3> models, Action<int> progressChanged, CancellationTokenSource cancellationTokenSource)
         {
             var builder =
-                new SupportGeneration2.ModelSupportBuilder(models, progressChanged, cancellationTokenSource);
+                new OverhangDetection.ModelSupportBuilder(models, progressChanged, cancellationTokenSource);
             var list = builder.BuildModelSupports();
             if (list == null)
             {

@@ -6,7 +6,7 @@ using System.Numerics;
 using System.Threading;
 using Melvidor.Data;
 
-namespace SupportGeneration2
+namespace OverhangDetection
 {
     public partial class SupportManager
     {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading;
 using Melvidor.Data;
 
-namespace SupportGeneration2
+namespace OverhangDetection
 {
     /// <summary>
     /// Owns the supports placed in the viewport, the last anti-warping rings and the engine that

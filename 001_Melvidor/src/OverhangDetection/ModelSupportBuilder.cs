@@ -11,7 +11,7 @@ using VectorBounds;
 using Melvidor.Data;
 using Slicing.Model;
 
-namespace SupportGeneration2
+namespace OverhangDetection
 {
     internal class ModelSupportBuilder
     {
