@@ -54,7 +54,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			throw new OperationCanceledException();
 		}
 		AntiWarpingRingBuilder supportAntiWarpingRingGenerator = new AntiWarpingRingBuilder(configuration, antiWarpingRingEnabled, new PolygonSet(0) { plateOutline }, model);
-		SupportGeneration3.SupportGenerator automaticSupportGenerator = new SupportGeneration3.SupportGenerator(model, configuration, supportAngleThreshold, plateOutline, supportAntiWarpingRingGenerator, true, pyramidSupport);
+		SupportLayerMerging.SupportGenerator automaticSupportGenerator = new SupportLayerMerging.SupportGenerator(model, configuration, supportAngleThreshold, plateOutline, supportAntiWarpingRingGenerator, true, pyramidSupport);
 		object progressCounterLock = new object();
 		int counter = 0;
 		// Progress is budgeted at 8 units per layer. For example, 100 layers give 800 units, so a

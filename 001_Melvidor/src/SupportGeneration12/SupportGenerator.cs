@@ -95,7 +95,7 @@ public class SupportGenerator : SupportGeneratorBase {
             if (Printer.NeedsManualSupport()) {
                 supportAll = CalculateSupports(modelOffsetSupportSpace, out _, out supportBridges);
             } else {
-                var generator = new SupportGeneration3.SupportGenerator(infillAreas, Printer.Settings.HybridSupport ? config : Printer.Configuration,
+                var generator = new SupportLayerMerging.SupportGenerator(infillAreas, Printer.Settings.HybridSupport ? config : Printer.Configuration,
                     Printer.Settings.Angle, platform, antiwarpingRing, false, true);
                 var tokenSource = new TaskCancellationRegistry().CreateTokenSource(SolviTecTasks.Slicer);
                 var mergedLayers = generator.MergeLayers(extraRegions, bridgeAreas.ToArray(), ReportProgress, tokenSource.Token, out supportBridges, false);

@@ -80,7 +80,7 @@ public class SupportGenerator : SupportGeneratorBase
 		{
 			Polygon2 plateOutline = Printer.Printer.CreateDualBuildArea(Printer.Settings.PrintingProfile);
 			AntiWarpingRingBuilder aRING = new AntiWarpingRingBuilder(Printer.Configuration, Printer.Settings.AntiWarpingRing, new PolygonSet { plateOutline }, array);
-			SupportGeneration3.SupportGenerator supportGenerator = new SupportGeneration3.SupportGenerator(array, Printer.Configuration, Printer.Settings.Angle, plateOutline, aRING, true, true);
+			SupportLayerMerging.SupportGenerator supportGenerator = new SupportLayerMerging.SupportGenerator(array, Printer.Configuration, Printer.Settings.Angle, plateOutline, aRING, true, true);
 			CancellationTokenSource cancellationTokenSource = new TaskCancellationRegistry().CreateTokenSource(SolviTecTasks.Slicer);
 			PolygonSet[] outlines = infillLayers.Select((PrintInfill.InfillGenerator p) => p.GetExtraRegion()).ToArray();
 			IEnumerable<PolygonSet> bridges = infillLayers.Select((PrintInfill.InfillGenerator s) => s.GetRegions().SelectMany((zp) => zp.Bridges.Bridges.Where((p) => p.IsEnabled).SelectMany((p) => p.Outline).ToPaths()).ToPaths());

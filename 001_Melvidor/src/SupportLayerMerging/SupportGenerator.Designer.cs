@@ -18,7 +18,7 @@ using tCGfpZsd8itPL0BHfS2;
 using XvTHnkyWfk2SQHR7vMB;
 using XXXYbayM1awsGLFqG6i;
 
-namespace SupportGeneration3 {
+namespace SupportLayerMerging {
     public class SupportGenerator : SupportGeneratorBase {
         public SupportGenerator(Melvidor.Classic.Configuration.Configuration configuration, Melvidor.Classic.Configuration.PrintSettings printSettings, List<LongPair> platformOutline, SupportJobContext jobContext) : base(configuration, printSettings, jobContext)
 		{

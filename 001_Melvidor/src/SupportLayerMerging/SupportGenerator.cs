@@ -17,7 +17,7 @@ using ClipType = PolyFillType.ClipType;
 using PolygonOps = Geometry.Polygons.PolygonExtensions;
 using PolygonTools = PolygonGeometry.PolygonExtensions;
 
-namespace SupportGeneration3
+namespace SupportLayerMerging
 {
     public class SupportGenerator : ILayerMerger
 	{

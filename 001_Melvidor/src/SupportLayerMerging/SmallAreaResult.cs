@@ -1,4 +1,4 @@
-namespace SupportGeneration3
+namespace SupportLayerMerging
 {
     /// <summary>
     /// One support island with the flag that tells whether its area was under the pyramid limit,
