@@ -12,7 +12,7 @@ using SupportAccess;
 using Slicing.Model;
 using SupportServices;
 using FacetModel;
-using SupportGeneration4;
+using TreeSupports;
 using Printing.Primitives;
 using Melvidor.Data.Structs;
 

@@ -19,7 +19,7 @@ namespace SupportGeneration9
 {
 	[Union(0, typeof(SupportGeneration10.SupportStructure))]
 	[MessagePackObject(false)]
-	[Union(1, typeof(SupportGeneration4.TreeSupport))]
+	[Union(1, typeof(TreeSupports.TreeSupport))]
 	public abstract class SupportGeneratorBase : SupportAccess.ISupportProvider
 	{
 		internal class SupportCandidate

@@ -15,7 +15,7 @@ using Selection;
 using Slicing.Geometry;
 using Slicing.Model;
 using SupportGeneration10;
-using SupportGeneration4;
+using TreeSupports;
 using SupportGeneration9;
 using SupportModels;
 using VectorMath;

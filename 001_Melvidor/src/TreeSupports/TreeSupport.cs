@@ -1,4 +1,4 @@
-namespace SupportGeneration4;
+namespace TreeSupports;
 
 using System;
 using System.Collections.Generic;

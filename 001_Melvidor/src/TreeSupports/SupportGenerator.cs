@@ -10,7 +10,7 @@ using PolyKind;
 using StringLookup;
 using Melvidor.Classic.Configuration;
 
-namespace SupportGeneration4 {
+namespace TreeSupports {
     public partial class SupportGenerator : SupportGeneratorBase {
         public SupportGenerator(Configuration configuration, PrintSettings printSettings, List<LongPair> basePolygons, SupportJobContext jobContext) : base(configuration, printSettings, jobContext) {
             BasePolygons = basePolygons;
