@@ -35,7 +35,7 @@ using SettingGeneration;
 using Slicer.Config;
 using Slicer.Generation;
 using Slicer.Toolpath;
-using SupportGeneration5;
+using BrimPlanning;
 using SupportGeneration7;
 using SupportGeneration8;
 using ViewportSettings;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-namespace SupportGeneration5
+namespace BrimPlanning
 {
 	public partial class SupportGenerator : Cdb5aW3n7ndnQTTWBxx.SupportGeneratorBase
 	{

@@ -16,7 +16,7 @@ using Melvidor.Configuration;
 using Melvidor.Data;
 using Melvidor.PrintFeatures;
 
-namespace SupportGeneration5
+namespace BrimPlanning
 {
     /// <summary>
     /// Emits the first-layer base as rings offset outward from the merged model and support
