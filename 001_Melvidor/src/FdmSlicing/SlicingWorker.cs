@@ -36,7 +36,7 @@ using Slicer.Config;
 using Slicer.Generation;
 using Slicer.Toolpath;
 using BrimPlanning;
-using SupportGeneration7;
+using FdmSupportGeneration;
 using SupportGeneration8;
 using ViewportSettings;
 using Melvidor.Data;

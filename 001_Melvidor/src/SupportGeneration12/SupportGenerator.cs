@@ -21,7 +21,7 @@ using ProgressReporting;
 using q2Y498olAMdW7c1wITg;
 using ShapeKinds;
 using Slicer.Config;
-using SupportGeneration7;
+using FdmSupportGeneration;
 using TaskCancellation2;
 using Melvidor.Configuration;
 using Melvidor.Threading.Enums;

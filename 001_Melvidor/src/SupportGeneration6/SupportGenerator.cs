@@ -16,7 +16,7 @@ using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 using ShapeKinds;
 using Slicer.Config;
-using SupportGeneration7;
+using FdmSupportGeneration;
 using TaskCancellation2;
 using Melvidor.Threading.Enums;
 

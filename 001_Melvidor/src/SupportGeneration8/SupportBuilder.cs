@@ -4,8 +4,8 @@ namespace SupportGeneration8 {
     /// returns null when no generator applies.
     /// </summary>
     public static class SupportBuilder {
-        public static SupportGeneration7.SupportGeneratorBase CreateSupportGenerator(App.Slicing.Session.ISlicingSession session, System.ComponentModel.BackgroundWorker worker) {
-            SupportGeneration7.SupportGeneratorBase generator = null;
+        public static FdmSupportGeneration.SupportGeneratorBase CreateSupportGenerator(App.Slicing.Session.ISlicingSession session, System.ComponentModel.BackgroundWorker worker) {
+            FdmSupportGeneration.SupportGeneratorBase generator = null;
             if(session.Settings.AutomaticSupport == false && !System.Linq.Enumerable.Any(session.DataManager.SupportStructures)) {
                 session.Configuration.EnableSupport = false;
             } else {

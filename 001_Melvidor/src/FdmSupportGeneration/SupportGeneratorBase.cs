@@ -16,7 +16,7 @@ using LayerModel;
 using PrintObject = Printing.Contours.PrintObject;
 using Melvidor.Configuration;
 
-namespace SupportGeneration7 {
+namespace FdmSupportGeneration {
     public abstract class SupportGeneratorBase {
         protected App.Slicing.Session.ISlicingSession Printer;
 
