@@ -19,7 +19,7 @@ namespace SupportGeneration8 {
                         // Standard printers only get a generator while support is still enabled,
                         // so null can come back here.
                         if(session.Configuration.EnableSupport == true) {
-                            generator = new SupportGeneration6.SupportGenerator(session, new ProgressReporting.ProgressReporter(worker));
+                            generator = new SingleExtruderSupports.SupportGenerator(session, new ProgressReporting.ProgressReporter(worker));
                         }
                         break;
                     case mwJZYZg4ElLcsKPj0r6.ProfileKind.Extended:

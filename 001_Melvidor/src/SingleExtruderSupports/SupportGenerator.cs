@@ -20,7 +20,7 @@ using FdmSupportGeneration;
 using TaskCancellation2;
 using Melvidor.Threading.Enums;
 
-namespace SupportGeneration6;
+namespace SingleExtruderSupports;
 
 public class SupportGenerator : SupportGeneratorBase
 {
