@@ -25,7 +25,7 @@ namespace SupportGeneration8 {
                     case mwJZYZg4ElLcsKPj0r6.ProfileKind.Extended:
                         // Extended printers always get a generator, even if support was just
                         // turned off.
-                        generator = new SupportGeneration12.SupportGenerator(session, new ProgressReporting.ProgressReporter(worker));
+                        generator = new DualExtruderSupports.SupportGenerator(session, new ProgressReporting.ProgressReporter(worker));
                         break;
                     default:
                         // Any other kind stops the job with an ArgumentException.

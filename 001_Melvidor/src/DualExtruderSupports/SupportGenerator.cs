@@ -1,4 +1,4 @@
-namespace SupportGeneration12;
+namespace DualExtruderSupports;
 using System;
 using StringResources;
 using System.Collections.Generic;
