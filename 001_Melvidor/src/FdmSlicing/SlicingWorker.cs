@@ -37,7 +37,7 @@ using Slicer.Generation;
 using Slicer.Toolpath;
 using BrimPlanning;
 using FdmSupportGeneration;
-using SupportGeneration8;
+using FdmSupportSelection;
 using ViewportSettings;
 using Melvidor.Data;
 using Melvidor.Threading.Enums;

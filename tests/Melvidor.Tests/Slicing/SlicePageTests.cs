@@ -107,7 +107,7 @@ namespace Melvidor.Tests.Slicing
             // layers built here as the slicing worker does, on the settings SliceJob prepares.
             _tab.Settings.LoadAndPrepareConfig(null, null, false, false);
             new SlicePreparation.SliceProcessor(SliceJobs.SliceJob.PrepareModels(_tab), _tab, _ => { }).ProcessSlices(CancellationToken.None);
-            var generator = SupportGeneration8.SupportBuilder.CreateSupportGenerator(_tab, new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
+            var generator = FdmSupportSelection.SupportBuilder.CreateSupportGenerator(_tab, new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true });
             var supports = generator.GenerateSupports(SliceJobs.SliceJob.PrepareModels(_tab), _tab.Slices.Select(s => (PrintInfill.InfillGenerator)s.Clone()).ToList());
 
             // Support under the plate's overhang (a 2 mm square 6 to 8 mm off the post's axis) in the layers below it, none in its top layer.

@@ -1,4 +1,4 @@
-namespace SupportGeneration8 {
+namespace FdmSupportSelection {
     /// <summary>
     /// Picks the support generator for a slicing session from the printer's profile kind, or
     /// returns null when no generator applies.
