@@ -4,7 +4,7 @@ using System.Linq;
 using System.Numerics;
 using VectorBounds;
 using FacetModel;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using VectorMath;
 using Melvidor.Data;
 

@@ -18,7 +18,7 @@ namespace ResinSlicing
 	using SupportGeneration;
 	using SupportModels;
 	using VectorMath;
-	using Support2 = SupportGeneration9.SupportGeneratorBase;
+	using Support2 = ResinSupportGeneration.SupportGeneratorBase;
 	using StringLookup;
 	using LegacyClipping;
 	using SpatialListExtensions;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using System.Threading;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using Slicing.Support;
 using MeshGeometry;
 using VectorMath;

@@ -8,7 +8,7 @@ using MessagePack;
 using Melvidor.Data.Structs;
 using Melvidor.Support;
 using SupportGeneration;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using SupportModels;
 using Printing.Primitives;
 using Slicing.Model;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using System.Threading;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using Supports;
 using Slicing.Model;
 using Melvidor.Data;

@@ -16,7 +16,7 @@ using Slicing.Geometry;
 using Slicing.Model;
 using SupportGeneration10;
 using TreeSupports;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using SupportModels;
 using VectorMath;
 using Melvidor.Data.Structs;

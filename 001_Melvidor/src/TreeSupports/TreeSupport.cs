@@ -15,7 +15,7 @@ using Printing.Primitives;
 using Slicing.Model;
 using SupportGeneration;
 using SupportGeneration10;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using SupportModels;
 using VectorMath;
 using Melvidor.Data;

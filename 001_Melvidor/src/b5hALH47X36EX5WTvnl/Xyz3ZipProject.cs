@@ -16,7 +16,7 @@ using PrinterErrors;
 using PrintSettingsStorage;
 using Slicing.Support;
 using StringResources;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using Validation.Models;
 using Melvidor.Configuration;
 using Melvidor.Configuration.Interfaces.Configurations;

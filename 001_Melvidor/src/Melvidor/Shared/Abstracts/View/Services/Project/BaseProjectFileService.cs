@@ -16,7 +16,7 @@ using ModelSync;
 using PrinterCatalog;
 using Printing.Models;
 using SupportCore;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using SupportModels;
 using WebBridge;
 using Melvidor.Configuration.Interfaces.Configurations;

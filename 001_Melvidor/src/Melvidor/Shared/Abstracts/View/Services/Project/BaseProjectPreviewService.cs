@@ -45,7 +45,7 @@ using WebBridge;
 using Melvidor.Configuration.Implementations.Configurations;
 using Melvidor.Configuration.Interfaces.Configurations;
 using Melvidor.Data;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using Melvidor.Notifications.Abstract;
 using Melvidor.Printers.JsonSerializationClasses;
 using Melvidor.Shared.Abstracts.Files;

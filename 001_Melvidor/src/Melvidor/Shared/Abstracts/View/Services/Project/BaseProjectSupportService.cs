@@ -14,7 +14,7 @@ using Slicing.Outline;
 using SlicePreparation;
 using SliceJobs;
 using SupportAccess;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using SupportModels;
 using WebBridge;
 using Melvidor.Data;

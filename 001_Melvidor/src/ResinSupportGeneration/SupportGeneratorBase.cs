@@ -15,7 +15,7 @@ using Melvidor.Data;
 using Melvidor.Data.Structs;
 using Melvidor.Support;
 
-namespace SupportGeneration9
+namespace ResinSupportGeneration
 {
 	[Union(0, typeof(SupportGeneration10.SupportStructure))]
 	[MessagePackObject(false)]
