@@ -17,7 +17,7 @@ using Melvidor.Support;
 
 namespace ResinSupportGeneration
 {
-	[Union(0, typeof(SupportGeneration10.SupportStructure))]
+	[Union(0, typeof(PillarSupports.SupportStructure))]
 	[MessagePackObject(false)]
 	[Union(1, typeof(TreeSupports.TreeSupport))]
 	public abstract class SupportGeneratorBase : SupportAccess.ISupportProvider

@@ -1,4 +1,4 @@
-using SupportGeneration10;
+using PillarSupports;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -14,7 +14,7 @@ using ParallelLinqExtensions;
 using Selection;
 using Slicing.Geometry;
 using Slicing.Model;
-using SupportGeneration10;
+using PillarSupports;
 using TreeSupports;
 using ResinSupportGeneration;
 using SupportModels;

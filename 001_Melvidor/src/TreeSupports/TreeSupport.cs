@@ -14,7 +14,7 @@ using ParallelLinqExtensions;
 using Printing.Primitives;
 using Slicing.Model;
 using SupportGeneration;
-using SupportGeneration10;
+using PillarSupports;
 using ResinSupportGeneration;
 using SupportModels;
 using VectorMath;

@@ -118,7 +118,7 @@ namespace Melvidor.Tests.Resin
             var (tab, meshes) = ResinTab();
             // A 1 mm square post beside the cube, as low as the raft is high.
             var faces = TestMeshes.CubeFaces.Select(f => new TriangleIndices(f[0], f[1], f[2])).ToList();
-            tab.ResinSupports.Supports.Add(new SupportGeneration10.SupportStructure(TestMeshes.CubePoints(1, 40, 40), faces, Guid.NewGuid(),
+            tab.ResinSupports.Supports.Add(new PillarSupports.SupportStructure(TestMeshes.CubePoints(1, 40, 40), faces, Guid.NewGuid(),
                 new List<SupportModels.SupportPart>(), 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
             tab.ResinConfiguration.EnableRaft = true;
             tab.ResinConfiguration.RaftHeight = 1f;
@@ -217,7 +217,7 @@ namespace Melvidor.Tests.Resin
                     new SupportModels.SupportPart(SupportModels.PartKind.Joint, new System.Numerics.Vector3(x + 0.5f, 40.5f, 2f)),
                     new SupportModels.SupportPart(SupportModels.PartKind.Tip, new System.Numerics.Vector3(x + 0.5f, 40.5f, 8f)),
                 };
-                tab.ResinSupports.Supports.Add(new SupportGeneration10.SupportStructure(post, faces, Guid.NewGuid(), nodes, 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
+                tab.ResinSupports.Supports.Add(new PillarSupports.SupportStructure(post, faces, Guid.NewGuid(), nodes, 1f, 0f, 0f, 0f, 0f, new List<Guid>(), 0f, 3, 0f, false));
             }
             tab.ResinConfiguration.EnableCrossSupport = true;
             tab.ResinConfiguration.EnableRaft = false;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MessagePack;
 using SupportModels;
-using SupportGeneration10;
+using PillarSupports;
 using SupportAccess;
 using Melvidor.Data;
 using Melvidor.Support;

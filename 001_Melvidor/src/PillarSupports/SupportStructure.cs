@@ -1,4 +1,4 @@
-using SupportGeneration10;
+using PillarSupports;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
@@ -18,7 +18,7 @@ using MeshGeometry;
 
 #nullable enable
 
-namespace SupportGeneration10
+namespace PillarSupports
 {
 	/// <summary>
 	/// Serialized with MessagePack through the SerializationConstructor below, whose parameter
