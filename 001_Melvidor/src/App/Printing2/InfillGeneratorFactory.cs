@@ -11,7 +11,7 @@ namespace App.Printing2
                 case UbvLJsggyorXtfeo7lB.ChamberMode.Open:
                     // The metal flag from the printing profile is passed to both generators as
                     // their second argument.
-                    return new SupportGeneration11.SupportGenerator(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
+                    return new OpenChamberSupports.SupportGenerator(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
                 case UbvLJsggyorXtfeo7lB.ChamberMode.Closed:
                     return new Support.Generation.SupportGenerationPass(genSupport.Configuration, genSupport.Settings.PrintingProfile.IsMetal);
                 default:

@@ -10,7 +10,7 @@ using q2Y498olAMdW7c1wITg;
 using Printing.Plates;
 using Melvidor.Configuration;
 
-namespace SupportGeneration11{
+namespace OpenChamberSupports{
     public class SupportGenerator : SupportInfillGenerator{
         public SupportGenerator(Configuration configuration, bool dodaj) : base(configuration, dodaj){
         }
