@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Printing.Enums;
 using LongGeometry;
-using Toolpath2;
+using Toolpath.Segments;
 using Printing.Extrusion;
 using PrinterControl;
 using Devices.Controls;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Toolpath2;
+using Toolpath.Segments;
 using Melvidor.Data;
 
 namespace PathGeometry

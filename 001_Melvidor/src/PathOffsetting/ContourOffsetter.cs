@@ -1,4 +1,4 @@
-using Toolpath2;
+using Toolpath.Segments;
 using App.Models;
 using Geometry.Algorithms;
 using Geometry.Polygons;

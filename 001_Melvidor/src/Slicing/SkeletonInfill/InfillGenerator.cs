@@ -4,7 +4,7 @@ using System.Linq;
 using NestingFill;
 using q2Y498olAMdW7c1wITg;
 using App.Models;
-using Toolpath2;
+using Toolpath.Segments;
 using Geometry.WeightedSegments;
 using Melvidor.Data;
 using LongGeometry;

@@ -1,6 +1,6 @@
 using Melvidor.Data;
 
-namespace Toolpath2
+namespace Toolpath.Segments
 {
     /// <summary>
     /// Represents a helper class for segmenting material contours.
