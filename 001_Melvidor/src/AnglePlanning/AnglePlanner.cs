@@ -1,6 +1,6 @@
 using PathGeometry;
-using Printing3;
-using SeamPlanning2;
+using Printing.Contours;
+using SeamPlanning.Corners;
 using Melvidor.Data;
 using Melvidor.Configuration;
 using System;

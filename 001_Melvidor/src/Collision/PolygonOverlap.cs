@@ -1,5 +1,5 @@
 using PolygonPaths;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PolygonSets;
 

@@ -14,7 +14,7 @@ using Printing.Enums;
 using PolygonSets;
 using Slicer.Toolpath;
 using Slicing.Layers;
-using PrintObject = Printing3.PrintObject;
+using PrintObject = Printing.Contours.PrintObject;
 
 namespace ContourPlanning;
 

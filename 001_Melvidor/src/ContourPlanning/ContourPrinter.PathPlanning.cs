@@ -17,7 +17,7 @@ using Slicer.Toolpath;
 using PolygonSets;
 using InfillSegmentGroups;
 using Melvidor.PrintFeatures;
-using Printing3;
+using Printing.Contours;
 using PrintInfill;
 using LongGeometry;
 

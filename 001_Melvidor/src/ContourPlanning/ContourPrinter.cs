@@ -9,7 +9,7 @@ using Melvidor.Data;
 using PolygonGeometry;
 using PrinterControl;
 using PolygonSets;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using LongGeometry;
 using Pathfinding;
 using Melvidor.Configuration;
@@ -21,7 +21,7 @@ using WasteTowerPlanning;
 using SettingGeneration;
 using Slicer.Toolpath;
 using StringResources;
-using Geometry7;
+using LongGeometry.Segments;
 
 namespace ContourPlanning
 {

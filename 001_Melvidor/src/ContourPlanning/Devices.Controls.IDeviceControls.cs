@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Printing.Enums;
 using LongGeometry;
-using Toolpath2;
+using Toolpath.Segments;
 using Printing.Extrusion;
 using PrinterControl;
 using Devices.Controls;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using PolygonPaths;
 using PathOffsetting;
 

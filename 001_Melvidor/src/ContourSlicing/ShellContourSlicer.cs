@@ -1,5 +1,5 @@
 using LongGeometry;
-using Geometry2;
+using LegacyClipping;
 using System.Collections.Generic;
 using System.Linq;
 using Melvidor.Configuration;
@@ -10,7 +10,7 @@ namespace ContourSlicing
     /// Builds nested shell outlines inside the layer polygons, then the band between the outer edge
     /// and the innermost inset.
     /// </summary>
-    public class ShellContourSlicer : Slicing3.SliceModelBase
+    public class ShellContourSlicer : MeshSlicing.SliceModelBase
     {
         public int ContourIndex { get; set; }
 
@@ -35,7 +35,7 @@ namespace ContourSlicing
 
             // Polygons are normalized and simplified once, so every shell and the final difference
             // start from the same outlines.
-            SetPolygons(SpatialListExtensions.PolylineExtensions.TransformPolylines(ListComparison2.PolygonListComparers.Normalize(GetPolygons()), c, GetConfiguration().SL_ContourOffset, false));
+            SetPolygons(SpatialListExtensions.PolylineExtensions.TransformPolylines(ListComparison.Classic.PolygonListComparers.Normalize(GetPolygons()), c, GetConfiguration().SL_ContourOffset, false));
 
             // A negative offset moves inward, so the first shell sits one SL offset inside the
             // edge.

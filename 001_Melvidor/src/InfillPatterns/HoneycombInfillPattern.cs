@@ -1,9 +1,9 @@
 using LongGeometry;
-using ListComparison2;
+using ListComparison.Classic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry2;
+using LegacyClipping;
 using static QueueSlots;
 
 namespace InfillPatterns

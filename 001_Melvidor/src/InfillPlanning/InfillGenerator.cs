@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PolygonPaths;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PolygonGeometry;
 using Printing.Enums;

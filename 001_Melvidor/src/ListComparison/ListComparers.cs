@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Flattening;
 using Melvidor.Data;
-using Geometry2;
-using Geometry7;
+using LegacyClipping;
+using LongGeometry.Segments;
 using Pt = LongGeometry.LongPair;
 
 namespace ListComparison

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using Bounds2;
+using VectorBounds;
 using FacetModel;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using VectorMath;
 using Melvidor.Data;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using PolygonPaths;
-using Geometry2;
+using LegacyClipping;
 using LongGeometry;
 
 namespace PolygonOperations {

@@ -18,9 +18,9 @@ namespace ResinSlicing
 	using SupportGeneration;
 	using SupportModels;
 	using VectorMath;
-	using Support2 = SupportGeneration9.SupportGeneratorBase;
+	using Support2 = ResinSupportGeneration.SupportGeneratorBase;
 	using StringLookup;
-	using Geometry2;
+	using LegacyClipping;
 	using SpatialListExtensions;
 	using FillKind;
 	using PolyKind;

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Printing.Plates;
 using SupportSeams;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Melvidor.Data;
 using Layering;
 

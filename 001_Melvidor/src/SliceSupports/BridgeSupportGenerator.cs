@@ -5,7 +5,7 @@ using Melvidor.Data;
 using App.Slicing.Session;
 using BridgeInfill;
 using PolygonPaths;
-using Geometry2;
+using LegacyClipping;
 using LongGeometry;
 using FillRule = Clipper2Lib.FillRule;
 using Printing.Plates;

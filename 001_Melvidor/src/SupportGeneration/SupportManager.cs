@@ -1,10 +1,10 @@
-using SupportGeneration10;
+using PillarSupports;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using System.Threading;
-using SupportGeneration9;
+using ResinSupportGeneration;
 using Slicing.Support;
 using MeshGeometry;
 using VectorMath;
@@ -12,7 +12,7 @@ using SupportAccess;
 using Slicing.Model;
 using SupportServices;
 using FacetModel;
-using SupportGeneration4;
+using TreeSupports;
 using Printing.Primitives;
 using Melvidor.Data.Structs;
 

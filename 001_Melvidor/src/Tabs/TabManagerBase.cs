@@ -16,13 +16,13 @@ namespace Tabs
     using BridgeEvents;
     using Licensing;
     using Files.Queue;
-    using Models3;
+    using LoginTokens;
     using Microsoft.Extensions.Configuration;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
     using ModelSync;
     using Newtonsoft.Json;
-    using Models4;
+    using NotificationViewModels;
     using Notifications;
     using NotificationContracts;
     using PrintProjects;

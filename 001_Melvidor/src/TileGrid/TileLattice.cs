@@ -3,7 +3,7 @@ using PolygonSets;
 using PolygonPaths;
 using System;
 using System.Collections.Generic;
-using Geometry7;
+using LongGeometry.Segments;
 using LongGeometry;
 using PolygonGeometry;
 

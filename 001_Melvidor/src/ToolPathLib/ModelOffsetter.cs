@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Clipping;
 using PolygonSets;
 

@@ -4,7 +4,7 @@ using LongGeometry;
 using PathOffsetting;
 using Printing.Enums;
 using PolygonSets;
-using Slicing.Infill2;
+using Slicing.SkeletonInfill;
 using Xunit;
 
 namespace Melvidor.Tests.Slicing

@@ -1,4 +1,4 @@
-using Geometry4;
+using Nesting.Points;
 using PolygonGeometry;
 using LongGeometry;
 using System.Linq;
@@ -18,7 +18,7 @@ namespace Geometry.Scaling
         /// <summary>
         /// Same truncation as ScaleAll, applied to the polygon's vertices.
         /// </summary>
-        public static PolygonPaths.Polygon2 ScalePolygon(Geometry9.Polygon2 a, double scale = 1d)
+        public static PolygonPaths.Polygon2 ScalePolygon(Nesting.Parts.Polygon2 a, double scale = 1d)
         {
             return PolygonExtensions.ToPath(a.Vertices.Select(t => new LongPair((long)(t.X * scale), (long)(t.Y * scale))));
         }

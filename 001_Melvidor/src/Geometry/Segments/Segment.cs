@@ -1,7 +1,7 @@
 using Vector2 = Geometry.Vectors.Vector2D;
 using Collections.Intrusive.Nodes;
 using Geometry.Algorithms;
-using Geometry.Lines2;
+using Geometry.LineEquations;
 using Geometry.Rays;
 using Geometry.Vectors;
 

@@ -1,7 +1,7 @@
-using Printing3;
+using Printing.Contours;
 using Clipping;
 using PolygonPaths;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using LongGeometry;
 using FillRule = Clipper2Lib.FillRule;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using PolygonPaths;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using LayerModel;
 using LibTessDotNet.Double;
 using LongGeometry;

@@ -1,8 +1,8 @@
 using Clipping;
 using PolygonSets;
-using App.Infill2;
+using App.SupportInfill;
 using Geometry;
-using Geometry.Extensions2;
+using Geometry.OffsetExtensions;
 using Geometry.Polygons;
 using Layering;
 using PolygonGeometry;

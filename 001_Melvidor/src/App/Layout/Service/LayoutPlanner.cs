@@ -1,8 +1,8 @@
 using Calibration;
 using Geometry.Extents;
-using Geometry4;
-using Geometry5;
-using Geometry9;
+using Nesting.Points;
+using Nesting.Bounds;
+using Nesting.Parts;
 using iEdauXW6y1Ow16WAx9o;
 using NestingLayout;
 using NestingSvgData;

@@ -11,7 +11,7 @@ using NotificationContracts;
 using DeviceEvents;
 using Localization;
 using BridgeEvents;
-using Models4;
+using NotificationViewModels;
 using Collections;
 using Extensions;
 

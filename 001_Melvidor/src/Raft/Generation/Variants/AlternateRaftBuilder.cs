@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using App.Slicing.Session;
 using PolygonPaths;
 using Geometry.Polygons;
-using Layout2;
+using Raft.Layers;
 using PrintInfill;
 using Printing.Enums;
 using PolygonSets;
