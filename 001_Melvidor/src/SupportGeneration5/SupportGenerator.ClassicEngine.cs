@@ -66,7 +66,7 @@ namespace SupportGeneration5
 				supportBridging.Add(new XvTHnkyWfk2SQHR7vMB.PrintLayer(new List<MK827AAuVP5bW64obBg.Edge>(), 0, SupportConfig, printSettings));
 
 				bridgeMask.Add(new List<List<LongPair>>());
-				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+				ProgressReporter.Increment(progressCounter, 1);
 			}
 
 			IList<T7hRJUyyggHKuFCM5k3.LayerHeightSource> support = new T7hRJUyyggHKuFCM5k3.LayerHeightSource[slices.Count];
@@ -99,7 +99,7 @@ namespace SupportGeneration5
 							support[i].GetPolygons(),
 							FillKind.ClipFillType.jJQBuGxN2MZ,
 							FillKind.ClipFillType.jJQBuGxN2MZ));
-				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+				ProgressReporter.Increment(progressCounter, 1);
 			});
 
 			var tmpSupport = new T7hRJUyyggHKuFCM5k3.LayerHeightSource[slices.Count];
@@ -122,7 +122,7 @@ namespace SupportGeneration5
 							tmpSupport[i].GetPolygons(),
 							FillKind.ClipFillType.jJQBuGxN2MZ,
 							FillKind.ClipFillType.jJQBuGxN2MZ));
-				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+				ProgressReporter.Increment(progressCounter, 1);
 			});
 
 			// Each layer's bridge mask is built from the mask of the layer above, so this loop
@@ -146,7 +146,7 @@ namespace SupportGeneration5
 				maskClipper.Execute(ClipKind.ClipOperation.gDN16erheUF, bridgeMask[i],
 					FillKind.ClipFillType.jJQBuGxN2MZ,
 					FillKind.ClipFillType.jJQBuGxN2MZ);
-				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+				ProgressReporter.Increment(progressCounter, 1);
 			}
 
 			Parallel.For(0, slices.Count, i =>
@@ -170,7 +170,7 @@ namespace SupportGeneration5
 						FillKind.ClipFillType.YQhNwfkDYqu));
 
 				support[i].SetPolygons(PolygonOps.IntersectionHelper
-					.Union(PolygonOps.IntersectionHelper.taECxlUrWO(support[i].GetPolygons(),
+					.Union(PolygonOps.IntersectionHelper.Intersection(support[i].GetPolygons(),
 						new List<List<LongPair>>
 						{
 							baseOutline
@@ -224,7 +224,7 @@ namespace SupportGeneration5
 					.Difference(support[i].GetPolygons(), PolygonOperations.PolygonExtensions.OffsetPaths(support[i + 1].GetPolygons(), 100000,
 							JoinKind.JoinKind.Miter), FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
-				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+				ProgressReporter.Increment(progressCounter, 1);
 			}
 
 			Parallel.For(0, slices.Count, i =>
@@ -262,7 +262,7 @@ namespace SupportGeneration5
 						modelOffsetSupportSpace[i + 1],
 						FillKind.ClipFillType.YQhNwfkDYqu,
 						FillKind.ClipFillType.YQhNwfkDYqu));
-				ProgressReporter.UiiiqgmKFA(progressCounter, 1);
+				ProgressReporter.Increment(progressCounter, 1);
 			}
 
 			Parallel.For(0, slices.Count, i =>
@@ -271,7 +271,7 @@ namespace SupportGeneration5
 				// next step, so these two steps must stay in this order.
 				supportInterface[i]
 					.SetPolygons(ContourOffsetter.PolygonOffsetter
-						.Simplify(PolygonOps.IntersectionHelper.taECxlUrWO(supportInterface[i].GetPolygons(),
+						.Simplify(PolygonOps.IntersectionHelper.Intersection(supportInterface[i].GetPolygons(),
 								support[i].GetPolygons(),
 								FillKind.ClipFillType.YQhNwfkDYqu,
 								FillKind.ClipFillType.YQhNwfkDYqu), cleaningOffset,  SupportConfig.SL_ContourOffset,
@@ -288,7 +288,7 @@ namespace SupportGeneration5
 			{
 				supportPeeling[i].SetPolygons(
 					PolygonOps.IntersectionHelper
-						.taECxlUrWO(supportInterface[i + 1].GetPolygons(),
+						.Intersection(supportInterface[i + 1].GetPolygons(),
 							support[i].GetPolygons(),
 							FillKind.ClipFillType.YQhNwfkDYqu,
 							FillKind.ClipFillType.YQhNwfkDYqu));
