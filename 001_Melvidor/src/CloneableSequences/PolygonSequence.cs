@@ -52,9 +52,9 @@ namespace CloneableSequences
                         case 1:
                             state = -1;
                             // A null stored list ends the sequence after the single first polygon.
-                            if (source.oBkmOSgxEut() == null)
+                            if (source.GetHoles() == null)
                                 return false;
-                            enumerator = source.oBkmOSgxEut().GetEnumerator();
+                            enumerator = source.GetHoles().GetEnumerator();
                             // -3 is set before the first MoveNext so a throw there still disposes
                             // the list enumerator.
                             state = -3;
