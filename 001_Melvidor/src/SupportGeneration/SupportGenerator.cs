@@ -171,7 +171,7 @@ namespace SupportGeneration
             // against; the rest are skipped before any ray test.
             foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle modelTriangle in GetGenerator().GetOutlines())
             {
-                if(!modelTriangle.Range.jQVmDdfQCvV(center))
+                if(!modelTriangle.Range.ContainsPoint(center))
                     continue;
 
                 Action<Point3> calculateIntersection = o =>
@@ -224,7 +224,7 @@ namespace SupportGeneration
 
             foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle modelTriangle in GetGenerator().GetOutlines())
             {
-                if (!modelTriangle.Range.jQVmDdfQCvV(center))
+                if (!modelTriangle.Range.ContainsPoint(center))
                     continue;
 
                 Action<Point3> calculateIntersection = o =>
@@ -293,7 +293,7 @@ namespace SupportGeneration
 
             foreach (oZp6ALHPlUKPAMBTvN8.ModelTriangle modelTriangle in GetGenerator().GetOutlines())
             {
-                if (!modelTriangle.Range.jQVmDdfQCvV(center))
+                if (!modelTriangle.Range.ContainsPoint(center))
                     continue;
 
                 Action<Point3> calculateIntersection = o =>
