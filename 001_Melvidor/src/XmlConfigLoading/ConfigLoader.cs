@@ -21,10 +21,10 @@ namespace XmlConfigLoading
             this.configPath = configPath;
             this.schemaPath = schemaPath;
             this.targetNamespace = targetNamespace;
-            // FnOmrPeoeqB gets the names of the public instance properties of ConfigDataType that
+            // ConfigPropertyNames gets the names of the public instance properties of ConfigDataType that
             // have both a getter and a setter. Every name check below compares an element's local
             // name against this list.
-            FnOmrPeoeqB = typeof(Melvidor.Configuration.Config.ConfigDataType)
+            ConfigPropertyNames = typeof(Melvidor.Configuration.Config.ConfigDataType)
                 .GetProperties(BindingFlags.Instance | BindingFlags.Public)
                 .Where(ø => ø.CanRead && ø.CanWrite)
                 .Select(s => s.Name)
@@ -156,12 +156,12 @@ namespace XmlConfigLoading
             return isValid;
         }
         
-        private bool IsConfigProperty(XElement element) => FnOmrPeoeqB.Contains(element.Name.LocalName);
+        private bool IsConfigProperty(XElement element) => ConfigPropertyNames.Contains(element.Name.LocalName);
         
-        private bool IsSharedSection(XElement element) => FnOmrPeoeqB.Contains(element.Name.LocalName);
+        private bool IsSharedSection(XElement element) => ConfigPropertyNames.Contains(element.Name.LocalName);
         
-        private bool IsNotSharedSection(XElement element) => !FnOmrPeoeqB.Contains(element.Name.LocalName);
+        private bool IsNotSharedSection(XElement element) => !ConfigPropertyNames.Contains(element.Name.LocalName);
                 
-        private bool IsSharedSectionToRemove(XElement e) => FnOmrPeoeqB.Contains(e.Name.LocalName);
+        private bool IsSharedSectionToRemove(XElement e) => ConfigPropertyNames.Contains(e.Name.LocalName);
     }
 }

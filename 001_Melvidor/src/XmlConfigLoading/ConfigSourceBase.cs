@@ -7,6 +7,6 @@ namespace XmlConfigLoading
     /// </summary>
     public abstract class ConfigSourceBase
     {
-        protected List<string> FnOmrPeoeqB;
+        protected List<string> ConfigPropertyNames;
     }
 }
