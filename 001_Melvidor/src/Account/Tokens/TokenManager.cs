@@ -21,7 +21,7 @@ namespace Account.Tokens
 			// The stored key is read before encrypting; GetUserName reads the same entry, so both
 			// must use the same message id.
 			string key = _fileLocator.Locate(StringResources.StringTable.GetMessage(554), null, null);
-			string value = fLInkdgHTRQTZcrIKrr.AesCipher.Encrypt(text, key);
+			string value = Encryption.AesCipher.Encrypt(text, key);
 			_fileLocator.SetString(StringResources.StringTable.GetMessage(55646), value, null);
 			return text;
 		}
@@ -36,7 +36,7 @@ namespace Account.Tokens
 			}
 			// Returns the decrypted token that GetToken produced, and null when either the key or
 			// the stored token is missing or empty.
-			return fLInkdgHTRQTZcrIKrr.AesCipher.Decrypt(text2, text);
+			return Encryption.AesCipher.Decrypt(text2, text);
 		}
 
 		public void Reset()

@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using StringResources;
 
-namespace fLInkdgHTRQTZcrIKrr
+namespace Encryption
 {
     public static class AesCipher
     {
