@@ -34,7 +34,7 @@ namespace RaftGeneration
             // layers must hold at least one entry. LayerIndex -1 makes the first generated layer
             // index 0.
             CurrentZ = layers[0].Z;
-            hvvmd8Bej41 = layers;
+            Layers = layers;
             LayerIndex = -1;
 
             Planner = planner;
@@ -120,7 +120,7 @@ namespace RaftGeneration
             if (GetConfiguration().Raft_FanSpeed.HasValue)
             {
                 // Raft_FanSpeed is a percentage scaled to 0–255, e.g. 40 gives 102.
-                Planner.swymRkamSMg((byte)((GetConfiguration().Raft_FanSpeed * 255 / 100) ?? 0), true);
+                Planner.SetFanSpeed((byte)((GetConfiguration().Raft_FanSpeed * 255 / 100) ?? 0), true);
             }
         }
 
@@ -129,23 +129,23 @@ namespace RaftGeneration
             var totalArea = 0.0;
 
             // Calculate total area only if there is at least one layer with polygons
-            if (hvvmd8Bej41.LastOrDefault(layer => layer.NoNagILBpOT() != null) != null)
+            if (Layers.LastOrDefault(layer => layer.GetPolygons() != null) != null)
             {
-                // Area comes from the last layer with a non-null NoNagILBpOT. With none, totalArea
+                // Area comes from the last layer with a non-null GetPolygons. With none, totalArea
                 // stays 0 and the threshold branch is taken for any non-negative
                 // RAFT_FAN_ENABLE_AREA.
-                totalArea = hvvmd8Bej41.LastOrDefault(layer => layer.NoNagILBpOT() != null)!.NoNagILBpOT()!.Select(s => s.Area()).Sum() / 100000000000000.0;
+                totalArea = Layers.LastOrDefault(layer => layer.GetPolygons() != null)!.GetPolygons()!.Select(s => s.Area()).Sum() / 100000000000000.0;
             }
 
             // A configured Raft_FanSpeed overrides the area rule. With neither, no fan speed is
             // set here.
             if (GetConfiguration().Raft_FanSpeed.HasValue)
             {
-                Planner.swymRkamSMg((byte)((GetConfiguration().Raft_FanSpeed * 255 / 100) ?? 0), true);
+                Planner.SetFanSpeed((byte)((GetConfiguration().Raft_FanSpeed * 255 / 100) ?? 0), true);
             }
             else if (totalArea <= GetConfiguration().RAFT_FAN_ENABLE_AREA)
             {
-                Planner.swymRkamSMg(GetConfiguration().RAFT_FAN_SPEED, true);
+                Planner.SetFanSpeed(GetConfiguration().RAFT_FAN_SPEED, true);
             }
         }
 
@@ -158,11 +158,11 @@ namespace RaftGeneration
                 // so the first raft layer prints at the starting Z and the bottom layers start one
                 // height above.
                 CurrentZ = CurrentZ + GetConfiguration().RB_RaftDefaultHeight;
-                Planner.bexmtBJxLPo(area + "_L" + LayerIndex);
+                Planner.SendRawCommand(area + "_L" + LayerIndex);
 
                 Planner.SetLayer(LayerIndex - totalRaftLayers);
 
-                if (hvvmd8Bej41 != null)
+                if (Layers != null)
                 {
                     // Raft and bottom layers use layer 0 with outlines. Bottom-small and interface
                     // use layers 1 and 2 as fill only, so the list needs three entries once those
@@ -171,16 +171,16 @@ namespace RaftGeneration
                     {
                         case MoveType.Raft:
                             CurrentZ -= GetConfiguration().RB_RaftDefaultHeight;
-                            GenerateAreaPaths(hvvmd8Bej41[0], area);
+                            GenerateAreaPaths(Layers[0], area);
                             break;
                         case MoveType.RaftBottom:
-                            GenerateAreaPaths(hvvmd8Bej41[0], area);
+                            GenerateAreaPaths(Layers[0], area);
                             break;
                         case MoveType.RaftBottomSmall:
-                            GenerateAreaPaths(hvvmd8Bej41[1], area, true);
+                            GenerateAreaPaths(Layers[1], area, true);
                             break;
                         case MoveType.RaftInterface:
-                            GenerateAreaPaths(hvvmd8Bej41[2], area, true);
+                            GenerateAreaPaths(Layers[2], area, true);
                             break;
                         default:
                             throw new ArgumentOutOfRangeException("area");
@@ -284,11 +284,11 @@ namespace RaftGeneration
                     starting = copy.First();
 
                     // With one segment left the second is null and the first stays as is.
-                    // FindNearestSegment makes the same sJnmnvNBvRL call before a chain goes on
+                    // FindNearestSegment makes the same Reverse call before a chain goes on
                     // from a segment matched by its EndPoint.
                     if (starting.StartPoint == copy.ElementAtOrDefault(1)?.EndPoint)
                     {
-                        starting.sJnmnvNBvRL();
+                        starting.Reverse();
                     }
 
                     list.Add(new List<ExtrusionSegment>());
@@ -357,7 +357,7 @@ namespace RaftGeneration
             if (reverse)
             {
                 closest!.Reverse();
-                closest.ForEach(s => s.sJnmnvNBvRL());
+                closest.ForEach(s => s.Reverse());
             }
 
             return closest;
@@ -369,7 +369,7 @@ namespace RaftGeneration
 
             foreach (var segment in segments)
             {
-                // A match by EndPoint calls sJnmnvNBvRL before returning, so callers continue
+                // A match by EndPoint calls Reverse before returning, so callers continue
                 // from the other end.
                 if (segment.StartPoint == point)
                 {
@@ -379,7 +379,7 @@ namespace RaftGeneration
                 else if (segment.EndPoint == point)
                 {
                     found = segment;
-                    found.sJnmnvNBvRL();
+                    found.Reverse();
                     break;
                 }
             }
@@ -478,7 +478,7 @@ namespace RaftGeneration
 
         protected virtual void AddBrim()
         {
-            if (hvvmd8Bej41?[0]?.NoNagILBpOT() == null)
+            if (Layers?[0]?.GetPolygons() == null)
             {
                 return;
             }
@@ -487,9 +487,9 @@ namespace RaftGeneration
             // null when there is no fill.
             var list = new List<List<LongPair>>();
 
-            list.AddRange(hvvmd8Bej41[0].GetOutlines()!);
+            list.AddRange(Layers[0].GetOutlines()!);
 
-            var startPoint = hvvmd8Bej41[0]?.Fill?.FirstOrDefault()?.StartPoint;
+            var startPoint = Layers[0]?.Fill?.FirstOrDefault()?.StartPoint;
 
             Planner.QueueMove(CurrentZ, list, startPoint);
         }
