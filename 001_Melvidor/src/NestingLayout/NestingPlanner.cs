@@ -24,7 +24,7 @@ namespace NestingLayout
 
         public void AddSheetArea(double width, double height, int count)
         {
-            Surface.gYgTNWOWsM(width, height, count);
+            Surface.AddArea(width, height, count);
         }
 
         public abstract void ConfigureSheet(double width, double height, int count);
@@ -32,7 +32,7 @@ namespace NestingLayout
         public void Nest()
         {
             // Without a sheet or any parts the engine is not run.
-            if (xFOrVxDdyqo().Count == 0 || GetParts().Count == 0)
+            if (GetSheets().Count == 0 || GetParts().Count == 0)
                 return;
             Engine.gWirVhDxT9Z();
             RunEngine();
@@ -46,7 +46,7 @@ namespace NestingLayout
 
         public void SetMaterialName(string materialName)
         {
-            Engine.fueNgMDPcl(materialName);
+            Engine.SetMaterialName(materialName);
         }
 
 
@@ -57,7 +57,7 @@ namespace NestingLayout
             {
                 // New item goes one above the highest existing z-index, or 0 when the list is
                 // empty.
-                zIndex = GetParts().Max(z => z.zjfWUagEEs.Value) + 1;
+                zIndex = GetParts().Max(z => z.ZIndex.Value) + 1;
             }
             Engine.PlaceNewItem(options, zIndex, force);
         }
@@ -72,7 +72,7 @@ namespace NestingLayout
             // With no fitted parts there is nothing to centre, so the offset is zero.
             if (!borderReverseNfps.Any())
             {
-                return new Displacement { X = 0, HJsgxYWYT0 = 0 };
+                return new Displacement { X = 0, Y = 0 };
             }
 
             var borderMaxX = borderReverseNfps.Max(bb => bb.MaxX);
@@ -83,9 +83,9 @@ namespace NestingLayout
 
             // Centres the fitted parts' bounding box on the first sheet: e.g. parts spanning x
             // 10..50 on a 100-wide sheet give (10+100-50)/2-10 = 20, moving them to 30..70.
-            var moveX = (borderMinX + xFOrVxDdyqo()[0].xaBWNAakDv() - borderMaxX) / 2d - borderMinX;
-            var moveY = (borderMinY + xFOrVxDdyqo()[0].GetHeight() - borderMaxY) / 2d - borderMinY;
-            return new Displacement { X = moveX, HJsgxYWYT0 = moveY };
+            var moveX = (borderMinX + GetSheets()[0].GetWidth() - borderMaxX) / 2d - borderMinX;
+            var moveY = (borderMinY + GetSheets()[0].GetHeight() - borderMaxY) / 2d - borderMinY;
+            return new Displacement { X = moveX, Y = moveY };
         }
 
         public NestingResponse BuildResponse(int nestingId, Displacement displacement)
@@ -107,7 +107,7 @@ namespace NestingLayout
                 if (p.IsFitted())
                 {
                     model.X += displacement.X;
-                    model.Y += displacement.HJsgxYWYT0;
+                    model.Y += displacement.Y;
                 }
                 models.Add(model);
             });
