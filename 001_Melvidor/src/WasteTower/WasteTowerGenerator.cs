@@ -127,7 +127,7 @@ namespace WasteTower
         {
             const long move = 2500000;
 
-            var borderX = (long)((platformInfo.PlatformSize.DLXozcAraw - TowerSizeX()) * 1e7 / move) / 2;
+            var borderX = (long)((platformInfo.PlatformSize.X - TowerSizeX()) * 1e7 / move) / 2;
 
             var emptyQuad = new List<List<IntPoint>>();
             emptyQuad.Add(new List<IntPoint>());
@@ -136,7 +136,7 @@ namespace WasteTower
             emptyQuad[0].Add(new IntPoint());
             emptyQuad[0].Add(new IntPoint());
 
-            var startX = (long)(platformInfo.PlatformSize.DLXozcAraw * 1e7) / 2; // platform center
+            var startX = (long)(platformInfo.PlatformSize.X * 1e7) / 2; // platform center
             var startY = (long)((platformInfo.PlatformSize.Y - TowerSizeY() / 2 - TowerOffset()) * 1e7);
 
             // Scans outward from the platform centre in 0.25-unit steps, trying left and then
@@ -188,7 +188,7 @@ namespace WasteTower
             {
                 // These limits are truncated to whole units before scaling. With width 200, offset
                 // 2 and size 20: x = 186e7 and x2 = 14e7.
-                var x = (long)(platformInfo.PlatformSize.DLXozcAraw - TowerOffset() * 2 - (TowerSizeX() / 2)) * 10000000L;
+                var x = (long)(platformInfo.PlatformSize.X - TowerOffset() * 2 - (TowerSizeX() / 2)) * 10000000L;
                 var x2 = (long)(TowerOffset() * 2 + TowerSizeX() / 2) * 10000000L;
 
                 if (midYHeightX > x)
@@ -201,7 +201,7 @@ namespace WasteTower
                 // This second clamp keeps half a unit between the tower and the platform edge. It
                 // only bites when twice the offset is smaller than that.
                 result.X = Math.Max(result.X, (long)(((TowerSizeX() / 2) + 0.5) * 1e7));
-                result.X = Math.Min(result.X, (long)((platformInfo.PlatformSize.DLXozcAraw - (TowerSizeX() / 2) - 0.5) * 1e7));
+                result.X = Math.Min(result.X, (long)((platformInfo.PlatformSize.X - (TowerSizeX() / 2) - 0.5) * 1e7));
 
                 return result;
             }
@@ -210,8 +210,8 @@ namespace WasteTower
             // offsets.
             var wasteTower = new List<IntPoint>();
             wasteTower.Add(new IntPoint(0d, platformInfo.PlatformSize.Y * 1e7));
-            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, platformInfo.PlatformSize.Y * 1e7));
-            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.DLXozcAraw * 1e7, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
+            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.X * 1e7, platformInfo.PlatformSize.Y * 1e7));
+            wasteTower.Add(new IntPoint(platformInfo.PlatformSize.X * 1e7, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
             wasteTower.Add(new IntPoint(0d, (platformInfo.PlatformSize.Y - TowerSizeY() - TowerOffset() * 2) * 1e7));
             var area = new List<List<IntPoint>>();
             area.Add(wasteTower);
@@ -379,25 +379,25 @@ namespace WasteTower
                     // Raise first, travel at the lifted height, then lower, so the move to the
                     // first line runs R_LiftZHeight above the layer.
                     writer.Retract();
-                    writer.TFIIHWPXvw(null, null, height + configuration.R_LiftZHeight);
-                    writer.TFIIHWPXvw(d.StartPoint.X, d.StartPoint.Y, height + configuration.R_LiftZHeight);
-                    writer.TFIIHWPXvw(null, null, height);
+                    writer.MoveIdle(null, null, height + configuration.R_LiftZHeight);
+                    writer.MoveIdle(d.StartPoint.X, d.StartPoint.Y, height + configuration.R_LiftZHeight);
+                    writer.MoveIdle(null, null, height);
 
-                    writer.UAwIJFiDCu();
+                    writer.ExtrudeForward();
                     isFirst = false;
                 }
                 else
                 {
                     // Later lines travel at layer height without a lift.
-                    writer.TFIIHWPXvw(d.StartPoint.X, d.StartPoint.Y, height);
+                    writer.MoveIdle(d.StartPoint.X, d.StartPoint.Y, height);
                 }
 
                 // The running total grows on every line in both branches. One branch writes this
                 // line's amount and the other writes the running total.
                 writer.ExtrusionLength += d.Length() * FlowCalculator.GetFeed(modelType, configuration);
 
-                var e = FlowCalculator.deYrCDyLNGG(modelType, configuration);
-                if (writer.NLWIeYXytT())
+                var e = FlowCalculator.GetSpeed(modelType, configuration);
+                if (writer.IsPrinterBusy())
                     writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, d.Length() * FlowCalculator.GetFeed(modelType, configuration), modelType);
                 else
                     writer.SendMove(d.EndPoint.X, d.EndPoint.Y, null, e, writer.ExtrusionLength, modelType);
