@@ -76,7 +76,7 @@ namespace App.Support
             }
             var meshData = repairSession.GetResult(resultId);
             repairSession.Close();
-            var repairedModel = new Model3(){Vertices = Melvidor.Data.Point3.VerticesFromArray(meshData.GetVertices()), Triangles = Melvidor.Data.TriangleIndices.IndicesFromArray(meshData.Dlk6BhdsEFF())};
+            var repairedModel = new Model3(){Vertices = Melvidor.Data.Point3.VerticesFromArray(meshData.GetVertices()), Triangles = Melvidor.Data.TriangleIndices.IndicesFromArray(meshData.GetTriangles())};
             // One entry per triangle corner: the loop steps by 3, and i / 3 is the triangle index.
             var triangleSupport = new SupportLevel[meshData.FXl6BbLRxaC().Length];
             for (var i = 0; i < triangleSupport.Length; i += 3)
@@ -127,8 +127,8 @@ namespace App.Support
             // triangle's level differs.
             for (var k = 0; k < triangleSupport.Length; k++)
             {
-                if (vertexSupport[meshData.Dlk6BhdsEFF()[k]] == SupportLevel.None)
-                    vertexSupport[meshData.Dlk6BhdsEFF()[k]] = triangleSupport[k];
+                if (vertexSupport[meshData.GetTriangles()[k]] == SupportLevel.None)
+                    vertexSupport[meshData.GetTriangles()[k]] = triangleSupport[k];
             }
             var result = new SupportSelectionResult();
             result.JKvcXlgZsy = SupportSelectionStatus.Ok;
