@@ -65,7 +65,7 @@ namespace PathSegmentation
                 if (st.StartPoint != editor.StartPoint)
                     editor.Reverse();
 
-                var list = editor.IqSPNOkqIZ();
+                var list = editor.GetSegments();
 
                 result.AddRange(list);
             });
@@ -227,7 +227,7 @@ namespace PathSegmentation
             {
                 foreach (ExtrusionLine segment in segments)
                 {
-                    if ((tempDist = segment.rGDshlGqwX(point)) < minDist)
+                    if ((tempDist = segment.DistanceToSegment(point)) < minDist)
                     {
                         minDist = tempDist;
                         nearest = point;
@@ -622,7 +622,7 @@ namespace PathSegmentation
             dist = double.MaxValue;
             foreach (ExtrusionLine segment in segments)
             {
-                if ((tempDist = segment.rGDshlGqwX(point)) < dist)
+                if ((tempDist = segment.DistanceToSegment(point)) < dist)
                 {
                     closestSegment = segment;
                     dist = tempDist;
