@@ -93,7 +93,7 @@ namespace Printing.PingMessages
         {
           byte[] array2 = new byte[array.Length + 1];
           array.CopyTo(array2, 0);
-          array2[array.Length] = Checksum.FoHmKUOQtat(array);
+          array2[array.Length] = Checksum.Compute(array);
           array = array2;
         }
       }

@@ -74,7 +74,7 @@ namespace Printing.StatusMessages
         {
           byte[] array2 = new byte[array.Length + 1];
           array.CopyTo(array2, 0);
-          array2[array.Length] = Checksum.FoHmKUOQtat(array);
+          array2[array.Length] = Checksum.Compute(array);
           array = array2;
         }
       }
