@@ -127,9 +127,9 @@ namespace ZCodeSerialization
                     ZCodeType.ZCodeX2 || tabState.Printer.ZCodeType == ZCodeType.Zcs3d)
                 {
                     var additional = new ZCodeX2AdditionalMetadata();
-                    // The additional block is optional and is read only when XZHUox4UMV2 returns
+                    // The additional block is optional and is read only when Contains returns
                     // true for it.
-                    if (self.XZHUox4UMV2(additional))
+                    if (self.Contains(additional))
                     {
                         var additionalMetadata = self.ReadSection(additional);
                         tabState.SetPauses(additionalMetadata.Pauses);
@@ -142,7 +142,7 @@ namespace ZCodeSerialization
                         .GetImageBytes());
                 if (tabState.Printer.IsResin)
                 {
-                    tabState.SLsUCibcyPG(
+                    tabState.SetResinReportJson(
                         JsonConvert.DeserializeObject<ResinReportToJson>(
                             self.ReadSection(payload)
                                 .GetText()));
@@ -267,7 +267,7 @@ namespace ZCodeSerialization
                 var printer = tabState.Printer as SolubleSupportPrinter;
                 // Only soluble-support printers take this call. For any other printer the cast
                 // gives null and nothing happens.
-                printer?.MAhUbmUxRDD(tabState.Settings.SolubleSupportEnabled());
+                printer?.SetEnabled(tabState.Settings.SolubleSupportEnabled());
             }
             else
             {
@@ -362,7 +362,7 @@ namespace ZCodeSerialization
                                 SoftwareVersion = b.GetAppEnvironment()
                                     .GetSoftwareVersion(),
                                 MinFirmwareVersion =
-                                    $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                                    $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.GetMinFirmwarePatch()}",
                                 PrinterModelEnumId = b.ZCode.Header.GetHardwareVersion(),
                                 PrinterName = b.Printer.Model,
                                 PrintTime = b.ZCode.Header.GetPrintTime(),
@@ -395,7 +395,7 @@ namespace ZCodeSerialization
                             SoftwareVersion = b.GetAppEnvironment()
                                 .GetSoftwareVersion(),
                             MinFirmwareVersion =
-                                $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                                $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.GetMinFirmwarePatch()}",
                             PrinterModelEnumId = b.ZCode.Header.GetHardwareVersion(),
                             PrinterName = b.Printer.Model,
                             PrintTime = b.ZCode.Header.GetPrintTime(),
@@ -648,15 +648,15 @@ namespace ZCodeSerialization
                 .GetBounds();
             // MinZ is forced to 0 on the returned box before conversion, so the written box always
             // starts at Z 0.
-            printBoundingBox.qpargxuorar()
+            printBoundingBox.GetMin()
                 .Z = 0.0;
             return new PrintBoundingBox
             {
-                MinX = (long) (printBoundingBox.qpargxuorar()
+                MinX = (long) (printBoundingBox.GetMin()
                                    .X * 1000.0),
-                MinY = (long) (printBoundingBox.qpargxuorar()
+                MinY = (long) (printBoundingBox.GetMin()
                                    .Y * 1000.0),
-                MinZ = (long) (printBoundingBox.qpargxuorar()
+                MinZ = (long) (printBoundingBox.GetMin()
                                    .Z *
                                1000.0),
                 MaxX = (long) (printBoundingBox.GetMax()
@@ -676,7 +676,7 @@ namespace ZCodeSerialization
             {
                 // Without a GetResinProfile() result, the stored pauses are returned, or an empty
                 // array when there are none.
-                return a.FtPUCGniFmJ() ?? list.ToArray();
+                return a.GetPauses() ?? list.ToArray();
             }
 
             foreach (var number in a.GetResinProfile()
@@ -865,7 +865,7 @@ namespace ZCodeSerialization
                     SoftwareVersion = b.GetAppEnvironment()
                         .GetSoftwareVersion(),
                     MinFirmwareVersion =
-                        $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                        $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.GetMinFirmwarePatch()}",
                     PrinterModelEnumId = b.Printer
                         .HardwareVersion,
                     PrinterName = b.Printer.Model,
@@ -1036,7 +1036,7 @@ namespace ZCodeSerialization
                     SoftwareVersion = b.GetAppEnvironment()
                         .GetSoftwareVersion(),
                     MinFirmwareVersion =
-                        $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.RI06Rxikdo5()}",
+                        $"{b.ZCode.Header.GetMinFirmwareMajor()}.{b.ZCode.Header.GetMinFirmwareMinor()}.{b.ZCode.Header.GetMinFirmwarePatch()}",
                     PrinterModelEnumId = b.Printer
                         .HardwareVersion,
                     PrinterName = b.Printer.Model,
@@ -1255,7 +1255,7 @@ namespace ZCodeSerialization
             // Move vectors are optional. When present, they form a second container that shares
             // this header object, and it is passed to SetZCodeDocument after the main one.
             if (
-                a.XZHUox4UMV2(x))
+                a.Contains(x))
             {
                 a.ReadSection<MoveVectorSection>(x);
                 var i =
