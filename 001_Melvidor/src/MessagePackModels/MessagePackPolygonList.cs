@@ -13,7 +13,7 @@ namespace MessagePackModels
         public PolygonTypeCode GetPolygonType()
         {
             // Returns the stored polygon type code.
-            return MErmnFCXUpM;
+            return _type;
         }
     }
 }
