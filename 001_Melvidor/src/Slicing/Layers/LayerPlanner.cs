@@ -1768,22 +1768,22 @@ namespace Slicing.Layers
             return selectedPoint;
         }
 
-        private Edge FindMinDistanceFunction(List<Edge> list, Edge pO3Obj)
+        private Edge FindMinDistanceFunction(List<Edge> list, Edge current)
         {
             double minDistance = double.MaxValue;
             double distanceTemp;
             bool swap = false;
-            Edge pO3Obj2 = null;
+            Edge nearest = null;
 
             foreach (var item in list)
             {
-                if (item != pO3Obj)
+                if (item != current)
                 {
                     distanceTemp = this.machine.Cursor.Distance2Squared(item.Start);
                     if (distanceTemp < minDistance)
                     {
                         minDistance = distanceTemp;
-                        pO3Obj2 = item;
+                        nearest = item;
                         swap = false;
                     }
 
@@ -1791,7 +1791,7 @@ namespace Slicing.Layers
                     if (distanceTemp < minDistance)
                     {
                         minDistance = distanceTemp;
-                        pO3Obj2 = item;
+                        nearest = item;
                         swap = true;
                     }
                 }
@@ -1801,13 +1801,13 @@ namespace Slicing.Layers
             }
 
             if (swap)
-                pO3Obj2.Reverse();
+                nearest.Reverse();
 
             // Edges farther than 0.01 away are not linked; null makes the caller start a new
             // chain, although the nearest edge may already have been reversed.
             if (!(Math.Sqrt(minDistance) <= 0.01))
                 return null;
-            return pO3Obj2;
+            return nearest;
         }
 
         private Edge FindClosestEnd(List<Edge> edges, Point3 position, out double minDistance)
