@@ -376,9 +376,9 @@ namespace SupportGeneration
 					cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(cp, supportAA[i + 1], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SimplifyDistance, SupportConfig.SL_ContourOffset, false), supportAA[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), SimplifyDistance, SupportConfig.SL_ContourOffset, false);
 				}
 				ProgressReporter.Increment(progressCounter, 1);
-				PrintLayer yVQBmGyLD7fFUNBAjV8Item3 = new PrintLayer(slices[i].Z, SupportConfig, JobContext);
-				yVQBmGyLD7fFUNBAjV8Item3.SetPolygons(cp);
-				return yVQBmGyLD7fFUNBAjV8Item3;
+				PrintLayer layer = new PrintLayer(slices[i].Z, SupportConfig, JobContext);
+				layer.SetPolygons(cp);
+				return layer;
 			}).ToList();
 		}
 	}
