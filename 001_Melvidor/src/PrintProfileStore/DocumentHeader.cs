@@ -631,7 +631,7 @@ namespace SliceData
 				?? new Quality(qId, string.Empty)) : new Quality(qId, dumpPPId));
 			// When the quality has no infills, every infill under the layer's qualities is
 			// searched instead.
-			IEnumerable<IInfill> source = ((!Quality.Elements.Any()) ? LayerThickness.Elements.SelectMany((IQuality lt) => lt.Elements) : ((IEnumerable<IInfill>)Quality.Elements));
+			IEnumerable<IInfill> source = ((!Quality.Elements.Any()) ? LayerThickness.Elements.SelectMany((IQuality lt) => lt.Elements) : Quality.Elements);
 			Infill = (!dumpPP || string.IsNullOrWhiteSpace(dumpPPSupportId)) ? (source.FirstOrDefault((IInfill i) => i.Id == iId)
 				?? new Infill(iId, string.Empty)) : new Infill(iId, dumpPPSupportId);
 			padding = binaryReader.ReadBytes(40);

@@ -652,7 +652,7 @@ public partial class PrintProfileFactory {
 
         // The cast is redundant because 0.15f is already a float. The value matches
         // CreateBaseProfile.
-        configuration.SliceThickness = (float)0.15f;                       // [mm]
+        configuration.SliceThickness = 0.15f;                       // [mm]
         configuration.NozzleDiameter = 0.4f;                               // [mm]
 
         return configuration;

@@ -31,8 +31,8 @@ namespace PrintProfiles2
 				ShiftToGenerateBottomDef = (float)0.30,
 				AvoidHoles = (float)0.00,
 				AvoidHolesOffset = (float)0.4,
-				LinearAdvanceKFactorModel = (float)0,
-				LinearAdvanceKFactorSupport = (float)0,
+				LinearAdvanceKFactorModel = 0,
+				LinearAdvanceKFactorSupport = 0,
 				MinContoursSegmentLength = (float)0.40,
 				MinContoursSegmentFeedRatio = (float)1.00,
 				ModelAutoScaleFactorX = (float)100.00,
@@ -97,7 +97,7 @@ namespace PrintProfiles2
 				VDT_InfillSpeed = 3400,
 				VDT_InfillIncrement = (float)0.800,
 				VDT_InfillOffset = (float)0.14,
-				VDT_InfillRotate = (float)45,
+				VDT_InfillRotate = 45,
 				VDT_InfillConnectors = true,
 
 
@@ -119,13 +119,13 @@ namespace PrintProfiles2
 				VB_InfillSpeed = 2400,
 				VB_InfillIncrement = (float)0.70,
 				VB_InfillOffset = (float)0.00,
-				VB_InfillRotate = (float)75,
+				VB_InfillRotate = 75,
 				VB_InfillConnectors = true,
 
 				VB_Enlarge = (float)2.0,
 
 				VB_Quantity = 3,
-				VB_SurfaceQuantity = (uint)1,
+				VB_SurfaceQuantity = 1,
 
 				VS_Enable = true,
 				VS_MinSmallWidth = (float)0.099,
@@ -159,8 +159,8 @@ namespace PrintProfiles2
 				IV_InfillRotate = (float)45.00,
 				IV_InfillConnectors = true,
 
-				IV_InfillStartAdd = (float)0,
-				IV_InfillEndAdd = (float)0,
+				IV_InfillStartAdd = 0,
+				IV_InfillEndAdd = 0,
 
 				EnableFirstLayer = true,
 				FL_ContourFeed = (float)0.06080,
@@ -174,7 +174,7 @@ namespace PrintProfiles2
 				FL_SecondLayerLower = (float)0.075,
 
 				FL_SupportFeed = (float)0.05680,
-				FL_InfillIncrementSupportRatio = (float)1.5f,
+				FL_InfillIncrementSupportRatio = 1.5f,
 
 				FL_ModelSpace = (float)0.20,
 
@@ -194,9 +194,9 @@ namespace PrintProfiles2
 				SB_Feed = (float)0.04190,
 				SB_Speed = 6000,
 				SB_InfillIncrement = 3.0f,
-				SB_InfillOffset = (float)0.5F,
+				SB_InfillOffset = 0.5F,
 				SB_InfillRotate = 165,
-				SB_PyramidArea = (float)20000 / 1000.0f,
+				SB_PyramidArea = 20000 / 1000.0f,
 				SB_PyramidAngle = 60,
 				SB_HorizontalSpace = (float)0.6,
 				SB_HorizontalSpaceOverhang = (float)0.25,
@@ -275,15 +275,15 @@ namespace PrintProfiles2
 
 				RG_Feed = (float)0.05000,
 				RG_Speed = 5400,
-				RG_Increment = (float)1.0f,
-				RG_InfillRotate = (float)90,
+				RG_Increment = 1.0f,
+				RG_InfillRotate = 90,
 				RG_Quantity = 1,
 
-				RS_Feed = (float)0.034f,
+				RS_Feed = 0.034f,
 				RS_Speed = 6000,
 				RS_Increment = (float)0.4,
-				RS_InfillRotate = (float)10,
-				RS_Enlarge = (float)5,
+				RS_InfillRotate = 10,
+				RS_Enlarge = 5,
 				RS_Quantity = 2,
 
 				BRM_Feed = (float)0.05,
@@ -306,9 +306,9 @@ namespace PrintProfiles2
 				R_ForwardSupportSpeed = 0,
 				R_ForwardWasteTower = (float)0.88,
 				R_ForwardSupportWasteTower = (float)0.0,
-				R_LongJump = (float)0.0f,
-				R_LongJumpAdd = (float)0.0f,
-				R_ForwardIdle = (float)0,
+				R_LongJump = 0.0f,
+				R_LongJumpAdd = 0.0f,
+				R_ForwardIdle = 0,
 				R_LiftZEnable = true,
 				R_LiftZMinLength = (float)5.0,
 				R_LiftZHeight = (float)0.2,
@@ -388,8 +388,8 @@ namespace PrintProfiles2
 				ShiftToGenerateBottomDef = (float)0.30,
 				AvoidHoles = (float)0.00,
 				AvoidHolesOffset = (float)0.4,
-				LinearAdvanceKFactorModel = (float)0,
-				LinearAdvanceKFactorSupport = (float)0,
+				LinearAdvanceKFactorModel = 0,
+				LinearAdvanceKFactorSupport = 0,
 				MinContoursSegmentLength = (float)0.40,
 				MinContoursSegmentFeedRatio = (float)1.00,
 				ModelAutoScaleFactorX = (float)100.00,
@@ -454,7 +454,7 @@ namespace PrintProfiles2
 				VDT_InfillSpeed = 3400,
 				VDT_InfillIncrement = (float)0.800,
 				VDT_InfillOffset = (float)0.14,
-				VDT_InfillRotate = (float)45,
+				VDT_InfillRotate = 45,
 				VDT_InfillConnectors = true,
 
 
@@ -476,13 +476,13 @@ namespace PrintProfiles2
 				VB_InfillSpeed = 2400,
 				VB_InfillIncrement = (float)0.70,
 				VB_InfillOffset = (float)0.00,
-				VB_InfillRotate = (float)75,
+				VB_InfillRotate = 75,
 				VB_InfillConnectors = true,
 
 				VB_Enlarge = (float)2.0,
 
 				VB_Quantity = 3,
-				VB_SurfaceQuantity = (uint)1,
+				VB_SurfaceQuantity = 1,
 
 				VS_Enable = true,
 				VS_MinSmallWidth = (float)0.099,
@@ -516,8 +516,8 @@ namespace PrintProfiles2
 				IV_InfillRotate = (float)45.00,
 				IV_InfillConnectors = true,
 
-				IV_InfillStartAdd = (float)0,
-				IV_InfillEndAdd = (float)0,
+				IV_InfillStartAdd = 0,
+				IV_InfillEndAdd = 0,
 
 				EnableFirstLayer = true,
 				FL_ContourFeed = (float)0.06080,
@@ -531,7 +531,7 @@ namespace PrintProfiles2
 				FL_SecondLayerLower = (float)0.075,
 
 				FL_SupportFeed = (float)0.05680,
-				FL_InfillIncrementSupportRatio = (float)1.5f,
+				FL_InfillIncrementSupportRatio = 1.5f,
 
 				FL_ModelSpace = (float)0.20,
 
@@ -551,9 +551,9 @@ namespace PrintProfiles2
 				SB_Feed = (float)0.04190,
 				SB_Speed = 6000,
 				SB_InfillIncrement = 3.0f,
-				SB_InfillOffset = (float)0.5F,
+				SB_InfillOffset = 0.5F,
 				SB_InfillRotate = 165,
-				SB_PyramidArea = (float)20000 / 1000.0f,
+				SB_PyramidArea = 20000 / 1000.0f,
 				SB_PyramidAngle = 60,
 				SB_HorizontalSpace = (float)0.6,
 				SB_HorizontalSpaceOverhang = (float)0.25,
@@ -632,15 +632,15 @@ namespace PrintProfiles2
 
 				RG_Feed = (float)0.05000,
 				RG_Speed = 5400,
-				RG_Increment = (float)1.0f,
-				RG_InfillRotate = (float)90,
+				RG_Increment = 1.0f,
+				RG_InfillRotate = 90,
 				RG_Quantity = 1,
 
-				RS_Feed = (float)0.034f,
+				RS_Feed = 0.034f,
 				RS_Speed = 6000,
 				RS_Increment = (float)0.4,
-				RS_InfillRotate = (float)10,
-				RS_Enlarge = (float)5,
+				RS_InfillRotate = 10,
+				RS_Enlarge = 5,
 				RS_Quantity = 2,
 
 				BRM_Feed = (float)0.05,
@@ -663,9 +663,9 @@ namespace PrintProfiles2
 				R_ForwardSupportSpeed = 0,
 				R_ForwardWasteTower = (float)0.88,
 				R_ForwardSupportWasteTower = (float)0.0,
-				R_LongJump = (float)0.0f,
-				R_LongJumpAdd = (float)0.0f,
-				R_ForwardIdle = (float)0,
+				R_LongJump = 0.0f,
+				R_LongJumpAdd = 0.0f,
+				R_ForwardIdle = 0,
 				R_LiftZEnable = true,
 				R_LiftZMinLength = (float)5.0,
 				R_LiftZHeight = (float)0.2,

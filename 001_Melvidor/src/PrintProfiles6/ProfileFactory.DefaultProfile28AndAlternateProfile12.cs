@@ -291,18 +291,18 @@ namespace PrintProfiles6
             Obj.R_ForwardSpeed = 4800; //mm/min
             // All support retraction distances and speeds are zero. This differs from the 1.8 used
             // for the model.
-            Obj.R_BackSupport = (float)0.0f; //mm
+            Obj.R_BackSupport = 0.0f; //mm
             Obj.R_BackSupportSpeed = 0;
-            Obj.R_ForwardSupport = (float)0.0f;
+            Obj.R_ForwardSupport = 0.0f;
             Obj.R_ForwardSupportSpeed = 0;
             Obj.R_ForwardWasteTower = (float)1.8;
-            Obj.R_ForwardSupportWasteTower = (float)0.0f;
+            Obj.R_ForwardSupportWasteTower = 0.0f;
             Obj.R_LongJump = (float)0.0; //mm
             Obj.R_LongJumpAdd = (float)0.0; //mm
             Obj.R_ForwardIdle = (float)0.0;
 
             Obj.R_LiftZEnable = true;
-            Obj.R_LiftZMinLength = (float)5.0f;
+            Obj.R_LiftZMinLength = 5.0f;
             // R_LiftZHeight (0.2) equals SliceThickness, so the lift is one layer high.
             Obj.R_LiftZHeight = 0.2f;
             Obj.R_JumpLiftZ = 0.0f;
@@ -617,18 +617,18 @@ namespace PrintProfiles6
             Obj.R_BackSpeed = 4800; //mm/min
             Obj.R_Forward = (float)1.8;
             Obj.R_ForwardSpeed = 4800; //mm/min
-            Obj.R_BackSupport = (float)0.0f; //mm
+            Obj.R_BackSupport = 0.0f; //mm
             Obj.R_BackSupportSpeed = 0;
-            Obj.R_ForwardSupport = (float)0.0f;
+            Obj.R_ForwardSupport = 0.0f;
             Obj.R_ForwardSupportSpeed = 0;
             Obj.R_ForwardWasteTower = (float)1.8;
-            Obj.R_ForwardSupportWasteTower = (float)0.0f;
+            Obj.R_ForwardSupportWasteTower = 0.0f;
             Obj.R_LongJump = (float)0.0; //mm
             Obj.R_LongJumpAdd = (float)0.0; //mm
             Obj.R_ForwardIdle = (float)0.0;
 
             Obj.R_LiftZEnable = true;
-            Obj.R_LiftZMinLength = (float)5.0f;
+            Obj.R_LiftZMinLength = 5.0f;
             Obj.R_LiftZHeight = 0.2f;
             Obj.R_JumpLiftZ = 0.0f;
 

@@ -215,7 +215,7 @@ namespace PrintProfiles6
 			// The float literal is cast to double, so the stored value is the float nearest 0.44,
 			// widened. It is not the exact double 0.44. Keep the cast if the two profiles should
 			// compare equal.
-			obj.SS_ContourOffsetOverhang = ((double)0.44f);
+			obj.SS_ContourOffsetOverhang = 0.44f;
 			obj.SS_Enlarge = 2f;
 			obj.SS_Flood = 0.8f;
 			obj.SS_Quantity = 2;
@@ -518,7 +518,7 @@ namespace PrintProfiles6
 			obj.SS_ContourQuantity = 1;
 			// Same float-to-double cast as in the standard profile, kept so both profiles store an
 			// identical value.
-			obj.SS_ContourOffsetOverhang = ((double)0.44f);
+			obj.SS_ContourOffsetOverhang = 0.44f;
 			obj.SS_Enlarge = 2f;
 			obj.SS_Flood = 0.8f;
 			obj.SS_Quantity = 2;
