@@ -41,7 +41,7 @@ namespace Messages.Byte
         {
             // This gives 3 bytes, which exactly holds the length, version and value bytes.
             byte b = ComputeFlags(true, false);
-            byte[] c = new byte[(int)b];
+            byte[] c = new byte[b];
             using (System.IO.BinaryWriter d = new System.IO.BinaryWriter(new System.IO.MemoryStream(c, true)))
             {
                 d.Write(b);

@@ -55,7 +55,7 @@ namespace Messages.ByteInt
             // The base of 6 covers the byte and the int. Adding 1 gives 7: length, version, byte
             // and four int bytes.
             byte b = ComputeFlags(true, false);
-            byte[] c = new byte[(int)b];
+            byte[] c = new byte[b];
             using (System.IO.BinaryWriter d = new System.IO.BinaryWriter(new System.IO.MemoryStream(c, true)))
             {
                 d.Write(b);

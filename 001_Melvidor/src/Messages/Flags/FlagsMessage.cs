@@ -31,7 +31,7 @@ namespace Messages.Flags
         {
             // This gives 3 bytes, which exactly holds the length, version and flags bytes.
             byte b = ComputeFlags(true, false);
-            byte[] c = new byte[(int)b];
+            byte[] c = new byte[b];
             using (System.IO.BinaryWriter d = new System.IO.BinaryWriter(new System.IO.MemoryStream(c, true)))
             {
                 d.Write(b);

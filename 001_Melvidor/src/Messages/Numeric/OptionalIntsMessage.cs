@@ -90,7 +90,7 @@ namespace Messages.Numeric
             // with two values set it is 2 + 1 + 8 = 11. That exactly fills the buffer for the
             // three header bytes plus two ints.
             byte b = ComputeFlags(true, false);
-            byte[] c = new byte[(int)b];
+            byte[] c = new byte[b];
             using (System.IO.BinaryWriter d = new System.IO.BinaryWriter(new System.IO.MemoryStream(c, true)))
             {
                 d.Write(b);
@@ -175,35 +175,35 @@ namespace Messages.Numeric
                     Telemetry.Flags.StatusFlags d = new Telemetry.Flags.StatusFlags(c.ReadByte());
                     if (d.IsEnabled)
                     {
-                        firstValue = (int?)c.ReadInt32();
+                        firstValue = c.ReadInt32();
                     }
                     if (d.IsVisible)
                     {
-                        secondValue = (int?)c.ReadInt32();
+                        secondValue = c.ReadInt32();
                     }
                     if (d.IsLocked)
                     {
-                        thirdValue = (int?)c.ReadInt32();
+                        thirdValue = c.ReadInt32();
                     }
                     if (d.IsCharging)
                     {
-                        fourthValue = (int?)c.ReadInt32();
+                        fourthValue = c.ReadInt32();
                     }
                     if (d.IsStale)
                     {
-                        fifthValue = (int?)c.ReadInt32();
+                        fifthValue = c.ReadInt32();
                     }
                     if (d.IsSilent)
                     {
-                        sixthValue = (int?)c.ReadInt32();
+                        sixthValue = c.ReadInt32();
                     }
                     if (d.IsInverted)
                     {
-                        seventhValue = (int?)c.ReadInt32();
+                        seventhValue = c.ReadInt32();
                     }
                     if (d.IsPriority)
                     {
-                        tmp4 = (int?)c.ReadInt32();
+                        tmp4 = c.ReadInt32();
                     }
                     if (c.ReadByte() != GetFlags())
                     {

@@ -43,7 +43,7 @@ namespace Messages.Toggles
             // This gives 3 bytes: length, version and the toggles byte. The checksum is added
             // separately below.
             byte b = ComputeFlags(true, false);
-            byte[] c = new byte[(int)b];
+            byte[] c = new byte[b];
             using (System.IO.BinaryWriter d = new System.IO.BinaryWriter(new System.IO.MemoryStream(c, true)))
             {
                 d.Write(b);
