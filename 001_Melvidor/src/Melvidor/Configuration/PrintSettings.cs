@@ -1575,10 +1575,10 @@ namespace Melvidor.Configuration
         {
             return
                 #region External Printing Settings
-                CheckMinMax((float)this.ExtruderTemperature, 130f, 290f) &&
-                (this.Printer.Id == ConfigurationHelper.MachineCore ? CheckMinMax((float)this.PlatformTemperature, 0f, 90f) : CheckMinMax((float)this.PlatformTemperature, 30f, 105f)) &&
-                CheckMinMax((float)this.TopInfill, 50, 150) &&
-                CheckMinMax((float)this.BottomInfill, 50, 150) &&
+                CheckMinMax(this.ExtruderTemperature, 130f, 290f) &&
+                (this.Printer.Id == ConfigurationHelper.MachineCore ? CheckMinMax(this.PlatformTemperature, 0f, 90f) : CheckMinMax(this.PlatformTemperature, 30f, 105f)) &&
+                CheckMinMax(this.TopInfill, 50, 150) &&
+                CheckMinMax(this.BottomInfill, 50, 150) &&
                 CheckMinMax(this.RetractionDistance, 0f, 2f) &&
                 CheckMinMax(this.PrintSpeed, -50, 50) &&
                 #endregion // External Printing Settings
@@ -1747,7 +1747,7 @@ namespace Melvidor.Configuration
         public static int SofwareVersionStringToInt(string version)
         {
             byte[] alpha = version.Split('.').Select(ss => byte.Parse(ss)).ToArray();
-            int result = ((int)(alpha[0] << 24)) | ((int)(alpha[1] << 16)) | ((int)(alpha[2] << 8)) | ((int)alpha[3]);
+            int result = alpha[0] << 24 | alpha[1] << 16 | alpha[2] << 8 | alpha[3];
             return result;
         }
 

@@ -46,7 +46,7 @@ namespace Melvidor.SolviTecWinWpf.View
                 WelcomeScreen.SetKeyPressCount(-1);
                 // Focus is queued at ContextIdle so it runs after layout finishes. FocusInit is a
                 // zero-size box, so nothing visible looks focused at first.
-                Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, (Action)(() => { FocusInit.Focus(); }));
+                Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, () => { FocusInit.Focus(); });
             }
         }
 

@@ -40,7 +40,7 @@ namespace Melvidor.SolviTecWinWpf.View
             // Setup waits for Loaded because Parent, and through it WelcomeScreen, is not known in
             // the constructor.
             Loaded += (_, _) => SetContext();
-            logo.Source = (ImageSource)ImageConverter.ToBitmapImage(new ResourceRepository().GetResourceBy("WizardAppLogo"));
+            logo.Source = ImageConverter.ToBitmapImage(new ResourceRepository().GetResourceBy("WizardAppLogo"));
         }
 
         public bool IsFullWidth

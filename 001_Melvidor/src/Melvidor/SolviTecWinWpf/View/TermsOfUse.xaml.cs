@@ -42,7 +42,7 @@ namespace Melvidor.SolviTecWinWpf.View
             termsBrowser.DocumentCompleted += TermsBrowser_DocumentCompleted;
             termsBrowser.PreviewKeyDown += TermsBrowser_PreviewKeyDown;
 
-            logo.Source = (ImageSource)ImageConverter
+            logo.Source = ImageConverter
                 .ToBitmapImage(new ResourceRepository().GetResourceBy("Logo-Z-white-text-left.png"));
         }
 
@@ -140,7 +140,7 @@ namespace Melvidor.SolviTecWinWpf.View
 
             // Focus is deferred to ContextIdle so it runs after the current key event has been
             // fully processed.
-            Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, (Action)FocusButtons);
+            Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, FocusButtons);
         }
 
         private async void ActivateStep()

@@ -26,7 +26,7 @@ namespace Melvidor.Configuration.Implementations.Configurations
         {
             // Converts the byte part of the Id to a fraction of 100, for example "40" gives 0.4.
             // An unreadable Id gives 0.
-            return ((float)(this.ToByte()) / 100.0F);
+            return (this.ToByte() / 100.0F);
         }
 
         public override string ToString()

@@ -59,7 +59,7 @@ namespace Melvidor.View.Services.Project
                         // other casing falls through to the raw-file branch.
                         if (extension == ".zresin")
                         {
-                            var zCode = new PrintFile((IChain)null);
+                            var zCode = new PrintFile(null);
                             zCode.SetCancellationSource(TabState.GetArchive().GetTokenSource(SolviTecTasks.BinaryZCodeFile));
                             TabState.ZCode = zCode;
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
@@ -79,7 +79,7 @@ namespace Melvidor.View.Services.Project
                         }
                         else if (extension == ".zres" || extension == ".zrespp")
                         {
-                            var zCode = new PrintFile((IChain)null);
+                            var zCode = new PrintFile(null);
                             zCode.SetCancellationSource(TabState.GetArchive().GetTokenSource(SolviTecTasks.BinaryZCodeFile));
                             TabState.ZCode = zCode;
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
@@ -119,7 +119,7 @@ namespace Melvidor.View.Services.Project
                             TabState.Settings = TabState.Printer.CurrentSettings();
 
                             // zcode
-                            var zCode = new PrintFile((IChain)null);
+                            var zCode = new PrintFile(null);
                             zCode.SetCancellationSource(TabState.GetArchive().GetTokenSource(SolviTecTasks.BinaryZCodeFile));
                             TabState.ZCode = zCode;
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
