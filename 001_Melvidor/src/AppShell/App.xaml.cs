@@ -115,7 +115,7 @@ public class StartupApplication : Application
         if (string.IsNullOrEmpty(str))
         {
             str = Guid.NewGuid().ToString();
-            registryKey?.SetValue("ID", (object) str);
+            registryKey?.SetValue("ID", str);
             registryKey?.Flush();
         }
         Logger.Info(LaunchControlStep.Stage_1);
@@ -161,7 +161,7 @@ public class StartupApplication : Application
             }
             this._serviceProvider.GetRequiredService<IVideoStreamHandler>().EndAllStreams();
             this._serviceProvider.GetRequiredService<ICancelableOperations>().Reset();
-            ((MainWindow) this.MainWindow)?.OnWindowClosing((object) null, new System.ComponentModel.CancelEventArgs(false));
+            ((MainWindow) this.MainWindow)?.OnWindowClosing(null, new System.ComponentModel.CancelEventArgs(false));
             CefSharpSettings.WcfEnabled = false;
             Cef.Shutdown();
         }
@@ -169,9 +169,9 @@ public class StartupApplication : Application
 
     private void LoadFormats(string[] args)
     {
-        ((ILoader) new PrinterConfigLoader()).Load(new PrintSettings3());
-        ((ILoader) new DefaultPrinterLoader()).Load(new PrintSettings3());
-        ((ILoader) new PrintingProfileLoader()).Load(new PrintSettings3());
+        new PrinterConfigLoader().Load(new PrintSettings3());
+        new DefaultPrinterLoader().Load(new PrintSettings3());
+        new PrintingProfileLoader().Load(new PrintSettings3());
     }
 
     private static SystemMemoryInfo GetMemoryStatus()
@@ -264,7 +264,7 @@ public static class StartupServices
     {
         // Settings given as MELVIDOR_<key> environment variables (for example the servers' addresses)
         // take the place of the defaults.
-        IConfigurationBuilder builder = new ConfigurationBuilder().Add((IConfigurationSource) new DefaultValuesConfigurationSource()).AddEnvironmentVariables("MELVIDOR_");
+        IConfigurationBuilder builder = new ConfigurationBuilder().Add(new DefaultValuesConfigurationSource()).AddEnvironmentVariables("MELVIDOR_");
         return builder.Build();
     }
 

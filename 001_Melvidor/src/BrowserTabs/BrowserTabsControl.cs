@@ -483,13 +483,13 @@ namespace BrowserTabs
             {
                 // These colour keys must match the dictionary keys exactly, including case and the
                 // leading '#'.
-                toggleHubBrowserPage.Background = (Brush)wpfBrushed["#FFE0E0E0"];
-                toggleHubBrowserPage.Foreground = (Brush)wpfBrushed["FFF9F9F9"];
+                toggleHubBrowserPage.Background = wpfBrushed["#FFE0E0E0"];
+                toggleHubBrowserPage.Foreground = wpfBrushed["FFF9F9F9"];
             }
             else
             {
-                toggleHubBrowserPage.Background = (Brush)wpfBrushed["#FFC8D3D1"];
-                toggleHubBrowserPage.Foreground = (Brush)wpfBrushed["ff799bfc"];
+                toggleHubBrowserPage.Background = wpfBrushed["#FFC8D3D1"];
+                toggleHubBrowserPage.Foreground = wpfBrushed["ff799bfc"];
             }
         }
 
@@ -502,13 +502,13 @@ namespace BrowserTabs
             {
                 // The "#FFD5E5ED" key maps to the E0E0E0 colour in the dictionary, so the colour
                 // used is the value stored there.
-                toggleMainWindowSlicerView.Background = (Brush)wpfBrushed["#FFD5E5ED"];
-                toggleMainWindowSlicerView.Foreground = (Brush)wpfBrushed["FFF9F9F9"];
+                toggleMainWindowSlicerView.Background = wpfBrushed["#FFD5E5ED"];
+                toggleMainWindowSlicerView.Foreground = wpfBrushed["FFF9F9F9"];
             }
             else
             {
-                toggleMainWindowSlicerView.Background = (Brush)wpfBrushed["#FFFFFFFF"];
-                toggleMainWindowSlicerView.Foreground = (Brush)wpfBrushed["ff799bfc"];
+                toggleMainWindowSlicerView.Background = wpfBrushed["#FFFFFFFF"];
+                toggleMainWindowSlicerView.Foreground = wpfBrushed["ff799bfc"];
             }
         }
 
@@ -519,13 +519,13 @@ namespace BrowserTabs
 
             if (cloud.Equals(updateTab))
             {
-                toggleStartPageBrowserTile.Background = (Brush)wpfBrushed["#FFD5E5ED"];
-                toggleStartPageBrowserTile.Foreground = (Brush)wpfBrushed["FFF9F9F9"];
+                toggleStartPageBrowserTile.Background = wpfBrushed["#FFD5E5ED"];
+                toggleStartPageBrowserTile.Foreground = wpfBrushed["FFF9F9F9"];
             }
             else
             {
-                toggleStartPageBrowserTile.Background = (Brush)wpfBrushed["#FFFFFFFF"];
-                toggleStartPageBrowserTile.Foreground = (Brush)wpfBrushed["ff799bfc"];
+                toggleStartPageBrowserTile.Background = wpfBrushed["#FFFFFFFF"];
+                toggleStartPageBrowserTile.Foreground = wpfBrushed["ff799bfc"];
             }
         }
 
@@ -655,7 +655,7 @@ namespace BrowserTabs
             {
                 Child = viewTag,
                 BorderThickness = new Thickness(0),
-                BorderBrush = (Brush)wpfBrushed["#FF282828"]
+                BorderBrush = wpfBrushed["#FF282828"]
             };
         }
 
@@ -759,7 +759,7 @@ namespace BrowserTabs
             // overflow calculations.
             twoBrowserTilesDisplayPadding = 226;
             scroller =
-                ((Control)tabHeader).Template.FindName("horizontalScrollElement", tabHeader) as ScrollViewer;
+                tabHeader.Template.FindName("horizontalScrollElement", tabHeader) as ScrollViewer;
             scroller.PreviewMouseWheel += (sender, args) =>
             {
                 var viewer = (ScrollViewer)sender;
@@ -770,29 +770,29 @@ namespace BrowserTabs
             };
 
             toggleHubBrowserPage =
-                ((Control)tabHeader).Template.FindName("toggleHubBrowserPage", tabHeader) as TextBlock;
+                tabHeader.Template.FindName("toggleHubBrowserPage", tabHeader) as TextBlock;
             toggleHubBrowserPage.MouseLeftButtonDown += OpenHub;
             toggleHubBrowserPage.Visibility = Visibility.Visible;
 
             toggleMainWindowSlicerView =
-                ((Control)tabHeader).Template.FindName("toggleMainWindowSlicerView",
+                tabHeader.Template.FindName("toggleMainWindowSlicerView",
                     tabHeader) as TextBlock;
             toggleMainWindowSlicerView.MouseLeftButtonDown += MainWindow_TogglePrinterTab;
 
             toggleStartPageBrowserTile =
-                ((Control)tabHeader).Template.FindName("toggleStartPageBrowserTile",
+                tabHeader.Template.FindName("toggleStartPageBrowserTile",
                     tabHeader) as TextBlock;
             toggleStartPageBrowserTile.MouseLeftButtonDown += HubBrowserPageEventHandler;
 
             toggleWebGlPageBrowserTile =
-                ((Control)tabHeader).Template.FindName("toggleWebGlPageBrowserTile",
+                tabHeader.Template.FindName("toggleWebGlPageBrowserTile",
                     tabHeader) as TextBlock;
             toggleWebGlPageBrowserTile.MouseLeftButtonDown += WebGlBrowserPageEventHandler;
 
             OnTabsReset();
             // The scroll columns come from the scroller's own template. If that grid is missing,
             // UpdateScrollColumns does nothing.
-            var headerGrid = ((Control)scroller).Template.FindName("baseHub", scroller) as Grid;
+            var headerGrid = scroller.Template.FindName("baseHub", scroller) as Grid;
             slicerColumn = headerGrid != null
                 ? headerGrid.ColumnDefinitions.FirstOrDefault(c => c.Name == "column0")
                 : null;
@@ -800,11 +800,11 @@ namespace BrowserTabs
                 ? headerGrid.ColumnDefinitions.FirstOrDefault(c => c.Name == "column1")
                 : null;
 
-            (((Control)tabHeader).Template.FindName("minimalizeAppBtn", tabHeader) as Button)
+            (tabHeader.Template.FindName("minimalizeAppBtn", tabHeader) as Button)
                 .Click += TabVisibleSettingsChanges;
 
             toggleCloudRepositoryNotificationBtn =
-                ((Control)tabHeader).Template.FindName("toggleCloudRepositoryNotificationBtn",
+                tabHeader.Template.FindName("toggleCloudRepositoryNotificationBtn",
                     tabHeader) as Button;
 
             appState.SetPercentChangedHandler(

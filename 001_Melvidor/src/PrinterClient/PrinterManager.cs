@@ -134,7 +134,7 @@ namespace PrinterClient
             // here. If no entry exists, a new one with cloud and manage-type prompts turned off is
             // added and the settings are saved at once. This method runs on every poll, so the
             // first poll creates the entry.
-            UserSettings userSettings1 = ((IEnumerable<UserSettings>)this.AppSettings.PerUserSettings.UserSettings).FirstOrDefault<UserSettings>((Func<UserSettings, bool>)(u => u.Id == this.GetFontSize()));
+            UserSettings userSettings1 = this.AppSettings.PerUserSettings.UserSettings.FirstOrDefault<UserSettings>(u => u.Id == this.GetFontSize());
             if (userSettings1 != null)
             {
                 return userSettings1;
@@ -291,7 +291,7 @@ namespace PrinterClient
             // 20 seconds for the life of the process. Exceptions are swallowed so that one failed
             // poll does not end the loop. The delay is measured from the end of a poll, so the
             // time between polls is the poll duration plus 20 seconds.
-            Task.Factory.StartNew((Func<Task>)(async () =>
+            Task.Factory.StartNew(async () =>
             {
                 while (true)
                 {
@@ -305,7 +305,7 @@ namespace PrinterClient
                     }
                     await Task.Delay(20000);
                 }
-            }));
+            });
             this.SetLocalization(localization);
             this.GetLocalization().ChangeLanguage(this.AppSettings.Language);
             this.logDirectory = this.GetLogger().Render();
@@ -313,12 +313,12 @@ namespace PrinterClient
 
         private bool IndexCheck(int index, IEnumerable<PrinterBase> p)
         {
-            return p.Any<PrinterBase>((Func<PrinterBase, bool>)(printer => (int)printer.GetPrinterModel() == index && !printer.HasExtendedFeatures()));
+            return p.Any<PrinterBase>(printer => (int)printer.GetPrinterModel() == index && !printer.HasExtendedFeatures());
         }
 
         public void LoadSettings()
         {
-            Task.Factory.StartNew((Action)(() =>
+            Task.Factory.StartNew(() =>
             {
                 try
                 {
@@ -327,7 +327,7 @@ namespace PrinterClient
                 catch
                 {
                 }
-            }));
+            });
         }
 
         public bool IsUpdateAvailable()
@@ -342,7 +342,7 @@ namespace PrinterClient
 
         private void RefreshMessageCount()
         {
-            int count = ((IEnumerable<IPrinterInfo>)this.GetNavigationService().GetPrinters(default(HardwareVersion?))).Count<IPrinterInfo>((Func<IPrinterInfo, bool>)(p => p.HasMessage()));
+            int count = this.GetNavigationService().GetPrinters(default(HardwareVersion?)).Count<IPrinterInfo>(p => p.HasMessage());
             this.SelectTab(count);
         }
 
@@ -370,7 +370,7 @@ namespace PrinterClient
             this.launchStep = value;
             // The handler is raised only when the value actually changes, and the new step is
             // passed as the sender.
-            this.ConnectionChanged?.Invoke((object)this.launchStep, null);
+            this.ConnectionChanged?.Invoke(this.launchStep, null);
         }
 
         public string GetLanguage()
@@ -539,7 +539,7 @@ namespace PrinterClient
 
             if (null != percentChanged)
             {
-                percentChanged((object)this, value);
+                percentChanged(this, value);
             }
         }
 
@@ -553,7 +553,7 @@ namespace PrinterClient
             // Devices are polled in parallel, each with its own connection that is disposed after
             // use. Every entry that is not a SavedWifiPrinter is cast to SavedWifiDevice, so any
             // other IPrinterInfo type would throw here.
-            Parallel.ForEach((IEnumerable<IPrinterInfo>)this.GetNavigationService().GetPrinters(default(HardwareVersion?)), (Action<IPrinterInfo>)(p =>
+            Parallel.ForEach((IEnumerable<IPrinterInfo>)this.GetNavigationService().GetPrinters(default(HardwareVersion?)), p =>
             {
                 PrinterConnection connection = new PrinterConnection();
 
@@ -568,7 +568,7 @@ namespace PrinterClient
                     this.SaveDevice(ref device, connection);
                 }
                 connection.Dispose();
-            }));
+            });
             this.GetNavigationService().Remove(null);
         }
 
@@ -630,7 +630,7 @@ namespace PrinterClient
             // this device. Otherwise the method returns without applying any fields or saving
             // telemetry, so one saved entry is never filled with data from another machine that
             // now answers at the same IP.
-            if (fields?.FirstOrDefault<KeyValueMap>((Func<KeyValueMap, bool>)(x => x.name == Melvidor.Wifi.Enums.Status.serialNumber.ToString()))?.value.ToString().ToSerialNumber() != device.SerialNumber)
+            if (fields?.FirstOrDefault<KeyValueMap>(x => x.name == Melvidor.Wifi.Enums.Status.serialNumber.ToString())?.value.ToString().ToSerialNumber() != device.SerialNumber)
                 return;
             WifiDeviceExtensions.ApplyResponse(device, deviceContentSmallerCommand.Response);
             bool flag2 = false;
@@ -666,7 +666,7 @@ namespace PrinterClient
                         EventHandler closed = this.GetClosedHandler();
                         if (null != closed)
                         {
-                            closed((object)this, EventArgs.Empty);
+                            closed(this, EventArgs.Empty);
                         }
                     }
                     if (flag2)
@@ -680,14 +680,14 @@ namespace PrinterClient
                         // for this poll.
                         if (pauseResponse == null || !pauseResponse.status.HasValue || pauseStatus.Response.status.Value != 1)
                         {
-                            device.PauseMessage = (string)null;
+                            device.PauseMessage = null;
                             return;
                         }
                     }
                     if (flag3)
                     {
                         WifiDeviceExtensions.ApplyResponse(device, pauseStatus.Response);
-                        int int32 = Convert.ToInt32(device[Melvidor.Wifi.Enums.PauseStatus.pauseReason.ToString()] ?? (object)0);
+                        int int32 = Convert.ToInt32(device[Melvidor.Wifi.Enums.PauseStatus.pauseReason.ToString()] ?? 0);
                         Melvidor.Wifi.Enums.PauseReason pauseReason = (Melvidor.Wifi.Enums.PauseReason)int32;
                         // The error handler fires only on the change from no pause reason to a
                         // material warning, so a printer that stays paused raises one notification
@@ -697,14 +697,14 @@ namespace PrinterClient
                             EventHandler<NameEventArgs> nameEventHandler = this.GetErrorHandler();
                             if (null != nameEventHandler)
                             {
-                                nameEventHandler((object)this, new NameEventArgs()
+                                nameEventHandler(this, new NameEventArgs()
                                 {
                                     Name = device.Name,
                                 });
                             }
                         }
                         device.PauseReason = int32;
-                        device.PauseMessage = pauseReason != Melvidor.Wifi.Enums.PauseReason.MaterialWarning ? (string)null : pauseReason.ToString();
+                        device.PauseMessage = pauseReason != Melvidor.Wifi.Enums.PauseReason.MaterialWarning ? null : pauseReason.ToString();
                     }
                 }
             }
@@ -712,7 +712,7 @@ namespace PrinterClient
             {
                 // When the printer is neither printing nor paused, any print data left in
                 // ZcodeData is cleared so a finished job is not still shown.
-                device.PauseMessage = (string)null;
+                device.PauseMessage = null;
                 device.ZcodeData.Clear();
             }
             if (this.GetResourceOverrides().ContainsKey(device.BaseDevice.Model))
@@ -727,8 +727,8 @@ namespace PrinterClient
                 // shown as Unknown, but the raw numbers are still kept in ErrorCode.
                 if (int32_1 >= 0 && int32_2 >= 0)
                 {
-                    string key3 = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertReason), (object)int32_1) ? ((Melvidor.Wifi.Enums.FailsafeAlertReason)int32_1).ToString() : Melvidor.Wifi.Enums.FailsafeAlertReason.Unknown.ToString();
-                    string key4 = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertSource), (object)int32_2) ? ((Melvidor.Wifi.Enums.FailsafeAlertSource)int32_2).ToString() : Melvidor.Wifi.Enums.FailsafeAlertSource.Unknown.ToString();
+                    string key3 = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertReason), int32_1) ? ((Melvidor.Wifi.Enums.FailsafeAlertReason)int32_1).ToString() : Melvidor.Wifi.Enums.FailsafeAlertReason.Unknown.ToString();
+                    string key4 = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertSource), int32_2) ? ((Melvidor.Wifi.Enums.FailsafeAlertSource)int32_2).ToString() : Melvidor.Wifi.Enums.FailsafeAlertSource.Unknown.ToString();
                     device.FirmwareFailsafeMessage = new FirmwareFailsafeReason()
                     {
                         FailsafeAlertReason = key3,
@@ -738,27 +738,27 @@ namespace PrinterClient
                 }
                 else
                 {
-                    device.FirmwareFailsafeMessage = (FirmwareFailsafeReason)null;
+                    device.FirmwareFailsafeMessage = null;
                 }
             }
             else
             {
                 // A missing failsafeReason is read as -1 rather than being turned into a reason.
-                Melvidor.Wifi.Enums.FailsafeReason failsafeReason = (Melvidor.Wifi.Enums.FailsafeReason)Convert.ToInt32(device[Melvidor.Wifi.Enums.Status.failsafeReason.ToString()] ?? (object)-1);
+                Melvidor.Wifi.Enums.FailsafeReason failsafeReason = (Melvidor.Wifi.Enums.FailsafeReason)Convert.ToInt32(device[Melvidor.Wifi.Enums.Status.failsafeReason.ToString()] ?? -1);
                 if (failsafeReason == Melvidor.Wifi.Enums.FailsafeReason.FailsafeCriticalHotendTemperature)
                     device.FirmwareMessage = Melvidor.Wifi.Enums.FailsafeReason.FailsafeCriticalHotendTemperature.ToString().Replace("Failsafe Critical ", "");
                 else
-                    device.FirmwareMessage = failsafeReason != Melvidor.Wifi.Enums.FailsafeReason.None ? failsafeReason.ToString() : (string)null;
+                    device.FirmwareMessage = failsafeReason != Melvidor.Wifi.Enums.FailsafeReason.None ? failsafeReason.ToString() : null;
             }
             List<KeyValueMap> fields1 = deviceContentSmallerCommand.Response.fields;
-            string str = (fields1 != null ? fields1.FirstOrDefault<KeyValueMap>((Func<KeyValueMap, bool>)(x => x.name == Melvidor.Wifi.Enums.Status.currentPrinterSystemTime.ToString()))?.value.ToString() : (string)null);
+            string str = (fields1 != null ? fields1.FirstOrDefault<KeyValueMap>(x => x.name == Melvidor.Wifi.Enums.Status.currentPrinterSystemTime.ToString())?.value.ToString() : null);
             long unixTime;
             if (!string.IsNullOrWhiteSpace(str) && long.TryParse(str, out unixTime))
             {
                 // The printer reports its clock in milliseconds. Integer division drops the
                 // sub-second part before the value is turned into a UTC DateTime; for example,
                 // 1700000000123 becomes 1700000000 seconds.
-                DateTime dateTime1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)(unixTime / 1000L));
+                DateTime dateTime1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTime / 1000L);
                 DateTime utcNow = DateTime.UtcNow;
                 // The clock is only rewritten when it differs from UTC by more than 60 minutes.
                 // Smaller drift is left alone, so a printer with a slightly wrong clock is not
@@ -767,7 +767,7 @@ namespace PrinterClient
                 {
                     SetSettingCommand setSettingCommand = new SetSettingCommand(new KeyValuePair<string, object>[1]
                     {
-                        new KeyValuePair<string, object>("SYTM", (object) $"{utcNow.Month:00}{utcNow.Day:00}{utcNow.Hour:00}{utcNow.Minute:00}{utcNow.Year}")
+                        new KeyValuePair<string, object>("SYTM", $"{utcNow.Month:00}{utcNow.Day:00}{utcNow.Hour:00}{utcNow.Minute:00}{utcNow.Year}")
                     });
                     if (!connection.SendCommands(device.SerialNumber, new Command[1]
                     {
@@ -794,7 +794,7 @@ namespace PrinterClient
                 }
                 else
                 {
-                    KeyValuePair<string, object> keyValuePair = data.FirstOrDefault<KeyValuePair<string, object>>((Func<KeyValuePair<string, object>, bool>)(x => x.Key == Melvidor.Wifi.Enums.VersionType.name.ToString()));
+                    KeyValuePair<string, object> keyValuePair = data.FirstOrDefault<KeyValuePair<string, object>>(x => x.Key == Melvidor.Wifi.Enums.VersionType.name.ToString());
                     printerName = keyValuePair.Value?.ToString();
                 }
             }
@@ -813,7 +813,7 @@ namespace PrinterClient
                 }
                 else
                 {
-                    KeyValuePair<string, object> keyValuePair = data.FirstOrDefault<KeyValuePair<string, object>>((Func<KeyValuePair<string, object>, bool>)(x => x.Key == Melvidor.Wifi.Enums.VersionType.model.ToString()));
+                    KeyValuePair<string, object> keyValuePair = data.FirstOrDefault<KeyValuePair<string, object>>(x => x.Key == Melvidor.Wifi.Enums.VersionType.model.ToString());
                     printerModel = keyValuePair.Value?.ToString();
                 }
             }
@@ -832,7 +832,7 @@ namespace PrinterClient
                 }
                 else
                 {
-                    KeyValuePair<string, object> keyValuePair = data.FirstOrDefault<KeyValuePair<string, object>>((Func<KeyValuePair<string, object>, bool>)(x => x.Key == Melvidor.Wifi.Enums.VersionType.firmware.ToString()));
+                    KeyValuePair<string, object> keyValuePair = data.FirstOrDefault<KeyValuePair<string, object>>(x => x.Key == Melvidor.Wifi.Enums.VersionType.firmware.ToString());
                     firmware = keyValuePair.Value?.ToString();
                 }
             }
@@ -998,9 +998,9 @@ namespace PrinterClient
             // The filtered fields are stored under the enum's type name and replace any earlier
             // set in full.
             if (!device.Data.ContainsKey(enumtype.Name))
-                device.Data.Add(enumtype.Name, (object)dictionary);
+                device.Data.Add(enumtype.Name, dictionary);
             else
-                device[enumtype.Name] = (object)dictionary;
+                device[enumtype.Name] = dictionary;
         }
 
         private void UpdatePrintStatus(
@@ -1037,9 +1037,9 @@ namespace PrinterClient
                         // Material usage and nozzle diameter are only added when missing, so the
                         // first values seen stay in place until ZcodeData is cleared.
                         if (!device.ZcodeData.ContainsKey(Melvidor.Wifi.Enums.ZCodeData.materialUsage.ToString()))
-                            device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.materialUsage.ToString(), (object)reportToJson.MaterialWeight);
+                            device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.materialUsage.ToString(), reportToJson.MaterialWeight);
                         if (!device.ZcodeData.ContainsKey(Melvidor.Wifi.Enums.ZCodeData.nozzleDiameter.ToString()))
-                            device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.nozzleDiameter.ToString(), (object)reportToJson.NozzleDiameter);
+                            device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.nozzleDiameter.ToString(), reportToJson.NozzleDiameter);
                     }
                 }
             }
@@ -1055,7 +1055,7 @@ namespace PrinterClient
             if (((PrinterBase)(object)device.BaseDevice).IsResin)
             {
                 Melvidor.ZCode.Implementation.ZCodex.ResinMetadata resinMetadata = Newtonsoft.Json.JsonConvert.DeserializeObject<Melvidor.ZCode.Implementation.ZCodex.ResinMetadata>(str);
-                this.StoreMetadata(ref device, (object)resinMetadata.Material, (object)resinMetadata.PrintTime, (object)resinMetadata.Pauses);
+                this.StoreMetadata(ref device, resinMetadata.Material, resinMetadata.PrintTime, resinMetadata.Pauses);
             }
             else
             {
@@ -1063,12 +1063,12 @@ namespace PrinterClient
                 {
                     case Melvidor.Printers.Enums.ZCodeType.ZCodeX:
                         Melvidor.ZCode.Implementation.ZCodex.ZCodeMetadata zcodeMetadata = Newtonsoft.Json.JsonConvert.DeserializeObject<Melvidor.ZCode.Implementation.ZCodex.ZCodeMetadata>(str);
-                        this.StoreMetadata(ref device, (object)zcodeMetadata.Materials, (object)zcodeMetadata.PrintTime, (object)zcodeMetadata.Pauses);
+                        this.StoreMetadata(ref device, zcodeMetadata.Materials, zcodeMetadata.PrintTime, zcodeMetadata.Pauses);
                         break;
                     case Melvidor.Printers.Enums.ZCodeType.ZCodeX2:
                     case Melvidor.Printers.Enums.ZCodeType.AmCoe:
                         Melvidor.ZCode.Implementation.ZCodex.ZCodeX2Metadata zcodeX2Metadata = Newtonsoft.Json.JsonConvert.DeserializeObject<Melvidor.ZCode.Implementation.ZCodex.ZCodeX2Metadata>(str);
-                        this.StoreMetadataX2(ref device, (object)zcodeX2Metadata.Materials, (object)zcodeX2Metadata.PrintTime);
+                        this.StoreMetadataX2(ref device, zcodeX2Metadata.Materials, zcodeX2Metadata.PrintTime);
                         break;
                     default:
                         // A filament printer whose ZCodeType has no metadata class here causes an
@@ -1085,13 +1085,13 @@ namespace PrinterClient
             // name, and a second entry, if present, is stored as the support material. When it is
             // not an array, the argument is stored as it is. An empty array would throw at index
             // 0.
-            object obj = materialArray != null ? (object)materialArray[0].Name : objects[0];
+            object obj = materialArray != null ? materialArray[0].Name : objects[0];
             if (materialArray != null && materialArray.Length > 1)
             {
                 if (!device.ZcodeData.ContainsKey(Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString()))
-                    device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString(), (object)((Melvidor.ZCode.Implementation.ZCodex.Material[])objects[0])[1].Name);
+                    device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString(), ((Melvidor.ZCode.Implementation.ZCodex.Material[])objects[0])[1].Name);
                 else
-                    device.ZcodeData[Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString()] = (object)((Melvidor.ZCode.Implementation.ZCodex.Material[])objects[0])[1].Name;
+                    device.ZcodeData[Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString()] = ((Melvidor.ZCode.Implementation.ZCodex.Material[])objects[0])[1].Name;
             }
             if (!device.ZcodeData.ContainsKey(Melvidor.Wifi.Enums.ZCodeData.material.ToString()))
                 device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.material.ToString(), obj);
@@ -1110,13 +1110,13 @@ namespace PrinterClient
         private void StoreMetadataX2(ref SavedWifiPrinter device, params object[] objects)
         {
             Melvidor.ZCode.Implementation.ZCodex.MaterialX2[] materialX2Array = objects[0] as Melvidor.ZCode.Implementation.ZCodex.MaterialX2[];
-            object obj = materialX2Array != null ? (object)materialX2Array[0].Name : objects[0];
+            object obj = materialX2Array != null ? materialX2Array[0].Name : objects[0];
             if (materialX2Array != null && materialX2Array.Length > 1)
             {
                 if (!device.ZcodeData.ContainsKey(Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString()))
-                    device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString(), (object)((Melvidor.ZCode.Implementation.ZCodex.MaterialX2[])objects[0])[1].Name);
+                    device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString(), ((Melvidor.ZCode.Implementation.ZCodex.MaterialX2[])objects[0])[1].Name);
                 else
-                    device.ZcodeData[Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString()] = (object)((Melvidor.ZCode.Implementation.ZCodex.MaterialX2[])objects[0])[1].Name;
+                    device.ZcodeData[Melvidor.Wifi.Enums.ZCodeData.supportMaterial.ToString()] = ((Melvidor.ZCode.Implementation.ZCodex.MaterialX2[])objects[0])[1].Name;
             }
             if (!device.ZcodeData.ContainsKey(Melvidor.Wifi.Enums.ZCodeData.material.ToString()))
                 device.ZcodeData.Add(Melvidor.Wifi.Enums.ZCodeData.material.ToString(), obj);
@@ -1134,8 +1134,8 @@ namespace PrinterClient
             // Setting the mode to 2 asks the next collection to compact the large object heap
             // once. The property is looked up by reflection, so the call is skipped where it does
             // not exist.
-            if ((object)property != (object)null)
-                property.GetSetMethod().Invoke((object)null, new object[1] { (object)2 });
+            if (property != (object)null)
+                property.GetSetMethod().Invoke(null, new object[1] { 2 });
             GC.Collect();
         }
 

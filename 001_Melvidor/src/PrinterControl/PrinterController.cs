@@ -319,7 +319,7 @@ namespace PrinterControl
 		/// </summary>
 		private void ApplyFanSpeed(byte a, bool b)
 		{
-			if (b && (float)(int)a < 51f)
+			if (b && a < 51f)
 			{
 				a = 0;
 			}
@@ -423,7 +423,7 @@ namespace PrinterControl
 		public void ExtrudeIdle()
 		{
 			ExtrusionLength += GetPrinterProfile().Configuration.R_ForwardIdle;
-			EnqueueMove(1, null, null, null, GetPrinterProfile().Configuration.R_ForwardSpeed, IsPrinterBusy() ? ((double)GetPrinterProfile().Configuration.R_ForwardIdle) : ExtrusionLength, ContourType.RetractionForward);
+			EnqueueMove(1, null, null, null, GetPrinterProfile().Configuration.R_ForwardSpeed, IsPrinterBusy() ? GetPrinterProfile().Configuration.R_ForwardIdle : ExtrusionLength, ContourType.RetractionForward);
 		}
 
 		public void MoveIdle(double? x = null, double? y = null, double? z = null)

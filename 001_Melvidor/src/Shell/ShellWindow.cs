@@ -211,14 +211,14 @@ public class ShellWindow : Window
         // Sends WM_SYSCOMMAND (0x112) with SC_SIZE (0xF000 = 61440) plus the edge code, which
         // starts the system's own sizing loop. For example, Right (2) sends 61442. _source is set
         // only once SourceInitialized has fired, so calling this earlier would throw.
-        SendMessage(_source!.Handle, 0x112, (IntPtr) (61440 + (int) direction), IntPtr.Zero);
+        SendMessage(_source!.Handle, 0x112, 61440 + (int) direction, IntPtr.Zero);
     }
 
     protected void OnResizeGripMouseMove(object sender, MouseEventArgs e)
     {
         // Sets only the hover cursor and starts no resize. The names must match the set in
         // OnResizeGripPreviewMouseDown.
-        var name = (sender as Rectangle)!.Name as string;
+        var name = (sender as Rectangle)!.Name;
 
         if (name == StringTable.GetMessage(13892))
         {

@@ -399,7 +399,7 @@ namespace Tabs
             });
             RunInBackground(delegate
             {
-                ((SubjectBase<bool>)notificationService.IsNewNotification).OnNext(true);
+                notificationService.IsNewNotification.OnNext(true);
             });
         }
 
@@ -717,7 +717,7 @@ namespace Tabs
         /// </summary>
         public void RenameTab(int tabStateIndex, string text)
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 IGridColumn tabItem = tabs.FirstOrDefault((IGridColumn x) => x.Name == "SOLVITEC" + tabStateIndex.ToString());
                 SetTabTitle(tabItem ?? GetCurrentTab(), text);
@@ -728,7 +728,7 @@ namespace Tabs
         {
             if (homeTab != null)
             {
-                InvokeOnMainThread((Action)delegate
+                InvokeOnMainThread(delegate
                 {
                     SetCurrentTab(homeTab);
                     GetCurrentTab().Focus();
@@ -746,7 +746,7 @@ namespace Tabs
 
         private void LeaveTabIfCurrent(IGridColumn tab)
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 if (GetCurrentTab() == tab)
                 {
@@ -817,7 +817,7 @@ namespace Tabs
 
         public void SetTabEdited(int tabStateIndex, bool edited)
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 IGridColumn tabItem = tabs.FirstOrDefault((IGridColumn i) => i.Name == "SOLVITEC" + tabStateIndex.ToString());
                 if (tabItem != null)
@@ -829,7 +829,7 @@ namespace Tabs
 
         public void RequestCloseUnsavedTab()
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 IGridColumn tabItem = GetProjectTabs().FirstOrDefault((IGridColumn p) => appState.GetWindowsById()[GetTabIndex(p)].GetIsConnected());
                 if (tabItem != null)
@@ -885,7 +885,7 @@ namespace Tabs
         /// </summary>
         public void CloseTabById(int tabId)
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 if (appState.GetWindowsById().ContainsKey(tabId))
                 {
@@ -932,7 +932,7 @@ namespace Tabs
         {
             // The delegate is async, so InvokeOnMainThread returns at the first await and the
             // remaining steps run later on the captured context.
-            InvokeOnMainThread((Action)async delegate
+            InvokeOnMainThread(async delegate
             {
                 IGridColumn tabItem = GetCurrentTab();
                 if (tabItem == null || object.Equals(tabItem, homeTab) || object.Equals(tabItem, loginTab) || object.Equals(tabItem, updateTab) || IsTabLimitReached())
@@ -1030,7 +1030,7 @@ namespace Tabs
 
         public void SelectLoginTab()
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 SetCurrentTab(loginTab);
                 GetCurrentTab().Focus();
@@ -1039,7 +1039,7 @@ namespace Tabs
 
         public void ShowUpdatesTab()
         {
-            InvokeOnMainThread((Action)delegate
+            InvokeOnMainThread(delegate
             {
                 SetCurrentTab(updateTab);
                 GetCurrentTab().Focus();
@@ -1621,7 +1621,7 @@ namespace Tabs
                         ApplyToken(response.Data.Token);
                         OnCloudLoggedIn(response.Data.Token);
                         appState.SetFontSize(response.Data.GetSubject().Id);
-                        ((SubjectBase<bool>)authService.LoginState).OnNext(response.HasSucceeded());
+                        authService.LoginState.OnNext(response.HasSucceeded());
                         return true;
                     }
                 }
@@ -1630,11 +1630,11 @@ namespace Tabs
                     ApplyToken(response.Data.Token);
                     OnCloudLoggedIn(response.Data.Token);
                     appState.SetFontSize(response.Data.GetSubject().Id);
-                    ((SubjectBase<bool>)authService.LoginState).OnNext(response.HasSucceeded());
+                    authService.LoginState.OnNext(response.HasSucceeded());
                     return true;
                 }
             }
-            ((SubjectBase<bool>)authService.LoginState).OnNext(response.HasSucceeded());
+            authService.LoginState.OnNext(response.HasSucceeded());
             tokenStore.Reset();
             return false;
         }
@@ -1731,7 +1731,7 @@ namespace Tabs
         {
             if (!string.IsNullOrWhiteSpace(url) && IsWebUrl(url, out Uri uri))
             {
-                InvokeOnMainThread((Action)delegate
+                InvokeOnMainThread(delegate
                 {
                     // UseShellExecute is required in .NET 8 to open a URL with the default
                     // browser; without it Process.Start treats the URL as an executable name and

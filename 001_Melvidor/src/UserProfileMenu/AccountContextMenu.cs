@@ -207,7 +207,7 @@ namespace UserProfileMenu
 			// Parts are looked up and hooked only when this control's Style is exactly the
 			// resource found by that key. Under any other style, PrimaryButton and the link
 			// handlers stay untouched, but templateApplied still fires below.
-			if ((object)style != null && (object)style == Style)
+			if (style != null && style == Style)
 			{
 				Button button = GetTemplateChild(StringResources.StringTable.GetMessage(14164)) as Button;
 				if (button != null)

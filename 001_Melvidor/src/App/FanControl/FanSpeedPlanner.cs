@@ -76,14 +76,14 @@ namespace App.FanControl {
             if (layerNumber == 0 && !configuration.EnableRaft) {
                 // Without a raft layer 0 is the bottom layer: fan off in auto mode, else the
                 // additional speed.
-                return configuration.AutofanEnable == false ? (byte)configuration.ADDITIONAL_FAN_SPEED : (byte)0;
+                return configuration.AutofanEnable == false ? configuration.ADDITIONAL_FAN_SPEED : (byte)0;
             } else if (layerNumber == 0 && configuration.EnableFirstLayer) {
                 if (configuration.AutofanEnable) {
                     // Percent to 0..255 duty, e.g. 40% gives 102; 51 is the fallback, about 20%.
                     return configuration.FL_FanSpeed != null ? (byte)(configuration.FL_FanSpeed.Value * 255 / 100) : (byte)(51);
                 } else {
                     settableAt = false;
-                    return (byte)configuration.ADDITIONAL_FAN_SPEED;
+                    return configuration.ADDITIONAL_FAN_SPEED;
                 }
 
             } else {
@@ -104,7 +104,7 @@ namespace App.FanControl {
                     return (byte)(r * 255);
                 } else {
                     settableAt = false;
-                    return (byte)configuration.ADDITIONAL_FAN_SPEED;
+                    return configuration.ADDITIONAL_FAN_SPEED;
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace App.FanControl {
                     FanLayer layer = new FanLayer();
                     layer.SetItems(codes.GetRange(layerpivot, i - layerpivot).ToList());
                     layer.SetLayerIndex(_switch.GetIndex() - 1); //Because first layer is raft
-                    layer.SetHeight((float)(codes[i].Length - codes[layerpivot].Length));
+                    layer.SetHeight(codes[i].Length - codes[layerpivot].Length);
                     layers.Add(layer);
                     layerpivot = i;
                 }
@@ -197,7 +197,7 @@ namespace App.FanControl {
             lastLayer.SetItems(codes.Skip(layerpivot).ToList());
             // Throws when no IndexMessage exists, since layers is then empty.
             lastLayer.SetLayerIndex(layers.Last().GetLayerIndex() + 1); // this is safety measure for wrongly created 'bufG' gcodeswitch in last layer
-            lastLayer.SetHeight((float)(codes.Last().Length - codes[layerpivot].Length));
+            lastLayer.SetHeight(codes.Last().Length - codes[layerpivot].Length);
             layers.Add(lastLayer);
 
             return layers;

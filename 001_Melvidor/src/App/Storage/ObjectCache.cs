@@ -211,7 +211,7 @@ namespace App.Storage
 		
 		protected void ReportProgress(long position, long length)
         {
-            ReportProgress((int)((double)position * 100.0 / length));
+            ReportProgress((int)(position * 100.0 / length));
         }
 
 		
