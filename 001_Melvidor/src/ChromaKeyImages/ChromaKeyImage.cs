@@ -62,7 +62,7 @@ namespace ChromaKeyImages
                         // Integer mean of the three channels, so it never exceeds 255. Example:
                         // (200,100,30) gives 330/3 = 110. Source alpha is dropped and the result
                         // is opaque.
-                        var intensity = (byte)(((int)orgNativeColor.Red + (int)orgNativeColor.Green + (int)orgNativeColor.Blue) / 3);
+                        var intensity = (byte)((orgNativeColor.Red + orgNativeColor.Green + orgNativeColor.Blue) / 3);
                         var destNativeColor = new SkiaSharp.SKColor(intensity, intensity, intensity);
                         bitmap.SetPixel(x, y, destNativeColor);
                     }

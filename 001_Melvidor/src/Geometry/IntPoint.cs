@@ -25,7 +25,7 @@ namespace Geometry
 
     public static bool operator ==(IntPoint left, IntPoint right)
     {
-      if ((object) left == (object) right)
+      if (left == (object) right)
         return true;
       if ((object) left == null || (object) right == null)
         return false;

@@ -217,9 +217,9 @@ namespace Geometry7
             double num = Math.Sin(angle);
             double num2 = Math.Cos(angle);
             double num3 = startPoint.First * num2 - startPoint.Second * num;
-            double num4 = (double)startPoint.First * num + (double)startPoint.Second * num2;
-            double num5 = (double)endPoint.First * num2 - (double)endPoint.Second * num;
-            double num6 = (double)endPoint.First * num + (double)endPoint.Second * num2;
+            double num4 = startPoint.First * num + startPoint.Second * num2;
+            double num5 = endPoint.First * num2 - endPoint.Second * num;
+            double num6 = endPoint.First * num + endPoint.Second * num2;
             startPoint.First = (long)num3;
             startPoint.Second = (long)num4;
             endPoint.First = (long)num5;
@@ -248,7 +248,7 @@ namespace Geometry7
             {
                 return StartPoint.First;
             }
-            double num = (double)(a - StartPoint.Second) / (double)(EndPoint.Second - StartPoint.Second);
+            double num = (a - StartPoint.Second) / (double)(EndPoint.Second - StartPoint.Second);
             return StartPoint.First + (long)((EndPoint.First - StartPoint.First) * num);
         }
         /// <summary>
@@ -261,7 +261,7 @@ namespace Geometry7
             {
                 return StartPoint.Second;
             }
-            double num = (double)(a - StartPoint.First) / (double)(EndPoint.First - StartPoint.First);
+            double num = (a - StartPoint.First) / (double)(EndPoint.First - StartPoint.First);
             return StartPoint.Second + (long)((EndPoint.Second - StartPoint.Second) * num);
         }
         /// <summary>
@@ -288,7 +288,7 @@ namespace Geometry7
             }
             // The foot of the perpendicular is truncated to grid units before the distance is
             // measured.
-            LongGeometry.LongPair b = new LongGeometry.LongPair((long)((double)StartPoint.First + (double)(EndPoint.First - StartPoint.First) * num2), (long)((double)StartPoint.Second + (double)(EndPoint.Second - StartPoint.Second) * num2));
+            LongGeometry.LongPair b = new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * num2), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * num2));
             return PolygonGeometry.PolygonExtensions.DistanceTo(a, b);
         }
         public bool IsNear(LongGeometry.LongPair a)
@@ -319,10 +319,10 @@ namespace Geometry7
             // The half-vectors use integer division, so an odd span loses one unit before scaling.
             long num = (EndPoint.First - StartPoint.First) / 2;
             long num2 = (EndPoint.Second - StartPoint.Second) / 2;
-            startPoint.First = (long)((double)StartPoint.First - (double)num * (a - 1.0));
-            startPoint.Second = (long)((double)StartPoint.Second - (double)num2 * (a - 1.0));
-            endPoint.First = (long)((double)EndPoint.First + (double)num * (a - 1.0));
-            endPoint.Second = (long)((double)EndPoint.Second + (double)num2 * (a - 1.0));
+            startPoint.First = (long)(StartPoint.First - num * (a - 1.0));
+            startPoint.Second = (long)(StartPoint.Second - num2 * (a - 1.0));
+            endPoint.First = (long)(EndPoint.First + num * (a - 1.0));
+            endPoint.Second = (long)(EndPoint.Second + num2 * (a - 1.0));
             lengthDirty = true;
         }
         private void ScaleFromStart(double a)
@@ -331,8 +331,8 @@ namespace Geometry7
             p.X *= a;
             p.Y *= a;
             p.Z *= a;
-            endPoint.First = (long)((double)StartPoint.First + p.X);
-            endPoint.Second = (long)((double)StartPoint.Second + p.Y);
+            endPoint.First = (long)(StartPoint.First + p.X);
+            endPoint.Second = (long)(StartPoint.Second + p.Y);
             lengthDirty = true;
         }
         /// <summary>
@@ -364,7 +364,7 @@ namespace Geometry7
                 }
                 return default(LongGeometry.LongPair?);
             }
-            return new LongGeometry.LongPair((long)((double)StartPoint.First + (double)(EndPoint.First - StartPoint.First) * num2), (long)((double)StartPoint.Second + (double)(EndPoint.Second - StartPoint.Second) * num2));
+            return new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * num2), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * num2));
         }
         /// <summary>
         /// Returns a parallel copy shifted by a along the perpendicular (dy, -dx) / length.
@@ -374,12 +374,12 @@ namespace Geometry7
         public Segment Offset(double a)
         {
             double num = Length();
-            double num2 = a * (double)(StartPoint.First - EndPoint.First) / num;
-            double num3 = a * (double)(EndPoint.Second - StartPoint.Second) / num;
-            double num4 = (double)StartPoint.First + num3;
-            double num5 = (double)EndPoint.First + num3;
-            double num6 = (double)StartPoint.Second + num2;
-            double num7 = (double)EndPoint.Second + num2;
+            double num2 = a * (StartPoint.First - EndPoint.First) / num;
+            double num3 = a * (EndPoint.Second - StartPoint.Second) / num;
+            double num4 = StartPoint.First + num3;
+            double num5 = EndPoint.First + num3;
+            double num6 = StartPoint.Second + num2;
+            double num7 = EndPoint.Second + num2;
             return new Segment(new LongGeometry.LongPair(num4, num6), new LongGeometry.LongPair(num5, num7));
         }
         public LongGeometry.LongPair Midpoint()
@@ -418,7 +418,7 @@ namespace Geometry7
                 b = EndPoint;
                 return PolygonGeometry.PolygonExtensions.SquaredDistanceTo(a, EndPoint);
             }
-            b = new LongGeometry.LongPair((long)((double)StartPoint.First + (double)(EndPoint.First - StartPoint.First) * num2), (long)((double)StartPoint.Second + (double)(EndPoint.Second - StartPoint.Second) * num2));
+            b = new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * num2), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * num2));
             return PolygonGeometry.PolygonExtensions.SquaredDistanceTo(a, b);
         }
         /// <summary>
@@ -428,14 +428,14 @@ namespace Geometry7
         public List<LongGeometry.LongPair> GetOffsetCorners(int a)
         {
             double d = Math.Atan2(-StartPoint.Second + EndPoint.Second, StartPoint.First - EndPoint.First);
-            double num = (double)Math.Sin(d) * (double)a;
-            double num2 = (double)Math.Cos(d) * (double)a;
+            double num = (double)Math.Sin(d) * a;
+            double num2 = (double)Math.Cos(d) * a;
             return new List<LongGeometry.LongPair>
             {
-                new LongGeometry.LongPair(new LongGeometry.LongPair((double)StartPoint.First + num, (double)StartPoint.Second + num2)),
-            new LongGeometry.LongPair(new LongGeometry.LongPair((double)StartPoint.First - num, (double)StartPoint.Second - num2)),
-            new LongGeometry.LongPair(new LongGeometry.LongPair((double)EndPoint.First - num, (double)EndPoint.Second - num2)),
-            new LongGeometry.LongPair(new LongGeometry.LongPair((double)EndPoint.First + num, (double)EndPoint.Second + num2))
+                new LongGeometry.LongPair(new LongGeometry.LongPair(StartPoint.First + num, StartPoint.Second + num2)),
+            new LongGeometry.LongPair(new LongGeometry.LongPair(StartPoint.First - num, StartPoint.Second - num2)),
+            new LongGeometry.LongPair(new LongGeometry.LongPair(EndPoint.First - num, EndPoint.Second - num2)),
+            new LongGeometry.LongPair(new LongGeometry.LongPair(EndPoint.First + num, EndPoint.Second + num2))
             };
         }
         /// <summary>

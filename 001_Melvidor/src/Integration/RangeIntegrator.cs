@@ -46,7 +46,7 @@ public class RangeIntegrator
 		total += (int)IntegrateAcceleration(_step);
 		// Cruise steps run from MinX to the earlier of MinY and Timestamp, inclusive in the first
 		// case.
-		_step = ((_parameters.MinY < (long)_parameters.Timestamp) ? ((uint)(_parameters.MinY - _parameters.MinX + 1)) : ((uint)((int)_parameters.Timestamp - _parameters.MinX)));
+		_step = ((_parameters.MinY < _parameters.Timestamp) ? ((uint)(_parameters.MinY - _parameters.MinX + 1)) : ((uint)((int)_parameters.Timestamp - _parameters.MinX)));
 		total += (int)(_cruiseInterval * _step);
 		_step = (uint)_parameters.MinY;
 		// The division by 1000 is applied after the (int) sum is cast back to uint.
@@ -55,7 +55,7 @@ public class RangeIntegrator
 
 	private uint IntegrateAcceleration(uint step)
 	{
-		while ((long)step < _parameters.MinX)
+		while (step < _parameters.MinX)
 		{
 			step++;
 			// Speed gain is elapsed time times MinZ divided by 2^24, so MinZ is a fixed-point rate
@@ -64,7 +64,7 @@ public class RangeIntegrator
 			_accelerationSpeed += (uint)_parameters.Threads;
 			// Once speed would exceed Grid it is clamped, and the remaining steps up to MinX are
 			// charged at the Grid rate in one go.
-			if ((long)_accelerationSpeed <= _parameters.Grid)
+			if (_accelerationSpeed <= _parameters.Grid)
 			{
 				_accelerationTime += _rateFunction.GetRate(_accelerationSpeed);
 				continue;
@@ -85,7 +85,7 @@ public class RangeIntegrator
 			// If the loss exceeds the current speed, it jumps straight to Iterations instead of
 			// wrapping below zero.
 			_decelerationSpeed = ((_decelerationSpeed > _accelerationSpeed) ? ((uint)_parameters.Iterations) : (_accelerationSpeed - _decelerationSpeed));
-			if ((long)_decelerationSpeed < _parameters.Iterations)
+			if (_decelerationSpeed < _parameters.Iterations)
 			{
 				_decelerationSpeed = (uint)_parameters.Iterations;
 				// At the floor speed the remaining steps up to Timestamp are charged at once.

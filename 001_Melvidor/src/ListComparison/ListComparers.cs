@@ -133,7 +133,7 @@ namespace ListComparison
                     (a[j].Y < b.Y && a[i].Y >= b.Y))
                 {
                     if (a[i].X +
-                             (double)(b.Y - a[i].Y) /
+                             (b.Y - a[i].Y) /
                              (double)(a[j].Y - a[i].Y) *
                              (a[j].X - a[i].X) < b.X)
                     {

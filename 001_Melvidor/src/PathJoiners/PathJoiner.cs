@@ -13,7 +13,7 @@ namespace PathJoiners
 		public global::System.Collections.Generic.List<global::Melvidor.Data.Point3> MergePointLayers(global::System.Collections.Generic.List<global::Melvidor.Data.Point3> first, global::System.Collections.Generic.List<global::Melvidor.Data.Point3> second)
 		{
 			
-			return JoinPaths(first, second, (global::System.Func<global::Melvidor.Data.Point3, global::Melvidor.Data.Point3, bool>) AreClose);
+			return JoinPaths(first, second, AreClose);
 		}
 		
 		public global::System.Collections.Generic.List<global::System.Collections.Generic.List<global::Melvidor.Data.Point3>> MergePointLayers(global::System.Collections.Generic.List<global::System.Collections.Generic.List<global::Melvidor.Data.Point3>> paths, global::System.Collections.Generic.List<global::Melvidor.Data.Point3> path)
@@ -33,7 +33,7 @@ namespace PathJoiners
 				// A join is detected by growth of the stored path. A failed join returns the list
 				// unchanged.
 				int countBefore = paths[i].Count;
-				paths[i] = JoinPaths(paths[i], path, (global::System.Func<global::Melvidor.Data.Point3, global::Melvidor.Data.Point3, bool>) AreClose);
+				paths[i] = JoinPaths(paths[i], path, AreClose);
 				int countAfter = paths[i].Count;
 				// Only the first matching path takes the new one. Paths are not rejoined with each
 				// other afterwards.
@@ -63,23 +63,23 @@ namespace PathJoiners
 			
 			// An empty first list or a second list under two points is returned as first,
 			// unchanged.
-			if (!global::System.Linq.Enumerable.Any<global::Melvidor.Data.Point3>((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) first) || second.Count < 2)
+			if (!global::System.Linq.Enumerable.Any<global::Melvidor.Data.Point3>(first) || second.Count < 2)
 			{
 				
 				return first;
 			}
 			
-			global::Melvidor.Data.Point3 firstStart = global::System.Linq.Enumerable.First<global::Melvidor.Data.Point3>((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) first);
-			global::Melvidor.Data.Point3 firstEnd = global::System.Linq.Enumerable.Last<global::Melvidor.Data.Point3>((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) first);
-			global::Melvidor.Data.Point3 secondStart = global::System.Linq.Enumerable.First<global::Melvidor.Data.Point3>((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) second);
-			global::Melvidor.Data.Point3 secondEnd = global::System.Linq.Enumerable.Last<global::Melvidor.Data.Point3>((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) second);
+			global::Melvidor.Data.Point3 firstStart = global::System.Linq.Enumerable.First<global::Melvidor.Data.Point3>(first);
+			global::Melvidor.Data.Point3 firstEnd = global::System.Linq.Enumerable.Last<global::Melvidor.Data.Point3>(first);
+			global::Melvidor.Data.Point3 secondStart = global::System.Linq.Enumerable.First<global::Melvidor.Data.Point3>(second);
+			global::Melvidor.Data.Point3 secondEnd = global::System.Linq.Enumerable.Last<global::Melvidor.Data.Point3>(second);
 			if (areEqual.Invoke(firstStart, secondStart))
 			{
 				
 				// Reversing first puts the shared start at its end. For example, first B-A-D and
 				// second B-C give D,A,B,B,C.
 				first.Reverse();
-				first.AddRange((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) second);
+				first.AddRange(second);
 				return first;
 			}
 			
@@ -87,14 +87,14 @@ namespace PathJoiners
 			{
 				
 				// The result is second followed by first, and second is the list being grown.
-				second.AddRange((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) first);
+				second.AddRange(first);
 				return second;
 			}
 			
 			if (areEqual.Invoke(firstEnd, secondStart))
 			{
 				
-				first.AddRange((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) second);
+				first.AddRange(second);
 				return first;
 			}
 			
@@ -104,7 +104,7 @@ namespace PathJoiners
 				// Reversing second puts its shared end first. For example, first A-B and second
 				// C-B give A,B,B,C.
 				second.Reverse();
-				first.AddRange((global::System.Collections.Generic.IEnumerable<global::Melvidor.Data.Point3>) second);
+				first.AddRange(second);
 				return first;
 			}
 			

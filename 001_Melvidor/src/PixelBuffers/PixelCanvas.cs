@@ -29,14 +29,14 @@ namespace PixelBuffers
         public void ClearPixels()
         {
             for (int index = 0; index < this.pixels.Length; ++index)
-                this.pixels[index] = (byte) 0;
+                this.pixels[index] = 0;
         }
 
         private void ReleasePixels()
         {
             if (this.pixels == null)
                 return;
-            this.pixels = (byte[]) null;
+            this.pixels = null;
             // This empties the format, but only when a buffer was set. It then falls back to 32
             // bits and 4 bytes per pixel with zero size.
             this.SetFormat(0, 0, 0, 32, 4, true);
@@ -141,12 +141,12 @@ namespace PixelBuffers
             byte[] numArray = this.GetPixelBuffer(x, y, out index1);
             // Maps alpha from 0..255 onto 0..254 and reaches 255 only when alpha is 255. For
             // example, 128 gives (129 * 255) >> 8 = 128, and 255 gives 255.
-            byte num1 = (byte) (((int) alpha + 1) * (int) byte.MaxValue >> 8);
+            byte num1 = (byte) ((alpha + 1) * byte.MaxValue >> 8);
             // Checkerboard mode draws only when the scaled alpha is above 127. It writes the color
             // where x and y have the same parity, and 0 elsewhere.
             if (checkerboard)
             {
-                if ((int) num1 <= 127)
+                if (num1 <= 127)
                     return;
                 // These loops run at least once. A length of 0 or less does not stop them, and
                 // they keep writing until an index goes out of range.
@@ -162,7 +162,7 @@ namespace PixelBuffers
             }
             else
             {
-                if ((int) num1 == (int) byte.MaxValue)
+                if (num1 == byte.MaxValue)
                 {
                     do
                     {
@@ -191,10 +191,10 @@ namespace PixelBuffers
             byte[] numArray = this.GetPixelBuffer(x, y, out index1);
             do
             {
-                byte num = (byte) (((int) alphas[alphaIndex] + 1) * (int) byte.MaxValue >> 8);
+                byte num = (byte) ((alphas[alphaIndex] + 1) * byte.MaxValue >> 8);
                 if (!checkerboard)
                 {
-                    if ((int) num == (int) byte.MaxValue)
+                    if (num == byte.MaxValue)
                         numArray[index1] = color;
                     else
                         this.BlendPixel(numArray, index1, color, num);
@@ -202,12 +202,12 @@ namespace PixelBuffers
                 }
                 else
                 {
-                    if ((int) num > 127)
+                    if (num > 127)
                     {
                         if (x % 2 == y % 2)
                             numArray[index1] = color;
                         else
-                            numArray[index1] = (byte) 0;
+                            numArray[index1] = 0;
                     }
                     // Here x advances by bytesPerPixel, not by 1. On 8-bit canvases the
                     // checkerboard parity therefore matches the span drawing.
@@ -226,8 +226,8 @@ namespace PixelBuffers
         /// </summary>
         private void BlendPixel(byte[] buffer, int offset, byte color, byte alpha)
         {
-            int num = (int) buffer[offset];
-            buffer[offset] = (byte) (((int) color - num) * (int) alpha + (num << 8) >> 8);
+            int num = buffer[offset];
+            buffer[offset] = (byte) ((color - num) * alpha + (num << 8) >> 8);
         }
     }
 }

@@ -614,7 +614,7 @@ namespace PolygonGeometry
             PolygonSet instance = a;
             LongPair segmentStart = segment.StartPoint.ToIntPoint();
             LongPair segmentEnd = segment.EndPoint.ToIntPoint();
-            LongPair? nextSegmentEnd = (nextSegment == null) ? (LongPair?)null : new LongPair?(nextSegment.EndPoint.ToIntPoint());
+            LongPair? nextSegmentEnd = (nextSegment == null) ? null : new LongPair?(nextSegment.EndPoint.ToIntPoint());
             return instance.Intersections(segmentStart, segmentEnd, nextSegmentEnd);
         }
 
@@ -744,10 +744,10 @@ namespace PolygonGeometry
                 {
                     List<Tuple<bool, double>> angles = new List<Tuple<bool, double>>()
                     {
-                        Tuple.Create(true, Math.Atan2((double)(segment2End.Second - segment2Start.Second), (double)(segment2End.First - segment2Start.First))),
-                        Tuple.Create(true, Math.Atan2((double)(segment2End.Second - second.Value.Second), (double)(segment2End.First - second.Value.First))),
-                        Tuple.Create(false, Math.Atan2((double)(segment1End.Second - segment1Start.Second), (double)(segment1End.First - segment1Start.First))),
-                        Tuple.Create(false, Math.Atan2((double)(segment1End.Second - first.Value.Second), (double)(segment1End.First - first.Value.First)))
+                        Tuple.Create(true, Math.Atan2(segment2End.Second - segment2Start.Second, segment2End.First - segment2Start.First)),
+                        Tuple.Create(true, Math.Atan2(segment2End.Second - second.Value.Second, segment2End.First - second.Value.First)),
+                        Tuple.Create(false, Math.Atan2(segment1End.Second - segment1Start.Second, segment1End.First - segment1Start.First)),
+                        Tuple.Create(false, Math.Atan2(segment1End.Second - first.Value.Second, segment1End.First - first.Value.First))
                     };
 
                     // The angles are sorted in descending order. If the top three alternate
@@ -1181,7 +1181,7 @@ namespace PolygonGeometry
                 long minY = long.MaxValue;
                 long maxY = long.MinValue;
 
-                double angleInRads = (double)an * Math.PI / 180;
+                double angleInRads = an * Math.PI / 180;
 
                 foreach (LongPair point in polygon)
                 {
@@ -1217,7 +1217,7 @@ namespace PolygonGeometry
                 long minY = long.MaxValue;
                 long maxY = long.MinValue;
 
-                double angleInRads = (double)an * Math.PI / 180;
+                double angleInRads = an * Math.PI / 180;
 
                 foreach (Polygon2 path in polygon)
                 {

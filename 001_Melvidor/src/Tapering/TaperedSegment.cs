@@ -59,7 +59,7 @@ namespace Tapering
         {
             // Widths are divided by 10^7 when the path piece is built. Example: 4000000 becomes
             // 0.4.
-            ValuedSegment valuedSegment = new ValuedSegment(new Point3(StartPoint, 1e7), new Point3(EndPoint, 1e7), Role, (double)StartWidth / 10000000.0, (double)EndWidth / 10000000.0);
+            ValuedSegment valuedSegment = new ValuedSegment(new Point3(StartPoint, 1e7), new Point3(EndPoint, 1e7), Role, StartWidth / 10000000.0, EndWidth / 10000000.0);
             valuedSegment.SetTool(AdjustContourType(a, Role));
             return valuedSegment;
         }

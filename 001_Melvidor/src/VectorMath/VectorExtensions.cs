@@ -28,7 +28,7 @@ namespace VectorMath
 
         public static Point3 ToPoint3(this Vector3 a)
         {
-            return new Point3((double)a.X, (double)a.Y, (double)a.Z);
+            return new Point3(a.X, a.Y, a.Z);
         }
 
         public static LongGeometry.LongPair ToIntPoint(this Vector3 a)

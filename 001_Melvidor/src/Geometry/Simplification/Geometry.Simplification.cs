@@ -72,7 +72,7 @@ namespace Geometry.Simplification
             
             // Keeps the final vertex even when it was dropped as too close, so the path's end
             // survives.
-            if ((object)prevPoint != (object)point)
+            if (prevPoint != point)
             {
                 result.AddVertexItem(point);
             }

@@ -58,11 +58,11 @@ public class CylinderMesh
         radius
       )
     };
-    double step = Math.PI * 2.0 / (double)segments;
+    double step = Math.PI * 2.0 / segments;
     for (int i = 0; i < segments; i++)
     {
-      double x = (double)radius * Math.Cos((double)i * step);
-      double y = (double)radius * Math.Sin((double)i * step);
+      double x = (double)radius * Math.Cos(i * step);
+      double y = (double)radius * Math.Sin(i * step);
       Vertices.Add(new Melvidor.Data.Point3(
         x,
         y,
@@ -78,8 +78,8 @@ public class CylinderMesh
     ));
     for (int i = 0; i < segments; i++)
     {
-      double x = (double)radius * Math.Cos((double)i * step);
-      double y = (double)radius * Math.Sin((double)i * step);
+      double x = (double)radius * Math.Cos(i * step);
+      double y = (double)radius * Math.Sin(i * step);
       Vertices.Add(new Melvidor.Data.Point3(
         x,
         y,
