@@ -237,7 +237,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 				// Large regions (area over 300), or compact ones (area over 30 with area/perimeter
 				// over 0.5), become standalone entries. For example, area 40 with perimeter 60
 				// gives a ratio of 0.67, which qualifies.
-				if (area > (double)largeBridgeArea || (area > (double)minimumBridgeArea && area / perimeter > minimumAreaToPerimeterRatio))
+				if (area > largeBridgeArea || (area > minimumBridgeArea && area / perimeter > minimumAreaToPerimeterRatio))
 				{
 					GetSupportEntries().Add(new BottomRegistry());
 					GetSupportEntries().Last().Bottoms = new List<Melvidor.Support.Fdm.Bottom> { GetBottomSupports()[i][j] };

@@ -128,12 +128,12 @@ public class Gcode
         if (!this.DeltaNeedsReset(currVal, num1, mIndex, ref oldVal))
         {
             mIndex = -mIndex;
-            double num2 = currVal + delta * (double)mIndex;
+            double num2 = currVal + delta * mIndex;
             if (newline.Length == 0)
                 newline = "G0";
             newline = newline + " " + letter + num2.ToString(Gcode.regex, Gcode.cult);
         }
-        double num3 = num1 + delta * (double)mIndex;
+        double num3 = num1 + delta * mIndex;
         line = line.Remove(startIndex) + letter + num3.ToString(Gcode.regex, Gcode.cult) + line.Substring(num);
         return num1;
     }

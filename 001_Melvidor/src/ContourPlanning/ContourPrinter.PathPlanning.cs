@@ -174,7 +174,7 @@ public partial class ContourPrinter : IDeviceControls
         ContourType speedFeature = speedType ?? type;
         speedFeature = MapToFirstLayerRole(speedFeature);
         double flow = ComputeFlow(feature, distance);
-        int speed = (int)((double)PrintFeatureExtensions.GetSpeed(speedFeature, GetConfiguration()) * speedFactor);
+        int speed = (int)(PrintFeatureExtensions.GetSpeed(speedFeature, GetConfiguration()) * speedFactor);
         speed = ApplyMaterialSpeed(speed);
         // The floor is applied after speedFactor and the material speed, so neither can push the
         // speed below MinSpeedLimit.
@@ -255,6 +255,6 @@ public partial class ContourPrinter : IDeviceControls
         // Without a first segment, tool falls back to code 255. Integer division truncates the
         // speed, so a speed under 60 gives 0 and the division is by zero.
         int speed = PrintFeatureExtensions.GetSpeed(tool ?? (ContourType)byte.MaxValue, GetConfiguration()) / 60;
-        return fill.Sum((List<PathSegment> x) => x.Sum((PathSegment y) => y.Length())) / (double)speed;
+        return fill.Sum((List<PathSegment> x) => x.Sum((PathSegment y) => y.Length())) / speed;
     }
 }

@@ -144,7 +144,7 @@ namespace LayerSlicing
             resultParsers.AddRange(startCode);
             resultParsers.AddRange(layers.SelectMany(x => x.BuildItemList()).ToList());
             resultParsers.AddRange(endCode);
-            var resultPrintFile = new PrintFile((IChain)null) { Header = Project.Header };
+            var resultPrintFile = new PrintFile(null) { Header = Project.Header };
             resultPrintFile.SetLayers(resultParsers);
             // About 99% after assembly. -1 is reported only after export preparation and the last
             // cancellation check.
@@ -254,7 +254,7 @@ namespace LayerSlicing
             layersList.AddRange(leadLayers.SelectMany(x => x.BuildItemList()).ToList());
             layersList.AddRange(layersCopy.SelectMany(x => x.BuildItemList()).ToList());
             layersList.AddRange(endCode);
-            var printFile = new PrintFile((IChain)null) { Header = Project.Header };
+            var printFile = new PrintFile(null) { Header = Project.Header };
             printFile.SetLayers(layersList);
             return printFile;
         }

@@ -139,7 +139,7 @@ namespace Planning {
         void ResetState() {
             for (int i = 0; i < 4; i++) {
                 // mm/s² times steps/mm gives the per-axis limit in steps/s².
-                maxAccelerationSteps[i] = (uint)((float)maxAcceleration[i] * stepsPerUnit[i]);
+                maxAccelerationSteps[i] = (uint)(maxAcceleration[i] * stepsPerUnit[i]);
             }
 
             // Queued segments are discarded, while target is left untouched.
@@ -285,23 +285,23 @@ namespace Planning {
             movesQueued = (queue.WriteIndex - queue.ReadIndex + 16) & 15;
             if (slowdown && movesQueued < 8 && movesQueued > 1) {
                 // With 4 segments queued, the feedrate is scaled by 4/8, which halves it.
-                feedrate = (uint)((uint)feedrate * movesQueued / 8);
+                feedrate = (uint)(feedrate * movesQueued / 8);
             }
 
             if (!isCoreXY) {
-                deltaMm[0] = (float)(newPosition[0] - position[0]) / stepsPerUnit[0];
-                deltaMm[1] = (float)(newPosition[1] - position[1]) / stepsPerUnit[1];
+                deltaMm[0] = (newPosition[0] - position[0]) / stepsPerUnit[0];
+                deltaMm[1] = (newPosition[1] - position[1]) / stepsPerUnit[1];
             } else {
                 // Indices 4 and 5 keep the Cartesian X and Y distances for the move length.
                 // Indices 0 and 1 hold motor-space distances, which the per-axis speed limits use.
-                deltaMm[4] = (float)(newPosition[0] - position[0]) / stepsPerUnit[0];
-                deltaMm[5] = (float)(newPosition[1] - position[1]) / stepsPerUnit[1];
-                deltaMm[0] = (float)(newPosition[0] - position[0] + (newPosition[1] - position[1])) / stepsPerUnit[0];
-                deltaMm[1] = (float)(newPosition[0] - position[0] - (newPosition[1] - position[1])) / stepsPerUnit[1];
+                deltaMm[4] = (newPosition[0] - position[0]) / stepsPerUnit[0];
+                deltaMm[5] = (newPosition[1] - position[1]) / stepsPerUnit[1];
+                deltaMm[0] = (newPosition[0] - position[0] + (newPosition[1] - position[1])) / stepsPerUnit[0];
+                deltaMm[1] = (newPosition[0] - position[0] - (newPosition[1] - position[1])) / stepsPerUnit[1];
             }
 
-            deltaMm[2] = (float)(newPosition[2] - position[2]) / stepsPerUnit[2];
-            deltaMm[3] = (float)(newPosition[3] - position[3]) / stepsPerUnit[3] * 100 / 100;
+            deltaMm[2] = (newPosition[2] - position[2]) / stepsPerUnit[2];
+            deltaMm[3] = (newPosition[3] - position[3]) / stepsPerUnit[3] * 100 / 100;
             // When only E moves, the length of E alone serves as the move length.
             if (block.TotalSize <= 5 && block.Offset <= 5 && block.Flags <= 5) {
                 block.Margin = Math.Abs(deltaMm[3]);
@@ -497,7 +497,7 @@ namespace Planning {
             // Blocks with UseCache set keep their existing profile. PlanStep always clears it.
             if (!block.UseCache) {
                 block.MinX = accelerateSteps;
-                block.MinY = (int)(accelerateSteps + plateauSteps);
+                block.MinY = accelerateSteps + plateauSteps;
                 block.Threads = initialRate;
                 block.Iterations = finalRate;
             }

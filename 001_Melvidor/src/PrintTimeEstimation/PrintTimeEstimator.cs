@@ -143,7 +143,7 @@ public class PrintTimeEstimator : IChain
 		// Layers are split into contiguous chunks of this size, one per core. For example, 10
 		// layers on 4 cores gives chunks of 3, 3, 3 and 1. With more cores than layers, some
 		// chunks are empty.
-		int part = (int)Math.Ceiling((float)printFile.GetLayers().Count / (float)processorCount);
+		int part = (int)Math.Ceiling(printFile.GetLayers().Count / (float)processorCount);
 		MotionPlanner[] planners = new MotionPlanner[processorCount];
 		RangeIntegrator[] blockCalcs = new RangeIntegrator[processorCount];
 		uint[] times = new uint[processorCount];

@@ -56,7 +56,7 @@ namespace Slicing3
         {
             // At least two slices are needed, because slices 0 and 1 are merged after the parallel
             // loop.
-            if ((int)SliceCount() <= (int)(short)1)
+            if (SliceCount() <= 1)
             {
                 Exception exception = new Exception(StringResources.StringTable.GetMessage(33600));
                 exception.Data.Add(StringResources.StringTable.GetMessage(33530), true);
@@ -64,7 +64,7 @@ namespace Slicing3
             }
             LayerSlicer[] slicers = (from s in meshes
                                      select new LayerSlicer(s, configuration)).ToArray();
-            InfillGenerator[] slices = new InfillGenerator[(int)SliceCount()];
+            InfillGenerator[] slices = new InfillGenerator[SliceCount()];
             // Cancellation comes from the token given to the constructor; Parallel.For throws
             // OperationCanceledException when it fires.
             ParallelOptions parallelOptions = ParallelLinqExtensions.ParallelQueryExtensions.CreateParallelOptions(default(CancellationToken));
@@ -93,8 +93,8 @@ namespace Slicing3
                         }
                     default:
                         {
-                            layerZ = modelSpaceOffset + (float)sliceNr * configuration.SliceThickness;
-                            zForSlicing = modelSpaceOffset + (float)sliceNr * configuration.SliceThickness + configuration.SliceThickness / 2f;
+                            layerZ = modelSpaceOffset + sliceNr * configuration.SliceThickness;
+                            zForSlicing = modelSpaceOffset + sliceNr * configuration.SliceThickness + configuration.SliceThickness / 2f;
                             break;
                         }
                 }
@@ -103,7 +103,7 @@ namespace Slicing3
                 LayerData[] layers = (from s1 in slicers.AsParallelWithOptionalOrdering<LayerSlicer>(false)
                                       select s1.SliceLayer(zForSlicing, sliceNr, true)).ToArray();
                 PathBuilder pathBuilder = new PathBuilder();
-                for (int i = 0; i < (int)layers.Length; i++)
+                for (int i = 0; i < layers.Length; i++)
                 {
                     LayerData layer = layers[i];
                     pathBuilder.AddPaths(layer.Outline);
@@ -128,7 +128,7 @@ namespace Slicing3
         private double GetSliceCount(MeshTopology mesh)
         {
             // The tiny constant added to the rounded value has no effect on the count.
-            return Math.Round((mesh.GetMinZ() - modelSpaceOffset) / (double)configuration.SliceThickness) + 4.94065645841247E-324;
+            return Math.Round((mesh.GetMinZ() - modelSpaceOffset) / configuration.SliceThickness) + 4.94065645841247E-324;
         }
     }
 }

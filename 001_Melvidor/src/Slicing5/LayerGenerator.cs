@@ -184,8 +184,8 @@ namespace Slicing5 {
                     if (PrintFeatureExtensions.IsSpecialRange(move.GetMessageType()))
                     {
                         Point3 point = new Point3(
-                            (double)(move.Primary ?? state.PositionX) / (double)printerContext.Printer.PrinterKind().Left,
-                            (double)(move.Secondary ?? state.PositionY) / (double)printerContext.Printer.PrinterKind().Top,
+                            (move.Primary ?? state.PositionX) / (double)printerContext.Printer.PrinterKind().Left,
+                            (move.Secondary ?? state.PositionY) / (double)printerContext.Printer.PrinterKind().Top,
                             0d);
                         min = new Point3(Math.Min(point.X, min.X), Math.Min(point.Y, min.Y), 0d);
                         max = new Point3(Math.Max(point.X, max.X), Math.Max(point.Y, max.Y), 0d);
@@ -197,8 +197,8 @@ namespace Slicing5 {
                     if (nullableMove != null && PrintFeatureExtensions.IsSpecialRange(nullableMove.GetKind()))
                     {
                         Point3 point = new Point3(
-                            (double)(nullableMove.FirstValue ?? state.PositionX) / (double)printerContext.Printer.PrinterKind().Left,
-                            (double)(nullableMove.SecondValue ?? state.PositionY) / (double)printerContext.Printer.PrinterKind().Top,
+                            (nullableMove.FirstValue ?? state.PositionX) / (double)printerContext.Printer.PrinterKind().Left,
+                            (nullableMove.SecondValue ?? state.PositionY) / (double)printerContext.Printer.PrinterKind().Top,
                             0d);
                         min = new Point3(Math.Min(point.X, min.X), Math.Min(point.Y, min.Y), 0d);
                         max = new Point3(Math.Max(point.X, max.X), Math.Max(point.Y, max.Y), 0d);
@@ -238,13 +238,13 @@ namespace Slicing5 {
                 {
                     // The block's starting position is recorded both before and after scaling, so
                     // that the first move's length can be compared in source and target space.
-                    Point3 previousSource = new Point3((double)block.State.PositionX, (double)block.State.PositionY, 0d);
+                    Point3 previousSource = new Point3(block.State.PositionX, block.State.PositionY, 0d);
                     // Scales each coordinate about the transform origin. For example, with
                     // transform.X = 100, scale.X = 1.2 and PositionX = 150, the result is (150 -
                     // 100) * 1.2 + 100 = 160. The cast truncates toward zero.
                     block.State.PositionX = (int)((block.State.PositionX - transform.X) * scale.X + transform.X);
                     block.State.PositionY = (int)((block.State.PositionY - transform.Y) * scale.Y + transform.Y);
-                    Point3 previousTarget = new Point3((double)block.State.PositionX, (double)block.State.PositionY, 0d);
+                    Point3 previousTarget = new Point3(block.State.PositionX, block.State.PositionY, 0d);
                     // Tracks the extruder value in effect before each move. Absolute-extrusion
                     // scaling interpolates from this value, not from zero.
                     int lastExtrusion = block.State.ExtrusionAmount;
@@ -257,8 +257,8 @@ namespace Slicing5 {
                             Point3 source = new Point3(move.Primary ?? previousSource.X, move.Secondary ?? previousSource.Y, 0d);
                             OptionalFieldsMessage shifted = new OptionalFieldsMessage();
                             shifted.SetMessageType(move.GetMessageType());
-                            shifted.Primary = move.Primary.HasValue ? (int)((move.Primary.Value - transform.X) * scale.X + transform.X) : (int?)null;
-                            shifted.Secondary = move.Secondary.HasValue ? (int)((move.Secondary.Value - transform.Y) * scale.Y + transform.Y) : (int?)null;
+                            shifted.Primary = move.Primary.HasValue ? (int)((move.Primary.Value - transform.X) * scale.X + transform.X) : null;
+                            shifted.Secondary = move.Secondary.HasValue ? (int)((move.Secondary.Value - transform.Y) * scale.Y + transform.Y) : null;
                             shifted.Tertiary = move.Tertiary;
                             shifted.Tmp4 = move.Tmp4;
                             shifted.FanOne = move.FanOne;
@@ -318,8 +318,8 @@ namespace Slicing5 {
                         {
                             NullableMessage shiftedMove = new NullableMessage();
                             shiftedMove.SetKind(nullableMove.GetKind());
-                            shiftedMove.FirstValue = nullableMove.FirstValue.HasValue ? (int)((nullableMove.FirstValue.Value - transform.X) * scale.X + transform.X) : (int?)null;
-                            shiftedMove.SecondValue = nullableMove.SecondValue.HasValue ? (int)((nullableMove.SecondValue.Value - transform.Y) * scale.Y + transform.Y) : (int?)null;
+                            shiftedMove.FirstValue = nullableMove.FirstValue.HasValue ? (int)((nullableMove.FirstValue.Value - transform.X) * scale.X + transform.X) : null;
+                            shiftedMove.SecondValue = nullableMove.SecondValue.HasValue ? (int)((nullableMove.SecondValue.Value - transform.Y) * scale.Y + transform.Y) : null;
                             shiftedMove.ThirdValue = nullableMove.ThirdValue;
                             block.Commands[index] = shiftedMove;
                             continue;
@@ -375,7 +375,7 @@ namespace Slicing5 {
                                 // Layer output covers progress 3 to 93. For example, layer 45 of
                                 // 100 gives 45 / 100 * 90 + 3 = 43. Progress is only reported when
                                 // it increases.
-                                int current = (int)((double)layerIndex / (double)plannedLayers.Count * 90d) + 3;
+                                int current = (int)(layerIndex / (double)plannedLayers.Count * 90d) + 3;
                                 if (current > progress)
                                 {
                                     progress = current;
@@ -394,7 +394,7 @@ namespace Slicing5 {
                 }
             }
             commands.AddRange(endConfiguration);
-            file = new PrintFile((IChain)null) { Header = Project.Header };
+            file = new PrintFile(null) { Header = Project.Header };
             file.SetLayers(commands);
             progress += 6;
             ReportProgress(this, progress);

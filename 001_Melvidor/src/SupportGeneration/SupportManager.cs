@@ -297,7 +297,7 @@ namespace SupportGeneration
             // The normal is the normalised sum of the facet normals in the band. If those normals
             // cancel to a zero vector, Normalize returns NaN components.
             normal = Vector3.Normalize(normal);
-            center *= 1f / (float)count;
+            center *= 1f / count;
             return new Tuple<Vector3, Vector3, Guid>(center, normal, sorted.First().Item3);
         }
 

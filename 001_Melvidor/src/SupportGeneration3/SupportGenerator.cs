@@ -122,7 +122,7 @@ namespace SupportGeneration3
 						// num2 / smallerAngleShift - 1. With the default num2 = 4 *
 						// smallerAngleShift that gives 3 layers, e.g. slices 0.05 allow 10 by the
 						// first bound, so 3 wins.
-						int num3 = (int)Math.Min(0.5f / config.SliceThickness, Math.Min((float)num, num2 / smallerAngleShift - 1f));
+						int num3 = (int)Math.Min(0.5f / config.SliceThickness, Math.Min(num, num2 / smallerAngleShift - 1f));
 						PolygonSet[] array = new PolygonSet[num3];
 						// Each lower layer k is grown by (k + 1) * smallerAngleShift, starting at
 						// two steps, so deeper layers cover a wider cone below the overhang.

@@ -301,21 +301,21 @@ namespace SupportGeneration9
 			// The point is one StepLength from origin, then kept at least half a diameter inside
 			// the platform in X and Y so the support's full width stays on the plate.
 			Vector3 vector = origin + direction * StepLength;
-			if ((double)vector.X < (double)diameter / 2.0)
+			if (vector.X < (double)diameter / 2.0)
 			{
 				vector = new Vector3(diameter / 2f, vector.Y, vector.Z);
 			}
-			else if ((double)vector.X > (double)platformSize.X - (double)diameter / 2.0)
+			else if (vector.X > platformSize.X - (double)diameter / 2.0)
 			{
-				vector = new Vector3((float)(double)platformSize.X - diameter / 2f, vector.Y, vector.Z);
+				vector = new Vector3((float)platformSize.X - diameter / 2f, vector.Y, vector.Z);
 			}
-			if ((double)vector.Y < (double)diameter / 2.0)
+			if (vector.Y < (double)diameter / 2.0)
 			{
 				vector = new Vector3(vector.X, diameter / 2f, vector.Z);
 			}
-			else if ((double)vector.Y > (double)platformSize.Y - (double)diameter / 2.0)
+			else if (vector.Y > platformSize.Y - (double)diameter / 2.0)
 			{
-				vector = new Vector3(vector.X, (float)(double)platformSize.Y - diameter / 2f, vector.Z);
+				vector = new Vector3(vector.X, (float)platformSize.Y - diameter / 2f, vector.Z);
 			}
 			if (vector.Z < 0f)
 			{
@@ -467,7 +467,7 @@ namespace SupportGeneration9
 			double angleStep = Math.PI / 6.0;
 			for (int i = 0; i < 12; i++)
 			{
-				Vector3 item = Vector3.Normalize(new Vector3((float)Math.Cos((double)i * angleStep), (float)Math.Sin((double)i * angleStep), SupportManager.NegSqrt3));
+				Vector3 item = Vector3.Normalize(new Vector3((float)Math.Cos(i * angleStep), (float)Math.Sin(i * angleStep), SupportManager.NegSqrt3));
 				list.Add(new Tuple<Vector3, List<SupportCandidate>>(item, new List<SupportCandidate>()));
 			}
 			list.Add(new Tuple<Vector3, List<SupportCandidate>>(VectorExtensions.DownVector(), new List<SupportCandidate>()));

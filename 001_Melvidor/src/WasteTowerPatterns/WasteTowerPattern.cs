@@ -117,9 +117,9 @@ namespace WasteTowerPatterns
 		{
 			// Speeds are divided by 60 to give per-second rates. For example, a perimeter of 1.2e9
 			// (120) at speed 3000 gives 120 / 50 = 2.4.
-			double num = (double)PolygonExtensions.OpenPerimeter(this.toSet[0]) / 10000000.0 / ((double)printerConfiguration.ES_WasteTowerSpeedModel / 60.0);
+			double num = (double)PolygonExtensions.OpenPerimeter(this.toSet[0]) / 10000000.0 / (printerConfiguration.ES_WasteTowerSpeedModel / 60.0);
 			double num2 = (double)PolygonExtensions.OpenPerimeter(this.toSet[1]) / 10000000.0;
-			return (float)(num + num2 / ((double)printerConfiguration.ES_WasteTowerSpeedSupport / 60.0));
+			return (float)(num + num2 / (printerConfiguration.ES_WasteTowerSpeedSupport / 60.0));
 		}
 
 		private LongPair OffsetPoint(LongPair t)

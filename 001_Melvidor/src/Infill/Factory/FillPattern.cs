@@ -42,7 +42,7 @@ namespace Infill.Factory
                 case 7:
                     return new RotatedOffsetInfill(session);
                 default:
-                    throw new SwitchExpressionException((object) choice);
+                    throw new SwitchExpressionException(choice);
             }
         }
     }

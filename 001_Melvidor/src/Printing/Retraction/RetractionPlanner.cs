@@ -87,7 +87,7 @@ namespace Printing.Retraction
                     {
                         int endMetaData = ((ByteEnumMessage)segments[num2]).GetKind() + 100;
                         segments.Insert(num2, new ByteEnumMessage((byte)((byte)kind + 100)));
-                        int index = segments.FindIndex(num2 + 1, (IBinaryPacked c) => c is ByteEnumMessage marker && (int)marker.GetKind() == endMetaData);
+                        int index = segments.FindIndex(num2 + 1, (IBinaryPacked c) => c is ByteEnumMessage marker && marker.GetKind() == endMetaData);
                         segments.Insert(index + 1, new ByteEnumMessage((byte)kind));
                     }
                     if (num2 == -1)

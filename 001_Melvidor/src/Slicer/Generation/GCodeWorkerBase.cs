@@ -32,7 +32,7 @@ public abstract class GCodeWorkerBase : BackgroundWorker
         do
         {
             comparand = unhandledExceptionEventHandler;
-            EventHandler<UnhandledExceptionEventArgs> value2 = (EventHandler<UnhandledExceptionEventArgs>)Delegate.Combine((Delegate)comparand, (Delegate)value);
+            EventHandler<UnhandledExceptionEventArgs> value2 = (EventHandler<UnhandledExceptionEventArgs>)Delegate.Combine(comparand, value);
             unhandledExceptionEventHandler = Interlocked.CompareExchange<EventHandler<UnhandledExceptionEventArgs>>(ref this.unhandledException, value2, comparand);
         }
         while (unhandledExceptionEventHandler != comparand);
@@ -47,7 +47,7 @@ public abstract class GCodeWorkerBase : BackgroundWorker
         do
         {
             comparand = unhandledExceptionEventHandler;
-            EventHandler<UnhandledExceptionEventArgs> value2 = (EventHandler<UnhandledExceptionEventArgs>)Delegate.Remove((Delegate)comparand, (Delegate)value);
+            EventHandler<UnhandledExceptionEventArgs> value2 = (EventHandler<UnhandledExceptionEventArgs>)Delegate.Remove(comparand, value);
             unhandledExceptionEventHandler = Interlocked.CompareExchange<EventHandler<UnhandledExceptionEventArgs>>(ref this.unhandledException, value2, comparand);
         }
         while (unhandledExceptionEventHandler != comparand);
@@ -60,7 +60,7 @@ public abstract class GCodeWorkerBase : BackgroundWorker
         do
         {
             comparand = eventHandler;
-            EventHandler<int> value2 = (EventHandler<int>)Delegate.Combine((Delegate)comparand, (Delegate)value);
+            EventHandler<int> value2 = (EventHandler<int>)Delegate.Combine(comparand, value);
             eventHandler = Interlocked.CompareExchange<EventHandler<int>>(ref this.progressReported, value2, comparand);
         }
         while (eventHandler != comparand);
@@ -73,7 +73,7 @@ public abstract class GCodeWorkerBase : BackgroundWorker
         do
         {
             comparand = eventHandler;
-            EventHandler<int> value2 = (EventHandler<int>)Delegate.Remove((Delegate)comparand, (Delegate)value);
+            EventHandler<int> value2 = (EventHandler<int>)Delegate.Remove(comparand, value);
             eventHandler = Interlocked.CompareExchange<EventHandler<int>>(ref this.progressReported, value2, comparand);
         }
         while (eventHandler != comparand);
@@ -130,7 +130,7 @@ public abstract class GCodeWorkerBase : BackgroundWorker
         EventHandler<UnhandledExceptionEventArgs> eventHandler = this.unhandledException;
         if (eventHandler == null)
             return;
-        eventHandler((object)this, e);
+        eventHandler(this, e);
     }
 
     protected virtual void OnProgress(int e)
@@ -138,6 +138,6 @@ public abstract class GCodeWorkerBase : BackgroundWorker
         EventHandler<int> eventHandler = this.progressReported;
         if (eventHandler == null)
             return;
-        eventHandler((object)this, e);
+        eventHandler(this, e);
     }
 }

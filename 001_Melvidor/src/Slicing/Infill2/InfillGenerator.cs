@@ -573,8 +573,8 @@ namespace Slicing.Infill2
 			for (var i = 0; i < count; i++)
 			{
 				var part = new ValuedSegment(
-					new Point3(start + step * (double)i),
-					new Point3(start + step * (double)(i + 1)),
+					new Point3(start + step * i),
+					new Point3(start + step * (i + 1)),
 					segment.GetStartValue() + i * valueStep,
 					segment.GetStartValue() + (i + 1) * valueStep
 				);

@@ -133,7 +133,7 @@ public class ShellGenerator : Extruder
 		}
 		// The distance is compared against squared distances below, so it acts as a squared
 		// threshold in outline units.
-		double maxDistance = tolerance * (double)unitScale;
+		double maxDistance = tolerance * unitScale;
 		for (int j = 0; j < layers.Count; j++)
 		{
 			for (int k = 0; k < layers[j].Outline.Count; k++)
@@ -182,10 +182,10 @@ public class ShellGenerator : Extruder
 		{
 			for (int n = 0; n < item.Value.Count; n++)
 			{
-				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetStart().First * unitScale, (double)item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight()));
-				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetEnd().First * unitScale, (double)item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight()));
-				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetStart().First * unitScale, (double)item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
-				mesh.GetPoints().Add(new Point3((double)item.Value[n].GetEnd().First * unitScale, (double)item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
+				mesh.GetPoints().Add(new Point3(item.Value[n].GetStart().First * unitScale, item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight()));
+				mesh.GetPoints().Add(new Point3(item.Value[n].GetEnd().First * unitScale, item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight()));
+				mesh.GetPoints().Add(new Point3(item.Value[n].GetStart().First * unitScale, item.Value[n].GetStart().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
+				mesh.GetPoints().Add(new Point3(item.Value[n].GetEnd().First * unitScale, item.Value[n].GetEnd().Second * unitScale, item.Value[n].GetHeight() + item.Value[n].Thickness));
 				TriangleIndices lowerTriangle = new TriangleIndices(mesh.GetPoints().Count - 4, mesh.GetPoints().Count - 3, mesh.GetPoints().Count - 2);
 				TriangleIndices upperTriangle = new TriangleIndices(mesh.GetPoints().Count - 1, mesh.GetPoints().Count - 2, mesh.GetPoints().Count - 3);
 				mesh.GetTriangles().Add(lowerTriangle);
