@@ -31,7 +31,7 @@ namespace ConfigFileFormat
     public byte[] ToBytes()
     {
       // ConfigData is written as JSON in UTF-8; FromBytes reads the same encoding back.
-      string json = JsonConvert.SerializeObject((object)ConfigData);
+      string json = JsonConvert.SerializeObject(ConfigData);
       return Encoding.UTF8.GetBytes(json);
     }
 

@@ -17,7 +17,7 @@ namespace LayerTableExport {
                 // ModelAndSupport layer uses three indices.
                 Int32 xIndex = 0;
                 Boolean xSeparateExposureTimes = layers.Select(x => x.LayerThickness).Distinct().Count() > 1;
-                Int32 xAdditionalSupportDisplayTime = configuration.EnableAdditionalSupportDisplayTime ? (Int32)configuration.AdditionalSupportDisplayTime : 0;
+                Int32 xAdditionalSupportDisplayTime = configuration.EnableAdditionalSupportDisplayTime ? configuration.AdditionalSupportDisplayTime : 0;
                 // Intensity in tenths, rounded: 8.3 gives 83.
                 Int32 xIntensity = (Int32)Math.Round(configuration.LightIntensity * 10f);
                 for (Int32 i = 0; i < operations.Count; ++i) {
@@ -25,7 +25,7 @@ namespace LayerTableExport {
                     LayerRecord xParameters = layers[i];
                     // Per-layer exposure time is used only when layer thicknesses differ.
                     // Otherwise the configured display time is used.
-                    Int32 xLayerDisplayTime = xSeparateExposureTimes ? xParameters.Revision : (Int32)configuration.LayerDisplayTime;
+                    Int32 xLayerDisplayTime = xSeparateExposureTimes ? xParameters.Revision : configuration.LayerDisplayTime;
                     // The first NumberOfFirstLayers layers use the slower of the first-layer rate
                     // and the normal rate.
                     Double xZLiftFeedRate = i < configuration.NumberOfFirstLayers ? Math.Min(configuration.FirstZLiftFeedRate, configuration.ZLiftFeedRate) : configuration.ZLiftFeedRate;

@@ -24,7 +24,7 @@ namespace LiftScriptExport {
                 Boolean xSeparateExposureTimes = layers.Select(x => x.LayerThickness).Distinct().Count() > 1;
                 // When the extra support time is disabled it counts as 0, so support-only layers
                 // get plain layer time.
-                Int32 xAdditionalSupportDisplayTime = configuration.EnableAdditionalSupportDisplayTime ? (Int32)configuration.AdditionalSupportDisplayTime : 0;
+                Int32 xAdditionalSupportDisplayTime = configuration.EnableAdditionalSupportDisplayTime ? configuration.AdditionalSupportDisplayTime : 0;
                 for (Int32 i = 0; i < operations.Count; ++i) {
                     Operation xImage = operations[i];
                     LayerRecord xParameters = layers[i];

@@ -211,8 +211,8 @@ public class Xyz3ZipProject : PrinterProfileBase
 				// ZCode is read.
 				if (bytes != null && bytes.Length != 0 && GetProfileSettings().Settings != null)
 				{
-					GetProfileSettings().ZCode = new PrintFile((IChain)null);
-					GetProfileSettings().SetZCodeDocument(new PrintFile((IChain)null));
+					GetProfileSettings().ZCode = new PrintFile(null);
+					GetProfileSettings().SetZCodeDocument(new PrintFile(null));
 					GetProfileSettings().ZCode.Read(new MemoryStream(bytes), GetProfileSettings().GetAppEnvironment().IsDatabaseAccessible(), GetProfileSettings().Settings);
 					GetProfileSettings().Settings.LoadAndPrepareConfig(null, null, false, false);
 					if (GetStore().Exists("LC"))

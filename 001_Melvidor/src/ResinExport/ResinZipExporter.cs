@@ -37,7 +37,7 @@ namespace ResinExport
 
         public bool IsSaving() => false;
 
-        public byte[][] SplitBytes(byte[] data, int size) => (byte[][]) null;
+        public byte[][] SplitBytes(byte[] data, int size) => null;
 
         /// <summary>
         /// Returns false instead of throwing on any failure, including a missing or wrong-kind
@@ -50,7 +50,7 @@ namespace ResinExport
             {
                 using (FileStream fileStream = new FileStream(path, FileMode.Create))
                 {
-                    using (ZipArchive zipArchive = new ZipArchive((Stream) fileStream, ZipArchiveMode.Create))
+                    using (ZipArchive zipArchive = new ZipArchive(fileStream, ZipArchiveMode.Create))
                     {
                         // Layer entries are numbered from 1 while the run file counts layers from
                         // 0. Entry i + 1 holds the image for resinLayers[i].

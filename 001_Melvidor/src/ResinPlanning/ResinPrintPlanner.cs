@@ -106,7 +106,7 @@ namespace ResinPlanning
 				// The value runs from 0 up to at most 99. For example, layer 49 of 100 gives 49.
 				// Cancellation is only checked when this percentage changes, and an early return
 				// leaves the summary out.
-				int progress = (int)Math.Round((double)((float)i / (float)this.printJob.ResinLayers.Length * 100f));
+				int progress = (int)Math.Round((double)(i / (float)this.printJob.ResinLayers.Length * 100f));
 				if (this.lastProgress != progress)
 				{
 					this.ReportProgress(progress);
@@ -135,45 +135,45 @@ namespace ResinPlanning
 			// For example, a 5 mm lift at coverage 0.4 becomes 7 mm.
 			if (layer.Coverage >= this.resinConfiguration.PlatformCoverageThreshold)
 			{
-				extraLift = (double)this.resinConfiguration.LiftDistance * (double)layer.Coverage;
-				extraFastLift = (double)this.resinConfiguration.FastLiftDistance * (double)layer.Coverage;
+				extraLift = this.resinConfiguration.LiftDistance * (double)layer.Coverage;
+				extraFastLift = this.resinConfiguration.FastLiftDistance * (double)layer.Coverage;
 			}
-			double liftTime = this.CalculateMoveTime((double)this.resinConfiguration.LiftDistance + extraLift, liftFeedRate);
+			double liftTime = this.CalculateMoveTime(this.resinConfiguration.LiftDistance + extraLift, liftFeedRate);
 			// A fast rate within ±0.001 counts as off and adds zero time, which avoids dividing by
 			// zero in CalculateMoveTime.
-			double fastLiftTime = (((double)this.resinConfiguration.FastZLiftFeedRate < 0.001) & ((double)this.resinConfiguration.FastZLiftFeedRate > -0.001)) ? 0.0 : this.CalculateMoveTime((double)this.resinConfiguration.FastLiftDistance + extraFastLift, (double)this.resinConfiguration.FastZLiftFeedRate);
-			double fastRetractTime = (((double)this.resinConfiguration.FastZLiftRetractRate < 0.001) & ((double)this.resinConfiguration.FastZLiftRetractRate > -0.001)) ? 0.0 : this.CalculateMoveTime((double)this.resinConfiguration.FastLiftRetractDistance + extraFastLift, (double)this.resinConfiguration.FastZLiftRetractRate);
+			double fastLiftTime = ((this.resinConfiguration.FastZLiftFeedRate < 0.001) & (this.resinConfiguration.FastZLiftFeedRate > -0.001)) ? 0.0 : this.CalculateMoveTime(this.resinConfiguration.FastLiftDistance + extraFastLift, this.resinConfiguration.FastZLiftFeedRate);
+			double fastRetractTime = ((this.resinConfiguration.FastZLiftRetractRate < 0.001) & (this.resinConfiguration.FastZLiftRetractRate > -0.001)) ? 0.0 : this.CalculateMoveTime(this.resinConfiguration.FastLiftRetractDistance + extraFastLift, this.resinConfiguration.FastZLiftRetractRate);
 			// The return travel is the total lift minus the fast-retract part, plus the approach
 			// gap, minus one layer thickness. The platform ends one layer higher than where it
 			// started.
-			double retractTime = this.CalculateMoveTime((double)this.resinConfiguration.LiftDistance + extraLift + (double)this.resinConfiguration.FastLiftDistance - (double)this.resinConfiguration.FastLiftRetractDistance + this.approachDistance - (double)layer.LayerThickness, retractRate);
+			double retractTime = this.CalculateMoveTime(this.resinConfiguration.LiftDistance + extraLift + this.resinConfiguration.FastLiftDistance - this.resinConfiguration.FastLiftRetractDistance + this.approachDistance - (double)layer.LayerThickness, retractRate);
 			double approachTime = this.CalculateMoveTime(this.approachDistance, retractRate);
 			double moveTime = liftTime + fastLiftTime + fastRetractTime + retractTime + approachTime;
 			if (isLastLayer)
 			{
 				// These delays are in ms and are added again only for the last layer, converted to
 				// seconds.
-				moveTime += ((double)this.resinConfiguration.LayerBlankingTime + (double)this.resinConfiguration.DelayAfterMoveDown + (double)this.resinConfiguration.DelayMoveCompensation) / 1000.0;
+				moveTime += (this.resinConfiguration.LayerBlankingTime + (double)this.resinConfiguration.DelayAfterMoveDown + this.resinConfiguration.DelayMoveCompensation) / 1000.0;
 			}
 			// WiperEveryNLayer must not be zero when the wiper is on, or the modulo throws.
 			if (this.resinConfiguration.EnableWiper && layer.Index % this.resinConfiguration.WiperEveryNLayer == 0)
 			{
 				// The fixed travel divided by speed, plus a flat 1 s. For example, 140 / 70 + 1 =
 				// 3 s.
-				double wiperTime = (double)this.wiperTravelDistance / (double)this.resinConfiguration.WiperSpeed + 1.0;
+				double wiperTime = this.wiperTravelDistance / this.resinConfiguration.WiperSpeed + 1.0;
 				moveTime += wiperTime;
 			}
 			// Revision is added here as a time in ms, alongside the blanking and move delays.
-			double layerTime = (double)layer.Revision + (double)this.resinConfiguration.LayerBlankingTime + (double)this.resinConfiguration.DelayAfterMoveDown + (double)this.resinConfiguration.DelayMoveCompensation;
+			double layerTime = layer.Revision + (double)this.resinConfiguration.LayerBlankingTime + this.resinConfiguration.DelayAfterMoveDown + this.resinConfiguration.DelayMoveCompensation;
 			if (this.resinConfiguration.EnableAdditionalSupportDisplayTime && Enumerable.Any<ContourLayer>(layer.Contours, (ContourLayer x) => x.Type() == ContourKind.Support || x.Type() == ContourKind.Raft))
 			{
-				layerTime += (double)this.resinConfiguration.AdditionalSupportDisplayTime;
-				layerTime += (double)this.supportOverheadTime;
+				layerTime += this.resinConfiguration.AdditionalSupportDisplayTime;
+				layerTime += this.supportOverheadTime;
 			}
 			// moveTime is in seconds and layerTime in ms, so moveTime is scaled up before the
 			// final division back to seconds.
 			layerTime += moveTime * 1000.0;
-			layerTime += (double)this.layerOverheadTime;
+			layerTime += this.layerOverheadTime;
 			return layerTime / 1000.0;
 		}
 

@@ -281,7 +281,7 @@ namespace ResinSlicing
 				// Layers are grouped by HollowLayersSimplifyQuantity; for example, 1000 layers in
 				// groups of 8 give 125 groups. The last group may be partial, which the sliceNr
 				// guard covers.
-				int topBottomLayersQuantity=(int)Math.Ceiling((double)maxLayerIndex/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
+				int topBottomLayersQuantity=(int)Math.Ceiling(maxLayerIndex/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
 				var tops=new List<List<LongPair>>[topBottomLayersQuantity];
 				var bottoms=new List<List<LongPair>>[topBottomLayersQuantity];
 				Parallel.For(0,topBottomLayersQuantity,parallelOptions,i=>
@@ -459,7 +459,7 @@ namespace ResinSlicing
 						// first layer starts below this layer's Z + HollowThickness, and bottoms
 						// of groups above Z − HollowThickness. HollowThickness is unscaled here
 						// because it is compared with Z values.
-						var topsMinH = (int)Math.Floor((double)i/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
+						var topsMinH = (int)Math.Floor(i/(double)modelSource.ResinConfiguration.HollowLayersSimplifyQuantity);
 						clipper.AddPaths(
 							PolylineExtensions.TransformPolylines(
 								PolygonOperations.PolygonExtensions.OffsetPaths(modelSlice,-hollowThickness,JoinKind.JoinKind.Miter),

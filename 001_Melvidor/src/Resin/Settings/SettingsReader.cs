@@ -39,7 +39,7 @@ namespace Resin.Settings
 					}
 					// Conversion uses the invariant culture, and a value that does not fit T throws
 					// instead of returning false.
-					value = (T)((object)Convert.ChangeType(this.arguments[i + 1], typeof(T), CultureInfo.InvariantCulture));
+					value = (T)Convert.ChangeType(this.arguments[i + 1], typeof(T), CultureInfo.InvariantCulture);
 					return true;
 				}
 			}

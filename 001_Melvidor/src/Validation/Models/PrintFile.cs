@@ -489,7 +489,7 @@ namespace Validation.Models
             this.AttachToChain();
 
             var index = GetStartIndex();
-            GetLayers().Insert(index, new Messages.Filament.FilamentUsageMessage((byte)0));
+            GetLayers().Insert(index, new Messages.Filament.FilamentUsageMessage(0));
 
             // The total time is read after the start marker is inserted, once the chain has
             // processed this file.
@@ -506,7 +506,7 @@ namespace Validation.Models
             // and 100 insert a 50% marker before the first command.
             for (int i = GetLayers().Count - 1; i >= 0; i--)
             {
-                var prog = (int)((float)(GetLayers()[i].Length) / (float)lastTimestamp * 100f);
+                var prog = (int)(GetLayers()[i].Length / (float)lastTimestamp * 100f);
                 if (prog < percent)
                 {
                     GetLayers().Insert(i, new Messages.Filament.FilamentUsageMessage((byte)prog));
@@ -518,11 +518,11 @@ namespace Validation.Models
             // marker stays last.
             if (GetLayers().Any() && GetLayers().Last() is MarkerMessages.MarkerMessage)
             {
-                GetLayers().Insert(GetLayers().Count - 1, new Messages.Filament.FilamentUsageMessage((byte)100));
+                GetLayers().Insert(GetLayers().Count - 1, new Messages.Filament.FilamentUsageMessage(100));
             }
             else
             {
-                GetLayers().Add(new Messages.Filament.FilamentUsageMessage((byte)100));
+                GetLayers().Add(new Messages.Filament.FilamentUsageMessage(100));
             }
         }
 
@@ -606,7 +606,7 @@ namespace Validation.Models
                     var heat = new PendingInsert { Position = switches[i].Index + 1, Command = new Messages.ByteInt.ByteIntMessage(inTemp.GetValue(), profile.GetRemainingSeconds()) };
                     cmds.Add(heat);
 
-                    var elapsedTime = (uint)((long)inTemp.Length - profile.GetStepCount() - profile.GetErrorCode());
+                    var elapsedTime = (uint)(inTemp.Length - profile.GetStepCount() - profile.GetErrorCode());
                     var coolIndex = FindIndexAtTime(i, elapsedTime);
 
                     var cool = new PendingInsert { Position = coolIndex, Command = new Messages.ByteInt.ByteIntMessage(inTemp.GetValue(), profile.ExtruderTemperature) };
@@ -616,10 +616,10 @@ namespace Validation.Models
                 {
                     // With less time, the change is spread over half the spare time, and the value
                     // is adjusted in proportion to the step count.
-                    var diffInTemp = (float)(profile.ExtruderTemperature - profile.GetRemainingSeconds()) / (float)profile.GetStepCount();
+                    var diffInTemp = (profile.ExtruderTemperature - profile.GetRemainingSeconds()) / (float)profile.GetStepCount();
 
                     var diffSecond = (diff - profile.GetErrorCode()) / 2;
-                    var firstTimeSpan = (uint)((long)outTemp.Length + diffSecond);
+                    var firstTimeSpan = (uint)(outTemp.Length + diffSecond);
 
                     var firstTempFix = profile.ExtruderTemperature - (int)(diffInTemp * diffSecond);
 
@@ -741,7 +741,7 @@ namespace Validation.Models
 
             // The total is in machine units and is divided by units per millimetre; a value of 0
             // there would give infinity or NaN.
-            return (double)sumFilament / (double)this.Header.GetTravelSpeed();
+            return sumFilament / (double)this.Header.GetTravelSpeed();
         }
 
         private void AttachToChain()
