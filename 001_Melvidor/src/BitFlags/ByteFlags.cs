@@ -72,59 +72,35 @@ namespace BitFlags
     {
       // The initial capacity of 5 is only a hint; the list still grows to hold up to eight labels.
       List<string> list = new List<string>(5);
-      bool flag = this.FirstFlag;
-      bool flag2 = flag;
-      bool flag3 = flag2;
-      if (flag3)
+      if (this.FirstFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(28324));
       }
-      bool flag4 = this.SecondFlag;
-      bool flag5 = flag4;
-      bool flag6 = flag5;
-      if (flag6)
+      if (this.SecondFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(28330));
       }
-      bool flag7 = this.ThirdFlag;
-      bool flag8 = flag7;
-      bool flag9 = flag8;
-      if (flag9)
+      if (this.ThirdFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(32302));
       }
-      bool flag10 = this.FourthFlag;
-      bool flag11 = flag10;
-      bool flag12 = flag11;
-      if (flag12)
+      if (this.FourthFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(32308));
       }
-      bool flag13 = this.FifthFlag;
-      bool flag14 = flag13;
-      bool flag15 = flag14;
-      if (flag15)
+      if (this.FifthFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(32314));
       }
-      bool flag16 = this.SixthFlag;
-      bool flag17 = flag16;
-      bool flag18 = flag17;
-      if (flag18)
+      if (this.SixthFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(32326));
       }
-      bool flag19 = this.SeventhFlag;
-      bool flag20 = flag19;
-      bool flag21 = flag20;
-      if (flag21)
+      if (this.SeventhFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(32338));
       }
-      bool flag22 = this.EighthFlag;
-      bool flag23 = flag22;
-      bool flag24 = flag23;
-      if (flag24)
+      if (this.EighthFlag)
       {
         list.Add(StringLookup.StringTable.gjoazyZf1pX(32346));
       }
@@ -143,59 +119,35 @@ namespace BitFlags
     public static implicit operator byte(ByteFlags flags)
     {
       byte b = 0;
-      bool flag = flags.FirstFlag;
-      bool flag2 = flag;
-      bool flag3 = flag2;
-      if (flag3)
+      if (flags.FirstFlag)
       {
         b |= 1;
       }
-      bool flag4 = flags.SecondFlag;
-      bool flag5 = flag4;
-      bool flag6 = flag5;
-      if (flag6)
+      if (flags.SecondFlag)
       {
         b |= 2;
       }
-      bool flag7 = flags.ThirdFlag;
-      bool flag8 = flag7;
-      bool flag9 = flag8;
-      if (flag9)
+      if (flags.ThirdFlag)
       {
         b |= 4;
       }
-      bool flag10 = flags.FourthFlag;
-      bool flag11 = flag10;
-      bool flag12 = flag11;
-      if (flag12)
+      if (flags.FourthFlag)
       {
         b |= 8;
       }
-      bool flag13 = flags.FifthFlag;
-      bool flag14 = flag13;
-      bool flag15 = flag14;
-      if (flag15)
+      if (flags.FifthFlag)
       {
         b |= 16;
       }
-      bool flag16 = flags.SixthFlag;
-      bool flag17 = flag16;
-      bool flag18 = flag17;
-      if (flag18)
+      if (flags.SixthFlag)
       {
         b |= 32;
       }
-      bool flag19 = flags.SeventhFlag;
-      bool flag20 = flag19;
-      bool flag21 = flag20;
-      if (flag21)
+      if (flags.SeventhFlag)
       {
         b |= 64;
       }
-      bool flag22 = flags.EighthFlag;
-      bool flag23 = flag22;
-      bool flag24 = flag23;
-      if (flag24)
+      if (flags.EighthFlag)
       {
         b |= 128;
       }
@@ -205,59 +157,35 @@ namespace BitFlags
     private int CountEnabledFlags()
     {
       int num = 0;
-      bool flag = this.FirstFlag;
-      bool flag2 = flag;
-      bool flag3 = flag2;
-      if (flag3)
+      if (this.FirstFlag)
       {
         num++;
       }
-      bool flag4 = this.SecondFlag;
-      bool flag5 = flag4;
-      bool flag6 = flag5;
-      if (flag6)
+      if (this.SecondFlag)
       {
         num++;
       }
-      bool flag7 = this.ThirdFlag;
-      bool flag8 = flag7;
-      bool flag9 = flag8;
-      if (flag9)
+      if (this.ThirdFlag)
       {
         num++;
       }
-      bool flag10 = this.FourthFlag;
-      bool flag11 = flag10;
-      bool flag12 = flag11;
-      if (flag12)
+      if (this.FourthFlag)
       {
         num++;
       }
-      bool flag13 = this.FifthFlag;
-      bool flag14 = flag13;
-      bool flag15 = flag14;
-      if (flag15)
+      if (this.FifthFlag)
       {
         num++;
       }
-      bool flag16 = this.SixthFlag;
-      bool flag17 = flag16;
-      bool flag18 = flag17;
-      if (flag18)
+      if (this.SixthFlag)
       {
         num++;
       }
-      bool flag19 = this.SeventhFlag;
-      bool flag20 = flag19;
-      bool flag21 = flag20;
-      if (flag21)
+      if (this.SeventhFlag)
       {
         num++;
       }
-      bool flag22 = this.EighthFlag;
-      bool flag23 = flag22;
-      bool flag24 = flag23;
-      if (flag24)
+      if (this.EighthFlag)
       {
         num++;
       }
