@@ -18,8 +18,7 @@ namespace Resin.Settings
 			value = default(T);
 			// A flag without a leading "-" is a caller error and throws instead of returning
 			// false.
-			bool flag = !valueCommandLine.StartsWith("-");
-			if (flag)
+			if (!valueCommandLine.StartsWith("-"))
 			{
 				throw new ArgumentException("valueCommandLine argument must be preceded by '-'");
 			}
@@ -32,8 +31,7 @@ namespace Resin.Settings
 				{
 					// A value starting with "-" counts as the next flag, so negative numbers
 					// cannot be passed.
-					bool flag3 = i + 1 >= this.arguments.Length || this.arguments[i + 1].StartsWith("-");
-					if (flag3)
+					if (i + 1 >= this.arguments.Length || this.arguments[i + 1].StartsWith("-"))
 					{
 						throw new ArgumentException("Missing value for command line", valueCommandLine);
 					}
