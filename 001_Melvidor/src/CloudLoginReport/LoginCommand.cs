@@ -25,8 +25,7 @@ namespace CloudLoginReport
                 idLogin = idLogin
             };
 
-            var json = JsonConvert.SerializeObject(data);
-            return json;
+            return JsonConvert.SerializeObject(data);
         }
 
         public override async Task<bool> SubmitAsync(string applicationVersion, string userId, int appId, string appHash)

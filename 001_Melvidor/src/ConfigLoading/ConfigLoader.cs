@@ -21,8 +21,7 @@ namespace ConfigLoading
         {
             try
             {
-                var response = await GetAsync<UpdateManifest>(configFile);
-                return response;
+                return await GetAsync<UpdateManifest>(configFile);
             }
             catch (System.Exception)
             {

@@ -125,14 +125,12 @@ namespace Geometry9
         {
             // This uses local, unrotated coordinates, unlike the extents. Max and Min throw on an
             // empty vertex array.
-            var w = Vertices.Max(x => x.X) - Vertices.Min(x => x.X);
-            return w;
+            return Vertices.Max(x => x.X) - Vertices.Min(x => x.X);
         }
 
         public double GetHeight()
         {
-            var h = Vertices.Max(y => y.Y) - Vertices.Min(y => y.Y);
-            return h;
+            return Vertices.Max(y => y.Y) - Vertices.Min(y => y.Y);
         }
 
         public Point2 GetVertex(int a)

@@ -943,8 +943,7 @@ namespace Infill4 {
             }
         }
         private List<PathSegment> ConvertToPathSegments(List<Segment> x3d) {
-            List<PathSegment> x2d = x3d.Select(ConvertToPathSegment).ToList();
-            return x2d;
+            return x3d.Select(ConvertToPathSegment).ToList();
         }
         private PathSegment ConvertToPathSegment(Segment infillSeg) {
             return infillSeg.BuildGeometry(PrintingArea);

@@ -128,8 +128,7 @@ namespace OrientationSearch
             // Normals are rounded to 4 decimals so nearly parallel faces group together. The areas
             // in each group are summed, and the topN largest flat regions become candidate
             // directions.
-            var top = mesh.Select(m => new SurfaceSample(new Point3(System.Math.Round(m.Normal.X, 4), System.Math.Round(m.Normal.Y, 4), System.Math.Round(m.Normal.Z, 4)), m.Area)).GroupBy(g => g.GetPosition()).Select(g => new SurfaceSample(g.Key, g.Sum(o => o.Area))).OrderByDescending(g => g.Area).Take(topN).ToList();
-            return top;
+            return mesh.Select(m => new SurfaceSample(new Point3(System.Math.Round(m.Normal.X, 4), System.Math.Round(m.Normal.Y, 4), System.Math.Round(m.Normal.Z, 4)), m.Area)).GroupBy(g => g.GetPosition()).Select(g => new SurfaceSample(g.Key, g.Sum(o => o.Area))).OrderByDescending(g => g.Area).Take(topN).ToList();
         }
 
         private List<SurfaceSample> GenerateOrientations(double tolAngleMultiplier)

@@ -226,8 +226,7 @@ namespace Pathfinding
                 return point;
             }
             delta *= (float)((l + 1000) / l);
-            var result = new LongPair(point.First + (long)delta.X, point.Second + (long)delta.Y);
-            return result;
+            return new LongPair(point.First + (long)delta.X, point.Second + (long)delta.Y);
         }
 
         /// <summary>
@@ -350,8 +349,7 @@ namespace Pathfinding
             var crossProdOfThreePoints = directionPrev.First * directionOfCurrent.Second - directionPrev.Second * directionOfCurrent.First;
             // Only vertices with a negative turn count as convex, so this depends on the winding
             // the polygon tree produces.
-            var isConvex = crossProdOfThreePoints < 0;
-            return isConvex;
+            return crossProdOfThreePoints < 0;
         }
     }
 }

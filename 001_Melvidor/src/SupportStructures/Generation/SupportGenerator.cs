@@ -209,8 +209,7 @@ namespace SupportStructures.Generation
 
         private SupportRegion AddCustomSupport(Point3 point, float height)
         {
-            var ret = new SupportRegion(point, height);
-            return ret;
+            return new SupportRegion(point, height);
         }
 
 
