@@ -37,14 +37,12 @@ public abstract class UpdaterBase
 
     public string GetFileName()
     {
-        var name = Path.GetFileName(updateString);
-        return name;
+        return Path.GetFileName(updateString);
     }
 
     public string GetFileToReplace()
     {
-        var path = Path.Combine(workDir, fileName);
-        return path;
+        return Path.Combine(workDir, fileName);
     }
 
     public string GetFileToDownload()
