@@ -301,7 +301,7 @@ namespace PrintProfiles
 
         /// <summary>
         /// Standard profile for a 0.4 mm nozzle at SliceThickness 0.3. FL_SecondLayerLower 0.075 is
-        /// a quarter of that layer height, matching the 0.05 of 0.2 in CreateFineProfile.
+        /// a quarter of that layer height, matching the 0.05 of 0.2 in CreateAlternateProfile13.
         /// </summary>
         public static Melvidor.Configuration.Configuration CreateStandardProfile16()
         {

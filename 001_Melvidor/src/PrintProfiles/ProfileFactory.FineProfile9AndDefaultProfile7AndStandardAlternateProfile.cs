@@ -506,11 +506,11 @@ namespace PrintProfiles
         };
 
         /// <summary>
-        /// Holds the same values as CreateStandardProfile for every property except one.
+        /// Holds the same values as CreateDefaultProfile7 for every property except one.
         /// IV_ContourOffset is 0.5 here and 0.4 there, and 0.5 is also the fine preset's value.
         /// Because the two lists are otherwise copies, a change meant for both standard presets has
         /// to be made in both places, or they drift apart with nothing to show it. Like
-        /// CreateStandardProfile, this initializer leaves out EnableFirstLayerNoRaft and
+        /// CreateDefaultProfile7, this initializer leaves out EnableFirstLayerNoRaft and
         /// FLNR_InfillOffset. Those two keep whatever the Configuration type gives them by default,
         /// not the true and 0 that the fine preset sets. SliceThickness is 0.3, so
         /// FL_SecondLayerLower of 0.075 is again a quarter of a layer.

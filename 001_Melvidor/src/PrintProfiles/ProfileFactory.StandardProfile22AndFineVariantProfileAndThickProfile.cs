@@ -290,14 +290,14 @@ namespace PrintProfiles
         }
 
         /// <summary>
-        /// A second fine profile that differs from CreateFineProfile in a single setting, named in
+        /// A second fine profile that differs from CreateStandardProfile22 in a single setting, named in
         /// the comment on its initializer. It has the same slice thickness, temperatures, fans,
         /// raft, retraction and extruder switching, so it can replace the first fine profile
         /// wherever only that one setting should change.
         /// </summary>
         public static Melvidor.Configuration.Configuration CreateFineVariantProfile()
         {
-            // Every value matches CreateFineProfile except IV_ContourOffset, which is 0.45 here
+            // Every value matches CreateStandardProfile22 except IV_ContourOffset, which is 0.45 here
             // against 0.34 there, so here it equals IV_SecondContourOffset. Changing any other
             // value in only one of the two fine profiles makes them differ in more than that
             // single setting.
@@ -573,7 +573,7 @@ namespace PrintProfiles
         /// </summary>
         public static Melvidor.Configuration.Configuration CreateThickProfile()
         {
-            // Compared with CreateFineProfile, the layer height rises from 0.15 to 0.2, a factor
+            // Compared with CreateStandardProfile22, the layer height rises from 0.15 to 0.2, a factor
             // of about 1.33. Most feed values rise by a similar but not identical factor.
             // VD_InfillFeed goes from 0.0431 to 0.0573 (about 1.33), SL_ContourFeed from 0.0301 to
             // 0.0393 (about 1.31) and ES_WasteTowerFeedModel from 0.0421 to 0.054 (about 1.28),
