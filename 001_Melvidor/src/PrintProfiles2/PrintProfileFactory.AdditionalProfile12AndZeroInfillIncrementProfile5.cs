@@ -346,7 +346,7 @@ namespace PrintProfiles2
             return configuration;
         }
         /// <summary>
-        /// Builds a profile that matches CreateStandardProfile field for field, except that
+        /// Builds a profile that matches CreateAdditionalProfile12 field for field, except that
         /// IV_InfillIncrement is 0 instead of 1. Each call returns a new Configuration, so one
         /// caller's changes never reach another caller's copy.
         /// </summary>
@@ -463,7 +463,7 @@ namespace PrintProfiles2
             configuration.VTS_MaxSmallFeed = 0.0962f;
             configuration.IV_InfillFeed = 0.0497f;
             configuration.IV_InfillSpeed = 5400;
-            // This is the only value that differs from CreateStandardProfile, which uses 1 here.
+            // This is the only value that differs from CreateAdditionalProfile12, which uses 1 here.
             // Any other change made in one method has to be made in the other as well, or the two
             // profiles will drift apart.
             configuration.IV_InfillIncrement = 0f;
@@ -627,7 +627,7 @@ namespace PrintProfiles2
             configuration.ES_WasteTowerFeedSupport = 0.0363f;
             configuration.SliceThickness = 0.2f;
             configuration.NozzleDiameter = 0.4f;
-            // Returns a new instance, as CreateStandardProfile does.
+            // Returns a new instance, as CreateAdditionalProfile12 does.
             return configuration;
         }
     }

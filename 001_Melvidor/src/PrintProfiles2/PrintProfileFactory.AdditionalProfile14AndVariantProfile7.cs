@@ -299,7 +299,7 @@ namespace PrintProfiles2
 
         /// <summary>
         /// This profile is a copy of the default profile with one change: IV_InfillIncrement is 0
-        /// here instead of 1. Every other setting must stay identical to CreateDefaultProfile. When
+        /// here instead of 1. Every other setting must stay identical to CreateAdditionalProfile14. When
         /// you change a shared value, make the same edit in both methods, or the profiles will
         /// start to differ in ways the pair is not meant to.
         /// </summary>

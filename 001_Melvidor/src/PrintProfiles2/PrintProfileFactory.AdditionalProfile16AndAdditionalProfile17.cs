@@ -281,7 +281,7 @@ namespace PrintProfiles2
 		}
 
 		/// <summary>
-		/// Returns a profile that matches CreateDefaultProfile in every property except one:
+		/// Returns a profile that matches CreateAdditionalProfile16 in every property except one:
 		/// IV_InfillIncrement is 0 here instead of 1. The two initializers are kept in step by
 		/// hand, so edit any value other than IV_InfillIncrement in both methods. A change made in
 		/// only one of them silently adds a second difference, and the two profiles stop being
@@ -292,14 +292,14 @@ namespace PrintProfiles2
 		{
 			// Like the default profile, this builds a fresh Configuration on every call. A caller
 			// may change the returned object without affecting the next profile this factory
-			// produces. The property list is in the same order as in CreateDefaultProfile, so
+			// produces. The property list is in the same order as in CreateAdditionalProfile16, so
 			// comparing the two line by line shows IV_InfillIncrement as the only change. Keep
 			// that order when adding properties so the comparison stays easy. Nullable fan speeds
 			// are written as new int?(n), unsigned quantities use the u suffix, and floats use f,
 			// matching the property types. Removing a suffix stops the initializer from compiling,
 			// or else moves the value to a different overload. Nothing is derived at run time, so
 			// every number sits here as a literal. The coupled values are listed under
-			// CreateDefaultProfile and hold here in the same way.
+			// CreateAdditionalProfile16 and hold here in the same way.
 			return new Melvidor.Configuration.Configuration
 			{
 				InfillMinimalSegmentLength = 0.05f,

@@ -300,7 +300,7 @@ namespace PrintProfiles2
         }
 
         /// <summary>
-        /// Builds the second preset. Every value is the same as in CreateDefaultProfile except
+        /// Builds the second preset. Every value is the same as in CreateAdditionalProfile18 except
         /// IV_InfillIncrement, which is 0.0f here instead of 1.0f. Both presets list every setting
         /// in full rather than sharing code, so any change meant for both must be made in both
         /// lists, or the variant will quietly drift from the default in more than that one field.

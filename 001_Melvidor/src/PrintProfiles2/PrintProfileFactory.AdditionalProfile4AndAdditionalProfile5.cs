@@ -300,7 +300,7 @@ namespace PrintProfiles2
     }
 
     /// <summary>
-    /// This builder repeats every assignment of CreateDefaultConfiguration, with one difference:
+    /// This builder repeats every assignment of CreateAdditionalProfile4, with one difference:
     /// IV_InfillIncrement is 0 here and 1 in the default set. Nothing ties the two lists together,
     /// so a value changed in one method stays unchanged in the other until it is edited there as
     /// well. When adding, removing or retuning a setting, edit both initializers and compare them

@@ -287,7 +287,7 @@ namespace PrintProfiles2
         }
 
         /// <summary>
-        /// Builds a second profile whose initializer matches CreateDefaultProfile in every property
+        /// Builds a second profile whose initializer matches CreateAdditionalProfile6 in every property
         /// except one: IV_InfillIncrement is 0f here and 1f there. Every other value, down to the
         /// last fan speed and waste tower coordinate, is the same literal. The two initializers are
         /// kept as full separate lists rather than one built from the other, so any change to a

@@ -12,7 +12,7 @@ namespace PrintProfiles2
         /// Builds the baseline profile, with internal infill spacing (IV_InfillIncrement) set to 1.
         /// Each call returns a new Configuration, so a caller may change the result without
         /// affecting later calls or the other profile. The value list is repeated by hand in
-        /// CreateWithZeroInfillIncrement. Any setting added or changed here must be copied there
+        /// CreateAdditionalProfile10. Any setting added or changed here must be copied there
         /// too, or the two profiles will differ in more than infill spacing.
         /// </summary>
         public static Configuration CreateAdditionalProfile9()
@@ -301,14 +301,14 @@ namespace PrintProfiles2
             };
         }
         /// <summary>
-        /// Builds the same profile as CreateDefault except that IV_InfillIncrement is 0 instead of
+        /// Builds the same profile as CreateAdditionalProfile9 except that IV_InfillIncrement is 0 instead of
         /// 1. No other line differs. A change to any other shared value has to be made in both
         /// methods to keep this single difference.
         /// </summary>
         public static Configuration CreateAdditionalProfile10()
         {
             // A fresh instance is built on each call instead of copying and editing the result of
-            // CreateDefault. This keeps the two profiles independent, but every shared value is
+            // CreateAdditionalProfile9. This keeps the two profiles independent, but every shared value is
             // duplicated here line for line.
             return new Configuration
             {

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     public partial class PrintProfileFactory
     {
         /// <summary>
-        /// Returns a full preset whose values match CreateBaseProfile field for field. Any change
+        /// Returns a full preset whose values match CreateAdditionalProfile7 field for field. Any change
         /// made here has to be made there too if both presets should stay the same, because neither
         /// method reads from the other.
         /// </summary>

@@ -2,7 +2,7 @@ namespace PrintProfiles2
 {
     /// <summary>
     /// Both factory methods must build the same settings except for IV_InfillIncrement, which is 1
-    /// in CreateDefaultProfile52 and 0 in CreateAlternateDefaultProfile. Every other value is
+    /// in CreateDefaultProfile52 and 0 in CreateAdditionalProfile2. Every other value is
     /// written out twice, so a change to any shared setting has to be made in both initializers, or
     /// the two profiles will start to differ in more than inner infill spacing.
     /// </summary>

@@ -145,7 +145,7 @@ public partial class PrintProfileFactory {
         // IV_ uses the same feed, 0.0518, as VDT_ and VB_.
         configuration.IV_InfillFeed = 0.0518f;
         configuration.IV_InfillSpeed = 4200;
-        // This is the one value that differs from CreateAlternativeProfile, which assigns 0f here.
+        // This is the one value that differs from CreateAdditionalProfile13, which assigns 0f here.
         // Keep the rest of the two methods identical when editing either.
         configuration.IV_InfillIncrement = 1f;
         configuration.IV_InfillOffset = 0.13f;

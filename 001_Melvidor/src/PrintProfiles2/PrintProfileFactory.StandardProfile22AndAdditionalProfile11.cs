@@ -11,7 +11,7 @@ namespace PrintProfiles2;
 public partial class PrintProfileFactory
 {
     /// <summary>
-    /// Builds the reference profile that CreateZeroInfillIncrementProfile mirrors, with
+    /// Builds the reference profile that CreateAdditionalProfile11 mirrors, with
     /// IV_InfillIncrement set to 1. Several values here are tied to one another by plain
     /// arithmetic, and those ties are kept only by hand. SL_ContourOffset (0.22) is half of
     /// SL_InnerContourOffset (0.44). ShrinkageCompensation and SL_OverhangingContourShift use the

@@ -9,7 +9,7 @@ namespace PrintProfiles2
     public partial class ProfileFactory
     {
         /// <summary>
-        /// Builds the thick-layer profile. SliceThickness is 0.3, matching the 300 in the name,
+        /// Builds the thick-layer profile. SliceThickness is 0.3,
         /// with a 0.4 nozzle. The extruder is at 255 and the bed at 65, against 275 and 80 in both
         /// fine-layer profiles. It is the only profile with the automatic fan on (AutofanEnable
         /// true, times 10 to 60). It is also the only one that assigns RB_FanSpeed and
@@ -288,7 +288,7 @@ namespace PrintProfiles2
 
 
         /// <summary>
-        /// Builds a fine-layer profile. SliceThickness is 0.1, matching the 100 in the name, with
+        /// Builds a fine-layer profile. SliceThickness is 0.1, with
         /// the same 0.4 nozzle as the thick-layer profile. The extruder is at 275, the bed at 80,
         /// and the automatic fan is off. RB_FanSpeed and VT_SmallRemovalOffset are not assigned
         /// here. They keep whatever value Configuration gives them on construction, not the 0 and
@@ -559,14 +559,14 @@ namespace PrintProfiles2
         }
 
         /// <summary>
-        /// Builds a profile whose values match CreateProfile100Micron entry for entry, including
+        /// Builds a profile whose values match CreateStandardProfile33 entry for entry, including
         /// the two properties left unassigned. Nothing ties the two methods together, so an edit to
         /// either leaves the other unchanged and the two then differ.
         /// </summary>
         public static Melvidor.Classic.Configuration.Configuration CreateAlternateProfile21()
         {
             // The 0.1 thickness, 275 extruder and 80 bed are the same literals as in
-            // CreateProfile100Micron. Every other setting below is also restated here rather than
+            // CreateStandardProfile33. Every other setting below is also restated here rather than
             // taken from that method.
             return new Melvidor.Classic.Configuration.Configuration
             {
