@@ -331,7 +331,7 @@ namespace PrintProfiles3
 
         /// <summary>
         /// This is a field-for-field copy of the standard profile, and only one value differs:
-        /// IV_InfillIncrement is 0 here, where CreateDefaultProfile sets 1. Every other property,
+        /// IV_InfillIncrement is 0 here, where CreateDefaultProfile11 sets 1. Every other property,
         /// from temperatures to waste tower settings, matches the standard profile. When a default
         /// changes in one method, the same change has to go into the other unless the two profiles
         /// are meant to diverge. If they drift apart by accident, switching between them changes

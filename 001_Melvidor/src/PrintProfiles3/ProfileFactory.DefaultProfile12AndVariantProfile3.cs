@@ -365,7 +365,7 @@ namespace PrintProfiles3
         }
 
         /// <summary>
-        /// Builds the variant profile. Its values match CreateStandardProfile entry for entry
+        /// Builds the variant profile. Its values match CreateDefaultProfile12 entry for entry
         /// except IV_InfillIncrement, which is 0 here and 1 in the standard profile. Apart from
         /// that entry, a change meant for both profiles has to be made in both methods, because
         /// neither method reads from the other.

@@ -20,7 +20,7 @@ namespace PrintProfiles3
         /// float divisions worked out at compile time: 0.05 / 8 = 0.00625 mm for the model and
         /// 0.625 / 10 = 0.0625 mm for support, so support outlines are simplified ten times more
         /// coarsely than the model. IV_InfillIncrement is 1.0 here, which is the only setting that
-        /// sets this profile apart from CreateZeroInfillIncrementConfiguration.
+        /// sets this profile apart from CreateAlternateProfile8.
         /// </summary>
         public static Melvidor.Configuration.Configuration CreateStandardConfiguration() =>
         new Melvidor.Configuration.Configuration

@@ -17,7 +17,7 @@ namespace PrintProfiles3
         {
             // A new Configuration is built on every call, so callers never share one instance
             // between calls. Properties not listed keep the type's own defaults. Keep this list
-            // aligned with CreateAlternativeProfile. Only IV_InfillIncrement (1 here, 0 there) and
+            // aligned with CreateAlternateProfile10. Only IV_InfillIncrement (1 here, 0 there) and
             // SS_Flood (2 here, 0.8 there) are meant to differ.
             return new Configuration
             {
