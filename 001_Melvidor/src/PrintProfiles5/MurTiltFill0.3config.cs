@@ -4,7 +4,7 @@ namespace PrintProfiles5
     {
         /// <summary>
         /// Builds the default preset for a 0.3 slice thickness and a 0.4 nozzle. Its initializer is
-        /// repeated in CreateSupportTiltFillPreset with a single difference: IV_InfillIncrement is
+        /// repeated in CreateAlternateProfile29 with a single difference: IV_InfillIncrement is
         /// 1 here and 0 there. Edit both methods together when changing any other value so that
         /// this stays the only difference. Several values are derived from the 0.22 outer contour
         /// offset rather than set on their own. ShrinkageCompensation and

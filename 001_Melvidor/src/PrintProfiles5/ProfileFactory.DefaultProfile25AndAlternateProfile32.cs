@@ -19,7 +19,7 @@ namespace PrintProfiles5
             // settings. The only value this set has that the zero-increment set does not is
             // IV_InfillIncrement = 1F. Every other entry must stay identical between the two
             // methods, so a change made here has to be repeated in
-            // CreateZeroInfillIncrementProfile unless the two profiles are meant to drift apart.
+            // CreateAlternateProfile32 unless the two profiles are meant to drift apart.
             // For example, raising TempExtruder from 270 in only one method would make the two
             // profiles differ in temperature as well as infill spacing.
             return new Configuration

@@ -324,7 +324,7 @@ public partial class ProfileFactory
     }
 
     /// <summary>
-    /// Builds the second ready-made profile. It matches CreateProfile in every setting except
+    /// Builds the second ready-made profile. It matches CreateDefaultProfile30 in every setting except
     /// IV_InfillIncrement, which is 0 here and 1 there. Any other setting changed in one method
     /// must be changed in the other too, or the two profiles will differ in more than that one
     /// value. Code that picks between the profiles can then no longer treat them as the same apart

@@ -320,7 +320,7 @@ namespace PrintProfiles5
         {
             // This also returns a new instance on every call, so callers never share state with
             // each other or with the primary profile. Its assignments are the same values in the
-            // same order as CreatePrimaryProfile, so both methods currently produce equal
+            // same order as CreateDefaultProfile31, so both methods currently produce equal
             // configurations. Keep that in mind when editing: changing one method does not change
             // the other, and a test comparing the two will detect any drift. Properties left out
             // here keep the Configuration type's own defaults, just as in the primary profile.

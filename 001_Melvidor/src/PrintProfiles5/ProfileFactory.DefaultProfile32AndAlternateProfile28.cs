@@ -331,7 +331,7 @@ namespace PrintProfiles5
 		}
 
 		/// <summary>
-		/// Builds the same settings as CreateDefaultProfile except for IV_InfillIncrement, which is
+		/// Builds the same settings as CreateDefaultProfile32 except for IV_InfillIncrement, which is
 		/// 0 here instead of 1. Every other assignment matches the default profile. To keep this
 		/// profile a one-field variant, apply any edit to both methods. It also returns a new
 		/// instance on every call.
@@ -641,7 +641,7 @@ namespace PrintProfiles5
 				NozzleDiameter = 0.4f
 			};
 			// The caller receives a new instance that is independent of any produced by
-			// CreateDefaultProfile.
+			// CreateDefaultProfile32.
 			return configuration;
 		}
 	}

@@ -325,13 +325,13 @@ namespace PrintProfiles5
         }
 
         /// <summary>
-        /// Builds a separate Configuration instance with the same literal values as CreateProfile.
+        /// Builds a separate Configuration instance with the same literal values as CreateDefaultProfile33.
         /// Editing one method does not change the other, so a change meant for both profiles has to
         /// be made in both places.
         /// </summary>
         public static Melvidor.Configuration.Configuration CreateAlternateProfile19()
         {
-            // Every assignment below matches the one at the same position in CreateProfile. The
+            // Every assignment below matches the one at the same position in CreateDefaultProfile33. The
             // two differ only in being separate method bodies.
             return new Melvidor.Configuration.Configuration
             {

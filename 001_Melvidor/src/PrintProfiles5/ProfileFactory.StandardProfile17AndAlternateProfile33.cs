@@ -9,7 +9,7 @@ namespace PrintProfiles5
         /// returns a new, independent Configuration, and a caller can change its copy without
         /// affecting later calls. Any property not listed here keeps whatever default the
         /// Configuration type gives it. The values in this method and in
-        /// CreateStandardProfileNoInnerInfill are kept identical line for line, except for
+        /// CreateAlternateProfile33 are kept identical line for line, except for
         /// IV_InfillIncrement. When a value is edited here, it has to be edited there too, or the
         /// two profiles will differ in more than that one setting.
         /// </summary>

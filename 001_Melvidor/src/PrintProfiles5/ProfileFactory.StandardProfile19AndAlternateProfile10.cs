@@ -367,7 +367,7 @@ public partial class ProfileFactory
     }
 
     /// <summary>
-    /// Builds a new Configuration that matches CreateProfile10 except for IV_InfillIncrement, which
+    /// Builds a new Configuration that matches CreateStandardProfile19 except for IV_InfillIncrement, which
     /// is set to 0.
     /// </summary>
     public static Configuration CreateAlternateProfile10()
@@ -483,8 +483,8 @@ public partial class ProfileFactory
         configuration.VTS_MaxSmallFeed = 0.0713f;
         configuration.IV_InfillFeed = 0.0497f;
         configuration.IV_InfillSpeed = 4200;
-        // This is the only value that departs from CreateProfile10, where it is 1. Every other
-        // line must stay identical to CreateProfile10 for the two profiles to differ only here.
+        // This is the only value that departs from CreateStandardProfile19, where it is 1. Every other
+        // line must stay identical to CreateStandardProfile19 for the two profiles to differ only here.
         configuration.IV_InfillIncrement = 0f;
         configuration.IV_InfillOffset = 0.24f;
         configuration.IV_InfillRotate = 45f;
