@@ -301,7 +301,7 @@ namespace PrintProfiles6
             };
         }
         /// <summary>
-        /// Same as CreateDefaultProfile6 in every field except IV_InfillIncrement, which is 0 here
+        /// Same as CreateProfileSettings11 in every field except IV_InfillIncrement, which is 0 here
         /// and 1 there. The two lists are separate literals, so a change to any other value must be
         /// made in both methods, or the profiles will drift apart.
         /// </summary>

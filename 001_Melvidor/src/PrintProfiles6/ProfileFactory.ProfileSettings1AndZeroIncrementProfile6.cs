@@ -331,13 +331,13 @@ namespace PrintProfiles6
         }
 
         /// <summary>
-        /// Builds the same settings set as CreateDefaultProfile6 except for IV_InfillIncrement,
+        /// Builds the same settings set as CreateProfileSettings1 except for IV_InfillIncrement,
         /// which is 0 here instead of 1. Every other value below matches the default list one for
         /// one. Like the default, it returns a new Configuration on each call.
         /// </summary>
         public static Configuration CreateZeroIncrementProfile6()
         {
-            // Compare this list line by line with the one in CreateDefaultProfile6 when editing
+            // Compare this list line by line with the one in CreateProfileSettings1 when editing
             // either of them. IV_InfillIncrement is the only intended difference.
             return new Configuration
             {

@@ -4,7 +4,7 @@ namespace PrintProfiles6
     /// Holds two static methods that build slicing presets. It has no fields and no instance
     /// members, so nothing here keeps state between calls. Both presets are written out in full
     /// rather than derived from each other. They differ in one assignment only: IV_InfillIncrement
-    /// is 1 in CreateDefaultProfile and 0 in CreateAlternateProfile15. Every other value is
+    /// is 1 in CreateProfileSettings3 and 0 in CreateAlternateProfile15. Every other value is
     /// repeated verbatim. Any change meant to affect both presets has to be made in both
     /// initializers, or the alternate preset will quietly drift from the default in more than that
     /// one field.
@@ -296,7 +296,7 @@ namespace PrintProfiles6
         /// instead of 1, and every other assignment is a copy. As with the default, each call
         /// returns a new instance that the caller owns, and there are no inputs and no branches.
         /// Because the two initializers are independent copies, a value corrected in
-        /// CreateDefaultProfile is not corrected here unless it is edited here too. When comparing
+        /// CreateProfileSettings3 is not corrected here unless it is edited here too. When comparing
         /// the two presets, the only intended difference is that single integer field. Any other
         /// mismatch found between them was introduced by an edit to one side.
         /// </summary>

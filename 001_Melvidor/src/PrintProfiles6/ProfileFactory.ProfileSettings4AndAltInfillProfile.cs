@@ -307,7 +307,7 @@ namespace PrintProfiles6
         /// </summary>
         public static  Melvidor.Configuration.Configuration CreateAltInfillProfile()
         {
-            // This list matches the one in CreateDefaultProfile line for line, with one exception:
+            // This list matches the one in CreateProfileSettings4 line for line, with one exception:
             // IV_InfillIncrement is 0 here, against 1 in the default. Every other value, including
             // IV_InfillFeed 0.0379, IV_InfillSpeed 5400, IV_InfillOffset 0.21 and IV_InfillRotate
             // 45, is the same. Both profiles set SliceThickness 0.15 and NozzleDiameter 0.4, so a

@@ -12,7 +12,7 @@ namespace PrintProfiles6
         /// <summary>
         /// Builds the default parameter set. Each call returns a new Configuration, so a caller can
         /// edit the result without touching any other profile. Every value here matches
-        /// CreateProfileWithoutInnerInfillIncrement except IV_InfillIncrement, which is 1 here and
+        /// CreateProfileSettings8 except IV_InfillIncrement, which is 1 here and
         /// 0 there. Some literals are written differently between the two methods (for example 100F
         /// here and 100 there, or 2U here and 2 there), but they convert to the same property
         /// values. SS_ContourOffsetOverhang is written with the same long digit string in both
@@ -303,7 +303,7 @@ namespace PrintProfiles6
 
 
         /// <summary>
-        /// Builds the same parameter set as CreateDefaultProfile, with one difference:
+        /// Builds the same parameter set as CreateProfileSettings7, with one difference:
         /// IV_InfillIncrement is 0 instead of 1. Every other value, including the literal digits of
         /// SS_ContourOffsetOverhang, is kept equal to the default profile, and a change to either
         /// method should be mirrored here. Each call returns a new Configuration.

@@ -6,7 +6,7 @@ namespace PrintProfiles6
     /// Static factory for two slicing presets. Each method builds a complete Configuration through
     /// one object initializer and holds no state, so the presets cannot affect each other or
     /// anything else between calls. The two method bodies are identical except for
-    /// IV_InfillIncrement, which is 1 in CreateStandardProfile14 and 0 in CreateStandardProfile15.
+    /// IV_InfillIncrement, which is 1 in CreateStandardProfile14 and 0 in CreateProfileSettings5.
     /// Because every other value is copied by hand, a change to a shared setting has to be made in
     /// both methods or the presets will drift apart. Comparing the two bodies side by side should
     /// show exactly one differing line.

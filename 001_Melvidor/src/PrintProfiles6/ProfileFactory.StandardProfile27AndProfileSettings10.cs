@@ -9,7 +9,7 @@ public partial class ProfileFactory
     /// layer, bridges and supports all enabled. Every value is set explicitly here, so this method
     /// does not rely on any defaults in Configuration. Each call returns a new instance, so a
     /// caller can change its copy without affecting profiles built later. The only difference from
-    /// CreateStandardProfileWithoutInnerInfillIncrement is IV_InfillIncrement, which is 1 here. If
+    /// CreateProfileSettings10 is IV_InfillIncrement, which is 1 here. If
     /// any other value changes here, make the same change there, or the two profiles will differ in
     /// more than the inner infill increment.
     /// </summary>

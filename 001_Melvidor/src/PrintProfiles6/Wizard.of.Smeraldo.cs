@@ -349,7 +349,7 @@ namespace PrintProfiles6
 
 
         /// <summary>
-        /// Alternate preset. It is identical to CreateStandardPreset4 except that
+        /// Alternate preset. It is identical to CreateProfileSettings9 except that
         /// IV_InfillIncrement is 0.0 instead of 1.0. Keep every other assignment in step with the
         /// standard preset.
         /// </summary>
