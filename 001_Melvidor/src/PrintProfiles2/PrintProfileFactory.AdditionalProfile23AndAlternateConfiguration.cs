@@ -299,7 +299,7 @@ namespace PrintProfiles2
         {
             // Same settings as the default profile, without inner infill spacing.
             Melvidor.Configuration.Configuration configuration = CreateAdditionalProfile23();
-            // This runs on the fresh copy from GetDefaultConfiguration, so the default profile
+            // This runs on the fresh copy from CreateAdditionalProfile23, so the default profile
             // keeps its own IV_InfillIncrement of 1. Every other setting stays identical, so this
             // assignment is the only difference between the two profiles.
             configuration.IV_InfillIncrement = 0f;
