@@ -324,7 +324,7 @@ namespace PrintProfiles5 {
         };
 
         /// <summary>
-        /// Must return exactly the same values as BuildDefaultConfiguration, and like it, returns a
+        /// Must return exactly the same values as CreateDefaultProfile34, and like it, returns a
         /// new instance on each call. Any property added, removed or retuned there has to be
         /// mirrored here line for line. Otherwise callers that use this entry point get a different
         /// preset.

@@ -9,7 +9,7 @@ namespace PrintProfiles5
         /// <summary>
         /// Returns a fresh Configuration on every call, so a caller can edit its copy without
         /// affecting any other profile. Every property set here has the same value in
-        /// BuildSecondaryProfile. A change made to only one method makes the two defaults differ,
+        /// CreateAlternateProfile31. A change made to only one method makes the two defaults differ,
         /// so edit both if they are meant to stay equal. Properties not listed keep whatever
         /// defaults Configuration itself gives them.
         /// </summary>
