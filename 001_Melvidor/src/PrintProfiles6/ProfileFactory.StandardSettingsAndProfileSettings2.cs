@@ -11,7 +11,7 @@ namespace PrintProfiles6
     public partial class ProfileFactory
     {
         /// <summary>
-        /// Standard profile. It differs from BuildZeroInfillIncrementSettings only in
+        /// Standard profile. It differs from CreateProfileSettings2 only in
         /// IV_InfillIncrement, which is 1 here and 0 there. Any other value changed here must be
         /// changed there too, or the two profiles will differ in more than that one spacing.
         /// </summary>
@@ -154,7 +154,7 @@ namespace PrintProfiles6
             configuration.IV_InfillFeed = 0.0497f;
             configuration.IV_InfillSpeed = 3600;
             // The only setting that separates the two profiles. It is 1 here and 0 in
-            // BuildZeroInfillIncrementSettings.
+            // CreateProfileSettings2.
             configuration.IV_InfillIncrement = 1f;
             configuration.IV_InfillOffset = 0.17f;
             configuration.IV_InfillRotate = 45f;
