@@ -119,7 +119,7 @@ namespace ResinProfiles {
         }
 
         /// <summary>
-        /// Like GetHighLiftProfile and GetThickExposureProfile, this preset reverses the
+        /// Like GetMediumExtendedProfile and GetThickExposureProfile, this preset reverses the
         /// bottom-layer ratio the others use. FirstLayerDisplayTime 25000 is under four times
         /// LayerDisplayTime 6500, against about 35 times (60000 over 1700) in
         /// GetStandardFineProfile.
