@@ -170,8 +170,8 @@ namespace PrintInfill
 			{
 				for (int i = 0; i < item.Count; i++)
 				{
-					// Connector segments are split against the SmallConnector list and plain
-					// small-infill segments against the SmallInfillContour list.
+					// Connector segments are split against the VisibleSmallTopConnector list and plain
+					// small-infill segments against the VisibleSmallTopInfill list.
 					bool flag = item[i].GetTool() == ContourType.VisibleSmallConnector;
 					if (item[i].GetTool() == ContourType.VisibleSmallInfill || flag)
 					{

@@ -265,7 +265,7 @@ namespace ResinSlicing
 					}
 				}
 			});
-			// Layer 0 is rebuilt from layers 0 and 1 by DfgmpVkgDRS, but only when layer 1 has
+			// Layer 0 is rebuilt from layers 0 and 1 by PolygonExtensions.Intersect, but only when layer 1 has
 			// geometry.
 			if(modelSlices[1].Any())
 				modelSlices[0]=PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Intersect(modelSlices[0],modelSlices[1],ClipFillType.NonZero,ClipFillType.NonZero),modelSimplifyDistance,simplifyOffset,false);

@@ -177,7 +177,7 @@ namespace SupportGeneration11{
         }
 
         private IEnumerable<Island> CreateBottomIslands(Layer data){
-            // A layer without skin yields no bottom islands. Otherwise SplitIslands would receive
+            // A layer without skin yields no bottom islands. Otherwise SplitIntoPolygons would receive
             // null.
             if (data.GetSkinExtent() == null){
                 return new List<Island>();

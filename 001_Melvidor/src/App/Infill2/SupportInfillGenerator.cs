@@ -68,7 +68,7 @@ namespace App.Infill2
                     // spacing keeps the fill off the innermost ring.
                     minWidth = generateSmallOffset ? 0 : minWidth * 0.5f;
                     // The inner contour is set to an empty set whenever contour rings exist. The
-                    // buffered last ring is used only when hasContourIC is false.
+                    // buffered last ring is used only when GetHasSupport() is false.
                     island.InfillSection.SetSecondaryPaths(island.InfillSection.GetHasSupport() 
                         ? new PolygonSet(0) 
                         : PolygonExtensions.Buffer(Enumerable.Last<PolygonSet>(island.InfillSection.GetSupportRegions()), -minWidth * 1e7f, PlateShape.Miter));

@@ -170,7 +170,7 @@ namespace Support.Generation
                 Island infillData = new Island(PrintConfig, SupportKind.Base, IsVisible);
                 infillData.Contour = polygons;
                 infillData.BottomSection.SetPrimaryPaths(polygons);
-                // These islands reuse their boundary as the polish layer with FlipFill set, unlike
+                // These islands reuse their boundary as the polish layer with SetIsOuter(true), unlike
                 // the base islands above.
                 infillData.BottomSection.SetIsOuter(true);
                 return infillData;
