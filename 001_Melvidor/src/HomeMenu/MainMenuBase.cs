@@ -883,7 +883,7 @@ namespace HomeMenu
         /// The header is the translated key, cut to at most 65 characters. An 80-character
         /// translation keeps its first 65 characters plus the suffix from GetMessage(67390), while
         /// a header of 65 or fewer is used as is. Name keeps the untranslated key that
-        /// ChangeLanguage and FindItem match against.
+        /// ChangeLanguage and FindSubItemByName match against.
         /// </summary>
         private MenuItem CreateMenuItem(string key, List<MenuItem> children = null, string tooltip = null)
         {

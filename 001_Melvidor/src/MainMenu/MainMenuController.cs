@@ -107,7 +107,7 @@ namespace MainMenu
             var leftPanel = window.MenuLeft;
 
             MenuItem layerItem = null;
-            // The File menu is assumed to be the first item of MenuLeft, as added by OnBuildView
+            // The File menu is assumed to be the first item of MenuLeft, as added by OnMenusBuilt
             // and ChangeLanguage.
             if (leftPanel.Items.Count > 0)
                 layerItem = (MenuItem)leftPanel.Items[0];

@@ -15,7 +15,7 @@ namespace App.Background
 		int? RunWorkerAsync(DoWorkEventHandler work, object[] arguments = null, params RunWorkerCompletedEventHandler[] fn);
 
 		/// <summary>
-		/// Returns a plain int id where TryStartBackgroundJob can return null.
+		/// Returns a plain int id where RunWorkerAsync can return null.
 		/// </summary>
 		int StartBackgroundJob(DoWorkEventHandler work, object[] arguments = null, params RunWorkerCompletedEventHandler[] fn);
 

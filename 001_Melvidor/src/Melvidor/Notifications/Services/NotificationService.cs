@@ -18,7 +18,7 @@ namespace Melvidor.Notifications.Services
 
     /// <summary>
     /// The link key depends on both flags, checked dental first, then beta. Only isBeta changes the
-    /// tab method, so dental and non-dental releases share NewUpdate or NewBetaUpdate.
+    /// tab method, so dental and non-dental releases share OpenUpdateInfoPopup or StartUpdateBeta.
     /// </summary>
     public void NewVersionNotification(string version, bool isBeta, bool isDental)
     {

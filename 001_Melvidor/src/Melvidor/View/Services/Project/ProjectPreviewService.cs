@@ -125,7 +125,7 @@ namespace Melvidor.View.Services.Project
                             TabState.ZCode.AddProgressChanged((sender2, args) => ReportProgress(readingFileLabel, args.ProgressPercentage, StringTable.GetMessage(62270), StringTable.GetMessage(76120), "", ""));
                             TabState.ZCode.Read(fs, TabState.GetAppEnvironment().IsDatabaseAccessible(), null);
                             // Throws when the file's version converts to a larger number than
-                            // GetMinSupVersion(). The version string becomes the message of the
+                            // GetSoftwareVersion(). The version string becomes the message of the
                             // unsupported-printer event.
                             if (PrintSettings.SofwareVersionStringToInt(TabState.GetAppEnvironment().GetSoftwareVersion()) < PrintSettings.SofwareVersionStringToInt(TabState.ZCode.Header.SoftwareVersion))
                             {

@@ -117,7 +117,7 @@ public abstract class BaseMenuService : BaseService
     }
 
     /// <summary>
-    /// Despite the "Check" in the method name, this stores the value into the DoNotCheck flag as
+    /// Despite the "Check" in the method name, this stores the value into the DoNotCheckStableUpdates flag as
     /// given.
     /// </summary>
     public void ToggleCheckStableUpdates(bool value)

@@ -315,7 +315,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
         protected abstract void LoadProjectData(object sender, DoWorkEventArgs dw);
         protected void PreloadModels(List<Model3> models)
         {
-            // Models are added and sent to the scene while ModelsLock is held, so no other thread
+            // Models are added and sent to the scene while GetSyncRoot() is held, so no other thread
             // sees a partly loaded set.
             lock (TabState.GetSyncRoot())
             {
@@ -526,7 +526,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
 
             var hiddenSupports = TabState.DataManager.SupportStructures.Where(m => saveOptions.HiddenSupports.Contains(m.Id)).ToList();
 
-            // Support structures are removed and restored without taking ModelsLock. Only the
+            // Support structures are removed and restored without taking GetSyncRoot(). Only the
             // models collection is guarded here.
             foreach (var s in hiddenSupports)
             {
@@ -548,7 +548,7 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
             if (TabState.Models.Any())
             {
                 ReportProgress(ApplicationConstants.LoadingTitleSave, 0);
-                // UnsavedChanges is cleared before writing and cleared again once the write
+                // IsCancelled is cleared before writing and cleared again once the write
                 // succeeds. A failed or stopped save therefore also leaves the flag false.
                 TabState.SetIsCancelled(false);
                 fileService.Save();

@@ -143,7 +143,7 @@ public abstract class BaseProjectSupportService : BaseService
         if (IsSupportGenerated)
         {
             Thread.Sleep(100);
-            // This switches the UI into support editing. EditSupports(true) runs only on success,
+            // This switches the UI into support editing. SetIsGenerating(true) runs only on success,
             // after the progress bar is closed.
             JsProxyAsync.FireEvent(SharedConstants.SupportStateChanged, "supportEditing");
             ReportProgress(string.Empty, -1);
@@ -745,7 +745,7 @@ public abstract class BaseProjectSupportService : BaseService
             return;
         }
 
-        // Resin deletion goes through CleanSupportWithSupports. FDM deletion goes through
+        // Resin deletion goes through RemoveSupports. FDM deletion goes through
         // RemoveSupport with the same id list.
         var gs = JsonConvert.DeserializeObject<List<Guid>>(guids);
         if (TabState.Printer.IsResin)
