@@ -348,7 +348,7 @@ namespace PrintProfiles2
 
 
         /// <summary>
-        /// Builds the same settings as General015mm with one exception: IV_InfillIncrement is 0f
+        /// Builds the same settings as CreateAdditionalProfile21 with one exception: IV_InfillIncrement is 0f
         /// here and 1.0f there. Every other IV_ value (feed 0.0718, speed 5400, offset 0.2, rotate
         /// 45.0, connectors on, start and end add 0) and every other field in the initializer is
         /// identical. Neither method is derived from the other; both initializers are written out
@@ -360,7 +360,7 @@ namespace PrintProfiles2
         {
             // The Configuration constructor runs first, and then each listed member is assigned in
             // the order written. Naming the same member twice in one object initializer does not
-            // compile, so each setting appears exactly once. The worked numbers from General015mm
+            // compile, so each setting appears exactly once. The worked numbers from CreateAdditionalProfile21
             // hold here unchanged: 0.009375 for SimplifyPolygonModel, 0.08 for
             // ShiftToGenerateBottom, and the same multiples of 0.22 for the offsets. This is
             // because every literal outside IV_InfillIncrement matches. SliceThickness 0.3f and
