@@ -19,13 +19,13 @@ namespace MotionTiming
         /// These numbers are matched against block.Version. Any other version changes no state,
         /// although the notification check still runs.
         /// </summary>
-        const int MoveBlockType = 1;
-        const int HeadDropFactorBlockType = 2;
-        const int RelativeBaseBlockType = 3;
-        const int SetPositionBlockType = 4;
-        const int PassageStartedBlockType = 7;
-        const int RelativeOffBlockType = 9;
-        const int RelativeOnBlockType = 10;
+        internal const int MoveBlockType = 1;
+        internal const int HeadDropFactorBlockType = 2;
+        internal const int RelativeBaseBlockType = 3;
+        internal const int SetPositionBlockType = 4;
+        internal const int PassageStartedBlockType = 7;
+        internal const int RelativeOffBlockType = 9;
+        internal const int RelativeOnBlockType = 10;
 
 		bool _relXAxes;
 		bool _relYAxes;

@@ -22,6 +22,7 @@ using Printing.Toolchange;
 using Messages.Mode;
 using Planning;
 using Validation.Models;
+using MotionTiming;
 using Pipelines.Chains;
 using StringResources;
 using System;
@@ -339,7 +340,7 @@ public class PrintTimeEstimator : IChain
 		// InvalidCastException.
 		switch (layer.Version)
 		{
-		case 1:
+		case LayerTimeEstimator.MoveBlockType:
 		{
 			OptionalFieldsMessage move = (OptionalFieldsMessage)layer;
 			// A missing axis value keeps the current position.
@@ -350,14 +351,14 @@ public class PrintTimeEstimator : IChain
 			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
-		case 2:
+		case LayerTimeEstimator.HeadDropFactorBlockType:
 		{
 			IntegerMessage feedrate = (IntegerMessage)layer;
 			planner.Feedrate = (uint)feedrate.Value;
 			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
-		case 3:
+		case LayerTimeEstimator.RelativeBaseBlockType:
 		{
 			FlagsMessage reset = (FlagsMessage)layer;
 			planner.X = (reset.GetFlags2().ResetX ? 0 : planner.X);
@@ -367,7 +368,7 @@ public class PrintTimeEstimator : IChain
 			planner.PlanStep(planner.X, planner.Y, planner.Z, planner.E, planner.Feedrate, planner.Tool, index);
 			break;
 		}
-		case 4:
+		case LayerTimeEstimator.SetPositionBlockType:
 		{
 			OptionalIntsMessage move = (OptionalIntsMessage)layer;
 			planner.X = move.FirstValue ?? planner.X;
@@ -383,7 +384,7 @@ public class PrintTimeEstimator : IChain
 			planner.RequestReset();
 			break;
 		}
-		case 7:
+		case LayerTimeEstimator.PassageStartedBlockType:
 		{
 			ByteMessage tool = (ByteMessage)layer;
 			planner.Tool = tool.GetValue();
@@ -421,8 +422,8 @@ public class PrintTimeEstimator : IChain
 			throw new ArgumentException(StringTable.GetMessage(94840));
 		case 6:
 		case 8:
-		case 9:
-		case 10:
+		case LayerTimeEstimator.RelativeOffBlockType:
+		case LayerTimeEstimator.RelativeOnBlockType:
 		case 11:
 		case 13:
 		case 14:

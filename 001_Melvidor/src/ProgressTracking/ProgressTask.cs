@@ -111,7 +111,7 @@ namespace ProgressTracking
 					slice.Pause = pauses != null && pauses.Contains(layerStart.GetIndex());
 					path = null;
 				}
-				else if (command is OptionalFieldsMessage move && move.Version == 1)
+				else if (command is OptionalFieldsMessage move && move.Version == LayerTimeEstimator.MoveBlockType)
 				{
 					Point3 target = new Point3(move.Primary.HasValue ? move.Primary.Value / stepsX : position.X,
 						move.Secondary.HasValue ? move.Secondary.Value / stepsY : position.Y,

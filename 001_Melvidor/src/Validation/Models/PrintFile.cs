@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using BinaryPacking;
+using MotionTiming;
 using Melvidor.Data;
 
 namespace Validation.Models
@@ -674,7 +675,7 @@ namespace Validation.Models
             {
                 switch (item.Version)
                 {
-                    case 1:
+                    case LayerTimeEstimator.MoveBlockType:
                         {
                             var movement = (Messaging.Optional.OptionalFieldsMessage)item;
                             if (movement.Quaternary != null)
@@ -696,7 +697,7 @@ namespace Validation.Models
                             }
                             break;
                         }
-                    case 3:
+                    case LayerTimeEstimator.RelativeBaseBlockType:
                         {
                             var move = (Messaging.Flags.FlagsMessage)item;
                             if (move.GetFlags2().IsOn)
@@ -705,7 +706,7 @@ namespace Validation.Models
                             }
                             break;
                         }
-                    case 4:
+                    case LayerTimeEstimator.SetPositionBlockType:
                         {
                             var ser = (Messages.Numeric.OptionalIntsMessage)item;
                             if (ser.FourthValue != null)
@@ -714,7 +715,7 @@ namespace Validation.Models
                             }
                             break;
                         }
-                    case 9:
+                    case LayerTimeEstimator.RelativeOffBlockType:
                         {
                             var begin = (Messages.RelativeOff.StatusMessage)item;
                             if (begin.GetStatus().IsOn)
@@ -723,7 +724,7 @@ namespace Validation.Models
                             }
                             break;
                         }
-                    case 10:
+                    case LayerTimeEstimator.RelativeOnBlockType:
                         {
                             var unbegin = (Messages.RelativeOn.FlagsMessage)item;
                             if (unbegin.GetFlags3().IsOn)
@@ -732,7 +733,7 @@ namespace Validation.Models
                             }
                             break;
                         }
-                    case 2:
+                    case LayerTimeEstimator.HeadDropFactorBlockType:
                         break;
                     default:
                         break;
