@@ -531,7 +531,7 @@ namespace ContourPlanning
                 {
                     // A separate Z move goes first so the XY extrusion below runs on a single
                     // plane.
-                    GetWriter().SendMove(null, null, target.Z, speed, null, (ContourType) 255);
+                    GetWriter().SendMove(null, null, target.Z, speed, null, ContourType.Unknown);
                 }
                 
                 if (GetWriter().IsPrinterBusy())
