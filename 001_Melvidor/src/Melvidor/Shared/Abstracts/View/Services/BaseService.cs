@@ -262,7 +262,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                 return;
             }
 
-            ShowMessageBox(0,  null, "", false,  "GENERIC_ERROR");
+            ShowMessageBox(Project.MessageBoxType.Error,  null, "", false,  "GENERIC_ERROR");
         }
 
         protected void ShowMessageBox(int messageId, string[] titleInsets = null, string text = "", bool decay = false, object methods = null)

@@ -37,8 +37,8 @@ namespace Melvidor.Shared.Abstracts.View.Services.Project
     }
 
     /// <summary>
-    /// Message box ids the page knows, beside the numbered ones the services send directly (0 a
-    /// generic error, 15 a message to display).
+    /// Message box ids the page knows, beside the numbered ones the services send directly (15 a
+    /// message to display). Error is also the box for a generic error.
     /// </summary>
     public static class MessageBoxType
     {
