@@ -661,7 +661,7 @@ namespace PrinterClient
                     // A pause reason of 3 that is left over from an earlier poll, on a resin
                     // printer that is now printing, raises the closed handler. This test must run
                     // before PauseReason is reset to 0 just below.
-                    if (device.PauseReason == 3 && flag2 && basePrinter.IsResin)
+                    if (device.PauseReason == (int)Melvidor.Wifi.Enums.PauseReason.MaterialWarning && flag2 && basePrinter.IsResin)
                     {
                         EventHandler closed = this.GetClosedHandler();
                         if (null != closed)
@@ -670,7 +670,7 @@ namespace PrinterClient
                         }
                     }
                     if (flag2)
-                        device.PauseReason = 0;
+                        device.PauseReason = (int)Melvidor.Wifi.Enums.PauseReason.None;
                     if (flag3)
                     {
                         Melvidor.Wifi.Implementations.JsonClasses.ResponseType pauseResponse = pauseStatus.Response;
@@ -678,7 +678,7 @@ namespace PrinterClient
                         // status other than 1, the pause message is cleared and the method returns
                         // early. In that case the failsafe, clock and telemetry steps are skipped
                         // for this poll.
-                        if (pauseResponse == null || !pauseResponse.status.HasValue || pauseStatus.Response.status.Value != 1)
+                        if (pauseResponse == null || !pauseResponse.status.HasValue || pauseStatus.Response.status.Value != (int)Melvidor.Wifi.Enums.ResponseStatus.SUCCESS)
                         {
                             device.PauseMessage = (string)null;
                             return;
@@ -692,7 +692,7 @@ namespace PrinterClient
                         // The error handler fires only on the change from no pause reason to a
                         // material warning, so a printer that stays paused raises one notification
                         // rather than one on every poll.
-                        if (device.PauseReason == 0 && pauseReason == Melvidor.Wifi.Enums.PauseReason.MaterialWarning && basePrinter.IsResin)
+                        if (device.PauseReason == (int)Melvidor.Wifi.Enums.PauseReason.None && pauseReason == Melvidor.Wifi.Enums.PauseReason.MaterialWarning && basePrinter.IsResin)
                         {
                             EventHandler<NameEventArgs> nameEventHandler = this.GetErrorHandler();
                             if (null != nameEventHandler)
@@ -978,7 +978,7 @@ namespace PrinterClient
                 throw new ArgumentException("StoreValues Type param is not Enum type");
             // A response with no status is accepted, but any explicit status other than 1 is
             // ignored.
-            if (command_response == null || command_response.status.HasValue && command_response.status.Value != 1)
+            if (command_response == null || command_response.status.HasValue && command_response.status.Value != (int)Melvidor.Wifi.Enums.ResponseStatus.SUCCESS)
                 return;
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             foreach (KeyValueMap field in command_response.fields)
@@ -1007,7 +1007,7 @@ namespace PrinterClient
           ref SavedWifiPrinter device,
           Melvidor.Wifi.Implementations.JsonClasses.ResponseType command_response)
         {
-            if (command_response == null || command_response.status.HasValue && command_response.status.Value != 1)
+            if (command_response == null || command_response.status.HasValue && command_response.status.Value != (int)Melvidor.Wifi.Enums.ResponseStatus.SUCCESS)
                 return;
             foreach (KeyValueMap field in command_response.fields)
             {
