@@ -284,7 +284,7 @@ namespace PrinterClient
             // away.
             if (!this.IndexCheck(this.AppSettings.DefaultPrinter, profileSource.ListProfiles()))
             {
-                this.AppSettings.DefaultPrinter = -1;
+                this.AppSettings.DefaultPrinter = (int)PrinterModel.None;
                 this.settingsStore.Serialize(this.AppSettings);
             }
             // This background loop polls every saved device, then raises the message count, every

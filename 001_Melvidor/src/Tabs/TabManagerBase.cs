@@ -1185,7 +1185,7 @@ namespace Tabs
             // A non-short-circuit | is used, so both operands are always evaluated. DefaultPrinter
             // of -1 or forceSelected opens a plain tab titled by the given label; otherwise the
             // page is asked to pick the default printer.
-            if (appState.AppSettings.DefaultPrinter == -1 | forceSelected)
+            if (appState.AppSettings.DefaultPrinter == (int)Melvidor.Printers.Enums.PrinterModel.None | forceSelected)
             {
                 return CreateTabItem(appState.GetErrorText(labelKey), "107.1728347883922", BrowserKind.Default);
             }

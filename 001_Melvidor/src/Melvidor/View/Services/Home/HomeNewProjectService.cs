@@ -19,7 +19,7 @@ namespace Melvidor.View.Services.Home
         /// </summary>
         public override string GetCurrentPrinter()
         {
-            if (ApplicationState.AppSettings.DefaultPrinter != -1)
+            if (ApplicationState.AppSettings.DefaultPrinter != (int)PrinterModel.None)
             {
                 return $"homeCtrl:openNewProjectForm({PrinterList.GetProfileForModel((PrinterModel)ApplicationState.AppSettings.DefaultPrinter).Id.ToString()})";
             }
