@@ -16,7 +16,7 @@ namespace FilamentLimits
             (FilamentType filamentType)
         {
             // Every other filament type gets a maximum of 0.
-            if (filamentType != 0)
+            if (filamentType != FilamentType.Material)
             {
                 return 0.0;
             }
