@@ -27,7 +27,7 @@ namespace PathFactories {
                     // flag; the other planners receive both.
                     return new RandomSeams.RandomSeamGenerator(configuration,
                                                                isOuter);
-                case 2:
+                case App.M200PlusSettings.SeamPositionMode.Aligned:
                     return new FixedStartSeams.FixedStartSeamGenerator(startPoint,
                                                                        configuration,
                                                                        isOuter);
