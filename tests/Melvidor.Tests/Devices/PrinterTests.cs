@@ -23,7 +23,7 @@ namespace Melvidor.Tests.Devices
 
         public PrinterFixture()
         {
-            Printer = new PrinterStandIn(IPAddress.Loopback, 0x18, "M200P0042", Storage);
+            Printer = new PrinterStandIn(IPAddress.Loopback, (byte)Melvidor.Printers.Enums.HardwareVersion.M200Plus_V01, "M200P0042", Storage);
         }
 
         public void Dispose()
