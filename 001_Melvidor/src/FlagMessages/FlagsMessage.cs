@@ -53,25 +53,25 @@ namespace FlagMessages
         {
             // GetLength(true, false) is 3, which covers the length, type and flags bytes. The
             // length byte written as 3 does not count a checksum appended after it.
-            var b = GetLength(true, false);
-            var array = new byte[b];
-            using (var binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+            var length = GetLength(true, false);
+            var bytes = new byte[length];
+            using (var binaryWriter = new BinaryWriter(new MemoryStream(bytes, true)))
             {
-                binaryWriter.Write(b);
+                binaryWriter.Write(length);
                 binaryWriter.Write(TypeId());
                 binaryWriter.Write((byte)flags);
                 if (a)
                 {
-                    var array2 = new byte[array.Length + 1];
-                    array.CopyTo(array2, 0);
+                    var bytesWithChecksum = new byte[bytes.Length + 1];
+                    bytes.CopyTo(bytesWithChecksum, 0);
                     // The checksum covers the three bytes already written, so the result is 4
                     // bytes long.
-                    array2[array.Length] = rrOfL4l9N1gYse6LYv4.Checksum.Compute(array);
-                    array = array2;
+                    bytesWithChecksum[bytes.Length] = rrOfL4l9N1gYse6LYv4.Checksum.Compute(bytes);
+                    bytes = bytesWithChecksum;
                 }
             }
 
-            return array;
+            return bytes;
         }
 
         public override bool FromBytes(byte[] a)

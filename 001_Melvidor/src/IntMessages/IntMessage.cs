@@ -48,24 +48,24 @@ public class IntMessage : GCodeCommands.GCodeCommand
 
     public override byte[] ToBytes(bool withChecksum)
     {
-        byte b = ComputeFlags(true, false);
-        byte[] array = new byte[b];
-        using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+        byte length = ComputeFlags(true, false);
+        byte[] bytes = new byte[length];
+        using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(bytes, true)))
         {
-            binaryWriter.Write(b);
+            binaryWriter.Write(length);
             binaryWriter.Write(Version);
             // BinaryWriter writes the int little-endian, and ReadInt32 below expects the same
             // order.
             binaryWriter.Write(number);
             if (withChecksum)
             {
-                byte[] array2 = new byte[array.Length + 1];
-                array.CopyTo(array2, 0);
-                array2[array.Length] = Crc8Checksum.Checksum.Compute(array);
-                array = array2;
+                byte[] bytesWithChecksum = new byte[bytes.Length + 1];
+                bytes.CopyTo(bytesWithChecksum, 0);
+                bytesWithChecksum[bytes.Length] = Crc8Checksum.Checksum.Compute(bytes);
+                bytes = bytesWithChecksum;
             }
         }
-        return array;
+        return bytes;
     }
 
     public override bool FromBytes(byte[] data)

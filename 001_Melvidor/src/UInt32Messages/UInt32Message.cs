@@ -45,24 +45,24 @@ namespace UInt32Messages
         {
             // The length is 6: length byte, type byte and four value bytes. The checksum, when
             // requested, makes 7.
-            var b = GetLength(true, false);
-            var array = new byte[b];
-            using (var binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+            var length = GetLength(true, false);
+            var bytes = new byte[length];
+            using (var binaryWriter = new BinaryWriter(new MemoryStream(bytes, true)))
             {
-                binaryWriter.Write(b);
+                binaryWriter.Write(length);
                 binaryWriter.Write(TypeId());
                 // BinaryWriter writes the uint little-endian, so 300 becomes 2C 01 00 00.
                 binaryWriter.Write(value);
                 if (a)
                 {
-                    var array2 = new byte[array.Length + 1];
-                    array.CopyTo(array2, 0);
-                    array2[array.Length] = rrOfL4l9N1gYse6LYv4.Checksum.Compute(array);
-                    array = array2;
+                    var bytesWithChecksum = new byte[bytes.Length + 1];
+                    bytes.CopyTo(bytesWithChecksum, 0);
+                    bytesWithChecksum[bytes.Length] = rrOfL4l9N1gYse6LYv4.Checksum.Compute(bytes);
+                    bytes = bytesWithChecksum;
                 }
             }
 
-            return array;
+            return bytes;
         }
 
         public override bool FromBytes(byte[] a)
