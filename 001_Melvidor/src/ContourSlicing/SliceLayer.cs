@@ -495,22 +495,22 @@ namespace ContourSlicing
         {
             // This uses the law of cosines in the triangle a, b, result. It finds the distance
             // from a along the ray at angle c whose point lies d away from b.
-            var num = a.Distance2(b);
-            var flag = c % 3.1415926535897931 < 1.5707963267948966;
-            var num2 = num * num;
-            var num3 = d * d;
-            // num4 is the projection of |ab| onto the ray. For obtuse angles, the supplement is
-            // used and the sign of num4 flips in num6.
-            var num4 = System.Math.Cos(flag ? c : 3.1415926535897931 - c) * num;
+            var distance = a.Distance2(b);
+            var isAcute = c % 3.1415926535897931 < 1.5707963267948966;
+            var distanceSquared = distance * distance;
+            var dSquared = d * d;
+            // projectedLength is the projection of |ab| onto the ray. For obtuse angles, the supplement is
+            // used and the sign of projectedLength flips in rayDistance.
+            var projectedLength = System.Math.Cos(isAcute ? c : 3.1415926535897931 - c) * distance;
             // The root term is d² minus the squared perpendicular distance. If d is shorter than
             // that distance, Math.Sqrt returns NaN and so does the point. Example: |ab| = 5, c = 0
             // and d = 3 give 3 + 5 = 8.
-            var num5 = System.Math.Sqrt(-(num2 - num4 * num4) + num3);
-            var num6 = flag ? (num5 + num4) : (num5 - num4);
+            var rootTerm = System.Math.Sqrt(-(distanceSquared - projectedLength * projectedLength) + dSquared);
+            var rayDistance = isAcute ? (rootTerm + projectedLength) : (rootTerm - projectedLength);
             var position = (new Point3(a.X - b.X, a.Y - b.Y, 0)).RotateZ(e ? c : (-c));
             position.Normalize();
-            position *= num6;
-            // The direction from b to a, rotated by ±c and scaled to num6, is subtracted from a.
+            position *= rayDistance;
+            // The direction from b to a, rotated by ±c and scaled to rayDistance, is subtracted from a.
             // This walks from a away toward the b side.
             return new Point3(a.X - position.X, a.Y - position.Y, 0);
         }
