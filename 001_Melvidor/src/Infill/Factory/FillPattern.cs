@@ -95,8 +95,8 @@ namespace Infill.Base
 
         protected virtual PolygonSet ProcessPaths(PolygonSet ps)
         {
-            PolygonSet polygonSet1 = new PolygonSet(0);
-            PolygonSet polygonSet2;
+            PolygonSet rotatedPaths = new PolygonSet(0);
+            PolygonSet clippedPaths;
             for (int index = 0; index < ps.Count; ++index)
             {
                 // Every even-indexed path is reversed so neighbouring lines run in opposite
@@ -104,22 +104,22 @@ namespace Infill.Base
                 if (index % 2 == 0)
                     ps[index].Reverse(0, ps[index].Count);
             }
-            for (int index1 = 0; index1 < ps.Count; ++index1)
+            for (int pathIndex = 0; pathIndex < ps.Count; ++pathIndex)
             {
-                polygonSet1.Add(new Polygon2(0));
+                rotatedPaths.Add(new Polygon2(0));
                 // Rotates each point by the configured angle, then shifts it by 0.45 of the span
                 // so the grid, built from the origin, moves back over the plate.
-                for (int index2 = 0; index2 < ps[index1].Count; ++index2)
-                    polygonSet1[index1].Add(new LongPair(ps[index1][index2].First * this.CosRotation - ps[index1][index2].Second * this.SinRotation + 0.45 * this.SpanX, ps[index1][index2].Second * this.CosRotation + ps[index1][index2].First * this.SinRotation - 0.45 * this.SpanY));
+                for (int pointIndex = 0; pointIndex < ps[pathIndex].Count; ++pointIndex)
+                    rotatedPaths[pathIndex].Add(new LongPair(ps[pathIndex][pointIndex].First * this.CosRotation - ps[pathIndex][pointIndex].Second * this.SinRotation + 0.45 * this.SpanX, ps[pathIndex][pointIndex].Second * this.CosRotation + ps[pathIndex][pointIndex].First * this.SinRotation - 0.45 * this.SpanY));
             }
             PathBuilder pathBuilder = new PathBuilder();
-            polygonSet2 = new PolygonSet(0);
-            pathBuilder.AddOpenSubject(polygonSet1);
+            clippedPaths = new PolygonSet(0);
+            pathBuilder.AddOpenSubject(rotatedPaths);
             pathBuilder.AddClip(this.Boundary);
             // Keeps only the parts of the rotated lines inside the boundary rectangle; the result
-            // lands in polygonSet2.
-            pathBuilder.Execute(global::Clipper2Lib.ClipType.Intersection, new PolygonSet(0), polygonSet2, global::Clipper2Lib.FillRule.NonZero);
-            return polygonSet2;
+            // lands in clippedPaths.
+            pathBuilder.Execute(global::Clipper2Lib.ClipType.Intersection, new PolygonSet(0), clippedPaths, global::Clipper2Lib.FillRule.NonZero);
+            return clippedPaths;
         }
 
         public virtual PolygonSet GetPaths(SliceLayer p)
