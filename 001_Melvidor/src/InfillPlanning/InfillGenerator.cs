@@ -252,43 +252,43 @@ public class InfillGenerator
 		// Coordinates are integers at this scale; the tolerance is 0.001 units scaled, then
 		// squared, e.g. 10000^2 = 1e8.
 		var scale = 10000000;
-		var num = 0.001 * scale;
-		num *= num;
+		var tolerance = 0.001 * scale;
+		tolerance *= tolerance;
 		if (contours == null || contours.Count == 0)
 		{
 			return new List<List<PathSegment>>();
 		}
-		List<List<Segment>> list;
+		List<List<Segment>> chains;
 		// Mode 7 skips clipping and linking and traces each given polyline as a closed loop.
 		if (mode != 7)
 		{
-			var list2 = ClipLines(lines, contours);
-			var l = BuildLoops(contours, list2, num);
+			var clippedLines = ClipLines(lines, contours);
+			var l = BuildLoops(contours, clippedLines, tolerance);
 			l.ForEach(p =>
 			{
 				// Nodes must be in arc-length order so that neighbours in the list are neighbours
 				// along the outline when chains are built.
 				p.SetNodes(p.GetNodes().OrderBy(po => po.GetDistance()).ToList());
 			});
-			list = ToSegments(BuildChains(l));
+			chains = ToSegments(BuildChains(l));
 		}
 		else
 		{
-			list = new List<List<Segment>>();
+			chains = new List<List<Segment>>();
 			for (var i = 0; i < lines.Count; i++)
 			{
-				var list3 = new List<Segment>();
+				var loopSegments = new List<Segment>();
 				for (var j = 0; j < lines[i].Count - 1; j++)
 				{
-					list3.Add(new Segment(lines[i][j], lines[i][j + 1]));
+					loopSegments.Add(new Segment(lines[i][j], lines[i][j + 1]));
 				}
 				// Closes the loop from the last point back to the first; a polyline with one point
 				// yields one zero-length segment.
-				list3.Add(new Segment(lines[i].Last(), lines[i].First()));
-				list.Add(list3);
+				loopSegments.Add(new Segment(lines[i].Last(), lines[i].First()));
+				chains.Add(loopSegments);
 			}
 		}
-		return list.Select(snake => snake.Select(s =>
+		return chains.Select(snake => snake.Select(s =>
 		{
 			var segment = new PathSegment(new Point3((double)s.StartPoint.First / scale, (double)s.StartPoint.Second / scale, 0.0), new Point3((double)s.EndPoint.First / scale, (double)s.EndPoint.Second / scale, 0.0), s.Role);
 			segment.SetTool(ContourType.InvisibleInfill);
@@ -298,43 +298,43 @@ public class InfillGenerator
 
 	private static List<List<Segment>> ToSegments(List<List<ContourEdge>> chains)
 	{
-		var list = new List<List<Segment>>();
-		foreach (var item in chains)
+		var segmentChains = new List<List<Segment>>();
+		foreach (var chain in chains)
 		{
-			var list2 = new List<Segment>();
-			foreach (var item2 in item)
+			var segments = new List<Segment>();
+			foreach (var edge in chain)
 			{
-				var list3 = item2.GetPathNode();
+				var path = edge.GetPathNode();
 				// The path list is shared with the edge, so this reverses it in place; a second
 				// call on the same edge would flip it back.
-				if (!item2.IsReversed())
+				if (!edge.IsReversed())
 				{
-					list3.Reverse();
+					path.Reverse();
 				}
-				if (list3.Count > 1)
+				if (path.Count > 1)
 				{
-					for (var i = 0; i < list3.Count - 1; i++)
+					for (var i = 0; i < path.Count - 1; i++)
 					{
-						var list4 = list2;
-						var val = new Segment(list3[i], list3[i + 1]);
+						var list4 = segments;
+						var val = new Segment(path[i], path[i + 1]);
 						// Outline stretches between lines get the connector role and clipped lines
 						// the fill role; the role is carried into the print segment.
-						val.Role = (!item2.IsSingle()) ? ExtrusionRole.Fill : ExtrusionRole.FillConnector;
+						val.Role = (!edge.IsSingle()) ? ExtrusionRole.Fill : ExtrusionRole.FillConnector;
 						list4.Add(val);
 					}
 				}
 			}
-			if (list2.Any())
+			if (segments.Any())
 			{
-				list.Add(list2);
+				segmentChains.Add(segments);
 			}
 		}
-		return list;
+		return segmentChains;
 	}
 
 	private static List<List<ContourEdge>> BuildChains(List<ContourLoop> loops)
 	{
-		var list = new List<List<ContourEdge>>();
+		var chains = new List<List<ContourEdge>>();
 		while (loops.Any())
 		{
 			// Stops once every node is visited; loops that have nodes but none unvisited are
@@ -344,33 +344,33 @@ public class InfillGenerator
 			{
 				break;
 			}
-			var list2 = new List<ContourEdge>();
-			var item = loop.GetNodes().First(pt => !pt.IsVisited());
+			var chain = new List<ContourEdge>();
+			var node = loop.GetNodes().First(pt => !pt.IsVisited());
 			while (true)
 			{
 				IntersectionNode next;
-				int num = 0;
+				int direction = 0;
 				// The first node of a chain is entered directly; afterwards the walk steps to the
 				// previous unvisited node on the loop, else the next one.
-				if (!item.IsVisited())
+				if (!node.IsVisited())
 				{
-					next = item;
-					num = 0;
+					next = node;
+					direction = 0;
 				}
 				else
 				{
-					var num2 = item.GetLoop().GetNodes().IndexOf(item);
-					var previous = item.GetLoop().GetNodes()[(num2 <= 0) ? (item.GetLoop().GetNodes().Count - 1) : (num2 - 1)];
-					var following = item.GetLoop().GetNodes()[(num2 >= item.GetLoop().GetNodes().Count - 1) ? 0 : (num2 + 1)];
+					var nodeIndex = node.GetLoop().GetNodes().IndexOf(node);
+					var previous = node.GetLoop().GetNodes()[(nodeIndex <= 0) ? (node.GetLoop().GetNodes().Count - 1) : (nodeIndex - 1)];
+					var following = node.GetLoop().GetNodes()[(nodeIndex >= node.GetLoop().GetNodes().Count - 1) ? 0 : (nodeIndex + 1)];
 					if (!previous.IsVisited())
 					{
 						next = previous;
-						num = -1;
+						direction = -1;
 					}
 					else if (!following.IsVisited())
 					{
 						next = following;
-						num = 1;
+						direction = 1;
 					}
 					else
 					{
@@ -388,52 +388,52 @@ public class InfillGenerator
 					next.SetVisited(true);
 					continue;
 				}
-				var path = new Polygon2(0) { item.Point };
-				var contour = item.GetLoop().GetContour();
+				var path = new Polygon2(0) { node.Point };
+				var contour = node.GetLoop().GetContour();
 				// Walking backwards starts one vertex earlier because a node's index is the end
 				// vertex of its edge; Wrap keeps indices inside the contour.
-				for (var k = (num > 0) ? item.GetIndex() : Wrap(item.GetIndex() - 1, contour.Count); k != ((num > 0) ? next.GetIndex() : Wrap(next.GetIndex() - 1, contour.Count)); k = Wrap(k + num, contour.Count))
+				for (var k = (direction > 0) ? node.GetIndex() : Wrap(node.GetIndex() - 1, contour.Count); k != ((direction > 0) ? next.GetIndex() : Wrap(next.GetIndex() - 1, contour.Count)); k = Wrap(k + direction, contour.Count))
 				{
 					path.Add(contour[k]);
 				}
 				path.Add(next.Point);
-				list2.Add(new ContourEdge(path));
+				chain.Add(new ContourEdge(path));
 				next.GetEdge().SetReversed(next.IsForward());
-				list2.Add(next.GetEdge());
+				chain.Add(next.GetEdge());
 				next.GetEdge().SetUsed(true);
 				next.SetVisited(true);
 				// Continue from the opposite end of the line just taken; a null end means that end
 				// touched no outline, which ends the chain.
-				item = (next.IsForward() ? next.GetEdge().GetEndNode() : next.GetEdge().StartPoint);
-				if (item == null)
+				node = (next.IsForward() ? next.GetEdge().GetEndNode() : next.GetEdge().StartPoint);
+				if (node == null)
 				{
 					break;
 				}
-				item.SetVisited(true);
+				node.SetVisited(true);
 			}
-			if (list2.Any())
+			if (chain.Any())
 			{
-				list.Add(list2);
+				chains.Add(chain);
 			}
 		}
-		return list;
+		return chains;
 	}
 
 	private static List<ContourLoop> BuildLoops(PolygonSet contours, List<ContourEdge> edges, double tolerance)
 	{
-		var list = new List<ContourLoop>();
-		foreach (var item in contours)
+		var loops = new List<ContourLoop>();
+		foreach (var contour in contours)
 		{
-			var item2 = new ContourLoop();
-			var list2 = new List<IntersectionNode>();
-			var num = 0.0;
+			var loop = new ContourLoop();
+			var nodes = new List<IntersectionNode>();
+			var arcLength = 0.0;
 			// Outlines with fewer than three points get no loop and so attract no nodes.
-			if (item.Count >= 3)
+			if (contour.Count >= 3)
 			{
-				var previousPoint = item.Last();
-				for (var i = 0; i < item.Count; i++)
+				var previousPoint = contour.Last();
+				for (var i = 0; i < contour.Count; i++)
 				{
-					var currentPoint = item[i];
+					var currentPoint = contour[i];
 					var val = new Segment(previousPoint, currentPoint);
 					foreach (var edge in edges)
 					{
@@ -441,24 +441,24 @@ public class InfillGenerator
 						// StartPoint keeps only the last one assigned.
 						if (val.DistanceToPoint(edge.GetFirstPoint()) < tolerance)
 						{
-							edge.StartPoint = new IntersectionNode(item2, num + PolygonExtensions.DistanceTo(previousPoint, edge.GetFirstPoint()), edge, true, i, edge.GetFirstPoint());
-							list2.Add(edge.StartPoint);
+							edge.StartPoint = new IntersectionNode(loop, arcLength + PolygonExtensions.DistanceTo(previousPoint, edge.GetFirstPoint()), edge, true, i, edge.GetFirstPoint());
+							nodes.Add(edge.StartPoint);
 						}
 						if (val.DistanceToPoint(edge.GetLastPoint()) < tolerance)
 						{
-							edge.SetEndNode(new IntersectionNode(item2, num + PolygonExtensions.DistanceTo(previousPoint, edge.GetLastPoint()), edge, false, i, edge.GetLastPoint()));
-							list2.Add(edge.GetEndNode());
+							edge.SetEndNode(new IntersectionNode(loop, arcLength + PolygonExtensions.DistanceTo(previousPoint, edge.GetLastPoint()), edge, false, i, edge.GetLastPoint()));
+							nodes.Add(edge.GetEndNode());
 						}
 					}
 					previousPoint = currentPoint;
-					num += val.Length();
+					arcLength += val.Length();
 				}
-				item2.SetNodes(list2);
-				item2.SetContour(item);
-				list.Add(item2);
+				loop.SetNodes(nodes);
+				loop.SetContour(contour);
+				loops.Add(loop);
 			}
 		}
-		return list;
+		return loops;
 	}
 
 	private static List<ContourEdge> ClipLines(PolygonSet lines, PolygonSet contours)
