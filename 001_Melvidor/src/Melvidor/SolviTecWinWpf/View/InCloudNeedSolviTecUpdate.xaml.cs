@@ -112,17 +112,17 @@ namespace Melvidor.SolviTecWinWpf.View
 			string[] array = WelcomeScreen.Translate(StringResources.StringTable.GetMessage(2326)).Split(' ');
 			foreach (string word in array)
 			{
-				Label val = new Label();
-				val.Content = word;
-				val.Style = Application.Current.Resources[StringResources.StringTable.GetMessage(2390)] as Style;
-				val.Margin = new Thickness(0.0, 0.0, 5.0, 0.0);
-				Footer.Children.Add(val);
+				Label wordLabel = new Label();
+				wordLabel.Content = word;
+				wordLabel.Style = Application.Current.Resources[StringResources.StringTable.GetMessage(2390)] as Style;
+				wordLabel.Margin = new Thickness(0.0, 0.0, 5.0, 0.0);
+				Footer.Children.Add(wordLabel);
 			}
 			// The skip label is stored so Tab can focus it and a mouse click can skip.
-			Label val2 = new Label();
-			val2.Content = WelcomeScreen.Translate(StringResources.StringTable.GetMessage(2424));
-			val2.Style = Application.Current.Resources[StringResources.StringTable.GetMessage(2448)] as Style;
-			SetSkipLabel(val2);
+			Label newSkipLabel = new Label();
+			newSkipLabel.Content = WelcomeScreen.Translate(StringResources.StringTable.GetMessage(2424));
+			newSkipLabel.Style = Application.Current.Resources[StringResources.StringTable.GetMessage(2448)] as Style;
+			SetSkipLabel(newSkipLabel);
 			GetSkipLabel().MouseLeftButtonDown += SkipLabel_MouseLeftButtonDown;
 			Footer.Children.Add(GetSkipLabel());
 		}
