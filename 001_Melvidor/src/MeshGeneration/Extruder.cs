@@ -142,8 +142,8 @@ namespace MeshGeneration
             // unused.
             for (int i = 1; i < edgesWith.Kind.Count; i += 2)
             {
-                // The ring built from Kind[i] is added first, so it occupies indices num..num+15,
-                // and the ring from Kind[i-1] follows at num2.
+                // The ring built from Kind[i] is added first, so it occupies indices firstRingStart..firstRingStart+15,
+                // and the ring from Kind[i-1] follows at secondRingStart.
                 Polygon2 coord_i = CircleMath.BuildCirclePoints(edgesWith.Kind[i], edgesWith.Height, mPatchCount);
                 Polygon2 coord_i_1 = CircleMath.BuildCirclePoints(edgesWith.Kind[i - 1], edgesWith.Height, mPatchCount);
 
@@ -162,12 +162,12 @@ namespace MeshGeneration
 
                 for (int k = 0; k < mPatchCount; ++k)
                 {
-                    // Each pair adds 2*mPatchCount points. For i=3, num=32 and num2=48.
-                    int num = mPatchCount * (i - 1);
-                    int num2 = mPatchCount * i;
+                    // Each pair adds 2*mPatchCount points. For i=3, firstRingStart=32 and secondRingStart=48.
+                    int firstRingStart = mPatchCount * (i - 1);
+                    int secondRingStart = mPatchCount * i;
                     // The modulo wraps the last segment back to vertex 0, closing the tube.
-                    triangles.Add(new TriangleIndices(num + (k + 1) % mPatchCount, num + k, num2 + k));
-                    triangles.Add(new TriangleIndices(num2 + k, num2 + (k + 1) % mPatchCount, num + (k + 1) % mPatchCount));
+                    triangles.Add(new TriangleIndices(firstRingStart + (k + 1) % mPatchCount, firstRingStart + k, secondRingStart + k));
+                    triangles.Add(new TriangleIndices(secondRingStart + k, secondRingStart + (k + 1) % mPatchCount, firstRingStart + (k + 1) % mPatchCount));
                 }
             }
             return new MeshData2(points, triangles);
