@@ -137,16 +137,16 @@ namespace PixelBuffers
 
         public void DrawSpan(int x, int y, int length, byte color, byte alpha, bool checkerboard)
         {
-            int index1;
-            byte[] numArray = this.GetPixelBuffer(x, y, out index1);
+            int offset;
+            byte[] buffer = this.GetPixelBuffer(x, y, out offset);
             // Maps alpha from 0..255 onto 0..254 and reaches 255 only when alpha is 255. For
             // example, 128 gives (129 * 255) >> 8 = 128, and 255 gives 255.
-            byte num1 = (byte) ((alpha + 1) * byte.MaxValue >> 8);
+            byte scaledAlpha = (byte) ((alpha + 1) * byte.MaxValue >> 8);
             // Checkerboard mode draws only when the scaled alpha is above 127. It writes the color
             // where x and y have the same parity, and 0 elsewhere.
             if (checkerboard)
             {
-                if (num1 <= 127)
+                if (scaledAlpha <= 127)
                     return;
                 // These loops run at least once. A length of 0 or less does not stop them, and
                 // they keep writing until an index goes out of range.
@@ -154,20 +154,20 @@ namespace PixelBuffers
                 {
                     // This step and the opaque step below move one whole pixel, like the blend
                     // path, and write only its first byte.
-                    numArray[index1] = x % 2 != y % 2 ? (byte) 0 : color;
+                    buffer[offset] = x % 2 != y % 2 ? (byte) 0 : color;
                     ++x;
-                    index1 += this.bytesPerPixel;
+                    offset += this.bytesPerPixel;
                 }
                 while (--length != 0);
             }
             else
             {
-                if (num1 == byte.MaxValue)
+                if (scaledAlpha == byte.MaxValue)
                 {
                     do
                     {
-                        numArray[index1] = color;
-                        index1 += this.bytesPerPixel;
+                        buffer[offset] = color;
+                        offset += this.bytesPerPixel;
                     }
                     while (--length != 0);
                 }
@@ -175,10 +175,10 @@ namespace PixelBuffers
                 {
                     do
                     {
-                        this.BlendPixel(numArray, index1, color, num1);
+                        this.BlendPixel(buffer, offset, color, scaledAlpha);
                         // The blend path steps a whole pixel each time but blends only its first
                         // byte.
-                        index1 += this.bytesPerPixel;
+                        offset += this.bytesPerPixel;
                     }
                     while (--length != 0);
                 }
@@ -187,32 +187,32 @@ namespace PixelBuffers
 
         public void DrawAlphaColumn(int x, int y, int length, byte color, byte[] alphas, int alphaIndex, bool checkerboard)
         {
-            int index1;
-            byte[] numArray = this.GetPixelBuffer(x, y, out index1);
+            int offset;
+            byte[] buffer = this.GetPixelBuffer(x, y, out offset);
             do
             {
-                byte num = (byte) ((alphas[alphaIndex] + 1) * byte.MaxValue >> 8);
+                byte scaledAlpha = (byte) ((alphas[alphaIndex] + 1) * byte.MaxValue >> 8);
                 if (!checkerboard)
                 {
-                    if (num == byte.MaxValue)
-                        numArray[index1] = color;
+                    if (scaledAlpha == byte.MaxValue)
+                        buffer[offset] = color;
                     else
-                        this.BlendPixel(numArray, index1, color, num);
-                    index1 += this.bytesPerPixel;
+                        this.BlendPixel(buffer, offset, color, scaledAlpha);
+                    offset += this.bytesPerPixel;
                 }
                 else
                 {
-                    if (num > 127)
+                    if (scaledAlpha > 127)
                     {
                         if (x % 2 == y % 2)
-                            numArray[index1] = color;
+                            buffer[offset] = color;
                         else
-                            numArray[index1] = 0;
+                            buffer[offset] = 0;
                     }
                     // Here x advances by bytesPerPixel, not by 1. On 8-bit canvases the
                     // checkerboard parity therefore matches the span drawing.
                     x += this.bytesPerPixel;
-                    index1 += this.bytesPerPixel;
+                    offset += this.bytesPerPixel;
                 }
                 ++alphaIndex;
             }
