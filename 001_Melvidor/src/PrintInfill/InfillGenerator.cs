@@ -22,14 +22,14 @@ namespace PrintInfill
 		{
 			// Calculate infill orientation angles
 			float angle = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().VDB_InfillRotate : GetLayerSettings().VDB_InfillRotate - 90;
-			float angle2;
+			float topSurfaceAngle;
 
 			if (session.Settings.PrintingProfile.IsMetal && session.Settings.InfillDensity == 100)
 			{
 				// Metal profiles at 100% density cycle top fill through four angles, -90, -45, 0
 				// and +45 from the configured rotation, repeating every four layers.
 				// GetLayerIndex() % 4 only reaches the throw for a negative layer index.
-				angle2 = (GetLayerIndex() % 4) switch
+				topSurfaceAngle = (GetLayerIndex() % 4) switch
 				{
 					0 => GetLayerSettings().VT_InfillRotate - 90,
 					1 => GetLayerSettings().VT_InfillRotate - 45,
@@ -40,11 +40,11 @@ namespace PrintInfill
 			}
 			else
 			{
-				angle2 = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().VT_InfillRotate : GetLayerSettings().VT_InfillRotate - 90;
+				topSurfaceAngle = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().VT_InfillRotate : GetLayerSettings().VT_InfillRotate - 90;
 			}
 
-			float angle3 = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().VB_InfillRotate : GetLayerSettings().VB_InfillRotate - 90;
-			float angle4 = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().IV_InfillRotate : GetLayerSettings().IV_InfillRotate - 90;
+			float bottomSurfaceAngle = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().VB_InfillRotate : GetLayerSettings().VB_InfillRotate - 90;
+			float invisibleInfillAngle = (GetLayerIndex() % 2 == 1) ? GetLayerSettings().IV_InfillRotate : GetLayerSettings().IV_InfillRotate - 90;
 
 			// Process each region
 			foreach (Slicer.Toolpath.SliceLayer region in GetRegions())
@@ -72,16 +72,16 @@ namespace PrintInfill
 
 				filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.VisibleTopInfill, session.Settings, GetLayerIndex());
 
-				// Top surface infill (orientation: angle2)
-				region.GetTopSurface().Fill = filter.Fill(region.GetTopSurface().GetSecondaryPaths(), angle2);
+				// Top surface infill (orientation: topSurfaceAngle)
+				region.GetTopSurface().Fill = filter.Fill(region.GetTopSurface().GetSecondaryPaths(), topSurfaceAngle);
 
 				// Connect small infill of the top surface
 				ConnectTopSmallInfill(region);
 
 				filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.VisibleBottomInfill, session.Settings, GetLayerIndex());
 
-				// Bottom surface special infill (orientation: angle3)
-				region.GetBottomSurface().Fill = filter.Fill(region.GetBottomSurface().GetSecondaryPaths(), angle3);
+				// Bottom surface special infill (orientation: bottomSurfaceAngle)
+				region.GetBottomSurface().Fill = filter.Fill(region.GetBottomSurface().GetSecondaryPaths(), bottomSurfaceAngle);
 
 				// Small infill areas with different configurations
 				FillSmallArea(session, region.GetOuterPerimeters(), angle, ContourType.VisibleSmallInfill);
@@ -96,7 +96,7 @@ namespace PrintInfill
 				if (GetLayerSettings().IV_InfillIncrement > 0 && (session.Settings.Infill.Id != StringResources.StringTable.GetMessage(24916)))
 				{
 					// When inter-layer infill layers are given, the pattern generator replaces the
-					// snake filler and angle4 is not used.
+					// snake filler and invisibleInfillAngle is not used.
 					if (infillLayers != null)
 					{
 						region.GetIroningPaths().Fill = InfillPlanning.InfillGenerator.GenerateInfill(infillLayers, region.GetIroningPaths().GetSecondaryPaths(), session.Settings.InfillPattern).ToList();
@@ -104,7 +104,7 @@ namespace PrintInfill
 					else
 					{
 						filter = Infill.Snake.SnakeInfill.CreateInfillForRole(ContourType.InvisibleInfill, session.Settings, GetLayerIndex());
-						region.GetIroningPaths().Fill = filter.Fill(region.GetIroningPaths().GetSecondaryPaths(), angle4);
+						region.GetIroningPaths().Fill = filter.Fill(region.GetIroningPaths().GetSecondaryPaths(), invisibleInfillAngle);
 					}
 				}
 
@@ -157,42 +157,42 @@ namespace PrintInfill
 		// Process and add contour snakes for solid infill areas
 		private void ConnectTopSmallInfill(Slicer.Toolpath.SliceLayer region)
 		{
-			List<Tuple<ContourType, PolygonSet>> list = new()
+			List<Tuple<ContourType, PolygonSet>> smallInfillAreas = new()
 			{
 				new(ContourType.VisibleSmallTopInfill, region.GetTopSurface().Surface)
 			};
-			List<Tuple<ContourType, PolygonSet>> list2 = new()
+			List<Tuple<ContourType, PolygonSet>> smallConnectorAreas = new()
 			{
 				new(ContourType.VisibleSmallTopConnector, region.GetTopSurface().Surface)
 			};
 
-			foreach (List<PathSegment> item in region.GetTopSurface().Fill)
+			foreach (List<PathSegment> snake in region.GetTopSurface().Fill)
 			{
-				for (int i = 0; i < item.Count; i++)
+				for (int i = 0; i < snake.Count; i++)
 				{
 					// Connector segments are split against the SmallConnector list and plain
 					// small-infill segments against the SmallInfillContour list.
-					bool flag = item[i].GetTool() == ContourType.VisibleSmallConnector;
-					if (item[i].GetTool() == ContourType.VisibleSmallInfill || flag)
+					bool isConnector = snake[i].GetTool() == ContourType.VisibleSmallConnector;
+					if (snake[i].GetTool() == ContourType.VisibleSmallInfill || isConnector)
 					{
-						List<PathSegment> list3 = new()
+						List<PathSegment> pieces = new()
 						{
-							item[i]
+							snake[i]
 						};
-						PathSubdivider.SubdividePaths(list3, flag ? list2 : list, false);
+						PathSubdivider.SubdividePaths(pieces, isConnector ? smallConnectorAreas : smallInfillAreas, false);
 						// A single result means the segment did not cross a surface boundary, so
 						// it is replaced in place without changing the list length.
-						if (list3.Count == 1)
+						if (pieces.Count == 1)
 						{
-							item[i] = list3[0];
+							snake[i] = pieces[0];
 							continue;
 						}
 
-						item.RemoveAt(i);
-						item.InsertRange(i, list3);
+						snake.RemoveAt(i);
+						snake.InsertRange(i, pieces);
 						// Skips over the inserted pieces so they are not subdivided a second time;
 						// the loop's i++ then lands on the first original segment after them.
-						i += list3.Count - 1;
+						i += pieces.Count - 1;
 					}
 				}
 			}
@@ -337,14 +337,14 @@ namespace PrintInfill
 		{
 			// Add deadzone around the bridge sections of small infill
 
-			foreach (List<PathSegment> item in paths.Fill)
+			foreach (List<PathSegment> snake in paths.Fill)
 			{
-				foreach (ValuedSegment item2 in item)
+				foreach (ValuedSegment segment in snake)
 				{
-					if (item2.GetTool() == ContourType.VisibleSmallBridgeInfill || item2.GetTool() == ContourType.VisibleSmallBridgeWideInfill)
+					if (segment.GetTool() == ContourType.VisibleSmallBridgeInfill || segment.GetTool() == ContourType.VisibleSmallBridgeWideInfill)
 					{
 						// Create offset region around bridge infill area
-						Polygon2 hole = PolygonGeometry.PolygonExtensions.ToPath(new Segment(item2.StartPoint.ToIntPoint(), item2.EndPoint.ToIntPoint()).GetOffsetCorners(segmentWidth));
+						Polygon2 hole = PolygonGeometry.PolygonExtensions.ToPath(new Segment(segment.StartPoint.ToIntPoint(), segment.EndPoint.ToIntPoint()).GetOffsetCorners(segmentWidth));
 						// Each new rectangle is unioned into the dead zone, so overlapping bridge
 						// pieces merge instead of stacking duplicate polygons; deadZone is
 						// reassigned, hence the ref parameter.
