@@ -134,15 +134,15 @@ namespace PrinterClient
             // here. If no entry exists, a new one with cloud and manage-type prompts turned off is
             // added and the settings are saved at once. This method runs on every poll, so the
             // first poll creates the entry.
-            UserSettings userSettings1 = this.AppSettings.PerUserSettings.UserSettings.FirstOrDefault<UserSettings>(u => u.Id == this.GetFontSize());
-            if (userSettings1 != null)
+            UserSettings userSettings = this.AppSettings.PerUserSettings.UserSettings.FirstOrDefault<UserSettings>(u => u.Id == this.GetFontSize());
+            if (userSettings != null)
             {
-                return userSettings1;
+                return userSettings;
             }
-            userSettings1 = new UserSettings() { Id = this.GetFontSize(), UseCloud = false, DoNotShowManageType = false };
-            this.AppSettings.PerUserSettings.UserSettings.Add(userSettings1);
+            userSettings = new UserSettings() { Id = this.GetFontSize(), UseCloud = false, DoNotShowManageType = false };
+            this.AppSettings.PerUserSettings.UserSettings.Add(userSettings);
             this.settingsStore.Serialize(this.AppSettings);
-            return userSettings1;
+            return userSettings;
         }
 
         public UpdateManifest GetActivePrinter()
@@ -595,7 +595,7 @@ namespace PrinterClient
                 return;
             }
             WifiDeviceExtensions.ApplyResponse(device, printerFirmwareVersionCommand.Response);
-            bool flag1 = false;
+            bool hasNewerFirmware = false;
             if (basePrinter.IsResin)
             {
                 int result;
@@ -613,8 +613,8 @@ namespace PrinterClient
             else
             {
                 Version actualVersion = ParseVersion(device[Melvidor.Wifi.Enums.VersionType.firmware.ToString()].ToString());
-                flag1 = new Version("4.2.3.1").CompareTo(actualVersion) < 1;
-                deviceContentSmallerCommand = basePrinter.SupportsWifi() ? this.WifiStatusCommand : (flag1 ? this.ExtendedStatusCommand : this.LegacyStatusCommand);
+                hasNewerFirmware = new Version("4.2.3.1").CompareTo(actualVersion) < 1;
+                deviceContentSmallerCommand = basePrinter.SupportsWifi() ? this.WifiStatusCommand : (hasNewerFirmware ? this.ExtendedStatusCommand : this.LegacyStatusCommand);
             }
             device.IsUnsupportedFirmware = false;
             if (!connection.Connect(device.Ip, "") || !connection.SendCommands(device.SerialNumber, new Command[1]
@@ -633,18 +633,18 @@ namespace PrinterClient
             if (fields?.FirstOrDefault<KeyValueMap>(x => x.name == Melvidor.Wifi.Enums.Status.serialNumber.ToString())?.value.ToString().ToSerialNumber() != device.SerialNumber)
                 return;
             WifiDeviceExtensions.ApplyResponse(device, deviceContentSmallerCommand.Response);
-            bool flag2 = false;
-            bool flag3 = false;
-            string key1 = Melvidor.Wifi.Enums.Status.printerStatus.ToString();
-            string key2 = Melvidor.Wifi.Enums.Status.printingInProgress.ToString();
-            if (device.Data.ContainsKey(key1))
+            bool isPrinting = false;
+            bool isPaused = false;
+            string printerStatusKey = Melvidor.Wifi.Enums.Status.printerStatus.ToString();
+            string printingInProgressKey = Melvidor.Wifi.Enums.Status.printingInProgress.ToString();
+            if (device.Data.ContainsKey(printerStatusKey))
             {
-                flag2 = (string)device[key1] == Melvidor.Wifi.Enums.PrinterStatus.printing.ToString();
-                flag3 = (string)device[key1] == Melvidor.Wifi.Enums.PrinterStatus.printing_paused.ToString();
+                isPrinting = (string)device[printerStatusKey] == Melvidor.Wifi.Enums.PrinterStatus.printing.ToString();
+                isPaused = (string)device[printerStatusKey] == Melvidor.Wifi.Enums.PrinterStatus.printing_paused.ToString();
             }
-            if (device.Data.ContainsKey(key2))
-                flag2 |= Convert.ToInt32(device.Data[key2]) == 1;
-            if (flag2 || flag3)
+            if (device.Data.ContainsKey(printingInProgressKey))
+                isPrinting |= Convert.ToInt32(device.Data[printingInProgressKey]) == 1;
+            if (isPrinting || isPaused)
             {
                 if (connection.Connect(device.Ip, ""))
                 {
@@ -654,14 +654,14 @@ namespace PrinterClient
                     // The array of length one holds the enum's default value, which is the only
                     // field requested. The command is sent only when the printer is paused.
                     PauseStatusCommand pauseStatus = new PauseStatusCommand(new Melvidor.Wifi.Enums.PauseStatus[1]);
-                    if (flag3)
+                    if (isPaused)
                         commandList.Add(pauseStatus);
                     connection.SendCommands(device.SerialNumber, commandList.ToArray());
                     this.UpdatePrintStatus(ref device, printStatus.Response);
                     // A pause reason of 3 that is left over from an earlier poll, on a resin
                     // printer that is now printing, raises the closed handler. This test must run
                     // before PauseReason is reset to 0 just below.
-                    if (device.PauseReason == 3 && flag2 && basePrinter.IsResin)
+                    if (device.PauseReason == 3 && isPrinting && basePrinter.IsResin)
                     {
                         EventHandler closed = this.GetClosedHandler();
                         if (null != closed)
@@ -669,9 +669,9 @@ namespace PrinterClient
                             closed(this, EventArgs.Empty);
                         }
                     }
-                    if (flag2)
+                    if (isPrinting)
                         device.PauseReason = 0;
-                    if (flag3)
+                    if (isPaused)
                     {
                         Melvidor.Wifi.Implementations.JsonClasses.ResponseType pauseResponse = pauseStatus.Response;
                         // When the printer is paused but the pause query failed or returned a
@@ -684,11 +684,11 @@ namespace PrinterClient
                             return;
                         }
                     }
-                    if (flag3)
+                    if (isPaused)
                     {
                         WifiDeviceExtensions.ApplyResponse(device, pauseStatus.Response);
-                        int int32 = Convert.ToInt32(device[Melvidor.Wifi.Enums.PauseStatus.pauseReason.ToString()] ?? 0);
-                        Melvidor.Wifi.Enums.PauseReason pauseReason = (Melvidor.Wifi.Enums.PauseReason)int32;
+                        int pauseReasonCode = Convert.ToInt32(device[Melvidor.Wifi.Enums.PauseStatus.pauseReason.ToString()] ?? 0);
+                        Melvidor.Wifi.Enums.PauseReason pauseReason = (Melvidor.Wifi.Enums.PauseReason)pauseReasonCode;
                         // The error handler fires only on the change from no pause reason to a
                         // material warning, so a printer that stays paused raises one notification
                         // rather than one on every poll.
@@ -703,7 +703,7 @@ namespace PrinterClient
                                 });
                             }
                         }
-                        device.PauseReason = int32;
+                        device.PauseReason = pauseReasonCode;
                         device.PauseMessage = pauseReason != Melvidor.Wifi.Enums.PauseReason.MaterialWarning ? null : pauseReason.ToString();
                     }
                 }
@@ -719,21 +719,21 @@ namespace PrinterClient
             {
                 device.FirmwareUpdateData = this.GetResourceOverrides()[device.BaseDevice.Model];
             }
-            if ((device.BaseDevice.HardwareVersion == Melvidor.Printers.Enums.HardwareVersion.M200Plus_V01 || device.BaseDevice.HardwareVersion == Melvidor.Printers.Enums.HardwareVersion.M300Plus_V01 || device.BaseDevice.HardwareVersion == Melvidor.Printers.Enums.HardwareVersion.M300Dual_V01) & flag1)
+            if ((device.BaseDevice.HardwareVersion == Melvidor.Printers.Enums.HardwareVersion.M200Plus_V01 || device.BaseDevice.HardwareVersion == Melvidor.Printers.Enums.HardwareVersion.M300Plus_V01 || device.BaseDevice.HardwareVersion == Melvidor.Printers.Enums.HardwareVersion.M300Dual_V01) & hasNewerFirmware)
             {
-                int int32_1 = Convert.ToInt32(device[Melvidor.Wifi.Enums.Status.failsafeAlertReason.ToString()]);
-                int int32_2 = Convert.ToInt32(device[Melvidor.Wifi.Enums.Status.failsafeAlertSource.ToString()]);
+                int alertReasonCode = Convert.ToInt32(device[Melvidor.Wifi.Enums.Status.failsafeAlertReason.ToString()]);
+                int alertSourceCode = Convert.ToInt32(device[Melvidor.Wifi.Enums.Status.failsafeAlertSource.ToString()]);
                 // Negative reason or source values clear the message. Numbers outside the enum are
                 // shown as Unknown, but the raw numbers are still kept in ErrorCode.
-                if (int32_1 >= 0 && int32_2 >= 0)
+                if (alertReasonCode >= 0 && alertSourceCode >= 0)
                 {
-                    string key3 = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertReason), int32_1) ? ((Melvidor.Wifi.Enums.FailsafeAlertReason)int32_1).ToString() : Melvidor.Wifi.Enums.FailsafeAlertReason.Unknown.ToString();
-                    string key4 = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertSource), int32_2) ? ((Melvidor.Wifi.Enums.FailsafeAlertSource)int32_2).ToString() : Melvidor.Wifi.Enums.FailsafeAlertSource.Unknown.ToString();
+                    string alertReason = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertReason), alertReasonCode) ? ((Melvidor.Wifi.Enums.FailsafeAlertReason)alertReasonCode).ToString() : Melvidor.Wifi.Enums.FailsafeAlertReason.Unknown.ToString();
+                    string alertSource = Enum.IsDefined(typeof(Melvidor.Wifi.Enums.FailsafeAlertSource), alertSourceCode) ? ((Melvidor.Wifi.Enums.FailsafeAlertSource)alertSourceCode).ToString() : Melvidor.Wifi.Enums.FailsafeAlertSource.Unknown.ToString();
                     device.FirmwareFailsafeMessage = new FirmwareFailsafeReason()
                     {
-                        FailsafeAlertReason = key3,
-                        FailsafeAlertSource = key4,
-                        ErrorCode = string.Concat(int32_2.ToString(), int32_1.ToString())
+                        FailsafeAlertReason = alertReason,
+                        FailsafeAlertSource = alertSource,
+                        ErrorCode = string.Concat(alertSourceCode.ToString(), alertReasonCode.ToString())
                     };
                 }
                 else
@@ -750,20 +750,20 @@ namespace PrinterClient
                 else
                     device.FirmwareMessage = failsafeReason != Melvidor.Wifi.Enums.FailsafeReason.None ? failsafeReason.ToString() : null;
             }
-            List<KeyValueMap> fields1 = deviceContentSmallerCommand.Response.fields;
-            string str = (fields1 != null ? fields1.FirstOrDefault<KeyValueMap>(x => x.name == Melvidor.Wifi.Enums.Status.currentPrinterSystemTime.ToString())?.value.ToString() : null);
+            List<KeyValueMap> responseFields = deviceContentSmallerCommand.Response.fields;
+            string printerTimeText = (responseFields != null ? responseFields.FirstOrDefault<KeyValueMap>(x => x.name == Melvidor.Wifi.Enums.Status.currentPrinterSystemTime.ToString())?.value.ToString() : null);
             long unixTime;
-            if (!string.IsNullOrWhiteSpace(str) && long.TryParse(str, out unixTime))
+            if (!string.IsNullOrWhiteSpace(printerTimeText) && long.TryParse(printerTimeText, out unixTime))
             {
                 // The printer reports its clock in milliseconds. Integer division drops the
                 // sub-second part before the value is turned into a UTC DateTime; for example,
                 // 1700000000123 becomes 1700000000 seconds.
-                DateTime dateTime1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTime / 1000L);
+                DateTime printerTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTime / 1000L);
                 DateTime utcNow = DateTime.UtcNow;
                 // The clock is only rewritten when it differs from UTC by more than 60 minutes.
                 // Smaller drift is left alone, so a printer with a slightly wrong clock is not
                 // reset on every poll.
-                if (Math.Abs((DateTime.UtcNow - dateTime1).TotalMinutes) > 60.0 && connection.Connect(device.Ip, ""))
+                if (Math.Abs((DateTime.UtcNow - printerTime).TotalMinutes) > 60.0 && connection.Connect(device.Ip, ""))
                 {
                     SetSettingCommand setSettingCommand = new SetSettingCommand(new KeyValuePair<string, object>[1]
                     {
@@ -838,9 +838,9 @@ namespace PrinterClient
             }
             string nozzleSize = device?.BasePrinter?.NozzleDiameter;
             string serialNumber = device?.SerialNumber;
-            HardwareVersion? hardwareVersion1 = device?.HardwareVersion;
-            // hardwareVersion1.Value throws if the device or its HardwareVersion is null.
-            PrinterInfoTelemetry performanceModel = new PrinterInfoTelemetry(printerName, printerModel, firmware, nozzleSize, serialNumber, (byte)hardwareVersion1.Value);
+            HardwareVersion? hardwareVersion = device?.HardwareVersion;
+            // hardwareVersion.Value throws if the device or its HardwareVersion is null.
+            PrinterInfoTelemetry performanceModel = new PrinterInfoTelemetry(printerName, printerModel, firmware, nozzleSize, serialNumber, (byte)hardwareVersion.Value);
             saver.Save(performanceModel);
         }
 
