@@ -27,7 +27,7 @@ namespace Printing.InfillPatterns
     /// </summary>
     public override List<List<LongPair>> GenerateZigZagPaths()
     {
-      List<List<LongPair>> list = new List<List<LongPair>>();
+      List<List<LongPair>> strokes = new List<List<LongPair>>();
       // The three step vectors have the same length and point at -15, -75 and -135 degrees,
       // measured with sine for the first field and cosine for the second. So stepA and stepB are
       // 60 degrees apart, which gives the hexagon edges.
@@ -36,67 +36,67 @@ namespace Printing.InfillPatterns
       LongPair stepC = new LongPair(this.lineSpacing * Math.Sin(-2.356194490192345), this.lineSpacing * Math.Cos(-2.356194490192345));
       // The walk starts exactly on the first corner, and that point is not added to any stroke.
       LongPair current = new LongPair(this.EndPoint.X, this.EndPoint.Y);
-      bool flag = false;
-      List<LongPair> list2 = new List<LongPair>();
+      bool isBackward = false;
+      List<LongPair> stroke = new List<LongPair>();
       do
       {
         // The flag picks the direction of travel. While it is set, points step backward by
         // subtracting stepB and then stepA.
-        if (flag)
+        if (isBackward)
         {
           current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-          list2.Add(current);
+          stroke.Add(current);
           current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
-          list2.Add(current);
+          stroke.Add(current);
           // A backward stroke ends when it drops below the first corner's second coordinate or
           // passes the far corner's first coordinate.
-          bool flag2 = current.Y < this.EndPoint.Y || current.X > this.StartPoint.X;
-          if (flag2)
+          bool backwardStrokeEnds = current.Y < this.EndPoint.Y || current.X > this.StartPoint.X;
+          if (backwardStrokeEnds)
           {
             // Three overshoot points let the stroke run past the boundary. The stepC move that
             // follows is not recorded; it only shifts the start of the next stroke.
             current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-            list2.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
-            list2.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-            list2.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-            list.Add(list2);
-            flag = false;
-            list2 = new List<LongPair>();
+            strokes.Add(stroke);
+            isBackward = false;
+            stroke = new List<LongPair>();
           }
         }
         else
         {
           // Forward travel adds stepA and then stepB, the mirror of the backward branch.
           current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
-          list2.Add(current);
+          stroke.Add(current);
           current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-          list2.Add(current);
+          stroke.Add(current);
           // A forward stroke ends when it falls below the first corner's first coordinate or
           // passes the far corner's second coordinate.
-          bool flag3 = current.X < this.EndPoint.X || current.Y > this.StartPoint.Y;
-          if (flag3)
+          bool forwardStrokeEnds = current.X < this.EndPoint.X || current.Y > this.StartPoint.Y;
+          if (forwardStrokeEnds)
           {
-            flag = true;
+            isBackward = true;
             // Unlike the backward turn, this turn records its stepC offset as the last point of
             // the stroke.
             current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
-            list2.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-            list2.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
-            list2.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-            list2.Add(current);
-            list.Add(list2);
-            list2 = new List<LongPair>();
+            stroke.Add(current);
+            strokes.Add(stroke);
+            stroke = new List<LongPair>();
           }
         }
       }
       while (current.X < this.StartPoint.X || current.Y < this.StartPoint.Y);
-      return list;
+      return strokes;
     }
 
     /// <summary>
@@ -111,133 +111,133 @@ namespace Printing.InfillPatterns
       // Starts one stepB back from the first corner so the first sweep begins on the hexagon
       // lattice.
       LongPair current = new LongPair(this.EndPoint.X - stepB.X, this.EndPoint.Y - stepB.Y);
-      bool flag = false;
-      List<LongPair> list = new List<LongPair>();
+      bool isForward = false;
+      List<LongPair> preWalk = new List<LongPair>();
       // This pre-walk only moves the start point past the boundary. Its points are kept in a list
       // so the second sweep can restart from the last one.
       do
       {
         current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
-        list.Add(current);
+        preWalk.Add(current);
         current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-        list.Add(current);
+        preWalk.Add(current);
       }
       while (current.Y > this.StartPoint.Y || current.X < this.EndPoint.X);
-      List<List<LongPair>> list2 = new List<List<LongPair>>();
-      List<LongPair> list3 = new List<LongPair>();
+      List<List<LongPair>> firstSweepStrokes = new List<List<LongPair>>();
+      List<LongPair> stroke = new List<LongPair>();
       do
       {
         // First sweep: the flag is false on entry, so it begins by stepping back along stepC and
         // stepB.
-        if (flag)
+        if (isForward)
         {
           current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-          list3.Add(current);
+          stroke.Add(current);
           current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
-          list3.Add(current);
-          bool flag2 = current.X < this.EndPoint.X;
-          if (flag2)
+          stroke.Add(current);
+          bool forwardStrokeEnds = current.X < this.EndPoint.X;
+          if (forwardStrokeEnds)
           {
-            flag = false;
+            isForward = false;
             current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
             // When the stroke closes, the final stepA move is not recorded; it only sets the start
             // of the next stroke.
-            list2.Add(list3);
-            list3 = new List<LongPair>();
+            firstSweepStrokes.Add(stroke);
+            stroke = new List<LongPair>();
           }
         }
         else
         {
           current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-          list3.Add(current);
+          stroke.Add(current);
           current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-          list3.Add(current);
-          bool flag3 = current.Y > this.StartPoint.Y || current.X > this.StartPoint.X;
-          if (flag3)
+          stroke.Add(current);
+          bool backwardStrokeEnds = current.Y > this.StartPoint.Y || current.X > this.StartPoint.X;
+          if (backwardStrokeEnds)
           {
-            flag = true;
+            isForward = true;
             current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepA.X, current.Y + stepA.Y);
-            list2.Add(list3);
-            list3 = new List<LongPair>();
+            firstSweepStrokes.Add(stroke);
+            stroke = new List<LongPair>();
           }
         }
       }
       while (current.X > this.EndPoint.X || current.Y < this.StartPoint.Y);
-      List<List<LongPair>> list4 = new List<List<LongPair>>();
+      List<List<LongPair>> secondSweepStrokes = new List<List<LongPair>>();
       // The second sweep restarts from the end of the pre-walk and offsets by -stepA, so it covers
       // the other side of the start. Like the first sweep it starts with the flag false and a new
       // stroke, so no stroke of the first sweep is joined to it.
-      current = list.Last();
+      current = preWalk.Last();
       current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
-      flag = false;
-      list3 = new List<LongPair>();
+      isForward = false;
+      stroke = new List<LongPair>();
       do
       {
-        if (flag)
+        if (isForward)
         {
           current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
-          list3.Add(current);
+          stroke.Add(current);
           current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-          list3.Add(current);
+          stroke.Add(current);
           // In this sweep, a stroke closes on the second coordinate of the first corner instead of
           // on the first coordinate.
-          bool flag4 = current.Y < this.EndPoint.Y;
-          if (flag4)
+          bool forwardStrokeEnds = current.Y < this.EndPoint.Y;
+          if (forwardStrokeEnds)
           {
-            flag = false;
+            isForward = false;
             current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepB.X, current.Y + stepB.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X + stepC.X, current.Y + stepC.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
-            list3.Add(current);
-            list4.Add(list3);
-            list3 = new List<LongPair>();
+            stroke.Add(current);
+            secondSweepStrokes.Add(stroke);
+            stroke = new List<LongPair>();
           }
         }
         else
         {
           current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-          list3.Add(current);
+          stroke.Add(current);
           current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-          list3.Add(current);
-          bool flag5 = current.X > this.StartPoint.X;
-          if (flag5)
+          stroke.Add(current);
+          bool backwardStrokeEnds = current.X > this.StartPoint.X;
+          if (backwardStrokeEnds)
           {
-            flag = true;
+            isForward = true;
             current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepC.X, current.Y - stepC.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepB.X, current.Y - stepB.Y);
-            list3.Add(current);
+            stroke.Add(current);
             current = new LongPair(current.X - stepA.X, current.Y - stepA.Y);
-            list3.Add(current);
-            list4.Add(list3);
-            list3 = new List<LongPair>();
+            stroke.Add(current);
+            secondSweepStrokes.Add(stroke);
+            stroke = new List<LongPair>();
           }
         }
       }
       while (current.Y > this.EndPoint.Y || current.X < this.StartPoint.X);
       // Strokes from the second sweep come first in the result.
-      List<List<LongPair>> list5 = new List<List<LongPair>>();
-      list5.AddRange(list4);
-      list5.AddRange(list2);
-      return list5;
+      List<List<LongPair>> strokes = new List<List<LongPair>>();
+      strokes.AddRange(secondSweepStrokes);
+      strokes.AddRange(firstSweepStrokes);
+      return strokes;
     }
   }
 }
