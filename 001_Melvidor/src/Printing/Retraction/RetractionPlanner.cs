@@ -69,31 +69,31 @@ namespace Printing.Retraction
                 return;
             }
 
-            int num = -1;
+            int lastSectionEnd = -1;
             int i = -1;
             // Markers with a kind of 100 or less open a section, and the matching end marker is
             // the same kind plus 100. The loop visits each marker in turn.
             while ((i = segments.FindIndex(i + 1, (IBinaryPacked c) => c is ByteEnumMessage)) != -1)
             {
                 SectionKind kind = (SectionKind)((ByteEnumMessage)segments[i]).GetKind();
-                int num2 = segments.FindIndex(i + 1, (IBinaryPacked c) => c is ByteEnumMessage);
+                int sectionEnd = segments.FindIndex(i + 1, (IBinaryPacked c) => c is ByteEnumMessage);
                 if ((int)kind <= 100 && kind != SectionKind.RaftStart && kind != SectionKind.BrimStart)
                 {
                     // If a second section opens before this one closes, this one is split around
                     // it. An end marker for the current kind goes before the inner start, and a
                     // fresh start marker goes right after the inner end. For example, start 5
                     // followed by start 7 becomes 5 … 105, 7 … 107, 5, so sections never nest.
-                    if (num2 != -1 && ((ByteEnumMessage)segments[num2]).GetKind() < 100)
+                    if (sectionEnd != -1 && ((ByteEnumMessage)segments[sectionEnd]).GetKind() < 100)
                     {
-                        int endMetaData = ((ByteEnumMessage)segments[num2]).GetKind() + 100;
-                        segments.Insert(num2, new ByteEnumMessage((byte)((byte)kind + 100)));
-                        int index = segments.FindIndex(num2 + 1, (IBinaryPacked c) => c is ByteEnumMessage marker && marker.GetKind() == endMetaData);
+                        int endMetaData = ((ByteEnumMessage)segments[sectionEnd]).GetKind() + 100;
+                        segments.Insert(sectionEnd, new ByteEnumMessage((byte)((byte)kind + 100)));
+                        int index = segments.FindIndex(sectionEnd + 1, (IBinaryPacked c) => c is ByteEnumMessage marker && marker.GetKind() == endMetaData);
                         segments.Insert(index + 1, new ByteEnumMessage((byte)kind));
                     }
-                    if (num2 == -1)
+                    if (sectionEnd == -1)
                     {
                         // When no later marker exists, the section runs to the end of the stream.
-                        num2 = segments.Count - 1;
+                        sectionEnd = segments.Count - 1;
                     }
 
                     if (kind == SectionKind.ExtruderChangeStart || kind == SectionKind.WasteTowerStart)
@@ -104,9 +104,9 @@ namespace Printing.Retraction
                         Blocks.LastOrDefault()?.Commands.ForEach(state.ApplyCommand);
                         // A wipe or tower section that starts right after the previous wipe block
                         // leaves no gap. No empty print block is added between them.
-                        if (i == num + 1 && (Blocks.LastOrDefault()?.IsWipeBlock ?? false))
+                        if (i == lastSectionEnd + 1 && (Blocks.LastOrDefault()?.IsWipeBlock ?? false))
                         {
-                            List<IBinaryPacked> list = segments.GetRange(i, num2 - i + 1);
+                            List<IBinaryPacked> list = segments.GetRange(i, sectionEnd - i + 1);
                             // The block's extruder is the last extruder-select value inside its
                             // own range. If the range has none, it falls back to the extruder
                             // active on entry.
@@ -124,7 +124,7 @@ namespace Printing.Retraction
                         {
                             // The commands between the previous consumed section and this marker
                             // become an ordinary print block.
-                            List<IBinaryPacked> list = segments.GetRange(num + 1, i - num - 1);
+                            List<IBinaryPacked> list = segments.GetRange(lastSectionEnd + 1, i - lastSectionEnd - 1);
                             if (list.Any())
                             {
                                 Blocks.Add(new PlanBlock
@@ -138,7 +138,7 @@ namespace Printing.Retraction
                                 list.ForEach(state.ApplyCommand);
                             }
 
-                            list = segments.GetRange(i, num2 - i + 1);
+                            list = segments.GetRange(i, sectionEnd - i + 1);
                             byte? lastExtruder = list.Select((IBinaryPacked c) => (c as ByteMessage)?.GetValue()).LastOrDefault((byte? e) => e.HasValue);
                             Blocks.Add(new PlanBlock
                             {
@@ -152,7 +152,7 @@ namespace Printing.Retraction
 
                         // Both indices move to the section's last command. The next search then
                         // starts past it, and the trailing block begins after it.
-                        num = (i = num2);
+                        lastSectionEnd = (i = sectionEnd);
                     }
                 }
             }
@@ -161,15 +161,15 @@ namespace Printing.Retraction
             Blocks.Add(new PlanBlock
             {
                 Extruder = state.ExtruderIndex,
-                Commands = segments.Skip(num + 1).ToList(),
+                Commands = segments.Skip(lastSectionEnd + 1).ToList(),
                 State = state.Clone2()
             });
             // Print blocks and tower blocks are trimmed. A block with no standard move is emptied
             // and then removed below.
             foreach (PlanBlock block in Blocks.Where((PlanBlock dc) => !dc.IsWipeBlock || dc.IsWasteTower))
             {
-                int num3 = block.Commands.FindIndex(IsJumpCommand);
-                if (num3 == -1)
+                int firstStandardMove = block.Commands.FindIndex(IsJumpCommand);
+                if (firstStandardMove == -1)
                 {
                     block.Commands.Clear();
                     continue;
@@ -177,28 +177,28 @@ namespace Printing.Retraction
 
                 // Non-standard moves and feed, extrusion or nullable commands before the first
                 // standard move are folded into State and removed, because GetCommands re-emits
-                // the equivalent setup itself. The j-- and num3-- keep the index and the bound
+                // the equivalent setup itself. The j-- and firstStandardMove-- keep the index and the bound
                 // aligned after each removal.
-                for (int j = 0; j < num3; j++)
+                for (int j = 0; j < firstStandardMove; j++)
                 {
                     IBinaryPacked command = block.Commands[j];
                     block.State.ApplyCommand(command);
                     if (ShouldRemoveCommand(command))
                     {
                         block.Commands.RemoveAt(j--);
-                        num3--;
+                        firstStandardMove--;
                     }
                 }
 
-                int num4 = block.Commands.FindLastIndex(IsJumpCommand);
-                int num5 = block.Commands.Count - 1;
+                int lastStandardMove = block.Commands.FindLastIndex(IsJumpCommand);
+                int commandIndex = block.Commands.Count - 1;
                 // After the last standard move, the same kinds of command are dropped without
                 // touching State.
-                for (; num5 > num4; num5--)
+                for (; commandIndex > lastStandardMove; commandIndex--)
                 {
-                    if (ShouldRemoveCommand(block.Commands[num5]))
+                    if (ShouldRemoveCommand(block.Commands[commandIndex]))
                     {
-                        block.Commands.RemoveAt(num5);
+                        block.Commands.RemoveAt(commandIndex);
                     }
                 }
             }
@@ -270,7 +270,7 @@ namespace Printing.Retraction
                     return Commands;
                 }
 
-                List<IBinaryPacked> list = new List<IBinaryPacked>();
+                List<IBinaryPacked> commands = new List<IBinaryPacked>();
                 SensorPacket retractDistance = new SensorPacket
                 {
                     Reading = State.RetractDistance
@@ -278,65 +278,65 @@ namespace Printing.Retraction
                 // Quality level 0 marks the retract distance and 1 the retract speed, which is how
                 // ApplyCommand tells the two readings apart.
                 retractDistance.SetQualityLevel(0);
-                list.Add(retractDistance);
+                commands.Add(retractDistance);
                 SensorPacket retractSpeed = new SensorPacket
                 {
                     Reading = State.RetractSpeed
                 };
                 retractSpeed.SetQualityLevel(1);
-                list.Add(retractSpeed);
-                list.Add(new OptionalFieldsMessage
+                commands.Add(retractSpeed);
+                commands.Add(new OptionalFieldsMessage
                 {
                     FanTwo = State.FanSpeed
                 });
-                List<IBinaryPacked> list2 = list;
-                Point3 point;
+                List<IBinaryPacked> result = commands;
+                Point3 appliedOffset;
                 // With an explicit offset, print blocks use it, tower blocks use towerOffset, and
                 // plain wipe blocks get none. Without one, the block's own Offset applies.
                 if (offset != null)
                 {
-                    point = ((!IsWipeBlock) ? offset : (IsWasteTower ? towerOffset : null));
+                    appliedOffset = ((!IsWipeBlock) ? offset : (IsWasteTower ? towerOffset : null));
                 }
                 else
                 {
-                    point = Offset;
+                    appliedOffset = Offset;
                 }
 
                 // The target is the block's start state shifted into the same frame as its emitted
                 // coordinates.
-                PrintState target = State.OffsetBy(point);
+                PrintState target = State.OffsetBy(appliedOffset);
                 // The model extruder uses the main retract settings, and any other extruder uses
                 // the support settings.
-                int num = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_BackSpeed : session.Configuration.R_BackSupportSpeed);
-                float num2 = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_Back : session.Configuration.R_BackSupport);
-                int num3 = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_ForwardSpeed : session.Configuration.R_ForwardSupportSpeed);
-                float num4 = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_Forward : session.Configuration.R_ForwardSupport);
+                int backSpeed = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_BackSpeed : session.Configuration.R_BackSupportSpeed);
+                float backDistance = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_Back : session.Configuration.R_BackSupport);
+                int forwardSpeed = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_ForwardSpeed : session.Configuration.R_ForwardSupportSpeed);
+                float forwardDistance = ((target.ExtruderIndex == session.Configuration.ES_ExtruderNrModel) ? session.Configuration.R_Forward : session.Configuration.R_ForwardSupport);
                 // Travel happens only if the head is not already at the target. The order is:
                 // retract, lift above the higher of the two Z values by the configured height,
                 // move in XY, drop to the target Z, then prime. Lifting before the XY move keeps
                 // the nozzle clear of printed parts.
                 if (state.PositionX != target.PositionX || state.PositionY != target.PositionY || state.PositionZ != target.PositionZ)
                 {
-                    List<IBinaryPacked> list3 = list2;
-                    List<IBinaryPacked> obj = new List<IBinaryPacked>
+                    List<IBinaryPacked> list3 = result;
+                    List<IBinaryPacked> travelMoves = new List<IBinaryPacked>
                     {
                         new OptionalIntsMessage(null, null, null, 0, null, null, null, null),
-                        new IntegerMessage(num),
-                        new OptionalFieldsMessage(ContourType.RetractionBack, null, null, null, -(int)(num2 * session.Printer.PrinterKind().Margin), null, null, null, null),
+                        new IntegerMessage(backSpeed),
+                        new OptionalFieldsMessage(ContourType.RetractionBack, null, null, null, -(int)(backDistance * session.Printer.PrinterKind().Margin), null, null, null, null),
                         CreateMove(session.Printer.IsLegacy(), null, null, Math.Max(state.PositionZ, target.PositionZ) + (int)(session.Configuration.R_LiftZHeight * session.Printer.PrinterKind().Right)),
                         CreateMove(session.Printer.IsLegacy(), target.PositionX, target.PositionY),
                         CreateMove(session.Printer.IsLegacy(), null, null, target.PositionZ),
                         new OptionalIntsMessage(null, null, null, 0, null, null, null, null),
-                        new IntegerMessage(num3)
+                        new IntegerMessage(forwardSpeed)
                     };
-                    obj.Add(new OptionalFieldsMessage(ContourType.RetractionForward, null, null, null, (int)(num4 * session.Printer.PrinterKind().Margin), null, null, null, null));
-                    list3.AddRange(obj);
+                    travelMoves.Add(new OptionalFieldsMessage(ContourType.RetractionForward, null, null, null, (int)(forwardDistance * session.Printer.PrinterKind().Margin), null, null, null, null));
+                    list3.AddRange(travelMoves);
                 }
 
                 // Restores the block's own extrusion amount and feed rate after the travel moves
                 // have changed them.
-                list2.Add(new OptionalIntsMessage(null, null, null, State.ExtrusionAmount, null, null, null, null));
-                list2.Add(new IntegerMessage(State.FeedRate));
+                result.Add(new OptionalIntsMessage(null, null, null, State.ExtrusionAmount, null, null, null, null));
+                result.Add(new IntegerMessage(State.FeedRate));
                 // A print block must run on the extruder already active, unless either side is
                 // still unset (-1).
                 if (!IsWipeBlock && state.ExtruderIndex != Extruder && state.ExtruderIndex != -1 && Extruder != -1)
@@ -344,11 +344,11 @@ namespace Printing.Retraction
                     throw new ArgumentException();
                 }
 
-                Point3 point2 = new Point3(session.Printer.BuildPlatform().X * session.Printer.PrinterKind().Left, session.Printer.BuildPlatform().Y * session.Printer.PrinterKind().Top, 0.0);
-                list2.AddRange(ApplyOffset(point, point2));
+                Point3 bedLimit = new Point3(session.Printer.BuildPlatform().X * session.Printer.PrinterKind().Left, session.Printer.BuildPlatform().Y * session.Printer.PrinterKind().Top, 0.0);
+                result.AddRange(ApplyOffset(appliedOffset, bedLimit));
                 // The caller's state ends at the block's last command, ready for the next block.
-                list2.ForEach(state.ApplyCommand);
-                return list2;
+                result.ForEach(state.ApplyCommand);
+                return result;
             }
 
             private IEnumerable<IBinaryPacked> ApplyOffset(Point3 offset, Point3 limit)
