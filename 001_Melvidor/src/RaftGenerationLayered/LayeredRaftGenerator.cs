@@ -14,38 +14,38 @@ namespace RaftGenerationLayered
 
         public override void GenerateRaft()
         {
-            int num = GetConfiguration().R2_Quantity;
-            int num2 = GetConfiguration().RG_Quantity;
-            int num3 = GetConfiguration().RS_Quantity;
+            int bottomLayers = GetConfiguration().R2_Quantity;
+            int bottomSmallLayers = GetConfiguration().RG_Quantity;
+            int interfaceLayers = GetConfiguration().RS_Quantity;
             // Interface layers absorb any shortfall. For example, quantities 2, 2 and 3 plus the
             // base layer give 8, and with RaftLayers 10 the interface count becomes 5.
-            if (1 + num + num2 + num3 < Context.Settings.RaftLayers)
+            if (1 + bottomLayers + bottomSmallLayers + interfaceLayers < Context.Settings.RaftLayers)
             {
-                num3 = Context.Settings.RaftLayers - (1 + num + num2);
+                interfaceLayers = Context.Settings.RaftLayers - (1 + bottomLayers + bottomSmallLayers);
             }
             // Excess is trimmed from interface first, then small-bottom, then bottom. No count
             // that is one or less is reduced, so once none can shrink, the total may still exceed
             // the setting.
-            while (1 + num + num2 + num3 > Context.Settings.RaftLayers)
+            while (1 + bottomLayers + bottomSmallLayers + interfaceLayers > Context.Settings.RaftLayers)
             {
-                if (num3 > 1)
+                if (interfaceLayers > 1)
                 {
-                    num3--;
+                    interfaceLayers--;
                     continue;
                 }
-                if (num2 > 1)
+                if (bottomSmallLayers > 1)
                 {
-                    num2--;
+                    bottomSmallLayers--;
                     continue;
                 }
-                if (num <= 1)
+                if (bottomLayers <= 1)
                 {
                     break;
                 }
-                num--;
+                bottomLayers--;
             }
-            int num4 = 1 + num + num2 + num3;
-            _procedures.SetLayerNumber(-num4 - 1);
+            int raftLayers = 1 + bottomLayers + bottomSmallLayers + interfaceLayers;
+            _procedures.SetLayerNumber(-raftLayers - 1);
             _procedures.SetExtruder(GetConfiguration().ES_ExtruderNrRaft);
             _procedures.SetNozzlCoordinateSystem();
             _procedures.SetRaftLayerParameters(true, true, false);
@@ -53,14 +53,14 @@ namespace RaftGenerationLayered
             {
                 AddBrim();
             }
-            Generate(MoveType.Raft, 1, num4);
-            Generate(MoveType.RaftBottom, num, num4);
+            Generate(MoveType.Raft, 1, raftLayers);
+            Generate(MoveType.RaftBottom, bottomLayers, raftLayers);
             // Small-bottom and interface layers print with different raft layer parameters from
             // the base and bottom.
             _procedures.SetRaftLayerParameters(false, false, false);
-            Generate(MoveType.RaftBottomSmall, num2, num4);
+            Generate(MoveType.RaftBottomSmall, bottomSmallLayers, raftLayers);
             SetFanSpeedForRaftInterface();
-            Generate(MoveType.RaftInterface, num3, num4);
+            Generate(MoveType.RaftInterface, interfaceLayers, raftLayers);
         }
 
         protected override void Generate(MoveType area, int layers, int totalRaftLayers)
@@ -118,39 +118,39 @@ namespace RaftGenerationLayered
         private void SplitInterfaceFill(SliceLayer a, List<ExtrusionSegment> b, List<ExtrusionSegment> c)
         {
             double angleRad = GetConfiguration().RS_InfillRotate * 3.1415926535897931 / 180.0;
-            double num = double.MinValue;
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            double lineLimit = double.MinValue;
+            bool toFirstList = false;
+            bool reverseInSecond = false;
+            bool reverseInFirst = false;
             IOrderedEnumerable<Tuple<double, ExtrusionSegment>> source = a.Fill.Where((ExtrusionSegment s) => s.GetRegion() == SliceRegion.Fill).Select((ExtrusionSegment s) => new Tuple<double, ExtrusionSegment>(s.Start.RotatedX(angleRad), s)).OrderBy((Tuple<double, ExtrusionSegment> tup) => tup.Item1);
             foreach (Tuple<double, ExtrusionSegment> item in source)
             {
-                if (item.Item1 > num)
+                if (item.Item1 > lineLimit)
                 {
                     // Segments within 0.001 of a line's first rotated coordinate count as the same
                     // line. For example, starts at 0, 0.0005 and 0.4 give two lines, at 0 and 0.4.
-                    num = item.Item1 + 0.0010000000474974513;
-                    flag = !flag;
+                    lineLimit = item.Item1 + 0.0010000000474974513;
+                    toFirstList = !toFirstList;
                 }
-                if (flag)
+                if (toFirstList)
                 {
-                    if (flag3)
+                    if (reverseInFirst)
                     {
                         // Every second segment added to each list is reversed so consecutive
                         // strokes alternate direction.
                         item.Item2.Reverse();
                     }
                     b.Add(item.Item2);
-                    flag3 = !flag3;
+                    reverseInFirst = !reverseInFirst;
                 }
                 else
                 {
-                    if (flag2)
+                    if (reverseInSecond)
                     {
                         item.Item2.Reverse();
                     }
                     c.Add(item.Item2);
-                    flag2 = !flag2;
+                    reverseInSecond = !reverseInSecond;
                 }
             }
         }
