@@ -26,8 +26,8 @@ namespace Resin.Settings
 			{
 				// A match is either the whole flag or its first two characters, so "-t" also finds
 				// "-threads".
-				bool flag2 = this.arguments[i] != valueCommandLine && this.arguments[i] != valueCommandLine.Substring(0, 2);
-				if (!flag2)
+				bool noMatch = this.arguments[i] != valueCommandLine && this.arguments[i] != valueCommandLine.Substring(0, 2);
+				if (!noMatch)
 				{
 					// A value starting with "-" counts as the next flag, so negative numbers
 					// cannot be passed.
