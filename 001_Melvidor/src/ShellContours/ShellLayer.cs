@@ -90,8 +90,8 @@ namespace ShellContours
             // This overwrites the stored outline with its simplified, cleaned form, so each call
             // to BuildShells works from the previous result.
             _contours = ContourOffsetter.PolygonOffsetter.Clean(ListComparison.ListComparers.Simplify(_contours), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
-            List<List<LongPair>> item = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_contours, -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
-            _shellContours.Add(item);
+            List<List<LongPair>> outermostShell = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_contours, -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            _shellContours.Add(outermostShell);
             // The loop starts at 1 because the outermost shell is already added. A perimeter count
             // of 0 or 1 still yields one shell.
             for (int i = 1; i < GetConfiguration().SHELL_PERIMETER_COUNT; i++)
@@ -101,8 +101,8 @@ namespace ShellContours
                 _shellContours.Add(ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_shellContours[i - 1], -innerOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false));
             }
             // Last() cannot throw here because at least one shell always exists.
-            List<List<LongPair>> item2 = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_shellContours.Last(), -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
-            _infillContours = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.Difference(_contours, item2, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> lastShellInset = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.OffsetPaths(_shellContours.Last(), -contourOffset, JoinKind.JoinKind.Miter), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
+            _infillContours = ContourOffsetter.PolygonOffsetter.Clean(PolygonOperations.PolygonExtensions.Difference(_contours, lastShellInset, FillKind.ClipFillType.EvenOdd, FillKind.ClipFillType.EvenOdd), simplifyDistance, GetConfiguration().SL_ContourOffset, false);
         }
 
         /// <summary>
