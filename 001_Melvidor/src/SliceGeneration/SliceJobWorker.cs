@@ -146,9 +146,9 @@ namespace SliceGeneration
             // Height added to every slice: model gap plus one slice, plus the raft height when a
             // raft is used, otherwise ModelLift. Example: 0.1 + 0.2 + 3 × 0.3 = 1.2. The result is
             // rounded to 2 decimals.
-            float num = this.settings.EnableRaft ? (this.settings.RB_RaftDefaultHeight * (float)this.printSettings.RaftLayers) : 0f;
-            float num2 = this.settings.EnableRaft ? 0f : this.printSettings.ModelLift;
-            return (float)Math.Round((double)(this.settings.FL_ModelSpace + this.settings.SliceThickness + num + num2), 2);
+            float raftHeight = this.settings.EnableRaft ? (this.settings.RB_RaftDefaultHeight * (float)this.printSettings.RaftLayers) : 0f;
+            float modelLift = this.settings.EnableRaft ? 0f : this.printSettings.ModelLift;
+            return (float)Math.Round((double)(this.settings.FL_ModelSpace + this.settings.SliceThickness + raftHeight + modelLift), 2);
         }
 
         private List<LayerHeightSource> prepareShellBottomDescriptors(bool force)
@@ -197,7 +197,7 @@ namespace SliceGeneration
             if (this.settings.EnableRaft)
             {
                 this.printer.Cursor = new Point3(0.0, 0.0, 15.0);
-                List<PrintLayer> list = new List<PrintLayer>
+                List<PrintLayer> raftLayers = new List<PrintLayer>
                 {
                     this.raftBuilder.GetRaftBaseLayer(),
                     this.raftBuilder.GetRaftMiddleLayer(),
@@ -206,11 +206,11 @@ namespace SliceGeneration
                 RaftRunner raftRunner;
                 if (!FanSpeedRule.IsDualExtrusion(this.printJob.GetExtruderMode()))
                 {
-                    raftRunner = new RaftRunner(list, this.printer, this.settings, this.printSettings);
+                    raftRunner = new RaftRunner(raftLayers, this.printer, this.settings, this.printSettings);
                 }
                 else
                 {
-                    raftRunner = new RaftSupportGenerator(list, this.printer, this.settings, this.printSettings);
+                    raftRunner = new RaftSupportGenerator(raftLayers, this.printer, this.settings, this.printSettings);
                 }
                 ((ILayerRunner)raftRunner).GenerateRaft();
             }
@@ -222,10 +222,10 @@ namespace SliceGeneration
             this.previousContour = new List<LongPair>();
             this.currentContour = new List<LongPair>();
             this.printer.SetFanSpeed(51);
-            float num3 = 1f;
+            float speedScale = 1f;
             // Spiral printing is allowed only when every slice has exactly one contour group
             // containing one contour.
-            bool flag = this.settings.SHELL_SPIRAL && !ParallelHelper.AsParallelQuery<ShellLayer>(this.slices, false).Any((ShellLayer slice) => slice.GetShellContours().Count > 1 || Enumerable.First<List<List<LongPair>>>(slice.GetShellContours()).Count > 1);
+            bool isSpiral = this.settings.SHELL_SPIRAL && !ParallelHelper.AsParallelQuery<ShellLayer>(this.slices, false).Any((ShellLayer slice) => slice.GetShellContours().Count > 1 || Enumerable.First<List<List<LongPair>>>(slice.GetShellContours()).Count > 1);
             if (FanSpeedRule.IsDualExtrusion(this.printJob.GetExtruderMode()))
             {
                 if (this.settings.SwitchExtruder)
@@ -251,7 +251,7 @@ namespace SliceGeneration
                 else
                 {
                     this.printer.SetLayerNumber(x);
-                    this.PrintSingleLayer(ref num3, x, this.slices[x], flag);
+                    this.PrintSingleLayer(ref speedScale, x, this.slices[x], isSpiral);
                 }
                 // This layer's seam points guide the next layer's seam.
                 this.previousContour = this.currentContour;
@@ -281,43 +281,43 @@ namespace SliceGeneration
         /// </summary>
         private LongPair FixLineOrder(LongPair point, LongPair target, int percentage)
         {
-            long num = target.X - point.X;
-            long num2 = target.Y - point.Y;
-            return new LongPair(point.X + num * (long)percentage / 100L, point.Y + num2 * (long)percentage / 100L);
+            long deltaX = target.X - point.X;
+            long deltaY = target.Y - point.Y;
+            return new LongPair(point.X + deltaX * (long)percentage / 100L, point.Y + deltaY * (long)percentage / 100L);
         }
 
         private double PrintSeam(List<LongPair> polygon, double Z, bool isShellBottomLayer)
         {
             // At most 5 leading points are blended with the previous path, and never more than
             // either outline holds.
-            int num = Math.Min(5, Math.Min(polygon.Count, (this.previousPath != null) ? this.previousPath.Count : int.MaxValue));
-            LongPair[] array = new LongPair[num];
-            Dictionary<int, int> dictionary = new Dictionary<int, int>();
+            int blendCount = Math.Min(5, Math.Min(polygon.Count, (this.previousPath != null) ? this.previousPath.Count : int.MaxValue));
+            LongPair[] originalPoints = new LongPair[blendCount];
+            Dictionary<int, int> matches = new Dictionary<int, int>();
             if (this.previousPath != null)
             {
-                for (int k = 0; k < num; k++)
+                for (int k = 0; k < blendCount; k++)
                 {
-                    array[k] = polygon[k];
+                    originalPoints[k] = polygon[k];
                 }
-                this.FindClosestPoint(polygon, Z, num, array, dictionary);
+                this.FindClosestPoint(polygon, Z, blendCount, originalPoints, matches);
             }
-            double num4 = 0.0;
-            int count2 = polygon.Count;
-            List<LineSegment> distances = new List<LineSegment>(count2);
-            for (int j = 0; j < count2 - 1; j++)
+            double perimeterLength = 0.0;
+            int pointCount = polygon.Count;
+            List<LineSegment> distances = new List<LineSegment>(pointCount);
+            for (int j = 0; j < pointCount - 1; j++)
             {
                 LongPair start = polygon[j];
                 LongPair end = polygon[j + 1];
                 LineSegment segment = new LineSegment(start, end);
                 distances.Add(segment);
-                num4 += segment.Length();
+                perimeterLength += segment.Length();
             }
             LineSegment zSegment = new LineSegment();
             // Z climbs linearly from one slice below Z up to Z over the full perimeter length,
             // giving a continuous spiral. Z is scaled by 1e7 so it shares the integer units of the
             // XY path.
             zSegment.SetStart(new LongPair(0L, (long)((Z - this.settings.SliceThickness) * 10000000.0)));
-            zSegment.SetEnd(new LongPair((long)num4, (long)(Z * 10000000.0)));
+            zSegment.SetEnd(new LongPair((long)perimeterLength, (long)(Z * 10000000.0)));
             if (isShellBottomLayer)
             {
                 Point3 point = new Point3(Enumerable.First<LongPair>(polygon), 10000000.0, Z - this.settings.SliceThickness);
@@ -325,28 +325,28 @@ namespace SliceGeneration
                 this.PrintJump(point, false, null, this.settings.SHELL_BOTTOM);
             }
             this.printer.MoveWithParameters(null, null, null, new int?(this.currentFeedrate), null, FeedType.None, null, null, null, null, null, null);
-            long num5 = 0L;
-            double num6 = 0.0;
-            foreach (LineSegment segment3 in distances)
+            long processedLength = 0L;
+            double lastExtrusion = 0.0;
+            foreach (LineSegment edge in distances)
             {
-                double num7 = segment3.Length();
-                num6 = this.PrintBackwardsCompatibleDistances(zSegment, segment3.GetStart(), num7, num5, num6);
-                num5 += (long)num7;
+                double edgeLength = edge.Length();
+                lastExtrusion = this.PrintBackwardsCompatibleDistances(zSegment, edge.GetStart(), edgeLength, processedLength, lastExtrusion);
+                processedLength += (long)edgeLength;
             }
             if (Enumerable.Any<LineSegment>(distances))
             {
                 LineSegment firstSegment = Enumerable.First<LineSegment>(distances);
                 LineSegment lastSegment = Enumerable.Last<LineSegment>(distances);
-                double num8 = new LineSegment(lastSegment.GetEnd(), firstSegment.GetStart()).Length();
-                this.PrintBackwardsCompatibleDistances(zSegment, lastSegment.GetEnd(), num8, num5, num6);
+                double closingLength = new LineSegment(lastSegment.GetEnd(), firstSegment.GetStart()).Length();
+                this.PrintBackwardsCompatibleDistances(zSegment, lastSegment.GetEnd(), closingLength, processedLength, lastExtrusion);
             }
             // Puts back the original leading points, so the caller's list leaves unblended and the
             // next layer matches against true vertices.
             if (this.previousPath != null)
             {
-                for (int k = 0; k < num; k++)
+                for (int k = 0; k < blendCount; k++)
                 {
-                    polygon[k] = array[k];
+                    polygon[k] = originalPoints[k];
                 }
             }
             // Shell bottom loops are not remembered, so the next spiral layer blends against the
@@ -357,7 +357,7 @@ namespace SliceGeneration
             }
             // Estimated print time for the loop: length in printer units × 60 / speed. Example:
             // 100 units at speed 1200 gives 5.
-            return num4 * 60.0 / 10000000.0 / this.settings.SL_ContourSpeed;
+            return perimeterLength * 60.0 / 10000000.0 / this.settings.SL_ContourSpeed;
         }
 
         private double PrintBackwardsCompatibleDistances(LineSegment zSegment, LongPair startPoint, double length, long processed, double realTime)
@@ -382,42 +382,42 @@ namespace SliceGeneration
         /// </summary>
         private void FindClosestPoint(List<LongPair> polygon, double maxFill, int count, LongPair[] lastSeam, Dictionary<int, int> points)
         {
-            int num2 = 0;
-            for (int i = 0; i < count && num2 < count; i++, num2++)
+            int previousIndex = 0;
+            for (int i = 0; i < count && previousIndex < count; i++, previousIndex++)
             {
                 lastSeam[i] = polygon[i];
-                if (ListComparers.Distance(polygon[i], this.previousPath[num2]) > 1.0E+07)
+                if (ListComparers.Distance(polygon[i], this.previousPath[previousIndex]) > 1.0E+07)
                 {
-                    if (this.previousPath.Count <= num2 + 1 && polygon.Count <= i + 1)
+                    if (this.previousPath.Count <= previousIndex + 1 && polygon.Count <= i + 1)
                     {
                         break;
                     }
-                    bool flag = false;
-                    if (this.previousPath.Count > num2 + 1 && ListComparers.Distance(polygon[i], this.previousPath[num2 + 1]) < 1.0E+07)
+                    bool recovered = false;
+                    if (this.previousPath.Count > previousIndex + 1 && ListComparers.Distance(polygon[i], this.previousPath[previousIndex + 1]) < 1.0E+07)
                     {
-                        num2++;
-                        flag = true;
+                        previousIndex++;
+                        recovered = true;
                     }
-                    if (!flag && polygon.Count > i + 1 && ListComparers.Distance(polygon[i + 1], this.previousPath[num2]) < 1.0E+07)
+                    if (!recovered && polygon.Count > i + 1 && ListComparers.Distance(polygon[i + 1], this.previousPath[previousIndex]) < 1.0E+07)
                     {
                         i++;
-                        flag = true;
+                        recovered = true;
                     }
-                    if (!flag)
+                    if (!recovered)
                     {
                         break;
                     }
                 }
-                points.Add(i, num2);
+                points.Add(i, previousIndex);
             }
-            int count2 = points.Count;
-            int num5 = 1;
+            int matchCount = points.Count;
+            int matchNumber = 1;
             foreach (KeyValuePair<int, int> keyValuePair in points)
             {
                 // Matched points are pulled toward the previous path by a shrinking share. With 4
                 // matches the shares are 75, 50, 25 and 0 percent, so the seam blends from the old
                 // path into the new one.
-                polygon[keyValuePair.Key] = this.FixLineOrder(polygon[keyValuePair.Key], this.previousPath[keyValuePair.Value], 100 - num5++ * 100 / count2);
+                polygon[keyValuePair.Key] = this.FixLineOrder(polygon[keyValuePair.Key], this.previousPath[keyValuePair.Value], 100 - matchNumber++ * 100 / matchCount);
             }
         }
 
@@ -484,25 +484,25 @@ namespace SliceGeneration
         /// </summary>
         public double PrintNestedContours(List<List<List<LongPair>>> allPoints, double Z, int layerIndex, float radius = 1f, bool linkStartEnd = false)
         {
-            List<List<NestedListFlattener>> list = (from contours in allPoints
+            List<List<NestedListFlattener>> levels = (from contours in allPoints
             select ListComparers.ToPolygonsWithHoles(ListComparers.UnionToPolyTree(contours))).ToList<List<NestedListFlattener>>();
-            Dictionary<NestedListFlattener, NestedListFlattener> dictionary = new Dictionary<NestedListFlattener, NestedListFlattener>();
-            Dictionary<NestedListFlattener, int> dictionary2 = new Dictionary<NestedListFlattener, int>();
-            foreach (NestedListFlattener current in list[0])
+            Dictionary<NestedListFlattener, NestedListFlattener> parentOf = new Dictionary<NestedListFlattener, NestedListFlattener>();
+            Dictionary<NestedListFlattener, int> levelOf = new Dictionary<NestedListFlattener, int>();
+            foreach (NestedListFlattener current in levels[0])
             {
-                dictionary.Add(current, null);
-                dictionary2.Add(current, 0);
+                parentOf.Add(current, null);
+                levelOf.Add(current, 0);
             }
-            for (int i = 1; i < list.Count; i++)
+            for (int i = 1; i < levels.Count; i++)
             {
-                foreach (NestedListFlattener pol2 in list[i])
+                foreach (NestedListFlattener child in levels[i])
                 {
-                    dictionary2.Add(pol2, i);
-                    foreach (NestedListFlattener parent in list[i - 1])
+                    levelOf.Add(child, i);
+                    foreach (NestedListFlattener parent in levels[i - 1])
                     {
-                        if (parent.Contains(pol2.GetOuter()[0]))
+                        if (parent.Contains(child.GetOuter()[0]))
                         {
-                            dictionary.Add(pol2, parent);
+                            parentOf.Add(child, parent);
                         }
                     }
                 }
@@ -511,32 +511,32 @@ namespace SliceGeneration
             {
                 null
             };
-            double num = 0.0;
+            double printTime = 0.0;
             while (true)
             {
                 // Parents are compared by reference, so two equal polygons are never mixed up.
-                List<NestedListFlattener> list3 = Enumerable.ToList<NestedListFlattener>(Enumerable.Select<KeyValuePair<NestedListFlattener, NestedListFlattener>, NestedListFlattener>(Enumerable.Where<KeyValuePair<NestedListFlattener, NestedListFlattener>>(dictionary, (KeyValuePair<NestedListFlattener, NestedListFlattener> pp) => (object)pp.Value == (object)currentParents.Last<NestedListFlattener>()), (KeyValuePair<NestedListFlattener, NestedListFlattener> pp) => pp.Key));
-                if (list3.Count == 0)
+                List<NestedListFlattener> children = Enumerable.ToList<NestedListFlattener>(Enumerable.Select<KeyValuePair<NestedListFlattener, NestedListFlattener>, NestedListFlattener>(Enumerable.Where<KeyValuePair<NestedListFlattener, NestedListFlattener>>(parentOf, (KeyValuePair<NestedListFlattener, NestedListFlattener> pp) => (object)pp.Value == (object)currentParents.Last<NestedListFlattener>()), (KeyValuePair<NestedListFlattener, NestedListFlattener> pp) => pp.Key));
+                if (children.Count == 0)
                 {
                     currentParents.RemoveAt(currentParents.Count - 1);
                     // Ends only when every mapped polygon has been printed and the stack has no
                     // children left to offer.
-                    if (dictionary.Count == 0)
+                    if (parentOf.Count == 0)
                     {
                         break;
                     }
                 }
                 else
                 {
-                    NestedListFlattener closestPolygon = this.calculateNearestPointToLastPolygon(list3, this.printer.GetCursorPoint());
+                    NestedListFlattener closestPolygon = this.calculateNearestPointToLastPolygon(children, this.printer.GetCursorPoint());
                     // Depth 0 marks an outer level polygon, which uses the contour speed and
                     // records its seam.
-                    num += this.PrintPolygons(closestPolygon, Z, layerIndex, radius, linkStartEnd, dictionary2[closestPolygon] == 0);
-                    dictionary.Remove(closestPolygon);
+                    printTime += this.PrintPolygons(closestPolygon, Z, layerIndex, radius, linkStartEnd, levelOf[closestPolygon] == 0);
+                    parentOf.Remove(closestPolygon);
                     currentParents.Add(closestPolygon);
                 }
             }
-            return num;
+            return printTime;
         }
 
         private double PrintPolygons(NestedListFlattener polygon, double Z, int layerIndex, float radius = 1f, bool linkStartEnd = false, bool layerStart = true)
@@ -544,23 +544,23 @@ namespace SliceGeneration
             float contourFeed = this.settings.SL_ContourFeed;
             // Outer polygons print at the contour speed, inner ones at IV_ContourSpeed, both
             // scaled by radius.
-            int num = (int)((layerStart ? this.settings.SL_ContourSpeed : this.settings.IV_ContourSpeed) * radius);
-            double num2 = 0.0;
-            num2 += this.printPolygonToZ(polygon.GetOuter(), Z, contourFeed, num, layerIndex, layerStart, linkStartEnd);
+            int printSpeed = (int)((layerStart ? this.settings.SL_ContourSpeed : this.settings.IV_ContourSpeed) * radius);
+            double printTime = 0.0;
+            printTime += this.printPolygonToZ(polygon.GetOuter(), Z, contourFeed, printSpeed, layerIndex, layerStart, linkStartEnd);
             if (polygon.GetHoles() != null)
             {
                 using (List<List<LongPair>>.Enumerator enumerator = polygon.GetHoles().GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
-                        List<LongPair> polygon2 = enumerator.Current;
+                        List<LongPair> hole = enumerator.Current;
                         // Holes never use the spiral link. They are always printed as separate
                         // loops.
-                        num2 += this.printPolygonToZ(polygon2, Z, contourFeed, num, layerIndex, layerStart, false);
+                        printTime += this.printPolygonToZ(hole, Z, contourFeed, printSpeed, layerIndex, layerStart, false);
                     }
                 }
             }
-            return num2;
+            return printTime;
         }
 
         /// <summary>
@@ -573,8 +573,8 @@ namespace SliceGeneration
             {
                 return 0.0;
             }
-            double num = this.settings.CutContour * 1E+07f;
-            double num2 = this.settings.CutContourStart * 1E+07f;
+            double endCut = this.settings.CutContour * 1E+07f;
+            double startCut = this.settings.CutContourStart * 1E+07f;
             if (linkStartEnd)
             {
                 // On the first layer, or the last shell bottom layer, the previous seams are
@@ -587,32 +587,32 @@ namespace SliceGeneration
                 LongPair seamPoint = this.GetNearestLine(polygon);
                 this.FixLineOrder(polygon, seamPoint);
                 this.currentContour.Add(seamPoint);
-                List<LongPair> polygon2 = this.CreateConcaveRemoveTipPolygon(polygon, num2, num);
-                return this.PrintSeam(polygon2, Z, isFirstLayer);
+                List<LongPair> trimmedSpiral = this.CreateConcaveRemoveTipPolygon(polygon, startCut, endCut);
+                return this.PrintSeam(trimmedSpiral, Z, isFirstLayer);
             }
             // Candidate seam points are the sharp corners. Without corners the seam comes from the
             // previous layer or from a random vertex.
-            List<LongPair> list = this.GetShortestDistanceBetweenPolygonsVectors(polygon);
+            List<LongPair> corners = this.GetShortestDistanceBetweenPolygonsVectors(polygon);
             LongPair startPoint;
-            if (list.Any<LongPair>())
+            if (corners.Any<LongPair>())
             {
-                startPoint = list.First<LongPair>();
+                startPoint = corners.First<LongPair>();
                 if (this.settings.VERTICAL_SEAM)
                 {
                     if (this.previousContour != null && this.previousContour.Count > 0)
                     {
                         LongPair previousPoint;
-                        double num3;
+                        double bestDistance;
                         // Only the previous seam point is used here. The distance is reset for the
                         // search over the candidates.
-                        this.getClosestLine(list, out previousPoint, out num3);
-                        num3 = double.MaxValue;
-                        foreach (LongPair candidate in list)
+                        this.getClosestLine(corners, out previousPoint, out bestDistance);
+                        bestDistance = double.MaxValue;
+                        foreach (LongPair candidate in corners)
                         {
-                            double num4 = ListComparers.SquaredDistance(previousPoint, candidate);
-                            if (num4 < num3)
+                            double distance = ListComparers.SquaredDistance(previousPoint, candidate);
+                            if (distance < bestDistance)
                             {
-                                num3 = num4;
+                                bestDistance = distance;
                                 startPoint = candidate;
                             }
                         }
@@ -620,7 +620,7 @@ namespace SliceGeneration
                 }
                 else
                 {
-                    startPoint = list[this.rand.Next() % list.Count];
+                    startPoint = corners[this.rand.Next() % corners.Count];
                 }
             }
             else if (this.settings.VERTICAL_SEAM)
@@ -632,7 +632,7 @@ namespace SliceGeneration
                 startPoint = polygon[this.rand.Next() % polygon.Count];
             }
             this.FixLineOrder(polygon, startPoint);
-            if (this.settings.VERTICAL_SEAM && !list.Any<LongPair>())
+            if (this.settings.VERTICAL_SEAM && !corners.Any<LongPair>())
             {
                 // Without corners the vertical seam shifts back and forth along the perimeter by
                 // SeamZigZag, flipping direction on every other layer. Example: SeamZigZag 0.5
@@ -645,8 +645,8 @@ namespace SliceGeneration
             {
                 this.currentContour.Add(startPoint);
             }
-            List<LongPair> polygon3 = this.CreateConcaveRemoveTipPolygon(polygon, num2, num);
-            return this.printPolygon(polygon3, contourFeed, printSpeed, false);
+            List<LongPair> trimmedLoop = this.CreateConcaveRemoveTipPolygon(polygon, startCut, endCut);
+            return this.printPolygon(trimmedLoop, contourFeed, printSpeed, false);
         }
 
         /// <summary>
@@ -663,28 +663,28 @@ namespace SliceGeneration
             LongPair line = Enumerable.First<LongPair>(polygon);
             LongPair previousLine = Enumerable.First<LongPair>(polygon);
             LongPair first = Enumerable.First<LongPair>(this.previousContour);
-            double num = double.MaxValue;
+            double bestDistance = double.MaxValue;
             foreach (LongPair point in polygon)
             {
-                double num2 = ListComparers.SquaredDistance(first, point);
-                if (num2 < num)
+                double distance = ListComparers.SquaredDistance(first, point);
+                if (distance < bestDistance)
                 {
                     previousLine = line;
                     line = point;
-                    num = num2;
+                    bestDistance = distance;
                 }
             }
-            int num3 = polygon.IndexOf(line);
-            int num4 = polygon.IndexOf(previousLine);
-            if (num3 != -1 && num4 != -1 && num != 0.0)
+            int lineIndex = polygon.IndexOf(line);
+            int previousLineIndex = polygon.IndexOf(previousLine);
+            if (lineIndex != -1 && previousLineIndex != -1 && bestDistance != 0.0)
             {
-                if ((num3 == 0 || num4 == 0) && num3 != 1 && num4 != 1)
+                if ((lineIndex == 0 || previousLineIndex == 0) && lineIndex != 1 && previousLineIndex != 1)
                 {
                     line = polygon[0];
                 }
                 else
                 {
-                    line = polygon[Math.Max(num3, num4)];
+                    line = polygon[Math.Max(lineIndex, previousLineIndex)];
                 }
             }
             return line;
@@ -761,55 +761,55 @@ namespace SliceGeneration
         /// </summary>
         private List<LongPair> CreateConcaveRemoveTipPolygon(List<LongPair> polygon, double printContourCutOff, double skippingFitToPolyLineCutOff)
         {
-            double num = 0.0;
-            List<LongPair> list = new List<LongPair>();
+            double perimeter = 0.0;
+            List<LongPair> trimmed = new List<LongPair>();
             for (int i = 0; i < polygon.Count; i++)
             {
                 int index = i % polygon.Count;
-                int index2 = (i + 1) % polygon.Count;
+                int nextIndex = (i + 1) % polygon.Count;
                 LongPair start = polygon[index];
-                LongPair end = polygon[index2];
-                double num2 = new LineSegment(start, end).Length();
-                num += num2;
+                LongPair end = polygon[nextIndex];
+                double edgeLength = new LineSegment(start, end).Length();
+                perimeter += edgeLength;
             }
-            if (num < printContourCutOff + skippingFitToPolyLineCutOff)
+            if (perimeter < printContourCutOff + skippingFitToPolyLineCutOff)
             {
-                return list;
+                return trimmed;
             }
-            double num3 = 0.0;
-            bool flag = false;
+            double walked = 0.0;
+            bool started = false;
             // Runs to Count + 1 so the closing edge back to the first vertex is measured too.
             for (int j = 0; j < polygon.Count + 1; j++)
             {
-                int index3 = j % polygon.Count;
-                int index4 = (j + 1) % polygon.Count;
-                LongPair start = polygon[index3];
-                LongPair end = polygon[index4];
+                int index = j % polygon.Count;
+                int nextIndex = (j + 1) % polygon.Count;
+                LongPair start = polygon[index];
+                LongPair end = polygon[nextIndex];
                 LineSegment segment = new LineSegment(start, end);
-                double num4 = segment.Length();
-                num3 += num4;
-                if (num3 > printContourCutOff && !flag)
+                double edgeLength = segment.Length();
+                walked += edgeLength;
+                if (walked > printContourCutOff && !started)
                 {
-                    double num5 = num3 - printContourCutOff;
+                    double startOffset = walked - printContourCutOff;
                     segment.Reverse();
-                    segment.OffsetLength(num5);
-                    flag = true;
-                    list.Add(segment.GetEnd());
+                    segment.OffsetLength(startOffset);
+                    started = true;
+                    trimmed.Add(segment.GetEnd());
                 }
-                else if (num3 > printContourCutOff && flag)
+                else if (walked > printContourCutOff && started)
                 {
-                    list.Add(polygon[index3]);
-                    if (num3 > num - skippingFitToPolyLineCutOff)
+                    trimmed.Add(polygon[index]);
+                    if (walked > perimeter - skippingFitToPolyLineCutOff)
                     {
-                        double amount = num3 - (num - skippingFitToPolyLineCutOff);
+                        double amount = walked - (perimeter - skippingFitToPolyLineCutOff);
                         segment.Reverse();
                         segment.OffsetLength(amount);
-                        list.Add(segment.GetEnd());
+                        trimmed.Add(segment.GetEnd());
                         break;
                     }
                 }
             }
-            return list;
+            return trimmed;
         }
 
         /// <summary>
@@ -819,43 +819,43 @@ namespace SliceGeneration
         /// </summary>
         private void FixLineOrder(List<LongPair> polygon, LongPair line)
         {
-            int num = polygon.IndexOf(line);
-            if (num == -1)
+            int startIndex = polygon.IndexOf(line);
+            if (startIndex == -1)
             {
-                double num2 = double.MaxValue;
-                int num3 = -1;
+                double bestDistance = double.MaxValue;
+                int bestEdgeIndex = -1;
                 LongPair nearest = line;
                 for (int i = 0; i < polygon.Count; i++)
                 {
                     int index = i;
-                    int index2 = (i + 1) % polygon.Count;
+                    int nextIndex = (i + 1) % polygon.Count;
                     LongPair start = polygon[index];
-                    LongPair end = polygon[index2];
+                    LongPair end = polygon[nextIndex];
                     LineSegment segment = new LineSegment(start, end);
                     LongPair candidate = segment.GetNearestPoint(line, true).Value;
-                    double num4 = ListComparers.SquaredDistance(line, candidate);
-                    if (num4 < num2)
+                    double distance = ListComparers.SquaredDistance(line, candidate);
+                    if (distance < bestDistance)
                     {
-                        num2 = num4;
-                        num3 = index;
+                        bestDistance = distance;
+                        bestEdgeIndex = index;
                         nearest = candidate;
                     }
                 }
                 if (polygon.Contains(nearest))
                 {
-                    num = polygon.IndexOf(nearest);
+                    startIndex = polygon.IndexOf(nearest);
                 }
                 else
                 {
-                    polygon.Insert(num3 + 1, nearest);
-                    num = num3 + 1;
+                    polygon.Insert(bestEdgeIndex + 1, nearest);
+                    startIndex = bestEdgeIndex + 1;
                 }
             }
-            List<LongPair> list = new List<LongPair>(polygon.Count);
-            list.AddRange(Enumerable.Skip<LongPair>(polygon, num));
-            list.AddRange(Enumerable.Take<LongPair>(polygon, num));
+            List<LongPair> rotated = new List<LongPair>(polygon.Count);
+            rotated.AddRange(Enumerable.Skip<LongPair>(polygon, startIndex));
+            rotated.AddRange(Enumerable.Take<LongPair>(polygon, startIndex));
             polygon.Clear();
-            polygon.AddRange(list);
+            polygon.AddRange(rotated);
         }
 
         /// <summary>
@@ -929,8 +929,8 @@ namespace SliceGeneration
 
         private double PrintPoint(LongPair point, float speedFeedForward, int printSpeed, bool relative = false)
         {
-            Point3 point2 = new Point3(point.X / 10000000.0, point.Y / 10000000.0, 0.0);
-            return this.CursorToOrigin(point2, speedFeedForward, printSpeed, relative, false);
+            Point3 position = new Point3(point.X / 10000000.0, point.Y / 10000000.0, 0.0);
+            return this.CursorToOrigin(position, speedFeedForward, printSpeed, relative, false);
         }
 
         /// <summary>
@@ -943,13 +943,13 @@ namespace SliceGeneration
             {
                 return this.PrintJump(orgin, printZ, null, false);
             }
-            double num = orgin.Distance2(this.printer.Cursor);
-            if (num < 0.001)
+            double distance = orgin.Distance2(this.printer.Cursor);
+            if (distance < 0.001)
             {
                 return 0.0;
             }
-            double num2 = num * speedFeedForward;
-            this.printer.ExtrusionPosition += num2;
+            double extrusion = distance * speedFeedForward;
+            this.printer.ExtrusionPosition += extrusion;
             double? z = null;
             if (printZ)
             {
@@ -960,8 +960,8 @@ namespace SliceGeneration
             {
                 this.printer.Cursor = new Point3(orgin.X, orgin.Y, this.printer.Cursor.Z);
             }
-            this.printer.MoveWithParameters(new double?(orgin.X), new double?(orgin.Y), z, new int?(printSpeed), new double?(this.printer.IsRelativeExtrusion() ? num2 : this.printer.ExtrusionPosition), FeedType.Print, null, null, null, null, null, null);
-            return num / printSpeed;
+            this.printer.MoveWithParameters(new double?(orgin.X), new double?(orgin.Y), z, new int?(printSpeed), new double?(this.printer.IsRelativeExtrusion() ? extrusion : this.printer.ExtrusionPosition), FeedType.Print, null, null, null, null, null, null);
+            return distance / printSpeed;
         }
 
         /// <summary>
@@ -995,49 +995,49 @@ namespace SliceGeneration
         /// </summary>
         private int getZOffsetTarget(double printTime, int speedValue)
         {
-            byte b = 0;
-            int num = speedValue;
+            byte fanSpeed = 0;
+            int nextSpeed = speedValue;
             if (this.settings.AutofanEnable)
             {
-                double num2 = 0.0;
+                double fanShare = 0.0;
                 if (this.settings.AutofanFixedEnabled)
                 {
-                    num2 = this.settings.AutofanFixedSpeed;
+                    fanShare = this.settings.AutofanFixedSpeed;
                     if (printTime <= this.settings.AutofanMinTime)
                     {
-                        num = (int)(speedValue * printTime / this.settings.AutofanMinTime);
+                        nextSpeed = (int)(speedValue * printTime / this.settings.AutofanMinTime);
                     }
                 }
                 else if (printTime <= this.settings.AutofanMinTime)
                 {
-                    num = (int)(speedValue * printTime / this.settings.AutofanMinTime);
-                    num2 = 1.0;
+                    nextSpeed = (int)(speedValue * printTime / this.settings.AutofanMinTime);
+                    fanShare = 1.0;
                 }
                 else if (printTime >= this.settings.AutofanMaxTime)
                 {
-                    num2 = 0.0;
+                    fanShare = 0.0;
                 }
                 else
                 {
-                    num2 = 1.0 - (printTime - this.settings.AutofanMinTime) / (this.settings.AutofanMaxTime - this.settings.AutofanMinTime);
-                    if (num2 < 0.2)
+                    fanShare = 1.0 - (printTime - this.settings.AutofanMinTime) / (this.settings.AutofanMaxTime - this.settings.AutofanMinTime);
+                    if (fanShare < 0.2)
                     {
-                        num2 = 0.2;
+                        fanShare = 0.2;
                     }
                 }
-                b = (byte)(num2 * 255.0);
-                this.printer.SetFanSpeed((int)b);
+                fanSpeed = (byte)(fanShare * 255.0);
+                this.printer.SetFanSpeed((int)fanSpeed);
             }
             else
             {
-                b = this.settings.ADDITIONAL_FAN_SPEED;
+                fanSpeed = this.settings.ADDITIONAL_FAN_SPEED;
                 this.printer.SetFanSpeed((int)this.settings.ADDITIONAL_FAN_SPEED);
             }
-            if (num < this.settings.MINIMAL_SHELL_FEEDRATE)
+            if (nextSpeed < this.settings.MINIMAL_SHELL_FEEDRATE)
             {
                 return this.settings.MINIMAL_SHELL_FEEDRATE;
             }
-            return num;
+            return nextSpeed;
         }
 
         private void BW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
