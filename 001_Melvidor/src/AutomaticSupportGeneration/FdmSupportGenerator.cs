@@ -79,28 +79,28 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			increaseProgressInt(1);
 		};
 		PolygonSet[] bridgesPolys = Bridges.Select((List<Bridge> slice) => slice.Where((Bridge p) => p.IsEnabled).SelectMany((Bridge p) => p.Outline).ToPaths()).ToArray();
-		PolygonSet[] layerPolys2 = automaticSupportGenerator.MergeLayers(GetSupportPolygons(), bridgesPolys, increaseProgress, cancellationToken, out ring, supportFromPlate);
-		int lastIdx = layerPolys2.Length - 1;
+		PolygonSet[] mergedLayerPolys = automaticSupportGenerator.MergeLayers(GetSupportPolygons(), bridgesPolys, increaseProgress, cancellationToken, out ring, supportFromPlate);
+		int lastIdx = mergedLayerPolys.Length - 1;
 		// Stacks are seeded from the topmost layer, one stack per disconnected part.
-		List<LayerMerging.LayerStack> supportStructures = layerPolys2[lastIdx].SplitIntoPolygons().Select((PolygonSet p) => new LayerMerging.LayerStack(new List<LayerData>
+		List<LayerMerging.LayerStack> supportStructures = mergedLayerPolys[lastIdx].SplitIntoPolygons().Select((PolygonSet p) => new LayerMerging.LayerStack(new List<LayerData>
 		{
 			new LayerData(GetLayers()[lastIdx].LayerIndex, GetLayers()[lastIdx].LayerHeight, p)
 		})).ToList();
-		int counter2;
+		int mergeStepCount;
 		// The loop walks downward. Each part on layer i joins every stack that has a matching
 		// outline at layer i+1, and those stacks are folded into one new stack.
-		for (int i = layerPolys2.Length - 2; i >= 0; i--)
+		for (int i = mergedLayerPolys.Length - 2; i >= 0; i--)
 		{
-			foreach (PolygonSet polygon in layerPolys2[i].SplitIntoPolygons())
+			foreach (PolygonSet polygon in mergedLayerPolys[i].SplitIntoPolygons())
 			{
-				List<LayerMerging.LayerStack> list = supportStructures.Where((LayerMerging.LayerStack s) => s.Polygons.Where((LayerData l) => l.LayerIndex == i + 1).Any((LayerData l) => l.Outline.Union(polygon.Buffer(10000000, PlateShape.Round), Clipper2Lib.FillRule.NonZero).Any())).ToList();
+				List<LayerMerging.LayerStack> matchingStacks = supportStructures.Where((LayerMerging.LayerStack s) => s.Polygons.Where((LayerData l) => l.LayerIndex == i + 1).Any((LayerData l) => l.Outline.Union(polygon.Buffer(10000000, PlateShape.Round), Clipper2Lib.FillRule.NonZero).Any())).ToList();
 				LayerMerging.LayerStack supportStructure = new LayerMerging.LayerStack(new List<LayerData>());
 				// The new stack is added before merging. The matched stacks are then removed from
 				// the list, and the ToList copy keeps this removal from disturbing the search.
 				supportStructures.Add(supportStructure);
-				if (list.Any())
+				if (matchingStacks.Any())
 				{
-					foreach (LayerMerging.LayerStack structure in list)
+					foreach (LayerMerging.LayerStack structure in matchingStacks)
 					{
 						supportStructure.MergeFrom(structure);
 						supportStructures.Remove(structure);
@@ -115,7 +115,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			// This stage adds 4 progress units per layer.
 			increaseProgressInt(4);
 		}
-		counter2 = 0;
+		mergeStepCount = 0;
 		// This copies the out parameter because lambdas cannot capture out parameters.
 		PolygonSet[] ringLocal = ring;
 		PolygonSet[] modelExcludedArea = System.Linq.Enumerable.ToArray(GetSupportPolygons());
@@ -129,7 +129,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 				modelExcludedArea[j] = modelExcludedArea[j - 1].Intersect(modelExcludedArea[j], Clipper2Lib.FillRule.NonZero).Smooth(configuration.SimplifyPolygonSupport * 10000000f);
 			}
 		}
-		PolygonSet[] supportModelMask = automaticSupportGenerator.ComputeSupportBase(layerPolys2);
+		PolygonSet[] supportModelMask = automaticSupportGenerator.ComputeSupportBase(mergedLayerPolys);
 		ParallelQueryExtensions.AsParallelWithOptionalOrdering(supportStructures, false).WithCancellation(cancellationToken).ForAll(delegate(LayerMerging.LayerStack ss)
 		{
 			cancellationToken.ThrowIfCancellationRequested();
@@ -143,7 +143,7 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 			{
 				lock (progressCounterLock)
 				{
-					int completed = counter + ++counter2 / supportStructures.Count;
+					int completed = counter + ++mergeStepCount / supportStructures.Count;
 					int progress = completed * 100 / totalCount;
 					if (progress > lastProgress)
 					{
@@ -246,18 +246,18 @@ internal class FdmSupportGenerator : SliceSupport.SupportGenerator
 				}
 				// Smaller regions are chained upward through overlapping bottoms on the following
 				// layers.
-				BottomRegistry item = BuildBottomChain(GetBottomSupports()[i][j], GetBottomSupports());
-				if (item.Bottoms.Count > 0)
+				BottomRegistry bottomChain = BuildBottomChain(GetBottomSupports()[i][j], GetBottomSupports());
+				if (bottomChain.Bottoms.Count > 0)
 				{
-					GetSupportEntries().Add(item);
+					GetSupportEntries().Add(bottomChain);
 				}
 			}
 		}
-		foreach (BottomRegistry item2 in GetSupportEntries())
+		foreach (BottomRegistry entry in GetSupportEntries())
 		{
 			// An entry is selected only when its first bottom does not intersect the offset layer
 			// just below it.
-			item2.Bottoms[0].IsSelected = !PolygonOverlap.PolygonsIntersect(item2.Bottoms[0].Slices, GetOffsetLayers()[item2.Bottoms[0].Index - 1].Outline);
+			entry.Bottoms[0].IsSelected = !PolygonOverlap.PolygonsIntersect(entry.Bottoms[0].Slices, GetOffsetLayers()[entry.Bottoms[0].Index - 1].Outline);
 		}
 		RemoveSmallSupports();
 	}
