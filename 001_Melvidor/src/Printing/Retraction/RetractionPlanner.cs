@@ -106,15 +106,15 @@ namespace Printing.Retraction
                         // leaves no gap. No empty print block is added between them.
                         if (i == lastSectionEnd + 1 && (Blocks.LastOrDefault()?.IsWipeBlock ?? false))
                         {
-                            List<IBinaryPacked> list = segments.GetRange(i, sectionEnd - i + 1);
+                            List<IBinaryPacked> blockCommands = segments.GetRange(i, sectionEnd - i + 1);
                             // The block's extruder is the last extruder-select value inside its
                             // own range. If the range has none, it falls back to the extruder
                             // active on entry.
-                            byte? lastExtruder = list.Select((IBinaryPacked c) => (c as ByteMessage)?.GetValue()).LastOrDefault((byte? e) => e.HasValue);
+                            byte? lastExtruder = blockCommands.Select((IBinaryPacked c) => (c as ByteMessage)?.GetValue()).LastOrDefault((byte? e) => e.HasValue);
                             Blocks.Add(new PlanBlock
                             {
                                 Extruder = (lastExtruder ?? state.ExtruderIndex),
-                                Commands = list,
+                                Commands = blockCommands,
                                 State = state.Clone2(),
                                 IsWipeBlock = true,
                                 IsWasteTower = (kind == SectionKind.WasteTowerStart)
@@ -124,27 +124,27 @@ namespace Printing.Retraction
                         {
                             // The commands between the previous consumed section and this marker
                             // become an ordinary print block.
-                            List<IBinaryPacked> list = segments.GetRange(lastSectionEnd + 1, i - lastSectionEnd - 1);
-                            if (list.Any())
+                            List<IBinaryPacked> blockCommands = segments.GetRange(lastSectionEnd + 1, i - lastSectionEnd - 1);
+                            if (blockCommands.Any())
                             {
                                 Blocks.Add(new PlanBlock
                                 {
                                     Extruder = state.ExtruderIndex,
-                                    Commands = list,
+                                    Commands = blockCommands,
                                     State = state.Clone2()
                                 });
                                 // The state is advanced only after cloning, so this block's State
                                 // is its starting state.
-                                list.ForEach(state.ApplyCommand);
+                                blockCommands.ForEach(state.ApplyCommand);
                             }
 
-                            list = segments.GetRange(i, sectionEnd - i + 1);
-                            byte? lastExtruder = list.Select((IBinaryPacked c) => (c as ByteMessage)?.GetValue()).LastOrDefault((byte? e) => e.HasValue);
+                            blockCommands = segments.GetRange(i, sectionEnd - i + 1);
+                            byte? lastExtruder = blockCommands.Select((IBinaryPacked c) => (c as ByteMessage)?.GetValue()).LastOrDefault((byte? e) => e.HasValue);
                             Blocks.Add(new PlanBlock
                             {
                                 IsWipeBlock = true,
                                 Extruder = (lastExtruder ?? state.ExtruderIndex),
-                                Commands = list,
+                                Commands = blockCommands,
                                 State = state.Clone2(),
                                 IsWasteTower = (kind == SectionKind.WasteTowerStart)
                             });
