@@ -109,8 +109,8 @@ namespace Melvidor.SolviTecWinWpf.View
 			Footer.Children.Clear();
 			// The footer sentence is split on spaces into one label per word so the WrapPanel can
 			// wrap it; each label gets a 5-unit right margin as word spacing.
-			string[] array = WelcomeScreen.Translate(StringResources.StringTable.GetMessage(2326)).Split(' ');
-			foreach (string word in array)
+			string[] words = WelcomeScreen.Translate(StringResources.StringTable.GetMessage(2326)).Split(' ');
+			foreach (string word in words)
 			{
 				Label wordLabel = new Label();
 				wordLabel.Content = word;
