@@ -151,20 +151,20 @@ namespace Slicing
 			{
 				return;
 			}
-			Point3 val = startNode.Value;
-			SurfaceZ = val.Z;
-			_tracker = new PathTracker(val, value);
+			Point3 startPoint = startNode.Value;
+			SurfaceZ = startPoint.Z;
+			_tracker = new PathTracker(startPoint, value);
 			// Every point of the entries failing kR2akrIqACP is fed in dictionary order, so the
 			// start point is fed again.
-			foreach (KeyValuePair<MoveType, LinkedList<LinkedList<Point3>>> item in GetContours())
+			foreach (KeyValuePair<MoveType, LinkedList<LinkedList<Point3>>> entry in GetContours())
 			{
-				if (MoveSettings.kR2akrIqACP(item.Key))
+				if (MoveSettings.kR2akrIqACP(entry.Key))
 				{
 					continue;
 				}
-				foreach (Point3 item2 in item.Value.SelectMany((LinkedList<Point3> list) => list))
+				foreach (Point3 point in entry.Value.SelectMany((LinkedList<Point3> list) => list))
 				{
-					_tracker.AddPoint(item2);
+					_tracker.AddPoint(point);
 				}
 			}
 		}
