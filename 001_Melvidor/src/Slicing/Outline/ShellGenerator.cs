@@ -204,9 +204,9 @@ public class ShellGenerator : Extruder
 		{
 			return new MeshData2();
 		}
-		List<Point3> list = ToPoints(z, tess);
-		List<TriangleIndices> list2 = GetTriangleIndices(offset, tess, flip);
-		return new MeshData2(list, list2);
+		List<Point3> points = ToPoints(z, tess);
+		List<TriangleIndices> triangles = GetTriangleIndices(offset, tess, flip);
+		return new MeshData2(points, triangles);
 	}
 
 	private List<TriangleIndices> GetTriangleIndices(int offset, Tess tess, bool flip = false)
@@ -229,42 +229,42 @@ public class ShellGenerator : Extruder
 	/// </summary>
 	private MeshData2 MergeDuplicateVertices(MeshData2 mesh)
 	{
-		Point3[] array = mesh.GetPoints().ToArray();
-		Dictionary<Point3, int> dictionary = new Dictionary<Point3, int>();
-		List<int> list = new List<int>();
-		int[] array2 = new int[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		Point3[] points = mesh.GetPoints().ToArray();
+		Dictionary<Point3, int> newIndexOf = new Dictionary<Point3, int>();
+		List<int> firstOccurrences = new List<int>();
+		int[] indexMap = new int[points.Length];
+		for (int i = 0; i < points.Length; i++)
 		{
-			if (!dictionary.ContainsKey(array[i]))
+			if (!newIndexOf.ContainsKey(points[i]))
 			{
-				dictionary.Add(array[i], list.Count);
-				array2[i] = list.Count;
-				list.Add(i);
+				newIndexOf.Add(points[i], firstOccurrences.Count);
+				indexMap[i] = firstOccurrences.Count;
+				firstOccurrences.Add(i);
 			}
 			else
 			{
-				array2[i] = dictionary[array[i]];
+				indexMap[i] = newIndexOf[points[i]];
 			}
 		}
-		Point3[] array3 = new Point3[list.Count];
-		for (int j = 0; j < list.Count; j++)
+		Point3[] uniquePoints = new Point3[firstOccurrences.Count];
+		for (int j = 0; j < firstOccurrences.Count; j++)
 		{
-			int index = list[j];
-			array3[j] = array[index];
+			int index = firstOccurrences[j];
+			uniquePoints[j] = points[index];
 		}
 		// The copy shares the TriangleIndices objects, and they are modified in place; reading
 		// from the originals only works because each index is read before it is overwritten.
-		List<TriangleIndices> list2 = new List<TriangleIndices>(mesh.GetTriangles());
+		List<TriangleIndices> triangles = new List<TriangleIndices>(mesh.GetTriangles());
 		for (int k = 0; k < mesh.GetTriangles().Count; k++)
 		{
-			list2[k].V1 = array2[mesh.GetTriangles()[k].V1];
-			list2[k].V2 = array2[mesh.GetTriangles()[k].V2];
-			list2[k].V3 = array2[mesh.GetTriangles()[k].V3];
+			triangles[k].V1 = indexMap[mesh.GetTriangles()[k].V1];
+			triangles[k].V2 = indexMap[mesh.GetTriangles()[k].V2];
+			triangles[k].V3 = indexMap[mesh.GetTriangles()[k].V3];
 		}
 		mesh.GetTriangles().Clear();
 		mesh.GetPoints().Clear();
-		mesh.GetTriangles().AddRange(list2);
-		mesh.GetPoints().AddRange(array3);
+		mesh.GetTriangles().AddRange(triangles);
+		mesh.GetPoints().AddRange(uniquePoints);
 		return mesh;
 	}
 
