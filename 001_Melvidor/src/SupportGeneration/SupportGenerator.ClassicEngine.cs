@@ -182,28 +182,28 @@ namespace SupportGeneration
 			}
 			if (SupportConfig.SS_AntiWarpingRing_Layers > 0)
 			{
-				double num8 = SupportConfig.SS_AntiWarpingRing_Offset * 1e7f;
-				double num9 = SupportConfig.SS_AntiWarpingRing_Width * 1e7f;
-				int num10 = SupportConfig.SS_AntiWarpingRing_Layers;
+				double ringOffset = SupportConfig.SS_AntiWarpingRing_Offset * 1e7f;
+				double ringWidth = SupportConfig.SS_AntiWarpingRing_Width * 1e7f;
+				int ringLayers = SupportConfig.SS_AntiWarpingRing_Layers;
 				// Each ring starts SS_AntiWarpingRing_Offset outside the model and is
 				// SS_AntiWarpingRing_Width wide. The start index is capped so a ring count above
 				// the slice count never indexes past the model.
-				for (int i = Math.Min(num10 - 1, model.Length - 1); i >= 0; i += -1)
+				for (int i = Math.Min(ringLayers - 1, model.Length - 1); i >= 0; i += -1)
 				{
-					List<List<LongPair>> list4 = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(list4, num9, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), list4, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> ringInner = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(model[i], ringOffset, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Intersect(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(ringInner, ringWidth, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), ringInner, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false), platform, ClipFillType.NonZero, ClipFillType.NonZero), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
-				int num12 = Math.Min(num10 - 2, model.Length - 2);
+				int topIndex = Math.Min(ringLayers - 2, model.Length - 2);
 				// Top-down again, so each ring layer passes down through all lower layers. The
 				// closing by SS_Offset merges ring and interface. The final subtraction keeps the
 				// ring its offset away from the model. A negative start index skips the loop.
-				for (int i = num12; i >= 0; i += -1)
+				for (int i = topIndex; i >= 0; i += -1)
 				{
 					List<List<LongPair>> cp = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(supportInterfaceArray[i + 1], modelOffsetSupportSpace[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(supportInterfaceArray[i], cp, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(ContourOffsetter.PolygonOffsetter.Simplify(PolygonOps.IntersectionHelper.Offset(supportInterfaceArray[i], SupportConfig.SS_Offset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false), -SupportConfig.SS_Offset * 1e7f, simplifyDist), simplifyDist, SupportConfig.SL_ContourOffset, false);
-					List<List<LongPair>> tum = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(model[i], num8, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
+					List<List<LongPair>> tum = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.OffsetPaths(model[i], ringOffset, JoinKind.JoinKind.Miter), simplifyDist, SupportConfig.SL_ContourOffset, false);
 					supportInterfaceArray[i] = ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(supportInterfaceArray[i], tum, ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false);
 				}
 				supportAll = ParallelHelper.AsParallelQuery(supportAll, true).Select((List<List<LongPair>> s, int i) => ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Union(s, supportInterfaceArray[i], ClipFillType.EvenOdd, ClipFillType.EvenOdd), simplifyDist, SupportConfig.SL_ContourOffset, false)).ToArray();
@@ -254,32 +254,32 @@ namespace SupportGeneration
 		/// </summary>
 		private double GetClosestPoints(List<LongPair> a, List<LongPair> b, out LongPair outA, out LongPair outB)
 		{
-			double num = double.MaxValue;
+			double nearestDist = double.MaxValue;
 			outA = default(LongPair);
 			outB = default(LongPair);
 			for (int i = 0; i < a.Count; i++)
 			{
-				LongPair sp = ListComparers.NearestPointOnPolygon(b, a[i]);
-				double num2 = ListComparers.SquaredDistance(sp, a[i]);
-				if (num2 < num)
+				LongPair nearest = ListComparers.NearestPointOnPolygon(b, a[i]);
+				double dist = ListComparers.SquaredDistance(nearest, a[i]);
+				if (dist < nearestDist)
 				{
-					num = num2;
-					outB = sp;
+					nearestDist = dist;
+					outB = nearest;
 					outA = a[i];
 				}
 			}
 			for (int j = 0; j < b.Count; j++)
 			{
-				LongPair sp2 = ListComparers.NearestPointOnPolygon(a, b[j]);
-				double num3 = ListComparers.SquaredDistance(sp2, b[j]);
-				if (num3 < num)
+				LongPair nearest = ListComparers.NearestPointOnPolygon(a, b[j]);
+				double dist = ListComparers.SquaredDistance(nearest, b[j]);
+				if (dist < nearestDist)
 				{
-					num = num3;
-					outA = sp2;
+					nearestDist = dist;
+					outA = nearest;
 					outB = b[j];
 				}
 			}
-			return num;
+			return nearestDist;
 		}
 
 		private IEnumerable<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> GetPolygonPairs(List<List<LongPair>> polygons)
@@ -296,49 +296,49 @@ namespace SupportGeneration
 
 		private List<List<LongPair>> ConnectIslands(NestedListFlattener a)
 		{
-			List<List<LongPair>> list4 = a.Flatten();
+			List<List<LongPair>> contours = a.Flatten();
 			// An island with no holes needs no connectors.
-			if (list4.Count <= 1)
+			if (contours.Count <= 1)
 			{
-				return list4;
+				return contours;
 			}
 			// The coarser simplification only serves the pair search. Connector end points may
 			// therefore sit slightly off the original contours.
-			List<List<LongPair>> list = ContourOffsetter.PolygonOffsetter.Simplify(list4, 500000.0, 500000.0, false);
-			List<List<LongPair>> list2 = new List<List<LongPair>>();
-			List<List<LongPair>> list3 = new List<List<LongPair>>(list);
+			List<List<LongPair>> simplified = ContourOffsetter.PolygonOffsetter.Simplify(contours, 500000.0, 500000.0, false);
+			List<List<LongPair>> connected = new List<List<LongPair>>();
+			List<List<LongPair>> unconnected = new List<List<LongPair>>(simplified);
 			List<List<LongPair>> connectors = new List<List<LongPair>>();
 			// Every contour pair is measured, which is quadratic in the contour count, and sorted
 			// by distance. The island then grows like a minimum spanning tree: it starts with the
 			// closest pair, and each round adds the shortest pair with one end connected and one
 			// not.
-			List<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> list5 = (from p in GetPolygonPairs(list)
+			List<Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double>> sortedPairs = (from p in GetPolygonPairs(simplified)
 														 orderby p.Item5
 														 select p).ToList();
-			list2.Add(list5[0].Item1);
-			list2.Add(list5[0].Item2);
-			list3.Remove(list5[0].Item1);
-			list3.Remove(list5[0].Item2);
-			connectors.AddRange(CreateConnector(list5[0].Item3, list5[0].Item4));
-			while (Enumerable.Any(list3))
+			connected.Add(sortedPairs[0].Item1);
+			connected.Add(sortedPairs[0].Item2);
+			unconnected.Remove(sortedPairs[0].Item1);
+			unconnected.Remove(sortedPairs[0].Item2);
+			connectors.AddRange(CreateConnector(sortedPairs[0].Item3, sortedPairs[0].Item4));
+			while (Enumerable.Any(unconnected))
 			{
-				foreach (Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double> item in list5)
+				foreach (Tuple<List<LongPair>, List<LongPair>, LongPair, LongPair, double> pair in sortedPairs)
 				{
 					// Contains and Remove compare list references, so contours are tracked by
-					// identity, not by their points. Because every pair is in list5, each round
+					// identity, not by their points. Because every pair is in sortedPairs, each round
 					// finds a joinable pair and the while loop ends.
-					if (list2.Contains(item.Item1) && !list2.Contains(item.Item2))
+					if (connected.Contains(pair.Item1) && !connected.Contains(pair.Item2))
 					{
-						list2.Add(item.Item2);
-						list3.Remove(item.Item2);
-						connectors.AddRange(CreateConnector(item.Item3, item.Item4));
+						connected.Add(pair.Item2);
+						unconnected.Remove(pair.Item2);
+						connectors.AddRange(CreateConnector(pair.Item3, pair.Item4));
 						break;
 					}
-					if (list2.Contains(item.Item2) && !list2.Contains(item.Item1))
+					if (connected.Contains(pair.Item2) && !connected.Contains(pair.Item1))
 					{
-						list2.Add(item.Item1);
-						list3.Remove(item.Item1);
-						connectors.AddRange(CreateConnector(item.Item3, item.Item4));
+						connected.Add(pair.Item1);
+						unconnected.Remove(pair.Item1);
+						connectors.AddRange(CreateConnector(pair.Item3, pair.Item4));
 						break;
 					}
 				}
@@ -346,7 +346,7 @@ namespace SupportGeneration
 			// Subtracting the connector strips from the island cuts a channel through its material
 			// along each connector. Every hole is thereby opened toward the outer contour or a
 			// neighbouring hole. The original, unsimplified contours are the ones cut.
-			return ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(list4, connectors, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000.0, 500000.0, false);
+			return ContourOffsetter.PolygonOffsetter.Simplify(PolygonOperations.PolygonExtensions.Difference(contours, connectors, ClipFillType.EvenOdd, ClipFillType.EvenOdd), 500000.0, 500000.0, false);
 		}
 
 		private List<List<LongPair>> ConnectPolygons(List<List<LongPair>> a)
