@@ -52,30 +52,30 @@ namespace SupportModels
         /// </summary>
         SupportRegion CollectBottoms(float za, SupportContext generator)
         {
-            int? num = generator.GetLayerIndex(SupportPoint);
-            if (!(num is int z_index))
+            int? layerIndex = generator.GetLayerIndex(SupportPoint);
+            if (!(layerIndex is int z_index))
             {
                 return null;
             }
             // Coordinates are scaled by 1e7 to match the contour units, so 0.5 becomes 5,000,000.
             LongPair point = new LongPair(SupportPoint.X * 10000000.0, SupportPoint.Y * 10000000.0);
             ReferencePoint = SupportPoint;
-            float num2 = Thickness / 2f;
-            float num3 = point.X - num2 * 1.0E+07f;
-            float num4 = point.X + num2 * 1.0E+07f;
-            float num5 = point.Y - num2 * 1.0E+07f;
-            float num6 = point.Y + num2 * 1.0E+07f;
+            float halfThickness = Thickness / 2f;
+            float minX = point.X - halfThickness * 1.0E+07f;
+            float maxX = point.X + halfThickness * 1.0E+07f;
+            float minY = point.Y - halfThickness * 1.0E+07f;
+            float maxY = point.Y + halfThickness * 1.0E+07f;
             // Layer window spans half the thickness above and below the point's layer. Example:
             // thickness 0.4 and za 0.1 give 2 layers either side.
-            int start = Math.Max(z_index - (int)(num2 / za),
+            int start = Math.Max(z_index - (int)(halfThickness / za),
                 generator.GetSettings().SB_VerticalSpaceTop + 1);
-            int end = z_index + (int)(num2 / za);
+            int end = z_index + (int)(halfThickness / za);
             List<LongPair> polygon = new List<LongPair>
             {
-                new LongPair(num3, num5),
-                new LongPair(num3, num6),
-                new LongPair(num4, num6),
-                new LongPair(num4, num5)
+                new LongPair(minX, minY),
+                new LongPair(minX, maxY),
+                new LongPair(maxX, maxY),
+                new LongPair(maxX, minY)
             };
             SupportRegion result = new SupportRegion();
             // Both clamps keep the window inside the bottom layer array; the end layer itself is
@@ -86,7 +86,7 @@ namespace SupportModels
                 {
                     // A bottom is kept only when its bounds overlap the square and its contours
                     // actually intersect it; the bounds checks skip the costlier clip.
-                    if (!(bot.BoundsMin.X > num4 || bot.BoundsMin.Y > num6 || bot.BoundsMax.X < num3 || bot.BoundsMax.Y < num5 || bot.BoundsMin.X > num4 && bot.BoundsMax.X < num3 || bot.BoundsMin.Y > num6 && bot.BoundsMax.Y < num5 || !PolygonOperations.PolygonExtensions.Intersect(bot.Contours, new List<List<LongPair>> { polygon }, ClipFillType.NonZero, ClipFillType.NonZero).Any()))
+                    if (!(bot.BoundsMin.X > maxX || bot.BoundsMin.Y > maxY || bot.BoundsMax.X < minX || bot.BoundsMax.Y < minY || bot.BoundsMin.X > maxX && bot.BoundsMax.X < minX || bot.BoundsMin.Y > maxY && bot.BoundsMax.Y < minY || !PolygonOperations.PolygonExtensions.Intersect(bot.Contours, new List<List<LongPair>> { polygon }, ClipFillType.NonZero, ClipFillType.NonZero).Any()))
                     {
                         result.Bottoms.Add(bot);
                     }
