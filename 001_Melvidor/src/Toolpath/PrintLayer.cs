@@ -172,37 +172,37 @@ class PrintLayer
         foreach (var m in movePattern)
         {
             List<IBinaryPacked> list1 = temp;
-            IBinaryPacked item;
+            IBinaryPacked liftMove;
             if (!machines.HasSupportMode())
             {
                 // The lift Z is StartZ plus offset times the retract speed, truncated to int. For
                 // example, offset 0.5 and speed 30 give StartZ + 15. A null StartZ makes the Z
                 // null.
-                item = new OptionalFieldsMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().Right), null, null, null, null, null);
+                liftMove = new OptionalFieldsMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().Right), null, null, null, null, null);
             }
             else
             {
-                item = new NullableMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().Right));
+                liftMove = new NullableMessage(ContourType.RetractionBack, null, null, StartZ + (int)(offset * machines.PrinterKind().Right));
             }
-            list1.Add(item);
+            list1.Add(liftMove);
             // The fixed feed of 8000 is added only when support mode is off.
             if (!machines.HasSupportMode())
             {
                 temp.Add(new IntegerMessage(8000));
             }
             List<IBinaryPacked> list2 = temp;
-            IBinaryPacked item2;
+            IBinaryPacked travelMove;
             if (!machines.HasSupportMode())
             {
                 // Travel goes to the last position minus this copy's offset. A null last X or Y
                 // leaves that axis null.
-                item2 = new OptionalFieldsMessage(ContourType.RetractionBack, LastMoveX - (int)m.X, LastMoveY - (int)m.Y, null, null, null, null, null, null);
+                travelMove = new OptionalFieldsMessage(ContourType.RetractionBack, LastMoveX - (int)m.X, LastMoveY - (int)m.Y, null, null, null, null, null, null);
             }
             else
             {
-                item2 = new NullableMessage(ContourType.RetractionBack, LastMoveX - (int)m.X, LastMoveY - (int)m.Y, null);
+                travelMove = new NullableMessage(ContourType.RetractionBack, LastMoveX - (int)m.X, LastMoveY - (int)m.Y, null);
             }
-            list2.Add(item2);
+            list2.Add(travelMove);
             if (feedRate.HasValue)
             {
                 temp.Add(new IntegerMessage(feedRate.Value));
@@ -236,43 +236,43 @@ class PrintLayer
                 feedRate = feed.Value;
             }
 
-            if (move is OptionalFieldsMessage move1)
+            if (move is OptionalFieldsMessage fieldsMove)
             {
-                if (move1.Primary.HasValue)
+                if (fieldsMove.Primary.HasValue)
                 {
-                    lastX = move1.Primary;
+                    lastX = fieldsMove.Primary;
                 }
-                if (move1.Secondary.HasValue)
+                if (fieldsMove.Secondary.HasValue)
                 {
-                    lastY = move1.Secondary;
+                    lastY = fieldsMove.Secondary;
                 }
-                if (move1.Quaternary.HasValue)
+                if (fieldsMove.Quaternary.HasValue)
                 {
-                    lastExtrusion = move1.Quaternary;
+                    lastExtrusion = fieldsMove.Quaternary;
                 }
 
                 // A new message is built so the stored items are not shifted in place. Only X and
                 // Y are offset. Z, extrusion and fan fields are copied unchanged.
-                OptionalFieldsMessage move2 = new OptionalFieldsMessage();
-                move2.SetMessageType(move1.GetMessageType());
-                move2.Primary = move1.Primary;
-                move2.Secondary = move1.Secondary;
-                move2.Tertiary = move1.Tertiary;
-                move2.Tmp4 = move1.Tmp4;
-                move2.FanOne = move1.FanOne;
-                move2.FanTwo = move1.FanTwo;
-                move2.SecondZ = move1.SecondZ;
-                move2.Quaternary = move1.Quaternary;
-                if (move2.Primary.HasValue)
+                OptionalFieldsMessage copy = new OptionalFieldsMessage();
+                copy.SetMessageType(fieldsMove.GetMessageType());
+                copy.Primary = fieldsMove.Primary;
+                copy.Secondary = fieldsMove.Secondary;
+                copy.Tertiary = fieldsMove.Tertiary;
+                copy.Tmp4 = fieldsMove.Tmp4;
+                copy.FanOne = fieldsMove.FanOne;
+                copy.FanTwo = fieldsMove.FanTwo;
+                copy.SecondZ = fieldsMove.SecondZ;
+                copy.Quaternary = fieldsMove.Quaternary;
+                if (copy.Primary.HasValue)
                 {
-                    move2.Primary -= (int)m.X;
+                    copy.Primary -= (int)m.X;
                 }
 
-                if (move2.Secondary.HasValue)
+                if (copy.Secondary.HasValue)
                 {
-                    move2.Secondary -= (int)m.Y;
+                    copy.Secondary -= (int)m.Y;
                 }
-                ret.Add(move2);
+                ret.Add(copy);
             }
             else
             {
