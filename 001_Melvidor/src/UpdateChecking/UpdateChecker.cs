@@ -75,10 +75,10 @@ namespace UpdateChecking
             }
 
             DownloadInstaller(Path.Combine(_installationPath, _betaInstallerName));
-            string str = Path.Combine(_applicationContext.AppDataPath, Path.GetFileName(v.WindowsInstallerLink));
-            string str2 = Path.Combine(_installationPath, _stableInstallerName);
-            var startInfo = new Diagnostics::ProcessStartInfo(str2);
-            startInfo.ArgumentList.Add(str);
+            string localInstallerPath = Path.Combine(_applicationContext.AppDataPath, Path.GetFileName(v.WindowsInstallerLink));
+            string stableInstallerPath = Path.Combine(_installationPath, _stableInstallerName);
+            var startInfo = new Diagnostics::ProcessStartInfo(stableInstallerPath);
+            startInfo.ArgumentList.Add(localInstallerPath);
             startInfo.ArgumentList.Add(v.WindowsInstallerLink);
             Diagnostics::Process.Start(startInfo);
         }
@@ -155,12 +155,12 @@ namespace UpdateChecking
 
             for (int i = 0; i < Math.Max(current.Length, update.Length); i++)
             {
-                int num = i < current.Length ? current[i] : 0;
-                int num2 = i < update.Length ? update[i] : 0;
-                int num3 = num.CompareTo(num2);
-                if (num3 != 0)
+                int currentPart = i < current.Length ? current[i] : 0;
+                int updatePart = i < update.Length ? update[i] : 0;
+                int comparison = currentPart.CompareTo(updatePart);
+                if (comparison != 0)
                 {
-                    return num3;
+                    return comparison;
                 }
             }
 
