@@ -24,8 +24,8 @@ public static class WifiSettingsCodec
     }
 
     private delegate SettingValue SettingReader<in TInput,
-    TPosition, out SettingValue>(TInput obj1,
-    ref TPosition obj2);
+    TPosition, out SettingValue>(TInput input,
+    ref TPosition position);
 
     /// <summary>
     /// Reads one value at offset and moves offset past it, so consecutive calls walk the buffer in
