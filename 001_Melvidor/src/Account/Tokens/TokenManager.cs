@@ -28,15 +28,15 @@ namespace Account.Tokens
 
 		public string GetUserName()
 		{
-			string text = _fileLocator.Locate(StringResources.StringTable.GetMessage(554), null, null);
-			string text2 = _fileLocator.Locate(StringResources.StringTable.GetMessage(55646), null, null);
-			if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(text2))
+			string key = _fileLocator.Locate(StringResources.StringTable.GetMessage(554), null, null);
+			string encryptedToken = _fileLocator.Locate(StringResources.StringTable.GetMessage(55646), null, null);
+			if (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(encryptedToken))
 			{
 				return null;
 			}
 			// Returns the decrypted token that GetToken produced, and null when either the key or
 			// the stored token is missing or empty.
-			return Encryption.AesCipher.Decrypt(text2, text);
+			return Encryption.AesCipher.Decrypt(encryptedToken, key);
 		}
 
 		public void Reset()
