@@ -61,38 +61,38 @@ namespace App.ToolpathPlanning
 
     public static List<PathSegment> FindNearestChain(List<List<PathSegment>> segments, Point3 point, out bool reverse)
     {
-      var list1 = new Dictionary<List<PathSegment>, double>();
-      var list2 = new Dictionary<List<PathSegment>, double>();
+      var startDistances = new Dictionary<List<PathSegment>, double>();
+      var endDistances = new Dictionary<List<PathSegment>, double>();
 
       foreach (var segment in segments)
       {
         // Each chain is scored twice: entering at its first start point and entering at its last
         // end point.
         double dist = point.Distance2Squared(segment.FirstOrDefault()?.StartPoint);
-        list1.Add(segment, dist);
+        startDistances.Add(segment, dist);
 
         dist = point.Distance2Squared(segment.LastOrDefault()?.EndPoint);
-        list2.Add(segment, dist);
+        endDistances.Add(segment, dist);
       }
 
-      var min1 = list1.MinBy(k => k.Value);
-      var min2 = list2.MinBy(k => k.Value);
+      var nearestStart = startDistances.MinBy(k => k.Value);
+      var nearestEnd = endDistances.MinBy(k => k.Value);
             
-      bool source1 = min1.Key.Any(o => o.GetTool() == ContourType.VisibleTopInfill);
-      bool source2 = min2.Key.Any(o => o.GetTool() == ContourType.VisibleTopInfill);
+      bool nearestStartHasTopInfill = nearestStart.Key.Any(o => o.GetTool() == ContourType.VisibleTopInfill);
+      bool nearestEndHasTopInfill = nearestEnd.Key.Any(o => o.GetTool() == ContourType.VisibleTopInfill);
 
       // Reversal is only picked when the end point is strictly nearer and neither candidate holds
       // VisibleTopInfill, so those chains keep their direction.
-      if (min1.Value <= min2.Value || source1 || source2)
+      if (nearestStart.Value <= nearestEnd.Value || nearestStartHasTopInfill || nearestEndHasTopInfill)
       {
         reverse = false;
 
-        return min1.Key;
+        return nearestStart.Key;
       }
 
       reverse = true;
 
-      return min2.Key;
+      return nearestEnd.Key;
     }
   }
 }
