@@ -68,21 +68,21 @@ public class Gcode
         // Blank lines are dropped and yield an empty list.
         if (string.IsNullOrWhiteSpace(line))
             return stringList;
-        string str1;
+        string command;
         if (line.IndexOf(" ") == -1)
         {
-            str1 = line;
+            command = line;
         }
         else
         {
             string str2 = line;
             int length = str2.IndexOf(" ");
-            str1 = str2.Remove(length);
+            command = str2.Remove(length);
         }
         // Only the first word is compared, case-insensitively, so "g0 X5" is treated as a rapid
         // move.
-        string str3 = str1.ToUpper();
-        if (str3 == "G00" || str3 == "G0")
+        string upperCommand = command.ToUpper();
+        if (upperCommand == "G00" || upperCommand == "G0")
         {
             string empty = string.Empty;
             this.currx = this.HandleGcode53M53Sub(this.currx, ref this.m53Index, "X", this.gcregex, ref line, ref empty, ref this.oldx);
@@ -91,7 +91,7 @@ public class Gcode
             if (empty.Length > 0)
                 stringList.Add(empty);
         }
-        else if (str3 == StringTable.GetMessage(33686))
+        else if (upperCommand == StringTable.GetMessage(33686))
         {
             // This command resets the tracked position and direction of both axes.
             this.currx = 0.0;
@@ -121,21 +121,21 @@ public class Gcode
         int startIndex = line.IndexOf(letter);
         if (startIndex == -1)
             return currVal;
-        int num = line.IndexOf(" ", startIndex);
-        if (num == -1)
-            num = line.Length;
-        double num1 = double.Parse(line.Substring(startIndex + 1, num - startIndex - 1), Gcode.cult);
-        if (!this.DeltaNeedsReset(currVal, num1, mIndex, ref oldVal))
+        int endIndex = line.IndexOf(" ", startIndex);
+        if (endIndex == -1)
+            endIndex = line.Length;
+        double targetValue = double.Parse(line.Substring(startIndex + 1, endIndex - startIndex - 1), Gcode.cult);
+        if (!this.DeltaNeedsReset(currVal, targetValue, mIndex, ref oldVal))
         {
             mIndex = -mIndex;
-            double num2 = currVal + delta * mIndex;
+            double compensatedCurrent = currVal + delta * mIndex;
             if (newline.Length == 0)
                 newline = "G0";
-            newline = newline + " " + letter + num2.ToString(Gcode.regex, Gcode.cult);
+            newline = newline + " " + letter + compensatedCurrent.ToString(Gcode.regex, Gcode.cult);
         }
-        double num3 = num1 + delta * mIndex;
-        line = line.Remove(startIndex) + letter + num3.ToString(Gcode.regex, Gcode.cult) + line.Substring(num);
-        return num1;
+        double compensatedTarget = targetValue + delta * mIndex;
+        line = line.Remove(startIndex) + letter + compensatedTarget.ToString(Gcode.regex, Gcode.cult) + line.Substring(endIndex);
+        return targetValue;
     }
 
     /// <summary>
