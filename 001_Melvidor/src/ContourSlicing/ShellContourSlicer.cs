@@ -39,8 +39,8 @@ namespace ContourSlicing
 
             // A negative offset moves inward, so the first shell sits one SL offset inside the
             // edge.
-            List<List<LongPair>> list = SpatialListExtensions.PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(GetPolygons(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
-            ShellLayers.Add(list);
+            List<List<LongPair>> firstShell = SpatialListExtensions.PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(GetPolygons(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
+            ShellLayers.Add(firstShell);
 
             // Each further shell is inset from the previous one by the IV offset. A perimeter
             // count of 1 or less keeps only the first shell.
@@ -50,9 +50,9 @@ namespace ContourSlicing
             }
 
 
-            List<List<LongPair>> list2 = SpatialListExtensions.PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(ShellLayers.Last(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
+            List<List<LongPair>> lastInset = SpatialListExtensions.PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.OffsetPaths(ShellLayers.Last(), 0f - a, JoinKind.JoinKind.Miter), c, GetConfiguration().SL_ContourOffset, false);
             // The original polygons minus the last inset leave the region that the shells cover.
-            FinalContours = SpatialListExtensions.PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(GetPolygons(), list2, FillKind.ClipFillType.NonZero, FillKind.ClipFillType.NonZero), c, GetConfiguration().SL_ContourOffset, false);
+            FinalContours = SpatialListExtensions.PolylineExtensions.TransformPolylines(PolygonOperations.PolygonExtensions.Difference(GetPolygons(), lastInset, FillKind.ClipFillType.NonZero, FillKind.ClipFillType.NonZero), c, GetConfiguration().SL_ContourOffset, false);
         }
 
         public ShellContourSlicer Copy()
