@@ -75,8 +75,8 @@ namespace FdmSupportGeneration {
             // own supportStructuresLayers[i] list.
             System.Threading.Tasks.Parallel.For(0, layers.Count - 1, i => {
                 PathBuilder clipper = new PathBuilder();
-                foreach (PolygonSet p2 in supportStructuresLayers[i]) {
-                    clipper.AddPaths((p2.Buffer(joinOffset, PlateShape.Miter)));
+                foreach (PolygonSet structureOutline in supportStructuresLayers[i]) {
+                    clipper.AddPaths((structureOutline.Buffer(joinOffset, PlateShape.Miter)));
                 }
 
                 PolygonSet supportJoin = new PolygonSet(0);
@@ -110,23 +110,23 @@ namespace FdmSupportGeneration {
             double minDistance = double.MaxValue;
             firstPoint = default(LongPair);
             secondPoint = default(LongPair);
-            foreach (LongPair item in first) {
-                LongPair nearest = second.NearestPointOnPath(item, true);
-                double distance = nearest.SquaredDistanceTo(item);
+            foreach (LongPair pointOnFirst in first) {
+                LongPair nearest = second.NearestPointOnPath(pointOnFirst, true);
+                double distance = nearest.SquaredDistanceTo(pointOnFirst);
                 if (distance < minDistance) {
                     minDistance = distance;
                     secondPoint = nearest;
-                    firstPoint = item;
+                    firstPoint = pointOnFirst;
                 }
             }
 
-            foreach (LongPair item2 in second) {
-                LongPair nearest = first.NearestPointOnPath(item2, true);
-                double distance2 = nearest.SquaredDistanceTo(item2);
+            foreach (LongPair pointOnSecond in second) {
+                LongPair nearest = first.NearestPointOnPath(pointOnSecond, true);
+                double distance2 = nearest.SquaredDistanceTo(pointOnSecond);
                 if (distance2 < minDistance) {
                     minDistance = distance2;
                     firstPoint = nearest;
-                    secondPoint = item2;
+                    secondPoint = pointOnSecond;
                 }
             }
 
