@@ -48,51 +48,51 @@ internal class HoneycombInfill : InfillPatternBase
     Point3 bbMinPoint3 = new Point3(this.EndPoint.First * 1.0 / 1e7, this.EndPoint.Second * 1.0 / 1e7, 0.0);
     Point3 sink = new Point3(this.StartPoint.First * 1.0 / 1e7, this.StartPoint.Second * 1.0 / 1e7, 0.0);
     // Rounds up so the tiles cover the whole span; a span of 20 with 6-unit tiles gives 4.
-    int num1 = (int) Math.Ceiling((sink.X - bbMinPoint3.X) / (sizeX * scaleFactor));
-    int num2 = (int) Math.Ceiling((sink.Y - bbMinPoint3.Y) / (sizeY * scaleFactor));
-    double attribute1 = cfg.GetLayerSettings().SimplifyPolygonModel * 1e7f * 4.0;
-    float attribute2 = cfg.GetLayerSettings().SL_ContourOffset;
+    int tileCountX = (int) Math.Ceiling((sink.X - bbMinPoint3.X) / (sizeX * scaleFactor));
+    int tileCountY = (int) Math.Ceiling((sink.Y - bbMinPoint3.Y) / (sizeY * scaleFactor));
+    double offset = cfg.GetLayerSettings().SimplifyPolygonModel * 1e7f * 4.0;
+    float tolerance = cfg.GetLayerSettings().SL_ContourOffset;
     bool isVertical;
     List<List<Point3>> waves = this.CreateWaves(cfg, scaleFactor, sizeY, sizeX, out isVertical);
     // Moves the wave points to the base corner and scales them to the 1e7 integer grid.
     PolygonSet paths = PolygonExtensions.ToPaths(waves.Select(wave => PolygonExtensions.ToPath(wave.Select(point => new LongPair((point.X + bbMinPoint3.X) * 1e7, (point.Y + bbMinPoint3.Y) * 1e7)))));
-    return TilePaths(GeometryExtensions.OffsetBy(paths, attribute1, attribute2, false), num2, sizeY, scaleFactor, num1, isVertical);
+    return TilePaths(GeometryExtensions.OffsetBy(paths, offset, tolerance, false), tileCountY, sizeY, scaleFactor, tileCountX, isVertical);
   }
 
-    private List<List<Point3>> CreateWaves(SliceLayer layer, double step1, double step2, double dt, out bool isVertical)
+    private List<List<Point3>> CreateWaves(SliceLayer layer, double scaleFactor, double sizeY, double sizeX, out bool isVertical)
     {
         // The phase depends on layer thickness, so the wave shape changes from layer to layer;
         // whichever of its sine and cosine is larger in size sets the direction.
-        double num1 = layer.GetThickness() / (1.0 * step1);
-        double num2 = Math.Sin(num1);
-        double num3 = Math.Cos(num1);
+        double phase = layer.GetThickness() / (1.0 * scaleFactor);
+        double phaseSin = Math.Sin(phase);
+        double phaseCos = Math.Cos(phase);
         double a = 0.0;
-        // With a starting at 0 this is 1, so the first wave has flag true and the flag alternates
+        // With a starting at 0 this is 1, so the first wave has reverse true and reverse alternates
         // for each wave after it.
-        int num4 = (int)(a / Math.PI + 1.0) % 2;
-        bool flag = num4 % 2 == 1;
-        List<List<Point3>> list = new List<List<Point3>>();
-        isVertical = Math.Abs(num2) <= Math.Abs(num3);
+        int waveCounter = (int)(a / Math.PI + 1.0) % 2;
+        bool reverse = waveCounter % 2 == 1;
+        List<List<Point3>> waves = new List<List<Point3>>();
+        isVertical = Math.Abs(phaseSin) <= Math.Abs(phaseCos);
         if (isVertical)
         {
             // Waves are spaced pi apart, so a 2*pi tile holds two, at 0 and pi.
-            while (a < step2)
+            while (a < sizeY)
             {
-                list.Add(this.CreateVerticalWave(step2, a, 0.25, step1, num3, num2, flag));
+                waves.Add(this.CreateVerticalWave(sizeY, a, 0.25, scaleFactor, phaseCos, phaseSin, reverse));
                 a += Math.PI;
-                flag = ++num4 % 2 == 1;
+                reverse = ++waveCounter % 2 == 1;
             }
         }
         else
         {
-            while (a < dt)
+            while (a < sizeX)
             {
-                list.Add(this.CreateHorizontalWave(dt, a, 0.25, step1, num3, num2, flag));
+                waves.Add(this.CreateHorizontalWave(sizeX, a, 0.25, scaleFactor, phaseCos, phaseSin, reverse));
                 a += Math.PI;
-                flag = ++num4 % 2 == 1;
+                reverse = ++waveCounter % 2 == 1;
             }
         }
-        return list;
+        return waves;
     }
 
     /// <summary>
@@ -102,15 +102,15 @@ internal class HoneycombInfill : InfillPatternBase
     private static PolygonSet TilePaths(PolygonSet ps, int ntb, double size, double scaleFactor, int vws, bool isVertical)
     {
         PolygonSet polygonSet = new PolygonSet(0);
-        for (int index1 = 0; index1 < ps.Count; ++index1)
+        for (int pathIndex = 0; pathIndex < ps.Count; ++pathIndex)
         {
-            Polygon2 p = ps[index1];
+            Polygon2 p = ps[pathIndex];
             Polygon2 polygon2D = new Polygon2(0);
             for (int j = 0; j < (isVertical ? ntb : vws); ++j)
                 polygon2D.AddRange(p.Select(point => new LongPair(
                     isVertical ? point.First : point.First + j * size * scaleFactor * 1e7,
                     isVertical ? point.Second + j * size * scaleFactor * 1e7 : point.Second)));
-            ps[index1] = polygon2D;
+            ps[pathIndex] = polygon2D;
         }
         foreach (Polygon2 p in ps)
         {
@@ -130,14 +130,14 @@ internal class HoneycombInfill : InfillPatternBase
         {
             // When the sine is negative the phase is shifted by pi, keeping the waves facing the
             // same way.
-            double num1 = sin < 0.0 ? Math.PI : 0.0;
-            double num2 = Math.Sin(a + num1 + (reverse ? 0.0 : Math.PI));
-            double num3 = Math.Cos(a + num1);
+            double phaseShift = sin < 0.0 ? Math.PI : 0.0;
+            double sine = Math.Sin(a + phaseShift + (reverse ? 0.0 : Math.PI));
+            double cosine = Math.Cos(a + phaseShift);
             // length is never zero while sin is non-zero, so the division is defined; the first
             // asin ratio always stays within -1 and 1.
-            double length = Math.Sqrt(num3 * num3 + sin * sin);
-            double num4 = Math.Asin(num3 / length) + Math.Asin(cos * num2 / length) + Math.PI / 2.0 + rt;
-            list.Add(new Point3(a * scale, num4 * scale, 0.0));
+            double length = Math.Sqrt(cosine * cosine + sin * sin);
+            double y = Math.Asin(cosine / length) + Math.Asin(cos * sine / length) + Math.PI / 2.0 + rt;
+            list.Add(new Point3(a * scale, y * scale, 0.0));
         }
         return list;
     }
@@ -149,12 +149,12 @@ internal class HoneycombInfill : InfillPatternBase
         {
             // The extra pi, plus another pi when the cosine is negative, mirrors the horizontal
             // case on the other axis.
-            double num1 = (cos < 0.0 ? Math.PI : 0.0) + Math.PI;
-            double num2 = Math.Cos(a + num1 + (reverse ? Math.PI : 0.0));
-            double num3 = Math.Sin(a + num1);
-            double length = Math.Sqrt(num3 * num3 + cos * cos);
-            double num4 = Math.Asin(num3 / length) + Math.Asin(sin * num2 / length) + Math.PI + rt;
-            list.Add(new Point3(num4 * scale, a * scale, 0.0));
+            double phaseShift = (cos < 0.0 ? Math.PI : 0.0) + Math.PI;
+            double cosine = Math.Cos(a + phaseShift + (reverse ? Math.PI : 0.0));
+            double sine = Math.Sin(a + phaseShift);
+            double length = Math.Sqrt(sine * sine + cos * cos);
+            double x = Math.Asin(sine / length) + Math.Asin(sin * cosine / length) + Math.PI + rt;
+            list.Add(new Point3(x * scale, a * scale, 0.0));
         }
         return list;
     }
