@@ -195,25 +195,25 @@ namespace InfillLayers
 
 		public List<List<LongPair>> BuildInvisibleInfill(List<List<LongPair>> paths)
 		{
-			List<List<LongPair>> list = new List<List<LongPair>>();
+			List<List<LongPair>> invisibleArea = new List<List<LongPair>>();
 			// Within GenerateLayer, visiblePolygonSums has just been assigned, so the fill
 			// boundary is only the fallback.
 			if (this.visiblePolygonSums != null)
 			{
-				list = this.visiblePolygonSums;
+				invisibleArea = this.visiblePolygonSums;
 			}
 			else
 			{
-				list = this.fillBoundary;
+				invisibleArea = this.fillBoundary;
 			}
-			list = PolygonCleaner.Clean(list, this.simplifyDistance, this.contourOffset, false);
-			List<List<LongPair>> list2 = new List<List<LongPair>>(list);
+			invisibleArea = PolygonCleaner.Clean(invisibleArea, this.simplifyDistance, this.contourOffset, false);
+			List<List<LongPair>> invisibleAreaCopy = new List<List<LongPair>>(invisibleArea);
 			paths = PolygonCleaner.Clean(paths, this.simplifyDistance, this.contourOffset, false);
-			paths = PolygonExtensions.Difference(list, paths, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
+			paths = PolygonExtensions.Difference(invisibleArea, paths, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			paths = PolygonCleaner.Clean(paths, this.simplifyDistance, this.contourOffset, false);
 			// Intersecting with the base keeps the result inside the invisible area, even where
 			// the difference left stray edges.
-			return PolygonExtensions.Intersect(list2, paths, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
+			return PolygonExtensions.Intersect(invisibleAreaCopy, paths, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 		}
 
 		public void GenerateLayer(int layerIndex, List<List<LongPair>> infillPattern)
@@ -237,11 +237,11 @@ namespace InfillLayers
 			// Arguments go in as (sum, bottom, top, bridges) but come back as (visible, bottom,
 			// top, sum). The call also stores an interim area in visiblePolygonSums, which is
 			// overwritten a few steps later.
-			Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> tuple = this.SplitVisibleRegions(visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
-			visiblePolygons = tuple.Item1;
-			visibleBottomPolygons = tuple.Item2;
-			visibleTopPolygons = tuple.Item3;
-			visiblePolygonsSum = tuple.Item4;
+			Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> visibleSplit = this.SplitVisibleRegions(visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
+			visiblePolygons = visibleSplit.Item1;
+			visibleBottomPolygons = visibleSplit.Item2;
+			visibleTopPolygons = visibleSplit.Item3;
+			visiblePolygonsSum = visibleSplit.Item4;
 			List<List<LongPair>> visibleSmall = new List<List<LongPair>>();
 			List<List<LongPair>> smallTop = new List<List<LongPair>>();
 			if (this.GetConfiguration().VS_Enable)
@@ -249,12 +249,12 @@ namespace InfillLayers
 				// Arguments are (visible, sum, bottom, top, bridges). Results are (small, visible,
 				// sum, top, smallTop). Bottom is not returned, so it is never reduced by small
 				// regions. With VS_Enable off, both small lists stay empty.
-				Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> tuple2 = this.SplitSmallRegions(visiblePolygons, visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
-				visibleSmall = tuple2.Item1;
-				visiblePolygons = tuple2.Item2;
-				visiblePolygonsSum = tuple2.Item3;
-				visibleTopPolygons = tuple2.Item4;
-				smallTop = tuple2.Item5;
+				Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> smallSplit = this.SplitSmallRegions(visiblePolygons, visiblePolygonsSum, visibleBottomPolygons, visibleTopPolygons, bridgePolygons);
+				visibleSmall = smallSplit.Item1;
+				visiblePolygons = smallSplit.Item2;
+				visiblePolygonsSum = smallSplit.Item3;
+				visibleTopPolygons = smallSplit.Item4;
+				smallTop = smallSplit.Item5;
 			}
 			// Invisible area = fill boundary minus the grown visible sum, inset by
 			// IV_ContourOffset, then clipped back to the boundary. The clip removes anything the
@@ -282,7 +282,7 @@ namespace InfillLayers
 			// visibleBottomPolygons, visiblePolygons and visiblePolygonsSum must not be reassigned
 			// until the WaitAll below. Each task writes only its own result variable, and
 			// ApplySecondContour only reads fillBoundary.
-			Task task = Task.Factory.StartNew(delegate()
+			Task topTask = Task.Factory.StartNew(delegate()
 			{
 				visibleTop = this.ApplySecondContour(visibleTopPolygons, this.GetConfiguration().VT_PrintSecondContour, this.GetConfiguration().VT_SeceondContourOffset);
 			});
@@ -294,26 +294,26 @@ namespace InfillLayers
 				visibleBottomPolygons = PolygonExtensions.Intersect(PolygonExtensions.OffsetPaths(visibleBottomPolygons, (double)(this.GetConfiguration().VB_EatVisible * 10000000f), ClipJoinType.Miter), PolygonExtensions.Union(visiblePolygons, visibleBottomPolygons, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			}
 			List<List<LongPair>> visibleBottom = new List<List<LongPair>>();
-			Task task2 = Task.Factory.StartNew(delegate()
+			Task bottomTask = Task.Factory.StartNew(delegate()
 			{
 				visibleBottom = this.ApplySecondContour(visibleBottomPolygons, this.GetConfiguration().VB_PrintSecondContour, this.GetConfiguration().VB_SeceondContourOffset);
 			});
 			List<List<LongPair>> visible = new List<List<LongPair>>();
-			Task task3 = Task.Factory.StartNew(delegate()
+			Task visibleTask = Task.Factory.StartNew(delegate()
 			{
 				visible = this.ApplySecondContour(visiblePolygons, this.GetConfiguration().VD_PrintSecondContour, this.GetConfiguration().VD_SeceondContourOffset);
 			});
 			List<List<LongPair>> invisible = new List<List<LongPair>>();
-			Task task4 = Task.Factory.StartNew(delegate()
+			Task invisibleTask = Task.Factory.StartNew(delegate()
 			{
 				invisible = this.BuildInvisibleInfill(visiblePolygonsSum);
 			});
 			Task.WaitAll(new Task[]
 			{
-				task,
-				task2,
-				task3,
-				task4
+				topTask,
+				bottomTask,
+				visibleTask,
+				invisibleTask
 			});
 			// The second contours let the regions grow into each other, so overlaps are settled
 			// here: top beats bottom, and both beat plain visible. This way no area is filled
@@ -493,65 +493,65 @@ namespace InfillLayers
 
 		private Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> SplitSmallRegions(List<List<LongPair>> a, List<List<LongPair>> b, List<List<LongPair>> c, List<List<LongPair>> d, List<List<List<LongPair>>> e)
 		{
-			bool flag = this.GetConfiguration().VT_SmallFeed > 0f;
+			bool splitSmallTop = this.GetConfiguration().VT_SmallFeed > 0f;
 			// This is an opening by VS_NarrowSpaceRemovalOffset, growing back 0.01 more than it
 			// shrank. Only groups above VS_NarrowSpaceMinimalArea are kept, so these are the large
 			// parts of the boundary.
-			List<List<LongPair>> list = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(this.fillBoundary, (double)(-this.GetConfiguration().VS_NarrowSpaceRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VS_NarrowSpaceRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
+			List<List<LongPair>> largeParts = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(this.fillBoundary, (double)(-this.GetConfiguration().VS_NarrowSpaceRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VS_NarrowSpaceRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
 															  where this.IsLargeVisibleArea(pt)
 															  select pt).SelectMany((List<List<LongPair>> s) => s).ToList<List<LongPair>>(), this.simplifyDistance, this.contourOffset, false);
 			// Small regions are whatever the large parts do not cover.
-			List<List<LongPair>> visible = PolygonCleaner.Clean(PolygonExtensions.Difference(this.fillBoundary, list, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+			List<List<LongPair>> visible = PolygonCleaner.Clean(PolygonExtensions.Difference(this.fillBoundary, largeParts, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			a = PolygonCleaner.Clean(PolygonExtensions.Difference(a, PolygonExtensions.OffsetPaths(visible, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			// Top and bottom, grown by 0.01 unit (100,000), take priority over small regions.
 			visible = PolygonCleaner.Clean(PolygonExtensions.Difference(visible, PolygonExtensions.OffsetPaths(c, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			visible = PolygonCleaner.Clean(PolygonExtensions.Difference(visible, PolygonExtensions.OffsetPaths(d, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
-			List<List<LongPair>> list2 = new List<List<LongPair>>();
-			if (flag)
+			List<List<LongPair>> smallTop = new List<List<LongPair>>();
+			if (splitSmallTop)
 			{
 				// Small top regions are found by the same opening with VT_SmallRemovalOffset. The
 				// area test uses the same minimal-area setting as visible regions.
 				List<List<LongPair>> src = PolygonCleaner.Clean((from pt in GeometryHelper.ToPolygonGroups(GeometryHelper.BuildPolyTree(PolygonExtensions.OffsetPaths(PolygonExtensions.OffsetPaths(d, (double)(-this.GetConfiguration().VT_SmallRemovalOffset * 10000000f), ClipJoinType.Miter), (this.GetConfiguration().VT_SmallRemovalOffset + 0.01) * 10000000.0, ClipJoinType.Miter)))
 																 where this.IsLargeTopArea(pt)
 																 select pt).SelectMany((List<List<LongPair>> s) => s).ToList<List<LongPair>>(), this.simplifyDistance, this.contourOffset, false);
-				list2 = PolygonCleaner.Clean(PolygonExtensions.Difference(d, src, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
-				d = PolygonCleaner.Clean(PolygonExtensions.Difference(d, list2, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+				smallTop = PolygonCleaner.Clean(PolygonExtensions.Difference(d, src, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+				d = PolygonCleaner.Clean(PolygonExtensions.Difference(d, smallTop, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			}
 			foreach (List<List<LongPair>> bridgePolygon in e)
 			{
 				visible = PolygonCleaner.Clean(PolygonExtensions.Difference(visible, PolygonExtensions.OffsetPaths(bridgePolygon, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
-				if (flag)
+				if (splitSmallTop)
 				{
-					list2 = PolygonCleaner.Clean(PolygonExtensions.Difference(list2, PolygonExtensions.OffsetPaths(bridgePolygon, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+					smallTop = PolygonCleaner.Clean(PolygonExtensions.Difference(smallTop, PolygonExtensions.OffsetPaths(bridgePolygon, 100000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 				}
 			}
 			// The sum gains the full small areas before the VS_Offset inset below. As a result,
 			// the gap that inset leaves is not handed to invisible infill.
-			b = PolygonCleaner.Clean(PolygonExtensions.Union(PolygonExtensions.Union(b, visible, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), list2, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+			b = PolygonCleaner.Clean(PolygonExtensions.Union(PolygonExtensions.Union(b, visible, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), smallTop, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
 			visible = PolygonCleaner.Clean(PolygonExtensions.OffsetPaths(visible, (double)(-this.GetConfiguration().VS_Offset * 10000000f), ClipJoinType.Miter), this.simplifyDistance, this.contourOffset, false);
-			list2 = PolygonCleaner.Clean(PolygonExtensions.OffsetPaths(list2, (double)(-this.GetConfiguration().VS_Offset * 10000000f), ClipJoinType.Miter), this.simplifyDistance, this.contourOffset, false);
-			return new Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>>(visible, a, b, d, list2);
+			smallTop = PolygonCleaner.Clean(PolygonExtensions.OffsetPaths(smallTop, (double)(-this.GetConfiguration().VS_Offset * 10000000f), ClipJoinType.Miter), this.simplifyDistance, this.contourOffset, false);
+			return new Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>>(visible, a, b, d, smallTop);
 		}
 
 		private Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>> SplitVisibleRegions(List<List<LongPair>> a, List<List<LongPair>> b, List<List<LongPair>> c, List<List<List<LongPair>>> d)
 		{
-			List<List<LongPair>> list = this.fillBoundary;
-			list = PolygonExtensions.Difference(list, PolygonExtensions.OffsetPaths(a, (double)(this.GetConfiguration().OffsetVisibleFirst * 10000000f), ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
+			List<List<LongPair>> invisibleArea = this.fillBoundary;
+			invisibleArea = PolygonExtensions.Difference(invisibleArea, PolygonExtensions.OffsetPaths(a, (double)(this.GetConfiguration().OffsetVisibleFirst * 10000000f), ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			// Shrinking by Narrow+IV and growing by Narrow leaves a net IV_ContourOffset inset
 			// with narrow necks cut off. For example, 0.3 and 0.1 give -4,000,000 then +3,000,000.
-			list = PolygonExtensions.OffsetPaths(list, (double)(-(this.GetConfiguration().NarrowSpaceRemovalOffset + this.GetConfiguration().IV_ContourOffset) * 10000000f), ClipJoinType.Miter);
-			list = PolygonExtensions.OffsetPaths(list, (double)(this.GetConfiguration().NarrowSpaceRemovalOffset * 10000000f), ClipJoinType.Miter);
+			invisibleArea = PolygonExtensions.OffsetPaths(invisibleArea, (double)(-(this.GetConfiguration().NarrowSpaceRemovalOffset + this.GetConfiguration().IV_ContourOffset) * 10000000f), ClipJoinType.Miter);
+			invisibleArea = PolygonExtensions.OffsetPaths(invisibleArea, (double)(this.GetConfiguration().NarrowSpaceRemovalOffset * 10000000f), ClipJoinType.Miter);
 			if (this.GetConfiguration().NarrowSpaceMinimalArea > 0f)
 			{
-				list = PolygonCleaner.Clean((from z in GeometryHelper.ToIslands(GeometryHelper.BuildPolyTree(list))
+				invisibleArea = PolygonCleaner.Clean((from z in GeometryHelper.ToIslands(GeometryHelper.BuildPolyTree(invisibleArea))
 											 where this.IsLargeIsland(z)
 											 select z).SelectMany((InfillIsland s) => s.GetPolygons()).ToList<List<LongPair>>(), this.simplifyDistance, this.contourOffset, false);
 			}
-			this.visiblePolygonSums = list;
+			this.visiblePolygonSums = invisibleArea;
 			// The extra 0.01 unit keeps this remainder from touching the invisible area. The
 			// remainder holds everything not left to invisible infill, including the removed
 			// narrow spaces.
-			List<List<LongPair>> list2 = PolygonExtensions.Difference(this.fillBoundary, PolygonExtensions.OffsetPaths(list, (this.GetConfiguration().IV_ContourOffset + 0.01) * 10000000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
+			List<List<LongPair>> remainder = PolygonExtensions.Difference(this.fillBoundary, PolygonExtensions.OffsetPaths(invisibleArea, (this.GetConfiguration().IV_ContourOffset + 0.01) * 10000000.0, ClipJoinType.Miter), ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 			foreach (List<List<LongPair>> p in d)
 			{
 				List<List<LongPair>> enlargedBridge = PolygonExtensions.OffsetPaths(p, (double)(this.GetConfiguration().BR_EnlargeOffset * 10000000f), ClipJoinType.Miter);
@@ -559,21 +559,21 @@ namespace InfillLayers
 				b = PolygonExtensions.Difference(b, enlargedBridge, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				// The remainder loses the bridge itself, while top and bottom lose the enlarged
 				// bridge.
-				list2 = PolygonExtensions.Difference(list2, p, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
+				remainder = PolygonExtensions.Difference(remainder, p, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd);
 				PolygonExtensions.RemoveSmallPolygons(p, 100000.0);
 			}
-			list2 = PolygonExtensions.DifferenceAll(list2, new List<List<LongPair>>[]
+			remainder = PolygonExtensions.DifferenceAll(remainder, new List<List<LongPair>>[]
 			{
 				c,
 				b
 			});
-			PolygonExtensions.RemoveSmallPolygons(list2, 100000.0);
+			PolygonExtensions.RemoveSmallPolygons(remainder, 100000.0);
 			PolygonExtensions.RemoveSmallPolygons(b, 100000.0);
 			PolygonExtensions.RemoveSmallPolygons(c, 100000.0);
 			// The sum gains the remainder, so narrow spaces count as visible in later
 			// invisible-area calculations.
-			a = PolygonCleaner.Clean(PolygonExtensions.Union(a, list2, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
-			return new Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>>(list2, b, c, a);
+			a = PolygonCleaner.Clean(PolygonExtensions.Union(a, remainder, ChainJoinMode.EvenOdd, ChainJoinMode.EvenOdd), this.simplifyDistance, this.contourOffset, false);
+			return new Tuple<List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>, List<List<LongPair>>>(remainder, b, c, a);
 		}
 
 		public void AssignLayerPolygons(bool skipInnerContour = false)
@@ -613,39 +613,39 @@ namespace InfillLayers
 		/// </summary>
 		public static List<ExtrusionLine> SelectPolygons(List<InfillIsland> a, InfillIsland b, bool c, out double d, Configuration e)
 		{
-			List<ExtrusionLine> list = new List<ExtrusionLine>();
+			List<ExtrusionLine> selectedLines = new List<ExtrusionLine>();
 			d = 0.0;
 			if (a == null)
 			{
-				return list;
+				return selectedLines;
 			}
-			List<InfillIsland> list2 = new List<InfillIsland>();
+			List<InfillIsland> matchedFills = new List<InfillIsland>();
 			foreach (InfillIsland zp in a)
 			{
 				if (zp.Fill != null && zp.Fill.Any<ExtrusionLine>())
 				{
-					bool flag = false;
+					bool inHole = false;
 					if (b.GetHoles() != null && b.GetHoles().Any<List<LongPair>>())
 					{
-						foreach (List<LongPair> list3 in b.GetHoles())
+						foreach (List<LongPair> hole in b.GetHoles())
 						{
-							if (LayerInfillBuilder.IsPointInPolygon(zp.Fill.First<ExtrusionLine>().StartPoint, list3))
+							if (LayerInfillBuilder.IsPointInPolygon(zp.Fill.First<ExtrusionLine>().StartPoint, hole))
 							{
-								flag = true;
+								inHole = true;
 							}
 						}
 					}
-					if (LayerInfillBuilder.IsPointInPolygon(zp.Fill.First<ExtrusionLine>().StartPoint, b.GetOuterPolygon()) && !flag)
+					if (LayerInfillBuilder.IsPointInPolygon(zp.Fill.First<ExtrusionLine>().StartPoint, b.GetOuterPolygon()) && !inHole)
 					{
-						list2.Add(zp);
+						matchedFills.Add(zp);
 						// Inner contours are built only when not skipped, when enabled, when the
 						// island is not small, and when the second offset is active.
 						if (!c && e.EnableVisibleDefInnerContour && !b.IsSmall && !e.PRINT_DISABLE_SECOND_OFFSET)
 						{
 							zp.BuildInnerContour();
-							list.AddRange(zp.GetInnerContour());
+							selectedLines.AddRange(zp.GetInnerContour());
 						}
-						list.AddRange(zp.Fill);
+						selectedLines.AddRange(zp.Fill);
 						d = zp.GetInfillDensity();
 					}
 				}
@@ -673,11 +673,11 @@ namespace InfillLayers
 			}
 			// Removal waits until after the loop, because changing a List during foreach throws
 			// InvalidOperationException.
-			foreach (InfillIsland o in list2)
+			foreach (InfillIsland o in matchedFills)
 			{
 				a.Remove(o);
 			}
-			return list;
+			return selectedLines;
 		}
 
 		private static List<List<LongPair>> MergeContours(List<List<LongPair>> a, List<List<LongPair>> b, Predicate<LongPair> c)
@@ -709,10 +709,10 @@ namespace InfillLayers
 		/// </summary>
 		public static bool IsPointInPolygon(Point3 point, List<LongPair> polygon)
 		{
-			bool flag = false;
+			bool inside = false;
 			int count = polygon.Count;
-			long num = (long)(point.X * 10000000.0);
-			long num2 = (long)(point.Y * 10000000.0);
+			long x = (long)(point.X * 10000000.0);
+			long y = (long)(point.Y * 10000000.0);
 			int i = 0;
 			int index = count - 1;
 			while (i < count)
@@ -721,13 +721,13 @@ namespace InfillLayers
 				LongPair previous = polygon[index];
 				// The division is reached only when the edge straddles the ray, so horizontal
 				// edges never divide by zero.
-				if (current.Y >= num2 != previous.Y >= num2 && num <= (previous.X - current.X) * (num2 - current.Y) / (previous.Y - current.Y) + current.X)
+				if (current.Y >= y != previous.Y >= y && x <= (previous.X - current.X) * (y - current.Y) / (previous.Y - current.Y) + current.X)
 				{
-					flag = !flag;
+					inside = !inside;
 				}
 				index = i++;
 			}
-			return flag;
+			return inside;
 		}
 
 		private bool IsLargeVisibleArea(List<List<LongPair>> a)
