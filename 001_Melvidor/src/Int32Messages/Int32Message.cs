@@ -46,8 +46,8 @@ namespace Int32Messages
         {
             // The length is 6, and 7 when a checksum is appended. The written length byte stays 6.
             var b = GetLength(true, false);
-            var array = new byte[b];
-            using (var binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+            var packet = new byte[b];
+            using (var binaryWriter = new BinaryWriter(new MemoryStream(packet, true)))
             {
                 binaryWriter.Write(b);
                 binaryWriter.Write(TypeId());
@@ -56,14 +56,14 @@ namespace Int32Messages
                 binaryWriter.Write(value);
                 if (a)
                 {
-                    var array2 = new byte[array.Length + 1];
-                    array.CopyTo(array2, 0);
-                    array2[array.Length] = rrOfL4l9N1gYse6LYv4.Checksum.Compute(array);
-                    array = array2;
+                    var packetWithChecksum = new byte[packet.Length + 1];
+                    packet.CopyTo(packetWithChecksum, 0);
+                    packetWithChecksum[packet.Length] = rrOfL4l9N1gYse6LYv4.Checksum.Compute(packet);
+                    packet = packetWithChecksum;
                 }
             }
 
-            return array;
+            return packet;
         }
 
         public override bool FromBytes(byte[] a)

@@ -98,8 +98,8 @@ public class UintMessage : GCodeCommands.GCodeCommand
     public override byte[] ToBytes(bool withChecksum)
     {
         byte b = ComputeFlags(true, false);
-        byte[] array = new byte[b];
-        using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+        byte[] packet = new byte[b];
+        using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(packet, true)))
         {
             binaryWriter.Write(b);
             binaryWriter.Write(Version);
@@ -109,13 +109,13 @@ public class UintMessage : GCodeCommands.GCodeCommand
             }
             if (withChecksum)
             {
-                byte[] array2 = new byte[array.Length + 1];
-                array.CopyTo(array2, 0);
-                array2[array.Length] = Crc8Checksum.Checksum.Compute(array);
-                array = array2;
+                byte[] packetWithChecksum = new byte[packet.Length + 1];
+                packet.CopyTo(packetWithChecksum, 0);
+                packetWithChecksum[packet.Length] = Crc8Checksum.Checksum.Compute(packet);
+                packet = packetWithChecksum;
             }
         }
-        return array;
+        return packet;
     }
 
     public override string ToString()

@@ -33,15 +33,15 @@ namespace Printing.PingMessages
         using (BinaryReader binaryReader = new BinaryReader(new MemoryStream(data, false)))
         {
           binaryReader.ReadByte();
-          bool flag = binaryReader.ReadByte() != this.GetTypeId();
-          bool flag2 = flag;
+          bool wrongTypeId = binaryReader.ReadByte() != this.GetTypeId();
+          bool flag2 = wrongTypeId;
           bool flag3 = flag2;
           if (flag3)
           {
             result = false;
           }
-          bool flag4 = binaryReader.ReadByte() != this.GetChecksum();
-          bool flag5 = flag4;
+          bool wrongChecksum = binaryReader.ReadByte() != this.GetChecksum();
+          bool flag5 = wrongChecksum;
           bool flag6 = flag5;
           if (flag6)
           {
@@ -60,22 +60,22 @@ namespace Printing.PingMessages
     {
       // The 1 is the type id byte. The length and checksum bytes are each added only when
       // requested.
-      byte b2 = 1;
+      byte size = 1;
       bool flag = includeLength;
       bool flag2 = flag;
       bool flag3 = flag2;
       if (flag3)
       {
-        b2 += 1;
+        size += 1;
       }
       bool flag4 = includeChecksum;
       bool flag5 = flag4;
       bool flag6 = flag5;
       if (flag6)
       {
-        b2 += 1;
+        size += 1;
       }
-      return b2;
+      return size;
     }
 
     public override byte[] ToBytes(bool withChecksum)
@@ -83,21 +83,21 @@ namespace Printing.PingMessages
       // The length byte holds 2 and excludes the checksum. With a checksum the output is 3 bytes,
       // with the checksum computed over the first 2.
       byte size = this.GetSize(true, false);
-      byte[] array = new byte[size];
-      using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+      byte[] packet = new byte[size];
+      using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(packet, true)))
       {
         binaryWriter.Write(size);
         binaryWriter.Write(this.GetTypeId());
         bool flag = withChecksum;
         if (flag)
         {
-          byte[] array2 = new byte[array.Length + 1];
-          array.CopyTo(array2, 0);
-          array2[array.Length] = Checksum.Compute(array);
-          array = array2;
+          byte[] packetWithChecksum = new byte[packet.Length + 1];
+          packet.CopyTo(packetWithChecksum, 0);
+          packetWithChecksum[packet.Length] = Checksum.Compute(packet);
+          packet = packetWithChecksum;
         }
       }
-      return array;
+      return packet;
     }
 
     public PingPacket()

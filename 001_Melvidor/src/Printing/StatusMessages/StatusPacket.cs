@@ -62,8 +62,8 @@ namespace Printing.StatusMessages
     public override byte[] ToBytes(bool withChecksum)
     {
       byte size = this.GetSize(true, false);
-      byte[] array = new byte[size];
-      using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array, true)))
+      byte[] packet = new byte[size];
+      using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(packet, true)))
       {
         binaryWriter.Write(size);
         binaryWriter.Write(this.GetTypeId());
@@ -72,13 +72,13 @@ namespace Printing.StatusMessages
         bool flag = withChecksum;
         if (flag)
         {
-          byte[] array2 = new byte[array.Length + 1];
-          array.CopyTo(array2, 0);
-          array2[array.Length] = Checksum.Compute(array);
-          array = array2;
+          byte[] packetWithChecksum = new byte[packet.Length + 1];
+          packet.CopyTo(packetWithChecksum, 0);
+          packetWithChecksum[packet.Length] = Checksum.Compute(packet);
+          packet = packetWithChecksum;
         }
       }
-      return array;
+      return packet;
     }
 
     /// <summary>
@@ -94,8 +94,8 @@ namespace Printing.StatusMessages
         {
           // The leading length byte is skipped and not checked against the size.
           binaryReader.ReadByte();
-          bool flag = binaryReader.ReadByte() != this.GetTypeId();
-          bool flag2 = flag;
+          bool wrongTypeId = binaryReader.ReadByte() != this.GetTypeId();
+          bool flag2 = wrongTypeId;
           bool flag3 = flag2;
           if (flag3)
           {
@@ -105,8 +105,8 @@ namespace Printing.StatusMessages
           this.duration = binaryReader.ReadInt32();
           // Every packet read here must carry a trailing checksum byte; a packet without one fails
           // with an exception and returns false.
-          bool flag4 = binaryReader.ReadByte() != this.GetChecksum();
-          bool flag5 = flag4;
+          bool wrongChecksum = binaryReader.ReadByte() != this.GetChecksum();
+          bool flag5 = wrongChecksum;
           bool flag6 = flag5;
           if (flag6)
           {
@@ -125,22 +125,22 @@ namespace Printing.StatusMessages
     {
       // Payload is 6 bytes: type id, status, and 4 for the duration. Each optional part adds one
       // byte.
-      byte b2 = 6;
+      byte size = 6;
       bool flag = includeLength;
       bool flag2 = flag;
       bool flag3 = flag2;
       if (flag3)
       {
-        b2 += 1;
+        size += 1;
       }
       bool flag4 = includeChecksum;
       bool flag5 = flag4;
       bool flag6 = flag5;
       if (flag6)
       {
-        b2 += 1;
+        size += 1;
       }
-      return b2;
+      return size;
     }
 
     public override string ToString()
