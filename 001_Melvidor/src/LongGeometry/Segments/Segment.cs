@@ -214,16 +214,16 @@ namespace LongGeometry.Segments
         }
         public void Rotate(double angle)
         {
-            double num = Math.Sin(angle);
-            double num2 = Math.Cos(angle);
-            double num3 = startPoint.First * num2 - startPoint.Second * num;
-            double num4 = startPoint.First * num + startPoint.Second * num2;
-            double num5 = endPoint.First * num2 - endPoint.Second * num;
-            double num6 = endPoint.First * num + endPoint.Second * num2;
-            startPoint.First = (long)num3;
-            startPoint.Second = (long)num4;
-            endPoint.First = (long)num5;
-            endPoint.Second = (long)num6;
+            double sin = Math.Sin(angle);
+            double cos = Math.Cos(angle);
+            double startX = startPoint.First * cos - startPoint.Second * sin;
+            double startY = startPoint.First * sin + startPoint.Second * cos;
+            double endX = endPoint.First * cos - endPoint.Second * sin;
+            double endY = endPoint.First * sin + endPoint.Second * cos;
+            startPoint.First = (long)startX;
+            startPoint.Second = (long)startY;
+            endPoint.First = (long)endX;
+            endPoint.Second = (long)endY;
         }
         public override string ToString()
         {
@@ -270,25 +270,25 @@ namespace LongGeometry.Segments
         /// </summary>
         public double DistanceTo(LongGeometry.LongPair a)
         {
-            double num = PolygonGeometry.PolygonExtensions.SquaredDistanceTo(StartPoint, EndPoint);
+            double squaredLength = PolygonGeometry.PolygonExtensions.SquaredDistanceTo(StartPoint, EndPoint);
             // A segment whose squared length is below 0.0001 is treated as a single point, which
             // avoids dividing by near zero.
-            if (num < 0.0001)
+            if (squaredLength < 0.0001)
             {
                 return PolygonGeometry.PolygonExtensions.DistanceTo(a, StartPoint);
             }
-            double num2 = Point3.DotProduct(new Point3(a.First - StartPoint.First, a.Second - StartPoint.Second, 0.0), new Point3(EndPoint.First - StartPoint.First, EndPoint.Second - StartPoint.Second, 0.0)) / num;
-            if (num2 < 0.0)
+            double projection = Point3.DotProduct(new Point3(a.First - StartPoint.First, a.Second - StartPoint.Second, 0.0), new Point3(EndPoint.First - StartPoint.First, EndPoint.Second - StartPoint.Second, 0.0)) / squaredLength;
+            if (projection < 0.0)
             {
                 return PolygonGeometry.PolygonExtensions.DistanceTo(a, StartPoint);
             }
-            if (num2 > 1.0)
+            if (projection > 1.0)
             {
                 return PolygonGeometry.PolygonExtensions.DistanceTo(a, EndPoint);
             }
             // The foot of the perpendicular is truncated to grid units before the distance is
             // measured.
-            LongGeometry.LongPair b = new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * num2), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * num2));
+            LongGeometry.LongPair b = new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * projection), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * projection));
             return PolygonGeometry.PolygonExtensions.DistanceTo(a, b);
         }
         public bool IsNear(LongGeometry.LongPair a)
@@ -317,12 +317,12 @@ namespace LongGeometry.Segments
         private void ScaleAboutCenter(double a)
         {
             // The half-vectors use integer division, so an odd span loses one unit before scaling.
-            long num = (EndPoint.First - StartPoint.First) / 2;
-            long num2 = (EndPoint.Second - StartPoint.Second) / 2;
-            startPoint.First = (long)(StartPoint.First - num * (a - 1.0));
-            startPoint.Second = (long)(StartPoint.Second - num2 * (a - 1.0));
-            endPoint.First = (long)(EndPoint.First + num * (a - 1.0));
-            endPoint.Second = (long)(EndPoint.Second + num2 * (a - 1.0));
+            long halfDx = (EndPoint.First - StartPoint.First) / 2;
+            long halfDy = (EndPoint.Second - StartPoint.Second) / 2;
+            startPoint.First = (long)(StartPoint.First - halfDx * (a - 1.0));
+            startPoint.Second = (long)(StartPoint.Second - halfDy * (a - 1.0));
+            endPoint.First = (long)(EndPoint.First + halfDx * (a - 1.0));
+            endPoint.Second = (long)(EndPoint.Second + halfDy * (a - 1.0));
             lengthDirty = true;
         }
         private void ScaleFromStart(double a)
@@ -342,13 +342,13 @@ namespace LongGeometry.Segments
         /// </summary>
         public LongGeometry.LongPair? ProjectPoint(LongGeometry.LongPair a, bool b = false)
         {
-            double num = PolygonGeometry.PolygonExtensions.SquaredDistanceTo(StartPoint, EndPoint);
-            if (num == 0.0)
+            double squaredLength = PolygonGeometry.PolygonExtensions.SquaredDistanceTo(StartPoint, EndPoint);
+            if (squaredLength == 0.0)
             {
                 return default(LongGeometry.LongPair?);
             }
-            double num2 = Point3.DotProduct2d(a.First - StartPoint.First, a.Second - StartPoint.Second, EndPoint.First - StartPoint.First, EndPoint.Second - StartPoint.Second) / num;
-            if (num2 < 0.0)
+            double projection = Point3.DotProduct2d(a.First - StartPoint.First, a.Second - StartPoint.Second, EndPoint.First - StartPoint.First, EndPoint.Second - StartPoint.Second) / squaredLength;
+            if (projection < 0.0)
             {
                 if (b)
                 {
@@ -356,7 +356,7 @@ namespace LongGeometry.Segments
                 }
                 return default(LongGeometry.LongPair?);
             }
-            if (num2 > 1.0)
+            if (projection > 1.0)
             {
                 if (b)
                 {
@@ -364,7 +364,7 @@ namespace LongGeometry.Segments
                 }
                 return default(LongGeometry.LongPair?);
             }
-            return new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * num2), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * num2));
+            return new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * projection), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * projection));
         }
         /// <summary>
         /// Returns a parallel copy shifted by a along the perpendicular (dy, -dx) / length.
@@ -373,14 +373,14 @@ namespace LongGeometry.Segments
         /// </summary>
         public Segment Offset(double a)
         {
-            double num = Length();
-            double num2 = a * (StartPoint.First - EndPoint.First) / num;
-            double num3 = a * (EndPoint.Second - StartPoint.Second) / num;
-            double num4 = StartPoint.First + num3;
-            double num5 = EndPoint.First + num3;
-            double num6 = StartPoint.Second + num2;
-            double num7 = EndPoint.Second + num2;
-            return new Segment(new LongGeometry.LongPair(num4, num6), new LongGeometry.LongPair(num5, num7));
+            double length = Length();
+            double offsetY = a * (StartPoint.First - EndPoint.First) / length;
+            double offsetX = a * (EndPoint.Second - StartPoint.Second) / length;
+            double startX = StartPoint.First + offsetX;
+            double endX = EndPoint.First + offsetX;
+            double startY = StartPoint.Second + offsetY;
+            double endY = EndPoint.Second + offsetY;
+            return new Segment(new LongGeometry.LongPair(startX, startY), new LongGeometry.LongPair(endX, endY));
         }
         public LongGeometry.LongPair Midpoint()
         {
@@ -401,24 +401,24 @@ namespace LongGeometry.Segments
         /// </summary>
         public double DistanceToPointWithClosest(LongGeometry.LongPair a, out LongGeometry.LongPair b)
         {
-            double num = PolygonGeometry.PolygonExtensions.SquaredDistanceTo(StartPoint, EndPoint);
-            if (num == 0.0)
+            double squaredLength = PolygonGeometry.PolygonExtensions.SquaredDistanceTo(StartPoint, EndPoint);
+            if (squaredLength == 0.0)
             {
                 b = StartPoint;
                 return PolygonGeometry.PolygonExtensions.SquaredDistanceTo(a, StartPoint);
             }
-            double num2 = Point3.DotProduct2d(new Point3(a.First - StartPoint.First, a.Second - StartPoint.Second, 0.0), new Point3(EndPoint.First - StartPoint.First, EndPoint.Second - StartPoint.Second, 0.0)) / num;
-            if (num2 < 0.0)
+            double projection = Point3.DotProduct2d(new Point3(a.First - StartPoint.First, a.Second - StartPoint.Second, 0.0), new Point3(EndPoint.First - StartPoint.First, EndPoint.Second - StartPoint.Second, 0.0)) / squaredLength;
+            if (projection < 0.0)
             {
                 b = StartPoint;
                 return PolygonGeometry.PolygonExtensions.SquaredDistanceTo(a, StartPoint);
             }
-            if (num2 > 1.0)
+            if (projection > 1.0)
             {
                 b = EndPoint;
                 return PolygonGeometry.PolygonExtensions.SquaredDistanceTo(a, EndPoint);
             }
-            b = new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * num2), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * num2));
+            b = new LongGeometry.LongPair((long)(StartPoint.First + (EndPoint.First - StartPoint.First) * projection), (long)(StartPoint.Second + (EndPoint.Second - StartPoint.Second) * projection));
             return PolygonGeometry.PolygonExtensions.SquaredDistanceTo(a, b);
         }
         /// <summary>
@@ -428,14 +428,14 @@ namespace LongGeometry.Segments
         public List<LongGeometry.LongPair> GetOffsetCorners(int a)
         {
             double d = Math.Atan2(-StartPoint.Second + EndPoint.Second, StartPoint.First - EndPoint.First);
-            double num = (double)Math.Sin(d) * a;
-            double num2 = (double)Math.Cos(d) * a;
+            double offsetX = (double)Math.Sin(d) * a;
+            double offsetY = (double)Math.Cos(d) * a;
             return new List<LongGeometry.LongPair>
             {
-                new LongGeometry.LongPair(new LongGeometry.LongPair(StartPoint.First + num, StartPoint.Second + num2)),
-            new LongGeometry.LongPair(new LongGeometry.LongPair(StartPoint.First - num, StartPoint.Second - num2)),
-            new LongGeometry.LongPair(new LongGeometry.LongPair(EndPoint.First - num, EndPoint.Second - num2)),
-            new LongGeometry.LongPair(new LongGeometry.LongPair(EndPoint.First + num, EndPoint.Second + num2))
+                new LongGeometry.LongPair(new LongGeometry.LongPair(StartPoint.First + offsetX, StartPoint.Second + offsetY)),
+            new LongGeometry.LongPair(new LongGeometry.LongPair(StartPoint.First - offsetX, StartPoint.Second - offsetY)),
+            new LongGeometry.LongPair(new LongGeometry.LongPair(EndPoint.First - offsetX, EndPoint.Second - offsetY)),
+            new LongGeometry.LongPair(new LongGeometry.LongPair(EndPoint.First + offsetX, EndPoint.Second + offsetY))
             };
         }
         /// <summary>
