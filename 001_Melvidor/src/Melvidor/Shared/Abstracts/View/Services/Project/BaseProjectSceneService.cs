@@ -59,8 +59,8 @@ public abstract class BaseProjectSceneService : BaseService
 		// Both values are read before the settings are replaced below, because they describe the
 		// printer being switched away from. With no earlier settings, automatic support defaults
 		// to true.
-		bool flag = TabState.Printer != null && TabState.Settings != null;
-		bool flag2 = TabState.Settings?.AutomaticSupport ?? true;
+		bool hadPrinter = TabState.Printer != null && TabState.Settings != null;
+		bool previousAutomaticSupport = TabState.Settings?.AutomaticSupport ?? true;
 		TabState.Printer = PrinterList.FindProfileByName(id ?? ApplicationState.GetDialogService().ExtractSlices(PrinterList).First());
 		TabState.Settings = TabState.Printer.CurrentSettings();
 		TabState.SetPossibleAlternativeExtruders(null);
@@ -71,9 +71,9 @@ public abstract class BaseProjectSceneService : BaseService
 		// The earlier automatic-support choice is restored only when a printer was already set up
 		// and the new one is not an M300Dual. Otherwise the value loaded from the printer's
 		// settings stays.
-		if (!new PrinterModel[1] { PrinterModel.M300Dual }.Contains(TabState.Printer.GetPrinterModel()) && flag)
+		if (!new PrinterModel[1] { PrinterModel.M300Dual }.Contains(TabState.Printer.GetPrinterModel()) && hadPrinter)
 		{
-			TabState.Settings.AutomaticSupport = flag2;
+			TabState.Settings.AutomaticSupport = previousAutomaticSupport;
 		}
 		// This runs after the restore so that resin printers always end with automatic support
 		// off.
