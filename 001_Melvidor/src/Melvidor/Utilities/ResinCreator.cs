@@ -29,7 +29,7 @@ namespace Melvidor.Utilities
                 // and 205 after rounding.
                 byte val = Convert.ToByte(((256.0 * (i + 1)) / ((double)levels + 1)));
                 // Left open so ToArray still works after the writer is disposed.
-                using (BinaryWriter b1 = new BinaryWriter(memoryStream, Encoding.UTF8, true))
+                using (BinaryWriter writer = new BinaryWriter(memoryStream, Encoding.UTF8, true))
                 {
                     int v = -1, r = 0;
                     for (int j = 0; j < bytes.Length; j++)
@@ -43,14 +43,14 @@ namespace Melvidor.Utilities
                             r++;
                         else
                         {
-                            b1.Write((byte)(v << 7 | r));
+                            writer.Write((byte)(v << 7 | r));
                             v = h;
                             r = 1;
                         }
                         // The last pixel flushes the open run, whether it extended that run or
                         // started a new one.
                         if (j == bytes.Length - 1)
-                            b1.Write((byte)(h << 7 | r));
+                            writer.Write((byte)(h << 7 | r));
                     }
                 }
                 code[i] = memoryStream.ToArray();
