@@ -70,15 +70,15 @@ namespace MeshRepair
         {
             try
             {
-                int val0 = RemoveDuplicateVertices();
+                int removedVertexCount = RemoveDuplicateVertices();
                 reportProgress.Invoke(5);
                 if (cancellation.IsCancellationRequested) return null;
 
-                int val1 = RemoveDegenerateTriangles();
+                int degenerateTriangleCount = RemoveDegenerateTriangles();
                 reportProgress.Invoke(15);
                 if (cancellation.IsCancellationRequested) return null;
 
-                int val2 = RemoveOrphanedGeometry();
+                int orphanedPointCount = RemoveOrphanedGeometry();
                 reportProgress.Invoke(20);
                 if (cancellation.IsCancellationRequested) return null;
 
@@ -93,7 +93,7 @@ namespace MeshRepair
 
                 // Orientation and normal fixing depend on triangleNeighbors, so they must run
                 // after BuildNeighbors and before any later step adds triangles.
-                int val4 = OrientTriangles();
+                int flipCount = OrientTriangles();
                 reportProgress.Invoke(80);
                 if (cancellation.IsCancellationRequested) return null;
 
@@ -101,7 +101,7 @@ namespace MeshRepair
                 reportProgress.Invoke(90);
                 if (cancellation.IsCancellationRequested) return null;
 
-                int val6 = RepairBoundaryLoops();
+                int foldCount = RepairBoundaryLoops();
 
                 // Holes are counted after RepairBoundaryLoops, because that step drops loops that
                 // collapse below three edges.
@@ -115,7 +115,7 @@ namespace MeshRepair
 
                 // temp is read before FillHoles runs, so a mesh that had holes reports false even
                 // when every hole gets filled.
-                return val0 == 0 && val1 == 0 && val2 == 0 && val4 == 0 && !triangleNormalsInverted && val6 == 0 && temp == 0;
+                return removedVertexCount == 0 && degenerateTriangleCount == 0 && orphanedPointCount == 0 && flipCount == 0 && !triangleNormalsInverted && foldCount == 0 && temp == 0;
             }
             catch
             {
@@ -194,16 +194,16 @@ namespace MeshRepair
             {
                 if (triangle.V1 > -1 && triangle.V1 < maxVertexIndex && triangle.V2 > -1 && triangle.V2 < maxVertexIndex && triangle.V3 > -1 && triangle.V3 < maxVertexIndex && triangle.V1 != triangle.V2 && triangle.V2 != triangle.V3 && triangle.V3 != triangle.V1)
                 {
-                    double num = Points()[triangle.V1].Distance(Points()[triangle.V2]);
-                    double num2 = Points()[triangle.V2].Distance(Points()[triangle.V3]);
-                    double num3 = Points()[triangle.V3].Distance(Points()[triangle.V1]);
-                    if (num > 1E-09 && num2 > 1E-09 && num3 > 1E-09)
+                    double side12 = Points()[triangle.V1].Distance(Points()[triangle.V2]);
+                    double side23 = Points()[triangle.V2].Distance(Points()[triangle.V3]);
+                    double side31 = Points()[triangle.V3].Distance(Points()[triangle.V1]);
+                    if (side12 > 1E-09 && side23 > 1E-09 && side31 > 1E-09)
                     {
-                        List<double> list = new List<double> { num, num2, num3 };
-                        list.Sort();
+                        List<double> sides = new List<double> { side12, side23, side31 };
+                        sides.Sort();
                         // Sides 1, 2 and 3 give 1 + 2 = 3, which is not greater than 3 + 1e-9, so
                         // that triangle is removed as flat.
-                        if (list[0] + list[1] > list[2] + 1E-09)
+                        if (sides[0] + sides[1] > sides[2] + 1E-09)
                         {
                             return;
                         }
@@ -218,16 +218,16 @@ namespace MeshRepair
                 return 0;
             }
 
-            List<TriangleIndices> list2 = new List<TriangleIndices>(Triangles().Count - degeneratedCount);
+            List<TriangleIndices> keptTriangles = new List<TriangleIndices>(Triangles().Count - degeneratedCount);
             for (int j = 0; j < Triangles().Count; j++)
             {
                 if (!degeneratedTriangles[j])
                 {
-                    list2.Add(Triangles()[j]);
+                    keptTriangles.Add(Triangles()[j]);
                 }
             }
 
-            SetTriangles(list2);
+            SetTriangles(keptTriangles);
             return degeneratedCount;
         }
 
@@ -238,109 +238,109 @@ namespace MeshRepair
         /// </summary>
         internal int RemoveOrphanedGeometry()
         {
-            int[] array = new int[Points().Count];
+            int[] useCounts = new int[Points().Count];
             foreach (TriangleIndices item in Triangles())
             {
-                array[item.V1]++;
-                array[item.V2]++;
-                array[item.V3]++;
+                useCounts[item.V1]++;
+                useCounts[item.V2]++;
+                useCounts[item.V3]++;
             }
 
-            bool[] array2 = new bool[Points().Count];
-            int num = 0;
+            bool[] removedPoints = new bool[Points().Count];
+            int removedPointCount = 0;
             for (int i = 0; i < Points().Count; i++)
             {
-                if (array[i] < 1)
+                if (useCounts[i] < 1)
                 {
-                    array2[i] = true;
-                    num++;
+                    removedPoints[i] = true;
+                    removedPointCount++;
                 }
             }
 
-            bool[] array3 = new bool[Triangles().Count];
-            int num2 = 0;
+            bool[] removedTriangles = new bool[Triangles().Count];
+            int removedTriangleCount = 0;
             for (int j = 0; j < Triangles().Count; j++)
             {
-                TriangleIndices triangleIndices = Triangles()[j];
-                int num3 = 0;
+                TriangleIndices triangle = Triangles()[j];
+                int loneCornerCount = 0;
                 // A use count below 2 means this triangle is the corner's only user.
-                if (array[triangleIndices.V1] < 2)
+                if (useCounts[triangle.V1] < 2)
                 {
-                    num3++;
+                    loneCornerCount++;
                 }
 
-                if (array[triangleIndices.V2] < 2)
+                if (useCounts[triangle.V2] < 2)
                 {
-                    num3++;
+                    loneCornerCount++;
                 }
 
-                if (array[triangleIndices.V3] < 2)
+                if (useCounts[triangle.V3] < 2)
                 {
-                    num3++;
+                    loneCornerCount++;
                 }
 
                 // One lone corner is kept, since a triangle on the boundary can own a single
                 // corner; two or more mark a loose triangle.
-                if (num3 <= 1)
+                if (loneCornerCount <= 1)
                 {
                     continue;
                 }
 
-                array3[j] = true;
-                num2++;
-                if (array[triangleIndices.V1] < 2)
+                removedTriangles[j] = true;
+                removedTriangleCount++;
+                if (useCounts[triangle.V1] < 2)
                 {
-                    array2[triangleIndices.V1] = true;
-                    num++;
+                    removedPoints[triangle.V1] = true;
+                    removedPointCount++;
                 }
 
-                if (array[triangleIndices.V2] < 2)
+                if (useCounts[triangle.V2] < 2)
                 {
-                    array2[triangleIndices.V2] = true;
-                    num++;
+                    removedPoints[triangle.V2] = true;
+                    removedPointCount++;
                 }
 
-                if (array[triangleIndices.V3] < 2)
+                if (useCounts[triangle.V3] < 2)
                 {
-                    array2[triangleIndices.V3] = true;
-                    num++;
+                    removedPoints[triangle.V3] = true;
+                    removedPointCount++;
                 }
             }
 
-            if (num < 1)
+            if (removedPointCount < 1)
             {
                 return 0;
             }
 
-            // array4 maps old point indices to compact ones. It is only valid for kept points,
+            // compactIndex maps old point indices to compact ones. It is only valid for kept points,
             // which is enough because removed triangles are skipped below.
-            List<Point3> list = new List<Point3>(Points().Count - num);
-            int[] array4 = new int[Points().Count];
+            List<Point3> keptPoints = new List<Point3>(Points().Count - removedPointCount);
+            int[] compactIndex = new int[Points().Count];
             for (int k = 0; k < Points().Count; k++)
             {
-                if (!array2[k])
+                if (!removedPoints[k])
                 {
-                    array4[k] = list.Count;
-                    list.Add(Points()[k]);
+                    compactIndex[k] = keptPoints.Count;
+                    keptPoints.Add(Points()[k]);
                 }
             }
 
-            SetPoints(list);
-            List<TriangleIndices> list2 = new List<TriangleIndices>(Triangles().Count - num2);
+            SetPoints(keptPoints);
+            List<TriangleIndices> keptTriangles = new List<TriangleIndices>(Triangles().Count - removedTriangleCount);
             for (int l = 0; l < Triangles().Count; l++)
             {
-                if (!array3[l])
+                if (!removedTriangles[l])
                 {
-                    TriangleIndices triangleIndices2 = Triangles()[l];
-                    triangleIndices2.V1 = array4[triangleIndices2.V1];
-                    triangleIndices2.V2 = array4[triangleIndices2.V2];
-                    triangleIndices2.V3 = array4[triangleIndices2.V3];
-                    list2.Add(triangleIndices2);
+                    TriangleIndices keptTriangle = Triangles()[l];
+                    keptTriangle.V1 = compactIndex[keptTriangle.V1];
+                    keptTriangle.V2 = compactIndex[keptTriangle.V2];
+                    keptTriangle.V3 = compactIndex[keptTriangle.V3];
+                    keptTriangles.Add(keptTriangle);
                 }
             }
 
-            SetTriangles(list2);
-            return num;
+            SetTriangles(keptTriangles);
+            return removedPointCount;
         }
 
         /// <summary>
@@ -395,10 +395,10 @@ namespace MeshRepair
 
                 // The first pass takes progress 0..25; it is reported only when the integer value
                 // rises, to limit callbacks.
-                int val = (int)(25.0 * ++progressCounter / Triangles().Count);
-                if (val > progressCurrent)
+                int progress = (int)(25.0 * ++progressCounter / Triangles().Count);
+                if (progress > progressCurrent)
                 {
-                    progressCurrent = val;
+                    progressCurrent = progress;
                     reportProgress.Invoke(progressCurrent);
                 }
             }
@@ -416,9 +416,9 @@ namespace MeshRepair
                 IEnumerable<Tuple<int, int, TriangleEdges.EdgeSide>> source = verticesNeighbors[triangle.V2].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V1);
                 if (source.Any())
                 {
-                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> item in source)
+                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> edge in source)
                     {
-                        neighbors.Primary.Add(new Connectivity.IndexedEntry(item.Item2, item.Item3));
+                        neighbors.Primary.Add(new Connectivity.IndexedEntry(edge.Item2, edge.Item3));
                     }
                 }
                 else
@@ -428,9 +428,9 @@ namespace MeshRepair
                     source = verticesNeighbors[triangle.V1].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V2 && x.Item2 != index);
                     if (source.Any())
                     {
-                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> item2 in source)
+                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> edge in source)
                         {
-                            neighbors.Primary.Add(new Connectivity.IndexedEntry(item2.Item2, item2.Item3 + 3));
+                            neighbors.Primary.Add(new Connectivity.IndexedEntry(edge.Item2, edge.Item3 + 3));
                         }
                     }
                 }
@@ -438,9 +438,9 @@ namespace MeshRepair
                 source = verticesNeighbors[triangle.V3].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V2);
                 if (source.Any())
                 {
-                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> item3 in source)
+                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> edge in source)
                     {
-                        neighbors.Secondary.Add(new Connectivity.IndexedEntry(item3.Item2, item3.Item3));
+                        neighbors.Secondary.Add(new Connectivity.IndexedEntry(edge.Item2, edge.Item3));
                     }
                 }
                 else
@@ -448,9 +448,9 @@ namespace MeshRepair
                     source = verticesNeighbors[triangle.V2].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V3 && x.Item2 != index);
                     if (source.Any())
                     {
-                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> item4 in source)
+                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> edge in source)
                         {
-                            neighbors.Secondary.Add(new Connectivity.IndexedEntry(item4.Item2, item4.Item3 + 3));
+                            neighbors.Secondary.Add(new Connectivity.IndexedEntry(edge.Item2, edge.Item3 + 3));
                         }
                     }
                 }
@@ -458,9 +458,9 @@ namespace MeshRepair
                 source = verticesNeighbors[triangle.V1].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V3);
                 if (source.Any())
                 {
-                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> item5 in source)
+                    foreach (Tuple<int, int, TriangleEdges.EdgeSide> edge in source)
                     {
-                        neighbors.Tertiary.Add(new Connectivity.IndexedEntry(item5.Item2, item5.Item3));
+                        neighbors.Tertiary.Add(new Connectivity.IndexedEntry(edge.Item2, edge.Item3));
                     }
                 }
                 else
@@ -468,9 +468,9 @@ namespace MeshRepair
                     source = verticesNeighbors[triangle.V3].Where((Tuple<int, int, TriangleEdges.EdgeSide> x) => x.Item1 == triangle.V1 && x.Item2 != index);
                     if (source.Any())
                     {
-                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> item6 in source)
+                        foreach (Tuple<int, int, TriangleEdges.EdgeSide> edge in source)
                         {
-                            neighbors.Tertiary.Add(new Connectivity.IndexedEntry(item6.Item2, item6.Item3 + 3));
+                            neighbors.Tertiary.Add(new Connectivity.IndexedEntry(edge.Item2, edge.Item3 + 3));
                         }
                     }
                 }
@@ -480,10 +480,10 @@ namespace MeshRepair
                 // happens under the lock. The 25..95 range continues the first pass.
                 lock (locker)
                 {
-                    int val2 = 25 + (int)(70.0 * ++progressCounter / Triangles().Count);
-                    if (val2 > progressCurrent)
+                    int progress = 25 + (int)(70.0 * ++progressCounter / Triangles().Count);
+                    if (progress > progressCurrent)
                     {
-                        progressCurrent = val2;
+                        progressCurrent = progress;
                         reportProgress.Invoke(progressCurrent);
                     }
                 }
@@ -543,21 +543,21 @@ namespace MeshRepair
         /// </summary>
         internal int KeepMainShell(bool keepOnlyMainShell)
         {
-            int num = 1;
+            int shellCount = 1;
             int[] shellIndex = new int[Triangles().Count];
-            int num2 = 0;
-            shellIndex[num2] = num;
+            int currentTriangle = 0;
+            shellIndex[currentTriangle] = shellCount;
             Stack<int> stack = new Stack<int>();
-            while (num2 > -1)
+            while (currentTriangle > -1)
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    IEnumerable<Connectivity.IndexedEntry> enumerable = GetNeighborsOnSide(triangleNeighbors[num2], i);
-                    foreach (Connectivity.IndexedEntry item in enumerable)
+                    IEnumerable<Connectivity.IndexedEntry> enumerable = GetNeighborsOnSide(triangleNeighbors[currentTriangle], i);
+                    foreach (Connectivity.IndexedEntry neighbor in enumerable)
                     {
-                        if (shellIndex[item.Index] == 0)
+                        if (shellIndex[neighbor.Index] == 0)
                         {
-                            stack.Push(item.Index);
+                            stack.Push(neighbor.Index);
                         }
                     }
                 }
@@ -568,135 +568,135 @@ namespace MeshRepair
                     {
                         // The stack can hold already-labelled triangles pushed twice, so it pops
                         // until an unlabelled one is found or the stack is empty.
-                        num2 = stack.Pop();
+                        currentTriangle = stack.Pop();
                     }
-                    while (shellIndex[num2] != 0 && stack.Any());
+                    while (shellIndex[currentTriangle] != 0 && stack.Any());
 
-                    if (shellIndex[num2] == 0)
+                    if (shellIndex[currentTriangle] == 0)
                     {
-                        shellIndex[num2] = num;
+                        shellIndex[currentTriangle] = shellCount;
                         continue;
                     }
                 }
 
                 // When the current shell is exhausted, the next unlabelled triangle starts a new
                 // shell; -1 ends the walk.
-                num2 = Array.FindIndex(shellIndex, (int x) => x == 0);
-                if (num2 > -1)
+                currentTriangle = Array.FindIndex(shellIndex, (int x) => x == 0);
+                if (currentTriangle > -1)
                 {
-                    shellIndex[num2] = ++num;
+                    shellIndex[currentTriangle] = ++shellCount;
                 }
             }
 
-            if (keepOnlyMainShell && num > 1 && BoundaryLoops().Any())
+            if (keepOnlyMainShell && shellCount > 1 && BoundaryLoops().Any())
             {
                 // The main shell is the one holding the triangle of the first edge of the first,
                 // largest, boundary loop.
                 int mainShellIndex = shellIndex[FirstBoundaryLoop().GetEdges().First().GetCost()];
-                int num3 = shellIndex.Count((int x) => x == mainShellIndex);
-                bool[] array2 = new bool[Points().Count];
+                int mainShellTriangleCount = shellIndex.Count((int x) => x == mainShellIndex);
+                bool[] mainShellPoints = new bool[Points().Count];
                 for (int j = 0; j < Triangles().Count; j++)
                 {
-                    TriangleIndices triangleIndices = Triangles()[j];
+                    TriangleIndices triangle = Triangles()[j];
                     if (shellIndex[j] == mainShellIndex)
                     {
-                        array2[triangleIndices.V1] = true;
-                        array2[triangleIndices.V2] = true;
-                        array2[triangleIndices.V3] = true;
+                        mainShellPoints[triangle.V1] = true;
+                        mainShellPoints[triangle.V2] = true;
+                        mainShellPoints[triangle.V3] = true;
                     }
                 }
 
-                List<TriangleIndices> list = new List<TriangleIndices>(num3);
-                Adjacency.ToolpathSet[] array3 = new Adjacency.ToolpathSet[num3];
-                int[] array4 = new int[Triangles().Count];
-                int num4 = 0;
-                bool[] array5 = new bool[Points().Count];
+                List<TriangleIndices> keptTriangles = new List<TriangleIndices>(mainShellTriangleCount);
+                Adjacency.ToolpathSet[] keptNeighbors = new Adjacency.ToolpathSet[mainShellTriangleCount];
+                int[] compactTriangleIndex = new int[Triangles().Count];
+                int keptCount = 0;
+                bool[] removedPoints = new bool[Points().Count];
                 for (int k = 0; k < Triangles().Count; k++)
                 {
-                    TriangleIndices triangleIndices2 = Triangles()[k];
+                    TriangleIndices triangle = Triangles()[k];
                     if (shellIndex[k] == mainShellIndex)
                     {
-                        list.Add(triangleIndices2);
-                        array3[num4] = triangleNeighbors[k];
-                        array4[k] = num4;
-                        num4++;
+                        keptTriangles.Add(triangle);
+                        keptNeighbors[keptCount] = triangleNeighbors[k];
+                        compactTriangleIndex[k] = keptCount;
+                        keptCount++;
                     }
                     else
                     {
                         // Only points not used by any main-shell triangle are dropped, so points
                         // shared with the main shell survive.
-                        if (!array2[triangleIndices2.V1])
+                        if (!mainShellPoints[triangle.V1])
                         {
-                            array5[triangleIndices2.V1] = true;
+                            removedPoints[triangle.V1] = true;
                         }
 
-                        if (!array2[triangleIndices2.V2])
+                        if (!mainShellPoints[triangle.V2])
                         {
-                            array5[triangleIndices2.V2] = true;
+                            removedPoints[triangle.V2] = true;
                         }
 
-                        if (!array2[triangleIndices2.V3])
+                        if (!mainShellPoints[triangle.V3])
                         {
-                            array5[triangleIndices2.V3] = true;
+                            removedPoints[triangle.V3] = true;
                         }
                     }
                 }
 
-                SetTriangles(list);
-                triangleNeighbors = array3;
-                List<Point3> list2 = new List<Point3>(array5.Count((bool x) => !x));
-                int[] array6 = new int[Points().Count];
+                SetTriangles(keptTriangles);
+                triangleNeighbors = keptNeighbors;
+                List<Point3> keptPoints = new List<Point3>(removedPoints.Count((bool x) => !x));
+                int[] compactPointIndex = new int[Points().Count];
                 for (int l = 0; l < Points().Count; l++)
                 {
-                    if (!array5[l])
+                    if (!removedPoints[l])
                     {
-                        array6[l] = list2.Count;
-                        list2.Add(Points()[l]);
+                        compactPointIndex[l] = keptPoints.Count;
+                        keptPoints.Add(Points()[l]);
                     }
                 }
 
-                SetPoints(list2);
-                foreach (TriangleIndices item2 in Triangles())
+                SetPoints(keptPoints);
+                foreach (TriangleIndices triangle in Triangles())
                 {
-                    item2.V1 = array6[item2.V1];
-                    item2.V2 = array6[item2.V2];
-                    item2.V3 = array6[item2.V3];
+                    triangle.V1 = compactPointIndex[triangle.V1];
+                    triangle.V2 = compactPointIndex[triangle.V2];
+                    triangle.V3 = compactPointIndex[triangle.V3];
                 }
 
-                foreach (Adjacency.ToolpathSet neighbors in array3)
+                foreach (Adjacency.ToolpathSet neighbors in keptNeighbors)
                 {
-                    foreach (Connectivity.IndexedEntry item3 in neighbors.Primary)
+                    foreach (Connectivity.IndexedEntry entry in neighbors.Primary)
                     {
-                        // array4 is only valid for main-shell triangles. This assumes neighbours
+                        // compactTriangleIndex is only valid for main-shell triangles. This assumes neighbours
                         // never cross shells, which holds because shells were built from these
                         // same links.
-                        item3.Index = array4[item3.Index];
+                        entry.Index = compactTriangleIndex[entry.Index];
                     }
 
-                    foreach (Connectivity.IndexedEntry item4 in neighbors.Secondary)
+                    foreach (Connectivity.IndexedEntry entry in neighbors.Secondary)
                     {
-                        item4.Index = array4[item4.Index];
+                        entry.Index = compactTriangleIndex[entry.Index];
                     }
 
-                    foreach (Connectivity.IndexedEntry item5 in neighbors.Tertiary)
+                    foreach (Connectivity.IndexedEntry entry in neighbors.Tertiary)
                     {
-                        item5.Index = array4[item5.Index];
+                        entry.Index = compactTriangleIndex[entry.Index];
                     }
                 }
 
                 SetBoundaryLoops(BoundaryLoops().Where((MeshRepair.BoundaryChains.RouteSegment x) => shellIndex[x.GetEdges().First().GetCost()] == mainShellIndex).ToList());
-                foreach (MeshRepair.BoundaryChains.RouteSegment item6 in BoundaryLoops())
+                foreach (MeshRepair.BoundaryChains.RouteSegment loop in BoundaryLoops())
                 {
-                    foreach (Loops.Edge item7 in item6.GetEdges())
+                    foreach (Loops.Edge edge in loop.GetEdges())
                     {
-                        item7.SetStartNode(array6[item7.GetStartNode()]);
-                        item7.SetEndNode(array6[item7.GetEndNode()]);
-                        item7.SetCost(array4[item7.GetCost()]);
+                        edge.SetStartNode(compactPointIndex[edge.GetStartNode()]);
+                        edge.SetEndNode(compactPointIndex[edge.GetEndNode()]);
+                        edge.SetCost(compactTriangleIndex[edge.GetCost()]);
                     }
                 }
             }
 
-            return num;
+            return shellCount;
         }
 
         /// <summary>
@@ -768,47 +768,47 @@ namespace MeshRepair
         {
             int currentTriangle = triangleIndex;
             TriangleIndices triangle = Triangles()[currentTriangle];
-            int v = triangle.V2;
-            int v2 = triangle.V3;
-            triangle.V3 = v;
-            triangle.V2 = v2;
+            int oldV2 = triangle.V2;
+            int oldV3 = triangle.V3;
+            triangle.V3 = oldV2;
+            triangle.V2 = oldV3;
             Adjacency.ToolpathSet neighbors = triangleNeighbors[currentTriangle];
             List<Connectivity.IndexedEntry> primary = neighbors.Primary;
             List<Connectivity.IndexedEntry> tertiary = neighbors.Tertiary;
             neighbors.Tertiary = primary;
             neighbors.Primary = tertiary;
-            foreach (Connectivity.IndexedEntry item in triangleNeighbors[currentTriangle].Primary)
+            foreach (Connectivity.IndexedEntry entry in triangleNeighbors[currentTriangle].Primary)
             {
                 // Adding 3 modulo 6 toggles between agreeing (0..2) and disagreeing (3..5) while
                 // keeping the side, for example 1 becomes 4 and 4 becomes 1.
-                item.Value = (TriangleEdges.EdgeSide)(((int)item.Value + 3) % 6);
-                IEnumerable<Connectivity.IndexedEntry> source = GetNeighborsOnSide(triangleNeighbors[item.Index], (int)item.Value + 1);
-                Connectivity.IndexedEntry backReference = source.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
+                entry.Value = (TriangleEdges.EdgeSide)(((int)entry.Value + 3) % 6);
+                IEnumerable<Connectivity.IndexedEntry> sideEntries = GetNeighborsOnSide(triangleNeighbors[entry.Index], (int)entry.Value + 1);
+                Connectivity.IndexedEntry backReference = sideEntries.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
                 if (backReference != null)
                 {
                     backReference.Value = (TriangleEdges.EdgeSide)(((int)backReference.Value + 4) % 6);
                 }
             }
 
-            foreach (Connectivity.IndexedEntry item2 in triangleNeighbors[currentTriangle].Secondary)
+            foreach (Connectivity.IndexedEntry entry in triangleNeighbors[currentTriangle].Secondary)
             {
-                item2.Value = (TriangleEdges.EdgeSide)(((int)item2.Value + 3) % 6);
-                IEnumerable<Connectivity.IndexedEntry> source2 = GetNeighborsOnSide(triangleNeighbors[item2.Index], (int)item2.Value + 1);
-                Connectivity.IndexedEntry backReference2 = source2.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
-                if (backReference2 != null)
+                entry.Value = (TriangleEdges.EdgeSide)(((int)entry.Value + 3) % 6);
+                IEnumerable<Connectivity.IndexedEntry> sideEntries = GetNeighborsOnSide(triangleNeighbors[entry.Index], (int)entry.Value + 1);
+                Connectivity.IndexedEntry backReference = sideEntries.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
+                if (backReference != null)
                 {
-                    backReference2.Value = (TriangleEdges.EdgeSide)(((int)backReference2.Value + 3) % 6);
+                    backReference.Value = (TriangleEdges.EdgeSide)(((int)backReference.Value + 3) % 6);
                 }
             }
 
-            foreach (Connectivity.IndexedEntry item3 in triangleNeighbors[currentTriangle].Tertiary)
+            foreach (Connectivity.IndexedEntry entry in triangleNeighbors[currentTriangle].Tertiary)
             {
-                item3.Value = (TriangleEdges.EdgeSide)(((int)item3.Value + 3) % 6);
-                IEnumerable<Connectivity.IndexedEntry> source3 = GetNeighborsOnSide(triangleNeighbors[item3.Index], (int)item3.Value + 1);
-                Connectivity.IndexedEntry backReference3 = source3.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
-                if (backReference3 != null)
+                entry.Value = (TriangleEdges.EdgeSide)(((int)entry.Value + 3) % 6);
+                IEnumerable<Connectivity.IndexedEntry> sideEntries = GetNeighborsOnSide(triangleNeighbors[entry.Index], (int)entry.Value + 1);
+                Connectivity.IndexedEntry backReference = sideEntries.FirstOrDefault((Connectivity.IndexedEntry x) => x.Index == currentTriangle);
+                if (backReference != null)
                 {
-                    backReference3.Value = (TriangleEdges.EdgeSide)(((int)backReference3.Value + 2) % 6);
+                    backReference.Value = (TriangleEdges.EdgeSide)(((int)backReference.Value + 2) % 6);
                 }
             }
         }
@@ -834,13 +834,13 @@ namespace MeshRepair
         /// </summary>
         internal bool FixInvertedNormals()
         {
-            double num = 0.0;
+            double volume = 0.0;
             foreach (TriangleIndices item in Triangles())
             {
-                num += SignedVolume(Points()[item.V1], Points()[item.V2], Points()[item.V3]);
+                volume += SignedVolume(Points()[item.V1], Points()[item.V2], Points()[item.V3]);
             }
 
-            if (num >= 0.0)
+            if (volume >= 0.0)
             {
                 return false;
             }
@@ -855,10 +855,10 @@ namespace MeshRepair
                 item.GetEdges().Reverse();
                 foreach (Loops.Edge edge in item.GetEdges())
                 {
-                    int num2 = edge.GetEndNode();
-                    int num3 = edge.GetStartNode();
-                    edge.SetStartNode(num2);
-                    edge.SetEndNode(num3);
+                    int oldEnd = edge.GetEndNode();
+                    int oldStart = edge.GetStartNode();
+                    edge.SetStartNode(oldEnd);
+                    edge.SetEndNode(oldStart);
                 }
             }
 
@@ -899,8 +899,8 @@ namespace MeshRepair
         /// </summary>
         internal int RepairBoundaryLoops()
         {
-            int num = 0;
-            bool[] array = new bool[BoundaryLoops().Count];
+            int foldCount = 0;
+            bool[] droppedLoops = new bool[BoundaryLoops().Count];
             for (int i = 0; i < BoundaryLoops().Count; i++)
             {
                 MeshRepair.BoundaryChains.RouteSegment loop = BoundaryLoops()[i];
@@ -926,7 +926,7 @@ namespace MeshRepair
                             continue;
                         }
 
-                        array[i] = true;
+                        droppedLoops[i] = true;
                         break;
                     }
 
@@ -939,22 +939,22 @@ namespace MeshRepair
                         continue;
                     }
 
-                    var num2 = (Points()[edge.GetEndNode()] - Points()[edge.GetStartNode()]).Length;
-                    double num3 = (Points()[nextEdge.GetEndNode()] - Points()[nextEdge.GetStartNode()]).Length;
+                    var edgeLength = (Points()[edge.GetEndNode()] - Points()[edge.GetStartNode()]).Length;
+                    double nextEdgeLength = (Points()[nextEdge.GetEndNode()] - Points()[nextEdge.GetStartNode()]).Length;
                     // The triangle behind the longer edge is split. Its far end vertex is moved to
                     // the shorter edge's end, and a new triangle, with its winding reversed,
                     // covers the rest.
-                    int data0Index = ((num2 > num3) ? edge.GetCost() : nextEdge.GetCost());
-                    int oldIndex = ((num2 > num3) ? edge.GetStartNode() : nextEdge.GetEndNode());
-                    int newIndex = ((num2 > num3) ? nextEdge.GetEndNode() : edge.GetStartNode());
+                    int data0Index = ((edgeLength > nextEdgeLength) ? edge.GetCost() : nextEdge.GetCost());
+                    int oldIndex = ((edgeLength > nextEdgeLength) ? edge.GetStartNode() : nextEdge.GetEndNode());
+                    int newIndex = ((edgeLength > nextEdgeLength) ? nextEdge.GetEndNode() : edge.GetStartNode());
                     TriangleIndices data0 = Triangles()[data0Index];
                     ReplaceVertex(data0, oldIndex, newIndex);
                     TriangleIndices item = data0.Clone();
                     ReplaceVertex(item, edge.GetEndNode(), oldIndex);
-                    int v = item.V2;
-                    int v2 = item.V3;
-                    item.V3 = v;
-                    item.V2 = v2;
+                    int oldV2 = item.V2;
+                    int oldV3 = item.V3;
+                    item.V3 = oldV2;
+                    item.V2 = oldV3;
                     Triangles().Add(item);
                     edge.SetEndNode(nextEdge.GetEndNode());
                     // The merged edge now belongs to the new triangle, so its cost, the triangle
@@ -962,31 +962,31 @@ namespace MeshRepair
                     edge.SetCost(Triangles().Count - 1);
                     loop.GetEdges().RemoveAt((j + 1) % loop.GetEdges().Count);
                     j--;
-                    num++;
+                    foldCount++;
                     if (loop.GetEdges().Count < 3)
                     {
-                        array[i] = true;
+                        droppedLoops[i] = true;
                         break;
                     }
                 }
             }
 
-            if (num < 1)
+            if (foldCount < 1)
             {
                 return 0;
             }
 
-            List<MeshRepair.BoundaryChains.RouteSegment> list = new List<MeshRepair.BoundaryChains.RouteSegment>();
+            List<MeshRepair.BoundaryChains.RouteSegment> keptLoops = new List<MeshRepair.BoundaryChains.RouteSegment>();
             for (int k = 0; k < BoundaryLoops().Count; k++)
             {
-                if (!array[k])
+                if (!droppedLoops[k])
                 {
-                    list.Add(BoundaryLoops()[k]);
+                    keptLoops.Add(BoundaryLoops()[k]);
                 }
             }
 
-            SetBoundaryLoops(list);
-            return num;
+            SetBoundaryLoops(keptLoops);
+            return foldCount;
         }
 
         private void ReplaceVertex(TriangleIndices triangle, int oldIndex, int newIndex)
@@ -1051,23 +1051,23 @@ namespace MeshRepair
         internal void TessellateWithHole(MeshRepair.BoundaryChains.RouteSegment loop, List<Point3> hole, bool reverse)
         {
             Tess tess = new Tess();
-            ContourVertex[] array = new ContourVertex[loop.GetEdges().Count];
+            ContourVertex[] loopContour = new ContourVertex[loop.GetEdges().Count];
             for (int i = 0; i < loop.GetEdges().Count; i++)
             {
-                Point3 point = Points()[loop.GetEdges()[i].GetStartNode()];
-                array[i].Position = new Vec3(point.X, point.Y, point.Z);
+                Point3 loopPoint = Points()[loop.GetEdges()[i].GetStartNode()];
+                loopContour[i].Position = new Vec3(loopPoint.X, loopPoint.Y, loopPoint.Z);
             }
 
-            tess.AddContour(array, ContourOrientation.Original);
+            tess.AddContour(loopContour, ContourOrientation.Original);
 
-            ContourVertex[] array2 = new ContourVertex[hole.Count];
+            ContourVertex[] holeContour = new ContourVertex[hole.Count];
             for (int j = 0; j < hole.Count; j++)
             {
-                Point3 point2 = hole[j];
-                array2[j].Position = new Vec3(point2.X, point2.Y, point2.Z);
+                Point3 holePoint = hole[j];
+                holeContour[j].Position = new Vec3(holePoint.X, holePoint.Y, holePoint.Z);
             }
 
-            tess.AddContour(array2, ContourOrientation.Original);
+            tess.AddContour(holeContour, ContourOrientation.Original);
             Dictionary<Point3, int> points = BuildPointIndexMap();
             AppendTessellation(points, tess, reverse);
         }
