@@ -129,20 +129,20 @@ namespace ModelSplitting
                 // selection on this axis. For example, a minimum X of 12 and a position of 5 put
                 // the plane at X = 17. In absolute mode the position is used as given. An axis
                 // name matching none of the three leaves the plane from the previous call.
-                double num = ((!absolutePosition) ? (position + models.Min((Model3 m) => m.MeshMinPoint.X)) : position);
-                planeOrigin = new Point3(num, 0.0, 0.0);
+                double planeX = ((!absolutePosition) ? (position + models.Min((Model3 m) => m.MeshMinPoint.X)) : position);
+                planeOrigin = new Point3(planeX, 0.0, 0.0);
                 planeNormal = AxisDirections.AxisX;
             }
             else if (axis == StringTable.GetMessage(21222))
             {
-                double num2 = ((!absolutePosition) ? (position + models.Min((Model3 m) => m.MeshMinPoint.Y)) : position);
-                planeOrigin = new Point3(0.0, num2, 0.0);
+                double planeY = ((!absolutePosition) ? (position + models.Min((Model3 m) => m.MeshMinPoint.Y)) : position);
+                planeOrigin = new Point3(0.0, planeY, 0.0);
                 planeNormal = AxisDirections.AxisY;
             }
             else if (axis == StringTable.GetMessage(21228))
             {
-                double num3 = ((!absolutePosition) ? (position + models.Min((Model3 m) => m.MeshMinPoint.Z)) : position);
-                planeOrigin = new Point3(0.0, 0.0, num3);
+                double planeZ = ((!absolutePosition) ? (position + models.Min((Model3 m) => m.MeshMinPoint.Z)) : position);
+                planeOrigin = new Point3(0.0, 0.0, planeZ);
                 planeNormal = AxisDirections.AxisZ;
             }
         }
@@ -159,34 +159,34 @@ namespace ModelSplitting
 
         private MeshPart[] SplitMesh(Model3 model)
         {
-            List<List<Point3>> list = new List<List<Point3>>();
+            List<List<Point3>> cutSegments = new List<List<Point3>>();
             SlicePlane plane = new SlicePlane(planeOrigin);
-            MeshPart[] array = new MeshPart[2]
+            MeshPart[] meshParts = new MeshPart[2]
             {
                 new MeshPart(),
                 new MeshPart()
             };
-            List<List<Point3>> list2 = new List<List<Point3>>
+            List<List<Point3>> sideTriangles = new List<List<Point3>>
             {
                 new List<Point3>(),
                 new List<Point3>()
             };
-            for (int num = 0; num < model.Triangles.Count(); num++)
+            for (int triangleIndex = 0; triangleIndex < model.Triangles.Count(); triangleIndex++)
             {
-                Point3[] array2 = GetTriangle(model, num);
-                switch (plane.ClassifyTriangle(array2))
+                Point3[] triangle = GetTriangle(model, triangleIndex);
+                switch (plane.ClassifyTriangle(triangle))
                 {
                     case -1:
-                        list2[0].AddRange(array2);
+                        sideTriangles[0].AddRange(triangle);
                         break;
                     case 1:
-                        list2[1].AddRange(array2);
+                        sideTriangles[1].AddRange(triangle);
                         break;
                     case 0:
                         // Triangles that straddle the plane go to SliceTriangle together with both
                         // part models. Each returned list is kept as one cut segment. CapCut reads
                         // only its first two points as the segment's start and end.
-                        list.Add(plane.SliceTriangle(parts[0], parts[1], array2));
+                        cutSegments.Add(plane.SliceTriangle(parts[0], parts[1], triangle));
                         break;
                 }
             }
@@ -195,22 +195,22 @@ namespace ModelSplitting
             // one index.
             for (int i = 0; i < 2; i++)
             {
-                array[i].AddIndexedTriangles(GetIndices(parts[i]), parts[i].Vertices);
+                meshParts[i].AddIndexedTriangles(GetIndices(parts[i]), parts[i].Vertices);
             }
-            CapCut(planeNormal, list, ref array);
+            CapCut(planeNormal, cutSegments, ref meshParts);
             for (int j = 0; j < 2; j++)
             {
-                for (int k = 0; k < list2[j].Count(); k += 3)
+                for (int k = 0; k < sideTriangles[j].Count(); k += 3)
                 {
-                    array[j].AddTriangle(new Point3[3]
+                    meshParts[j].AddTriangle(new Point3[3]
                     {
-                        list2[j][k],
-                        list2[j][k + 1],
-                        list2[j][k + 2]
+                        sideTriangles[j][k],
+                        sideTriangles[j][k + 1],
+                        sideTriangles[j][k + 2]
                     });
                 }
             }
-            return array;
+            return meshParts;
         }
 
         private void PlaceParts(IReadOnlyList<MeshPart> meshParts, Model3 source, double position)
@@ -269,11 +269,11 @@ namespace ModelSplitting
 
         private void CapCut(Point3 axis, List<List<Point3>> segments, ref MeshPart[] meshParts)
         {
-            List<List<Point3>> list = new List<List<Point3>>();
+            List<List<Point3>> loops = new List<List<Point3>>();
             if (segments.Any())
             {
-                List<Point3> list2 = new List<Point3>();
-                list2.AddRange(segments[0]);
+                List<Point3> chain = new List<Point3>();
+                chain.AddRange(segments[0]);
                 segments.RemoveAt(0);
                 // Segments are chained end to start, or end to end with the segment flipped, until
                 // the chain returns to its first point. A chain that cannot be continued is thrown
@@ -281,84 +281,84 @@ namespace ModelSplitting
                 // except for the last one, which is kept below even if open.
                 while (segments.Any())
                 {
-                    List<Point3> value = segments.Find((List<Point3> p) => p[0] == list2.Last());
-                    if (value != null)
+                    List<Point3> nextSegment = segments.Find((List<Point3> p) => p[0] == chain.Last());
+                    if (nextSegment != null)
                     {
-                        list2.Add(value[1]);
-                        segments.Remove(value);
+                        chain.Add(nextSegment[1]);
+                        segments.Remove(nextSegment);
                     }
                     else
                     {
-                        List<Point3> list3 = segments.Find((List<Point3> p) => p[1] == list2.Last());
-                        if (list3 != null)
+                        List<Point3> flippedSegment = segments.Find((List<Point3> p) => p[1] == chain.Last());
+                        if (flippedSegment != null)
                         {
-                            list2.Add(list3[0]);
-                            segments.Remove(list3);
+                            chain.Add(flippedSegment[0]);
+                            segments.Remove(flippedSegment);
                         }
-                        if (list3 == null)
+                        if (flippedSegment == null)
                         {
-                            list2.Clear();
+                            chain.Clear();
                             if (segments.Count > 0)
                             {
-                                list2.AddRange(segments.ElementAt(0));
+                                chain.AddRange(segments.ElementAt(0));
                                 segments.RemoveAt(0);
                             }
                         }
                     }
-                    if (list2.Any() && list2.First() == list2.Last())
+                    if (chain.Any() && chain.First() == chain.Last())
                     {
-                        list.Add(list2);
-                        list2 = new List<Point3>();
+                        loops.Add(chain);
+                        chain = new List<Point3>();
                         if (segments.Count > 0)
                         {
-                            list2.AddRange(segments.ElementAt(0));
+                            chain.AddRange(segments.ElementAt(0));
                             segments.RemoveAt(0);
                         }
                     }
                 }
-                if (list2.Any())
+                if (chain.Any())
                 {
-                    list.Add(list2);
+                    loops.Add(chain);
                 }
                 // The cap plane coordinate is read from the first loop's first point. All loop
                 // points lie on the plane, so any one of them gives the level.
-                double value2 = 0.0;
+                double level = 0.0;
                 if (axis == AxisDirections.AxisX)
                 {
-                    value2 = list.First()[0].X;
+                    level = loops.First()[0].X;
                 }
                 else if (axis == AxisDirections.AxisY)
                 {
-                    value2 = list.First()[0].Y;
+                    level = loops.First()[0].Y;
                 }
                 else if (axis == AxisDirections.AxisZ)
                 {
-                    value2 = list.First()[0].Z;
+                    level = loops.First()[0].Z;
                 }
                 PathBuilder pathBuilder = new PathBuilder();
                 pathBuilder.SetPreserveCollinear(true);
-                foreach (List<Point3> item in list)
+                foreach (List<Point3> loop in loops)
                 {
-                    Polygon2 path = ToPolygon(item, axis);
+                    Polygon2 path = ToPolygon(loop, axis);
                     pathBuilder.AddSubject(path);
                 }
                 ClipResultTree solution = new ClipResultTree();
                 // Xor with even-odd filling makes nested loops into holes. A loop inside an outer
                 // outline is subtracted, so a hollow section gets a ring-shaped cap.
                 pathBuilder.Execute(Clipper2Lib.ClipType.Xor, solution, Clipper2Lib.FillRule.EvenOdd);
-                foreach (PolygonSet item2 in PolygonExtensions.FlattenTree(solution))
+                foreach (PolygonSet region in PolygonExtensions.FlattenTree(solution))
                 {
-                    Polygon2 firstOrDefault = item2?.FirstOrDefault();
+                    Polygon2 firstOrDefault = region?.FirstOrDefault();
                     if (firstOrDefault == null)
                     {
                         continue;
                     }
-                    List<Point3[]> list4 = Triangulate(item2, axis, value2);
-                    if (list4 == null)
+                    List<Point3[]> capTriangles = Triangulate(region, axis, level);
+                    if (capTriangles == null)
                     {
                         continue;
                     }
-                    foreach (Point3[] item3 in list4)
+                    foreach (Point3[] capTriangle in capTriangles)
                     {
                         // Projecting onto (Y,Z) for X and onto (X,Y) for Z keeps the right-handed
                         // order. Projecting onto (X,Z) for Y flips it, because X × Z = -Y. That is
@@ -366,13 +366,13 @@ namespace ModelSplitting
                         // faces away from its half.
                         if (axis == AxisDirections.AxisX || axis == AxisDirections.AxisZ)
                         {
-                            meshParts[0].AddTriangle(item3);
-                            meshParts[1].AddTriangle(item3.Reverse().ToArray());
+                            meshParts[0].AddTriangle(capTriangle);
+                            meshParts[1].AddTriangle(capTriangle.Reverse().ToArray());
                         }
                         else
                         {
-                            meshParts[0].AddTriangle(item3.Reverse().ToArray());
-                            meshParts[1].AddTriangle(item3);
+                            meshParts[0].AddTriangle(capTriangle.Reverse().ToArray());
+                            meshParts[1].AddTriangle(capTriangle);
                         }
                     }
                 }
@@ -454,22 +454,22 @@ namespace ModelSplitting
 
         private List<Point3[]> Triangulate(List<Polygon2> polygons, Point3 axis, double level)
         {
-            List<List<Poly2Tri.PolygonPoint>> list = new List<List<Poly2Tri.PolygonPoint>>();
-            List<Point3[]> list2 = new List<Point3[]>();
-            foreach (Polygon2 item in polygons)
+            List<List<Poly2Tri.PolygonPoint>> outlines = new List<List<Poly2Tri.PolygonPoint>>();
+            List<Point3[]> triangles = new List<Point3[]>();
+            foreach (Polygon2 outline in polygons)
             {
-                List<Poly2Tri.PolygonPoint> list3 = new List<Poly2Tri.PolygonPoint>();
-                for (int i = 0; i < item.Count; i++)
+                List<Poly2Tri.PolygonPoint> outlinePoints = new List<Poly2Tri.PolygonPoint>();
+                for (int i = 0; i < outline.Count; i++)
                 {
                     // Coordinates are divided by the same 1e7 factor used in ToPolygon to get back
                     // to model units.
-                    Poly2Tri.PolygonPoint item2 = new Poly2Tri.PolygonPoint(item[i].First / 10000000.0, item[i].Second / 10000000.0);
-                    list3.Add(item2);
+                    Poly2Tri.PolygonPoint point = new Poly2Tri.PolygonPoint(outline[i].First / 10000000.0, outline[i].Second / 10000000.0);
+                    outlinePoints.Add(point);
                 }
                 // Only outlines with at least three points are passed to Poly2Tri.
-                if (list3.Count >= 3)
+                if (outlinePoints.Count >= 3)
                 {
-                    list.Add(list3);
+                    outlines.Add(outlinePoints);
                 }
             }
             Poly2Tri.Polygon polygon = null;
@@ -478,12 +478,12 @@ namespace ModelSplitting
                 // The first outline becomes the outer boundary and every later one is added as a
                 // hole. The method depends on the clipper yielding the outer ring first in each
                 // set.
-                polygon = new Poly2Tri.Polygon(list.First());
-                if (list.Count > 1)
+                polygon = new Poly2Tri.Polygon(outlines.First());
+                if (outlines.Count > 1)
                 {
-                    for (int j = 1; j < list.Count; j++)
+                    for (int j = 1; j < outlines.Count; j++)
                     {
-                        polygon.AddHole(new Poly2Tri.Polygon(list[j]));
+                        polygon.AddHole(new Poly2Tri.Polygon(outlines[j]));
                     }
                 }
                 P2T.Triangulate(polygon);
@@ -491,37 +491,37 @@ namespace ModelSplitting
             catch (Exception)
             {
                 // A triangulation failure yields null, and CapCut then skips this cap region.
-                list2 = null;
+                triangles = null;
             }
             if (polygon != null && polygon.Triangles != null)
             {
                 foreach (DelaunayTriangle triangle in polygon.Triangles)
                 {
-                    Point3[] array = new Point3[3];
+                    Point3[] corners = new Point3[3];
                     if (axis == AxisDirections.AxisX)
                     {
                         // The dropped coordinate is restored as the plane level. The 2D axes map
                         // back in the same order ToPolygon used.
-                        array[0] = new Point3(level, triangle.Points._0.X, triangle.Points._0.Y);
-                        array[1] = new Point3(level, triangle.Points._1.X, triangle.Points._1.Y);
-                        array[2] = new Point3(level, triangle.Points._2.X, triangle.Points._2.Y);
+                        corners[0] = new Point3(level, triangle.Points._0.X, triangle.Points._0.Y);
+                        corners[1] = new Point3(level, triangle.Points._1.X, triangle.Points._1.Y);
+                        corners[2] = new Point3(level, triangle.Points._2.X, triangle.Points._2.Y);
                     }
                     else if (axis == AxisDirections.AxisY)
                     {
-                        array[0] = new Point3(triangle.Points._0.X, level, triangle.Points._0.Y);
-                        array[1] = new Point3(triangle.Points._1.X, level, triangle.Points._1.Y);
-                        array[2] = new Point3(triangle.Points._2.X, level, triangle.Points._2.Y);
+                        corners[0] = new Point3(triangle.Points._0.X, level, triangle.Points._0.Y);
+                        corners[1] = new Point3(triangle.Points._1.X, level, triangle.Points._1.Y);
+                        corners[2] = new Point3(triangle.Points._2.X, level, triangle.Points._2.Y);
                     }
                     else
                     {
-                        array[0] = new Point3(triangle.Points._0.X, triangle.Points._0.Y, level);
-                        array[1] = new Point3(triangle.Points._1.X, triangle.Points._1.Y, level);
-                        array[2] = new Point3(triangle.Points._2.X, triangle.Points._2.Y, level);
+                        corners[0] = new Point3(triangle.Points._0.X, triangle.Points._0.Y, level);
+                        corners[1] = new Point3(triangle.Points._1.X, triangle.Points._1.Y, level);
+                        corners[2] = new Point3(triangle.Points._2.X, triangle.Points._2.Y, level);
                     }
-                    list2.Add(array);
+                    triangles.Add(corners);
                 }
             }
-            return list2;
+            return triangles;
         }
     }
 }
