@@ -33,7 +33,7 @@ namespace OverhangDetection
         {
             var opts = ParallelLinqExtensions.ParallelQueryExtensions.CreateParallelOptions(default);
             var locker = new object();
-            var list = new List<ModelData>();
+            var modelDataList = new List<ModelData>();
             foreach (var model in models)
             {
                 if (cancellationTokenSource.IsCancellationRequested)
@@ -85,45 +85,45 @@ namespace OverhangDetection
 
                 // Facets with area of 5E-05 or less are left out of the kept facets and the
                 // bounds, but they are still linked in the vertex map above.
-                var list2 = (from t in triangles
+                var keptFacets = (from t in triangles
                     where t.Area > 5E-05f
                     select t).ToList();
 
                 // A facet needs support when its downward angle is under 90 degrees, unless all
                 // three vertices sit at Z 0.2 or lower, on the plate.
-                var list3 = (from t in list2
+                var overhangs = (from t in keptFacets
                     where t.Angle < 90 && (!(t.GetVertexA().Z <= 0.2f) || !(t.GetVertexB().Z <= 0.2f) || !(t.GetVertexC().Z <= 0.2f))
                     select t).ToList();
 
                 // The box starts from the first kept facet, so at least one facet must pass the
                 // area filter or indexing throws.
-                var bounds = new BoundingBox(new Vector3(list2[0].GetBounds().MinX,
-                    list2[0].GetBounds().MinY, list2[0].GetBounds().MinZ), new Vector3(
-                    list2[0].GetBounds().MaxX,
-                    list2[0].GetBounds().MaxY, list2[0].GetBounds().MaxZ));
+                var bounds = new BoundingBox(new Vector3(keptFacets[0].GetBounds().MinX,
+                    keptFacets[0].GetBounds().MinY, keptFacets[0].GetBounds().MinZ), new Vector3(
+                    keptFacets[0].GetBounds().MaxX,
+                    keptFacets[0].GetBounds().MaxY, keptFacets[0].GetBounds().MaxZ));
 
 
-                for (int z = 1; z < list2.Count; z++)
+                for (int z = 1; z < keptFacets.Count; z++)
                 {
-                    bounds.Merge(list2[z].GetBounds());
+                    bounds.Merge(keptFacets[z].GetBounds());
                 }
 
-                list.Add(new ModelData(model.Id, list2, dictionary, list3,
+                modelDataList.Add(new ModelData(model.Id, keptFacets, dictionary, overhangs,
                     bounds));
             }
 
-            return list;
+            return modelDataList;
         }
 
 
         internal Facet CreateFacet(Vector3 a, Vector3 b, Vector3 c)
         {
-            var vector = VectorExtensions.TriangleNormal(a, b, c);
+            var normal = VectorExtensions.TriangleNormal(a, b, c);
             // The angle is taken between the flipped normal and up, rounded to whole degrees. A
             // facet facing straight down gives 0 and a vertical wall gives 90.
-            var num = (int) Math.Round(VectorExtensions.AngleBetween(-vector, VectorExtensions.UpVector()));
-            var num2 = VectorExtensions.TriangleArea(a, b, c);
-            return new Facet( a, b, c, vector, num, num2);
+            var angle = (int) Math.Round(VectorExtensions.AngleBetween(-normal, VectorExtensions.UpVector()));
+            var area = VectorExtensions.TriangleArea(a, b, c);
+            return new Facet( a, b, c, normal, angle, area);
         }
 
         /// <summary>
