@@ -154,17 +154,17 @@ namespace PolygonGeometry
         {
             for (int i = 0; i < a.Count; i++)
             {
-                LongPair p = a[i];
-                LongPair p1 = a[(i + 1) % a.Count];
+                LongPair edgeStart = a[i];
+                LongPair edgeEnd = a[(i + 1) % a.Count];
                 // Edges next to each other share a vertex, so j starts at i + 2. For i = 0 the
                 // last edge also touches edge 0, so it is skipped.
                 int end = a.Count - ((i == 0) ? 1 : 0);
 
                 for (int j = i + 2; j < end; j++)
                 {
-                    LongPair p2 = a[j];
-                    LongPair p3 = a[(j + 1) % a.Count];
-                    if (SegmentsIntersect(p, p1, p2, p3))
+                    LongPair otherStart = a[j];
+                    LongPair otherEnd = a[(j + 1) % a.Count];
+                    if (SegmentsIntersect(edgeStart, edgeEnd, otherStart, otherEnd))
                         return true;
                 }
             }
@@ -182,8 +182,8 @@ namespace PolygonGeometry
 
             for (int i = 0; i < polygon.Count; i++)
             {
-                LongPair p = polygon[i];
-                LongPair p1 = polygon[(i + 1) % polygon.Count];
+                LongPair edgeStart = polygon[i];
+                LongPair edgeEnd = polygon[(i + 1) % polygon.Count];
                 int end = polygon.Count - ((i == 0) ? 1 : 0);
 
                 for (int j = i + 2; j < end; j++)
@@ -191,10 +191,10 @@ namespace PolygonGeometry
                     if (rectangles[i].MaxX < rectangles[j].MinX || rectangles[j].MaxX < rectangles[i].MinX || rectangles[i].MaxY < rectangles[j].MinY || rectangles[j].MaxY < rectangles[i].MinY)
                         continue;
 
-                    LongPair p2 = polygon[j];
-                    LongPair p3 = polygon[(j + 1) % polygon.Count];
+                    LongPair otherStart = polygon[j];
+                    LongPair otherEnd = polygon[(j + 1) % polygon.Count];
 
-                    LongPair? intersect = LongGeometry.Segments.Segment.IntersectPoints(p, p1, p2, p3, 10000);
+                    LongPair? intersect = LongGeometry.Segments.Segment.IntersectPoints(edgeStart, edgeEnd, otherStart, otherEnd, 10000);
                     if (intersect != null)
                         retValue.Add(intersect.Value);
                 }
@@ -467,13 +467,13 @@ namespace PolygonGeometry
 
         public static double Area(this PolygonSet instance)
         {
-            double num = 0.0;
+            double total = 0.0;
             foreach (Polygon2 current in instance)
             {
-                double num2 = current.Area();
-                num += num2;
+                double area = current.Area();
+                total += area;
             }
-            return num;
+            return total;
         }
 
         public static double Area(this Polygon2 instance)
@@ -563,50 +563,50 @@ namespace PolygonGeometry
         /// </summary>
         public static double SectorAngle(this Polygon2 pol, int start, double distance)
         {
-            LongPair instancePoint2 = pol[start % pol.Count];
-            LongPair midPoint = instancePoint2;
-            LongPair upperBound = instancePoint2;
+            LongPair vertex = pol[start % pol.Count];
+            LongPair midPoint = vertex;
+            LongPair upperBound = vertex;
             int count = 1;
             for (double sum = 0; sum < distance && count < pol.Count; count++)
             {
-                LongPair point = pol[(start + (pol.Count - count)) % pol.Count];
-                double length = midPoint.DistanceTo(point);
+                LongPair previousPoint = pol[(start + (pol.Count - count)) % pol.Count];
+                double length = midPoint.DistanceTo(previousPoint);
                 if (length + sum > distance)
                 {
-                    LongGeometry.Segments.Segment seg = new LongGeometry.Segments.Segment(midPoint, point);
+                    LongGeometry.Segments.Segment seg = new LongGeometry.Segments.Segment(midPoint, previousPoint);
                     seg.SetLength(distance - sum);
                     midPoint = seg.EndPoint;
                 }
                 else
-                    midPoint = point;
+                    midPoint = previousPoint;
                 sum += length;
             }
             count = 1;
             for (double sum = 0; sum < distance && count < pol.Count; count++)
             {
-                LongPair point2 = pol[(start + count) % pol.Count];
-                double length2 = upperBound.DistanceTo(point2);
-                if (length2 + sum > distance)
+                LongPair nextPoint = pol[(start + count) % pol.Count];
+                double length = upperBound.DistanceTo(nextPoint);
+                if (length + sum > distance)
                 {
-                    LongGeometry.Segments.Segment seg2 = new LongGeometry.Segments.Segment(upperBound, point2);
-                    seg2.SetLength(distance - sum);
-                    upperBound = seg2.EndPoint;
+                    LongGeometry.Segments.Segment seg = new LongGeometry.Segments.Segment(upperBound, nextPoint);
+                    seg.SetLength(distance - sum);
+                    upperBound = seg.EndPoint;
                 }
                 else
-                    upperBound = point2;
-                sum += length2;
+                    upperBound = nextPoint;
+                sum += length;
             }
 
-            Point3 point3 = new Point3(midPoint.First - instancePoint2.First, midPoint.Second - instancePoint2.Second, 0);
-            Point3 point4 = new Point3(upperBound.First - instancePoint2.First, upperBound.Second - instancePoint2.Second, 0);
+            Point3 backwardArm = new Point3(midPoint.First - vertex.First, midPoint.Second - vertex.Second, 0);
+            Point3 forwardArm = new Point3(upperBound.First - vertex.First, upperBound.Second - vertex.Second, 0);
 
-            double angle1 = Math.Atan2(point3.Y, point3.X);
+            double backwardAngle = Math.Atan2(backwardArm.Y, backwardArm.X);
             // The forward vector is rotated so the backward arm lies on +X. Its angle then is the
             // sector angle.
-            point4 = point4.RotateZ(-angle1);
-            double angle2 = Math.Atan2(point4.Y, point4.X);
-            if (angle2 < 0) angle2 += Math.PI * 2;
-            return angle2;
+            forwardArm = forwardArm.RotateZ(-backwardAngle);
+            double sectorAngle = Math.Atan2(forwardArm.Y, forwardArm.X);
+            if (sectorAngle < 0) sectorAngle += Math.PI * 2;
+            return sectorAngle;
         }
 
         public static IEnumerable<LongPair> ClipSegment(this PolygonSet a, PathSegment segment, PathSegment nextSegment = null)
@@ -1105,19 +1105,19 @@ namespace PolygonGeometry
 
             long resultMin = long.MaxValue;
             long resultMax = long.MinValue;
-            foreach (Polygon2 current in a)
+            foreach (Polygon2 path in a)
             {
-                if (current != null)
+                if (path != null)
                 {
-                    foreach (LongPair current2 in current)
+                    foreach (LongPair point in path)
                     {
-                        if (current2.First < resultMin)
+                        if (point.First < resultMin)
                         {
-                            resultMin = current2.First;
+                            resultMin = point.First;
                         }
-                        if (current2.First > resultMax)
+                        if (point.First > resultMax)
                         {
-                            resultMax = current2.First;
+                            resultMax = point.First;
                         }
                     }
                 }
@@ -1137,20 +1137,20 @@ namespace PolygonGeometry
             }
             long resultMin = long.MaxValue;
             long resultMax = long.MinValue;
-            foreach (Polygon2 current in a)
+            foreach (Polygon2 path in a)
             {
-                if (current != null)
+                if (path != null)
                 {
-                    foreach (LongPair current2 in current)
+                    foreach (LongPair point in path)
                     {
-                        if (current2.Second < resultMin)
+                        if (point.Second < resultMin)
                         {
-                            resultMin = current2.Second;
+                            resultMin = point.Second;
                         }
 
-                        if (current2.Second > resultMax)
+                        if (point.Second > resultMax)
                         {
-                            resultMax = current2.Second;
+                            resultMax = point.Second;
                         }
                     }
                 }
@@ -1529,33 +1529,33 @@ namespace PolygonGeometry
             
         public static Tuple<LongPair, LongPair> BoundsOfPaths(this PolygonSet pol)
         {
-            List<Tuple<LongPair, LongPair>> variable = (from p in pol
+            List<Tuple<LongPair, LongPair>> corners = (from p in pol
                                                        select p.MinMaxCorners()).ToList<Tuple<LongPair, LongPair>>();
             // With one contour, its corners are returned directly. An empty set gives the
             // untouched MaxValue and MinValue corners.
-            if (variable.Count == 1)
+            if (corners.Count == 1)
             {
-                return variable.First<Tuple<LongPair, LongPair>>();
+                return corners.First<Tuple<LongPair, LongPair>>();
             }
             LongPair minimum = new LongPair(long.MaxValue, long.MaxValue);
             LongPair maximum = new LongPair(long.MinValue, long.MinValue);
-            foreach (Tuple<LongPair, LongPair> variable2 in variable)
+            foreach (Tuple<LongPair, LongPair> pathCorners in corners)
             {
-                if (variable2.Item1.First < minimum.First)
+                if (pathCorners.Item1.First < minimum.First)
                 {
-                    minimum.First = variable2.Item1.First;
+                    minimum.First = pathCorners.Item1.First;
                 }
-                if (variable2.Item1.Second < minimum.Second)
+                if (pathCorners.Item1.Second < minimum.Second)
                 {
-                    minimum.Second = variable2.Item1.Second;
+                    minimum.Second = pathCorners.Item1.Second;
                 }
-                if (variable2.Item2.First > maximum.First)
+                if (pathCorners.Item2.First > maximum.First)
                 {
-                    maximum.First = variable2.Item2.First;
+                    maximum.First = pathCorners.Item2.First;
                 }
-                if (variable2.Item2.Second > maximum.Second)
+                if (pathCorners.Item2.Second > maximum.Second)
                 {
-                    maximum.Second = variable2.Item2.Second;
+                    maximum.Second = pathCorners.Item2.Second;
                 }
             }
             return new Tuple<LongPair, LongPair>(minimum, maximum);
@@ -1710,11 +1710,11 @@ namespace PolygonGeometry
             }
             for (int j = 0; j < tess.ElementCount; j++)
             {
-                int item = (changeOrder ? tess.Elements[j * 3 + 2] : tess.Elements[j * 3]) + indexOffset;
-                int item2 = (changeOrder ? tess.Elements[j * 3] : tess.Elements[j * 3 + 2]) + indexOffset;
-                indexes.Add(item);
+                int firstIndex = (changeOrder ? tess.Elements[j * 3 + 2] : tess.Elements[j * 3]) + indexOffset;
+                int thirdIndex = (changeOrder ? tess.Elements[j * 3] : tess.Elements[j * 3 + 2]) + indexOffset;
+                indexes.Add(firstIndex);
                 indexes.Add(tess.Elements[j * 3 + 1] + indexOffset);
-                indexes.Add(item2);
+                indexes.Add(thirdIndex);
             }
         }
 
@@ -1818,9 +1818,9 @@ namespace PolygonGeometry
             {
                 Point3 searchContourPoint = new Point3(B[ati].First, B[ati].Second, 0);
                 int nextPolygonPoint = DoesPointLineHasToBeClosed && ati + 1 == B.Count ? 0 : ati + 1;
-                Point3 searchContourPoint2 = new Point3(B[nextPolygonPoint].First, B[nextPolygonPoint].Second, 0);
+                Point3 nextContourPoint = new Point3(B[nextPolygonPoint].First, B[nextPolygonPoint].Second, 0);
 
-                PathSegment pS = new PathSegment(searchContourPoint, searchContourPoint2);
+                PathSegment pS = new PathSegment(searchContourPoint, nextContourPoint);
                 Point3 retVal = pS.ClosestPoint(pT, true);
 
                 double currentCandidate;
