@@ -506,15 +506,15 @@ namespace SliceData
 		{
 			// Each char is cast to a byte, so only its low 8 bits are kept. Names over 16 chars
 			// are cut and shorter ones are zero-filled. The reader trims those zeros.
-			byte[] array = new byte[16];
+			byte[] nameBytes = new byte[16];
 			(from x in profileName
-				select (byte)x).Take(16).ToArray().CopyTo(array, 0);
+				select (byte)x).Take(16).ToArray().CopyTo(nameBytes, 0);
 			// Offsets: name 0–15, versions 16–17, ten ints 18–57, four bytes 58–61, the catalog
 			// ids at 62–65, then the rest up to the nozzle id at 86 and padding 87–126.
-			byte[] array2 = new byte[127];
-			using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array2, writable: true)))
+			byte[] header = new byte[127];
+			using (BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(header, writable: true)))
 			{
-				binaryWriter.Write(array);
+				binaryWriter.Write(nameBytes);
 				binaryWriter.Write(formatVersion);
 				binaryWriter.Write(minorVersion);
 				binaryWriter.Write(bedWidth);
@@ -553,12 +553,12 @@ namespace SliceData
 			// ComputeChecksum covers the same 127 bytes.
 			if (save)
 			{
-				byte[] array3 = new byte[array2.Length + 1];
-				array2.CopyTo(array3, 0);
-				array3[array2.Length] = Checksum.Compute(array2);
-				array2 = array3;
+				byte[] headerWithChecksum = new byte[header.Length + 1];
+				header.CopyTo(headerWithChecksum, 0);
+				headerWithChecksum[header.Length] = Checksum.Compute(header);
+				header = headerWithChecksum;
 			}
-			return array2;
+			return header;
 		}
 
 		/// <summary>
