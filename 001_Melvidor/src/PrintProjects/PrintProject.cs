@@ -1053,9 +1053,9 @@ namespace PrintProjects
 		/// </summary>
 		public bool IsVersionNewer(string version, string referenceVersion)
 		{
-			int num = Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(referenceVersion);
-			int num2 = Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(version);
-			return num < num2;
+			int referenceNumber = Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(referenceVersion);
+			int versionNumber = Melvidor.Configuration.PrintSettings.SofwareVersionStringToInt(version);
+			return referenceNumber < versionNumber;
 		}
 
 		/// <summary>
