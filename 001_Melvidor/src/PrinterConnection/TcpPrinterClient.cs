@@ -266,38 +266,38 @@ namespace PrinterConnection
         /// </summary>
         private List<ResponsePacket> ReadResponses()
         {
-            var list = new List<ResponsePacket>();
+            var packets = new List<ResponsePacket>();
             try
             {
-                var num = 0;
+                var idleMilliseconds = 0;
                 do
                 {
-                    if (list.Count > 0 && !stream.DataAvailable)
+                    if (packets.Count > 0 && !stream.DataAvailable)
                     {
                         System.Threading.Thread.Sleep(10);
-                        num += 10;
+                        idleMilliseconds += 10;
                         continue;
                     }
-                    var numArray = new byte[ResponsePacket.GetMaxSize()];
-                    var num2 = stream.Read(numArray, 0, numArray.Length);
-                    var numArray2 = new byte[num2];
-                    Buffer.BlockCopy(numArray, 0, numArray2, 0, num2);
-                    list.Add(new ResponsePacket(numArray2));
+                    var buffer = new byte[ResponsePacket.GetMaxSize()];
+                    var bytesRead = stream.Read(buffer, 0, buffer.Length);
+                    var packetBytes = new byte[bytesRead];
+                    Buffer.BlockCopy(buffer, 0, packetBytes, 0, bytesRead);
+                    packets.Add(new ResponsePacket(packetBytes));
                     System.Threading.Thread.Sleep(10);
                     // The counter resets whenever more data is waiting. Otherwise it reaches 100
                     // after ten 10 ms pauses.
-                    num += 10;
+                    idleMilliseconds += 10;
                     if (stream.DataAvailable)
                     {
-                        num = 0;
+                        idleMilliseconds = 0;
                     }
-                } while (stream.DataAvailable || num < 100);
+                } while (stream.DataAvailable || idleMilliseconds < 100);
             }
             catch
             {
                 // ignored
             }
-            return list;
+            return packets;
         }
 
         /// <summary>
