@@ -61,8 +61,8 @@ public class RaftSupportGenerator : RaftRunner
 
 	protected virtual void GenerateInterfaceLayers(int RS_QUANTITY, int R_QUANTITY_TOTAL)
 	{
-		int num = 0;
-		// Only the first interface layer is split between the two extruders. num starts at 1 so
+		int printedLayers = 0;
+		// Only the first interface layer is split between the two extruders. printedLayers starts at 1 so
 		// the loop prints only the remaining layers.
 		if (RS_QUANTITY > 1 && Config.ExtruderNrRaft != Config.ExtruderNrRaftSurface)
 		{
@@ -70,15 +70,15 @@ public class RaftSupportGenerator : RaftRunner
 			CurrentZ += Config.RB_RaftDefaultHeight;
 			GCodeWriter.SendRawCommand(FeedType.RaftInterface.ToString() + StringLookup.StringTable.gjoazyZf1pX(28568) + LayerIndex);
 			GCodeWriter.SetLayer(LayerIndex - R_QUANTITY_TOTAL);
-			List<Edge> list = new List<Edge>();
-			List<Edge> list2 = new List<Edge>();
-			SplitAlternatingRows(raftLayers[2].GetClosedPolylines(), list, list2);
-			PrintPaths(list, FeedType.RaftInterface, withInfill: false);
+			List<Edge> firstHalf = new List<Edge>();
+			List<Edge> secondHalf = new List<Edge>();
+			SplitAlternatingRows(raftLayers[2].GetClosedPolylines(), firstHalf, secondHalf);
+			PrintPaths(firstHalf, FeedType.RaftInterface, withInfill: false);
 			// The first half is printed with whichever extruder is active, and the second half
 			// with the surface extruder.
 			GCodeWriter.SelectExtruder(Config.ExtruderNrRaftSurface);
-			PrintPaths(list2, FeedType.RaftInterface, withInfill: false);
-			num++;
+			PrintPaths(secondHalf, FeedType.RaftInterface, withInfill: false);
+			printedLayers++;
 		}
 		else
 		{
@@ -86,7 +86,7 @@ public class RaftSupportGenerator : RaftRunner
 			// surface extruder.
 			GCodeWriter.SelectExtruder(Config.ExtruderNrRaftSurface);
 		}
-		while (num < RS_QUANTITY)
+		while (printedLayers < RS_QUANTITY)
 		{
 			LayerIndex++;
 			CurrentZ += Config.RB_RaftDefaultHeight;
@@ -96,7 +96,7 @@ public class RaftSupportGenerator : RaftRunner
 			{
 				raftLayers[2].GetClosedPolylines().ForEach(PrintInterfaceFill);
 			}
-			num++;
+			printedLayers++;
 		}
 	}
 
@@ -152,21 +152,21 @@ public class RaftSupportGenerator : RaftRunner
 		// Fallback: the edge with the nearest endpoint by squared distance.
 		if (closest == null)
 		{
-			double num = double.MaxValue;
+			double nearestDistance = double.MaxValue;
 			Edge nearest = null;
-			foreach (Edge lastLayerInterfaceLine2 in lastLayerInterfaceLines)
+			foreach (Edge candidate in lastLayerInterfaceLines)
 			{
-				double num2 = lastLayerInterfaceLine2.StartPoint.Distance2Squared(startPoint);
-				if (num2 < num)
+				double distance = candidate.StartPoint.Distance2Squared(startPoint);
+				if (distance < nearestDistance)
 				{
-					nearest = lastLayerInterfaceLine2;
-					num = num2;
+					nearest = candidate;
+					nearestDistance = distance;
 				}
-				num2 = lastLayerInterfaceLine2.EndPoint.Distance2Squared(startPoint);
-				if (num2 < num)
+				distance = candidate.EndPoint.Distance2Squared(startPoint);
+				if (distance < nearestDistance)
 				{
-					nearest = lastLayerInterfaceLine2;
-					num = num2;
+					nearest = candidate;
+					nearestDistance = distance;
 				}
 			}
 			if (nearest.StartPoint.Distance2Squared(startPoint) > nearest.EndPoint.Distance2Squared(startPoint))
