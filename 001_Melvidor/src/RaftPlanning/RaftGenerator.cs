@@ -257,19 +257,19 @@ namespace RaftPlanning
             var revert = false;
             foreach (var s in fillSnakes)
             {
-                var d1 = gcodeWriter.Cursor.Distance2Squared(s.First().StartPoint);
-                if (d1 < minDists)
+                var startDistance = gcodeWriter.Cursor.Distance2Squared(s.First().StartPoint);
+                if (startDistance < minDists)
                 {
-                    minDists = d1;
+                    minDists = startDistance;
                     snake = s;
                     revert = false;
                 }
 
-                var d2 = gcodeWriter.Cursor.Distance2Squared(s.Last().EndPoint);
+                var endDistance = gcodeWriter.Cursor.Distance2Squared(s.Last().EndPoint);
 
-                if (d2 < minDists)
+                if (endDistance < minDists)
                 {
-                    minDists = d2;
+                    minDists = endDistance;
                     snake = s;
                     revert = true;
                 }
@@ -327,27 +327,27 @@ namespace RaftPlanning
             if (cycleEndLayer && ((context.StartPoint.Y < 100 && context.EndPoint.Y > 100) || (context.EndPoint.Y < 100 && context.StartPoint.Y > 100)))
             {
                 var pp = new Melvidor.Data.Point3(context.XAtY(100), 100, context.EndPoint.Z);
-                var k1 = new PathSegment(context.StartPoint, pp);
-                var k2 = new PathSegment(pp, context.EndPoint);
-                EmitPath(k1, isFirst, type, cycleEndLayer: false, useZaPrime: useZaPrime);
-                EmitPath(k2, isFirst: false, type, cycleEndLayer: false, useZaPrime: false);
+                var firstPiece = new PathSegment(context.StartPoint, pp);
+                var secondPiece = new PathSegment(pp, context.EndPoint);
+                EmitPath(firstPiece, isFirst, type, cycleEndLayer: false, useZaPrime: useZaPrime);
+                EmitPath(secondPiece, isFirst: false, type, cycleEndLayer: false, useZaPrime: false);
                 return;
             }
-            bool num = gcodeWriter.IsExtruderReady();
-            double num2 = gcodeWriter.Cursor.Distance2Squared(context.StartPoint);
+            bool extruderReady = gcodeWriter.IsExtruderReady();
+            double squaredGap = gcodeWriter.Cursor.Distance2Squared(context.StartPoint);
             // Travel happens when the extruder is ready, on an explicit first path, or when the
             // cursor is more than 0.1 mm away (0.01 squared); shorter gaps are printed straight
             // through.
-            if (num || num2 > 0.009999999776482582 || isFirst)
+            if (extruderReady || squaredGap > 0.009999999776482582 || isFirst)
             {
                 // Retract and prime only when the gap exceeds the configured minimum length
                 // (compared squared, so R_MinLength 2 gives 4), or when the extruder is ready.
-                bool flag = num || num2 > minTravelLengthSquared;
-                if (flag)
+                bool retract = extruderReady || squaredGap > minTravelLengthSquared;
+                if (retract)
                 {
                     gcodeWriter.Retract();
                 }
-                if (useZaPrime && flag)
+                if (useZaPrime && retract)
                 {
                     // The nozzle rises 0.4 above the layer before travelling and drops back
                     // afterwards, so it does not drag across printed fill.
@@ -361,27 +361,27 @@ namespace RaftPlanning
                     gcodeWriter.IsExtruderSwitched();
                     gcodeWriter.MoveIdle(context.StartPoint.X, context.StartPoint.Y, currentHeight);
                 }
-                if (num)
+                if (extruderReady)
                 {
                     gcodeWriter.ExtrudeIdle();
                 }
-                else if (flag)
+                else if (retract)
                 {
                     gcodeWriter.Prime();
                 }
             }
             var flowFromType = PrintFeatureExtensions.GetSpeed(type, gcodeWriter.GetPrinterProfile().Configuration);
-            var num3 = PrintFeatureExtensions.GetFeed(type, gcodeWriter.GetPrinterProfile().Configuration);
+            var feed = PrintFeatureExtensions.GetFeed(type, gcodeWriter.GetPrinterProfile().Configuration);
 
             // While the printer is busy each move carries only its own extrusion amount; otherwise
             // the amount is added to the running ExtrusionLength and the total is sent.
             if (gcodeWriter.IsPrinterBusy())
             {
-                gcodeWriter.SendMove(context.EndPoint.X, context.EndPoint.Y, currentHeight, flowFromType, context.Length() * num3, type);
+                gcodeWriter.SendMove(context.EndPoint.X, context.EndPoint.Y, currentHeight, flowFromType, context.Length() * feed, type);
             }
             else
             {
-                gcodeWriter.ExtrusionLength += context.Length() * num3;
+                gcodeWriter.ExtrusionLength += context.Length() * feed;
                 gcodeWriter.SendMove(context.EndPoint.X, context.EndPoint.Y, currentHeight, flowFromType, gcodeWriter.ExtrusionLength, type);
             }
             // The cursor must track the end point because nearest-first ordering and travel
