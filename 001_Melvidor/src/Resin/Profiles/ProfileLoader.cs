@@ -19,89 +19,89 @@ namespace Resin.Profiles
 		{
 			// The last constructor argument differs between profiles; only the second profile
 			// passes true.
-			IPrintingProfile item = new PrintingProfile("HD12_TrueGray_Durable", "funcOAQQAjOWaLEDKXOkoUrRuDCYqvnHqRcMziLq3pDApddCUN1fueB873", "Profile description", 0.0, false);
+			IPrintingProfile profile = new PrintingProfile("HD12_TrueGray_Durable", "funcOAQQAjOWaLEDKXOkoUrRuDCYqvnHqRcMziLq3pDApddCUN1fueB873", "Profile description", 0.0, false);
 			// Each profile gets its own NozzleDiameter instance even though the name and key are
 			// the same for all three.
-			INozzleDiameter item2 = new NozzleDiameter("Diameter 0.4 horizontal", "DIAMETER_INDEX_2", true);
+			INozzleDiameter nozzle = new NozzleDiameter("Diameter 0.4 horizontal", "DIAMETER_INDEX_2", true);
 			// Of the three layer heights, only the 0.050 mm entry is built with true as its last
 			// argument, in every profile.
-			ILayerThickness item3 = new LayerThickness("0.025 mm", "RESIN_HD12_0_025_INDEX", false);
-			IQuality item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			IInfill item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor25umLayers());
+			ILayerThickness layerThickness = new LayerThickness("0.025 mm", "RESIN_HD12_0_025_INDEX", false);
+			IQuality quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			IInfill infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor25umLayers());
 			// The tree is built from the inside out: infill goes into quality, quality into layer
 			// thickness, and layer thickness into the nozzle.
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			// The item3, item4 and item5 variables are reused, but each step makes new objects, so
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			// The layerThickness, quality and infill variables are reused, but each step makes new objects, so
 			// entries already added are not changed.
-			item3 = new LayerThickness("0.050 mm", "RESIN_HD12_0_050_INDEX", true);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor50umLayers());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
+			layerThickness = new LayerThickness("0.050 mm", "RESIN_HD12_0_050_INDEX", true);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor50umLayers());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
 			// The 0.1 mm key ends in "0_1" instead of "0_100", unlike its label.
-			item3 = new LayerThickness("0.100 mm", "RESIN_HD12_0_1_INDEX", false);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor100umLayers());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
+			layerThickness = new LayerThickness("0.100 mm", "RESIN_HD12_0_1_INDEX", false);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor100umLayers());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
 			// The nozzle is added to the profile only after all three layer entries are attached,
 			// and the profile is added to the printer last.
-			item.Elements.Add(item2);
-			printer.Elements.Add(item);
+			profile.Elements.Add(nozzle);
+			printer.Elements.Add(profile);
 			// This profile uses the FastLift settings, with a longer and faster fast lift than the
 			// HD12 set.
-			item = new PrintingProfile("ProImage_14K_White_Durable", "funcOAQQAjOWaLEDKXOkoUrRuDCYqvnHqRcMSFXcdAwpt4MsVm", "Profile description", 0.0, true);
-			item2 = new NozzleDiameter("Diameter 0.4 horizontal", "DIAMETER_INDEX_2", true);
-			item3 = new LayerThickness("0.025 mm", "RESIN_HD12_0_025_INDEX", false);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor25umFastLift());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			item3 = new LayerThickness("0.050 mm", "RESIN_HD12_0_050_INDEX", true);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor50umFastLift());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			item3 = new LayerThickness("0.100 mm", "RESIN_HD12_0_1_INDEX", false);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor100umFastLift());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			item.Elements.Add(item2);
-			printer.Elements.Add(item);
+			profile = new PrintingProfile("ProImage_14K_White_Durable", "funcOAQQAjOWaLEDKXOkoUrRuDCYqvnHqRcMSFXcdAwpt4MsVm", "Profile description", 0.0, true);
+			nozzle = new NozzleDiameter("Diameter 0.4 horizontal", "DIAMETER_INDEX_2", true);
+			layerThickness = new LayerThickness("0.025 mm", "RESIN_HD12_0_025_INDEX", false);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor25umFastLift());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			layerThickness = new LayerThickness("0.050 mm", "RESIN_HD12_0_050_INDEX", true);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor50umFastLift());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			layerThickness = new LayerThickness("0.100 mm", "RESIN_HD12_0_1_INDEX", false);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor100umFastLift());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			profile.Elements.Add(nozzle);
+			printer.Elements.Add(profile);
 			// This profile uses the SlowBottom settings, with longer waits, higher light intensity
 			// and a slower retract.
-			item = new PrintingProfile("SDHD11C_14K_DM_Yellow", "funcOAQQAjOWaLEDKXOkoUrRuDCYqvnHqRcMh13ApdZCGYvliWMv3RuAs5wqfIvHZS)", "Profile description", 0.0, false);
-			item2 = new NozzleDiameter("Diameter 0.4 horizontal", "DIAMETER_INDEX_2", true);
-			item3 = new LayerThickness("0.025 mm", "RESIN_HD12_0_025_INDEX", false);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			profile = new PrintingProfile("SDHD11C_14K_DM_Yellow", "funcOAQQAjOWaLEDKXOkoUrRuDCYqvnHqRcMh13ApdZCGYvliWMv3RuAs5wqfIvHZS)", "Profile description", 0.0, false);
+			nozzle = new NozzleDiameter("Diameter 0.4 horizontal", "DIAMETER_INDEX_2", true);
+			layerThickness = new LayerThickness("0.025 mm", "RESIN_HD12_0_025_INDEX", false);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
 			// All three profiles use the same RESIN_HD12 layer keys, so the keys identify the
 			// layer height but not the material.
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor25umSlowBottom());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			item3 = new LayerThickness("0.050 mm", "RESIN_HD12_0_050_INDEX", true);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor50umSlowBottom());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			item3 = new LayerThickness("0.100 mm", "RESIN_HD12_0_1_INDEX", false);
-			item4 = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
-			item5 = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor100umSlowBottom());
-			item4.Elements.Add(item5);
-			item3.Elements.Add(item4);
-			item2.Elements.Add(item3);
-			item.Elements.Add(item2);
-			printer.Elements.Add(item);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor25umSlowBottom());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			layerThickness = new LayerThickness("0.050 mm", "RESIN_HD12_0_050_INDEX", true);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor50umSlowBottom());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			layerThickness = new LayerThickness("0.100 mm", "RESIN_HD12_0_1_INDEX", false);
+			quality = new Quality("Quality_Profile_Book_INDEX", "fastest", true);
+			infill = new Infill("Infill_Profile_Book_INDEX", "No infill", true, ProfileLoader.CreateSettingsFor100umSlowBottom());
+			quality.Elements.Add(infill);
+			layerThickness.Elements.Add(quality);
+			nozzle.Elements.Add(layerThickness);
+			profile.Elements.Add(nozzle);
+			printer.Elements.Add(profile);
 		}
 
 		/// <summary>
