@@ -460,7 +460,7 @@ namespace ResinSupportGeneration
 				Nodes.Add(new SupportPart(PartKind.Foot, hitPoint, VectorExtensions.UpVector()));
 				return;
 			}
-			List<Tuple<Vector3, List<SupportCandidate>>> list = new List<Tuple<Vector3, List<SupportCandidate>>>(12);
+			List<Tuple<Vector3, List<SupportCandidate>>> directions = new List<Tuple<Vector3, List<SupportCandidate>>>(12);
 			// Twelve probe directions at 30-degree steps, each with Z = -sqrt(3) before
 			// normalizing, which is 60 degrees below horizontal, plus one straight down as the
 			// thirteenth.
@@ -468,9 +468,9 @@ namespace ResinSupportGeneration
 			for (int i = 0; i < 12; i++)
 			{
 				Vector3 item = Vector3.Normalize(new Vector3((float)Math.Cos(i * angleStep), (float)Math.Sin(i * angleStep), SupportManager.NegSqrt3));
-				list.Add(new Tuple<Vector3, List<SupportCandidate>>(item, new List<SupportCandidate>()));
+				directions.Add(new Tuple<Vector3, List<SupportCandidate>>(item, new List<SupportCandidate>()));
 			}
-			list.Add(new Tuple<Vector3, List<SupportCandidate>>(VectorExtensions.DownVector(), new List<SupportCandidate>()));
+			directions.Add(new Tuple<Vector3, List<SupportCandidate>>(VectorExtensions.DownVector(), new List<SupportCandidate>()));
 			// The search box reaches 1.5 radii to the sides and below the joint, but not above it.
 			VectorBounds.BoundingBox bounds = new VectorBounds.BoundingBox(vector - new Vector3(SupportRadius * 1.5f, SupportRadius * 1.5f, SupportRadius * 1.5f), vector + new Vector3(SupportRadius * 1.5f, SupportRadius * 1.5f, 0f));
 			foreach (ModelData model in models)
@@ -483,11 +483,11 @@ namespace ResinSupportGeneration
 				{
 					if (facet.GetBounds().Intersects(bounds))
 					{
-						GeometryHelpers.RecordRayHits(facet, vector, list, SupportRadius * 1.5f);
+						GeometryHelpers.RecordRayHits(facet, vector, directions, SupportRadius * 1.5f);
 					}
 				}
 			}
-			foreach (Tuple<Vector3, List<SupportCandidate>> directionHits in list)
+			foreach (Tuple<Vector3, List<SupportCandidate>> directionHits in directions)
 			{
 				if (directionHits.Item2.Any())
 				{
@@ -501,19 +501,19 @@ namespace ResinSupportGeneration
 					}
 				}
 			}
-			List<Tuple<List<Tuple<Vector3, Vector3>>, float>> list2 = new List<Tuple<List<Tuple<Vector3, Vector3>>, float>>();
+			List<Tuple<List<Tuple<Vector3, Vector3>>, float>> branchSets = new List<Tuple<List<Tuple<Vector3, Vector3>>, float>>();
 			// Tries fewer legs each round until some set fits; at zero it gives up.
-			while (!list2.Any() && branchCount > 0)
+			while (!branchSets.Any() && branchCount > 0)
 			{
-				CollectBranchSets(branchCount, list, list2);
+				CollectBranchSets(branchCount, directions, branchSets);
 				branchCount--;
 			}
-			if (list2.Any())
+			if (branchSets.Any())
 			{
 				Nodes.Add(new SupportPart(PartKind.Joint, vector));
 				// The set with the lowest score wins: legs whose surface normal points against
 				// their probe direction score lowest, so they meet the model most squarely.
-				foreach (Tuple<Vector3, Vector3> leg in list2.Aggregate((Tuple<List<Tuple<Vector3, Vector3>>, float> x, Tuple<List<Tuple<Vector3, Vector3>>, float> y) => (!(x.Item2 < y.Item2)) ? y : x).Item1)
+				foreach (Tuple<Vector3, Vector3> leg in branchSets.Aggregate((Tuple<List<Tuple<Vector3, Vector3>>, float> x, Tuple<List<Tuple<Vector3, Vector3>>, float> y) => (!(x.Item2 < y.Item2)) ? y : x).Item1)
 				{
 					Nodes.Add(new SupportPart(PartKind.Foot, leg.Item1, leg.Item2));
 				}
@@ -573,14 +573,14 @@ namespace ResinSupportGeneration
 		/// </summary>
 		internal bool HasCollision(List<ModelData> models, List<Tuple<Vector3, Vector3>> segments, float minCollisionLength = 0f)
 		{
-			List<Vector3> list = new List<Vector3>();
+			List<Vector3> endpoints = new List<Vector3>();
 			List<Tuple<Vector3, Vector3, float>> partsData = new List<Tuple<Vector3, Vector3, float>>();
 			foreach (Tuple<Vector3, Vector3> segment in segments)
 			{
-				list.Add(segment.Item1);
-				list.Add(segment.Item2);
-				Vector3 vector = segment.Item2 - segment.Item1;
-				partsData.Add(new Tuple<Vector3, Vector3, float>(segment.Item1, Vector3.Normalize(vector), vector.Length()));
+				endpoints.Add(segment.Item1);
+				endpoints.Add(segment.Item2);
+				Vector3 segmentVector = segment.Item2 - segment.Item1;
+				partsData.Add(new Tuple<Vector3, Vector3, float>(segment.Item1, Vector3.Normalize(segmentVector), segmentVector.Length()));
 			}
 			for (int i = 1; i < segments.Count; i += 2)
 			{
@@ -590,10 +590,10 @@ namespace ResinSupportGeneration
 					// Wraps the index back within the list.
 					oppositeIndex -= segments.Count - 1;
 				}
-				Vector3 vector2 = segments[oppositeIndex].Item2 - segments[i].Item1;
-				partsData.Add(new Tuple<Vector3, Vector3, float>(segments[i].Item1, Vector3.Normalize(vector2), vector2.Length()));
+				Vector3 crossVector = segments[oppositeIndex].Item2 - segments[i].Item1;
+				partsData.Add(new Tuple<Vector3, Vector3, float>(segments[i].Item1, Vector3.Normalize(crossVector), crossVector.Length()));
 			}
-			VectorBounds.BoundingBox supportBoundingBox = new VectorBounds.BoundingBox(list);
+			VectorBounds.BoundingBox supportBoundingBox = new VectorBounds.BoundingBox(endpoints);
 			foreach (ModelData item in models)
 			{
 				if (!item.GetSettings().Intersects(supportBoundingBox))
