@@ -161,31 +161,31 @@ public class SupportGenerator : SupportGeneratorBase
 	{
 		return System.Linq.ParallelEnumerable.ToArray(System.Linq.ParallelEnumerable.Select(supportAll.AsParallelWithOptionalOrdering(preserveOrder: false), delegate(PolygonSet s, int i)
 		{
-			PolygonSet val = ((i < supportAll.Length - 1) ? supportAll[i + 1].Buffer(Printer.Configuration.SL_OverhangingContourShift * 10000000f) : new PolygonSet());
-			PolygonSet val2 = s.Difference(val);
+			PolygonSet shiftedAbove = ((i < supportAll.Length - 1) ? supportAll[i + 1].Buffer(Printer.Configuration.SL_OverhangingContourShift * 10000000f) : new PolygonSet());
+			PolygonSet overhang = s.Difference(shiftedAbove);
 			// A layer that the layer above fully covers, after the shift, has no overhanging
 			// contour and gets an empty set.
-			if (!System.Linq.Enumerable.Any(val2))
+			if (!System.Linq.Enumerable.Any(overhang))
 			{
 				return new PolygonSet();
 			}
-			val2 = val2.Buffer(10000000.0);
+			overhang = overhang.Buffer(10000000.0);
 			// Example: SS_ContourOffset 0.4 and SS_ContourOffsetOverhang 0.2 give c = (0.8 + 0.2)
 			// * 1e7 = 1e7. The support outline is shrunk by c/2 and later widened by c, so the
 			// band is c wide around the inset line.
 			double c = (2f * Printer.Configuration.SS_ContourOffset + Printer.Configuration.SS_ContourOffsetOverhang) * 10000000.0;
-			PolygonSet val3 = supportAll[i].Buffer((0.0 - c) / 2.0);
+			PolygonSet insetOutline = supportAll[i].Buffer((0.0 - c) / 2.0);
 			// Appending the first point to each ring makes the open path run all the way round, so
 			// the clip does not leave out the closing edge.
-			val3 = val3.Where((Polygon2 p) => p.Any()).Select((Polygon2 p) => p.Concat(new Polygon2 { p.First() }).ToPath()).ToPaths();
+			insetOutline = insetOutline.Where((Polygon2 p) => p.Any()).Select((Polygon2 p) => p.Concat(new Polygon2 { p.First() }).ToPath()).ToPaths();
 			PathBuilder pathBuilder = new PathBuilder();
-			pathBuilder.AddOpenSubject(val3);
-			pathBuilder.AddClip(val2);
+			pathBuilder.AddOpenSubject(insetOutline);
+			pathBuilder.AddClip(overhang);
 			// Open-path intersection keeps only the parts of the inset outline that lie within the
-			// overhanging region found above. The result is written back into val3.
-			pathBuilder.ExecuteOpen(Clipper2Lib.ClipType.Intersection, new PolygonSet(), val3);
-			val2 = ClipEngine.Offset(val3, c, PlateShape.Square, ShapeKind.OpenButt, 2.0);
-			return val2.Union(supportAll[i]);
+			// overhanging region found above. The result is written back into insetOutline.
+			pathBuilder.ExecuteOpen(Clipper2Lib.ClipType.Intersection, new PolygonSet(), insetOutline);
+			overhang = ClipEngine.Offset(insetOutline, c, PlateShape.Square, ShapeKind.OpenButt, 2.0);
+			return overhang.Union(supportAll[i]);
 		}));
 	}
 
