@@ -453,23 +453,23 @@ namespace Slicing.Layers
                 extrude = data.R_ForceBetweenContours;
             }
 
-            List<List<LongPair>> polygons1 = FindNestedContours(polygons, innerContours) ?? new List<List<LongPair>>(0);
+            List<List<LongPair>> nestedContours = FindNestedContours(polygons, innerContours) ?? new List<List<LongPair>>(0);
 
             List<LongPair> secondFirstStart = null;
-            if (polygons1.Count > 0 && data.IsSecondContourFirst)
+            if (nestedContours.Count > 0 && data.IsSecondContourFirst)
             {
                 // When the second contour is printed first, the one nearest the outer seam is held
                 // back and printed right before the outer contour; without a planned seam the
                 // cursor position is used.
-                var closest = FindClosestContour(polygons1, contourStartPoints.TryGetValue(polygons, out LongPair seam) ? seam : machine.GetCursorPoint());
-                polygons1.Remove(closest);
+                var closest = FindClosestContour(nestedContours, contourStartPoints.TryGetValue(polygons, out LongPair seam) ? seam : machine.GetCursorPoint());
+                nestedContours.Remove(closest);
                 secondFirstStart = closest;
             }
 
-            while (polygons1.Count > 0)
+            while (nestedContours.Count > 0)
             {
-                var poly = FindClosestContour(polygons1, machine.GetCursorPoint());
-                polygons1.Remove(poly);
+                var poly = FindClosestContour(nestedContours, machine.GetCursorPoint());
+                nestedContours.Remove(poly);
                 machine.Log(StringLookup.StringTable.Get(28584));
                 PrintContour(poly, visibleType1, shift, extrude, hole, false, contourExists, last & shift, polygonNode, support);
                 machine.Log(StringLookup.StringTable.Get(28620));
@@ -792,14 +792,14 @@ namespace Slicing.Layers
             else if (idx == 0) dir = 1;
             else
             {
-                double dist1, dist2;
+                double nextGap, previousGap;
 
-                dist1 = pol[idx].End.Distance2Squared(pol[idx + 1].Start);
-                dist2 = pol[idx].Start.Distance2Squared(pol[idx - 1].End);
-                if (Math.Abs(dist1 - dist2) < 1)
+                nextGap = pol[idx].End.Distance2Squared(pol[idx + 1].Start);
+                previousGap = pol[idx].Start.Distance2Squared(pol[idx - 1].End);
+                if (Math.Abs(nextGap - previousGap) < 1)
                     dir = direction;
                 else
-                    dir = dist1 > dist2 ? -1 : 1;
+                    dir = nextGap > previousGap ? -1 : 1;
             }
 
             if (dir != direction)
@@ -1105,7 +1105,7 @@ namespace Slicing.Layers
                 }
             }
 
-            int index2 = polygons.IndexOf(start);
+            int startIndex = polygons.IndexOf(start);
             double contourExits;
             double cursorRun;
             if (support)
@@ -1122,8 +1122,8 @@ namespace Slicing.Layers
             }
 
             var points = new List<LongPair>(polygons.Count);
-            points.AddRange(polygons.Skip(index2));
-            points.AddRange(polygons.Take(index2));
+            points.AddRange(polygons.Skip(startIndex));
+            points.AddRange(polygons.Take(startIndex));
             int endCount = points.Count;
 
             double totalCutLength = 0;
@@ -1135,11 +1135,11 @@ namespace Slicing.Layers
                 endCount = points.Count - 1;
                 for (; endCount > 0; endCount--)
                 {
-                    int endCount1 = endCount;
-                    int endCount2 = (endCount + 1) % points.Count;
-                    var pt01 = points[endCount1];
-                    var pt02 = points[endCount2];
-                    Point3 endPoint = new Point3((double)(pt02.X - pt01.X), (double)(pt02.Y - pt01.Y), 0d);
+                    int edgeStartIndex = endCount;
+                    int edgeEndIndex = (endCount + 1) % points.Count;
+                    var edgeStart = points[edgeStartIndex];
+                    var edgeEnd = points[edgeEndIndex];
+                    Point3 endPoint = new Point3((double)(edgeEnd.X - edgeStart.X), (double)(edgeEnd.Y - edgeStart.Y), 0d);
                     if (totalCutLength + endPoint.Length >= contourExits)
                     {
                         contourExits -= totalCutLength;
@@ -1162,13 +1162,13 @@ namespace Slicing.Layers
 
             totalCutLength = 0;
             bool startCounting = cutStartLength != 0;
-            for (int ptIndex1 = 0; ptIndex1 < points.Count + 1; ++ptIndex1)
+            for (int edgeIndex = 0; edgeIndex < points.Count + 1; ++edgeIndex)
             {
-                int ptIndex2 = ptIndex1 % points.Count;
-                int ptIndex3 = (ptIndex1 + 1) % points.Count;
-                var pt01 = points[ptIndex2];
-                var pt02 = points[ptIndex3];
-                Point3 pt = new Point3((double)(pt02.X - pt01.X), (double)(pt02.Y - pt01.Y), 0d);
+                int edgeStartIndex = edgeIndex % points.Count;
+                int edgeEndIndex = (edgeIndex + 1) % points.Count;
+                var edgeStart = points[edgeStartIndex];
+                var edgeEnd = points[edgeEndIndex];
+                Point3 pt = new Point3((double)(edgeEnd.X - edgeStart.X), (double)(edgeEnd.Y - edgeStart.Y), 0d);
                 if (cursorRun > 0)
                 {
                     totalCutLength += pt.Length;
@@ -1186,21 +1186,21 @@ namespace Slicing.Layers
 
                     // The contour start is moved forward along the current edge by the part of
                     // cursorRun left over, so printing begins cursorRun units past the seam.
-                    pt01.X += (long)pt.X;
-                    pt01.Y += (long)pt.Y;
+                    edgeStart.X += (long)pt.X;
+                    edgeStart.Y += (long)pt.Y;
                     cursorRun = 0;
                 }
 
-                shift = IntersectionWithThread(type, forwardIdle, points, ptIndex2, pt, cutStartLength,
-                    pt01, shift, ref startCounting);
+                shift = IntersectionWithThread(type, forwardIdle, points, edgeStartIndex, pt, cutStartLength,
+                    edgeStart, shift, ref startCounting);
 
-                SetPathpntValues(pt01, shift ? FeedType.Jump : type, currentDepositionHeight);
+                SetPathpntValues(edgeStart, shift ? FeedType.Jump : type, currentDepositionHeight);
                 if (forwardIdle & shift && data.R_ForwardIdle > 0f)
                     machine.ForwardIdle();
                 shift = false;
                 // Only the edge at endCount ends the contour; the loop goes one past points.Count
                 // so that, with no cut, it reaches the closing edge back to the start.
-                if (ptIndex1 != endCount) continue;
+                if (edgeIndex != endCount) continue;
                 // The exit point lies (pt.Length - contourExits) along the last edge, so the
                 // remaining contourExits of that edge is left unprinted.
                 if (pt.Length > contourExits)
@@ -1208,17 +1208,17 @@ namespace Slicing.Layers
                     var lengthNormal = (pt.Length - contourExits) / pt.Length;
                     pt.X *= lengthNormal;
                     pt.Y *= lengthNormal;
-                    var exit = new LongPair((long)(pt01.X + pt.X), (long)(pt01.Y + pt.Y));
+                    var exit = new LongPair((long)(edgeStart.X + pt.X), (long)(edgeStart.Y + pt.Y));
                     SetPathpntValues(exit, type, currentDepositionHeight);
                 }
 
-                ContourPathExitGenerate(type, pt, points, ptIndex2 + 1, hole);
+                ContourPathExitGenerate(type, pt, points, edgeStartIndex + 1, hole);
                 return;
             }
         }
 
-        private bool IntersectionWithThread(FeedType type, bool forwardIdle, List<LongPair> points, int ptIndex2,
-            Point3 pt, double cutStartLength, LongPair pt01, bool shift, ref bool startCounting)
+        private bool IntersectionWithThread(FeedType type, bool forwardIdle, List<LongPair> points, int edgeStartIndex,
+            Point3 pt, double cutStartLength, LongPair edgeStart, bool shift, ref bool startCounting)
         {
             if (!startCounting || type != FeedType.ModelContour)
                 return shift;
@@ -1227,21 +1227,21 @@ namespace Slicing.Layers
             // The arc angle at the contour point, measured over a 1e+07 window (one millimetre),
             // is compared against a full turn; the entrance move is added only when the angle
             // falls at or below the fixed bound, so straight stretches get no entrance.
-            if (!(ListComparers.ArcAngleAtDistance(points, ptIndex2, 1e+07) - 2 * Math.PI > -1.046150353645401))
+            if (!(ListComparers.ArcAngleAtDistance(points, edgeStartIndex, 1e+07) - 2 * Math.PI > -1.046150353645401))
             {
                 var offsetPoint = new Point3(pt);
                 offsetPoint = offsetPoint.RotateZ(angle);
                 offsetPoint.Normalize();
                 offsetPoint.X *= cutStartLength * 1e+07;
                 offsetPoint.Y *= cutStartLength * 1e+07;
-                var startPnt = pt01;
+                var startPnt = edgeStart;
                 startPnt.X += (long)offsetPoint.X;
                 startPnt.Y += (long)offsetPoint.Y;
                 SetPathpntValues(startPnt, FeedType.Jump, currentDepositionHeight);
                 if (forwardIdle && data.R_ForwardIdle > 0f)
                     machine.ForwardIdle();
                 shift = false;
-                SetPathpntValues(pt01, FeedType.ModelContourEntrance, currentDepositionHeight);
+                SetPathpntValues(edgeStart, FeedType.ModelContourEntrance, currentDepositionHeight);
             }
 
             startCounting = false;
@@ -1254,11 +1254,11 @@ namespace Slicing.Layers
                 return;
 
             double angle = -data.ContourExitAngle * (Math.PI / 180);
-            // angle2 is the outside angle at the exit point; when it is larger than the configured
+            // outsideAngle is the outside angle at the exit point; when it is larger than the configured
             // exit angle, half of it is used so the exit move splits the corner.
-            double angle2 = 2 * Math.PI - ListComparers.ArcAngleAtDistance(points, position, 1e+07);
-            if (angle2 > angle)
-                angle = angle2 / 2;
+            double outsideAngle = 2 * Math.PI - ListComparers.ArcAngleAtDistance(points, position, 1e+07);
+            if (outsideAngle > angle)
+                angle = outsideAngle / 2;
 
             Point3 offsetPoint = new Point3(direction);
             offsetPoint = offsetPoint.RotateZ(angle);
@@ -1280,13 +1280,13 @@ namespace Slicing.Layers
             if (visibleHulls.GetParts() != null)
                 polygonNodes.AddRange(visibleHulls.GetParts());
 
-            SeamPathPlanner supportGenerator = new SeamPathPlanner(data, layerIndex);
-            supportGenerator.SetPreviousSeamPoints(previousSeamPoints.ToList());
-            SeamPathPlanner supportGenerator1 = supportGenerator;
+            SeamPathPlanner seamPlanner = new SeamPathPlanner(data, layerIndex);
+            seamPlanner.SetPreviousSeamPoints(previousSeamPoints.ToList());
+            SeamPathPlanner planner = seamPlanner;
             var foundSupport = new List<KeyValuePair<List<LongPair>, LongPair>>();
             foreach (var item in polygonNodes)
             {
-                foundSupport.AddRange(supportGenerator1.PlanVerticalSeams(item, ref currentSeamPoints));
+                foundSupport.AddRange(planner.PlanVerticalSeams(item, ref currentSeamPoints));
             }
 
             // contourStartPoints is replaced, not merged, so model seams must be planned before
@@ -1304,13 +1304,13 @@ namespace Slicing.Layers
             if (visibleHulls.GetParts() != null)
                 polygonNodes.AddRange(visibleHulls.GetParts());
 
-            SeamPathPlanner supportGenerator = new SeamPathPlanner(data, layerIndex);
-            supportGenerator.SetPreviousSeamPoints(previousSeamPoints.ToList());
-            SeamPathPlanner supportGenerator1 = supportGenerator;
+            SeamPathPlanner seamPlanner = new SeamPathPlanner(data, layerIndex);
+            seamPlanner.SetPreviousSeamPoints(previousSeamPoints.ToList());
+            SeamPathPlanner planner = seamPlanner;
             var foundSupport = new List<KeyValuePair<List<LongPair>, LongPair>>();
             foreach (var item in polygonNodes)
             {
-                foundSupport.AddRange(supportGenerator1.PlanNearestSeams(item, ref currentSeamPoints));
+                foundSupport.AddRange(planner.PlanNearestSeams(item, ref currentSeamPoints));
             }
 
             contourStartPoints = foundSupport.ToDictionary(x => x.Key, x => x.Value);
@@ -1342,12 +1342,12 @@ namespace Slicing.Layers
                     (visibleHulls.GetParts() ?? Enumerable.Empty<NestedListFlattener>()).SelectMany(n => n.GetAllContours()).ToList(), 500000d, 500000d, false)).ToList();
             if (!supportingLines.Any())
                 return;
-            ConcurrentDictionary<LongPair, double> firstPointCache1 = new ConcurrentDictionary<LongPair, double>();
+            ConcurrentDictionary<LongPair, double> firstPointCache = new ConcurrentDictionary<LongPair, double>();
             var foundSupport = new List<KeyValuePair<List<LongPair>, LongPair>>();
 
             foreach (var item in polygonNodes)
             {
-                foundSupport.AddRange(supportGenerator.PlanSupportSeams(item, supportingLines, firstPointCache1));
+                foundSupport.AddRange(supportGenerator.PlanSupportSeams(item, supportingLines, firstPointCache));
             }
 
             // Support seam points are merged into the model ones; ToDictionary throws when a
@@ -1528,10 +1528,10 @@ namespace Slicing.Layers
             pos = machine.Cursor;
             foreach (var pnt in visiblePolygon)
             {
-                Point3 point3 = new Point3(pnt, 1e+07, currentDepositionHeight);
-                machine.DetourTo(point3.X, point3.Y, null);
-                this.travelDistance += point3.Distance2(pos);
-                pos = point3;
+                Point3 point = new Point3(pnt, 1e+07, currentDepositionHeight);
+                machine.DetourTo(point.X, point.Y, null);
+                this.travelDistance += point.Distance2(pos);
+                pos = point;
             }
 
             if (roundJumping)
@@ -1679,12 +1679,12 @@ namespace Slicing.Layers
         private List<Point3> prepareCornerPoints(List<Point3> list)
         {
             List<Point3> corners = new List<Point3>();
-            foreach (var item in list)
+            foreach (var point in list)
             {
                 bool containsSame = false;
-                foreach (var item2 in corners)
+                foreach (var corner in corners)
                 {
-                    if (item.X == item2.X && item.Y == item2.Y)
+                    if (point.X == corner.X && point.Y == corner.Y)
                     {
                         containsSame = true;
                     }
@@ -1692,11 +1692,11 @@ namespace Slicing.Layers
 
                 if (!containsSame)
                 {
-                    corners.Add(item);
+                    corners.Add(point);
                 }
                 else
                 {
-                    corners.Remove(item);
+                    corners.Remove(point);
                 }
             }
 
@@ -1883,8 +1883,8 @@ namespace Slicing.Layers
 
             if (part.Fill != null)
             {
-                FindClosestEnd(part.Fill, point, out double distance3);
-                return distance3;
+                FindClosestEnd(part.Fill, point, out double distance);
+                return distance;
             }
 
             return double.MaxValue;
