@@ -53,9 +53,9 @@ namespace SupportLayerMerging
 			// Config lengths are in millimetres; polygon coordinates use 1e7 units per millimetre,
 			// so 0.1 mm becomes 1,000,000.
 			simplifyEpsilon = this.config.SimplifyPolygonSupport * 10000000f;
-			CircleMath.ComputeScalePair(scale, this.config.SliceThickness, out float num, out float num2);
-			smallerAngleShift = num * 10000000f;
-			layerShift = num2 * 10000000f;
+			CircleMath.ComputeScalePair(scale, this.config.SliceThickness, out float maxWidth, out float minWidth);
+			smallerAngleShift = maxWidth * 10000000f;
+			layerShift = minWidth * 10000000f;
 			this.antiWarpingRingBuilder = antiWarpingRingBuilder;
 			usePyramids = supportFromPlate && config.SB_PyramidAngle > 0f;
 			this.useOffsetPyramides = useOffsetPyramides;
@@ -92,19 +92,19 @@ namespace SupportLayerMerging
 				// BR_Offset (plus 0.01) to close small gaps between bridge pieces. Empty when that
 				// layer is past the top.
 				PolygonSet allBridgeArea = ((j >= polySlices.Length) ? new PolygonSet(0) : PolygonOps.Buffer(PolygonOps.Buffer(PolygonOps.Intersect(downPolySlicesOnLayer[j], upPolySlicesOnLayer[j], FillRule.NonZero), config.BR_Offset * 10000000f, PlateShape.Miter), (-config.BR_Offset + 0.01) * 10000000.0, PlateShape.Miter));
-				Task<PolygonSet> item = Task.Factory.StartNew(() =>
+				Task<PolygonSet> layerTask = Task.Factory.StartNew(() =>
 				{
 					token.ThrowIfCancellationRequested();
 					// Overhang is measured SB_VerticalSpaceTop layers higher, leaving that many
-					// empty layers between support and model; nothing is produced when num + 1
+					// empty layers between support and model; nothing is produced when overhangLayer + 1
 					// would run past the last slice.
-					int num = layerIndex + config.SB_VerticalSpaceTop;
-					if (num >= polySlices.Length - 1)
+					int overhangLayer = layerIndex + config.SB_VerticalSpaceTop;
+					if (overhangLayer >= polySlices.Length - 1)
 					{
 						return new PolygonSet(0);
 					}
-					List<PolygonSet> islands = PolygonTools.SplitIntoPolygons(GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], layerShift, PlateShape.Miter), FillRule.NonZero), simplifyEpsilon / 10f));
-					PolygonSet newOnLayerSmallerAngle = GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[num + 1], PolygonOps.Buffer(polySlices[num], smallerAngleShift, PlateShape.Miter), FillRule.NonZero), simplifyEpsilon / 10f);
+					List<PolygonSet> islands = PolygonTools.SplitIntoPolygons(GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[overhangLayer + 1], PolygonOps.Buffer(polySlices[overhangLayer], layerShift, PlateShape.Miter), FillRule.NonZero), simplifyEpsilon / 10f));
+					PolygonSet newOnLayerSmallerAngle = GeometryExtensions.Smooth(PolygonOps.Difference(polySlices[overhangLayer + 1], PolygonOps.Buffer(polySlices[overhangLayer], smallerAngleShift, PlateShape.Miter), FillRule.NonZero), simplifyEpsilon / 10f);
 					// Keep only islands from the layerShift difference that also touch the
 					// stricter smallerAngleShift difference, so an island survives only if some
 					// part of it overhangs beyond the smaller shift.
@@ -112,33 +112,33 @@ namespace SupportLayerMerging
 					candidate = PolygonOps.Difference(candidate, allBridgeArea, FillRule.NonZero);
 					if (useOffsetPyramides)
 					{
-						float num2 = 4f * smallerAngleShift + float.Epsilon;
+						float maxOverhangShift = 4f * smallerAngleShift + float.Epsilon;
 						if (config.SB_MaxUnsupportedOverhangShift > 0f)
 						{
-							num2 = config.SB_MaxUnsupportedOverhangShift * 10000000f;
+							maxOverhangShift = config.SB_MaxUnsupportedOverhangShift * 10000000f;
 						}
 						// Cap on how many lower layers get subtracted: at most 0.5 /
-						// SliceThickness layers, never more than the layers below num, and at most
-						// num2 / smallerAngleShift - 1. With the default num2 = 4 *
+						// SliceThickness layers, never more than the layers below overhangLayer, and at most
+						// maxOverhangShift / smallerAngleShift - 1. With the default maxOverhangShift = 4 *
 						// smallerAngleShift that gives 3 layers, e.g. slices 0.05 allow 10 by the
 						// first bound, so 3 wins.
-						int num3 = (int)Math.Min(0.5f / config.SliceThickness, Math.Min(num, num2 / smallerAngleShift - 1f));
-						PolygonSet[] array = new PolygonSet[num3];
+						int lowerLayerCount = (int)Math.Min(0.5f / config.SliceThickness, Math.Min(overhangLayer, maxOverhangShift / smallerAngleShift - 1f));
+						PolygonSet[] grownLowerLayers = new PolygonSet[lowerLayerCount];
 						// Each lower layer k is grown by (k + 1) * smallerAngleShift, starting at
 						// two steps, so deeper layers cover a wider cone below the overhang.
-						double num4 = 2f * smallerAngleShift;
-						for (int k = 1; k <= num3; k++)
+						double growth = 2f * smallerAngleShift;
+						for (int k = 1; k <= lowerLayerCount; k++)
 						{
-							// Near the plate fewer than num3 layers exist; the remaining array
+							// Near the plate fewer than lowerLayerCount layers exist; the remaining array
 							// slots stay null.
-							if (num - k < 0)
+							if (overhangLayer - k < 0)
 							{
 								break;
 							}
-							array[k - 1] = PolygonOps.Buffer(polySlices[num - k], num4, PlateShape.Miter);
-							num4 += smallerAngleShift;
+							grownLowerLayers[k - 1] = PolygonOps.Buffer(polySlices[overhangLayer - k], growth, PlateShape.Miter);
+							growth += smallerAngleShift;
 						}
-						candidate = GeometryExtensions.Smooth(PolygonOps.SymmetricDifferenceAll(candidate, array), simplifyEpsilon / 10f);
+						candidate = GeometryExtensions.Smooth(PolygonOps.SymmetricDifferenceAll(candidate, grownLowerLayers), simplifyEpsilon / 10f);
 					}
 					progressChanged();
 					if (!candidate.Any())
@@ -167,7 +167,7 @@ namespace SupportLayerMerging
 					// candidate returns early before this union and stays empty.
 					return PolygonOps.Union(support, new PolygonSet(0) { fillPolygon }, FillRule.NonZero);
 				}, token);
-				tasks[layerIndex] = item;
+				tasks[layerIndex] = layerTask;
 			}
 			Task[] tasks2 = tasks;
 			// Blocks until all layers finish; a cancelled or failed layer surfaces here as an
@@ -183,20 +183,20 @@ namespace SupportLayerMerging
 			{
 				return new PolygonSet[downPolySlices.Length];
 			}
-			float num = ComputeAngleOffset(config.SB_PyramidAngle, config.SliceThickness) * 10000000f;
-			PolygonSet[] array = new PolygonSet[polySlices.Length];
+			float angleStep = ComputeAngleOffset(config.SB_PyramidAngle, config.SliceThickness) * 10000000f;
+			PolygonSet[] supportBase = new PolygonSet[polySlices.Length];
 			// The top layer starts as the fill ring widened by the full pyramid spread; each lower
 			// layer shrinks it by one angle step.
-			array[array.Length - 1] = PolygonOps.BufferRingWithStyle(fillPolygon, polySlices.Length * num, PlateShape.Miter);
-			for (int num2 = polySlices.Length - 2; num2 >= 0; num2--)
+			supportBase[supportBase.Length - 1] = PolygonOps.BufferRingWithStyle(fillPolygon, polySlices.Length * angleStep, PlateShape.Miter);
+			for (int layer = polySlices.Length - 2; layer >= 0; layer--)
 			{
-				array[num2] = PolygonOps.Buffer(array[num2 + 1], -num, PlateShape.Miter);
-				PolygonSet freeOffsetModel = GeometryExtensions.Smooth(PolygonOps.Difference(offsetModelSlices[num2], downPolySlices[num2] ?? new PolygonSet(0), FillRule.NonZero), simplifyEpsilon);
-				array[num2] = PolygonOps.Difference(array[num2], GeometryExtensions.Smooth(PolygonOps.Buffer(polySlices[num2], (config.SB_HorizontalSpace - config.ShrinkageCompensation) * 10000000f, PlateShape.Miter), simplifyEpsilon), FillRule.NonZero);
-				array[num2] = PolygonOps.Intersect(array[num2], PolygonOps.Difference(new PolygonSet(0) { fillPolygon }, freeOffsetModel, FillRule.NonZero), FillRule.NonZero);
-				array[num2] = GeometryExtensions.Smooth(array[num2], simplifyEpsilon);
+				supportBase[layer] = PolygonOps.Buffer(supportBase[layer + 1], -angleStep, PlateShape.Miter);
+				PolygonSet freeOffsetModel = GeometryExtensions.Smooth(PolygonOps.Difference(offsetModelSlices[layer], downPolySlices[layer] ?? new PolygonSet(0), FillRule.NonZero), simplifyEpsilon);
+				supportBase[layer] = PolygonOps.Difference(supportBase[layer], GeometryExtensions.Smooth(PolygonOps.Buffer(polySlices[layer], (config.SB_HorizontalSpace - config.ShrinkageCompensation) * 10000000f, PlateShape.Miter), simplifyEpsilon), FillRule.NonZero);
+				supportBase[layer] = PolygonOps.Intersect(supportBase[layer], PolygonOps.Difference(new PolygonSet(0) { fillPolygon }, freeOffsetModel, FillRule.NonZero), FillRule.NonZero);
+				supportBase[layer] = GeometryExtensions.Smooth(supportBase[layer], simplifyEpsilon);
 			}
-			return array;
+			return supportBase;
 		}
 
 		public PolygonSet[] MergeLayersAsync(PolygonSet[] supportPoly, IReadOnlyList<PolygonSet> supportsInternalOffset, PolygonSet[] allCurrentPolysliceParts, IReadOnlyList<PolygonSet> allNextPolysliceParts, Action progressChanged, CancellationToken token)
@@ -212,67 +212,67 @@ namespace SupportLayerMerging
 				minArea = config.SB_PyramidArea * 10000000.0 * 10000000.0;
 				offsetMinArea = Math.Sqrt(minArea);
 			}
-			PolygonSet[] array = new PolygonSet[polySlices.Length];
+			PolygonSet[] supportLayers = new PolygonSet[polySlices.Length];
 			if (polySlices.Length != 0)
 			{
-				array[polySlices.Length - 1] = new PolygonSet(0);
+				supportLayers[polySlices.Length - 1] = new PolygonSet(0);
 			}
 			PolygonSet current = new PolygonSet(0);
 			// Walks downward from the top so each layer inherits the support of the one above it.
-			for (int num = polySlices.Length - 2; num >= 0; num--)
+			for (int layer = polySlices.Length - 2; layer >= 0; layer--)
 			{
-				array[num] = array[num + 1];
+				supportLayers[layer] = supportLayers[layer + 1];
 				if (useModelOffset)
 				{
 					// Parts narrower than modelOffsetMinWidth are dropped from the inherited
 					// support before it is clipped below.
-					PolygonSet current2 = PolygonTools.OffsetAndSimplify(array[num], modelOffsetMinWidth / 10000000f, simplifyEpsilon);
-					array[num] = PolygonOps.Union(array[num], PolygonOps.Intersect(allCurrentPolysliceParts[num], current, FillRule.NonZero), FillRule.NonZero);
-					array[num] = PolygonOps.Intersect(array[num], current2, FillRule.NonZero);
+					PolygonSet withoutNarrowParts = PolygonTools.OffsetAndSimplify(supportLayers[layer], modelOffsetMinWidth / 10000000f, simplifyEpsilon);
+					supportLayers[layer] = PolygonOps.Union(supportLayers[layer], PolygonOps.Intersect(allCurrentPolysliceParts[layer], current, FillRule.NonZero), FillRule.NonZero);
+					supportLayers[layer] = PolygonOps.Intersect(supportLayers[layer], withoutNarrowParts, FillRule.NonZero);
 				}
-				array[num] = PolygonOps.Intersect(array[num], supportPoly[num], FillRule.NonZero);
+				supportLayers[layer] = PolygonOps.Intersect(supportLayers[layer], supportPoly[layer], FillRule.NonZero);
 				if (usePyramids)
 				{
-					List<PolygonSet> list = PolygonTools.SplitIntoPolygons(supportPoly[num] ?? new PolygonSet(0));
-					List<SmallAreaResult<bool, PolygonSet>> list2 = list.Select((PolygonSet cps) =>
+					List<PolygonSet> supportIslands = PolygonTools.SplitIntoPolygons(supportPoly[layer] ?? new PolygonSet(0));
+					List<SmallAreaResult<bool, PolygonSet>> supportIslandResults = supportIslands.Select((PolygonSet cps) =>
 					{
 						// Islands under SB_PyramidArea are widened by the square root of that area
 						// and unioned with the plate fill so tiny supports get a broader base.
 						bool isSmallArea = PolygonTools.Area(cps) < minArea;
 						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, offsetMinArea, PlateShape.Square), simplifyEpsilon), platform, FillRule.NonZero) : cps);
 					}).ToList();
-					List<PolygonSet> list3 = PolygonTools.SplitIntoPolygons(array[num]);
-					List<SmallAreaResult<bool, PolygonSet>> list4 = list3.Select((PolygonSet cps) =>
+					List<PolygonSet> inheritedIslands = PolygonTools.SplitIntoPolygons(supportLayers[layer]);
+					List<SmallAreaResult<bool, PolygonSet>> inheritedIslandResults = inheritedIslands.Select((PolygonSet cps) =>
 					{
 						bool isSmallArea = PolygonTools.Area(cps) < minArea;
 						return new SmallAreaResult<bool, PolygonSet>(isSmallArea, isSmallArea ? PolygonOps.Union(GeometryExtensions.Smooth(PolygonOps.Buffer(cps, supportPyramidAngleOffset * 10000000f, PlateShape.Square), simplifyEpsilon), platform, FillRule.NonZero) : cps);
 					}).ToList();
-					array[num] = GeometryExtensions.Smooth(PolygonTools.ToPaths(list4.SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), simplifyEpsilon);
-					if (useModelOffset && num > 0)
+					supportLayers[layer] = GeometryExtensions.Smooth(PolygonTools.ToPaths(inheritedIslandResults.SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), simplifyEpsilon);
+					if (useModelOffset && layer > 0)
 					{
 						// current carries, to the next lower layer, the area that is small in both
 						// the support polygon and the inherited result, minus the internal offset.
-						current = GeometryExtensions.Smooth(PolygonOps.Difference(GeometryExtensions.Smooth(PolygonOps.Intersect(GeometryExtensions.Smooth(PolygonOps.Intersect(current, PolygonTools.ToPaths(list2.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), FillRule.NonZero), simplifyEpsilon), PolygonTools.ToPaths(list4.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), FillRule.NonZero), simplifyEpsilon), supportsInternalOffset[num], FillRule.NonZero), simplifyEpsilon);
+						current = GeometryExtensions.Smooth(PolygonOps.Difference(GeometryExtensions.Smooth(PolygonOps.Intersect(GeometryExtensions.Smooth(PolygonOps.Intersect(current, PolygonTools.ToPaths(supportIslandResults.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), FillRule.NonZero), simplifyEpsilon), PolygonTools.ToPaths(inheritedIslandResults.Where((SmallAreaResult<bool, PolygonSet> s) => s.IsSmallArea).SelectMany((SmallAreaResult<bool, PolygonSet> s) => s.Polygons)), FillRule.NonZero), simplifyEpsilon), supportsInternalOffset[layer], FillRule.NonZero), simplifyEpsilon);
 					}
 				}
 				progressChanged();
-				array[num] = GeometryExtensions.Smooth(PolygonOps.Difference(array[num], supportsInternalOffset[num], FillRule.NonZero), simplifyEpsilon);
+				supportLayers[layer] = GeometryExtensions.Smooth(PolygonOps.Difference(supportLayers[layer], supportsInternalOffset[layer], FillRule.NonZero), simplifyEpsilon);
 				progressChanged();
-				array[num] = PolygonOps.RemoveSmallAreas(PolygonOps.SmoothCorners(array[num], config.SB_MinWidth), config.SB_MinArea * 10000000.0 * 10000000.0);
+				supportLayers[layer] = PolygonOps.RemoveSmallAreas(PolygonOps.SmoothCorners(supportLayers[layer], config.SB_MinWidth), config.SB_MinArea * 10000000.0 * 10000000.0);
 				// 4.18879 rad is 240 degrees; only corners whose angle exceeds it are cut.
-				array[num] = RoundSharpCorners(array[num], 4.1887902047863905);
+				supportLayers[layer] = RoundSharpCorners(supportLayers[layer], 4.1887902047863905);
 				// Internal offsets are subtracted again because corner rounding can push vertices
 				// back into them.
-				if (array[num] != null)
+				if (supportLayers[layer] != null)
 				{
-					array[num] = PolygonOps.Difference(array[num], supportsInternalOffset[num], FillRule.NonZero);
+					supportLayers[layer] = PolygonOps.Difference(supportLayers[layer], supportsInternalOffset[layer], FillRule.NonZero);
 				}
-				if (supportPoly[num] != null)
+				if (supportPoly[layer] != null)
 				{
-					supportPoly[num] = PolygonOps.Difference(supportPoly[num], supportsInternalOffset[num], FillRule.NonZero);
+					supportPoly[layer] = PolygonOps.Difference(supportPoly[layer], supportsInternalOffset[layer], FillRule.NonZero);
 				}
 			}
-			return array;
+			return supportLayers;
 		}
 
 		protected float ComputeAngleOffset(float pyramidAngle, float sliceThickness)
@@ -299,31 +299,31 @@ namespace SupportLayerMerging
 		/// </summary>
 		private PolygonSet RoundSharpCorners(PolygonSet p, double minAngle = 4.1887902047863905)
 		{
-			float num = config.SS_Enlarge / 2f * 10000000f;
+			float halfEnlarge = config.SS_Enlarge / 2f * 10000000f;
 			foreach (Polygon2 item in p)
 			{
 				for (int i = 0; i < item.Count; i++)
 				{
-					double num2 = PolygonTools.CornerAngle(item, i);
-					if (num2 <= minAngle)
+					double cornerAngle = PolygonTools.CornerAngle(item, i);
+					if (cornerAngle <= minAngle)
 					{
 						continue;
 					}
 					LongPair a = item[(item.Count + i - 1) % item.Count];
 					LongPair b = item[i];
 					LongPair c = item[(i + 1) % item.Count];
-					Segment edge = new Segment(a, b);
-					Segment edge2 = new Segment(b, c);
-					double length = edge.Length();
-					double num3 = edge2.Length() / 2.0;
-					double num4 = num / (Math.Sin(num2 / 2.0) * 2.0);
-					num4 = Math.Min(num4, Math.Min(length / 2.0, num3));
-					edge.SetLength(length - num4);
-					edge2.SetLength(num4);
-					item[i] = edge2.EndPoint;
+					Segment previousEdge = new Segment(a, b);
+					Segment nextEdge = new Segment(b, c);
+					double length = previousEdge.Length();
+					double halfNextEdge = nextEdge.Length() / 2.0;
+					double cutBack = halfEnlarge / (Math.Sin(cornerAngle / 2.0) * 2.0);
+					cutBack = Math.Min(cutBack, Math.Min(length / 2.0, halfNextEdge));
+					previousEdge.SetLength(length - cutBack);
+					nextEdge.SetLength(cutBack);
+					item[i] = nextEdge.EndPoint;
 					// Inserting before i shifts the moved corner to i + 1, so i is advanced to
 					// skip the point just handled.
-					item.Insert(i, edge.EndPoint);
+					item.Insert(i, previousEdge.EndPoint);
 					i++;
 				}
 			}
