@@ -537,31 +537,31 @@ namespace Tabs
         public void SwitchToNextTab(bool confirm = false)
         {
             PrepareTabUpdate();
-            IGridColumn tabItem = GetCurrentTab();
-            string tabName = tabItem.Name;
+            IGridColumn currentTab = GetCurrentTab();
+            string tabName = currentTab.Name;
             // The tab is looked up again by name among the displayed tabs. SingleOrDefault throws
             // if two tabs share a name, and a tab not displayed makes the method do nothing.
-            IGridColumn tabItem2 = GetAllTabs()?.SingleOrDefault((IGridColumn i) => i.Name.Equals(tabName));
-            if (tabItem2 == null || tabItem2 == homeTab || tabItem2 == updateTab || IsTabLimitReached())
+            IGridColumn displayedTab = GetAllTabs()?.SingleOrDefault((IGridColumn i) => i.Name.Equals(tabName));
+            if (displayedTab == null || displayedTab == homeTab || displayedTab == updateTab || IsTabLimitReached())
             {
                 return;
             }
             // Indexing with [] throws KeyNotFoundException if the tab has no registered session,
             // so every closable tab must have gone through RegisterTab.
-            ISlicingSession session = appState.GetWindowsById()[GetTabIndex(tabItem2)];
+            ISlicingSession session = appState.GetWindowsById()[GetTabIndex(displayedTab)];
             if (session.IsBusy())
             {
-                SetCurrentTab(tabItem2);
+                SetCurrentTab(displayedTab);
                 TryRunActiveScript("refferTabController", "showSaveProjectPopup", true);
             }
             else if (session.GetIsCancelled())
             {
-                SetCurrentTab(tabItem2);
+                SetCurrentTab(displayedTab);
                 TryRunActiveScript("refferTabController", "showConfirmClosePopup", confirm);
             }
             else
             {
-                CloseTabItem(tabItem2);
+                CloseTabItem(displayedTab);
                 appState.FreeMemory();
                 OnTabsUpdated();
             }
@@ -1138,19 +1138,19 @@ namespace Tabs
             List<string> modelFiles = new List<string>();
             List<string> projectFiles = new List<string>();
             List<string> printFiles = new List<string>();
-            foreach (string item in GetFilesToOpen())
+            foreach (string file in GetFilesToOpen())
             {
-                if (fileExtensions.PrimaryFormatNames().Contains(Path.GetExtension(item), StringComparer.InvariantCultureIgnoreCase))
+                if (fileExtensions.PrimaryFormatNames().Contains(Path.GetExtension(file), StringComparer.InvariantCultureIgnoreCase))
                 {
-                    modelFiles.Add(item);
+                    modelFiles.Add(file);
                 }
-                else if (fileExtensions.SecondaryFormatNames().Contains(Path.GetExtension(item), StringComparer.InvariantCultureIgnoreCase))
+                else if (fileExtensions.SecondaryFormatNames().Contains(Path.GetExtension(file), StringComparer.InvariantCultureIgnoreCase))
                 {
-                    projectFiles.Add(item);
+                    projectFiles.Add(file);
                 }
-                else if (fileExtensions.AdditionalFormatNames().Contains(Path.GetExtension(item), StringComparer.InvariantCultureIgnoreCase))
+                else if (fileExtensions.AdditionalFormatNames().Contains(Path.GetExtension(file), StringComparer.InvariantCultureIgnoreCase))
                 {
-                    printFiles.Add(item);
+                    printFiles.Add(file);
                 }
             }
             // The queue is cleared before any tab is opened, so a file that fails to load is not
@@ -1169,13 +1169,13 @@ namespace Tabs
                     Args = new object[1] { modelFiles.ToArray() }
                 }));
             }
-            foreach (string item2 in projectFiles)
+            foreach (string projectFile in projectFiles)
             {
-                tabItem = LoadProjectTab(item2);
+                tabItem = LoadProjectTab(projectFile);
             }
-            foreach (string item3 in printFiles)
+            foreach (string printFile in printFiles)
             {
-                tabItem = LoadFileTab(item3);
+                tabItem = LoadFileTab(printFile);
             }
             return tabItem;
         }
