@@ -163,9 +163,9 @@ namespace ToolpathSlicing
             // after the first. ModelLift applies only without a raft. Without a raft,
             // FL_ModelSpace 0.1, SliceThickness 0.2 and ModelLift 0.3 give 0.6, rounded to two
             // decimals.
-            float num = (Model.Configuration.EnableRaft ? Model.Configuration.RB_Height + Model.Configuration.RB_RaftDefaultHeight * (float)(Model.Settings.RaftLayers - 1) : 0f);
-            float num2 = (Model.Configuration.EnableRaft ? 0f : Model.Settings.ModelLift);
-            return (float)System.Math.Round((double)(Model.Configuration.FL_ModelSpace + Model.Configuration.SliceThickness + num + num2), 2);
+            float raftHeight = (Model.Configuration.EnableRaft ? Model.Configuration.RB_Height + Model.Configuration.RB_RaftDefaultHeight * (float)(Model.Settings.RaftLayers - 1) : 0f);
+            float modelLift = (Model.Configuration.EnableRaft ? 0f : Model.Settings.ModelLift);
+            return (float)System.Math.Round((double)(Model.Configuration.FL_ModelSpace + Model.Configuration.SliceThickness + raftHeight + modelLift), 2);
         }
 
         private List<LayerModel> GetBottomSlices(bool shellBottom)
@@ -221,20 +221,20 @@ namespace ToolpathSlicing
         {
             Planner.Retract();
             PlannerContext planner = Planner;
-            double? d = z + Model.Configuration.R_JumpLiftZ;
-            planner.MoveTo((double?)null, (double?)null, d);
+            double? targetZ = z + Model.Configuration.R_JumpLiftZ;
+            planner.MoveTo((double?)null, (double?)null, targetZ);
             Planner.Wipe();
             PlannerContext planner2 = Planner;
-            d = z + Model.Configuration.R_JumpLiftZ;
-            planner2.MoveTo((double?)null, (double?)null, d);
+            targetZ = z + Model.Configuration.R_JumpLiftZ;
+            planner2.MoveTo((double?)null, (double?)null, targetZ);
             PlannerContext planner3 = Planner;
-            double? d2 = point.X;
-            double? d3 = point.Y;
-            d = (double?)null;
-            planner3.MoveTo(d2, d3, d);
+            double? targetX = point.X;
+            double? targetY = point.Y;
+            targetZ = (double?)null;
+            planner3.MoveTo(targetX, targetY, targetZ);
             PlannerContext planner4 = Planner;
-            d = z;
-            planner4.MoveTo((double?)null, (double?)null, d);
+            targetZ = z;
+            planner4.MoveTo((double?)null, (double?)null, targetZ);
             Planner.RetractForward();
             Planner.Cursor = point;
         }
@@ -245,40 +245,40 @@ namespace ToolpathSlicing
         /// </summary>
         private LongPair Interpolate(LongPair from, LongPair to, int percent)
         {
-            long num = to.X - from.X;
-            long num2 = to.Y - from.Y;
-            return new LongPair(from.X + num * (long)percent / 100L, from.Y + num2 * (long)percent / 100L);
+            long dx = to.X - from.X;
+            long dy = to.Y - from.Y;
+            return new LongPair(from.X + dx * (long)percent / 100L, from.Y + dy * (long)percent / 100L);
         }
 
         private double PrintSpiralContour(List<LongPair> contour, double z, bool firstLayer)
         {
             // At most 5 points are blended, and never more than either contour holds. Without a
             // previous loop this only sizes the backup array.
-            int num = Math.Min(5, Math.Min(contour.Count, PreviousSpiralContour?.Count ?? int.MaxValue));
-            LongPair[] array = new LongPair[num];
-            Dictionary<int, int> dictionary = new Dictionary<int, int>();
+            int blendCount = Math.Min(5, Math.Min(contour.Count, PreviousSpiralContour?.Count ?? int.MaxValue));
+            LongPair[] backup = new LongPair[blendCount];
+            Dictionary<int, int> matches = new Dictionary<int, int>();
             if (PreviousSpiralContour != null)
             {
-                BlendWithPreviousContour(contour, num, array, dictionary);
+                BlendWithPreviousContour(contour, blendCount, backup, matches);
             }
-            double num2 = 0.0;
+            double totalLength = 0.0;
             int count = contour.Count;
-            List<PolylineSegment> list = new List<PolylineSegment>(count);
+            List<PolylineSegment> segments = new List<PolylineSegment>(count);
             for (int i = 0; i < count - 1; i++)
             {
                 LongPair start = contour[i];
                 LongPair end = contour[i + 1];
-                PolylineSegment item = new PolylineSegment(start, end);
-                list.Add(item);
-                num2 += (double)item.Length();
+                PolylineSegment segment = new PolylineSegment(start, end);
+                segments.Add(segment);
+                totalLength += (double)segment.Length();
             }
             PolylineSegment heightSegment = new PolylineSegment();
             // Maps distance along the loop to height. At distance 0 the nozzle is one
-            // SliceThickness below z, and at the full length num2 it reaches z. With
+            // SliceThickness below z, and at the full length totalLength it reaches z. With
             // SliceThickness 0.2 and z 1.0, halfway round gives 0.9. Both axes are scaled by
             // 10000000.
             heightSegment.SetStart(new LongPair(0L, (long)((z - Model.Configuration.SliceThickness) * 10000000.0)));
-            heightSegment.SetEnd(new LongPair((long)num2, (long)(z * 10000000.0)));
+            heightSegment.SetEnd(new LongPair((long)totalLength, (long)(z * 10000000.0)));
             PolylineSegment heightProfile = heightSegment;
             if (firstLayer)
             {
@@ -288,28 +288,28 @@ namespace ToolpathSlicing
             }
             // Sets only the feed speed for the spiral moves that follow.
             Planner.AddMove(null, null, null, _contourSpeed, null, MoveType.None, null, null, null, null, null, null, 1);
-            long num3 = 0L;
-            double num4 = 0.0;
-            foreach (PolylineSegment item2 in list)
+            long distanceSoFar = 0L;
+            double extrusion = 0.0;
+            foreach (PolylineSegment segment in segments)
             {
-                double num5 = item2.Length();
-                num4 = PrintSpiralSegment(heightProfile, item2.GetEnd(), num5, num3, num4);
-                num3 += (long)num5;
+                double length = segment.Length();
+                extrusion = PrintSpiralSegment(heightProfile, segment.GetEnd(), length, distanceSoFar, extrusion);
+                distanceSoFar += (long)length;
             }
-            if (list.Any<PolylineSegment>())
+            if (segments.Any<PolylineSegment>())
             {
-                PolylineSegment firstSegment = list.First<PolylineSegment>();
-                PolylineSegment lastSegment = list.Last<PolylineSegment>();
-                double num5 = new PolylineSegment(lastSegment.GetStart(), firstSegment.GetEnd()).Length();
-                PrintSpiralSegment(heightProfile, lastSegment.GetStart(), num5, num3, num4);
+                PolylineSegment firstSegment = segments.First<PolylineSegment>();
+                PolylineSegment lastSegment = segments.Last<PolylineSegment>();
+                double length = new PolylineSegment(lastSegment.GetStart(), firstSegment.GetEnd()).Length();
+                PrintSpiralSegment(heightProfile, lastSegment.GetStart(), length, distanceSoFar, extrusion);
             }
             // Restores the unblended points before the contour is stored, so the next layer blends
             // against the outline itself rather than against an already blended one.
             if (PreviousSpiralContour != null)
             {
-                for (int j = 0; j < num; j++)
+                for (int j = 0; j < blendCount; j++)
                 {
-                    contour[j] = array[j];
+                    contour[j] = backup[j];
                 }
             }
             if (!firstLayer)
@@ -320,7 +320,7 @@ namespace ToolpathSlicing
             }
             // Time is the unscaled length times 60 divided by SL_ContourSpeed. A loop of
             // 1000000000 scaled (100) at speed 1200 gives 5.
-            return num2 * 60.0 / 10000000.0 / (double)Model.Configuration.SL_ContourSpeed;
+            return totalLength * 60.0 / 10000000.0 / (double)Model.Configuration.SL_ContourSpeed;
         }
 
         private double PrintSpiralSegment(PolylineSegment heightProfile, LongPair target, double length, long distanceSoFar, double extrusion)
@@ -355,18 +355,18 @@ namespace ToolpathSlicing
                     {
                         break;
                     }
-                    bool flag = false;
+                    bool realigned = false;
                     if (PreviousSpiralContour.Count > previousIndex + 1 && PolygonListComparers.Distance(contour[index], PreviousSpiralContour[previousIndex + 1]) < 10000000.0)
                     {
                         previousIndex++;
-                        flag = true;
+                        realigned = true;
                     }
-                    if (!flag && contour.Count > index + 1 && PolygonListComparers.Distance(contour[index + 1], PreviousSpiralContour[previousIndex]) < 10000000.0)
+                    if (!realigned && contour.Count > index + 1 && PolygonListComparers.Distance(contour[index + 1], PreviousSpiralContour[previousIndex]) < 10000000.0)
                     {
                         index++;
-                        flag = true;
+                        realigned = true;
                     }
-                    if (!flag)
+                    if (!realigned)
                     {
                         break;
                     }
@@ -374,14 +374,14 @@ namespace ToolpathSlicing
                 // index only grows, so Add never meets a duplicate key.
                 matches.Add(index, previousIndex);
             }
-            int num = matches.Count;
-            int num2 = 1;
+            int matchCount = matches.Count;
+            int matchNumber = 1;
             foreach (KeyValuePair<int, int> match in matches)
             {
                 // Weights run from 100 - 100/n down to 0 across the n matched points. The loop
                 // therefore starts close to the previous layer's points and fades into this
                 // outline. With 4 matches the percentages are 75, 50, 25, 0.
-                contour[match.Key] = Interpolate(contour[match.Key], PreviousSpiralContour[match.Value], 100 - num2++ * 100 / num);
+                contour[match.Key] = Interpolate(contour[match.Key], PreviousSpiralContour[match.Value], 100 - matchNumber++ * 100 / matchCount);
             }
         }
 
@@ -444,7 +444,7 @@ namespace ToolpathSlicing
             Point3 point = ((previous != null) ? previous.GetPlanner().Cursor : new Point3());
             // The index where this layer's codes begin. The searches below start here, so earlier
             // layers' codes are left alone.
-            int num = ((previous != null) ? previous.GetPlanner().ZCode.Count : 0);
+            int firstCodeIndex = ((previous != null) ? previous.GetPlanner().ZCode.Count : 0);
             ExtruderPlanner extruderPlanner = Model.Printer.CreateExtruderPlanner(slicingContext, Model.Configuration);
             slicingContext.SetExtruderPlanner(extruderPlanner);
             IEnumerable<ExtruderPlanner.ExtruderNumber> enumerable = previous?.GetExtruderPlanner()?.GetUsedExtruders();
@@ -470,17 +470,17 @@ namespace ToolpathSlicing
             // marker is found. That becomes 0 here and skips the removal.
             if (!Model.Configuration.R_ForceRetractionOnLayerChange && slicingContext.GetStartPoint().Distance2(point) < Model.Configuration.R_MinLength)
             {
-                int num2 = slicingContext.GetPlanner().ZCode.FindIndex(num, (SourceFile zg) => zg != null && zg.GetComment() != null && zg.GetComment().Contains(StringTable.GetString(46022))) + 1;
-                if (num2 != 0)
+                int afterFirstMarker = slicingContext.GetPlanner().ZCode.FindIndex(firstCodeIndex, (SourceFile zg) => zg != null && zg.GetComment() != null && zg.GetComment().Contains(StringTable.GetString(46022))) + 1;
+                if (afterFirstMarker != 0)
                 {
-                    slicingContext.GetPlanner().ZCode.RemoveAt(num2);
+                    slicingContext.GetPlanner().ZCode.RemoveAt(afterFirstMarker);
                 }
                 // This search runs after the first removal, so its index reflects the shortened
                 // list.
-                int num3 = slicingContext.GetPlanner().ZCode.FindIndex(num, (SourceFile zg) => zg != null && zg.GetComment() != null && zg.GetComment().Contains(StringTable.GetString(46038))) + 1;
-                if (num3 != 0)
+                int afterSecondMarker = slicingContext.GetPlanner().ZCode.FindIndex(firstCodeIndex, (SourceFile zg) => zg != null && zg.GetComment() != null && zg.GetComment().Contains(StringTable.GetString(46038))) + 1;
+                if (afterSecondMarker != 0)
                 {
-                    slicingContext.GetPlanner().ZCode.RemoveAt(num3);
+                    slicingContext.GetPlanner().ZCode.RemoveAt(afterSecondMarker);
                 }
             }
             return slicingContext;
@@ -488,31 +488,31 @@ namespace ToolpathSlicing
 
         public double PlanContourPrintTime(List<List<List<LongPair>>> shellLayers, double z, int layerIndex, float speedFactor = 1f, bool printZ = false)
         {
-            bool flag = true;
-            // Builds one hierarchy per shell layer. list[0] must exist, so an empty shellLayers
+            bool firstMove = true;
+            // Builds one hierarchy per shell layer. shellSequences[0] must exist, so an empty shellLayers
             // throws.
-            List<List<PolygonSequence>> list = (from cp in shellLayers
+            List<List<PolygonSequence>> shellSequences = (from cp in shellLayers
             select PolygonListComparers.ToSequences(PolygonListComparers.BuildHierarchy(cp), Model.Configuration)).ToList<List<PolygonSequence>>();
-            Dictionary<PolygonSequence, PolygonSequence> dictionary = new Dictionary<PolygonSequence, PolygonSequence>();
-            Dictionary<PolygonSequence, int> dictionary2 = new Dictionary<PolygonSequence, int>();
-            foreach (PolygonSequence key in list[0])
+            Dictionary<PolygonSequence, PolygonSequence> parents = new Dictionary<PolygonSequence, PolygonSequence>();
+            Dictionary<PolygonSequence, int> depths = new Dictionary<PolygonSequence, int>();
+            foreach (PolygonSequence key in shellSequences[0])
             {
-                dictionary.Add(key, null);
-                dictionary2.Add(key, 0);
+                parents.Add(key, null);
+                depths.Add(key, 0);
             }
             // A contour's parent is the contour one shell layer outward that contains its first
             // outer point. A contour inside two parents makes Add throw. A contour inside none
             // never enters the map and is not printed.
-            for (int i = 1; i < list.Count; i++)
+            for (int i = 1; i < shellSequences.Count; i++)
             {
-                foreach (PolygonSequence contour in list[i])
+                foreach (PolygonSequence contour in shellSequences[i])
                 {
-                    dictionary2.Add(contour, i);
-                    foreach (PolygonSequence parent in list[i - 1])
+                    depths.Add(contour, i);
+                    foreach (PolygonSequence parent in shellSequences[i - 1])
                     {
                         if (parent.ContainsPoint(contour.GetOuter()[0]))
                         {
-                            dictionary.Add(contour, parent);
+                            parents.Add(contour, parent);
                         }
                     }
                 }
@@ -520,20 +520,20 @@ namespace ToolpathSlicing
             List<PolygonSequence> currentParents = new List<PolygonSequence> {
                 null
             };
-            double num = 0.0;
+            double printTime = 0.0;
             // Depth-first walk. currentParents is a stack that starts at null, the top level. Each
             // step prints the child of the stack top nearest the cursor and descends into it. With
             // no children left it pops. The walk ends once every mapped contour is printed.
             for (;;)
             {
                 // Compares by reference, so the null root matches the top-level contours.
-                List<PolygonSequence> children = (from pp in dictionary
+                List<PolygonSequence> children = (from pp in parents
                 where (object)pp.Value == (object)currentParents.Last<PolygonSequence>()
                 select pp.Key).ToList<PolygonSequence>();
                 if (children.Count == 0)
                 {
                     currentParents.RemoveAt(currentParents.Count - 1);
-                    if (dictionary.Count != 0)
+                    if (parents.Count != 0)
                     {
                         continue;
                     }
@@ -546,12 +546,12 @@ namespace ToolpathSlicing
                 PolygonSequence nearest = FindNearestContour(children, Planner.GetCursorPoint());
                 // printZ is passed into the spiral parameter, so it selects spiral printing. Only
                 // depth-0 contours count as outer walls.
-                num += PrintContourGroup(nearest, z, layerIndex, flag, speedFactor, printZ, dictionary2[nearest] == 0);
-                flag = false;
-                dictionary.Remove(nearest);
+                printTime += PrintContourGroup(nearest, z, layerIndex, firstMove, speedFactor, printZ, depths[nearest] == 0);
+                firstMove = false;
+                parents.Remove(nearest);
                 currentParents.Add(nearest);
             }
-            return num;
+            return printTime;
         }
 
         private double PrintContourGroup(PolygonSequence contour, double z, int layerIndex, bool firstMove, float speedFactor = 1f, bool spiral = false, bool outerWall = true)
@@ -578,8 +578,8 @@ namespace ToolpathSlicing
             {
                 return 0.0;
             }
-            double num = Model.Configuration.CutContour * 10000000f;
-            double num2 = Model.Configuration.CutContourStart * 10000000f;
+            double cutEnd = Model.Configuration.CutContour * 10000000f;
+            double cutStart = Model.Configuration.CutContourStart * 10000000f;
             if (spiral)
             {
                 // The spiral restarts on the first printed layer and on the last shell-bottom
@@ -593,32 +593,32 @@ namespace ToolpathSlicing
                 LongPair seam = FindSpiralSeam(polygon);
                 RotateToStart(polygon, seam);
                 CurrentSeams.Add(seam);
-                List<LongPair> list = CutContour(polygon, num2, num);
-                return PrintSpiralContour(list, z, contourSpeedFix);
+                List<LongPair> spiralContour = CutContour(polygon, cutStart, cutEnd);
+                return PrintSpiralContour(spiralContour, z, contourSpeedFix);
             }
-            List<LongPair> list2 = GetSeamCandidates(polygon);
-            LongPair item;
-            if (list2.Any<LongPair>())
+            List<LongPair> seamCandidates = GetSeamCandidates(polygon);
+            LongPair startPoint;
+            if (seamCandidates.Any<LongPair>())
             {
-                item = list2.First<LongPair>();
+                startPoint = seamCandidates.First<LongPair>();
                 if (Model.Configuration.VERTICAL_SEAM)
                 {
                     if (PreviousSeams != null && PreviousSeams.Count > 0)
                     {
                         LongPair previousSeam;
-                        double num3;
+                        double nearestDistance;
                         // Finds the previous seam nearest to the candidates, then takes the
-                        // candidate closest to that seam. num3 is reset because it held the
+                        // candidate closest to that seam. nearestDistance is reset because it held the
                         // polygon distance.
-                        FindNearestPreviousSeam(list2, out previousSeam, out num3);
-                        num3 = double.MaxValue;
-                        foreach (LongPair point in list2)
+                        FindNearestPreviousSeam(seamCandidates, out previousSeam, out nearestDistance);
+                        nearestDistance = double.MaxValue;
+                        foreach (LongPair point in seamCandidates)
                         {
-                            double num4 = PolygonListComparers.DistanceSquared(previousSeam, point);
-                            if (num4 < num3)
+                            double distance = PolygonListComparers.DistanceSquared(previousSeam, point);
+                            if (distance < nearestDistance)
                             {
-                                num3 = num4;
-                                item = point;
+                                nearestDistance = distance;
+                                startPoint = point;
                             }
                         }
                     }
@@ -626,25 +626,25 @@ namespace ToolpathSlicing
                 else
                 {
                     // Next() is non-negative, so the remainder is always a valid index.
-                    item = list2[_random.Next() % list2.Count];
+                    startPoint = seamCandidates[_random.Next() % seamCandidates.Count];
                 }
             }
             else
             {
-                item = (Model.Configuration.VERTICAL_SEAM ? FindVerticalSeam(polygon) : polygon[_random.Next() % polygon.Count]);
+                startPoint = (Model.Configuration.VERTICAL_SEAM ? FindVerticalSeam(polygon) : polygon[_random.Next() % polygon.Count]);
             }
-            RotateToStart(polygon, item);
-            if (Model.Configuration.VERTICAL_SEAM && !list2.Any<LongPair>())
+            RotateToStart(polygon, startPoint);
+            if (Model.Configuration.VERTICAL_SEAM && !seamCandidates.Any<LongPair>())
             {
                 // Shifts the seam by SeamZigZag forward on even layers and backward on odd ones.
-                item = PolygonListComparers.MoveAlongPolygon(polygon, item, ((layerIndex % 2 == 0) ? Model.Configuration.SeamZigZag : (-Model.Configuration.SeamZigZag)) * 10000000f, true);
+                startPoint = PolygonListComparers.MoveAlongPolygon(polygon, startPoint, ((layerIndex % 2 == 0) ? Model.Configuration.SeamZigZag : (-Model.Configuration.SeamZigZag)) * 10000000f, true);
             }
             // Only outer walls feed CurrentSeams.
             if (outerWall)
             {
-                CurrentSeams.Add(item);
+                CurrentSeams.Add(startPoint);
             }
-            List<LongPair> cutPolygon = CutContour(polygon, num2, num);
+            List<LongPair> cutPolygon = CutContour(polygon, cutStart, cutEnd);
             return PrintPolyline(cutPolygon, z, feedRate, speed, firstMove, false);
         }
 
@@ -655,31 +655,31 @@ namespace ToolpathSlicing
                 LongPair nearest = polygon.First<LongPair>();
                 LongPair previousNearest = polygon.First<LongPair>();
                 LongPair point = PreviousSeams.First<LongPair>();
-                double num = double.MaxValue;
+                double nearestDistance = double.MaxValue;
                 foreach (LongPair row in polygon)
                 {
-                    double num2 = PolygonListComparers.DistanceSquared(point, row);
-                    if (num2 < num)
+                    double distance = PolygonListComparers.DistanceSquared(point, row);
+                    if (distance < nearestDistance)
                     {
                         previousNearest = nearest;
                         nearest = row;
-                        num = num2;
+                        nearestDistance = distance;
                     }
                 }
-                int num3 = polygon.IndexOf(nearest);
-                int num4 = polygon.IndexOf(previousNearest);
-                if (num3 != -1 && num4 != -1 && num != 0.0)
+                int nearestIndex = polygon.IndexOf(nearest);
+                int previousNearestIndex = polygon.IndexOf(previousNearest);
+                if (nearestIndex != -1 && previousNearestIndex != -1 && nearestDistance != 0.0)
                 {
                     // If one of the two best points sits at index 0 and neither sits at 1, they
                     // straddle the loop's wrap, so polygon[0] is used. Otherwise the later index
                     // is used. This is skipped when a vertex lies exactly on the previous seam.
-                    if ((num3 == 0 || num4 == 0) && num3 != 1 && num4 != 1)
+                    if ((nearestIndex == 0 || previousNearestIndex == 0) && nearestIndex != 1 && previousNearestIndex != 1)
                     {
                         nearest = polygon[0];
                     }
                     else
                     {
-                        nearest = polygon[Math.Max(num3, num4)];
+                        nearest = polygon[Math.Max(nearestIndex, previousNearestIndex)];
                     }
                 }
                 return nearest;
@@ -729,80 +729,80 @@ namespace ToolpathSlicing
             {
                 polygon = Enumerable.Reverse<LongPair>(Enumerable.AsEnumerable<LongPair>(polygon)).ToList<LongPair>();
             }
-            List<Tuple<LongPair, double>> list = polygon.Select((p, i) => new Tuple<LongPair, double>(p, PolygonListComparers.GetAngleAt(polygon, i))).OrderByDescending(p => p.Item2).ToList<Tuple<LongPair, double>>();
-            List<LongPair> list2 = (from p in list
+            List<Tuple<LongPair, double>> cornerAngles = polygon.Select((p, i) => new Tuple<LongPair, double>(p, PolygonListComparers.GetAngleAt(polygon, i))).OrderByDescending(p => p.Item2).ToList<Tuple<LongPair, double>>();
+            List<LongPair> candidates = (from p in cornerAngles
             where p.Item2 >= Model.Configuration.SHELL_SEAM_MIN_ANGLE_INNER
             select p.Item1).ToList<LongPair>();
-            if (!list2.Any<LongPair>())
+            if (!candidates.Any<LongPair>())
             {
                 // Fallback when no corner reaches the inner limit. It takes angles of at most 2π
                 // minus the outer limit, reversed so the smallest angle comes first.
-                list2 = (from p in list
+                candidates = (from p in cornerAngles
                 where 6.283185307179586 - Model.Configuration.SHELL_SEAM_MIN_ANGLE_OUTER >= p.Item2
                 select p.Item1).Reverse<LongPair>().ToList<LongPair>();
             }
-            return list2;
+            return candidates;
         }
 
         private List<LongPair> CutContour(List<LongPair> polygon, double cutStart, double cutEnd)
         {
-            double num = 0.0;
-            List<LongPair> list = new List<LongPair>();
+            double totalLength = 0.0;
+            List<LongPair> cutPoints = new List<LongPair>();
             for (int i = 0; i < polygon.Count; i++)
             {
-                int index = i % polygon.Count;
-                int index2 = (i + 1) % polygon.Count;
-                LongPair start = polygon[index];
-                LongPair end = polygon[index2];
+                int startIndex = i % polygon.Count;
+                int endIndex = (i + 1) % polygon.Count;
+                LongPair start = polygon[startIndex];
+                LongPair end = polygon[endIndex];
                 PolylineSegment segment = new PolylineSegment(start, end);
-                num += segment.Length();
+                totalLength += segment.Length();
             }
             // A contour shorter than both cuts together yields an empty list, which prints
             // nothing.
-            if (num < cutStart + cutEnd)
+            if (totalLength < cutStart + cutEnd)
             {
-                return list;
+                return cutPoints;
             }
-            double num2 = 0.0;
-            bool flag = false;
+            double walkedLength = 0.0;
+            bool started = false;
             // Runs to Count inclusive, so the closing edge back to the first point is walked.
             for (int j = 0; j < polygon.Count + 1; j++)
             {
-                int index3 = j % polygon.Count;
-                int index4 = (j + 1) % polygon.Count;
-                LongPair start2 = polygon[index3];
-                LongPair end2 = polygon[index4];
-                PolylineSegment segment2 = new PolylineSegment(start2, end2);
-                num2 += segment2.Length();
-                if (num2 > cutStart)
+                int startIndex = j % polygon.Count;
+                int endIndex = (j + 1) % polygon.Count;
+                LongPair start = polygon[startIndex];
+                LongPair end = polygon[endIndex];
+                PolylineSegment segment = new PolylineSegment(start, end);
+                walkedLength += segment.Length();
+                if (walkedLength > cutStart)
                 {
-                    if (!flag)
+                    if (!started)
                     {
-                        // num3 is how far this segment runs past cutStart, and the point taken
+                        // overshoot is how far this segment runs past cutStart, and the point taken
                         // lies that far back from the segment's end. Example: a square of side 10
                         // with cutStart 2 and cutEnd 3 starts 2 along the first edge. It stops at
                         // 37 of 40, 3 short of closing.
-                        double num3 = num2 - cutStart;
-                        segment2.Reverse();
-                        segment2.Shorten(num3);
-                        flag = true;
-                        list.Add(segment2.GetStart());
+                        double overshoot = walkedLength - cutStart;
+                        segment.Reverse();
+                        segment.Shorten(overshoot);
+                        started = true;
+                        cutPoints.Add(segment.GetStart());
                     }
                     else
                     {
-                        list.Add(polygon[index3]);
-                        if (num2 > num - cutEnd)
+                        cutPoints.Add(polygon[startIndex]);
+                        if (walkedLength > totalLength - cutEnd)
                         {
-                            double num3 = num2 - (num - cutEnd);
-                            segment2.Reverse();
-                            segment2.Shorten(num3);
-                            list.Add(segment2.GetStart());
-                            return list;
+                            double overshoot = walkedLength - (totalLength - cutEnd);
+                            segment.Reverse();
+                            segment.Shorten(overshoot);
+                            cutPoints.Add(segment.GetStart());
+                            return cutPoints;
                         }
                     }
                 }
             }
-            return list;
+            return cutPoints;
         }
 
         /// <summary>
@@ -811,43 +811,43 @@ namespace ToolpathSlicing
         /// </summary>
         private void RotateToStart(List<LongPair> polygon, LongPair start)
         {
-            int num = polygon.IndexOf(start);
-            if (num == -1)
+            int startIndex = polygon.IndexOf(start);
+            if (startIndex == -1)
             {
-                double num2 = double.MaxValue;
-                int index = -1;
+                double nearestDistance = double.MaxValue;
+                int closestEdgeIndex = -1;
                 LongPair closest = start;
                 for (int i = 0; i < polygon.Count; i++)
                 {
-                    int index2 = i;
-                    int index3 = (i + 1) % polygon.Count;
-                    LongPair segmentStart = polygon[index2];
-                    LongPair segmentEnd = polygon[index3];
+                    int edgeStartIndex = i;
+                    int edgeEndIndex = (i + 1) % polygon.Count;
+                    LongPair segmentStart = polygon[edgeStartIndex];
+                    LongPair segmentEnd = polygon[edgeEndIndex];
                     PolylineSegment segment = new PolylineSegment(segmentStart, segmentEnd);
                     LongPair candidate = segment.ClosestPoint(start, true).Value;
-                    double num3 = PolygonListComparers.DistanceSquared(start, candidate);
-                    if (num3 < num2)
+                    double distance = PolygonListComparers.DistanceSquared(start, candidate);
+                    if (distance < nearestDistance)
                     {
-                        num2 = num3;
-                        index = index2;
+                        nearestDistance = distance;
+                        closestEdgeIndex = edgeStartIndex;
                         closest = candidate;
                     }
                 }
                 if (polygon.Contains(closest))
                 {
-                    num = polygon.IndexOf(closest);
+                    startIndex = polygon.IndexOf(closest);
                 }
                 else
                 {
-                    polygon.Insert(index + 1, closest);
-                    num = index + 1;
+                    polygon.Insert(closestEdgeIndex + 1, closest);
+                    startIndex = closestEdgeIndex + 1;
                 }
             }
-            List<LongPair> list = new List<LongPair>(polygon.Count);
-            list.AddRange(polygon.Skip(num));
-            list.AddRange(polygon.Take(num));
+            List<LongPair> rotated = new List<LongPair>(polygon.Count);
+            rotated.AddRange(polygon.Skip(startIndex));
+            rotated.AddRange(polygon.Take(startIndex));
             polygon.Clear();
-            polygon.AddRange(list);
+            polygon.AddRange(rotated);
         }
 
         private double PrintPolyline(List<LongPair> points, double z, float feedRate, int speed, bool firstMove, bool approachFromSide = false)
@@ -881,17 +881,17 @@ namespace ToolpathSlicing
 
         private double PrintJump(Point3 point, bool printZ = false, Point3 indirectPoint = null, bool skipRetractionForward = false)
         {
-            double num = (double)point.Distance2(Planner.Cursor);
+            double travelDistance = (double)point.Distance2(Planner.Cursor);
             // Retracts for travels longer than R_MinLength, or for a Z change when retraction on
             // layer change is forced.
-            bool flag = num > (double)Model.Configuration.R_MinLength || (printZ && point.Z != Planner.Cursor.Z && Model.Configuration.R_ForceRetractionOnLayerChange);
+            bool retract = travelDistance > (double)Model.Configuration.R_MinLength || (printZ && point.Z != Planner.Cursor.Z && Model.Configuration.R_ForceRetractionOnLayerChange);
             // The lift height is relative to the target Z, not the current one.
-            bool flag2 = Model.Configuration.R_LiftZEnable && num > (double)Model.Configuration.R_LiftZMinLength;
-            if (flag)
+            bool lift = Model.Configuration.R_LiftZEnable && travelDistance > (double)Model.Configuration.R_LiftZMinLength;
+            if (retract)
             {
                 Planner.Retract();
             }
-            if (flag2)
+            if (lift)
             {
                 PlannerContext planner = Planner;
                 double? d = point.Z + (double)Model.Configuration.R_LiftZHeight;
@@ -937,11 +937,11 @@ namespace ToolpathSlicing
             {
                 Planner.Retract();
             }
-            else if (flag)
+            else if (retract)
             {
                 Planner.RetractForward();
             }
-            return num / Model.Configuration.R_IdleMoveSpeed + Model.Configuration.R_Back / Model.Configuration.R_BackSpeed + Model.Configuration.R_Forward / Model.Configuration.R_ForwardSpeed;
+            return travelDistance / Model.Configuration.R_IdleMoveSpeed + Model.Configuration.R_Back / Model.Configuration.R_BackSpeed + Model.Configuration.R_Forward / Model.Configuration.R_ForwardSpeed;
         }
 
         private double PrintMove(Point3 point, float feedRate, int speed, bool jump = false, bool printZ = false)
@@ -950,16 +950,16 @@ namespace ToolpathSlicing
             {
                 return PrintJump(point, printZ, null, false);
             }
-            double num = (double)point.Distance2(Planner.Cursor);
+            double distance = (double)point.Distance2(Planner.Cursor);
             // Moves shorter than 0.001 are dropped and cost no time or extrusion.
-            if (num < 0.001)
+            if (distance < 0.001)
             {
                 return 0.0;
             }
-            double num2 = num * (double)feedRate;
+            double extrusion = distance * (double)feedRate;
             // The total grows before AddMove, so absolute mode sends a total that includes this
             // move.
-            Planner.ExtrusionTotal += num2;
+            Planner.ExtrusionTotal += extrusion;
             double? z = null;
             if (printZ)
             {
@@ -970,8 +970,8 @@ namespace ToolpathSlicing
             {
                 Planner.Cursor = new Point3(point.X, point.Y, Planner.Cursor.Z);
             }
-            Planner.AddMove(point.X, point.Y, z, speed, Planner.IsRelativeExtrusion() ? num2 : Planner.ExtrusionTotal, MoveType.Print, null, null, null, null, null, null, 1);
-            return num / (double)speed;
+            Planner.AddMove(point.X, point.Y, z, speed, Planner.IsRelativeExtrusion() ? extrusion : Planner.ExtrusionTotal, MoveType.Print, null, null, null, null, null, null, 1);
+            return distance / (double)speed;
         }
 
         private PolygonSequence FindNearestContour(List<PolygonSequence> contours, LongPair point)
@@ -1001,46 +1001,46 @@ namespace ToolpathSlicing
         /// </summary>
         private int ApplyAutofan(double layerTime, int speed)
         {
-            int num = speed;
+            int adjustedSpeed = speed;
             if (Model.Configuration.AutofanEnable)
             {
-                double num2;
+                double fanFraction;
                 if (Model.Configuration.AutofanFixedEnabled)
                 {
-                    num2 = (double)(Model.Configuration.AutofanFixedSpeed / 100f);
+                    fanFraction = (double)(Model.Configuration.AutofanFixedSpeed / 100f);
                     if (layerTime <= (double)Model.Configuration.AutofanMinTime)
                     {
                         // Example: speed 40, min time 10 and a 5 s layer give 20.
-                        num = (int)((double)speed * layerTime / (double)Model.Configuration.AutofanMinTime);
+                        adjustedSpeed = (int)((double)speed * layerTime / (double)Model.Configuration.AutofanMinTime);
                     }
                 }
                 else if (layerTime <= (double)Model.Configuration.AutofanMinTime)
                 {
-                    num = (int)((double)speed * layerTime / (double)Model.Configuration.AutofanMinTime);
-                    num2 = 1.0;
+                    adjustedSpeed = (int)((double)speed * layerTime / (double)Model.Configuration.AutofanMinTime);
+                    fanFraction = 1.0;
                 }
                 else if (layerTime >= (double)Model.Configuration.AutofanMaxTime)
                 {
-                    num2 = 0.0;
+                    fanFraction = 0.0;
                 }
                 else
                 {
                     // Example: min 10, max 60 and a 35 s layer give 1 - 25/50 = 0.5, sent as 127.
-                    num2 = 1.0 - (layerTime - (double)Model.Configuration.AutofanMinTime) / (double)(Model.Configuration.AutofanMaxTime - Model.Configuration.AutofanMinTime);
-                    if (num2 < 0.2)
+                    fanFraction = 1.0 - (layerTime - (double)Model.Configuration.AutofanMinTime) / (double)(Model.Configuration.AutofanMaxTime - Model.Configuration.AutofanMinTime);
+                    if (fanFraction < 0.2)
                     {
-                        num2 = 0.2;
+                        fanFraction = 0.2;
                     }
                 }
-                Planner.SetFanSpeed((byte)(num2 * 255.0), true);
+                Planner.SetFanSpeed((byte)(fanFraction * 255.0), true);
             }
             else
             {
                 Planner.SetFanSpeed(Model.Configuration.ADDITIONAL_FAN_SPEED, false);
             }
-            if (num >= Model.Configuration.MINIMAL_SHELL_FEEDRATE)
+            if (adjustedSpeed >= Model.Configuration.MINIMAL_SHELL_FEEDRATE)
             {
-                return num;
+                return adjustedSpeed;
             }
             return Model.Configuration.MINIMAL_SHELL_FEEDRATE;
         }
