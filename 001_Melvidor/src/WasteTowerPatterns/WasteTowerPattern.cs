@@ -62,11 +62,11 @@ namespace WasteTowerPatterns
 			this.triangle0 = FilletHelper.RoundCorners(this.triangle0, 3f);
 			this.triangle0 = PolygonExtensions.ToPath(from z in this.triangle0
 							  select this.OffsetPoint(z));
-			double value2 = this.LineSpacing * 10000000.0;
+			double scaledLineSpacing = this.LineSpacing * 10000000.0;
 			this.toSet = new Polygon2[]
 			{
 				this.triangle0,
-				this.AlignStart(global::Geometry.Polygons.PolygonExtensions.BufferRingWithStyle(this.triangle0, -value2, PlateShape.Miter)[0], this.triangle0)
+				this.AlignStart(global::Geometry.Polygons.PolygonExtensions.BufferRingWithStyle(this.triangle0, -scaledLineSpacing, PlateShape.Miter)[0], this.triangle0)
 			};
 		}
 
@@ -117,9 +117,9 @@ namespace WasteTowerPatterns
 		{
 			// Speeds are divided by 60 to give per-second rates. For example, a perimeter of 1.2e9
 			// (120) at speed 3000 gives 120 / 50 = 2.4.
-			double num = (double)PolygonExtensions.OpenPerimeter(this.toSet[0]) / 10000000.0 / (printerConfiguration.ES_WasteTowerSpeedModel / 60.0);
-			double num2 = (double)PolygonExtensions.OpenPerimeter(this.toSet[1]) / 10000000.0;
-			return (float)(num + num2 / (printerConfiguration.ES_WasteTowerSpeedSupport / 60.0));
+			double outerTime = (double)PolygonExtensions.OpenPerimeter(this.toSet[0]) / 10000000.0 / (printerConfiguration.ES_WasteTowerSpeedModel / 60.0);
+			double innerPerimeter = (double)PolygonExtensions.OpenPerimeter(this.toSet[1]) / 10000000.0;
+			return (float)(outerTime + innerPerimeter / (printerConfiguration.ES_WasteTowerSpeedSupport / 60.0));
 		}
 
 		private LongPair OffsetPoint(LongPair t)
