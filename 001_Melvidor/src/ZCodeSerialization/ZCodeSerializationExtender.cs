@@ -167,9 +167,9 @@ namespace ZCodeSerialization
                         // active before the file was opened. Here it is read again with the type
                         // of the printer just chosen. If the result is not ZCodeX2Metadata,
                         // LayerThickness keeps whatever a fresh ResinMetadata holds.
-                        var reader2 = new MetadataWrapper(tabState.Printer.ZCodeType);
-                        var metadata2 = self.ReadSection<MetadataWrapper>(reader2);
-                        if (metadata2.GetMetadata() is ZCodeX2Metadata meta)
+                        var newPrinterReader = new MetadataWrapper(tabState.Printer.ZCodeType);
+                        var newPrinterMetadata = self.ReadSection<MetadataWrapper>(newPrinterReader);
+                        if (newPrinterMetadata.GetMetadata() is ZCodeX2Metadata meta)
                         {
                             resinMetadata.LayerThickness = meta.LayerThickness;
                         }
@@ -1065,7 +1065,7 @@ namespace ZCodeSerialization
                     TimeToPause = (int) l.GetElapsedTime()
                 })
                 .ToArray();
-            var list3 = (from l in b.GetResinProfile()
+            var resinLayers = (from l in b.GetResinProfile()
                     .GetLayers()
                 where l.GetLayerIndex() >= 0
                 select l)
@@ -1122,7 +1122,7 @@ namespace ZCodeSerialization
                                              .Count() >
                                          1,
                 Pauses = resinList,
-                Layers = list3
+                Layers = resinLayers
             };
 
             byte[] layerScript;
