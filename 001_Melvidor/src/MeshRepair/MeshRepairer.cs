@@ -944,18 +944,18 @@ namespace MeshRepair
                     // The triangle behind the longer edge is split. Its far end vertex is moved to
                     // the shorter edge's end, and a new triangle, with its winding reversed,
                     // covers the rest.
-                    int data0Index = ((edgeLength > nextEdgeLength) ? edge.GetCost() : nextEdge.GetCost());
+                    int splitTriangleIndex = ((edgeLength > nextEdgeLength) ? edge.GetCost() : nextEdge.GetCost());
                     int oldIndex = ((edgeLength > nextEdgeLength) ? edge.GetStartNode() : nextEdge.GetEndNode());
                     int newIndex = ((edgeLength > nextEdgeLength) ? nextEdge.GetEndNode() : edge.GetStartNode());
-                    TriangleIndices data0 = Triangles()[data0Index];
-                    ReplaceVertex(data0, oldIndex, newIndex);
-                    TriangleIndices item = data0.Clone();
-                    ReplaceVertex(item, edge.GetEndNode(), oldIndex);
-                    int oldV2 = item.V2;
-                    int oldV3 = item.V3;
-                    item.V3 = oldV2;
-                    item.V2 = oldV3;
-                    Triangles().Add(item);
+                    TriangleIndices splitTriangle = Triangles()[splitTriangleIndex];
+                    ReplaceVertex(splitTriangle, oldIndex, newIndex);
+                    TriangleIndices newTriangle = splitTriangle.Clone();
+                    ReplaceVertex(newTriangle, edge.GetEndNode(), oldIndex);
+                    int oldV2 = newTriangle.V2;
+                    int oldV3 = newTriangle.V3;
+                    newTriangle.V3 = oldV2;
+                    newTriangle.V2 = oldV3;
+                    Triangles().Add(newTriangle);
                     edge.SetEndNode(nextEdge.GetEndNode());
                     // The merged edge now belongs to the new triangle, so its cost, the triangle
                     // index, points at the last triangle added.
