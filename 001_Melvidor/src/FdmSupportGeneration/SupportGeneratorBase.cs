@@ -122,9 +122,9 @@ namespace FdmSupportGeneration {
 
             foreach (LongPair pointOnSecond in second) {
                 LongPair nearest = first.NearestPointOnPath(pointOnSecond, true);
-                double distance2 = nearest.SquaredDistanceTo(pointOnSecond);
-                if (distance2 < minDistance) {
-                    minDistance = distance2;
+                double distance = nearest.SquaredDistanceTo(pointOnSecond);
+                if (distance < minDistance) {
+                    minDistance = distance;
                     firstPoint = nearest;
                     secondPoint = pointOnSecond;
                 }
