@@ -188,7 +188,7 @@ namespace GCodeGeneration
 
         public string SetBedTemperature(int temperature)
         {
-            var ret = GSyntax.HOTEND_TEMP_STABILIZATION + temperature + GSyntax.HOTEND_TEMP_WAIT;
+            var ret = GSyntax.BED_TEMP_STABILIZATION + temperature + GSyntax.BED_TEMP_WAIT;
             // Nothing is written when the value is unchanged or negative, but the command text is
             // still returned. Since BedTemperature starts at 0, a first request for 0 writes
             // nothing.
