@@ -26,8 +26,8 @@ namespace MessagePackLayers
         }
 
         /// <summary>
-        /// Uses the same chunk name as ResinMetadataJson, so both cannot be told apart by name
-        /// alone.
+        /// Stored under "Resin.json" although the payload is MessagePack; ResinMetadataJson, which
+        /// the ZCodeX job writes beside it, has a name of its own.
         /// </summary>
         public string Name => "Resin.json";
         private Payload data = new Payload();

@@ -6,11 +6,11 @@ using Melvidor.ZCode.Implementation.ZCodex;
 namespace ResinJson
 {
     /// <summary>
-    /// Job chunk holding the resin metadata, stored as UTF-8 JSON under the name "Resin.json".
+    /// Job chunk holding the resin metadata, stored as UTF-8 JSON under the name "ResinMetadata.json".
     /// </summary>
     public class ResinMetadataJson : IChunk
     {
-        public string Name => "Resin.json";
+        public string Name => "ResinMetadata.json";
         public ResinMetadata ResinMetadata { get; set; }
 
         public ResinMetadataJson() { }

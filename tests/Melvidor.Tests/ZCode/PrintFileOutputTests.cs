@@ -141,5 +141,22 @@ namespace Melvidor.Tests.ZCode
                 Assert.Equal(new byte[] { 0, 1, 2 }, layers);
             }
         }
+
+        [Fact]
+        public void ZCodeXArchiveKeepsTheLayersBesideTheResinSettings()
+        {
+            SliceResin();
+            // WriteResinZCodeX adds the layer bundle, then the resin settings; LoadZCode reads both back.
+            var written = new ZipStorage.ZipFileStorage();
+            written.AddItem(new MessagePackLayers.LayerBundle(_tab.ResinLayers, new List<int> { 1 }));
+            written.AddItem(new ResinJson.ResinMetadataJson(new Melvidor.ZCode.Implementation.ZCodex.ResinMetadata { LayerThickness = 0.05f }));
+            var file = new MemoryStream();
+            Assert.True(written.Save(file));
+            var read = new ZipStorage.ZipFileStorage();
+            Assert.True(read.Load(new MemoryStream(file.ToArray())));
+
+            Assert.Equal(3, read.GetItem2222(new MessagePackLayers.LayerBundle()).GetLayers().Length);
+            Assert.Equal(0.05f, read.GetItem2222(new ResinJson.ResinMetadataJson()).ResinMetadata.LayerThickness);
+        }
     }
 }

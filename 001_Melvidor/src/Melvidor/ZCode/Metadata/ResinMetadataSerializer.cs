@@ -7,7 +7,7 @@ namespace Melvidor.ZCode.Metadata
     /// </summary>
     public class ResinMetadataSerializer : IZCodeSection
     {
-        public string Name => "{Resin}";
+        public string Name => "{ResinMetadata}";
 
         public ResinMetadata ResinMetadata { get; set; }
 
