@@ -74,10 +74,10 @@ public class Xyz3ZipProject : PrinterProfileBase
 			{
 				using MemoryStream memoryStream2 = new MemoryStream();
 				PrintFile data = GetProfileSettings().GetZCodeDocument();
-				// The document is serialized before the resin profile is applied, so "LC" holds
-				// the unadjusted data while "C" holds the adjusted code.
-				data.Save(memoryStream2);
+				// The resin profile's pauses are placed before the document is serialized, as for
+				// "C", so "LC" holds them too.
 				GetProfileSettings().GetResinProfile()?.MovePauseCommands(ref data);
+				data.Save(memoryStream2);
 				// "LC" is written only when the document is a separate object from ZCode; when
 				// they are the same, no "LC" entry is written, and Load then reuses ZCode as the
 				// document.

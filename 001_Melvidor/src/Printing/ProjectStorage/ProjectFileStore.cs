@@ -52,8 +52,8 @@ namespace Printing.ProjectStorage
         {
           MemoryStream memoryStream2 = new MemoryStream();
           PrintLayer originalZcode = this.GetModelSource().GetOriginalZCode();
-          originalZcode.Save((Stream) memoryStream2);
           this.GetModelSource().GetResinPrinter()?.PrepareZCodeForSave(ref originalZcode);
+          originalZcode.Save((Stream) memoryStream2);
           // When the original and current ZCode are the same object, no separate original entry is
           // written. Load then reuses the current ZCode as the original.
           if (!object.ReferenceEquals((object) this.GetModelSource().GetOriginalZCode(), (object) this.GetModelSource().ZCode))
