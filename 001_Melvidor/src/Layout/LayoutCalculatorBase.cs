@@ -214,9 +214,9 @@ namespace Layout
                     //No model in that place, skip it.
                     if (!modelPattern[y][x])
                         continue;
-                    // Both axes use the X direction factor; resin printers always use 1.
+                    // Each axis uses its own direction factor; resin printers always use 1.
                     result.Add(new Point3((firstModelVector.X + x * modelWithMarginSize.X) * (Printer.IsResin ? 1 : Printer.PrinterKind().Left),
-                                          (firstModelVector.Y + y * modelWithMarginSize.Y) * (Printer.IsResin ? 1 : Printer.PrinterKind().Left),
+                                          (firstModelVector.Y + y * modelWithMarginSize.Y) * (Printer.IsResin ? 1 : Printer.PrinterKind().Top),
                                           0));
                 }
             }

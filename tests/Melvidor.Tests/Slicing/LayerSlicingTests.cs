@@ -49,5 +49,26 @@ namespace Melvidor.Tests.Slicing
 
             Assert.Empty(slicer.SliceLayer(10.5f, 52).Outline);
         }
+
+        private class MirroredYPrinter : App.M200Plus.M200PlusPrinter
+        {
+            public override PrintLayout.PrintDimensions PrinterKind() => new PrintLayout.PrintDimensions { Left = 1000, Top = -1000, Right = 1000, Margin = 1000 };
+        }
+
+        [Fact]
+        public void Copy_offsets_take_the_Y_direction_factor_in_Y()
+        {
+            var grid = new FootprintBounds.BoundingBox(new Point3(10, 20, 0), new Point3(30, 50, 5));
+            // Only the header's printing profile is read here.
+            var file = (Validation.Models.PrintFile)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Validation.Models.PrintFile));
+            file.Header = new SliceData.DocumentHeader();
+#pragma warning disable CS0618
+            var plain = new LayerSlicing.LayerSlicer(new App.M200Plus.M200PlusPrinter(), file, grid).CalculateVectors(5, 4, out _);
+            var mirrored = new LayerSlicing.LayerSlicer(new MirroredYPrinter(), file, grid).CalculateVectors(5, 4, out _);
+#pragma warning restore CS0618
+
+            Assert.Equal(plain.Select(p => p.X), mirrored.Select(p => p.X));
+            Assert.Equal(plain.Select(p => -p.Y), mirrored.Select(p => p.Y));
+        }
     }
 }
