@@ -82,8 +82,9 @@ namespace LayerPaths {
                                                      out rev);
 
             if (minIndex1 != -1) {
-                // The claimed end is removed so no later contour joins the same infill path.
-                infillEnds.RemoveAt(minIndex1);
+                // The claimed end is cleared, not removed, so no later contour joins the same
+                // infill path and the indices still match the infill segment list.
+                infillEnds[minIndex1] = null;
                 var intPoint = contour.GetKind()[minIndex];
                 layer.GetSeamPoints().Add(intPoint);
                 contour.SetAnchor(intPoint);
@@ -120,6 +121,7 @@ namespace LayerPaths {
             float num = GetConfiguration().R_LiftZMinLength * 10000000.0f;
             num *= num;
             for (int index = 0; index < infillEnds.Count; ++index) {
+                if (infillEnds[index] == null) continue;
                 for (int index2 = 0; index2 < contour.GetKind().Count; ++index2) {
                     var item = contour.GetKind()[index2];
                     var intMatrixVector1 = PolygonExtensions.SquaredDistanceTo(infillEnds[index].Item1,

@@ -50,6 +50,33 @@ namespace Melvidor.Tests.Slicing
             Assert.Empty(slicer.SliceLayer(10.5f, 52).Outline);
         }
 
+        private static PolygonPaths.Polygon2 Square(long x, long size) => new PolygonPaths.Polygon2
+        {
+            new LongGeometry.LongPair(x, 0), new LongGeometry.LongPair(x + size, 0), new LongGeometry.LongPair(x + size, size), new LongGeometry.LongPair(x, size),
+        };
+
+        [Fact]
+        public void Each_contour_joined_to_infill_marks_the_infill_path_it_joined()
+        {
+            var config = new Melvidor.Configuration.Configuration { SL_PrintContoursFromOutside = true, SeamType = 0 };
+            var layer = new Slicer.Toolpath.SliceLayer(config, new PolygonSets.PolygonSet(0) { Square(0, 100000000), Square(300000000, 100000000) }, false);
+            Assert.Equal(2, layer.GetOuterContours().Count);
+            Slicer.Toolpath.SliceLayer.InfillPaths.InfillSegment Path(Point3 start, Point3 end) => new(new List<ValuedSegment> { new ValuedSegment(start, end, 0, 0) });
+            Point3 Corner(int contour) => new Point3(layer.GetOuterContours()[contour].GetKind()[0], 1e7, 0);
+            // A far path first, then one ending at each contour's corner.
+            var paths = new List<Slicer.Toolpath.SliceLayer.InfillPaths.InfillSegment>
+            {
+                Path(new Point3(100, 100, 0), new Point3(110, 100, 0)),
+                Path(new Point3(-50, -50, 0), Corner(0)),
+                Path(new Point3(-60, -60, 0), Corner(1)),
+            };
+            layer.GetInfillPaths().SetInfillSegments(paths);
+
+            new SeamPlanning.SeamPointPlanner(config, true).BuildPaths(layer);
+
+            Assert.Equal(new[] { false, true, true }, paths.Select(p => p.Visited));
+        }
+
         private class MirroredYPrinter : App.M200Plus.M200PlusPrinter
         {
             public override PrintLayout.PrintDimensions PrinterKind() => new PrintLayout.PrintDimensions { Left = 1000, Top = -1000, Right = 1000, Margin = 1000 };
