@@ -64,5 +64,17 @@ namespace Melvidor.Tests.Supports
             for (long y = 0; y <= 200000000L; y += 5000000L)
                 Assert.True(cells.IsPointInsidePaths(new LongPair(100000000L, y)), $"{y / 1e7} mm");
         }
+
+        [Fact]
+        public void SupportEnlargementStepsBackWhereAnObstacleBegins()
+        {
+            // A 10 mm square enlarged by 2 mm beside a block from x = 4 to 6 mm, 0.5 mm below its
+            // lower edge (1e7 grid units per millimetre): the enlargement stops short of the block.
+            PolygonSet Square(double x0, double y0, double x1, double y1) => new PolygonSet { new Polygon2 { new LongPair(x0 * 1e7, y0 * 1e7), new LongPair(x1 * 1e7, y0 * 1e7), new LongPair(x1 * 1e7, y1 * 1e7), new LongPair(x0 * 1e7, y1 * 1e7) } };
+
+            var enlarged = new PathOffset.PolygonOffsetter(2, 3, 0).OffsetPolygon(Square(0, 0, 10, 10), Square(4, -1, 6, -0.5));
+
+            Assert.False(enlarged.IsPointInsidePaths(new LongPair(5e7, -0.75e7)));
+        }
     }
 }

@@ -157,8 +157,8 @@ continue;
 }
 if (!@as && w > 0.0001 && w < g - 0.0001 && t < b) {
 PendingWindows.Add(new SegmentHitResult() {
-Point = s,
-NearestPoint = i.Start,
+Point = u,
+NearestPoint = i.End,
 Distance = t,
 IsHit = true,
 Source = i
@@ -166,8 +166,8 @@ Source = i
 }
 if (!y && v > 0.0001 && v < g - 0.0001 && r < b) {
 PendingWindows.Add(new SegmentHitResult() {
-Point = u,
-NearestPoint = i.End,
+Point = s,
+NearestPoint = i.Start,
 Distance = r,
 IsHit = false,
 Source = i
