@@ -47,5 +47,12 @@ namespace Melvidor.Tests.Models
             Assert.Empty(result);
             Assert.Empty(ids);
         }
+
+        [Fact]
+        public void HexagonalPrismWallsWindLikeItsCaps()
+        {
+            // Closed with one winding: every edge is walked once each way by its two triangles.
+            Assert.True(TestMeshes.IsClosed(TriangleIndices.IndicesFromArray(new HexagonalPrism(1, 2).Indices.ToArray())));
+        }
     }
 }
