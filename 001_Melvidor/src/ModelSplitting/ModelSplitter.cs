@@ -160,7 +160,8 @@ namespace ModelSplitting
         private MeshPart[] SplitMesh(Model3 model)
         {
             List<List<Point3>> cutSegments = new List<List<Point3>>();
-            SlicePlane plane = new SlicePlane(planeOrigin);
+            SlicePlane plane = new SlicePlane(planeNormal);
+            plane.SetDistance(planeOrigin.DotProduct(planeNormal));
             MeshPart[] meshParts = new MeshPart[2]
             {
                 new MeshPart(),

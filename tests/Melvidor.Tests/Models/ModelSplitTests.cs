@@ -58,5 +58,19 @@ namespace Melvidor.Tests.Models
             Assert.Empty(result.Item1);
             Assert.Empty(result.Item2);
         }
+
+        [Fact]
+        public void CubeAtThePlateEdgeSplitsAtXZero()
+        {
+            var cube = TestMeshes.Cube(10);
+            cube.CenterMesh();
+            cube.Move = new Point3(0, 50, 5);
+
+            // 5 from the cube's lowest X puts the plane on X = 0.
+            var result = new ModelSplitter().Split(StringTable.GetMessage(18192), 5, new List<Guid> { cube.Id }, new List<Model3> { cube }, true);
+
+            Assert.Equal(2, result.Item1.Count);
+            Assert.Equal(5, result.Item1[0].MeshMaxPoint.X - result.Item1[0].MeshMinPoint.X, 5);
+        }
     }
 }
