@@ -76,5 +76,16 @@ namespace Melvidor.Tests.Supports
 
             Assert.False(enlarged.IsPointInsidePaths(new LongPair(5e7, -0.75e7)));
         }
+
+        [Fact]
+        public void TwoLinesMeetAtAPointOnBoth()
+        {
+            var a = new global::Geometry.LineEquations.Line(new global::Geometry.Vectors.Vector2D(0.1, 0.2), new global::Geometry.Vectors.Vector2D(0.7, 0.3));
+            var b = new global::Geometry.LineEquations.Line(new global::Geometry.Vectors.Vector2D(0.3, 0.1), new global::Geometry.Vectors.Vector2D(0.2, 0.9));
+
+            var meeting = a.IntersectWith(b);
+
+            Assert.True(a.Contains(meeting) && b.Contains(meeting));
+        }
     }
 }

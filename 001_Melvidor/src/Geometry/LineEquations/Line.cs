@@ -48,7 +48,7 @@ public struct Line {
     }
 
     public bool Contains(Geometry.Vectors.Vector2D that) =>
-        Math.Abs(that.X * A + that.Y * B + C) < Double.Epsilon;
+        Math.Abs(that.X * A + that.Y * B + C) < 0.000001;
 
     /// <summary>
     /// Scales each line by the length of its (A, B) normal before subtracting. A line with A = B =
