@@ -412,7 +412,7 @@ namespace Infill.Snake {
             var ascInfill = !AlternateDirection || PatternOrigin / Spacing % 2 == 0;
             for (var x = PatternOrigin; x < maxX; x += Spacing)
             {
-                var pts = tempSegments.Where(seg => seg.Role == ExtrusionRole.FillConnector && seg.MinX > x && !(seg.MaxX > x)).Select(seg => new Tuple<LongPair, Segment>(new LongPair(x, seg.InterpolateY(x)), seg)).OrderBy(pt => pt.Item1.Second).ToList();
+                var pts = tempSegments.Where(seg => seg.Role == ExtrusionRole.FillConnector && seg.MaxX > x && !(seg.MinX > x)).Select(seg => new Tuple<LongPair, Segment>(new LongPair(x, seg.InterpolateY(x)), seg)).OrderBy(pt => pt.Item1.Second).ToList();
                 // Crossings sorted by Y alternate between entering and leaving the outline, so
                 // each pair (0,1), (2,3) … is an inside span. With an odd count the last crossing
                 // is left unpaired.

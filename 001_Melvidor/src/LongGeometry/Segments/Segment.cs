@@ -75,7 +75,7 @@ namespace LongGeometry.Segments
         {
             get
             {
-                if (startPoint.First <= endPoint.First)
+                if (startPoint.First >= endPoint.First)
                 {
                     return endPoint.First;
                 }
@@ -86,7 +86,7 @@ namespace LongGeometry.Segments
         {
             get
             {
-                if (startPoint.Second <= endPoint.Second)
+                if (startPoint.Second >= endPoint.Second)
                 {
                     return endPoint.Second;
                 }
@@ -97,7 +97,7 @@ namespace LongGeometry.Segments
         {
             get
             {
-                if (startPoint.First >= endPoint.First)
+                if (startPoint.First <= endPoint.First)
                 {
                     return endPoint.First;
                 }
@@ -108,7 +108,7 @@ namespace LongGeometry.Segments
         {
             get
             {
-                if (startPoint.Second >= endPoint.Second)
+                if (startPoint.Second <= endPoint.Second)
                 {
                     return endPoint.Second;
                 }

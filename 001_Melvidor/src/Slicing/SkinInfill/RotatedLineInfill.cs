@@ -224,7 +224,7 @@ namespace Slicing.SkinInfill
                 // x range and within 10000 units of the segment itself, sorted in the segment's
                 // direction of travel. The flag records whether that direction runs toward larger
                 // x.
-                return b.Where(ss => ss.Key > s.MaxX - 10000 && ss.Key < s.MinX + 10000)
+                return b.Where(ss => ss.Key > s.MinX - 10000 && ss.Key < s.MaxX + 10000)
                     .SelectMany(ss => ss.Value)
                     .SelectMany(ss => new[] { ss.StartPoint, ss.EndPoint })
                     .Where(p => s.DistanceToPoint(p) < 1e8)
