@@ -63,5 +63,33 @@ namespace Melvidor.Tests.Models
                 File.Delete(path);
             }
         }
+
+        [Serializable]
+        public class OutsideEntry
+        {
+            public string Text;
+        }
+
+        [Fact]
+        public void EntryOfATypeOutsideTheProgramIsNotReadBack()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".project");
+            try
+            {
+                var store = new ObjectCache(path);
+                store.WriteObject2("E", new OutsideEntry { Text = "x" });
+                store.Save();
+
+                var read = new ObjectCache(path);
+                read.Load();
+
+                Assert.Null(read.ReadObject<OutsideEntry>("E"));
+                Assert.NotNull(read.LastError);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

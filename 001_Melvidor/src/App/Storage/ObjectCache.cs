@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using ProtoBuf;
 using Melvidor.Data;
 using Melvidor.Configuration;
@@ -232,9 +233,12 @@ namespace App.Storage
 			
 			private List<Tuple<string, Type>> _constantNamespaceReferences;
 
+			private static readonly Assembly[] _storedAssemblies = { typeof(ObjectCache).Assembly, typeof(Melvidor.API.Enums.UpdateType).Assembly, typeof(object).Assembly, typeof(LinkedList<>).Assembly, typeof(System.Collections.ObjectModel.ObservableCollection<>).Assembly, typeof(System.Drawing.Color).Assembly };
+
 			
 			public override Type BindToType(string assemblyName, string typeName)
             {
+                string storedName = typeName + "," + assemblyName;
                 string dataWrapperName = string.Empty;
                 if (typeName.StartsWith("ProductionConfigurationData"))
                 {
@@ -282,7 +286,20 @@ namespace App.Storage
                     typeName = "Melvidor.Data.Point3[" + assemblyName + "]";
                 }
 
-                return Type.GetType(typeName + "," + assemblyName);
+                // A name that does not resolve is read as stored, and assemblies are found by their
+                // simple name, as the formatter itself does; only the program's own types and the
+                // framework values and collections that hold them are read back.
+                Type type = Type.GetType(typeName + "," + assemblyName, name => Assembly.Load(name.Name), null) ?? Type.GetType(storedName, name => Assembly.Load(name.Name), null);
+                if (type == null || !IsStoredType(type))
+                {
+                    throw new System.Runtime.Serialization.SerializationException(storedName);
+                }
+                return type;
+            }
+
+            private static bool IsStoredType(Type type)
+            {
+                return type.HasElementType ? IsStoredType(type.GetElementType()) : _storedAssemblies.Contains(type.Assembly) && type.GetGenericArguments().All(IsStoredType);
             }
 
 			
