@@ -106,7 +106,7 @@ namespace App.Telemetry.Reporting
                 return false;
            }
 
-           // The command data sent is the route string from GetRoute, not the hardware JSON.
+           // The command data sent is the route string from GetRoute: the hardware JSON made in the constructor.
            return await base.SubmitCommandAsync(applicationVersion, userId, appId, appHash);
         }
     }
