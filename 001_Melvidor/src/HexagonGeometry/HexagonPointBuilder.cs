@@ -173,39 +173,39 @@ namespace HexagonGeometry
             a.Add(9);
             a.Add(2);
             a.Add(8);
-            a.Add(1);
             a.Add(2);
+            a.Add(1);
             a.Add(9);
             a.Add(10);
             a.Add(3);
             a.Add(9);
-            a.Add(2);
             a.Add(3);
+            a.Add(2);
             a.Add(10);
             a.Add(11);
             a.Add(4);
             a.Add(10);
-            a.Add(3);
             a.Add(4);
+            a.Add(3);
             a.Add(11);
             a.Add(12);
             a.Add(5);
             a.Add(11);
-            a.Add(4);
             a.Add(5);
+            a.Add(4);
             a.Add(12);
             a.Add(13);
             a.Add(6);
             a.Add(12);
-            a.Add(5);
             a.Add(6);
+            a.Add(5);
             // The last quad wraps from point 13 back to point 8 to close the side.
             a.Add(13);
             a.Add(8);
             a.Add(1);
             a.Add(13);
-            a.Add(6);
             a.Add(1);
+            a.Add(6);
             return a;
         }
     }
