@@ -21,5 +21,13 @@ namespace Melvidor.Tests.Slicing
 
             Assert.Equal(StringResources.StringTable.GetMessage(82846), error.Message);
         }
+
+        [Fact]
+        public void Print_time_of_a_step_from_standstill_takes_the_slowest_rate()
+        {
+            var rate = new global::Rates.Inverse.InverseRateCalculator();
+
+            Assert.Equal(rate.GetRate(1), rate.GetRate(0));
+        }
     }
 }
