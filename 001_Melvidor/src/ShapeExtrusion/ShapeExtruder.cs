@@ -322,11 +322,14 @@ namespace ShapeExtrusion
                 if (shape.Item3 is not null)
                 {
                     // Several shapes can hit the same model. They are all appended to one
-                    // instance, found by Id, which is a transformed copy made in the constructor.
+                    // instance, found by Id: a copy of the transformed model made in the
+                    // constructor, so a later Rebuild starts from that model again.
                     Model3 model3 = models.FirstOrDefault(m => m.Id == shape.Item3.Id);
                     if (model3 is null)
                     {
-                        model3 = shape.Item3;
+                        model3 = shape.Item3.DeepCopy(false);
+                        model3.Id = shape.Item3.Id;
+                        model3.Unrepaired = shape.Item3.Unrepaired;
                         models.Add(model3);
                         ids.Add(model3.Id);
                     }

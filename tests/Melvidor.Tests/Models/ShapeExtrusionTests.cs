@@ -37,6 +37,22 @@ namespace Melvidor.Tests.Models
         }
 
         [Fact]
+        public void SecondRebuildStartsFromTheModelAgain()
+        {
+            var cube = TestMeshes.Cube(10);
+            cube.CenterMesh();
+            cube.Move = new Point3(0, 0, 5);
+            var extruder = new ShapeExtruder(new List<Model3> { cube }, _ => { }, CancellationToken.None);
+            var first = Assert.Single(extruder.Rebuild(new List<object> { Square }, LiftedBy(20), 0, 0, 100, 1.5f, out _));
+
+            var second = Assert.Single(extruder.Rebuild(new List<object> { Square }, LiftedBy(20), 0, 0, 100, 1.5f, out var ids));
+
+            Assert.Equal(cube.Id, Assert.Single(ids));
+            Assert.Equal(first.Triangles.Count, second.Triangles.Count);
+            Assert.Equal(first.Move.Z, second.Move.Z, 4);
+        }
+
+        [Fact]
         public void ShapeBesideTheModelsAddsNothing()
         {
             var cube = TestMeshes.Cube(10);
