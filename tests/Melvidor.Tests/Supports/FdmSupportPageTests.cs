@@ -87,5 +87,16 @@ namespace Melvidor.Tests.Supports
 
             Assert.True(a.Contains(meeting) && b.Contains(meeting));
         }
+
+        [Fact]
+        public void RaysOnOneLineOverlapFromTheFartherOrigin()
+        {
+            var a = new global::Geometry.Rays.Ray(new global::Geometry.Vectors.Vector2D(0, 0), new global::Geometry.Vectors.Vector2D(1, 0));
+            var b = new global::Geometry.Rays.Ray(new global::Geometry.Vectors.Vector2D(5, 0), new global::Geometry.Vectors.Vector2D(1, 0));
+
+            var overlap = global::Geometry.Algorithms.Geometry2D.IntersectSegments(a, b);
+
+            Assert.True(overlap.First.EqualsVector(new global::Geometry.Vectors.Vector2D(5, 0)));
+        }
     }
 }

@@ -147,6 +147,9 @@ public static partial class Geometry2D {
                 t0 = p.Y / v2.Y;
                 t1 = w.Y / v2.Y;
             }
+            // a is a ray too: along b the overlap has no end and is given as its start and one of
+            // a's direction lengths beyond; against b, a reaches back past b's origin.
+            t1 = t1 > t0 ? Math.Max(t0, 0) + t1 - t0 : double.NegativeInfinity;
 
             if (t0 > t1) {
                 var tmp = t0;
@@ -168,7 +171,7 @@ public static partial class Geometry2D {
                 return new IntersectionResult(new Geometry.Vectors.Vector2D(v2) * t0 + p3);
             }
 
-            // They may have an intersection, they are overlapping, collinear and facing the same direction.
+            // They are collinear and overlapping: facing the same direction, or facing each other.
             return new IntersectionResult(
                 new Geometry.Vectors.Vector2D(v2) * t0 + p3,
                 new Geometry.Vectors.Vector2D(v2) * t1 + p3
