@@ -21,5 +21,22 @@ namespace Melvidor.Tests.Slicing
 
             Assert.Equal(StringResources.StringTable.GetMessage(82846), error.Message);
         }
+
+        [Fact]
+        public void Outside_compact_mode_a_command_is_made_without_a_previous_one()
+        {
+            Melvidor.Configuration.Configuration.COMPRESS_GCODE = false;
+            try
+            {
+                var command = Command.Create(1, x: 10.5, extruder: 1.5);
+
+                Assert.Equal(10.5, command.XPosition);
+                Assert.Equal(1.5, command.ExtruderPosition);
+            }
+            finally
+            {
+                Melvidor.Configuration.Configuration.COMPRESS_GCODE = true;
+            }
+        }
     }
 }

@@ -434,10 +434,10 @@ namespace Naming.Models {
                 );
             }
 
-            // When not in compact mode the full command is returned, yet the previous one is still
-            // read for its extrusion mode, so it must not be null here either.
+            // When not in compact mode the full command is returned; the previous one gives only
+            // its extrusion mode, which is absolute when there is none.
             return new GCodeCommand(
-                previous.isRelativeExtrusion, gCode, x, y, z, feed, extruder, type, mCode, power, a, b, tool, p
+                previous?.isRelativeExtrusion ?? false, gCode, x, y, z, feed, extruder, type, mCode, power, a, b, tool, p
             );
         }
 
