@@ -137,6 +137,8 @@ namespace PixelBuffers
 
         public void DrawSpan(int x, int y, int length, byte color, byte alpha, bool checkerboard)
         {
+            if (length <= 0)
+                return;
             int offset;
             byte[] buffer = this.GetPixelBuffer(x, y, out offset);
             // Maps alpha from 0..255 onto 0..254 and reaches 255 only when alpha is 255. For
@@ -148,8 +150,7 @@ namespace PixelBuffers
             {
                 if (scaledAlpha <= 127)
                     return;
-                // These loops run at least once. A length of 0 or less does not stop them, and
-                // they keep writing until an index goes out of range.
+                // These loops run at least once; a length of 0 or less has returned above.
                 do
                 {
                     // This step and the opaque step below move one whole pixel, like the blend
@@ -187,6 +188,8 @@ namespace PixelBuffers
 
         public void DrawAlphaColumn(int x, int y, int length, byte color, byte[] alphas, int alphaIndex, bool checkerboard)
         {
+            if (length <= 0)
+                return;
             int offset;
             byte[] buffer = this.GetPixelBuffer(x, y, out offset);
             do

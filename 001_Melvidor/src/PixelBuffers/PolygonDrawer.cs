@@ -196,7 +196,7 @@ namespace PixelBuffers
                 if (alpha == 255)
                 {
                     // The first pixel rounds to 255 even a little below full cover: the span holds
-                    // it, as PixelCanvas.DrawSpan takes no empty span.
+                    // it, as an empty span would draw nothing and leave x where it is.
                     while (x < width && (x == start || cover[x] >= 1f - 1e-6f))
                     {
                         x++;

@@ -204,6 +204,17 @@ namespace Melvidor.Tests.Resin
         }
 
         [Fact]
+        public void A_span_or_column_of_no_pixels_draws_nothing()
+        {
+            var canvas = new PixelBuffers.PixelCanvas(4, 2, 8);
+
+            canvas.DrawSpan(1, 0, 0, 200, 255, false);
+            canvas.DrawAlphaColumn(1, 1, 0, 200, new byte[] { 255 }, 0, false);
+
+            Assert.All(canvas.GetPixels(), p => Assert.Equal(0, p));
+        }
+
+        [Fact]
         public void Two_supports_close_together_are_braced_between_their_joints_and_tips()
         {
             var (tab, meshes) = ResinTab();
