@@ -617,14 +617,13 @@ namespace Tabs
         }
 
         /// <summary>
-        /// Returns null rather than a Task when the browser is not ready, so awaiting the result
-        /// directly throws NullReferenceException.
+        /// Returns a Task that holds null when the browser is not ready, so awaiting it goes on.
         /// </summary>
         public Task<object> EvaluateActiveScript(string serviceName, string functionName, params object[] args)
         {
             if (GetActiveBrowser() == null || !GetActiveBrowser().IsBrowserInitialized || !GetActiveBrowser().CanExecuteJavascriptInMainFrame)
             {
-                return null;
+                return Task.FromResult<object>(null);
             }
             return GetActiveBrowser().EvaluateScriptAsync("window.services." + serviceName + "." + functionName, args);
         }
@@ -1832,7 +1831,9 @@ namespace Tabs
         {
             if (GetPendingScripts().Count > 0)
             {
-                for (int i = 0; i < GetPendingScripts().Count; i++)
+                // The count is taken once, so a script that TryRunScript queues again is not
+                // replayed in this pass.
+                for (int i = 0, count = GetPendingScripts().Count; i < count; i++)
                 {
                     Tuple<string, string> script = GetPendingScripts()[i];
                     if (browserId > -1)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using App.Browser;
 using App.Resin.Printing;
@@ -73,6 +74,70 @@ namespace Melvidor.Tests.StartAndUi
             {
                 arguments.SetValue(null, before);
             }
+        }
+
+        [Fact]
+        public void QueuedScriptsAreReplayedOnceWhenNoPageIsReady()
+        {
+            // The page asks for the queued scripts when it has loaded (ExecuteDelayedScripts); the
+            // active tab's page may not be ready yet, and its script is then queued again.
+            using ServiceProvider services = Services();
+            var strip = new Unready(services.GetRequiredService<IApplicationContext>(), services);
+            strip.UpdateIcons(-1);
+            Assert.Equal(3, strip.GetPendingScripts().Count);
+
+            strip.FlushPendingScripts();
+
+            Assert.Empty(strip.GetPendingScripts());
+            Assert.Equal(6, strip.Asked);
+        }
+
+        [Fact]
+        public void ConfirmingTheCloseOfABusyTabBeforeItsPageIsReadyClosesIt()
+        {
+            using ServiceProvider services = Services();
+            var strip = new Strip(services.GetRequiredService<IApplicationContext>(), services);
+            for (int i = 0; i < 4; i++)
+                strip.AddNewTab();
+            IGridColumn busy = strip.GetCurrentTab();
+            services.GetRequiredService<IApplicationContext>().GetWindowsById()[int.Parse(busy.Name.Substring("SOLVITEC".Length))].Slicing = true;
+            var context = new Recording();
+            SynchronizationContext before = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                strip.ConfirmCloseTab(false);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(before);
+            }
+
+            Assert.Null(context.Error);
+            Assert.DoesNotContain(busy, strip.GetAllTabs());
+        }
+
+        /// <summary>Runs what is posted to it at once and keeps the error it throws.</summary>
+        private sealed class Recording : SynchronizationContext
+        {
+            public Exception Error;
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                try { d(state); }
+                catch (Exception e) { Error = e; }
+            }
+        }
+
+        /// <summary>Tabs whose active page is never ready; it fails a call that does not end.</summary>
+        private sealed class Unready : ScreenlessTabs
+        {
+            public int Asked;
+
+            public Unready(IApplicationContext context, IServiceProvider services) : base(context, services) { }
+
+            public override IBrowserControl GetActiveBrowser() =>
+                ++Asked < 1000 ? null : throw new InvalidOperationException("the queue is replayed without end");
         }
 
         /// <summary>The program's services, its servers pointed at a closed port of this machine.</summary>
