@@ -98,7 +98,14 @@ namespace BackgroundTasks
         {
             foreach (var thread in backgroundThreads)
             {
-                thread.Value.Item2.Cancel();
+                try
+                {
+                    thread.Value.Item2.Cancel();
+                }
+                catch (ObjectDisposedException)
+                {
+                    // The job has ended and disposed its source; there is nothing left to cancel.
+                }
             }
             // Clearing the map means later GetFreeKey calls may reuse keys of jobs still winding
             // down.

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using BackgroundTasks;
 using Xunit;
@@ -20,6 +21,25 @@ namespace Melvidor.Tests.StartAndUi
                 pool.StartBackgroundJob((_, _) => { }, null, (_, e) => { if (e.Error == null) done.Set(); });
                 Assert.True(done.Wait(5000), $"job {i} reported nothing");
             }
+        }
+
+        [Fact]
+        public void CancellingJobsAsOneEndsClearsThePool()
+        {
+            // A completion handler runs when its job has ended and is still registered: a tab
+            // closed then (ResetSession) cancels the pool's jobs.
+            var pool = new BackgroundWorkerPool();
+            Exception error = null;
+            using var done = new ManualResetEventSlim();
+            pool.StartBackgroundJob((_, _) => { }, null, (_, _) =>
+            {
+                try { pool.CancelWorker(); }
+                catch (Exception e) { error = e; }
+                done.Set();
+            });
+
+            Assert.True(done.Wait(5000));
+            Assert.Null(error);
         }
     }
 }
