@@ -3,13 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using App.State;
+using Melvidor.Shared.Abstracts.View.Services;
 using Melvidor.SharedWin.Abstracts;
 using Melvidor.SolviTecWinWpf.Implementations;
 using Melvidor.Threading.Enums;
 using Microsoft.Extensions.DependencyInjection;
 using PrintProjects;
 using ServiceLocation;
+using WebBridge;
 using Xunit;
 
 namespace Melvidor.Tests.StartAndUi
@@ -18,13 +21,14 @@ namespace Melvidor.Tests.StartAndUi
     {
         private readonly PrintProject tab;
         private readonly JsProxyAsync bridge;
+        private readonly IServiceProvider scope;
 
         public PageBridgeTests()
         {
             // A project tab as TabManagerBase registers it: its session under the tab's index, and
             // the bridge its page calls through.
             string data = Path.Combine(Path.GetTempPath(), "melvidor-bridge-" + Guid.NewGuid().ToString("N"));
-            IServiceProvider scope = ProgramServices.Build(data).CreateScope().ServiceProvider;
+            scope = ProgramServices.Build(data).CreateScope().ServiceProvider;
             IApplicationContext application = scope.GetRequiredService<IApplicationContext>();
             tab = new PrintProject(application);
             application.GetWindowsById().Add(7, tab);
@@ -54,6 +58,24 @@ namespace Melvidor.Tests.StartAndUi
             Assert.Contains("\"MaterialId\": \"12\"", saved);
             Assert.Contains("\"SupportMaterialId\": \"0\"", saved);
             Assert.Null(bridge.Query("OneClickPrintService", "GetLastSettings", new Dictionary<string, object> { ["printerId"] = "M200" }));
+        }
+
+        [Fact]
+        public void AServiceJobReportsToTheHandlersItIsStartedWith()
+        {
+            using var done = new ManualResetEventSlim();
+
+            new Job(bridge, scope).Run(() => done.Set());
+
+            Assert.True(done.Wait(5000));
+        }
+
+        /// <summary>A page service that starts a job of its tab and says when the job has ended.</summary>
+        private sealed class Job : BaseService
+        {
+            public Job(IWebBridge bridge, IServiceProvider services) : base(bridge, services) { }
+
+            public void Run(Action ended) => Start((_, _) => { }, null, (_, _) => ended());
         }
 
         [Fact]

@@ -137,7 +137,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
 
         /// <summary>
         /// Returns null and starts nothing while the tab reports itself initialized. Completion is
-        /// always routed to HandleException.
+        /// always routed to HandleException, then to the given handlers.
         /// </summary>
         protected int? Start(DoWorkEventHandler dw, object[] parameters = null, params RunWorkerCompletedEventHandler[] fn)
         {
@@ -146,7 +146,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
                 return null;
             }
 
-            return TabState.GetSliceSession().RunWorkerAsync(dw, parameters, HandleException);
+            return TabState.GetSliceSession().RunWorkerAsync(dw, parameters, fn.Prepend<RunWorkerCompletedEventHandler>(HandleException).ToArray());
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Melvidor.Shared.Abstracts.View.Services
         {
             if (!TabState.GetIsInitialized())
             {
-                TabState.GetSliceSession().StartBackgroundJob(dw, parameters, HandleException);
+                TabState.GetSliceSession().StartBackgroundJob(dw, parameters, fn.Prepend<RunWorkerCompletedEventHandler>(HandleException).ToArray());
             }
         }
 
