@@ -485,14 +485,14 @@ namespace FdmDuplication {
                 clipper.AddPaths(supportArea);
             }
             PolygonSet firstLayerArea = new PolygonSet(0);
-            clipper.Execute(Clipper2Lib.ClipType.Union, firstLayerArea, Clipper2Lib.FillRule.EvenOdd);
+            clipper.Execute(Clipper2Lib.ClipType.Union, firstLayerArea, Clipper2Lib.FillRule.NonZero);
             // The single-copy union is shifted to each copy position and merged again, so
             // overlapping copies share one raft.
             IEnumerable<PolygonSet> shiftedAreas = copyPositions.Select(position => ShiftPaths(firstLayerArea, position));
             clipper.Clear();
             shiftedAreas.ToList().ForEach(shiftedArea => clipper.AddPaths(shiftedArea));
             result = new PolygonSet(0);
-            clipper.Execute(Clipper2Lib.ClipType.Union, result, Clipper2Lib.FillRule.EvenOdd);
+            clipper.Execute(Clipper2Lib.ClipType.Union, result, Clipper2Lib.FillRule.NonZero);
             return result;
         }
 

@@ -97,5 +97,40 @@ namespace Melvidor.Tests.Slicing
             Assert.Equal(plain.Select(p => p.X), mirrored.Select(p => p.X));
             Assert.Equal(plain.Select(p => -p.Y), mirrored.Select(p => p.Y));
         }
+
+        private class Duplicator : FdmDuplication.LayerGenerator
+        {
+            public Duplicator(List<Printing.Retraction.RetractionPlanner> layers, List<Point3> copies)
+            {
+                printerContext = new PrintProjects.PrintProject(null) { Printer = new App.M200Plus.M200PlusPrinter() };
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(FdmDuplication.LayerGenerator).GetField("plannedLayers", flags).SetValue(this, layers);
+                typeof(FdmDuplication.LayerGenerator).GetField("copyPositions", flags).SetValue(this, copies);
+            }
+
+            public PolygonSets.PolygonSet RaftBase() => CreateRaftBase();
+        }
+
+        // A first layer of moves along X from the origin; printer units are 1000 a millimetre.
+        private static PolygonSets.PolygonSet RaftBase(List<Point3> copies, params BinaryPacking.IBinaryPacked[] firstLayer)
+        {
+            var layer = new Printing.Retraction.RetractionPlanner(new Messages.Index.IndexMessage(0), firstLayer.ToList(), new Printing.Retraction.RetractionPlanner.PrintState(), new Point3(0, 0, 0), false);
+            return new Duplicator(new List<Printing.Retraction.RetractionPlanner> { layer }, copies).RaftBase();
+        }
+
+        private static Messaging.Optional.OptionalFieldsMessage MoveTo(int x) => new(Printing.Enums.ContourType.ModelContour, x, 0);
+
+        [Fact]
+        public void Overlapping_copies_share_one_raft_area()
+        {
+            Assert.Single(RaftBase(new List<Point3> { new Point3(0, 0, 0), new Point3(5000, 0, 0) }, MoveTo(10000)));
+        }
+
+        [Fact]
+        public void Overlapping_print_blocks_of_the_first_layer_share_one_raft_area()
+        {
+            // An extruder change splits a 20 mm line into two print blocks, whose widened ends overlap.
+            Assert.Single(RaftBase(new List<Point3> { new Point3(0, 0, 0) }, MoveTo(10000), new ByteEnumMessages.ByteEnumMessage(3), new ByteEnumMessages.ByteEnumMessage(103), MoveTo(20000)));
+        }
     }
 }
