@@ -153,7 +153,8 @@ namespace LayerPaths {
 
         /// <summary>
         /// Gives each unanchored inner-group contour a seam at its point nearest to any existing
-        /// anchor. Anchors are lifted to Point3 with Z 0 for the search.
+        /// anchor, or at its own start when no anchor lies within maxDistance. Anchors are lifted
+        /// to Point3 with Z 0 for the search.
         /// </summary>
         public static void AddSeamPoints(SliceLayer layer,
                                          double maxDistance = double.MaxValue) {
@@ -176,6 +177,7 @@ namespace LayerPaths {
                                                             out int splitIndex);
                         if (minDistance > maxDistance) {
                             contour.SetAnchor(contour.GetParts().FirstOrDefault()?.StartPoint.ToIntPoint());
+                            continue;
                         }
 
                         PathExtensions.SplitAt(contour.GetParts(),

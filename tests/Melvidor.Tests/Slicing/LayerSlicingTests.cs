@@ -77,6 +77,21 @@ namespace Melvidor.Tests.Slicing
             Assert.Equal(new[] { false, true, true }, paths.Select(p => p.Visited));
         }
 
+        [Fact]
+        public void An_inner_contour_with_no_anchor_in_reach_keeps_its_start_as_seam()
+        {
+            var layer = new Slicer.Toolpath.SliceLayer(new Melvidor.Configuration.Configuration());
+            var inner = new Printing.Contours.PrintObject();
+            inner.SetKind(Square(300000000, 100000000));
+            layer.AddContourEdges(new List<Printing.Contours.PrintObject> { inner }, Printing.Enums.ContourType.ModelContour);
+            layer.GetInnerGroups().Add(new List<Printing.Contours.PrintObject> { inner });
+
+            LayerPaths.LayerPathBase.AddSeamPoints(layer, 1.0);
+
+            Assert.Equal(new LongGeometry.LongPair(300000000, 0), inner.GetAnchor());
+            Assert.Equal(4, inner.GetParts().Count);
+        }
+
         private class MirroredYPrinter : App.M200Plus.M200PlusPrinter
         {
             public override PrintLayout.PrintDimensions PrinterKind() => new PrintLayout.PrintDimensions { Left = 1000, Top = -1000, Right = 1000, Margin = 1000 };
