@@ -554,7 +554,7 @@ namespace Slicing.SkinInfill
                     continue;
                 }
 
-                foreach (var item in s.Value.Where(p => p.EndRightPath != null && p.EndRightPath.Any()))
+                foreach (var item in s.Value.Where(p => (p.EndRightPath != null && p.EndRightPath.Any()) || (p.StartRightPath != null && p.StartRightPath.Any())))
                 {
                     var seg = item.EndRightPath;
                     if (seg != null)
