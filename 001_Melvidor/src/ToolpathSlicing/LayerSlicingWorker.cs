@@ -293,15 +293,17 @@ namespace ToolpathSlicing
             foreach (PolylineSegment segment in segments)
             {
                 double length = segment.Length();
-                extrusion = PrintSpiralSegment(heightProfile, segment.GetEnd(), length, distanceSoFar, extrusion);
+                extrusion = PrintSpiralSegment(heightProfile, segment.GetStart(), length, distanceSoFar, extrusion);
                 distanceSoFar += (long)length;
             }
+            // The last move reaches the contour's last point. The closing segment back to the
+            // first point is only added to the total; the next loop's first move travels it.
             if (segments.Any<PolylineSegment>())
             {
                 PolylineSegment firstSegment = segments.First<PolylineSegment>();
                 PolylineSegment lastSegment = segments.Last<PolylineSegment>();
-                double length = new PolylineSegment(lastSegment.GetStart(), firstSegment.GetEnd()).Length();
-                PrintSpiralSegment(heightProfile, lastSegment.GetStart(), length, distanceSoFar, extrusion);
+                double length = new PolylineSegment(lastSegment.GetEnd(), firstSegment.GetStart()).Length();
+                PrintSpiralSegment(heightProfile, lastSegment.GetEnd(), length, distanceSoFar, extrusion);
             }
             // Restores the unblended points before the contour is stored, so the next layer blends
             // against the outline itself rather than against an already blended one.
@@ -325,8 +327,9 @@ namespace ToolpathSlicing
 
         private double PrintSpiralSegment(PolylineSegment heightProfile, LongPair target, double length, long distanceSoFar, double extrusion)
         {
-            // Z is taken at distanceSoFar, the start of this segment, while XY goes to the
-            // segment's end.
+            // The move goes to this segment's start, at the height of distanceSoFar, and draws the
+            // segment before it: relative mode sends that segment's amount, which the previous call
+            // returned, and absolute mode the total before this segment is added.
             Point3 point = new Point3(target, 10000000.0, 0.0)
             {
                 Z = (double)heightProfile.GetYAt(distanceSoFar) / 10000000.0
