@@ -119,6 +119,10 @@ namespace ToolpathSlicing
                     }
                 }
             }));
+            if (base.CancellationPending)
+            {
+                return;
+            }
             if (Model.Printer.GetMaxPrintX() != null && Model.Settings.PrintingProfile.IsDual)
             {
                 // Scaled by 10000000 to match the integer outline coordinates.
