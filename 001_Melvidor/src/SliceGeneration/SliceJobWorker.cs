@@ -318,7 +318,7 @@ namespace SliceGeneration
             // XY path.
             zSegment.SetStart(new LongPair(0L, (long)((Z - this.settings.SliceThickness) * 10000000.0)));
             zSegment.SetEnd(new LongPair((long)perimeterLength, (long)(Z * 10000000.0)));
-            if (isShellBottomLayer)
+            if (isShellBottomLayer && Enumerable.Any<LongPair>(polygon))
             {
                 Point3 point = new Point3(Enumerable.First<LongPair>(polygon), 10000000.0, Z - this.settings.SliceThickness);
                 this.printer.SetFanSpeed(200);

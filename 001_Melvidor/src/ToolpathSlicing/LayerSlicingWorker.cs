@@ -284,7 +284,7 @@ namespace ToolpathSlicing
             heightSegment.SetStart(new LongPair(0L, (long)((z - Model.Configuration.SliceThickness) * 10000000.0)));
             heightSegment.SetEnd(new LongPair((long)totalLength, (long)(z * 10000000.0)));
             PolylineSegment heightProfile = heightSegment;
-            if (firstLayer)
+            if (firstLayer && contour.Any<LongPair>())
             {
                 Point3 point = new Point3(contour.First<LongPair>(), 10000000.0, z - Model.Configuration.SliceThickness);
                 Planner.SetFanSpeed(200, true);
