@@ -120,7 +120,7 @@ namespace BackgroundTasks
         /// </summary>
         private int GetFreeKey()
         {
-            using (var e = backgroundThreads.GetEnumerator())
+            using (var e = backgroundThreads.OrderBy(x => x.Key).GetEnumerator())
             {
                 if (!e.MoveNext()) return 0;
 

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using BackgroundTasks;
 using Xunit;
@@ -40,6 +42,30 @@ namespace Melvidor.Tests.StartAndUi
 
             Assert.True(done.Wait(5000));
             Assert.Null(error);
+        }
+
+        [Fact]
+        public void KeysFreedInTurnAreNotHandedOutTwice()
+        {
+            // Two jobs that end in turn leave their places to be taken again in the other order;
+            // three jobs started then still get keys of their own.
+            var pool = new BackgroundWorkerPool();
+            var jobs = (System.Collections.ICollection)typeof(BackgroundWorkerPool)
+                .GetField("backgroundThreads", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pool);
+            using var first = new ManualResetEventSlim();
+            using var second = new ManualResetEventSlim();
+            using var rest = new ManualResetEventSlim();
+            pool.StartBackgroundJob((_, _) => first.Wait());
+            pool.StartBackgroundJob((_, _) => second.Wait());
+            first.Set();
+            Assert.True(SpinWait.SpinUntil(() => jobs.Count == 1, 5000));
+            second.Set();
+            Assert.True(SpinWait.SpinUntil(() => jobs.Count == 0, 5000));
+
+            int[] keys;
+            try { keys = Enumerable.Range(0, 3).Select(i => pool.StartBackgroundJob((_, _) => rest.Wait())).ToArray(); }
+            finally { rest.Set(); }
+            Assert.Equal(new[] { 0, 1, 2 }, keys);
         }
     }
 }
