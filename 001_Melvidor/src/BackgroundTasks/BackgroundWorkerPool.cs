@@ -27,13 +27,13 @@ namespace BackgroundTasks
         #region Public methods
         public bool IsWorkerBusy()
         {
-            return backgroundThreads.Any(x => x.Value.Item1.Status == TaskStatus.Running);
+            return backgroundThreads.Any(x => !x.Value.Item1.IsCompleted);
         }
 
         public int? RunWorkerAsync(DoWorkEventHandler dw, object[] parameters = null, params RunWorkerCompletedEventHandler[] fn)
         {
-            // Returns null instead of a key when any job is still running, so this entry point
-            // never overlaps jobs.
+            // Returns null instead of a key when any job is still waiting or running, so this
+            // entry point never overlaps jobs.
             if (IsWorkerBusy()) return null;
             return StartBackgroundJob(dw, parameters, fn);
         }

@@ -67,5 +67,21 @@ namespace Melvidor.Tests.StartAndUi
             finally { rest.Set(); }
             Assert.Equal(new[] { 0, 1, 2 }, keys);
         }
+
+        [Fact]
+        public void AJobWaitingToRunKeepsTheWorkerBusy()
+        {
+            // RunWorkerAsync starts nothing while an earlier job is queued or running; the first
+            // job is often still queued when the second call comes.
+            for (int i = 0; i < 50; i++)
+            {
+                var pool = new BackgroundWorkerPool();
+                using var hold = new ManualResetEventSlim();
+                Assert.NotNull(pool.RunWorkerAsync((_, _) => hold.Wait()));
+                var second = pool.RunWorkerAsync((_, _) => { });
+                hold.Set();
+                Assert.Null(second);
+            }
+        }
     }
 }
