@@ -799,7 +799,7 @@ namespace ListComparison
 
                 for (int i = 0;; ++i)
                 {
-                    if (i > a.Count) i = 0;
+                    if (i >= a.Count) i = 0;
 
                     var seg = new Segment(a[i % a.Count], a[(i + 1) % a.Count]);
                     var d = seg.Length();

@@ -50,6 +50,15 @@ namespace Melvidor.Tests.Slicing
             Assert.Empty(slicer.SliceLayer(10.5f, 52).Outline);
         }
 
+        [Fact]
+        public void A_seam_moved_past_one_lap_lands_on_the_right_edge()
+        {
+            var square = new List<LongGeometry.LongPair> { new(0, 0), new(10, 0), new(10, 10), new(0, 10) };
+
+            // 55 along a perimeter of 40 is 5 along the second edge.
+            Assert.Equal(new LongGeometry.LongPair(10, 5), ListComparison.ListComparers.PointAlongPerimeter(square, square[0], 55));
+        }
+
         private static PolygonPaths.Polygon2 Square(long x, long size) => new PolygonPaths.Polygon2
         {
             new LongGeometry.LongPair(x, 0), new LongGeometry.LongPair(x + size, 0), new LongGeometry.LongPair(x + size, size), new LongGeometry.LongPair(x, size),
