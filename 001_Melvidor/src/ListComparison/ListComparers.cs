@@ -19,7 +19,7 @@ namespace ListComparison
         /// <summary>
         /// Sorts the distinct points by a pseudo-angle measured from the lowest point and then
         /// walks them, dropping the last hull point whenever the turn is negative, as in a Graham
-        /// scan. An empty list is returned unchanged.
+        /// scan. An empty list is returned unchanged, and a single distinct point comes back alone.
         /// </summary>
         public static List<Pt> ConvexHull(this List<Pt> a)
         {
@@ -46,6 +46,8 @@ namespace ListComparison
 
             output.Add(sorted.First().Key);
             sorted.Remove(sorted.First().Key);
+            if (sorted.Count == 0)
+                return output;
 
             output.Add(sorted.First().Key);
             sorted.Remove(sorted.First().Key);

@@ -19,8 +19,8 @@ namespace PolygonGeometry
 
         /// <summary>
         /// Builds a hull by sorting the points on a pseudo-angle around the lowest point, then
-        /// removing any turn with negative orientation. An empty input is returned unchanged. The
-        /// code reads two points without a check, so at least two distinct points are needed.
+        /// removing any turn with negative orientation. An empty input is returned unchanged, and a
+        /// single distinct point comes back alone.
         /// </summary>
         public static Polygon2 ConvexHull(this Polygon2 a)
         {
@@ -44,6 +44,8 @@ namespace PolygonGeometry
 
             returnPoly.Add(angles.First().Key);
             angles.Remove(angles.First().Key);
+            if (angles.Count == 0)
+                return returnPoly;
             returnPoly.Add(angles.First().Key);
             angles.Remove(angles.First().Key);
 

@@ -59,6 +59,15 @@ namespace Melvidor.Tests.Slicing
             Assert.Equal(new LongGeometry.LongPair(10, 5), ListComparison.ListComparers.PointAlongPerimeter(square, square[0], 55));
         }
 
+        [Fact]
+        public void The_hull_of_one_repeated_point_is_that_point()
+        {
+            var point = new LongGeometry.LongPair(3, 4);
+
+            Assert.Equal(new[] { point }, ListComparison.ListComparers.ConvexHull(new List<LongGeometry.LongPair> { point, point }));
+            Assert.Equal(new[] { point }, PolygonGeometry.PolygonExtensions.ConvexHull(new PolygonPaths.Polygon2 { point, point }));
+        }
+
         private static PolygonPaths.Polygon2 Square(long x, long size) => new PolygonPaths.Polygon2
         {
             new LongGeometry.LongPair(x, 0), new LongGeometry.LongPair(x + size, 0), new LongGeometry.LongPair(x + size, size), new LongGeometry.LongPair(x, size),
