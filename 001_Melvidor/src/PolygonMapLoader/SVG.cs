@@ -25,8 +25,8 @@ namespace PolygonMapLoader
 
             MapData tPath = new MapData { Name = info.Name };
 
-            // Namespace of the first element, used only for the polygon lookup; rect and path
-            // lookups use no namespace, so they match only unqualified elements.
+            // Namespace of the first element, used for the rect and polygon lookups; the path
+            // lookup uses no namespace, so it matches only unqualified elements.
             string ns = doc.Descendants().First().Name.Namespace.NamespaceName;
 
             foreach (var path in doc.Descendants("path"))
@@ -55,7 +55,7 @@ namespace PolygonMapLoader
                     commands.Add(currentCommand.ToString());
                 }
             }
-            foreach (var rect in doc.Descendants("rect"))
+            foreach (var rect in doc.Descendants(XName.Get("rect", ns)))
             {
                 float x = 0;
                 float y = 0;
