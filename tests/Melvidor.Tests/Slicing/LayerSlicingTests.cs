@@ -53,7 +53,7 @@ namespace Melvidor.Tests.Slicing
         [Fact]
         public void A_seam_moved_past_one_lap_lands_on_the_right_edge()
         {
-            var square = new List<LongGeometry.LongPair> { new(0, 0), new(10, 0), new(10, 10), new(0, 10) };
+            var square = Square(0, 10);
 
             // 55 along a perimeter of 40 is 5 along the second edge.
             Assert.Equal(new LongGeometry.LongPair(10, 5), ListComparison.ListComparers.PointAlongPerimeter(square, square[0], 55));
